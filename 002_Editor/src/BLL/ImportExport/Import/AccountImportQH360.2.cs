@@ -101,9 +101,9 @@ namespace Editor.BLL.ImportExport.Import
 					}
 					// A row that already carries a tag keeps it; only an untagged row is marked as
 					// modified, so an existing tag is never overwritten.
-					if (((JW_Keyword)keyword).Tag == ETagType.None)
+					if (((JW_Keyword)keyword).Tag == ETagType.Default)
 					{
-						((JW_Keyword)keyword).Tag = ETagType.Modify;
+						((JW_Keyword)keyword).Tag = ETagType.Update;
 					}
 					// The UUID is recorded before the update runs, so it stays in the set even if
 					// the statement below throws.
@@ -168,11 +168,11 @@ namespace Editor.BLL.ImportExport.Import
 					StringTable.StringTable.dFpVGWpYY4(52818),
 					StringTable.StringTable.dFpVGWpYY4(65744)
 				};
-				state._UpdateColumns.AddRange(IdeaColumn.Keys.ToList<string>());
+				state._UpdateColumns.AddRange(ImportUpdateColumn.QH360Column.IdeaColumn.Keys.ToList<string>());
 				state._UpdateColumns = state._UpdateColumns.Distinct<string>().ToList<string>();
 				// The column is dropped when the setting says to leave it alone, so the update
 				// command never overwrites it.
-				if (state._UpdateColumns.Contains(StringTable.StringTable.dFpVGWpYY4(59280)) && this.SelectResult.Setting.Desc2Opt == Desc2Operat.None)
+				if (state._UpdateColumns.Contains(StringTable.StringTable.dFpVGWpYY4(59280)) && this.SelectResult.Setting.Desc2Opt == Desc2Operat.Skip)
 				{
 					state._UpdateColumns.Remove(StringTable.StringTable.dFpVGWpYY4(59280));
 				}
@@ -185,7 +185,7 @@ namespace Editor.BLL.ImportExport.Import
 				list.Add(whereEqual);
 				// Rows are processed while the reader is open, one callback per row, instead of
 				// being loaded into memory first.
-				BIdea.GetDataReader(sourceKey, list, null, null, new IDbDataReaderCallBack(state.ProcessIdeaRows), new SqlColumn[0]);
+				BIdea.GetDataReader(new DBHelper(sourceKey).Conn, list, null, null, new IDbDataReaderCallBack(state.ProcessIdeaRows), new SqlColumn[0]);
 				result = true;
 			}
 			catch (Exception ex)
@@ -334,9 +334,9 @@ namespace Editor.BLL.ImportExport.Import
 					}
 					// As with keywords, an existing tag is kept and only an untagged row becomes a
 					// modification.
-					if (((JW_Idea)idea).Tag == ETagType.None)
+					if (((JW_Idea)idea).Tag == ETagType.Default)
 					{
-						((JW_Idea)idea).Tag = ETagType.Modify;
+						((JW_Idea)idea).Tag = ETagType.Update;
 					}
 					this.insertedIdeaIds.Add(((JW_Idea)idea).UUID);
 					DalFactory.EditorDB.Idea.SetParameter(updateCommand, StringTable.StringTable.dFpVGWpYY4(27442), ((JW_Idea)idea).UUID);
@@ -390,7 +390,7 @@ namespace Editor.BLL.ImportExport.Import
 					StringTable.StringTable.dFpVGWpYY4(52818),
 					StringTable.StringTable.dFpVGWpYY4(65744)
 				};
-				updateColumns.AddRange(SublinkColumn.Keys.ToList<string>());
+				updateColumns.AddRange(ImportUpdateColumn.QH360Column.SublinkColumn.Keys.ToList<string>());
 				updateColumns = updateColumns.Distinct<string>().ToList<string>();
 				// The update command built here is not kept; only the insert command is passed to
 				// the row callback.
@@ -398,7 +398,7 @@ namespace Editor.BLL.ImportExport.Import
 				List<SqlWhere> list = new List<SqlWhere>();
 				SqlWhere whereEqual = DalFactory.EditorDB.Sublink.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(52766), groupId);
 				list.Add(whereEqual);
-				BSublink.GetDataReader(sourceKey, list, null, null, new IDbDataReaderCallBack(state.ProcessSublinkRows), new SqlColumn[0]);
+				BSublink.GetDataReader(new DBHelper(sourceKey).Conn, list, null, null, new IDbDataReaderCallBack(state.ProcessSublinkRows), new SqlColumn[0]);
 				result = true;
 			}
 			catch (Exception ex)
@@ -427,7 +427,7 @@ namespace Editor.BLL.ImportExport.Import
 				{
 					// Defaults are set before the device type and group fields, so those explicit
 					// values win over any default.
-					BSublink.SetAddDefault(this.taskCommand.Key, sublink);
+					BSublink.SetAddDefaultBase(this.taskCommand.Key, sublink);
 					((JW_Sublink)sublink).DeviceType = EDeviceType.PC;
 					((JW_Sublink)sublink).PlanUUID = ((JW_Group)group).PlanUUID;
 					((JW_Sublink)sublink).PlanID = ((JW_Group)group).PlanID;
@@ -505,7 +505,7 @@ namespace Editor.BLL.ImportExport.Import
 					StringTable.StringTable.dFpVGWpYY4(52818),
 					StringTable.StringTable.dFpVGWpYY4(65744)
 				};
-				updateColumns.AddRange(PhoneColumn.Keys.ToList<string>());
+				updateColumns.AddRange(ImportUpdateColumn.QH360Column.PhoneColumn.Keys.ToList<string>());
 				updateColumns = updateColumns.Distinct<string>().ToList<string>();
 				// As with sublinks, the returned update command is not stored; rows are only
 				// inserted.
@@ -513,7 +513,7 @@ namespace Editor.BLL.ImportExport.Import
 				List<SqlWhere> list = new List<SqlWhere>();
 				SqlWhere whereEqual = DalFactory.EditorDB.Phone.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(52766), groupId);
 				list.Add(whereEqual);
-				BPhone.GetDataReader(sourceKey, list, null, null, new IDbDataReaderCallBack(state.ProcessPhoneRows), new SqlColumn[0]);
+				BPhone.GetDataReader(new DBHelper(sourceKey).Conn, list, null, null, new IDbDataReaderCallBack(state.ProcessPhoneRows), new SqlColumn[0]);
 				result = true;
 			}
 			catch (Exception ex)

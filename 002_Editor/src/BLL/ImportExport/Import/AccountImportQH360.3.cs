@@ -15,10 +15,10 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Strings = StringTable.StringTable;
 
 namespace Editor.BLL.ImportExport.Import
 {
+    using Strings = StringTable.StringTable;
     public partial class AccountImportQH360
     {
         /// <summary>
@@ -98,7 +98,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetErrorMessage(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
@@ -142,7 +142,7 @@ namespace Editor.BLL.ImportExport.Import
                 DalFactory.EditorDB.Windows.GetUpdateCommand(DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Only rows whose key column equals ProjectKey are read.
-                var _WhereModel = DalFactory.EditorDB.Windows.GetWhereEqual(ESqlConnectionSign.和, Strings.Get(52766), ProjectKey);
+                var _WhereModel = DalFactory.EditorDB.Windows.GetWhereEqual(ESqlConnectionSign.And, Strings.Get(52766), ProjectKey);
                 _Where.Add(_WhereModel);
                 BWindows.GetDataReader(_Key, _Where, null, null, state.ProcessWindowsRows);
                 // true means only that reading finished without an exception. Failures for single
@@ -215,7 +215,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetErrorMessage(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
@@ -252,7 +252,7 @@ namespace Editor.BLL.ImportExport.Import
                 // As with windows, the update command result is discarded.
                 DalFactory.EditorDB.Guides.GetUpdateCommand(DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                var _WhereModel = DalFactory.EditorDB.Guides.GetWhereEqual(ESqlConnectionSign.和, Strings.Get(52766), ProjectKey);
+                var _WhereModel = DalFactory.EditorDB.Guides.GetWhereEqual(ESqlConnectionSign.And, Strings.Get(52766), ProjectKey);
                 _Where.Add(_WhereModel);
                 BGuides.GetDataReader(_Key, _Where, null, null, state.ProcessGuidesRows);
                 return true;
@@ -321,7 +321,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetErrorMessage(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
@@ -357,7 +357,7 @@ namespace Editor.BLL.ImportExport.Import
                 _UpdateColumns = _UpdateColumns.Distinct().ToList();
                 DalFactory.EditorDB.Lists.GetUpdateCommand(DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                var _WhereModel = DalFactory.EditorDB.Lists.GetWhereEqual(ESqlConnectionSign.和, Strings.Get(52766), ProjectKey);
+                var _WhereModel = DalFactory.EditorDB.Lists.GetWhereEqual(ESqlConnectionSign.And, Strings.Get(52766), ProjectKey);
                 _Where.Add(_WhereModel);
                 BLists.GetDataReader(_Key, _Where, null, null, state.ProcessListsRows);
                 return true;
@@ -425,7 +425,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetErrorMessage(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }

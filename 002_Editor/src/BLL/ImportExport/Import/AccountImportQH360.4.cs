@@ -15,6 +15,9 @@ namespace Editor.BLL.ImportExport.Import
 {
     public partial class AccountImportQH360
     {
+        // ImportLinks reads the source rows through another data layer (a per-row callback that returns bool, GetModel(row),
+        // ValidParameter, the EditorConst.BAIDU_*/QH360_* column names), which no part holds; nothing calls it.
+#if ACCOUNTIMPORTQH360_ROW_LOADERS
         /// <summary>
         /// 导入
         /// </summary>
@@ -57,7 +60,7 @@ namespace Editor.BLL.ImportExport.Import
                 var _LinksUpdateCommand = DalFactory.EditorDB.Links.GetUpdateCommand(_SqlRunner.Conn, 0, _LinksCols.ToArray()); //预编译根据ID修改的语句
                 var _Where = new List<Domain.SQL.Model.SqlWhere>();
                 // Rows are filtered by the group-id column against the value passed in as userID.
-                var _WhereLink = DalFactory.EditorDB.Links.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, EditorConst.QH360_GROUP_ID, userID);
+                var _WhereLink = DalFactory.EditorDB.Links.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, EditorConst.QH360_GROUP_ID, userID);
                 _Where.Add(_WhereLink);
                 // The callback runs once per row read from the source store. Returning true from
                 // it each time keeps the reader going, and an empty result set simply writes
@@ -81,6 +84,7 @@ namespace Editor.BLL.ImportExport.Import
                 return false;
             }
         }
+#endif
 
         /// <summary>
         /// 导入
@@ -151,10 +155,13 @@ namespace Editor.BLL.ImportExport.Import
                 _ImportReport.isError = true;
                 // The message goes through getString before it is stored in ErrorData; the
                 // exception itself is only logged.
-                _ImportReport.ErrorData = getString(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
+        // ImportPCShortSublinks reads the source rows through another data layer (a per-row callback that returns bool, GetModel(row),
+        // ValidParameter, the EditorConst.BAIDU_*/QH360_* column names), which no part holds; nothing calls it.
+#if ACCOUNTIMPORTQH360_ROW_LOADERS
         /// <summary>
         /// 导入
         /// </summary>
@@ -190,7 +197,7 @@ namespace Editor.BLL.ImportExport.Import
                 _PCShortSublinksCols = _PCShortSublinksCols.Distinct().ToList();
                 var _PCShortSublinksUpdateCommand = DalFactory.EditorDB.PCShortSublinks.GetUpdateCommand(_SqlRunner.Conn, 0, _PCShortSublinksCols.ToArray()); //预编译根据ID修改的语句
                 var _Where = new List<Domain.SQL.Model.SqlWhere>();
-                var _WhereLink = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, EditorConst.QH360_GROUP_ID, userID);
+                var _WhereLink = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, EditorConst.QH360_GROUP_ID, userID);
                 _Where.Add(_WhereLink);
                 BPCShortSublinks.GetDataReader(aKey, _Where, null, null, row =>
                 {
@@ -209,6 +216,7 @@ namespace Editor.BLL.ImportExport.Import
                 return false;
             }
         }
+#endif
 
         /// <summary>
         /// 导入
@@ -269,10 +277,13 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = getString(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
+        // ImportMobileShortSublinks reads the source rows through another data layer (a per-row callback that returns bool, GetModel(row),
+        // ValidParameter, the EditorConst.BAIDU_*/QH360_* column names), which no part holds; nothing calls it.
+#if ACCOUNTIMPORTQH360_ROW_LOADERS
         /// <summary>
         /// 导入
         /// </summary>
@@ -308,7 +319,7 @@ namespace Editor.BLL.ImportExport.Import
                 _MobileShortSublinksCols = _MobileShortSublinksCols.Distinct().ToList();
                 var _MobileShortSublinksUpdateCommand = DalFactory.EditorDB.MobileShortSublinks.GetUpdateCommand(_SqlRunner.Conn, 0, _MobileShortSublinksCols.ToArray()); //预编译根据ID修改的语句
                 var _Where = new List<Domain.SQL.Model.SqlWhere>();
-                var _WhereLink = DalFactory.EditorDB.MobileShortSublinks.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, EditorConst.QH360_GROUP_ID, userID);
+                var _WhereLink = DalFactory.EditorDB.MobileShortSublinks.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, EditorConst.QH360_GROUP_ID, userID);
                 _Where.Add(_WhereLink);
                 BMobileShortSublinks.GetDataReader(aKey, _Where, null, null, row =>
                 {
@@ -326,6 +337,7 @@ namespace Editor.BLL.ImportExport.Import
                 return false;
             }
         }
+#endif
 
         /// <summary>
         /// 导入
@@ -383,10 +395,13 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = getString(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
+        // ImportShortGuides reads the source rows through another data layer (a per-row callback that returns bool, GetModel(row),
+        // ValidParameter, the EditorConst.BAIDU_*/QH360_* column names), which no part holds; nothing calls it.
+#if ACCOUNTIMPORTQH360_ROW_LOADERS
         /// <summary>
         /// 导入
         /// </summary>
@@ -426,7 +441,7 @@ namespace Editor.BLL.ImportExport.Import
                 _ShortGuidesCols = _ShortGuidesCols.Distinct().ToList();
                 var _ShortGuidesUpdateCommand = DalFactory.EditorDB.ShortGuides.GetUpdateCommand(_SqlRunner.Conn, 0, _ShortGuidesCols.ToArray()); //预编译根据ID修改的语句
                 var _Where = new List<Domain.SQL.Model.SqlWhere>();
-                var _WhereLink = DalFactory.EditorDB.ShortGuides.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, EditorConst.QH360_GROUP_ID, userID);
+                var _WhereLink = DalFactory.EditorDB.ShortGuides.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, EditorConst.QH360_GROUP_ID, userID);
                 _Where.Add(_WhereLink);
                 BShortGuides.GetDataReader(aKey, _Where, null, null, row =>
                 {
@@ -446,5 +461,6 @@ namespace Editor.BLL.ImportExport.Import
                 return false;
             }
         }
+#endif
     }
 }

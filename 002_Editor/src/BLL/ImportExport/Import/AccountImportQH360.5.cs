@@ -12,6 +12,7 @@ using System.Data.SQLite;
 using Editor.Domain.Common.Import;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.ImportExport.Import
 {
@@ -49,7 +50,7 @@ namespace Editor.BLL.ImportExport.Import
                     // over into this one.
                     BKeyword.ReaderToModel(_Reader, _Keyword);
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Tracking parameters are rewritten on the model before the repeat lookup,
                         // so the lookup and the written row both see the replaced values.
@@ -61,7 +62,7 @@ namespace Editor.BLL.ImportExport.Import
                     MKeyword _RepeatKeyword = null;
                     // Under a system-tagged group no repeat lookup is done, so every row counts as
                     // new; with ImportOpt set to Update such rows are skipped entirely.
-                    if (aParentModel.Tag == ETagType.System)
+                    if (aParentModel.Tag == ETagType.Add)
                     {
                         _RepeatKeyword = null;
                     }
@@ -75,7 +76,7 @@ namespace Editor.BLL.ImportExport.Import
                     if (_RepeatKeyword == null)
                     {
                         //新增
-                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Insert) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.Fuse))
+                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Add) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.All))
                         {
                             // A row with no repeat is inserted only for Insert or Fuse; under
                             // Update it is dropped, and _ImportReport keeps the previous row's
@@ -86,7 +87,7 @@ namespace Editor.BLL.ImportExport.Import
                     else
                     {
                         //修改
-                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Update) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.Fuse))
+                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Update) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.All))
                         {
                             // A repeated row is updated only for Update or Fuse; under Insert it
                             // is skipped, and the old report value is sent again below.
@@ -101,7 +102,7 @@ namespace Editor.BLL.ImportExport.Import
                         return;
                     }
                     //更新标签
-                    if (Importer.SelectResult.Setting.TagKeywordOpt == TagKeywordOperat.Keep)
+                    if (Importer.SelectResult.Setting.TagKeywordOpt == TagKeywordOperat.Replace)
                     {
                         // Tags run even when the row was skipped or inserted, and _RepeatKeyword
                         // can be null here, for example under a system group or for a new row.
@@ -196,7 +197,7 @@ namespace Editor.BLL.ImportExport.Import
                     // over into this one.
                     BIdea.ReaderToModel(_Reader, _Idea);
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Unlike the other loops, this one passes _ImportKey instead of
                         // taskCommand.Key when replacing tracking parameters.
@@ -215,7 +216,7 @@ namespace Editor.BLL.ImportExport.Import
                     MIdea _RepeatIdea = null;
                     // Under a system-tagged group every idea counts as new and no repeat lookup is
                     // done.
-                    if (aParentModel.Tag == ETagType.System)
+                    if (aParentModel.Tag == ETagType.Add)
                     {
                         _RepeatIdea = null;
                     }
@@ -223,13 +224,13 @@ namespace Editor.BLL.ImportExport.Import
                     {
                         // An idea counts as a repeat when Title, Desc1 and LocUrl match within the
                         // same plan and group.
-                        _RepeatIdea = BIdea.GetByRepeat(Importer.taskCommand.Key, aParentModel.PlanUUID, aParentModel.UUID, _Idea.Repeat, new string[] { Prilarix.Common.DAL.bll.des.BIdea.Title, Prilarix.Common.DAL.bll.des.BIdea.Desc1, Prilarix.Common.DAL.bll.des.BIdea.LocUrl });
+                        _RepeatIdea = BIdea.GetByRepeat(Importer.taskCommand.Key, aParentModel.PlanUUID, aParentModel.UUID, _Idea.Repeat, new string[] { CIdea.Title, CIdea.Desc1, CIdea.VisitUrl });
                     }
                     //导入创意
                     if (_RepeatIdea == null)
                     {
                         //新增
-                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Insert) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.Fuse))
+                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Add) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.All))
                         {
                             // A new idea is written only for Insert or Fuse; otherwise the
                             // previous report value stays in place.
@@ -239,7 +240,7 @@ namespace Editor.BLL.ImportExport.Import
                     else
                     {
                         //修改
-                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Update) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.Fuse))
+                        if ((Importer.SelectResult.Setting.ImportOpt == ImportOperat.Update) || (Importer.SelectResult.Setting.ImportOpt == ImportOperat.All))
                         {
                             // Only the columns in _UpdateColumns are overwritten on the matched
                             // idea.
@@ -437,7 +438,7 @@ namespace Editor.BLL.ImportExport.Import
                     //取得窗口
                     Int64 _uuid = _Windows.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Only the columns listed in _ValidColumns take part in parameter
                         // replacement.
@@ -496,7 +497,7 @@ namespace Editor.BLL.ImportExport.Import
                     //取得引导页
                     Int64 _uuid = _Guides.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Replacement uses the keys and values shared across the whole import.
                         BGuides.UpdateTrackPara(Importer.taskCommand.Key, _Guides, _ValidColumns, Importer.trackParaKeys, Importer.trackParaValues);
@@ -553,7 +554,7 @@ namespace Editor.BLL.ImportExport.Import
                     //取得列表
                     Int64 _uuid = _Lists.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Replacement is limited to the columns listed in _ValidColumns.
                         BLists.UpdateTrackPara(Importer.taskCommand.Key, _Lists, _ValidColumns, Importer.trackParaKeys, Importer.trackParaValues);
@@ -622,7 +623,7 @@ namespace Editor.BLL.ImportExport.Import
                     //取得推广链接
                     Int64 _uuid = _Links.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Parameter replacement runs after the defaults are set, so the "0" values
                         // are already in place when it runs.
@@ -680,7 +681,7 @@ namespace Editor.BLL.ImportExport.Import
                     //取得计算机短链
                     Int64 _uuid = _PCShortSublinks.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Replacement is limited to the columns listed in _ValidColumns.
                         BPCShortSublinks.UpdateTrackPara(Importer.taskCommand.Key, _PCShortSublinks, _ValidColumns, Importer.trackParaKeys, Importer.trackParaValues);
@@ -737,7 +738,7 @@ namespace Editor.BLL.ImportExport.Import
                     //取得手机短链
                     Int64 _uuid = _MobileShortSublinks.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Replacement is limited to the columns listed in _ValidColumns.
                         BMobileShortSublinks.UpdateTrackPara(Importer.taskCommand.Key, _MobileShortSublinks, _ValidColumns, Importer.trackParaKeys, Importer.trackParaValues);
@@ -794,13 +795,13 @@ namespace Editor.BLL.ImportExport.Import
                     //取得短链引导页
                     Int64 _uuid = _ShortGuides.UUID;
                     //导入参数
-                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Replace)
+                    if (Importer.SelectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                     {
                         // Replacement is limited to the columns listed in _ValidColumns.
                         BShortGuides.UpdateTrackPara(Importer.taskCommand.Key, _ShortGuides, _ValidColumns, Importer.trackParaKeys, Importer.trackParaValues);
                     }
                     //新增
-                    _ImportReport = Importer.ImportShortGuides(_ShortGuidesInsertCommand, aParentModel, _GridAgent, _TreeStatus, _ShortGuides);
+                    _ImportReport = Importer.SaveShortGuides(_ShortGuidesInsertCommand, aParentModel, _GridAgent, _TreeStatus, _ShortGuides);
                     //检测是否停止
                     if (Importer.taskCommand.IsCancel)
                     {

@@ -15,6 +15,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.ImportExport.Import
 {
@@ -92,10 +93,10 @@ namespace Editor.BLL.ImportExport.Import
                     }
                     else
                     {
-                        // Blank markers, entries whose ColumnName and ErrorCode are both empty
-                        // strings, are dropped before the new errors are appended, so a stored
+                        // Blank markers, entries with an empty ColumnName and ErrorCode 0
+                        // are dropped before the new errors are appended, so a stored
                         // list never mixes a blank marker with real errors.
-                        oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == "");
+                        oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == 0);
                     }
                     oldLocalStatus.AddRange(localStatus);
                 }
@@ -103,7 +104,7 @@ namespace Editor.BLL.ImportExport.Import
                 {
                     // Even with no new errors, blank markers are removed from the stored list. If
                     // that leaves it empty, LocalStatus becomes "" below.
-                    oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == "");
+                    oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == 0);
                 }
                 // LocalStatus is "" when there is nothing to record and never an empty JSON array.
                 // Readers of this column must treat "" as meaning no errors.
@@ -118,7 +119,7 @@ namespace Editor.BLL.ImportExport.Import
 
                 // Only NoChange is promoted to Update. Any other tag copied from the stored row is
                 // left alone, so a record the editor already marks in another way keeps that mark.
-                if (aModel.Tag == ETagType.NoChange)
+                if (aModel.Tag == ETagType.Default)
                 {
                     aModel.Tag = ETagType.Update;
                 }
@@ -128,7 +129,7 @@ namespace Editor.BLL.ImportExport.Import
                 ImportedPlanUuids.Add(aModel.UUID);
 
                 //执行SQL
-                DalFactory.EditorDB.Plan.SetParameter(aUpdateCommand, DalFactory.EditorDB.Plan.Find, aModel.UUID);
+                DalFactory.EditorDB.Plan.SetParameter(aUpdateCommand, CPlan.UUID, aModel.UUID);
                 DalFactory.EditorDB.Plan.SetParameter(aUpdateCommand, aModel, aUpdateColumns.ToArray());
                 DalFactory.EditorDB.Plan.ExecuteNonQuery(aUpdateCommand);
 
@@ -136,7 +137,7 @@ namespace Editor.BLL.ImportExport.Import
                 // leaves the tag as written by the update.
                 if (EditorConfig.IgnoreTagCheck == 0)
                 {
-                    DalFactory.EditorDB.Plan.SetParameter(aTagCommand, DalFactory.EditorDB.Plan.Find, aModel.UUID);
+                    DalFactory.EditorDB.Plan.SetParameter(aTagCommand, CPlan.UUID, aModel.UUID);
                     DalFactory.EditorDB.Plan.ExecuteNonQuery(aTagCommand);
                 }
 
@@ -151,7 +152,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(ex);
 
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetSystemError(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
 
@@ -184,7 +185,7 @@ namespace Editor.BLL.ImportExport.Import
 
                 // Parent keys and Tag are always updated, along with the QH360 group columns.
                 // Distinct removes any that the column map also lists, so no column is set twice.
-                List<string> _UpdateColumns = new List<string>() { JW_Group.nAPlanUUID, JW_Group.nAPlanID, JW_Group.nTag };
+                List<string> _UpdateColumns = new List<string>() { CGroup.PlanUUID, CGroup.PlanID, CGroup.Tag };
                 _UpdateColumns.AddRange(ImportUpdateColumn.QH360Column.GroupColumn.Keys.ToList());
                 _UpdateColumns = _UpdateColumns.Distinct().ToList();
 
@@ -195,27 +196,29 @@ namespace Editor.BLL.ImportExport.Import
 
                 List<SqlWhere> whereList = new List<SqlWhere>();
 
-                SqlWhere where = DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, JW_Group.nAPlanUUID, aPlanUUID);
+                SqlWhere where = DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, CGroup.PlanUUID, aPlanUUID);
 
                 whereList.Add(where);
 
-                // The callback returns false to stop reading. It returns true even when
-                // ImportGroupRecord reports an error, so one bad row does not end the loop.
-                BGroup.GetDataReader(aSourceKey, whereList, null, null, (reader) =>
+                // The callback reads the rows until a cancel. A row whose ImportGroupRecord
+                // reports an error does not end the loop.
+                BGroup.GetDataReader(new DBHelper(aSourceKey).Conn, whereList, null, null, (reader) =>
                 {
-                    if (taskCommand.IsCancel == true)
+                    while (reader.Read())
                     {
-                        //中断
-                        reader.Close();
-                        reader.Dispose();
-                        return false;
+                        if (taskCommand.IsCancel == true)
+                        {
+                            //中断
+                            reader.Close();
+                            reader.Dispose();
+                            return;
+                        }
+
+                        var groupModel = new MGroup();
+                        BGroup.ReaderToModel(reader, groupModel);
+
+                        ImportReportModel tempReport = ImportGroupRecord(_GroupInsertCommand, aPlanModel, aGridAgent, aTreeAgent, aTreeStatusModel, groupModel, null);
                     }
-
-                    var groupModel = new MGroup();
-                    groupModel.GetValue(reader);
-
-                    ImportReportModel tempReport = ImportGroupRecord(_GroupInsertCommand, aPlanModel, aGridAgent, aTreeAgent, aTreeStatusModel, groupModel, null);
-                    return true;
                 });
                 // True only means the loop ran to its end or was cancelled without throwing.
                 // Per-row errors inside ImportGroupRecord are not reflected here.
@@ -318,7 +321,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(ex);
 
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetSystemError(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
@@ -387,13 +390,13 @@ namespace Editor.BLL.ImportExport.Import
                     }
                     else
                     {
-                        oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == "");
+                        oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == 0);
                     }
                     oldLocalStatus.AddRange(localStatus);
                 }
                 else if (oldLocalStatus != null)
                 {
-                    oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == "");
+                    oldLocalStatus.RemoveAll(c => c.ColumnName == "" && c.ErrorCode == 0);
                 }
                 if (oldLocalStatus == null || oldLocalStatus.Count == 0)
                 {
@@ -404,7 +407,7 @@ namespace Editor.BLL.ImportExport.Import
                     aModel.LocalStatus = JsonHelper.SerializeObject(oldLocalStatus);
                 }
 
-                if (aModel.Tag == ETagType.NoChange)
+                if (aModel.Tag == ETagType.Default)
                 {
                     aModel.Tag = ETagType.Update;
                 }
@@ -412,13 +415,13 @@ namespace Editor.BLL.ImportExport.Import
                 ImportedGroupUuids.Add(aModel.UUID);
 
                 //更新组
-                DalFactory.EditorDB.Group.SetParameter(aUpdateCommand, DalFactory.EditorDB.Group.Find, aModel.UUID);
+                DalFactory.EditorDB.Group.SetParameter(aUpdateCommand, CGroup.UUID, aModel.UUID);
                 DalFactory.EditorDB.Group.SetParameter(aUpdateCommand, aModel, aUpdateColumns.ToArray());
                 DalFactory.EditorDB.Group.ExecuteNonQuery(aUpdateCommand);
 
                 if (EditorConfig.IgnoreTagCheck == 0)
                 {
-                    DalFactory.EditorDB.Group.SetParameter(aTagCommand, DalFactory.EditorDB.Group.Find, aModel.UUID);
+                    DalFactory.EditorDB.Group.SetParameter(aTagCommand, CGroup.UUID, aModel.UUID);
                     DalFactory.EditorDB.Group.ExecuteNonQuery(aTagCommand);
                 }
 
@@ -432,7 +435,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(ex);
 
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetSystemError(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
@@ -461,55 +464,55 @@ namespace Editor.BLL.ImportExport.Import
 
                 DbCommand _KeywordInsertCommand = DalFactory.EditorDB.Keyword.GetInsertCommand(db.Conn);
 
-                List<string> _UpdateColumns = new List<string>() { JW_Keyword.nAPlanUUID, JW_Keyword.nAPlanID, JW_Keyword.nTag };
+                List<string> _UpdateColumns = new List<string>() { CKeyword.PlanUUID, CKeyword.PlanID, CKeyword.Tag };
                 _UpdateColumns.AddRange(ImportUpdateColumn.QH360Column.KeywordColumn.Keys.ToList());
                 _UpdateColumns = _UpdateColumns.Distinct().ToList();
 
                 // Under 创建修改组 the match type is removed from the update columns, so a keyword
                 // moved by a group change keeps its local match mode.
-                if (_UpdateColumns.Contains(JW_Keyword.nAKeywordMatchType) && SelectResult.Setting.TagKeywordOpt == TagKeywordOperat.创建修改组)
+                if (_UpdateColumns.Contains(CKeyword.MatchType) && SelectResult.Setting.TagKeywordOpt == TagKeywordOperat.Ignore)
                 {
                     //组变了，关键词就不要更新匹配模式了
-                    _UpdateColumns.Remove(JW_Keyword.nAKeywordMatchType);
+                    _UpdateColumns.Remove(CKeyword.MatchType);
                 }
 
                 DbCommand _KeywordUpdateCommand = DalFactory.EditorDB.Keyword.GetUpdateCommand(db.Conn, 0, _UpdateColumns.ToArray());
                 DbCommand _KeywordTagCommand = DalFactory.EditorDB.Keyword.GetDefaultTagCommand(db.Conn, 0);
 
                 List<SqlWhere> whereList = new List<SqlWhere>();
-                SqlWhere where = DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, JW_Keyword.nAGroupUUID, aGroupUUID);
+                SqlWhere where = DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, CKeyword.GroupUUID, aGroupUUID);
 
                 whereList.Add(where);
 
                 // The selected column list depends on the setting: 修改匹配模式 also needs match type
                 // and group keys. The list is not passed to the reader here.
-                List<string> selColumnsList = new List<string>() { DalFactory.EditorDB.Keyword.Find, JW_Keyword.nAPlanUUID, JW_Keyword.nAPlanID };
-                if (SelectResult.Setting.TagKeywordOpt == TagKeywordOperat.修改匹配模式)
+                List<string> selColumnsList = new List<string>() { CKeyword.UUID, CKeyword.PlanUUID, CKeyword.PlanID };
+                if (SelectResult.Setting.TagKeywordOpt == TagKeywordOperat.Replace)
                 {
-                    selColumnsList.AddRange(new List<string>() { JW_Keyword.nAKeywordMatchType, JW_Keyword.nAGroupUUID, JW_Keyword.nAGroupID });
+                    selColumnsList.AddRange(new List<string>() { CKeyword.MatchType, CKeyword.GroupUUID, CKeyword.GroupID });
                 }
 
-                BKeyword.GetDataReader(aSourceKey, whereList, null, null, (reader) =>
+                BKeyword.GetDataReader(new DBHelper(aSourceKey).Conn, whereList, null, null, (reader) =>
                 {
-                    // The connection is disposed on cancel as well as the reader. Commands that
-                    // are still held must not be used after this point.
-                    if (taskCommand.IsCancel == true)
+                    while (reader.Read())
                     {
-                        //中断
-                        db.Dispose();
-                        reader.Close();
-                        reader.Dispose();
-                        return false;
+                        // The reader is closed on cancel.
+                        if (taskCommand.IsCancel == true)
+                        {
+                            //中断
+                            reader.Close();
+                            reader.Dispose();
+                            return;
+                        }
+
+                        var keywordModel = new MKeyword();
+                        BKeyword.ReaderToModel(reader, keywordModel);
+
+                        // Every source keyword is inserted under aGroupModel, and the failure report
+                        // is not used. Errors end up only in the log.
+                        ImportReportModel tempReport = ImportKeywordRecord(_KeywordInsertCommand, aGroupModel, aGridAgent, aTreeStatusModel, keywordModel, null);
+
                     }
-
-                    var keywordModel = new MKeyword();
-                    keywordModel.GetValue(reader);
-
-                    // Every source keyword is inserted under aGroupModel, and the failure report
-                    // is not used. Errors end up only in the log.
-                    ImportReportModel tempReport = ImportKeywordRecord(_KeywordInsertCommand, aGroupModel, aGridAgent, aTreeStatusModel, keywordModel, null);
-
-                    return true;
                 });
                 return true;
             }
@@ -609,7 +612,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(ex);
 
                 _ImportReport.isError = true;
-                _ImportReport.ErrorData = GetSystemError(ex.Message);
+                _ImportReport.ErrorData = GetErrorData(ex.Message);
                 return _ImportReport;
             }
         }
