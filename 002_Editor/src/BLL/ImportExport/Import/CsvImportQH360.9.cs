@@ -255,7 +255,7 @@ namespace Editor.BLL.ImportExport.Import
                 //重复判定
                 BPCShortSublinks.UpdateRepeat(mainModel);
                 // Tracking parameters are applied to the ten URL columns only when the parameter
-                // option is skip.
+                // option is Yes.
                 if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BPCShortSublinks.UpdateTrackPara(taskCommand.Key, mainModel, Link_UpdateColumn, TrackParamName, TrackParamValue);
@@ -278,7 +278,7 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 #region 导入推广单元级双链
 
-                // An existing match is updated only when FengwuOpt is skip. In every other case a
+                // An existing match is updated only when FengwuOpt is Replace. In every other case a
                 // new sublink row is inserted, even if one with the same repeat key exists.
                 if (package_Item != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
                 {
