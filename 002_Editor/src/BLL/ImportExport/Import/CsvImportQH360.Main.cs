@@ -12,6 +12,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Import;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Error;
@@ -47,6 +48,21 @@ namespace Editor.BLL.ImportExport.Import
         ConcurrentDictionary<long, long> KeywordGroupUuids = new ConcurrentDictionary<long, long>();
         ConcurrentDictionary<long, long> groupUuidIndex = new ConcurrentDictionary<long, long>();
         ConcurrentDictionary<long, long> phoneGroupUuids = new ConcurrentDictionary<long, long>();
+
+        /// <summary>
+        /// 本次导入写入了组件的单元（键、值都是单元UUID）
+        /// </summary>
+        ConcurrentDictionary<long, long> groupUuidMap = new ConcurrentDictionary<long, long>();
+
+        /// <summary>
+        /// 本次导入覆盖的组件UUID（附加链接、卡片、列表、双链、移动短链）
+        /// </summary>
+        List<long> updatedSublinkUuids = new List<long>();
+        List<long> updatedUuids2 = new List<long>();
+        List<long> tr1tJKTP6G = new List<long>();
+        List<long> qKUtradvia = new List<long>();
+        List<long> affectedUuids = new List<long>();
+        List<long> updatedUuids = new List<long>();
 
         List<MTabs> existingTabs;
 
@@ -180,7 +196,7 @@ namespace Editor.BLL.ImportExport.Import
         }
 
         /// <summary>
-        /// 导入一行：有关键词、创意或电话的列时导入这些，否则有单元名称时导入单元，否则导入计划
+        /// 导入一行：有关键词、创意、电话或附加链接的列时导入这些，否则有单元名称时导入单元，否则导入计划
         /// </summary>
         private List<ImportReportModel> ImportLine(DbConnection conn, GridIndexFactory indexFactory, TreeNodeFactory treeFactory, TreeEditStatusFactory edsi, Dictionary<EDataType, ImportPackageModel> packages)
         {
@@ -201,6 +217,11 @@ namespace Editor.BLL.ImportExport.Import
             {
                 child = true;
                 reports.Add(ImportPhone(conn, indexFactory, edsi, package));
+            }
+            if (packages.TryGetValue(EDataType.Sublink, out package))
+            {
+                child = true;
+                reports.Add(ImportSublinks(conn, indexFactory, edsi, package));
             }
             if (child)
             {
@@ -393,79 +414,130 @@ namespace Editor.BLL.ImportExport.Import
         }
 
         /// <summary>
-        /// 新增电话 (a copy of CsvImportQH360.4's member, which stays out with that piece's windows and
-        /// sublinks; the copy goes when .4 comes in)
+        /// 新增短链指南（ImportShortGuides 没有重复时调用；no piece holds it: written as the other components' inserts）
         /// </summary>
-        private ImportReportModel ImportPhone(ImportPackageModel model, DbConnection connection, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, MPhone phone, MPhone oldPhone, MGroup parentGroup)
+        private ImportReportModel UpdateOperat(ImportPackageModel aPackage, DbConnection aConn, GridIndexFactory aGridIndexFactory, TreeEditStatusFactory aTreeEditStatusFactory, MShortGuides aModel, MGroup aGroup)
         {
-            ImportReportModel result = new ImportReportModel();
-            result.DataType = EDataType.Phone;
-            result.isError = false;
+            ImportReportModel report = new ImportReportModel() { DataType = EDataType.ShortGuides, isError = false };
             try
             {
-                // Defaults are applied before the plan and group fields are assigned, so the
-                // parent group's values always win over any defaults.
-                BPhone.SetAddDefault(taskCommand.Key, phone);
-                phone.PlanUUID = parentGroup.PlanUUID;
-                phone.PlanID = parentGroup.PlanID;
-                phone.GroupUUID = parentGroup.UUID;
-                phone.GroupID = parentGroup.ID;
-
-                // The repeat key and backup fields are computed after all fields are filled,
-                // because validation and duplicate lookup rely on them.
-                BPhone.UpdateRepeat(phone);
-                BPhone.UpdateBak(phone);
-                List<ValidResult> validResultItem = BPhone.ToValid(taskCommand.Key, phone);
-                List<LocalStatusModel> localStatusItem = null;
-                if (validResultItem != null && validResultItem.Count > 0)
+                BShortGuides.SetAddDefault(taskCommand.Key, aModel);
+                aModel.PlanUUID = aGroup.PlanUUID;
+                aModel.PlanID = aGroup.PlanID;
+                aModel.GroupUUID = aGroup.UUID;
+                aModel.GroupID = aGroup.ID;
+                BShortGuides.UpdateRepeat(aModel);
+                BShortGuides.UpdateBak(aModel);
+                aModel.LocalStatus = ToLocalStatus(BShortGuides.ToValid(taskCommand.Key, aModel), null, null);
+                DbCommand command;
+                if (!insertCommands.TryGetValue(EDataType.ShortGuides, out command))
                 {
-                    localStatusItem = new List<LocalStatusModel>();
-                    foreach (ValidResult item in validResultItem)
-                    {
-                        LocalStatusModel localStatus = new LocalStatusModel();
-                        localStatus.ColumnName = item.ColumnName;
-                        localStatus.ErrorCode = item.ErrorCode;
-                        localStatusItem.Add(localStatus);
-                    }
+                    command = DalFactory.EditorDB.ShortGuides.GetInsertCommand(aConn);
+                    insertCommands[EDataType.ShortGuides] = command;
                 }
-                // An empty list and a null list both give an empty status string, so a valid
-                // record never stores an empty JSON array.
-                if (localStatusItem == null || localStatusItem.Count == 0)
-                {
-                    phone.LocalStatus = "";
-                }
-                else
-                {
-                    phone.LocalStatus = JsonHelper.SerializeObject(localStatusItem);
-                }
-                DbCommand command = null;
-                // The insert command is prepared once per data type on this connection and reused;
-                // only its parameters change per row.
-                if (insertCommands.ContainsKey(EDataType.Phone))
-                {
-                    command = insertCommands[EDataType.Phone];
-                }
-                else
-                {
-                    command = DalFactory.EditorDB.Phone.GetInsertCommand(connection);
-                    insertCommands[EDataType.Phone] = command;
-                }
-                DalFactory.EditorDB.Phone.SetParameter(command, phone);
-                DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
-                // The group UUID is stored as both key and value, so the dictionary acts as a set
-                // of groups that received phones.
-                phoneGroupUuids[phone.GroupUUID] = phone.GroupUUID;
-                gridIndexFactory.Add(EDataType.Phone, parentGroup.UUID, phone.UUID);
-                treeEditStatusFactory.Add(EDataType.Phone, parentGroup.UUID);
-                return result;
-
+                DalFactory.EditorDB.ShortGuides.SetParameter(command, aModel);
+                DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(command);
+                groupUuidMap[aModel.GroupUUID] = aModel.GroupUUID;
+                aGridIndexFactory.Add(EDataType.ShortGuides, aGroup.UUID, aModel.UUID);
+                aTreeEditStatusFactory.Add(EDataType.ShortGuides, aGroup.UUID);
+                return report;
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-                result.isError = true;
-                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
-                return result;
+                report.isError = true;
+                report.ErrorData = getErrorData(aPackage.Line, null, null, ex.Message);
+                return report;
+            }
+        }
+
+        /// <summary>
+        /// 覆盖已有的短链指南（ImportShortGuides 有重复且选了覆盖时调用；no piece holds it: written as the other components' updates）
+        /// </summary>
+        private ImportReportModel DiscardOperat(ImportPackageModel aPackage, DbConnection aConn, TreeEditStatusFactory aTreeEditStatusFactory, MShortGuides aModel, MShortGuides aOld, MGroup aGroup)
+        {
+            ImportReportModel report = new ImportReportModel() { DataType = EDataType.ShortGuides, isError = false };
+            try
+            {
+                List<string> columns = new List<string>() { CShortGuides.Tag, CShortGuides.LocalStatus };
+                foreach (ImportDataModel item in aPackage.Package)
+                {
+                    if (ImportUpdateColumn.QH360Column.ShortGuidesColumn.ContainsKey(item.Column))
+                    {
+                        columns.Add(item.Column);
+                    }
+                }
+                DbCommand command;
+                if (!updateCommands.TryGetValue(EDataType.ShortGuides, out command))
+                {
+                    command = DalFactory.EditorDB.ShortGuides.GetUpdateCommand(aConn, 0, columns.ToArray());
+                    updateCommands[EDataType.ShortGuides] = command;
+                }
+                DbCommand tagCommand;
+                if (!defaultTagCommands.TryGetValue(EDataType.ShortGuides, out tagCommand))
+                {
+                    tagCommand = DalFactory.EditorDB.ShortGuides.GetDefaultTagCommand(aConn, 0);
+                    defaultTagCommands[EDataType.ShortGuides] = tagCommand;
+                }
+                aModel.UUID = aOld.UUID;
+                aModel.Tag = aOld.Tag;
+                aModel.LocalStatus = ToLocalStatus(BShortGuides.ToValid(taskCommand.Key, aModel), aOld.LocalStatus, columns);
+                if (aModel.Tag == ETagType.Default)
+                {
+                    aModel.Tag = ETagType.Update;
+                }
+                DalFactory.EditorDB.ShortGuides.SetParameter(command, CShortGuides.UUID, aModel.UUID);
+                DalFactory.EditorDB.ShortGuides.SetParameter(command, aModel, columns.ToArray());
+                DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(command);
+                if (EditorConfig.IgnoreTagCheck == 0)
+                {
+                    DalFactory.EditorDB.ShortGuides.SetParameter(tagCommand, CShortGuides.UUID, aModel.UUID);
+                    DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(tagCommand);
+                }
+                aTreeEditStatusFactory.Add(EDataType.ShortGuides, aGroup.UUID);
+                return report;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                report.isError = true;
+                report.ErrorData = getErrorData(aPackage.Line, null, null, ex.Message);
+                return report;
+            }
+        }
+
+        /// <summary>
+        /// 本地状态：校验结果，并入旧状态中未重写的列（as the other components' inserts and updates merge them）
+        /// </summary>
+        private static string ToLocalStatus(List<ValidResult> aValid, string aOld, List<string> aColumns)
+        {
+            List<LocalStatusModel> list = aOld == null ? new List<LocalStatusModel>() : (JsonHelper.Deserialize<List<LocalStatusModel>>(aOld) ?? new List<LocalStatusModel>());
+            if (aColumns != null)
+            {
+                list.RemoveAll(item => aColumns.Contains(item.ColumnName));
+            }
+            if (aValid != null)
+            {
+                list.AddRange(aValid.Select(v => new LocalStatusModel() { ColumnName = v.ColumnName, ErrorCode = v.ErrorCode }));
+            }
+            return list.Count == 0 ? "" : JsonHelper.SerializeObject(list);
+        }
+
+        /// <summary>
+        /// 覆盖时要写的列；本地状态中这些列的旧记录被去掉
+        /// </summary>
+        private sealed class ColumnUpdatePredicate
+        {
+            public List<string> _UpdateColumns;
+
+            public bool ContainsColumn(LocalStatusModel aItem)
+            {
+                return _UpdateColumns.Contains(aItem.ColumnName);
+            }
+
+            public bool HasUpdateColumn(LocalStatusModel aItem)
+            {
+                return _UpdateColumns.Contains(aItem.ColumnName);
             }
         }
     }
