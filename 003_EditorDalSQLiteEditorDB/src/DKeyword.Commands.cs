@@ -13,9 +13,9 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Keyword数据操作类: the insert, replace, delete, select and tag commands that BKeyword calls
-    /// through IKeyword and that no compiling piece of DKeyword holds (DKeyword.cs names columns the
-    /// keyword table does not have). Each only builds a command on the given connection; values
+    /// Keyword数据操作类: the insert, replace, select and tag commands that BKeyword calls through
+    /// IKeyword and that no other piece of DKeyword holds (DKeyword.cs holds the deletes; its insert names
+    /// columns the keyword table does not have). Each only builds a command on the given connection; values
     /// travel as parameters, set with SetParameter. Columns: the values JW_Keyword hands to SQL.
     /// </summary>
     public partial class DKeyword
@@ -44,37 +44,6 @@ namespace Editor.DalSQLite.EditorDB
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;
             oRst.CommandText = "REPLACE INTO " + JW_Keyword.TableName + "(" + InsertColumns + ") VALUES (" + InsertValues + ");";
-            return oRst;
-        }
-
-        /// <summary>
-        /// 获取删除命令; a null or empty filter deletes every row of the table.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
-        {
-            StringBuilder sbCmd = new StringBuilder();
-            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
-            sbCmd.Append("DELETE FROM " + JW_Keyword.TableName + " ");
-            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            sbCmd.Append(";");
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = sbCmd.ToString();
-            oRst.Parameters.AddRange(oPars.ToArray());
-            return oRst;
-        }
-
-        /// <summary>
-        /// 获取删除命令(按UUID); the UUID can be rebound with SetParameter(aComm, "UUID", uuid).
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
-        {
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = "DELETE FROM " + JW_Keyword.TableName + " WHERE UUID=@UUID;";
-            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
             return oRst;
         }
 

@@ -55,9 +55,9 @@ namespace Editor.DalSQLite.EditorDB {
 
             // The id is passed as a parameter rather than written into the SQL text. The doubled
             // space before WHERE is harmless.
-            oSql.Append(" WHERE " + JW_Keyword.Uuid + " = @" + JW_Keyword.Uuid);
+            oSql.Append(" WHERE " + nameof(JW_Keyword.UUID) + " = @" + nameof(JW_Keyword.UUID));
             oSqlParm.Add(new SQLiteParameter() {
-                ParameterName = JW_Keyword.Uuid, Value = aUuid
+                ParameterName = nameof(JW_Keyword.UUID), Value = aUuid
             });
             oSql.Append(";");
 
@@ -69,6 +69,10 @@ namespace Editor.DalSQLite.EditorDB {
         }
         #endregion
 
+        // GetInsertCommand is written for a dictionary's table: Resk, Valid, Deletd, English, Pinyin, Wubi, Memo,
+        // Defaul, ClassUuid, Definition, Symbol_Reference, Symbol_Type, Content_Reference (JW_Keyword has none
+        // of them); the keyword insert the callers use is DKeyword.Commands'.
+#if DKEYWORD_DICTIONARY
         #region 创建
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetInsertCommand(DbConnection aConn) {
@@ -125,5 +129,6 @@ namespace Editor.DalSQLite.EditorDB {
             return oSqlCmd;
         }
         #endregion
+#endif
     }//class
 }//namespace
