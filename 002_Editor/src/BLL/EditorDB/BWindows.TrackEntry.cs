@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using App.Logging;
+using Editor.BLL.Factory;
+using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
@@ -16,6 +21,63 @@ namespace Editor.BLL.EditorDB
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
             return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_Windows.TableName, EDataType.Windows, new string[] { CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4 }, true);
+        }
+
+        /// <summary>
+        /// 设置Url追踪 (the call of the batch tracking command): .9's TrackURL is another product's (SelectAll,
+        /// Mark/UpdateTime columns) and stays under its #if; this is the entry around the first commit's worker
+        /// TrackUrlContext.RunUrlTemplate (.14), in batches of EditorConfig.TaskCount, one transaction.
+        /// </summary>
+        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
+        {
+            TrackUrlContext _Context = new TrackUrlContext();
+            _Context.aComm = aComm;
+            _Context.aKey = aKey;
+            _Context.aTemplate = aTemplate;
+            _Context._DBHelper = new DBHelper(aKey);
+            _Context._DBHelper.BeginTransaction();
+            _Context._TreeStatus = new TreeEditStatusFactory(aKey);
+            _Context._EditResult = new AdvEditResult();
+            try
+            {
+                if (aComm.IsCancel)
+                {
+                    _Context._EditResult.Result = false;
+                    return _Context._EditResult;
+                }
+                _Context._UpdateColumns = new List<string>() { CWindows.Tag, CWindows.LastUpdateTime, CWindows.LocalStatus };
+                if (aTemplate.URLModel.Coloums != null)
+                {
+                    _Context._UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
+                }
+                _Context._UpdateTime = DateTime.Now;
+                _Context._TaskTotalCount = UUIDs.Count;
+                _Context._TaskCurrentCount = 0;
+                _Context._TaskResult = true;
+                _Context._EditResult.TotalCount = UUIDs.Count;
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new Action<List<long>>(_Context.RunUrlTemplate));
+                if (aComm.IsCancel || !_Context._TaskResult)
+                {
+                    _Context._DBHelper.Rollback();
+                    _Context._EditResult.Result = false;
+                    return _Context._EditResult;
+                }
+                _Context._DBHelper.Commit();
+                _Context._TreeStatus.Commit();
+                _Context._EditResult.Result = true;
+                return _Context._EditResult;
+            }
+            catch (Exception ex)
+            {
+                _Context._DBHelper.Rollback();
+                LogContext.GetLogger().Print.Error(ex);
+                _Context._EditResult.Result = false;
+                return _Context._EditResult;
+            }
+            finally
+            {
+                _Context._DBHelper.ReleaseWriter();
+            }
         }
     }
 }
