@@ -81,20 +81,19 @@ namespace Editor.DalSQLite.EditorDB
 				}
 			}
 
-			// The plan and group columns are aliased with PLAN_ and GROUP_ prefixes. Both joined
-			// tables have CTRLCODE, CTRLTYPE and CTRLVAL, and the prefixes keep the two sets apart
-			// in the result.
-			sc.Append("" + JW_Plan.TableName + ".CTRLCODE" + " AS " + "PLAN_CTRLCODE");
+			// The plan's and group's name, pause and online status, under the aliases that
+			// BPCShortSublinks' union readers read (PName, PPause, PPlanOnlineStatus, GName, ...).
+			sc.Append("" + JW_Plan.TableName + ".Name" + " AS " + "PName");
 			sc.Append(", ");
-			sc.Append("" + JW_Plan.TableName + ".CTRLTYPE" + " AS " + "PLAN_CTRLTYPE");
+			sc.Append("" + JW_Plan.TableName + ".Pause" + " AS " + "PPause");
 			sc.Append(", ");
-			sc.Append("" + JW_Plan.TableName + ".CTRLVAL" + " AS " + "PLAN_CTRLVAL");
+			sc.Append("" + JW_Plan.TableName + ".OnlineStatus" + " AS " + "PPlanOnlineStatus");
 			sc.Append(", ");
-			sc.Append("" + JW_Group.TableName + ".CTRLCODE" + " AS " + "GROUP_CTRLCODE");
+			sc.Append("" + JW_Group.TableName + ".Name" + " AS " + "GName");
 			sc.Append(", ");
-			sc.Append("" + JW_Group.TableName + ".CTRLTYPE" + " AS " + "GROUP_CTRLTYPE");
+			sc.Append("" + JW_Group.TableName + ".Pause" + " AS " + "GPause");
 			sc.Append(", ");
-			sc.Append("" + JW_Group.TableName + ".CTRLVAL" + " AS " + "GROUP_CTRLVAL");
+			sc.Append("" + JW_Group.TableName + ".OnlineStatus" + " AS " + "GGroupOnlineStatus");
 
 			#endregion
 
@@ -102,12 +101,12 @@ namespace Editor.DalSQLite.EditorDB
 
 			sc.Append(" ");
 			sc.Append(" FROM " + JW_PCShortSublinks.TableName + " ");
-			// LEFT JOIN keeps links that have no matching plan or group row. Their PLAN_ and
-			// GROUP_ columns come back as NULL.
+			// LEFT JOIN keeps links that have no matching plan or group row. Their plan and
+			// group columns come back as NULL.
 			sc.Append(" LEFT JOIN " + JW_Plan.TableName + " ON ");
-			sc.Append(" " + JW_PCShortSublinks.TableName + ".FRMID = " + JW_Plan.TableName + ".ID");
+			sc.Append(" " + JW_PCShortSublinks.TableName + ".PlanUUID = " + JW_Plan.TableName + ".UUID");
 			sc.Append(" LEFT JOIN " + JW_Group.TableName + " ON ");
-			sc.Append(" " + JW_PCShortSublinks.TableName + ".FRMCONSUMPTIONLINE = " + JW_Group.TableName + ".ID");
+			sc.Append(" " + JW_PCShortSublinks.TableName + ".GroupUUID = " + JW_Group.TableName + ".UUID");
 
 			#endregion
 

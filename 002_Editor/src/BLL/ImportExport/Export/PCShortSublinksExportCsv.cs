@@ -240,11 +240,10 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 //添加查询的列
                 List<SqlColumn> _SelectColumn = new List<SqlColumn>();
-                // ID and GName are always queried. PName is skipped below because it is read by
-                // alias from the joined result, not from this table. GName is skipped there to
-                // avoid selecting it twice.
+                // ID and GroupUUID are always queried. PName and GName are skipped below because
+                // they are read by alias from the joined result, not from this table.
                 _SelectColumn.Add(new SqlColumn() { ColumnName = "ID", TableName = JW_PCShortSublinks.TableName });
-                _SelectColumn.Add(new SqlColumn() { ColumnName = "GName", TableName = JW_PCShortSublinks.TableName });
+                _SelectColumn.Add(new SqlColumn() { ColumnName = "GroupUUID", TableName = JW_PCShortSublinks.TableName });
                 foreach (var ColumnName in Columns)
                 {
                     if (ColumnName == "PName" || ColumnName == "GName") continue;
@@ -261,7 +260,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var SplitList in ListSplit)
                 {
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", SplitList);
+                    SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", SplitList);
                     _Where.Add(_SqlWhere);
                     DbCommand _Command = null;
                     // The full command joins report figures for the chosen dates and device type.
@@ -392,7 +391,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<MPCShortSublinks> _RetList = null;
                 List<SqlColumn> _SelectColumn = new List<SqlColumn>();
                 _SelectColumn.Add(new SqlColumn() { ColumnName = "ID", TableName = JW_PCShortSublinks.TableName });
-                _SelectColumn.Add(new SqlColumn() { ColumnName = "GName", TableName = JW_PCShortSublinks.TableName });
+                _SelectColumn.Add(new SqlColumn() { ColumnName = "GroupUUID", TableName = JW_PCShortSublinks.TableName });
                 foreach (var ColumnName in Columns)
                 {
                     // Report columns come from the report join and ConvertColumn entries are
@@ -408,7 +407,7 @@ namespace Editor.BLL.ImportExport.Export
                     return true;
                 // Unlike the basic mode, this is one query over the whole selection, and the full
                 // result is loaded into memory before any row is queued.
-                SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", _SelectedUuid);
+                SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", _SelectedUuid);
                 _Where.Add(_SqlWhere);
                 if (_ExportData.ReportFilter.IsShowReport == true)
                 {
