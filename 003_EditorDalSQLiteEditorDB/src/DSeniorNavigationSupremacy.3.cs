@@ -96,6 +96,10 @@ namespace Editor.DalSQLite.EditorDB
             return res;
         }
 
+#if NAVIGATIONSUPREMACY_OTHER_PRODUCT_REPORT
+        // Written for another product's report columns (CtrAdet, PlanAdet, DoneAdet, a Status join,
+        // CreateDate/MKullaniciAdi/MasterKod) that no table holds; the command the readers call stands
+        // in DSeniorNavigationSupremacy.Table.cs.
         public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             List<SQLiteParameter> pars = new List<SQLiteParameter>();
@@ -254,5 +258,6 @@ namespace Editor.DalSQLite.EditorDB
 
             return res;
         }
+#endif
     }
 }

@@ -467,6 +467,35 @@ namespace Editor.DalSQLite.EditorDB
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
         #endregion
+
+        /// <summary>
+        /// The rows joined with their plan and group (PName … GGroupOnlineStatus) and the report table's sums
+        /// over the date range (RClick, RCost, RImpression, RCtr, RCpc), in the form of the tag text's; the first
+        /// commit's, in DSeniorNavigationSupremacy.3, reads another product's report columns.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<SqlWhere> rptWheres = new List<SqlWhere>
+            {
+                GetWhere(JW_SeniorNavigationSupremacyRpt.TableName, "ReportDate", ESqlConnectionSign.And, ESqlSearchSign.BetweenAnd, new string[2] { SqlClauseBuilder.FormatDate(aStartDate), SqlClauseBuilder.FormatDateTime(aEndDate) }, false, ""),
+            };
+            StringBuilder sbRpt = new StringBuilder();
+            sbRpt.Append("SELECT ID,SUM(Click) AS RClick,SUM(Cost) AS RCost,SUM(Impression) AS RImpression,");
+            sbRpt.Append("SUM(Click)*" + MyTools.CtrMultiples.ToString() + "/SUM(Impression) AS RCtr,SUM(Cost)/SUM(Click) AS RCpc");
+            sbRpt.Append(" FROM " + JW_SeniorNavigationSupremacyRpt.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbRpt, rptWheres, oPars);
+            sbRpt.Append(" GROUP BY ID");
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns() + ",Rpt.RClick,Rpt.RCost,Rpt.RImpression,Rpt.RCtr,Rpt.RCpc");
+            sbCmd.Append(" FROM " + JW_SeniorNavigationSupremacy.TableName + TableParentJoins());
+            sbCmd.Append(" LEFT JOIN (" + sbRpt.ToString() + ") Rpt ON " + JW_SeniorNavigationSupremacy.TableName + ".ID=Rpt.ID ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
     }
 }
-

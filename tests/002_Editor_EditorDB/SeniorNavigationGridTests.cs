@@ -16,7 +16,8 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The navigation component's grid page (BSeniorNavigationSupremacy.GridLoadData) on a real SQLite
-    /// file: a row comes back with its own tag, local status and texts and its plan and unit names.
+    /// file: a row comes back with its own tag, local status and texts and its plan and unit names, also
+    /// with the report figures shown (no report rows: zero).
     /// </summary>
     public class SeniorNavigationGridTests : IDisposable
     {
@@ -58,6 +59,12 @@ namespace Tests.EditorDB
             Assert.Equal("a.com/1", read.TargetUrl1);
             Assert.Equal("Spring", read.PName);
             Assert.Equal("Roses", read.GName);
+
+            var withReport = new GridReportFilter { IsShowReport = true, StartDate = DateTime.Today.AddDays(-7), EndDate = DateTime.Today };
+            var reported = Assert.IsType<MSeniorNavigationSupremacy>(Assert.Single(BSeniorNavigationSupremacy.GridLoadData(mKey, new List<long> { row.UUID }, withReport, null)));
+            Assert.Equal(ETagType.Add, reported.Tag);
+            Assert.Equal("Spring", reported.PName);
+            Assert.Equal(0, reported.RClick);
         }
     }
 }
