@@ -492,15 +492,14 @@ namespace Editor.BLL.EditorDB
                                 {
                                     c1.GGroupOnlineStatus = (EOnlineStatus)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                // Report columns map to differently named properties: Cturn goes
-                                // to RCtr, HistoryBalance to RImpression, CturnNum to RClick and
-                                // Cpm to RCpc.
-                                obj = reader["Cturn"];
+                                // The report sums come back under the properties' own names
+                                // (RCtr, RImpression, RClick, RCpc, RCost).
+                                obj = reader["RCtr"];
                                 if (obj != System.DBNull.Value)
                                 {
                                     c1.RCtr = Pro.Common.MyConvert.ToDouble(obj);
                                 }
-                                obj = reader["HistoryBalance"];
+                                obj = reader["RImpression"];
                                 if (obj != System.DBNull.Value)
                                 {
                                     // The direct unboxing cast needs the column to hold a 64-bit
@@ -508,17 +507,17 @@ namespace Editor.BLL.EditorDB
                                     // then returns null.
                                     c1.RImpression = (long)obj;
                                 }
-                                obj = reader["CturnNum"];
+                                obj = reader["RClick"];
                                 if (obj != System.DBNull.Value)
                                 {
                                     c1.RClick = (long)obj;
                                 }
-                                obj = reader["Cpm"];
+                                obj = reader["RCpc"];
                                 if (obj != System.DBNull.Value)
                                 {
                                     c1.RCpc = Pro.Common.MyConvert.ToDouble(obj);
                                 }
-                                obj = reader["Cost"];
+                                obj = reader["RCost"];
                                 if (obj != System.DBNull.Value)
                                 {
                                     c1.RCost = Pro.Common.MyConvert.ToDouble(obj);
