@@ -11,6 +11,9 @@ namespace Editor.DalSQLite.EditorDB
 {
 	public partial class DSeniorSubChain : DBasic, ISeniorSubChain
 	{
+#if SUBCHAIN_OTHER_TABLE_COLUMNS
+        // Written for a drilling table's columns (ReceiverWellID, WaistPipe …) that no part holds; the replace
+        // command stands in DSeniorSubChain.Table.cs.
 	/// <summary>
 	/// Builds, but does not run, the replace statement for one subsidiary chain row on the given
 	/// connection. The command has no parameters attached. The caller must add one value for every
@@ -41,5 +44,6 @@ DbCommand lCmd = new SQLiteCommand();
 lCmd.Connection = aConn;
 lCmd.CommandText = lS.ToString();
 return lCmd;}
+#endif
 	}
 }

@@ -11,6 +11,9 @@ namespace Editor.DalSQLite.EditorDB
 	/// </summary>
 	public partial class DSeniorSubChain : DBasic, ISeniorSubChain
 	{
+#if SUBCHAIN_OTHER_TABLE_COLUMNS
+        // Written for another table's columns (GZXX1ID …, FromAccount …) that no part holds; the insert
+        // command stands in DSeniorSubChain.Table.cs.
         /// <summary>
         /// 获取插入的Command
         /// </summary>
@@ -89,5 +92,6 @@ namespace Editor.DalSQLite.EditorDB
 			vCommand.CommandText = vBuilder.ToString();
 			return vCommand;
 		}
+#endif
     }
 }

@@ -436,6 +436,16 @@ namespace Editor.DalSQLite.EditorDB
             return TableCommand(aConn, sbCmd.ToString(), oPars);
         }
         #endregion
+
+        /// <summary>
+        /// Inserts one row (all model columns, values as parameters); the first commit's, in a left-out
+        /// piece's #if, names another table's columns.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetInsertCommand(DbConnection aConn)
+        {
+            return TableCommand(aConn, "INSERT INTO " + JW_SeniorTagText.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") VALUES (" + string.Join(",", mTableColumns.Select(c => "@" + c)) + ");", null);
+        }
     }
 }
 

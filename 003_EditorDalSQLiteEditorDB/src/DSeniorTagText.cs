@@ -15,6 +15,9 @@ namespace Editor.DalSQLite.EditorDB
     /// </summary>
     public partial class DSeniorTagText : DBasic, ISeniorTagText
     {
+#if TAGTEXT_OTHER_TABLE_COLUMNS
+        // Written for another table's columns (AutoID, FontName, TextPosition…, Display… …) that no part holds;
+        // the insert command stands in DSeniorTagText.Table.cs.
         /// <summary>
         /// 获取数据库命令。用于插入行。
         /// </summary>
@@ -240,5 +243,6 @@ namespace Editor.DalSQLite.EditorDB
 
             return vCommand;
         }
+#endif
     }
 }

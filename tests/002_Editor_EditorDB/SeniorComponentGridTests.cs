@@ -79,15 +79,7 @@ namespace Tests.EditorDB
             var (planUuid, group) = PlanAndGroup(helper);
             long uuid = GuidFactory.GetGuid(mKey);
             var row = new MSeniorSubChain { UUID = uuid, PlanUUID = planUuid, GroupUUID = group, Title = "Sub", TargetUrl = "a.com", Tag = ETagType.Add, LocalStatus = "", LastUpdateTime = DateTime.Now };
-            var getters = Array.FindAll(typeof(MSeniorSubChain).GetMethods(), m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0 && m.DeclaringType == typeof(JW_SeniorSubChain));
-            var names = Array.ConvertAll(getters, m => m.Name.Substring(6));
-            using (var comm = helper.Conn.CreateCommand())
-            {
-                // The row is written with the test's own SQL: the build's sub-chain insert names another table's columns.
-                comm.CommandText = "INSERT INTO " + JW_SeniorSubChain.TableName + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
-                for (int i = 0; i < getters.Length; i++) comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(row, null) ?? ""));
-                Assert.Equal(1, comm.ExecuteNonQuery());
-            }
+            Assert.Equal(1, BSeniorSubChain.Insert(helper.Conn, new List<MSeniorSubChain> { row }));
 
             var filter = new GridReportFilter { IsShowReport = true, StartDate = DateTime.Today.AddDays(-7), EndDate = DateTime.Today };
             var read = Assert.IsType<MSeniorSubChain>(Assert.Single(BSeniorSubChain.GridLoadData(mKey, new List<long> { uuid }, filter, null)));

@@ -42,8 +42,7 @@ namespace Tests.EditorDB
         [Fact]
         public void CheckParaAddsTheAccountParameterToEveryAddress()
         {
-            // The row is written with the test's own SQL: the insert and replace commands of the
-            // build's sub-chain data access (DSeniorSubChain.cs, .2) name another table's columns.
+            // The row is written with the test's own SQL (only the columns the check reads).
             var helper = new DBHelper(mKey);
             using (var comm = helper.Conn.CreateCommand())
             {
