@@ -59,18 +59,18 @@ namespace Editor.BLL.EditorDB
                 //需要查询的字段
                 SqlColumn[] DBCol = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_UUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_PlanUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_Tag, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_GroupUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_GroupID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_LastUpdateTime, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.UUID), TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.PlanUUID), TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.Tag), TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.GroupUUID), TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.GroupID), TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.LastUpdateTime), TableName = JW_SeniorTagText.TableName },
                 };
 
                 string[] UpdateColumns = new string[]
                 {
-                    JW_SeniorTagText.F_LastUpdateTime,
-                    JW_SeniorTagText.F_Tag,
+                    nameof(JW_SeniorTagText.LastUpdateTime),
+                    nameof(JW_SeniorTagText.Tag),
                 };
 
                 //存储修改的GroupUUID[KEY, VALUE]
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.GroupUUID), aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
@@ -90,7 +90,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand DBCmdDelete = seniorTagTextDal.GetDeleteCommand(aTargetConn, 0))
                         {
-                            using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdSource))
+                            using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdSource))
                             {
                                 if (vReader != null)
                                 {
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                                         // The new row takes a GUID drawn from the target key. That
                                         // same GUID is what goes into the grid index below.
                                         DbCommand DBCmdCopy = seniorTagTextDal.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
-                                        ((IBasic)sDB).ExecuteNonQuery(DBCmdCopy);
+                                        ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdCopy);
 
                                         //网格索引
                                         aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, GUID);
@@ -131,8 +131,8 @@ namespace Editor.BLL.EditorDB
                                             //网格索引
                                             aGridAgent.Delete(EDataType.SeniorTagText, RowData.UUID);
 
-                                            ((IBasic)sDB).SetParameter(DBCmdDelete, JW_SeniorTagText.F_UUID, RowData.UUID);
-                                            ((IBasic)sDB).ExecuteNonQuery(DBCmdDelete);
+                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdDelete, nameof(JW_SeniorTagText.UUID), RowData.UUID);
+                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdDelete);
                                         }
                                         else //其他的标记为复制
                                         {
@@ -143,9 +143,9 @@ namespace Editor.BLL.EditorDB
                                             RowData.Tag = ETagType.Add;
                                             RowData.LastUpdateTime = DateTime.Now;
 
-                                            ((IBasic)sDB).SetParameter(DBCmdUpdate, JW_SeniorTagText.F_UUID, RowData.UUID);
+                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdUpdate, nameof(JW_SeniorTagText.UUID), RowData.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUpdate, RowData, UpdateColumns);
-                                            ((IBasic)sDB).ExecuteNonQuery(DBCmdUpdate);
+                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdUpdate);
                                         }
 
                                         //树状态
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
                 //需要查询的字段
                 SqlColumn[] DBCol = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorTagText.F_UUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorTagText.UUID), TableName = JW_SeniorTagText.TableName },
                 };
 
                 //存储修改的GroupUUID[KEY, VALUE]
@@ -229,13 +229,13 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.GroupUUID), aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
                 using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(aTargetConn, NoAliasWhere, null, null, DBCol))
                 {
-                    using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdSource))
+                    using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdSource))
                     {
                         if (vReader != null)
                         {
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                                 //复制当前行数据
                                 long GUID = GuidFactory.GetGuid(aTargetKey);
                                 DbCommand DBCmdCopy = seniorTagTextDal.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
-                                ((IBasic)sDB).ExecuteNonQuery(DBCmdCopy);
+                                ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdCopy);
 
                                 //网格索引
                                 aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, GUID);
@@ -328,10 +328,10 @@ namespace Editor.BLL.EditorDB
                 //需要进行验证的列
                 List<string> Columns = new List<string>
                 {
-                    JW_SeniorTagText.F_TargetUrl,
-                    JW_SeniorTagText.F_ProUrl1,
-                    JW_SeniorTagText.F_ProUrl2,
-                    JW_SeniorTagText.F_ProUrl3
+                    nameof(JW_SeniorTagText.TargetUrl),
+                    nameof(JW_SeniorTagText.ProUrl1),
+                    nameof(JW_SeniorTagText.ProUrl2),
+                    nameof(JW_SeniorTagText.ProUrl3)
                 };
 
                 // The tracking parameter is formatted with the target key, so copied links carry
@@ -346,13 +346,13 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.GroupUUID), aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
                 using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(vSourceDB.Conn, NoAliasWhere, null, null))
                 {
-                    using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdSource))
+                    using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdSource))
                     {
                         if (vReader != null)
                         {
@@ -384,11 +384,11 @@ namespace Editor.BLL.EditorDB
                                 // but is not in Columns, so it receives no tracking parameter.
                                 var cols = new List<string>
                                 {
-                                      JW_SeniorTagText.F_TargetUrl
-                                    , JW_SeniorTagText.F_ShowURL
-                                    , JW_SeniorTagText.F_ProUrl1
-                                    , JW_SeniorTagText.F_ProUrl2
-                                    , JW_SeniorTagText.F_ProUrl3
+                                      nameof(JW_SeniorTagText.TargetUrl)
+                                    , nameof(JW_SeniorTagText.ShowUrl)
+                                    , nameof(JW_SeniorTagText.ProUrl1)
+                                    , nameof(JW_SeniorTagText.ProUrl2)
+                                    , nameof(JW_SeniorTagText.ProUrl3)
                                 };
                                 var ValidRet = ToValid(aTargetKey, RowData, cols, true);
 
@@ -451,7 +451,7 @@ namespace Editor.BLL.EditorDB
                                 UpdateTrackPara(aTargetKey, RowData, Columns, TrackPara);
 
                                 seniorTagTextDal.SetParameter(DBCmdITarget, RowData);
-                                ((IBasic)sDB).ExecuteNonQuery(DBCmdITarget);
+                                ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdITarget);
 
                                 //网格索引
                                 aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, RowData.UUID);
@@ -489,6 +489,9 @@ namespace Editor.BLL.EditorDB
 
         #region 批量修改链接
 
+#if BSENIORTAGTEXT_EDIT_PACK
+        // Written for another data-access framework's types (IEditColumns.GetPack, GetSelectAllCommand with
+        // SqlOrder/ESort, ETagType.Synchro) that no part holds, and nothing in the first commit calls it.
         /// <summary>
         /// 批量修改链接
         /// </summary>
@@ -517,9 +520,9 @@ namespace Editor.BLL.EditorDB
 
                 var UpdateColumns = new List<string>
                 {
-                    JW_SeniorTagText.F_LastUpdateTime,
-                    JW_SeniorTagText.F_Tag,
-                    JW_SeniorTagText.F_UUID,
+                    nameof(JW_SeniorTagText.LastUpdateTime),
+                    nameof(JW_SeniorTagText.Tag),
+                    nameof(JW_SeniorTagText.UUID),
                 };
                 // The update writes Tag, LastUpdateTime and UUID plus exactly the columns chosen
                 // for editing. Other columns keep their stored values.
@@ -541,19 +544,19 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(SeleUuis, (vSU) =>
                 {
                     List<string> TabCols = new List<string>();
-                    TabCols.Add(JW_SeniorTagText.F_UUID);
-                    TabCols.Add(JW_SeniorTagText.F_Tag);
+                    TabCols.Add(nameof(JW_SeniorTagText.UUID));
+                    TabCols.Add(nameof(JW_SeniorTagText.Tag));
 
-                    ((IEditColumns)sDB).GetPack(TabCols, aData.Coloums, out string AliasCode);
+                    ((IEditColumns)seniorTagTextDal).GetPack(TabCols, aData.Coloums, out string AliasCode);
 
                     //查询条件
                     List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                    SqlWhere DBW1 = seniorTagTextDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
+                    SqlWhere DBW1 = seniorTagTextDal.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), vSU.Cast<object>().ToList());
                     NoAliasWhere.Add(DBW1);
 
                     List<SqlOrder> SqlOrder = new List<SqlOrder>();
                     SqlOrder Order1 = new SqlOrder();
-                    Order1.TabCol = new SqlColumn { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.F_UUID };
+                    Order1.TabCol = new SqlColumn { TableName = JW_SeniorTagText.TableName, ColumnName = nameof(JW_SeniorTagText.UUID) };
                     Order1.RowSort = ESort.ASC;
                     SqlOrder.Add(Order1);
 
@@ -562,7 +565,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand DBCmdUp = seniorTagTextDal.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
                         {
-                            using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdCx))
+                            using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdCx))
                             {
                                 if (vReader != null)
                                 {
@@ -605,9 +608,9 @@ namespace Editor.BLL.EditorDB
                                             }
 
                                             //修改按钮
-                                            ((IBasic)sDB).SetParameter(DBCmdUp, JW_SeniorTagText.F_UUID, SeniorTagText.UUID);
+                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
-                                            ((IBasic)sDB).ExecuteNonQuery(DBCmdUp);
+                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdUp);
                                         }
                                     }
                                 }
@@ -646,6 +649,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         /// <summary>
         /// 批量修改链接具体规则
         /// </summary>
@@ -665,7 +669,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (vi)
                     {
-                        case JW_SeniorTagText.F_ShowURL:
+                        case nameof(JW_SeniorTagText.ShowUrl):
                             {
                                 // With IsSkipNull set, empty or null values are left as they are
                                 // and are not passed to the edit helper.
@@ -687,7 +691,7 @@ namespace Editor.BLL.EditorDB
                                 Value = true;
                             }
                             break;
-                        case JW_SeniorTagText.F_TargetUrl:
+                        case nameof(JW_SeniorTagText.TargetUrl):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                                 {
@@ -704,7 +708,7 @@ namespace Editor.BLL.EditorDB
                                 Value = true;
                             }
                             break;
-                        case JW_SeniorTagText.F_ProUrl1:
+                        case nameof(JW_SeniorTagText.ProUrl1):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl1))
                                 {
@@ -721,7 +725,7 @@ namespace Editor.BLL.EditorDB
                                 Value = true;
                             }
                             break;
-                        case JW_SeniorTagText.F_ProUrl2:
+                        case nameof(JW_SeniorTagText.ProUrl2):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl2))
                                 {
@@ -738,7 +742,7 @@ namespace Editor.BLL.EditorDB
                                 Value = true;
                             }
                             break;
-                        case JW_SeniorTagText.F_ProUrl3:
+                        case nameof(JW_SeniorTagText.ProUrl3):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl3))
                                 {
@@ -772,6 +776,10 @@ namespace Editor.BLL.EditorDB
 
         #region 批量搜索替换
 
+#if BSENIORTAGTEXT_EDIT_PACK
+        // Written for another data-access framework's types (IEditColumns.GetPack, GetSelectAllCommand with
+        // SqlOrder/ESort, EWordReplaceOpt.Word/WordReg/NormalReg, ETagType.Synchro) that no part holds, and
+        // nothing in the first commit calls it.
         /// <summary>
         /// 批量搜索替换
         /// </summary>
@@ -801,9 +809,9 @@ namespace Editor.BLL.EditorDB
 
                 var UpdateColumns = new List<string>
                 {
-                    JW_SeniorTagText.F_LastUpdateTime,
-                    JW_SeniorTagText.F_Tag,
-                    JW_SeniorTagText.F_UUID,
+                    nameof(JW_SeniorTagText.LastUpdateTime),
+                    nameof(JW_SeniorTagText.Tag),
+                    nameof(JW_SeniorTagText.UUID),
                 };
                 // The replaced columns are added to the written columns. Unselected columns keep
                 // their stored values.
@@ -859,22 +867,22 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(SeleUuis, (vSU) =>
                 {
                     List<string> TabCols = new List<string>();
-                    TabCols.Add(JW_SeniorTagText.F_UUID);
-                    TabCols.Add(JW_SeniorTagText.F_Tag);
+                    TabCols.Add(nameof(JW_SeniorTagText.UUID));
+                    TabCols.Add(nameof(JW_SeniorTagText.Tag));
                     // GroupUUID is read along with the chosen columns because the tree and grid
                     // updates need it.
-                    TabCols.Add(JW_SeniorTagText.F_GroupUUID);
+                    TabCols.Add(nameof(JW_SeniorTagText.GroupUUID));
 
-                    ((IEditColumns)sDB).GetPack(TabCols, aData.Coloums, out string AliasCode);
+                    ((IEditColumns)seniorTagTextDal).GetPack(TabCols, aData.Coloums, out string AliasCode);
 
                     //查询条件
                     List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                    SqlWhere DBW1 = seniorTagTextDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
+                    SqlWhere DBW1 = seniorTagTextDal.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), vSU.Cast<object>().ToList());
                     NoAliasWhere.Add(DBW1);
 
                     List<SqlOrder> SqlOrder = new List<SqlOrder>();
                     SqlOrder Order1 = new SqlOrder();
-                    Order1.TabCol = new SqlColumn { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.F_UUID };
+                    Order1.TabCol = new SqlColumn { TableName = JW_SeniorTagText.TableName, ColumnName = nameof(JW_SeniorTagText.UUID) };
                     Order1.RowSort = ESort.ASC;
                     SqlOrder.Add(Order1);
 
@@ -882,7 +890,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand DBCmdUp = seniorTagTextDal.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
                         {
-                            using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdCx))
+                            using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdCx))
                             {
                                 if (vReader != null)
                                 {
@@ -927,9 +935,9 @@ namespace Editor.BLL.EditorDB
                                             }
 
                                             //修改按钮
-                                            ((IBasic)sDB).SetParameter(DBCmdUp, JW_SeniorTagText.F_UUID, SeniorTagText.UUID);
+                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
-                                            ((IBasic)sDB).ExecuteNonQuery(DBCmdUp);
+                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdUp);
                                         }
                                     }
                                 }
@@ -972,6 +980,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
     }
 }
