@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
@@ -44,7 +45,7 @@ namespace Editor.BLL.Online.Upload
                 // Delete commands are cached per upload data type in deleteCommands and reused
                 // across calls. Only the UUID parameter is reset per item, so the command stays
                 // bound to the uploadConn it was first created with.
-                EUploadDataType uploadDataType = EUploadDataType.分组;
+                EUploadDataType uploadDataType = EUploadDataType.Group;
                 DbCommand delCmd = null;
                 if (deleteCommands.ContainsKey(uploadDataType))
                     delCmd = deleteCommands[uploadDataType];
@@ -73,7 +74,7 @@ namespace Editor.BLL.Online.Upload
                     // splits groupIDs into further parallel chunks. Each pass swallows and logs
                     // its own exception, so one failed table does not stop the others and does not
                     // change the true returned below.
-                    Pro.Common.Helper.NewParallel.Invoke(
+                    Parallel.Invoke(
                         () => { DeleteChunksByItem(uploadConn, groupIDs); },
                         () => { ProcessChunkedTagUpdates(uploadConn, groupIDs); },
                         () => { ProcessChunkedCheckItems(uploadConn, groupIDs); },
@@ -114,7 +115,7 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return false;
 
-                EUploadDataType uploadDataType = EUploadDataType.分组;
+                EUploadDataType uploadDataType = EUploadDataType.Group;
                 DbCommand uploadCmd = null;
                 if (updateCommands.ContainsKey(uploadDataType))
                     uploadCmd = updateCommands[uploadDataType];
@@ -467,11 +468,11 @@ namespace Editor.BLL.Online.Upload
                 // deletion. Any other tag type returns false without touching the database.
                 switch (uploadSaveItem.TagType)
                 {
-                    case ETagType.表层组:
+                    case ETagType.Add:
                         return SaveItemsWithChildIds(uploadConn, uploadSaveItem);
-                    case ETagType.表层修改:
+                    case ETagType.Update:
                         return UpdatePlanStatuses(uploadConn, uploadSaveItem);
-                    case ETagType.表层删除:
+                    case ETagType.Delete:
                         return DeleteUploadedItems(uploadConn, uploadSaveItem);
                     default:
                         return false;
@@ -498,14 +499,14 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
                 // The delete check runs first and on its own. Only after it finishes do the add
                 // check and the modify check run in parallel, because the modify check also writes
                 // into deletedUuids.
                 if (checkResult.Result.ContainsKey(uploadDataType))
                 {
                     ProcessCheckItemsTagThree();
-                    Pro.Common.Helper.NewParallel.Invoke(
+                    Parallel.Invoke(
                         () => { QueueCheckedItemIds(); },
                         () => { ProcessCheckItemsTagTwo(); });
                 }
@@ -527,8 +528,8 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
-                ETagType tagType = ETagType.表层组;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
+                ETagType tagType = ETagType.Add;
 
                 //为空 直接返回
                 if (checkResult.Result[uploadDataType] == null || !checkResult.Result[uploadDataType].ContainsKey(tagType) ||
@@ -570,8 +571,8 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
-                ETagType tagType = ETagType.表层组;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
+                ETagType tagType = ETagType.Add;
 
                 // state is cast with as, so a non-MPlan state gives null, which is passed on to
                 // the upload service unchanged.
@@ -627,8 +628,8 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
-                ETagType tagType = ETagType.表层删除;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
+                ETagType tagType = ETagType.Delete;
 
                 //为空 直接返回
                 if (checkResult.Result[uploadDataType] == null || !checkResult.Result[uploadDataType].ContainsKey(tagType) ||
@@ -670,8 +671,8 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
-                ETagType tagType = ETagType.表层删除;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
+                ETagType tagType = ETagType.Delete;
 
                 var planData = state as MPlan;
                 var groupResp = uploadService.GetGroupNoWorkData(planData);
@@ -744,8 +745,8 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
-                ETagType tagType = ETagType.表层修改;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
+                ETagType tagType = ETagType.Update;
 
                 //为空 直接返回
                 if (checkResult.Result[uploadDataType] == null || !checkResult.Result[uploadDataType].ContainsKey(tagType) ||
@@ -787,8 +788,8 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                EUploadDataType uploadDataType = EUploadDataType.标注;
-                ETagType tagType = ETagType.表层修改;
+                EUploadDataType uploadDataType = EUploadDataType.Plan;
+                ETagType tagType = ETagType.Update;
 
                 var planData = state as MPlan;
                 var groupResp = uploadService.GetGroupChangeData(planData);

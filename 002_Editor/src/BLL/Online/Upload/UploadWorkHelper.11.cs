@@ -138,7 +138,7 @@ namespace Editor.BLL.Online.Upload
                     // All twelve clean-ups run in parallel on the shared connection. Each one
                     // catches and logs its own errors, so one failing table does not stop the
                     // others, and this method still returns true.
-                    NewParallel.Invoke(new Action[] { () =>
+                    Parallel.Invoke(new Action[] { () =>
                     {
                         // 独立采集
                         RunPlanBatchesPhaseThree(aConn, _PlanIDs);
@@ -679,7 +679,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // These three actions run at the same time, and this method returns only after
                     // all of them have finished.
-                    NewParallel.Invoke(new Action[] { i8xko63ZBC, kLukKBk9hE, x9IkidYDSy });
+                    Parallel.Invoke(new Action[] { i8xko63ZBC, kLukKBk9hE, x9IkidYDSy });
                 }
             }
             catch (Exception ex)

@@ -1,4 +1,5 @@
 using System;
+using App.Logging;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -50,7 +51,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error("LoadSaveIBoxDData 加载保存数据队列异常", ex);
+			LogContext.GetLogger().Print.Error("LoadSaveIBoxDData 加载保存数据队列异常", ex);
 		}
 	}
 
@@ -89,7 +90,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 			return 0;
 		}
 	}
@@ -119,7 +120,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -139,7 +140,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -159,7 +160,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -233,7 +234,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error("计划状态检测是否在运行时间内异常", ex);
+			LogContext.GetLogger().Print.Error("计划状态检测是否在运行时间内异常", ex);
 			result = oldStatus;
 			return result;
 		}
@@ -267,7 +268,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MWindows> dataList = new List<MWindows>();
 			BWindows.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -303,7 +304,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -317,13 +318,13 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			BWindows.GetDataReaderUnion(taskCommand.Key, where, null, null, ReadWindowsRows);
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -379,7 +380,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MGuides> guidesList = new List<MGuides>();
 			BGuides.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -415,7 +416,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -429,7 +430,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MGuides> guidesList = new List<MGuides>();
 			BGuides.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -463,7 +464,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -489,7 +490,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MLists> lstLists = new List<MLists>();
 			BLists.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -523,7 +524,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -537,7 +538,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MLists> lstLists = new List<MLists>();
 			BLists.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -571,7 +572,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -597,7 +598,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MLinks> t_list = new List<MLinks>();
 			BLinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -633,7 +634,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -647,7 +648,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MLinks> t_list = new List<MLinks>();
 			BLinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -681,7 +682,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -707,7 +708,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MPCShortSublinks> t_list = new List<MPCShortSublinks>();
 			BPCShortSublinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -741,7 +742,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -755,7 +756,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.AND, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
 			where.Add(sqlWhere);
 			List<MPCShortSublinks> t_list = new List<MPCShortSublinks>();
 			BPCShortSublinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -789,7 +790,7 @@ public partial class UploadWorkHelper
 		}
 		catch (Exception ex)
 		{
-			Singleton<MyCommon>.Instance.Print.Error(ex);
+			LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 

@@ -40,7 +40,7 @@ namespace Editor.BLL.Online.Upload
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
                 // Every table in this file is filtered on the SUBLINKID column, so proIds must
                 // hold SUBLINKID values, not the row ids of the table being read.
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 // The list sits in an anonymous object so the callback and the code after the read
                 // share one instance. Each call builds its own list, so parallel calls never mix
@@ -91,7 +91,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -150,7 +150,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -187,7 +187,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -241,7 +241,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -278,7 +278,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -314,7 +314,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -367,7 +367,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -405,7 +405,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -442,7 +442,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -495,7 +495,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -532,7 +532,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -584,7 +584,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -620,7 +620,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -672,7 +672,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -708,7 +708,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {

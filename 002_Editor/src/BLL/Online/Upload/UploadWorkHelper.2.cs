@@ -39,7 +39,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
                 ETagType _tagType = ETagType.add;
                 List<MLists> _MLists = o as List<MLists>;
                 UploadDataResult _uploadResult = uploadService.AddFengwuLists(_MLists);
@@ -78,8 +78,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
-                ETagType _tagType = ETagType.Edit;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
+                ETagType _tagType = ETagType.Update;
                 // The check result may hold no entry for this tag, or an empty list. Either case
                 // returns before any counting, so the progress totals only include items that were
                 // actually listed.
@@ -120,7 +120,7 @@ namespace Editor.BLL.Online.Upload
                     // Only items that pass every skip rule are queued. Their group is marked as
                     // having a modified child, so the tree can refresh that group after saving.
                     realItems.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MLists, item.GroupUuid); 
+                    mTreeModify.SetChildModify(EDataType.Lists, item.GroupUuid); 
                 }
                 // With nothing left after filtering, no batches are built and no tasks start.
                 if (realItems.Count == 0)
@@ -148,8 +148,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
-                ETagType _tagType = ETagType.Edit;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
+                ETagType _tagType = ETagType.Update;
                 List<MLists> _MLinks = o as List<MLists>;
                 UploadDataResult _uploadResult = uploadService.UpdateChangedLists(_MLinks);
                 if (_uploadResult.SuccessItems != null && _uploadResult.SuccessItems.Count > 0)
@@ -183,7 +183,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
                 ETagType _tagType = ETagType.del;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
@@ -212,7 +212,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     realItems.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MLists, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Lists, item.GroupUuid);
                 }
                 if (realItems.Count == 0)
                 {
@@ -236,7 +236,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
                 ETagType _tagType = ETagType.del;
                 List<MLists> _MLinks = o as List<MLists>;
                 // Deleting a list goes through the pause-status call rather than a delete call.
@@ -282,7 +282,7 @@ namespace Editor.BLL.Online.Upload
                         return AddItems(c, u);
                     case ETagType.del:
                         return DeleteItems(c, u);
-                    case ETagType.Edit:
+                    case ETagType.Update:
                         return UpdateItems(c, u);
                     default:
                         break;
@@ -307,7 +307,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
                 DbCommand _cmdUpdate = null;
                 // One prepared command per data type is cached and reused for every later batch.
                 // The command is bound to the first connection passed in, so later calls should
@@ -350,7 +350,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
                 DbCommand _cmdUpdate = null;
                 if (deleteCommands.ContainsKey(_UploadDataType))
                 {
@@ -389,7 +389,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLists;
+                EUploadDataType _UploadDataType = EUploadDataType.Lists;
                 DbCommand _cmdUpdate = null;
                 if (updateCommands.ContainsKey(_UploadDataType))
                 {
@@ -460,7 +460,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLinks;
+                EUploadDataType _UploadDataType = EUploadDataType.Links;
                 // Link work starts only when the check result has an MLinks entry. The later steps
                 // index that entry directly, so a missing key would throw instead of returning
                 // early.
@@ -469,7 +469,7 @@ namespace Editor.BLL.Online.Upload
                     // Deletions for links run alone and finish before the add and edit steps start
                     // in parallel, so those two steps never overlap a delete still in progress.
                     SyncDeleteChecksType15();
-                    NewParallel.Invoke(new Action[] { RunLinksSyncStep, RunLinksUpdateStep });
+                    Parallel.Invoke(new Action[] { RunLinksSyncStep, RunLinksUpdateStep });
                 }
             }
             catch (Exception ex)
@@ -490,7 +490,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLinks;
+                EUploadDataType _UploadDataType = EUploadDataType.Links;
                 ETagType _tagType = ETagType.add;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
@@ -522,7 +522,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     realItems.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MLinks, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Links, item.GroupUuid);
                 }
                 if (realItems.Count == 0)
                 {
@@ -552,7 +552,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLinks;
+                EUploadDataType _UploadDataType = EUploadDataType.Links;
                 ETagType _tagType = ETagType.add;
                 List<MLinks> _MLinks = o as List<MLinks>;
                 UploadDataResult _uploadResult = uploadService.UploadAddLinks(_MLinks);
@@ -587,8 +587,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLinks;
-                ETagType _tagType = ETagType.Edit;
+                EUploadDataType _UploadDataType = EUploadDataType.Links;
+                ETagType _tagType = ETagType.Update;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
                     || checkResult.Result[_UploadDataType][_tagType].Count == 0)
@@ -619,7 +619,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     realItems.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MLinks, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Links, item.GroupUuid);
                 }
                 if (realItems.Count == 0)
                 {
@@ -647,7 +647,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLinks;
+                EUploadDataType _UploadDataType = EUploadDataType.Links;
                 ETagType _tagType = ETagType.del;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
@@ -673,7 +673,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     realItems.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MLinks, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Links, item.GroupUuid);
                 }
                 if (realItems.Count == 0)
                 {
@@ -697,7 +697,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType _UploadDataType = EUploadDataType.MLinks;
+                EUploadDataType _UploadDataType = EUploadDataType.Links;
                 ETagType _tagType = ETagType.del;
                 List<MLinks> _MLinks = o as List<MLinks>;
                 // Removing links is sent as a pause-status change. Accepted links are saved

@@ -292,7 +292,7 @@ namespace Editor.BLL.Online.Upload
                     // Deletions are collected and dispatched first, and the call blocks. After
                     // that, the sync step and the finish step run in parallel with each other.
                     ProcessDeleteCheckItems();
-                    Pro.Common.Helper.NewParallel.Invoke(RunShortSublinksSyncStep,
+                    Parallel.Invoke(RunShortSublinksSyncStep,
                         RunShortSublinksSyncFinish);
                 }
             }

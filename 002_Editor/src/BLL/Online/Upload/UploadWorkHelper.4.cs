@@ -459,7 +459,7 @@ namespace Editor.BLL.Online.Upload
                     DispatchTagThreeChanges();
                     // The queue step and the finishing step are started together and run at the
                     // same time.
-                    NewParallel.Invoke(new Action[] { RunTaskQueueStep, RunTaskQueueFinish });
+                    Parallel.Invoke(new Action[] { RunTaskQueueStep, RunTaskQueueFinish });
                 }
             }
             catch (Exception ex)
@@ -673,7 +673,7 @@ namespace Editor.BLL.Online.Upload
                 if (checkResult.Result.ContainsKey(uploadType))
                 {
                     DispatchGuideTagThreeChanges();
-                    NewParallel.Invoke(new Action[] { RunMobileSublinkWork, FinishMobileSublinkWork });
+                    Parallel.Invoke(new Action[] { RunMobileSublinkWork, FinishMobileSublinkWork });
                 }
             }
             catch (Exception ex)

@@ -89,7 +89,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType uploadDataType = EUploadDataType.Guides;
-                ETagType type = ETagType.Edit;
+                ETagType type = ETagType.Update;
                 var list = c as List<MShortGuides>;
                 UploadDataResult uploadResult = uploadService.UpdateShortGuides(list);
 
@@ -142,7 +142,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     case ETagType.Add:
                         return AddShortGuides(c, d);
-                    case ETagType.Edit:
+                    case ETagType.Update:
                         return UpdateShortGuides(c, d);
                     case ETagType.Delete:
                         return DeleteShortGuides(c, d);
@@ -358,7 +358,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType uploadDataType = EUploadDataType.Guides;
-                ETagType tagType = ETagType.Edit;
+                ETagType tagType = ETagType.Update;
                 // This indexer throws if the data type has no entry at all; the outer catch then
                 // logs it and nothing is dispatched.
                 if (checkResult.Result[uploadDataType] == null) { return; }
@@ -486,7 +486,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType uploadDataType = EUploadDataType.Phone;
-                ETagType tagType = ETagType.Edit;
+                ETagType tagType = ETagType.Update;
                 if (checkResult.Result[uploadDataType] == null) { return; }
                 if (!checkResult.Result[uploadDataType].ContainsKey(tagType)) { return; }
                 if (checkResult.Result[uploadDataType][tagType].Count == 0) { return; }
@@ -561,7 +561,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     DispatchPhoneDeleteChecks();
 
-                    NewParallel.Invoke(new Action[] {
+                    Parallel.Invoke(new Action[] {
                         RunShortGuideWork,
                         FinishShortGuideWork });
                 }
@@ -586,7 +586,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType uploadDataType = EUploadDataType.Phone;
-                ETagType type = ETagType.Edit;
+                ETagType type = ETagType.Update;
                 var list = c as List<MPhone>;
                 // Edited phones are sent to the service, and its result is handled the same way as
                 // for additions.
@@ -812,7 +812,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     case ETagType.Add:
                         return AddPhones(c, d);
-                    case ETagType.Edit:
+                    case ETagType.Update:
                         return UpdatePhones(c, d);
                     case ETagType.Delete:
                         return DeletePhones(c, d);

@@ -149,7 +149,7 @@ namespace Editor.BLL.Online.Upload
                 // Deletes are processed to completion first; only then do the two actions below
                 // start and run concurrently.
                 ProcessSublinkDeletes();
-                NewParallel.Invoke(new Action[] { new Action(RunPhoneWork), new Action(fitqBPeMry) });
+                Parallel.Invoke(new Action[] { new Action(RunPhoneWork), new Action(fitqBPeMry) });
             }
             catch (Exception ex)
             {
@@ -657,11 +657,11 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
-                EUploadDataType uploadType = EUploadDataType.Tree;
+                EUploadDataType uploadType = EUploadDataType.Sublink;
                 if (!checkResult.Result.ContainsKey(uploadType))
                     return;
                 CheckSublinkDeletes();
-                NewParallel.Invoke(new Action[] { new Action(RunSublinkWork2), new Action(FinishSublinkWork) });
+                Parallel.Invoke(new Action[] { new Action(RunSublinkWork2), new Action(FinishSublinkWork) });
             }
             catch (Exception ex)
             {
@@ -679,7 +679,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
-                EUploadDataType uploadType = EUploadDataType.Tree;
+                EUploadDataType uploadType = EUploadDataType.Sublink;
                 ETagType tagType = ETagType.Add;
                 // Returns early when the Tree entry is null or has no non-empty Add list.
                 if (checkResult.Result[uploadType] == null

@@ -35,7 +35,7 @@ namespace Editor.BLL.Online.Upload
                 // or finished return without calling the service.
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 ETagType tagType = ETagType.NewInver;
                 // c arrives as object because Parallel.ForEach hands over the split batch. A value
                 // of another type becomes null here and is passed on as null.
@@ -79,7 +79,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 ETagType tagType = ETagType.Delete;
                 // The indexer throws if the data type key is absent. That exception is caught and
                 // logged below, so the method then returns without doing anything.
@@ -114,7 +114,7 @@ namespace Editor.BLL.Online.Upload
                     lst.Add(item.Uuid);
                     // Marks the parent group as having a modified child so its tree entry is
                     // refreshed. This happens only for items that are really sent.
-                    mTreeModify.SetChildModify(EDataType.MSublink, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Sublink, item.GroupUuid);
                 }
                 // With no ids left, Parallel.ForEach is not started.
                 if (lst.Count != 0)
@@ -135,7 +135,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 ETagType tagType = ETagType.Delete;
                 List<MSublink> lst = c as List<MSublink>;
                 UploadDataResult Result = uploadService.DeleteSublinks(lst);
@@ -171,7 +171,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 ETagType tagType = ETagType.NewIna;
                 if (checkResult.Result[upDataType] == null || !checkResult.Result[upDataType].ContainsKey(tagType) ||
                     checkResult.Result[upDataType][tagType].Count == 0)
@@ -203,7 +203,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     lst.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MSublink, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Sublink, item.GroupUuid);
                 }
                 if (lst.Count != 0)
                 {
@@ -225,7 +225,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 ETagType tagType = ETagType.NewIna;
                 List<MSublink> lst = c as List<MSublink>;
                 UploadDataResult Result = uploadService.UploadSublinks(lst);
@@ -295,7 +295,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return false; }
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 DbCommand cmd = null;
                 // The prepared command is cached per data type and reused for later batches. It
                 // stays bound to the connection it was first built with, so every later call must
@@ -336,7 +336,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return false; }
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 DbCommand cmd = null;
                 if (deleteCommands.ContainsKey(upDataType))
                 {
@@ -370,7 +370,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return false; }
-                EUploadDataType upDataType = EUploadDataType.MSublink;
+                EUploadDataType upDataType = EUploadDataType.Sublink;
                 DbCommand cmd = null;
                 // Same per-type caching as for adds. The update command is built once and reused
                 // on the first connection.
@@ -445,7 +445,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
-                EUploadDataType upDataType = EUploadDataType.MIdea;
+                EUploadDataType upDataType = EUploadDataType.Idea;
                 // ContainsKey is tested here, unlike the per-tag checks, because those use the
                 // indexer directly and would throw for a missing type.
                 if (checkResult.Result.ContainsKey(upDataType))
@@ -453,7 +453,7 @@ namespace Editor.BLL.Online.Upload
                     // Deletes are handled first and synchronously. Only after that do RunIdeaWork
                     // and FinishIdeaWork run at the same time.
                     CheckIdeaDeletes();
-                    NewParallel.Invoke(new Action[] { RunIdeaWork, FinishIdeaWork });
+                    Parallel.Invoke(new Action[] { RunIdeaWork, FinishIdeaWork });
                 }
             }
             catch (Exception e)
@@ -474,7 +474,7 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
                 // The data type is stored on the loader because LoadIdeaAdds needs it for each
                 // batch.
-                loader._UploadDataType = EUploadDataType.MIdea;
+                loader._UploadDataType = EUploadDataType.Idea;
                 ETagType tagType = ETagType.NewInver;
                 if (checkResult.Result[loader._UploadDataType] == null || !checkResult.Result[loader._UploadDataType].ContainsKey(tagType) ||
                     checkResult.Result[loader._UploadDataType][tagType].Count == 0)
@@ -509,7 +509,7 @@ namespace Editor.BLL.Online.Upload
                     }
 
                     lst.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MIdea, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Idea, item.GroupUuid);
                 }
                 if (lst.Count != 0)
                 {
@@ -529,7 +529,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
-                EUploadDataType upDataType = EUploadDataType.MIdea;
+                EUploadDataType upDataType = EUploadDataType.Idea;
                 ETagType tagType = ETagType.NewInver;
                 // A batch that is not a List<MIdea> becomes null and is passed to UploadIdeas as
                 // null.
@@ -569,7 +569,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
-                EUploadDataType upDataType = EUploadDataType.MIdea;
+                EUploadDataType upDataType = EUploadDataType.Idea;
                 ETagType tagType = ETagType.Delete;
                 if (checkResult.Result[upDataType] == null || !checkResult.Result[upDataType].ContainsKey(tagType) ||
                     checkResult.Result[upDataType][tagType].Count == 0)
@@ -598,7 +598,7 @@ namespace Editor.BLL.Online.Upload
                     #endregion 检查方案是否已经被修改或被删除
 
                     lst.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MIdea, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Idea, item.GroupUuid);
                 }
                 // Returns early when every item was filtered out, so no empty parallel loop is
                 // started.
@@ -620,7 +620,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
-                EUploadDataType upDataType = EUploadDataType.MIdea;
+                EUploadDataType upDataType = EUploadDataType.Idea;
                 ETagType tagType = ETagType.Delete;
                 List<MIdea> lst = c as List<MIdea>;
                 // Failures returned by the service are reported per item. Exceptions thrown by the
@@ -655,7 +655,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
-                EUploadDataType upDataType = EUploadDataType.MIdea;
+                EUploadDataType upDataType = EUploadDataType.Idea;
                 ETagType tagType = ETagType.NewIna;
                 if (checkResult.Result[upDataType] == null || !checkResult.Result[upDataType].ContainsKey(tagType) ||
                     checkResult.Result[upDataType][tagType].Count == 0)
@@ -688,7 +688,7 @@ namespace Editor.BLL.Online.Upload
                     }
 
                     lst.Add(item.Uuid);
-                    mTreeModify.SetChildModify(EDataType.MIdea, item.GroupUuid);
+                    mTreeModify.SetChildModify(EDataType.Idea, item.GroupUuid);
                 }
                 if (lst.Count != 0)
                 {

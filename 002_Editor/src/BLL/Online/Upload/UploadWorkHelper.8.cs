@@ -38,7 +38,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 /////先进行上传
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
                 var upType = ETagType.Update;
                 var itemList = c as List<MIdea>;
                 // Successful ideas are not written to the database here. They are queued as an
@@ -118,7 +118,7 @@ namespace Editor.BLL.Online.Upload
                 // for every later batch. The zero arguments only build it; real values are bound
                 // per item below, so the cached command stays tied to the connection it was first
                 // built on.
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
                 /////作业
                 DbCommand cmd = null;
                 if (this.addCommands.ContainsKey(tType))
@@ -162,7 +162,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
 
                 // Same caching as the add path, but in deleteCommands; a delete binds only the
                 // UUID.
@@ -202,7 +202,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
 
 
                 // Same caching as the add path, but in updateCommands.
@@ -282,7 +282,7 @@ namespace Editor.BLL.Online.Upload
                 if (this.checkResult.Result.ContainsKey(tType))
                 {
                     this.ProcessKeywordDeleteChecks();
-                    NewParallel.Invoke(new Action[] { this.RunKeywordWork, this.FinishKeywordWork });
+                    Parallel.Invoke(new Action[] { this.RunKeywordWork, this.FinishKeywordWork });
                 }
             }
             catch (Exception ex)

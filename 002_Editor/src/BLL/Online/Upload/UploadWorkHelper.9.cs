@@ -81,7 +81,7 @@ namespace Editor.BLL.Online.Upload
                 // The two work items run in parallel with each other. They may only share state
                 // through the keyed collections used here (successIds, excludedUuids,
                 // blockedUuids, deletedUuids) and the counter updated with CountIncrement.
-                NewParallel.Invoke(() => StartUploadWork(),
+                Parallel.Invoke(() => StartUploadWork(),
                                    () => LIwqhRpvto());
             }
             catch (Exception ex)
@@ -108,7 +108,7 @@ namespace Editor.BLL.Online.Upload
 
                 task._UploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Create;
+                ETagType UploadTagType = ETagType.Add;
 
                 if (this.checkResult.Result[task._UploadDataType] == null ||
                     !this.checkResult.Result[task._UploadDataType].ContainsKey(UploadTagType) ||
@@ -188,7 +188,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType uploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Create;
+                ETagType UploadTagType = ETagType.Add;
 
                 MGroup modifyItem = c as MGroup;
                 // The service result may hold both successes and errors, and each list is handled
@@ -253,7 +253,7 @@ namespace Editor.BLL.Online.Upload
 
                 context._UploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Create;
+                ETagType UploadTagType = ETagType.Add;
 
                 if (this.checkResult.Result[context._UploadDataType] == null ||
                     !this.checkResult.Result[context._UploadDataType].ContainsKey(UploadTagType) ||
@@ -324,7 +324,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType uploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Create;
+                ETagType UploadTagType = ETagType.Add;
 
                 List<MGroup> diffItems = c as List<MGroup>;
 
@@ -382,7 +382,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType _UploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Edit;
+                ETagType UploadTagType = ETagType.Update;
 
                 if (this.checkResult.Result[_UploadDataType] == null ||
                     !this.checkResult.Result[_UploadDataType].ContainsKey(UploadTagType) ||
@@ -453,7 +453,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType uploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Edit;
+                ETagType UploadTagType = ETagType.Update;
 
                 List<MGroup> diffItems = c as List<MGroup>;
 
@@ -512,7 +512,7 @@ namespace Editor.BLL.Online.Upload
                 //设置核查数据类型
                 var mUploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Modify;
+                ETagType UploadTagType = ETagType.Update;
 
                 if (this.checkResult.Result[mUploadDataType] == null ||
                     !this.checkResult.Result[mUploadDataType].ContainsKey(UploadTagType) ||
@@ -590,7 +590,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType mUploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Modify;
+                ETagType UploadTagType = ETagType.Update;
 
                 MGroup modifyItem = c as MGroup;
 
@@ -674,7 +674,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType _UploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Edit;
+                ETagType UploadTagType = ETagType.Update;
 
                 if (this.checkResult.Result[_UploadDataType] == null ||
                     !this.checkResult.Result[_UploadDataType].ContainsKey(UploadTagType) ||
@@ -745,7 +745,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType uploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Edit;
+                ETagType UploadTagType = ETagType.Update;
 
                 MGroup modifyItem = c as MGroup;
 
@@ -810,9 +810,9 @@ namespace Editor.BLL.Online.Upload
                 // returns false.
                 switch (d.TagType)
                 {
-                    case ETagType.Create: return SaveAddItems(c, d);
-                    case ETagType.Edit: return UpdateSuccessItems(c, d);
-                    case ETagType.Modify: return DeleteSuccessGroups(c, d);
+                    case ETagType.Add: return SaveAddItems(c, d);
+                    case ETagType.Update: return UpdateSuccessItems(c, d);
+                    case ETagType.Update: return DeleteSuccessGroups(c, d);
                     default: return false;
                 }
             }

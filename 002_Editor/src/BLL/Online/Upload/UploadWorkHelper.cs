@@ -47,7 +47,7 @@ namespace Editor.BLL.Online.Upload
 
                 // The Tasks key is used here, so this method shares its cached delete command with
                 // any other caller that uses the same key in deleteCommands.
-                EUploadDataType uploadDataType = EUploadDataType.Tasks;
+                EUploadDataType uploadDataType = EUploadDataType.Windows;
                 DbCommand command = null;
                 // The command is built once per upload type and then reused. It stays bound to the
                 // connection that was passed the first time, and later calls only rebind the UUID
@@ -95,7 +95,7 @@ namespace Editor.BLL.Online.Upload
                     return false;
                 }
 
-                EUploadDataType uploadDataType = EUploadDataType.Tasks;
+                EUploadDataType uploadDataType = EUploadDataType.Windows;
                 DbCommand updateCommand = null;
                 // The cached update command is keyed by upload type, so the Tasks key shares it
                 // with every other caller that uses Tasks in updateCommands.
@@ -194,13 +194,13 @@ namespace Editor.BLL.Online.Upload
 
                 // Guide images run in a fixed order. Deletes finish first and synchronously, and
                 // only then do the two remaining steps start side by side.
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 if (checkResult.Result.ContainsKey(uploadDataType))
                 {
                     // Deletes are handled before adds and modifies, so no record is added or
                     // changed in the same pass that removes it.
                     ProcessType13DeleteChecks();
-                    NewParallel.Invoke(new Action[] { RunGuidesSyncStep, RunGuidesSyncFinish });
+                    Parallel.Invoke(new Action[] { RunGuidesSyncStep, RunGuidesSyncFinish });
                 }
             }
             catch (Exception e)
@@ -224,7 +224,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 // The outer dictionary may hold this type with a null value or without the Add
                 // tag, and either case ends the step quietly.
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 //添加
                 ETagType tagType = ETagType.Add;
                 //如果不存在
@@ -311,7 +311,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 //添加
                 ETagType tagType = ETagType.Add;
                 // The state argument is cast with as, so anything other than a guide list arrives
@@ -361,7 +361,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //电脑，手机 图片数据
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 //删除
                 ETagType tagType = ETagType.Delete;
                 //如果不存在
@@ -420,7 +420,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 //删除
                 ETagType tagType = ETagType.Delete;
                 List<MGuides> guides = state as List<MGuides>;
@@ -466,9 +466,9 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //电脑，手机 图片数据
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 //修改
-                ETagType tagType = ETagType.Modify;
+                ETagType tagType = ETagType.Update;
                 //如果不存在
                 if (checkResult.Result[uploadDataType] == null || !checkResult.Result[uploadDataType].ContainsKey(tagType) || checkResult.Result[uploadDataType][tagType].Count == 0)
                 {
@@ -531,9 +531,9 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 //修改
-                ETagType tagType = ETagType.Modify;
+                ETagType tagType = ETagType.Update;
                 List<MGuides> guides = state as List<MGuides>;
                 // Modified guides use their own change call. Success and failure are handled the
                 // same way as for adds and deletes.
@@ -586,7 +586,7 @@ namespace Editor.BLL.Online.Upload
                     case ETagType.Add:
                         upRet = AddGuideRecords(dbConn, saveItem);
                         break;
-                    case ETagType.Modify:
+                    case ETagType.Update:
                         upRet = UpdateGuideRecords(dbConn, saveItem);
                         break;
                     case ETagType.Delete:
@@ -619,7 +619,7 @@ namespace Editor.BLL.Online.Upload
                     return false;
                 }
 
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 DbCommand addCommand = null;
                 // The add command is cached per upload type in the same way as the update and
                 // delete commands, and only the four parameters below change between items.
@@ -669,7 +669,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //删除 数据
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 DbCommand command = null;
                 // The GuidelineImage key keeps this delete command apart from the Tasks command
                 // used for window records.
@@ -713,7 +713,7 @@ namespace Editor.BLL.Online.Upload
                     return false;
                 }
 
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImage;
+                EUploadDataType uploadDataType = EUploadDataType.Guides;
                 DbCommand updateCommand = null;
                 if (updateCommands.ContainsKey(uploadDataType))
                 {
@@ -805,13 +805,13 @@ namespace Editor.BLL.Online.Upload
 
                 // Guide image collections follow the same order as single images: deletes run
                 // first, then the two remaining steps run in parallel.
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImageCollection;
+                EUploadDataType uploadDataType = EUploadDataType.Lists;
                 // Only the outer key is checked here. A null value or a missing tag is handled
                 // inside each step.
                 if (checkResult.Result.ContainsKey(uploadDataType))
                 {
                     SyncDeleteChecksType14();
-                    NewParallel.Invoke(new Action[] { RunListsSyncStep, RunListsSyncFinish });
+                    Parallel.Invoke(new Action[] { RunListsSyncStep, RunListsSyncFinish });
                 }
             }
             catch (Exception e)
@@ -831,7 +831,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                EUploadDataType uploadDataType = EUploadDataType.GuidelineImageCollection;
+                EUploadDataType uploadDataType = EUploadDataType.Lists;
                 //添加
                 ETagType tagType = ETagType.Add;
                 //如果不存在
