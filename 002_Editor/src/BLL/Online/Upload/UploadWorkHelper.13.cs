@@ -55,7 +55,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // The reader is valid only inside this callback, so each row is turned into a
                     // model here and kept in the list for use after the read ends.
-                    MMobileShortSublinks model = EditorDb.Instance.GetModel<MMobileShortSublinks>(reader);
+                    MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 // Nothing is processed when no rows match. This keeps handlers from running on an
@@ -99,7 +99,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BMobileShortSublinks.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MMobileShortSublinks model = EditorDb.Instance.GetModel<MMobileShortSublinks>(reader);
+                    MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 // Nothing is queued when no rows match, so no empty work item reaches the queue.
@@ -158,7 +158,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BShortGuides.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MShortGuides model = EditorDb.Instance.GetModel<MShortGuides>(reader);
+                    MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -195,7 +195,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BShortGuides.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MShortGuides model = EditorDb.Instance.GetModel<MShortGuides>(reader);
+                    MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -249,7 +249,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = EditorDb.Instance.GetModel<MPhone>(reader);
+                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -286,7 +286,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = EditorDb.Instance.GetModel<MPhone>(reader);
+                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -322,7 +322,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = EditorDb.Instance.GetModel<MPhone>(reader);
+                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -375,7 +375,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -413,7 +413,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -450,7 +450,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -503,7 +503,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -540,7 +540,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -592,7 +592,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BIdea.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MIdea model = EditorDb.Instance.GetModel<MIdea>(reader);
+                    MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -628,7 +628,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BIdea.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MIdea model = EditorDb.Instance.GetModel<MIdea>(reader);
+                    MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -680,7 +680,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BKeyword.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MKeyword model = EditorDb.Instance.GetModel<MKeyword>(reader);
+                    MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -716,7 +716,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BKeyword.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MKeyword model = EditorDb.Instance.GetModel<MKeyword>(reader);
+                    MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)

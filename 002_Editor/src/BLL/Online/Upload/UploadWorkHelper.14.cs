@@ -1,4 +1,5 @@
 using System;
+using Editor.Domain.EditorDB.TableColumn;
 using System.Collections.Generic;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.Basic;
@@ -88,15 +89,15 @@ namespace Editor.BLL.Online.Upload
                     SublinkStatusWriter _Writer = new SublinkStatusWriter();
                     _Writer.Loader = this;
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere In = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, JW_Sublink.FILED_UUID, taskUuid);
+                    SqlWhere In = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, CSublink.UUID, taskUuid);
                     _WhereList.Add(In);
                     // Only these columns are read, so the model holds just UUID, StatusBak and
                     // OnlineStatus. Other fields keep their defaults.
-                    _Writer._SelectColumns = new SqlColumn[] {new SqlColumn() { ColumnName = JW_Sublink.FILED_UUID, TableName = JW_Sublink.TableName },
+                    _Writer._SelectColumns = new SqlColumn[] {new SqlColumn() { ColumnName = CSublink.UUID, TableName = JW_Sublink.TableName },
                                                 new SqlColumn() { ColumnName = JW_Sublink.FILED_StatusBak, TableName = JW_Sublink.TableName },
-                                                new SqlColumn() { ColumnName = JW_Sublink.FILED_OnlineStatus, TableName = JW_Sublink.TableName },
+                                                new SqlColumn() { ColumnName = CSublink.OnlineStatus, TableName = JW_Sublink.TableName },
                                             };
-                    _Writer._UpdateColumns = new string[] { JW_Sublink.FILED_OnlineStatus };
+                    _Writer._UpdateColumns = new string[] { CSublink.OnlineStatus };
                     // One update command is built on aConn and reused for every row. The
                     // parameters are set again before each execute.
                     _Writer.Commm = BLL.Factory.DalFactory.EditorDB.Sublink.GetUpdateCommand(aConn, 0, _Writer._UpdateColumns);
@@ -145,7 +146,7 @@ namespace Editor.BLL.Online.Upload
                     }
                     // The UUID is the WHERE key. Without it the reused command would update the
                     // previous row again.
-                    BLL.Factory.DalFactory.EditorDB.Sublink.SetParameter(Commm, JW_Sublink.FILED_UUID, _Model.UUID);//更新条件
+                    BLL.Factory.DalFactory.EditorDB.Sublink.SetParameter(Commm, CSublink.UUID, _Model.UUID);//更新条件
                     BLL.Factory.DalFactory.EditorDB.Sublink.SetParameter(Commm, _Model, _UpdateColumns);//需要更新的字段
                     BLL.Factory.DalFactory.EditorDB.Sublink.ExecuteNonQuery(Commm);
                 }
@@ -172,7 +173,7 @@ namespace Editor.BLL.Online.Upload
                         return;
                     }
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere _WhereType = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, JW_Sublink.FILED_UUID, taskUuid);
+                    SqlWhere _WhereType = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, CSublink.UUID, taskUuid);
                     _WhereList.Add(_WhereType);
                     _Batcher._DataList = new List<Domain.EditorDB.MSublink>();
                     BSublink.GetDataReaderUnion(this.Owner.taskCommand.Key, _WhereList, null, null, _Batcher.ProcessSublinkAdds);
@@ -361,13 +362,13 @@ namespace Editor.BLL.Online.Upload
                     SublinkUpdateWriter _Writer = new SublinkUpdateWriter();
                     _Writer.Loader = this;
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere In = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, JW_Sublink.FILED_UUID, taskUuid);
+                    SqlWhere In = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, CSublink.UUID, taskUuid);
                     _WhereList.Add(In);
-                    _Writer._SelectColumns = new SqlColumn[] {new SqlColumn() { ColumnName = JW_Sublink.FILED_UUID, TableName = JW_Sublink.TableName },
+                    _Writer._SelectColumns = new SqlColumn[] {new SqlColumn() { ColumnName = CSublink.UUID, TableName = JW_Sublink.TableName },
                                                 new SqlColumn() { ColumnName = JW_Sublink.FILED_StatusBak, TableName = JW_Sublink.TableName },
-                                                new SqlColumn() { ColumnName = JW_Sublink.FILED_OnlineStatus, TableName = JW_Sublink.TableName },
+                                                new SqlColumn() { ColumnName = CSublink.OnlineStatus, TableName = JW_Sublink.TableName },
                                             };
-                    _Writer._UpdateColumns = new string[] { JW_Sublink.FILED_OnlineStatus };
+                    _Writer._UpdateColumns = new string[] { CSublink.OnlineStatus };
                     _Writer.Commm = BLL.Factory.DalFactory.EditorDB.Sublink.GetUpdateCommand(aConn, 0, _Writer._UpdateColumns);
                     BSublink.GetDataReader(this.Owner.taskCommand.Key, _WhereList, null, null, _Writer.ApplySublinkUpdate, _Writer._SelectColumns);
 
@@ -413,7 +414,7 @@ namespace Editor.BLL.Online.Upload
                     }
                     // The UUID is the update key and must be set before execute. Otherwise the
                     // reused command hits the prior row.
-                    BLL.Factory.DalFactory.EditorDB.Sublink.SetParameter(Commm, JW_Sublink.FILED_UUID, _Model.UUID);//更新条件
+                    BLL.Factory.DalFactory.EditorDB.Sublink.SetParameter(Commm, CSublink.UUID, _Model.UUID);//更新条件
                     BLL.Factory.DalFactory.EditorDB.Sublink.SetParameter(Commm, _Model, _UpdateColumns);//需要更新的字段
                     BLL.Factory.DalFactory.EditorDB.Sublink.ExecuteNonQuery(Commm);
                 }
@@ -441,7 +442,7 @@ namespace Editor.BLL.Online.Upload
                         return;
                     }
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere _WhereType = DalFactory.EditorDB.Idea.GetWhereContain(ESqlConnectionSign.And, JW_Sublink.FILED_UUID, taskUuid);
+                    SqlWhere _WhereType = DalFactory.EditorDB.Idea.GetWhereContain(ESqlConnectionSign.And, CSublink.UUID, taskUuid);
                     _WhereList.Add(_WhereType);
                     _Batcher._DataList = new List<Domain.EditorDB.MIdea>();
                     BIdea.GetDataReaderUnion(this.Owner.taskCommand.Key, _WhereList, null, null, _Batcher.ProcessIdeaAdds);

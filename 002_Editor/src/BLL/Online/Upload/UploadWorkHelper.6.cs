@@ -1,4 +1,5 @@
 using System;
+using Editor.Domain.EditorDB.TableColumn;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
@@ -47,7 +48,7 @@ namespace Editor.BLL.Online.Upload
                 // with its UUID parameter overwritten each time.
                 foreach (var item in d.Items)
                 {
-                    DalFactory.EditorDB.Phone.SetParameter(cmd, EditorField.UUID, item.UUID);
+                    DalFactory.EditorDB.Phone.SetParameter(cmd, CPhone.UUID, item.UUID);
                     DalFactory.EditorDB.Phone.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -83,7 +84,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (var item in d.Items)
                 {
-                    DalFactory.EditorDB.Phone.SetParameter(cmd, EditorField.UUID, item.UUID);
+                    DalFactory.EditorDB.Phone.SetParameter(cmd, CPhone.UUID, item.UUID);
                     DalFactory.EditorDB.Phone.ExecuteNonQuery(cmd);
                 }
                 // Once every row's status is updated, the same UUIDs are handed to batch
@@ -530,13 +531,13 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (var item in d.Items)
                 {
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, EditorField.UUID, item.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.UUID, item.UUID);
                     // The field mapping is kept as written: GROUP_ID takes PlanID, PROJECT_ID
                     // takes GroupID, and MB_INFO_ID takes the service-side ID returned for the
                     // item.
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, EditorField.GROUP_ID, item.PlanID);
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, EditorField.PROJECT_ID, item.GroupID);
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, EditorField.MB_INFO_ID, item.ID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.PlanID, item.PlanID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.GroupID, item.GroupID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.ID, item.ID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -569,7 +570,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (var item in d.Items)
                 {
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, EditorField.UUID, item.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.UUID, item.UUID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -602,7 +603,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (var item in d.Items)
                 {
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, EditorField.UUID, item.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.UUID, item.UUID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
                 }
 

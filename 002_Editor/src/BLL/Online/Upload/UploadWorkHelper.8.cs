@@ -1,4 +1,5 @@
 using System;
+using Editor.Domain.EditorDB.TableColumn;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
@@ -134,10 +135,10 @@ namespace Editor.BLL.Online.Upload
                 // over from the previous item.
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
                     DalFactory.EditorDB.Idea.SetParameter(cmd, MIdeaGroupRelation.Columns.PlanID, item.PlanID);
                     DalFactory.EditorDB.Idea.SetParameter(cmd, MIdeaGroupRelation.Columns.GroupID, item.GroupID);
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.ID, item.ID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.ID, item.ID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
                 // True means the loop ran to the end. If one item throws, the items before it stay
@@ -179,7 +180,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -219,7 +220,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
                 // After the rows are updated, the tab data of the affected ideas is rebuilt from
@@ -612,10 +613,10 @@ namespace Editor.BLL.Online.Upload
                     {
                         cmdGive = cmdTag;
                     }
-                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeyword.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.UUID, item.UUID);
                     DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeywordGroupRelation.Columns.PlanID, item.PlanID);
                     DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeywordGroupRelation.Columns.GroupID, item.GroupID);
-                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeyword.Columns.ID, item.ID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.ID, item.ID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmdGive);
                     // The keyword's tab data is refreshed right after its row is written, using
                     // the server ID and plan UUID that came back from the upload.
@@ -656,7 +657,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Keyword.SetParameter(cmd, MKeyword.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmd, CKeyword.UUID, item.UUID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -694,7 +695,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Keyword.SetParameter(cmd, MKeyword.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmd, CKeyword.UUID, item.UUID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmd);
                 }
                 // Updated keywords then go through batch processing on the same connection. An
