@@ -40,7 +40,7 @@ namespace Editor.BLL.Online.Upload
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
                 // Every table in this file is filtered on the SUBLINKID column, so proIds must
                 // hold SUBLINKID values, not the row ids of the table being read.
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 // The list sits in an anonymous object so the callback and the code after the read
                 // share one instance. Each call builds its own list, so parallel calls never mix
@@ -55,7 +55,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // The reader is valid only inside this callback, so each row is turned into a
                     // model here and kept in the list for use after the read ends.
-                    MMobileShortSublinks model = EditorDb.Instance.GetModel<MMobileShortSublinks>(reader);
+                    MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 // Nothing is processed when no rows match. This keeps handlers from running on an
@@ -91,7 +91,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -99,7 +99,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BMobileShortSublinks.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MMobileShortSublinks model = EditorDb.Instance.GetModel<MMobileShortSublinks>(reader);
+                    MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 // Nothing is queued when no rows match, so no empty work item reaches the queue.
@@ -150,7 +150,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -158,7 +158,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BShortGuides.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MShortGuides model = EditorDb.Instance.GetModel<MShortGuides>(reader);
+                    MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -187,7 +187,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -195,7 +195,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BShortGuides.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MShortGuides model = EditorDb.Instance.GetModel<MShortGuides>(reader);
+                    MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -241,7 +241,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -249,7 +249,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = EditorDb.Instance.GetModel<MPhone>(reader);
+                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -278,7 +278,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -286,7 +286,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = EditorDb.Instance.GetModel<MPhone>(reader);
+                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -314,7 +314,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -322,7 +322,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = EditorDb.Instance.GetModel<MPhone>(reader);
+                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -367,7 +367,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -375,7 +375,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -405,7 +405,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -413,7 +413,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -442,7 +442,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -450,7 +450,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -495,7 +495,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -503,7 +503,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -532,7 +532,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -540,7 +540,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = EditorDb.Instance.GetModel<MSublink>(reader);
+                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -584,7 +584,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -592,7 +592,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BIdea.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MIdea model = EditorDb.Instance.GetModel<MIdea>(reader);
+                    MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -620,7 +620,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -628,7 +628,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BIdea.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MIdea model = EditorDb.Instance.GetModel<MIdea>(reader);
+                    MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -672,7 +672,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -680,7 +680,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BKeyword.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MKeyword model = EditorDb.Instance.GetModel<MKeyword>(reader);
+                    MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -708,7 +708,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.Online, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -716,7 +716,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 BKeyword.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MKeyword model = EditorDb.Instance.GetModel<MKeyword>(reader);
+                    MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
                     read._DataList.Add(model);
                 });
                 if (read._DataList != null && read._DataList.Count > 0)

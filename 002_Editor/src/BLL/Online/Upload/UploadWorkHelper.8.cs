@@ -1,4 +1,5 @@
 using System;
+using Editor.Domain.EditorDB.TableColumn;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
@@ -38,7 +39,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 /////先进行上传
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
                 var upType = ETagType.Update;
                 var itemList = c as List<MIdea>;
                 // Successful ideas are not written to the database here. They are queued as an
@@ -118,7 +119,7 @@ namespace Editor.BLL.Online.Upload
                 // for every later batch. The zero arguments only build it; real values are bound
                 // per item below, so the cached command stays tied to the connection it was first
                 // built on.
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
                 /////作业
                 DbCommand cmd = null;
                 if (this.addCommands.ContainsKey(tType))
@@ -134,10 +135,10 @@ namespace Editor.BLL.Online.Upload
                 // over from the previous item.
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
                     DalFactory.EditorDB.Idea.SetParameter(cmd, MIdeaGroupRelation.Columns.PlanID, item.PlanID);
                     DalFactory.EditorDB.Idea.SetParameter(cmd, MIdeaGroupRelation.Columns.GroupID, item.GroupID);
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.ID, item.ID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.ID, item.ID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
                 // True means the loop ran to the end. If one item throws, the items before it stay
@@ -162,7 +163,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
 
                 // Same caching as the add path, but in deleteCommands; a delete binds only the
                 // UUID.
@@ -179,7 +180,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -202,7 +203,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Work;
+                var tType = EUploadDataType.Idea;
 
 
                 // Same caching as the add path, but in updateCommands.
@@ -219,7 +220,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdea.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
                 // After the rows are updated, the tab data of the affected ideas is rebuilt from
@@ -282,7 +283,7 @@ namespace Editor.BLL.Online.Upload
                 if (this.checkResult.Result.ContainsKey(tType))
                 {
                     this.ProcessKeywordDeleteChecks();
-                    NewParallel.Invoke(new Action[] { this.RunKeywordWork, this.FinishKeywordWork });
+                    Parallel.Invoke(new Action[] { this.RunKeywordWork, this.FinishKeywordWork });
                 }
             }
             catch (Exception ex)
@@ -612,10 +613,10 @@ namespace Editor.BLL.Online.Upload
                     {
                         cmdGive = cmdTag;
                     }
-                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeyword.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.UUID, item.UUID);
                     DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeywordGroupRelation.Columns.PlanID, item.PlanID);
                     DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeywordGroupRelation.Columns.GroupID, item.GroupID);
-                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeyword.Columns.ID, item.ID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.ID, item.ID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmdGive);
                     // The keyword's tab data is refreshed right after its row is written, using
                     // the server ID and plan UUID that came back from the upload.
@@ -656,7 +657,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Keyword.SetParameter(cmd, MKeyword.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmd, CKeyword.UUID, item.UUID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -694,7 +695,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (var item in model.Items)
                 {
-                    DalFactory.EditorDB.Keyword.SetParameter(cmd, MKeyword.Columns.UUID, item.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmd, CKeyword.UUID, item.UUID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmd);
                 }
                 // Updated keywords then go through batch processing on the same connection. An
