@@ -31,6 +31,10 @@ namespace Editor.BLL.ImportExport.Batch
             }
             try
             {
+#if BATCHWORKDATA_LINK_OBJECT_COLUMNS
+                // Another product's link columns (ClipId, DataStatus, LinkObject) that no table of this
+                // editor has, over data types (Window, Guide, Link, ShortGuideLink, ...) that EDataType
+                // does not name: kept out of the build; every data type takes the no-case path below.
                 switch (dataType)
                 {
                     case EDataType.Group:
@@ -284,6 +288,7 @@ namespace Editor.BLL.ImportExport.Batch
                         break;
                         #endregion
                 }
+#endif
                 // This line is reached only after both commands succeed, or when the data type has
                 // no case here. An unhandled data type runs no SQL, yet it still records the id as
                 // completed and returns true.
@@ -313,7 +318,7 @@ namespace Editor.BLL.ImportExport.Batch
             processedCount++;
             // The status goes along with the count, so the task shows what kind of step moved the
             // progress. Calls beyond totalCount are not prevented here.
-            _Tc.ReportValue(processedCount, totalCount, status);
+            taskCommand.ReportValue(processedCount, totalCount, status);
 
         }
 

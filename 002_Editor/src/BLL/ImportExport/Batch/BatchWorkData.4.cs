@@ -34,7 +34,7 @@ public partial class BatchWorkData
 	{
 		try
 		{
-			EBatchDataType key = EBatchDataType.Guides;
+			EBatchDataType key = EBatchDataType.GuidesAdd;
 			List<BatchEditCheckItem> checkItems = checkResult.DicCheckItem[key];
 			foreach (BatchEditCheckItem item in checkItems)
 			{
@@ -47,7 +47,7 @@ public partial class BatchWorkData
 				// When adding into the current selection for GuidesRepeats, ProcessDataType must
 				// succeed for the item's group before the record is built. A failure ends the
 				// whole batch with false.
-				if (checkResult.SelectInfo.DataType == EDataType.GuidesRepeats && checkResult.SelectInfo.TypeOfAdd == AddType.InSelect && !ProcessDataType(EDataType.GuidesRepeats, item.GroupUuid))
+				if (checkResult.SelectInfo.DataType == EDataType.Guides && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd && !ProcessDataType(EDataType.Guides, item.GroupUuid))
 				{
 					return false;
 				}
@@ -73,7 +73,7 @@ public partial class BatchWorkData
 				// after the offset is fixed: three groups of Title plus ten Text/Url pairs (21
 				// columns each, 63 in all), then Pause. Pause therefore sits at column 63 when the
 				// offset is 0, and at column 65 when it is 2.
-				num = ((checkResult.SelectInfo.BatchType == EBatchEditSelectType.ReplaceOriginalData) ? 
+				num = ((checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select) ? 
 				0 : 2);
 				string pcId;
 				// A line shorter than the layout is allowed; every missing trailing column becomes
@@ -125,7 +125,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url11 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url11 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -155,7 +155,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url12 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url12 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -185,7 +185,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url13 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url13 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -215,7 +215,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url14 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url14 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -245,7 +245,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url15 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url15 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -275,7 +275,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url16 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url16 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -305,7 +305,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url17 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url17 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -335,7 +335,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url18 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url18 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -365,7 +365,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url19 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url19 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -395,7 +395,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url110 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url110 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -441,7 +441,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url21 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url21 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -471,7 +471,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url22 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url22 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -501,7 +501,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url23 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url23 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -531,7 +531,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url24 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url24 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -561,7 +561,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url25 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url25 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -591,7 +591,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url26 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url26 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -621,7 +621,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url27 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url27 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -651,7 +651,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url28 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url28 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -681,7 +681,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url29 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url29 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -711,7 +711,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url210 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url210 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -757,7 +757,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url31 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url31 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -787,7 +787,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url32 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url32 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -817,7 +817,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url33 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url33 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -847,7 +847,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url34 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url34 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -877,7 +877,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url35 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url35 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -907,7 +907,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url36 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url36 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -937,7 +937,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url37 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url37 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -967,7 +967,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url38 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url38 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -997,7 +997,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url39 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url39 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -1027,7 +1027,7 @@ public partial class BatchWorkData
 						pcId = pcId.Substring(1, length - 2);
 					}
 				}
-				jW_Guides.Url310 = (batchWorkHelper.j4GLc5UmD8(pcId));
+				jW_Guides.Url310 = (batchWorkHelper.GetUrl(pcId));
 				num++;
 				if (batchLine.Length <= num)
 				{
@@ -1043,7 +1043,7 @@ public partial class BatchWorkData
 					}
 				}
 				// The last column is Pause, at offset + 63.
-				jW_Guides.Pause = (batchWorkHelper.U0FLsnmUFV(pcId));
+				jW_Guides.Pause = (batchWorkHelper.GetPause(pcId));
 				// UpdateRepeat and UpdateBak run before ToValid, so validation sees the record
 				// with those updates applied.
 				BGuides.UpdateRepeat(jW_Guides);
@@ -1082,10 +1082,10 @@ public partial class BatchWorkData
 				((IBasic)DalFactory.EditorDB.Guides).ExecuteNonQuery(insertCommand);
 				// With InSelect the records are not registered in the grid or tree indexes here;
 				// only the other add types register them.
-				if (checkResult.SelectInfo.TypeOfAdd != AddType.InSelect)
+				if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
 				{
-					gridIndexFactory.Add(EDataType.GuidesRepeats, jW_Guides.GroupUUID, jW_Guides.UUID);
-					treeEditStatusFactory.Add(EDataType.GuidesRepeats, jW_Guides.GroupUUID);
+					gridIndexFactory.Add(EDataType.Guides, jW_Guides.GroupUUID, jW_Guides.UUID);
+					treeEditStatusFactory.Add(EDataType.Guides, jW_Guides.GroupUUID);
 				}
 				// Progress is reported once per inserted record, after the insert and the index
 				// updates.
@@ -1095,7 +1095,7 @@ public partial class BatchWorkData
 		}
 		catch (Exception ex)
 		{
-			LogContext.GetLogger().Print.Error(global::StringTable.StringTable.dFpVGWpYY4(92124), ex);
+			LogContext.GetLogger().Print.Error(global::StringTable.StringTable.GetString(92124), ex);
 			return false;
 		}
 	}

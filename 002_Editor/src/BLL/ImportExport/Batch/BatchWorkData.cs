@@ -24,11 +24,11 @@ namespace Editor.BLL.ImportExport.Batch
 
             try
             {
-                EBatchDataType eBatchDataType = EBatchDataType.Creative;
+                EBatchDataType eBatchDataType = EBatchDataType.IdeaAdd;
 
                 // The check items for this data type are processed in list order. A missing key
                 // makes the indexer throw, which the catch below turns into a false result.
-                List<Domain.Common.Batch.BatchEditCheckItem> _BatchEditCheckItems = g8iLnBYTOY.DicCheckItem[eBatchDataType];
+                List<Domain.Common.Batch.BatchEditCheckItem> _BatchEditCheckItems = checkResult.DicCheckItem[eBatchDataType];
 
 
                 // Used as a set of distinct ad group UUIDs (key and value are equal). Duplicate
@@ -41,16 +41,16 @@ namespace Editor.BLL.ImportExport.Batch
                 {
                     // Cancelling returns false at once. Rows already inserted in this run are not
                     // undone here, and the per-group duplicate check after the loop is skipped.
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
 
                     // When adding new records of this type, ProcessDataType is called per row with
                     // that row's group. A false result aborts the whole import.
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Creative
-                            && g8iLnBYTOY.SelectInfo.TypeOfAdd == Domain.Common.Batch.AddType.添加新记录
-                            && !ProcessDataType(EDataType.Creative, _Item.GroupUuid)
+                    if (checkResult.SelectInfo.DataType == EDataType.Idea
+                            && checkResult.SelectInfo.TypeOfAdd == Domain.Common.Batch.AddType.NewAdd
+                            && !ProcessDataType(EDataType.Idea, _Item.GroupUuid)
                             )
                     {
 
@@ -60,16 +60,16 @@ namespace Editor.BLL.ImportExport.Batch
 
                     Domain.EditorDB.MIdea _Line = new Domain.EditorDB.MIdea();
 
-                    BLL.EditorDB.BIdea.SetAddDefault(BufLAo7eQa.Key, _Line);
+                    BLL.EditorDB.BIdea.SetAddDefault(taskCommand.Key, _Line);
 
                     _Line.GroupUUID = _Item.GroupUuid;
-                    _Line.GroupID = g8iLnBYTOY.DicGroupUuid[_Item.GroupUuid];
+                    _Line.GroupID = checkResult.DicGroupUuid[_Item.GroupUuid];
 
                     _Line.PlanUUID = _Item.PlanUuid;
-                    _Line.PlanID = g8iLnBYTOY.DicPlanUuid[_Item.PlanUuid];
+                    _Line.PlanID = checkResult.DicPlanUuid[_Item.PlanUuid];
                     _Line.UUID = _Item.ItemIndex;
 
-                    string _DocLine = g8iLnBYTOY.SelectInfo.Document[_Item.Line];
+                    string _DocLine = checkResult.SelectInfo.Document[_Item.Line];
 
                     string[] _DocBLine = batchWorkHelper.GetBatchLine(_DocLine);
                     int _Col = 0;
@@ -78,7 +78,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // columns before it, so reading starts at index 2. Later fields follow in
                     // fixed order: title, desc1, desc2, visit URL, show URL, mobile visit URL,
                     // mobile show URL, pause.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.Grid)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         _Col = 0;
                     }
@@ -218,7 +218,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // stored on the row as JSON rather than stopping the insert, so invalid rows
                     // are still saved.
                     List<Domain.Error.ValidResult> _LocalStatusError = Editor.BLL.EditorDB.BIdea
-                       .ToValid(BufLAo7eQa.Key,
+                       .ToValid(taskCommand.Key,
                        _Line, null, true);
 
                     List<LocalStatusModel> _LocalStatus = null;
@@ -253,11 +253,11 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Grid index and tree edit markers are updated only when the add type is not
                     // 添加新记录.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != Domain.Common.Batch.AddType.添加新记录)
+                    if (checkResult.SelectInfo.TypeOfAdd != Domain.Common.Batch.AddType.NewAdd)
                     {
-                        gridIndexFactory.Add(Domain.CommEnum.EDataType.Creative, _Line.GroupUUID, _Line.UUID);
+                        gridIndexFactory.Add(Domain.CommEnum.EDataType.Idea, _Line.GroupUUID, _Line.UUID);
 
-                        treeEditStatusFactory.Add(Domain.CommEnum.EDataType.Creative, _Line.GroupUUID);
+                        treeEditStatusFactory.Add(Domain.CommEnum.EDataType.Idea, _Line.GroupUUID);
                     }
 
                     // Progress is skipped for the first row of each group and reported later, once
@@ -312,14 +312,14 @@ namespace Editor.BLL.ImportExport.Batch
 
                 // Updates read check items from a separate data type key, so imports and updates
                 // of ad texts are tracked and reported separately.
-                EBatchDataType eBatchDataType = EBatchDataType.CreativeUpdate;
+                EBatchDataType eBatchDataType = EBatchDataType.IdeaUpdate;
 
-                List<Domain.Common.Batch.BatchEditCheckItem> _BatchEditCheckItems = g8iLnBYTOY.DicCheckItem[eBatchDataType];
+                List<Domain.Common.Batch.BatchEditCheckItem> _BatchEditCheckItems = checkResult.DicCheckItem[eBatchDataType];
 
 
                 foreach (var _Item in _BatchEditCheckItems)
                 {
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -336,9 +336,9 @@ namespace Editor.BLL.ImportExport.Batch
                     };
 
 
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Creative
-                             && g8iLnBYTOY.SelectInfo.TypeOfAdd == Domain.Common.Batch.AddType.添加新记录
-                             && !ProcessDataType(EDataType.Creative, _Item.GroupUuid)
+                    if (checkResult.SelectInfo.DataType == EDataType.Idea
+                             && checkResult.SelectInfo.TypeOfAdd == Domain.Common.Batch.AddType.NewAdd
+                             && !ProcessDataType(EDataType.Idea, _Item.GroupUuid)
                              )
                     {
 
@@ -351,7 +351,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     List<string> _UpdateColumns = new List<string>();
 
-                    string _DocLine = g8iLnBYTOY.SelectInfo.Document[_Item.Line];
+                    string _DocLine = checkResult.SelectInfo.Document[_Item.Line];
 
 
                     string[] _DocBLine = batchWorkHelper.GetBatchLine(_DocLine);
@@ -361,7 +361,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // Update columns start after the fields that identify the row and its
                     // read-only text. They start at 3 in grid input and at 5 in text documents.
                     // The order is visit URL, show URL, mobile visit URL, mobile show URL, pause.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.Grid)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         _Col = 3;
                     }
@@ -438,7 +438,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // Only the changed columns are validated, so errors on other columns are not
                     // re-detected here.
                     List<Domain.Error.ValidResult> _LocalStatusError = Editor.BLL.EditorDB.BIdea
-                        .ToValid(BufLAo7eQa.Key,
+                        .ToValid(taskCommand.Key,
                         _Line, _UpdateColumns, true);
 
                     List<LocalStatusModel> _LocalStatus = null;
@@ -526,9 +526,9 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Only an untouched row is moved to 待修改. Rows already carrying another tag
                     // keep it, and the tag column is then left out of the update.
-                    if (_Line.Tag == ETagType.未操作)
+                    if (_Line.Tag == ETagType.Default)
                     {
-                        _Line.Tag = ETagType.待修改;
+                        _Line.Tag = ETagType.Update;
                         _UpdateColumns.Add(StringTable.StringTable.GetString(0xCE48));
                     }
 
@@ -572,9 +572,9 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Unlike the import, no grid index is added because the row already exists.
                     // Only the tree edit marker for the group is set.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != Domain.Common.Batch.AddType.添加新记录)
+                    if (checkResult.SelectInfo.TypeOfAdd != Domain.Common.Batch.AddType.NewAdd)
                     {
-                        treeEditStatusFactory.Add(Domain.CommEnum.EDataType.Creative, _Item.GroupUuid);
+                        treeEditStatusFactory.Add(Domain.CommEnum.EDataType.Idea, _Item.GroupUuid);
                     }
 
                     // Each updated row reports progress exactly once, either here or in the
@@ -608,22 +608,22 @@ namespace Editor.BLL.ImportExport.Batch
             try
             {
 
-                EBatchDataType eBatchDataType = EBatchDataType.Keyword;
+                EBatchDataType eBatchDataType = EBatchDataType.KeywordAdd;
 
-                List<Domain.Common.Batch.BatchEditCheckItem> _BatchEditCheckItems = g8iLnBYTOY.DicCheckItem[eBatchDataType];
+                List<Domain.Common.Batch.BatchEditCheckItem> _BatchEditCheckItems = checkResult.DicCheckItem[eBatchDataType];
 
 
                 Dictionary<long, long> _DicGroupUuid = new Dictionary<long, long>();
 
                 foreach (var _Item in _BatchEditCheckItems)
                 {
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
 
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Keyword
-                           && g8iLnBYTOY.SelectInfo.TypeOfAdd == Domain.Common.Batch.AddType.添加新记录
+                    if (checkResult.SelectInfo.DataType == EDataType.Keyword
+                           && checkResult.SelectInfo.TypeOfAdd == Domain.Common.Batch.AddType.NewAdd
                            && !ProcessDataType(EDataType.Keyword, _Item.GroupUuid)
                            )
                     {
@@ -634,16 +634,16 @@ namespace Editor.BLL.ImportExport.Batch
 
                     Domain.EditorDB.MKeyword _Line = new Domain.EditorDB.MKeyword();
 
-                    BLL.EditorDB.BKeyword.SetAddDefault(BufLAo7eQa.Key, _Line);
+                    BLL.EditorDB.BKeyword.SetAddDefault(taskCommand.Key, _Line);
 
                     _Line.GroupUUID = _Item.GroupUuid;
-                    _Line.GroupID = g8iLnBYTOY.DicGroupUuid[_Item.GroupUuid];
+                    _Line.GroupID = checkResult.DicGroupUuid[_Item.GroupUuid];
 
                     _Line.PlanUUID = _Item.PlanUuid;
-                    _Line.PlanID = g8iLnBYTOY.DicPlanUuid[_Item.PlanUuid];
+                    _Line.PlanID = checkResult.DicPlanUuid[_Item.PlanUuid];
                     _Line.UUID = _Item.ItemIndex;
 
-                    string _DocLine = g8iLnBYTOY.SelectInfo.Document[_Item.Line];
+                    string _DocLine = checkResult.SelectInfo.Document[_Item.Line];
 
                     string[] _DocBLine = batchWorkHelper.GetBatchLine(_DocLine);
                     int _Col = 0;
@@ -651,7 +651,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // Keyword fields start at 0 in grid input and at 2 in text documents. The
                     // order is word, match type, price, visit URL, mobile visit URL, pause.
                     // Keyword cells are used as they are, with no quote stripping.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.Grid)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         _Col = 0;
                     }
@@ -754,7 +754,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // All columns are validated. Errors are kept as JSON status on the row, and
                     // the row is inserted anyway.
                     List<Domain.Error.ValidResult> _LocalStatusError = Editor.BLL.EditorDB.BKeyword
-                       .ToValid(BufLAo7eQa.Key,
+                       .ToValid(taskCommand.Key,
                        _Line, null, true);
 
                     List<LocalStatusModel> _LocalStatus = null;
@@ -789,7 +789,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // The grid index and tree edit marker are updated only when the add type is
                     // not 添加新记录.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != Domain.Common.Batch.AddType.添加新记录)
+                    if (checkResult.SelectInfo.TypeOfAdd != Domain.Common.Batch.AddType.NewAdd)
                     {
 
                         gridIndexFactory.Add(Domain.CommEnum.EDataType.Keyword, _Line.GroupUUID, _Line.UUID);

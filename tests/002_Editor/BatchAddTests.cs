@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
+using Editor.BLL.Factory;
+using Editor.BLL.ImportExport.Batch;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.Common.Batch;
+using Xunit;
+
+namespace Tests.Editor
+{
+    /// <summary>
+    /// A batch add of keyword rows (pasted lines with plan and group names) through BatchWorkData:
+    /// the check step sorts the lines, Execute writes them under their group.
+    /// </summary>
+    public class BatchAddTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+
+        public BatchAddTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editor-batch-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30031", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+        }
+
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        private List<string> Rows(string aSql)
+        {
+            var rows = new List<string>();
+            using (DbCommand comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = aSql;
+                using (DbDataReader reader = comm.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        var cells = new List<string>();
+                        for (int i = 0; i < reader.FieldCount; i++)
+                        {
+                            cells.Add(Convert.ToString(reader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture));
+                        }
+                        rows.Add(string.Join("|", cells));
+                    }
+                }
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void PastedKeywordLines_AreAddedUnderTheirGroup_AndAnUnknownGroupsLineIsLeft()
+        {
+            Rows("INSERT INTO JW_Plan (UUID, ID, Name) VALUES (11, 111, '鲜花计划')");
+            Rows("INSERT INTO JW_Group (UUID, ID, PlanUUID, PlanID, Name) VALUES (21, 221, 11, 111, '玫瑰单元')");
+
+            var select = new BatchEditSelectInfo
+            {
+                DataType = EDataType.Keyword,
+                TypeOfAdd = AddType.AddAndModeify,
+                BatchType = EBatchEditSelectType.Contain,
+                Document = new List<string>
+                {
+                    "鲜花计划\t玫瑰单元\t红玫瑰\t精确\t1.5\twww.a.com\t\t暂停",
+                    "鲜花计划\t玫瑰单元\t白玫瑰\t短语\t2\t\t\t启用",
+                    "鲜花计划\t没有的单元\t百合\t精确\t1\t\t\t启用",
+                },
+            };
+            BatchEditCheckResult check = BatchWorkData.CheckAdd(mKey, select);
+            Assert.Equal(2, check.DicCheckItem[EBatchDataType.KeywordAdd].Count);
+            Assert.Single(check.DicCheckItem[EBatchDataType.Ignore]);
+
+            Assert.True(new BatchWorkData(new TaskCommand { Key = mKey }, check).Execute());
+
+            Assert.Equal(new[]
+            {
+                "白玫瑰|11|111|21|221|1|2||0|1",
+                "红玫瑰|11|111|21|221|0|1.5|http://www.a.com|1|1",
+            }, Rows("SELECT Word, PlanUUID, PlanID, GroupUUID, GroupID, MatchType, Price, VisitUrl, Pause, Tag FROM JW_Keyword ORDER BY Word"));
+        }
+    }
+}
