@@ -27,11 +27,11 @@ namespace Editor.BLL.ImportExport.Batch
         {
             try
             {
-                var type = EBatchDataType.ShortGuidesData;
-                foreach (BatchEditCheckItem item in g8iLnBYTOY.DicCheckItem[type])
+                var type = EBatchDataType.ShortGuidesUpdate;
+                foreach (BatchEditCheckItem item in checkResult.DicCheckItem[type])
                 {
                     //检查是否已经取消。
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         // Cancellation is checked before each line. Lines already saved stay
                         // saved.
@@ -42,7 +42,7 @@ namespace Editor.BLL.ImportExport.Batch
                     SqlColumn[] webVersionColumn = { new SqlColumn { ColumnName = LStorage.ShortGuides_LocalStatus, TableName = JW_ShortGuides.TableName }, new SqlColumn { ColumnName = LStorage.ShortGuides_Tag, TableName = JW_ShortGuides.TableName } };
                     // When selected items are updated, the group step runs before each item. If it
                     // fails, the whole run stops.
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.ShortGuides && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.UpdateSelected)
+                    if (checkResult.SelectInfo.DataType == EDataType.ShortGuides && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         if (!ProcessDataType(EDataType.ShortGuides, item.GroupUuid))
                         {
@@ -51,14 +51,14 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     MShortGuides entity = BShortGuides.GetByIndex(dbHelper.Conn, item.ItemIndex, webVersionColumn);
                     var _UpdateColumns = new List<string>();
-                    var line = g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    var line = checkResult.SelectInfo.Document[item.Line];
                     var columns = batchWorkHelper.GetBatchLine(line);
                     int i = 0;
                     // The line's data columns start at index 3 when the selection came from the
                     // tree and at index 5 otherwise. The fields after this are read in a fixed
                     // order, one index each. Inserting, removing or reordering a field shifts
                     // every later field.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.SelectTree)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         i = 3;
                     }
@@ -72,77 +72,77 @@ namespace Editor.BLL.ImportExport.Batch
                     i++;
                     // Trailing spaces are trimmed only from link cells. Text and title cells are
                     // stored exactly as given.
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url11); entity.Url11 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url11); entity.Url11 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text12); entity.Text12 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url12); entity.Url12 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url12); entity.Url12 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text13); entity.Text13 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url13); entity.Url13 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url13); entity.Url13 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text14); entity.Text14 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url14); entity.Url14 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url14); entity.Url14 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Title2); entity.Title2 = columns[i]; }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text21); entity.Text21 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url21); entity.Url21 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url21); entity.Url21 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text22); entity.Text22 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url22); entity.Url22 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url22); entity.Url22 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text23); entity.Text23 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url23); entity.Url23 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url23); entity.Url23 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text24); entity.Text24 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url24); entity.Url24 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url24); entity.Url24 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Title3); entity.Title3 = columns[i]; }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text31); entity.Text31 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url31); entity.Url31 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url31); entity.Url31 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text32); entity.Text32 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url32); entity.Url32 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url32); entity.Url32 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text33); entity.Text33 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url33); entity.Url33 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url33); entity.Url33 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text34); entity.Text34 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url34); entity.Url34 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url34); entity.Url34 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Title4); entity.Title4 = columns[i]; }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text41); entity.Text41 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url41); entity.Url41 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url41); entity.Url41 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text42); entity.Text42 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url42); entity.Url42 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url42); entity.Url42 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text43); entity.Text43 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url43); entity.Url43 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url43); entity.Url43 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text44); entity.Text44 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url44); entity.Url44 = batchWorkHelper.RemoveRightSpace(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url44); entity.Url44 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     // The pause flag is the last column. Its cell goes through the helper's bool
                     // conversion, not a plain assignment.
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Pause); entity.Pause = batchWorkHelper.ConvertBool(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Pause); entity.Pause = batchWorkHelper.GetPause(columns[i]); }
                     // If a line changes nothing, it skips validation and the save. Progress is
                     // still reported so the count matches the number of checked items.
                     if (_UpdateColumns.Count == 0)
@@ -153,7 +153,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // The whole entity is validated after the new values are applied. The results
                     // can therefore name columns that this line did not touch.
-                    var results = BShortGuides.ToValid(BufLAo7eQa.Key, entity);
+                    var results = BShortGuides.ToValid(taskCommand.Key, entity);
                     List<LocalStatusModel> localStatusModels = null;
                     if (results != null && results.Count > 0)
                     {
@@ -205,9 +205,9 @@ namespace Editor.BLL.ImportExport.Batch
                     _UpdateColumns.Add(LStorage.ShortGuides_LocalStatus);
                     // Only an entry with no tag is marked as modified. Any other tag is left as it
                     // is, and the tag column is written only when it changes here.
-                    if (entity.Tag == ETagType.None)
+                    if (entity.Tag == ETagType.Default)
                     {
-                        entity.Tag = ETagType.Modify;
+                        entity.Tag = ETagType.Update;
                         _UpdateColumns.Add(LStorage.ShortGuides_Tag);
                     }
                     // The local clock sets the update time.
@@ -236,7 +236,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // The tree is told about the changed group only when the run is not updating
                     // selected items.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.UpdateSelected)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         //通知ide，节点数据修改。
                         treeEditStatusFactory.Add(EDataType.ShortGuides, item.GroupUuid);
@@ -248,7 +248,7 @@ namespace Editor.BLL.ImportExport.Batch
             catch (Exception exp)
             {
                 // Any exception ends the whole run with false, and the error is logged.
-                LogContext.GetLogger().Print.Error(StringTable.StringTable.dFpVGWpYY4(92324), exp);
+                LogContext.GetLogger().Print.Error(StringTable.StringTable.GetString(92324), exp);
                 return false;
             }
         }

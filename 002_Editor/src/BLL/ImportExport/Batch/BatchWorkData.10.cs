@@ -27,19 +27,19 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // Each row of the batch document becomes one new short sublink record. The items
                 // to import come from the check-item list for this data type.
-                EBatchDataType type = EBatchDataType.ShortLink;
-                List<BatchEditCheckItem> list = g8iLnBYTOY.DicCheckItem[type];
+                EBatchDataType type = EBatchDataType.PCShortSublinksAdd;
+                List<BatchEditCheckItem> list = checkResult.DicCheckItem[type];
                 foreach (var item in list)
                 {
                     // Cancellation is checked before each row, so rows saved before the cancel
                     // stay written and the caller gets false.
-                    if (BufLAo7eQa.IsCancel == true)
+                    if (taskCommand.IsCancel == true)
                     {
                         return false;
                     }
                     // Only in ID-import mode for short links, each row's group must first pass
                     // ProcessDataType. A false result aborts the remaining rows.
-                    if ((g8iLnBYTOY.SelectInfo.DataType == EDataType.ShortLink) && (g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.导入ID) && (!ProcessDataType(EDataType.ShortLink, item.GroupUuid)))
+                    if ((checkResult.SelectInfo.DataType == EDataType.PCShortSublinks) && (checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd) && (!ProcessDataType(EDataType.PCShortSublinks, item.GroupUuid)))
                     {
                         return false;
                     }
@@ -47,23 +47,23 @@ namespace Editor.BLL.ImportExport.Batch
                     var mdl = new MPCShortSublinks();
                     // Defaults are applied first, so the fields set below override them and
                     // anything not set keeps its default.
-                    BLL.EditorDB.BPCShortSublinks.SetAddDefault(BufLAo7eQa.Key, mdl);
+                    BLL.EditorDB.BPCShortSublinks.SetAddDefault(taskCommand.Key, mdl);
                     mdl.GroupUUID = item.GroupUuid;
                     // These lookups throw if the group or plan UUID was not registered earlier in
                     // the batch, and the catch below then aborts the run.
-                    mdl.GroupID = g8iLnBYTOY.DicGroupUuid[item.GroupUuid];
+                    mdl.GroupID = checkResult.DicGroupUuid[item.GroupUuid];
                     mdl.PlanUUID = item.PlanUuid;
-                    mdl.PlanID = g8iLnBYTOY.DicPlanUuid[item.PlanUuid];
+                    mdl.PlanID = checkResult.DicPlanUuid[item.PlanUuid];
                     // The record's UUID is the check item's index. The update path uses the same
                     // value to find this record again.
                     mdl.UUID = item.ItemIndex;
-                    string line = g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    string line = checkResult.SelectInfo.Document[item.Line];
                     string[] lineNewValue = batchWorkHelper.GetBatchLine(line);
                     // Column layout from the start offset: Text1, Url1, Text2, Url2 and so on up
                     // to Text10, Url10, then Pause, which is 21 cells. A New batch starts at cell
                     // 0, any other batch at cell 2, so Pause sits at cell 20 or 22.
                     int i = 0;
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.New)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         i = 0;
                     }
@@ -110,7 +110,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Link cells go through UnescapeBase64, while name cells are stored as read.
                     // The same rule applies to every Url field below.
-                    mdl.Url1 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url1 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -144,7 +144,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url2 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url2 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -178,7 +178,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url3 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url3 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -212,7 +212,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url4 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url4 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -246,7 +246,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url5 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url5 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -280,7 +280,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url6 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url6 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -314,7 +314,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url7 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url7 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -348,7 +348,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url8 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url8 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -382,7 +382,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url9 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url9 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //短链名称
                     if (lineNewValue.Length <= i)
@@ -416,7 +416,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
 
                     }
-                    mdl.Url10 = batchWorkHelper.UnescapeBase64(vStrValue);
+                    mdl.Url10 = batchWorkHelper.GetUrl(vStrValue);
                     i++;
                     //暂停推广
                     if (lineNewValue.Length <= i)
@@ -435,7 +435,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // The pause cell is converted by ConvertTo. An empty or missing cell is passed
                     // through the same way.
-                    mdl.Pause = batchWorkHelper.ConvertTo(vStrValue);
+                    mdl.Pause = batchWorkHelper.GetPause(vStrValue);
 
                     // These two calls run before validation, so ToValid sees the record in its
                     // prepared state.
@@ -444,7 +444,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Validation errors are kept on the record rather than rejecting it, so
                     // invalid rows are still inserted.
-                    List<ValidResult> result = BLL.EditorDB.BPCShortSublinks.ToValid(BufLAo7eQa.Key, mdl);
+                    List<ValidResult> result = BLL.EditorDB.BPCShortSublinks.ToValid(taskCommand.Key, mdl);
                     List<LocalStatusModel> tmpLst = null;
                     if ((result != null) && (result.Count > 0))
                     {
@@ -473,10 +473,10 @@ namespace Editor.BLL.ImportExport.Batch
                     DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(dbCommand);
 
                     // Grid indexes and tree edit status are updated only when not importing by ID.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.导入ID)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
-                        gridIndexFactory.Add(EDataType.ShortLink, mdl.GroupUUID, mdl.UUID);
-                        treeEditStatusFactory.Add(EDataType.ShortLink, mdl.GroupUUID);
+                        gridIndexFactory.Add(EDataType.PCShortSublinks, mdl.GroupUUID, mdl.UUID);
+                        treeEditStatusFactory.Add(EDataType.PCShortSublinks, mdl.GroupUUID);
                     }
                     // Progress is reported once per imported row.
                     ReportProgress(type);
@@ -498,13 +498,13 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // Edits existing short sublinks in place. A cell changes a field only when it is
                 // non-empty, so blank cells leave the stored value as it was.
-                EBatchDataType type = EBatchDataType.EditShortLink;
-                List<BatchEditCheckItem> list = g8iLnBYTOY.DicCheckItem[type];
+                EBatchDataType type = EBatchDataType.PCShortSublinksUpdate;
+                List<BatchEditCheckItem> list = checkResult.DicCheckItem[type];
                 foreach (var item in list)
                 {
                     // Cancellation is checked before each row, so edits already written are kept
                     // and the caller gets false.
-                    if (BufLAo7eQa.IsCancel == true)
+                    if (taskCommand.IsCancel == true)
                     {
                         return false;
                     }
@@ -515,7 +515,7 @@ namespace Editor.BLL.ImportExport.Batch
                         new SqlColumn(){ColumnName="Tag", TableName=JW_PCShortSublinks.TableName },
                         new SqlColumn(){ColumnName="LastUpdateTime", TableName=JW_PCShortSublinks.TableName}
                     };
-                    if ((g8iLnBYTOY.SelectInfo.DataType == EDataType.ShortLink) && (g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.导入ID) && (!ProcessDataType(EDataType.ShortLink, item.GroupUuid)))
+                    if ((checkResult.SelectInfo.DataType == EDataType.PCShortSublinks) && (checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd) && (!ProcessDataType(EDataType.PCShortSublinks, item.GroupUuid)))
                     {
                         return false;
                     }
@@ -526,13 +526,13 @@ namespace Editor.BLL.ImportExport.Batch
                     // This list names exactly the columns the UPDATE writes, so only fields
                     // present in the row are overwritten.
                     List<string> lstUpdate = new List<string>();
-                    string line = g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    string line = checkResult.SelectInfo.Document[item.Line];
                     string[] lineNewValue = batchWorkHelper.GetBatchLine(line);
                     // Editable cells start at Url1, because Text1 is never changed here. A New
                     // batch starts at cell 3 and ends with Pause at cell 22; any other batch
                     // starts at cell 5 and ends at cell 24.
                     int i = 0;
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.New)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         i = 3;
                     }
@@ -545,7 +545,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url1");
-                        mdl.Url1 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url1 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -559,7 +559,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url2");
-                        mdl.Url2 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url2 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -573,7 +573,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url3");
-                        mdl.Url3 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url3 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -587,7 +587,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url4");
-                        mdl.Url4 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url4 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -601,7 +601,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url5");
-                        mdl.Url5 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url5 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -615,7 +615,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url6");
-                        mdl.Url6 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url6 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -629,7 +629,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url7");
-                        mdl.Url7 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url7 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -643,7 +643,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url8");
-                        mdl.Url8 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url8 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -657,7 +657,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url9");
-                        mdl.Url9 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url9 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //短链名称
@@ -671,14 +671,14 @@ namespace Editor.BLL.ImportExport.Batch
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Url10");
-                        mdl.Url10 = batchWorkHelper.UnescapeBase64(lineNewValue[i]);
+                        mdl.Url10 = batchWorkHelper.GetUrl(lineNewValue[i]);
                     }
                     i++;
                     //暂停推广
                     if ((lineNewValue.Length) > i && (!string.IsNullOrEmpty(lineNewValue[i])))
                     {
                         lstUpdate.Add("Pause");
-                        mdl.Pause = batchWorkHelper.ConvertTo(lineNewValue[i]);
+                        mdl.Pause = batchWorkHelper.GetPause(lineNewValue[i]);
                     }
 
                     // A row with no non-empty editable cell is counted for progress but causes no
@@ -690,7 +690,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Validation runs on the merged record, so it sees stored values together with
                     // the new ones.
-                    List<ValidResult> result = BLL.EditorDB.BPCShortSublinks.ToValid(BufLAo7eQa.Key, mdl);
+                    List<ValidResult> result = BLL.EditorDB.BPCShortSublinks.ToValid(taskCommand.Key, mdl);
                     List<LocalStatusModel> tmpLst = null;
                     if ((result != null) && (result.Count > 0))
                     {
@@ -738,9 +738,9 @@ namespace Editor.BLL.ImportExport.Batch
                     // Tag is always written. A Normal record becomes Upload, and LastUpdateTime is
                     // written only in that case, even though the model's time is always set.
                     lstUpdate.Add("Tag");
-                    if (mdl.Tag == ETagType.Normal)
+                    if (mdl.Tag == ETagType.Default)
                     {
-                        mdl.Tag = ETagType.Upload;
+                        mdl.Tag = ETagType.Update;
                         lstUpdate.Add("LastUpdateTime");
                     }
                     mdl.LastUpdateTime = DateTime.Now;
@@ -766,9 +766,9 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Tree edit status is updated only when not importing by ID. The grid index is
                     // left unchanged because the record already exists.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.导入ID)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
-                        treeEditStatusFactory.Add(EDataType.ShortLink, item.GroupUuid);
+                        treeEditStatusFactory.Add(EDataType.PCShortSublinks, item.GroupUuid);
                     }
                     // Progress is reported once per row, including rows that change nothing.
                     ReportProgress(type);

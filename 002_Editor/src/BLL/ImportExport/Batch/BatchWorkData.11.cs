@@ -33,15 +33,15 @@ namespace Editor.BLL.ImportExport.Batch
             try
             {
                 EBatchDataType dataType;
-                dataType = EBatchDataType.MobileShortSublinks;
+                dataType = EBatchDataType.MobileShortSublinksAdd;
 
                 List<BatchEditCheckItem> checkItems;
-                checkItems = g8iLnBYTOY.DicCheckItem[dataType];
+                checkItems = checkResult.DicCheckItem[dataType];
 
                 foreach (var item in checkItems)
                 {
                     // 判断是否已经取消
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         // Cancelling returns false and leaves any rows already inserted in place,
                         // with no rollback here.
@@ -50,7 +50,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     #region 追加新数据时验证组UUID是否存在
 
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.MobileShortSublinks && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.TextAdd)
+                    if (checkResult.SelectInfo.DataType == EDataType.MobileShortSublinks && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         if (!ProcessDataType(EDataType.MobileShortSublinks, item.GroupUuid))
                         {
@@ -63,25 +63,25 @@ namespace Editor.BLL.ImportExport.Batch
                     MMobileShortSublinks model;
                     model = new MMobileShortSublinks();
 
-                    BMobileShortSublinks.SetAddDefault(BufLAo7eQa.Key, model);
+                    BMobileShortSublinks.SetAddDefault(taskCommand.Key, model);
 
                     model.GroupUUID = item.GroupUuid;
                     // The indexer throws if the group or plan UUID has no entry in these
                     // dictionaries; the catch then ends the whole batch with false.
-                    model.GroupID = g8iLnBYTOY.DicGroupUuid[item.GroupUuid];
+                    model.GroupID = checkResult.DicGroupUuid[item.GroupUuid];
                     model.PlanUUID = item.PlanUuid;
-                    model.PlanID = g8iLnBYTOY.DicPlanUuid[item.PlanUuid];
+                    model.PlanID = checkResult.DicPlanUuid[item.PlanUuid];
                     // The entry UUID comes from ItemIndex. The update path matches rows on this
                     // same value.
                     model.UUID = item.ItemIndex;
 
                     string str;
-                    str = g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    str = checkResult.SelectInfo.Document[item.Line];
                     string[] array;
                     array = batchWorkHelper.GetBatchLine(str);
                     int i;
 
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.Common)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         // A Common line starts with Text1 in column 0. Any other batch type
                         // carries two leading columns, so Text1 sits in column 2. Both layouts
@@ -135,7 +135,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // Every URL field goes through UrlMask before it is stored, in both the insert
                     // and update paths, so the same raw input gives the same stored value either
                     // way.
-                    model.Url1 = batchWorkHelper.UrlMask(value);
+                    model.Url1 = batchWorkHelper.GetUrl(value);
                     i++;
 
                     if (array.Length > i)
@@ -168,7 +168,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url2 = batchWorkHelper.UrlMask(value);
+                    model.Url2 = batchWorkHelper.GetUrl(value);
                     i++;
                     if (array.Length > i)
                     {
@@ -200,7 +200,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url3 = batchWorkHelper.UrlMask(value);
+                    model.Url3 = batchWorkHelper.GetUrl(value);
                     i++;
                     if (array.Length > i)
                     {
@@ -232,7 +232,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url4 = batchWorkHelper.UrlMask(value);
+                    model.Url4 = batchWorkHelper.GetUrl(value);
                     i++;
                     if (array.Length > i)
                     {
@@ -264,7 +264,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url5 = batchWorkHelper.UrlMask(value);
+                    model.Url5 = batchWorkHelper.GetUrl(value);
                     i++;
                     if (array.Length > i)
                     {
@@ -296,7 +296,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url6 = batchWorkHelper.UrlMask(value);
+                    model.Url6 = batchWorkHelper.GetUrl(value);
                     i++;
 
                     if (array.Length > i)
@@ -330,7 +330,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url7 = batchWorkHelper.UrlMask(value);
+                    model.Url7 = batchWorkHelper.GetUrl(value);
                     i++;
 
                     if (array.Length > i)
@@ -364,7 +364,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url8 = batchWorkHelper.UrlMask(value);
+                    model.Url8 = batchWorkHelper.GetUrl(value);
                     i++;
 
                     if (array.Length > i)
@@ -398,7 +398,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url9 = batchWorkHelper.UrlMask(value);
+                    model.Url9 = batchWorkHelper.GetUrl(value);
                     i++;
 
                     if (array.Length > i)
@@ -432,7 +432,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = "";
                     }
-                    model.Url10 = batchWorkHelper.UrlMask(value);
+                    model.Url10 = batchWorkHelper.GetUrl(value);
                     i++;
 
                     if (array.Length > i)
@@ -451,7 +451,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Pause is the last column. In the Common layout that is index 20, since 0 +
                     // 10 text + 10 URL; in the other layout it is index 22.
-                    model.Pause = batchWorkHelper.String2Int(value);
+                    model.Pause = batchWorkHelper.GetPause(value);
 
                     // UpdateRepeat and UpdateBak run after every field is filled and before
                     // validation, so validation sees the model in its final state.
@@ -460,7 +460,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Validation errors do not stop the row from being written. They are stored
                     // with the row instead.
-                    var items = BMobileShortSublinks.ToValid(BufLAo7eQa.Key, model);
+                    var items = BMobileShortSublinks.ToValid(taskCommand.Key, model);
                     List<LocalStatusModel> result = null;
                     if (items != null && items.Count > 0)
                     {
@@ -493,7 +493,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Grid and tree bookkeeping is skipped for TextAdd, which is also the mode in
                     // which ProcessDataType checks the group UUID first.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.TextAdd)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         gridIndexFactory.Add(EDataType.MobileShortSublinks, model.GroupUUID, model.UUID);
 
@@ -525,7 +525,7 @@ namespace Editor.BLL.ImportExport.Batch
                 type = EBatchDataType.MobileShortSublinksUpdate;
 
                 List<BatchEditCheckItem> items;
-                items = g8iLnBYTOY.DicCheckItem[type];
+                items = checkResult.DicCheckItem[type];
 
                 #endregion
 
@@ -540,7 +540,7 @@ namespace Editor.BLL.ImportExport.Batch
                     #endregion
 
                     // 判断是否已经取消
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -557,7 +557,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     #region 追加新数据时验证组UUID是否存在
 
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.MobileShortSublinks && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.TextAdd)
+                    if (checkResult.SelectInfo.DataType == EDataType.MobileShortSublinks && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         if (!ProcessDataType(EDataType.MobileShortSublinks, checkItem.GroupUuid))
                         {
@@ -574,12 +574,12 @@ namespace Editor.BLL.ImportExport.Batch
 
                     columns = new List<string>();
                     string text;
-                    text = g8iLnBYTOY.SelectInfo.Document[checkItem.Line];
+                    text = checkResult.SelectInfo.Document[checkItem.Line];
                     string[] array;
                     array = batchWorkHelper.GetBatchLine(text);
                     int i;
 
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.Common)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         // Update lines start three columns later than insert lines. Index 3 in
                         // Common, or 5 otherwise, is Url1. Columns before it, including Text1, are
@@ -596,7 +596,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url1));
-                        model.Url1 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url1 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -612,7 +612,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url2));
-                        model.Url2 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url2 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -626,7 +626,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url3));
-                        model.Url3 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url3 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -640,7 +640,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url4));
-                        model.Url4 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url4 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -654,7 +654,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url5));
-                        model.Url5 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url5 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -668,7 +668,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url6));
-                        model.Url6 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url6 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -682,7 +682,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url7));
-                        model.Url7 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url7 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -696,7 +696,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url8));
-                        model.Url8 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url8 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -710,7 +710,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url9));
-                        model.Url9 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url9 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
@@ -724,14 +724,14 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Url10));
-                        model.Url10 = batchWorkHelper.UrlMask(array[i]);
+                        model.Url10 = batchWorkHelper.GetUrl(array[i]);
                     }
                     i++;
 
                     if (array.Length > i && !string.IsNullOrEmpty(array[i]))
                     {
                         columns.Add(nameof(JW_MobileShortSublinks.Pause));
-                        model.Pause = batchWorkHelper.String2Int(array[i]);
+                        model.Pause = batchWorkHelper.GetPause(array[i]);
                     }
 
                     // A line that changes nothing writes nothing: no tag change and no new
@@ -743,7 +743,7 @@ namespace Editor.BLL.ImportExport.Batch
                         continue;
                     }
 
-                    var validItems = BMobileShortSublinks.ToValid(BufLAo7eQa.Key, model);
+                    var validItems = BMobileShortSublinks.ToValid(taskCommand.Key, model);
                     List<LocalStatusModel> result = null;
                     if (validItems != null && validItems.Count > 0)
                     {
@@ -797,7 +797,7 @@ namespace Editor.BLL.ImportExport.Batch
                     columns.Add(nameof(JW_MobileShortSublinks.LocalStatus));
                     // Only a Current row moves to Update. A row already tagged in some other way
                     // keeps its tag, so that tag is not overwritten.
-                    if (model.Tag == ETagType.Current)
+                    if (model.Tag == ETagType.Default)
                     {
                         model.Tag = ETagType.Update;
                         columns.Add(nameof(JW_MobileShortSublinks.Tag));
@@ -829,7 +829,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Update never touches the grid index, because the row already exists. Only
                     // the group's tree edit status is marked.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.TextAdd)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         treeEditStatusFactory.Add(EDataType.MobileShortSublinks, checkItem.GroupUuid);
                     }

@@ -25,15 +25,15 @@ namespace Editor.BLL.ImportExport.Batch
         {
             try
             {
-                EBatchDataType eDataType = EBatchDataType.ShortGuides;
+                EBatchDataType eDataType = EBatchDataType.ShortGuidesAdd;
                 // Indexing the dictionary throws if there is no entry for short guides. The catch
                 // below then logs the exception and the method returns false.
-                List<BatchEditCheckItem> lstCheckItem = this.g8iLnBYTOY.DicCheckItem[eDataType];
+                List<BatchEditCheckItem> lstCheckItem = this.checkResult.DicCheckItem[eDataType];
                 foreach (var item in lstCheckItem)
                 {
                     // Cancel is checked only at the start of each item. An item that has already
                     // begun is parsed, inserted and reported before the next check.
-                    if (this.BufLAo7eQa.IsCancel)
+                    if (this.taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -41,35 +41,35 @@ namespace Editor.BLL.ImportExport.Batch
                     // This step runs per item, and only when the selection is for short guides and
                     // the add type is CREATE. A false result stops the whole import before this
                     // item's record is built, and items already inserted stay in the database.
-                    if (this.g8iLnBYTOY.SelectInfo.DataType == EDataType.ShortGuides && this.g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.CREATE && this.ProcessDataType(EDataType.ShortGuides, item.GroupUuid) == false)
+                    if (this.checkResult.SelectInfo.DataType == EDataType.ShortGuides && this.checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd && this.ProcessDataType(EDataType.ShortGuides, item.GroupUuid) == false)
                     {
                         return false;
                     }
                     MShortGuides model = new MShortGuides();
                     // The defaults are applied first so that the group, plan and UUID values
                     // assigned below override anything they set.
-                    BShortGuides.SetAddDefault(this.BufLAo7eQa.Key, model);
+                    BShortGuides.SetAddDefault(this.taskCommand.Key, model);
                     model.GroupUUID = item.GroupUuid;
                     // A group or plan UUID with no entry in its lookup makes the dictionary
                     // indexer throw. The outer catch then ends the whole import with false, not
                     // just this item.
-                    model.GroupID = this.g8iLnBYTOY.DicGroupUuid[item.GroupUuid];
+                    model.GroupID = this.checkResult.DicGroupUuid[item.GroupUuid];
                     model.PlanUUID = item.PlanUuid;
-                    model.PlanID = this.g8iLnBYTOY.DicPlanUuid[item.PlanUuid];
+                    model.PlanID = this.checkResult.DicPlanUuid[item.PlanUuid];
                     // The record's UUID comes from the item's index, and the grid registration
                     // below uses the same value.
                     model.UUID = item.ItemIndex;
 
                     // item.Line indexes the selected document directly, so it must be a valid
                     // position in that list.
-                    string line = this.g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    string line = this.checkResult.SelectInfo.Document[item.Line];
                     string[] arrayTmp = this.batchWorkHelper.GetBatchLine(line);
                     Int32 index = 0;
                     // The first field's column depends on the select type. BATCH lines start at
                     // column 0; any other type skips two leading columns and starts at 2. For a
                     // non-batch line, Title1 is column 2, Text11 is column 3 and Url11 is column
                     // 4.
-                    if (this.g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.BATCH)
+                    if (this.checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         index = 0;
                     }
@@ -132,7 +132,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Url fields pass through the helper after quote stripping, while the text and
                     // title fields are stored as read.
-                    model.Url11 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url11 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -162,7 +162,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url12 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url12 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -192,7 +192,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url13 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url13 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -222,7 +222,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url14 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url14 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -267,7 +267,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url21 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url21 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -297,7 +297,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url22 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url22 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -327,7 +327,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url23 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url23 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -357,7 +357,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url24 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url24 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -402,7 +402,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url31 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url31 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -432,7 +432,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url32 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url32 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -462,7 +462,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url33 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url33 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -492,7 +492,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url34 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url34 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -537,7 +537,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url41 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url41 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -567,7 +567,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url42 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url42 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -597,7 +597,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url43 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url43 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -627,7 +627,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         strTmp = "";
                     }
-                    model.Url44 = this.batchWorkHelper.j4GLc5UmD8(strTmp);
+                    model.Url44 = this.batchWorkHelper.GetUrl(strTmp);
                     index = index + 1;
                     if (index < arrayTmp.Length)
                     {
@@ -644,14 +644,14 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Pause is read from the column after the last url of group 4, and it is
                     // converted by the helper rather than stored as text.
-                    model.Pause = this.batchWorkHelper.U0FLsnmUFV(strTmp);
+                    model.Pause = this.batchWorkHelper.GetPause(strTmp);
                     // These two updates run only after every field has been filled, so they see
                     // the complete record. Validation follows them and sees their results.
                     BShortGuides.UpdateRepeat(model);
                     BShortGuides.UpdateBak(model);
                     // Validation results are not a reason to skip the record. Invalid records are
                     // still inserted, and their errors are kept in LocalStatus.
-                    List<ValidResult> listResult = BShortGuides.ToValid(this.BufLAo7eQa.Key, model);
+                    List<ValidResult> listResult = BShortGuides.ToValid(this.taskCommand.Key, model);
 
                     List<LocalStatusModel> lstLocal = null;
                     // When validation returns null or an empty list, lstLocal stays null.
@@ -687,7 +687,7 @@ namespace Editor.BLL.ImportExport.Batch
                     ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(cmdAdd);
                     // Grid and tree status entries are added only when the add type is not CREATE.
                     // For CREATE the inserted row is not registered in either place here.
-                    if (this.g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.CREATE)
+                    if (this.checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         this.gridIndexFactory.Add(EDataType.ShortGuides, model.GroupUUID, model.UUID);
                         this.treeEditStatusFactory.Add(EDataType.ShortGuides, model.GroupUUID);
@@ -705,7 +705,7 @@ namespace Editor.BLL.ImportExport.Batch
                 // Any exception from parsing, lookup, validation or insert ends here. It is logged
                 // with the exception attached and the method returns false, so the caller cannot
                 // tell a failure from a cancel by the return value alone.
-                App.Logging.LogContext.GetLogger().Print.Error(StringTable.StringTable.dFpVGWpYY4(92324), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(StringTable.StringTable.GetString(92324), ex);
                 return false;
             }
         }

@@ -27,14 +27,14 @@ namespace Editor.BLL.ImportExport.Batch
             // a cancel. Rows written before the failure stay in the database.
             try
             {
-                EBatchDataType batchType = EBatchDataType.EKeyword;
-                foreach (BatchEditCheckItem item in this.g8iLnBYTOY.DicCheckItem[batchType])
+                EBatchDataType batchType = EBatchDataType.KeywordUpdate;
+                foreach (BatchEditCheckItem item in this.checkResult.DicCheckItem[batchType])
                 {
                     #region 循环处理数据
 
                     // Cancellation is checked once per record, before any write. Records already
                     // updated stay updated, and the method reports false.
-                    if (this.BufLAo7eQa.IsCancel)
+                    if (this.taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -46,12 +46,12 @@ namespace Editor.BLL.ImportExport.Batch
                     };
 
                     //转账组
-                    if (this.g8iLnBYTOY.SelectInfo.DataType == EDataType.EKeyword &&
-                        this.g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.ETransfer)
+                    if (this.checkResult.SelectInfo.DataType == EDataType.Keyword &&
+                        this.checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         // In transfer mode each keyword's group is processed before its row is
                         // read. If that fails, the whole batch stops here.
-                        if (!this.ProcessDataType(EDataType.EKeyword, item.GroupUuid))
+                        if (!this.ProcessDataType(EDataType.Keyword, item.GroupUuid))
                         {
                             return false;
                         }
@@ -62,7 +62,7 @@ namespace Editor.BLL.ImportExport.Batch
                     MKeyword data = BKeyword.GetByIndex(this.dbHelper.Conn, item.ItemIndex, selectColumns.ToArray());
 
                     List<string> updateColumns = new List<string>();
-                    string line = this.g8iLnBYTOY.SelectInfo.Document[((BatchEditCheckBase)item).Line];
+                    string line = this.checkResult.SelectInfo.Document[((BatchEditCheckBase)item).Line];
                     string[] lineItems = this.batchWorkHelper.GetBatchLine(line);
                     // The column layout depends on the batch type. WithName lines start the
                     // editable fields at column 1; other layouts carry extra leading values and
@@ -70,7 +70,7 @@ namespace Editor.BLL.ImportExport.Batch
                     int colIndex = 0;
 
                     //不使用value值名称
-                    if (this.g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.WithName)
+                    if (this.checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         colIndex = 1;
                     }
@@ -101,7 +101,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
                         updateColumns.Add(JW_Keyword.column.Price);
-                        data.Price = this.batchWorkHelper.GetNumber(lineItems[colIndex]);
+                        data.Price = this.batchWorkHelper.GetPrice(lineItems[colIndex]);
                     }
 
                     #endregion
@@ -113,7 +113,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
                         updateColumns.Add(JW_Keyword.column.VisitUrl);
-                        data.VisitUrl = this.batchWorkHelper.ConfirmUrlString(lineItems[colIndex]);
+                        data.VisitUrl = this.batchWorkHelper.GetUrl(lineItems[colIndex]);
                     }
 
                     #endregion
@@ -125,7 +125,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
                         updateColumns.Add(JW_Keyword.column.MobileVisitUrl);
-                        data.MobileVisitUrl = this.batchWorkHelper.ConfirmUrlString(lineItems[colIndex]);
+                        data.MobileVisitUrl = this.batchWorkHelper.GetUrl(lineItems[colIndex]);
                     }
 
                     #endregion
@@ -137,7 +137,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
                         updateColumns.Add(JW_Keyword.column.Pause);
-                        data.Pause = this.batchWorkHelper.GetBoolean(lineItems[colIndex]);
+                        data.Pause = this.batchWorkHelper.GetPause(lineItems[colIndex]);
                     }
 
                     #endregion
@@ -157,7 +157,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // Validation runs before the key-name and tag columns are appended, so it sees
                     // only the columns taken from the line.
                     List<ValidResult> validResults
-                        = BKeyword.ToValid(this.BufLAo7eQa.Key, data, updateColumns, true);
+                        = BKeyword.ToValid(this.taskCommand.Key, data, updateColumns, true);
 
                     List<LocalStatusModel> localstatus = null;
 
@@ -229,11 +229,11 @@ namespace Editor.BLL.ImportExport.Batch
                     updateColumns.Add(sKeyword.KeywordName);
 
                     //单词选择器，当类型为空时自动添加默认类型
-                    if (data.Tag == ETagType.ENo)
+                    if (data.Tag == ETagType.Default)
                     {
                         // A keyword with no tag gets the non-edited default tag, and that column
                         // joins the update.
-                        data.Tag = ETagType.ENoEdit;
+                        data.Tag = ETagType.Update;
                         updateColumns.Add(JW_Keyword.column.ChoiceTag);
                     }
 
@@ -266,9 +266,9 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // Transfer batches do not mark the tree edit status here. Other modes flag the
                     // keyword's group as edited.
-                    if (this.g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.ETransfer)
+                    if (this.checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
-                        this.treeEditStatusFactory.Add(EDataType.EKeyword, item.GroupUuid);
+                        this.treeEditStatusFactory.Add(EDataType.Keyword, item.GroupUuid);
                     }
 
                     this.ReportProgress(batchType);
@@ -296,23 +296,23 @@ namespace Editor.BLL.ImportExport.Batch
             // line except the name looked up by the item index.
             try
             {
-                EBatchDataType batchType = EBatchDataType.EPlan;
-                List<BatchEditCheckItem> allRead = this.g8iLnBYTOY.DicCheckItem[batchType];
+                EBatchDataType batchType = EBatchDataType.PlanAdd;
+                List<BatchEditCheckItem> allRead = this.checkResult.DicCheckItem[batchType];
                 Dictionary<long, long> updateList = new Dictionary<long, long>();
 
                 foreach (BatchEditCheckItem item in allRead)
                 {
                     #region 循环处理数据
 
-                    if (this.BufLAo7eQa.IsCancel)
+                    if (this.taskCommand.IsCancel)
                     {
                         return false;
                     }
 
                     MPlan data = new MPlan();
-                    BPlan.SetAddDefault(this.BufLAo7eQa.Key, data);
+                    BPlan.SetAddDefault(this.taskCommand.Key, data);
                     // A missing index in DicPlanName throws, ends the loop and is logged below.
-                    data.Name = this.g8iLnBYTOY.DicPlanName[item.ItemIndex];
+                    data.Name = this.checkResult.DicPlanName[item.ItemIndex];
                     data.UUID = item.ItemIndex;
                     // Repeat and backup fields are filled before validation so the validator sees
                     // the final row.
@@ -320,7 +320,7 @@ namespace Editor.BLL.ImportExport.Batch
                     BPlan.UpdateBak(data);
 
                     List<ValidResult> validResults
-                        = BPlan.ToValid(this.BufLAo7eQa.Key, data, null, true);
+                        = BPlan.ToValid(this.taskCommand.Key, data, null, true);
 
                     List<LocalStatusModel> localstatus = null;
 
@@ -359,11 +359,11 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Grid, tree node and edit status are registered only outside transfer mode.
                     // -1 is passed where the parent would go, since plans sit at the top level.
-                    if (this.g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.ETransfer)
+                    if (this.checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
-                        this.gridIndexFactory.Add(EDataType.EPlan, -1, data.UUID);
-                        this.treeNodeFactory.Add(EDataType.EPlan, -1, data.UUID, 0, data.Name, data.Pause);
-                        this.treeEditStatusFactory.Add(EDataType.EPlan, -1);
+                        this.gridIndexFactory.Add(EDataType.Plan, -1, data.UUID);
+                        this.treeNodeFactory.Add(EDataType.Plan, -1, data.UUID, 0, data.Name, data.Pause);
+                        this.treeEditStatusFactory.Add(EDataType.Plan, -1);
                     }
 
                     this.ReportProgress(batchType);
@@ -397,41 +397,41 @@ namespace Editor.BLL.ImportExport.Batch
             // cells become empty strings.
             try
             {
-                EBatchDataType batchType = EBatchDataType.EWindows;
-                List<BatchEditCheckItem> allRead = this.g8iLnBYTOY.DicCheckItem[batchType];
+                EBatchDataType batchType = EBatchDataType.WindowsAdd;
+                List<BatchEditCheckItem> allRead = this.checkResult.DicCheckItem[batchType];
 
                 foreach (BatchEditCheckItem item in allRead)
                 {
                     #region 循环处理数据
 
-                    if (this.BufLAo7eQa.IsCancel)
+                    if (this.taskCommand.IsCancel)
                     {
                         return false;
                     }
 
                     //转账组
-                    if (this.g8iLnBYTOY.SelectInfo.DataType == EDataType.EWindows &&
-                        this.g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.ETransfer)
+                    if (this.checkResult.SelectInfo.DataType == EDataType.Windows &&
+                        this.checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         // As with keywords, a failing transfer step for the group aborts the whole
                         // batch.
-                        if (!this.ProcessDataType(EDataType.EWindows, item.GroupUuid))
+                        if (!this.ProcessDataType(EDataType.Windows, item.GroupUuid))
                         {
                             return false;
                         }
                     }
 
                     MWindows data = new MWindows();
-                    BWindows.SetAddDefault(this.BufLAo7eQa.Key, data);
+                    BWindows.SetAddDefault(this.taskCommand.Key, data);
                     data.GroupUUID = item.GroupUuid;
                     // The group and plan IDs come from lookups keyed by UUID. A missing key throws
                     // and is logged below.
-                    data.GroupID = this.g8iLnBYTOY.DicGroupUuid[item.GroupUuid];
+                    data.GroupID = this.checkResult.DicGroupUuid[item.GroupUuid];
                     data.PlanUUID = item.PlanUuid;
-                    data.PlanID = this.g8iLnBYTOY.DicPlanUuid[item.PlanUuid];
+                    data.PlanID = this.checkResult.DicPlanUuid[item.PlanUuid];
                     data.UUID = item.ItemIndex;
 
-                    string line = this.g8iLnBYTOY.SelectInfo.Document[((BatchEditCheckBase)item).Line];
+                    string line = this.checkResult.SelectInfo.Document[((BatchEditCheckBase)item).Line];
                     string[] lineItems = this.batchWorkHelper.GetBatchLine(line);
 
                     // WithName lines start at column 0, other layouts at column 2. Twelve fields
@@ -439,7 +439,7 @@ namespace Editor.BLL.ImportExport.Batch
                     int colIndex = 0;
 
                     //不使用value值名称
-                    if (this.g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.WithName)
+                    if (this.checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         colIndex = 0;
                     }
@@ -516,7 +516,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // URL cells pass through ConfirmUrlString after the quotes are stripped, so
                     // empty cells are normalised the same way.
-                    data.Url1 = this.batchWorkHelper.ConfirmUrlString(value);
+                    data.Url1 = this.batchWorkHelper.GetUrl(value);
                     colIndex++;
 
                     #endregion
@@ -582,7 +582,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    data.Url2 = this.batchWorkHelper.ConfirmUrlString(value);
+                    data.Url2 = this.batchWorkHelper.GetUrl(value);
                     colIndex++;
 
                     #endregion
@@ -648,7 +648,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    data.Url3 = this.batchWorkHelper.ConfirmUrlString(value);
+                    data.Url3 = this.batchWorkHelper.GetUrl(value);
                     colIndex++;
 
                     #endregion
@@ -714,7 +714,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    data.Url4 = this.batchWorkHelper.ConfirmUrlString(value);
+                    data.Url4 = this.batchWorkHelper.GetUrl(value);
                     colIndex++;
 
                     #endregion
@@ -738,7 +738,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Pause is the last field. An absent cell is passed as an empty string to
                     // GetBoolean.
-                    data.Pause = this.batchWorkHelper.GetBoolean(value);
+                    data.Pause = this.batchWorkHelper.GetPause(value);
 
                     #endregion
 
@@ -748,7 +748,7 @@ namespace Editor.BLL.ImportExport.Batch
                     BWindows.UpdateBak(data);
 
                     List<ValidResult> validResults
-                        = BWindows.ToValid(this.BufLAo7eQa.Key, data);
+                        = BWindows.ToValid(this.taskCommand.Key, data);
 
                     List<LocalStatusModel> localstatus = null;
 
@@ -779,10 +779,10 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Outside transfer mode the creative is added to its group's grid and the
                     // group is marked edited. Transfer mode skips both.
-                    if (this.g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.ETransfer)
+                    if (this.checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
-                        this.gridIndexFactory.Add(EDataType.EWindows, data.GroupUUID, data.UUID);
-                        this.treeEditStatusFactory.Add(EDataType.EWindows, data.GroupUUID);
+                        this.gridIndexFactory.Add(EDataType.Windows, data.GroupUUID, data.UUID);
+                        this.treeEditStatusFactory.Add(EDataType.Windows, data.GroupUUID);
                     }
 
                     // Progress is reported once per inserted creative, after the insert.

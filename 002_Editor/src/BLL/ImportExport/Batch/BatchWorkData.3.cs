@@ -31,16 +31,16 @@ namespace Editor.BLL.ImportExport.Batch
             // processed.
             try
             {
-                EBatchDataType dataType = EBatchDataType.Windows;
+                EBatchDataType dataType = EBatchDataType.WindowsUpdate;
                 //循环编辑库
-                foreach (BatchEditCheckItem item in this.g8iLnBYTOY.DicCheckItem[dataType])
+                foreach (BatchEditCheckItem item in this.checkResult.DicCheckItem[dataType])
                 {
                     List<string> updateColumns;
 
                     #region 取消任务
                     // Cancel is checked before each record, so records already written stay
                     // updated; nothing is rolled back when the user cancels.
-                    if (this.BufLAo7eQa.IsCancel)
+                    if (this.taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -56,8 +56,8 @@ namespace Editor.BLL.ImportExport.Batch
                     };
                     // For new Implant data, the group is prepared first. If that fails, the whole
                     // batch stops instead of skipping this item.
-                    if (this.g8iLnBYTOY.SelectInfo.DataType == EDataType.Implant &&
-                        this.g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.NewData && !this.ProcessDataType(EDataType.Implant, item.GroupUuid))
+                    if (this.checkResult.SelectInfo.DataType == EDataType.Windows &&
+                        this.checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd && !this.ProcessDataType(EDataType.Windows, item.GroupUuid))
                     {
                         return false;
                     }
@@ -68,7 +68,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     updateColumns = new List<string>();
 
-                    string line = this.g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    string line = this.checkResult.SelectInfo.Document[item.Line];
                     string[] values = this.batchWorkHelper.GetBatchLine(line);
                     int index = 0;
                     // Column layout differs by batch type. An ID line starts the editable fields
@@ -76,7 +76,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // fixed order: Description1, Url1, Title2, Description2, Url2, Title3,
                     // Description3, Url3, Title4, Description4, Url4, Pause. For example, on an ID
                     // line column 14 is Pause.
-                    if (this.g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.ID)
+                    if (this.checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         index = 3;
                     }
@@ -96,7 +96,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
                     {
                         updateColumns.Add(nameof(JW_Windows.Url1));
-                        mWindows.Url1 = this.batchWorkHelper.ConvertUrl(values[index]);
+                        mWindows.Url1 = this.batchWorkHelper.GetUrl(values[index]);
                     }
                     index++;
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
@@ -114,7 +114,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
                     {
                         updateColumns.Add(nameof(JW_Windows.Url2));
-                        mWindows.Url2 = this.batchWorkHelper.ConvertUrl(values[index]);
+                        mWindows.Url2 = this.batchWorkHelper.GetUrl(values[index]);
                     }
                     index++;
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
@@ -132,7 +132,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
                     {
                         updateColumns.Add(nameof(JW_Windows.Url3));
-                        mWindows.Url3 = this.batchWorkHelper.ConvertUrl(values[index]);
+                        mWindows.Url3 = this.batchWorkHelper.GetUrl(values[index]);
                     }
                     index++;
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
@@ -150,13 +150,13 @@ namespace Editor.BLL.ImportExport.Batch
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
                     {
                         updateColumns.Add(nameof(JW_Windows.Url4));
-                        mWindows.Url4 = this.batchWorkHelper.ConvertUrl(values[index]);
+                        mWindows.Url4 = this.batchWorkHelper.GetUrl(values[index]);
                     }
                     index++;
                     if (values.Length > index && !string.IsNullOrEmpty(values[index]))
                     {
                         updateColumns.Add(nameof(JW_Windows.Pause));
-                        mWindows.Pause = this.batchWorkHelper.ConvertPause(values[index]);
+                        mWindows.Pause = this.batchWorkHelper.GetPause(values[index]);
                     }
                     #endregion
 
@@ -171,7 +171,7 @@ namespace Editor.BLL.ImportExport.Batch
                     #region 更新历史数据状态
                     // Validation runs on the edited record, and its results are merged into the
                     // stored LocalStatus below.
-                    List<ValidResult> lstColumn = BWindows.ToValid(this.BufLAo7eQa.Key, mWindows);
+                    List<ValidResult> lstColumn = BWindows.ToValid(this.taskCommand.Key, mWindows);
 
                     #region 本地验证状态
                     List<LocalStatusModel> lstNew = null;
@@ -227,9 +227,9 @@ namespace Editor.BLL.ImportExport.Batch
                     #region 数据状态
                     // Only records in the Remote state move to RemoteEdit. Local or already edited
                     // records keep their tag, so their status is not overwritten.
-                    if (mWindows.Tag == ETagType.Remote)
+                    if (mWindows.Tag == ETagType.Default)
                     {
-                        mWindows.Tag = ETagType.RemoteEdit;
+                        mWindows.Tag = ETagType.Update;
                         updateColumns.Add(nameof(JW_Windows.Tag));
                     }
                     #endregion
@@ -264,9 +264,9 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // The group is flagged as changed only for edits to existing data. New-data
                     // groups are handled earlier by ProcessDataType.
-                    if (this.g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.NewData)
+                    if (this.checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
-                        this.treeEditStatusFactory.Add(EDataType.Implant, item.GroupUuid);
+                        this.treeEditStatusFactory.Add(EDataType.Windows, item.GroupUuid);
                     }
                     #endregion
 

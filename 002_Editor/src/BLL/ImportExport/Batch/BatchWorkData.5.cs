@@ -31,7 +31,7 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // Every lookup and every progress report in this method uses the Guides bucket of
                 // the check result.
-                EBatchDataType eDataType = EBatchDataType.Guides;
+                EBatchDataType eDataType = EBatchDataType.GuidesUpdate;
 
                 // There is one check item per guide record to update. Line points into the
                 // imported document, ItemIndex is the record's UUID, and GroupUuid is its parent
@@ -55,7 +55,7 @@ namespace Editor.BLL.ImportExport.Batch
                     };
                     // In update mode, a failed group-level step for this item's group aborts the
                     // whole batch instead of skipping the one item.
-                    if (checkResult.SelectInfo.DataType == EDataType.Guides && checkResult.SelectInfo.TypeOfAdd == AddType.Update && !ProcessDataType(EDataType.Guides, itemCheck.GroupUuid))
+                    if (checkResult.SelectInfo.DataType == EDataType.Guides && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd && !ProcessDataType(EDataType.Guides, itemCheck.GroupUuid))
                     {
                         return false;
                     }
@@ -77,7 +77,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // With AllMove the guide cells start at column 3, otherwise at column 5.
                     // Starting at 5, Title2 is at 25, Title3 at 46 and Pause at 67. Starting at 3,
                     // those shift to 23, 44 and 65.
-                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.AllMove)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         index = 3;
                     }
@@ -749,7 +749,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
                             updateColumns.Add(JW_Guides.Field_Pause);
-                            guides.Pause = batchWorkHelper.GetBool(lines[index]);
+                            guides.Pause = batchWorkHelper.GetPause(lines[index]);
                         }
                     }
 
@@ -834,9 +834,9 @@ namespace Editor.BLL.ImportExport.Batch
                     updateColumns.Add(JW_Guides.Field_LocalStatus);
                     // Only records still Unknown are promoted to Edit. Other tag values are left
                     // as they are, and Tag is then only written when it changed.
-                    if (guides.Tag == ETagType.Unknown)
+                    if (guides.Tag == ETagType.Default)
                     {
-                        guides.Tag = ETagType.Edit;
+                        guides.Tag = ETagType.Update;
                         updateColumns.Add(JW_Guides.Field_Tag);
                     }
                     // Last update time is recorded in local machine time.
@@ -870,7 +870,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // In update mode the edit status of the group is not recorded here. Other
                     // modes mark the parent group as edited in the tree.
-                    if (checkResult.SelectInfo.TypeOfAdd != AddType.Update)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         treeEditStatusFactory.Add(EDataType.Guides, itemCheck.GroupUuid);
                     }

@@ -29,34 +29,34 @@ namespace Editor.BLL.ImportExport.Batch
             // after every line is written.
             try
             {
-                EBatchDataType tEType = EBatchDataType.Links;
-                List<BatchEditCheckItem> blocklist2 = g8iLnBYTOY.DicCheckItem[tEType];//全部的修改数据
+                EBatchDataType tEType = EBatchDataType.LinksAdd;
+                List<BatchEditCheckItem> blocklist2 = checkResult.DicCheckItem[tEType];//全部的修改数据
                 foreach (BatchEditCheckItem block2 in blocklist2)
                 {
                     // Cancellation is checked once per record before anything is built, so records
                     // already inserted stay in the database when this returns false.
-                    if (BufLAo7eQa.IsCancel == true)
+                    if (taskCommand.IsCancel == true)
                     {
                         return false;
                     }
                     // When weight data is being added as links, the owning group is prepared
                     // first; a false result stops the whole import, not just this line.
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Weight 
-                        && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.Link
-                        && this.ProcessDataType(EDataType.Weight, block2.GroupUuid) == false)
+                    if (checkResult.SelectInfo.DataType == EDataType.Links 
+                        && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd
+                        && this.ProcessDataType(EDataType.Links, block2.GroupUuid) == false)
                     {
                         return false;
                     }
                     MLinks newModel = new MLinks();
-                    BLinks.SetAddDefault(BufLAo7eQa.Key, newModel);
+                    BLinks.SetAddDefault(taskCommand.Key, newModel);
                     newModel.GroupUUID = block2.GroupUuid;//所属组非主键标识						
                     // Both lookups index the dictionaries directly, so a group or plan uuid
                     // missing from them throws KeyNotFoundException, which the catch below turns
                     // into a false return.
-                    newModel.GroupID = g8iLnBYTOY.DicGroupUuid[block2.GroupUuid];//所属组
+                    newModel.GroupID = checkResult.DicGroupUuid[block2.GroupUuid];//所属组
 
                     newModel.PlanUUID = block2.PlanUuid;//所属方案非主键标识
-                    newModel.PlanID = g8iLnBYTOY.DicPlanUuid[block2.PlanUuid];//所属方案
+                    newModel.PlanID = checkResult.DicPlanUuid[block2.PlanUuid];//所属方案
 
                     // The record's UUID is taken from the batch item index rather than freshly
                     // generated, so it must stay unique across the batch.
@@ -64,13 +64,13 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // block2.Line is an index into the pasted document lines; the row is split
                     // into fields by the helper before mapping.
-                    string item = g8iLnBYTOY.SelectInfo.Document[block2.Line];
+                    string item = checkResult.SelectInfo.Document[block2.Line];
                     string[] arr = this.batchWorkHelper.GetBatchLine(item);
                     int index = 0;
                     // A rectangle selection beside the grid holds only link columns, so fields
                     // start at 0; otherwise the first two fields belong to other columns and link
                     // fields start at 2.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.SelectRectangleBeside)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         index = 0;
                     }
@@ -132,7 +132,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // URL fields are passed through the page-search normaliser after quote
                     // stripping; description and text fields are stored as read.
-                    newModel.Url1 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url1 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -177,7 +177,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url2 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url2 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -222,7 +222,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url3 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url3 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -267,7 +267,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url4 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url4 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -312,7 +312,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url5 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url5 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -357,7 +357,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url6 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url6 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -402,7 +402,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url7 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url7 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -447,7 +447,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url8 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url8 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -492,7 +492,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url9 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url9 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -537,7 +537,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         s = "";
                     }
-                    newModel.Url10 = this.batchWorkHelper.ProcessPageSearchURL(s);
+                    newModel.Url10 = this.batchWorkHelper.GetUrl(s);
                     index++;
                     if (arr.Length > index)
                     {
@@ -554,13 +554,13 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // The final field is read as a checkbox value for the paused state; with index
                     // starting at 2 this is field 33 of the row, with 0 it is field 31.
-                    newModel.Pause = this.batchWorkHelper.GetCheckboxValue(s);
+                    newModel.Pause = this.batchWorkHelper.GetPause(s);
                     // Repeat statistics and the backup copy are updated before validation so the
                     // validator sees the record in its final form.
                     BLinks.UpdateRepeat(newModel);//更新重复数据统计
                     BLinks.UpdateBak(newModel);//输出备份内容
                     //数据校检
-                    List<ValidResult> errors = BLinks.ToValid(BufLAo7eQa.Key, newModel);
+                    List<ValidResult> errors = BLinks.ToValid(taskCommand.Key, newModel);
                     // Validation errors are reduced to column name and error code only, which is
                     // what is persisted with the record.
                     List<LocalStatusModel> li = null;
@@ -591,12 +591,12 @@ namespace Editor.BLL.ImportExport.Batch
                     ((IBasic)Editor.BLL.Factory.DalFactory.EditorDB.Links).ExecuteNonQuery(dbCommand);
                     // Grid index and tree edit status are only updated when the add type is not
                     // Link; in the link-add path these index updates are not made here.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.Link)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         //增加当前数据到网格索引
-                        this.gridIndexFactory.Add(EDataType.Weight, newModel.GroupUUID, newModel.UUID);
+                        this.gridIndexFactory.Add(EDataType.Links, newModel.GroupUUID, newModel.UUID);
                         //设置当前组加上追加数据内容状态
-                        this.treeEditStatusFactory.Add(EDataType.Weight, newModel.GroupUUID);
+                        this.treeEditStatusFactory.Add(EDataType.Links, newModel.GroupUUID);
                     }
                     // Progress is reported once per record written, after the insert and index
                     // updates.
@@ -608,7 +608,7 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // Any exception during parsing, lookup or insert is logged and reported as a plain
                 // false, so callers cannot tell it from a cancellation.
-                LogContext.GetLogger().Print.Error(global::StringTable.StringTable.dFpVGWpYY4(92156), exp);
+                LogContext.GetLogger().Print.Error(global::StringTable.StringTable.GetString(92156), exp);
                 return false;
             }
         }

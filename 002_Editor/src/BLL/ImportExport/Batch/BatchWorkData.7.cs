@@ -22,12 +22,12 @@ namespace Editor.BLL.ImportExport.Batch
         {
             try
             {
-                EBatchDataType dt = EBatchDataType.Links;
-                foreach (var item in g8iLnBYTOY.DicCheckItem[dt])
+                EBatchDataType dt = EBatchDataType.LinksUpdate;
+                foreach (var item in checkResult.DicCheckItem[dt])
                 {
                     // Cancellation is checked once per item. Items saved before it stay saved, and
                     // the method returns false.
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -42,7 +42,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // In upload mode for link data, each item's group is processed first. If that
                     // fails, the whole batch stops with false, and items already saved are not
                     // undone.
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Links && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.Upload && !ProcessDataType(EDataType.Links, item.GroupUuid))
+                    if (checkResult.SelectInfo.DataType == EDataType.Links && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd && !ProcessDataType(EDataType.Links, item.GroupUuid))
                     {
                         return false;
                     }
@@ -55,14 +55,14 @@ namespace Editor.BLL.ImportExport.Batch
                     baseInfo._UpdateColumns = new List<string>();
                     // item.Line indexes the imported document. The cells are split by
                     // GetBatchLine.
-                    string lineStr = g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    string lineStr = checkResult.SelectInfo.Document[item.Line];
                     string[] lineArr = batchWorkHelper.GetBatchLine(lineStr);
                     int tempIndex = 0;
                     // The line's link fields start after the leading key cells: at index 3 for
                     // SameLink lines and at index 5 otherwise. The layout from there is Text1,
                     // Url1, then Dece, Text and Url for groups 2 to 10, then Pause. That makes 30
                     // cells, so Pause sits at index 32 for SameLink lines and 34 otherwise.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.SameLink)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         tempIndex = 3;
                     }
@@ -92,7 +92,7 @@ namespace Editor.BLL.ImportExport.Batch
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url1));
                             // URLs pass through Pro_UrlFormat before they are stored. Plain text
                             // cells are stored as they are.
-                            linkModel.Url1 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url1 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -122,7 +122,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址2
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url2));
-                            linkModel.Url2 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url2 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -152,7 +152,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址3
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url3));
-                            linkModel.Url3 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url3 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -182,7 +182,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址4
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url4));
-                            linkModel.Url4 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url4 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -212,7 +212,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址5
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url5));
-                            linkModel.Url5 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url5 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -242,7 +242,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址6
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url6));
-                            linkModel.Url6 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url6 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -272,7 +272,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址7
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url7));
-                            linkModel.Url7 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url7 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -302,7 +302,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址8
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url8));
-                            linkModel.Url8 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url8 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -332,7 +332,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址9
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url9));
-                            linkModel.Url9 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url9 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -362,7 +362,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址10
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url10));
-                            linkModel.Url10 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url10 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -373,7 +373,7 @@ namespace Editor.BLL.ImportExport.Batch
                             //暂停
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Pause));
                             // The pause cell is converted by Pro_IsInt rather than stored as text.
-                            linkModel.Pause = batchWorkHelper.Pro_IsInt(lineArr[tempIndex]);
+                            linkModel.Pause = batchWorkHelper.GetPause(lineArr[tempIndex]);
                         }
                     }
 
@@ -387,7 +387,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         // Validation runs on the model after all of this line's assignments.
-                        List<Editor.Domain.Error.ValidResult> vResult = BLinks.ToValid(BufLAo7eQa.Key, linkModel);
+                        List<Editor.Domain.Error.ValidResult> vResult = BLinks.ToValid(taskCommand.Key, linkModel);
                         List<LocalStatusModel> vModelResult = null;
                         if (vResult != null && vResult.Count > 0)
                         {
@@ -444,9 +444,9 @@ namespace Editor.BLL.ImportExport.Batch
 
                         // Only a record in Show state moves to Edit. Records already in any other
                         // tag keep their tag, and the Tag column is then left out of the update.
-                        if (linkModel.Tag == ETagType.Show)
+                        if (linkModel.Tag == ETagType.Default)
                         {
-                            linkModel.Tag = ETagType.Edit;
+                            linkModel.Tag = ETagType.Update;
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Tag));
                         }
 
@@ -481,7 +481,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                         // Upload mode skips the tree edit mark. In that mode ProcessDataType has
                         // already been called for the group.
-                        if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.Upload)
+                        if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                         {
                             treeEditStatusFactory.Add(EDataType.Links, item.GroupUuid);
                         }

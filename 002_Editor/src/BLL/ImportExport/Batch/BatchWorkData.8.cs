@@ -31,20 +31,20 @@ namespace Editor.BLL.ImportExport.Batch
             // not removed here.
             try
             {
-                var dataType = EBatchDataType.Lists;
-                var ling = g8iLnBYTOY.DicCheckItem[dataType];
+                var dataType = EBatchDataType.ListsAdd;
+                var ling = checkResult.DicCheckItem[dataType];
 
                 foreach (var v in ling)
                 {
                     // Cancellation is checked once per entry, before anything is written for it,
                     // so a cancel never leaves a half-built row.
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
 
                     // 如果知识点主题下面没有一个的情况，无法批量添加
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Lists && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.GroupUuid)
+                    if (checkResult.SelectInfo.DataType == EDataType.Lists && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         // 检查依赖是否正常
                         if (!ProcessDataType(EDataType.Lists, v.GroupUuid))
@@ -55,17 +55,17 @@ namespace Editor.BLL.ImportExport.Batch
                     var m = new MLists();
                     // Defaults are applied before the parsed fields overwrite them, so any field
                     // set here and also read from the row takes the row's value.
-                    BLists.SetAddDefault(BufLAo7eQa.Key, m);
+                    BLists.SetAddDefault(taskCommand.Key, m);
 
                     m.GroupUUID = v.GroupUuid;
                     // The group and plan UUIDs must already be present in these dictionaries. A
                     // missing key throws KeyNotFoundException, which is logged below and makes the
                     // import return false.
-                    m.GroupID = g8iLnBYTOY.DicGroupUuid[v.GroupUuid];
+                    m.GroupID = checkResult.DicGroupUuid[v.GroupUuid];
                     m.PlanUUID = v.PlanUuid;
-                    m.PlanID = g8iLnBYTOY.DicPlanUuid[v.PlanUuid];
+                    m.PlanID = checkResult.DicPlanUuid[v.PlanUuid];
                     m.UUID = v.ItemIndex;
-                    var str = g8iLnBYTOY.SelectInfo.Document[v.Line];
+                    var str = checkResult.SelectInfo.Document[v.Line];
 
                     var batchLine = batchWorkHelper.GetBatchLine(str);
                     // Index of the first data field within the split row. Clipboard rows start at
@@ -73,7 +73,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // carries extra leading fields that must be skipped. Every later field is read
                     // relative to this start, so changing it shifts all 31 columns.
                     var g = 0;
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.ClipboardText)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         // 复制批量内容
                         g = 0;
@@ -176,7 +176,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Url fields, unlike the plain text fields, pass through the URL normaliser
                     // after unquoting, so the stored value may differ from the text in the row.
-                    m.Url1 = batchWorkHelper.ProcessingUrlSetting(str2);
+                    m.Url1 = batchWorkHelper.GetUrl(str2);
                     g++;
 
                     if (batchLine.Length <= g)
@@ -260,7 +260,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    m.Url2 = batchWorkHelper.ProcessingUrlSetting(str2);
+                    m.Url2 = batchWorkHelper.GetUrl(str2);
                     g++;
 
                     if (batchLine.Length <= g)
@@ -344,7 +344,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    m.Url3 = batchWorkHelper.ProcessingUrlSetting(str2);
+                    m.Url3 = batchWorkHelper.GetUrl(str2);
                     g++;
 
                     if (batchLine.Length <= g)
@@ -428,7 +428,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    m.Url4 = batchWorkHelper.ProcessingUrlSetting(str2);
+                    m.Url4 = batchWorkHelper.GetUrl(str2);
                     g++;
 
                     if (batchLine.Length <= g)
@@ -512,7 +512,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    m.Url5 = batchWorkHelper.ProcessingUrlSetting(str2);
+                    m.Url5 = batchWorkHelper.GetUrl(str2);
                     g++;
                     if (batchLine.Length <= g)
                     {
@@ -595,7 +595,7 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                     }
 
-                    m.Url6 = batchWorkHelper.ProcessingUrlSetting(str2);
+                    m.Url6 = batchWorkHelper.GetUrl(str2);
                     g++;
 
                     if (batchLine.Length <= g)
@@ -614,7 +614,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Pause is the last field read, and it is converted from text rather than
                     // stored as given.
-                    m.Pause = batchWorkHelper.ConvertPause(str2);
+                    m.Pause = batchWorkHelper.GetPause(str2);
 
                     // 添加重复的检查
                     BLists.UpdateRepeat(m);
@@ -622,7 +622,7 @@ namespace Editor.BLL.ImportExport.Batch
 
 
                     // 逻辑检查
-                    var listErr = BLists.ToValid(BufLAo7eQa.Key, m);
+                    var listErr = BLists.ToValid(taskCommand.Key, m);
 
                     // The validation errors are stored with the row as a JSON list of column name
                     // and error code. With no errors LocalStatus is left as an empty string rather
@@ -657,7 +657,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // Grid index and tree edit status are updated only when not adding by group
                     // UUID; in that mode they are left unchanged here.
-                    if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.GroupUuid)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         gridIndexFactory.Add(EDataType.Lists, m.GroupUUID, m.UUID);
                         treeEditStatusFactory.Add(EDataType.Lists, m.GroupUUID);

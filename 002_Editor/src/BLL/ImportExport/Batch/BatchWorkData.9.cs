@@ -31,7 +31,7 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // If the check result has no List entry, the indexer throws. The catch below then
                 // ends the batch with false.
-                var checkList = CheckResult.DicCheckItem[EBatchDataType.List];
+                var checkList = checkResult.DicCheckItem[EBatchDataType.ListsUpdate];
                 foreach (var itemUpdate in checkList)
                 {
                     // Cancelling returns false at once. Rows handled earlier in this loop have
@@ -47,10 +47,10 @@ namespace Editor.BLL.ImportExport.Batch
                     };
                     // For a copy, ProcessDataType must succeed for the item's group before the row
                     // is touched. A failure stops the whole batch, not just this item.
-                    if (CheckResult.SelectInfo.DataType == EDataType.List && CheckResult.SelectInfo.TypeOfAdd == AddType.Copy)
+                    if (checkResult.SelectInfo.DataType == EDataType.Lists && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         //复制之类不更新，一定要获取到group的uuid才能
-                        if (!ProcessDataType(EDataType.List, itemUpdate.GroupUuid))
+                        if (!ProcessDataType(EDataType.Lists, itemUpdate.GroupUuid))
                         {
                             return false;
                         }
@@ -59,10 +59,10 @@ namespace Editor.BLL.ImportExport.Batch
                     // and rewritten below.
                     var MList = BLists.GetByIndex(dbHelper.Conn, itemUpdate.ItemIndex, getColumn);
                     var updateColumns = new List<string>();
-                    var addLine = CheckResult.SelectInfo.Document[itemUpdate.Line];
+                    var addLine = checkResult.SelectInfo.Document[itemUpdate.Line];
                     var getLine = batchWorkHelper.GetBatchLine(addLine);
                     var index = 0;
-                    if (CheckResult.SelectInfo.BatchType == EBatchEditSelectType.SelectDocument)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         // Lines from a selected document carry their field cells from position 3;
                         // other batch sources have two more leading cells, so those cells start at
@@ -100,7 +100,7 @@ namespace Editor.BLL.ImportExport.Batch
                         updateColumns.Add(nameof(JW_Lists.Url1));
                         // Link cells are passed through GetResourceID rather than stored as typed.
                         // The same applies to every Url column.
-                        MList.Url1 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url1 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本二题名
                     index++;
@@ -135,7 +135,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url2));
-                        MList.Url2 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url2 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本三题名
                     index++;
@@ -170,7 +170,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url3));
-                        MList.Url3 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url3 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本四题名
                     index++;
@@ -205,7 +205,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url4));
-                        MList.Url4 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url4 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本五题名
                     index++;
@@ -240,7 +240,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url5));
-                        MList.Url5 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url5 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本六题名
                     index++;
@@ -275,7 +275,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url6));
-                        MList.Url6 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url6 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //有主标题提醒停顿标记
                     index++;
@@ -284,7 +284,7 @@ namespace Editor.BLL.ImportExport.Batch
                         updateColumns.Add(nameof(JW_Lists.Pause));
                         // The pause cell is turned into a flag by GetBool; any non-empty cell
                         // counts as an edit of Pause.
-                        MList.Pause = batchWorkHelper.GetBool(getLine[index]);
+                        MList.Pause = batchWorkHelper.GetPause(getLine[index]);
                     }
 
                     // A line with no usable cells writes nothing, so status, tag and change time
@@ -293,7 +293,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (updateColumns.Count == 0)
                     {
                         //没有修改
-                        ReportProgress(EBatchDataType.List);
+                        ReportProgress(EBatchDataType.ListsUpdate);
                         continue;
                     }
 
@@ -349,9 +349,9 @@ namespace Editor.BLL.ImportExport.Batch
                     // unchanged.
                     updateColumns.Add(nameof(JW_Lists.LocalStatus));
                     //结构标记为无
-                    if (MList.Tag == ETagType.None)
+                    if (MList.Tag == ETagType.Default)
                     {
-                        MList.Tag = ETagType.NoUpload;
+                        MList.Tag = ETagType.Update;
                         updateColumns.Add(nameof(JW_Lists.Tag));
                     }
                     //修改时间
@@ -379,15 +379,15 @@ namespace Editor.BLL.ImportExport.Batch
                     }
 
                     //修改状态
-                    if (CheckResult.SelectInfo.TypeOfAdd != AddType.Copy)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         // Edit status is recorded only for non-copy batches. Copies were handled
                         // through ProcessDataType before the update.
-                        treeEditStatusFactory.Add(EDataType.List, itemUpdate.GroupUuid);
+                        treeEditStatusFactory.Add(EDataType.Lists, itemUpdate.GroupUuid);
                     }
 
                     //修改状态成功
-                    ReportProgress(EBatchDataType.List);
+                    ReportProgress(EBatchDataType.ListsUpdate);
                 }
 
                 // True is returned only after every item has been processed without cancellation,

@@ -80,6 +80,10 @@ namespace Editor.BLL.ImportExport.Batch
                 case EBatchDataType.IdeaAdd: return ImportIdeas;
                 case EBatchDataType.IdeaUpdate: return UpdateIdeas;
                 case EBatchDataType.GuidesAdd: return AddGuides;
+                case EBatchDataType.WindowsUpdate: return ImportBatchItems2;
+                case EBatchDataType.LinksAdd: return ImportBatchItems;
+                case EBatchDataType.ListsAdd: return ImportBatchItems3;
+                case EBatchDataType.ShortGuidesAdd: return ImportShortGuides;
                 default: return null;
             }
         }
@@ -152,6 +156,9 @@ namespace Editor.BLL.ImportExport.Batch
                 case EDataType.Keyword: return EBatchDataType.KeywordAdd;
                 case EDataType.Idea: return EBatchDataType.IdeaAdd;
                 case EDataType.Guides: return EBatchDataType.GuidesAdd;
+                case EDataType.Links: return EBatchDataType.LinksAdd;
+                case EDataType.Lists: return EBatchDataType.ListsAdd;
+                case EDataType.ShortGuides: return EBatchDataType.ShortGuidesAdd;
                 default: return EBatchDataType.Ignore;
             }
         }
