@@ -486,7 +486,7 @@ namespace Editor.BLL.ImportExport.Batch
 
             catch (Exception ex)
             {
-                App.Logging.LogContext.GetLogger().Print.Error(-759633578, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(StringTable.StringTable.GetString(-759633578), ex);
                 return false;
             }
         }
@@ -705,8 +705,8 @@ namespace Editor.BLL.ImportExport.Batch
 
                     }
 
-                    // Existing LocalStatus is merged rather than replaced. Entries with code
-                    // AccountForm-0006 are always dropped, other old entries are kept, and new
+                    // Existing LocalStatus is merged rather than replaced. Entries of the edited columns
+                    // are dropped, other old entries are kept, and new
                     // errors are appended.
                     List<LocalStatusModel> oldLst = JsonHelper.Deserialize<List<LocalStatusModel>>(mdl.LocalStatus);
                     if ((tmpLst != null) && (tmpLst.Count > 0))
@@ -717,13 +717,13 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                         else
                         {
-                            oldLst.RemoveAll(x => x.ErrorCode == "AccountForm-0006");
+                            oldLst.RemoveAll(x => lstUpdate.Contains(x.ColumnName));
                         }
                         oldLst.AddRange(tmpLst);
                     }
                     else if ((oldLst != null))
                     {
-                        oldLst.RemoveAll(x => x.ErrorCode == "AccountForm-0006");
+                        oldLst.RemoveAll(x => lstUpdate.Contains(x.ColumnName));
                     }
                     // As on import, an empty list is stored as an empty string rather than as
                     // JSON.
@@ -746,12 +746,12 @@ namespace Editor.BLL.ImportExport.Batch
                     mdl.LastUpdateTime = DateTime.Now;
                     // UUID is added to the written columns and also used in the WHERE clause. The
                     // record's own UUID from the item index is bound as its parameter.
-                    lstUpdate.Add(Const.SQL.StringField.UUID);
+                    lstUpdate.Add(nameof(JW_PCShortSublinks.UUID));
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, Const.SQL.StringField.UUID, item.ItemIndex);
+                    SqlWhere where = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_PCShortSublinks.UUID), item.ItemIndex);
                     wheres.Add(where);
                     var dbCommand = DalFactory.EditorDB.PCShortSublinks.GetUpdateCommand(dbHelper.Conn, wheres, lstUpdate.ToArray());
-                    DalFactory.EditorDB.PCShortSublinks.SetParameter(dbCommand, Const.SQL.StringField.UUID, item.ItemIndex);
+                    DalFactory.EditorDB.PCShortSublinks.SetParameter(dbCommand, nameof(JW_PCShortSublinks.UUID), item.ItemIndex);
                     // Only the listed columns are bound from the model, so fields not in the list
                     // are not written.
                     DalFactory.EditorDB.PCShortSublinks.SetParameter(dbCommand, mdl, lstUpdate.ToArray());
@@ -761,7 +761,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (EditorConfig.IgnoreTagCheck == 0)
                     {
                         var defaultCmd = DalFactory.EditorDB.PCShortSublinks.GetDefaultTagCommand(dbHelper.Conn, 0);
-                        DalFactory.EditorDB.PCShortSublinks.SetParameter(defaultCmd, Const.SQL.StringField.UUID, mdl.UUID);
+                        DalFactory.EditorDB.PCShortSublinks.SetParameter(defaultCmd, nameof(JW_PCShortSublinks.UUID), mdl.UUID);
                         DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(defaultCmd);
                     }
                     // Tree edit status is updated only when not importing by ID. The grid index is
@@ -778,7 +778,7 @@ namespace Editor.BLL.ImportExport.Batch
 
             catch (Exception ex)
             {
-                App.Logging.LogContext.GetLogger().Print.Error(-759633578, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(StringTable.StringTable.GetString(-759633578), ex);
                 return false;
             }
         }

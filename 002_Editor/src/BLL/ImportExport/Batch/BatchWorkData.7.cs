@@ -51,7 +51,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // linkModel hold only what this line assigns, and only columns named in
                     // _UpdateColumns are written back.
                     MLinks linkModel = BLinks.GetByIndex(dbHelper.Conn, item.ItemIndex, columns);
-                    UpdateColumnFilterSixth baseInfo = new UpdateColumnFilterSixth();
+                    BatchUpdateColumns baseInfo = new BatchUpdateColumns();
                     baseInfo._UpdateColumns = new List<string>();
                     // item.Line indexes the imported document. The cells are split by
                     // GetBatchLine.
@@ -418,13 +418,13 @@ namespace Editor.BLL.ImportExport.Batch
                                 // Existing entries are filtered in place before the new results
                                 // are appended, so an edited column never keeps a stale error next
                                 // to a fresh one.
-                                lsResult.RemoveAll(baseInfo.MatchesEleventhUpdateColumn);
+                                lsResult.RemoveAll(x => baseInfo._UpdateColumns.Contains(x.ColumnName));
                             }
                             lsResult.AddRange(vModelResult);
                         }
                         else if (lsResult != null)
                         {
-                            lsResult.RemoveAll(baseInfo.MatchesTwelfthUpdateColumn);
+                            lsResult.RemoveAll(x => baseInfo._UpdateColumns.Contains(x.ColumnName));
 
                         }
 
@@ -458,12 +458,12 @@ namespace Editor.BLL.ImportExport.Batch
                         List<SqlWhere> linkWheres = new List<SqlWhere>();
                         // The record is matched on UUID using item.ItemIndex, the same key it was
                         // read with.
-                        SqlWhere linkWhere = DalFactory.EditorDB.Links.GetWhereEqual(ESqlConnectionSign.And, JW_Links.Columns.UUID, item.ItemIndex);
+                        SqlWhere linkWhere = DalFactory.EditorDB.Links.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Links.UUID), item.ItemIndex);
                         linkWheres.Add(linkWhere);
                         DbCommand linkCommand = DalFactory.EditorDB.Links.GetUpdateCommand(dbHelper.Conn, linkWheres, baseInfo._UpdateColumns.ToArray());
                         // The UUID parameter is set separately from the value parameters, because
                         // UUID is the filter and not one of the updated columns.
-                        DalFactory.EditorDB.Links.SetParameter(linkCommand, JW_Links.Columns.UUID, item.ItemIndex);
+                        DalFactory.EditorDB.Links.SetParameter(linkCommand, nameof(JW_Links.UUID), item.ItemIndex);
                         //赋值部分
                         DalFactory.EditorDB.Links.SetParameter(linkCommand, linkModel, baseInfo._UpdateColumns.ToArray());
                         //执行
@@ -475,7 +475,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             // This command is keyed by linkModel.UUID, not by item.ItemIndex.
                             DbCommand tagCommand = DalFactory.EditorDB.Links.GetDefaultTagCommand(dbHelper.Conn, 0);
-                            DalFactory.EditorDB.Links.SetParameter(tagCommand, JW_Links.Columns.UUID, linkModel.UUID);
+                            DalFactory.EditorDB.Links.SetParameter(tagCommand, nameof(JW_Links.UUID), linkModel.UUID);
                             //执行
                             DalFactory.EditorDB.Links.ExecuteNonQuery(tagCommand);
                         }

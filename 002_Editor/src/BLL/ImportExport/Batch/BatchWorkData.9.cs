@@ -36,7 +36,7 @@ namespace Editor.BLL.ImportExport.Batch
                 {
                     // Cancelling returns false at once. Rows handled earlier in this loop have
                     // already been written, and nothing here undoes them.
-                    if (Command.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -299,7 +299,7 @@ namespace Editor.BLL.ImportExport.Batch
 
 
                     //update验重
-                    var valid = BLists.ToValid(Command.Key, MList);
+                    var valid = BLists.ToValid(taskCommand.Key, MList);
                     List<LocalStatusModel> status = null;
                     if (valid != null && valid.Count > 0)
                     {
@@ -358,13 +358,13 @@ namespace Editor.BLL.ImportExport.Batch
                     MList.LastUpdateTime = DateTime.Now;
                     updateColumns.Add(nameof(JW_Lists.LastUpdateTime));
                     var whereList = new List<SqlWhere>();
-                    var where = DalFactory.EditorDB.Lists.GetWhereEqual(ESqlConnectionSign.None, nameof(Domain.EditorDB.JW_Lists.ItemIndex), itemUpdate.ItemIndex);
+                    var where = DalFactory.EditorDB.Lists.GetWhereEqual(ESqlConnectionSign.None, nameof(Domain.EditorDB.JW_Lists.UUID), itemUpdate.ItemIndex);
                     whereList.Add(where);
                     // The UPDATE is limited to the columns gathered above and matches on
                     // ItemIndex. Its values are then bound from MList for those same columns, so
                     // the column list and the bound values must stay in step.
                     var command = DalFactory.EditorDB.Lists.GetUpdateCommand(dbHelper.Conn, whereList, updateColumns.ToArray());
-                    DalFactory.EditorDB.Lists.SetParameter(command, nameof(Domain.EditorDB.JW_Lists.ItemIndex), itemUpdate.ItemIndex);
+                    DalFactory.EditorDB.Lists.SetParameter(command, nameof(Domain.EditorDB.JW_Lists.UUID), itemUpdate.ItemIndex);
                     DalFactory.EditorDB.Lists.SetParameter(command, MList, updateColumns.ToArray());
                     DalFactory.EditorDB.Lists.ExecuteNonQuery(command);
 
@@ -374,7 +374,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         //update tag
                         var tagCommand = DalFactory.EditorDB.Lists.GetDefaultTagCommand(dbHelper.Conn, 0L);
-                        DalFactory.EditorDB.Lists.SetParameter(tagCommand, nameof(Domain.EditorDB.JW_Lists.ItemIndex), MList.UUID);
+                        DalFactory.EditorDB.Lists.SetParameter(tagCommand, nameof(Domain.EditorDB.JW_Lists.UUID), MList.UUID);
                         DalFactory.EditorDB.Lists.ExecuteNonQuery(tagCommand);
                     }
 

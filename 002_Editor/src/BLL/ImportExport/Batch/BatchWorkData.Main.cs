@@ -84,6 +84,12 @@ namespace Editor.BLL.ImportExport.Batch
                 case EBatchDataType.LinksAdd: return ImportBatchItems;
                 case EBatchDataType.ListsAdd: return ImportBatchItems3;
                 case EBatchDataType.ShortGuidesAdd: return ImportShortGuides;
+                case EBatchDataType.MobileShortSublinksAdd: return InsertShortSublinkItems;
+                case EBatchDataType.MobileShortSublinksUpdate: return UpdateShortSublinkItems;
+                case EBatchDataType.PCShortSublinksAdd: return ImportShortSublinks;
+                case EBatchDataType.PCShortSublinksUpdate: return UpdateShortSublinks;
+                case EBatchDataType.LinksUpdate: return ImportBatchLinks;
+                case EBatchDataType.ListsUpdate: return ProcessBatchItems;
                 default: return null;
             }
         }
@@ -149,6 +155,14 @@ namespace Editor.BLL.ImportExport.Batch
             return result;
         }
 
+        /// <summary>
+        /// 日志的标题：当前的调用栈
+        /// </summary>
+        private static string GetStackTrace()
+        {
+            return Environment.StackTrace;
+        }
+
         private static EBatchDataType GetAddType(EDataType aType)
         {
             switch (aType)
@@ -159,6 +173,8 @@ namespace Editor.BLL.ImportExport.Batch
                 case EDataType.Links: return EBatchDataType.LinksAdd;
                 case EDataType.Lists: return EBatchDataType.ListsAdd;
                 case EDataType.ShortGuides: return EBatchDataType.ShortGuidesAdd;
+                case EDataType.MobileShortSublinks: return EBatchDataType.MobileShortSublinksAdd;
+                case EDataType.PCShortSublinks: return EBatchDataType.PCShortSublinksAdd;
                 default: return EBatchDataType.Ignore;
             }
         }
