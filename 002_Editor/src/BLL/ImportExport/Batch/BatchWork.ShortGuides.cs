@@ -39,7 +39,7 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // The fetch asks for the local status and tag columns because the merge and
                     // tagging steps below read them.
-                    SqlColumn[] webVersionColumn = { new SqlColumn { ColumnName = LStorage.ShortGuides_LocalStatus, TableName = JW_ShortGuides.TableName }, new SqlColumn { ColumnName = LStorage.ShortGuides_Tag, TableName = JW_ShortGuides.TableName } };
+                    SqlColumn[] webVersionColumn = { new SqlColumn { ColumnName = nameof(JW_ShortGuides.LocalStatus), TableName = JW_ShortGuides.TableName }, new SqlColumn { ColumnName = nameof(JW_ShortGuides.Tag), TableName = JW_ShortGuides.TableName } };
                     // When selected items are updated, the group step runs before each item. If it
                     // fails, the whole run stops.
                     if (checkResult.SelectInfo.DataType == EDataType.ShortGuides && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
@@ -68,81 +68,81 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // An empty cell, or a line shorter than the index, leaves the field unchanged.
                     // A batch line can therefore set a value but never clear one.
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text11); entity.Text11 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text11)); entity.Text11 = columns[i]; }
                     i++;
                     // Trailing spaces are trimmed only from link cells. Text and title cells are
                     // stored exactly as given.
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url11); entity.Url11 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url11)); entity.Url11 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text12); entity.Text12 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text12)); entity.Text12 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url12); entity.Url12 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url12)); entity.Url12 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text13); entity.Text13 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text13)); entity.Text13 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url13); entity.Url13 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url13)); entity.Url13 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text14); entity.Text14 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text14)); entity.Text14 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url14); entity.Url14 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url14)); entity.Url14 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Title2); entity.Title2 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Title2)); entity.Title2 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text21); entity.Text21 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text21)); entity.Text21 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url21); entity.Url21 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url21)); entity.Url21 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text22); entity.Text22 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text22)); entity.Text22 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url22); entity.Url22 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url22)); entity.Url22 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text23); entity.Text23 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text23)); entity.Text23 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url23); entity.Url23 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url23)); entity.Url23 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text24); entity.Text24 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text24)); entity.Text24 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url24); entity.Url24 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url24)); entity.Url24 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Title3); entity.Title3 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Title3)); entity.Title3 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text31); entity.Text31 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text31)); entity.Text31 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url31); entity.Url31 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url31)); entity.Url31 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text32); entity.Text32 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text32)); entity.Text32 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url32); entity.Url32 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url32)); entity.Url32 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text33); entity.Text33 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text33)); entity.Text33 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url33); entity.Url33 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url33)); entity.Url33 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text34); entity.Text34 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text34)); entity.Text34 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url34); entity.Url34 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url34)); entity.Url34 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Title4); entity.Title4 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Title4)); entity.Title4 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text41); entity.Text41 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text41)); entity.Text41 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url41); entity.Url41 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url41)); entity.Url41 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text42); entity.Text42 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text42)); entity.Text42 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url42); entity.Url42 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url42)); entity.Url42 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text43); entity.Text43 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text43)); entity.Text43 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url43); entity.Url43 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url43)); entity.Url43 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Text44); entity.Text44 = columns[i]; }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Text44)); entity.Text44 = columns[i]; }
                     i++;
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Url44); entity.Url44 = batchWorkHelper.GetUrl(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Url44)); entity.Url44 = batchWorkHelper.GetUrl(columns[i]); }
                     i++;
                     // The pause flag is the last column. Its cell goes through the helper's bool
                     // conversion, not a plain assignment.
-                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(LStorage.ShortGuides_Pause); entity.Pause = batchWorkHelper.GetPause(columns[i]); }
+                    if (columns.Length > i && !string.IsNullOrEmpty(columns[i])) { _UpdateColumns.Add(nameof(JW_ShortGuides.Pause)); entity.Pause = batchWorkHelper.GetPause(columns[i]); }
                     // If a line changes nothing, it skips validation and the save. Progress is
                     // still reported so the count matches the number of checked items.
                     if (_UpdateColumns.Count == 0)
@@ -169,7 +169,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // The stored error list is merged, not replaced. Old errors on the columns
                     // updated now are dropped, errors on other columns are kept, and the new
                     // validation errors are added.
-                    var _div = entity.LocalStatus.Deserialize<List<LocalStatusModel>>();
+                    var _div = JsonHelper.Deserialize<List<LocalStatusModel>>(entity.LocalStatus);
                     if (localStatusModels != null && localStatusModels.Count > 0)
                     {
                         //有错误
@@ -198,31 +198,31 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     else
                     {
-                        entity.LocalStatus = _div.SerializeObject();
+                        entity.LocalStatus = JsonHelper.SerializeObject(_div);
                     }
                     // The error column is written on every saved line, even when its value did not
                     // change.
-                    _UpdateColumns.Add(LStorage.ShortGuides_LocalStatus);
+                    _UpdateColumns.Add(nameof(JW_ShortGuides.LocalStatus));
                     // Only an entry with no tag is marked as modified. Any other tag is left as it
                     // is, and the tag column is written only when it changes here.
                     if (entity.Tag == ETagType.Default)
                     {
                         entity.Tag = ETagType.Update;
-                        _UpdateColumns.Add(LStorage.ShortGuides_Tag);
+                        _UpdateColumns.Add(nameof(JW_ShortGuides.Tag));
                     }
                     // The local clock sets the update time.
                     entity.LastUpdateTime = DateTime.Now;
-                    _UpdateColumns.Add(LStorage.ShortGuides_LastUpdateTime);
+                    _UpdateColumns.Add(nameof(JW_ShortGuides.LastUpdateTime));
                     //更新
                     var wheres = new List<SqlWhere>();
                     // The UUID in the filter is bound as its own parameter, separate from the
                     // updated columns.
-                    var where = DalFactory.EditorDB.ShortGuides.GetWhereEqual(ESqlConnectionSign.None, LStorage.ShortGuides_UUID, item.ItemIndex);
+                    var where = DalFactory.EditorDB.ShortGuides.GetWhereEqual(ESqlConnectionSign.None, nameof(JW_ShortGuides.UUID), item.ItemIndex);
                     wheres.Add(where);
                     // The same column list builds the update statement and fills its parameters.
                     // Any column added to the list must also be set on the entity.
                     var cmd = DalFactory.EditorDB.ShortGuides.GetUpdateCommand(dbHelper.Conn, wheres, _UpdateColumns.ToArray());
-                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, LStorage.ShortGuides_UUID, item.ItemIndex);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, nameof(JW_ShortGuides.UUID), item.ItemIndex);
                     DalFactory.EditorDB.ShortGuides.SetParameter(cmd, entity, _UpdateColumns.ToArray());
                     DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
 
@@ -231,7 +231,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (EditorConfig.IgnoreTagCheck == 0)
                     {
                         var tagCmd = DalFactory.EditorDB.ShortGuides.GetDefaultTagCommand(dbHelper.Conn, 0L);
-                        DalFactory.EditorDB.ShortGuides.SetParameter(tagCmd, LStorage.ShortGuides_UUID, entity.UUID);
+                        DalFactory.EditorDB.ShortGuides.SetParameter(tagCmd, nameof(JW_ShortGuides.UUID), entity.UUID);
                         DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(tagCmd);
                     }
                     // The tree is told about the changed group only when the run is not updating

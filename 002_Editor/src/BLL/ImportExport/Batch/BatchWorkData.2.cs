@@ -6,6 +6,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Batch;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
@@ -41,8 +42,8 @@ namespace Editor.BLL.ImportExport.Batch
 
                     List<SqlColumn> selectColumns = new List<SqlColumn>
                     {
-                        new SqlColumn { ColumnName = sKeyword.KeywordName, TableName = JW_Keyword.TableName },
-                        new SqlColumn { ColumnName = JW_Keyword.column.ChoiceTag, TableName = JW_Keyword.TableName }
+                        new SqlColumn { ColumnName = CKeyword.LocalStatus, TableName = JW_Keyword.TableName },
+                        new SqlColumn { ColumnName = CKeyword.Tag, TableName = JW_Keyword.TableName }
                     };
 
                     //转账组
@@ -62,7 +63,7 @@ namespace Editor.BLL.ImportExport.Batch
                     MKeyword data = BKeyword.GetByIndex(this.dbHelper.Conn, item.ItemIndex, selectColumns.ToArray());
 
                     List<string> updateColumns = new List<string>();
-                    string line = this.checkResult.SelectInfo.Document[((BatchEditCheckBase)item).Line];
+                    string line = this.checkResult.SelectInfo.Document[item.Line];
                     string[] lineItems = this.batchWorkHelper.GetBatchLine(line);
                     // The column layout depends on the batch type. WithName lines start the
                     // editable fields at column 1; other layouts carry extra leading values and
@@ -86,7 +87,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // only the columns added to updateColumns are written.
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
-                        updateColumns.Add(JW_Keyword.column.MatchType);
+                        updateColumns.Add(CKeyword.MatchType);
                         data.MatchType = this.batchWorkHelper.GetMatchType(lineItems[colIndex]);
                     }
 
@@ -100,7 +101,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
-                        updateColumns.Add(JW_Keyword.column.Price);
+                        updateColumns.Add(CKeyword.Price);
                         data.Price = this.batchWorkHelper.GetPrice(lineItems[colIndex]);
                     }
 
@@ -112,7 +113,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
-                        updateColumns.Add(JW_Keyword.column.VisitUrl);
+                        updateColumns.Add(CKeyword.VisitUrl);
                         data.VisitUrl = this.batchWorkHelper.GetUrl(lineItems[colIndex]);
                     }
 
@@ -124,7 +125,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
-                        updateColumns.Add(JW_Keyword.column.MobileVisitUrl);
+                        updateColumns.Add(CKeyword.MobileVisitUrl);
                         data.MobileVisitUrl = this.batchWorkHelper.GetUrl(lineItems[colIndex]);
                     }
 
@@ -136,7 +137,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     if (lineItems.Length > colIndex && !string.IsNullOrEmpty(lineItems[colIndex]))
                     {
-                        updateColumns.Add(JW_Keyword.column.Pause);
+                        updateColumns.Add(CKeyword.Pause);
                         data.Pause = this.batchWorkHelper.GetPause(lineItems[colIndex]);
                     }
 
@@ -196,8 +197,8 @@ namespace Editor.BLL.ImportExport.Batch
                             // bid error.
                             allLocalStatus.RemoveAll(delegate (LocalStatusModel x)
                             {
-                                return x.ColumnName == sKeyword.KeywordName
-                                   || x.ColumnName == JW_Keyword.column.ChoiceTag;
+                                return x.ColumnName == CKeyword.LocalStatus
+                                   || x.ColumnName == CKeyword.Tag;
                             });
                         }
 
@@ -209,8 +210,8 @@ namespace Editor.BLL.ImportExport.Batch
                         // row then loses stale errors for those columns.
                         allLocalStatus.RemoveAll(delegate (LocalStatusModel x)
                         {
-                            return x.ColumnName == sKeyword.KeywordName
-                               || x.ColumnName == JW_Keyword.column.ChoiceTag;
+                            return x.ColumnName == CKeyword.LocalStatus
+                               || x.ColumnName == CKeyword.Tag;
                         });
                     }
 
@@ -226,7 +227,7 @@ namespace Editor.BLL.ImportExport.Batch
                         data.LocalStatus = JsonHelper.SerializeObject(allLocalStatus);
                     }
                     // The key name is always rewritten, together with the merged local status.
-                    updateColumns.Add(sKeyword.KeywordName);
+                    updateColumns.Add(CKeyword.LocalStatus);
 
                     //单词选择器，当类型为空时自动添加默认类型
                     if (data.Tag == ETagType.Default)
@@ -234,23 +235,23 @@ namespace Editor.BLL.ImportExport.Batch
                         // A keyword with no tag gets the non-edited default tag, and that column
                         // joins the update.
                         data.Tag = ETagType.Update;
-                        updateColumns.Add(JW_Keyword.column.ChoiceTag);
+                        updateColumns.Add(CKeyword.Tag);
                     }
 
                     // The timestamp is always updated, even if only one field changed.
                     data.LastUpdateTime = DateTime.Now;
-                    updateColumns.Add(JW_Keyword.column.LastUpdateTime);
+                    updateColumns.Add(CKeyword.LastUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.EAnd,
-                        JW_Keyword.column.UUID, item.ItemIndex);
+                    SqlWhere where = DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And,
+                        CKeyword.UUID, item.ItemIndex);
 
                     wheres.Add(where);
 
                     // The WHERE clause and the SET list share one command. The UUID parameter is
                     // bound before the data parameters.
                     DbCommand command = DalFactory.EditorDB.Keyword.GetUpdateCommand(this.dbHelper.Conn, wheres, updateColumns.ToArray());
-                    DalFactory.EditorDB.Keyword.SetParameter(command, JW_Keyword.column.UUID, item.ItemIndex);
+                    DalFactory.EditorDB.Keyword.SetParameter(command, CKeyword.UUID, item.ItemIndex);
                     DalFactory.EditorDB.Keyword.SetParameter(command, data, updateColumns.ToArray());
 
                     _ = DalFactory.EditorDB.Keyword.ExecuteNonQuery(command);
@@ -261,7 +262,7 @@ namespace Editor.BLL.ImportExport.Batch
                         // The default-tag pass runs per keyword unless the configuration sets
                         // IgnoreTagCheck to a value other than zero.
                         DbCommand commandTag = DalFactory.EditorDB.Keyword.GetDefaultTagCommand(this.dbHelper.Conn, 0);
-                        DalFactory.EditorDB.Keyword.SetParameter(commandTag, JW_Keyword.column.UUID, data.UUID);
+                        DalFactory.EditorDB.Keyword.SetParameter(commandTag, CKeyword.UUID, data.UUID);
                         _ = DalFactory.EditorDB.Keyword.ExecuteNonQuery(commandTag);
                     }
                     // Transfer batches do not mark the tree edit status here. Other modes flag the
@@ -431,7 +432,7 @@ namespace Editor.BLL.ImportExport.Batch
                     data.PlanID = this.checkResult.DicPlanUuid[item.PlanUuid];
                     data.UUID = item.ItemIndex;
 
-                    string line = this.checkResult.SelectInfo.Document[((BatchEditCheckBase)item).Line];
+                    string line = this.checkResult.SelectInfo.Document[item.Line];
                     string[] lineItems = this.batchWorkHelper.GetBatchLine(line);
 
                     // WithName lines start at column 0, other layouts at column 2. Twelve fields

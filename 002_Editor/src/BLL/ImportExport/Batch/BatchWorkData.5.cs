@@ -41,7 +41,7 @@ namespace Editor.BLL.ImportExport.Batch
                     BatchEditCheckItem itemCheck = checkResult.DicCheckItem[eDataType][iCheck];
                     // Cancellation is checked before each item is touched, so a cancelled run
                     // never leaves a record half-assigned.
-                    if (taskData.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -50,8 +50,8 @@ namespace Editor.BLL.ImportExport.Batch
                     // merges into the existing LocalStatus and only promotes Tag when it is still
                     // Unknown.
                     SqlColumn[] scolumns = new SqlColumn[2] {
-                        new SqlColumn{ ColumnName=JW_Guides.Field_LocalStatus,TableName=JW_Guides.TableName},
-                        new SqlColumn{ ColumnName=JW_Guides.Field_Tag,TableName=JW_Guides.TableName}
+                        new SqlColumn{ ColumnName=nameof(JW_Guides.LocalStatus),TableName=JW_Guides.TableName},
+                        new SqlColumn{ ColumnName=nameof(JW_Guides.Tag),TableName=JW_Guides.TableName}
                     };
                     // In update mode, a failed group-level step for this item's group aborts the
                     // whole batch instead of skipping the one item.
@@ -93,9 +93,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            // The Field_TextN column names map to the TextNM properties, for
-                            // example Field_Text1 to Text11 and Field_Text10 to Text110.
-                            updateColumns.Add(JW_Guides.Field_Text1);
+                            updateColumns.Add(nameof(JW_Guides.Text11));
                             guides.Text11 = lines[index];
                         }
 
@@ -108,7 +106,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url1);
+                            updateColumns.Add(nameof(JW_Guides.Url11));
                             // URL cells go through GetUrl, while text and title cells are stored
                             // exactly as read.
                             guides.Url11 = batchWorkHelper.GetUrl(lines[index]);
@@ -120,7 +118,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text2);
+                            updateColumns.Add(nameof(JW_Guides.Text12));
                             guides.Text12 = lines[index];
                         }
 
@@ -131,7 +129,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url2);
+                            updateColumns.Add(nameof(JW_Guides.Url12));
                             guides.Url12 = batchWorkHelper.GetUrl(lines[index]);
                         }
                     }
@@ -141,7 +139,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text3);
+                            updateColumns.Add(nameof(JW_Guides.Text13));
                             guides.Text13 = lines[index];
                         }
 
@@ -152,7 +150,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url3);
+                            updateColumns.Add(nameof(JW_Guides.Url13));
                             guides.Url13 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -163,7 +161,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text4);
+                            updateColumns.Add(nameof(JW_Guides.Text14));
                             guides.Text14 = lines[index];
                         }
 
@@ -174,7 +172,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url4);
+                            updateColumns.Add(nameof(JW_Guides.Url14));
                             guides.Url14 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -185,7 +183,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text5);
+                            updateColumns.Add(nameof(JW_Guides.Text15));
                             guides.Text15 = lines[index];
                         }
 
@@ -196,7 +194,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url5);
+                            updateColumns.Add(nameof(JW_Guides.Url15));
                             guides.Url15 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -207,7 +205,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text6);
+                            updateColumns.Add(nameof(JW_Guides.Text16));
                             guides.Text16 = lines[index];
                         }
 
@@ -218,7 +216,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url6);
+                            updateColumns.Add(nameof(JW_Guides.Url16));
                             guides.Url16 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -229,7 +227,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text7);
+                            updateColumns.Add(nameof(JW_Guides.Text17));
                             guides.Text17 = lines[index];
                         }
 
@@ -240,7 +238,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url7);
+                            updateColumns.Add(nameof(JW_Guides.Url17));
                             guides.Url17 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -251,7 +249,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text8);
+                            updateColumns.Add(nameof(JW_Guides.Text18));
                             guides.Text18 = lines[index];
                         }
 
@@ -262,7 +260,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url8);
+                            updateColumns.Add(nameof(JW_Guides.Url18));
                             guides.Url18 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -273,7 +271,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text9);
+                            updateColumns.Add(nameof(JW_Guides.Text19));
                             guides.Text19 = lines[index];
                         }
 
@@ -284,7 +282,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url9);
+                            updateColumns.Add(nameof(JW_Guides.Url19));
                             guides.Url19 = batchWorkHelper.GetUrl(lines[index]);
                         }
                     }
@@ -294,7 +292,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text10);
+                            updateColumns.Add(nameof(JW_Guides.Text110));
                             guides.Text110 = lines[index];
                         }
 
@@ -305,7 +303,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url10);
+                            updateColumns.Add(nameof(JW_Guides.Url110));
                             guides.Url110 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -318,7 +316,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Title2);
+                            updateColumns.Add(nameof(JW_Guides.Title2));
                             guides.Title2 = lines[index];
                         }
 
@@ -329,7 +327,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text21);
+                            updateColumns.Add(nameof(JW_Guides.Text21));
                             guides.Text21 = lines[index];
                         }
 
@@ -340,7 +338,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url21);
+                            updateColumns.Add(nameof(JW_Guides.Url21));
                             guides.Url21 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -351,7 +349,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text22);
+                            updateColumns.Add(nameof(JW_Guides.Text22));
                             guides.Text22 = lines[index];
                         }
 
@@ -362,7 +360,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url22);
+                            updateColumns.Add(nameof(JW_Guides.Url22));
                             guides.Url22 = batchWorkHelper.GetUrl(lines[index]);
                         }
                     }
@@ -372,7 +370,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text23);
+                            updateColumns.Add(nameof(JW_Guides.Text23));
                             guides.Text23 = lines[index];
                         }
 
@@ -382,7 +380,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url23);
+                            updateColumns.Add(nameof(JW_Guides.Url23));
                             guides.Url23 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -392,7 +390,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text24);
+                            updateColumns.Add(nameof(JW_Guides.Text24));
                             guides.Text24 = lines[index];
                         }
 
@@ -402,7 +400,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url24);
+                            updateColumns.Add(nameof(JW_Guides.Url24));
                             guides.Url24 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -412,7 +410,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text25);
+                            updateColumns.Add(nameof(JW_Guides.Text25));
                             guides.Text25 = lines[index];
                         }
 
@@ -422,7 +420,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url25);
+                            updateColumns.Add(nameof(JW_Guides.Url25));
                             guides.Url25 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -432,7 +430,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text26);
+                            updateColumns.Add(nameof(JW_Guides.Text26));
                             guides.Text26 = lines[index];
                         }
 
@@ -442,7 +440,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url26);
+                            updateColumns.Add(nameof(JW_Guides.Url26));
                             guides.Url26 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -452,7 +450,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text27);
+                            updateColumns.Add(nameof(JW_Guides.Text27));
                             guides.Text27 = lines[index];
                         }
 
@@ -462,7 +460,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url27);
+                            updateColumns.Add(nameof(JW_Guides.Url27));
                             guides.Url27 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -472,7 +470,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text28);
+                            updateColumns.Add(nameof(JW_Guides.Text28));
                             guides.Text28 = lines[index];
                         }
 
@@ -482,7 +480,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url28);
+                            updateColumns.Add(nameof(JW_Guides.Url28));
                             guides.Url28 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -492,7 +490,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text29);
+                            updateColumns.Add(nameof(JW_Guides.Text29));
                             guides.Text29 = lines[index];
                         }
 
@@ -502,7 +500,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url29);
+                            updateColumns.Add(nameof(JW_Guides.Url29));
                             guides.Url29 = batchWorkHelper.GetUrl(lines[index]);
                         }
                     }
@@ -511,7 +509,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text210);
+                            updateColumns.Add(nameof(JW_Guides.Text210));
                             guides.Text210 = lines[index];
                         }
 
@@ -521,7 +519,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url210);
+                            updateColumns.Add(nameof(JW_Guides.Url210));
                             guides.Url210 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -533,7 +531,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Title3);
+                            updateColumns.Add(nameof(JW_Guides.Title3));
                             guides.Title3 = lines[index];
                         }
 
@@ -544,7 +542,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text31);
+                            updateColumns.Add(nameof(JW_Guides.Text31));
                             guides.Text31 = lines[index];
                         }
 
@@ -555,7 +553,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url31);
+                            updateColumns.Add(nameof(JW_Guides.Url31));
                             guides.Url31 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -566,7 +564,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text32);
+                            updateColumns.Add(nameof(JW_Guides.Text32));
                             guides.Text32 = lines[index];
                         }
 
@@ -577,7 +575,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Url32);
+                            updateColumns.Add(nameof(JW_Guides.Url32));
                             guides.Url32 = batchWorkHelper.GetUrl(lines[index]);
                         }
                     }
@@ -587,7 +585,7 @@ namespace Editor.BLL.ImportExport.Batch
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
 
-                            updateColumns.Add(JW_Guides.Field_Text33);
+                            updateColumns.Add(nameof(JW_Guides.Text33));
                             guides.Text33 = lines[index];
                         }
 
@@ -597,7 +595,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url33);
+                            updateColumns.Add(nameof(JW_Guides.Url33));
                             guides.Url33 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -607,7 +605,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text34);
+                            updateColumns.Add(nameof(JW_Guides.Text34));
                             guides.Text34 = lines[index];
                         }
 
@@ -617,7 +615,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url34);
+                            updateColumns.Add(nameof(JW_Guides.Url34));
                             guides.Url34 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -627,7 +625,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text35);
+                            updateColumns.Add(nameof(JW_Guides.Text35));
                             guides.Text35 = lines[index];
                         }
 
@@ -637,7 +635,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url35);
+                            updateColumns.Add(nameof(JW_Guides.Url35));
                             guides.Url35 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -647,7 +645,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text36);
+                            updateColumns.Add(nameof(JW_Guides.Text36));
                             guides.Text36 = lines[index];
                         }
 
@@ -657,7 +655,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url36);
+                            updateColumns.Add(nameof(JW_Guides.Url36));
                             guides.Url36 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -667,7 +665,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text37);
+                            updateColumns.Add(nameof(JW_Guides.Text37));
                             guides.Text37 = lines[index];
                         }
 
@@ -677,7 +675,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url37);
+                            updateColumns.Add(nameof(JW_Guides.Url37));
                             guides.Url37 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -687,7 +685,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text38);
+                            updateColumns.Add(nameof(JW_Guides.Text38));
                             guides.Text38 = lines[index];
                         }
 
@@ -697,7 +695,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url38);
+                            updateColumns.Add(nameof(JW_Guides.Url38));
                             guides.Url38 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -707,7 +705,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text39);
+                            updateColumns.Add(nameof(JW_Guides.Text39));
                             guides.Text39 = lines[index];
                         }
 
@@ -717,7 +715,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url39);
+                            updateColumns.Add(nameof(JW_Guides.Url39));
                             guides.Url39 = batchWorkHelper.GetUrl(lines[index]);
                         }
 
@@ -727,7 +725,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Text310);
+                            updateColumns.Add(nameof(JW_Guides.Text310));
                             guides.Text310 = lines[index];
                         }
 
@@ -737,7 +735,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Url310);
+                            updateColumns.Add(nameof(JW_Guides.Url310));
                             guides.Url310 = batchWorkHelper.GetUrl(lines[index]);
                         }
                     }
@@ -748,7 +746,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         if (!string.IsNullOrEmpty(lines[index]))
                         {
-                            updateColumns.Add(JW_Guides.Field_Pause);
+                            updateColumns.Add(nameof(JW_Guides.Pause));
                             guides.Pause = batchWorkHelper.GetPause(lines[index]);
                         }
                     }
@@ -765,7 +763,7 @@ namespace Editor.BLL.ImportExport.Batch
 
                     // The whole record is validated, including the values just assigned, and each
                     // result carries a column name and an error code.
-                    var listResults = EditorDB.BGuides.ToValid(taskData.Key, guides);
+                    var listResults = EditorDB.BGuides.ToValid(taskCommand.Key, guides);
                     // This stays null when validation returns null or an empty list, and the
                     // branches below treat those two cases the same way.
                     List<LocalStatusModel> localStatusModels = null;
@@ -831,29 +829,29 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     // LocalStatus is always written once there is any change, even when the merged
                     // result is unchanged.
-                    updateColumns.Add(JW_Guides.Field_LocalStatus);
+                    updateColumns.Add(nameof(JW_Guides.LocalStatus));
                     // Only records still Unknown are promoted to Edit. Other tag values are left
                     // as they are, and Tag is then only written when it changed.
                     if (guides.Tag == ETagType.Default)
                     {
                         guides.Tag = ETagType.Update;
-                        updateColumns.Add(JW_Guides.Field_Tag);
+                        updateColumns.Add(nameof(JW_Guides.Tag));
                     }
                     // Last update time is recorded in local machine time.
                     guides.LastUpdateTime = DateTime.Now;
-                    updateColumns.Add(JW_Guides.Field_LastUpdateTime);
+                    updateColumns.Add(nameof(JW_Guides.LastUpdateTime));
                     
                     //更新
                     var listWhere = new List<SqlWhere>();
                     // The row is matched by UUID equal to the check item's ItemIndex, which is the
                     // same key used to load the record above.
-                    var sWhere = DalFactory.EditorDB.Guides.GetWhereEqual(ESqlConnectionSign.And, JW_Guides.Field_UUID, itemCheck.ItemIndex);
+                    var sWhere = DalFactory.EditorDB.Guides.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Guides.UUID), itemCheck.ItemIndex);
                     listWhere.Add(sWhere);
                     //更新字段
                     var sCommand = DalFactory.EditorDB.Guides.GetUpdateCommand(dbHelper.Conn, listWhere, updateColumns.ToArray());
                     // The WHERE parameter is bound separately from the values, which are bound by
                     // the column list on the next call.
-                    DalFactory.EditorDB.Guides.SetParameter(sCommand, JW_Guides.Field_UUID, itemCheck.ItemIndex);
+                    DalFactory.EditorDB.Guides.SetParameter(sCommand, nameof(JW_Guides.UUID), itemCheck.ItemIndex);
                     //设置更新的值
                     DalFactory.EditorDB.Guides.SetParameter(sCommand, guides, updateColumns.ToArray());
                     //更新数据
@@ -865,7 +863,7 @@ namespace Editor.BLL.ImportExport.Batch
                         // this UUID after the main update. It has to run after the update so it
                         // sees the newly written values.
                         var defaultCommand = DalFactory.EditorDB.Guides.GetDefaultTagCommand(dbHelper.Conn, 0);
-                        DalFactory.EditorDB.Guides.SetParameter(defaultCommand, JW_Guides.Field_UUID, guides.UUID);
+                        DalFactory.EditorDB.Guides.SetParameter(defaultCommand, nameof(JW_Guides.UUID), guides.UUID);
                         DalFactory.EditorDB.Guides.ExecuteNonQuery(defaultCommand);
                     }
                     // In update mode the edit status of the group is not recorded here. Other

@@ -22,6 +22,8 @@ namespace Editor.BLL.ImportExport.Batch
         /// </summary>
         private Dictionary<long, long> completedIds = new Dictionary<long, long>();
 
+        private TreeNodeFactory treeNodeFactory;
+
         private int processedCount;
 
         private int totalCount;
@@ -42,6 +44,7 @@ namespace Editor.BLL.ImportExport.Batch
             dbHelper = new DBHelper(key);
             gridIndexFactory = new GridIndexFactory(key);
             treeEditStatusFactory = new TreeEditStatusFactory(key);
+            treeNodeFactory = new TreeNodeFactory(key);
             processedCount = 0;
             totalCount = checkResult.DicCheckItem.Where(x => x.Key != EBatchDataType.Ignore).Sum(x => x.Value.Count);
             dbHelper.BeginTransaction();
@@ -59,6 +62,7 @@ namespace Editor.BLL.ImportExport.Batch
                 dbHelper.Commit();
                 gridIndexFactory.Commit();
                 treeEditStatusFactory.Commit();
+                treeNodeFactory.Commit();
                 return true;
             }
             catch (Exception ex)
@@ -90,12 +94,18 @@ namespace Editor.BLL.ImportExport.Batch
                 case EBatchDataType.PCShortSublinksUpdate: return UpdateShortSublinks;
                 case EBatchDataType.LinksUpdate: return ImportBatchLinks;
                 case EBatchDataType.ListsUpdate: return ProcessBatchItems;
+                case EBatchDataType.KeywordUpdate: return ApplyKeywordBatch;
+                case EBatchDataType.PlanAdd: return ImportPlans;
+                case EBatchDataType.WindowsAdd: return ImportWindows;
+                case EBatchDataType.GuidesUpdate: return ProcessItems;
+                case EBatchDataType.ShortGuidesUpdate: return ApplyBatchEdits;
                 default: return null;
             }
         }
 
         /// <summary>
-        /// 检查步骤（新增）：文档的每一非空行归到所选数据类型的新增类别，带上所属计划、单元和新记录的UUID。
+        /// 检查步骤（新增）：文档的每一非空行归到所选数据类型的新增类别，带上所属计划、单元和新记录的UUID
+        /// （计划：行的第一列是计划名称）。
         /// 文本文档的行以计划名称、单元名称开头（按名称找）；表格的行（BatchType 为 Select）写入 aGroupUuid 单元。
         /// 计划或单元找不到的行归为 Ignore。
         /// </summary>
@@ -121,6 +131,14 @@ namespace Editor.BLL.ImportExport.Batch
                 {
                     continue;
                 }
+                if (addType == EBatchDataType.PlanAdd)
+                {
+                    // 计划：行的第一列是新计划的名称
+                    long planUuid = GuidFactory.GetGuid(aKey);
+                    result.DicPlanName[planUuid] = helper.GetBatchLine(aSelectInfo.Document[line])[0];
+                    AddItem(result, addType, new BatchEditCheckItem { Line = line, ItemIndex = planUuid, PlanUuid = planUuid });
+                    continue;
+                }
                 MGroup group;
                 if (aSelectInfo.BatchType == EBatchEditSelectType.Select)
                 {
@@ -133,12 +151,6 @@ namespace Editor.BLL.ImportExport.Batch
                     group = plan == null ? null : groups.FirstOrDefault(g => g.PlanUUID == plan.UUID && g.Name == cells[1]);
                 }
                 EBatchDataType type = group == null ? EBatchDataType.Ignore : addType;
-                List<BatchEditCheckItem> items;
-                if (!result.DicCheckItem.TryGetValue(type, out items))
-                {
-                    items = new List<BatchEditCheckItem>();
-                    result.DicCheckItem[type] = items;
-                }
                 BatchEditCheckItem item = new BatchEditCheckItem { Line = line };
                 if (group != null)
                 {
@@ -150,9 +162,20 @@ namespace Editor.BLL.ImportExport.Batch
                     MPlan plan = plans.FirstOrDefault(p => p.UUID == group.PlanUUID);
                     result.DicPlanName[group.PlanUUID] = plan == null ? string.Empty : plan.Name;
                 }
-                items.Add(item);
+                AddItem(result, type, item);
             }
             return result;
+        }
+
+        private static void AddItem(BatchEditCheckResult aResult, EBatchDataType aType, BatchEditCheckItem aItem)
+        {
+            List<BatchEditCheckItem> items;
+            if (!aResult.DicCheckItem.TryGetValue(aType, out items))
+            {
+                items = new List<BatchEditCheckItem>();
+                aResult.DicCheckItem[aType] = items;
+            }
+            items.Add(aItem);
         }
 
         /// <summary>
@@ -175,6 +198,8 @@ namespace Editor.BLL.ImportExport.Batch
                 case EDataType.ShortGuides: return EBatchDataType.ShortGuidesAdd;
                 case EDataType.MobileShortSublinks: return EBatchDataType.MobileShortSublinksAdd;
                 case EDataType.PCShortSublinks: return EBatchDataType.PCShortSublinksAdd;
+                case EDataType.Windows: return EBatchDataType.WindowsAdd;
+                case EDataType.Plan: return EBatchDataType.PlanAdd;
                 default: return EBatchDataType.Ignore;
             }
         }
