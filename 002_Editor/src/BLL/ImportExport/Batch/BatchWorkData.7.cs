@@ -22,12 +22,12 @@ namespace Editor.BLL.ImportExport.Batch
         {
             try
             {
-                EBatchDataType dt = EBatchDataType.Links;
-                foreach (var item in g8iLnBYTOY.DicCheckItem[dt])
+                EBatchDataType dt = EBatchDataType.LinksUpdate;
+                foreach (var item in checkResult.DicCheckItem[dt])
                 {
                     // Cancellation is checked once per item. Items saved before it stay saved, and
                     // the method returns false.
-                    if (BufLAo7eQa.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -42,7 +42,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // In upload mode for link data, each item's group is processed first. If that
                     // fails, the whole batch stops with false, and items already saved are not
                     // undone.
-                    if (g8iLnBYTOY.SelectInfo.DataType == EDataType.Links && g8iLnBYTOY.SelectInfo.TypeOfAdd == AddType.Upload && !ProcessDataType(EDataType.Links, item.GroupUuid))
+                    if (checkResult.SelectInfo.DataType == EDataType.Links && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd && !ProcessDataType(EDataType.Links, item.GroupUuid))
                     {
                         return false;
                     }
@@ -51,18 +51,18 @@ namespace Editor.BLL.ImportExport.Batch
                     // linkModel hold only what this line assigns, and only columns named in
                     // _UpdateColumns are written back.
                     MLinks linkModel = BLinks.GetByIndex(dbHelper.Conn, item.ItemIndex, columns);
-                    UpdateColumnFilterSixth baseInfo = new UpdateColumnFilterSixth();
+                    BatchUpdateColumns baseInfo = new BatchUpdateColumns();
                     baseInfo._UpdateColumns = new List<string>();
                     // item.Line indexes the imported document. The cells are split by
                     // GetBatchLine.
-                    string lineStr = g8iLnBYTOY.SelectInfo.Document[item.Line];
+                    string lineStr = checkResult.SelectInfo.Document[item.Line];
                     string[] lineArr = batchWorkHelper.GetBatchLine(lineStr);
                     int tempIndex = 0;
                     // The line's link fields start after the leading key cells: at index 3 for
                     // SameLink lines and at index 5 otherwise. The layout from there is Text1,
                     // Url1, then Dece, Text and Url for groups 2 to 10, then Pause. That makes 30
                     // cells, so Pause sits at index 32 for SameLink lines and 34 otherwise.
-                    if (g8iLnBYTOY.SelectInfo.BatchType == EBatchEditSelectType.SameLink)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         tempIndex = 3;
                     }
@@ -92,7 +92,7 @@ namespace Editor.BLL.ImportExport.Batch
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url1));
                             // URLs pass through Pro_UrlFormat before they are stored. Plain text
                             // cells are stored as they are.
-                            linkModel.Url1 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url1 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -122,7 +122,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址2
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url2));
-                            linkModel.Url2 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url2 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -152,7 +152,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址3
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url3));
-                            linkModel.Url3 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url3 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -182,7 +182,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址4
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url4));
-                            linkModel.Url4 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url4 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -212,7 +212,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址5
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url5));
-                            linkModel.Url5 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url5 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -242,7 +242,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址6
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url6));
-                            linkModel.Url6 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url6 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -272,7 +272,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址7
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url7));
-                            linkModel.Url7 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url7 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -302,7 +302,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址8
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url8));
-                            linkModel.Url8 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url8 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -332,7 +332,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址9
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url9));
-                            linkModel.Url9 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url9 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -362,7 +362,7 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             //网址10
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Url10));
-                            linkModel.Url10 = batchWorkHelper.Pro_UrlFormat(lineArr[tempIndex]);
+                            linkModel.Url10 = batchWorkHelper.GetUrl(lineArr[tempIndex]);
                         }
                     }
                     tempIndex++;
@@ -373,7 +373,7 @@ namespace Editor.BLL.ImportExport.Batch
                             //暂停
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Pause));
                             // The pause cell is converted by Pro_IsInt rather than stored as text.
-                            linkModel.Pause = batchWorkHelper.Pro_IsInt(lineArr[tempIndex]);
+                            linkModel.Pause = batchWorkHelper.GetPause(lineArr[tempIndex]);
                         }
                     }
 
@@ -387,7 +387,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         // Validation runs on the model after all of this line's assignments.
-                        List<Editor.Domain.Error.ValidResult> vResult = BLinks.ToValid(BufLAo7eQa.Key, linkModel);
+                        List<Editor.Domain.Error.ValidResult> vResult = BLinks.ToValid(taskCommand.Key, linkModel);
                         List<LocalStatusModel> vModelResult = null;
                         if (vResult != null && vResult.Count > 0)
                         {
@@ -418,13 +418,13 @@ namespace Editor.BLL.ImportExport.Batch
                                 // Existing entries are filtered in place before the new results
                                 // are appended, so an edited column never keeps a stale error next
                                 // to a fresh one.
-                                lsResult.RemoveAll(baseInfo.MatchesEleventhUpdateColumn);
+                                lsResult.RemoveAll(x => baseInfo._UpdateColumns.Contains(x.ColumnName));
                             }
                             lsResult.AddRange(vModelResult);
                         }
                         else if (lsResult != null)
                         {
-                            lsResult.RemoveAll(baseInfo.MatchesTwelfthUpdateColumn);
+                            lsResult.RemoveAll(x => baseInfo._UpdateColumns.Contains(x.ColumnName));
 
                         }
 
@@ -444,9 +444,9 @@ namespace Editor.BLL.ImportExport.Batch
 
                         // Only a record in Show state moves to Edit. Records already in any other
                         // tag keep their tag, and the Tag column is then left out of the update.
-                        if (linkModel.Tag == ETagType.Show)
+                        if (linkModel.Tag == ETagType.Default)
                         {
-                            linkModel.Tag = ETagType.Edit;
+                            linkModel.Tag = ETagType.Update;
                             baseInfo._UpdateColumns.Add(nameof(linkModel.Tag));
                         }
 
@@ -458,12 +458,12 @@ namespace Editor.BLL.ImportExport.Batch
                         List<SqlWhere> linkWheres = new List<SqlWhere>();
                         // The record is matched on UUID using item.ItemIndex, the same key it was
                         // read with.
-                        SqlWhere linkWhere = DalFactory.EditorDB.Links.GetWhereEqual(ESqlConnectionSign.And, JW_Links.Columns.UUID, item.ItemIndex);
+                        SqlWhere linkWhere = DalFactory.EditorDB.Links.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Links.UUID), item.ItemIndex);
                         linkWheres.Add(linkWhere);
                         DbCommand linkCommand = DalFactory.EditorDB.Links.GetUpdateCommand(dbHelper.Conn, linkWheres, baseInfo._UpdateColumns.ToArray());
                         // The UUID parameter is set separately from the value parameters, because
                         // UUID is the filter and not one of the updated columns.
-                        DalFactory.EditorDB.Links.SetParameter(linkCommand, JW_Links.Columns.UUID, item.ItemIndex);
+                        DalFactory.EditorDB.Links.SetParameter(linkCommand, nameof(JW_Links.UUID), item.ItemIndex);
                         //赋值部分
                         DalFactory.EditorDB.Links.SetParameter(linkCommand, linkModel, baseInfo._UpdateColumns.ToArray());
                         //执行
@@ -475,13 +475,13 @@ namespace Editor.BLL.ImportExport.Batch
                         {
                             // This command is keyed by linkModel.UUID, not by item.ItemIndex.
                             DbCommand tagCommand = DalFactory.EditorDB.Links.GetDefaultTagCommand(dbHelper.Conn, 0);
-                            DalFactory.EditorDB.Links.SetParameter(tagCommand, JW_Links.Columns.UUID, linkModel.UUID);
+                            DalFactory.EditorDB.Links.SetParameter(tagCommand, nameof(JW_Links.UUID), linkModel.UUID);
                             //执行
                             DalFactory.EditorDB.Links.ExecuteNonQuery(tagCommand);
                         }
                         // Upload mode skips the tree edit mark. In that mode ProcessDataType has
                         // already been called for the group.
-                        if (g8iLnBYTOY.SelectInfo.TypeOfAdd != AddType.Upload)
+                        if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                         {
                             treeEditStatusFactory.Add(EDataType.Links, item.GroupUuid);
                         }

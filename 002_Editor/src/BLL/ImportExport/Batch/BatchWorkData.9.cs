@@ -31,12 +31,12 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // If the check result has no List entry, the indexer throws. The catch below then
                 // ends the batch with false.
-                var checkList = CheckResult.DicCheckItem[EBatchDataType.List];
+                var checkList = checkResult.DicCheckItem[EBatchDataType.ListsUpdate];
                 foreach (var itemUpdate in checkList)
                 {
                     // Cancelling returns false at once. Rows handled earlier in this loop have
                     // already been written, and nothing here undoes them.
-                    if (Command.IsCancel)
+                    if (taskCommand.IsCancel)
                     {
                         return false;
                     }
@@ -47,10 +47,10 @@ namespace Editor.BLL.ImportExport.Batch
                     };
                     // For a copy, ProcessDataType must succeed for the item's group before the row
                     // is touched. A failure stops the whole batch, not just this item.
-                    if (CheckResult.SelectInfo.DataType == EDataType.List && CheckResult.SelectInfo.TypeOfAdd == AddType.Copy)
+                    if (checkResult.SelectInfo.DataType == EDataType.Lists && checkResult.SelectInfo.TypeOfAdd == AddType.NewAdd)
                     {
                         //复制之类不更新，一定要获取到group的uuid才能
-                        if (!ProcessDataType(EDataType.List, itemUpdate.GroupUuid))
+                        if (!ProcessDataType(EDataType.Lists, itemUpdate.GroupUuid))
                         {
                             return false;
                         }
@@ -59,10 +59,10 @@ namespace Editor.BLL.ImportExport.Batch
                     // and rewritten below.
                     var MList = BLists.GetByIndex(dbHelper.Conn, itemUpdate.ItemIndex, getColumn);
                     var updateColumns = new List<string>();
-                    var addLine = CheckResult.SelectInfo.Document[itemUpdate.Line];
+                    var addLine = checkResult.SelectInfo.Document[itemUpdate.Line];
                     var getLine = batchWorkHelper.GetBatchLine(addLine);
                     var index = 0;
-                    if (CheckResult.SelectInfo.BatchType == EBatchEditSelectType.SelectDocument)
+                    if (checkResult.SelectInfo.BatchType == EBatchEditSelectType.Select)
                     {
                         // Lines from a selected document carry their field cells from position 3;
                         // other batch sources have two more leading cells, so those cells start at
@@ -100,7 +100,7 @@ namespace Editor.BLL.ImportExport.Batch
                         updateColumns.Add(nameof(JW_Lists.Url1));
                         // Link cells are passed through GetResourceID rather than stored as typed.
                         // The same applies to every Url column.
-                        MList.Url1 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url1 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本二题名
                     index++;
@@ -135,7 +135,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url2));
-                        MList.Url2 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url2 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本三题名
                     index++;
@@ -170,7 +170,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url3));
-                        MList.Url3 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url3 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本四题名
                     index++;
@@ -205,7 +205,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url4));
-                        MList.Url4 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url4 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本五题名
                     index++;
@@ -240,7 +240,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url5));
-                        MList.Url5 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url5 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //主标题文本六题名
                     index++;
@@ -275,7 +275,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (getLine.Length > index && !string.IsNullOrEmpty(getLine[index]))
                     {
                         updateColumns.Add(nameof(JW_Lists.Url6));
-                        MList.Url6 = batchWorkHelper.GetResourceID(getLine[index]);
+                        MList.Url6 = batchWorkHelper.GetUrl(getLine[index]);
                     }
                     //有主标题提醒停顿标记
                     index++;
@@ -284,7 +284,7 @@ namespace Editor.BLL.ImportExport.Batch
                         updateColumns.Add(nameof(JW_Lists.Pause));
                         // The pause cell is turned into a flag by GetBool; any non-empty cell
                         // counts as an edit of Pause.
-                        MList.Pause = batchWorkHelper.GetBool(getLine[index]);
+                        MList.Pause = batchWorkHelper.GetPause(getLine[index]);
                     }
 
                     // A line with no usable cells writes nothing, so status, tag and change time
@@ -293,13 +293,13 @@ namespace Editor.BLL.ImportExport.Batch
                     if (updateColumns.Count == 0)
                     {
                         //没有修改
-                        ReportProgress(EBatchDataType.List);
+                        ReportProgress(EBatchDataType.ListsUpdate);
                         continue;
                     }
 
 
                     //update验重
-                    var valid = BLists.ToValid(Command.Key, MList);
+                    var valid = BLists.ToValid(taskCommand.Key, MList);
                     List<LocalStatusModel> status = null;
                     if (valid != null && valid.Count > 0)
                     {
@@ -349,22 +349,22 @@ namespace Editor.BLL.ImportExport.Batch
                     // unchanged.
                     updateColumns.Add(nameof(JW_Lists.LocalStatus));
                     //结构标记为无
-                    if (MList.Tag == ETagType.None)
+                    if (MList.Tag == ETagType.Default)
                     {
-                        MList.Tag = ETagType.NoUpload;
+                        MList.Tag = ETagType.Update;
                         updateColumns.Add(nameof(JW_Lists.Tag));
                     }
                     //修改时间
                     MList.LastUpdateTime = DateTime.Now;
                     updateColumns.Add(nameof(JW_Lists.LastUpdateTime));
                     var whereList = new List<SqlWhere>();
-                    var where = DalFactory.EditorDB.Lists.GetWhereEqual(ESqlConnectionSign.None, nameof(Domain.EditorDB.JW_Lists.ItemIndex), itemUpdate.ItemIndex);
+                    var where = DalFactory.EditorDB.Lists.GetWhereEqual(ESqlConnectionSign.None, nameof(Domain.EditorDB.JW_Lists.UUID), itemUpdate.ItemIndex);
                     whereList.Add(where);
                     // The UPDATE is limited to the columns gathered above and matches on
                     // ItemIndex. Its values are then bound from MList for those same columns, so
                     // the column list and the bound values must stay in step.
                     var command = DalFactory.EditorDB.Lists.GetUpdateCommand(dbHelper.Conn, whereList, updateColumns.ToArray());
-                    DalFactory.EditorDB.Lists.SetParameter(command, nameof(Domain.EditorDB.JW_Lists.ItemIndex), itemUpdate.ItemIndex);
+                    DalFactory.EditorDB.Lists.SetParameter(command, nameof(Domain.EditorDB.JW_Lists.UUID), itemUpdate.ItemIndex);
                     DalFactory.EditorDB.Lists.SetParameter(command, MList, updateColumns.ToArray());
                     DalFactory.EditorDB.Lists.ExecuteNonQuery(command);
 
@@ -374,20 +374,20 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         //update tag
                         var tagCommand = DalFactory.EditorDB.Lists.GetDefaultTagCommand(dbHelper.Conn, 0L);
-                        DalFactory.EditorDB.Lists.SetParameter(tagCommand, nameof(Domain.EditorDB.JW_Lists.ItemIndex), MList.UUID);
+                        DalFactory.EditorDB.Lists.SetParameter(tagCommand, nameof(Domain.EditorDB.JW_Lists.UUID), MList.UUID);
                         DalFactory.EditorDB.Lists.ExecuteNonQuery(tagCommand);
                     }
 
                     //修改状态
-                    if (CheckResult.SelectInfo.TypeOfAdd != AddType.Copy)
+                    if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)
                     {
                         // Edit status is recorded only for non-copy batches. Copies were handled
                         // through ProcessDataType before the update.
-                        treeEditStatusFactory.Add(EDataType.List, itemUpdate.GroupUuid);
+                        treeEditStatusFactory.Add(EDataType.Lists, itemUpdate.GroupUuid);
                     }
 
                     //修改状态成功
-                    ReportProgress(EBatchDataType.List);
+                    ReportProgress(EBatchDataType.ListsUpdate);
                 }
 
                 // True is returned only after every item has been processed without cancellation,
