@@ -12,6 +12,8 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using CLists = Editor.Domain.EditorDB.TableColumn.CLists;
+using EditorColumnName = Editor.Domain.EditorDB.TableColumn.CLists;
 
 namespace Editor.BLL.EditorDB
 {
@@ -42,7 +44,7 @@ namespace Editor.BLL.EditorDB
                     // The select is limited to the UUIDs of this batch. An empty list gives a
                     // contain clause with no values, which depends on how GetWhereContain builds
                     // it.
-                    SqlWhere uuid = listsDal.GetWhereContain(ESqlConnectionSign.And, MassConstString.UUID, taskUuid);
+                    SqlWhere uuid = listsDal.GetWhereContain(ESqlConnectionSign.And, CLists.UUID, taskUuid);
                     where.Add(uuid);
                     // The select, update and default-tag commands are built once for the batch and
                     // reused for every row. Only their parameters change inside the loop.
@@ -79,16 +81,16 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(rdr, data, _SelectColumns);
                                             // Untouched rows are marked handled. Any other tag
                                             // value is left as it is.
-                                            if (data.Tag == ETagType.未处理)
+                                            if (data.Tag == ETagType.Default)
                                             {
-                                                data.Tag = ETagType.已处理;
+                                                data.Tag = ETagType.Update;
                                             }
                                             data.Pause = aData;
                                             data.LastUpdateTime = _UpdateTime;
                                             // The UUID is bound separately from the column values
                                             // because it is the row key in the update, not one of
                                             // the updated columns.
-                                            listsDal.SetParameter(updateCommand, MassConstString.UUID, data.UUID);
+                                            listsDal.SetParameter(updateCommand, CLists.UUID, data.UUID);
                                             listsDal.SetParameter(updateCommand, data, _UpdateColumns);
                                             listsDal.ExecuteNonQuery(updateCommand);
                                             // The default-tag statement runs after the row update,
@@ -96,12 +98,12 @@ namespace Editor.BLL.EditorDB
                                             // config.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                listsDal.SetParameter(defaultTagCommand, MassConstString.UUID, data.UUID);
+                                                listsDal.SetParameter(defaultTagCommand, CLists.UUID, data.UUID);
                                                 listsDal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // The group of the row is recorded so the tree view
                                             // can show that it changed.
-                                            _TreeStatus.Add(EDataType.任务列表, data.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Lists, data.GroupUUID);
                                             // The counter is incremented by reference through
                                             // MyTools, not with ++, so the increment goes through
                                             // that helper before progress is reported.
@@ -160,7 +162,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> where = new List<SqlWhere>();
-                    SqlWhere uuid = listsDal.GetWhereContain(ESqlConnectionSign.And, MassConstString.UUID, taskUuid);
+                    SqlWhere uuid = listsDal.GetWhereContain(ESqlConnectionSign.And, CLists.UUID, taskUuid);
                     where.Add(uuid);
                     // This command is not in a using block because a click-title edit may replace
                     // it with a new one that covers more columns.
@@ -404,23 +406,23 @@ namespace Editor.BLL.EditorDB
                                         {
                                             data.LocalStatus = JsonHelper.SerializeObject(status);
                                         }
-                                        if (data.Tag == ETagType.未处理)
+                                        if (data.Tag == ETagType.Default)
                                         {
-                                            data.Tag = ETagType.已处理;
+                                            data.Tag = ETagType.Update;
                                         }
                                         data.LastUpdateTime = _UpdateTime;
                                         // This has to bind against the command that may have been
                                         // rebuilt above and against the current column list, or
                                         // the parameters and SQL would not match.
-                                        listsDal.SetParameter(updateCommand, MassConstString.UUID, data.UUID);
+                                        listsDal.SetParameter(updateCommand, CLists.UUID, data.UUID);
                                         listsDal.SetParameter(updateCommand, data, _UpdateColumns.ToArray());
                                         listsDal.ExecuteNonQuery(updateCommand);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            listsDal.SetParameter(defaultTagCommand, MassConstString.UUID, data.UUID);
+                                            listsDal.SetParameter(defaultTagCommand, CLists.UUID, data.UUID);
                                             listsDal.ExecuteNonQuery(defaultTagCommand);
                                         }
-                                        _TreeStatus.Add(EDataType.任务列表, data.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Lists, data.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                     }

@@ -13,6 +13,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
+using CLists = Editor.Domain.EditorDB.TableColumn.CLists;
 
 namespace Editor.BLL.EditorDB
 {
@@ -44,7 +45,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                    SqlWhere aWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, MBase.KEY_UUID, taskUuid);
+                    SqlWhere aWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, CLists.UUID, taskUuid);
                     _SqlWhere.Add(aWhere);
                     // The select, update and default-tag commands are built once per chunk and
                     // reused for each row. Only their parameters change inside the loop.
@@ -145,15 +146,15 @@ namespace Editor.BLL.EditorDB
                                 mKey.LocalStatus = JsonHelper.SerializeObject(nonModels);
                             }
 
-                            // Only an untouched row (Zero) becomes Edit. Any other tag is kept, so
+                            // Only an untouched row (Default) becomes Update. Any other tag is kept, so
                             // an existing mark is never overwritten by Edit.
-                            if (mKey.Tag == ETagType.Zero)
+                            if (mKey.Tag == ETagType.Default)
                             {
                                 mKey.Tag = ETagType.Update;
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)listsDal).SetParameter(aUpdate, MBase.KEY_UUID, mKey.UUID);
+                            ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             // The row's fields are bound in the order of _UpdateColumns, which
                             // must match the column list the update command was built with.
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumns.ToArray());
@@ -163,7 +164,7 @@ namespace Editor.BLL.EditorDB
                             // row after its update has been written.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, MBase.KEY_UUID, mKey.UUID);
+                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
                                 ((IBasic)listsDal).ExecuteNonQuery(aDefaultTagCommand);
                             }
                             // Marks the row's parent group as edited so the group tree shows the
@@ -220,7 +221,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                    SqlWhere aWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, MBase.KEY_UUID, taskUuid);
+                    SqlWhere aWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, CLists.UUID, taskUuid);
                     _SqlWhere.Add(aWhere);
                     DbCommand aId = listsDal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, null);
                     // Built from the same _UpdateColumns as the binding below. The two must list
@@ -303,19 +304,19 @@ namespace Editor.BLL.EditorDB
 
                             // Only a Zero tag is promoted to Edit, and other tags remain as they
                             // are.
-                            if (mKey.Tag == ETagType.Zero)
+                            if (mKey.Tag == ETagType.Default)
                             {
                                 mKey.Tag = ETagType.Update;
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)listsDal).SetParameter(aUpdate, MBase.KEY_UUID, mKey.UUID);
+                            ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumns.ToArray());
 
                             ((IBasic)listsDal).ExecuteNonQuery(aUpdate);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, MBase.KEY_UUID, mKey.UUID);
+                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
                                 ((IBasic)listsDal).ExecuteNonQuery(aDefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Lists, mKey.GroupUUID);
@@ -363,7 +364,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                    SqlWhere aWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, MBase.KEY_UUID, taskUuid);
+                    SqlWhere aWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, CLists.UUID, taskUuid);
                     _SqlWhere.Add(aWhere);
                     DbCommand aId = listsDal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null);
                     DbCommand aUpdate = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn);
@@ -438,19 +439,19 @@ namespace Editor.BLL.EditorDB
                                 mKey.LocalStatus = JsonHelper.SerializeObject(nonModels);
                             }
 
-                            if (mKey.Tag == ETagType.Zero)
+                            if (mKey.Tag == ETagType.Default)
                             {
                                 mKey.Tag = ETagType.Update;
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)listsDal).SetParameter(aUpdate, MBase.KEY_UUID, mKey.UUID);
+                            ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumn.ToArray());
 
                             ((IBasic)listsDal).ExecuteNonQuery(aUpdate);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, MBase.KEY_UUID, mKey.UUID);
+                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
                                 ((IBasic)listsDal).ExecuteNonQuery(aDefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Lists, mKey.GroupUUID);

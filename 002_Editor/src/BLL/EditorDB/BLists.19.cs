@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                     }
                     IBasic basic = listsDal;
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                    SqlWhere taskWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, JW_Lists.P_UUID, taskUuid);
+                    SqlWhere taskWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, taskUuid);
                     sqlWheres.Add(taskWhere);
                     DbCommand saveCommand;
                     // With backup on, each edited record is saved as a new row through an insert
@@ -168,11 +168,11 @@ namespace Editor.BLL.EditorDB
                                             record.LocalStatus = JsonHelper.SerializeObject(localStatus);
                                         }
 
-                                        // A record still at the default tag is moved to Tag_2 so
+                                        // A record still at the default tag is moved to Update so
                                         // edited records are marked.
                                         if (record.Tag == default(ETagType))
                                         {
-                                            record.Tag = ETagType.Tag_2;
+                                            record.Tag = ETagType.Update;
                                         }
                                         // Groups whose children changed in number or duplicate
                                         // state are collected by UUID; keying by the UUID itself
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter picks the row to update; it has
                                             // to be set alongside the column values on each reuse
                                             // of the command.
-                                            basic.SetParameter(saveCommand, JW_Lists.P_UUID, record.UUID);
+                                            basic.SetParameter(saveCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, record.UUID);
                                             listsDal.SetParameter(saveCommand, record, _UpdateColumns.ToArray());
                                             basic.ExecuteNonQuery(saveCommand);
                                             // The default-tag command only runs after an in-place
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                             // off.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                basic.SetParameter(defaultTagCommand, JW_Lists.P_UUID, record.UUID);
+                                                basic.SetParameter(defaultTagCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, record.UUID);
                                                 basic.ExecuteNonQuery(defaultTagCommand);
                                             }
                                         }
@@ -274,7 +274,7 @@ namespace Editor.BLL.EditorDB
                     urlTemplate.Copy(aTemplate);
                     IBasic basic = listsDal;
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                    SqlWhere taskWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, JW_Lists.P_UUID, taskUuid);
+                    SqlWhere taskWhere = listsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, taskUuid);
                     sqlWheres.Add(taskWhere);
                     // The union select also returns the group and plan name columns read below,
                     // which plain list rows do not hold.
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = newData.GName,
                                                 PName = newData.PName,
-                                                AID = aKey.Key
+                                                AID = MyConvert.ToLong(aKey.Key)
                                             };
                                             UrlParameterEditor.ApplyConditionEdit(urlTemplate, parameter, urlBuilder);
                                             urlTemplate.URLModel.URLString = urlBuilder.ToString();
@@ -386,17 +386,17 @@ namespace Editor.BLL.EditorDB
 
                                             if (record.Tag == default(ETagType))
                                             {
-                                                record.Tag = ETagType.Tag_2;
+                                                record.Tag = ETagType.Update;
                                             }
                                             // Template edits always update rows in place, so every
                                             // saved record gets the shared batch timestamp.
                                             record.LastUpdateTime = _UpdateTime;
-                                            basic.SetParameter(updateCommand, JW_Lists.P_UUID, record.UUID);
+                                            basic.SetParameter(updateCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, record.UUID);
                                             listsDal.SetParameter(updateCommand, record, _UpdateColumns.ToArray());
                                             basic.ExecuteNonQuery(updateCommand);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                basic.SetParameter(defaultTagCommand, JW_Lists.P_UUID, record.UUID);
+                                                basic.SetParameter(defaultTagCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, record.UUID);
                                                 basic.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.Lists, record.GroupUUID);

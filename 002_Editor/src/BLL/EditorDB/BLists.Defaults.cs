@@ -4,6 +4,9 @@ using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.EditorDB.TableColumn;
 using UrlParameterEditing;
+using Editor.BLL.Factory;
+using Editor.Domain.CommEnum;
+using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.EditorDB
 {
@@ -66,6 +69,34 @@ namespace Editor.BLL.EditorDB
 
             private static readonly string[] UrlColumns = { CLists.Url1, CLists.Url2, CLists.Url3, CLists.Url4, CLists.Url5, CLists.Url6 };
 
+            // BLists.14's column update (01 with new errors, 02 without): an entry of an editable text column;
+            // BLists.15's slot clears: 03/04 the fifth and sixth slots (EditDeleteFullState), 05/06 the sixth
+            // (EditDeletePartialState). VALUE CHOSEN: the columns each pass writes.
+            private static readonly string[] Slot56Columns =
+            {
+                CLists.Title5, CLists.Description5, CLists.Text5, CLists.ClickTitle5, CLists.Url5,
+                CLists.Title6, CLists.Description6, CLists.Text6, CLists.ClickTitle6, CLists.Url6,
+            };
+
+            private static readonly string[] Slot6Columns = { CLists.Title6, CLists.Description6, CLists.Text6, CLists.ClickTitle6, CLists.Url6 };
+
+            private static readonly string[] ClickTitleColumns =
+            {
+                CLists.ClickTitle1, CLists.ClickTitle2, CLists.ClickTitle3, CLists.ClickTitle4, CLists.ClickTitle5, CLists.ClickTitle6,
+            };
+
+            internal bool IsLocalColumn01(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0 || Array.IndexOf(ClickTitleColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn02(LocalStatusModel e) { return IsLocalColumn01(e); }
+
+            internal bool IsLocalColumn03(LocalStatusModel e) { return Array.IndexOf(Slot56Columns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn04(LocalStatusModel e) { return Array.IndexOf(Slot56Columns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn05(LocalStatusModel e) { return Array.IndexOf(Slot6Columns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn06(LocalStatusModel e) { return Array.IndexOf(Slot6Columns, e.ColumnName) >= 0; }
+
             internal bool IsLocalColumn07(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
 
             internal bool IsLocalColumn08(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
@@ -92,6 +123,37 @@ namespace Editor.BLL.EditorDB
             internal bool IsLocalColumn13(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
 
             internal bool IsLocalColumn14(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            // BLists.19's common edit (15 with new errors, 16 without: the text columns, as 09-14) and template URL
+            // edit (17, 18: the URL columns URLTrackFun rewrites). VALUE CHOSEN.
+            internal bool IsLocalColumn15(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn16(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn17(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn18(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+        }
+    }
+
+    public partial class BLists
+    {
+        /// <summary>
+        /// BLists.14's pause job state (RunPause reads these), which no piece declares: as its sibling
+        /// ColumnUpdateTask's, with the pause value and the columns read.
+        /// </summary>
+        private sealed partial class CheckParaState
+        {
+            public TaskCommand aComm;
+            public DBHelper _DBHelper;
+            public EPause aData;
+            public TreeEditStatusFactory _TreeStatus;
+            public bool _TaskResult;
+            public SqlColumn[] _SelectColumns;
+            public string[] _UpdateColumns;
+            public DateTime _UpdateTime;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
         }
     }
 
