@@ -76,5 +76,27 @@ namespace Editor.DalSQLite.EditorDB
             oRst.CommandText = oRst.CommandText.Replace("UUID=@UUID", "UUID IN (" + (lNames.Count == 0 ? "NULL" : string.Join(",", lNames)) + ")");
             return oRst;
         }
+
+        /// <summary>
+        /// 获取还原命令: the link's values go back to their downloaded (Bak) values, its local status is
+        /// emptied and its tag is Default (as DWindows' and DMobileShortSublinks'; DLinks.4's names another
+        /// product's columns). The UUID can be rebound with SetParameter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            var sbCmd = new StringBuilder("UPDATE " + JW_Links.TableName + " SET Tag=@DefaultTag, LocalStatus='', Pause=PauseBak, Repeat=RepeatBak");
+            for (int i = 1; i <= 10; i++)
+            {
+                sbCmd.Append(", Dece" + i + "=Dece" + i + "Bak, Text" + i + "=Text" + i + "Bak, Url" + i + "=Url" + i + "Bak");
+            }
+            sbCmd.Append(" WHERE UUID=@UUID;");
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            return oRst;
+        }
     }
 }

@@ -51,5 +51,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
     }
 }

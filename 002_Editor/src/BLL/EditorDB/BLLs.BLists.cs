@@ -20,6 +20,10 @@ namespace Editor.BLL.EditorDB
     {
      #region test
 
+        // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
+        // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
+        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+#if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Sets one user-chosen column on every selected row and stamps the shared update time.
         /// Returns true only when the transaction commits; returns false on cancellation or on any
@@ -123,11 +127,16 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
 
         #region 删除列表
 
+        // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
+        // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
+        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+#if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Soft-deletes the selected rows. It sets InfoDelete, records the fixed reason text,
         /// resets the type columns to the key's default type, zeroes PageType, marks the row edited
@@ -358,6 +367,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Adds the tracking parameter aNewValue to each Url column named in aColumns. Returns true
@@ -379,7 +389,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (c)
                     {
-                        case Editor.Domain.EditorDB.MLists.FieldUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url1:
 
                             URLEditResult _ReplaceResult1 = UrlParameterEditor.AddUrlParameter(aData.Url1, aNewValue);
 
@@ -396,7 +406,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url2:
 
                             URLEditResult _ReplaceResult2 = UrlParameterEditor.AddUrlParameter(aData.Url2, aNewValue);
 
@@ -411,7 +421,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl3:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url3:
 
                             URLEditResult _ReplaceResult3 = UrlParameterEditor.AddUrlParameter(aData.Url3, aNewValue);
 
@@ -426,7 +436,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl4:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url4:
 
                             URLEditResult _ReplaceResult4 = UrlParameterEditor.AddUrlParameter(aData.Url4, aNewValue);
 
@@ -441,7 +451,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl5:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url5:
 
                             URLEditResult _ReplaceResult5 = UrlParameterEditor.AddUrlParameter(aData.Url5, aNewValue);
 
@@ -456,7 +466,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl6:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url6:
 
                             URLEditResult _ReplaceResult6 = UrlParameterEditor.AddUrlParameter(aData.Url6, aNewValue);
 
@@ -485,6 +495,10 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+        // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
+        // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
+        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+#if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Appends the device-specific tracking parameter to all six Url columns of each selected
         /// row, marks the row edited and adds the IsAppURLChanged state bit.
@@ -538,12 +552,12 @@ namespace Editor.BLL.EditorDB
                             {
                                 switch (c)
                                 {
-                                    case Editor.Domain.EditorDB.MLists.FieldUrl1:
-                                    case Editor.Domain.EditorDB.MLists.FieldUrl2:
-                                    case Editor.Domain.EditorDB.MLists.FieldUrl3:
-                                    case Editor.Domain.EditorDB.MLists.FieldUrl4:
-                                    case Editor.Domain.EditorDB.MLists.FieldUrl5:
-                                    case Editor.Domain.EditorDB.MLists.FieldUrl6:
+                                    case Editor.Domain.EditorDB.TableColumn.CLists.Url1:
+                                    case Editor.Domain.EditorDB.TableColumn.CLists.Url2:
+                                    case Editor.Domain.EditorDB.TableColumn.CLists.Url3:
+                                    case Editor.Domain.EditorDB.TableColumn.CLists.Url4:
+                                    case Editor.Domain.EditorDB.TableColumn.CLists.Url5:
+                                    case Editor.Domain.EditorDB.TableColumn.CLists.Url6:
                                         // Every Url entry in _UpdateColumn reaches this call, and
                                         // each call edits all six columns. So ReplaceUrlsInColumns
                                         // runs six times per row over the full column set.
@@ -594,6 +608,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Removes the tracking parameter from each Url column named in aColumns. It follows the
@@ -615,7 +630,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (c)
                     {
-                        case Editor.Domain.EditorDB.MLists.FieldUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url1:
 
                             URLEditResult _ReplaceResult1 = UrlParameterEditor.RemoveUrlParameter(aData.Url1);
 
@@ -630,7 +645,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url2:
 
                             URLEditResult _ReplaceResult2 = UrlParameterEditor.RemoveUrlParameter(aData.Url2);
 
@@ -645,7 +660,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl3:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url3:
 
                             URLEditResult _ReplaceResult3 = UrlParameterEditor.RemoveUrlParameter(aData.Url3);
 
@@ -660,7 +675,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl4:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url4:
 
                             URLEditResult _ReplaceResult4 = UrlParameterEditor.RemoveUrlParameter(aData.Url4);
 
@@ -675,7 +690,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl5:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url5:
 
                             URLEditResult _ReplaceResult5 = UrlParameterEditor.RemoveUrlParameter(aData.Url5);
 
@@ -690,7 +705,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
 
-                        case Editor.Domain.EditorDB.MLists.FieldUrl6:
+                        case Editor.Domain.EditorDB.TableColumn.CLists.Url6:
 
                             URLEditResult _ReplaceResult6 = UrlParameterEditor.RemoveUrlParameter(aData.Url6);
 
@@ -720,6 +735,10 @@ namespace Editor.BLL.EditorDB
 
         }
 
+        // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
+        // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
+        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+#if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Strips the tracking parameter from all six Url columns of each selected row, marks the
         /// row edited and adds the IsAppURLChanged bit.
@@ -766,12 +785,12 @@ namespace Editor.BLL.EditorDB
                         {
                             switch (c)
                             {
-                                case Editor.Domain.EditorDB.MLists.FieldUrl1:
-                                case Editor.Domain.EditorDB.MLists.FieldUrl2:
-                                case Editor.Domain.EditorDB.MLists.FieldUrl3:
-                                case Editor.Domain.EditorDB.MLists.FieldUrl4:
-                                case Editor.Domain.EditorDB.MLists.FieldUrl5:
-                                case Editor.Domain.EditorDB.MLists.FieldUrl6:
+                                case Editor.Domain.EditorDB.TableColumn.CLists.Url1:
+                                case Editor.Domain.EditorDB.TableColumn.CLists.Url2:
+                                case Editor.Domain.EditorDB.TableColumn.CLists.Url3:
+                                case Editor.Domain.EditorDB.TableColumn.CLists.Url4:
+                                case Editor.Domain.EditorDB.TableColumn.CLists.Url5:
+                                case Editor.Domain.EditorDB.TableColumn.CLists.Url6:
                                     // As with adding, each of the six Url entries triggers a pass
                                     // over all six columns.
                                     CleanUrlsInColumns(model, _ValidColumns);
@@ -818,12 +837,17 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         #endregion
 
         #region 新增 列表
 
+        // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
+        // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
+        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+#if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Inserts one copy of aData under each parent in aParents. Each copy gets a fresh UUID,
         /// the parent's path, area and reference, and grid and click positions taken from the
@@ -944,6 +968,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }

@@ -21,7 +21,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
-#if LINKS_BATCH_TASK // runs on LinkBatchTask and LinkGroupItemContext of BLinks.16 (out) and .17 (guarded): goes in with .16; lines kept
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool PasteGroupsWithLinks(TaskCommand aComm, DBKey aKey, List<long> aParentIndexs, CopyCutPasteModel aModel)
         {
@@ -109,7 +108,6 @@ namespace Editor.BLL.EditorDB
                 _Context._DBHelper.ReleaseWriter();
             }
         }
-#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool PasteGroupsWithLinksSimple(TaskCommand aComm, DBKey aKey, List<long> aParentIndexs, CopyCutPasteModel aModel)

@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     var tSqlWhere = new List<SqlWhere>();
-                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.AndHaving, MLinks.ColumnName.UUID, taskUuid));
+                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, taskUuid));
                     var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null);
                     // The update and default-tag commands are prepared once with UUID 0 as a
                     // placeholder. The real UUID is set as a parameter for each row before it
@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
 
                                 tData.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, MLinks.ColumnName.UUID, tData.UUID);
+                                ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                 // The UUID and the _UpdateColumn values are set on the same reused
                                 // command, so they have to be reset on every row before it
                                 // executes.
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
                                 // when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDefaultTagComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tDefaultTagComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDefaultTagComm);
                                 }
 
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     var tSqlWhere = new List<SqlWhere>();
-                    tSqlWhere.Add(DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AndHaving, MLinks.ColumnName.UUID, taskUuid));
+                    tSqlWhere.Add(DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, taskUuid));
                     var tHandler = new LinkCopyRowHandler();
                     tHandler.Parent = this;
                     // The insert command is built once per batch, reused for every group row, and
@@ -267,11 +267,11 @@ namespace Editor.BLL.EditorDB
                         // from the group row.
                         tData.BaseCopy(Parent.aData);
 
-                        tData.GroupID = MyConvert.ToLong(_Reader[MLinks.ColumnName.GroupID]);//父对象ID
+                        tData.GroupID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CLinks.GroupID]);//父对象ID
                         // The group's own UUID column becomes the link's GroupUUID.
-                        tData.GroupUUID = MyConvert.ToLong(_Reader[MLinks.ColumnName.UUID]);//父对象UUID
-                        tData.PlanID = MyConvert.ToLong(_Reader[MLinks.ColumnName.PlanID]);
-                        tData.PlanUUID = MyConvert.ToLong(_Reader[MLinks.ColumnName.PlanUUID]);
+                        tData.GroupUUID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CLinks.UUID]);//父对象UUID
+                        tData.PlanID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CLinks.PlanID]);
+                        tData.PlanUUID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CLinks.PlanUUID]);
 
                         // ID 0 marks a row that has no server ID yet. A fresh UUID from aKey keeps
                         // each copy distinct.
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     var tSqlWhere = new List<SqlWhere>();
-                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.AndHaving, MLinks.ColumnName.UUID, taskUuid));
+                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, taskUuid));
 
                     using (var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null, _SelectColumns))
                     using (var tRestoreComm = BLinks.linkDal.GetRestoreCommand(_DBHelper.Conn, 0L))
@@ -350,12 +350,12 @@ namespace Editor.BLL.EditorDB
                                     // The grid entry is removed before the row is deleted, so the
                                     // grid never points at a missing row through this path.
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
-                                    ((IBasic)BLinks.linkDal).SetParameter(tRestoreComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tRestoreComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tRestoreComm);
                                 }
                                 // The dictionary is used as a set of the affected group UUIDs.
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var tSqlWhere = new List<SqlWhere>();
-                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.AndHaving, MLinks.ColumnName.UUID, taskUuid));
+                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, taskUuid));
 
                     using (var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null, _SelectColumns))
                     using (var tUpdateComm = BLinks.linkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
@@ -435,7 +435,7 @@ namespace Editor.BLL.EditorDB
                                 if (tData.Tag == ETagType.Delete)
                                 {
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                     // Local time is used here, unlike the shared _UpdateTime in
                                     // SyncLocalStatus.
                                     tData.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
                                 }
@@ -497,7 +497,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     var tSqlWhere = new List<SqlWhere>();
-                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.AndHaving, MLinks.ColumnName.UUID, taskUuid));
+                    tSqlWhere.Add(BLinks.linkDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, taskUuid));
 
                     using (var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null, _SelectColumns))
                     using (var tUpdateComm = BLinks.linkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
@@ -534,14 +534,14 @@ namespace Editor.BLL.EditorDB
                                 if (tData.Tag == ETagType.Delete)
                                 {
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
                                     tData.Tag = ETagType.Add;
                                     tData.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, MLinks.ColumnName.UUID, tData.UUID);
+                                    ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
                                 }

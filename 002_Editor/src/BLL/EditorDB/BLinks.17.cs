@@ -22,8 +22,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
-#if LINKS_BATCH_TASK
-        // Runs on LinkBatchTask, declared in BLinks.16 (out): goes in with .16 (called by BLinks.10, out).
         /// <summary>
         /// Worker for one page of link UUIDs. It moves links into _ParentGroup: each source row is
         /// copied under the group with a new UUID, then the source row is removed or marked
@@ -142,7 +140,6 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
-#endif
 
         /// <summary>
         /// Shared state for LinkCopyWorker pages. It has no update columns because a plain copy

@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
-#if LINKS_TASK_SCOPES // AddTrackPara/DelTrackPara/Add: their scope classes (AddTrackParaScope, DelTrackParaScope, AddLinkScope) with the batch workers are in no piece; Add reads group columns (TXTContext, SpecialActions, ERecords) no table has
+#if LINKS_TASK_SCOPES // AddTrackPara: its scope class AddTrackParaScope with the batch worker is in no piece
         /// <summary>
         /// Adds tracking parameters to the URL columns of the given links in one transaction.
         /// Returns true only if nothing was cancelled and every batch succeeded. An empty id list
@@ -240,7 +240,6 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
-#if LINKS_TASK_SCOPES // AddTrackPara/DelTrackPara/Add: their scope classes (AddTrackParaScope, DelTrackParaScope, AddLinkScope) with the batch workers are in no piece; Add reads group columns (TXTContext, SpecialActions, ERecords) no table has
 		/// <summary>
 		/// Removes tracking parameters from the given links. It follows the same transaction,
 		/// parallel batching and rollback rules as AddTrackPara, but needs no allow domains or
@@ -273,9 +272,9 @@ namespace Editor.BLL.EditorDB
 					CLinks.Url8,
 					CLinks.Url9,
 					CLinks.Url10,
-					CLinks.SEP,
-					CLinks.STP,
-					CLinks.ResourceUrl
+					CLinks.LastUpdateTime,
+					CLinks.Tag,
+					CLinks.LocalStatus
 				};
 				scope._ValidColumns = new List<string>
 				{
@@ -320,7 +319,6 @@ namespace Editor.BLL.EditorDB
 			}
         }
 
-#endif
 		/// <summary>
 		/// Removes the tracking parameter from each listed URL column of aData, in place. The
 		/// return rules match ReplaceLinkUrls: true only if some column changed, and false for null
@@ -439,7 +437,7 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
-#if LINKS_TASK_SCOPES // AddTrackPara/DelTrackPara/Add: their scope classes (AddTrackParaScope, DelTrackParaScope, AddLinkScope) with the batch workers are in no piece; Add reads group columns (TXTContext, SpecialActions, ERecords) no table has
+#if LINKS_TASK_SCOPES // Add: reads group columns (TXTContext, SpecialActions, ERecords) no table has
 		/// <summary>
 		/// Adds aData as a link under every group in aParents, in one transaction. The grid index
 		/// and the tree status are committed only after the database commit.

@@ -14,5 +14,25 @@ namespace Editor.BLL.EditorDB
             /// <summary>The one instance that BLinks.17's and BLinks.Word's workers filter the stored statuses with.</summary>
             internal static readonly ColumnPredicates Instance = new ColumnPredicates();
         }
+
+        /// <summary>
+        /// BLinks.16's DelTrackParaScope state (SyncLocalStatus reads it, BLinks.8's DelTrackPara sets it), which no
+        /// piece declares: as the other scopes' fields, with the cached status filters it fills on first use.
+        /// </summary>
+        private sealed partial class DelTrackParaScope
+        {
+            public Editor.Domain.Common.TaskCommand aCommand;
+            public Editor.BLL.Factory.DBHelper _DBHelper;
+            public Editor.Domain.Common.DBKey aKey;
+            public Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus;
+            public bool _TaskResult;
+            public string[] _UpdateColumn;
+            public System.Collections.Generic.List<string> _ValidColumns;
+            public System.DateTime _UpdateTime;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+            public System.Predicate<Editor.Domain.Common.LocalStatusModel> CachedValidPredicate;
+            public System.Predicate<Editor.Domain.Common.LocalStatusModel> CachedInvalidPredicate;
+        }
     }
 }

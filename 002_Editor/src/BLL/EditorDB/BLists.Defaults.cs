@@ -26,40 +26,6 @@ namespace Editor.BLL.EditorDB
         private const string MListsRCpcColumn = DReportAlias.RCpc;
         private const string MListsRCostColumn = DReportAlias.RCost;
         /// <summary>
-        /// UpdateTrackPara's two steps (BLists.13, BLists.16 call them), which no piece holds: the tracking
-        /// parameter removed from, then (with conversion on) the PC parameter added to, each named URL column,
-        /// as BLinks.8's ClearLinkUrls / ReplaceLinkUrls; true when some column changed.
-        /// </summary>
-        private static bool CleanUrlsInColumns(MLists aModel, List<string> aColumns)
-        {
-            return EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
-        }
-
-        private static bool ReplaceUrlsInColumns(MLists aModel, List<string> aColumns, string aPCPara, string aMPara)
-        {
-            return EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-        }
-
-        private static bool EditUrls(MLists aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
-        {
-            bool _Changed = false;
-            foreach (string _Column in aColumns)
-            {
-                URLEditResult _Edit;
-                switch (_Column)
-                {
-                    case CLists.Url1: _Edit = aEdit(aModel.Url1); if (_Edit.Result) { aModel.Url1 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url2: _Edit = aEdit(aModel.Url2); if (_Edit.Result) { aModel.Url2 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url3: _Edit = aEdit(aModel.Url3); if (_Edit.Result) { aModel.Url3 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url4: _Edit = aEdit(aModel.Url4); if (_Edit.Result) { aModel.Url4 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url5: _Edit = aEdit(aModel.Url5); if (_Edit.Result) { aModel.Url5 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url6: _Edit = aEdit(aModel.Url6); if (_Edit.Result) { aModel.Url6 = _Edit.NewValue; _Changed = true; } break;
-                }
-            }
-            return _Changed;
-        }
-
-        /// <summary>
         /// The local-status predicates the workers' merges name (BLists.17's URL edit: 07 with new errors,
         /// 08 without), which no piece holds: an entry of one of the URL columns that URLEditFun edits.
         /// </summary>
