@@ -46,17 +46,17 @@ namespace Editor.BLL.EditorDB
                 #region 筛选列
                 tContext._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ ColumnName = JW_Windows.UUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.ID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.Type, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.GroupUUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.Attributes, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.BoundingBox2D, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.PlanUUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.PlanID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.GroupUUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.GroupID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.Tag, TableName = JW_Windows.TableName },
                 };
                 #endregion
 
                 #region 更新列
-                tContext._UpdateColumns = new string[] { JW_Windows.BoundingBox2D, JW_Windows.Tag };
+                tContext._UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CWindows.Tag, Editor.Domain.EditorDB.TableColumn.CWindows.LastUpdateTime };
                 #endregion
 
                 #region 进度条
@@ -121,17 +121,17 @@ namespace Editor.BLL.EditorDB
                 #region 创建关联构件
                 SqlColumn[] tColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ ColumnName = JW_Windows.UUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.GroupUUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.BoundingBox2D, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.GroupUUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.Tag, TableName = JW_Windows.TableName },
                 };
-                string[] tUpdateColumns = new string[] { JW_Windows.BoundingBox2D, JW_Windows.Tag };
+                string[] tUpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CWindows.Tag, Editor.Domain.EditorDB.TableColumn.CWindows.LastUpdateTime };
                 // Collects the distinct old group UUIDs touched, keyed by themselves so duplicates
                 // collapse; it drives the repeat check below.
                 ConcurrentDictionary<long, long> tAllGroup = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> tWheres = new List<SqlWhere>();
-                SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.GroupUUID, aOldGroupUUID);
+                SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.GroupUUID, aOldGroupUUID);
                 tWheres.Add(tWhere);
 
                 // The update and delete commands are built once with a placeholder key and reused
@@ -157,15 +157,15 @@ namespace Editor.BLL.EditorDB
                             // Each old record gets a fresh UUID from the target database before
                             // re-adding; the copy is placed under the new plan and new group while
                             // the old record is handled below.
-                            DbCommand tReAddCmd = windowsDal.GetDeleteReAddCommand(aConn, tReAdd.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, tNewUUID);
+                            DbCommand tReAddCmd = windowsDal.GetCopyCommand(aConn, tReAdd.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, tNewUUID);
                             windowsDal.ExecuteNonQuery(tReAddCmd);
 
                             aGridAgent.Add(EDataType.Windows, aNewGroupUUID, tNewUUID);
-                            if (tReAdd.Tag == ETagType.Temp)
+                            if (tReAdd.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Windows, tReAdd.UUID);
-                                windowsDal.SetParameter(tDeleteCmd, JW_Windows.UUID, tReAdd.UUID);
-                                // A temporary record is removed outright and dropped from the grid
+                                windowsDal.SetParameter(tDeleteCmd, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, tReAdd.UUID);
+                                // An added record is removed outright and dropped from the grid
                                 // index; any other record is kept but tagged Delete so the
                                 // deletion can be tracked. Either way the re-added copy already
                                 // exists under the new group, so the old row is only retired after
@@ -176,7 +176,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 tReAdd.Tag = ETagType.Delete;
                                 tReAdd.LastUpdateTime = DateTime.Now;
-                                windowsDal.SetParameter(tUpdateCmd, JW_Windows.UUID, tReAdd.UUID);
+                                windowsDal.SetParameter(tUpdateCmd, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, tReAdd.UUID);
                                 windowsDal.SetParameter(tUpdateCmd, tReAdd, tUpdateColumns);
                                 windowsDal.ExecuteNonQuery(tUpdateCmd);
                             }
@@ -261,17 +261,17 @@ namespace Editor.BLL.EditorDB
                 #region 筛选列
                 tState._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ ColumnName = JW_Windows.UUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.ID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.Type, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.GroupUUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.Attributes, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.BoundingBox2D, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.PlanUUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.PlanID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.GroupUUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.GroupID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.Tag, TableName = JW_Windows.TableName },
                 };
                 #endregion
 
                 #region 更新列
-                tState._UpdateColumns = new string[] { JW_Windows.BoundingBox2D, JW_Windows.Tag };
+                tState._UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CWindows.Tag, Editor.Domain.EditorDB.TableColumn.CWindows.LastUpdateTime };
                 #endregion
 
                 tState._ParentDic = new ConcurrentDictionary<long, long>();
@@ -350,8 +350,8 @@ namespace Editor.BLL.EditorDB
                 #region 筛选列
                 tState._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ ColumnName = JW_Windows.UUID, TableName = JW_Windows.TableName },
-                    new SqlColumn{ ColumnName = JW_Windows.BoundingBox2D, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID, TableName = JW_Windows.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.Tag, TableName = JW_Windows.TableName },
                 };
                 #endregion
                 // Only UUID and bounding box are read for an in-place cut, fewer columns than the
@@ -427,7 +427,7 @@ namespace Editor.BLL.EditorDB
                 // 2 as the second argument.
                 tState._PCPara = string.Format(DafaultValueConfig.DefaultXLPara, tState.aKey.Key, 1);
                 tState._MPara = string.Format(DafaultValueConfig.DefaultXLPara, tState.aKey.Key, 2);
-                tState._ValidColumns = new List<string> { JW_Windows.GroupUUID2, JW_Windows.ParentType, JW_Windows.ParentType2, JW_Windows.Height };
+                tState._ValidColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CWindows.Url1, Editor.Domain.EditorDB.TableColumn.CWindows.Url2, Editor.Domain.EditorDB.TableColumn.CWindows.Url3, Editor.Domain.EditorDB.TableColumn.CWindows.Url4 };
                 ConcurrentDictionary<long, long> tParentDic = new ConcurrentDictionary<long, long>();
 
                 #region 进度条
