@@ -15,6 +15,7 @@ using Editor.Domain.SQL.Model;
 using System.Runtime.CompilerServices;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
+using CLinks = Editor.Domain.EditorDB.TableColumn.CLinks;
 
 namespace Editor.BLL.EditorDB
 {
@@ -50,9 +51,9 @@ namespace Editor.BLL.EditorDB
 
                 //基本读取字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                                             new SqlColumn { ColumnName = JW_Links.UUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.GroupUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.LastUpdateTime , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.UUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.GroupUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.LastUpdateTime , TableName = JW_Links.TableName},
                                            };
 
                 //父节点信息的同组开始时间集合
@@ -99,7 +100,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The percentage is current / total × 100. For example, 30 of 120
                             // groups gives 25.
-                            TaskHelper.ReportProgress(aComm.ProgresseHandler, _TaskCurrentCount * 1.0 / _TaskTotalCount * 100, string.Format("花移写入处理进度{0}/{1}", _TaskCurrentCount, _TaskTotalCount));
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, string.Format("花移写入处理进度{0}/{1}", _TaskCurrentCount, _TaskTotalCount));
                         });
                     }
                 });
@@ -168,9 +169,9 @@ namespace Editor.BLL.EditorDB
 
                 //基本读取字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                                             new SqlColumn { ColumnName = JW_Links.UUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.GroupUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.LastUpdateTime , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.UUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.GroupUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.LastUpdateTime , TableName = JW_Links.TableName},
                                            };
 
 
@@ -180,7 +181,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 获取对应的集合项数据(数据库表)
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere w = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links.GroupUUID, aUUID);
+                SqlWhere w = linkDal.GetWhereEqual(ESqlConnectionSign.And, CLinks.GroupUUID, aUUID);
                 _Where.Add(w);
                 // The update and delete commands are built once with a placeholder UUID of 0. Each
                 // row then sets its own UUID, so the prepared commands are reused for the whole
@@ -213,12 +214,12 @@ namespace Editor.BLL.EditorDB
                                     {
                                         aGridAgent.Delete(EDataType.Links, _Model.UUID);
 
-                                        linkDal.SetParameter(_DeleteComm, JW_Links.UUID, _Model.UUID);
+                                        linkDal.SetParameter(_DeleteComm, CLinks.UUID, _Model.UUID);
                                         linkDal.ExecuteNonQuery(_DeleteComm);
                                     }
                                     else
                                     {
-                                        linkDal.SetParameter(_UpdateComm, JW_Links.UUID, _Model.UUID);
+                                        linkDal.SetParameter(_UpdateComm, CLinks.UUID, _Model.UUID);
                                         linkDal.ExecuteNonQuery(_UpdateComm);
                                     }
                                     // Each group is recorded only once, even when it has many
@@ -282,15 +283,15 @@ namespace Editor.BLL.EditorDB
 
                 //基本读取字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                                             new SqlColumn { ColumnName = JW_Links.UUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.GroupUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.LastUpdateTime , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.UUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.GroupUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.LastUpdateTime , TableName = JW_Links.TableName},
                                            };
 
                 //基本写入字段
                 string[] _UpdateColumns = new string[]{
-                                            JW_Links.LastUpdateTime,
-                                            JW_Links.Tag,
+                                            CLinks.LastUpdateTime,
+                                            CLinks.Tag,
                                           };
 
                 //父节点信息的同组开始时间集合
@@ -326,7 +327,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The percentage is current / total × 100. For example, 45 of 90
                             // groups gives 50.
-                            TaskHelper.ReportProgress(aComm.ProgresseHandler, _TaskCurrentCount * 1.0 / _TaskTotalCount * 100, string.Format("遥感链路删除写入处理进度{0}/{1}", _TaskCurrentCount, _TaskTotalCount));
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, string.Format("遥感链路删除写入处理进度{0}/{1}", _TaskCurrentCount, _TaskTotalCount));
                         });
                     }
                 });
@@ -385,15 +386,15 @@ namespace Editor.BLL.EditorDB
 
                 //基本读取字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                                             new SqlColumn { ColumnName = JW_Links.UUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.GroupUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.LastUpdateTime , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.UUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.GroupUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.LastUpdateTime , TableName = JW_Links.TableName},
                                            };
 
                 //基本写入字段
                 string[] _UpdateColumns = new string[]{
-                                            JW_Links.LastUpdateTime,
-                                            JW_Links.Tag,
+                                            CLinks.LastUpdateTime,
+                                            CLinks.Tag,
                                           };
 
 
@@ -403,7 +404,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 获取对应的集合项数据(数据库表)
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere w = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links.GroupUUID, aUUID);
+                SqlWhere w = linkDal.GetWhereEqual(ESqlConnectionSign.And, CLinks.GroupUUID, aUUID);
                 _Where.Add(w);
                 // All rows of the group named by aUUID are read, and each one is either removed or
                 // marked as deleted.
@@ -433,7 +434,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         aGridAgent.Delete(EDataType.Links, _Model.UUID);
 
-                                        linkDal.SetParameter(_DeleteComm, JW_Links.UUID, _Model.UUID);
+                                        linkDal.SetParameter(_DeleteComm, CLinks.UUID, _Model.UUID);
                                         linkDal.ExecuteNonQuery(_DeleteComm);
                                     }
                                     else
@@ -443,7 +444,7 @@ namespace Editor.BLL.EditorDB
                                         // They must match _UpdateColumns, which was used to build
                                         // _UpdateComm.
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        linkDal.SetParameter(_UpdateComm, JW_Links.UUID, _Model.UUID);
+                                        linkDal.SetParameter(_UpdateComm, CLinks.UUID, _Model.UUID);
                                         linkDal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                         linkDal.ExecuteNonQuery(_UpdateComm);
                                     }
@@ -478,6 +479,9 @@ namespace Editor.BLL.EditorDB
         }
 
 
+        // DeleteReAdd is written for another product's remote-sensing links (StartTime, SateName columns) and calls
+        // ParentDeleteReAdd with a link's UUID as its only group argument: nothing in the first commit calls it.
+#if LINKS_SATELLITE_REPLAN
         /// <summary>
         /// 批量删除再添加 遥感链路数据(多线程分批事务处理)
         /// </summary>
@@ -503,18 +507,18 @@ namespace Editor.BLL.EditorDB
 
                 //基本读取字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                                             new SqlColumn { ColumnName =   JW_Links.UUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName =   CLinks.UUID , TableName = JW_Links.TableName},
                                              new SqlColumn { ColumnName =   JW_Links.StartTime , TableName = JW_Links.TableName},
                                              new SqlColumn { ColumnName =   JW_Links.SateName , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName =   JW_Links.GroupUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName =   JW_Links.PlanUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName =   JW_Links.LastUpdateTime , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName =   CLinks.GroupUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName =   CLinks.PlanUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName =   CLinks.LastUpdateTime , TableName = JW_Links.TableName},
                                            };
 
                 //基本写入字段
                 string[] _UpdateColumns = new string[]{
-                                            JW_Links.LastUpdateTime,
-                                            JW_Links.Tag,
+                                            CLinks.LastUpdateTime,
+                                            CLinks.Tag,
                                           };
 
                 //任务工作量
@@ -546,7 +550,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The percentage is current / total × 100. For example, 10 of 40
                             // groups gives 25.
-                            TaskHelper.ReportProgress(aComm.ProgresseHandler, _TaskCurrentCount * 1.0 / _TaskTotalCount * 100, string.Format("遥感链路重新规划写入处理进度{0}/{1}", _TaskCurrentCount, _TaskTotalCount));
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, string.Format("遥感链路重新规划写入处理进度{0}/{1}", _TaskCurrentCount, _TaskTotalCount));
                         });
                     }
                 });
@@ -577,6 +581,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         /// <summary>
@@ -602,15 +607,15 @@ namespace Editor.BLL.EditorDB
 
                 //基本读取字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                                             new SqlColumn { ColumnName = JW_Links.UUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.GroupUUID , TableName = JW_Links.TableName},
-                                             new SqlColumn { ColumnName = JW_Links.LastUpdateTime , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.UUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.GroupUUID , TableName = JW_Links.TableName},
+                                             new SqlColumn { ColumnName = CLinks.LastUpdateTime , TableName = JW_Links.TableName},
                                            };
 
                 //基本写入字段
                 string[] _UpdateColumns = new string[]{
-                                            JW_Links.LastUpdateTime,
-                                            JW_Links.Tag,
+                                            CLinks.LastUpdateTime,
+                                            CLinks.Tag,
                                           };
 
 
@@ -620,7 +625,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 获取对应的集合项数据(数据库表)
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere w = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links.GroupUUID, aOldGroupUUID);
+                SqlWhere w = linkDal.GetWhereEqual(ESqlConnectionSign.And, CLinks.GroupUUID, aOldGroupUUID);
                 _Where.Add(w);
                 using (DbCommand _SelectComm = linkDal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
@@ -661,14 +666,14 @@ namespace Editor.BLL.EditorDB
                                     {
                                         aGridAgent.Delete(EDataType.Links, _Model.UUID);
 
-                                        linkDal.SetParameter(_DeleteComm, JW_Links.UUID, _Model.UUID);
+                                        linkDal.SetParameter(_DeleteComm, CLinks.UUID, _Model.UUID);
                                         linkDal.ExecuteNonQuery(_DeleteComm);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        linkDal.SetParameter(_UpdateComm, JW_Links.UUID, _Model.UUID);
+                                        linkDal.SetParameter(_UpdateComm, CLinks.UUID, _Model.UUID);
                                         linkDal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                         linkDal.ExecuteNonQuery(_UpdateComm);
                                     }
