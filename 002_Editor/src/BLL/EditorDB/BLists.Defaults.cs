@@ -4,6 +4,9 @@ using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.EditorDB.TableColumn;
 using UrlParameterEditing;
+using Editor.BLL.Factory;
+using Editor.Domain.CommEnum;
+using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.EditorDB
 {
@@ -23,40 +26,6 @@ namespace Editor.BLL.EditorDB
         private const string MListsRCpcColumn = DReportAlias.RCpc;
         private const string MListsRCostColumn = DReportAlias.RCost;
         /// <summary>
-        /// UpdateTrackPara's two steps (BLists.13, BLists.16 call them), which no piece holds: the tracking
-        /// parameter removed from, then (with conversion on) the PC parameter added to, each named URL column,
-        /// as BLinks.8's ClearLinkUrls / ReplaceLinkUrls; true when some column changed.
-        /// </summary>
-        private static bool CleanUrlsInColumns(MLists aModel, List<string> aColumns)
-        {
-            return EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
-        }
-
-        private static bool ReplaceUrlsInColumns(MLists aModel, List<string> aColumns, string aPCPara, string aMPara)
-        {
-            return EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-        }
-
-        private static bool EditUrls(MLists aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
-        {
-            bool _Changed = false;
-            foreach (string _Column in aColumns)
-            {
-                URLEditResult _Edit;
-                switch (_Column)
-                {
-                    case CLists.Url1: _Edit = aEdit(aModel.Url1); if (_Edit.Result) { aModel.Url1 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url2: _Edit = aEdit(aModel.Url2); if (_Edit.Result) { aModel.Url2 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url3: _Edit = aEdit(aModel.Url3); if (_Edit.Result) { aModel.Url3 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url4: _Edit = aEdit(aModel.Url4); if (_Edit.Result) { aModel.Url4 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url5: _Edit = aEdit(aModel.Url5); if (_Edit.Result) { aModel.Url5 = _Edit.NewValue; _Changed = true; } break;
-                    case CLists.Url6: _Edit = aEdit(aModel.Url6); if (_Edit.Result) { aModel.Url6 = _Edit.NewValue; _Changed = true; } break;
-                }
-            }
-            return _Changed;
-        }
-
-        /// <summary>
         /// The local-status predicates the workers' merges name (BLists.17's URL edit: 07 with new errors,
         /// 08 without), which no piece holds: an entry of one of the URL columns that URLEditFun edits.
         /// </summary>
@@ -65,6 +34,34 @@ namespace Editor.BLL.EditorDB
             internal static readonly PredicateCache Instance = new PredicateCache();
 
             private static readonly string[] UrlColumns = { CLists.Url1, CLists.Url2, CLists.Url3, CLists.Url4, CLists.Url5, CLists.Url6 };
+
+            // BLists.14's column update (01 with new errors, 02 without): an entry of an editable text column;
+            // BLists.15's slot clears: 03/04 the fifth and sixth slots (EditDeleteFullState), 05/06 the sixth
+            // (EditDeletePartialState). VALUE CHOSEN: the columns each pass writes.
+            private static readonly string[] Slot56Columns =
+            {
+                CLists.Title5, CLists.Description5, CLists.Text5, CLists.ClickTitle5, CLists.Url5,
+                CLists.Title6, CLists.Description6, CLists.Text6, CLists.ClickTitle6, CLists.Url6,
+            };
+
+            private static readonly string[] Slot6Columns = { CLists.Title6, CLists.Description6, CLists.Text6, CLists.ClickTitle6, CLists.Url6 };
+
+            private static readonly string[] ClickTitleColumns =
+            {
+                CLists.ClickTitle1, CLists.ClickTitle2, CLists.ClickTitle3, CLists.ClickTitle4, CLists.ClickTitle5, CLists.ClickTitle6,
+            };
+
+            internal bool IsLocalColumn01(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0 || Array.IndexOf(ClickTitleColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn02(LocalStatusModel e) { return IsLocalColumn01(e); }
+
+            internal bool IsLocalColumn03(LocalStatusModel e) { return Array.IndexOf(Slot56Columns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn04(LocalStatusModel e) { return Array.IndexOf(Slot56Columns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn05(LocalStatusModel e) { return Array.IndexOf(Slot6Columns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn06(LocalStatusModel e) { return Array.IndexOf(Slot6Columns, e.ColumnName) >= 0; }
 
             internal bool IsLocalColumn07(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
 
@@ -92,6 +89,37 @@ namespace Editor.BLL.EditorDB
             internal bool IsLocalColumn13(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
 
             internal bool IsLocalColumn14(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            // BLists.19's common edit (15 with new errors, 16 without: the text columns, as 09-14) and template URL
+            // edit (17, 18: the URL columns URLTrackFun rewrites). VALUE CHOSEN.
+            internal bool IsLocalColumn15(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn16(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn17(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn18(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+        }
+    }
+
+    public partial class BLists
+    {
+        /// <summary>
+        /// BLists.14's pause job state (RunPause reads these), which no piece declares: as its sibling
+        /// ColumnUpdateTask's, with the pause value and the columns read.
+        /// </summary>
+        private sealed partial class CheckParaState
+        {
+            public TaskCommand aComm;
+            public DBHelper _DBHelper;
+            public EPause aData;
+            public TreeEditStatusFactory _TreeStatus;
+            public bool _TaskResult;
+            public SqlColumn[] _SelectColumns;
+            public string[] _UpdateColumns;
+            public DateTime _UpdateTime;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
         }
     }
 
