@@ -56,39 +56,39 @@ public partial class BSeniorArticleDetail
             {
                 new()
                 {
-                    ColumnName = Struct.UUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.UUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.PlanUUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.PlanUUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.PlanID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.PlanID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.GroupUUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.GroupUUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.GroupID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.GroupID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.Tag,
+                    ColumnName = nameof(JW_SeniorArticleDetail.Tag),
                     TableName = JW_SeniorArticleDetail.TableName
                 }
             };
 
             // Only the tag and time change on a cut row. Its plan and group columns keep their old
             // values.
-            string[] updateColumns = { Struct.Tag, Struct.LastUpdateTime }; //更新列
+            string[] updateColumns = { nameof(JW_SeniorArticleDetail.Tag), nameof(JW_SeniorArticleDetail.LastUpdateTime) }; //更新列
 
             // Keys are group UUIDs that gained or lost rows. The value repeats the key, so the
             // dictionary works as a thread-safe set for the duplicate recheck.
@@ -154,18 +154,18 @@ public partial class BSeniorArticleDetail
                                         // with the row, so the grid does not point at a deleted
                                         // record.
                                         gridAgent.Delete(EDataType.SeniorArticleDetail, model.UUID);
-                                        iObject.SetParameter(deleteCommand, Struct.UUID, model.UUID);
+                                        iObject.SetParameter(deleteCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                         iObject.ExecuteNonQuery(deleteCommand);
                                     }
                                     else
                                     {
-                                        // A row that already exists in storage is only marked Cut
+                                        // A row that already exists in storage is only marked Delete
                                         // and stays in its old group until the changes are
                                         // committed elsewhere. A row still tagged Add was never
                                         // saved, so it is deleted outright.
-                                        model.Tag = ETagType.Cut;
+                                        model.Tag = ETagType.Delete;
                                         model.LastUpdateTime = DateTime.Now;
-                                        iObject.SetParameter(updateCommand, Struct.UUID, model.UUID);
+                                        iObject.SetParameter(updateCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                         iObject.SetParameter(updateCommand, model, updateColumns);
                                         iObject.ExecuteNonQuery(updateCommand);
                                     }
@@ -189,7 +189,7 @@ public partial class BSeniorArticleDetail
                             // parallel. Each call reports the latest count it saw, so reports may
                             // arrive out of order.
                             Interlocked.Increment(ref taskCurrentCount);
-                            aComm.SetArgu(taskTotalCount, taskCurrentCount, taskResult);
+                            aComm.ReportValue(taskCurrentCount, taskTotalCount);
                         }
                     });
             }
@@ -258,12 +258,12 @@ public partial class BSeniorArticleDetail
             {
                 new()
                 {
-                    ColumnName = Struct.UUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.UUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.Tag,
+                    ColumnName = nameof(JW_SeniorArticleDetail.Tag),
                     TableName = JW_SeniorArticleDetail.TableName
                 }
             };
@@ -318,7 +318,7 @@ public partial class BSeniorArticleDetail
                             }
 
                             Interlocked.Increment(ref taskCurrentCount);
-                            aComm.SetArgu(taskTotalCount, taskCurrentCount, taskResult);
+                            aComm.ReportValue(taskCurrentCount, taskTotalCount);
                         }
                     });
             }
@@ -443,32 +443,32 @@ public partial class BSeniorArticleDetail
             {
                 new()
                 {
-                    ColumnName = Struct.UUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.UUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.PlanUUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.PlanUUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.PlanID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.PlanID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.GroupUUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.GroupUUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.GroupID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.GroupID),
                     TableName = JW_SeniorArticleDetail.TableName
                 },
                 new()
                 {
-                    ColumnName = Struct.Tag,
+                    ColumnName = nameof(JW_SeniorArticleDetail.Tag),
                     TableName = JW_SeniorArticleDetail.TableName
                 }
             };
@@ -476,8 +476,8 @@ public partial class BSeniorArticleDetail
             //更新列
             string[] updateColumns =
             {
-                Struct.Tag,
-                Struct.LastUpdateTime
+                nameof(JW_SeniorArticleDetail.Tag),
+                nameof(JW_SeniorArticleDetail.LastUpdateTime)
             };
 
             var parentDic = new ConcurrentDictionary<long, long>(); //收集变更的大类
@@ -485,7 +485,7 @@ public partial class BSeniorArticleDetail
             // Every row of the old group is selected; an empty group produces no work and returns
             // true.
             var wheres = new List<SqlWhere>();
-            var where = iObject.GetWhereEqual(ESqlConnectionSign.And, Struct.GroupUUID, aOldGroupUUID);
+            var where = iObject.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aOldGroupUUID);
             wheres.Add(where);
 
             using var command = iObject.GetSelectCommand(aConn, wheres, null, null, selectColumns);
@@ -520,18 +520,18 @@ public partial class BSeniorArticleDetail
                     parentDic[aNewGroupUUID] = aNewGroupUUID;
 
                     // The tag rule matches PasteCut: unsaved Add rows are deleted, and saved rows
-                    // are marked Cut.
+                    // are marked Delete.
                     if (model.Tag == ETagType.Add)
                     {
                         aGridAgent.Delete(EDataType.SeniorArticleDetail, model.UUID);
-                        iObject.SetParameter(deleteCommand, Struct.UUID, model.UUID);
+                        iObject.SetParameter(deleteCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                         iObject.ExecuteNonQuery(deleteCommand);
                     }
                     else
                     {
-                        model.Tag = ETagType.Cut;
+                        model.Tag = ETagType.Delete;
                         model.LastUpdateTime = DateTime.Now;
-                        iObject.SetParameter(updateCommand, Struct.UUID, model.UUID);
+                        iObject.SetParameter(updateCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                         iObject.SetParameter(updateCommand, model, updateColumns);
                         iObject.ExecuteNonQuery(updateCommand);
                     }
@@ -598,7 +598,7 @@ public partial class BSeniorArticleDetail
             {
                 new()
                 {
-                    ColumnName = Struct.UUID,
+                    ColumnName = nameof(JW_SeniorArticleDetail.UUID),
                     TableName = JW_SeniorArticleDetail.TableName
                 }
             };
@@ -606,7 +606,7 @@ public partial class BSeniorArticleDetail
             var parentDic = new ConcurrentDictionary<long, long>(); //收集变更的大类
 
             var wheres = new List<SqlWhere>();
-            var where = iObject.GetWhereEqual(ESqlConnectionSign.And, Struct.GroupUUID, aOldGroupUUID);
+            var where = iObject.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aOldGroupUUID);
             wheres.Add(where);
 
             using var command = iObject.GetSelectCommand(aConn, wheres, null, null, selectColumns);
