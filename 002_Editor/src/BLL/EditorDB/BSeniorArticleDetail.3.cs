@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                         var _conn = _dbHelper.Conn;
                         DaoBasic.Work(aKey, Connection =>
                         {
-                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, p, _SelectColumns))
+                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, new List<SqlWhere> { iObject.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), p) }, null, null, _SelectColumns))
                             {
                                 using (DbCommand _restoreCommand = iObject.GetRestoreCommand(Connection, 0))
                                 {
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                         // The exception is caught so that one failing chunk does not stop the
                         // others. The flag makes the whole operation roll back afterwards.
                         _TaskResult = false;
-                        HLogger.Print().Error(e);
+                        App.Logging.LogContext.GetLogger().Print.Error(e);
                     }
                 });
                 // Runs on the transaction's own connection, so it sees the rows changed above
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception outside the chunk workers, including one from RepeatValid or a
                 // commit, rolls back the transaction.
                 _dbHelper.Rollback();
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
                         var _conn = _dbHelper.Conn;
                         DaoBasic.Work(aKey, Connection =>
                         {
-                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, p, _SelectColumns))
+                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, new List<SqlWhere> { iObject.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), p) }, null, null, _SelectColumns))
                             {
                                 using (DbCommand _updateCommand = iObject.GetUpdateCommand(Connection, 0, _UpdateColumns))
                                 {
@@ -339,7 +339,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception e)
                     {
                         _TaskResult = false;
-                        HLogger.Print().Error(e);
+                        App.Logging.LogContext.GetLogger().Print.Error(e);
                     }
                 });
                 // The duplicate check runs on the affected groups before the cancel and failure
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _dbHelper.Rollback();
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -451,7 +451,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -476,8 +476,8 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                  {
                      new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.UUID),TableName=JW_SeniorArticleDetail.TableName},
-                     new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.InnoID),TableName=JW_SeniorArticleDetail.TableName},
-                     new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.ColumnIndex),TableName=JW_SeniorArticleDetail.TableName},
+                     new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.ID),TableName=JW_SeniorArticleDetail.TableName},
+                     new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.PlanUUID),TableName=JW_SeniorArticleDetail.TableName},
                      new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.GroupUUID),TableName=JW_SeniorArticleDetail.TableName},
                      new SqlColumn{ColumnName=nameof(JW_SeniorArticleDetail.Tag),TableName=JW_SeniorArticleDetail.TableName}
                  };
@@ -493,7 +493,7 @@ namespace Editor.BLL.EditorDB
                         var _conn = _dbHelper.Conn;
                         DaoBasic.Work(aKey, Connection =>
                         {
-                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, p, _SelectColumns))
+                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, new List<SqlWhere> { iObject.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), p) }, null, null, _SelectColumns))
                             {
                                 using (DbCommand _updateCommand = iObject.GetUpdateCommand(Connection, 0, _UpdateColumns))
                                 {
@@ -519,9 +519,9 @@ namespace Editor.BLL.EditorDB
                                                     }
                                                     else
                                                     {
-                                                        // Rows not tagged Add are re-tagged ReAdd. Rows
+                                                        // Rows not tagged Add are re-tagged Update. Rows
                                                         // tagged Add are dropped in the branch above.
-                                                        _data.Tag = ETagType.ReAdd;
+                                                        _data.Tag = ETagType.Update;
                                                         _data.LastUpdateTime = DateTime.Now;
                                                         iObject.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
                                                         iObject.SetParameter(_updateCommand, _data, _UpdateColumns);
@@ -542,7 +542,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception e)
                     {
                         _TaskResult = false;
-                        HLogger.Print().Error(e);
+                        App.Logging.LogContext.GetLogger().Print.Error(e);
                     }
                 });
                 // No parent groups are collected in this method, so no duplicate check runs before
@@ -560,7 +560,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _dbHelper.Rollback();
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -659,7 +659,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -690,7 +690,7 @@ namespace Editor.BLL.EditorDB
                         // instances for the same database count as the same.
                         if (aData.Key.Key == aKey.Key)
                         {
-                            return CopyNoAcross(aComm, aKey, aNewGroupUUIDList, aData);
+                            return PasteCopy(aComm, aKey, aNewGroupUUIDList, aData);
                         }
                         else
                         {
@@ -698,7 +698,7 @@ namespace Editor.BLL.EditorDB
                         }
                     // 剪切
                     case Domain.Common.CopyCutPasteType.Cut:
-                        return Cut(aComm, aKey, aNewGroupUUIDList, aData);
+                        return PasteCut(aComm, aKey, aNewGroupUUIDList, aData);
                     // Any other edit type does nothing and is reported as success.
                     default:
                         return true;
@@ -706,7 +706,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                HLogger.Print().Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
