@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = iObject.GetWhereContain(ESqlConnectionSign.And, SeniorArticleDetailEnum.UUID, taskUuid);
+                    SqlWhere where = iObject.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), taskUuid);
                     wheres.Add(where);
                     DbCommand saveCommand;
                     // With NeedBackup, the edited row is saved as a new copy through an insert.
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
                                         // A row the edit leaves unchanged still counts toward
                                         // progress, so the progress value reaches _TaskTotalCount.
                                         // It does not count as a success.
-                                        if (EditModelFun(model, iir.aData) == false)
+                                        if (CommonFun(model, iir.aData) == false)
                                         {
                                             Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                             iir.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             //执行修改
-                                            ((IBasic)iObject).SetParameter(saveCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                            ((IBasic)iObject).SetParameter(saveCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                             // The UUID is set as its own parameter before the
                                             // column values, because the update command filters on
                                             // it.
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                                             // inserts a new row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iObject).SetParameter(updateTagCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                                ((IBasic)iObject).SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                                 ((IBasic)iObject).ExecuteNonQuery(updateTagCommand);
                                             }
                                         }
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = iObject.GetWhereContain(ESqlConnectionSign.And, SeniorArticleDetailEnum.UUID, taskUuid);
+                    SqlWhere where = iObject.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), taskUuid);
                     wheres.Add(where);
                     using (DbCommand selectCommand = iObject.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, null))
                     {
@@ -360,7 +360,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             //执行修改
                                             model.LastUpdateTime = _UpdateTime;
-                                            ((IBasic)iObject).SetParameter(updateCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                            ((IBasic)iObject).SetParameter(updateCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                             // Only _UpdateColumns are written, so the columns
                                             // named there must include those ImageEditFun changes,
                                             // LocalStatus, Tag and LastUpdateTime, or those
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
                                             // command runs only when tag checking is on.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iObject).SetParameter(updateTagCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                                ((IBasic)iObject).SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                                 ((IBasic)iObject).ExecuteNonQuery(updateTagCommand);
                                             }
                                             //制作Treeview感叹号

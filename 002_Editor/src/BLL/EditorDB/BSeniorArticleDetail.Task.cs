@@ -12,7 +12,9 @@ namespace Editor.BLL.EditorDB
     /// What BSeniorArticleDetail.3 calls and no piece holds: DaoBasic.Work, which runs a step on the given
     /// connection (the caller's, whose transaction it holds) and returns the step's result, and CopyAcross,
     /// the paste of articles copied from another account into each target group (a new row per group, with
-    /// the group's plan and the new-row defaults), in the form of .4's PasteCopy.
+    /// the group's plan and the new-row defaults), in the form of .4's PasteCopy. Also the state of .15's
+    /// CopyOrUpdateTask (its context iir and its counters, declared once here as its Run reads them, in the form
+    /// of .15's ImageEditTask/ImageEditContext); its edit step is .7's CommonFun (WordCommonEditModel).
     /// </summary>
     public partial class BSeniorArticleDetail
     {
@@ -81,6 +83,26 @@ namespace Editor.BLL.EditorDB
             {
                 _TargetHelper.ReleaseWriter();
             }
+        }
+        private sealed partial class CopyOrUpdateTask
+        {
+            public bool _TaskResult = true;
+            public List<string> _UpdateColumns;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+            public DateTime _UpdateTime;
+            public CopyOrUpdateContext iir;
+        }
+
+        private sealed class CopyOrUpdateContext
+        {
+            public TaskCommand aComm;
+            public DBHelper _DBHelper;
+            public WordCommonEditModel aData;
+            public DBKey aKey;
+            public GridIndexFactory _GridAgent;
+            public TreeEditStatusFactory _TreeStatus;
+            public AdvEditResult _EditResult;
         }
     }
 }
