@@ -58,9 +58,9 @@ namespace Editor.BLL.EditorDB
 
                 var _UpdateColumns = new List<string>()
                 {
-                    JW_SeniorArticleDetailContants.TargetUrl,
-                    JW_SeniorArticleDetailContants.Article1Url,
-                    JW_SeniorArticleDetailContants.Article2Url
+                    nameof(JW_SeniorArticleDetail.TargetUrl),
+                    nameof(JW_SeniorArticleDetail.Article1Url),
+                    nameof(JW_SeniorArticleDetail.Article2Url)
                 };
                 // Tracking parameters are built from the target key, so copied URLs carry the
                 // target account's parameters rather than the source's.
@@ -77,10 +77,10 @@ namespace Editor.BLL.EditorDB
                 var whereList = new List<SqlWhere>();
                 // Selects rows by the old group's UUID on the source connection, not on the
                 // target.
-                SqlWhere w1 = iObject.GetWhereEqual(ESqlConnectionSign.And,JW_SeniorArticleDetailContants.GroupUUID, aOldGroupUUID);
+                SqlWhere w1 = iObject.GetWhereEqual(ESqlConnectionSign.And,nameof(JW_SeniorArticleDetail.GroupUUID), aOldGroupUUID);
                 whereList.Add(w1);
 
-                using (DbCommand sqlComm = iObject.GetSelectCommand(sDBHelper.Conn, whereList))
+                using (DbCommand sqlComm = iObject.GetSelectCommand(sDBHelper.Conn, whereList, null, null))
                 {
                     using (var validReader = iObject.ExecuteReader(sqlComm))
                     {
@@ -110,8 +110,8 @@ namespace Editor.BLL.EditorDB
                                 var _TempLocalStatus = temp.LocalStatus;
                                 SetAddDefault(aTargetKey, temp);
                                 //使用新的本地状态
-                                var _ValidCols = new List<string> { JW_SeniorArticleDetailContants.TargetUrl,
-                                    JW_SeniorArticleDetailContants.ShowUrl, JW_SeniorArticleDetailContants.Article1Url,JW_SeniorArticleDetailContants.Article2Url    };
+                                var _ValidCols = new List<string> { nameof(JW_SeniorArticleDetail.TargetUrl),
+                                    nameof(JW_SeniorArticleDetail.ShowUrl), nameof(JW_SeniorArticleDetail.Article1Url),nameof(JW_SeniorArticleDetail.Article2Url)    };
                                 // Validation runs against the target key, so link errors reflect
                                 // the target account's rules. Only the four URL columns are
                                 // checked.
@@ -200,6 +200,10 @@ namespace Editor.BLL.EditorDB
         #endregion ParentPaste_Copy_DiffKey
 
         #region URLEdit
+        // Written for another data layer: an UpdateTime and a TrackingStatus column that no table holds, written
+        // through ISeniorArticleDetail.GetListByWhereIn/Update, DBHelper.GetWriter, GridIndexFactory.Update and
+        // AdvEditResult.TaskPer; nothing in the first commit calls it (URLEditFun below is its row step).
+#if BSENIORARTICLEDETAIL_TRACKING_STATUS
         /// <summary>
         /// Url编辑
         /// </summary>
@@ -226,7 +230,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // Besides the edited columns, GroupUUID, LocalStatus and TrackingStatus are always
                 // written, because status and tracking are recalculated for every changed row.
-                var _UpdateColumns = new List<string> { JW_SeniorArticleDetailContants.GroupUUID, JW_SeniorArticleDetailContants.LocalStatus, JW_SeniorArticleDetailContants.TrackingStatus };
+                var _UpdateColumns = new List<string> { nameof(JW_SeniorArticleDetail.GroupUUID), nameof(JW_SeniorArticleDetail.LocalStatus), JW_SeniorArticleDetailContants.TrackingStatus };
                 _UpdateColumns.AddRange(aData.Coloums);
                 DateTime _UpdateTime = DateTime.Now;
                 int _TaskTotalCount = aSelectedUuid.Count;
@@ -242,7 +246,7 @@ namespace Editor.BLL.EditorDB
                         _TaskResult = false;
                         return;
                     }
-                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
+                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, nameof(JW_SeniorArticleDetail.UUID), _ToD);
 
                     var _Result = new List<MSeniorArticleDetail>();
                     foreach (MSeniorArticleDetail temp in mlist)
@@ -257,8 +261,8 @@ namespace Editor.BLL.EditorDB
                         }
                         string _TempLocalStatus = temp.LocalStatus;
                         //使用新的本地状态
-                        var _ValidCols = _UpdateColumns.Intersect(new List<string> { JW_SeniorArticleDetailContants.ShowUrl,
-                                    JW_SeniorArticleDetailContants.TargetUrl, JW_SeniorArticleDetailContants.Article1Url,JW_SeniorArticleDetailContants.Article2Url    });
+                        var _ValidCols = _UpdateColumns.Intersect(new List<string> { nameof(JW_SeniorArticleDetail.ShowUrl),
+                                    nameof(JW_SeniorArticleDetail.TargetUrl), nameof(JW_SeniorArticleDetail.Article1Url),nameof(JW_SeniorArticleDetail.Article2Url)    });
                         List<ValidResult> results = ToValid(aKey, temp, _ValidCols, true);
                         List<LocalStatusModel> _LocalResults = new List<LocalStatusModel>();
                         if (results != null && results.Count > 0)
@@ -360,6 +364,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Applies the URL edit to each chosen column of one row, changing the object in place.
@@ -376,7 +381,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (col)
                     {
-                        case JW_SeniorArticleDetailContants.ShowUrl:
+                        case nameof(JW_SeniorArticleDetail.ShowUrl):
                             {
                                 //过滤null值
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
@@ -392,7 +397,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.TargetUrl:
+                        case nameof(JW_SeniorArticleDetail.TargetUrl):
                             {
                                 //过滤null值
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
@@ -408,7 +413,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article1Url:
+                        case nameof(JW_SeniorArticleDetail.Article1Url):
                             {
                                 //过滤null值
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Article1Url))
@@ -424,7 +429,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article2Url:
+                        case nameof(JW_SeniorArticleDetail.Article2Url):
                             {
                                 //过滤null值
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Article2Url))
@@ -456,6 +461,10 @@ namespace Editor.BLL.EditorDB
         #endregion URLEdit
 
         #region WordReplace
+        // Written for another data layer: an UpdateTime and a TrackingStatus column that no table holds, written
+        // through ISeniorArticleDetail.GetListByWhereIn/Update, DBHelper.GetWriter, GridIndexFactory.Update and
+        // AdvEditResult.TaskPer; nothing in the first commit calls it (WordReplaceEditFun below is its row step).
+#if BSENIORARTICLEDETAIL_TRACKING_STATUS
         /// <summary>
         /// 文本替换
         /// </summary>
@@ -481,7 +490,7 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                var _UpdateColumns = new List<string> { JW_SeniorArticleDetailContants.GroupUUID, JW_SeniorArticleDetailContants.LocalStatus, JW_SeniorArticleDetailContants.TrackingStatus };
+                var _UpdateColumns = new List<string> { nameof(JW_SeniorArticleDetail.GroupUUID), nameof(JW_SeniorArticleDetail.LocalStatus), JW_SeniorArticleDetailContants.TrackingStatus };
                 _UpdateColumns.AddRange(aData.Coloums);
 
                 Regex _Regex = null;
@@ -527,7 +536,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
+                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, nameof(JW_SeniorArticleDetail.UUID), _ToD);
 
                     var _Result = new List<MSeniorArticleDetail>();
                     foreach (MSeniorArticleDetail temp in mlist)
@@ -544,8 +553,8 @@ namespace Editor.BLL.EditorDB
 
                         string _TempLocalStatus = temp.LocalStatus;
                         //使用新的本地状态
-                        var _ValidCols = _UpdateColumns.Intersect(new List<string> { JW_SeniorArticleDetailContants.ShowUrl,
-                                    JW_SeniorArticleDetailContants.TargetUrl, JW_SeniorArticleDetailContants.Article1Url,JW_SeniorArticleDetailContants.Article2Url    });
+                        var _ValidCols = _UpdateColumns.Intersect(new List<string> { nameof(JW_SeniorArticleDetail.ShowUrl),
+                                    nameof(JW_SeniorArticleDetail.TargetUrl), nameof(JW_SeniorArticleDetail.Article1Url),nameof(JW_SeniorArticleDetail.Article2Url)    });
                         List<ValidResult> results = ToValid(aKey, temp, _ValidCols, true);
                         List<LocalStatusModel> _LocalResults = new List<LocalStatusModel>();
                         if (results != null && results.Count > 0)
@@ -644,6 +653,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 对实例进行文本替换处理
@@ -663,7 +673,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (col)
                     {
-                        case JW_SeniorArticleDetailContants.Title:
+                        case nameof(JW_SeniorArticleDetail.Title):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Title, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -673,7 +683,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.DescText:
+                        case nameof(JW_SeniorArticleDetail.DescText):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.DescText, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -683,7 +693,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.ShowUrl:
+                        case nameof(JW_SeniorArticleDetail.ShowUrl):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.ShowUrl, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -693,7 +703,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.TargetUrl:
+                        case nameof(JW_SeniorArticleDetail.TargetUrl):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplaceHttp(aSource.TargetUrl, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -703,7 +713,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article1Title:
+                        case nameof(JW_SeniorArticleDetail.Article1Title):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article1Title, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -713,7 +723,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article1Text:
+                        case nameof(JW_SeniorArticleDetail.Article1Text):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article1Text, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -723,7 +733,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article1Pic:
+                        case nameof(JW_SeniorArticleDetail.Article1Pic):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article1Pic, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -733,7 +743,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article1Url:
+                        case nameof(JW_SeniorArticleDetail.Article1Url):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article1Url, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -743,7 +753,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article2Title:
+                        case nameof(JW_SeniorArticleDetail.Article2Title):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article2Title, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -753,7 +763,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article2Text:
+                        case nameof(JW_SeniorArticleDetail.Article2Text):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article2Text, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -763,7 +773,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article2Pic:
+                        case nameof(JW_SeniorArticleDetail.Article2Pic):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article2Pic, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -773,7 +783,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorArticleDetailContants.Article2Url:
+                        case nameof(JW_SeniorArticleDetail.Article2Url):
                             {
                                 WordEditResult editResult = WordEditHelper.WordEditReplace(aSource.Article2Url, _ReplaceString, aMarkTokenRegex);
                                 if (editResult.Result)
@@ -799,6 +809,10 @@ namespace Editor.BLL.EditorDB
         #endregion WordReplace
 
         #region WordInsert
+        // Written for another data layer: an UpdateTime and a TrackingStatus column that no table holds, written
+        // through ISeniorArticleDetail.GetListByWhereIn/Update, DBHelper.GetWriter, GridIndexFactory.Update and
+        // AdvEditResult.TaskPer; nothing in the first commit calls it.
+#if BSENIORARTICLEDETAIL_TRACKING_STATUS
         /// <summary>
         /// 文本插入
         /// </summary>
@@ -824,7 +838,7 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                var _UpdateColumns = new List<string>() { JW_SeniorArticleDetailContants.GroupUUID, JW_SeniorArticleDetailContants.LocalStatus, JW_SeniorArticleDetailContants.TrackingStatus };
+                var _UpdateColumns = new List<string>() { nameof(JW_SeniorArticleDetail.GroupUUID), nameof(JW_SeniorArticleDetail.LocalStatus), JW_SeniorArticleDetailContants.TrackingStatus };
                 _UpdateColumns.AddRange(aData.Coloums);
                 DateTime _UpdateTime = DateTime.Now;
                 int _TaskTotalCount = aSelectedUuid.Count;
@@ -839,7 +853,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     
-                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
+                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, nameof(JW_SeniorArticleDetail.UUID), _ToD);
 
                     var _Result = new List<MSeniorArticleDetail>();
                     foreach (MSeniorArticleDetail temp in mlist)
@@ -855,8 +869,8 @@ namespace Editor.BLL.EditorDB
                         }
                         string _TempLocalStatus = temp.LocalStatus;
                         //使用新的本地状态
-                        var _ValidCols = _UpdateColumns.Intersect(new List<string> { JW_SeniorArticleDetailContants.ShowUrl,
-                                    JW_SeniorArticleDetailContants.TargetUrl, JW_SeniorArticleDetailContants.Article1Url,JW_SeniorArticleDetailContants.Article2Url    });
+                        var _ValidCols = _UpdateColumns.Intersect(new List<string> { nameof(JW_SeniorArticleDetail.ShowUrl),
+                                    nameof(JW_SeniorArticleDetail.TargetUrl), nameof(JW_SeniorArticleDetail.Article1Url),nameof(JW_SeniorArticleDetail.Article2Url)    });
                         List<ValidResult> results = ToValid(aKey, temp, _ValidCols, true);
                         List<LocalStatusModel> _LocalResults = new List<LocalStatusModel>();
                         if (results != null && results.Count > 0)
@@ -952,6 +966,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion WordInsert
     }
 }
