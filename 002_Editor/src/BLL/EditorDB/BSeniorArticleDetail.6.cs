@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                     switch (item)
                     {
                         //标题
-                        case JW_SeniorArticleDetail.AliasTitle:
+                        case nameof(JW_SeniorArticleDetail.Title):
                             {
                                 // The continue here moves on to the next chosen column, not out of
                                 // the switch, so an empty field is left untouched when IsSkipNull
@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //描述文本
-                        case JW_SeniorArticleDetail.AliasDescText:
+                        case nameof(JW_SeniorArticleDetail.DescText):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.DescText))
                                     continue;
@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
 
                             }
                         //文章1标题
-                        case JW_SeniorArticleDetail.AliasArticle1Title:
+                        case nameof(JW_SeniorArticleDetail.Article1Title):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.Article1Title))
                                     continue;
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2标题
-                        case JW_SeniorArticleDetail.AliasArticle2Title:
+                        case nameof(JW_SeniorArticleDetail.Article2Title):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.Article2Title))
                                     continue;
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章1内容
-                        case JW_SeniorArticleDetail.AliasArticle1Text:
+                        case nameof(JW_SeniorArticleDetail.Article1Text):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.Article1Text))
                                     continue;
@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2内容
-                        case JW_SeniorArticleDetail.AliasArticle2Text:
+                        case nameof(JW_SeniorArticleDetail.Article2Text):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.Article2Text))
                                     continue;
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章1链接
-                        case JW_SeniorArticleDetail.AliasArticle1Url:
+                        case nameof(JW_SeniorArticleDetail.Article1Url):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.Article1Url))
                                     continue;
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2链接
-                        case JW_SeniorArticleDetail.AliasArticle2Url:
+                        case nameof(JW_SeniorArticleDetail.Article2Url):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.Article2Url))
                                     continue;
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //显示链接
-                        case JW_SeniorArticleDetail.AliasShowUrl:
+                        case nameof(JW_SeniorArticleDetail.ShowUrl):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aM.ShowUrl))
                                     continue;
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //目标链接                       
-                        case JW_SeniorArticleDetail.AliasTargetUrl:
+                        case nameof(JW_SeniorArticleDetail.TargetUrl):
                             {
                                 // The target link goes through WordEditInsertHttp rather than
                                 // WordEditInsert, unlike every other column. Keep that split if
@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception theE)
             {
                 //写入日志
-                ProLib.Ioc.GetInstance<ILogProvider>().Print.Error(theE);
+                App.Logging.LogContext.GetLogger().Print.Error(theE);
             }
             // If a helper throws part-way through the loop, the error is only logged. Columns
             // already changed stay changed on aM, and true is still returned if any of them
@@ -199,6 +199,10 @@ namespace Editor.BLL.EditorDB
         //==========================高级内容页整块处理（删除，插入）==========================
 
         #region 整块编辑
+        // Written for another data layer: DBHelper.Writer/MSeniorArticleDetailDal, WhereModel, LockHelper, MNodeConfig,
+        // TreeEditStatusFactory.SetStatus, GridIndexFactory.UpBackupData; nothing in the first commit calls it
+        // (WordDelete_JsonArticleDetails is its row step).
+#if BSENIORARTICLEDETAIL_WRITER
         /// <summary>
         /// 个体存储之删除
         /// </summary>
@@ -308,7 +312,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from a worker reaches here wrapped by Parallel.ForEach, and the
                 // whole batch is rolled back.
                 _DBHelper.Rollback();
-                ProLib.Ioc.GetInstance<ILogProvider>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -319,6 +323,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// 文章详情之删除
         /// </summary>
@@ -339,7 +344,7 @@ namespace Editor.BLL.EditorDB
                     switch (item)
                     {
                         //标题
-                        case JW_SeniorArticleDetail.AliasTitle:
+                        case nameof(JW_SeniorArticleDetail.Title):
                             {
                                 if(!string.IsNullOrEmpty(aM.Title))
                                 {
@@ -349,7 +354,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //描述文本
-                        case JW_SeniorArticleDetail.AliasDescText:
+                        case nameof(JW_SeniorArticleDetail.DescText):
                             {
                                 if (!string.IsNullOrEmpty(aM.DescText))
                                 {
@@ -359,7 +364,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //显示链接
-                        case JW_SeniorArticleDetail.AliasShowUrl:
+                        case nameof(JW_SeniorArticleDetail.ShowUrl):
                             {
                                 if (!string.IsNullOrEmpty(aM.ShowUrl))
                                 {
@@ -369,7 +374,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //目标链接                       
-                        case JW_SeniorArticleDetail.AliasTargetUrl:
+                        case nameof(JW_SeniorArticleDetail.TargetUrl):
                             {
 
                                 if (!string.IsNullOrEmpty(aM.TargetUrl))
@@ -380,7 +385,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章1标题
-                        case JW_SeniorArticleDetail.AliasArticle1Title:
+                        case nameof(JW_SeniorArticleDetail.Article1Title):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article1Title))
                                 {
@@ -390,7 +395,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章1内容
-                        case JW_SeniorArticleDetail.AliasArticle1Text:
+                        case nameof(JW_SeniorArticleDetail.Article1Text):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article1Text))
                                 {
@@ -400,7 +405,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章1链接
-                        case JW_SeniorArticleDetail.AliasArticle1Url:
+                        case nameof(JW_SeniorArticleDetail.Article1Url):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article1Url))
                                 {
@@ -410,7 +415,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章1图片链接
-                        case JW_SeniorArticleDetail.AliasArticle1Pic:
+                        case nameof(JW_SeniorArticleDetail.Article1Pic):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article1Pic))
                                 {
@@ -420,7 +425,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2标题
-                        case JW_SeniorArticleDetail.AliasArticle2Title:
+                        case nameof(JW_SeniorArticleDetail.Article2Title):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article2Title))
                                 {
@@ -430,7 +435,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2内容
-                        case JW_SeniorArticleDetail.AliasArticle2Text:
+                        case nameof(JW_SeniorArticleDetail.Article2Text):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article2Text))
                                 {
@@ -440,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2链接
-                        case JW_SeniorArticleDetail.AliasArticle2Url:
+                        case nameof(JW_SeniorArticleDetail.Article2Url):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article2Url))
                                 {
@@ -450,7 +455,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
                         //文章2图片链接
-                        case JW_SeniorArticleDetail.AliasArticle2Pic:
+                        case nameof(JW_SeniorArticleDetail.Article2Pic):
                             {
                                 if (!string.IsNullOrEmpty(aM.Article2Pic))
                                 {
@@ -469,13 +474,17 @@ namespace Editor.BLL.EditorDB
             catch (Exception theE)
             {
                 //写入日志
-                ProLib.Ioc.GetInstance<ILogProvider>().Print.Error(theE);
+                App.Logging.LogContext.GetLogger().Print.Error(theE);
             }
             return _Result;
         }
         #endregion
 
         #region 整块插入
+        // Written for another data layer: DBHelper.Writer/MSeniorArticleDetailDal, WhereModel, LockHelper, MNodeConfig,
+        // TreeEditStatusFactory.SetStatus, GridIndexFactory.UpBackupData; nothing in the first commit calls it
+        // (.7's CommonFun is its row step).
+#if BSENIORARTICLEDETAIL_WRITER
         /// <summary>
         /// 文章详情公共方法
         /// </summary>
@@ -564,7 +573,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure in any worker discards the whole batch.
                 _DBHelper.Rollback();
-                ProLib.Ioc.GetInstance<ILogProvider>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -573,6 +582,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }
