@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand aIDelete = BSeniorAtlas._Interface.GetDeleteCommand(aConn, 0L))
                         {
-                            using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteReader(selectCommand))
+                            using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteReader(selectCommand))
                             {
                                 if (aSource != null)
                                 {
@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
                                         // still present.
                                         long guid = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
                                         DbCommand copyCommand = BSeniorAtlas._Interface.GetCopyCommand(aConn, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
-                                        ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(copyCommand);
+                                        ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteNonQuery(copyCommand);
                                         aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID, guid);
                                         aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID);
                                         concurrentDictionary[aNewGroupUUID] = aNewGroupUUID;
@@ -120,16 +120,16 @@ namespace Editor.BLL.EditorDB
                                         if (((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).Tag == Editor.Domain.CommEnum.ETagType.Add)
                                         {
                                             aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorAtlas, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
-                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).SetParameter(aIDelete, "UUID", (object)((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
-                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(aIDelete);
+                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).SetParameter(aIDelete, "UUID", (object)((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
+                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteNonQuery(aIDelete);
                                         }
                                         else
                                         {
                                             ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).Tag = Editor.Domain.CommEnum.ETagType.Update;
                                             ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).LastUpdateTime = System.DateTime.Now;
-                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).SetParameter(updateCommand, "UUID", (object)((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
+                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).SetParameter(updateCommand, "UUID", (object)((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
                                             BSeniorAtlas._Interface.SetParameter(updateCommand, (Editor.Domain.EditorDB.JW_SeniorAtlas)aModel, aUpdateColumns);
-                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(updateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteNonQuery(updateCommand);
                                         }
                                         // The old group's tree status is marked too, because it
                                         // lost or changed a child.
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
         }
@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                 aWheres.Add(whereEqual);
                 using (DbCommand selectCommand = BSeniorAtlas._Interface.GetSelectCommand(aConn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, aColumns))
                 {
-                    using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteReader(selectCommand))
+                    using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteReader(selectCommand))
                     {
                         if (aSource != null)
                         {
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                                 BSeniorAtlas.ReaderToModel(aSource, aModel, aColumns);
                                 long guid = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
                                 DbCommand copyCommand = BSeniorAtlas._Interface.GetCopyCommand(aConn, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
-                                ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(copyCommand);
+                                ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteNonQuery(copyCommand);
                                 aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID, guid);
                                 aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID);
                                 concurrentDictionary[aNewGroupUUID] = aNewGroupUUID;
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
         }
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                 // rebuilt on the target side.
                 using (DbCommand selectCommand = BSeniorAtlas._Interface.GetSelectCommand(dbHelper1.Conn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, new Editor.Domain.SQL.Model.SqlColumn[0]))
                 {
-                    using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteReader(selectCommand))
+                    using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteReader(selectCommand))
                     {
                         if (aSource != null)
                         {
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
                                 // the TargetURL that was just checked.
                                 BSeniorAtlas.UpdateTrackPara(aTargetKey, aModel, aValidValuesColumns, aTemplateXLParameter);
                                 BSeniorAtlas._Interface.SetParameter(insertCommand, (Editor.Domain.EditorDB.JW_SeniorAtlas)aModel);
-                                ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(insertCommand);
+                                ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas._Interface).ExecuteNonQuery(insertCommand);
                                 // The grid index is given the UUID the model holds after
                                 // SetAddDefault, which is the value just inserted.
                                 aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
@@ -369,10 +369,14 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
         }
+        // Written for another data layer: ISeniorAtlas.Get/Update over the whole model, an ETagType.Old,
+        // TaskCommand.DefaultPrint and TreeEditStatusFactory.Print; nothing in the first commit calls it
+        // (URLEditFun below is its row step).
+#if BSENIORATLAS_MODEL_UPDATE
         /// <summary>
         /// Applies one URL edit to every selected creative inside a single transaction. A missing
         /// UUID, an exception or a cancel rolls back every change; otherwise everything commits
@@ -452,7 +456,7 @@ namespace Editor.BLL.EditorDB
                             // A per-row exception does not leave the loop at once; the next
                             // _TaskResult check stops it.
                             _TaskResult = false;
-                            (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                            App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                         }
                     }
                 }));
@@ -470,7 +474,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 _Result.Result = false;
                 return _Result;
             }
@@ -481,6 +485,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// Applies the URL edit to each requested column of the model in place and returns true if
         /// any column changed. Unknown column names are ignored. On an exception it logs, and
@@ -527,10 +532,14 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
             }
             return flag;
         }
+        // Written for another data layer: ISeniorAtlas.Get/Update over the whole model, an ETagType.Old,
+        // TaskCommand.DefaultPrint and TreeEditStatusFactory.Print, EWordReplaceOpt.None/WholeWordMatch/WordMatchCase/WordMatch; nothing in the first commit calls it
+        // (WordReplaceEditFun below is its row step).
+#if BSENIORATLAS_MODEL_UPDATE
         /// <summary>
         /// Replaces text matching aData.FindString in the chosen columns of every selected
         /// creative, in one transaction. It follows the same rules as URLEdit: one failure or a
@@ -630,7 +639,7 @@ namespace Editor.BLL.EditorDB
                         catch (Exception ex)
                         {
                             _TaskResult = false;
-                            (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                            App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                         }
                     }
                 }));
@@ -652,7 +661,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 _Result.Result = false;
                 return _Result;
             }
@@ -661,6 +670,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// Runs the replace on each requested column of the model in place and returns true if any
         /// changed. Unknown names are ignored, and an exception is logged with partial edits kept.
@@ -725,7 +735,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                (new Editor.Domain.Common.DebugHelper()).Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
             }
             return flag;
         }
