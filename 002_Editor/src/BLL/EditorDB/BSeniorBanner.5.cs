@@ -28,12 +28,12 @@ namespace Editor.BLL.EditorDB {
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.OnlyLocalData;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak are both set to AddLocal so the fresh record starts with no
                     // difference from its baseline. Its only pending change is the add itself.
-                    aSource.Tag = ETagType.AddLocal;
-                    aSource.TagBak = ETagType.AddLocal;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Reason = string.Empty;
                     // Local wall-clock time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;
@@ -68,145 +68,145 @@ namespace Editor.BLL.EditorDB {
                             // Copying UUID or ID moves the target's identity onto another record.
                             // Callers that only copy content should leave these two names out of
                             // the list.
-                            case eSeniorBannerCoulmn.UUID:
+                            case nameof(JW_SeniorBanner.UUID):
                                 aSource.UUID = aValue.UUID;
                                 break;
-                            case eSeniorBannerCoulmn.ID:
+                            case nameof(JW_SeniorBanner.ID):
                                 aSource.ID = aValue.ID;
                                 break;
-                            case eSeniorBannerCoulmn.PlanUUID:
+                            case nameof(JW_SeniorBanner.PlanUUID):
                                 aSource.PlanUUID = aValue.PlanUUID;
                                 break;
-                            case eSeniorBannerCoulmn.PlanID:
+                            case nameof(JW_SeniorBanner.PlanID):
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case eSeniorBannerCoulmn.GroupUUID:
+                            case nameof(JW_SeniorBanner.GroupUUID):
                                 aSource.GroupUUID = aValue.GroupUUID;
                                 break;
-                            case eSeniorBannerCoulmn.GroupID:
+                            case nameof(JW_SeniorBanner.GroupID):
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case eSeniorBannerCoulmn.ConflictsStatus:
+                            case nameof(JW_SeniorBanner.ConflictsStatus):
                                 aSource.ConflictsStatus = aValue.ConflictsStatus;
                                 break;
-                            case eSeniorBannerCoulmn.RepeatStatus:
+                            case nameof(JW_SeniorBanner.RepeatStatus):
                                 aSource.RepeatStatus = aValue.RepeatStatus;
                                 break;
-                            case eSeniorBannerCoulmn.OnlineStatus:
+                            case nameof(JW_SeniorBanner.OnlineStatus):
                                 aSource.OnlineStatus = aValue.OnlineStatus;
                                 break;
-                            case eSeniorBannerCoulmn.LocalStatus:
+                            case nameof(JW_SeniorBanner.LocalStatus):
                                 aSource.LocalStatus = aValue.LocalStatus;
                                 break;
-                            case eSeniorBannerCoulmn.Tag:
+                            case nameof(JW_SeniorBanner.Tag):
                                 aSource.Tag = aValue.Tag;
                                 break;
                             // *Bak fields are copied only when named themselves. Naming Title does
                             // not touch TitleBak, so copying a value together with its baseline
                             // needs both names.
-                            case eSeniorBannerCoulmn.TagBak:
+                            case nameof(JW_SeniorBanner.TagBak):
                                 aSource.TagBak = aValue.TagBak;
                                 break;
-                            case eSeniorBannerCoulmn.Title:
+                            case nameof(JW_SeniorBanner.Title):
                                 aSource.Title = aValue.Title;
                                 break;
-                            case eSeniorBannerCoulmn.TitleBak:
+                            case nameof(JW_SeniorBanner.TitleBak):
                                 aSource.TitleBak = aValue.TitleBak;
                                 break;
-                            case eSeniorBannerCoulmn.ShowUrl:
+                            case nameof(JW_SeniorBanner.ShowUrl):
                                 aSource.ShowUrl = aValue.ShowUrl;
                                 break;
-                            case eSeniorBannerCoulmn.ShowUrlBak:
+                            case nameof(JW_SeniorBanner.ShowUrlBak):
                                 aSource.ShowUrlBak = aValue.ShowUrlBak;
                                 break;
-                            case eSeniorBannerCoulmn.TargetUrl:
+                            case nameof(JW_SeniorBanner.TargetUrl):
                                 aSource.TargetUrl = aValue.TargetUrl;
                                 break;
-                            case eSeniorBannerCoulmn.TargetUrlBak:
+                            case nameof(JW_SeniorBanner.TargetUrlBak):
                                 aSource.TargetUrlBak = aValue.TargetUrlBak;
                                 break;
-                            case eSeniorBannerCoulmn.PicImg:
+                            case nameof(JW_SeniorBanner.PicImg):
                                 aSource.PicImg = aValue.PicImg;
                                 break;
-                            case eSeniorBannerCoulmn.PicImgBak:
+                            case nameof(JW_SeniorBanner.PicImgBak):
                                 aSource.PicImgBak = aValue.PicImgBak;
                                 break;
-                            case eSeniorBannerCoulmn.DescText:
+                            case nameof(JW_SeniorBanner.DescText):
                                 aSource.DescText = aValue.DescText;
                                 break;
-                            case eSeniorBannerCoulmn.DescTextBak:
+                            case nameof(JW_SeniorBanner.DescTextBak):
                                 aSource.DescTextBak = aValue.DescTextBak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH11:
+                            case nameof(JW_SeniorBanner.SubpathH11):
                                 aSource.SubpathH11 = aValue.SubpathH11;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH11Bak:
+                            case nameof(JW_SeniorBanner.SubpathH11Bak):
                                 aSource.SubpathH11Bak = aValue.SubpathH11Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl1:
+                            case nameof(JW_SeniorBanner.SubpathUrl1):
                                 aSource.SubpathUrl1 = aValue.SubpathUrl1;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl1Bak:
+                            case nameof(JW_SeniorBanner.SubpathUrl1Bak):
                                 aSource.SubpathUrl1Bak = aValue.SubpathUrl1Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH12:
+                            case nameof(JW_SeniorBanner.SubpathH12):
                                 aSource.SubpathH12 = aValue.SubpathH12;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH12Bak:
+                            case nameof(JW_SeniorBanner.SubpathH12Bak):
                                 aSource.SubpathH12Bak = aValue.SubpathH12Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl2:
+                            case nameof(JW_SeniorBanner.SubpathUrl2):
                                 aSource.SubpathUrl2 = aValue.SubpathUrl2;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl2Bak:
+                            case nameof(JW_SeniorBanner.SubpathUrl2Bak):
                                 aSource.SubpathUrl2Bak = aValue.SubpathUrl2Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH13:
+                            case nameof(JW_SeniorBanner.SubpathH13):
                                 aSource.SubpathH13 = aValue.SubpathH13;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH13Bak:
+                            case nameof(JW_SeniorBanner.SubpathH13Bak):
                                 aSource.SubpathH13Bak = aValue.SubpathH13Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl3:
+                            case nameof(JW_SeniorBanner.SubpathUrl3):
                                 aSource.SubpathUrl3 = aValue.SubpathUrl3;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl3Bak:
+                            case nameof(JW_SeniorBanner.SubpathUrl3Bak):
                                 aSource.SubpathUrl3Bak = aValue.SubpathUrl3Bak;
                                 break;
-                            case eSeniorBannerCoulmn.Pause:
+                            case nameof(JW_SeniorBanner.Pause):
                                 aSource.Pause = aValue.Pause;
                                 break;
-                            case eSeniorBannerCoulmn.PauseBak:
+                            case nameof(JW_SeniorBanner.PauseBak):
                                 aSource.PauseBak = aValue.PauseBak;
                                 break;
-                            case eSeniorBannerCoulmn.Repeat:
+                            case nameof(JW_SeniorBanner.Repeat):
                                 aSource.Repeat = aValue.Repeat;
                                 break;
-                            case eSeniorBannerCoulmn.RepeatBak:
+                            case nameof(JW_SeniorBanner.RepeatBak):
                                 aSource.RepeatBak = aValue.RepeatBak;
                                 break;
-                            case eSeniorBannerCoulmn.Reason:
+                            case nameof(JW_SeniorBanner.Reason):
                                 aSource.Reason = aValue.Reason;
                                 break;
-                            case eSeniorBannerCoulmn.PhoneLibRelationsBak:
+                            case nameof(JW_SeniorBanner.PhoneLibRelationsBak):
                                 aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                                 break;
-                            case eSeniorBannerCoulmn.PhoneLibRelations:
+                            case nameof(JW_SeniorBanner.PhoneLibRelations):
                                 aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                                 break;
-                            case eSeniorBannerCoulmn.AppLibRelationsBak:
+                            case nameof(JW_SeniorBanner.AppLibRelationsBak):
                                 aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                                 break;
-                            case eSeniorBannerCoulmn.AppLibRelations:
+                            case nameof(JW_SeniorBanner.AppLibRelations):
                                 aSource.AppLibRelations = aValue.AppLibRelations;
                                 break;
-                            case eSeniorBannerCoulmn.ImageLibRelationsBak:
+                            case nameof(JW_SeniorBanner.ImageLibRelationsBak):
                                 aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                                 break;
-                            case eSeniorBannerCoulmn.ImageLibRelations:
+                            case nameof(JW_SeniorBanner.ImageLibRelations):
                                 aSource.ImageLibRelations = aValue.ImageLibRelations;
                                 break;
-                            case eSeniorBannerCoulmn.LastUpdateTime:
+                            case nameof(JW_SeniorBanner.LastUpdateTime):
                                 aSource.LastUpdateTime = aValue.LastUpdateTime;
                                 break;
                         }
