@@ -194,13 +194,13 @@ namespace Editor.BLL.EditorDB
 
                     // 1. 构建动态参数化IN子句
                     var aSqlModels = new List<SqlWhere>();
-                    SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMulti.sUUID, taskUuid);
+                    SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid);
                     aSqlModels.Add(where);
 
                     using (DbCommand selectCmd = _dal.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumns))
                     using (DbCommand update = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand defaultCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)_DAL_SeniorAndroidMulti).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = ((IBasic)_dal).ExecuteReader(selectCmd))
                     {
                         if (reader != null)
                         {
@@ -277,18 +277,18 @@ namespace Editor.BLL.EditorDB
 
                                     model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)_DAL_SeniorAndroidMulti).SetParameter(update, JW_SeniorAndroidMulti.sUUID, model.UUID);
+                                    ((IBasic)_dal).SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                     _dal.SetParameter(update, model, _UpdateColumns.ToArray());
-                                    ((IBasic)_DAL_SeniorAndroidMulti).ExecuteNonQuery(update);
+                                    ((IBasic)_dal).ExecuteNonQuery(update);
                                     // The default-tag command runs only while the tag check is
                                     // enabled; with IgnoreTagCheck non-zero the record is saved
                                     // without it.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)_DAL_SeniorAndroidMulti).SetParameter(defaultCommand, JW_SeniorAndroidMulti.sUUID, model.UUID);
-                                        ((IBasic)_DAL_SeniorAndroidMulti).ExecuteNonQuery(defaultCommand);
+                                        ((IBasic)_dal).SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                        ((IBasic)_dal).ExecuteNonQuery(defaultCommand);
                                     }
-                                    _TreeStatus.Add(EDataType.AndroidMulti, model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
                                     // Progress is counted by reference because the counter is
                                     // shared with the total reported to the command.
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -349,13 +349,13 @@ namespace Editor.BLL.EditorDB
 
                     // 1. 构建动态参数化IN子句
                     var aSqlModels = new List<SqlWhere>();
-                    SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMulti.sUUID, taskUuid);
+                    SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid);
                     aSqlModels.Add(where);
 
                     using (DbCommand selectCmd = _dal.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumn))
                     using (DbCommand update = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
                     using (DbCommand defaultCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)_DAL_SeniorAndroidMulti).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = ((IBasic)_dal).ExecuteReader(selectCmd))
                     {
                         if (reader != null)
                         {
@@ -436,15 +436,15 @@ namespace Editor.BLL.EditorDB
 
                                 model.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)_DAL_SeniorAndroidMulti).SetParameter(update, JW_SeniorAndroidMulti.sUUID, model.UUID);
+                                ((IBasic)_dal).SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                 _dal.SetParameter(update, model, _UpdateColumn.ToArray());
-                                ((IBasic)_DAL_SeniorAndroidMulti).ExecuteNonQuery(update);
+                                ((IBasic)_dal).ExecuteNonQuery(update);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)_DAL_SeniorAndroidMulti).SetParameter(defaultCommand, JW_SeniorAndroidMulti.sUUID, model.UUID);
-                                    ((IBasic)_DAL_SeniorAndroidMulti).ExecuteNonQuery(defaultCommand);
+                                    ((IBasic)_dal).SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                    ((IBasic)_dal).ExecuteNonQuery(defaultCommand);
                                 }
-                                _TreeStatus.Add(EDataType.AndroidMulti, model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
