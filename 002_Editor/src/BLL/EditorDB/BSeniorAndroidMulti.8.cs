@@ -45,14 +45,14 @@ namespace Editor.BLL.EditorDB
                     }
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     // Restricts the select to the IDs of this chunk.
-                    SqlWhere uuidWhere = PigFnk8kWsE.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere uuidWhere = _dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     whereList.Add(uuidWhere);
                     // The update and tag commands are built once per chunk and rebound for each
                     // row. Every row must set all of their parameters again before executing.
-                    using (DbCommand selectCommand = PigFnk8kWsE.GetSelectCommand(jpj._DBHelper.Conn, whereList, null, null, null))
-                    using (DbCommand updateCommand = PigFnk8kWsE.GetUpdateCommand(jpj._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagCommand = PigFnk8kWsE.GetDefaultTagCommand(jpj._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = PigFnk8kWsE.ExecuteReader(selectCommand))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(jpj._DBHelper.Conn, whereList, null, null, null))
+                    using (DbCommand updateCommand = _dal.GetUpdateCommand(jpj._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(jpj._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -129,20 +129,20 @@ namespace Editor.BLL.EditorDB
                             // keeps it.
                             if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Modify;
+                                model.Tag = ETagType.Update;
                             }
                             // Set before binding, because the parameters are read from the model.
                             model.LastUpdateTime = _UpdateTime;
                             // The UUID selects the row to update; the column values are then bound
                             // from the model.
-                            PigFnk8kWsE.SetParameter(updateCommand, "", model.UUID);
-                            PigFnk8kWsE.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                            PigFnk8kWsE.ExecuteNonQuery(updateCommand);
+                            _dal.SetParameter(updateCommand, "", model.UUID);
+                            _dal.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
+                            _dal.ExecuteNonQuery(updateCommand);
                             // The separate tag command runs only when IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                PigFnk8kWsE.SetParameter(tagCommand, "", model.UUID);
-                                PigFnk8kWsE.ExecuteNonQuery(tagCommand);
+                                _dal.SetParameter(tagCommand, "", model.UUID);
+                                _dal.ExecuteNonQuery(tagCommand);
                             }
                             // Records the group of the edited record for the tree status.
                             jpj._TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
@@ -223,12 +223,12 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> whereList = new List<SqlWhere>();
-                    SqlWhere uuidWhere = PigFnk8kWsE.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere uuidWhere = _dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     whereList.Add(uuidWhere);
-                    using (DbCommand selectCommand = PigFnk8kWsE.GetSelectCommand(State._DBHelper.Conn, whereList, null, null, null))
-                    using (DbCommand updateCommand = PigFnk8kWsE.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagCommand = PigFnk8kWsE.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = PigFnk8kWsE.ExecuteReader(selectCommand))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(State._DBHelper.Conn, whereList, null, null, null))
+                    using (DbCommand updateCommand = _dal.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -295,17 +295,17 @@ namespace Editor.BLL.EditorDB
                             }
                             if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Modify;
+                                model.Tag = ETagType.Update;
                             }
                             // Every row of this worker gets the same _UpdateTime.
                             model.LastUpdateTime = _UpdateTime;
-                            PigFnk8kWsE.SetParameter(updateCommand, "", model.UUID);
-                            PigFnk8kWsE.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                            PigFnk8kWsE.ExecuteNonQuery(updateCommand);
+                            _dal.SetParameter(updateCommand, "", model.UUID);
+                            _dal.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
+                            _dal.ExecuteNonQuery(updateCommand);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                PigFnk8kWsE.SetParameter(tagCommand, "", model.UUID);
-                                PigFnk8kWsE.ExecuteNonQuery(tagCommand);
+                                _dal.SetParameter(tagCommand, "", model.UUID);
+                                _dal.ExecuteNonQuery(tagCommand);
                             }
                             State._TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -373,22 +373,22 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> whereList = new List<SqlWhere>();
-                    SqlWhere uuidWhere = PigFnk8kWsE.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere uuidWhere = _dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     whereList.Add(uuidWhere);
                     // Chosen once per chunk. With NeedBackup each edited record is inserted as a
                     // row; otherwise the existing row is updated in place.
                     DbCommand saveCommand;
                     if (State.aData.NeedBackup)
                     {
-                        saveCommand = PigFnk8kWsE.GetInsertCommand(State._DBHelper.Conn);
+                        saveCommand = _dal.GetInsertCommand(State._DBHelper.Conn);
                     }
                     else
                     {
-                        saveCommand = PigFnk8kWsE.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        saveCommand = _dal.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand selectCommand = PigFnk8kWsE.GetSelectCommand(State._DBHelper.Conn, whereList, null, null, null))
-                    using (DbCommand tagCommand = PigFnk8kWsE.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = PigFnk8kWsE.ExecuteReader(selectCommand))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(State._DBHelper.Conn, whereList, null, null, null))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -467,24 +467,24 @@ namespace Editor.BLL.EditorDB
                             }
                             if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Modify;
+                                model.Tag = ETagType.Update;
                             }
                             // The insert binds the whole model rather than _UpdateColumns. No tag
                             // command runs for inserted rows.
                             if (State.aData.NeedBackup)
                             {
-                                PigFnk8kWsE.SetParameter(saveCommand, model);
-                                PigFnk8kWsE.ExecuteNonQuery(saveCommand);
+                                _dal.SetParameter(saveCommand, model);
+                                _dal.ExecuteNonQuery(saveCommand);
                             }
                             else
                             {
-                                PigFnk8kWsE.SetParameter(saveCommand, "", model.UUID);
-                                PigFnk8kWsE.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                PigFnk8kWsE.ExecuteNonQuery(saveCommand);
+                                _dal.SetParameter(saveCommand, "", model.UUID);
+                                _dal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                                _dal.ExecuteNonQuery(saveCommand);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    PigFnk8kWsE.SetParameter(tagCommand, "", model.UUID);
-                                    PigFnk8kWsE.ExecuteNonQuery(tagCommand);
+                                    _dal.SetParameter(tagCommand, "", model.UUID);
+                                    _dal.ExecuteNonQuery(tagCommand);
                                 }
                             }
                             // Only inserted rows are added to the grid index. They are keyed by

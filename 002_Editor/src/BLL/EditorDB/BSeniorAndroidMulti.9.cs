@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
             {
                 try
                 {
-                    if (!_TaskResult || jqb.aComm.IsCancel)
+                    if (!_TaskResult || State.aComm.IsCancel)
                     {
                         return;
                     }
@@ -37,12 +37,12 @@ namespace Editor.BLL.EditorDB
                     var whereList = new List<SqlWhere>();
                     whereList.Add(_dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid));
 
-                    DbCommand saveCommand = jqb.aData.NeedBackup
-                        ? _dal.GetInsertCommand(jqb._DBHelper.Conn)
-                        : _dal.GetUpdateCommand(jqb._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                    DbCommand saveCommand = State.aData.NeedBackup
+                        ? _dal.GetInsertCommand(State._DBHelper.Conn)
+                        : _dal.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 
-                    using (DbCommand selectCommand = _dal.GetSelectCommand(jqb._DBHelper.Conn, whereList, default(List<SqlSort>), default(List<SqlGroup>), default(SqlColumn[])))
-                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(jqb._DBHelper.Conn, 0L))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(State._DBHelper.Conn, whereList, default(List<SqlSort>), default(List<SqlGroup>), default(SqlColumn[])))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
                     using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         // A missing reader ends the batch without advancing progress.
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // Cancellation is checked per row. Rows already saved in this batch
                             // stay written.
-                            if (!_TaskResult || jqb.aComm.IsCancel)
+                            if (!_TaskResult || State.aComm.IsCancel)
                             {
                                 return;
                             }
@@ -66,19 +66,19 @@ namespace Editor.BLL.EditorDB
                             // Rows that the edit does not match still count toward progress, so
                             // the reported count can reach _TaskTotalCount. They do not count as
                             // successes.
-                            if (!IsEditTarget(model, jqb.aData))
+                            if (!IsEditTarget(model, State.aData))
                             {
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
-                                jqb.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 continue;
                             }
 
                             // A backup writes the row again as a new record, so it gets fresh
                             // defaults. LastUpdateTime is only stamped when the row is updated in
                             // place.
-                            if (jqb.aData.NeedBackup)
+                            if (State.aData.NeedBackup)
                             {
-                                SetAddDefault(jqb.aKey, model);
+                                SetAddDefault(State.aKey, model);
                                 UpdateBak(model);
                             }
                             else
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
                                 model.LastUpdateTime = _UpdateTime;
                             }
 
-                            List<ValidResult> validResults = ToValid(jqb.aKey, model, jqb.aData.Coloums, true);
+                            List<ValidResult> validResults = ToValid(State.aKey, model, State.aData.Coloums, true);
                             List<LocalStatusModel> newStatus = null;
                             if (validResults != null && validResults.Count > 0)
                             {
@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
                                     // validation run, while errors on other columns are kept. A
                                     // row with old errors on columns A and B, edited on B with one
                                     // new error on B, ends with A's entry plus the new B entry.
-                                    status.RemoveAll(s => jqb.aData.Coloums.Contains(s.ColumnName));
+                                    status.RemoveAll(s => State.aData.Coloums.Contains(s.ColumnName));
                                 }
                                 status.AddRange(newStatus);
                             }
@@ -118,7 +118,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 // The edited columns now pass validation, so their old errors are
                                 // dropped and errors on untouched columns stay.
-                                status.RemoveAll(s => jqb.aData.Coloums.Contains(s.ColumnName));
+                                status.RemoveAll(s => State.aData.Coloums.Contains(s.ColumnName));
                             }
 
                             // An empty status list is stored as an empty string rather than a
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
 
                             // A backup inserts every column. An in-place update writes only
                             // _UpdateColumns, keyed by UUID.
-                            if (jqb.aData.NeedBackup)
+                            if (State.aData.NeedBackup)
                             {
                                 _dal.SetParameter(saveCommand, model);
                                 _dal.ExecuteNonQuery(saveCommand);
@@ -155,15 +155,15 @@ namespace Editor.BLL.EditorDB
 
                             // Only a backup adds a new row, so only then is the grid index told
                             // about it. The tree status is marked for the group in both cases.
-                            if (jqb.aData.NeedBackup)
+                            if (State.aData.NeedBackup)
                             {
-                                jqb._GridAgent.Add(EDataType.SeniorAndroidMulti, model.GroupUUID, model.UUID);
+                                State._GridAgent.Add(EDataType.SeniorAndroidMulti, model.GroupUUID, model.UUID);
                             }
-                            jqb._TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
+                            State._TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
 
                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                            jqb.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
-                            MyTools.CountIncrement(ref jqb._EditResult.SuccessCount);
+                            State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                            MyTools.CountIncrement(ref State._EditResult.SuccessCount);
                         }
                     }
                 }
