@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                     // work between rows and reports completion with the cancel message.
                     if (aComm.IsCancel)
                     {
-                        aComm.Complate(null, null, Editor.Domain.Language.Language.BLL_BSeniorBooth_Tip7, 0);
+                        aComm.Complate(null, null, "任务处理已被中止", 0);
                         return;
                     }
                     // The template is copied once per batch because its URL string is overwritten
@@ -66,18 +66,16 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are read; an empty list gives a
                     // condition that matches whatever the data layer produces for it.
-                    SqlWhere _SqlItem = bl.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooth.S_UUID, taskUuid);
+                    SqlWhere _SqlItem = bl.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBooth.UUID), taskUuid);
                     _SqlWhere.Add(_SqlItem);
 
                     //读取数据
-                    SqlColumn[] _Columns = new SqlColumn[] { new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_UUID },
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_RadioID } ,
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_MapID } ,
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_GroupID } ,
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_PlanID },
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_GroupUUID } ,
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_PlanUUID },
-                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = JW_SeniorBooth.S_LocalStatus }, };
+                    SqlColumn[] _Columns = new SqlColumn[] { new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = nameof(JW_SeniorBooth.UUID) },
+                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = nameof(JW_SeniorBooth.GroupID) } ,
+                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = nameof(JW_SeniorBooth.PlanID) },
+                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = nameof(JW_SeniorBooth.GroupUUID) } ,
+                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = nameof(JW_SeniorBooth.PlanUUID) },
+                                                             new SqlColumn() { TableName = Editor.Domain.EditorDB.JW_SeniorBooth.TableName, ColumnName = nameof(JW_SeniorBooth.LocalStatus) }, };
 
                     // The update and tag commands are built once and reused for every row read,
                     // and all of them are disposed when the loop ends, including on early return.
@@ -101,24 +99,24 @@ namespace Editor.BLL.EditorDB
                                 //如果任务是取消的
                                 if (aComm.IsCancel)
                                 {
-                                    aComm.Complate(null, null, Editor.Domain.Language.Language.BLL_BSeniorBooth_Tip7, 0);
+                                    aComm.Complate(null, null, "任务处理已被中止", 0);
                                     return;
                                 }
 
                                 //取数据
                                 Editor.Domain.EditorDB.MSeniorBooth _Model = new Editor.Domain.EditorDB.MSeniorBooth();
-                                ReaderToModel(reader, _Model, _Columns);
+                                ReaderToModel(reader, _Model);
                                 object _temp = new object();
 
                                 // The plan and group names come from joined columns that may be
                                 // DBNull, and in that case the model keeps its default.
-                                _temp = reader[Editor.Domain.ReaderColums.S_PName];
+                                _temp = reader["PName"];
                                 if (_temp != DBNull.Value)
                                 {
                                     _Model.PName = _temp.ToString();
                                 }
 
-                                _temp = reader[Editor.Domain.ReaderColums.S_GName];
+                                _temp = reader["GName"];
                                 if (_temp != DBNull.Value)
                                 {
                                     _Model.GName = _temp.ToString();
@@ -131,14 +129,13 @@ namespace Editor.BLL.EditorDB
                                 // values filled in for one row never carry over to the next.
                                 _URLString.Append(_NewTemplate.TargetURL.ToString());
                                 ParameterValue _Value = new ParameterValue();
-                                _Value.GName = _Model.GName;
-                                _Value.PName = _Model.PName;
-                                _Value.AID = aKey.Key;
-                                // Group and plan IDs are passed as text because the template
-                                // functions work on strings.
-                                _Value.GID = ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).GroupID.ToString();
-                                _Value.PID = ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).PlanID.ToString();
-                                BKeyValueStorageFun.BBKeepRelation.SetFunctionString(_NewTemplate, _Value, _URLString);
+                                // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                                _Value.GName = _Model.PName;
+                                _Value.PName = _Model.GName;
+                                _Value.AID = MyConvert.ToLong(aKey.Key);
+                                _Value.GID = ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).GroupID;
+                                _Value.PID = ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).PlanID;
+                                UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _URLString);
                                 _NewTemplate.URLModel.URLString = _URLString.ToString();
 
                                 // A row the URL edit rejects is neither saved nor counted as a
@@ -213,7 +210,7 @@ namespace Editor.BLL.EditorDB
                                     ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag = ETagType.Update;
                                 }
                                 ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).LastUpdateTime = _UpdateTime;
-                                ((IBasic)bl).SetParameter(aUpdateCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
+                                ((IBasic)bl).SetParameter(aUpdateCommand, "@Uuid", ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
                                 // The UUID parameter is set first and the listed columns after it,
                                 // and the same command is reused for every row, so each row must
                                 // overwrite all of its parameters.
@@ -224,7 +221,7 @@ namespace Editor.BLL.EditorDB
                                 // turned off in the configuration.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)bl).SetParameter(aDefaultTagCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
+                                    ((IBasic)bl).SetParameter(aDefaultTagCommand, nameof(JW_SeniorBooth.UUID), ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
                                     ((IBasic)bl).ExecuteNonQuery(aDefaultTagCommand);
                                 }
 
