@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (Owner.aComm.IsCancel) return;
                     List<SqlWhere> _WhereParams = new List<SqlWhere>();
-                    SqlWhere _AppWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.Equal, JW_SeniorDetail.H2MLIKCEJW0, taskUuid);
+                    SqlWhere _AppWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorDetail.UUID), taskUuid);
                     _WhereParams.Add(_AppWhere);
                     DbCommand _cmdSave;
                     if (Owner.aData.NeedBackup)
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                                             // Bind the key of the current row first, then its new
                                             // column values. Both must be set again on each
                                             // iteration because the command is shared.
-                                            iSeniorDetail.SetParameter(_cmdSave, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                            iSeniorDetail.SetParameter(_cmdSave, nameof(JW_SeniorDetail.UUID), _Model.UUID);
                                             iSeniorDetail.SetParameter(_cmdSave, _Model, _UpdateColumns.ToArray());
                                             iSeniorDetail.ExecuteNonQuery(_cmdSave);
                                             #region 记TAG位
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                             // insert.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                iSeniorDetail.SetParameter(_cmdTAG, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                                iSeniorDetail.SetParameter(_cmdTAG, nameof(JW_SeniorDetail.UUID), _Model.UUID);
                                                 iSeniorDetail.ExecuteNonQuery(_cmdTAG);
                                             }
                                             #endregion
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (Owner.aComm.IsCancel) return;
                     List<SqlWhere> _WhereParams = new List<SqlWhere>();
-                    SqlWhere _AppWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.Equal, JW_SeniorDetail.H2MLIKCEJW0, taskUuid);
+                    SqlWhere _AppWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorDetail.UUID), taskUuid);
                     _WhereParams.Add(_AppWhere);
                     DbCommand _cmdSave;
                     if (Owner.aData.NeedBackup)
@@ -287,7 +287,7 @@ namespace Editor.BLL.EditorDB
                                         // Rows whose cell content does not match are skipped
                                         // without writing, but they still advance progress, so the
                                         // counter can reach _TaskTotalCount.
-                                        if (!MatchCellContent(_Model, Owner.aData))
+                                        if (!CellContentMatch(_Model, Owner.aData))
                                         {
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             Owner.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -386,7 +386,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            iSeniorDetail.SetParameter(_cmdSave, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                            iSeniorDetail.SetParameter(_cmdSave, nameof(JW_SeniorDetail.UUID), _Model.UUID);
                                             iSeniorDetail.SetParameter(_cmdSave, _Model, _UpdateColumns.ToArray());
                                             iSeniorDetail.ExecuteNonQuery(_cmdSave);
                                             #region 记TAG位
@@ -396,7 +396,7 @@ namespace Editor.BLL.EditorDB
                                             // insert.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                iSeniorDetail.SetParameter(_cmdTAG, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                                iSeniorDetail.SetParameter(_cmdTAG, nameof(JW_SeniorDetail.UUID), _Model.UUID);
                                                 iSeniorDetail.ExecuteNonQuery(_cmdTAG);
                                             }
                                             #endregion

@@ -1,0 +1,69 @@
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace Editor.BLL.EditorDB
+{
+    public partial class BSeniorDetail
+    {
+        /// <summary>
+        /// The per-batch state that BSeniorDetail.10's EditBatch.Run reads and no piece declares, declared once as its
+        /// uses read it (the same fields as the EditKeepStatusBatch beside it, with the shared edit state in Owner).
+        /// </summary>
+        private sealed partial class EditBatch
+        {
+            public bool _TaskResult;
+            public List<string> _UpdateColumns;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+            public DateTime _UpdateTime;
+            public EditKeepStatusState Owner;
+        }
+
+        /// <summary>
+        /// 统一文字编辑, which both batches of BSeniorDetail.10 call (one under the name MatchCellContent, pointed
+        /// here): each selected text column takes the edit's text (an empty one is passed over when IsSkipNull);
+        /// false when no column was set (as BGroup.CheckMatchAdv).
+        /// </summary>
+        private static bool CellContentMatch(MSeniorDetail aModel, WordCommonEditModel aData)
+        {
+            bool _Matched = false;
+            foreach (string _Column in aData.Coloums)
+            {
+                PropertyInfo _Property = typeof(MSeniorDetail).GetProperty(_Column);
+                if (_Property == null || _Property.PropertyType != typeof(string))
+                {
+                    continue;
+                }
+                if (aData.IsSkipNull && string.IsNullOrEmpty((string)_Property.GetValue(aModel)))
+                {
+                    continue;
+                }
+                _Property.SetValue(aModel, aData.CommonString);
+                _Matched = true;
+            }
+            return _Matched;
+        }
+
+        /// <summary>
+        /// SetAddDefault on SetAddDefaultBase, which BSeniorDetail.10 calls; the first commit's copy stands in
+        /// BSeniorDetail.cs (out). When that piece comes in, this one goes.
+        /// </summary>
+        public static void SetAddDefault(DBKey aKey, MSeniorDetail aSource)
+        {
+            try
+            {
+                if (aSource != null)
+                {
+                    SetAddDefaultBase(aKey, aSource);
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
+            }
+        }
+    }
+}
