@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     // One query selects every row in this batch, so the database is read once per
                     // batch rather than once per key.
-                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
                     // The select, update and tag commands are built once per batch. Each row only
                     // re-binds parameters on the same command objects before executing.
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                     }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     //父类ID
-                    SqlWhere parentWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
                     // The insert command lives outside a using block; the finally below disposes
                     // it even if reading the groups throws.
@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
                     using (DbCommand _Comm = _Basic.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
         #region 批量撤回操作
         /// <summary>
         /// Reverts the selected rows. Rows added in this session are deleted; all others are tagged
-        /// Back.
+        /// Default (back to the platform's values).
         /// </summary>
         private sealed class BackBatchContext
         {
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
                     using (DbCommand _Comm = _Basic.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
@@ -464,7 +464,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 //更新
-                                                _Data.Tag = ETagType.Back;
+                                                _Data.Tag = ETagType.Default;
                                                 // Reverted rows are stamped with the current clock
                                                 // time at the moment each row is processed.
                                                 _Data.LastUpdateTime = DateTime.Now;
