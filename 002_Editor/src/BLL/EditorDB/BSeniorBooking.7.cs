@@ -124,11 +124,11 @@ namespace Editor.BLL.EditorDB
 											{
 												aModel.LocalStatus = JsonHelper.SerializeObject(aNewLocalStatusList);
 											}
-											// Only 原始 turns into 变更. A 新增 row stays 新增, so a later
+											// Only Default turns into Update. An Add row stays Add, so a later
 											// delete still removes it physically.
-											if (aModel.Tag == ETagType.原始)
+											if (aModel.Tag == ETagType.Default)
 											{
-												aModel.Tag = ETagType.变更;
+												aModel.Tag = ETagType.Update;
 											}
 											aModel.LastUpdateTime = _UpdateTime;//保持最后一次更新时间相同
 											dalSeniorBooking.SetParameter(_UpdateComm,"uuid",aModel.UUID);
@@ -306,7 +306,7 @@ namespace Editor.BLL.EditorDB
 											// Only 新增 rows are removed from the table and from the
 											// grid index. Rows with any other tag stay in the
 											// table.
-											if (aModel.Tag == ETagType.新增)
+											if (aModel.Tag == ETagType.Add)
 											{ // 新增：物理删除
 												_GridAgent.Delete(EDataType.SeniorBooking,aModel.UUID);
 												dalSeniorBooking.SetParameter(_DeleteComm, "uuid", aModel.UUID);
@@ -391,7 +391,7 @@ namespace Editor.BLL.EditorDB
 											}
 											MSeniorBooking aModel = new MSeniorBooking();
 											EditorDB.BSeniorBooking.ReaderToModel(_Reader, aModel, _SelectColumns);
-											if (aModel.Tag == ETagType.新增)
+											if (aModel.Tag == ETagType.Add)
 											{ // 新增：物理删除
 												_GridAgent.Delete(EDataType.SeniorBooking, aModel.UUID);
 												dalSeniorBooking.SetParameter(_DeleteComm, "uuid", aModel.UUID);
@@ -399,7 +399,7 @@ namespace Editor.BLL.EditorDB
 											}
 											else
 											{//原始、删除、变更：标记为删除
-												aModel.Tag = ETagType.删除;
+												aModel.Tag = ETagType.Delete;
 												// Each row gets its own current time, unlike
 												// ApplyUpdateByUUIDTask, which gives the whole batch
 												// one _UpdateTime.

@@ -1,0 +1,42 @@
+using Editor.BLL.Factory;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using System;
+using System.Collections.Generic;
+
+namespace Editor.BLL.EditorDB
+{
+    public partial class BSeniorBooking
+    {
+        /// <summary>
+        /// The state that BSeniorBooking.7's ApplyUpdateByUUIDTask reads and no piece declares, declared once as its
+        /// uses read it (the other task classes of .7 declare theirs).
+        /// </summary>
+        private sealed partial class ApplyUpdateByUUIDTask
+        {
+            public TaskCommand aCommand;
+            public DBKey aKey;
+            public DBHelper _DBHelper;
+            public TreeEditStatusFactory _TreeStatus;
+            public SqlColumn[] _SelectColumn;
+            public string[] _UpdateColumn;
+            public List<string> _ValidColumns;
+            public DateTime _UpdateTime;
+            public bool _TaskResult;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+        }
+
+        /// <summary>
+        /// BaseNeedValid, which .7's update task calls and no piece holds: a row is checked when it is not deleted and
+        /// at least one of the columns named is one that ToValid checks (all, when none are named), as
+        /// BSeniorCard.IsInRange.
+        /// </summary>
+        internal static bool BaseNeedValid(MSeniorBooking aItem, List<string> aColumns)
+        {
+            return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Exists(ValidColumns.Contains));
+        }
+    }
+}
