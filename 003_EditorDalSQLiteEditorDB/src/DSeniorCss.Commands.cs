@@ -32,5 +32,34 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
             return oRst;
         }
+
+        /// <summary>
+        /// The same, with the row's UUID bound (BSeniorCss.3's tasks build it once with 0 and re-bind it per row).
+        /// </summary>
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = GetDefaultTagCommand(aConn);
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            return oRst;
+        }
+
+        /// <summary>
+        /// Restores one row from its backup columns (each column takes its Bak value) and tags it Default; the
+        /// first-commit restore command (DSeniorCss.2) writes another table's columns.
+        /// </summary>
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            List<string> oSet = new List<string>();
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                oSet.Add(sColumn + "=" + sColumn + "Bak");
+            }
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_SeniorCss.TableName + " SET " + string.Join(",", oSet) + ",Tag=@DefaultTag WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            return oRst;
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
                     // The batch is selected by UUID membership in taskUuid.
-                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The three commands are built once per batch and reused for every row. Only
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _UpdateComm = BSeniorCss.IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     using (DbCommand _UpdateTagComm = BSeniorCss.IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.Dal).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteReader(_SelectComm))
                         {
                             // With a null reader the batch writes nothing and counts nothing.
                             if (_Reader != null)
@@ -143,16 +143,16 @@ namespace Editor.BLL.EditorDB
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)BSeniorCss.Dal).SetParameter(_UpdateComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
+                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                     BSeniorCss.IBZFHGV1PSD.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
-                                    ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_UpdateComm);
+                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command runs after the field update, and only when
                                     // EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)BSeniorCss.Dal).SetParameter(_UpdateTagComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
-                                        ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_UpdateTagComm);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by the row's GroupUUID, not by the
                                     // row itself.
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
 
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
-                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The commands are built once per batch and reused; per-row values are set
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _UpdateComm = BSeniorCss.IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     using (DbCommand _UpdateTagComm = BSeniorCss.IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.Dal).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteReader(_SelectComm))
                         {
                             // With a null reader nothing is updated or counted.
                             if (_Reader != null)
@@ -342,16 +342,16 @@ namespace Editor.BLL.EditorDB
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)BSeniorCss.Dal).SetParameter(_UpdateComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
+                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                     BSeniorCss.IBZFHGV1PSD.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
-                                    ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_UpdateComm);
+                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command follows the field update and is skipped
                                     // unless EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)BSeniorCss.Dal).SetParameter(_UpdateTagComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
-                                        ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_UpdateTagComm);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by GroupUUID, so the parent group's
                                     // node is flagged.
@@ -449,7 +449,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _ParentTaskWhere = new List<SqlWhere>();
                     // The filter selects groups by UUID; each matching group gets one new row.
-                    SqlWhere _WhereContain = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_Group.UUID, taskUuid);
+                    SqlWhere _WhereContain = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), taskUuid);
                     _ParentTaskWhere.Add(_WhereContain);
 
                     // One insert command serves every group in the batch; its parameters are reset
@@ -491,16 +491,16 @@ namespace Editor.BLL.EditorDB
                                         _Model.BaseCopy(aData);
                                         // These reads need _ParentSelectColumns to contain the
                                         // group's ID, UUID, PlanID and PlanUUID.
-                                        _Model.GroupID = MyConvert.ToLong(_Reader[Factory.DBModel.JW_Group.ID]);
-                                        _Model.GroupUUID = MyConvert.ToLong(_Reader[Factory.DBModel.JW_Group.UUID]);
-                                        _Model.PlanID = MyConvert.ToLong(_Reader[Factory.DBModel.JW_Group.PlanID]);
-                                        _Model.PlanUUID = MyConvert.ToLong(_Reader[Factory.DBModel.JW_Group.PlanUUID]);
+                                        _Model.GroupID = MyConvert.ToLong(_Reader[nameof(JW_Group.ID)]);
+                                        _Model.GroupUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.UUID)]);
+                                        _Model.PlanID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanID)]);
+                                        _Model.PlanUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanUUID)]);
                                         // ID is zeroed and a new UUID is drawn for each group, so
                                         // no two inserted rows share the template's ID or UUID.
                                         _Model.ID = 0;
                                         _Model.UUID = GuidFactory.GetGuid(aKey);
                                         BSeniorCss.IBZFHGV1PSD.SetParameter(_InsertComm, _Model);
-                                        ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_InsertComm);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_InsertComm);
                                         // The new row is registered in the grid index under its
                                         // group, and the group's tree node is marked.
                                         _GridAgent.Add(EDataType.SeniorCss, _Model.GroupUUID, _Model.UUID);
@@ -594,7 +594,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
-                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The select, restore and delete commands are built once and reused for every
@@ -603,7 +603,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _RestoreComm = BSeniorCss.IBZFHGV1PSD.GetRestoreCommand(_DBHelper.Conn, 0))
                     using (DbCommand _DelComm = BSeniorCss.IBZFHGV1PSD.GetDeleteCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.Dal).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteReader(_SelectComm))
                         {
                             // With a null reader nothing is deleted, restored or counted.
                             if (_Reader != null)
@@ -630,13 +630,13 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.SeniorCss, _Model.UUID);
-                                        ((IBasic)BSeniorCss.Dal).SetParameter(_DelComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
-                                        ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_DelComm);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_DelComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_DelComm);
                                     }
                                     else
                                     {
-                                        ((IBasic)BSeniorCss.Dal).SetParameter(_RestoreComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
-                                        ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_RestoreComm);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_RestoreComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_RestoreComm);
                                     }
 
                                     // Key and value are both the GroupUUID, so the dictionary

@@ -235,5 +235,36 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+
+        /// <summary>
+        /// The state that BSeniorCss.3's LocalErrorStatusResetTask reads and no piece declares, declared once as its
+        /// uses read it (the other task classes of .3 declare theirs).
+        /// </summary>
+        private sealed partial class LocalErrorStatusResetTask
+        {
+            public TaskCommand aCommand;
+            public DBKey aKey;
+            public DBHelper _DBHelper;
+            public TreeEditStatusFactory _TreeStatus;
+            public SqlColumn[] _SelectColumn;
+            public string[] _UpdateColumn;
+            public List<string> _ValidColumns;
+            public string _DefaultUrl;
+            public string _Para;
+            public DateTime _UpdateTime;
+            public bool _TaskResult;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+        }
+
+        /// <summary>
+        /// ExistCheck, which .3's check tasks call and no piece holds: a row is in the check's range when it is not
+        /// deleted and at least one of the columns named is one that ToValid checks (all, when none are named), as
+        /// BSeniorCard.IsInRange. The task parameter narrows nothing here.
+        /// </summary>
+        private static bool ExistCheck(MSeniorCss aItem, List<string> aColumns, string aPara = null)
+        {
+            return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Exists(ValidColumns.Contains));
+        }
     }
 }
