@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _wGroup = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_Group.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _wGroup = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), (List<long>)taskUuid);
                     _Where.Add(_wGroup);
                     using (DbCommand _InsertComm = dal.GetInsertCommand(_DBHelper.Conn))
                     {
@@ -58,10 +58,10 @@ namespace Editor.BLL.EditorDB
                                     // plan links from this row. If the order were reversed,
                                     // BaseCopy would restore aData's links.
                                     _Model.BaseCopy(aData);
-                                    _Model.GroupID = _Reader[JW_Group.FD_ID].ToLong();
-                                    _Model.GroupUUID = _Reader[JW_Group.FD_UUID].ToLong();
-                                    _Model.PlanID = _Reader[JW_Plan.FD_ID].ToLong();
-                                    _Model.PlanUUID = _Reader[JW_Plan.FD_UUID].ToLong();
+                                    _Model.GroupID = MyConvert.ToLong(_Reader[nameof(JW_Group.ID)]);
+                                    _Model.GroupUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.UUID)]);
+                                    _Model.PlanID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanID)]);
+                                    _Model.PlanUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanUUID)]);
                                     // Clear the row id and issue a fresh UUID. Without this, every
                                     // copy would carry aData's identity.
                                     _Model.ID = 0;
@@ -70,8 +70,8 @@ namespace Editor.BLL.EditorDB
                                     dal.ExecuteNonQuery(_InsertComm);
                                     // The grid index entry is keyed by the new UUID under the
                                     // target group.
-                                    _GridAgent.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID, _Model.UUID);//填充序号_GridAgent
-                                    _TreeStatus.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID);
+                                    _GridAgent.Add(EDataType.SeniorHeaderAtlas, _Model.GroupUUID, _Model.UUID);//填充序号_GridAgent
+                                    _TreeStatus.Add(EDataType.SeniorHeaderAtlas, _Model.GroupUUID);
                                     // Counting goes through a ref helper because the counter is
                                     // shared across concurrent batches. Progress is reported after
                                     // each row.
@@ -105,8 +105,8 @@ namespace Editor.BLL.EditorDB
                     SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _RestoreComm = dal.GetRestoreCommand(_DBHelper.Conn))
-                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn))
+                    using (DbCommand _RestoreComm = dal.GetRestoreCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn, 0L))
                     using (DbDataReader _Reader = dal.ExecuteReader(_SelectComm))
                     {
                         // A null reader ends the batch without any progress being reported.
@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                                 if (_Model.Tag == ETagType.Add)
                                 {
                                     //网格索引
-                                    _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
+                                    _GridAgent.Delete(EDataType.SeniorHeaderAtlas, _Model.UUID);
                                     dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
                                 // group simply overwrite, so this only notes which groups were
                                 // touched.
                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                _TreeStatus.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorHeaderAtlas, _Model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 
@@ -172,8 +172,8 @@ namespace Editor.BLL.EditorDB
                     SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
-                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn))
+                    using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn, 0L))
                     using (DbDataReader _Reader = dal.ExecuteReader(_SelectComm))
                     {
                         if (_Reader != null)
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                                 //网格索引
                                 if (_Model.Tag == ETagType.Add)
                                 {
-                                    _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
+                                    _GridAgent.Delete(EDataType.SeniorHeaderAtlas, _Model.UUID);
                                     dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
                                 // Each group is noted once however many of its records are
                                 // handled.
                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                _TreeStatus.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorHeaderAtlas, _Model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
@@ -234,8 +234,8 @@ namespace Editor.BLL.EditorDB
                     SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
-                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn))
+                    using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn, 0L))
                     using (DbDataReader _Reader = dal.ExecuteReader(_SelectComm))
                     {
                         if (_Reader != null)
@@ -258,11 +258,11 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Index the new UUID under the same group before the old entry is
                                 // dealt with. An old AddNew entry is then removed below.
-                                _GridAgent.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID, _NewUUID);
+                                _GridAgent.Add(EDataType.SeniorHeaderAtlas, _Model.GroupUUID, _NewUUID);
                                 //网格索引
                                 if (_Model.Tag == ETagType.Add)
                                 {
-                                    _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
+                                    _GridAgent.Delete(EDataType.SeniorHeaderAtlas, _Model.UUID);
                                     dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                                     dal.ExecuteNonQuery(_UpdateComm);
                                 }
                                 // The tree status is refreshed for the group whichever branch ran.
-                                _TreeStatus.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorHeaderAtlas, _Model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }

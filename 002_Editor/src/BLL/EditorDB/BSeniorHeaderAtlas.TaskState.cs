@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Editor.BLL.Factory;
@@ -52,5 +53,17 @@ namespace Editor.BLL.EditorDB
         {
             return TKwbSySyNE(aItem, aColumns);
         }
+
+        /// <summary>
+        /// The run state that the instance workers of piece .12 (ExportGroupUUID, DeleteUUID, RestoreUUID,
+        /// DeleteReAddUUID) share through the instance: the result flag, the grid and tree agents, the groups
+        /// touched and the progress; declared once, as their uses read it.
+        /// </summary>
+        private bool _TaskResult;
+        private GridIndexFactory _GridAgent;
+        private TreeEditStatusFactory _TreeStatus;
+        private ConcurrentDictionary<long, long> _ParentDic;
+        private int _TaskCurrentCount;
+        private int _TaskTotalCount;
     }
 }
