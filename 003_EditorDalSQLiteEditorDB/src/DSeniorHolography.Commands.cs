@@ -41,6 +41,32 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
 
+        /// <summary>
+        /// The same for each row of aIndexs (BSeniorHolography.11's default-tag worker).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<string> oSame = new List<string>();
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                oSame.Add(sColumn + " IS " + sColumn + "Bak");
+            }
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            List<string> oIn = new List<string>();
+            List<long> lIndexs = aIndexs ?? new List<long>();
+            for (int i = 0; i < lIndexs.Count; i++)
+            {
+                oIn.Add("@UUID_" + i);
+                oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = lIndexs[i] });
+            }
+            oRst.CommandText = "UPDATE " + JW_SeniorHolography.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + (oIn.Count == 0 ? "NULL" : string.Join(",", oIn)) + ") AND Tag=@UpdateTag AND " + string.Join(" AND ", oSame) + ";";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
         {

@@ -104,11 +104,11 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     // The command is built with a placeholder key of 0. The group uuid is then
-                    // bound through the ColumnGroupUuid parameter before it runs.
+                    // bound through the GroupUUID parameter before it runs.
                     using (DbCommand conflictValidCommand = dal.GetConflictValidCommand(this.aConn, 0L))
                     {
-                        ((IBasic)iDal).SetParameter(conflictValidCommand, dal.ColumnGroupUuid.Name, (object)ParentUuid);
-                        ((IBasic)iDal).ExecuteNonQuery(conflictValidCommand);
+                        ((IBasic)dal).SetParameter(conflictValidCommand, nameof(JW_SeniorHolography.GroupUUID), (object)ParentUuid);
+                        ((IBasic)dal).ExecuteNonQuery(conflictValidCommand);
                     }
                 }
                 catch (Exception ex)
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this.aConn, this.aIndexs))
-                        ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
+                        ((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
                 }
                 catch (Exception ex)
                 {
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                     if (this.aComm.IsCancel)
                         return;
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereContain = dal.GetWhereContain(ESqlConnectionSign.And, dal.ColumnUuid.Name, taskUuid);
+                    SqlWhere whereContain = dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorHolography.UUID), taskUuid);
                     wheres.Add(whereContain);
                     // All three commands are prepared once per batch and reused per row. Only
                     // their parameters change inside the loop.
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader dataReader = ((IBasic)iDal).ExecuteReader(selectCommand))
+                                using (DbDataReader dataReader = ((IBasic)dal).ExecuteReader(selectCommand))
                                 {
                                     if (dataReader != null)
                                     {
@@ -200,17 +200,17 @@ namespace Editor.BLL.EditorDB
                                                 ((JW_SeniorHolography)seniorHolography).Tag = ETagType.Update;
                                             ((JW_SeniorHolography)seniorHolography).Pause = this.aData;
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
-                                            ((IBasic)iDal).SetParameter(updateCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                            ((IBasic)dal).SetParameter(updateCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
                                             // This must run after Tag, Pause and LastUpdateTime
                                             // are set, so that the update writes the new values.
                                             dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns);
-                                            ((IBasic)iDal).ExecuteNonQuery(updateCommand);
+                                            ((IBasic)dal).ExecuteNonQuery(updateCommand);
                                             // The default tag reset runs only when IgnoreTagCheck
                                             // is 0. Any other value skips it for every row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iDal).SetParameter(defaultTagCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
-                                                ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
+                                                ((IBasic)dal).SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                                ((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // Records the parent group, so the tree can show that
                                             // group as edited.
@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB
                     if (this.aComm.IsCancel)
                         return;
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereContain = dal.GetWhereContain(ESqlConnectionSign.And, dal.ColumnUuid.Name, taskUuid);
+                    SqlWhere whereContain = dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorHolography.UUID), taskUuid);
                     wheres.Add(whereContain);
                     using (DbCommand selectCommand = dal.GetSelectCommand(this._DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, this._SelectColumns))
                     {
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader dataReader = ((IBasic)iDal).ExecuteReader(selectCommand))
+                                using (DbDataReader dataReader = ((IBasic)dal).ExecuteReader(selectCommand))
                                 {
                                     if (dataReader != null)
                                     {
@@ -351,18 +351,18 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
-                                            ((IBasic)iDal).SetParameter(updateCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                            ((IBasic)dal).SetParameter(updateCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
                                             // Must come after LocalStatus, Tag, the column value
                                             // and LastUpdateTime are set, so the update writes all
                                             // of them.
                                             dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns.ToArray());
-                                            ((IBasic)iDal).ExecuteNonQuery(updateCommand);
+                                            ((IBasic)dal).ExecuteNonQuery(updateCommand);
                                             // The default tag reset runs only when IgnoreTagCheck
                                             // is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iDal).SetParameter(defaultTagCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
-                                                ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
+                                                ((IBasic)dal).SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                                ((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
                                             }
                                             this._TreeStatus.Add(EDataType.SeniorHolography, ((JW_SeniorHolography)seniorHolography).GroupUUID);
                                             // This is a shared progress counter, incremented by
