@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
 
                                         // A null entry here means no stored results. It is created
                                         // only if new errors are added.
-                                        List<LocalStatusModel> _LocalStatua = _data.LocalStatus.Deserialize<List<LocalStatusModel>>();
+                                        List<LocalStatusModel> _LocalStatua = JsonHelper.Deserialize<List<LocalStatusModel>>(_data.LocalStatus);
 
 
 
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _data.LocalStatus = _LocalStatua.SerializeObject();
+                                            _data.LocalStatus = JsonHelper.SerializeObject(_LocalStatua);
                                         }
                                         #endregion
 
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
 
 
 
-                                        List<LocalStatusModel> _LocalStatua = _data.LocalStatus.Deserialize<List<LocalStatusModel>>();
+                                        List<LocalStatusModel> _LocalStatua = JsonHelper.Deserialize<List<LocalStatusModel>>(_data.LocalStatus);
 
 
 
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _data.LocalStatus = _LocalStatua.SerializeObject();
+                                            _data.LocalStatus = JsonHelper.SerializeObject(_LocalStatua);
                                         }
                                         #endregion
 
@@ -507,7 +507,7 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _IDContainWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_Group.FN_UUID, taskUuid);
+                SqlWhere _IDContainWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), taskUuid);
                 _Where.Add(_IDContainWhere);
 
 
@@ -539,12 +539,12 @@ namespace Editor.BLL.EditorDB
                                 _CopyData.BaseCopy(aData);
 
 
-                                // These reads need FN_ID, FN_UUID, FN_PlanID and FN_PlanUUID among
+                                // These reads need ID, UUID, PlanID and PlanUUID among
                                 // _ParentSelectColumns.
-                                _CopyData.GroupID = _Reader[JW_Group.FN_ID].ToLong();
-                                _CopyData.GroupUUID = _Reader[JW_Group.FN_UUID].ToLong();
-                                _CopyData.PlanID = _Reader[JW_Group.FN_PlanID].ToLong();
-                                _CopyData.PlanUUID = _Reader[JW_Group.FN_PlanUUID].ToLong();
+                                _CopyData.GroupID = MyConvert.ToLong(_Reader[nameof(JW_Group.ID)]);
+                                _CopyData.GroupUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.UUID)]);
+                                _CopyData.PlanID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanID)]);
+                                _CopyData.PlanUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanUUID)]);
 
 
                                 // ID is reset and a fresh UUID drawn for every group, so no copy
