@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 List<string> _ValidColumns = new List<string>
-                { JW_Group.UUID, JW_SeniorHotspotGuide.PlanUUID, JW_SeniorHotspotGuide.GroupUUID, JW_SeniorHotspotGuide.PageID };//验证哪些字段
+                { nameof(JW_Group.UUID), nameof(JW_SeniorHotspotGuide.PlanUUID), nameof(JW_SeniorHotspotGuide.GroupUUID) };//验证哪些字段
 
                 var _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                 ConcurrentDictionary<long, long> _RepeatValidIndex = new ConcurrentDictionary<long, long>();//重复性检查
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                         break;
                     }
 
-                    IDataModel _ParentGroup = null;//获取粘贴到哪个集团下面2023-06-20  
+                    MGroup _ParentGroup = null;//获取粘贴到哪个集团下面2023-06-20  
                     _ParentGroup = BGroup.GetByIndex(_TargetDBHelper.Conn, iParentGroupUUID);
 
                     //目标要素集团下的所拥有的要素      
@@ -80,8 +80,8 @@ namespace Editor.BLL.EditorDB
                                 case CopyCutPasteType.Copy: //复制
                                     if (!ParentPaste(aComm, _TargetDBHelper.Conn, aKey,
                                         _GridAgent, _TreeAgent, CopyCutPasteType.Copy,
-                                        iUUID, aCopy.PlanUUID, aCopy.PlanID,
-                                        ((JW_Group)_ParentGroup).UUID, ((JW_Group)_ParentGroup).GroupID))
+                                        iUUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID,
+                                        ((JW_Group)_ParentGroup).UUID, ((JW_Group)_ParentGroup).ID))
                                     {
                                         // Clearing _TaskResult stops the outer loop before the
                                         // next target group and makes the method roll back instead
@@ -93,8 +93,8 @@ namespace Editor.BLL.EditorDB
                                 case CopyCutPasteType.Cut://剪切
                                     if (!ParentPaste(aComm, _TargetDBHelper.Conn, aKey,
                                          _GridAgent, _TreeAgent, CopyCutPasteType.Cut,
-                                         iUUID, aCopy.PlanUUID, aCopy.PlanID,
-                                        ((JW_Group)_ParentGroup).UUID, ((JW_Group)_ParentGroup).GroupID))
+                                         iUUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID,
+                                        ((JW_Group)_ParentGroup).UUID, ((JW_Group)_ParentGroup).ID))
                                     {
                                         _TaskResult = false;
                                         return;
@@ -229,20 +229,19 @@ namespace Editor.BLL.EditorDB
                 //复制
                 SqlColumn[] _ResultColumns = new SqlColumn[]
                     {
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.UUID,TableName =JW_SeniorHotspotGuide.TableName},
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.ID,TableName =JW_SeniorHotspotGuide.TableName},
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.Name,TableName =JW_SeniorHotspotGuide.TableName},
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.GroupUUID,TableName =JW_SeniorHotspotGuide.TableName},
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.GroupID,TableName =JW_SeniorHotspotGuide.TableName},
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.Tag,TableName =JW_SeniorHotspotGuide.TableName},
+                            new SqlColumn(){ ColumnName=nameof(JW_SeniorHotspotGuide.UUID),TableName =JW_SeniorHotspotGuide.TableName},
+                            new SqlColumn(){ ColumnName=nameof(JW_SeniorHotspotGuide.ID),TableName =JW_SeniorHotspotGuide.TableName},
+                            new SqlColumn(){ ColumnName=nameof(JW_SeniorHotspotGuide.GroupUUID),TableName =JW_SeniorHotspotGuide.TableName},
+                            new SqlColumn(){ ColumnName=nameof(JW_SeniorHotspotGuide.GroupID),TableName =JW_SeniorHotspotGuide.TableName},
+                            new SqlColumn(){ ColumnName=nameof(JW_SeniorHotspotGuide.Tag),TableName =JW_SeniorHotspotGuide.TableName},
                     };
                 //更新
-                var _UpColumns = new string[] { JW_SeniorHotspotGuide.Tag, JW_SeniorHotspotGuide.LastUpdateTime };
+                var _UpColumns = new string[] { nameof(JW_SeniorHotspotGuide.Tag), nameof(JW_SeniorHotspotGuide.LastUpdateTime) };
                 // Keys and values are the same group UUID; the dictionary is used only as a set of
                 // groups to check.
                 ConcurrentDictionary<long, long> _RepeatValidIndex = new ConcurrentDictionary<long, long>();//重复性检查
                 var _Wheres = new List<SqlWhere>();
-                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));//更新
+                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorHotspotGuide.GroupUUID), aOldGroupUUID));//更新
                 using (var _SelectCmd = IDB.GetSelectCommand(aConn, _Wheres, null, null, _ResultColumns))
                 {
                     using (var _UpCmd = IDB.GetUpdateCommand(aConn, 0, _UpColumns))
@@ -309,14 +308,14 @@ namespace Editor.BLL.EditorDB
                                             #endregion
 
                                             //真删除
-                                            IDB.SetParameter(_DeleteCmd, JW_SeniorHotspotGuide.UUID, _Model.UUID);
+                                            IDB.SetParameter(_DeleteCmd, nameof(JW_SeniorHotspotGuide.UUID), _Model.UUID);
                                             IDB.ExecuteNonQuery(_DeleteCmd);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Update;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            IDB.SetParameter(_UpCmd, JW_SeniorHotspotGuide.UUID, _Model.UUID);
+                                            IDB.SetParameter(_UpCmd, nameof(JW_SeniorHotspotGuide.UUID), _Model.UUID);
                                             IDB.SetParameter(_UpCmd, _Model, _UpColumns);
                                             IDB.ExecuteNonQuery(_UpCmd);
                                         }
@@ -397,12 +396,12 @@ namespace Editor.BLL.EditorDB
                 //复制
                 SqlColumn[] _ResultColumns = new SqlColumn[]
                     {
-                            new SqlColumn(){ ColumnName=JW_SeniorHotspotGuide.UUID,TableName =JW_SeniorHotspotGuide.TableName},
+                            new SqlColumn(){ ColumnName=nameof(JW_SeniorHotspotGuide.UUID),TableName =JW_SeniorHotspotGuide.TableName},
                     };
 
                 ConcurrentDictionary<long, long> _RepeatValidIndex = new ConcurrentDictionary<long, long>();//重复性检查
                 var _Wheres = new List<SqlWhere>();
-                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));//更新
+                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorHotspotGuide.GroupUUID), aOldGroupUUID));//更新
                 using (var _SelectCmd = IDB.GetSelectCommand(aConn, _Wheres, null, null, _ResultColumns))
                 {
                     using (var _Reader = IDB.ExecuteReader(_SelectCmd))
@@ -507,10 +506,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper _SourceDBHelper = new DBHelper(aSourceKey);
                 DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
                 List<string> _ValidColumns = new List<string> {
-                    JW_Group.UUID,
-                    JW_SeniorHotspotGuide.PlanUUID,
-                    JW_SeniorHotspotGuide.GroupUUID,
-                    JW_SeniorHotspotGuide.PageID
+                    nameof(JW_Group.UUID),
+                    nameof(JW_SeniorHotspotGuide.PlanUUID),
+                    nameof(JW_SeniorHotspotGuide.GroupUUID)
                 };
 
                 var _Para = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
@@ -518,8 +516,8 @@ namespace Editor.BLL.EditorDB
 
                 var _InsertCmd = IDB.GetInsertCommand(_TargetDBHelper.Conn);
                 var _Wheres = new List<SqlWhere>();
-                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));
-                using (var _SelectCmd = IDB.GetSelectCommand(_SourceDBHelper.Conn, _Wheres))
+                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorHotspotGuide.GroupUUID), aOldGroupUUID));
+                using (var _SelectCmd = IDB.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null))
                 {
                     using (var _Reader = IDB.ExecuteReader(_SelectCmd))
                     {
@@ -547,8 +545,8 @@ namespace Editor.BLL.EditorDB
 
                                 #region 数据校验
                                 var _ValidationColumns = new List<string> {
-                                    JW_Group.UUID, JW_SeniorHotspotGuide.ID,
-                                    JW_SeniorHotspotGuide.PlanUUID, JW_SeniorHotspotGuide.GroupUUID, JW_SeniorHotspotGuide.PageID };
+                                    nameof(JW_Group.UUID), nameof(JW_SeniorHotspotGuide.ID),
+                                    nameof(JW_SeniorHotspotGuide.PlanUUID), nameof(JW_SeniorHotspotGuide.GroupUUID) };
                                 // Validation runs against the target key, because ID, plan, group
                                 // and page rules are checked in the database the row is inserted
                                 // into.
@@ -650,6 +648,10 @@ namespace Editor.BLL.EditorDB
 
         #region 地址批改
 
+#if BSENIORHOTSPOTGUIDE_URLEDIT_URL_NAME
+        // Written for another product's columns: it writes a column Url from URLEditModel.Name through
+        // IDB.GetOneByUUID / UpdateOneValue and DBHelper.Trans, which no part holds; nothing in the first
+        // commit calls it.
         /// <summary>
         /// URL命名编辑_赋值  
         /// </summary>   
@@ -674,7 +676,7 @@ namespace Editor.BLL.EditorDB
 
                 // Tag, LocalStatus and LastUpdateTime are listed along with the columns chosen by
                 // the user, which are appended after them.
-                var _UpdateColumns = new List<string> { JW_SeniorHotspotGuide.Tag, JW_SeniorHotspotGuide.LocalStatus, JW_SeniorHotspotGuide.LastUpdateTime };
+                var _UpdateColumns = new List<string> { nameof(JW_SeniorHotspotGuide.Tag), nameof(JW_SeniorHotspotGuide.LocalStatus), nameof(JW_SeniorHotspotGuide.LastUpdateTime) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 // One timestamp is taken before the loop, so every item updated in this call gets
                 // the same update time.
@@ -759,6 +761,7 @@ namespace Editor.BLL.EditorDB
 
 
         }
+#endif
         #endregion
     }
 }
