@@ -61,19 +61,18 @@ namespace Editor.BLL.EditorDB
 					_NewTemplate.Copy(aTemplate);
 
 					var _Wheres = new List<SqlWhere>();
-					var _WhereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosDetail.FieldUUID, taskUuid);
+					var _WhereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), taskUuid);
 					_Wheres.Add(_WhereUUID);
 
 					var _Columns = new SqlColumn[]
 								{
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldUUID },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldPlanUUID },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldGroupUUID },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldAppName },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldAppID },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldURL },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldLocalStatus },
-					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldTag },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.UUID) },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.PlanUUID) },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.GroupUUID) },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.AppnameH1) },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.TargetUrl) },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.LocalStatus) },
+					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = nameof(JW_SeniorIosDetail.Tag) },
 								};
 
 					using (var CommSelect = s_ISeniorIosDetail.GetSelectUnionCommand(_DBHelper.Conn, _Wheres, null, null))
@@ -107,12 +106,12 @@ namespace Editor.BLL.EditorDB
 											// and group tables, not from the columns read into the
 											// model. A null name leaves PName or GName at its
 											// default.
-											valueObj = _Reader[JW_PlanInfo.FieldPlanName];
+											valueObj = _Reader[nameof(MSeniorIosDetail.PName)];
 											if (valueObj != System.DBNull.Value)
 											{
 												_Model.PName = valueObj.ToString();
 											}
-											valueObj = _Reader[JW_GroupInfo.FieldGroupName];
+											valueObj = _Reader[nameof(MSeniorIosDetail.GName)];
 											if (valueObj != System.DBNull.Value)
 											{
 
@@ -129,12 +128,12 @@ namespace Editor.BLL.EditorDB
 											{
 												GName = _Model.GName,
 												PName = _Model.PName,
-												AID = aKey.Key,
-												GID = _Model.GroupID.ToString(),
-												PID = _Model.PlanID.ToString()
+												AID = MyConvert.ToLong(aKey.Key),
+												GID = _Model.GroupID,
+												PID = _Model.PlanID
 											};
 
-											ReplaceEditManager.Factories().Value.ActionCreate(_NewTemplate, row, sb);
+											UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, row, sb);
 
 											_NewTemplate.URLModel.URLString = sb.ToString();
 
@@ -200,7 +199,7 @@ namespace Editor.BLL.EditorDB
 												}
 												_Model.LastUpdateTime = _UpdateTime;
 
-												s_ISeniorIosDetail.SetParameter(CommUpdateData, JW_SeniorIosDetail.FieldUUID, _Model.UUID);
+												s_ISeniorIosDetail.SetParameter(CommUpdateData, nameof(JW_SeniorIosDetail.UUID), _Model.UUID);
 												// The UUID parameter is set first. The same prepared
 												// command is then reused for every row, with only
 												// its parameter values changed.
@@ -211,7 +210,7 @@ namespace Editor.BLL.EditorDB
 												//--------查询是否有重复的颗粒组
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													s_ISeniorIosDetail.SetParameter(_CommandInsertDefaultTag, JW_SeniorIosDetail.FieldUUID, _Model.UUID);
+													s_ISeniorIosDetail.SetParameter(_CommandInsertDefaultTag, nameof(JW_SeniorIosDetail.UUID), _Model.UUID);
 													s_ISeniorIosDetail.ExecuteNonQuery(_CommandInsertDefaultTag);
 												}
 												//---------------------------
