@@ -154,11 +154,10 @@ namespace Editor.DalSQLite.EditorDB
             xSql.Remove(xSql.Length - 1, 1);
             // The key condition is written by hand here instead of through the WHERE helper, so it
             // uses only the uuid column.
-            xSql.Append(" WHERE uuid = @uuid ");
+            xSql.Append(" WHERE UUID = @UUID ");
             xSql.Append(";");
-            // The name from FN_uuid must match the @uuid placeholder in the WHERE text, or the key
-            // value is not bound.
-            xParamList.Add(new SQLiteParameter() { ParameterName = JW_SeniorHotspotGuide.FN_uuid, Value = aUuid });
+            // The parameter is named "UUID", as the callers set the row key, so it binds @UUID.
+            xParamList.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
             DbCommand xCmd = new SQLiteCommand();
             xCmd.Connection = aConn;
             xCmd.CommandText = xSql.ToString();
