@@ -34,5 +34,11 @@ namespace Editor.Domain.Common
         /// edit applies; the batch edits fill it per record from the template.
         /// </summary>
         public string URLString { get; set; }
+
+        /// <summary>
+        /// The conversion parameter a tracking edit adds to each edited address when conversion is on
+        /// (EditorConfig.IsConv); BSeniorBanner.TrackURL hands it to UpdateTrackPara.
+        /// </summary>
+        public string PCPara { get; set; }
     }
 }

@@ -5,7 +5,9 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Error;
+using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Prilarix.Common;
 using Pro.Common;
@@ -37,7 +39,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case MSeniorBanner.FN_Title:
+                        case CSeniorBanner.Title:
                             {
                                 // With IsSkipNull set, null or empty fields are left as they are
                                 // instead of being handed to the edit helper.
@@ -57,7 +59,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_DescText:
+                        case CSeniorBanner.DescText:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -75,7 +77,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_ShowUrl:
+                        case CSeniorBanner.ShowUrl:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -93,7 +95,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_TargetUrl:
+                        case CSeniorBanner.TargetUrl:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -113,7 +115,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathH11:
+                        case CSeniorBanner.SubpathH11:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -131,7 +133,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathH12:
+                        case CSeniorBanner.SubpathH12:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -149,7 +151,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathH13:
+                        case CSeniorBanner.SubpathH13:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -167,7 +169,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl1:
+                        case CSeniorBanner.SubpathUrl1:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -185,7 +187,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl2:
+                        case CSeniorBanner.SubpathUrl2:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -203,7 +205,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl3:
+                        case CSeniorBanner.SubpathUrl3:
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -228,7 +230,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
             }
             // Returns true if any field changed. An exception is logged and returns whatever was
             // reached before it, so earlier edits stay on the model.
@@ -257,7 +259,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // The group, tag and update time are always written back alongside whichever URL
                 // columns the template selects. This is the column list given to UpdateTrackPara.
-                List<string> _UpdateColumns = new List<string>() { MSeniorBanner.FN_GroupUUID, MSeniorBanner.FN_Tag, MSeniorBanner.FN_LastUpdateTime };
+                List<string> _UpdateColumns = new List<string>() { CSeniorBanner.GroupUUID, CSeniorBanner.Tag, CSeniorBanner.LastUpdateTime };
                 if (aTemplate.URLModel.Coloums != null)
                 {
                     _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
@@ -283,26 +285,18 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     SqlColumn[] _GetListColumns = new SqlColumn[]{
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_UUID, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_GroupUUID, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_Tag, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_TargetUrl, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_SubpathUrl1, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_SubpathUrl2, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_SubpathUrl3, TableName = MSeniorBanner.TableName },
-                        new SqlColumn() { ColumnName = MSeniorBanner.FN_ExtendStatus, TableName = MSeniorBanner.TableName }
+                        new SqlColumn() { ColumnName = CSeniorBanner.UUID, TableName = MSeniorBanner.TableName },
+                        new SqlColumn() { ColumnName = CSeniorBanner.GroupUUID, TableName = MSeniorBanner.TableName },
+                        new SqlColumn() { ColumnName = CSeniorBanner.Tag, TableName = MSeniorBanner.TableName },
+                        new SqlColumn() { ColumnName = CSeniorBanner.TargetUrl, TableName = MSeniorBanner.TableName },
+                        new SqlColumn() { ColumnName = CSeniorBanner.SubpathUrl1, TableName = MSeniorBanner.TableName },
+                        new SqlColumn() { ColumnName = CSeniorBanner.SubpathUrl2, TableName = MSeniorBanner.TableName },
+                        new SqlColumn() { ColumnName = CSeniorBanner.SubpathUrl3, TableName = MSeniorBanner.TableName }
                     };
                     // The ids are joined unquoted into an "in (...)" list, so they must stay
                     // numeric. An empty chunk would give "()".
                     List<SqlWhere> _UUIDsWheres = new List<SqlWhere>() {
-                        new SqlWhere()
-                        {
-                            ColumnName = MSeniorBanner.FN_UUID,
-                            TableName = MSeniorBanner.TableName,
-                            ConditionString = "(" + string.Join(",", _UUIDs) + ")",
-                            IsNoQuotation = true,
-                            Operator = "in",
-                        }
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, CSeniorBanner.UUID, _UUIDs)
                     };
 
                     using (DbCommand _Command = ddataaccess.GetSelectCommand(_DBHelper.Conn, _UUIDsWheres, null, null, _GetListColumns))
@@ -330,7 +324,7 @@ namespace Editor.BLL.EditorDB
                                     while (_Reader.Read())
                                     {
                                         MSeniorBanner _DestValue = new MSeniorBanner();
-                                        OneRowToModel(_Reader, _DestValue, _GetListColumns);
+                                        ReaderToModel(_Reader, _DestValue, _GetListColumns);
                                         // Only rows where at least one selected URL column changed
                                         // get the tracking columns, the conversion parameter and
                                         // the shared update time. Rows that did not change are
@@ -348,10 +342,17 @@ namespace Editor.BLL.EditorDB
                             {
                                 break;
                             }
-                            // Replace writes every column of the model. The model was filled only
-                            // from _GetListColumns, so those columns must cover everything the row
-                            // needs to keep.
-                            ddataaccess.Replace(_DBHelper.Conn, _List);
+                            // The model was filled only from _GetListColumns, so only the columns
+                            // UpdateTrackPara names are written back, by UUID.
+                            using (DbCommand _UpdateCommand = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            {
+                                foreach (MSeniorBanner _Model in _List)
+                                {
+                                    ddataaccess.SetParameter(_UpdateCommand, CSeniorBanner.UUID, _Model.UUID);
+                                    ddataaccess.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
+                                    ddataaccess.ExecuteNonQuery(_UpdateCommand);
+                                }
+                            }
                             for (int i = 0; i < _List.Count; i++)
                             {
                                 // Each changed row marks its group as edited. Duplicate group ids
@@ -378,7 +379,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Error)
             {
                 _DBHelper.Rollback();
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -405,7 +406,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case MSeniorBanner.FN_TargetUrl:
+                        case CSeniorBanner.TargetUrl:
                             {
                                 URLEditResult _Edit = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
                                 if (_Edit.Result == false)
@@ -416,7 +417,7 @@ namespace Editor.BLL.EditorDB
                                 _Existed = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl1:
+                        case CSeniorBanner.SubpathUrl1:
                             {
                                 URLEditResult _Edit = URLEditHelper.URLEditHttp(aSource.SubpathUrl1, aModel);
                                 if (_Edit.Result == false)
@@ -427,7 +428,7 @@ namespace Editor.BLL.EditorDB
                                 _Existed = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl2:
+                        case CSeniorBanner.SubpathUrl2:
                             {
                                 URLEditResult _Edit = URLEditHelper.URLEditHttp(aSource.SubpathUrl2, aModel);
                                 if (_Edit.Result == false)
@@ -438,7 +439,7 @@ namespace Editor.BLL.EditorDB
                                 _Existed = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl3:
+                        case CSeniorBanner.SubpathUrl3:
                             {
                                 URLEditResult _Edit = URLEditHelper.URLEditHttp(aSource.SubpathUrl3, aModel);
                                 if (_Edit.Result == false)
@@ -456,7 +457,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
             }
             return _Existed;
         }
@@ -479,24 +480,24 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 SqlColumn[] _GetListColumns = new SqlColumn[]{
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_UUID, TableName = MSeniorBanner.TableName },
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_GroupUUID, TableName = MSeniorBanner.TableName },
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_TargetUrl, TableName = MSeniorBanner.TableName },
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_SubpathUrl1, TableName = MSeniorBanner.TableName },
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_SubpathUrl2, TableName = MSeniorBanner.TableName },
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_SubpathUrl3, TableName = MSeniorBanner.TableName },
-                    new SqlColumn() { ColumnName = MSeniorBanner.FN_Tag, TableName = MSeniorBanner.TableName }
+                    new SqlColumn() { ColumnName = CSeniorBanner.UUID, TableName = MSeniorBanner.TableName },
+                    new SqlColumn() { ColumnName = CSeniorBanner.GroupUUID, TableName = MSeniorBanner.TableName },
+                    new SqlColumn() { ColumnName = CSeniorBanner.TargetUrl, TableName = MSeniorBanner.TableName },
+                    new SqlColumn() { ColumnName = CSeniorBanner.SubpathUrl1, TableName = MSeniorBanner.TableName },
+                    new SqlColumn() { ColumnName = CSeniorBanner.SubpathUrl2, TableName = MSeniorBanner.TableName },
+                    new SqlColumn() { ColumnName = CSeniorBanner.SubpathUrl3, TableName = MSeniorBanner.TableName },
+                    new SqlColumn() { ColumnName = CSeniorBanner.Tag, TableName = MSeniorBanner.TableName }
                 };
                 string[] _CheckColumns = new string[]{
-                    MSeniorBanner.FN_TargetUrl,
-                    MSeniorBanner.FN_SubpathUrl1,
-                    MSeniorBanner.FN_SubpathUrl2,
-                    MSeniorBanner.FN_SubpathUrl3,
-                    MSeniorBanner.FN_GroupUUID,
-                    MSeniorBanner.FN_Tag,
-                    MSeniorBanner.FN_LastUpdateTime
+                    CSeniorBanner.TargetUrl,
+                    CSeniorBanner.SubpathUrl1,
+                    CSeniorBanner.SubpathUrl2,
+                    CSeniorBanner.SubpathUrl3,
+                    CSeniorBanner.GroupUUID,
+                    CSeniorBanner.Tag,
+                    CSeniorBanner.LastUpdateTime
                 };
-                List<string> _EditColumns = new List<string>() { MSeniorBanner.FN_TargetUrl, MSeniorBanner.FN_SubpathUrl1, MSeniorBanner.FN_SubpathUrl2, MSeniorBanner.FN_SubpathUrl3 };
+                List<string> _EditColumns = new List<string>() { CSeniorBanner.TargetUrl, CSeniorBanner.SubpathUrl1, CSeniorBanner.SubpathUrl2, CSeniorBanner.SubpathUrl3 };
                 DateTime _CheckTime = DateTime.Now;
                 bool _CheckResult = true;
                 // The default parameter is built from DafaultValueConfig.DefaultXLPara with the
@@ -550,14 +551,14 @@ namespace Editor.BLL.EditorDB
                                                     _Statuss.Add(_Status);
                                                 }
                                             }
-                                            // Only a Default tag is moved to Tracking. Any other
+                                            // Only a Default tag is moved to Update. Any other
                                             // tag is kept as it is.
                                             if (_SourceModel.Tag == ETagType.Default)
                                             {
-                                                _SourceModel.Tag = ETagType.Tracking;
+                                                _SourceModel.Tag = ETagType.Update;
                                             }
                                             _SourceModel.LastUpdateTime = _CheckTime;
-                                            ddataaccess.SetParameter(_UpdateCommand, MSeniorBanner.FN_UUID, _SourceModel.UUID);
+                                            ddataaccess.SetParameter(_UpdateCommand, CSeniorBanner.UUID, _SourceModel.UUID);
                                             // The UUID is bound as the key, then the _CheckColumns
                                             // values are bound from the edited model. Its
                                             // LastUpdateTime was set just before.
@@ -567,7 +568,7 @@ namespace Editor.BLL.EditorDB
                                             // check is on, which is when IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(_TagCommand, MSeniorBanner.FN_UUID, _SourceModel.UUID);
+                                                ddataaccess.SetParameter(_TagCommand, CSeniorBanner.UUID, _SourceModel.UUID);
                                                 ddataaccess.ExecuteNonQuery(_TagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorBanner, _SourceModel.GroupUUID);
@@ -590,7 +591,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Error)
             {
                 _DBHelper.Rollback();
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error("BSeniorBanner.CheckPara", _Error);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorBanner.CheckPara", _Error);
             }
             finally
             {
@@ -614,9 +615,9 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case MSeniorBanner.FN_TargetUrl:
+                        case CSeniorBanner.TargetUrl:
                             {
-                                URLEditResult _Edit = Domain.Common.URLEditHelper.URLEditHttp(aModel.TargetUrl, aOnlinePara);
+                                URLEditResult _Edit = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aOnlinePara);
                                 if (_Edit.Result == false)
                                 {
                                     continue;
@@ -625,9 +626,9 @@ namespace Editor.BLL.EditorDB
                                 _Existed = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl1:
+                        case CSeniorBanner.SubpathUrl1:
                             {
-                                URLEditResult _Edit = Domain.Common.URLEditHelper.URLEditHttp(aModel.SubpathUrl1, aOnlinePara);
+                                URLEditResult _Edit = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.SubpathUrl1, aOnlinePara);
                                 if (_Edit.Result == false)
                                 {
                                     continue;
@@ -636,9 +637,9 @@ namespace Editor.BLL.EditorDB
                                 _Existed = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl2:
+                        case CSeniorBanner.SubpathUrl2:
                             {
-                                URLEditResult _Edit = Domain.Common.URLEditHelper.URLEditHttp(aModel.SubpathUrl2, aOnlinePara);
+                                URLEditResult _Edit = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.SubpathUrl2, aOnlinePara);
                                 if (_Edit.Result == false)
                                 {
                                     continue;
@@ -647,9 +648,9 @@ namespace Editor.BLL.EditorDB
                                 _Existed = true;
                                 break;
                             }
-                        case MSeniorBanner.FN_SubpathUrl3:
+                        case CSeniorBanner.SubpathUrl3:
                             {
-                                URLEditResult _Edit = Domain.Common.URLEditHelper.URLEditHttp(aModel.SubpathUrl3, aOnlinePara);
+                                URLEditResult _Edit = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.SubpathUrl3, aOnlinePara);
                                 if (_Edit.Result == false)
                                 {
                                     continue;
@@ -666,7 +667,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error("BSeniorBanner._FixedPara", _Error);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorBanner._FixedPara", _Error);
                 return false;
             }
         }
@@ -695,7 +696,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error("BSeniorBanner.UpdateTrackPara", _Error);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorBanner.UpdateTrackPara", _Error);
             }
         }
 
@@ -722,7 +723,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
                 return -1;
             }
         }
@@ -748,7 +749,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
                 return -1;
             }
         }
@@ -768,7 +769,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
                 return -1;
             }
         }
@@ -795,7 +796,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                UT.Instance(EditorConfig.DebugLogPattern).Print.Error(_Error);
+                App.Logging.LogContext.GetLogger().Print.Error(_Error);
                 return -1;
             }
         }

@@ -28,12 +28,12 @@ namespace Editor.BLL.EditorDB {
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.OnlyLocalData;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    // Tag and TagBak are both set to AddLocal so the fresh record starts with no
+                    // Tag and TagBak are both set to Add so the fresh record starts with no
                     // difference from its baseline. Its only pending change is the add itself.
-                    aSource.Tag = ETagType.AddLocal;
-                    aSource.TagBak = ETagType.AddLocal;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Reason = string.Empty;
                     // Local wall-clock time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;
@@ -68,145 +68,145 @@ namespace Editor.BLL.EditorDB {
                             // Copying UUID or ID moves the target's identity onto another record.
                             // Callers that only copy content should leave these two names out of
                             // the list.
-                            case eSeniorBannerCoulmn.UUID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.UUID:
                                 aSource.UUID = aValue.UUID;
                                 break;
-                            case eSeniorBannerCoulmn.ID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ID:
                                 aSource.ID = aValue.ID;
                                 break;
-                            case eSeniorBannerCoulmn.PlanUUID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PlanUUID:
                                 aSource.PlanUUID = aValue.PlanUUID;
                                 break;
-                            case eSeniorBannerCoulmn.PlanID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PlanID:
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case eSeniorBannerCoulmn.GroupUUID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.GroupUUID:
                                 aSource.GroupUUID = aValue.GroupUUID;
                                 break;
-                            case eSeniorBannerCoulmn.GroupID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.GroupID:
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case eSeniorBannerCoulmn.ConflictsStatus:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ConflictsStatus:
                                 aSource.ConflictsStatus = aValue.ConflictsStatus;
                                 break;
-                            case eSeniorBannerCoulmn.RepeatStatus:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.RepeatStatus:
                                 aSource.RepeatStatus = aValue.RepeatStatus;
                                 break;
-                            case eSeniorBannerCoulmn.OnlineStatus:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.OnlineStatus:
                                 aSource.OnlineStatus = aValue.OnlineStatus;
                                 break;
-                            case eSeniorBannerCoulmn.LocalStatus:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.LocalStatus:
                                 aSource.LocalStatus = aValue.LocalStatus;
                                 break;
-                            case eSeniorBannerCoulmn.Tag:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Tag:
                                 aSource.Tag = aValue.Tag;
                                 break;
                             // *Bak fields are copied only when named themselves. Naming Title does
                             // not touch TitleBak, so copying a value together with its baseline
                             // needs both names.
-                            case eSeniorBannerCoulmn.TagBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TagBak:
                                 aSource.TagBak = aValue.TagBak;
                                 break;
-                            case eSeniorBannerCoulmn.Title:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Title:
                                 aSource.Title = aValue.Title;
                                 break;
-                            case eSeniorBannerCoulmn.TitleBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TitleBak:
                                 aSource.TitleBak = aValue.TitleBak;
                                 break;
-                            case eSeniorBannerCoulmn.ShowUrl:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ShowUrl:
                                 aSource.ShowUrl = aValue.ShowUrl;
                                 break;
-                            case eSeniorBannerCoulmn.ShowUrlBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ShowUrlBak:
                                 aSource.ShowUrlBak = aValue.ShowUrlBak;
                                 break;
-                            case eSeniorBannerCoulmn.TargetUrl:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TargetUrl:
                                 aSource.TargetUrl = aValue.TargetUrl;
                                 break;
-                            case eSeniorBannerCoulmn.TargetUrlBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TargetUrlBak:
                                 aSource.TargetUrlBak = aValue.TargetUrlBak;
                                 break;
-                            case eSeniorBannerCoulmn.PicImg:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PicImg:
                                 aSource.PicImg = aValue.PicImg;
                                 break;
-                            case eSeniorBannerCoulmn.PicImgBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PicImgBak:
                                 aSource.PicImgBak = aValue.PicImgBak;
                                 break;
-                            case eSeniorBannerCoulmn.DescText:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.DescText:
                                 aSource.DescText = aValue.DescText;
                                 break;
-                            case eSeniorBannerCoulmn.DescTextBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.DescTextBak:
                                 aSource.DescTextBak = aValue.DescTextBak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH11:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH11:
                                 aSource.SubpathH11 = aValue.SubpathH11;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH11Bak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH11Bak:
                                 aSource.SubpathH11Bak = aValue.SubpathH11Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl1:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl1:
                                 aSource.SubpathUrl1 = aValue.SubpathUrl1;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl1Bak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl1Bak:
                                 aSource.SubpathUrl1Bak = aValue.SubpathUrl1Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH12:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH12:
                                 aSource.SubpathH12 = aValue.SubpathH12;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH12Bak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH12Bak:
                                 aSource.SubpathH12Bak = aValue.SubpathH12Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl2:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl2:
                                 aSource.SubpathUrl2 = aValue.SubpathUrl2;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl2Bak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl2Bak:
                                 aSource.SubpathUrl2Bak = aValue.SubpathUrl2Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH13:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH13:
                                 aSource.SubpathH13 = aValue.SubpathH13;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathH13Bak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH13Bak:
                                 aSource.SubpathH13Bak = aValue.SubpathH13Bak;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl3:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl3:
                                 aSource.SubpathUrl3 = aValue.SubpathUrl3;
                                 break;
-                            case eSeniorBannerCoulmn.SubpathUrl3Bak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl3Bak:
                                 aSource.SubpathUrl3Bak = aValue.SubpathUrl3Bak;
                                 break;
-                            case eSeniorBannerCoulmn.Pause:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Pause:
                                 aSource.Pause = aValue.Pause;
                                 break;
-                            case eSeniorBannerCoulmn.PauseBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PauseBak:
                                 aSource.PauseBak = aValue.PauseBak;
                                 break;
-                            case eSeniorBannerCoulmn.Repeat:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Repeat:
                                 aSource.Repeat = aValue.Repeat;
                                 break;
-                            case eSeniorBannerCoulmn.RepeatBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.RepeatBak:
                                 aSource.RepeatBak = aValue.RepeatBak;
                                 break;
-                            case eSeniorBannerCoulmn.Reason:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Reason:
                                 aSource.Reason = aValue.Reason;
                                 break;
-                            case eSeniorBannerCoulmn.PhoneLibRelationsBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PhoneLibRelationsBak:
                                 aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                                 break;
-                            case eSeniorBannerCoulmn.PhoneLibRelations:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PhoneLibRelations:
                                 aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                                 break;
-                            case eSeniorBannerCoulmn.AppLibRelationsBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.AppLibRelationsBak:
                                 aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                                 break;
-                            case eSeniorBannerCoulmn.AppLibRelations:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.AppLibRelations:
                                 aSource.AppLibRelations = aValue.AppLibRelations;
                                 break;
-                            case eSeniorBannerCoulmn.ImageLibRelationsBak:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ImageLibRelationsBak:
                                 aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                                 break;
-                            case eSeniorBannerCoulmn.ImageLibRelations:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ImageLibRelations:
                                 aSource.ImageLibRelations = aValue.ImageLibRelations;
                                 break;
-                            case eSeniorBannerCoulmn.LastUpdateTime:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.LastUpdateTime:
                                 aSource.LastUpdateTime = aValue.LastUpdateTime;
                                 break;
                         }

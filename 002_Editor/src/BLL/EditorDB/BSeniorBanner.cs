@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                     // it. For example, with a request of [30, 10, 20], the rows are sorted by
                     // their mapped positions 0, 1 and 2, so they come back as 30, 10, 20. Each row
                     // needs a UUID value that appears in the map, or the comparison throws.
-                    list.Sort((A, B) => dicpost[A.UUID.Value].CompareTo(dicpost[B.UUID.Value]));
+                    list.Sort((A, B) => dicpost[A.UUID].CompareTo(dicpost[B.UUID]));
                     foreach (MSeniorBanner item in list)
                     {
                         ListObject.Add(item);
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and never rethrown. The caller gets whatever was collected,
                 // possibly an empty list.
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ListObject;
         }
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // A null command means building it failed. Callers must check before executing.
                 return null;
             }
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null here signals failure, unlike an empty list, which means no matching rows.
                 return null;
             }
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures are logged with the model and table name, and null is returned, the
                 // same as not found.
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error("Model为MSeniorBanner的表Junweb_Senior_Banner返回单个实体出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("Model为MSeniorBanner的表Junweb_Senior_Banner返回单个实体出错", ex);
                 return null;
             }
         }
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the query failed. An empty list means no rows.
                 return null;
             }
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -585,7 +585,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged only, and the callback may have received some rows before the
                 // failure.
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -613,7 +613,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -640,7 +640,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -663,7 +663,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -688,7 +688,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors while setting defaults are logged only, so the source may be left partly
                 // filled.
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -726,6 +726,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if BSENIORBANNER_TOVALID_OTHER
+        // Written for another product's plan/group columns (PName, PCode, POnlineStatus, PStatus, PCreatedDate,
+        // GExVsnStart, GExVsnEnd, GPriority, GActivationDate, GExpirationDate, GPlanGroupAmount; CarryItem,
+        // HValidResult) that no banner table holds; the four-argument ToValid stands in BSeniorBanner.Validate.cs.
         /// <summary>
         /// 校验输入内容是否符合要求
         /// </summary>
@@ -1168,12 +1172,13 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // An error is logged, and results already stored on the item stay there.
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // Field results are stored on aItem.HValidResult. The returned list holds none of
             // them.
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 根据父亲Id更新重复名称，暂时没有使用
@@ -1216,7 +1221,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLLFactory<Editor.BLL.EditorDB.ILogger>.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using UrlParameterEditing;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// The two steps of UpdateTrackPara (piece .2) that no piece holds: _SetTrackColumns removes the
+    /// tracking parameter from each address column named, _SetConvPara adds the conversion parameter
+    /// to each, in the form of the tag abstract's (BSeniorTagAbstract.TrackPara).
+    /// </summary>
+    public partial class BSeniorBanner
+    {
+        private static void _SetTrackColumns(MSeniorBanner aModel, List<string> aColumns)
+        {
+            foreach (string aColumn in aColumns)
+            {
+                SetTrackUrl(aModel, aColumn, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+            }
+        }
+
+        private static void _SetConvPara(MSeniorBanner aModel, List<string> aColumns, string aPCPara)
+        {
+            foreach (string aColumn in aColumns)
+            {
+                SetTrackUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+            }
+        }
+
+        private static void SetTrackUrl(MSeniorBanner aModel, string aColumn, Func<string, URLEditResult> aEdit)
+        {
+            URLEditResult aResult;
+            switch (aColumn)
+            {
+                case nameof(MSeniorBanner.TargetUrl):
+                    aResult = aEdit(aModel.TargetUrl);
+                    if (aResult.Result) aModel.TargetUrl = aResult.NewValue;
+                    break;
+                case nameof(MSeniorBanner.SubpathUrl1):
+                    aResult = aEdit(aModel.SubpathUrl1);
+                    if (aResult.Result) aModel.SubpathUrl1 = aResult.NewValue;
+                    break;
+                case nameof(MSeniorBanner.SubpathUrl2):
+                    aResult = aEdit(aModel.SubpathUrl2);
+                    if (aResult.Result) aModel.SubpathUrl2 = aResult.NewValue;
+                    break;
+                case nameof(MSeniorBanner.SubpathUrl3):
+                    aResult = aEdit(aModel.SubpathUrl3);
+                    if (aResult.Result) aModel.SubpathUrl3 = aResult.NewValue;
+                    break;
+            }
+        }
+    }
+}
