@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB {
                     aSource.RepeatStatus = 0;
                     aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    // Tag and TagBak are both set to Add so the fresh record starts with no
+                    // Tag and TagBak are both set to AddLocal so the fresh record starts with no
                     // difference from its baseline. Its only pending change is the add itself.
                     aSource.Tag = ETagType.Add;
                     aSource.TagBak = ETagType.Add;
@@ -68,145 +68,145 @@ namespace Editor.BLL.EditorDB {
                             // Copying UUID or ID moves the target's identity onto another record.
                             // Callers that only copy content should leave these two names out of
                             // the list.
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.UUID:
+                            case nameof(JW_SeniorBanner.UUID):
                                 aSource.UUID = aValue.UUID;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ID:
+                            case nameof(JW_SeniorBanner.ID):
                                 aSource.ID = aValue.ID;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PlanUUID:
+                            case nameof(JW_SeniorBanner.PlanUUID):
                                 aSource.PlanUUID = aValue.PlanUUID;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PlanID:
+                            case nameof(JW_SeniorBanner.PlanID):
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.GroupUUID:
+                            case nameof(JW_SeniorBanner.GroupUUID):
                                 aSource.GroupUUID = aValue.GroupUUID;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.GroupID:
+                            case nameof(JW_SeniorBanner.GroupID):
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ConflictsStatus:
+                            case nameof(JW_SeniorBanner.ConflictsStatus):
                                 aSource.ConflictsStatus = aValue.ConflictsStatus;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.RepeatStatus:
+                            case nameof(JW_SeniorBanner.RepeatStatus):
                                 aSource.RepeatStatus = aValue.RepeatStatus;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.OnlineStatus:
+                            case nameof(JW_SeniorBanner.OnlineStatus):
                                 aSource.OnlineStatus = aValue.OnlineStatus;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.LocalStatus:
+                            case nameof(JW_SeniorBanner.LocalStatus):
                                 aSource.LocalStatus = aValue.LocalStatus;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Tag:
+                            case nameof(JW_SeniorBanner.Tag):
                                 aSource.Tag = aValue.Tag;
                                 break;
                             // *Bak fields are copied only when named themselves. Naming Title does
                             // not touch TitleBak, so copying a value together with its baseline
                             // needs both names.
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TagBak:
+                            case nameof(JW_SeniorBanner.TagBak):
                                 aSource.TagBak = aValue.TagBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Title:
+                            case nameof(JW_SeniorBanner.Title):
                                 aSource.Title = aValue.Title;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TitleBak:
+                            case nameof(JW_SeniorBanner.TitleBak):
                                 aSource.TitleBak = aValue.TitleBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ShowUrl:
+                            case nameof(JW_SeniorBanner.ShowUrl):
                                 aSource.ShowUrl = aValue.ShowUrl;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ShowUrlBak:
+                            case nameof(JW_SeniorBanner.ShowUrlBak):
                                 aSource.ShowUrlBak = aValue.ShowUrlBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TargetUrl:
+                            case nameof(JW_SeniorBanner.TargetUrl):
                                 aSource.TargetUrl = aValue.TargetUrl;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.TargetUrlBak:
+                            case nameof(JW_SeniorBanner.TargetUrlBak):
                                 aSource.TargetUrlBak = aValue.TargetUrlBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PicImg:
+                            case nameof(JW_SeniorBanner.PicImg):
                                 aSource.PicImg = aValue.PicImg;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PicImgBak:
+                            case nameof(JW_SeniorBanner.PicImgBak):
                                 aSource.PicImgBak = aValue.PicImgBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.DescText:
+                            case nameof(JW_SeniorBanner.DescText):
                                 aSource.DescText = aValue.DescText;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.DescTextBak:
+                            case nameof(JW_SeniorBanner.DescTextBak):
                                 aSource.DescTextBak = aValue.DescTextBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH11:
+                            case nameof(JW_SeniorBanner.SubpathH11):
                                 aSource.SubpathH11 = aValue.SubpathH11;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH11Bak:
+                            case nameof(JW_SeniorBanner.SubpathH11Bak):
                                 aSource.SubpathH11Bak = aValue.SubpathH11Bak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl1:
+                            case nameof(JW_SeniorBanner.SubpathUrl1):
                                 aSource.SubpathUrl1 = aValue.SubpathUrl1;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl1Bak:
+                            case nameof(JW_SeniorBanner.SubpathUrl1Bak):
                                 aSource.SubpathUrl1Bak = aValue.SubpathUrl1Bak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH12:
+                            case nameof(JW_SeniorBanner.SubpathH12):
                                 aSource.SubpathH12 = aValue.SubpathH12;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH12Bak:
+                            case nameof(JW_SeniorBanner.SubpathH12Bak):
                                 aSource.SubpathH12Bak = aValue.SubpathH12Bak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl2:
+                            case nameof(JW_SeniorBanner.SubpathUrl2):
                                 aSource.SubpathUrl2 = aValue.SubpathUrl2;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl2Bak:
+                            case nameof(JW_SeniorBanner.SubpathUrl2Bak):
                                 aSource.SubpathUrl2Bak = aValue.SubpathUrl2Bak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH13:
+                            case nameof(JW_SeniorBanner.SubpathH13):
                                 aSource.SubpathH13 = aValue.SubpathH13;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathH13Bak:
+                            case nameof(JW_SeniorBanner.SubpathH13Bak):
                                 aSource.SubpathH13Bak = aValue.SubpathH13Bak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl3:
+                            case nameof(JW_SeniorBanner.SubpathUrl3):
                                 aSource.SubpathUrl3 = aValue.SubpathUrl3;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.SubpathUrl3Bak:
+                            case nameof(JW_SeniorBanner.SubpathUrl3Bak):
                                 aSource.SubpathUrl3Bak = aValue.SubpathUrl3Bak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Pause:
+                            case nameof(JW_SeniorBanner.Pause):
                                 aSource.Pause = aValue.Pause;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PauseBak:
+                            case nameof(JW_SeniorBanner.PauseBak):
                                 aSource.PauseBak = aValue.PauseBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Repeat:
+                            case nameof(JW_SeniorBanner.Repeat):
                                 aSource.Repeat = aValue.Repeat;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.RepeatBak:
+                            case nameof(JW_SeniorBanner.RepeatBak):
                                 aSource.RepeatBak = aValue.RepeatBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.Reason:
+                            case nameof(JW_SeniorBanner.Reason):
                                 aSource.Reason = aValue.Reason;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PhoneLibRelationsBak:
+                            case nameof(JW_SeniorBanner.PhoneLibRelationsBak):
                                 aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.PhoneLibRelations:
+                            case nameof(JW_SeniorBanner.PhoneLibRelations):
                                 aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.AppLibRelationsBak:
+                            case nameof(JW_SeniorBanner.AppLibRelationsBak):
                                 aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.AppLibRelations:
+                            case nameof(JW_SeniorBanner.AppLibRelations):
                                 aSource.AppLibRelations = aValue.AppLibRelations;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ImageLibRelationsBak:
+                            case nameof(JW_SeniorBanner.ImageLibRelationsBak):
                                 aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.ImageLibRelations:
+                            case nameof(JW_SeniorBanner.ImageLibRelations):
                                 aSource.ImageLibRelations = aValue.ImageLibRelations;
                                 break;
-                            case Editor.Domain.EditorDB.TableColumn.CSeniorBanner.LastUpdateTime:
+                            case nameof(JW_SeniorBanner.LastUpdateTime):
                                 aSource.LastUpdateTime = aValue.LastUpdateTime;
                                 break;
                         }

@@ -10,9 +10,8 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check that BSeniorBanner.cs's two-argument ToValid and the edit pieces call (ToValid, four
-    /// arguments); the first commit's four-argument ToValid stands in BSeniorBanner.cs under #if, written for
-    /// columns the model lacks.
+    /// The column check that BSeniorBanner.2, .7, .9, .10 and BSeniorBanner.cs's two-argument form call (ToValid, four
+    /// arguments); the first commit's stands in BSeniorBanner.cs under #if, written for columns the banner lacks.
     /// </summary>
     public partial class BSeniorBanner
     {
@@ -23,7 +22,7 @@ namespace Editor.BLL.EditorDB
         /// Checks the named columns (all that SeniorBannerValidate checks when none are named) and returns
         /// the failing ones; a deleted or null row is not checked.
         /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorBanner aItem, List<string> aColumns, bool aValidAll)
+        public static List<ValidResult> ToValid(DBKey aKey, MSeniorBanner aItem, List<string> aColumns, bool aValidAll = true)
         {
             List<ValidResult> aResults = new List<ValidResult>();
             try

@@ -726,10 +726,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
-#if BSENIORBANNER_TOVALID_OTHER
-        // Written for another product's plan/group columns (PName, PCode, POnlineStatus, PStatus, PCreatedDate,
-        // GExVsnStart, GExVsnEnd, GPriority, GActivationDate, GExpirationDate, GPlanGroupAmount; CarryItem,
-        // HValidResult) that no banner table holds; the four-argument ToValid stands in BSeniorBanner.Validate.cs.
+        // Written for another banner version: this check reads PCode, PStatus, PCreatedDate, GPriority,
+        // GPlanGroupAmount, GExpirationDate, CarryItem and HValidResult, which no banner table holds; the
+        // banner's check is in BSeniorBanner.Validate.cs.
+#if BSENIORBANNER_OTHER_CHECK
         /// <summary>
         /// 校验输入内容是否符合要求
         /// </summary>
