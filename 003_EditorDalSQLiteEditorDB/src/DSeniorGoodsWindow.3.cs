@@ -129,11 +129,11 @@ namespace Editor.DalSQLite.EditorDB
                 sb.Append(column + @"=@" + column + @",");
             }
             sb.Remove(sb.Length - 1, 1);
-            // If "uuid" is also in aColumns, SET uuid=@uuid reuses this parameter and writes back
+            // If "UUID" is also in aColumns, SET UUID=@UUID reuses this parameter and writes back
             // the same uuid.
-            sb.Append(@" WHERE uuid = @uuid ");
+            sb.Append(@" WHERE uuid = @UUID ");
             sb.Append(";");
-            sp.Add(new SQLiteParameter() { ParameterName = "@uuid", Value = aUuid });
+            sp.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
             command.CommandText = sb.ToString();

@@ -72,10 +72,10 @@ namespace Editor.DalSQLite.EditorDB
                 sql.Append(c + "=@" + c + ",");
             }
             sql.Remove(sql.Length - 1, 1);
-            sql.Append(" where Uuid = @uuid ");
+            sql.Append(" where Uuid = @UUID ");
 
             sql.Append(";");
-            lstParams.Add(new SQLiteParameter() { ParameterName = "@uuid", Value = aUuid });
+            lstParams.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
