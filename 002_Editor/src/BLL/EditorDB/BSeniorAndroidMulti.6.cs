@@ -12,6 +12,7 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using Editor.Domain.Config;
+using Privonex.shenmaapi.Model;
 
 namespace Editor.BLL.EditorDB {
     public partial class BSeniorAndroidMulti {
@@ -36,19 +37,19 @@ namespace Editor.BLL.EditorDB {
                 var sqlWheres = new List<SqlWhere>();
 
                 // Selects only the rows whose UUID is in taskUuid.
-                SqlWhere modelWhere = SeniorAndroidMultiDal.GetWhereContain(ESqlConnectionSign.And,
-                    SeniorAndroidMultiDal.UUID, taskUuid);
+                SqlWhere modelWhere = _dal.GetWhereContain(ESqlConnectionSign.And,
+                    nameof(JW_SeniorAndroidMulti.UUID), taskUuid);
 
                 sqlWheres.Add(modelWhere);
                 //获取查询
                 using (var aSelectComm =
-                       SeniorAndroidMultiDal.GetSelectCommand(aDBHelper.Conn, sqlWheres, null, null, SelectColumns)) {
+                       _dal.GetSelectCommand(aDBHelper.Conn, sqlWheres, null, null, SelectColumns)) {
                     //更新
-                    using (var aUpdateComm = SeniorAndroidMultiDal.GetUpdateCommand(aDBHelper.Conn, 0, UpdateColumns)) {
+                    using (var aUpdateComm = _dal.GetUpdateCommand(aDBHelper.Conn, 0, UpdateColumns)) {
                         // One update command and one default-tag command are prepared once and
                         // reused for every row read.
-                        using (var aDefTagComm = SeniorAndroidMultiDal.GetDefaultTagCommand(aDBHelper.Conn, 0)) {
-                            using (var readerCount = SeniorAndroidMultiDal.ExecuteReader(aSelectComm)) {
+                        using (var aDefTagComm = _dal.GetDefaultTagCommand(aDBHelper.Conn, 0)) {
+                            using (var readerCount = _dal.ExecuteReader(aSelectComm)) {
                                 if (readerCount != null) {
                                     while (readerCount.Read()) {
                                         // TaskResult is passed by ref and may be cleared
@@ -64,26 +65,26 @@ namespace Editor.BLL.EditorDB {
 
                                         var dalModel = new MSeniorAndroidMulti();
                                         ReaderToModel(readerCount, dalModel, SelectColumns);
-                                        // Rows loaded from Excel with ExcelPreSuccess become
-                                        // DBLocalModify so the pause change counts as a local
+                                        // Unchanged rows (Default) become
+                                        // Update so the pause change counts as a local
                                         // edit.
-                                        if (dalModel.Tag == ETagType.ExcelPreSuccess) {
+                                        if (dalModel.Tag == ETagType.Default) {
                                             //为0常规加载成功的数据要将标识重置
-                                            dalModel.Tag = ETagType.DBLocalModify;
+                                            dalModel.Tag = ETagType.Update;
                                         }
 
                                         dalModel.Pause = aData;
                                         dalModel.LastUpdateTime = UpdateTime;
-                                        SeniorAndroidMultiDal.SetParameter(aUpdateComm, SeniorAndroidMultiDal.UUID, dalModel.UUID);
+                                        _dal.SetParameter(aUpdateComm, nameof(JW_SeniorAndroidMulti.UUID), dalModel.UUID);
                                         // The row's UUID must be bound before the column values
                                         // because the prepared command is shared by all rows.
-                                        SeniorAndroidMultiDal.SetParameter(aUpdateComm, dalModel, UpdateColumns);
-                                        SeniorAndroidMultiDal.ExecuteNonQuery(aUpdateComm);
+                                        _dal.SetParameter(aUpdateComm, dalModel, UpdateColumns);
+                                        _dal.ExecuteNonQuery(aUpdateComm);
                                         // Default tags are reset only when IgnoreTagCheck is 0.
                                         if (EditorConfig.IgnoreTagCheck == 0) {
                                             //更新默认标签Tag
-                                            SeniorAndroidMultiDal.SetParameter(aDefTagComm, SeniorAndroidMultiDal.UUID, dalModel.UUID);
-                                            SeniorAndroidMultiDal.ExecuteNonQuery(aDefTagComm);
+                                            _dal.SetParameter(aDefTagComm, nameof(JW_SeniorAndroidMulti.UUID), dalModel.UUID);
+                                            _dal.ExecuteNonQuery(aDefTagComm);
                                         }
 
                                         // Marks the row's group as edited so the tree view can
@@ -128,21 +129,21 @@ namespace Editor.BLL.EditorDB {
                 // 构建要查的条件体
                 var sqlWheres = new List<SqlWhere>();
 
-                SqlWhere modelWhere = SeniorAndroidMultiDal.GetWhereContain(ESqlConnectionSign.And,
-                    SeniorAndroidMultiDal.UUID, taskUuid);
+                SqlWhere modelWhere = _dal.GetWhereContain(ESqlConnectionSign.And,
+                    nameof(JW_SeniorAndroidMulti.UUID), taskUuid);
                 sqlWheres.Add(modelWhere);
                 // Filled per row from that row's AppLibRelations JSON; null when the row has none,
                 // and then no slot counts as bound.
                 List<AppLibRelation> appLibRelations = null;
                 //获取查询
                 using (var aSelectComm =
-                       SeniorAndroidMultiDal.GetSelectCommand(aDBHelper.Conn, sqlWheres, null, null, SelectColumns)) {
+                       _dal.GetSelectCommand(aDBHelper.Conn, sqlWheres, null, null, SelectColumns)) {
                     //更新
-                    using (var aUpdateComm = SeniorAndroidMultiDal.GetUpdateCommand(aDBHelper.Conn, 0, UpdateColumns.ToArray())
+                    using (var aUpdateComm = _dal.GetUpdateCommand(aDBHelper.Conn, 0, UpdateColumns.ToArray())
                            ) {
                         //如果加载标签，就要在一个statment里更新
-                        using (var aDefTagComm = SeniorAndroidMultiDal.GetDefaultTagCommand(aDBHelper.Conn, 0)) {
-                            using (var readerCount = SeniorAndroidMultiDal.ExecuteReader(aSelectComm)) {
+                        using (var aDefTagComm = _dal.GetDefaultTagCommand(aDBHelper.Conn, 0)) {
+                            using (var readerCount = _dal.ExecuteReader(aSelectComm)) {
                                 if (readerCount != null) {
                                     while (readerCount.Read()) {
                                         if (!TaskResult) {
@@ -158,7 +159,7 @@ namespace Editor.BLL.EditorDB {
                                         ReaderToModel(readerCount, dalModel, SelectColumns);
                                         //解析本地状态值
                                         //=============解析错误提示=============
-                                        var localModel = dalModel.LocalStatus.Deserialize<List<LocalStatusModel>>();
+                                        var localModel = JsonHelper.Deserialize<List<LocalStatusModel>>(dalModel.LocalStatus);
                                         //插入错误
                                         if (ErrorModel != null) {
                                             if (localModel == null) {
@@ -188,9 +189,9 @@ namespace Editor.BLL.EditorDB {
                                         // Rows marked ExcelPreSuccess are moved to DBLocalModify
                                         // so the edit is treated as a local change; other tags are
                                         // kept as they are.
-                                        if (dalModel.Tag == ETagType.ExcelPreSuccess) {
+                                        if (dalModel.Tag == ETagType.Default) {
                                             //为0常规加载成功的数据要将标识重置
-                                            dalModel.Tag = ETagType.DBLocalModify;
+                                            dalModel.Tag = ETagType.Update;
                                         }
 
                                         //------所有字段更新------
@@ -199,19 +200,19 @@ namespace Editor.BLL.EditorDB {
                                         // row is still written, with the updated status, tag and
                                         // time.
                                         switch (aColumn) {
-                                            case SeniorAndroidMultiDal.FAppTitle:
+                                            case nameof(JW_SeniorAndroidMulti.Title):
                                                 //标题
                                                 dalModel.Title = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FTargetUrl:
+                                            case nameof(JW_SeniorAndroidMulti.TargetUrl):
                                                 //点击URL
                                                 dalModel.TargetUrl = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FShowUrl:
+                                            case nameof(JW_SeniorAndroidMulti.ShowUrl):
                                                 //展示URL
                                                 dalModel.ShowUrl = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppName1:
+                                            case nameof(JW_SeniorAndroidMulti.Appname1H1):
                                                 //维护应用1
                                                 if (appLibRelations?.Find(e => e.index == 1) != null) {
                                                     // A row whose app slot 1 is bound in AppLibRelations
@@ -224,7 +225,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 dalModel.Appname1H1 = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppIcon1:
+                                            case nameof(JW_SeniorAndroidMulti.Pic1Img):
                                                 //图标1路径
                                                 if (appLibRelations?.Find(e => e.index == 1) != null) {
                                                     // Same rule as the app name: icon 1 is left
@@ -235,7 +236,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 dalModel.Pic1Img = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppDownload1:
+                                            case nameof(JW_SeniorAndroidMulti.AndroiddownloadUrl1):
                                                 //下载链接1
                                                 if (appLibRelations?.Find(e => e.index == 1) != null) {
                                                     // Download link 1 is also owned by the library
@@ -247,7 +248,7 @@ namespace Editor.BLL.EditorDB {
                                                 dalModel.AndroiddownloadUrl1 = aData;
                                                 break;
 
-                                            case SeniorAndroidMultiDal.FAppName2:
+                                            case nameof(JW_SeniorAndroidMulti.Appname2H1):
                                                 //维护应用2
                                                 if (appLibRelations?.Find(e => e.index == 2) != null) {
                                                     // Slot 2 fields follow the same rule: a relation
@@ -258,7 +259,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 dalModel.Appname2H1 = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppIcon2:
+                                            case nameof(JW_SeniorAndroidMulti.Pic2Img):
                                                 //图标2路径
                                                 if (appLibRelations?.Find(e => e.index == 2) != null) {
                                                     continue;
@@ -266,7 +267,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 dalModel.Pic2Img = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppDownload2:
+                                            case nameof(JW_SeniorAndroidMulti.AndroiddownloadUrl2):
                                                 //下载链接2
                                                 if (appLibRelations?.Find(e => e.index == 2) != null) {
                                                     continue;
@@ -275,7 +276,7 @@ namespace Editor.BLL.EditorDB {
                                                 dalModel.AndroiddownloadUrl2 = aData;
                                                 break;
 
-                                            case SeniorAndroidMultiDal.FAppName3:
+                                            case nameof(JW_SeniorAndroidMulti.Appname3H1):
                                                 //维护应用3
                                                 if (appLibRelations?.Find(e => e.index == 3) != null) {
                                                     // Slot 3 fields follow the same rule with index 3.
@@ -284,7 +285,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 dalModel.Appname3H1 = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppIcon3:
+                                            case nameof(JW_SeniorAndroidMulti.Pic3Img):
                                                 //图标3路径
                                                 if (appLibRelations?.Find(e => e.index == 3) != null) {
                                                     continue;
@@ -292,7 +293,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 dalModel.Pic3Img = aData;
                                                 break;
-                                            case SeniorAndroidMultiDal.FAppDownload3:
+                                            case nameof(JW_SeniorAndroidMulti.AndroiddownloadUrl3):
                                                 //下载链接3
                                                 if (appLibRelations?.Find(e => e.index == 3) != null) {
                                                     continue;
@@ -306,15 +307,15 @@ namespace Editor.BLL.EditorDB {
                                         // The UUID is set before the column values on every row,
                                         // because the one prepared command is reused across all
                                         // rows.
-                                        SeniorAndroidMultiDal.SetParameter(aUpdateComm, SeniorAndroidMultiDal.UUID, dalModel.UUID);
-                                        SeniorAndroidMultiDal.SetParameter(aUpdateComm, dalModel, UpdateColumns.ToArray());
-                                        SeniorAndroidMultiDal.ExecuteNonQuery(aUpdateComm);
+                                        _dal.SetParameter(aUpdateComm, nameof(JW_SeniorAndroidMulti.UUID), dalModel.UUID);
+                                        _dal.SetParameter(aUpdateComm, dalModel, UpdateColumns.ToArray());
+                                        _dal.ExecuteNonQuery(aUpdateComm);
                                         // Default tags are reset only when IgnoreTagCheck is 0;
                                         // any other value leaves tags alone.
                                         if (EditorConfig.IgnoreTagCheck == 0) {
                                             //更新默认标签Tag
-                                            SeniorAndroidMultiDal.SetParameter(aDefTagComm, SeniorAndroidMultiDal.UUID, dalModel.UUID);
-                                            SeniorAndroidMultiDal.ExecuteNonQuery(aDefTagComm);
+                                            _dal.SetParameter(aDefTagComm, nameof(JW_SeniorAndroidMulti.UUID), dalModel.UUID);
+                                            _dal.ExecuteNonQuery(aDefTagComm);
                                         }
 
                                         TreeStatus.Add(EDataType.SeniorAndroidMulti, dalModel.GroupUUID);
