@@ -50,13 +50,13 @@ namespace Editor.BLL.EditorDB
                     // columns in _UpdateColumns.
                     if (gxl.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(gxl._DBHelper.Conn); }
                     else { _UpdateCommand = dal.GetUpdateCommand(gxl._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = dal.GetSelectCommand(gxl._DBHelper.Conn, _Where))
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(gxl._DBHelper.Conn, _Where, null, null))
                     {
                         using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(gxl._DBHelper.Conn, 0))
                         {
                             // The result may be null, which is checked below; a null result ends
                             // the batch with no rows counted.
-                            using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteReader(_SelectCommand))
+                            using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteReader(_SelectCommand))
                             {
                                 if (_DataReader != null)
                                 {
@@ -134,33 +134,33 @@ namespace Editor.BLL.EditorDB
                                             item.LocalStatus = "";
                                         else
                                             item.LocalStatus = Domain.Common.JsonHelper.SerializeObject(_TmLocalMo);
-                                        // Only a row still tagged _Default is moved to _New; any
+                                        // Only a row still tagged Default is moved to Update; any
                                         // other tag is left as it is.
-                                        if (item.Tag == ETagType._Default) item.Tag = ETagType._New;
+                                        if (item.Tag == ETagType.Default) item.Tag = ETagType.Update;
 
                                         if (gxl.aData.NeedBackup)
                                         {
                                             // The insert binds every field of the model, including
                                             // the values set by SetAddDefault and UpdateBak.
                                             dal.SetParameter(_UpdateCommand, item);
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_UpdateCommand);
                                         }
                                         else
                                         {
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_UpdateCommand, "UUID", item.UUID);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).SetParameter(_UpdateCommand, "UUID", item.UUID);
                                             // Only the listed columns are bound. Any other field
                                             // changed on item is not written by this command, so a
                                             // new edited column must be added to _UpdateColumns.
                                             dal.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_UpdateCommand);
 
                                             // The tag command runs only on the update path, and
                                             // only when IgnoreTagCheck is 0. Backup inserts never
                                             // run it.
                                             if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_TagCommandTmp, "UUID", item.UUID);
-                                                ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_TagCommandTmp);
+                                                ((Editor.DalInterface.Basic.IBasic)_Interface).SetParameter(_TagCommandTmp, "UUID", item.UUID);
+                                                ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_TagCommandTmp);
                                             }
                                         }
                                         // The grid index is told about a row only when a row was
@@ -256,11 +256,11 @@ namespace Editor.BLL.EditorDB
                     DbCommand _UpdateCommand;
                     if (State.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(State._DBHelper.Conn); }
                     else { _UpdateCommand = dal.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where))
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where, null, null))
                     {
                         using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(State._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteReader(_SelectCommand))
+                            using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteReader(_SelectCommand))
                             {
                                 if (_DataReader != null)
                                 {
@@ -325,28 +325,28 @@ namespace Editor.BLL.EditorDB
                                             item.LocalStatus = "";
                                         else
                                             item.LocalStatus = Domain.Common.JsonHelper.SerializeObject(_TmLocalMo);
-                                        // Only _Default moves to _New; other tags are kept.
-                                        if (item.Tag == ETagType._Default) item.Tag = ETagType._New;
+                                        // Only Default moves to Update; other tags are kept.
+                                        if (item.Tag == ETagType.Default) item.Tag = ETagType.Update;
 
                                         if (State.aData.NeedBackup)
                                         {
                                             dal.SetParameter(_UpdateCommand, item);
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_UpdateCommand);
                                         }
                                         else
                                         {
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_UpdateCommand, "UUID", item.UUID);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).SetParameter(_UpdateCommand, "UUID", item.UUID);
                                             // Only columns in _UpdateColumns reach the database on
                                             // this path.
                                             dal.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_UpdateCommand);
 
                                             // The tag command runs only on the update path when
                                             // IgnoreTagCheck is 0.
                                             if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_TagCommandTmp, "UUID", item.UUID);
-                                                ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_TagCommandTmp);
+                                                ((Editor.DalInterface.Basic.IBasic)_Interface).SetParameter(_TagCommandTmp, "UUID", item.UUID);
+                                                ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_TagCommandTmp);
                                             }
                                         }
                                         // Grid index entries are added only for inserted rows;
@@ -432,11 +432,11 @@ namespace Editor.BLL.EditorDB
                     DbCommand _UpdateCommand;
                     if (State.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(State._DBHelper.Conn); }
                     else { _UpdateCommand = dal.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where))
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where, null, null))
                     {
                         using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(State._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteReader(_SelectCommand))
+                            using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteReader(_SelectCommand))
                             {
                                 if (_DataReader != null)
                                 {
@@ -501,28 +501,28 @@ namespace Editor.BLL.EditorDB
                                             item.LocalStatus = "";
                                         else
                                             item.LocalStatus = Domain.Common.JsonHelper.SerializeObject(_TmLocalMo);
-                                        // Only _Default moves to _New; other tags are kept.
-                                        if (item.Tag == ETagType._Default) item.Tag = ETagType._New;
+                                        // Only Default moves to Update; other tags are kept.
+                                        if (item.Tag == ETagType.Default) item.Tag = ETagType.Update;
 
                                         if (State.aData.NeedBackup)
                                         {
                                             dal.SetParameter(_UpdateCommand, item);
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_UpdateCommand);
                                         }
                                         else
                                         {
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_UpdateCommand, "UUID", item.UUID);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).SetParameter(_UpdateCommand, "UUID", item.UUID);
                                             // Only columns in _UpdateColumns are written on this
                                             // path.
                                             dal.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
-                                            ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
+                                            ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_UpdateCommand);
 
                                             // The tag command runs only on the update path when
                                             // IgnoreTagCheck is 0.
                                             if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_TagCommandTmp, "UUID", item.UUID);
-                                                ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_TagCommandTmp);
+                                                ((Editor.DalInterface.Basic.IBasic)_Interface).SetParameter(_TagCommandTmp, "UUID", item.UUID);
+                                                ((Editor.DalInterface.Basic.IBasic)_Interface).ExecuteNonQuery(_TagCommandTmp);
                                             }
                                         }
                                         // Grid index entries are added only for inserted rows;
