@@ -37,5 +37,26 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
             return oRst;
         }
+
+        /// <summary>
+        /// 获取还原命令: the list's values go back to their downloaded (Bak) values, its local status is emptied and its
+        /// tag is Default (as DWindows'; DLists.3's names other columns). The UUID can be rebound with SetParameter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public System.Data.Common.DbCommand GetRestoreCommand(System.Data.Common.DbConnection aConn, long aUuid)
+        {
+            var oRst = new System.Data.SQLite.SQLiteCommand();
+            oRst.Connection = (System.Data.SQLite.SQLiteConnection)aConn;
+            var sbCmd = new System.Text.StringBuilder("UPDATE " + JW_Lists.TableName + " SET Tag=@DefaultTag, LocalStatus='', Pause=PauseBak, Repeat=RepeatBak");
+            for (int i = 1; i <= 6; i++)
+            {
+                sbCmd.Append(", Title" + i + "=Title" + i + "Bak, Description" + i + "=Description" + i + "Bak, Text" + i + "=Text" + i + "Bak, Url" + i + "=Url" + i + "Bak, ClickTitle" + i + "=ClickTitle" + i + "Bak");
+            }
+            sbCmd.Append(" WHERE UUID=@UUID;");
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            return oRst;
+        }
     }
 }

@@ -52,5 +52,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
     }
 }

@@ -51,9 +51,9 @@ namespace Editor.BLL.EditorDB
                 // fields to decide between restoring and removing a row.
                 _Context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_UUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_GroupUUID,TableName =JW_Lists.TableName},
-                     new SqlColumn(){ColumnName = JW_Lists.Get_Column_Tag,TableName =JW_Lists.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.UUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID,TableName =JW_Lists.TableName},
+                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.Tag,TableName =JW_Lists.TableName}
                 };
                 // The keys of this dictionary act as a thread-safe set of the group UUIDs touched
                 // by the parallel workers, so each group is checked once however many of its rows
@@ -125,14 +125,14 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] Columns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_UUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_GroupUUID,TableName =JW_Lists.TableName},
-                     new SqlColumn(){ColumnName = JW_Lists.Get_Column_Tag,TableName =JW_Lists.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.UUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID,TableName =JW_Lists.TableName},
+                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.Tag,TableName =JW_Lists.TableName}
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // All rows of the one group aUUID are selected, not a chosen subset.
-                SqlWhere _workingGroupUUIDWhere = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.Get_Column_GroupUUID, aUUID);
+                SqlWhere _workingGroupUUIDWhere = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID, aUUID);
                 _Wheres.Add(_workingGroupUUIDWhere);
                 using (DbCommand SelectCommand = listsDal.GetSelectCommand(aConn, _Wheres, null, null, Columns))
                 {
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             return false;
                                         }
-                                        JW_Lists _Data = new MLists();
+                                        MLists _Data = new MLists();
                                         ReaderToModel(Reader, _Data, Columns);
                                         // A row still tagged Add is removed outright, from both
                                         // the grid cache and the table. Any other row is restored
@@ -162,12 +162,12 @@ namespace Editor.BLL.EditorDB
                                         if (_Data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.Lists, _Data.UUID);
-                                            listsDal.SetParameter(DeleteCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
+                                            listsDal.SetParameter(DeleteCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, _Data.UUID);
                                             listsDal.ExecuteNonQuery(DeleteCommand);
                                         }
                                         else
                                         {
-                                            listsDal.SetParameter(RestoreCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
+                                            listsDal.SetParameter(RestoreCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, _Data.UUID);
                                             listsDal.ExecuteNonQuery(RestoreCommand);
                                         }
                                         // Each row's group is recorded for the duplicate check and
@@ -222,16 +222,16 @@ namespace Editor.BLL.EditorDB
                 }
                 _Context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_UUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_GroupUUID,TableName =JW_Lists.TableName},
-                     new SqlColumn(){ColumnName = JW_Lists.Get_Column_Tag,TableName =JW_Lists.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.UUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID,TableName =JW_Lists.TableName},
+                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.Tag,TableName =JW_Lists.TableName}
                 };
                 // A soft delete writes only the tag and the last-update time. The rest of the row
                 // is left as it is.
                 _Context._UpdateColumns = new string[]
                 {
-                    JW_Lists.Get_Column_Tag,
-                    JW_Lists.Get_Column_LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CLists.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CLists.LastUpdateTime
                 };
                 _Context._ParentDic = new ConcurrentDictionary<long, long>();
                 _Context._TaskTotalCount = aSelectUuids.Count;
@@ -290,18 +290,18 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] Columns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_UUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_GroupUUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_Tag,TableName =JW_Lists.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.UUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.Tag,TableName =JW_Lists.TableName}
                 };
                 string[] UpdateColumns = new string[]
                 {
-                    JW_Lists.Get_Column_Tag,
-                    JW_Lists.Get_Column_LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CLists.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CLists.LastUpdateTime
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _workingGroupUUIDWhere = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.Get_Column_GroupUUID, aUUID);
+                SqlWhere _workingGroupUUIDWhere = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID, aUUID);
                 _Wheres.Add(_workingGroupUUIDWhere);
                 using (DbCommand SelectCommand = listsDal.GetSelectCommand(aConn, _Wheres, null, null, Columns))
                 {
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             return false;
                                         }
-                                        JW_Lists _Data = new MLists();
+                                        MLists _Data = new MLists();
                                         ReaderToModel(Reader, _Data, Columns);
                                         // A row tagged Add is physically deleted and dropped from
                                         // the grid cache. Any other row is kept and tagged Del, so
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                                         if (_Data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.Lists, _Data.UUID);
-                                            listsDal.SetParameter(DeleteCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
+                                            listsDal.SetParameter(DeleteCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, _Data.UUID);
                                             listsDal.ExecuteNonQuery(DeleteCommand);
                                         }
                                         else
@@ -336,7 +336,7 @@ namespace Editor.BLL.EditorDB
                                             _Data.Tag = ETagType.Delete;
                                             // The timestamp is local time from DateTime.Now.
                                             _Data.LastUpdateTime = DateTime.Now;
-                                            listsDal.SetParameter(UpdateCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
+                                            listsDal.SetParameter(UpdateCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, _Data.UUID);
                                             listsDal.SetParameter(UpdateCommand, _Data, UpdateColumns);
                                             listsDal.ExecuteNonQuery(UpdateCommand);
                                         }
@@ -389,21 +389,21 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                // Plan, assembly-detail and list-detail UUIDs are read here in addition to the
+                // The plan UUID, plan ID and group ID are read here in addition to the
                 // usual columns, because ReAddRows uses them to build the re-added rows.
                 _Context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_UUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_PlanUUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_AssemblyDetailUUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_GroupUUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_ListDetailUUID,TableName =JW_Lists.TableName},
-                     new SqlColumn(){ColumnName = JW_Lists.Get_Column_Tag,TableName =JW_Lists.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.UUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.PlanUUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.PlanID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupID,TableName =JW_Lists.TableName},
+                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.Tag,TableName =JW_Lists.TableName}
                 };
                 _Context._UpdateColumns = new string[]
                 {
-                    JW_Lists.Get_Column_Tag,
-                    JW_Lists.Get_Column_LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CLists.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CLists.LastUpdateTime
                 };
                 _Context._TaskTotalCount = aSelectUuids.Count;
                 _Context._TaskCurrentCount = 0;
@@ -459,18 +459,18 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] Columns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_UUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_GroupUUID,TableName =JW_Lists.TableName},
-                    new SqlColumn(){ColumnName = JW_Lists.Get_Column_Tag,TableName =JW_Lists.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.UUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID,TableName =JW_Lists.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CLists.Tag,TableName =JW_Lists.TableName}
                 };
                 string[] UpdateColumns = new string[]
                 {
-                    JW_Lists.Get_Column_Tag,
-                    JW_Lists.Get_Column_LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CLists.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CLists.LastUpdateTime
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _workingGroupUUIDWhere = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.Get_Column_GroupUUID, aOldGroupUUID);
+                SqlWhere _workingGroupUUIDWhere = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID, aOldGroupUUID);
                 _Wheres.Add(_workingGroupUUIDWhere);
                 using (DbCommand SelectCommand = listsDal.GetSelectCommand(aConn, _Wheres, null, null, Columns))
                 {
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             return false;
                                         }
-                                        JW_Lists _Model = new MLists();
+                                        MLists _Model = new MLists();
                                         ReaderToModel(Reader, _Model, Columns);
                                         // A fresh identifier is taken for every row, so a group of
                                         // 5 rows yields 5 new UUIDs under the one aNewGroupUUID.
@@ -510,14 +510,14 @@ namespace Editor.BLL.EditorDB
                                         if (_Model.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.Lists, _Model.UUID);
-                                            listsDal.SetParameter(DeleteCommand, JW_Lists.Get_Column_UUID, _Model.UUID);
+                                            listsDal.SetParameter(DeleteCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, _Model.UUID);
                                             listsDal.ExecuteNonQuery(DeleteCommand);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            listsDal.SetParameter(UpdateCommand, JW_Lists.Get_Column_UUID, _Model.UUID);
+                                            listsDal.SetParameter(UpdateCommand, Editor.Domain.EditorDB.TableColumn.CLists.UUID, _Model.UUID);
                                             listsDal.SetParameter(UpdateCommand, _Model, UpdateColumns);
                                             listsDal.ExecuteNonQuery(UpdateCommand);
                                         }
@@ -569,11 +569,11 @@ namespace Editor.BLL.EditorDB
                 {
                     //复制
                     case CopyCutPasteType.Copy:
-                        // A copy within the same database goes through ForCopy. A copy from
+                        // A copy within the same database goes through CopyListsTask. A copy from
                         // another database goes through PasteGroupsTask.
                         if (aData.Key.Key == aKey.Key)
                         {
-                            return ForCopy(aComm, aKey, aNewGroupUUIDList, aData);
+                            return CopyListsTask(aComm, aKey, aNewGroupUUIDList, aData);
                         }
                         else
                         {
