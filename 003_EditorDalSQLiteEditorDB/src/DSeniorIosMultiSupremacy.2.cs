@@ -52,7 +52,7 @@ namespace Editor.DalSQLite.EditorDB
 					}
 				}
 
-				vSbSql.Remove(vSbSql.Length - 1, 1);
+				vSbSql.Remove(vSbSql.Length - 2, 1);
 			}
 
 			vSbSql.Append("FROM " + JW_SeniorIosMultiSupremacy.TableName + " ");
@@ -104,7 +104,7 @@ namespace Editor.DalSQLite.EditorDB
 				vSbSql.Append(vItem + "=@" + vItem + ", ");
 			}
 
-			vSbSql.Remove(vSbSql.Length - 1, 1);
+			vSbSql.Remove(vSbSql.Length - 2, 1);
 
 			// Condition values gathered here are the only parameters this method attaches. The SET
 			// placeholders are left for the caller.
@@ -146,7 +146,7 @@ namespace Editor.DalSQLite.EditorDB
 				vSbSql.Append(vItem + "=@" + vItem + ", ");
 			}
 
-			vSbSql.Remove(vSbSql.Length - 1, 1);
+			vSbSql.Remove(vSbSql.Length - 2, 1);
 
 			// The single-record update matches on UUID, and its value is bound below from aUuid.
 			vSbSql.Append("WHERE " + " UUID=@UUID");
