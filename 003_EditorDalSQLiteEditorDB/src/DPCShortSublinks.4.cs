@@ -132,14 +132,14 @@ namespace Editor.DalSQLite.EditorDB
             foreach (string m_col in aColumns)
             {
                 // As in the filtered overload, values for these column parameters must be added by
-                // the caller. Only Uuid is bound here.
+                // the caller. Only UUID is bound here.
                 m_sqlStr.Append(m_col + @"=@" + m_col + @",");
             }
             m_sqlStr.Remove(m_sqlStr.Length - 1, 1);
-            // Only the row whose Uuid equals aUuid is updated.
-            m_sqlStr.Append(@" WHERE Uuid=@Uuid");
+            // Only the row whose UUID equals the key the caller binds (or aUuid) is updated.
+            m_sqlStr.Append(@" WHERE UUID=@UUID");
             m_sqlStr.Append(@"; ");
-            m_sqlparam.Add(new SQLiteParameter { ParameterName = @"Uuid", Value = aUuid });
+            m_sqlparam.Add(new SQLiteParameter { ParameterName = @"UUID", Value = aUuid });
             DbCommand m_cmd = new SQLiteCommand();
             m_cmd.Connection = aConn;
             m_cmd.CommandText = m_sqlStr.ToString();
