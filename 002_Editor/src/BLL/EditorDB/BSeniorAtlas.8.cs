@@ -61,18 +61,16 @@ namespace Editor.BLL.EditorDB
                         // same flags before its next record, so all chunks stop after a
                         // cancellation or a failed update.
                         if (aComm.IsCancel || !_TaskResult) { return; }
-                        var _DBObj = new MSeniorAtlas() { UUID = _UUID };
-                        _TreeStatus.CreateNodeDBRecord(_DBObj.UUID, _DBObj.PUUID, _DBObj.DOMTag);
+                        var _DBObj = GetByIndex(_DBHelper.Conn, _UUID) ?? new MSeniorAtlas() { UUID = _UUID };
+                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, _DBObj.GroupUUID);
                         //备份记录索引信息
-                        if (aData.NeedBackup) { _GridAgent.BackupUuidListInset(_UUID); }
+                        if (aData.NeedBackup) { UpdateBak(_DBObj); }
                         //数据替换
                         if (!WordInsert(_DBObj, aData)) { continue; }
                         //修改数据
-                        _TaskResult = _TaskResult && _DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(_DBObj, _UpdateColumns, _UpdateTime));
-                        // The float cast keeps the division from truncating to zero. For example,
-                        // 3 of 12 records gives 0.25. Records skipped by the continue above do not
-                        // advance this count.
-                        _TaskCurrentCount++; aComm.TaskPercentage = _TaskCurrentCount / (float)_TaskTotalCount;
+                        _TaskResult = _TaskResult && UpdateRow(_DBHelper, _DBObj, _UpdateColumns, _UpdateTime);
+                        // Records skipped by the continue above do not advance this count.
+                        _TaskCurrentCount++; aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                     }
                 });
                 #endregion
@@ -193,17 +191,16 @@ namespace Editor.BLL.EditorDB
                         // The return ends only this chunk. Other chunks stop at their next check
                         // of the same flags.
                         if (aComm.IsCancel || !_TaskResult) { return; }
-                        var _DBObj = new MSeniorAtlas() { UUID = _UUID };
-                        _TreeStatus.CreateNodeDBRecord(_DBObj.UUID, _DBObj.PUUID, _DBObj.DOMTag);
+                        var _DBObj = GetByIndex(_DBHelper.Conn, _UUID) ?? new MSeniorAtlas() { UUID = _UUID };
+                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, _DBObj.GroupUUID);
                         //备份记录索引信息
-                        if (aData.NeedBackup) { _GridAgent.BackupUuidListInset(_UUID); }
+                        if (aData.NeedBackup) { UpdateBak(_DBObj); }
                         //数据替换
                         if (!WordDelete(_DBObj, aData)) { continue; }
                         //修改数据
-                        _TaskResult = _TaskResult && _DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(_DBObj, _UpdateColumns, _UpdateTime));
-                        // For example, 5 of 20 records gives 0.25. Unchanged records do not
-                        // advance the count.
-                        _TaskCurrentCount++; aComm.TaskPercentage = _TaskCurrentCount / (float)_TaskTotalCount;
+                        _TaskResult = _TaskResult && UpdateRow(_DBHelper, _DBObj, _UpdateColumns, _UpdateTime);
+                        // Unchanged records do not advance the count.
+                        _TaskCurrentCount++; aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                     }
                 });
                 #endregion
@@ -309,16 +306,16 @@ namespace Editor.BLL.EditorDB
                         // This check ends the current chunk early after a cancellation or another
                         // chunk's failed update.
                         if (aComm.IsCancel || !_TaskResult) { return; }
-                        var _DBObj = new MSeniorAtlas() { UUID = _UUID };
-                        _TreeStatus.CreateNodeDBRecord(_DBObj.UUID, _DBObj.PUUID, _DBObj.DOMTag);
+                        var _DBObj = GetByIndex(_DBHelper.Conn, _UUID) ?? new MSeniorAtlas() { UUID = _UUID };
+                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, _DBObj.GroupUUID);
                         //备份记录索引信息
-                        if (aData.NeedBackup) { _GridAgent.BackupUuidListInset(_UUID); }
+                        if (aData.NeedBackup) { UpdateBak(_DBObj); }
                         //数据替换
                         if (!WordCommon(_DBObj, aData)) { continue; }
                         //修改数据
-                        _TaskResult = _TaskResult && _DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(_DBObj, _UpdateColumns, _UpdateTime));
+                        _TaskResult = _TaskResult && UpdateRow(_DBHelper, _DBObj, _UpdateColumns, _UpdateTime);
                         // Progress counts only records that were actually rewritten.
-                        _TaskCurrentCount++; aComm.TaskPercentage = _TaskCurrentCount / (float)_TaskTotalCount;
+                        _TaskCurrentCount++; aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                     }
                 });
                 #endregion
@@ -428,14 +425,14 @@ namespace Editor.BLL.EditorDB
                         // Stops this chunk after a cancellation or after another chunk's update
                         // fails.
                         if (aComm.IsCancel || !_TaskResult) { return; }
-                        var _DBObj = new MSeniorAtlas() { UUID = _UUID };
-                        _TreeStatus.CreateNodeDBRecord(_DBObj.UUID, _DBObj.PUUID, _DBObj.DOMTag);
+                        var _DBObj = GetByIndex(_DBHelper.Conn, _UUID) ?? new MSeniorAtlas() { UUID = _UUID };
+                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, _DBObj.GroupUUID);
                         //数据替换
                         if (!ImageEditFun(_DBObj, aData)) { continue; }
                         //修改数据
-                        _TaskResult = _TaskResult && _DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(_DBObj, _UpdateColumns, _UpdateTime));
+                        _TaskResult = _TaskResult && UpdateRow(_DBHelper, _DBObj, _UpdateColumns, _UpdateTime);
                         // Records whose images already matched are not counted toward progress.
-                        _TaskCurrentCount++; aComm.TaskPercentage = _TaskCurrentCount / (float)_TaskTotalCount;
+                        _TaskCurrentCount++; aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                     }
                 });
                 #endregion
@@ -527,14 +524,14 @@ namespace Editor.BLL.EditorDB
                     {
                         // Ends this chunk after a cancellation or another chunk's failed update.
                         if (aComm.IsCancel || !_TaskResult) { return; }
-                        var _DBObj = new MSeniorAtlas() { UUID = _UUID };
-                        _TreeStatus.CreateNodeDBRecord(_DBObj.UUID, _DBObj.PUUID, _DBObj.DOMTag);
+                        var _DBObj = GetByIndex(_DBHelper.Conn, _UUID) ?? new MSeniorAtlas() { UUID = _UUID };
+                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, _DBObj.GroupUUID);
                         //数据替换
                         if (!URLEditFun(_DBObj, aTemplate)) { continue; }
                         //修改数据
-                        _TaskResult = _TaskResult && _DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(_DBObj, _UpdateColumns, _UpdateTime));
-                        // For example, 1 of 4 rewritten records gives 0.25.
-                        _TaskCurrentCount++; aComm.TaskPercentage = _TaskCurrentCount / (float)_TaskTotalCount;
+                        _TaskResult = _TaskResult && UpdateRow(_DBHelper, _DBObj, _UpdateColumns, _UpdateTime);
+                        // Only rewritten records advance the count.
+                        _TaskCurrentCount++; aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                     }
                 });
                 #endregion
