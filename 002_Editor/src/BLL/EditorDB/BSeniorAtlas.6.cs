@@ -45,18 +45,18 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] aSelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupUUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.Tag, TableName = JW_SeniorAtlas.TableName }
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName }
                 };
                 string[] aUpdateColumns = new string[]
                 {
-                    JW_SeniorAtlas.Tag,JW_SeniorAtlas.LastUpdateTime
+                    nameof(JW_SeniorAtlas.Tag),nameof(JW_SeniorAtlas.LastUpdateTime)
                 };
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere SourceGroupUUIDWhere = dal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorAtlas.GroupUUID, aOldGroupUUID);
+                SqlWhere SourceGroupUUIDWhere = dal.GetWhereEqual(ESqlConnectionSign.None, nameof(JW_SeniorAtlas.GroupUUID), aOldGroupUUID);
                 wheres.Add(SourceGroupUUIDWhere);
                 // Select, update and delete commands are built once and reused for every row by
                 // resetting the UUID parameter.
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, model.UUID);
 
-                                            dal.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aDeleteCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                             dal.ExecuteNonQuery(aDeleteCommand);
                                         }
                                         else
@@ -94,7 +94,7 @@ namespace Editor.BLL.EditorDB
                                             // columns of the row stay as stored.
                                             model.Tag = ETagType.Update;
                                             model.LastUpdateTime = DateTime.Now;
-                                            dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aUpdateCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                             dal.SetParameter(aUpdateCommand, model, aUpdateColumns);
                                             dal.ExecuteNonQuery(aUpdateCommand);
                                         }
@@ -165,16 +165,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.PlanUUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.ID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupUUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.Tag, TableName = JW_SeniorAtlas.TableName }
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.PlanUUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.ID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName }
                 };
                 string[] _UpdateColumns = new string[]
 {
-                    JW_SeniorAtlas.Tag,JW_SeniorAtlas.LastUpdateTime
+                    nameof(JW_SeniorAtlas.Tag),nameof(JW_SeniorAtlas.LastUpdateTime)
 };
 
 
@@ -195,13 +195,7 @@ namespace Editor.BLL.EditorDB
 
                     // Each chunk reads only its own UUIDs through an IN clause.
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    wheres.Add(new SqlWhere()
-                    {
-                        Column = new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                        Connection = ESqlConnectionSign.None,
-                        Sign = ESqlSign.In,
-                        Values = aFeatures.ConvertToSqlParameterValue()
-                    });
+                    wheres.Add(dal.GetWhereContain(ESqlConnectionSign.None, nameof(JW_SeniorAtlas.UUID), aFeatures));
                     using (DbCommand aSourceCommand = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                     {
                         using (DbCommand aUpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
@@ -229,7 +223,7 @@ namespace Editor.BLL.EditorDB
                                                 // deleted outright instead of being marked.
                                                 BGroup.Group_DelByTag(_DBHelper.Conn, EDataType.SeniorAtlas, model.UUID, _GridAgent, _TreeStatus);
 
-                                                dal.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                                dal.SetParameter(aDeleteCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                                 dal.ExecuteNonQuery(aDeleteCommand);
                                                 // Skipping the group tracking means a deleted Add
                                                 // row leaves no tree-status mark and triggers no
@@ -242,7 +236,7 @@ namespace Editor.BLL.EditorDB
                                             // row disappearing.
                                             model.Tag = ETagType.Update;
                                             model.LastUpdateTime = DateTime.Now;
-                                            dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aUpdateCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                             dal.SetParameter(aUpdateCommand, model, _UpdateColumns);
                                             dal.ExecuteNonQuery(aUpdateCommand);
 
@@ -321,18 +315,18 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] aSelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupUUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.Tag, TableName = JW_SeniorAtlas.TableName }
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName }
                 };
                 string[] aUpdateColumns = new string[]
                 {
-                    JW_SeniorAtlas.Tag,JW_SeniorAtlas.LastUpdateTime
+                    nameof(JW_SeniorAtlas.Tag),nameof(JW_SeniorAtlas.LastUpdateTime)
                 };
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere SourceGroupUUIDWhere = dal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorAtlas.GroupUUID, aOldGroupUUID);
+                SqlWhere SourceGroupUUIDWhere = dal.GetWhereEqual(ESqlConnectionSign.None, nameof(JW_SeniorAtlas.GroupUUID), aOldGroupUUID);
                 wheres.Add(SourceGroupUUIDWhere);
                 using (DbCommand aSourceCommand = dal.GetSelectCommand(aConn, wheres, null, null, aSelectColumns))
                 {
@@ -367,14 +361,14 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, model.UUID);
 
-                                            dal.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aDeleteCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                             dal.ExecuteNonQuery(aDeleteCommand);
                                         }
                                         else
                                         {
                                             model.Tag = ETagType.Update;
                                             model.LastUpdateTime = DateTime.Now;
-                                            dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aUpdateCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                             dal.SetParameter(aUpdateCommand, model, aUpdateColumns);
                                             dal.ExecuteNonQuery(aUpdateCommand);
                                         }
@@ -477,16 +471,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.PlanUUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.ID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupUUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.Tag, TableName = JW_SeniorAtlas.TableName }
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.PlanUUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.ID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName }
                 };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorAtlas.Tag,JW_SeniorAtlas.LastUpdateTime
+                    nameof(JW_SeniorAtlas.Tag),nameof(JW_SeniorAtlas.LastUpdateTime)
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 int _TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
@@ -510,13 +504,7 @@ namespace Editor.BLL.EditorDB
 
                         List<SqlWhere> wheres = new List<SqlWhere>();
 
-                        SqlWhere UUIDWhere = new SqlWhere()
-                        {
-                            Column = new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                            Sign = ESqlSign.In,
-                            Connection = ESqlConnectionSign.And,
-                            Values = aFeatures.ConvertToSqlParameterValue()
-                        }; wheres.Add(UUIDWhere);
+                        SqlWhere UUIDWhere = dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aFeatures); wheres.Add(UUIDWhere);
                         using (DbCommand aSelectCommand = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                         {
                             using (MySeniorAtlasCalculate calculate = new MySeniorAtlasCalculate(aComm, aKey, aData.Key, _DBHelper, aKey, _ParentGroup, _SelectColumns, _UpdateColumns))
@@ -645,8 +633,8 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                        new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                        new SqlColumn() { ColumnName = JW_SeniorAtlas.Tag, TableName = JW_SeniorAtlas.TableName }
+                        new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                        new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName }
                 };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -668,13 +656,7 @@ namespace Editor.BLL.EditorDB
                         }
                         List<SqlWhere> wheres = new List<SqlWhere>();
 
-                        SqlWhere UUIDWhere = new SqlWhere()
-                        {
-                            Column = new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName },
-                            Sign = ESqlSign.In,
-                            Connection = ESqlConnectionSign.And,
-                            Values = aFeatures.ConvertToSqlParameterValue()
-                        }; wheres.Add(UUIDWhere);
+                        SqlWhere UUIDWhere = dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aFeatures); wheres.Add(UUIDWhere);
                         using (DbCommand aSelectCommand = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                         {
 
