@@ -50,14 +50,14 @@ namespace Editor.BLL.EditorDB
                 // before Parallel.ForEach starts.
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_UUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_GroupUUID, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_LastUpdateTime, TableName = JW_SeniorAtlas.TableName }
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LastUpdateTime), TableName = JW_SeniorAtlas.TableName }
                 };
                 // The state, last-update and revised-time columns are written together with the
                 // reset column, so the row is marked as edited along with its new value.
-                _UpdateColumns = new List<string>() { aColumn, JW_SeniorAtlas.FN_SAState, JW_SeniorAtlas.FN_LastUpdateTime, JW_SeniorAtlas.FN_RevisedTime };
+                _UpdateColumns = new List<string>() { aColumn, JW_SeniorAtlas.FN_SAState, nameof(JW_SeniorAtlas.LastUpdateTime), JW_SeniorAtlas.FN_RevisedTime };
 
                 ValidColumn = aColumn;
                 // A validation failure does not stop the reset. It only builds an error model that
@@ -134,15 +134,15 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_TargetUrl, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_UUID, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.TargetUrl), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_Source, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_GroupUUID, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_LastUpdateTime, TableName = JW_SeniorAtlas.TableName }
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LastUpdateTime), TableName = JW_SeniorAtlas.TableName }
                 };
-                _UpdateColumn = new string[] { JW_SeniorAtlas.FN_TargetUrl, JW_SeniorAtlas.FN_SAState, JW_SeniorAtlas.FN_LastUpdateTime, JW_SeniorAtlas.FN_RevisedTime };
-                _ValidColumns = new List<string> { JW_SeniorAtlas.FN_TargetUrl };
+                _UpdateColumn = new string[] { nameof(JW_SeniorAtlas.TargetUrl), JW_SeniorAtlas.FN_SAState, nameof(JW_SeniorAtlas.LastUpdateTime), JW_SeniorAtlas.FN_RevisedTime };
+                _ValidColumns = new List<string> { nameof(JW_SeniorAtlas.TargetUrl) };
 
                 // Only the first PC allowed domain is used. If that list is empty, the indexing
                 // throws and the catch below rolls back.
@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
 
                 foreach (string col in aColumns)
                 {
-                    if (col != null && col == JW_SeniorAtlas.FN_TargetUrl)
+                    if (col != null && col == nameof(JW_SeniorAtlas.TargetUrl))
                     {
                         // The new URL is applied only when the helper reports success. Otherwise
                         // the old value is left untouched.
@@ -236,14 +236,14 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_TargetUrl, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_UUID, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_GroupUUID, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.TargetUrl), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_LastUpdateTime, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LastUpdateTime), TableName = JW_SeniorAtlas.TableName },
                 };
-                _UpdateColumn = new string[] { JW_SeniorAtlas.FN_TargetUrl, JW_SeniorAtlas.FN_SAState, JW_SeniorAtlas.FN_LastUpdateTime, JW_SeniorAtlas.FN_RevisedTime };
-                _ValidColumns = new List<string> { JW_SeniorAtlas.FN_TargetUrl };
+                _UpdateColumn = new string[] { nameof(JW_SeniorAtlas.TargetUrl), JW_SeniorAtlas.FN_SAState, nameof(JW_SeniorAtlas.LastUpdateTime), JW_SeniorAtlas.FN_RevisedTime };
+                _ValidColumns = new List<string> { nameof(JW_SeniorAtlas.TargetUrl) };
 
                 _UpdateTime = DateTime.Now;
 
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
 
                 foreach (string col in aColumns)
                 {
-                    if (col != null && col == JW_SeniorAtlas.FN_TargetUrl)
+                    if (col != null && col == nameof(JW_SeniorAtlas.TargetUrl))
                     {
                         URLEditResult _Rn = BatchURLEditHelper.Delete(aData.TargetUrl);
                         if (_Rn.Result)
@@ -409,8 +409,8 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_UUID, TableName = JW_SeniorAtlas.TableName},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_GroupUUID, TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName},
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName},
                 };
 
@@ -476,8 +476,8 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_UUID, TableName = JW_SeniorAtlas.TableName},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_GroupUUID, TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName},
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName},
                 };
 
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
                 // per affected group.
                 System.Collections.Concurrent.ConcurrentDictionary<long, long> _Parents = new System.Collections.Concurrent.ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAtlas.FN_GroupUUID, aUUID);
+                SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.GroupUUID), aUUID);
                 _Wheres.Add(_Where);
                 // The restore and delete commands are prepared once with a placeholder UUID. Each
                 // row only sets the parameter and runs them again.
@@ -516,12 +516,12 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.SeniorAtlas, tmpData.UUID);
 
-                                    dal.SetParameter(tmpDeleteCommand, JW_SeniorAtlas.FN_UUID, tmpData.UUID);
+                                    dal.SetParameter(tmpDeleteCommand, nameof(JW_SeniorAtlas.UUID), tmpData.UUID);
                                     dal.ExecuteNonQuery(tmpDeleteCommand);
                                 }
                                 else
                                 {//恢复
-                                    dal.SetParameter(tmpRestoreCommand, JW_SeniorAtlas.FN_UUID, tmpData.UUID);
+                                    dal.SetParameter(tmpRestoreCommand, nameof(JW_SeniorAtlas.UUID), tmpData.UUID);
                                     dal.ExecuteNonQuery(tmpRestoreCommand);
                                 }
                                 _Parents[tmpData.GroupUUID] = tmpData.GroupUUID;
@@ -574,8 +574,8 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_UUID, TableName = JW_SeniorAtlas.TableName},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_GroupUUID, TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName},
                     new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName},
                 };
                 // Deleting writes only the state and revised time, so the row stays in the table
