@@ -26,6 +26,10 @@ namespace Editor.BLL.EditorDB
         private static Editor.DalInterface.EditorDB.ISeniorGolden lbBFRUSEAL9 = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGolden;
         #region 插入
 
+#if BSENIORGOLDEN_WORD_INSERT_EDITOR
+        // Written for another golden model: its word insert reads DWordGenreType/EInsertModel (types no part holds),
+        // WordInsertEditModel.InsertIndex/InsertModel and writes the columns Editor and EditTime that no table holds,
+        // through DBHelper.SeniorGolden and GridIndexFactory.BackupObject; nothing in the first commit calls it.
         public static AdvEditResult WordInsert(TaskCommand aComm,DBKey aKey, List<long> aSelectedUuid, WordInsertEditModel aData)
         {
             //聚合层默认的构造函数，可以取得配置文件的数据位置
@@ -196,6 +200,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
         #region 替换
