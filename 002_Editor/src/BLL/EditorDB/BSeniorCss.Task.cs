@@ -18,8 +18,7 @@ namespace Editor.BLL.EditorDB
     /// instance, declared once here as their uses read it, the TrackURL entry that the batch tracking command calls
     /// around TaskURLData, and the members those workers call that no piece holds: ReaderToModel (the columns of
     /// JW_SeniorCss through the model's SqlSet methods, in the form of the other components' readers), URLEditFun,
-    /// CanEdit and SetAddDefault. BSeniorCss.cs (out: written for columns the model lacks) holds the first commit's
-    /// SetAddDefault; when it comes in, that one stays and this one goes.
+    /// CanEdit, and the command reader and lookup by connection that BSeniorCss.cs's readers call.
     /// </summary>
     public partial class BSeniorCss
     {
@@ -221,18 +220,49 @@ namespace Editor.BLL.EditorDB
             return _Matched;
         }
 
-        public static void SetAddDefault(DBKey aKey, MSeniorCss aSource)
+        /// <summary>
+        /// GetDataReader over a built command and GetByIndex on an open connection, which BSeniorCss.cs's readers call
+        /// and no piece holds for CSS; in the form of BSeniorCard's.
+        /// </summary>
+        public static void GetDataReader(DbCommand _Comm, IDbDataReaderCallBack aCallback)
         {
             try
             {
-                if (aSource != null)
+                using (DbDataReader vReader = IBZFHGV1PSD.ExecuteReader(_Comm))
                 {
-                    SetAddDefaultBase(aKey, aSource);
+                    if (vReader != null)
+                    {
+                        aCallback(vReader);
+                    }
                 }
             }
-            catch (Exception ex)
+            catch (Exception vE)
             {
-                LogContext.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(vE);
+            }
+        }
+
+        public static MSeniorCss GetByIndex(DbConnection aConn, long aUUID, params SqlColumn[] aColumns)
+        {
+            try
+            {
+                List<SqlWhere> vWheres = new List<SqlWhere>() { IBZFHGV1PSD.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUID) };
+                using (DbCommand vComm = IBZFHGV1PSD.GetSelectCommand(aConn, vWheres, null, null, aColumns))
+                using (DbDataReader vReader = IBZFHGV1PSD.ExecuteReader(vComm))
+                {
+                    if (vReader != null && vReader.Read())
+                    {
+                        MSeniorCss vModel = new MSeniorCss();
+                        ReaderToModel(vReader, vModel, aColumns);
+                        return vModel;
+                    }
+                }
+                return null;
+            }
+            catch (Exception vE)
+            {
+                LogContext.GetLogger().Print.Error(vE);
+                return null;
             }
         }
 

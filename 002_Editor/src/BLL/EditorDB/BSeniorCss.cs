@@ -199,13 +199,13 @@ namespace Editor.BLL.EditorDB
                 // The list is known to be non-empty at this point.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, MSeniorCss.JN_UUID, aUUIDs[0]);
+                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     awheres.Add(wheretmp);
                 }
                 else
                 {
 
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, MSeniorCss.JN_UUID, aUUIDs);
+                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     awheres.Add(wheretmp);
 
 
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                 }
 
 				List<SqlWhere> awheres = new List<SqlWhere>();
-				SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual( ESqlConnectionSign.And, MSeniorCss.JN_ID, aID);
+				SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual( ESqlConnectionSign.And, "ID", aID);
 				awheres.Add(wheretmp);
 				List<MSeniorCss> ListModel = GetList(aKey, awheres, null, null, aColumns);
 				if (ListModel != null && ListModel.Count > 0)
@@ -292,22 +292,22 @@ namespace Editor.BLL.EditorDB
                                 // union command must select MPlan and MGroup NAME, PAUSE and
                                 // ONLINESTATUS, or the indexer throws and the whole call returns
                                 // null. A NULL value leaves the model's default in place.
-                                if ((PName = reader[MPlan.JN_NAME]) != DBNull.Value)
+                                if ((PName = reader["PName"]) != DBNull.Value)
                                     model.PName = PName.ToString();
                                 Object PPause = null;
-                                if ((PPause = reader[MPlan.JN_PAUSE]) != DBNull.Value)
+                                if ((PPause = reader["PPause"]) != DBNull.Value)
                                     model.PPause =(EPause)MyConvert.ToShort(PPause);
                                 Object GName = null;
-                                if ((GName = reader[MGroup.JN_NAME]) != DBNull.Value)
+                                if ((GName = reader["GName"]) != DBNull.Value)
                                     model.GName = GName.ToString();
                                 Object GPause = null;
-                                if ((GPause = reader[MGroup.JN_PAUSE]) != DBNull.Value)
+                                if ((GPause = reader["GPause"]) != DBNull.Value)
                                     model.GPause =(EPause)MyConvert.ToShort(GPause);
                                 Object PPlanOnlineStatus = null;
-                                if ((PPlanOnlineStatus = reader[MPlan.JN_ONLINESTATUS]) != DBNull.Value)
+                                if ((PPlanOnlineStatus = reader["PPlanOnlineStatus"]) != DBNull.Value)
                                     model.PPlanOnlineStatus =(EOnlineStatus)MyConvert.ToShort(PPlanOnlineStatus);
                                 Object GGroupOnlineStatus = null;
-                                if ((GGroupOnlineStatus = reader[MGroup.JN_ONLINESTATUS]) != DBNull.Value)
+                                if ((GGroupOnlineStatus = reader["GGroupOnlineStatus"]) != DBNull.Value)
                                     model.GGroupOnlineStatus =(EOnlineStatus)MyConvert.ToShort(GGroupOnlineStatus);
 								model.SetViewValue();
 								ListModel.Add(model);
@@ -346,13 +346,13 @@ namespace Editor.BLL.EditorDB
                 // Same filter choice as in GetList: equality for one UUID, contain for several.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, MSeniorCss.JN_UUID, aUUIDs[0]);
+                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     awheres.Add(wheretmp);
                 }
                 else
                 {
 
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, MSeniorCss.JN_UUID, aUUIDs);
+                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     awheres.Add(wheretmp);
 
 
@@ -398,39 +398,39 @@ namespace Editor.BLL.EditorDB
                                 Object PName = null;
                                 // The same joined plan and group columns are needed here as in the
                                 // union query.
-                                if ((PName = reader[MPlan.JN_NAME]) != DBNull.Value)
+                                if ((PName = reader["PName"]) != DBNull.Value)
                                     model.PName = PName.ToString();
                                 Object PPause = null;
-                                if ((PPause = reader[MPlan.JN_PAUSE]) != DBNull.Value)
+                                if ((PPause = reader["PPause"]) != DBNull.Value)
                                     model.PPause =(EPause)MyConvert.ToShort(PPause);
                                 Object GName = null;
-                                if ((GName = reader[MGroup.JN_NAME]) != DBNull.Value)
+                                if ((GName = reader["GName"]) != DBNull.Value)
                                     model.GName = GName.ToString();
                                 Object GPause = null;
-                                if ((GPause = reader[MGroup.JN_PAUSE]) != DBNull.Value)
+                                if ((GPause = reader["GPause"]) != DBNull.Value)
                                     model.GPause =(EPause)MyConvert.ToShort(GPause);
                                 Object PPlanOnlineStatus = null;
-                                if ((PPlanOnlineStatus = reader[MPlan.JN_ONLINESTATUS]) != DBNull.Value)
+                                if ((PPlanOnlineStatus = reader["PPlanOnlineStatus"]) != DBNull.Value)
                                     model.PPlanOnlineStatus =(EOnlineStatus)MyConvert.ToShort(PPlanOnlineStatus);
                                 Object GGroupOnlineStatus = null;
-                                if ((GGroupOnlineStatus = reader[MGroup.JN_ONLINESTATUS]) != DBNull.Value)
+                                if ((GGroupOnlineStatus = reader["GGroupOnlineStatus"]) != DBNull.Value)
                                     model.GGroupOnlineStatus =(EOnlineStatus)MyConvert.ToShort(GGroupOnlineStatus);
                                 Object RCtr = null;
                                 // Report columns are NULL when a record has no report rows in the
                                 // range, so the model keeps its defaults.
-                                if ((RCtr = reader[V_TB_REPORT_COLUMNNAME.CTR]) != DBNull.Value)
+                                if ((RCtr = reader["RCtr"]) != DBNull.Value)
                                     model.RCtr= MyConvert.ToDouble(RCtr);
                                 Object RImpression = null;
-                                if ((RImpression = reader[V_TB_REPORT_COLUMNNAME.IMPRESSION]) != DBNull.Value)
+                                if ((RImpression = reader["RImpression"]) != DBNull.Value)
                                     model.RImpression= (long)RImpression;
                                 Object RClick = null;
-                                if ((RClick = reader[V_TB_REPORT_COLUMNNAME.CLICK]) != DBNull.Value)
+                                if ((RClick = reader["RClick"]) != DBNull.Value)
                                     model.RClick= (long)RClick;
                                 Object RCpc = null;
-                                if ((RCpc = reader[V_TB_REPORT_COLUMNNAME.CPC]) != DBNull.Value)
+                                if ((RCpc = reader["RCpc"]) != DBNull.Value)
                                     model.RCpc= MyConvert.ToDouble(RCpc);
                                 Object RCost = null;
-                                if ((RCost = reader[V_TB_REPORT_COLUMNNAME.COST]) != DBNull.Value)
+                                if ((RCost = reader["RCost"]) != DBNull.Value)
                                     model.RCost= MyConvert.ToDouble(RCost);
                                 model.SetViewValue();
                                 ListModel.Add(model);
@@ -470,13 +470,13 @@ namespace Editor.BLL.EditorDB
                 // Same filter choice as in GetList: equality for one UUID, contain for several.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, MSeniorCss.JN_UUID, aUUIDs[0]);
+                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     awheres.Add(wheretmp);
                 }
                 else
                 {
 
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, MSeniorCss.JN_UUID, aUUIDs);
+                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     awheres.Add(wheretmp);
 
 
@@ -622,6 +622,9 @@ namespace Editor.BLL.EditorDB
 
         #region 验证对象
         
+#if BSENIORCSS_SECTION_VALIDATE
+        // Written for another CSS model: its checks read SectionPS/MS/DS/US, Style and PARENT_UUID (MSeniorCss.JN_*), columns
+        // no table holds, through ValidSeniorCss; the CSS checks stand in BSeniorCss.Validate (over SeniorCssValidate).
         /// <summary>
         /// 验证对象全部错误
         /// </summary>
@@ -664,7 +667,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // With no columns given, the default set is checked: the four Section fields,
                     // Style, ID and PARENT_UUID.
-                    aColumns = new List<string>() { MSeniorCss.JN_SectionPS,MSeniorCss.JN_SectionMS,MSeniorCss.JN_SectionDS,MSeniorCss.JN_SectionUS,MSeniorCss.JN_Style,MSeniorCss.JN_ID,MSeniorCss.JN_PARENT_UUID };
+                    aColumns = new List<string>() { MSeniorCss.JN_SectionPS,MSeniorCss.JN_SectionMS,MSeniorCss.JN_SectionDS,MSeniorCss.JN_SectionUS,MSeniorCss.JN_Style,"ID",MSeniorCss.JN_PARENT_UUID };
                 }
                 
                
@@ -705,6 +708,7 @@ namespace Editor.BLL.EditorDB
 
             return ValidationResultList;
         }
+#endif
 
         #region 判断是否需要检查重复
         /// <summary>
@@ -744,6 +748,9 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 列冲突验证
+#if BSENIORCSS_PARENT_UUID
+        // Written for another CSS model: its conflict check selects by a PARENT_UUID column that no table holds
+        // (MSeniorCss.JN_PARENT_UUID), through DBHelper(DbConnection) and GetList(conn, wheres); nothing calls it.
         /// <summary>
         /// 列冲突验证，用于验证列之间有关联时的不同时验证
         /// </summary>
@@ -788,6 +795,7 @@ namespace Editor.BLL.EditorDB
 
             #endregion
         }
+#endif
         #endregion
 
         #endregion
