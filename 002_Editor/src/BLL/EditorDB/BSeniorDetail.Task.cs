@@ -46,24 +46,5 @@ namespace Editor.BLL.EditorDB
             }
             return _Matched;
         }
-
-        /// <summary>
-        /// SetAddDefault on SetAddDefaultBase, which BSeniorDetail.10 calls; the first commit's copy stands in
-        /// BSeniorDetail.cs (out). When that piece comes in, this one goes.
-        /// </summary>
-        public static void SetAddDefault(DBKey aKey, MSeniorDetail aSource)
-        {
-            try
-            {
-                if (aSource != null)
-                {
-                    SetAddDefaultBase(aKey, aSource);
-                }
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-        }
     }
 }

@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Subtracting two positions cannot overflow, because both are indexes into
                         // one list and so lie between 0 and Count - 1.
-                        return dicpost[first.PMediaPlanUuid] - dicpost[second.PMediaPlanUuid];
+                        return dicpost[first.UUID] - dicpost[second.UUID];
                     });
 
                     // Each typed record is copied into a List<object> because the grid loader
@@ -341,19 +341,19 @@ namespace Editor.BLL.EditorDB
                                 Editor.Domain.EditorDB.MSeniorDetail jsonDataInfo = new Editor.Domain.EditorDB.MSeniorDetail();
                                 ReaderToModel(dr, jsonDataInfo, aColumns);
                                 object tvObj = null;
-                                // The joined columns are looked up by the real column name that
-                                // FieldRealAttribute builds for the plan or group table, so the
+                                // The joined columns are looked up by the union select's alias names
+                                // (PName, PPause, GName, ...) for the plan or group table, so the
                                 // select must include them under exactly those names. Looking up a
                                 // name the reader lacks throws, and the whole call then returns
                                 // null.
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaPlanFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindName)];
+                                tvObj = dr["PName"];
                                 // A DBNull, such as a plan or group row with no value, leaves the
                                 // model's default in place instead of failing the conversion.
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.PName = tvObj.ToString();
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaPlanFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindPause)];
+                                tvObj = dr["PPause"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     // Pause values are read as short and then cast to the enum. A
@@ -361,24 +361,24 @@ namespace Editor.BLL.EditorDB
                                     // without error.
                                     jsonDataInfo.PPause = (Editor.Domain.CommEnum.EPause)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaGroupFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindName)];
+                                tvObj = dr["GName"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.GName = tvObj.ToString();
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaGroupFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindPause)];
+                                tvObj = dr["GPause"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.GPause = (Editor.Domain.CommEnum.EPause)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaPlanFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindOnlineStatus)];
+                                tvObj = dr["PPlanOnlineStatus"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     // Online status follows the same rule: convert to short, then
                                     // cast to EOnlineStatus.
                                     jsonDataInfo.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaGroupFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindOnlineStatus)];
+                                tvObj = dr["GGroupOnlineStatus"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(Pro.Common.MyConvert.ToShort(tvObj));
@@ -482,45 +482,45 @@ namespace Editor.BLL.EditorDB
                                 Editor.Domain.EditorDB.MSeniorDetail jsonDataInfo = new Editor.Domain.EditorDB.MSeniorDetail();
                                 ReaderToModel(dr, jsonDataInfo, aColumns);
                                 object tvObj = null;
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaPlanFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindName)];
+                                tvObj = dr["PName"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.PName = tvObj.ToString();
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaPlanFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindPause)];
+                                tvObj = dr["PPause"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.PPause = (Editor.Domain.CommEnum.EPause)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaGroupFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindName)];
+                                tvObj = dr["GName"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.GName = tvObj.ToString();
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaGroupFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindPause)];
+                                tvObj = dr["GPause"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.GPause = (Editor.Domain.CommEnum.EPause)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaPlanFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindOnlineStatus)];
+                                tvObj = dr["PPlanOnlineStatus"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                tvObj = dr[Editor.BLL.Factory.FieldRealAttribute.MediaGroupFieldRealColumn(Editor.Domain.CommConst.DataFieldKindConst.CKindOnlineStatus)];
+                                tvObj = dr["GGroupOnlineStatus"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(Pro.Common.MyConvert.ToShort(tvObj));
                                 }
-                                // The report columns are looked up by the ReportConst names. A
+                                // The report columns are looked up by their alias names (RCtr, ...). A
                                 // DBNull, such as an ad with no report rows in the range, leaves
                                 // the figure at its default.
-                                tvObj = dr[Editor.Domain.Common.Report.ReportConst.RCtr];
+                                tvObj = dr["RCtr"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.RCtr = Pro.Common.MyConvert.ToDouble(tvObj);
                                 }
-                                tvObj = dr[Editor.Domain.Common.Report.ReportConst.RImpression];
+                                tvObj = dr["RImpression"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     // Impressions and clicks are unboxed straight to long. This
@@ -529,17 +529,17 @@ namespace Editor.BLL.EditorDB
                                     // whole call return null.
                                     jsonDataInfo.RImpression = (long)tvObj;
                                 }
-                                tvObj = dr[Editor.Domain.Common.Report.ReportConst.RClick];
+                                tvObj = dr["RClick"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.RClick = (long)tvObj;
                                 }
-                                tvObj = dr[Editor.Domain.Common.Report.ReportConst.RCpc];
+                                tvObj = dr["RCpc"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.RCpc = Pro.Common.MyConvert.ToDouble(tvObj);
                                 }
-                                tvObj = dr[Editor.Domain.Common.Report.ReportConst.RCost];
+                                tvObj = dr["RCost"];
                                 if (tvObj != System.DBNull.Value)
                                 {
                                     jsonDataInfo.RCost = Pro.Common.MyConvert.ToDouble(tvObj);
@@ -782,7 +782,9 @@ namespace Editor.BLL.EditorDB
 
         #region Valid数据有效性验证
 
+#if BSENIORDETAIL_MEDIA_VALIDATE
         #region List<ValidResult> ToValid(DBKey aKey, MSeniorDetail aItem)
+        // (Its ToValid: columns of another product's detail model, see ConflictValid below.)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Collections.Generic.List<Editor.Domain.Error.ValidResult> ToValid(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.MSeniorDetail aItem)
         {
@@ -841,6 +843,7 @@ namespace Editor.BLL.EditorDB
             return validContext.ValidationResultList;
         }
         #endregion
+#endif
 
         #region 验证属性是否有值重复
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -849,7 +852,11 @@ namespace Editor.BLL.EditorDB
         }
         #endregion
 
+#if BSENIORDETAIL_MEDIA_VALIDATE
         #region 验证子表（如具有时间的段在父表的范围）属性关联冲突
+        // Written for another product's detail model: its checks run through ValidContext/ConflictContext over media plan,
+        // website and product columns no table holds (CommConst.DataFieldKindConst.*); nothing calls them, the detail
+        // checks stand in BSeniorDetail.Validate (over SeniorDetailValidate).
         /// <summary>
         /// Conflict checks run per parent ID in parallel over the one connection stored in the
         /// context.
@@ -881,6 +888,7 @@ namespace Editor.BLL.EditorDB
             }
         }
         #endregion
+#endif
 
         #endregion
 
