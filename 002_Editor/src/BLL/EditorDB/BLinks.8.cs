@@ -16,7 +16,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
-#if LINKS_TASK_SCOPES // AddTrackPara: its scope class AddTrackParaScope with the batch worker is in no piece
         /// <summary>
         /// Adds tracking parameters to the URL columns of the given links in one transaction.
         /// Returns true only if nothing was cancelled and every batch succeeded. An empty id list
@@ -39,7 +38,7 @@ namespace Editor.BLL.EditorDB
 				{
 					return false;
 				}
-				// Thirteen columns are written back: the ten URLs plus SEP, STP and ResourceUrl.
+				// Thirteen columns are written back: the ten URLs plus LastUpdateTime, Tag and LocalStatus.
 				// Only the ten URL columns in _ValidColumns are edited.
 				scope._UpdateColumn = new string[]
 				{
@@ -53,9 +52,9 @@ namespace Editor.BLL.EditorDB
 					CLinks.Url8,
 					CLinks.Url9,
 					CLinks.Url10,
-					CLinks.SEP,
-					CLinks.STP,
-					CLinks.ResourceUrl
+					CLinks.LastUpdateTime,
+					CLinks.Tag,
+					CLinks.LocalStatus
 				};
 				scope._ValidColumns = new List<string>
 				{
@@ -73,8 +72,8 @@ namespace Editor.BLL.EditorDB
 				// Only the first entry of each allow-domain list is read, so each list must hold
 				// at least one entry or indexing throws. That throw lands in the catch, which
 				// rolls back and returns false.
-				AllowDomain allowDomain = AllowDomainFactory.GetPCAllowDomain(scope.aKey)[0];
-				AllowDomain allowDomain2 = AllowDomainFactory.GetMobileAllowDomain(scope.aKey)[0];
+				string allowDomain = AllowDomainFactory.GetPCAllowDomain(scope.aKey)[0];
+				string allowDomain2 = AllowDomainFactory.GetMobileAllowDomain(scope.aKey)[0];
 				// The same format produces the PC parameter (argument 1) and the mobile parameter
 				// (argument 2), both keyed by the database key.
 				scope._PCPara = string.Format(DafaultValueConfig.DefaultXLPara, scope.aKey.Key, 1);
@@ -120,7 +119,6 @@ namespace Editor.BLL.EditorDB
 			}
         }
 
-#endif
 		/// <summary>
 		/// Adds aPara to each listed URL column of aData, in place. Returns true if at least one
 		/// column changed. Returns false for null data, when no column changed, or on any
