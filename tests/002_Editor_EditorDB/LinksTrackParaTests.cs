@@ -7,6 +7,7 @@ using Editor.BLL.Factory;
 using Editor.DalSQLite.Manager;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Xunit;
 
@@ -15,6 +16,7 @@ namespace Tests.EditorDB
     /// <summary>
     /// The links' 批量增加追踪参数 (BLinks.AddTrackPara, TrackParaTasks' call) on a real SQLite file: the selected
     /// link's address takes the account's tracking parameter and is tagged edited; the other link stays as it was.
+    /// Its 设置Url追踪 (BLinks.TrackURL): the chosen address takes the template's parameter with the link's own group name.
     /// </summary>
     public class LinksTrackParaTests : IDisposable
     {
@@ -63,6 +65,41 @@ namespace Tests.EditorDB
                     Assert.Equal((long)ETagType.Default, Convert.ToInt64(reader[1]));
                     Assert.Equal("http://a.example.com/q", reader[2]);
                 }
+            }
+        }
+        [Fact]
+        public void ATrackingTemplateGivesTheLinksAddressItsGroupsName()
+        {
+            var plan = new MPlan { Name = "Spring" };
+            BPlan.SetAddDefault(mKey, plan);
+            var conn = (SQLiteConnection)new DBHelper(mKey).Conn;
+            Assert.Equal(1, BPlan.Insert(conn, new List<MPlan> { plan }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan.UUID, Name = "g1", Tag = ETagType.Default } }));
+            using (var comm = conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_Links.TableName + " (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, ConflictsStatus, RepeatStatus, OnlineStatus, Tag, TagBak, Pause, PauseBak, Repeat, RepeatBak, Url1, LocalStatus, LastUpdateTime)"
+                    + " VALUES (921, 921, @p, 3, @g, 7, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'http://a.com/', '', '2026-01-01 00:00:00');";
+                comm.Parameters.AddWithValue("p", plan.UUID);
+                comm.Parameters.AddWithValue("g", group);
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+            var template = new MConditionTemplate { IsTransCode = false, TargetURL = "" };
+            template.URLModel.URLOpt = EURLEditOpt.Parameter;
+            template.URLModel.Coloums = new List<string> { "URL1" };
+            template.Conditionitems = new List<MConditionItem>
+            {
+                new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+            };
+
+            Assert.True(BLinks.TrackURL(new TaskCommand(), mKey, new List<long> { 921 }, template).Result);
+
+            using (var select = new SQLiteCommand("SELECT Url1, Tag FROM " + JW_Links.TableName + " WHERE UUID = 921", conn))
+            using (var reader = select.ExecuteReader())
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("http://a.com/?unit=g1", reader[0]);
+                Assert.Equal((long)ETagType.Update, Convert.ToInt64(reader[1]));
             }
         }
     }
