@@ -195,6 +195,11 @@ namespace Editor.Domain.EditorDB
         }
 
         /// <summary>
+        /// 行锁: the item's own lock, on which BIos.4's parallel checks add their results.
+        /// </summary>
+        public readonly object _SetLock = new object();
+
+        /// <summary>
         /// 复制报表
         /// </summary>
         /// <param name="aModel"></param>

@@ -36,100 +36,100 @@ namespace Editor.BLL.EditorDB
                     // twice with the same value, and the order does not change the result.
                     foreach (string item in aValueColumns)
                     {//逐列赋值
-                        // Each name is matched against the MIos.CsColumn constants. Case and
+                        // Each name is matched against the CIos constants. Case and
                         // spelling must match exactly.
                         switch (item)
                         {
                             // Identity and ownership columns are copied too, so listing UUID or ID
                             // here makes aSource take on aValue's identity.
-                            case MIos.CsColumn.UUID://对象编号
+                            case Editor.Domain.EditorDB.TableColumn.CIos.UUID://对象编号
                                 aSource.UUID = aValue.UUID;
                                 break;
-                            case MIos.CsColumn.ID://标识号
+                            case Editor.Domain.EditorDB.TableColumn.CIos.ID://标识号
                                 aSource.ID = aValue.ID;
                                 break;
-                            case MIos.CsColumn.PlanUUID://所属计划编号
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PlanUUID://所属计划编号
                                 aSource.PlanUUID = aValue.PlanUUID;
                                 break;
-                            case MIos.CsColumn.PlanID://所属计划标识号
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PlanID://所属计划标识号
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case MIos.CsColumn.GroupUUID://所属组编号
+                            case Editor.Domain.EditorDB.TableColumn.CIos.GroupUUID://所属组编号
                                 aSource.GroupUUID = aValue.GroupUUID;
                                 break;
-                            case MIos.CsColumn.GroupID://所属组标识号
+                            case Editor.Domain.EditorDB.TableColumn.CIos.GroupID://所属组标识号
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case MIos.CsColumn.ConflictsStatus://冲突状态
+                            case Editor.Domain.EditorDB.TableColumn.CIos.ConflictsStatus://冲突状态
                                 aSource.ConflictsStatus = aValue.ConflictsStatus;
                                 break;
-                            case MIos.CsColumn.RepeatStatus://重复状态
+                            case Editor.Domain.EditorDB.TableColumn.CIos.RepeatStatus://重复状态
                                 aSource.RepeatStatus = aValue.RepeatStatus;
                                 break;
-                            case MIos.CsColumn.OnlineStatus://在线状态
+                            case Editor.Domain.EditorDB.TableColumn.CIos.OnlineStatus://在线状态
                                 aSource.OnlineStatus = aValue.OnlineStatus;
                                 break;
-                            case MIos.CsColumn.LocalStatus://本地状态
+                            case Editor.Domain.EditorDB.TableColumn.CIos.LocalStatus://本地状态
                                 aSource.LocalStatus = aValue.LocalStatus;
                                 break;
-                            case MIos.CsColumn.Tag://标签
+                            case Editor.Domain.EditorDB.TableColumn.CIos.Tag://标签
                                 aSource.Tag = aValue.Tag;
                                 break;
-                            case MIos.CsColumn.TagBak://备用标签
+                            case Editor.Domain.EditorDB.TableColumn.CIos.TagBak://备用标签
                                 aSource.TagBak = aValue.TagBak;
                                 break;
-                            case MIos.CsColumn.AppnameH1://IOS应用程序名称H1
+                            case Editor.Domain.EditorDB.TableColumn.CIos.AppnameH1://IOS应用程序名称H1
                                 aSource.AppnameH1 = aValue.AppnameH1;
                                 break;
-                            case MIos.CsColumn.AppnameH1Bak://备用IOS应用程序名称H1
+                            case Editor.Domain.EditorDB.TableColumn.CIos.AppnameH1Bak://备用IOS应用程序名称H1
                                 aSource.AppnameH1Bak = aValue.AppnameH1Bak;
                                 break;
-                            case MIos.CsColumn.PicImg://图片
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PicImg://图片
                                 aSource.PicImg = aValue.PicImg;
                                 break;
-                            case MIos.CsColumn.PicImgBak://备用图片
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PicImgBak://备用图片
                                 aSource.PicImgBak = aValue.PicImgBak;
                                 break;
-                            case MIos.CsColumn.IosdownloadUrl://IOS下载链接
+                            case Editor.Domain.EditorDB.TableColumn.CIos.IosdownloadUrl://IOS下载链接
                                 aSource.IosdownloadUrl = aValue.IosdownloadUrl;
                                 break;
-                            case MIos.CsColumn.IosdownloadUrlBak://备用IOS下载链接
+                            case Editor.Domain.EditorDB.TableColumn.CIos.IosdownloadUrlBak://备用IOS下载链接
                                 aSource.IosdownloadUrlBak = aValue.IosdownloadUrlBak;
                                 break;
-                            case MIos.CsColumn.Pause://暂停投放
+                            case Editor.Domain.EditorDB.TableColumn.CIos.Pause://暂停投放
                                 aSource.Pause = aValue.Pause;
                                 break;
-                            case MIos.CsColumn.PauseBak://备用暂停投放
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PauseBak://备用暂停投放
                                 aSource.PauseBak = aValue.PauseBak;
                                 break;
-                            case MIos.CsColumn.Repeat://允许重复
+                            case Editor.Domain.EditorDB.TableColumn.CIos.Repeat://允许重复
                                 aSource.Repeat = aValue.Repeat;
                                 break;
-                            case MIos.CsColumn.RepeatBak://备用允许重复
+                            case Editor.Domain.EditorDB.TableColumn.CIos.RepeatBak://备用允许重复
                                 aSource.RepeatBak = aValue.RepeatBak;
                                 break;
-                            case MIos.CsColumn.Reason://备注
+                            case Editor.Domain.EditorDB.TableColumn.CIos.Reason://备注
                                 aSource.Reason = aValue.Reason;
                                 break;
-                            case MIos.CsColumn.PhoneLibRelationsBak://备用手机库关系
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PhoneLibRelationsBak://备用手机库关系
                                 aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                                 break;
-                            case MIos.CsColumn.PhoneLibRelations://手机库关系
+                            case Editor.Domain.EditorDB.TableColumn.CIos.PhoneLibRelations://手机库关系
                                 aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                                 break;
-                            case MIos.CsColumn.AppLibRelationsBak://备用应用库关系
+                            case Editor.Domain.EditorDB.TableColumn.CIos.AppLibRelationsBak://备用应用库关系
                                 aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                                 break;
-                            case MIos.CsColumn.AppLibRelations://应用库关系
+                            case Editor.Domain.EditorDB.TableColumn.CIos.AppLibRelations://应用库关系
                                 aSource.AppLibRelations = aValue.AppLibRelations;
                                 break;
-                            case MIos.CsColumn.ImageLibRelationsBak://备用图片库关系
+                            case Editor.Domain.EditorDB.TableColumn.CIos.ImageLibRelationsBak://备用图片库关系
                                 aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                                 break;
-                            case MIos.CsColumn.ImageLibRelations://图片库关系
+                            case Editor.Domain.EditorDB.TableColumn.CIos.ImageLibRelations://图片库关系
                                 aSource.ImageLibRelations = aValue.ImageLibRelations;
                                 break;
-                            case MIos.CsColumn.LastUpdateTime://最后更新时间
+                            case Editor.Domain.EditorDB.TableColumn.CIos.LastUpdateTime://最后更新时间
                                 aSource.LastUpdateTime = aValue.LastUpdateTime;
                                 break;
                             // An unknown column name is silently ignored. A typo therefore results
@@ -326,13 +326,13 @@ namespace Editor.BLL.EditorDB
                 {
                     // Only the single index column is selected and grouping is null. The result is
                     // meant to yield IDs in the requested sort order, not full rows.
-                    dbCommand = _IIos.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null
+                    dbCommand = _iosDal.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null
                         , new Editor.Domain.SQL.Model.SqlColumn[] { aIndexColumn });
                 }
                 else
                 {//报表明细数据
                     // The report query restricts rows to the filter's start and end dates.
-                    dbCommand = _IIos.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate
+                    dbCommand = _iosDal.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate
                         , aWheres, aSorts, null, new Editor.Domain.SQL.Model.SqlColumn[] { aIndexColumn });
                 }
                 return dbCommand;
@@ -367,9 +367,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MIos> list = new List<MIos>();
                 Editor.BLL.Factory.DBHelper dbhelper = new Editor.BLL.Factory.DBHelper(aKey);
-                using (DbCommand dbCommand = _IIos.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand dbCommand = _iosDal.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = _IIos.ExecuteReader(dbCommand))
+                    using (DbDataReader dr = _iosDal.ExecuteReader(dbCommand))
                     {
                         // A null reader gives an empty list, not null.
                         if (dr != null)
@@ -422,14 +422,14 @@ namespace Editor.BLL.EditorDB
                 // condition. Both filter on UUID only.
                 if (aUUIDs.Count == 1)
                 {
-                    Editor.Domain.SQL.Model.SqlWhere swhere = _IIos.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And
-                      , MIos.CsColumn.UUID, aUUIDs[0]);
+                    Editor.Domain.SQL.Model.SqlWhere swhere = _iosDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And
+                      , Editor.Domain.EditorDB.TableColumn.CIos.UUID, aUUIDs[0]);
                     wheres.Add(swhere);
                 }
                 else
                 {
-                    Editor.Domain.SQL.Model.SqlWhere swhere = _IIos.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And
-                       , MIos.CsColumn.UUID, aUUIDs);
+                    Editor.Domain.SQL.Model.SqlWhere swhere = _iosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And
+                       , Editor.Domain.EditorDB.TableColumn.CIos.UUID, aUUIDs);
                     wheres.Add(swhere);
                 }//if
                 // No sort is passed, so rows come back in whatever order the database returns
@@ -469,9 +469,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MIos> list = new List<MIos>();
                 Editor.BLL.Factory.DBHelper dbhelper = new Editor.BLL.Factory.DBHelper(aKey);
-                using (DbCommand dbCommand = _IIos.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand dbCommand = _iosDal.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = _IIos.ExecuteReader(dbCommand))
+                    using (DbDataReader dr = _iosDal.ExecuteReader(dbCommand))
                     {
                         if (dr != null)
                         {
@@ -489,20 +489,20 @@ namespace Editor.BLL.EditorDB
                                 // A DBNull view column leaves the model's default value in place,
                                 // for example a row with no matching plan or group.
                                 Object obj = null;
-                                obj = dr[MIos.CsColumn.PName];
+                                obj = dr[nameof(MIos.PName)];
                                 if (obj != System.DBNull.Value) { model.PName = obj.ToString(); }
-                                obj = dr[MIos.CsColumn.PPause];
+                                obj = dr[nameof(MIos.PPause)];
                                 // The status values are stored as numbers, converted to short and
                                 // then cast to the enum. An unknown number is kept as an undefined
                                 // enum value rather than rejected.
                                 if (obj != System.DBNull.Value) { model.PPause = (Editor.Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(obj); }
-                                obj = dr[MIos.CsColumn.GName];
+                                obj = dr[nameof(MIos.GName)];
                                 if (obj != System.DBNull.Value) { model.GName = obj.ToString(); }
-                                obj = dr[MIos.CsColumn.GPause];
+                                obj = dr[nameof(MIos.GPause)];
                                 if (obj != System.DBNull.Value) { model.GPause = (Editor.Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(obj); }
-                                obj = dr[MIos.CsColumn.PPlanOnlineStatus];
+                                obj = dr[nameof(MIos.PPlanOnlineStatus)];
                                 if (obj != System.DBNull.Value) { model.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(obj); }
-                                obj = dr[MIos.CsColumn.GGroupOnlineStatus];
+                                obj = dr[nameof(MIos.GGroupOnlineStatus)];
                                 if (obj != System.DBNull.Value) { model.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(obj); }
                                 #endregion 视图附加列
                                 // SetViewValue runs last so that it sees both the table columns

@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 
 namespace Editor.BLL.EditorDB
 {
+    using StringTable = HiddenStrings.ObfuscationStringTable;
     public partial class BIos
     {
         #region ①获取对象
@@ -38,13 +39,13 @@ namespace Editor.BLL.EditorDB
                 // below.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs[0]);
+                    SqlWhere _SqlWhere = _iosDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs[0]);
                     _Wheres.Add(_SqlWhere);
                 }
                 else
                 {
                     //用于组合同级多选
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs);
+                    SqlWhere _SqlWhere = _iosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs);
                     _Wheres.Add(_SqlWhere);
                 }
 
@@ -69,9 +70,9 @@ namespace Editor.BLL.EditorDB
 
                 // aRecordReportFilter is dereferenced with no null check. A null filter throws, is
                 // logged, and makes this method return null instead of a list.
-                using (DbCommand _Comm = VKHFadIRPat.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Comm = _iosDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader _DbDataReader = VKHFadIRPat.ExecuteReader(_Comm))
+                    using (DbDataReader _DbDataReader = _iosDal.ExecuteReader(_Comm))
                     {
                         if (_DbDataReader != null)
                         {
@@ -184,13 +185,13 @@ namespace Editor.BLL.EditorDB
 
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs[0]);
+                    SqlWhere _SqlWhere = _iosDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs[0]);
                     _Wheres.Add(_SqlWhere);
                 }
                 else
                 {
                     //用于组合同级多选
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs);
+                    SqlWhere _SqlWhere = _iosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs);
                     _Wheres.Add(_SqlWhere);
                 }
 
@@ -213,7 +214,7 @@ namespace Editor.BLL.EditorDB
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
 
-                using (DbCommand _Comm = VKHFadIRPat.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Comm = _iosDal.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The command is disposed when the using block ends, so the callback must
                     // finish reading inside GetDataReader and cannot keep the reader.
@@ -234,7 +235,7 @@ namespace Editor.BLL.EditorDB
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
 
-                using (DbCommand _Comm = VKHFadIRPat.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Comm = _iosDal.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Comm, aCallback);
                 }
@@ -253,7 +254,7 @@ namespace Editor.BLL.EditorDB
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
 
-                using (DbCommand _Comm = VKHFadIRPat.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Comm = _iosDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Comm, aCallback);
                 }
@@ -345,7 +346,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 if (aItem == null
-                    || aItem.Tag == ETagType.CanBeDelete)
+                    || aItem.Tag == ETagType.Delete)
                 {
                     // Tagged for deletion means the row is going away, so no field errors are
                     // reported for it.

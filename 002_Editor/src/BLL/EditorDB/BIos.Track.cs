@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// iOS: the entry BatchTrackPara calls (TrackURL, around the tracking worker AdvUpdatePhoneState of
     /// BIos.cs.1777860178140), the worker's task state, and the row steps it calls that no buildable piece holds
-    /// (BIos.4, which holds a ToValid, reads its column names through a hidden-string accessor and stays out).
+    /// (the checks and RepeatValid stand in BIos.4/.5).
     /// </summary>
     public partial class BIos
     {
@@ -93,78 +93,6 @@ namespace Editor.BLL.EditorDB
             }
             aModel.IosdownloadUrl = edit.NewValue;
             return true;
-        }
-
-        /// <summary>
-        /// 校验: the app name, picture and download address among aColumns (all when none given), by the
-        /// Android template's rules (the download address as Android's); errors only.
-        /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MIos aItem, List<string> aColumns, bool aValidAll)
-        {
-            var results = new List<ValidResult>();
-            if (aItem == null || aItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
-            {
-                return results;
-            }
-            var checks = new Dictionary<string, Func<object>>
-            {
-                { nameof(MIos.AppnameH1), () => aItem.AppnameH1 },
-                { nameof(MIos.PicImg), () => aItem.PicImg },
-                { nameof(MIos.IosdownloadUrl), () => aItem.IosdownloadUrl },
-            };
-            foreach (var check in checks)
-            {
-                if (aColumns != null && aColumns.Count > 0 && !aColumns.Contains(check.Key))
-                {
-                    continue;
-                }
-                string field = check.Key == nameof(MIos.IosdownloadUrl) ? nameof(MAndroid.AndroiddownloadUrl) : check.Key;
-                ValidResult valid = Editor.Bll.Validate.Template.AndroidValidate.Validate(aKey, check.Value(), field);
-                if (valid != null && valid.IsError)
-                {
-                    results.Add(new ValidResult { UUID = aItem.UUID, ColumnName = check.Key, IsError = true, ErrorCode = valid.ErrorCode, Message = valid.Message });
-                    if (!aValidAll)
-                    {
-                        break;
-                    }
-                }
-            }
-            return results;
-        }
-    
-        /// <summary>
-        /// 重复检查 (BIOS.5): in each group, a live iOS row whose repeat key another live row of the group shares
-        /// is marked RepeatStatus 1, the others 0 (as BPhone.RepeatValid).
-        /// </summary>
-        public static void RepeatValid(System.Data.Common.DbConnection aConn, List<long> aParentUuids)
-        {
-            try
-            {
-                if (EditorConfig.IgnoreValidate == (int)EIgnoreValidate.IsIgnore || aParentUuids == null || aParentUuids.Count == 0)
-                {
-                    return;
-                }
-                using (System.Data.Common.DbCommand comm = aConn.CreateCommand())
-                {
-                    comm.CommandText = "UPDATE " + JW_Ios.TableName + " SET RepeatStatus=(CASE WHEN Tag<>@DeleteTag AND (SELECT COUNT(1) FROM " + JW_Ios.TableName + " p WHERE p.GroupUUID=" + JW_Ios.TableName + ".GroupUUID AND p.Repeat=" + JW_Ios.TableName + ".Repeat AND p.Tag<>@DeleteTag)>1 THEN 1 ELSE 0 END) WHERE GroupUUID=@GroupUUID;";
-                    System.Data.Common.DbParameter tag = comm.CreateParameter();
-                    tag.ParameterName = "DeleteTag";
-                    tag.Value = (short)Editor.Domain.CommEnum.ETagType.Delete;
-                    comm.Parameters.Add(tag);
-                    System.Data.Common.DbParameter group = comm.CreateParameter();
-                    group.ParameterName = "GroupUUID";
-                    comm.Parameters.Add(group);
-                    foreach (long uuid in aParentUuids)
-                    {
-                        group.Value = uuid;
-                        comm.ExecuteNonQuery();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-            }
         }
     }
 }
