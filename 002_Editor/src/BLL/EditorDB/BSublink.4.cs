@@ -58,7 +58,7 @@ namespace Editor.BLL.EditorDB
 
                                 // A DBNull value leaves the model's default unchanged rather than
                                 // clearing it.
-                                val = _Reader["PlanName"];
+                                val = _Reader["PName"];
                                 if (val != DBNull.Value)
                                 {
                                     _LModel.PName = val.ToString();
@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _LModel.PPause = (Domain.CommEnum.EPause)MyConvert.ToShort(val);
                                 }
-                                val = _Reader["GroupName"];
+                                val = _Reader["GName"];
                                 if (val != DBNull.Value)
                                 {
                                     _LModel.GName = val.ToString();
@@ -295,9 +295,9 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "Repeat", aRepeat);
                     _Wheres.Add(_where1);
-                    SqlWhere _where2 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "PUUID", aPlanUuid);
+                    SqlWhere _where2 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "PlanUUID", aPlanUuid);
                     _Wheres.Add(_where2);
-                    SqlWhere _where3 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "GUUID", aGroupUuid);
+                    SqlWhere _where3 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aGroupUuid);
                     _Wheres.Add(_where3);
 
                     List<SqlColumn> _SelectColumns = new List<SqlColumn>();
@@ -362,13 +362,13 @@ namespace Editor.BLL.EditorDB
                     return new Pro.Common.Helper.CommonSublinkModel();
                 }
                 DBKey _Data = new DBKey();
-                _Data.DBType = Domain.CommEnum.EDBType.AccAccount;
+                _Data.DBType = Domain.CommEnum.EDBType.EditorDB;
                 // The account number is used as the database key for the account database.
                 _Data.Key = accountID.ToString();
 
                 List<Pro.Common.Helper.CommonSublinkModel> _Result = new List<Pro.Common.Helper.CommonSublinkModel>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ChainID", ID);
+                SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", ID);
                 _Wheres.Add(_where1);
                 List<MSublink> _Models = GetList(_Data, _Wheres, null, null, null);
                 if (_Models != null && _Models.Count > 0)
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 // Repeat is derived from Desc and must be recomputed whenever Desc changes.
-                aSource.Repeat = MyTools.GetRepeatTag(aSource.Desc);
+                aSource.Repeat = BKeyword.GetRepeatKey(aSource.Desc);
             }
             catch (Exception ex)
             {
@@ -648,6 +648,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if BSUBLINK_EDITDESC // another product's sublink: ID as key, UUID a modify stamp, PUUID/GUUID/Version columns (JW_Sublink keys by UUID and has no Version); nothing calls it
         /// <summary>
         /// 单元留编辑(内部包含事物操作)(重复Sublink验证)
         /// </summary>
@@ -774,5 +775,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
