@@ -63,6 +63,11 @@ namespace Editor.Domain.Common
                 }
             }
         }
+
+        /// <summary>
+        /// 词库替换设置（BSeniorHolography.TrackURL 读取）
+        /// </summary>
+        public WordCommonEditModel WordCommonEditModel { get; set; }
     }
 
     /// <summary>

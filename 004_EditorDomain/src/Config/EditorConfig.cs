@@ -178,5 +178,10 @@ namespace Editor.Domain.Config
         /// 模板图片的本地目录（每个账户一个子目录）
         /// </summary>
         public static string TemplateImagePath = System.IO.Path.Combine(UserIndexPath, "TemplateImage");
+
+        /// <summary>
+        /// 分页读取的页数（BSeniorHolography.TrackURL 的读取轮数）
+        /// </summary>
+        public static int SkipPage = 1;
     }
 }

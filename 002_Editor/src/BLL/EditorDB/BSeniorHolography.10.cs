@@ -13,6 +13,7 @@ using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
+using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
@@ -230,9 +231,9 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                // Tag, GroupUUID and LastEditTime are written for every changed row, because the
-                // loop below may set Tag and always sets LastEditTime before the update.
-                _UpdateColumns = new List<string>() { "Tag", "GroupUUID", "LastEditTime" };
+                // Tag, GroupUUID and LastUpdateTime are written for every changed row, because the
+                // loop below may set Tag and always sets LastUpdateTime before the update.
+                _UpdateColumns = new List<string>() { "Tag", "GroupUUID", "LastUpdateTime" };
                 // The written columns come from URLModel.Coloums, while the replacement itself
                 // uses WordCommonEditModel.Coloums; a field changed by the replacement is only
                 // saved if it is also listed in URLModel.Coloums.
@@ -241,7 +242,7 @@ namespace Editor.BLL.EditorDB
                     _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
                 }
                 // One timestamp shared by the whole run, so every row edited in this call gets the
-                // same LastEditTime and LastUpdateTime.
+                // same LastUpdateTime.
                 _UpdateTime = DateTime.Now;
                 _TaskTotalCount = UUIDs.Count;
                 _TaskCurrentCount = 0;
@@ -308,7 +309,6 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 item.Tag = ETagType.Update;
                                             }
-                                            item.LastEditTime = _UpdateTime;
                                             item.LastUpdateTime = _UpdateTime;
                                             using (DbCommand cmd = dal.GetUpdateCommand(_TaskDBHelper.Conn, item.UUID, _UpdateColumns.ToArray()))
                                             {
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn(){ColumnName = "GroupUUID",TableName = JW_SeniorHolography.TableName}
 
                     };
-                string[] _UpdateColumn = new string[5] { "TargetUrl", "ProUrl", "Tag", "GroupUUID", "LastEditTime" };
+                string[] _UpdateColumn = new string[5] { "TargetUrl", "ProUrl", "Tag", "GroupUUID", "LastUpdateTime" };
                 List<string> _checkName = new List<string> { "TargetUrl", "ProUrl" };
                 DateTime _UpdateTime = DateTime.Now;
                 bool _TaskResult = true;
@@ -517,9 +517,6 @@ namespace Editor.BLL.EditorDB
                                         {
                                             item.Tag = ETagType.Update;
                                         }
-                                        // Only LastUpdateTime is set here; LastEditTime in
-                                        // _UpdateColumn is written with whatever value the model
-                                        // holds, since only the five selected columns were read.
                                         item.LastUpdateTime = _UpdateTime;
                                         dal.SetParameter(updateCmd, nameof(JW_SeniorHolography.UUID), item.UUID);
                                         dal.SetParameter(updateCmd, item, _UpdateColumn);
@@ -578,7 +575,7 @@ namespace Editor.BLL.EditorDB
                     switch (item)
                     {
                         case nameof(JW_SeniorHolography.TargetUrl):
-                            URLEditResult t1Result = URLEditHelper.CheckCPNC(aModel.TargetUrl, DefaultPara);
+                            URLEditResult t1Result = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, DefaultPara);
                             if (!t1Result.Result)
                             {
                                 continue;
@@ -587,7 +584,7 @@ namespace Editor.BLL.EditorDB
                             _ColTemplateChange = true;
                             continue;
                         case nameof(JW_SeniorHolography.ProUrl):
-                            URLEditResult t2Result = URLEditHelper.CheckCPNC(aModel.ProUrl, DefaultPara);
+                            URLEditResult t2Result = UrlParameterEditor.AddUrlParameter(aModel.ProUrl, DefaultPara);
                             if (!t2Result.Result)
                             {
                                 continue;
