@@ -339,6 +339,9 @@ namespace Editor.BLL.EditorDB
             return tResult;
         }
 
+#if BSENIORHOTSPOTGUIDE_WORDDELETE_TEMPLATEID_CODE
+        // Written for another product's map-patch columns (TemplateId, Code) and its model-side data layer
+        // (GetJW_SeniorHotspotGuideByUUID/Update); nothing in the first commit calls it.
         /// <summary>
         /// 怎样批量删除
         /// </summary>
@@ -520,7 +523,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
-
-
+#endif
     }
 }
