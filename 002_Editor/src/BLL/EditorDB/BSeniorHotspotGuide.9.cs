@@ -104,6 +104,8 @@ namespace Editor.BLL.EditorDB
 			return flag;
 		}
 
+#if BSENIORHOTSPOTGUIDE_LIBID_FLOGID_THEMEID_ARTICLEID
+		// Written for another product's columns LibID/FLogID/ThemeID/ArticleID (its DAO, column helper and grid/tree calls); nothing in the first commit calls it.
 		/// <summary>
 		/// Replaces the image column on all selected records as one transaction and reports
 		/// progress through aComm. The result is true only if every changed record was stored and
@@ -232,6 +234,7 @@ namespace Editor.BLL.EditorDB
 			return result;
 		}
 
+#endif
 		/// <summary>
 		/// Sets PicImg to the chosen image path. It returns true only when the path differs, so
 		/// records that already use that image are not rewritten.
@@ -259,6 +262,8 @@ namespace Editor.BLL.EditorDB
 			return result;
 		}
 
+#if BSENIORHOTSPOTGUIDE_LIBID_FLOGID_THEMEID_ARTICLEID
+		// Written for another product's columns LibID/FLogID/ThemeID/ArticleID (its DAO, column helper and grid/tree calls); nothing in the first commit calls it.
 		/// <summary>
 		/// Runs find-and-replace over the chosen columns of all selected records as one
 		/// transaction. When NeedBackup is set, title changes are also logged to the grid index.
@@ -396,6 +401,7 @@ namespace Editor.BLL.EditorDB
 			return result;
 		}
 
+#endif
 		/// <summary>
 		/// Applies the shared regex to each chosen column of one record. It returns true if any
 		/// column changed, and logs and returns the partial flag on an exception. URL target
@@ -576,6 +582,8 @@ namespace Editor.BLL.EditorDB
 			return result;
 		}
 
+#if BSENIORHOTSPOTGUIDE_LIBID_FLOGID_THEMEID_ARTICLEID
+		// Written for another product's columns LibID/FLogID/ThemeID/ArticleID (its DAO, column helper and grid/tree calls); nothing in the first commit calls it.
 		/// <summary>
 		/// Inserts words into the chosen columns of all selected records, using the same chunked
 		/// and transactional flow as WordReplace, including the optional title index backup.
@@ -687,5 +695,6 @@ namespace Editor.BLL.EditorDB
 			}
 			return result;
 		}
+#endif
 	}
 }
