@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
 					{
 						updateCommand = IDB.GetUpdateCommand(iuc._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 					}
-					using (DbCommand selectCommand = IDB.GetSelectCommand(iuc._DBHelper.Conn, list))
+					using (DbCommand selectCommand = IDB.GetSelectCommand(iuc._DBHelper.Conn, list, null, null))
 					{
 						using (DbCommand tagCommand = IDB.GetDefaultTagCommand(iuc._DBHelper.Conn, 0L))
 						{
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
 										MSeniorHotspotGuide mSeniorHotspotGuide = new MSeniorHotspotGuide();
 										ReaderToModel(dbDataReader, mSeniorHotspotGuide, null);
 										// Unmatched rows still advance progress.
-										if (!NeedRegexEdit(mSeniorHotspotGuide, _Regex, iuc.aData))
+										if (!WordReplaceFun(mSeniorHotspotGuide, _Regex, iuc.aData))
 										{
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											iuc.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
 					{
 						updateCommand = IDB.GetUpdateCommand(_Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 					}
-					using (DbCommand selectCommand = IDB.GetSelectCommand(_Context._DBHelper.Conn, list))
+					using (DbCommand selectCommand = IDB.GetSelectCommand(_Context._DBHelper.Conn, list, null, null))
 					{
 						using (DbCommand tagCommand = IDB.GetDefaultTagCommand(_Context._DBHelper.Conn, 0L))
 						{
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
 										ReaderToModel(dbDataReader, mSeniorHotspotGuide, null);
 										// Rows that need no change still advance progress, so the
 										// current count can reach the total.
-										if (!NeedWordAdd(mSeniorHotspotGuide, _Context.aData))
+										if (!WordEditInsert(mSeniorHotspotGuide, _Context.aData))
 										{
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											_Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Editor.BLL.Factory;
+using Editor.Domain.Common;
+using Editor.Domain.Error;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// The state of BSeniorHotspotGuide.18's RegexEditTask, which no piece declares (caller's names kept): the
+    /// run's fields, as its WordInsertEditTask/WordDeleteEditTask hold them, and its context `iuc` (as
+    /// WordInsertEditContext, over the word-replace settings; ity/itz cache the status predicates iua/iub).
+    /// </summary>
+    public partial class BSeniorHotspotGuide
+    {
+        private sealed partial class RegexEditTask
+        {
+            public bool _TaskResult;
+            public List<string> _UpdateColumns;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+            public DateTime _UpdateTime;
+            public Regex _Regex;
+            public RegexEditContext iuc;
+        }
+
+        private sealed class RegexEditContext
+        {
+            public TaskCommand aComm;
+            public WordReplaceEditModel aData;
+            public DBHelper _DBHelper;
+            public DBKey aKey;
+            public GridIndexFactory _GridAgent;
+            public TreeEditStatusFactory _TreeStatus;
+            public AdvEditResult _EditResult;
+            public Predicate<LocalStatusModel> ity;
+            public Predicate<LocalStatusModel> itz;
+
+            internal bool iua(LocalStatusModel e)
+            {
+                return aData.Coloums.Contains(e.ColumnName);
+            }
+
+            internal bool iub(LocalStatusModel e)
+            {
+                return aData.Coloums.Contains(e.ColumnName);
+            }
+        }
+    }
+}
