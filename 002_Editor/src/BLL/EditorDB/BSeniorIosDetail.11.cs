@@ -153,11 +153,13 @@ namespace Editor.BLL.EditorDB
             {
                 // The caller sees only the returned flag, so a failure part-way through still
                 // reports true if an earlier column changed.
-                EditorConfig.Log.Error(E);
+                App.Logging.LogContext.GetLogger().Print.Error(E);
             }
             return _Changed;
         }
 
+#if BSENIORIOSDETAIL_UPDATEUSERNAME_UPDATETIME_UPDATEIP
+        // Written for another product's columns UpdateUserName/UpdateTime/UpdateIP (with DalSeniorIosDetail, DBHelper.BackupEditReord and TaskCommand.UserName/Ip/OperationStatus); nothing in the first commit calls it.
         /// <summary>
         /// 词组批量编辑
         /// </summary>
@@ -240,7 +242,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is logged and the loop carries on with the remaining
                             // records. Failure is only acted on after all chunks finish.
-                            EditorConfig.Log.Error(e);
+                            App.Logging.LogContext.GetLogger().Print.Error(e);
                             _TaskResult = false;
                         }
                         finally
@@ -288,7 +290,7 @@ namespace Editor.BLL.EditorDB
                 // Any unexpected error outside the per-record handling rolls back the whole
                 // transaction.
                 _DBHelper.Rollback();
-                EditorConfig.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -299,6 +301,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// 词组批量编辑
         /// </summary>
@@ -476,7 +479,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and swallowed. Columns already rewritten keep their new
                 // values, and the flag reports them.
-                EditorConfig.Log.Error(E);
+                App.Logging.LogContext.GetLogger().Print.Error(E);
             }
             return _Changed;
         }
