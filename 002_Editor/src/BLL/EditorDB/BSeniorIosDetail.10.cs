@@ -229,6 +229,8 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
 
+#if BSENIORIOSDETAIL_MODIFYUSER_MODIFYTIME_SYSORGCODE
+        // Written for another product's columns ModifyUser/ModifyTime/ModifyProcess/SysOrgCode (DBHelper.SeniorIosDetail, UserConfig, TreeEditStatusFactory.AddTreeModify); nothing in the first commit calls it.
         /// <summary>
         /// 文本替换
         /// </summary>
@@ -361,6 +363,7 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#endif
         /// <summary>
         /// 执行单条记录文本插入
         /// </summary>
@@ -503,6 +506,8 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
 
+#if BSENIORIOSDETAIL_MODIFYUSER_MODIFYTIME_SYSORGCODE
+        // Written for another product's columns ModifyUser/ModifyTime/ModifyProcess/SysOrgCode (DBHelper.SeniorIosDetail, UserConfig, TreeEditStatusFactory.AddTreeModify); nothing in the first commit calls it.
         /// <summary>
         /// 文本删除
         /// </summary>
@@ -614,5 +619,6 @@ namespace Editor.BLL.EditorDB
 
 
         }
+#endif
     }
 }
