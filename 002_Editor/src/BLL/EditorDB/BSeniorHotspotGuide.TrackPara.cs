@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System;
@@ -36,6 +37,21 @@ namespace Editor.BLL.EditorDB
                     case nameof(MSeniorHotspotGuide.TargetUrl3): _Edit = aEdit(aModel.TargetUrl3); if (_Edit.Result) aModel.TargetUrl3 = _Edit.NewValue; break;
                 }
             }
+        }
+
+        /// <summary>
+        /// The address columns the tracking edits work on.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorHotspotGuide.TargetUrl), nameof(JW_SeniorHotspotGuide.TargetUrl1), nameof(JW_SeniorHotspotGuide.TargetUrl2), nameof(JW_SeniorHotspotGuide.TargetUrl3) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHotspotGuide.TableName, EDataType.SeniorHotspotGuide, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHotspotGuide.TableName, EDataType.SeniorHotspotGuide, TrackUrlColumns, false);
         }
     }
 }

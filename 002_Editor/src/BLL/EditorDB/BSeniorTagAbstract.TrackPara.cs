@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using System;
 using System.Collections.Generic;
 using Editor.Domain.Common;
@@ -47,6 +48,21 @@ namespace Editor.BLL.EditorDB
                     if (aResult.Result) aModel.TargetUrl2 = aResult.NewValue;
                     break;
             }
+        }
+
+        /// <summary>
+        /// The address columns the tracking edits work on.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorTagAbstract.TargetUrl), nameof(JW_SeniorTagAbstract.TargetUrl1), nameof(JW_SeniorTagAbstract.TargetUrl2) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorTagAbstract.TableName, EDataType.SeniorTagAbstract, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorTagAbstract.TableName, EDataType.SeniorTagAbstract, TrackUrlColumns, false);
         }
     }
 }
