@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using System.Collections.Generic;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
@@ -56,6 +57,22 @@ namespace Editor.BLL.EditorDB
                 }
             }
             return _Result;
+        }
+
+        /// <summary>
+        /// 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+        /// over TrackParaEdit, on the kind's address columns.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorArticleDetail.TargetUrl), nameof(JW_SeniorArticleDetail.Article1Url), nameof(JW_SeniorArticleDetail.Article2Url) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorArticleDetail.TableName, EDataType.SeniorArticleDetail, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorArticleDetail.TableName, EDataType.SeniorArticleDetail, TrackUrlColumns, false);
         }
     }
 }

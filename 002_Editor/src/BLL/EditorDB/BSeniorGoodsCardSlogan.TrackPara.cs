@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System;
@@ -35,6 +36,22 @@ namespace Editor.BLL.EditorDB
                     case nameof(MSeniorGoodsCardSlogan.ProUrl2): _Edit = aEdit(aModel.ProUrl2); if (_Edit.Result) aModel.ProUrl2 = _Edit.NewValue; break;
                 }
             }
+        }
+
+        /// <summary>
+        /// 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+        /// over TrackParaEdit, on the kind's address columns.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorGoodsCardSlogan.TargetUrl), nameof(JW_SeniorGoodsCardSlogan.ProUrl1), nameof(JW_SeniorGoodsCardSlogan.ProUrl2) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorGoodsCardSlogan.TableName, EDataType.SeniorGoodsCardSlogan, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorGoodsCardSlogan.TableName, EDataType.SeniorGoodsCardSlogan, TrackUrlColumns, false);
         }
     }
 }

@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System;
@@ -37,6 +38,22 @@ namespace Editor.BLL.EditorDB
                     case nameof(MSeniorGoodsWindow.Goods4Url): _Edit = aEdit(aModel.Goods4Url); if (_Edit.Result) aModel.Goods4Url = _Edit.NewValue; break;
                 }
             }
+        }
+
+        /// <summary>
+        /// 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+        /// over TrackParaEdit, on the kind's address columns.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorGoodsWindow.TargetUrl), nameof(JW_SeniorGoodsWindow.Goods1Url), nameof(JW_SeniorGoodsWindow.Goods2Url), nameof(JW_SeniorGoodsWindow.Goods3Url), nameof(JW_SeniorGoodsWindow.Goods4Url) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorGoodsWindow.TableName, EDataType.SeniorGoodsWindow, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorGoodsWindow.TableName, EDataType.SeniorGoodsWindow, TrackUrlColumns, false);
         }
     }
 }

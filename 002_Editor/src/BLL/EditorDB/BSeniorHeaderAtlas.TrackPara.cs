@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System.Collections.Generic;
@@ -24,6 +25,22 @@ namespace Editor.BLL.EditorDB
             if (!aColumns.Contains(nameof(MSeniorHeaderAtlas.TargetUrl))) return;
             URLEditResult _Edit = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aPCPara);
             if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue;
+        }
+
+        /// <summary>
+        /// 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+        /// over TrackParaEdit, on the kind's address columns.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorHeaderAtlas.TargetUrl) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHeaderAtlas.TableName, EDataType.SeniorHeaderAtlas, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHeaderAtlas.TableName, EDataType.SeniorHeaderAtlas, TrackUrlColumns, false);
         }
     }
 }
