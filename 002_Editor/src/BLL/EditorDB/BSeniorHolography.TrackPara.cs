@@ -1,3 +1,4 @@
+using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
@@ -48,6 +49,22 @@ namespace Editor.BLL.EditorDB
                     case nameof(MSeniorHolography.ProUrl): _Edit = aEdit(aModel.ProUrl); if (_Edit.Result) aModel.ProUrl = _Edit.NewValue; break;
                 }
             }
+        }
+
+        /// <summary>
+        /// 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+        /// over TrackParaEdit, on the kind's address columns.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorHolography.TargetUrl), nameof(JW_SeniorHolography.ProUrl) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHolography.TableName, EDataType.SeniorHolography, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHolography.TableName, EDataType.SeniorHolography, TrackUrlColumns, false);
         }
     }
 }
