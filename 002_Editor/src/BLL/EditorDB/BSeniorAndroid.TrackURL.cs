@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Text;
+using App.Logging;
+using Editor.BLL.Factory;
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.Config;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using UrlParameterEditing;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// 安卓下载 设置Url追踪: the job that BatchTrackPara calls for this component and that no piece
+    /// of the build holds (BSeniorAndroid.cs and .4 are another version), in BSeniorAndroidMulti.TrackURL's
+    /// form; no ReaderToModel of this kind builds, so the selected columns are read into the model
+    /// through its SqlSet setters.
+    /// </summary>
+    public partial class BSeniorAndroid
+    {
+        /// <summary>
+        /// Track编辑操作
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
+        {
+            ISeniorAndroid _Dal = DalFactory.EditorDB.SeniorAndroid;
+            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper.BeginTransaction();
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            AdvEditResult _EditResult = new AdvEditResult();
+            try
+            {
+                if (aComm.IsCancel)
+                {
+                    _EditResult.Result = false;
+                    return _EditResult;
+                }
+                List<string> _UpdateColumns = new List<string> { "Tag", "LastUpdateTime" };
+                if (aTemplate.URLModel.Coloums != null)
+                {
+                    _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
+                }
+                SqlColumn[] _SelectColumns = new[] { "UUID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "Tag", "TargetUrl", "AndroiddownloadUrl", "AppLibRelations" }
+                    .Select(c => new SqlColumn(c)).ToArray();
+                DateTime _UpdateTime = DateTime.Now;
+                int _TaskTotalCount = UUIDs.Count;
+                int _TaskCurrentCount = 0;
+                _EditResult.TotalCount = _TaskTotalCount;
+                // the template's URLString takes each row's values, so the caller's template stays as given
+                MConditionTemplate _NewTemplate = new MConditionTemplate();
+                _NewTemplate.Copy(aTemplate);
+                _NewTemplate.URLModel = new URLEditModel() { Coloums = aTemplate.URLModel.Coloums, URLOpt = aTemplate.URLModel.URLOpt, IsSkipNull = aTemplate.URLModel.IsSkipNull, NeedBackup = aTemplate.URLModel.NeedBackup };
+                var _PlanNames = new Dictionary<long, string>();
+                var _GroupNames = new Dictionary<long, string>();
+                foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount))
+                {
+                    if (aComm.IsCancel)
+                    {
+                        break;
+                    }
+                    var _Wheres = new List<SqlWhere>() { _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", _Part) };
+                    using (DbCommand _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _DefaultTagCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    {
+                        var _Models = new List<MSeniorAndroid>();
+                        using (DbDataReader _Reader = _Dal.ExecuteReader(_SelectCommand))
+                        {
+                            while (_Reader != null && _Reader.Read())
+                            {
+                                MSeniorAndroid _Model = new MSeniorAndroid();
+                                _Model.SqlSetUUID(_Reader["UUID"]);
+                                _Model.SqlSetPlanUUID(_Reader["PlanUUID"]);
+                                _Model.SqlSetPlanID(_Reader["PlanID"]);
+                                _Model.SqlSetGroupUUID(_Reader["GroupUUID"]);
+                                _Model.SqlSetGroupID(_Reader["GroupID"]);
+                                _Model.SqlSetTag(_Reader["Tag"]);
+                                _Model.SqlSetTargetUrl(_Reader["TargetUrl"]);
+                                _Model.SqlSetAndroiddownloadUrl(_Reader["AndroiddownloadUrl"]);
+                                _Model.SqlSetAppLibRelations(_Reader["AppLibRelations"]);
+                                _Models.Add(_Model);
+                            }
+                        }
+                        foreach (MSeniorAndroid _Model in _Models)
+                        {
+                            if (aComm.IsCancel)
+                            {
+                                break;
+                            }
+                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                            ParameterValue _Value = new ParameterValue()
+                            {
+                                GName = PlanName(_DBHelper, _Model.PlanUUID, _PlanNames),
+                                PName = GroupName(_DBHelper, _Model.GroupUUID, _GroupNames),
+                                AID = MyConvert.ToLong(aKey.Key),
+                                PID = _Model.PlanID,
+                                GID = _Model.GroupID
+                            };
+                            StringBuilder _Url = new StringBuilder(_NewTemplate.TargetURL ?? string.Empty);
+                            UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
+                            _NewTemplate.URLModel.URLString = _Url.ToString();
+                            _TaskCurrentCount++;
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                            if (!URLEditFun(_Model, _NewTemplate))
+                            {
+                                continue;
+                            }
+                            if (_Model.Tag == ETagType.Default)
+                            {
+                                _Model.Tag = ETagType.Update;
+                            }
+                            _Model.LastUpdateTime = _UpdateTime;
+                            // the by-UUID update command (DSeniorAndroid.cs) builds no statement: the by-condition one
+                            using (DbCommand _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, new List<SqlWhere>() { _Dal.GetWhereEqual(ESqlConnectionSign.And, "UUID", _Model.UUID) }, _UpdateColumns.ToArray()))
+                            {
+                                _Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
+                                _Dal.ExecuteNonQuery(_UpdateCommand);
+                            }
+                            if (EditorConfig.IgnoreTagCheck == 0)
+                            {
+                                _Dal.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
+                                _Dal.ExecuteNonQuery(_DefaultTagCommand);
+                            }
+                            _TreeStatus.Add(EDataType.SeniorAndroid, _Model.GroupUUID);
+                            _EditResult.SuccessCount++;
+                        }
+                    }
+                }
+                // a cancel during the run keeps none of its edits
+                if (aComm.IsCancel)
+                {
+                    _DBHelper.Rollback();
+                    _EditResult.Result = false;
+                    return _EditResult;
+                }
+                _DBHelper.Commit();
+                _TreeStatus.Commit();
+                _EditResult.Result = true;
+                return _EditResult;
+            }
+            catch (Exception ex)
+            {
+                _DBHelper.Rollback();
+                LogContext.GetLogger().Print.Error(ex);
+                _EditResult.Result = false;
+                return _EditResult;
+            }
+            finally
+            {
+                _DBHelper.ReleaseWriter();
+            }
+        }
+
+        /// <summary>
+        /// Track 编辑操作: true when the template changed one of the listed addresses; an empty address
+        /// stays empty, and the download address is left to the app library while an app of it is chosen
+        /// (as the Android detail's URLEditFun).
+        /// </summary>
+        public static bool URLEditFun(MSeniorAndroid aSource, MConditionTemplate aModel)
+        {
+            bool _Result = false;
+            try
+            {
+                bool _NoAppLib = string.IsNullOrEmpty(aSource.AppLibRelations) || aSource.AppLibRelations.Equals("Null");
+                foreach (string _Column in aModel.URLModel.Coloums)
+                {
+                    switch (_Column)
+                    {
+                        case "TargetUrl":
+                            aSource.TargetUrl = TrackEdit(aSource.TargetUrl, aModel, ref _Result);
+                            break;
+                        case "AndroiddownloadUrl":
+                            if (_NoAppLib) aSource.AndroiddownloadUrl = TrackEdit(aSource.AndroiddownloadUrl, aModel, ref _Result);
+                            break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+            }
+            return _Result;
+        }
+
+        private static string TrackEdit(string aUrl, MConditionTemplate aModel, ref bool aChanged)
+        {
+            if (string.IsNullOrEmpty(aUrl))
+            {
+                return aUrl;
+            }
+            URLEditResult _Edit = URLEditHelper.URLEditHttp(aUrl, aModel);
+            if (!_Edit.Result)
+            {
+                return aUrl;
+            }
+            aChanged = true;
+            return _Edit.NewValue;
+        }
+
+        private static string PlanName(DBHelper aDBHelper, long aPlanUUID, Dictionary<long, string> aNames)
+        {
+            string _Name;
+            if (!aNames.TryGetValue(aPlanUUID, out _Name))
+            {
+                MPlan _Plan = BPlan.GetByIndex(aDBHelper.Conn, aPlanUUID, new SqlColumn("Name"));
+                _Name = _Plan == null ? null : _Plan.Name;
+                aNames[aPlanUUID] = _Name;
+            }
+            return _Name;
+        }
+
+        private static string GroupName(DBHelper aDBHelper, long aGroupUUID, Dictionary<long, string> aNames)
+        {
+            string _Name;
+            if (!aNames.TryGetValue(aGroupUUID, out _Name))
+            {
+                MGroup _Group = BGroup.GetByIndex(aDBHelper.Conn, aGroupUUID, new SqlColumn("Name"));
+                _Name = _Group == null ? null : _Group.Name;
+                aNames[aGroupUUID] = _Name;
+            }
+            return _Name;
+        }
+    }
+}
