@@ -218,10 +218,10 @@ namespace Editor.BLL.EditorDB
                                             if (model.Tag == ETagType.Add)
                                             {
 
-                                                // Rows tagged Add are new, so their dependents are
-                                                // removed by tag first and the row itself is then
+                                                // Rows tagged Add are new, so they leave the grid
+                                                // index first and the row itself is then
                                                 // deleted outright instead of being marked.
-                                                BGroup.Group_DelByTag(_DBHelper.Conn, EDataType.SeniorAtlas, model.UUID, _GridAgent, _TreeStatus);
+                                                _GridAgent.Delete(EDataType.SeniorAtlas, model.UUID);
 
                                                 dal.SetParameter(aDeleteCommand, nameof(JW_SeniorAtlas.UUID), model.UUID);
                                                 dal.ExecuteNonQuery(aDeleteCommand);
@@ -400,6 +400,7 @@ namespace Editor.BLL.EditorDB
             {
             }
         }
+#if BSENIORATLAS_CALCULATE_PASTE // Paste/CutPaste/CopyPaste/CopyPaste1 hand each batch to MySeniorAtlasCalculate, a paste engine no part holds (never handed the batch's UUIDs); CopyPaste1 reads JW_SeniorAtlas.Label, a column the atlas table lacks; ParentPaste calls ParentCutPaste/ParentCopyPaste, which no piece holds
         /// <summary>
         /// 粘贴
         /// </summary>
@@ -913,5 +914,6 @@ namespace Editor.BLL.EditorDB
             {
             }
         }
+#endif
     }
 }
