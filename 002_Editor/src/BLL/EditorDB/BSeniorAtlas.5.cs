@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The new URL is applied only when the helper reports success. Otherwise
                         // the old value is left untouched.
-                        URLEditResult _Rn = BatchURLEditHelper.AddTrack(aData.TargetUrl, aPara);
+                        URLEditResult _Rn = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aData.TargetUrl, aPara);
                         if (_Rn.Result)
                         {
                             aData.TargetUrl = _Rn.NewValue;
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
                 {
                     if (col != null && col == nameof(JW_SeniorAtlas.TargetUrl))
                     {
-                        URLEditResult _Rn = BatchURLEditHelper.Delete(aData.TargetUrl);
+                        URLEditResult _Rn = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl);
                         if (_Rn.Result)
                         {
                             aData.TargetUrl = _Rn.NewValue;
