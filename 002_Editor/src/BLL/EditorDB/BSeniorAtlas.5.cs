@@ -345,7 +345,7 @@ namespace Editor.BLL.EditorDB
                 // creating entries under it.
                 _ParentSelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_Group.FN_UUID, TableName = JW_Group.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_Group.UUID), TableName = JW_Group.TableName },
                     new SqlColumn() { ColumnName = JW_Group.FN_GroupName, TableName = JW_Group.TableName },
                     new SqlColumn() { ColumnName = JW_Group.FN_GroupStyle, TableName = JW_Group.TableName },
                     new SqlColumn() { ColumnName = JW_Group.FN_SupGroup, TableName = JW_Group.TableName },
