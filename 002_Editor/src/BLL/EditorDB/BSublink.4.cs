@@ -156,12 +156,12 @@ namespace Editor.BLL.EditorDB
                 // A single ID uses an equality filter. Several IDs use a contains (IN) filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _w = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aUUIDs[0]);
+                    SqlWhere _w = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     _Wheres.Add(_w);
                 }
                 else
                 {
-                    SqlWhere _w = sublinkDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aUUIDs);
+                    SqlWhere _w = sublinkDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUIDs);
                     _Wheres.Add(_w);
                 }
                 return GetListFull(aKey, _Wheres, aRecordReportFilter, null, null, aColumns);
@@ -531,7 +531,7 @@ namespace Editor.BLL.EditorDB
                                 ValidationResultList.AddRange(EditorValidation.JW_Sublink.JW_SublinkValid.Repeat_Unique(aKey, aItem));
                                 break;
                             case "Repeat":
-                                ValidationResultList.AddRange(EditorValidation.JW_Group.JW_GroupValid.Repeat_Unique(aKey, aItem));
+                                ValidationResultList.AddRange(EditorValidation.JW_Sublink.JW_SublinkValid.Repeat_Unique(aKey, aItem));
                                 break;
                             default:
                                 break;
@@ -546,6 +546,7 @@ namespace Editor.BLL.EditorDB
             return ValidationResultList;
         }
 
+#if BSUBLINK_VALIDSQL // another product's check framework (EditorValidation.SQL.SqlValidation.RepeatValid over column Repeat, JW_SublinkValid.ToValidConflict, DBChangeResult, LogContext Validate log) that no part holds; only the guarded EditDesc calls RepeatValid, nothing calls ConflictValid
         /// <summary>
         /// 重复Sublink验证
         /// </summary>
@@ -616,9 +617,11 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         #endregion
 
+#if BSUBLINK_DEFAULTTAG // another DAL's SQL builders (ISublink.ExecuteSql/TableName()/ParameterPrefix/GetWhereInSQL, DBHelper.GetUpdateSql/DBHelperParameter; columns Tag by ID) that no part holds; nothing calls it
         /// <summary>
         /// 更新默认Tag
         /// </summary>
@@ -647,6 +650,7 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
 #if BSUBLINK_EDITDESC // another product's sublink: ID as key, UUID a modify stamp, PUUID/GUUID/Version columns (JW_Sublink keys by UUID and has no Version); nothing calls it
         /// <summary>

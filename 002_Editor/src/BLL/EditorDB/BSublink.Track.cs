@@ -45,22 +45,6 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 单条数据验证: the description's wildcards (CommonValidate), when aColumns names it or,
-        /// with none given, when aValidAll; the passing result comes back too.
-        /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MSublink aItem, List<string> aColumns, bool aValidAll)
-        {
-            var results = new List<ValidResult>();
-            bool check = (aColumns == null || aColumns.Count == 0) ? aValidAll : aColumns.Contains(nameof(MSublink.Desc));
-            if (aItem != null && check)
-            {
-                ValidResult valid = CommonValidate.DescWildValid(aItem.Desc);
-                results.Add(new ValidResult { UUID = aItem.UUID, ColumnName = nameof(MSublink.Desc), IsError = valid != null && valid.IsError, ErrorCode = valid == null ? 0 : valid.ErrorCode, Message = valid?.Message });
-            }
-            return results;
-        }
-
-        /// <summary>
         /// 跟踪地址编辑: the template's address (URLEditHelper) on the sublink's address column
         /// (DescUrl) when the template names it; an empty address is left as it is.
         /// </summary>
