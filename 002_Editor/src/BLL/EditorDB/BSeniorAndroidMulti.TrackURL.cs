@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
 
-        private static string TrackEdit(string aUrl, MConditionTemplate aModel, ref bool aChanged)
+        internal static string TrackEdit(string aUrl, MConditionTemplate aModel, ref bool aChanged)
         {
             if (string.IsNullOrEmpty(aUrl))
             {
@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
             return _Edit.NewValue;
         }
 
-        private static string PlanName(DBHelper aDBHelper, long aPlanUUID, Dictionary<long, string> aNames)
+        internal static string PlanName(DBHelper aDBHelper, long aPlanUUID, Dictionary<long, string> aNames)
         {
             string _Name;
             if (!aNames.TryGetValue(aPlanUUID, out _Name))
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
             return _Name;
         }
 
-        private static string GroupName(DBHelper aDBHelper, long aGroupUUID, Dictionary<long, string> aNames)
+        internal static string GroupName(DBHelper aDBHelper, long aGroupUUID, Dictionary<long, string> aNames)
         {
             string _Name;
             if (!aNames.TryGetValue(aGroupUUID, out _Name))

@@ -89,8 +89,8 @@ namespace Editor.BLL.EditorDB
                             // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
                             ParameterValue _Value = new ParameterValue()
                             {
-                                GName = PlanName(_DBHelper, _Model.PlanUUID, _PlanNames),
-                                PName = GroupName(_DBHelper, _Model.GroupUUID, _GroupNames),
+                                GName = BSeniorAndroidMulti.PlanName(_DBHelper, _Model.PlanUUID, _PlanNames),
+                                PName = BSeniorAndroidMulti.GroupName(_DBHelper, _Model.GroupUUID, _GroupNames),
                                 AID = MyConvert.ToLong(aKey.Key),
                                 PID = _Model.PlanID,
                                 GID = _Model.GroupID
@@ -145,30 +145,6 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.ReleaseWriter();
             }
-        }
-
-        private static string PlanName(DBHelper aDBHelper, long aPlanUUID, Dictionary<long, string> aNames)
-        {
-            string _Name;
-            if (!aNames.TryGetValue(aPlanUUID, out _Name))
-            {
-                MPlan _Plan = BPlan.GetByIndex(aDBHelper.Conn, aPlanUUID, new SqlColumn("Name"));
-                _Name = _Plan == null ? null : _Plan.Name;
-                aNames[aPlanUUID] = _Name;
-            }
-            return _Name;
-        }
-
-        private static string GroupName(DBHelper aDBHelper, long aGroupUUID, Dictionary<long, string> aNames)
-        {
-            string _Name;
-            if (!aNames.TryGetValue(aGroupUUID, out _Name))
-            {
-                MGroup _Group = BGroup.GetByIndex(aDBHelper.Conn, aGroupUUID, new SqlColumn("Name"));
-                _Name = _Group == null ? null : _Group.Name;
-                aNames[aGroupUUID] = _Name;
-            }
-            return _Name;
         }
     }
 }
