@@ -87,6 +87,10 @@ namespace Editor.Domain.CommEnum
         CreativeOfImage,
         CreativeOfHtml,
         //模板导入：层级不认识的数据类型
-        None
+        None,
+        // 上传前检查（UploadCheckData）：标签、否定创意、建议否定词
+        Tag,
+        NegativeIdea,
+        AdviceNoWord
     }
 }

@@ -35,6 +35,10 @@ namespace Editor.Domain.CommEnum
         /// <summary>
         /// 全部（待上传与上传中的记录）
         /// </summary>
-        All
+        All,
+        /// <summary>
+        /// 无对应的上传数据类型（UploadCheckData.ToUploadDataType）
+        /// </summary>
+        None
     }
 }

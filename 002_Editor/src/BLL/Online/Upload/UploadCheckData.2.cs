@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
@@ -15,6 +16,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using Pro.Common.Helper;
 using Editor.Domain.Common.StringCache;
 using CommEnum = Editor.Domain.CommEnum;
 
@@ -44,15 +46,15 @@ namespace Editor.BLL.Online.Upload
                 // field it needs must be added here or it will be left unset.
                 _Checker._SqlColumn = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = nameof(JW_Sublink.Uuid) },
-                    new SqlColumn() { ColumnName = nameof(JW_Sublink.PlanUuid) },
+                    new SqlColumn() { ColumnName = nameof(JW_Sublink.UUID) },
+                    new SqlColumn() { ColumnName = nameof(JW_Sublink.PlanUUID) },
                     new SqlColumn() { ColumnName = nameof(JW_Sublink.Desc) },
                     new SqlColumn() { ColumnName = nameof(JW_Sublink.RepeatStatus) },
-                    new SqlColumn() { ColumnName = nameof(JW_Sublink.RepeatUuid) },
-                    new SqlColumn() { ColumnName = nameof(JW_Sublink.ConflictsRepeatUuid) },
+                    new SqlColumn() { ColumnName = nameof(JW_Sublink.GroupUUID) },
+                    new SqlColumn() { ColumnName = nameof(JW_Sublink.DeviceType) },
                     new SqlColumn() { ColumnName = nameof(JW_Sublink.ConflictsStatus) },
                     new SqlColumn() { ColumnName = nameof(JW_Sublink.LocalStatus) },
-                    new SqlColumn() { ColumnName = nameof(JW_Sublink.Status) },
+                    new SqlColumn() { ColumnName = nameof(JW_Sublink.Tag) },
                 };
                 // The reader calls CheckSublinkRows once per row batch with the same column list.
                 // Nothing is returned here; all results come back through the checker.
@@ -192,13 +194,12 @@ namespace Editor.BLL.Online.Upload
                 _Collector._DicParentGroup = new ConcurrentDictionary<Int64, Int64>(); //组列表
                 _Collector._DicParentPlan = new ConcurrentDictionary<Int64, Int64>(); //计划列表
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
-                // ParentUuid and ParentParentUuid are given as plain strings because they are not
-                // members of JW_Sublink.
+                // The parent group and plan columns of the rows (GroupUUID, PlanUUID).
                 _Collector._SqlColumn = new SqlColumn[]
                 {
-                   new SqlColumn() { ColumnName = nameof(JW_Sublink.PlanUuid)},
-                   new SqlColumn() { ColumnName = "ParentUuid"},
-                   new SqlColumn() { ColumnName = "ParentParentUuid" },
+                   new SqlColumn() { ColumnName = nameof(JW_Sublink.PlanUUID)},
+                   new SqlColumn() { ColumnName = nameof(JW_Idea.GroupUUID)},
+                   new SqlColumn() { ColumnName = nameof(JW_Idea.PlanUUID) },
                 };
 
                 Parallel.ForEach(_PlanUuidsSplit, _Collector.LoadIdeas);
@@ -275,23 +276,23 @@ namespace Editor.BLL.Online.Upload
             _Checker.Owner = this;
             try
             {
-                _Checker._DataType = Domain.CommEnum.EUploadDataType.Creativity;
+                _Checker._DataType = Domain.CommEnum.EUploadDataType.Idea;
                 // This list has no ConflictsRepeatUuid column, unlike the sublink list. Idea rows
                 // reach the validator without it.
                 _Checker._SqlColumn = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = nameof(JW_Idea.Uuid) },
-                    new SqlColumn() { ColumnName = nameof(JW_Idea.PlanUuid) },
+                    new SqlColumn() { ColumnName = nameof(JW_Idea.UUID) },
+                    new SqlColumn() { ColumnName = nameof(JW_Idea.PlanUUID) },
                     new SqlColumn() { ColumnName = nameof(JW_Idea.Title) },
                     new SqlColumn() { ColumnName = nameof(JW_Idea.RepeatStatus) },
-                    new SqlColumn() { ColumnName = nameof(JW_Idea.RepeatUuid) },
+                    new SqlColumn() { ColumnName = nameof(JW_Idea.GroupUUID) },
                     new SqlColumn() { ColumnName = nameof(JW_Idea.ConflictsStatus) },
                     new SqlColumn() { ColumnName = nameof(JW_Idea.LocalStatus) },
-                    new SqlColumn() { ColumnName = nameof(JW_Idea.Status) },
+                    new SqlColumn() { ColumnName = nameof(JW_Idea.Tag) },
                 };
                 // Each row batch goes to CheckIdeaRows, and results are gathered through the
                 // checker's Owner.
-                BIdea.GetDataReader(this.taskCommand.Key,
+                BIdea.GetDataReader(new DBHelper(this.taskCommand.Key).Conn,
                       aSearchWp, null, null,
                       _Checker.CheckIdeaRows,
                       _Checker._SqlColumn);
@@ -413,9 +414,9 @@ namespace Editor.BLL.Online.Upload
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
                 _Collector._SqlColumn = new SqlColumn[]
                 {
-                   new SqlColumn() { ColumnName = nameof(JW_Idea.PlanUuid)},
-                   new SqlColumn() { ColumnName = "ParentUuid"},
-                   new SqlColumn() { ColumnName = "ParentParentUuid" },
+                   new SqlColumn() { ColumnName = nameof(JW_Idea.PlanUUID)},
+                   new SqlColumn() { ColumnName = nameof(JW_Idea.GroupUUID)},
+                   new SqlColumn() { ColumnName = nameof(JW_Idea.PlanUUID) },
                 };
 
                 Parallel.ForEach(_PlanUuidsSplit, _Collector.LoadKeywords);
@@ -495,18 +496,18 @@ namespace Editor.BLL.Online.Upload
                 // ConflictsRepeatUuid is not read.
                 _Checker._SqlColumn = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = nameof(JW_Keyword.Uuid) },
-                    new SqlColumn() { ColumnName = nameof(JW_Keyword.PlanUuid) },
+                    new SqlColumn() { ColumnName = nameof(JW_Keyword.UUID) },
+                    new SqlColumn() { ColumnName = nameof(JW_Keyword.PlanUUID) },
                     new SqlColumn() { ColumnName = nameof(JW_Keyword.Word) },
                     new SqlColumn() { ColumnName = nameof(JW_Keyword.RepeatStatus) },
-                    new SqlColumn() { ColumnName = nameof(JW_Keyword.RepeatUuid) },
+                    new SqlColumn() { ColumnName = nameof(JW_Keyword.GroupUUID) },
                     new SqlColumn() { ColumnName = nameof(JW_Keyword.ConflictsStatus) },
                     new SqlColumn() { ColumnName = nameof(JW_Keyword.LocalStatus) },
-                    new SqlColumn() { ColumnName = nameof(JW_Keyword.Status) },
+                    new SqlColumn() { ColumnName = nameof(JW_Keyword.Tag) },
                 };
                 // Streams the keyword rows and calls ProcessKeywordRows for each batch that is
                 // read.
-                BKeyword.GetDataReader(this.taskCommand.Key,
+                BKeyword.GetDataReader(new DBHelper(this.taskCommand.Key).Conn,
                       aSearchWp, null, null,
                       _Checker.ProcessKeywordRows,
                       _Checker._SqlColumn);
@@ -641,8 +642,8 @@ namespace Editor.BLL.Online.Upload
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
                 _Collector._SqlColumn = new SqlColumn[]
                 {
-                   new SqlColumn() { ColumnName = "ParentUuid"},
-                   new SqlColumn() { ColumnName = "ParentParentUuid" },
+                   new SqlColumn() { ColumnName = nameof(JW_Group.PlanUUID)},
+                   new SqlColumn() { ColumnName = nameof(JW_Group.UUID) },
                 };
 
                 // QueryGroupPlans fills _DicParentPlan from several threads at once. Duplicate
@@ -689,9 +690,11 @@ namespace Editor.BLL.Online.Upload
                 new System.Action(_Runner.RunPlanStep2),
                 new System.Action(_Runner.RunPlanStep3),
                 new System.Action(_Runner.RunPlanStep4),
+#if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
                 new System.Action(_Runner.RunPlanStep5),
                 new System.Action(_Runner.RunPlanStep6),
                 new System.Action(_Runner.RunPlanStep7),
+#endif
                 new System.Action(_Runner.RunPlanStep8),
                 new System.Action(_Runner.RunPlanStep9),
                 new System.Action(_Runner.RunPlanStep10),
@@ -723,9 +726,11 @@ namespace Editor.BLL.Online.Upload
                 new System.Action(_Runner.RunGroupStep2),
                 new System.Action(_Runner.RunGroupStep3),
                 new System.Action(_Runner.RunGroupStep4),
+#if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
                 new System.Action(_Runner.RunGroupStep5),
                 new System.Action(_Runner.RunGroupStep6),
                 new System.Action(_Runner.RunGroupStep7),
+#endif
                 new System.Action(_Runner.RunGroupStep8),
                 new System.Action(_Runner.RunGroupStep9),
                 new System.Action(_Runner.RunGroupStep10),

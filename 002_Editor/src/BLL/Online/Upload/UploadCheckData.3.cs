@@ -15,8 +15,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Error.MapError;
-using Editor.Domain.Error.MapError.Models;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System.Collections.Concurrent;
@@ -46,7 +44,7 @@ namespace Editor.BLL.Online.Upload
             try
             {
 
-                EUploadDataType SType = EUploadDataType.EUpLoadAccount;
+                EUploadDataType SType = EUploadDataType.Account;
 
                 var aAccount = BAccount.GetByAccountID(aKey);
 
@@ -61,7 +59,7 @@ namespace Editor.BLL.Online.Upload
                 if (aAccount != null)
                 {
                     //账户ID不带$
-                    ReportTagProgress(SType, ETagType.Account, MyConvert.ToLong(aKey.Key), 0L, 0L);
+                    ReportTagProgress(SType, ETagType.Update, MyConvert.ToLong(aKey.Key), 0L, 0L);
                 }
 
                 else { ReportErrorProgress(SType, "-1", -1, "账户ID不存在"); }
@@ -90,7 +88,7 @@ namespace Editor.BLL.Online.Upload
             state.Owner = this;
             try
             {
-                state._DataType = EUploadDataType.EUpLoadPlan;
+                state._DataType = EUploadDataType.Plan;
                 state._SqlColumn = new SqlColumn[]
                 {
                     new SqlColumn { ColumnName = StringTable.StringTable.GetString(27442) },
@@ -102,7 +100,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 // Rows are streamed into state.ProcessPlanRows; the column array must list the
                 // fields that callback reads, in the order it expects them.
-                BPlan.GetDataReader(taskCommand.Key, whereList, null, null, state.ProcessPlanRows, state._SqlColumn);
+                BPlan.GetDataReader(new DBHelper(taskCommand.Key).Conn, whereList, null, null, state.ProcessPlanRows, state._SqlColumn);
             }
             catch (Exception ex)
             {
@@ -283,7 +281,7 @@ namespace Editor.BLL.Online.Upload
             state.Owner = this;
             try
             {
-                state._DataType = EUploadDataType.EUpLoadGroup;
+                state._DataType = EUploadDataType.Group;
                 state._SqlColumn = new SqlColumn[]
                 {
                     new SqlColumn { ColumnName = StringTable.StringTable.GetString(52788) },
@@ -296,7 +294,7 @@ namespace Editor.BLL.Online.Upload
                 };
                 // The group reader also asks for one extra leading column compared with the plan
                 // reader; ProcessGroupRows depends on this column order.
-                BGroup.GetDataReader(taskCommand.Key, whereList, null, null, state.ProcessGroupRows, state._SqlColumn);
+                BGroup.GetDataReader(new DBHelper(taskCommand.Key).Conn, whereList, null, null, state.ProcessGroupRows, state._SqlColumn);
             }
             catch (Exception ex)
             {
@@ -367,7 +365,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // Every chunk must finish before the optional reload pass, because
                 // Parallel.ForEach blocks until all chunks are done.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), CheckGroupReloadBatch);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), CheckGroupBatch);
                 if (reload)
                 {
                     RunGroupBatch(groupUuids);
@@ -384,7 +382,7 @@ namespace Editor.BLL.Online.Upload
         {
             try
             {
-                CheckGroupTasks(groupUuids);
+                ProcessGroupDetails(groupUuids);
             }
             catch (Exception ex)
             {

@@ -10,6 +10,7 @@ using Editor.Domain.SQL.Enum;
 using System.Data.Common;
 using Editor.BLL.EditorDB;
 using Editor.Domain.EditorDB;
+using Editor.Domain.Common;
 using Pro.Common;
 using Editor.Domain.Common.Upload;
 using App.Logging;
@@ -30,7 +31,7 @@ namespace Editor.BLL.Online.Upload
                 // Plans, groups, tags, keywords and sub-unit groups never need the
                 // advanced-creative permission, so the check is skipped for them. Only the other
                 // data types call Permission_AdvancedCreative.
-                if (dataType == EDataType.UnitGroup || dataType == EDataType.Tag || dataType == EDataType.Keyword || dataType == EDataType.Plan || dataType == EDataType.SubUnitGroup)
+                if (dataType == EDataType.Group || dataType == EDataType.Tag || dataType == EDataType.Keyword || dataType == EDataType.Plan || dataType == EDataType.Group)
                 {
                     isBindAdvancedCreative = true;
                 }
@@ -48,18 +49,18 @@ namespace Editor.BLL.Online.Upload
                     // Keywords are looked up by their own uuid. Every other type is looked up by
                     // segment_uuid, so for those types tagList holds segment ids rather than tag
                     // ids.
-                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.AND, "uuid", tagList);
+                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, "uuid", tagList);
                     lTagWhere.Add(where);
                 }
                 else
                 {
-                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.AND, "segment_uuid", tagList);
+                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, "segment_uuid", tagList);
                     lTagWhere.Add(where);
                 }
 
                 // The tag_type filter keeps rows of other types that share the same uuid or
                 // segment out of this pass.
-                var whereDataType = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.AND, "tag_type", dataType);
+                var whereDataType = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, "tag_type", dataType);
                 lTagWhere.Add(whereDataType);
                 // The connection is opened for the database of the current task, which is selected
                 // by taskCommand.Key.
@@ -159,7 +160,7 @@ namespace Editor.BLL.Online.Upload
                                     {
                                         ReportTagProgress(uploadDataType, model.Tag, model.UUID, 0, 0);
                                     }
-                                    else if (dataType == EDataType.SubUnitGroup)
+                                    else if (dataType == EDataType.Group)
                                     {
                                         ReportTagProgress(uploadDataType, model.Tag, model.UUID, 0, model.PlanUUID);
                                     }
@@ -203,7 +204,7 @@ namespace Editor.BLL.Online.Upload
             {
                 bool isBindAdvancedCreative = true;
                 // The same permission rule applies as in CheckTagUploads.
-                if (dataType == EDataType.UnitGroup || dataType == EDataType.Tag || dataType == EDataType.Keyword || dataType == EDataType.Plan || dataType == EDataType.SubUnitGroup)
+                if (dataType == EDataType.Group || dataType == EDataType.Tag || dataType == EDataType.Keyword || dataType == EDataType.Plan || dataType == EDataType.Group)
                 {
                     isBindAdvancedCreative = true;
                 }
@@ -225,18 +226,18 @@ namespace Editor.BLL.Online.Upload
 
                 // Sub-unit groups are matched by their own uuid. Every other type is matched by
                 // plan_uuid, so tagList holds plan ids in that case.
-                if (dataType == Domain.CommEnum.EDataType.SubUnitGroup)
+                if (dataType == Domain.CommEnum.EDataType.Group)
                 {
-                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.AND, "uuid", tagList);
+                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, "uuid", tagList);
                     lTagWhere.Add(where);
                 }
                 else
                 {
-                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.AND, "plan_uuid", tagList);
+                    var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, "plan_uuid", tagList);
                     lTagWhere.Add(where);
                 }
 
-                var whereDataType = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.AND, "tag_type", dataType);
+                var whereDataType = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, "tag_type", dataType);
                 lTagWhere.Add(whereDataType);
                 DBHelper dBHelper = new DBHelper(taskCommand.Key);
                 List<long> unitGroupUnitPlaneIndex = new List<long>();
@@ -258,7 +259,7 @@ namespace Editor.BLL.Online.Upload
                                 // Only sub-unit groups advance progress per distinct uuid here.
                                 // For other types no per-row progress is counted, and the top-up
                                 // loop below counts all requested ids instead.
-                                if (!dicKeyIndex.ContainsKey(model.UUID) && dataType == EDataType.SubUnitGroup)
+                                if (!dicKeyIndex.ContainsKey(model.UUID) && dataType == EDataType.Group)
                                 {
                                     MyTools.CountIncrement(ref wb4RrkypX8);
                                     taskCommand.ReportValue(wb4RrkypX8, totalCount);
@@ -322,7 +323,7 @@ namespace Editor.BLL.Online.Upload
                                     {
                                         ReportTagProgress(uploadDataType, model.Tag, model.UUID, 0, 0);
                                     }
-                                    else if (dataType == EDataType.SubUnitGroup)
+                                    else if (dataType == EDataType.Group)
                                     {
                                         ReportTagProgress(uploadDataType, model.Tag, model.UUID, 0, model.PlanUUID);
                                     }
@@ -365,7 +366,7 @@ namespace Editor.BLL.Online.Upload
             {
                 bool isBindAdvancedCreative = true;
                 // The same permission rule applies as in CheckTagUploads.
-                if (dataType == EDataType.UnitGroup || dataType == EDataType.Tag || dataType == EDataType.Keyword || dataType == EDataType.Plan || dataType == EDataType.SubUnitGroup)
+                if (dataType == EDataType.Group || dataType == EDataType.Tag || dataType == EDataType.Keyword || dataType == EDataType.Plan || dataType == EDataType.Group)
                 {
                     isBindAdvancedCreative = true;
                 }
@@ -381,15 +382,15 @@ namespace Editor.BLL.Online.Upload
                 // This relies on the declared order of EDataType. Every type at or below
                 // SubUnitGroup is handled by the other two methods, and here it returns without
                 // querying.
-                if (dataType <= EDataType.SubUnitGroup)
+                if (dataType <= EDataType.Group)
                 {
                     return;
                 }
 
-                var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.AND, "uuid", tagList);
+                var where = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, "uuid", tagList);
                 lTagWhere.Add(where);
 
-                var whereDataType = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.AND, "tag_type", dataType);
+                var whereDataType = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, "tag_type", dataType);
                 lTagWhere.Add(whereDataType);
                 DBHelper dBHelper = new DBHelper(taskCommand.Key);
                 List<long> unitGroupUnitPlaneIndex = new List<long>();
@@ -472,7 +473,7 @@ namespace Editor.BLL.Online.Upload
                                     {
                                         ReportTagProgress(uploadDataType, model.Tag, model.UUID, 0, 0);
                                     }
-                                    else if (dataType == EDataType.SubUnitGroup)
+                                    else if (dataType == EDataType.Group)
                                     {
                                         ReportTagProgress(uploadDataType, model.Tag, model.UUID, 0, model.PlanUUID);
                                     }

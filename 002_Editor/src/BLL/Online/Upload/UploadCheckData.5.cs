@@ -8,6 +8,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.EditorDB;
+using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -34,7 +35,7 @@ namespace Editor.BLL.Online.Upload
             {
                 while (_Reader.Read())
                 {
-                    if (this.Owner.SelectResult.DataType == EDataType.WebTask)
+                    if (this.Owner.SelectResult.DataType == EDataType.Lists)
                     {
                         // The web count is raised for every row read when the selection is
                         // WebTask, before the permission check. Rows later rejected or skipped are
@@ -65,7 +66,7 @@ namespace Editor.BLL.Online.Upload
 
                     switch (Model.Tag)
                     {
-                        case ETagType.New:
+                        case ETagType.Add:
                             {
                                 if (!this.Owner.ValidateListRow(_DataType, Model, out var _Error))
                                 {
@@ -74,12 +75,12 @@ namespace Editor.BLL.Online.Upload
                                     // PlanUUID are then skipped by the check above. A failed
                                     // Update is reported but not recorded, so it blocks nothing
                                     // else.
-                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.New_Lists.GetAttachBinderData();
+                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.Lists.GetAttachBinderData();
                                     this.Owner.ReportErrorItem(_DataType, _Error);
                                     continue;
                                 }
 
-                                this.Owner.ReportTagProgress(_DataType, ETagType.New, Model.UUID, Model.GroupUUID, Model.PlanUUID);
+                                this.Owner.ReportTagProgress(_DataType, ETagType.Add, Model.UUID, Model.GroupUUID, Model.PlanUUID);
                             }
                             break;
                         case ETagType.Update:
@@ -125,13 +126,13 @@ namespace Editor.BLL.Online.Upload
 
             /// <summary>
             /// Collects the group and plan UUIDs of lines that belong to the given tasks and have
-            /// IsDelete equal to 1. The filters are joined with And.
+            /// Tag equal to 1 (added). The filters are joined with And.
             /// </summary>
             internal void LoadParentLinks(List<long> taskUuid)
             {
                 var sqlWhereList = new List<SqlWhere>();
-                var sqlWhere1 = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "TaskUUID", taskUuid);
-                var sqlWhere2 = DalFactory.EditorDB.Links.GetWhereEqual(ESqlConnectionSign.And, "IsDelete", 1);
+                var sqlWhere1 = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                var sqlWhere2 = DalFactory.EditorDB.Links.GetWhereEqual(ESqlConnectionSign.And, "Tag", 1);
                 sqlWhereList.Add(sqlWhere1);
                 sqlWhereList.Add(sqlWhere2);
 
@@ -188,7 +189,7 @@ namespace Editor.BLL.Online.Upload
             {
                 while (_Reader.Read())
                 {
-                    if (this.Owner.SelectResult.DataType == EDataType.WebLink)
+                    if (this.Owner.SelectResult.DataType == EDataType.Links)
                     {
                         // Counted before the permission and parent checks, so every row read is
                         // included when the selection is WebLink.
@@ -214,19 +215,19 @@ namespace Editor.BLL.Online.Upload
 
                     switch (Model.Tag)
                     {
-                        case ETagType.New:
+                        case ETagType.Add:
                             {
                                 if (!this.Owner.ValidateLinkRow(_DataType, Model, out var _Error))
                                 {
                                     // A failed New line is recorded under its UUID, so later rows
                                     // that use it as group or plan are skipped. Failed updates are
                                     // only reported.
-                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.New_Links.GetAttachBinderData();
+                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.Links.GetAttachBinderData();
                                     this.Owner.ReportErrorItem(_DataType, _Error);
                                     continue;
                                 }
 
-                                this.Owner.ReportTagProgress(_DataType, ETagType.New, Model.UUID, Model.GroupUUID, Model.PlanUUID);
+                                this.Owner.ReportTagProgress(_DataType, ETagType.Add, Model.UUID, Model.GroupUUID, Model.PlanUUID);
                             }
                             break;
                         case ETagType.Update:
@@ -269,13 +270,13 @@ namespace Editor.BLL.Online.Upload
 
             /// <summary>
             /// Collects group and plan UUIDs of normal work-item rows for the given tasks where
-            /// IsDelete equals 1.
+            /// Tag equals 1 (added).
             /// </summary>
             internal void LoadPcShortSublinkParents(List<long> taskUuid)
             {
                 var sqlWhereList = new List<SqlWhere>();
-                var sqlWhere1 = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "TaskUUID", taskUuid);
-                var sqlWhere2 = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "IsDelete", 1);
+                var sqlWhere1 = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                var sqlWhere2 = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "Tag", 1);
                 sqlWhereList.Add(sqlWhere1);
                 sqlWhereList.Add(sqlWhere2);
 
@@ -323,7 +324,7 @@ namespace Editor.BLL.Online.Upload
             {
                 while (_Reader.Read())
                 {
-                    if (this.Owner.SelectResult.DataType == EDataType.WebPCShortSublink)
+                    if (this.Owner.SelectResult.DataType == EDataType.PCShortSublinks)
                     {
                         MyTools.CountIncrement(ref this.Owner.webDataCount);
                     }
@@ -347,19 +348,19 @@ namespace Editor.BLL.Online.Upload
 
                     switch (Model.Tag)
                     {
-                        case ETagType.New:
+                        case ETagType.Add:
                             {
                                 if (!this.Owner.ValidatePCShortSublinkRow(_DataType, Model, out var _Error))
                                 {
                                     // A failed New row is recorded under its UUID so that
                                     // dependent rows are skipped. The message joins this type's
                                     // text, a fixed string and the New_PCShortSublink text.
-                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.New_PCShortSublink.GetAttachBinderData();
+                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.PCShortSublinks.GetAttachBinderData();
                                     this.Owner.ReportErrorItem(_DataType, _Error);
                                     continue;
                                 }
 
-                                this.Owner.ReportTagProgress(_DataType, ETagType.New, Model.UUID, Model.GroupUUID, Model.PlanUUID);
+                                this.Owner.ReportTagProgress(_DataType, ETagType.Add, Model.UUID, Model.GroupUUID, Model.PlanUUID);
                             }
                             break;
                         case ETagType.Update:
@@ -400,13 +401,13 @@ namespace Editor.BLL.Online.Upload
 
             /// <summary>
             /// Collects group and plan UUIDs of mobile work-item rows for the given tasks where
-            /// IsDelete equals 1.
+            /// Tag equals 1 (added).
             /// </summary>
             internal void LoadMobileShortSublinkParents(List<long> taskUuid)
             {
                 var sqlWhereList = new List<SqlWhere>();
-                var sqlWhere1 = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, "TaskUUID", taskUuid);
-                var sqlWhere2 = DalFactory.EditorDB.MobileShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "IsDelete", 1);
+                var sqlWhere1 = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                var sqlWhere2 = DalFactory.EditorDB.MobileShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "Tag", 1);
                 sqlWhereList.Add(sqlWhere1);
                 sqlWhereList.Add(sqlWhere2);
 
@@ -454,7 +455,7 @@ namespace Editor.BLL.Online.Upload
             {
                 while (_Reader.Read())
                 {
-                    if (this.Owner.SelectResult.DataType == EDataType.WebMobileShortSublink)
+                    if (this.Owner.SelectResult.DataType == EDataType.MobileShortSublinks)
                     {
                         MyTools.CountIncrement(ref this.Owner.webDataCount);
                     }
@@ -478,19 +479,19 @@ namespace Editor.BLL.Online.Upload
 
                     switch (Model.Tag)
                     {
-                        case ETagType.New:
+                        case ETagType.Add:
                             {
                                 if (!this.Owner.ValidateShortSublink(_DataType, Model, out var _Error))
                                 {
                                     // A failed New row is recorded under its UUID so that
                                     // dependent rows are skipped. Failed updates are reported
                                     // without blocking anything.
-                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.New_MobileShortSublink.GetAttachBinderData();
+                                    this.Owner.tagErrorMessages[Model.UUID] = _DataType.GetAttachBinderData() + StringTable.StringTable.GetString(1218) + EUploadDataType.MobileShortSublinks.GetAttachBinderData();
                                     this.Owner.ReportErrorItem(_DataType, _Error);
                                     continue;
                                 }
 
-                                this.Owner.ReportTagProgress(_DataType, ETagType.New, Model.UUID, Model.GroupUUID, Model.PlanUUID);
+                                this.Owner.ReportTagProgress(_DataType, ETagType.Add, Model.UUID, Model.GroupUUID, Model.PlanUUID);
                             }
                             break;
                         case ETagType.Update:
@@ -530,14 +531,14 @@ namespace Editor.BLL.Online.Upload
             public IDbDataReaderCallBack ParentCallback;
 
             /// <summary>
-            /// Collects group and plan UUIDs of guide rows for the given tasks where IsDelete
+            /// Collects group and plan UUIDs of guide rows for the given tasks where Tag
             /// equals 1.
             /// </summary>
             internal void LoadShortGuideParents(List<long> taskUuid)
             {
                 var sqlWhereList = new List<SqlWhere>();
-                var sqlWhere1 = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, "TaskUUID", taskUuid);
-                var sqlWhere2 = DalFactory.EditorDB.ShortGuides.GetWhereEqual(ESqlConnectionSign.And, "IsDelete", 1);
+                var sqlWhere1 = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                var sqlWhere2 = DalFactory.EditorDB.ShortGuides.GetWhereEqual(ESqlConnectionSign.And, "Tag", 1);
                 sqlWhereList.Add(sqlWhere1);
                 sqlWhereList.Add(sqlWhere2);
 

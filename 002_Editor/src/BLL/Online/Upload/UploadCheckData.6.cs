@@ -7,6 +7,7 @@ using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.EditorDB;
+using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -43,7 +44,7 @@ namespace Editor.BLL.Online.Upload
                     // is parsed, so no parent or duplicate check runs for it.
                     if (!_HasPermission)
                     {
-                        Owner.AuthorizationFailure(_DataType);
+                        Owner.ReportNoPermission(_DataType);
                         continue;
                     }
 
@@ -121,9 +122,9 @@ namespace Editor.BLL.Online.Upload
             {
                 var _ListWhere = new List<SqlWhere>();
                 var _WhereTask = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And,
-                    JW_Phone.TaskUUID_Field.UUID_FieldName, taskUuid);
+                    nameof(JW_Phone.UUID), taskUuid);
                 var _WhereTag = DalFactory.EditorDB.Phone.GetWhereEqual(ESqlConnectionSign.And,
-                    JW_Phone.Tag_Field.Tag_FieldName, 1);
+                    nameof(JW_Phone.Tag), 1);
                 _ListWhere.Add(_WhereTask);
                 _ListWhere.Add(_WhereTag);
                 try
@@ -131,7 +132,7 @@ namespace Editor.BLL.Online.Upload
                     // The callback is created on the first call and reused after that. Any
                     // exception is logged and swallowed, so the parent dictionaries can be left
                     // partly filled without the caller being told.
-                    BPhone.GetDataReader(Owner.taskCommand.Key, _ListWhere, null, null,
+                    BPhone.GetDataReader(new DBHelper(Owner.taskCommand.Key).Conn, _ListWhere, null, null,
                         ReaderCallback ?? (ReaderCallback = CollectParents), _SqlColumn);
                 }
                 catch (Exception ex)
@@ -230,9 +231,9 @@ namespace Editor.BLL.Online.Upload
             {
                 var _ListWhere = new List<SqlWhere>();
                 var _WhereTask = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And,
-                    JW_Sublink.TaskUUID_Field.UUID_FieldName, taskUuid);
+                    nameof(JW_Sublink.UUID), taskUuid);
                 var _WhereTag = DalFactory.EditorDB.Sublink.GetWhereEqual(ESqlConnectionSign.And,
-                    JW_Sublink.Tag_Field.Tag_FieldName, 1);
+                    nameof(JW_Sublink.Tag), 1);
                 _ListWhere.Add(_WhereTask);
                 _ListWhere.Add(_WhereTag);
                 try
@@ -282,13 +283,13 @@ namespace Editor.BLL.Online.Upload
                     // PC rows report under SublinkPc and every other device type reports under
                     // SublinkMobile. The field is overwritten for each row, so after the loop it
                     // holds the type of the last row read.
-                    if (_Model.DeviceType == EDeviceType.Pc)
+                    if (_Model.DeviceType == EDeviceType.PC)
                     {
-                        _DataType = EUploadDataType.SublinkPc;
+                        _DataType = EUploadDataType.Sublink;
                     }
                     else
                     {
-                        _DataType = EUploadDataType.SublinkMobile;
+                        _DataType = EUploadDataType.Sublink;
                     }
 
                     // The device-specific type is set before this check, so skipped rows add
@@ -351,14 +352,14 @@ namespace Editor.BLL.Online.Upload
             {
                 var _ListWhere = new List<SqlWhere>();
                 var _WhereTask = DalFactory.EditorDB.Idea.GetWhereContain(ESqlConnectionSign.And,
-                    JW_Idea.TaskUUID_Field.UUID_FieldName, taskUuid);
+                    nameof(JW_Idea.UUID), taskUuid);
                 var _WhereTag = DalFactory.EditorDB.Idea.GetWhereEqual(ESqlConnectionSign.And,
-                    JW_Idea.Tag_Field.Tag_FieldName, 1);
+                    nameof(JW_Idea.Tag), 1);
                 _ListWhere.Add(_WhereTask);
                 _ListWhere.Add(_WhereTag);
                 try
                 {
-                    BIdea.GetDataReader(Owner.taskCommand.Key, _ListWhere, null, null,
+                    BIdea.GetDataReader(new DBHelper(Owner.taskCommand.Key).Conn, _ListWhere, null, null,
                         ReaderCallback ?? (ReaderCallback = CollectParents), _SqlColumn);
                 }
                 catch (Exception ex)
@@ -460,16 +461,16 @@ namespace Editor.BLL.Online.Upload
             {
                 var _ListWhere = new List<SqlWhere>();
                 var _WhereTask = DalFactory.EditorDB.Keyword.GetWhereContain(ESqlConnectionSign.And,
-                    JW_Keyword.TaskUUID_Field.UUID_FieldName, taskUuid);
+                    nameof(JW_Keyword.UUID), taskUuid);
                 var _WhereTag = DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And,
-                    JW_Keyword.Tag_Field.Tag_FieldName, 1);
+                    nameof(JW_Keyword.Tag), 1);
                 _ListWhere.Add(_WhereTask);
                 _ListWhere.Add(_WhereTag);
                 try
                 {
                     // The callback is cached on the first call. Errors are only logged, so a
                     // failed read leaves the keyword parents missing from the dictionaries.
-                    BKeyword.GetDataReader(Owner.taskCommand.Key, _ListWhere, null, null,
+                    BKeyword.GetDataReader(new DBHelper(Owner.taskCommand.Key).Conn, _ListWhere, null, null,
                         ReaderCallback ?? (ReaderCallback = CollectParents), _SqlColumn);
                 }
                 catch (Exception ex)

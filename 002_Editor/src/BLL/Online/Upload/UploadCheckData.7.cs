@@ -1,6 +1,7 @@
 using Editor.Domain.Common.Upload;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using Editor.Domain.Common;
 using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Concurrent;
@@ -32,7 +33,7 @@ namespace Editor.BLL.Online.Upload
                 while (_Reader.Read())
                 {
                     //统计处理
-                    if (Owner.SelectResult.DataType == EDataType.JW_KEYWORD)
+                    if (Owner.SelectResult.DataType == EDataType.Keyword)
                     {
                         MyTools.CountIncrement(ref Owner.processedCount);
                     }
@@ -75,7 +76,7 @@ namespace Editor.BLL.Online.Upload
                                 }
                             }
                             break;
-                        case ETagType.Edit:
+                        case ETagType.Update:
                             {
                                 // A failed Edit is reported but not recorded, so it never blocks
                                 // child rows.
@@ -85,15 +86,15 @@ namespace Editor.BLL.Online.Upload
                                 }
                                 else
                                 {
-                                    Owner.ReportTagProgress(_DataType, ETagType.Edit, _M.UUID, _M.GroupUUID, _M.PlanUUID);
+                                    Owner.ReportTagProgress(_DataType, ETagType.Update, _M.UUID, _M.GroupUUID, _M.PlanUUID);
                                 }
                             }
                             break;
                         // A deletion is reported without validation, because the content of a
                         // removed keyword is not checked.
-                        case ETagType.Del:
+                        case ETagType.Delete:
                             {
-                                Owner.ReportTagProgress(_DataType, ETagType.Del, _M.UUID, _M.GroupUUID, _M.PlanUUID);
+                                Owner.ReportTagProgress(_DataType, ETagType.Delete, _M.UUID, _M.GroupUUID, _M.PlanUUID);
 
                             }
                             break;
@@ -120,7 +121,7 @@ namespace Editor.BLL.Online.Upload
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
 
                 // Builds a condition that keeps only the group rows whose plan id is in taskUuid.
-                SqlWhere _SqlWhere_ExceptPlan = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AND, WEditorDB.JW_Group.Where_Planid, taskUuid);
+                SqlWhere _SqlWhere_ExceptPlan = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.PlanUUID), taskUuid);
 
                 _SqlWheres.Add(_SqlWhere_ExceptPlan);
 
@@ -128,7 +129,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // ReadParentPlans runs as the reader callback, so each matching group row
                     // fills _DicParentPlan.
-                    BGroup.GetDataReader(Owner.taskCommand.Key, _SqlWheres, null, null, ReadParentPlans, _SqlColumn);
+                    BGroup.GetDataReader(new DBHelper(Owner.taskCommand.Key).Conn, _SqlWheres, null, null, ReadParentPlans, _SqlColumn);
                 }
                 catch (Exception ex)
                 {
@@ -174,7 +175,7 @@ namespace Editor.BLL.Online.Upload
             {
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
 
-                SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AND, WEditorDB.JW_Group.Where_Planid, taskUuid);
+                SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.PlanUUID), taskUuid);
 
                 _SqlWheres.Add(_SqlWhere);
 
@@ -217,6 +218,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
+#if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
             internal void RunPlanStep5()
             {
                 Owner.ProcessRegionAreaBatches(aPlanUuids);
@@ -241,6 +243,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
+#endif
             internal void RunPlanStep8()
             {
                 Owner.ProcessListChunks(aPlanUuids);
@@ -317,6 +320,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
+#if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
             internal void RunGroupStep5()
             {
                 Owner.ProcessGroupRegionAreaBatches(aGroupUuids);
@@ -341,6 +345,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
+#endif
             internal void RunGroupStep8()
             {
                 Owner.ProcessListBatches(aGroupUuids);
@@ -388,7 +393,7 @@ namespace Editor.BLL.Online.Upload
                 while (_Reader.Read())
                 {
                     //统计处理
-                    if (Owner.SelectResult.DataType == EDataType.JW_GROUP)
+                    if (Owner.SelectResult.DataType == EDataType.Group)
                     {
                         MyTools.CountIncrement(ref Owner.processedCount);
                     }
@@ -427,7 +432,7 @@ namespace Editor.BLL.Online.Upload
                                 }
                             }
                             break;
-                        case ETagType.Edit:
+                        case ETagType.Update:
                             {
                                 if (!Owner.ValidateGroup(_DataType, _M, out UploadCheckErrorItem _Check))
                                 {
@@ -435,15 +440,15 @@ namespace Editor.BLL.Online.Upload
                                 }
                                 else
                                 {
-                                    Owner.ReportTagProgress(_DataType, ETagType.Edit, _M.UUID, 0, _M.PlanUUID);
+                                    Owner.ReportTagProgress(_DataType, ETagType.Update, _M.UUID, 0, _M.PlanUUID);
                                 }
                             }
                             break;
                         // A group deletion is reported without validation. Its keywords are still
                         // read and checked on their own.
-                        case ETagType.Del:
+                        case ETagType.Delete:
                             {
-                                Owner.ReportTagProgress(_DataType, ETagType.Del, _M.UUID, 0, _M.PlanUUID);
+                                Owner.ReportTagProgress(_DataType, ETagType.Delete, _M.UUID, 0, _M.PlanUUID);
 
                             }
                             break;
@@ -466,7 +471,7 @@ namespace Editor.BLL.Online.Upload
                 while (_Reader.Read())
                 {
                     //统计处理
-                    if (Owner.SelectResult.DataType == EDataType.JW_PLAN)
+                    if (Owner.SelectResult.DataType == EDataType.Plan)
                     {
                         MyTools.CountIncrement(ref Owner.processedCount);
                     }
@@ -499,7 +504,7 @@ namespace Editor.BLL.Online.Upload
                                 }
                             }
                             break;
-                        case ETagType.Edit:
+                        case ETagType.Update:
                             {
                                 // A failed plan Edit is reported only. Groups and keywords under
                                 // the plan are still checked.
@@ -509,13 +514,13 @@ namespace Editor.BLL.Online.Upload
                                 }
                                 else
                                 {
-                                    Owner.ReportTagProgress(_DataType, ETagType.Edit, _M.UUID, 0, 0);
+                                    Owner.ReportTagProgress(_DataType, ETagType.Update, _M.UUID, 0, 0);
                                 }
                             }
                             break;
-                        case ETagType.Del:
+                        case ETagType.Delete:
                             {
-                                Owner.ReportTagProgress(_DataType, ETagType.Del, _M.UUID, 0, 0);
+                                Owner.ReportTagProgress(_DataType, ETagType.Delete, _M.UUID, 0, 0);
 
                             }
                             break;
@@ -537,7 +542,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // The data type passed here selects the child rows that ProcessPlanBatchesByType
                 // reads under these plans.
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_KEYWORD);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Keyword);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -545,7 +550,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType4()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_IDEA);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Idea);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -553,7 +558,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType6()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_SUBLINK);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Sublink);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -561,7 +566,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType7()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_PHONE);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Phone);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -569,7 +574,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType10()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_SHORTGUIDE);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.ShortGuides);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -577,7 +582,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType12()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_MOBILESHORTSUBLINK);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.MobileShortSublinks);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -585,7 +590,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType13()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_NEGATIVEKEYWORD);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.NegativeWord);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -593,7 +598,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType15()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_ADVICENOWORD);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.AdviceNoWord);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -601,7 +606,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType14()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_NEGATIVEIDEA);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.NegativeIdea);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -609,7 +614,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType16()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_REGION);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Region);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -617,7 +622,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunPlanDataType11()
             {
-                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_PCSHORTSUBLINK);
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.PCShortSublinks);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -633,7 +638,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // The data type passed here selects the child rows that ProcessGroupBatchesByType
                 // reads under these groups.
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.JW_KEYWORD);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Keyword);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -641,7 +646,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunGroupDataType4()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.JW_IDEA);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Idea);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);

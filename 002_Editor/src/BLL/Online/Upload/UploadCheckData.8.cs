@@ -24,7 +24,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // The count is raised only after the batch check returns, so progress never counts
                 // a data type that is still running.
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.PCSublink);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Sublink);
                 // The increment goes through a ref to the shared field so that runners of
                 // different types bump one common total.
                 MyTools.CountIncrement(ref Owner.completedCount);
@@ -35,56 +35,56 @@ namespace Editor.BLL.Online.Upload
 
             internal void RunType7()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.MobileSublink);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Sublink);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType10()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.PCShortSublink);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.PCShortSublinks);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType12()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.ShortGuide);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.ShortGuides);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType13()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.PCPhone);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Phone);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType15()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.PCApp);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Android);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType14()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.MobilePhone);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Phone);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType16()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.MobileApp);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Ios);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
 
             internal void RunType11()
             {
-                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.MobileShortSublink);
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.MobileShortSublinks);
                 MyTools.CountIncrement(ref Owner.completedCount);
                 Owner.taskCommand.ReportValue(Owner.completedCount, Owner.totalCount, null);
             }
@@ -146,11 +146,11 @@ namespace Editor.BLL.Online.Upload
             internal void LoadTagsByTask(List<long> taskUuid)
             {
                 List<SqlWhere> whereList = new List<SqlWhere>();
-                SqlWhere taskWhere = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.Where, StringTable.StringTable.Get(27442), taskUuid);
+                SqlWhere taskWhere = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(27442), taskUuid);
                 whereList.Add(taskWhere);
-                SqlWhere tagTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.Where, StringTable.StringTable.Get(52808), ETagType.Multi);
+                SqlWhere tagTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(52808), ETagType.Multi);
                 whereList.Add(tagTypeWhere);
-                SqlWhere dataTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.Where, StringTable.StringTable.Get(53250), aType);
+                SqlWhere dataTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(53250), aType);
                 whereList.Add(dataTypeWhere);
                 try
                 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.CommEnum;
@@ -19,12 +20,13 @@ namespace Editor.BLL.Online.Upload
 {
     public partial class UploadCheckData
     {
+#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of .5/.6 (UploadCheckData.Main.cs)
         private void LoadMobileShortSublinkRows(List<SqlWhere> lstWhere)
         {
             try
             {
                 var hasPermission = Permission_AdvancedCreative();
-                var dataType = EUploadDataType.微链子链接;
+                var dataType = EUploadDataType.MobileShortSublinks;
                 // These are the only columns read. The validator uses just the status columns and
                 // the ids, so any new check needs its column added here.
                 var sqlCol = new SqlColumn[]{ new SqlColumn(){ ColumnName = this.AccountId, },new SqlColumn(){ ColumnName = this.PlanId, },new SqlColumn(){ ColumnName = this.CreativeId, },new SqlColumn(){ ColumnName = this.GroupId, },new SqlColumn(){ ColumnName = this.RepeatStatus, },new SqlColumn(){ ColumnName = this.ConflictsStatus, },new SqlColumn(){ ColumnName = this.LocalStatus, }};
@@ -35,7 +37,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     while (idr.Read())
                     {
-                        var item = idr.ToJModel<MMobileShortSublinks>();
+                        var item = idr.GetSource<MMobileShortSublinks>();
                         UploadCheckErrorItem modelError = null;
                         // When the filter allows it, the conflict status is cleared before
                         // validation. The record then passes, or fails only on repeat or local
@@ -94,6 +96,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         private bool ValidateShortSublink(EUploadDataType dataType, MMobileShortSublinks item, out UploadCheckErrorItem model)
         {
             model = null;
@@ -105,7 +108,7 @@ namespace Editor.BLL.Online.Upload
                 bool hasErr = false;
                 model = new UploadCheckErrorItem();
                 model.DataType = this.stringReference.GetReference(dataType.GetAttachBinderData());
-                model.Name = this.stringReference.GetReference(EUploadDataType.微链子链接.GetAttachBinderData());
+                model.Name = this.stringReference.GetReference(EUploadDataType.MobileShortSublinks.GetAttachBinderData());
                 // The checks run in a fixed order: conflict, then repeat, then local status. Only
                 // the first failing check sets Code and Desc, so a record with both a conflict and
                 // a repeat reports only the conflict code.
@@ -175,7 +178,7 @@ namespace Editor.BLL.Online.Upload
                 // EditorConfig.TaskCount, and each chunk is loaded in parallel. For example, 10
                 // ids in chunks of 4 give 3 chunks.
                 List<List<long>> lstPer = TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount);
-                var sqlCol = new SqlColumn[]{new SqlColumn() { ColumnName = PlanId },new SqlColumn() { ColumnName = AccountId },new SqlColumn() { ColumnName = GroupId }};
+                var sqlCol = new SqlColumn[]{new SqlColumn() { ColumnName = nameof(JW_Phone.PlanUUID) },new SqlColumn() { ColumnName = nameof(JW_Phone.UUID) },new SqlColumn() { ColumnName = nameof(JW_Phone.GroupUUID) }};
                 Parallel.ForEach(lstPer, (lstId) => LoadShortGuideParents(lstId, sqlCol, dicParentPlan, dicParentGroup));
                 // The plan batches finish before the group batches start, because each
                 // Parallel.ForEach blocks until it is done. An empty map skips its step.
@@ -219,6 +222,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of .5/.6 (UploadCheckData.Main.cs)
         private void LoadShortGuideRows(List<SqlWhere> lstWhere)
         {
             try
@@ -226,13 +230,13 @@ namespace Editor.BLL.Online.Upload
                 var hasPermission = Permission_AdvancedCreative();
                 // The data type is the enum member that follows 微链子链接. The same expression sets
                 // the error Name in ValidateShortGuide, so the two must change together.
-                var dataType = EUploadDataType.微链子链接 + 1;
+                var dataType = EUploadDataType.ShortGuides;
                 var sqlCol = new SqlColumn[]{ new SqlColumn(){ ColumnName = this.AccountId, },new SqlColumn(){ ColumnName = this.PlanId, },new SqlColumn(){ ColumnName = this.CreativeId, },new SqlColumn(){ ColumnName = this.GroupId, },new SqlColumn(){ ColumnName = this.RepeatStatus, },new SqlColumn(){ ColumnName = this.ConflictsStatus, },new SqlColumn(){ ColumnName = this.LocalStatus, }};
                 BShortGuides.GetDataReader(taskCommand.Key, lstWhere, null, null, (idr) =>
                 {
                     while (idr.Read())
                     {
-                        var item = idr.ToJModel<MShortGuides>();
+                        var item = idr.GetSource<MShortGuides>();
                         UploadCheckErrorItem modelError = null;
                         // The conflict status is cleared before validation, just as for sublinks.
                         // Phone rows skip this step entirely.
@@ -276,6 +280,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         private bool ValidateShortGuide(EUploadDataType dataType, MShortGuides item, out UploadCheckErrorItem model)
         {
             model = null;
@@ -286,7 +291,7 @@ namespace Editor.BLL.Online.Upload
                 bool hasErr = false;
                 model = new UploadCheckErrorItem();
                 model.DataType = this.stringReference.GetReference(dataType.GetAttachBinderData());
-                model.Name = this.stringReference.GetReference((EUploadDataType.微链子链接 + 1).GetAttachBinderData());
+                model.Name = this.stringReference.GetReference((EUploadDataType.ShortGuides).GetAttachBinderData());
                 if (!hasErr && item.ConflictsStatus != 0)
                 {
                     model.Code = item.ConflictsStatus;
@@ -342,7 +347,7 @@ namespace Editor.BLL.Online.Upload
                 var dicParentGroup = new ConcurrentDictionary<long, long>();
                 var dicParentPlan = new ConcurrentDictionary<long, long>();
                 List<List<long>> lstPer = TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount);
-                var sqlCol = new SqlColumn[]{new SqlColumn() { ColumnName = PlanId },new SqlColumn() { ColumnName = AccountId },new SqlColumn() { ColumnName = GroupId }};
+                var sqlCol = new SqlColumn[]{new SqlColumn() { ColumnName = nameof(JW_Phone.PlanUUID) },new SqlColumn() { ColumnName = nameof(JW_Phone.UUID) },new SqlColumn() { ColumnName = nameof(JW_Phone.GroupUUID) }};
                 // Each account chunk is loaded in parallel into the shared plan and group maps,
                 // and then their keys are processed.
                 Parallel.ForEach(lstPer, (lstId) => LoadPhones(lstId, sqlCol, dicParentPlan, dicParentGroup));
@@ -386,19 +391,20 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of .5/.6 (UploadCheckData.Main.cs)
         private void LoadPhoneRows(List<SqlWhere> lstWhere)
         {
             try
             {
-                var dataType = EUploadDataType.固定号码;
+                var dataType = EUploadDataType.Phone;
                 // Phone rows also read Num, because ValidatePhone uses the number as the error
                 // Name.
                 var sqlCol = new SqlColumn[]{ new SqlColumn(){ ColumnName = this.AccountId, },new SqlColumn(){ ColumnName = this.PlanId, },new SqlColumn(){ ColumnName = this.CreativeId, },new SqlColumn(){ ColumnName = this.GroupId, },new SqlColumn(){ ColumnName = this.Num, },new SqlColumn(){ ColumnName = this.RepeatStatus, },new SqlColumn(){ ColumnName = this.ConflictsStatus, },new SqlColumn(){ ColumnName = this.LocalStatus, }};
-                BPhone.GetDataReader(taskCommand.Key, lstWhere, null, null, (idr) =>
+                BPhone.GetDataReader(new DBHelper(taskCommand.Key).Conn, lstWhere, null, null, (idr) =>
                 {
                     while (idr.Read())
                     {
-                        var item = idr.ToJModel<MPhone>();
+                        var item = idr.GetSource<MPhone>();
                         UploadCheckErrorItem modelError = null;
                         if (ValidatePhone(dataType, item, out modelError) == false)
                         {
@@ -436,6 +442,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         private bool ValidatePhone(EUploadDataType dataType, MPhone item, out UploadCheckErrorItem model)
         {
             model = null;
@@ -503,7 +510,7 @@ namespace Editor.BLL.Online.Upload
                 var dicParentGroup = new ConcurrentDictionary<long, long>();
                 var dicParentPlan = new ConcurrentDictionary<long, long>();
                 List<List<long>> lstPer = TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount);
-                var sqlCol = new SqlColumn[]{new SqlColumn() { ColumnName = PlanId },new SqlColumn() { ColumnName = AccountId },new SqlColumn() { ColumnName = GroupId }};
+                var sqlCol = new SqlColumn[]{new SqlColumn() { ColumnName = nameof(JW_Phone.PlanUUID) },new SqlColumn() { ColumnName = nameof(JW_Phone.UUID) },new SqlColumn() { ColumnName = nameof(JW_Phone.GroupUUID) }};
                 // Each account chunk is loaded in parallel into the shared plan and group maps,
                 // and then their keys are processed.
                 Parallel.ForEach(lstPer, (lstId) => LoadSublinks(lstId, sqlCol, dicParentPlan, dicParentGroup));

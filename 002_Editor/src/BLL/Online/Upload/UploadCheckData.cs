@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
@@ -14,6 +15,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
 using Pro.Common;
 
 #endregion
@@ -35,16 +37,16 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 bool hasPermission = this.Permission_AdvancedCreative();
-                var type = EUploadDataType.计划;
+                var type = EUploadDataType.Lists;
                 var sqlColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = MLists.Field_ItemId },
-                    new SqlColumn { ColumnName = MLists.Field_SysErrorId },
-                    new SqlColumn { ColumnName = MLists.Field_ItemName },
-                    new SqlColumn { ColumnName = MLists.Field_LocalStatus },
-                    new SqlColumn { ColumnName = MLists.Field_RepeatStatus },
-                    new SqlColumn { ColumnName = MLists.Field_RepeatLinkName },
-                    new SqlColumn { ColumnName = MLists.Field_ConflictsStatus },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.UUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.PlanUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.GroupUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.LocalStatus) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.RepeatStatus) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.Tag) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.ConflictsStatus) },
                 };
 
                 // Rows are streamed through the reader callback, not loaded into one list; only
@@ -53,19 +55,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     while (reader.Read())
                     {
-                        var mLists = reader.ConvertToEntity< MLists>();
+                        var mLists = reader.GetSource< MLists>();
                         // Rows that cannot be converted are skipped without an error item.
                         if (mLists == null)
                             continue;
 
                         // A true result means the row has no error, or that validation is switched
-                        // off; only failing rows reach SaveResult.
+                        // off; only failing rows reach ReportErrorItem.
                         if (ValidateListRow(type, mLists, out UploadCheckErrorItem item))
                             continue;
 
                         // item is only non-null on the false path, except when an exception was
                         // logged inside validation, in which case item may still be null.
-                        this.SaveResult(type, item);
+                        this.ReportErrorItem(type, item);
 
                     }
                 }, sqlColumns);
@@ -98,7 +100,7 @@ namespace Editor.BLL.Online.Upload
                 item = new UploadCheckErrorItem()
                 {
                     DataType = stringReference.GetReference(dataType.GetAttachBinderData()),
-                    Name = stringReference.GetReference(EUploadDataType.计划.GetAttachBinderData()),
+                    Name = stringReference.GetReference(EUploadDataType.Lists.GetAttachBinderData()),
                 };
                 //计划计算冲突时有数据
                 if (flag == false && mLists.ConflictsStatus != 0)
@@ -182,9 +184,9 @@ namespace Editor.BLL.Online.Upload
 
                 var sqlColumns = new SqlColumn[3]
                 {
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_PlanId },
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_ItemId },
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_GroupId },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.PlanUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.UUID) },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.GroupUUID) },
                 };
                 // Each batch runs two reads, one matching the batch ids against PlanId and one
                 // against GroupId; both write into concurrent dictionaries, so duplicates across
@@ -196,28 +198,27 @@ namespace Editor.BLL.Online.Upload
                         {
                                 new SqlWhere
                                 {
-                                    IsNeedPackage = true,
-                                    Relation = ERelation.Or,
-                                    ColumnName = MPCShortSublinks.Field_PlanId,
-                                    Operator = EOperator.In,
-                                    Values = itemIdList
+                                    Connection = ESqlConnectionSign.OR,
+                                    ColumnName = nameof(JW_PCShortSublinks.PlanUUID),
+                                    Search = ESqlSearchSign.In,
+                                    Value = itemIdList.ToArray()
                                 }
                         };
                         EditorDB.BLists.GetDataReader(taskCommand.Key, sqlWheres, null, null, reader =>
                         {
                             while (reader.Read())
                             {
-                                var mLists = reader.ConvertToEntity<MLists>();
+                                var mLists = reader.GetSource<MLists>();
                                 // Rows with no ItemId, or whose ItemId equals their own PlanId,
                                 // are skipped; only rows that point to a different plan contribute
                                 // a parent plan id.
-                                if (mLists.ItemId == 0 || mLists.ItemId == mLists.PlanId)
+                                if (mLists.UUID == 0 || mLists.UUID == mLists.PlanUUID)
                                     continue;
 
                                 // TryAdd keeps the first insert and ignores later ones, so a plan
                                 // referenced by many rows is queued once; key and value are the
                                 // same id because only the keys are used.
-                                _DicParentPlan.TryAdd(mLists.PlanId, mLists.PlanId);
+                                _DicParentPlan.TryAdd(mLists.PlanUUID, mLists.PlanUUID);
                             }
                         }, sqlColumns);
                     }
@@ -226,11 +227,10 @@ namespace Editor.BLL.Online.Upload
                         {
                                 new SqlWhere
                                 {
-                                    IsNeedPackage = true,
-                                    Relation = ERelation.Or,
-                                    ColumnName = MPCShortSublinks.Field_GroupId,
-                                    Operator = EOperator.In,
-                                    Values = itemIdList
+                                    Connection = ESqlConnectionSign.OR,
+                                    ColumnName = nameof(JW_PCShortSublinks.GroupUUID),
+                                    Search = ESqlSearchSign.In,
+                                    Value = itemIdList.ToArray()
                                 }
                         };
 
@@ -238,13 +238,13 @@ namespace Editor.BLL.Online.Upload
                         {
                             while (reader.Read())
                             {
-                                var mLists = reader.ConvertToEntity<MLists>();
+                                var mLists = reader.GetSource<MLists>();
                                 // Same filter as the plan read, but against GroupId: a row that is
                                 // its own group, or has no ItemId, adds nothing.
-                                if (mLists.ItemId == 0 || mLists.ItemId == mLists.GroupId)
+                                if (mLists.UUID == 0 || mLists.UUID == mLists.GroupUUID)
                                     continue;
 
-                                _DicParentGroup.TryAdd(mLists.GroupId, mLists.GroupId);
+                                _DicParentGroup.TryAdd(mLists.GroupUUID, mLists.GroupUUID);
                             }
                         }, sqlColumns);
                     }
@@ -320,16 +320,16 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 bool hasPermission = Permission_AdvancedCreative();
-                var type = EUploadDataType.创意;
+                var type = EUploadDataType.Links;
                 var sqlColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = MLinks.Field_ItemId },
-                    new SqlColumn { ColumnName = MLinks.Field_SysErrorId },
-                    new SqlColumn { ColumnName = MLinks.Field_ItemName },
-                    new SqlColumn { ColumnName = MLinks.Field_LocalStatus },
-                    new SqlColumn { ColumnName = MLinks.Field_RepeatStatus },
-                    new SqlColumn { ColumnName = MLinks.Field_RepeatLinkName },
-                    new SqlColumn { ColumnName = MLinks.Field_ConflictsStatus },
+                    new SqlColumn { ColumnName = nameof(JW_Links.UUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Links.PlanUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Links.GroupUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Links.LocalStatus) },
+                    new SqlColumn { ColumnName = nameof(JW_Links.RepeatStatus) },
+                    new SqlColumn { ColumnName = nameof(JW_Links.Tag) },
+                    new SqlColumn { ColumnName = nameof(JW_Links.ConflictsStatus) },
                 };
 
                 // Same flow as the plan check, reading from the creative table with creative
@@ -339,14 +339,14 @@ namespace Editor.BLL.Online.Upload
                     while (reader.Read())
                     {
 
-                        var mLinks = reader.ConvertToEntity<MLinks>();
+                        var mLinks = reader.GetSource<MLinks>();
                         if (mLinks == null)
                             continue;
 
                         if (ValidateLinkRow(type, mLinks, out UploadCheckErrorItem item))
                             continue;
 
-                        this.SaveResult(type, item);
+                        this.ReportErrorItem(type, item);
                     }
                 }, sqlColumns);
             }
@@ -375,7 +375,7 @@ namespace Editor.BLL.Online.Upload
                 item = new UploadCheckErrorItem()
                 {
                     DataType = stringReference.GetReference(dataType.GetAttachBinderData()),
-                    Name = stringReference.GetReference(EUploadDataType.创意.GetAttachBinderData()),
+                    Name = stringReference.GetReference(EUploadDataType.Links.GetAttachBinderData()),
                 };
                 //创意计算冲突有数据
                 if (flag == false && mLinks.ConflictsStatus != 0)
@@ -450,9 +450,9 @@ namespace Editor.BLL.Online.Upload
                 var splitData = TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount);
                 var sqlColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_PlanId },
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_ItemId },
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_GroupId },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.PlanUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.UUID) },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.GroupUUID) },
                 };
                 // Only the plan dictionary is filled here; the group dictionary stays empty, so
                 // the group step below never runs for this path.
@@ -464,24 +464,23 @@ namespace Editor.BLL.Online.Upload
                         {
                             // The batch ids are matched against SubLinkId, so the ids passed in
                             // are expected to be short-link ids, not plan ids.
-                            IsNeedPackage = true,
-                            Relation = ERelation.Or,
-                            ColumnName = MPCShortSublinks.Field_SubLinkId,
-                            Operator = EOperator.In,
-                            Values = itemIdList
+                            Connection = ESqlConnectionSign.OR,
+                            ColumnName = nameof(JW_PCShortSublinks.UUID),
+                            Search = ESqlSearchSign.In,
+                            Value = itemIdList.ToArray()
                         }
                     };
                     EditorDB.BPCShortSublinks.GetDataReader(taskCommand.Key, sqlWheres, null, null, reader =>
                     {
                         while (reader.Read())
                         {
-                            var mPCShortSublinks = reader.ConvertToEntity<MPCShortSublinks>();
+                            var mPCShortSublinks = reader.GetSource<MPCShortSublinks>();
                             // Rows with no ItemId, or whose ItemId equals their PlanId, add no
                             // parent plan.
-                            if (mPCShortSublinks.ItemId == 0 || mPCShortSublinks.ItemId == mPCShortSublinks.PlanId)
+                            if (mPCShortSublinks.UUID == 0 || mPCShortSublinks.UUID == mPCShortSublinks.PlanUUID)
                                 continue;
 
-                            _DicParentPlan.TryAdd(mPCShortSublinks.PlanId, mPCShortSublinks.PlanId);
+                            _DicParentPlan.TryAdd(mPCShortSublinks.PlanUUID, mPCShortSublinks.PlanUUID);
                         }
                     }, sqlColumns);
                 });
@@ -551,18 +550,18 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 bool hasPermission = Permission_AdvancedCreative();
-                var type = EUploadDataType.短链;
+                var type = EUploadDataType.PCShortSublinks;
                 // The column names come from MLists, while the reader fills MPCShortSublinks; the
                 // names must match the short-link table's columns.
                 var sqlColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = MLists.Field_ItemId },
-                    new SqlColumn { ColumnName = MLists.Field_SysErrorId },
-                    new SqlColumn { ColumnName = MLists.Field_ItemName },
-                    new SqlColumn { ColumnName = MLists.Field_LocalStatus },
-                    new SqlColumn { ColumnName = MLists.Field_RepeatStatus },
-                    new SqlColumn { ColumnName = MLists.Field_RepeatLinkName },
-                    new SqlColumn { ColumnName = MLists.Field_ConflictsStatus },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.UUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.PlanUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.GroupUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.LocalStatus) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.RepeatStatus) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.Tag) },
+                    new SqlColumn { ColumnName = nameof(JW_Lists.ConflictsStatus) },
                 };
 
                 // Short links are read from their own table and checked with the same rules as
@@ -571,14 +570,14 @@ namespace Editor.BLL.Online.Upload
                 {
                     while (reader.Read())
                     {
-                        var mLists = reader.ConvertToEntity<MPCShortSublinks>();
+                        var mLists = reader.GetSource<MPCShortSublinks>();
                         if (mLists == null)
                             continue;
 
                         if (ValidatePCShortSublinkRow(type, mLists, out UploadCheckErrorItem item))
                             continue;
 
-                        this.SaveResult(type, item);
+                        this.ReportErrorItem(type, item);
 
 
                     }
@@ -610,7 +609,7 @@ namespace Editor.BLL.Online.Upload
                 item = new UploadCheckErrorItem()
                 {
                     DataType = stringReference.GetReference(dataType.GetAttachBinderData()),
-                    Name = stringReference.GetReference(EUploadDataType.短链.GetAttachBinderData()),
+                    Name = stringReference.GetReference(EUploadDataType.PCShortSublinks.GetAttachBinderData()),
                 };
                 //计算冲突时有数据
                 if (flag == false && mLists.ConflictsStatus != 0)
@@ -684,9 +683,9 @@ namespace Editor.BLL.Online.Upload
                 var splitData = TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount);
                 var sqlColumns = new SqlColumn[3]
                 {
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_PlanId },
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_ItemId },
-                    new SqlColumn { ColumnName = MPCShortSublinks.Field_GroupId },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.PlanUUID) },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.UUID) },
+                    new SqlColumn { ColumnName = nameof(JW_PCShortSublinks.GroupUUID) },
                 };
                 // As in the creative path, only parent plans are collected; the group dictionary
                 // is never written, so the group batch step is skipped.
@@ -696,24 +695,23 @@ namespace Editor.BLL.Online.Upload
                         {
                             new SqlWhere
                             {
-                                IsNeedPackage = true,
-                                Relation = ERelation.Or,
-                                ColumnName = MPCShortSublinks.Field_SubLinkId,
-                                Operator = EOperator.In,
-                                Values = itemIdList
+                                Connection = ESqlConnectionSign.OR,
+                                ColumnName = nameof(JW_PCShortSublinks.UUID),
+                                Search = ESqlSearchSign.In,
+                                Value = itemIdList.ToArray()
                             }
                         };
                       EditorDB.BPCShortSublinks.GetDataReader(taskCommand.Key, sqlWheres, null, null, reader =>
                       {
                           while (reader.Read())
                           {
-                              var mPCShortSublinks = reader.ConvertToEntity<MPCShortSublinks>();
+                              var mPCShortSublinks = reader.GetSource<MPCShortSublinks>();
                               // Rows with no ItemId, or whose ItemId equals their own PlanId, are
                               // not treated as having a separate parent plan.
-                              if (mPCShortSublinks.ItemId == 0 || mPCShortSublinks.ItemId == mPCShortSublinks.PlanId)
+                              if (mPCShortSublinks.UUID == 0 || mPCShortSublinks.UUID == mPCShortSublinks.PlanUUID)
                                   continue;
 
-                              _DicParentPlan.TryAdd(mPCShortSublinks.PlanId, mPCShortSublinks.PlanId);
+                              _DicParentPlan.TryAdd(mPCShortSublinks.PlanUUID, mPCShortSublinks.PlanUUID);
                           }
                       }, sqlColumns);
                   });
