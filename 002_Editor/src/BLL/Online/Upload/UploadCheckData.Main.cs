@@ -43,7 +43,7 @@ namespace Editor.BLL.Online.Upload
         ConcurrentDictionary<long, string> tagErrorMessages = new ConcurrentDictionary<long, string>();
 
         /// <summary>
-        /// 进度：已处理的条数与总数
+        /// 进度：已处理的条数与总数（总数：所选的行数，加上计划、单元检查的步数：计划 1 + 8，单元 8；账户 1 + 1 + 8）
         /// </summary>
         int processedCount;
         int completedCount;
@@ -78,19 +78,22 @@ namespace Editor.BLL.Online.Upload
                     case EDataType.Account:
                         {
                             List<long> planUuids = GetUuids(BPlan.GetList(new DBHelper(taskCommand.Key).Conn, null, null, null), p => p.UUID);
-                            totalCount = planUuids.Count + 13;
+                            totalCount = 10;
                             CheckAccount(taskCommand.Key);
                             CheckPlansAndChildren(planUuids);
                         }
                         break;
                     case EDataType.Plan:
-                        totalCount = (uuids?.Count ?? 0) + 12;
-                        CheckPlansAndChildren(uuids ?? GetUuids(BPlan.GetList(new DBHelper(taskCommand.Key).Conn, null, null, null), p => p.UUID));
+                        {
+                            List<long> planUuids = uuids ?? GetUuids(BPlan.GetList(new DBHelper(taskCommand.Key).Conn, null, null, null), p => p.UUID);
+                            totalCount = planUuids.Count + 9;
+                            CheckPlansAndChildren(planUuids);
+                        }
                         break;
                     case EDataType.Group:
                         {
                             List<long> groupUuids = uuids ?? GetUuids(BGroup.GetList(new DBHelper(taskCommand.Key).Conn, null, null, null), g => g.UUID);
-                            totalCount = groupUuids.Count + 11;
+                            totalCount = groupUuids.Count + 8;
                             RunGroupBatchesParallel(groupUuids);
                             ProcessGroupDetails(groupUuids);
                         }
@@ -132,7 +135,6 @@ namespace Editor.BLL.Online.Upload
                         ProcessShortGuideIds(uuids);
                         break;
                 }
-                taskCommand.ReportValue(totalCount, totalCount, null);
             }
             catch (Exception ex)
             {
