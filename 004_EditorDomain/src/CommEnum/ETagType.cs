@@ -18,8 +18,5 @@ namespace Editor.Domain.CommEnum
         Update,
         [AttachBinderData("删除")]
         Delete,
-        // 上传前检查（UploadCheckData）：JW_Tag 中单元的标记、多项的标记
-        Group,
-        Multi,
     }
 }

@@ -123,11 +123,11 @@ namespace Editor.BLL.Online.Upload
                                         uploadCheckErrorItem.Code = model.RepeatStatus;
                                         uploadCheckErrorItem.Desc = stringReference.GetReference(Domain.Error.ErrorManager.GetValidationResult(model.RepeatStatus).Message);
                                         ReportErrorItem(uploadDataType, uploadCheckErrorItem);
-                                        if (model.Tag == ETagType.Group)
+                                        if (model.Tag == ETagType.Add)
                                         {
-                                            // For group tags the uuid is remembered together with
-                                            // the type label, so that later messages about that
-                                            // group can prefix it. Non-group tags leave no entry.
+                                            // For added rows the uuid is remembered together with
+                                            // the type label, so that the rows under it are skipped
+                                            // (as the row checks of .5-.7 do). Other tags leave no entry.
                                             tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                         }
                                         continue;
@@ -145,7 +145,7 @@ namespace Editor.BLL.Online.Upload
                                             uploadCheckErrorItem.Code = LocalStatusModellst[0].ErrorCode;
                                             uploadCheckErrorItem.Desc = stringReference.GetReference(Domain.Error.ErrorManager.GetValidationResult(LocalStatusModellst[0].ErrorCode).Message);
                                             ReportErrorItem(uploadDataType, uploadCheckErrorItem);
-                                            if (model.Tag == ETagType.Group)
+                                            if (model.Tag == ETagType.Add)
                                             {
                                                 tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                             }
@@ -296,7 +296,7 @@ namespace Editor.BLL.Online.Upload
                                         uploadCheckErrorItem.Code = model.RepeatStatus;
                                         uploadCheckErrorItem.Desc = stringReference.GetReference(Domain.Error.ErrorManager.GetValidationResult(model.RepeatStatus).Message);
                                         ReportErrorItem(uploadDataType, uploadCheckErrorItem);
-                                        if (model.Tag == ETagType.Group)
+                                        if (model.Tag == ETagType.Add)
                                         {
                                             tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                         }
@@ -311,7 +311,7 @@ namespace Editor.BLL.Online.Upload
                                             uploadCheckErrorItem.Code = LocalStatusModellst[0].ErrorCode;
                                             uploadCheckErrorItem.Desc = stringReference.GetReference(Domain.Error.ErrorManager.GetValidationResult(LocalStatusModellst[0].ErrorCode).Message);
                                             ReportErrorItem(uploadDataType, uploadCheckErrorItem);
-                                            if (model.Tag == ETagType.Group)
+                                            if (model.Tag == ETagType.Add)
                                             {
                                                 tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                             }
@@ -446,7 +446,7 @@ namespace Editor.BLL.Online.Upload
                                         uploadCheckErrorItem.Code = model.RepeatStatus;
                                         uploadCheckErrorItem.Desc = stringReference.GetReference(Domain.Error.ErrorManager.GetValidationResult(model.RepeatStatus).Message);
                                         ReportErrorItem(uploadDataType, uploadCheckErrorItem);
-                                        if (model.Tag == ETagType.Group)
+                                        if (model.Tag == ETagType.Add)
                                         {
                                             tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                         }
@@ -461,7 +461,7 @@ namespace Editor.BLL.Online.Upload
                                             uploadCheckErrorItem.Code = LocalStatusModellst[0].ErrorCode;
                                             uploadCheckErrorItem.Desc = stringReference.GetReference(Domain.Error.ErrorManager.GetValidationResult(LocalStatusModellst[0].ErrorCode).Message);
                                             ReportErrorItem(uploadDataType, uploadCheckErrorItem);
-                                            if (model.Tag == ETagType.Group)
+                                            if (model.Tag == ETagType.Add)
                                             {
                                                 tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                             }

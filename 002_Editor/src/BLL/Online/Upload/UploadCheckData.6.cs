@@ -280,8 +280,8 @@ namespace Editor.BLL.Online.Upload
 
                     var _Model = new MSublink();
                     BSublink.ReaderToModel(_Reader, _Model, _SqlColumn);
-                    // PC rows report under SublinkPc and every other device type reports under
-                    // SublinkMobile. The field is overwritten for each row, so after the loop it
+                    // PC and mobile rows both report under Sublink, the upload's one sublink type (the
+                    // sublink table holds both devices). The field is overwritten for each row, so after the loop it
                     // holds the type of the last row read.
                     if (_Model.DeviceType == EDeviceType.PC)
                     {

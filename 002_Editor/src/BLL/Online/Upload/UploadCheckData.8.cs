@@ -140,7 +140,7 @@ namespace Editor.BLL.Online.Upload
             public IDbDataReaderCallBack ReaderCallback;
 
             /// <summary>
-            /// Loads only tags of the given tasks whose tag type is Multi and whose data type
+            /// Loads only tags of the given tasks whose tag is Add and whose data type
             /// matches aType; all three conditions must hold.
             /// </summary>
             internal void LoadTagsByTask(List<long> taskUuid)
@@ -148,7 +148,7 @@ namespace Editor.BLL.Online.Upload
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 SqlWhere taskWhere = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(27442), taskUuid);
                 whereList.Add(taskWhere);
-                SqlWhere tagTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(52808), ETagType.Multi);
+                SqlWhere tagTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(52808), ETagType.Add);
                 whereList.Add(tagTypeWhere);
                 SqlWhere dataTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(53250), aType);
                 whereList.Add(dataTypeWhere);

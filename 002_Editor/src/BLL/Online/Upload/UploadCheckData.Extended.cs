@@ -228,8 +228,8 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 var hasPermission = Permission_AdvancedCreative();
-                // The data type is the enum member that follows 微链子链接. The same expression sets
-                // the error Name in ValidateShortGuide, so the two must change together.
+                // The data type is ShortGuides; ValidateShortGuide sets the error Name from the same
+                // member, so the two must change together.
                 var dataType = EUploadDataType.ShortGuides;
                 var sqlCol = new SqlColumn[]{ new SqlColumn(){ ColumnName = this.AccountId, },new SqlColumn(){ ColumnName = this.PlanId, },new SqlColumn(){ ColumnName = this.CreativeId, },new SqlColumn(){ ColumnName = this.GroupId, },new SqlColumn(){ ColumnName = this.RepeatStatus, },new SqlColumn(){ ColumnName = this.ConflictsStatus, },new SqlColumn(){ ColumnName = this.LocalStatus, }};
                 BShortGuides.GetDataReader(taskCommand.Key, lstWhere, null, null, (idr) =>
