@@ -2,6 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
+using Editor.Domain.Config;
 using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
@@ -96,6 +98,8 @@ namespace Editor.BLL.Online.Upload
                             totalCount = groupUuids.Count + 8;
                             RunGroupBatchesParallel(groupUuids);
                             ProcessGroupDetails(groupUuids);
+                            // 单元下的关键词（单元的各步不读关键词：计划的第一步按计划读）
+                            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), ids => LoadKeywordData(UuidWhere(nameof(JW_Keyword.GroupUUID), ids)));
                         }
                         break;
                     case EDataType.Keyword:
