@@ -144,11 +144,11 @@ namespace Editor.DalSQLite.EditorDB
             sql.Remove(sql.Length - 1, 1);
 
             // Targets exactly one entry by its Uuid key.
-            sql.Append(" WHERE Uuid = @Uuid");
+            sql.Append(" WHERE Uuid = @UUID");
             sql.Append(";");
 
-            // The name is given without "@". SQLite still matches it to @Uuid in the text.
-            paramsList.Add(new SQLiteParameter() { ParameterName = "Uuid", Value = aUuid });
+            // Named as its callers set it (SetParameter(cmd, "UUID", ...)).
+            paramsList.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Editor.BLL.Factory;
@@ -13,6 +14,7 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using App.Logging;
+using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
@@ -44,7 +46,7 @@ namespace Editor.BLL.EditorDB
                     // Only the records whose UUID is in taskUuid are read.
                     SqlWhere uuidWhere = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     conditions.Add(uuidWhere);
-                    // The columns that ReaderToModel copies into the model. GroupName and PlanName
+                    // The columns that ReaderToModel copies into the model. The group and plan names
                     // are read separately below.
                     SqlColumn[] columns = new SqlColumn[]
                     {
@@ -56,7 +58,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn
                         {
                             TableName = JW_SeniorNavigationSupremacy.TableName,
-                            ColumnName = "Keyword"
+                            ColumnName = "Tag"
                         },
                         new SqlColumn
                         {
@@ -76,12 +78,14 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn
                         {
                             TableName = JW_SeniorNavigationSupremacy.TableName,
-                            ColumnName = "URLColumn"
+                            ColumnName = "LocalStatus"
                         }
                     };
+                    // the URL columns that URLEditFun edits are read too (the template's columns)
+                    columns = columns.Concat(this.aTemplate.URLModel.Coloums.Select(c => new SqlColumn { TableName = JW_SeniorNavigationSupremacy.TableName, ColumnName = c })).ToArray();
                     // The update and tag commands are built once and reused for every row. Only
                     // their parameters are reset per record.
-                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionCommand(this._DBHelper.Conn, conditions))
+                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionCommand(this._DBHelper.Conn, conditions, null, null))
                     {
                         using (DbCommand updateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
                         {
@@ -108,13 +112,13 @@ namespace Editor.BLL.EditorDB
                                             MSeniorNavigationSupremacy model = new MSeniorNavigationSupremacy();
                                             BSeniorNavigationSupremacy.ReaderToModel(reader, model, columns);
                                             object value = new object();
-                                            value = reader["GroupName"];
+                                            value = reader["GName"];
                                             // A DBNull name leaves the model's default in place.
                                             if (value != DBNull.Value)
                                             {
                                                 model.PName = value.ToString();
                                             }
-                                            value = reader["PlanName"];
+                                            value = reader["PName"];
                                             if (value != DBNull.Value)
                                             {
                                                 model.GName = value.ToString();
@@ -129,11 +133,11 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = model.GName,
                                                 PName = model.PName,
-                                                AID = this.aKey.Key,
-                                                GID = model.GroupID.ToString(),
-                                                PID = model.PlanID.ToString()
+                                                AID = MyConvert.ToLong(this.aKey.Key),
+                                                GID = model.GroupID,
+                                                PID = model.PlanID
                                             };
-                                            newTemplate.ReplaceParameter(parameterValue, urlBuilder);
+                                            UrlParameterEditor.ApplyConditionEdit(newTemplate, parameterValue, urlBuilder);
                                             // URLString is overwritten per row before URLEditFun
                                             // and ToValid read it.
                                             newTemplate.URLModel.URLString = urlBuilder.ToString();
