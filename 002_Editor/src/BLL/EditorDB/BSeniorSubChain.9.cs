@@ -7,6 +7,7 @@ using Editor.Domain.Common;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorSubChain
@@ -26,91 +27,91 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Coloum)
                     {
-                        case PMSeniorSubChainAttribute.Title:
+                        case nameof(MSeniorSubChain.Title):
                             if (!string.IsNullOrEmpty(aSource.Title))
                             {
                                 aSource.Title = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.DescText:
+                        case nameof(MSeniorSubChain.DescText):
                             if (!string.IsNullOrEmpty(aSource.DescText))
                             {
                                 aSource.DescText = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.ShowUrl:
+                        case nameof(MSeniorSubChain.ShowUrl):
                             if (!string.IsNullOrEmpty(aSource.ShowUrl))
                             {
                                 aSource.ShowUrl = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.TargetUrl:
+                        case nameof(MSeniorSubChain.TargetUrl):
                             if (!string.IsNullOrEmpty(aSource.TargetUrl))
                             {
                                 aSource.TargetUrl = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.H11:
+                        case nameof(MSeniorSubChain.H11):
                             if (!string.IsNullOrEmpty(aSource.H11))
                             {
                                 aSource.H11 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Text1:
+                        case nameof(MSeniorSubChain.Text1):
                             if (!string.IsNullOrEmpty(aSource.Text1))
                             {
                                 aSource.Text1 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target1:
+                        case nameof(MSeniorSubChain.Target1):
                             if (!string.IsNullOrEmpty(aSource.Target1))
                             {
                                 aSource.Target1 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.H21:
+                        case nameof(MSeniorSubChain.H21):
                             if (!string.IsNullOrEmpty(aSource.H21))
                             {
                                 aSource.H21 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Text2:
+                        case nameof(MSeniorSubChain.Text2):
                             if (!string.IsNullOrEmpty(aSource.Text2))
                             {
                                 aSource.Text2 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target2:
+                        case nameof(MSeniorSubChain.Target2):
                             if (!string.IsNullOrEmpty(aSource.Target2))
                             {
                                 aSource.Target2 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.H31:
+                        case nameof(MSeniorSubChain.H31):
                             if (!string.IsNullOrEmpty(aSource.H31))
                             {
                                 aSource.H31 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Text3:
+                        case nameof(MSeniorSubChain.Text3):
                             if (!string.IsNullOrEmpty(aSource.Text3))
                             {
                                 aSource.Text3 = "";
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target3:
+                        case nameof(MSeniorSubChain.Target3):
                             if (!string.IsNullOrEmpty(aSource.Target3))
                             {
                                 aSource.Target3 = "";
@@ -122,12 +123,17 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MSystem.log.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             return IsModify;
         }
 
+#if SUBCHAIN_UPDATEUSER_DAOFACTORY
+        // Written for an UpdateUser and an UpdateTime column that the sub-chain table lacks, read and
+        // written through a DaoFactory data access (GetExtModel/Update by key), TreeStatus.SeniorSubChain
+        // and OperOtherHelper that no part holds; nothing in the first commit calls it under this form
+        // (BatchTrackPara's TrackURL is BSeniorSubChain.TrackURL.cs around .16's worker).
         /// <summary>
         /// Applies one text edit, aData.CommonString, to the chosen fields of every selected row.
         /// The rows may be backed up first, and all the writes run in one transaction, which is
@@ -245,7 +251,7 @@ namespace Editor.BLL.EditorDB
                 // Parallel.ForEach as an AggregateException, and it undoes every row written so
                 // far.
                 DBHelper.Rollback();
-                MSystem.log.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 EditResult.Result = false;
                 return EditResult;
             }
@@ -256,6 +262,8 @@ namespace Editor.BLL.EditorDB
                 DBHelper.ReleaseWriter();
             }
         }
+
+#endif
 
         /// <summary>
         /// Returns true if at least one chosen field was changed. An exception is logged and
@@ -271,7 +279,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Coloum)
                     {
-                        case PMSeniorSubChainAttribute.Title:
+                        case nameof(MSeniorSubChain.Title):
                             // With IsSkipNull set, null or empty fields are left as they are.
                             // Inside a switch, continue moves on to the next column.
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Title))
@@ -285,7 +293,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.DescText:
+                        case nameof(MSeniorSubChain.DescText):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText))
                             {
                                 continue;
@@ -297,7 +305,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.ShowUrl:
+                        case nameof(MSeniorSubChain.ShowUrl):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                             {
                                 continue;
@@ -309,7 +317,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.TargetUrl:
+                        case nameof(MSeniorSubChain.TargetUrl):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                             {
                                 continue;
@@ -323,7 +331,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.H11:
+                        case nameof(MSeniorSubChain.H11):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.H11))
                             {
                                 continue;
@@ -335,7 +343,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Text1:
+                        case nameof(MSeniorSubChain.Text1):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text1))
                             {
                                 continue;
@@ -347,7 +355,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target1:
+                        case nameof(MSeniorSubChain.Target1):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Target1))
                             {
                                 continue;
@@ -359,7 +367,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.H21:
+                        case nameof(MSeniorSubChain.H21):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.H21))
                             {
                                 continue;
@@ -371,7 +379,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Text2:
+                        case nameof(MSeniorSubChain.Text2):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text2))
                             {
                                 continue;
@@ -383,7 +391,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target2:
+                        case nameof(MSeniorSubChain.Target2):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Target2))
                             {
                                 continue;
@@ -395,7 +403,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.H31:
+                        case nameof(MSeniorSubChain.H31):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.H31))
                             {
                                 continue;
@@ -407,7 +415,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Text3:
+                        case nameof(MSeniorSubChain.Text3):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text3))
                             {
                                 continue;
@@ -419,7 +427,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target3:
+                        case nameof(MSeniorSubChain.Target3):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Target3))
                             {
                                 continue;
@@ -437,7 +445,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MSystem.log.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             return IsModify;
@@ -445,6 +453,11 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region URL编辑
+#if SUBCHAIN_UPDATEUSER_DAOFACTORY
+        // Written for an UpdateUser and an UpdateTime column that the sub-chain table lacks, read and
+        // written through a DaoFactory data access (GetExtModel/Update by key), TreeStatus.SeniorSubChain
+        // and OperOtherHelper that no part holds; nothing in the first commit calls it under this form
+        // (BatchTrackPara's TrackURL is BSeniorSubChain.TrackURL.cs around .16's worker).
         /// <summary>
         /// Rewrites the tracking URL fields named in aTemplate.URLModel.Coloums for each selected
         /// row, inside one transaction. Unlike WordCommon, it makes no backup.
@@ -523,7 +536,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 DBHelper.Rollback();
-                MSystem.log.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 EditResult.Result = false;
                 return EditResult;
             }
@@ -532,6 +545,8 @@ namespace Editor.BLL.EditorDB
                 DBHelper.ReleaseWriter();
             }
         }
+
+#endif
 
         /// <summary>
         /// Only TargetUrl, Target1, Target2 and Target3 are handled; any other column in the list
@@ -547,7 +562,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Coloum)
                     {
-                        case PMSeniorSubChainAttribute.TargetUrl:
+                        case nameof(MSeniorSubChain.TargetUrl):
                             URLEditResult TargetUrlResult = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
                             if (TargetUrlResult.Result)
                             {
@@ -555,7 +570,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target1:
+                        case nameof(MSeniorSubChain.Target1):
                             URLEditResult Target1Result = URLEditHelper.URLEditHttp(aSource.Target1, aModel);
                             if (Target1Result.Result)
                             {
@@ -563,7 +578,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target2:
+                        case nameof(MSeniorSubChain.Target2):
                             URLEditResult Target2Result = URLEditHelper.URLEditHttp(aSource.Target2, aModel);
                             if (Target2Result.Result)
                             {
@@ -571,7 +586,7 @@ namespace Editor.BLL.EditorDB
                                 IsModify = true;
                             }
                             break;
-                        case PMSeniorSubChainAttribute.Target3:
+                        case nameof(MSeniorSubChain.Target3):
                             URLEditResult Target3Result = URLEditHelper.URLEditHttp(aSource.Target3, aModel);
                             if (Target3Result.Result)
                             {
@@ -584,7 +599,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MSystem.log.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             return IsModify;

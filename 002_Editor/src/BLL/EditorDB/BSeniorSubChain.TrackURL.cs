@@ -11,10 +11,8 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// 设置Url追踪: the entry that BatchTrackPara calls for this component around the first commit's
     /// worker AsyncSkipCampaign (BSeniorSubChain.16), with the task state that it reads and no piece
-    /// declares (declared once, as it reads it); and URLEditFun, which it calls (the first commit's
-    /// TrackURL and URLEditFun stand in BSeniorSubChain.9, written for columns and a data access the
-    /// model lacks: UpdateUser, DaoFactory ...; this URLEditFun is its own body; when .9 comes in, the
-    /// copy goes).
+    /// declares (declared once, as it reads it); each row's edit is .9's URLEditFun (.9's own TrackURL,
+    /// written for columns and a data access the model lacks: UpdateUser, DaoFactory ..., stays guarded).
     /// </summary>
     public partial class BSeniorSubChain
     {
@@ -84,43 +82,5 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        /// <summary>
-        /// Only TargetUrl, Target1, Target2 and Target3 are handled; true when one changed.
-        /// </summary>
-        public static bool URLEditFun(MSeniorSubChain aSource, MConditionTemplate aModel)
-        {
-            bool IsModify = false;
-            try
-            {
-                foreach (var _Coloum in aModel.URLModel.Coloums)
-                {
-                    URLEditResult _Result;
-                    switch (_Coloum)
-                    {
-                        case nameof(MSeniorSubChain.TargetUrl):
-                            _Result = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
-                            if (_Result.Result) { aSource.TargetUrl = _Result.NewValue; IsModify = true; }
-                            break;
-                        case nameof(MSeniorSubChain.Target1):
-                            _Result = URLEditHelper.URLEditHttp(aSource.Target1, aModel);
-                            if (_Result.Result) { aSource.Target1 = _Result.NewValue; IsModify = true; }
-                            break;
-                        case nameof(MSeniorSubChain.Target2):
-                            _Result = URLEditHelper.URLEditHttp(aSource.Target2, aModel);
-                            if (_Result.Result) { aSource.Target2 = _Result.NewValue; IsModify = true; }
-                            break;
-                        case nameof(MSeniorSubChain.Target3):
-                            _Result = URLEditHelper.URLEditHttp(aSource.Target3, aModel);
-                            if (_Result.Result) { aSource.Target3 = _Result.NewValue; IsModify = true; }
-                            break;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-            }
-            return IsModify;
-        }
     }
 }
