@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                 // Field names that match none of the four branches are skipped without error.
                 foreach (string _Field in aModel.Coloums)
                 {
-                    if (_Field == EditorField.JW_SeniorPanorama_Title)
+                    if (_Field == nameof(MSeniorPanorama.Title))
                     {
                         WordEditResult _Result = WordEditHelper.WordEditReplace(aSource.Title, _ReplaceString, aRegex);
                         if (_Result.Result)
@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_DescText)
+                    else if (_Field == nameof(MSeniorPanorama.DescText))
                     {
                         WordEditResult _Result = WordEditHelper.WordEditReplace(aSource.DescText, _ReplaceString, aRegex);
                         if (_Result.Result)
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_ShowUrl)
+                    else if (_Field == nameof(MSeniorPanorama.ShowUrl))
                     {
                         WordEditResult _Result = WordEditHelper.WordEditReplace(aSource.ShowUrl, _ReplaceString, aRegex);
                         if (_Result.Result)
@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_TargetUrl)
+                    else if (_Field == nameof(MSeniorPanorama.TargetUrl))
                     {
                         // TargetUrl goes through the Http variant of the replace, which treats
                         // links separately from the plain-text fields.
@@ -88,6 +88,11 @@ namespace Editor.BLL.EditorDB
 
         #region 全字匹配插入
 
+#if PANORAMA_UPDATER_COLUMNS
+        // Written for UpdaterUUID/UpdaterName/UpdateTime columns that the panorama table lacks (EditorField
+        // names, AccountHelper's user, DBKey.Department), read and written through DalSeniorPanorama,
+        // DBHelper.Reader/Writer and CloneEntity, which no part holds; nothing in the first commit calls
+        // this form (BatchTrackPara's TrackURL is BSeniorPanorama.TrackURL.cs, over this piece's URLEditFun).
         /// <summary>
         /// 全字匹配插入任务
         /// </summary>
@@ -216,6 +221,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 全字匹配插入执行函数
@@ -231,7 +237,7 @@ namespace Editor.BLL.EditorDB
             {
                 foreach (string _Field in aModel.Coloums)
                 {
-                    if (_Field == EditorField.JW_SeniorPanorama_Title)
+                    if (_Field == nameof(MSeniorPanorama.Title))
                     {
                         // With IsSkipNull set, a field that is null or empty is left alone rather
                         // than having text inserted into it.
@@ -246,7 +252,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_DescText)
+                    else if (_Field == nameof(MSeniorPanorama.DescText))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText))
                         {
@@ -259,7 +265,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_ShowUrl)
+                    else if (_Field == nameof(MSeniorPanorama.ShowUrl))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                         {
@@ -272,7 +278,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_TargetUrl)
+                    else if (_Field == nameof(MSeniorPanorama.TargetUrl))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                         {
@@ -298,6 +304,11 @@ namespace Editor.BLL.EditorDB
 
         #region 全字匹配删除
 
+#if PANORAMA_UPDATER_COLUMNS
+        // Written for UpdaterUUID/UpdaterName/UpdateTime columns that the panorama table lacks (EditorField
+        // names, AccountHelper's user, DBKey.Department), read and written through DalSeniorPanorama,
+        // DBHelper.Reader/Writer and CloneEntity, which no part holds; nothing in the first commit calls
+        // this form (BatchTrackPara's TrackURL is BSeniorPanorama.TrackURL.cs, over this piece's URLEditFun).
         /// <summary>
         /// 全字匹配删除任务
         /// </summary>
@@ -406,6 +417,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 全字匹配删除执行函数
@@ -421,7 +433,7 @@ namespace Editor.BLL.EditorDB
             {
                 foreach (string _Field in aModel.Coloums)
                 {
-                    if (_Field == EditorField.JW_SeniorPanorama_Title)
+                    if (_Field == nameof(MSeniorPanorama.Title))
                     {
                         // Fields that are already empty are skipped, so a record whose chosen
                         // fields are all empty counts as unchanged and is neither written nor
@@ -435,7 +447,7 @@ namespace Editor.BLL.EditorDB
                         aSource.Title = string.Empty;
                         _IsChange = true;
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_DescText)
+                    else if (_Field == nameof(MSeniorPanorama.DescText))
                     {
                         if (string.IsNullOrEmpty(aSource.DescText))
                         {
@@ -444,7 +456,7 @@ namespace Editor.BLL.EditorDB
                         aSource.DescText = string.Empty;
                         _IsChange = true;
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_ShowUrl)
+                    else if (_Field == nameof(MSeniorPanorama.ShowUrl))
                     {
                         if (string.IsNullOrEmpty(aSource.ShowUrl))
                         {
@@ -453,7 +465,7 @@ namespace Editor.BLL.EditorDB
                         aSource.ShowUrl = string.Empty;
                         _IsChange = true;
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_TargetUrl)
+                    else if (_Field == nameof(MSeniorPanorama.TargetUrl))
                     {
                         if (string.IsNullOrEmpty(aSource.TargetUrl))
                         {
@@ -475,6 +487,11 @@ namespace Editor.BLL.EditorDB
 
         #region 全字匹配通用
 
+#if PANORAMA_UPDATER_COLUMNS
+        // Written for UpdaterUUID/UpdaterName/UpdateTime columns that the panorama table lacks (EditorField
+        // names, AccountHelper's user, DBKey.Department), read and written through DalSeniorPanorama,
+        // DBHelper.Reader/Writer and CloneEntity, which no part holds; nothing in the first commit calls
+        // this form (BatchTrackPara's TrackURL is BSeniorPanorama.TrackURL.cs, over this piece's URLEditFun).
         /// <summary>
         /// 全字匹配通用任务
         /// </summary>
@@ -582,6 +599,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 全字匹配通用执行函数
@@ -597,7 +615,7 @@ namespace Editor.BLL.EditorDB
             {
                 foreach (string _Field in aModel.Coloums)
                 {
-                    if (_Field == EditorField.JW_SeniorPanorama_Title)
+                    if (_Field == nameof(MSeniorPanorama.Title))
                     {
                         // As in insert, IsSkipNull keeps the common edit off fields that are null
                         // or empty.
@@ -612,7 +630,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_DescText)
+                    else if (_Field == nameof(MSeniorPanorama.DescText))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText))
                         {
@@ -625,7 +643,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_ShowUrl)
+                    else if (_Field == nameof(MSeniorPanorama.ShowUrl))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                         {
@@ -638,7 +656,7 @@ namespace Editor.BLL.EditorDB
                             _IsChange = true;
                         }
                     }
-                    else if (_Field == EditorField.JW_SeniorPanorama_TargetUrl)
+                    else if (_Field == nameof(MSeniorPanorama.TargetUrl))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                         {
@@ -664,6 +682,11 @@ namespace Editor.BLL.EditorDB
 
         #region URL编辑
 
+#if PANORAMA_UPDATER_COLUMNS
+        // Written for UpdaterUUID/UpdaterName/UpdateTime columns that the panorama table lacks (EditorField
+        // names, AccountHelper's user, DBKey.Department), read and written through DalSeniorPanorama,
+        // DBHelper.Reader/Writer and CloneEntity, which no part holds; nothing in the first commit calls
+        // this form (BatchTrackPara's TrackURL is BSeniorPanorama.TrackURL.cs, over this piece's URLEditFun).
         /// <summary>
         /// URL编辑任务
         /// </summary>
@@ -774,6 +797,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 文字链接编辑执行函数
@@ -792,7 +816,7 @@ namespace Editor.BLL.EditorDB
                 // ignored.
                 foreach (string _Field in aModel.URLModel.Coloums)
                 {
-                    if (_Field == EditorField.JW_SeniorPanorama_TargetUrl)
+                    if (_Field == nameof(MSeniorPanorama.TargetUrl))
                     {
                         // The whole template is passed in, so the rewrite rules come from the
                         // template and not from the record.

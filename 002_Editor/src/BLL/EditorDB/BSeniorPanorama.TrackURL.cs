@@ -16,12 +16,11 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// TrackURL, what 001's BatchTrackPara calls for this kind, and its row step URLEditFun: the first commit's
-    /// (.6, out) are written for columns no table holds (UpdaterName, UpdaterUUID, UpdateTime) through another
-    /// data layer (DalSeniorPanorama.GetModelLit/Update, CloneEntity), so they are written here in the form of
-    /// BSeniorPanorama.TrackURL (one transaction, batches of TaskCount; each row's URL text built from
-    /// the template with its plan and group, a changed row checked, tagged, written, its group marked), and
-    /// URLEditFun as .6's (TargetUrl). When .6 comes in, these go.
+    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.6, under #if) is written for
+    /// columns no table holds (UpdaterName, UpdaterUUID, UpdateTime) through another data layer
+    /// (DalSeniorPanorama.GetModelLit/Update, CloneEntity), so it is written here (one transaction, batches of
+    /// TaskCount; each row's URL text built from the template with its plan and group, a changed row checked,
+    /// tagged, written, its group marked); each row's edit is .6's URLEditFun.
     /// </summary>
     public partial class BSeniorPanorama
     {
@@ -119,22 +118,5 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        public static bool URLEditFun(MSeniorPanorama aSource, MConditionTemplate aModel)
-        {
-            bool _IsChange = false;
-            foreach (string _Field in aModel.URLModel.Coloums)
-            {
-                if (_Field == nameof(MSeniorPanorama.TargetUrl))
-                {
-                    URLEditResult _Result = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
-                    if (_Result.Result)
-                    {
-                        aSource.TargetUrl = _Result.NewValue;
-                        _IsChange = true;
-                    }
-                }
-            }
-            return _IsChange;
-        }
     }
 }
