@@ -20,5 +20,7 @@ namespace Privonex.shenmaapi.Model
         public bool UseFlag { get; set; }
 
         public string key { get; set; }
+
+        public string AppNo { get; set; }
     }
 }

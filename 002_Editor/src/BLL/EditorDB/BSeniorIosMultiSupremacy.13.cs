@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Pro.Common;
 using Privonex.shenmaapi.Api;
+using Privonex.shenmaapi.Model;
 using CsvHelper.Configuration;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
@@ -328,6 +329,11 @@ namespace Editor.BLL.EditorDB
         #region 素材匹配更换替换
 
         #region 彻底拆分ImageEdit函数
+#if IOSMULTISUPREMACY_EDITED_COLUMNS
+        // Written for OEditName/UpdateTime/IsEdited columns that the iOS multi-supremacy table and the
+        // tree lack, read and written through an object mapper (DBHelper.OriginalConnection.Get/Update,
+        // GetTableName, TreeEditStatusFactory.TableName) and WordEditHelper.WordEditBaseFieldURLAdd, which
+        // no part holds; BatchTrackPara's TrackURL is BSeniorIosMultiSupremacy.TrackURL.cs.
         /// <summary>
         /// 图片编辑
         /// </summary>
@@ -466,6 +472,7 @@ namespace Editor.BLL.EditorDB
 
             return _EditResult;
         }
+#endif
         #endregion
 
         /// <summary>
@@ -566,6 +573,11 @@ namespace Editor.BLL.EditorDB
 
 
         #region 彻底拆分TrackURL函数
+#if IOSMULTISUPREMACY_EDITED_COLUMNS
+        // Written for OEditName/UpdateTime/IsEdited columns that the iOS multi-supremacy table and the
+        // tree lack, read and written through an object mapper (DBHelper.OriginalConnection.Get/Update,
+        // GetTableName, TreeEditStatusFactory.TableName) and WordEditHelper.WordEditBaseFieldURLAdd, which
+        // no part holds; BatchTrackPara's TrackURL is BSeniorIosMultiSupremacy.TrackURL.cs.
         /// <summary>
         /// 多追踪链接编辑
         /// </summary>
@@ -700,6 +712,7 @@ namespace Editor.BLL.EditorDB
 
             return _EditResult;
         }
+#endif
         #endregion
 
         #endregion
