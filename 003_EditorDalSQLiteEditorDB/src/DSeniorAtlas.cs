@@ -108,7 +108,7 @@ namespace Editor.DalSQLite.EditorDB
             paraSql.Append("SELECT ");
             if (aColumns == null || aColumns.Length == 0)
             {
-                paraSql.Append(JW_SeniorAtlas.TableName + " ");
+                paraSql.Append(JW_SeniorAtlas.TableName + ".* ");
             }
             else
             {
@@ -129,7 +129,7 @@ namespace Editor.DalSQLite.EditorDB
                 // least one column was appended, so a real comma is always the last character.
                 paraSql.Remove(paraSql.Length - 1, 1);
             }
-            paraSql.Append(" FROM public." + JW_SeniorAtlas.TableName + " ");
+            paraSql.Append(" FROM " + JW_SeniorAtlas.TableName + " ");
             // The WHERE, sort and group clauses are appended in this fixed order. The WHERE helper
             // also collects the parameters that are bound below.
             Sql.SqlClauseBuilder.AppendWhere(paraSql, aWhere, paraList);
@@ -158,7 +158,7 @@ namespace Editor.DalSQLite.EditorDB
             StringBuilder paraSql = new StringBuilder(0x2000);
             List<SQLiteParameter> paraList = new List<SQLiteParameter>(0x100);
 
-            paraSql.Append("UPDATE public." + JW_SeniorAtlas.TableName + " SET\n");
+            paraSql.Append("UPDATE " + JW_SeniorAtlas.TableName + " SET\n");
             foreach (string column in aColumns)
             {
                 // Each column binds to a parameter of the same name with an "@" prefix, but no
@@ -191,19 +191,19 @@ namespace Editor.DalSQLite.EditorDB
             StringBuilder paraSql = new StringBuilder(0x2000);
             List<SQLiteParameter> paraList = new List<SQLiteParameter>(0x100);
 
-            paraSql.Append("UPDATE public." + JW_SeniorAtlas.TableName + " SET\n");
+            paraSql.Append("UPDATE " + JW_SeniorAtlas.TableName + " SET\n");
             foreach (string column in aColumns)
             {
                 paraSql.Append(column + "= @" + column + ",");
             }
             paraSql.Remove(paraSql.Length - 1, 1);
             // Restricts the update to a single row by its uuid key.
-            paraSql.Append(" WHERE uuid = @uuid ");
+            paraSql.Append(" WHERE UUID = @UUID ");
             paraSql.Append(";");
 
-            // Only @uuid is bound here. The per-column values still come from the caller, and
-            // @uuid must not also appear in aColumns.
-            paraList.Add(new SQLiteParameter() { ParameterName = "@uuid", Value = aUuid });
+            // Only UUID is bound here (under the name the callers set). The per-column values still come from the caller, and
+            // UUID must not also appear in aColumns.
+            paraList.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;

@@ -36,9 +36,9 @@ namespace Editor.BLL.EditorDB
         {
             // The transaction is opened before any check, so every exit must pass through the
             // finally block, which releases the writer whatever the outcome.
-            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
                 if (aComm.IsCancel)
@@ -52,12 +52,12 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LastUpdateTime), TableName = JW_SeniorAtlas.TableName }
                 };
-                // The state, last-update and revised-time columns are written together with the
+                // The state, last-update and local-status columns are written together with the
                 // reset column, so the row is marked as edited along with its new value.
-                _UpdateColumns = new List<string>() { aColumn, JW_SeniorAtlas.FN_SAState, nameof(JW_SeniorAtlas.LastUpdateTime), JW_SeniorAtlas.FN_RevisedTime };
+                _UpdateColumns = new List<string>() { aColumn, nameof(JW_SeniorAtlas.Tag), nameof(JW_SeniorAtlas.LastUpdateTime), nameof(JW_SeniorAtlas.LocalStatus) };
 
                 ValidColumn = aColumn;
                 // A validation failure does not stop the reset. It only builds an error model that
@@ -81,6 +81,7 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aSelectedUuid.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
+                _TaskComm = aComm; _TaskKey = aKey; _EditData = aData;
                 // Batches run in parallel on the one transaction opened above. Their writes become
                 // visible only on Commit.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), __Update);
@@ -122,9 +123,9 @@ namespace Editor.BLL.EditorDB
         /// <returns></returns>
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
-            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
                 if (aCommand.IsCancel)
@@ -136,12 +137,12 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.TargetUrl), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_Source, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LocalStatus), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LastUpdateTime), TableName = JW_SeniorAtlas.TableName }
                 };
-                _UpdateColumn = new string[] { nameof(JW_SeniorAtlas.TargetUrl), JW_SeniorAtlas.FN_SAState, nameof(JW_SeniorAtlas.LastUpdateTime), JW_SeniorAtlas.FN_RevisedTime };
+                _UpdateColumn = new string[] { nameof(JW_SeniorAtlas.TargetUrl), nameof(JW_SeniorAtlas.Tag), nameof(JW_SeniorAtlas.LastUpdateTime), nameof(JW_SeniorAtlas.LocalStatus) };
                 _ValidColumns = new List<string> { nameof(JW_SeniorAtlas.TargetUrl) };
 
                 // Only the first PC allowed domain is used. If that list is empty, the indexing
@@ -156,6 +157,7 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aUUIDs.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
+                _TaskComm = aCommand; _TaskKey = aKey;
 
                 // At most eight batches run at once.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, TrackParaAction);
@@ -224,9 +226,9 @@ namespace Editor.BLL.EditorDB
         /// <returns></returns>
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
-            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
                 if (aCommand.IsCancel)
@@ -239,10 +241,10 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.TargetUrl), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName },
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.LastUpdateTime), TableName = JW_SeniorAtlas.TableName },
                 };
-                _UpdateColumn = new string[] { nameof(JW_SeniorAtlas.TargetUrl), JW_SeniorAtlas.FN_SAState, nameof(JW_SeniorAtlas.LastUpdateTime), JW_SeniorAtlas.FN_RevisedTime };
+                _UpdateColumn = new string[] { nameof(JW_SeniorAtlas.TargetUrl), nameof(JW_SeniorAtlas.Tag), nameof(JW_SeniorAtlas.LastUpdateTime), nameof(JW_SeniorAtlas.LocalStatus) };
                 _ValidColumns = new List<string> { nameof(JW_SeniorAtlas.TargetUrl) };
 
                 _UpdateTime = DateTime.Now;
@@ -250,6 +252,7 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aUUIDs.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
+                _TaskComm = aCommand; _TaskKey = aKey;
 
                 // Deletion uses the same shared columns, time and counters as adding, with at most
                 // eight concurrent batches.
@@ -330,10 +333,10 @@ namespace Editor.BLL.EditorDB
         {
             // Adding also touches the grid index, so its changes are committed together with the
             // database and tree status.
-            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
-            GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            _GridAgent = new GridIndexFactory(aKey);
+            _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
                 if (aComm.IsCancel)
@@ -346,15 +349,16 @@ namespace Editor.BLL.EditorDB
                 _ParentSelectColumns = new SqlColumn[]
                 {
                     new SqlColumn() { ColumnName = nameof(JW_Group.UUID), TableName = JW_Group.TableName },
-                    new SqlColumn() { ColumnName = JW_Group.FN_GroupName, TableName = JW_Group.TableName },
-                    new SqlColumn() { ColumnName = JW_Group.FN_GroupStyle, TableName = JW_Group.TableName },
-                    new SqlColumn() { ColumnName = JW_Group.FN_SupGroup, TableName = JW_Group.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_Group.Name), TableName = JW_Group.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_Group.Tag), TableName = JW_Group.TableName },
+                    new SqlColumn() { ColumnName = nameof(JW_Group.PlanUUID), TableName = JW_Group.TableName },
                 };
 
                 // Progress counts parent groups, not the entries created.
                 _TaskTotalCount = aParents.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
+                _TaskComm = aComm; _TaskKey = aKey; _AddData = aData;
 
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount), __Insert);
 
@@ -396,10 +400,10 @@ namespace Editor.BLL.EditorDB
         /// <returns>成功返回真/失败返回假</returns>
         public static bool Restore(TaskCommand aComm, DBKey aKey, List<long> aSelectUuids)
         {
-            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
-            GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            _GridAgent = new GridIndexFactory(aKey);
+            _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
                 if (aComm.IsCancel)
@@ -411,7 +415,7 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName},
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName},
                 };
 
                 // The dictionary is used as a concurrent set of the parent group UUIDs touched by
@@ -420,6 +424,7 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
+                _TaskComm = aComm; _TaskKey = aKey;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), __Nudate);
                 // The duplicate check runs inside the still-open transaction, before the cancel
                 // check, so it sees the restored rows. It is skipped when nothing was touched or
@@ -478,7 +483,7 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName},
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName},
                 };
 
                 // This collects each group once, so the duplicate check below runs a single time
@@ -561,10 +566,10 @@ namespace Editor.BLL.EditorDB
         /// <returns>成功返回真/失败返回假</returns>
         public static bool Delete(TaskCommand aComm, DBKey aKey, List<long> aSelectUuids)
         {
-            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
-            GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            _GridAgent = new GridIndexFactory(aKey);
+            _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
                 if (aComm.IsCancel)
@@ -576,15 +581,16 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName},
                     new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.FN_SAState, TableName = JW_SeniorAtlas.TableName},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName},
                 };
-                // Deleting writes only the state and revised time, so the row stays in the table
+                // Deleting writes only the state and local status, so the row stays in the table
                 // and can be restored later.
-                _UpdateColumns = new string[] { JW_SeniorAtlas.FN_SAState, JW_SeniorAtlas.FN_RevisedTime };
+                _UpdateColumns = new string[] { nameof(JW_SeniorAtlas.Tag), nameof(JW_SeniorAtlas.LocalStatus) };
                 _ParentDic = new System.Collections.Concurrent.ConcurrentDictionary<long, long>();
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
+                _TaskComm = aComm; _TaskKey = aKey;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), __Delete);
 
                 // As with restore, the duplicate check runs before the cancel check, while the

@@ -37,21 +37,5 @@ namespace Editor.BLL.EditorDB
                 aModel.TargetUrl = _Edit.NewValue;
             }
         }
-
-        /// <summary>
-        /// 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
-        /// over TrackParaEdit, on the kind's address columns.
-        /// </summary>
-        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorAtlas.TargetUrl) };
-
-        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
-        {
-            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorAtlas.TableName, EDataType.SeniorAtlas, TrackUrlColumns, true);
-        }
-
-        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
-        {
-            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorAtlas.TableName, EDataType.SeniorAtlas, TrackUrlColumns, false);
-        }
     }
 }
