@@ -200,14 +200,14 @@ namespace Editor.DalSQLite.EditorDB
             // is present.
             aSql.Remove(aSql.Length - 1, 1);
 
-            // The ID condition is fixed here, so the updated columns must not include a parameter
-            // other than ID that is named @ID with a different meaning.
-            aSql.Append(" WHERE ID=@ID");
+            // The key condition is fixed here (the row's UUID, the name the callers set), so the
+            // updated columns must not include UUID.
+            aSql.Append(" WHERE UUID=@UUID");
 
             aSql.Append(";");
 
-            // The parameter is named without the "@" prefix; SQLite matches it to @ID in the text.
-            cmdParams.Add(new SQLiteParameter() { ParameterName = "ID", Value = aUuid });
+            // The parameter is named without the "@" prefix; SQLite matches it to @UUID in the text.
+            cmdParams.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;

@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // The insert/update command is reused for every row and only its parameters are
                 // reset, so it must be built before the read loop.
-                using (DbCommand dbCommand2 = IBJw_SeniorHunter.GetSelectCommand(_DBHelper.Conn, sqlWheres))
+                using (DbCommand dbCommand2 = IBJw_SeniorHunter.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null))
                 using (DbCommand tagCommand = IBJw_SeniorHunter.GetDefaultTagCommand(_DBHelper.Conn, 0))
                 using (DbDataReader dbReader = IBJw_SeniorHunter.ExecuteReader(dbCommand2))
                 {
@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
                             // restored to keep the record's existing error entries for the merge
                             // below.
                             string localStatus = cv.LocalStatus;
-                            SetAddDefault(_Key, cv);
+                            SetAddDefaultBase(_Key, cv);
                             UpdateBak(cv);
                             cv.LocalStatus = localStatus;
                         }
@@ -150,7 +150,7 @@ namespace Editor.BLL.EditorDB
                         if (cv.Tag == ETagType.Default)
                         {
                             //编辑判断非默认
-                            cv.Tag = ETagType.H;
+                            cv.Tag = ETagType.Update;
                         }
                         if (_CommonData.BatchEdit.NeedBackup)
                         {
@@ -223,7 +223,9 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.PlanID)},
                     new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.GroupID)},
                     new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.LocalStatus)},
-                    new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.Tag)}
+                    new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.Tag)},
+                    new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.GroupUUID)},
+                    new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.TargetUrl)}
                 };
                 using (DbCommand dbCommand = IBJw_SeniorHunter.GetSelectUnionComm(_DBHelper.Conn, sqlWheres))
                 using (DbCommand dbCommand2 = IBJw_SeniorHunter.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
@@ -265,11 +267,11 @@ namespace Editor.BLL.EditorDB
                         newValue.GName = caf.GName;
                         newValue.PName = caf.PName;
                         // The account key fills the AID placeholder; group and plan IDs fill GID
-                        // and PID as decimal strings.
-                        newValue.AID = _Key.Key;
-                        newValue.GID = caf.GroupID.ToString();
-                        newValue.PID = caf.PlanID.ToString();
-                        LinkFactory.ReplaceParamter(newTemplate, newValue, sb);
+                        // and PID as numbers.
+                        newValue.AID = MyConvert.ToLong(_Key.Key);
+                        newValue.GID = caf.GroupID;
+                        newValue.PID = caf.PlanID;
+                        UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(newTemplate, newValue, sb);
                         newTemplate.URLModel.URLString = sb.ToString();
                         // An unchanged record reports progress but, unlike the other method, does
                         // not increment _TaskCurrentCount, so progress does not advance for it.
@@ -326,7 +328,7 @@ namespace Editor.BLL.EditorDB
                         if (caf.Tag == ETagType.Default)
                         {
                             //编辑判断非默认
-                            caf.Tag = ETagType.H;
+                            caf.Tag = ETagType.Update;
                         }
                         // The update time is set here just before writing, since this method
                         // always updates in place.

@@ -18,9 +18,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 设置Url追踪: the job that BatchTrackPara calls for this component and that no piece that builds holds, in the
-    /// form of BSeniorAndroidMulti.TrackURL: one transaction, the tree status committed after it; with
-    /// URLEditFun over the kind's address columns (TargetUrl).
+    /// 设置Url追踪: the job that BatchTrackPara calls for this component, which no piece holds: one transaction over
+    /// the selected rows, each batch run by BSeniorHunter.4's URL edit worker (BatchURLEdit_4Task) on a job instance
+    /// that holds its state; the tree status committed after the transaction.
     /// </summary>
     public partial class BSeniorHunter
     {
@@ -30,11 +30,14 @@ namespace Editor.BLL.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
         {
-            ISeniorHunter _Dal = DalFactory.EditorDB.SeniorHunter;
-            DBHelper _DBHelper = new DBHelper(aKey);
-            _DBHelper.BeginTransaction();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
-            AdvEditResult _EditResult = new AdvEditResult();
+            BSeniorHunter _Job = new BSeniorHunter();
+            _Job._Comm = aComm;
+            _Job._Key = aKey;
+            _Job._DBHelper = new DBHelper(aKey);
+            _Job._DBHelper.BeginTransaction();
+            _Job._TreeStatus = new TreeEditStatusFactory(aKey);
+            _Job._CommonData.Template = aTemplate;
+            AdvEditResult _EditResult = _Job._EditResult;
             try
             {
                 if (aComm.IsCancel)
@@ -42,108 +45,40 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                List<string> _UpdateColumns = new List<string> { "Tag", "LastUpdateTime" };
+                _Job._UpdateColumns = new List<string> { "Tag", "LastUpdateTime", "LocalStatus" };
                 if (aTemplate.URLModel.Coloums != null)
                 {
-                    _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
+                    _Job._UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
                 }
-                SqlColumn[] _SelectColumns = new[] { "UUID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "Tag", "TargetUrl" }
-                    .Select(c => new SqlColumn(c)).ToArray();
-                DateTime _UpdateTime = DateTime.Now;
-                int _TaskTotalCount = UUIDs.Count;
-                int _TaskCurrentCount = 0;
-                _EditResult.TotalCount = _TaskTotalCount;
-                // the template's URLString takes each row's values, so the caller's template stays as given
-                MConditionTemplate _NewTemplate = new MConditionTemplate();
-                _NewTemplate.Copy(aTemplate);
-                _NewTemplate.URLModel = new URLEditModel() { Coloums = aTemplate.URLModel.Coloums, URLOpt = aTemplate.URLModel.URLOpt, IsSkipNull = aTemplate.URLModel.IsSkipNull, NeedBackup = aTemplate.URLModel.NeedBackup };
-                var _PlanNames = new Dictionary<long, string>();
-                var _GroupNames = new Dictionary<long, string>();
+                _Job._UpdateTime = DateTime.Now;
+                _Job._TaskTotalCount = UUIDs.Count;
+                _EditResult.TotalCount = UUIDs.Count;
                 foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount))
                 {
-                    if (aComm.IsCancel)
-                    {
-                        break;
-                    }
-                    var _Wheres = new List<SqlWhere>() { _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", _Part) };
-                    using (DbCommand _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
-                    using (DbCommand _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                    using (DbCommand _DefaultTagCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    {
-                        var _Models = new List<MSeniorHunter>();
-                        using (DbDataReader _Reader = _Dal.ExecuteReader(_SelectCommand))
-                        {
-                            while (_Reader != null && _Reader.Read())
-                            {
-                                MSeniorHunter _Model = new MSeniorHunter();
-                                ReaderToModel(_Reader, _Model, _SelectColumns);
-                                _Models.Add(_Model);
-                            }
-                        }
-                        foreach (MSeniorHunter _Model in _Models)
-                        {
-                            if (aComm.IsCancel)
-                            {
-                                break;
-                            }
-                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
-                            ParameterValue _Value = new ParameterValue()
-                            {
-                                GName = BSeniorAndroidMulti.PlanName(_DBHelper, _Model.PlanUUID, _PlanNames),
-                                PName = BSeniorAndroidMulti.GroupName(_DBHelper, _Model.GroupUUID, _GroupNames),
-                                AID = MyConvert.ToLong(aKey.Key),
-                                PID = _Model.PlanID,
-                                GID = _Model.GroupID
-                            };
-                            StringBuilder _Url = new StringBuilder(_NewTemplate.TargetURL ?? string.Empty);
-                            UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
-                            _NewTemplate.URLModel.URLString = _Url.ToString();
-                            _TaskCurrentCount++;
-                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
-                            if (!URLEditFun(_Model, _NewTemplate))
-                            {
-                                continue;
-                            }
-                            if (_Model.Tag == ETagType.Default)
-                            {
-                                _Model.Tag = ETagType.Update;
-                            }
-                            _Model.LastUpdateTime = _UpdateTime;
-                            _Dal.SetParameter(_UpdateCommand, "UUID", _Model.UUID);
-                            _Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
-                            _Dal.ExecuteNonQuery(_UpdateCommand);
-                            if (EditorConfig.IgnoreTagCheck == 0)
-                            {
-                                _Dal.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
-                                _Dal.ExecuteNonQuery(_DefaultTagCommand);
-                            }
-                            _TreeStatus.Add(EDataType.SeniorHunter, _Model.GroupUUID);
-                            _EditResult.SuccessCount++;
-                        }
-                    }
+                    _Job.BatchURLEdit_4Task(_Part);
                 }
-                // a cancel during the run keeps none of its edits
-                if (aComm.IsCancel)
+                // a cancel or a failed batch keeps none of the run's edits
+                if (aComm.IsCancel || !_Job._TaskResult)
                 {
-                    _DBHelper.Rollback();
+                    _Job._DBHelper.Rollback();
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                _DBHelper.Commit();
-                _TreeStatus.Commit();
+                _Job._DBHelper.Commit();
+                _Job._TreeStatus.Commit();
                 _EditResult.Result = true;
                 return _EditResult;
             }
             catch (Exception ex)
             {
-                _DBHelper.Rollback();
+                _Job._DBHelper.Rollback();
                 LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
             finally
             {
-                _DBHelper.ReleaseWriter();
+                _Job._DBHelper.ReleaseWriter();
             }
         }
 
