@@ -84,56 +84,36 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         private static void EditRows(List<long> taskUuid, SqlColumn[] aSelectColumns, string[] aUpdateColumns, Func<MSeniorAtlas, bool> aEdit, Func<MSeniorAtlas, List<LocalStatusModel>> aValid, List<string> aValidColumns)
         {
-            try
+            using (DbCommand _UpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, aUpdateColumns))
+            using (DbCommand _TagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
             {
-                if (!_TaskResult || _TaskComm.IsCancel)
+                EachRow(dal.GetSelectCommand(_DBHelper.Conn, BatchWhere(taskUuid), null, null, aSelectColumns), dal, aReader =>
                 {
-                    return;
-                }
-                List<SqlWhere> _Wheres = new List<SqlWhere> { dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), taskUuid) };
-                using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, aSelectColumns))
-                using (DbCommand _UpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, aUpdateColumns))
-                using (DbCommand _TagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader _Reader = dal.ExecuteReader(_SelectCommand))
-                {
-                    while (_Reader != null && _Reader.Read())
+                    MSeniorAtlas item = new MSeniorAtlas();
+                    ReaderToModel(aReader, item, aSelectColumns);
+                    if (!aEdit(item))
                     {
-                        if (!_TaskResult || _TaskComm.IsCancel)
-                        {
-                            return;
-                        }
-                        MSeniorAtlas item = new MSeniorAtlas();
-                        ReaderToModel(_Reader, item, aSelectColumns);
-                        if (aEdit(item))
-                        {
-                            List<LocalStatusModel> _Status = JsonHelper.Deserialize<List<LocalStatusModel>>(item.LocalStatus) ?? new List<LocalStatusModel>();
-                            _Status.RemoveAll(e => aValidColumns.Contains(e.ColumnName));
-                            _Status.AddRange(aValid(item));
-                            item.LocalStatus = _Status.Count == 0 ? "" : JsonHelper.SerializeObject(_Status);
-                            item.LastUpdateTime = _UpdateTime;
-                            if (item.Tag == ETagType.Default)
-                            {
-                                item.Tag = ETagType.Update;
-                            }
-                            dal.SetParameter(_UpdateCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
-                            dal.SetParameter(_UpdateCommand, item, aUpdateColumns);
-                            dal.ExecuteNonQuery(_UpdateCommand);
-                            if (EditorConfig.IgnoreTagCheck == 0)
-                            {
-                                dal.SetParameter(_TagCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
-                                dal.ExecuteNonQuery(_TagCommand);
-                            }
-                            _TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
-                        }
-                        MyTools.CountIncrement(ref _TaskCurrentCount);
-                        _TaskComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                        return;
                     }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-                _TaskResult = false;
+                    List<LocalStatusModel> _Status = JsonHelper.Deserialize<List<LocalStatusModel>>(item.LocalStatus) ?? new List<LocalStatusModel>();
+                    _Status.RemoveAll(e => aValidColumns.Contains(e.ColumnName));
+                    _Status.AddRange(aValid(item));
+                    item.LocalStatus = _Status.Count == 0 ? "" : JsonHelper.SerializeObject(_Status);
+                    item.LastUpdateTime = _UpdateTime;
+                    if (item.Tag == ETagType.Default)
+                    {
+                        item.Tag = ETagType.Update;
+                    }
+                    dal.SetParameter(_UpdateCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
+                    dal.SetParameter(_UpdateCommand, item, aUpdateColumns);
+                    dal.ExecuteNonQuery(_UpdateCommand);
+                    if (EditorConfig.IgnoreTagCheck == 0)
+                    {
+                        dal.SetParameter(_TagCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
+                        dal.ExecuteNonQuery(_TagCommand);
+                    }
+                    _TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
+                });
             }
         }
 
@@ -143,63 +123,45 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         private static void __Insert(List<long> taskUuid)
         {
-            try
+            var _GroupDal = DalFactory.EditorDB.Group;
+            using (DbCommand _InsertCommand = dal.GetInsertCommand(_DBHelper.Conn))
             {
-                if (!_TaskResult || _TaskComm.IsCancel)
+                EachRow(_GroupDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { _GroupDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), taskUuid) }, null, null, _ParentSelectColumns), _GroupDal, aReader =>
                 {
-                    return;
-                }
-                var _GroupDal = DalFactory.EditorDB.Group;
-                List<SqlWhere> _Wheres = new List<SqlWhere> { _GroupDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), taskUuid) };
-                using (DbCommand _SelectCommand = _GroupDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _ParentSelectColumns))
-                using (DbCommand _InsertCommand = dal.GetInsertCommand(_DBHelper.Conn))
-                using (DbDataReader _Reader = _GroupDal.ExecuteReader(_SelectCommand))
-                {
-                    while (_Reader != null && _Reader.Read())
+                    MGroup _Parent = new MGroup();
+                    BGroup.ReaderToModel(aReader, _Parent, _ParentSelectColumns);
+                    if (_Parent.Tag == ETagType.Delete)
                     {
-                        if (!_TaskResult || _TaskComm.IsCancel)
-                        {
-                            return;
-                        }
-                        MGroup _Parent = new MGroup();
-                        BGroup.ReaderToModel(_Reader, _Parent, _ParentSelectColumns);
-                        if (_Parent.Tag == ETagType.Delete)
-                        {
-                            _TaskResult = false;
-                            return;
-                        }
-                        MSeniorAtlas item = new MSeniorAtlas();
-                        item.Copy(_AddData);
-                        SetAddDefault(_TaskKey, item);
-                        item.PlanUUID = _Parent.PlanUUID;
-                        item.GroupUUID = _Parent.UUID;
-                        item.GName = _Parent.Name;
-                        List<LocalStatusModel> _Status = ToValid(_TaskKey, item, null, true).Select(v => new LocalStatusModel { ColumnName = v.ColumnName, ErrorCode = v.ErrorCode }).ToList();
-                        item.LocalStatus = _Status.Count == 0 ? "" : JsonHelper.SerializeObject(_Status);
-                        dal.SetParameter(_InsertCommand, item);
-                        dal.ExecuteNonQuery(_InsertCommand);
-                        _GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
-                        _TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
-                        MyTools.CountIncrement(ref _TaskCurrentCount);
-                        _TaskComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                        _TaskResult = false;
+                        return;
                     }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-                _TaskResult = false;
+                    MSeniorAtlas item = new MSeniorAtlas();
+                    item.Copy(_AddData);
+                    SetAddDefault(_TaskKey, item);
+                    item.PlanUUID = _Parent.PlanUUID;
+                    item.GroupUUID = _Parent.UUID;
+                    item.GName = _Parent.Name;
+                    List<LocalStatusModel> _Status = ToValid(_TaskKey, item, null, true).Select(v => new LocalStatusModel { ColumnName = v.ColumnName, ErrorCode = v.ErrorCode }).ToList();
+                    item.LocalStatus = _Status.Count == 0 ? "" : JsonHelper.SerializeObject(_Status);
+                    dal.SetParameter(_InsertCommand, item);
+                    dal.ExecuteNonQuery(_InsertCommand);
+                    _GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
+                    _TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
+                });
             }
         }
 
         /// <summary>恢复, one batch: as ParentRestore, over the selected rows.</summary>
         private static void __Nudate(List<long> taskUuid)
         {
-            StateRows(taskUuid, (item, aRestore, aDelete) =>
+            using (DbCommand _RestoreCommand = dal.GetRestoreCommand(_DBHelper.Conn, 0L))
             {
-                dal.SetParameter(aRestore, nameof(JW_SeniorAtlas.UUID), item.UUID);
-                dal.ExecuteNonQuery(aRestore);
-            });
+                StateRows(taskUuid, item =>
+                {
+                    dal.SetParameter(_RestoreCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
+                    dal.ExecuteNonQuery(_RestoreCommand);
+                });
+            }
         }
 
         /// <summary>删除, one batch: a row tagged Delete with the job's columns.</summary>
@@ -208,7 +170,7 @@ namespace Editor.BLL.EditorDB
             string[] _Columns = _UpdateColumns.ToArray();
             using (DbCommand _UpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _Columns))
             {
-                StateRows(taskUuid, (item, aRestore, aDelete) =>
+                StateRows(taskUuid, item =>
                 {
                     item.Tag = ETagType.Delete;
                     dal.SetParameter(_UpdateCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
@@ -222,42 +184,61 @@ namespace Editor.BLL.EditorDB
         /// The rows of one batch: a row added locally (tag Add) is removed from the table and the grid index, any
         /// other row goes to aOther; its group is collected for the repeat check and marked edited.
         /// </summary>
-        private static void StateRows(List<long> taskUuid, Action<MSeniorAtlas, DbCommand, DbCommand> aOther)
+        private static void StateRows(List<long> taskUuid, Action<MSeniorAtlas> aOther)
+        {
+            using (DbCommand _DeleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+            {
+                EachRow(dal.GetSelectCommand(_DBHelper.Conn, BatchWhere(taskUuid), null, null, _SelectColumns), dal, aReader =>
+                {
+                    MSeniorAtlas item = new MSeniorAtlas();
+                    ReaderToModel(aReader, item, _SelectColumns);
+                    if (item.Tag == ETagType.Add)
+                    {
+                        _GridAgent.Delete(EDataType.SeniorAtlas, item.UUID);
+                        dal.SetParameter(_DeleteCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
+                        dal.ExecuteNonQuery(_DeleteCommand);
+                    }
+                    else
+                    {
+                        aOther(item);
+                    }
+                    _ParentDic[item.GroupUUID] = item.GroupUUID;
+                    _TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
+                });
+            }
+        }
+
+        private static List<SqlWhere> BatchWhere(List<long> taskUuid)
+        {
+            return new List<SqlWhere> { dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), taskUuid) };
+        }
+
+        /// <summary>
+        /// One batch's read loop, as .13's workers run it: nothing once the job has failed or is cancelled, each row
+        /// handed to aRow and counted in the job's progress; an error is logged and fails the job.
+        /// </summary>
+        private static void EachRow(DbCommand aSelectCommand, Editor.DalInterface.Basic.IBasic aDal, Action<DbDataReader> aRow)
         {
             try
             {
-                if (!_TaskResult || _TaskComm.IsCancel)
+                using (aSelectCommand)
                 {
-                    return;
-                }
-                List<SqlWhere> _Wheres = new List<SqlWhere> { dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), taskUuid) };
-                using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = dal.GetRestoreCommand(_DBHelper.Conn, 0L))
-                using (DbCommand _DeleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                using (DbDataReader _Reader = dal.ExecuteReader(_SelectCommand))
-                {
-                    while (_Reader != null && _Reader.Read())
+                    if (!_TaskResult || _TaskComm.IsCancel)
                     {
-                        if (!_TaskResult || _TaskComm.IsCancel)
+                        return;
+                    }
+                    using (DbDataReader _Reader = aDal.ExecuteReader(aSelectCommand))
+                    {
+                        while (_Reader != null && _Reader.Read())
                         {
-                            return;
+                            if (!_TaskResult || _TaskComm.IsCancel)
+                            {
+                                return;
+                            }
+                            aRow(_Reader);
+                            MyTools.CountIncrement(ref _TaskCurrentCount);
+                            _TaskComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
-                        MSeniorAtlas item = new MSeniorAtlas();
-                        ReaderToModel(_Reader, item, _SelectColumns);
-                        if (item.Tag == ETagType.Add)
-                        {
-                            _GridAgent.Delete(EDataType.SeniorAtlas, item.UUID);
-                            dal.SetParameter(_DeleteCommand, nameof(JW_SeniorAtlas.UUID), item.UUID);
-                            dal.ExecuteNonQuery(_DeleteCommand);
-                        }
-                        else
-                        {
-                            aOther(item, _RestoreCommand, _DeleteCommand);
-                        }
-                        _ParentDic[item.GroupUUID] = item.GroupUUID;
-                        _TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
-                        MyTools.CountIncrement(ref _TaskCurrentCount);
-                        _TaskComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 }
             }
