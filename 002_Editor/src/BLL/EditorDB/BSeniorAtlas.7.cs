@@ -696,9 +696,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        // The column key is "DesText" while the model property is DescText;
-                        // callers must pass "DesText".
-                        case "DesText":
+                        case "DescText":
                             {
                                 Editor.Domain.Common.WordEditResult common = Editor.Domain.Common.WordEditHelper.WordEditReplace(((Editor.Domain.EditorDB.JW_SeniorAtlas)aSource).DescText, str, aRegex);
                                 if (common.Result)
@@ -708,7 +706,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case "ShowURL":
+                        case "ShowUrl":
                             {
                                 Editor.Domain.Common.WordEditResult common = Editor.Domain.Common.WordEditHelper.WordEditReplace(((Editor.Domain.EditorDB.JW_SeniorAtlas)aSource).ShowUrl, str, aRegex);
                                 if (common.Result)
@@ -718,9 +716,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case "TargetURL":
+                        case "TargetUrl":
                             {
-                                // TargetURL uses the HTTP-aware replace; the other columns use the
+                                // TargetUrl uses the HTTP-aware replace; the other columns use the
                                 // plain one.
                                 Editor.Domain.Common.WordEditResult http = Editor.Domain.Common.WordEditHelper.WordEditReplaceHttp(((Editor.Domain.EditorDB.JW_SeniorAtlas)aSource).TargetUrl, str, aRegex);
                                 if (http.Result)
