@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
 
         //④ 验证数据
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<ValidResult> ToValid(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.MIos aItem, List<string> aColumns, bool aValidAll)
+        public static List<ValidResult> ToValid(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.MIos aItem, List<string> aColumns, bool aValidAll = true)
         {
             List<ValidResult> _ValidationResultList = new List<ValidResult>();
 

@@ -42,11 +42,11 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CIos.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
-                    using (DbCommand _Comm = DalFactory.IosDal.GetSelectCommand(_DBHelper.Conn, _listWhere, null, null, null))
+                    using (DbCommand _Comm = DalFactory.EditorDB.Ios.GetSelectCommand(_DBHelper.Conn, _listWhere, null, null, null))
                     {
-                        using (DbDataReader _Reader = DalFactory.IosDal.ExecuteReader(_Comm))
+                        using (DbDataReader _Reader = DalFactory.EditorDB.Ios.ExecuteReader(_Comm))
                         {
                             if (_Reader == null)
                             {
@@ -73,8 +73,8 @@ namespace Editor.BLL.EditorDB
                                 // command receives both the source UUID and the new one along with
                                 // the target plan and group.
                                 var _UUID = GuidFactory.GetGuid(aKey);
-                                DbCommand _InsCmd = DalFactory.IosDal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _UUID);
-                                DalFactory.IosDal.ExecuteNonQuery(_InsCmd);
+                                DbCommand _InsCmd = DalFactory.EditorDB.Ios.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _UUID);
+                                DalFactory.EditorDB.Ios.ExecuteNonQuery(_InsCmd);
                                 _GridAgent.Add(Editor.Domain.CommEnum.EDataType.Ios, _ParentGroup.UUID, _UUID);
                                 _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.Ios, _ParentGroup.UUID);
                                 // The dictionary serves as a set of changed groups; assigning by
@@ -150,13 +150,13 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CIos.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
-                    using (DbCommand _SelectComm = DalFactory.IosDal.GetSelectCommand(_SourceDBHelper.Conn, _listWhere))
+                    using (DbCommand _SelectComm = DalFactory.EditorDB.Ios.GetSelectCommand(_SourceDBHelper.Conn, _listWhere, null, null))
                     {
-                        using (DbCommand _InsertComm = DalFactory.IosDal.GetInsertCommand(_TargetDBHelper.Conn))
+                        using (DbCommand _InsertComm = DalFactory.EditorDB.Ios.GetInsertCommand(_TargetDBHelper.Conn))
                         {
-                            using (DbDataReader _Reader = DalFactory.IosDal.ExecuteReader(_SelectComm))
+                            using (DbDataReader _Reader = DalFactory.EditorDB.Ios.ExecuteReader(_SelectComm))
                             {
                                 if (_Reader == null)
                                 {
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 while (_Reader.Read())
                                 {
-                                    var _cols = new List<string>() { Editor.Domain.FC.JW_Ios.FN.TAG };
+                                    var _cols = new List<string>() { Editor.Domain.EditorDB.TableColumn.CIos.Tag };
                                     MIos _Model = new MIos();
 
                                     if (!_TaskResult)
@@ -249,8 +249,8 @@ namespace Editor.BLL.EditorDB
 
                                     // One insert command serves all rows read for this UUID; its
                                     // parameters are reset from the model before each execution.
-                                    DalFactory.IosDal.SetParameter(_InsertComm, _Model);
-                                    DalFactory.IosDal.ExecuteNonQuery(_InsertComm);
+                                    DalFactory.EditorDB.Ios.SetParameter(_InsertComm, _Model);
+                                    DalFactory.EditorDB.Ios.ExecuteNonQuery(_InsertComm);
                                     // The grid index is given the model's UUID as it stands after
                                     // the defaults were applied.
                                     _GridAgent.Add(Editor.Domain.CommEnum.EDataType.Ios, _Model.GroupUUID, _Model.UUID);
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
             // LOCALSTATUS is always among the written columns so the merged error status is saved
             // with the edited fields; the column order here is the one used for both building the
             // command and setting its parameters.
-            var _UpdateColumns = new List<string>() { Editor.Domain.FC.JW_Ios.FN.LOCALSTATUS};
+            var _UpdateColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CIos.LocalStatus};
             _UpdateColumns.AddRange(aData.Coloums);
             // Taken once before the loop, so every row edited in one call gets the same
             // LastUpdateTime.
@@ -325,17 +325,17 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CIos.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
-                    using (DbCommand _SelectComm = DalFactory.IosDal.GetSelectCommand(_DBHelper.Conn, _listWhere))
+                    using (DbCommand _SelectComm = DalFactory.EditorDB.Ios.GetSelectCommand(_DBHelper.Conn, _listWhere, null, null))
                     {
                         // Commands are built once per UUID and shared by every row that select
                         // returns.
-                        using (DbCommand _UpdateComm = DalFactory.IosDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _UpdateComm = DalFactory.EditorDB.Ios.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _TagComm = DalFactory.IosDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagComm = DalFactory.EditorDB.Ios.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalFactory.IosDal.ExecuteReader(_SelectComm))
+                                using (DbDataReader _Reader = DalFactory.EditorDB.Ios.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader == null)
                                     {
@@ -437,15 +437,15 @@ namespace Editor.BLL.EditorDB
                                         // The UUID parameter ties the update to this row alone; it
                                         // is set on each pass because the command object is reused
                                         // for every row read.
-                                        DalFactory.IosDal.SetParameter(_UpdateComm, Editor.Domain.FC.JW_Ios.FN.UUID, _Model.UUID);
-                                        DalFactory.IosDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
-                                        DalFactory.IosDal.ExecuteNonQuery(_UpdateComm);
+                                        DalFactory.EditorDB.Ios.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CIos.UUID, _Model.UUID);
+                                        DalFactory.EditorDB.Ios.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
+                                        DalFactory.EditorDB.Ios.ExecuteNonQuery(_UpdateComm);
 
                                         //是否需要重置Tag
                                         if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            DalFactory.IosDal.SetParameter(_TagComm, Editor.Domain.FC.JW_Ios.FN.UUID, _Model.UUID);
-                                            DalFactory.IosDal.ExecuteNonQuery(_TagComm);
+                                            DalFactory.EditorDB.Ios.SetParameter(_TagComm, Editor.Domain.EditorDB.TableColumn.CIos.UUID, _Model.UUID);
+                                            DalFactory.EditorDB.Ios.ExecuteNonQuery(_TagComm);
                                         }
 
                                         // The group of each edited row is marked changed in the
@@ -499,7 +499,7 @@ namespace Editor.BLL.EditorDB
             var _TaskResult = true;
             var _TaskTotalCount = _SourceUUIDList.Count;
             var _TaskCurrentCount = 0;
-            var _UpdateColumns = new List<string>() { Editor.Domain.FC.JW_Ios.FN.LOCALSTATUS };
+            var _UpdateColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CIos.LocalStatus };
             // LOCALSTATUS is written with every update so the merged status is saved together with
             // the edited image columns.
             _UpdateColumns.AddRange(aData.Coloums);
@@ -510,15 +510,15 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CIos.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
-                    using (DbCommand _SelectComm = DalFactory.IosDal.GetSelectCommand(_DBHelper.Conn, _listWhere))
+                    using (DbCommand _SelectComm = DalFactory.EditorDB.Ios.GetSelectCommand(_DBHelper.Conn, _listWhere, null, null))
                     {
-                        using (DbCommand _UpdateComm = DalFactory.IosDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _UpdateComm = DalFactory.EditorDB.Ios.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _TagComm = DalFactory.IosDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagComm = DalFactory.EditorDB.Ios.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalFactory.IosDal.ExecuteReader(_SelectComm))
+                                using (DbDataReader _Reader = DalFactory.EditorDB.Ios.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader == null)
                                     {
@@ -613,15 +613,15 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                         _Model.LastUpdateTime = _UpdateTime;
-                                        DalFactory.IosDal.SetParameter(_UpdateComm, Editor.Domain.FC.JW_Ios.FN.UUID, _Model.UUID);
-                                        DalFactory.IosDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
-                                        DalFactory.IosDal.ExecuteNonQuery(_UpdateComm);
+                                        DalFactory.EditorDB.Ios.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CIos.UUID, _Model.UUID);
+                                        DalFactory.EditorDB.Ios.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
+                                        DalFactory.EditorDB.Ios.ExecuteNonQuery(_UpdateComm);
 
                                         //是否需要重置Tag
                                         if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            DalFactory.IosDal.SetParameter(_TagComm, Editor.Domain.FC.JW_Ios.FN.UUID, _Model.UUID);
-                                            DalFactory.IosDal.ExecuteNonQuery(_TagComm);
+                                            DalFactory.EditorDB.Ios.SetParameter(_TagComm, Editor.Domain.EditorDB.TableColumn.CIos.UUID, _Model.UUID);
+                                            DalFactory.EditorDB.Ios.ExecuteNonQuery(_TagComm);
                                         }
 
                                         _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.Ios, _Model.GroupUUID);

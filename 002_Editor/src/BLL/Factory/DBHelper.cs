@@ -235,5 +235,21 @@ namespace Editor.BLL.Factory
                 return Convert.ToInt64(tComm.ExecuteScalar()) > 0;
             }
         }
+
+        /// <summary>
+        /// 连接数据库: the account database's shared connection (DBConn) is there and open.
+        /// </summary>
+        public Editor.Domain.Com.OpenDBResult Connect()
+        {
+            return Conn != null && Conn.State == ConnectionState.Open ? Editor.Domain.Com.OpenDBResult.Success : Editor.Domain.Com.OpenDBResult.Failure;
+        }
+
+        /// <summary>
+        /// 关闭: gives back the writer lock this helper holds; the shared connection stays open until DBConn.CloseConn.
+        /// </summary>
+        public void Close()
+        {
+            ReleaseWriter();
+        }
     }
 }
