@@ -38,5 +38,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
     }
 }

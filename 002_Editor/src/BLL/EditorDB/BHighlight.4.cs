@@ -16,13 +16,16 @@ using Pro.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
+#if BHIGHLIGHT_TASKSLIP // the tracking-report SDK's EditResult/MTaskState types, which no part holds
 using Privonex.TrackingReportSDK;
 using Privonex.TrackingReportSDK.Interface;
+#endif
 
 namespace Editor.BLL.EditorDB
 {
     public partial class BHighlight
     {
+#if BHIGHLIGHT_TASKSLIP // over the tracking-report SDK's EditResult/MTaskState types and a DoTaskSlipWrap worker, which no part holds; nothing calls it
         public Task<EditResult> BatchUpdateAsyncTaskSlip(SqlColumn[] sqlColums,
           string key, int value,
           IProgress<MTaskState> progress,
@@ -34,6 +37,7 @@ namespace Editor.BLL.EditorDB
                 return DoTaskSlipWrap(sqlColums, key, value, progress, cancellationTokenSource);
             });
         }
+#endif
 
         private sealed partial class ccn
         {
@@ -52,14 +56,14 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = fyfFfbYKbcw.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere where = highlight.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     wheres.Add(where);
                     // The commands are built once per batch and reused for every row. Only the
                     // UUID and column parameters change between executions.
-                    using (DbCommand selectCommand = fyfFfbYKbcw.GetSelectCommand(lbo._DBHelper.Conn, wheres, null, null, null))
-                    using (DbCommand updateCommand = fyfFfbYKbcw.GetUpdateCommand(lbo._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagCommand = fyfFfbYKbcw.GetDefaultTagCommand(lbo._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)fyfFfbYKbcw).ExecuteReader(selectCommand))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(lbo._DBHelper.Conn, wheres, null, null, null))
+                    using (DbCommand updateCommand = highlight.GetUpdateCommand(lbo._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagCommand = highlight.GetDefaultTagCommand(lbo._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = ((IBasic)highlight).ExecuteReader(selectCommand))
                     {
                         // A null reader ends the batch without advancing the progress count.
                         if (reader == null)
@@ -140,14 +144,14 @@ namespace Editor.BLL.EditorDB
                             }
                             // Every row in the run gets the same update time.
                             model.LastUpdateTime = _UpdateTime;
-                            ((IBasic)fyfFfbYKbcw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                            fyfFfbYKbcw.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                            ((IBasic)fyfFfbYKbcw).ExecuteNonQuery(updateCommand);
+                            ((IBasic)highlight).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                            highlight.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
+                            ((IBasic)highlight).ExecuteNonQuery(updateCommand);
                             // The default tag command runs only when IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)fyfFfbYKbcw).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                ((IBasic)fyfFfbYKbcw).ExecuteNonQuery(tagCommand);
+                                ((IBasic)highlight).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                ((IBasic)highlight).ExecuteNonQuery(tagCommand);
                             }
                             // Records the row's group so its status can be refreshed after the
                             // run.
@@ -163,7 +167,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is logged rather than rethrown. Clearing _TaskResult makes the
                     // other batches stop early.
-                    UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
