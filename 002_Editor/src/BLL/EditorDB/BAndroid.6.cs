@@ -7,6 +7,7 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
@@ -43,15 +44,15 @@ namespace Editor.BLL.EditorDB
                 // The same key filter is used for every step, so only the rows chosen for this
                 // task are read.
                 List<SqlWhere> where = new List<SqlWhere>();
-                SqlWhere w = GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
+                SqlWhere w = Dal.GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
                 where.Add(w);
                 // The select runs on the source connection and the insert on the target
                 // connection, so the two may be different databases.
-                using (var cmdSelect = GetSelectCommand(_SourceDBHelper.Conn, where))
+                using (var cmdSelect = Dal.GetSelectCommand(_SourceDBHelper.Conn, where, null, null))
                 {
-                    using (var cmdInsert = GetInsertCommand(_TargetDBHelper.Conn))
+                    using (var cmdInsert = Dal.GetInsertCommand(_TargetDBHelper.Conn))
                     {
-                        using (var reader = ExecuteReader(cmdSelect))
+                        using (var reader = Dal.ExecuteReader(cmdSelect))
                         {
                             if (reader != null)
                             {
@@ -80,12 +81,12 @@ namespace Editor.BLL.EditorDB
                                     model.PlanUUID = _ParentGroup.PlanUUID;
                                     // This runs after re-parenting and before the parameters are
                                     // bound, so anything it sets is part of the inserted row.
-                                    SetAddDefault(aKey, model);
-                                    SetParameter(cmdInsert, model);
-                                    ExecuteNonQuery(cmdInsert);
+                                    SetAddDefaultBase(aKey, model);
+                                    Dal.SetParameter(cmdInsert, model);
+                                    Dal.ExecuteNonQuery(cmdInsert);
                                     // The new row is registered with the grid under its new group,
                                     // so the grid can show it without reloading.
-                                    _GridAgent.Add(EDataType.D6Model, model.GroupUUID, model.UUID);
+                                    _GridAgent.Add(EDataType.Android, model.GroupUUID, model.UUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 }
@@ -124,19 +125,19 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> where = new List<SqlWhere>();
-                SqlWhere w = GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
+                SqlWhere w = Dal.GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
                 where.Add(w);
                 // Select, update and default-tag commands all share _DBHelper.Conn. The reader
                 // stays open while the updates run on that connection.
-                using (var cmdSelect = GetSelectCommand(_DBHelper.Conn, where))
+                using (var cmdSelect = Dal.GetSelectCommand(_DBHelper.Conn, where, null, null))
                 {
                     // The update writes only _UpdateColumns. Any field changed outside that set is
                     // not saved.
-                    using (var cmdUpdate = GetUpdateCommand(_DBHelper.Conn, _UpdateColumns.ToArray()))
+                    using (var cmdUpdate = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (var cmdDefaultTag = GetDefaultTagCommand(_DBHelper.Conn))
+                        using (var cmdDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (var reader = ExecuteReader(cmdSelect))
+                            using (var reader = Dal.ExecuteReader(cmdSelect))
                             {
                                 if (reader != null)
                                 {
@@ -231,27 +232,27 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched row (H0_Nil) becomes H2_Mod. Any
                                             // other tag, such as that of a newly added row, is
                                             // left as it is.
-                                            if (model.Tag == ETagType.H0_Nil)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
                                             // The key is bound separately from the column values,
                                             // because it selects which row the update changes.
-                                            SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
-                                            SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
-                                            ExecuteNonQuery(cmdUpdate);
+                                            Dal.SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
+                                            Dal.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
+                                            Dal.ExecuteNonQuery(cmdUpdate);
                                             // When IgnoreTagCheck is 0, the default-tag command
                                             // runs after the update for this row, so it sees the
                                             // values just written.
                                             if (EditorConfig.IgnoreTagCheck == 0)//不忽略
                                             {
-                                                SetParameter(cmdDefaultTag, NameKeyUUID, model.UUID);
-                                                ExecuteNonQuery(cmdDefaultTag);
+                                                Dal.SetParameter(cmdDefaultTag, NameKeyUUID, model.UUID);
+                                                Dal.ExecuteNonQuery(cmdDefaultTag);
                                             }
                                             // The row's group is marked so that the tree can
                                             // refresh its status display.
-                                            _TreeStatus.Add(EDataType.D6Model, model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Android, model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -296,15 +297,15 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> where = new List<SqlWhere>();
-                SqlWhere w = GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
+                SqlWhere w = Dal.GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
                 where.Add(w);
-                using (var cmdSelect = GetSelectCommand(_DBHelper.Conn, where))
+                using (var cmdSelect = Dal.GetSelectCommand(_DBHelper.Conn, where, null, null))
                 {
-                    using (var cmdUpdate = GetUpdateCommand(_DBHelper.Conn, _UpdateColumns.ToArray()))
+                    using (var cmdUpdate = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (var cmdDefaultTag = GetDefaultTagCommand(_DBHelper.Conn))
+                        using (var cmdDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (var reader = ExecuteReader(cmdSelect))
+                            using (var reader = Dal.ExecuteReader(cmdSelect))
                             {
                                 if (reader != null)
                                 {
@@ -380,22 +381,22 @@ namespace Editor.BLL.EditorDB
                                                 model.LocalStatus = JsonHelper.SerializeObject(_LocalList);
                                             }
                                             // Only a row still tagged H0_Nil is moved to H2_Mod.
-                                            if (model.Tag == ETagType.H0_Nil)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
-                                            SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
-                                            SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
-                                            ExecuteNonQuery(cmdUpdate);
+                                            Dal.SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
+                                            Dal.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
+                                            Dal.ExecuteNonQuery(cmdUpdate);
                                             // The default-tag command runs per row, and only when
                                             // tag checking is not ignored.
                                             if (EditorConfig.IgnoreTagCheck == 0)//不忽略
                                             {
-                                                SetParameter(cmdDefaultTag, NameKeyUUID, model.UUID);
-                                                ExecuteNonQuery(cmdDefaultTag);
+                                                Dal.SetParameter(cmdDefaultTag, NameKeyUUID, model.UUID);
+                                                Dal.ExecuteNonQuery(cmdDefaultTag);
                                             }
-                                            _TreeStatus.Add(EDataType.D6Model, model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Android, model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -421,6 +422,7 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+#if BANDROID_WORDREPLACE // another product's Android columns (AppPackageId, AndroidName, OSType, OSTypeVersion, VersionInfo, VersionNo, InstallURL, ThumbnailList, AdMaterialList) that JW_Android does not hold; nothing calls it
         #region 文字替换
 
         /// <summary>
@@ -440,15 +442,15 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> where = new List<SqlWhere>();
-                SqlWhere w = GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
+                SqlWhere w = Dal.GetWhereContain(ESqlConnectionSign.And, NameKeyUUID, taskUuid);
                 where.Add(w);
-                using (var cmdSelect = GetSelectCommand(_DBHelper.Conn, where))
+                using (var cmdSelect = Dal.GetSelectCommand(_DBHelper.Conn, where, null, null))
                 {
-                    using (var cmdUpdate = GetUpdateCommand(_DBHelper.Conn, _UpdateColumns.ToArray()))
+                    using (var cmdUpdate = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (var cmdDefaultTag = GetDefaultTagCommand(_DBHelper.Conn))
+                        using (var cmdDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (var reader = ExecuteReader(cmdSelect))
+                            using (var reader = Dal.ExecuteReader(cmdSelect))
                             {
                                 if (reader != null)
                                 {
@@ -600,22 +602,22 @@ namespace Editor.BLL.EditorDB
                                                 model.LocalStatus = JsonHelper.SerializeObject(_LocalList);
                                             }
                                             // Only unmodified rows are re-tagged as H2_Mod.
-                                            if (model.Tag == ETagType.H0_Nil)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
-                                            SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
-                                            SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
-                                            ExecuteNonQuery(cmdUpdate);
+                                            Dal.SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
+                                            Dal.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
+                                            Dal.ExecuteNonQuery(cmdUpdate);
                                             // The default-tag step follows the update and is
                                             // skipped when tag checking is ignored.
                                             if (EditorConfig.IgnoreTagCheck == 0)//不忽略
                                             {
-                                                SetParameter(cmdDefaultTag, NameKeyUUID, model.UUID);
-                                                ExecuteNonQuery(cmdDefaultTag);
+                                                Dal.SetParameter(cmdDefaultTag, NameKeyUUID, model.UUID);
+                                                Dal.ExecuteNonQuery(cmdDefaultTag);
                                             }
-                                            _TreeStatus.Add(EDataType.D6Model, model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Android, model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -640,6 +642,7 @@ namespace Editor.BLL.EditorDB
         }
 
         #endregion
+#endif
 
         #endregion
 
