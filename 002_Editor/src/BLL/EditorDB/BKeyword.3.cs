@@ -31,14 +31,14 @@ namespace Editor.BLL.EditorDB
             DBHelper _DBHelper = taskResult.DBHelper;
             SqlColumn[] _SelectColumns = new SqlColumn[]
             {
-                JW_Keyword.PROP__UUID,
-                JW_Keyword.PROP__ID,
-                JW_Keyword.PROP__PlanUUID,
-                JW_Keyword.PROP__Tabs,
-                JW_Keyword.PROP__GroupUUID,
-                JW_Keyword.PROP__Tag
+                nameof(JW_Keyword.UUID),
+                nameof(JW_Keyword.ID),
+                nameof(JW_Keyword.PlanUUID),
+                nameof(JW_Keyword.Tabs),
+                nameof(JW_Keyword.GroupUUID),
+                nameof(JW_Keyword.Tag)
             };
-            string[] _UpdateColumns = new string[] { JW_Keyword.PROP__Tabs, JW_Keyword.PROP__LastUpdateTime };
+            string[] _UpdateColumns = new string[] { nameof(JW_Keyword.Tabs), nameof(JW_Keyword.LastUpdateTime) };
             DateTime _UpdateTime = DateTime.Now;
 
             // Each batch first checks the shared failure flag and the cancel flag. A batch that
@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, List<long>> newTabIds = new ConcurrentDictionary<long, List<long>>();
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Keyword.UUID), taskUuid);
                     sqlWheres.Add(sqlWhere);
                     // The select, update and default-tag commands all share one connection. The
                     // update command is reused for each row, with only its parameters reset each
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                                             // the task as failed.
                                             modelKeyword.Tabs = aData.ToString();
                                             modelKeyword.LastUpdateTime = _UpdateTime;
-                                            keywordDal.SetParameter(commandUpdate, JW_Keyword.PROP__UUID.ColumnName,
+                                            keywordDal.SetParameter(commandUpdate, nameof(JW_Keyword.UUID),
                                                 modelKeyword.UUID);
                                             keywordDal.SetParameter(commandUpdate, modelKeyword, _UpdateColumns);
                                             keywordDal.ExecuteNonQuery(commandUpdate);
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The keyword's group is marked as changed in the
                                             // tree, whether or not its tabs actually changed.
-                                            taskResult.TreeStatus.Add(EDataType.EDITOR_KEYWORD, modelKeyword.GroupUUID);
+                                            taskResult.TreeStatus.Add(EDataType.Keyword, modelKeyword.GroupUUID);
                                             // The shared counter is incremented through a ref
                                             // helper, because batches may advance it while this
                                             // batch is running.
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
                             List<long> ids = newTabIds[tabId];
                             if (ids != null && ids.Count != 0)
                             {
-                                TabsFactory.BatchRemoveKeywordIDs(aKey, tabId, ids, _DBHelper.Conn);
+                                TabsFactory.BatchSaveNewKeywordIDs(aKey, tabId, ids, _DBHelper.Conn);
                             }
                         }
                     }
@@ -252,6 +252,7 @@ namespace Editor.BLL.EditorDB
             return tResult;
         }
 
+#if BKEYWORD_WARNSTATUS // the mobile reference-price columns IOSLeftPrice/IOSLeftThreePrice (JW_Keyword holds only the PC ones) and a warning status (EStatus.Warn, LocalStatusModel.Status/Remark/ColumnText) that no part holds; nothing calls it
         /// <summary>
         /// Sets every keyword in taskUuid to the bid aData. It records or clears a warning status
         /// tied to the reference-price column named in aValidDict.
@@ -271,23 +272,23 @@ namespace Editor.BLL.EditorDB
             {
                 _SelectColumns = new SqlColumn[]
                 {
-                    JW_Keyword.PROP__PCLeftPrice,
-                    JW_Keyword.PROP__PCLeftThreePrice,
-                    JW_Keyword.PROP__PCLowestPrice,
-                    JW_Keyword.PROP__IOSLeftPrice,
-                    JW_Keyword.PROP__IOSLeftThreePrice,
-                    JW_Keyword.PROP__Price,
-                    JW_Keyword.PROP__UUID,
-                    JW_Keyword.PROP__GroupUUID,
-                    JW_Keyword.PROP__Tag,
-                    JW_Keyword.PROP__LocalStatus
+                    nameof(JW_Keyword.PCLeftPrice),
+                    nameof(JW_Keyword.PCLeftThreePrice),
+                    nameof(JW_Keyword.PCLowestPrice),
+                    nameof(JW_Keyword.IOSLeftPrice),
+                    nameof(JW_Keyword.IOSLeftThreePrice),
+                    nameof(JW_Keyword.Price),
+                    nameof(JW_Keyword.UUID),
+                    nameof(JW_Keyword.GroupUUID),
+                    nameof(JW_Keyword.Tag),
+                    nameof(JW_Keyword.LocalStatus)
                 };
                 _UpdateColumns = new string[]
                 {
-                    JW_Keyword.PROP__Price,
-                    JW_Keyword.PROP__LocalStatus,
-                    JW_Keyword.PROP__Tag,
-                    JW_Keyword.PROP__LastUpdateTime,
+                    nameof(JW_Keyword.Price),
+                    nameof(JW_Keyword.LocalStatus),
+                    nameof(JW_Keyword.Tag),
+                    nameof(JW_Keyword.LastUpdateTime),
                 };
                 _UpdateTime = DateTime.Now;
                 // With no dictionary given, the Price column itself is the validation key. No
@@ -301,23 +302,23 @@ namespace Editor.BLL.EditorDB
                 // left, iOS left three. If a dictionary holds several keys, the later ones are
                 // ignored. If it holds none of them, the select and update column arrays stay
                 // empty and ValidColumn stays empty.
-                if (aValidDict.ContainsKey(JW_Keyword.PROP__PCLeftPrice.ColumnName))
+                if (aValidDict.ContainsKey(nameof(JW_Keyword.PCLeftPrice)))
                 {
                     _SelectColumns = new SqlColumn[]
                     {
-                        JW_Keyword.PROP__PCLeftPrice,
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__UUID,
-                        JW_Keyword.PROP__GroupUUID,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LocalStatus
+                        nameof(JW_Keyword.PCLeftPrice),
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.UUID),
+                        nameof(JW_Keyword.GroupUUID),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LocalStatus)
                     };
                     _UpdateColumns = new string[]
                     {
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__LocalStatus,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LastUpdateTime,
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.LocalStatus),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LastUpdateTime),
                     };
                     _UpdateTime = DateTime.Now;
                     ValidColumn = _SelectColumns[0].ColumnName;
@@ -345,23 +346,23 @@ namespace Editor.BLL.EditorDB
                         };
                     }
                 }
-                else if (aValidDict.ContainsKey(JW_Keyword.PROP__PCLeftThreePrice.ColumnName))
+                else if (aValidDict.ContainsKey(nameof(JW_Keyword.PCLeftThreePrice)))
                 {
                     _SelectColumns = new SqlColumn[]
                     {
-                        JW_Keyword.PROP__PCLeftThreePrice,
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__UUID,
-                        JW_Keyword.PROP__GroupUUID,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LocalStatus
+                        nameof(JW_Keyword.PCLeftThreePrice),
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.UUID),
+                        nameof(JW_Keyword.GroupUUID),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LocalStatus)
                     };
                     _UpdateColumns = new string[]
                     {
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__LocalStatus,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LastUpdateTime,
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.LocalStatus),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LastUpdateTime),
                     };
                     _UpdateTime = DateTime.Now;
                     ValidColumn = _SelectColumns[0].ColumnName;
@@ -386,23 +387,23 @@ namespace Editor.BLL.EditorDB
                         };
                     }
                 }
-                else if (aValidDict.ContainsKey(JW_Keyword.PROP__IOSLeftPrice.ColumnName))
+                else if (aValidDict.ContainsKey(nameof(JW_Keyword.IOSLeftPrice)))
                 {
                     _SelectColumns = new SqlColumn[]
                     {
-                        JW_Keyword.PROP__IOSLeftPrice,
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__UUID,
-                        JW_Keyword.PROP__GroupUUID,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LocalStatus
+                        nameof(JW_Keyword.IOSLeftPrice),
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.UUID),
+                        nameof(JW_Keyword.GroupUUID),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LocalStatus)
                     };
                     _UpdateColumns = new string[]
                     {
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__LocalStatus,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LastUpdateTime,
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.LocalStatus),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LastUpdateTime),
                     };
                     _UpdateTime = DateTime.Now;
                     ValidColumn = _SelectColumns[0].ColumnName;
@@ -427,23 +428,23 @@ namespace Editor.BLL.EditorDB
                         };
                     }
                 }
-                else if (aValidDict.ContainsKey(JW_Keyword.PROP__IOSLeftThreePrice.ColumnName))
+                else if (aValidDict.ContainsKey(nameof(JW_Keyword.IOSLeftThreePrice)))
                 {
                     _SelectColumns = new SqlColumn[]
                     {
-                        JW_Keyword.PROP__IOSLeftThreePrice,
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__UUID,
-                        JW_Keyword.PROP__GroupUUID,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LocalStatus
+                        nameof(JW_Keyword.IOSLeftThreePrice),
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.UUID),
+                        nameof(JW_Keyword.GroupUUID),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LocalStatus)
                     };
                     _UpdateColumns = new string[]
                     {
-                        JW_Keyword.PROP__Price,
-                        JW_Keyword.PROP__LocalStatus,
-                        JW_Keyword.PROP__Tag,
-                        JW_Keyword.PROP__LastUpdateTime,
+                        nameof(JW_Keyword.Price),
+                        nameof(JW_Keyword.LocalStatus),
+                        nameof(JW_Keyword.Tag),
+                        nameof(JW_Keyword.LastUpdateTime),
                     };
                     _UpdateTime = DateTime.Now;
                     ValidColumn = _SelectColumns[0].ColumnName;
@@ -484,7 +485,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Keyword.UUID), taskUuid);
                     sqlWheres.Add(sqlWhere);
                     using (DbCommand command = keywordDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null,
                                _SelectColumns))
@@ -555,13 +556,13 @@ namespace Editor.BLL.EditorDB
                                             // an edited keyword no longer counts as default.
                                             if (modelKeyword.Tag == ETagType.Default)
                                             {
-                                                modelKeyword.Tag = ETagType.MAN;
+                                                modelKeyword.Tag = ETagType.Update;
                                             }
                                             // The bid is overwritten regardless of how it compares
                                             // with the reference price that was read.
                                             modelKeyword.Price = aData;
                                             modelKeyword.LastUpdateTime = _UpdateTime;
-                                            keywordDal.SetParameter(commandUpdate, JW_Keyword.PROP__UUID.ColumnName,
+                                            keywordDal.SetParameter(commandUpdate, nameof(JW_Keyword.UUID),
                                                 modelKeyword.UUID);
                                             keywordDal.SetParameter(commandUpdate, modelKeyword, _UpdateColumns);
                                             keywordDal.ExecuteNonQuery(commandUpdate);
@@ -571,11 +572,11 @@ namespace Editor.BLL.EditorDB
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 keywordDal.SetParameter(commandDefaultTag,
-                                                    JW_Keyword.PROP__UUID.ColumnName, modelKeyword.UUID);
+                                                    nameof(JW_Keyword.UUID), modelKeyword.UUID);
                                                 keywordDal.ExecuteNonQuery(commandDefaultTag);
                                             }
 
-                                            taskResult.TreeStatus.Add(EDataType.EDITOR_KEYWORD, modelKeyword.GroupUUID);
+                                            taskResult.TreeStatus.Add(EDataType.Keyword, modelKeyword.GroupUUID);
                                             MyTools.CountIncrement(ref taskResult.TaskCurrentCount);
                                             aComm.ReportValue(taskResult.TaskCurrentCount, taskResult.TaskTotalCount);
                                         }
@@ -593,6 +594,7 @@ namespace Editor.BLL.EditorDB
             });
             return tResult;
         }
+#endif
 
         /// <summary>
         /// Sets the pause state aData on every keyword in taskUuid. It promotes DEFAULT tags to
@@ -604,12 +606,12 @@ namespace Editor.BLL.EditorDB
             DBHelper _DBHelper = taskResult.DBHelper;
             SqlColumn[] _SelectColumns = new SqlColumn[]
             {
-                JW_Keyword.PROP__UUID,
-                JW_Keyword.PROP__Pause,
-                JW_Keyword.PROP__GroupUUID,
-                JW_Keyword.PROP__Tag
+                nameof(JW_Keyword.UUID),
+                nameof(JW_Keyword.Pause),
+                nameof(JW_Keyword.GroupUUID),
+                nameof(JW_Keyword.Tag)
             };
-            string[] _UpdateColumns = new string[] { JW_Keyword.PROP__Pause, JW_Keyword.PROP__LastUpdateTime };
+            string[] _UpdateColumns = new string[] { nameof(JW_Keyword.Pause), nameof(JW_Keyword.LastUpdateTime) };
             DateTime _UpdateTime = DateTime.Now;
 
             var tResult = taskResult.Try(taskUuid, (taskUuid) =>
@@ -627,7 +629,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Keyword.UUID), taskUuid);
                     sqlWheres.Add(sqlWhere);
                     using (DbCommand command = keywordDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null,
                                _SelectColumns))
@@ -659,22 +661,22 @@ namespace Editor.BLL.EditorDB
                                             // before it is promoted.
                                             if (modelKeyword.Tag == ETagType.Default)
                                             {
-                                                modelKeyword.Tag = ETagType.MAN;
+                                                modelKeyword.Tag = ETagType.Update;
                                             }
 
                                             modelKeyword.Pause = aData;
                                             modelKeyword.LastUpdateTime = _UpdateTime;
-                                            keywordDal.SetParameter(commandUpdate, JW_Keyword.PROP__UUID.ColumnName,
+                                            keywordDal.SetParameter(commandUpdate, nameof(JW_Keyword.UUID),
                                                 modelKeyword.UUID);
                                             keywordDal.SetParameter(commandUpdate, modelKeyword, _UpdateColumns);
                                             keywordDal.ExecuteNonQuery(commandUpdate);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 keywordDal.SetParameter(commandDefaultTag,
-                                                    JW_Keyword.PROP__UUID.ColumnName, modelKeyword.UUID);
+                                                    nameof(JW_Keyword.UUID), modelKeyword.UUID);
                                                 keywordDal.ExecuteNonQuery(commandDefaultTag);
                                             }
-                                            taskResult.TreeStatus.Add(EDataType.EDITOR_KEYWORD, modelKeyword.GroupUUID);
+                                            taskResult.TreeStatus.Add(EDataType.Keyword, modelKeyword.GroupUUID);
                                             MyTools.CountIncrement(ref taskResult.TaskCurrentCount);
                                             aComm.ReportValue(taskResult.TaskCurrentCount, taskResult.TaskTotalCount);
                                         }
@@ -703,36 +705,36 @@ namespace Editor.BLL.EditorDB
             DBHelper _DBHelper = taskResult.DBHelper;
             List<SqlColumn> _SelectColumns = new List<SqlColumn>()
             {
-                JW_Keyword.PROP__UUID,
-                JW_Keyword.PROP__PCLeftPrice,
-                JW_Keyword.PROP__PCLeftThreePrice,
-                JW_Keyword.PROP__PCLowestPrice,
-                JW_Keyword.PROP__GroupUUID,
-                JW_Keyword.PROP__LocalStatus
+                nameof(JW_Keyword.UUID),
+                nameof(JW_Keyword.PCLeftPrice),
+                nameof(JW_Keyword.PCLeftThreePrice),
+                nameof(JW_Keyword.PCLowestPrice),
+                nameof(JW_Keyword.GroupUUID),
+                nameof(JW_Keyword.LocalStatus)
             };
             // If the first column matches none of the three reference prices, these fallback
             // update columns are used. In that case the lookup in the loop below throws a
             // KeyNotFoundException, which is logged, and the task is marked as failed.
             string[] _UpdateColumns = new string[]
-                { JW_Keyword.PROP__Price, JW_Keyword.PROP__Tag, JW_Keyword.PROP__LocalStatus, JW_Keyword.PROP__LastUpdateTime };
+                { nameof(JW_Keyword.Price), nameof(JW_Keyword.Tag), nameof(JW_Keyword.LocalStatus), nameof(JW_Keyword.LastUpdateTime) };
             DateTime _UpdateTime = DateTime.Now;
 
             // Only the first column passed in decides which reference price is restored. Its
             // column is also written back along with Price.
-            if (sqlColumns[0].ColumnName.Equals(JW_Keyword.PROP__PCLowestPrice.ColumnName))
+            if (sqlColumns[0].ColumnName.Equals(nameof(JW_Keyword.PCLowestPrice)))
             {
                 _UpdateColumns = new string[]
-                    { JW_Keyword.PROP__Price, JW_Keyword.PROP__PCLowestPrice, JW_Keyword.PROP__Tag, JW_Keyword.PROP__LocalStatus, JW_Keyword.PROP__LastUpdateTime };
+                    { nameof(JW_Keyword.Price), nameof(JW_Keyword.PCLowestPrice), nameof(JW_Keyword.Tag), nameof(JW_Keyword.LocalStatus), nameof(JW_Keyword.LastUpdateTime) };
             }
-            else if (sqlColumns[0].ColumnName.Equals(JW_Keyword.PROP__PCLeftPrice.ColumnName))
+            else if (sqlColumns[0].ColumnName.Equals(nameof(JW_Keyword.PCLeftPrice)))
             {
                 _UpdateColumns = new string[]
-                    { JW_Keyword.PROP__Price, JW_Keyword.PROP__PCLeftPrice, JW_Keyword.PROP__Tag, JW_Keyword.PROP__LocalStatus, JW_Keyword.PROP__LastUpdateTime };
+                    { nameof(JW_Keyword.Price), nameof(JW_Keyword.PCLeftPrice), nameof(JW_Keyword.Tag), nameof(JW_Keyword.LocalStatus), nameof(JW_Keyword.LastUpdateTime) };
             }
-            else if (sqlColumns[0].ColumnName.Equals(JW_Keyword.PROP__PCLeftThreePrice.ColumnName))
+            else if (sqlColumns[0].ColumnName.Equals(nameof(JW_Keyword.PCLeftThreePrice)))
             {
                 _UpdateColumns = new string[]
-                    { JW_Keyword.PROP__Price, JW_Keyword.PROP__PCLeftThreePrice, JW_Keyword.PROP__Tag, JW_Keyword.PROP__LocalStatus, JW_Keyword.PROP__LastUpdateTime };
+                    { nameof(JW_Keyword.Price), nameof(JW_Keyword.PCLeftThreePrice), nameof(JW_Keyword.Tag), nameof(JW_Keyword.LocalStatus), nameof(JW_Keyword.LastUpdateTime) };
             }
 
             var tResult = taskResult.Try(taskUuid, (taskUuid) =>
@@ -749,7 +751,7 @@ namespace Editor.BLL.EditorDB
                     }
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Keyword.UUID), taskUuid);
                     sqlWheres.Add(sqlWhere);
                     using (DbCommand command =
                            keywordDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null,
@@ -784,9 +786,9 @@ namespace Editor.BLL.EditorDB
                                             // that is not one of these three.
                                             var pairs = new Dictionary<string, double>
                                             {
-                                                { JW_Keyword.PROP__PCLowestPrice.ColumnName, modelKeyword.PCLowestPrice },
-                                                { JW_Keyword.PROP__PCLeftPrice.ColumnName, modelKeyword.PCLeftPrice },
-                                                { JW_Keyword.PROP__PCLeftThreePrice.ColumnName, modelKeyword.PCLeftThreePrice },
+                                                { nameof(JW_Keyword.PCLowestPrice), modelKeyword.PCLowestPrice },
+                                                { nameof(JW_Keyword.PCLeftPrice), modelKeyword.PCLeftPrice },
+                                                { nameof(JW_Keyword.PCLeftThreePrice), modelKeyword.PCLeftThreePrice },
                                             };
                                             // Only rows whose chosen reference price is non-zero
                                             // are rewritten. A zero reference leaves the row
@@ -812,40 +814,40 @@ namespace Editor.BLL.EditorDB
 
                                                 if (modelKeyword.Tag == ETagType.Default)
                                                 {
-                                                    modelKeyword.Tag = ETagType.MAN;
+                                                    modelKeyword.Tag = ETagType.Update;
                                                 }
 
                                                 // Price is copied from the chosen reference. For
                                                 // example, with PCLeftPrice = 1.25, Price becomes
                                                 // 1.25.
-                                                if (sqlColumns[0].ColumnName == JW_Keyword.PROP__PCLowestPrice.ColumnName)
+                                                if (sqlColumns[0].ColumnName == nameof(JW_Keyword.PCLowestPrice))
                                                 {
                                                     modelKeyword.Price = modelKeyword.PCLowestPrice;
                                                 }
-                                                else if (sqlColumns[0].ColumnName == JW_Keyword.PROP__PCLeftPrice.ColumnName)
+                                                else if (sqlColumns[0].ColumnName == nameof(JW_Keyword.PCLeftPrice))
                                                 {
                                                     modelKeyword.Price = modelKeyword.PCLeftPrice;
                                                 }
-                                                else if (sqlColumns[0].ColumnName == JW_Keyword.PROP__PCLeftThreePrice.ColumnName)
+                                                else if (sqlColumns[0].ColumnName == nameof(JW_Keyword.PCLeftThreePrice))
                                                 {
                                                     modelKeyword.Price = modelKeyword.PCLeftThreePrice;
                                                 }
 
                                                 modelKeyword.LastUpdateTime = _UpdateTime;
-                                                keywordDal.SetParameter(commandUpdate, JW_Keyword.PROP__UUID.ColumnName,
+                                                keywordDal.SetParameter(commandUpdate, nameof(JW_Keyword.UUID),
                                                     modelKeyword.UUID);
                                                 keywordDal.SetParameter(commandUpdate, modelKeyword, _UpdateColumns);
                                                 keywordDal.ExecuteNonQuery(commandUpdate);
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     keywordDal.SetParameter(commandDefaultTag,
-                                                        JW_Keyword.PROP__UUID.ColumnName, modelKeyword.UUID);
+                                                        nameof(JW_Keyword.UUID), modelKeyword.UUID);
                                                     keywordDal.ExecuteNonQuery(commandDefaultTag);
                                                 }
 
                                                 // Only keywords that were actually rewritten are
                                                 // marked as changed in the tree.
-                                                taskResult.TreeStatus.Add(EDataType.EDITOR_KEYWORD, modelKeyword.GroupUUID);
+                                                taskResult.TreeStatus.Add(EDataType.Keyword, modelKeyword.GroupUUID);
                                             }
 
                                             // The counter advances for every row read, including
