@@ -299,5 +299,19 @@ namespace Editor.Domain.Common
         {
             ReportValue(aPercent, 100);
         }
+
+        private long mTaskKey;
+
+        /// <summary>
+        /// 任务键: this command's own key, taken once from the clock (the highlight copy reads it).
+        /// </summary>
+        public long GetTaskKey()
+        {
+            if (mTaskKey == 0)
+            {
+                mTaskKey = DateTime.Now.Ticks;
+            }
+            return mTaskKey;
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace Editor.BLL.EditorDB
     public partial class BHighlight
     {
 
+#if BHIGHLIGHT_ANNOTATION // copy, cut and error-reset over another product's highlight columns (Name, Label, Page, PageNumber, Text, Color, DateCreated) that JW_Highlight does not hold; nothing calls them
         public static void CopyCutSameDb(MGroup _ParentGroup, TaskCommand aComm, List<long> UUIDS, DBKey aKey, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, System.Collections.Concurrent.ConcurrentDictionary<long, long> _ParentDic, bool isCut, DBHelper _DBHelper)
         {
             // Cut and copy draw new UUIDs from different keys derived from aKey. This key is
@@ -385,6 +386,7 @@ namespace Editor.BLL.EditorDB
             };
 
         }
+#endif
 
         /// <summary>
         /// 剪贴板的复制工作
@@ -419,7 +421,7 @@ namespace Editor.BLL.EditorDB
 
                     // A null column list makes ReaderToModel fill the model from every selected
                     // column.
-                    using (DbCommand selectCommand = highlight.GetSelectCommand(_SourceDBHelper.Conn, _Where: new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: null))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(_SourceDBHelper.Conn, new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, null, null, null))
                     {
                         // The select runs on the source connection and the insert on the target
                         // connection. Both commands live for one batch.
@@ -482,6 +484,7 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#if BHIGHLIGHT_ANNOTATION // copy, cut and error-reset over another product's highlight columns (Name, Label, Page, PageNumber, Text, Color, DateCreated) that JW_Highlight does not hold; nothing calls them
         /// <summary>
         /// CS模式重制亮点 采集端使用
         /// </summary>
@@ -702,13 +705,14 @@ namespace Editor.BLL.EditorDB
 
 
         }
+#endif
 
 
         /// <summary>
         /// Prepares a model for insertion as a new row. It tags LocalStatus and replaces the UUID
         /// with a fresh one drawn from aKey.
         /// </summary>
-        private static void SetAddDefault(DBKey aKey, MHighlight model)
+        public static void SetAddDefault(DBKey aKey, MHighlight model)
         {
             // string.Concat treats null as empty, so a null LocalStatus becomes "|UUID" and "X"
             // becomes "X|UUID".
