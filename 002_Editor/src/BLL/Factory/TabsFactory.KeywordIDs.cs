@@ -1,11 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.Factory
 {
@@ -21,7 +18,7 @@ namespace Editor.BLL.Factory
         public static void BatchRemoveKeywordIDs(DBKey aKey, long aTab, List<long> aIDs, DbConnection aConn)
         {
             HashSet<long> remove = new HashSet<long>(aIDs);
-            SaveKeywordIDs(aConn, aTab, ReadKeywordIDs(aConn, aTab).Where(i => !remove.Contains(i)).ToList());
+            SaveKeywordUUIDs(aConn, aTab, ReadKeywordUUIDs(aConn, aTab, nameof(JW_Tabs.KeywordIDs)).Where(i => !remove.Contains(i)).ToList(), nameof(JW_Tabs.KeywordIDs));
         }
 
         /// <summary>
@@ -29,29 +26,9 @@ namespace Editor.BLL.Factory
         /// </summary>
         public static void BatchSaveNewKeywordIDs(DBKey aKey, long aTab, List<long> aIDs, DbConnection aConn)
         {
-            List<long> ids = ReadKeywordIDs(aConn, aTab);
+            List<long> ids = ReadKeywordUUIDs(aConn, aTab, nameof(JW_Tabs.KeywordIDs));
             ids.AddRange(aIDs.Where(i => !ids.Contains(i)).Distinct().ToList());
-            SaveKeywordIDs(aConn, aTab, ids);
-        }
-
-        private static List<long> ReadKeywordIDs(DbConnection aConn, long aTab)
-        {
-            List<SqlWhere> wheres = new List<SqlWhere>() { tabsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Tabs.UUID), aTab) };
-            using (DbCommand comm = tabsDal.GetSelectCommand(aConn, wheres, null, null, new SqlColumn(nameof(JW_Tabs.KeywordIDs))))
-            {
-                object value = tabsDal.ExecuteScalar(comm);
-                string text = value == null || value == DBNull.Value ? string.Empty : value.ToString();
-                return text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => Convert.ToInt64(s.Trim())).ToList();
-            }
-        }
-
-        private static void SaveKeywordIDs(DbConnection aConn, long aTab, List<long> aIDs)
-        {
-            using (DbCommand comm = tabsDal.GetUpdateCommand(aConn, aTab, nameof(JW_Tabs.KeywordIDs)))
-            {
-                tabsDal.SetParameter(comm, nameof(JW_Tabs.KeywordIDs), string.Join(",", aIDs));
-                tabsDal.ExecuteNonQuery(comm);
-            }
+            SaveKeywordUUIDs(aConn, aTab, ids, nameof(JW_Tabs.KeywordIDs));
         }
     }
 }

@@ -45,10 +45,10 @@ namespace Editor.BLL.Factory
             SaveKeywordUUIDs(aConn, aTab, uuids);
         }
 
-        private static List<long> ReadKeywordUUIDs(DbConnection aConn, long aTab)
+        private static List<long> ReadKeywordUUIDs(DbConnection aConn, long aTab, string aColumn = nameof(JW_Tabs.KeywordUUIDs))
         {
             List<SqlWhere> wheres = new List<SqlWhere>() { tabsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Tabs.UUID), aTab) };
-            using (DbCommand comm = tabsDal.GetSelectCommand(aConn, wheres, null, null, new SqlColumn(nameof(JW_Tabs.KeywordUUIDs))))
+            using (DbCommand comm = tabsDal.GetSelectCommand(aConn, wheres, null, null, new SqlColumn(aColumn)))
             {
                 object value = tabsDal.ExecuteScalar(comm);
                 string text = value == null || value == DBNull.Value ? string.Empty : value.ToString();
@@ -56,11 +56,11 @@ namespace Editor.BLL.Factory
             }
         }
 
-        private static void SaveKeywordUUIDs(DbConnection aConn, long aTab, List<long> aUUIDs)
+        private static void SaveKeywordUUIDs(DbConnection aConn, long aTab, List<long> aUUIDs, string aColumn = nameof(JW_Tabs.KeywordUUIDs))
         {
-            using (DbCommand comm = tabsDal.GetUpdateCommand(aConn, aTab, nameof(JW_Tabs.KeywordUUIDs)))
+            using (DbCommand comm = tabsDal.GetUpdateCommand(aConn, aTab, aColumn))
             {
-                tabsDal.SetParameter(comm, nameof(JW_Tabs.KeywordUUIDs), string.Join(",", aUUIDs));
+                tabsDal.SetParameter(comm, aColumn, string.Join(",", aUUIDs));
                 tabsDal.ExecuteNonQuery(comm);
             }
         }
