@@ -11,18 +11,14 @@ using System.Text.RegularExpressions;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAndroidMulti.7 reads and no piece that builds declares: the data access `_dal` (the first commit
-    /// declares it in BSeniorAndroidMulti.cs, out) and the sort of app-library links by slot
+    /// What BSeniorAndroidMulti.7 reads and no piece that builds declares: the sort of app-library links by slot
     /// (IndexFilters.Instance.CompareIndex), declared once here; the URL-edit worker bmz's state (.8 declares those
     /// of the other workers), and the row steps .8 and .9 call and no piece holds: URLEditFun (URLEditModel),
     /// ImageEditFun, the word replace (caller's name QSZFn3C6JtW kept), insert (IsEditTarget) and delete
-    /// (IsDeleteWordTarget), each on the named text or address columns, an address through the URL-aware edit; and
-    /// SetAddDefault (on .3's SetAddDefaultBase), whose first-commit copy is in BSeniorAndroidMulti.cs (out).
+    /// (IsDeleteWordTarget), each on the named text or address columns, an address through the URL-aware edit.
     /// </summary>
     public partial class BSeniorAndroidMulti
     {
-        static ISeniorAndroidMulti _dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMulti;
-
         private sealed partial class IndexFilters
         {
             internal static readonly IndexFilters Instance = new IndexFilters();
@@ -138,11 +134,49 @@ namespace Editor.BLL.EditorDB
             }
             return _Result;
         }
-        public static void SetAddDefault(DBKey aKey, MSeniorAndroidMulti aSource)
+        /// <summary>
+        /// The one-row read by UUID on a given connection and the reader hand-over on a built command, which
+        /// BSeniorAndroidMulti.cs calls and no piece holds; in the form of BSeniorAndroidMultiSupremacy.cs's.
+        /// </summary>
+        public static MSeniorAndroidMulti GetByIndex(System.Data.Common.DbConnection aConn, long aUUID, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
-            if (aSource != null)
+            try
             {
-                SetAddDefaultBase(aKey, aSource);
+                List<Editor.Domain.SQL.Model.SqlWhere> aWheres = new List<Editor.Domain.SQL.Model.SqlWhere> { _dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUID) };
+                using (System.Data.Common.DbCommand tCommand = _dal.GetSelectCommand(aConn, aWheres, null, null, aColumns))
+                using (System.Data.Common.DbDataReader aReader = _dal.ExecuteReader(tCommand))
+                {
+                    if (aReader != null && aReader.Read())
+                    {
+                        MSeniorAndroidMulti tModel = new MSeniorAndroidMulti();
+                        ReaderToModel(aReader, tModel, aColumns);
+                        return tModel;
+                    }
+                }
+                return null;
+            }
+            catch (Exception tErr)
+            {
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
+                return null;
+            }
+        }
+
+        public static void GetDataReader(System.Data.Common.DbCommand _Comm, Editor.Domain.SQL.Model.IDbDataReaderCallBack aCallback)
+        {
+            try
+            {
+                using (System.Data.Common.DbDataReader tReader = _dal.ExecuteReader(_Comm))
+                {
+                    if (tReader != null)
+                    {
+                        aCallback.Invoke(tReader);
+                    }
+                }
+            }
+            catch (Exception tErr)
+            {
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
             }
         }
     }

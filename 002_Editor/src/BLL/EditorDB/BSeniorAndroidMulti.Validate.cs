@@ -11,8 +11,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column check (ToValid, four arguments) and the row filter IfNeedValid that BSeniorAndroidMulti.7 calls; the
-    /// first commit's ToValid stands in BSeniorAndroidMulti.cs (out: its check reads JW_SeniorAndroidMulti.ColumnName
-    /// and JW_* properties the model lacks); IfNeedValid no piece holds.
+    /// first commit's 4-argument ToValid in BSeniorAndroidMulti.cs is under #if (its check reads columns no table
+    /// holds: TagPackageName, Record, JW_* fields); IfNeedValid no piece holds.
     /// </summary>
     public partial class BSeniorAndroidMulti
     {

@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                App.Logging.LogContext.GetLogger().Print.Error(Editor.Langs.Lang.SystemErrorGetModelByID, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -275,12 +275,12 @@ namespace Editor.BLL.EditorDB
                                 // These joined columns are read by name whatever aColumns holds,
                                 // so the union command must always select them or the lookup
                                 // throws. A DBNull leaves the model's default value in place.
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.PName];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.PName)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.PName = tempPName.ToString();
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.PPause];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.PPause)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     // The stored state is converted through a short before the
@@ -288,22 +288,22 @@ namespace Editor.BLL.EditorDB
                                     // accepted.
                                     model.PPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.GName];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.GName)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.GName = tempPName.ToString();
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.GPause];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.GPause)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.GPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.PPlanOnlineStatus];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.PPlanOnlineStatus)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.GGroupOnlineStatus];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.GGroupOnlineStatus)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(tempPName);
@@ -378,36 +378,36 @@ namespace Editor.BLL.EditorDB
                                 MSeniorAndroidMulti model = new MSeniorAndroidMulti();
                                 ReaderToModel(reader, model, aColumns);
                                 object tempPName = null;
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.PName];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.PName)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.PName = tempPName.ToString();
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.PPause];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.PPause)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.PPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.GName];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.GName)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.GName = tempPName.ToString();
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.GPause];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.GPause)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.GPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(tempPName);
                                 }
                                 // The report figures are present only in the full query, which is
                                 // why this method reads them and the union method does not.
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.RCtr];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.RCtr)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     // The rate, cost and price figures go through a conversion, so
                                     // integer or real storage is accepted.
                                     model.RCtr = MyConvert.ToDouble(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.RImpression];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.RImpression)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     // The direct cast needs the value to be boxed as a 64-bit
@@ -415,27 +415,27 @@ namespace Editor.BLL.EditorDB
                                     // then returns null.
                                     model.RImpression = (long)tempPName;
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.RClick];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.RClick)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.RClick = (long)tempPName;
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.RCpc];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.RCpc)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.RCpc = MyConvert.ToDouble(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.RCost];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.RCost)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.RCost = MyConvert.ToDouble(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.PPlanOnlineStatus];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.PPlanOnlineStatus)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(tempPName);
                                 }
-                                tempPName = (object)reader[JW_SeniorAndroidMulti.ColumnName.GGroupOnlineStatus];
+                                tempPName = (object)reader[nameof(MSeniorAndroidMulti.GGroupOnlineStatus)];
                                 if (tempPName != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(tempPName);
@@ -620,6 +620,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+        // This check is written for columns no android-multi table holds under any name (TagPackageName, Record,
+        // PUUID, GUUID and twenty numeric JW_<guid> fields with a Check state) through a JWValid/EValidFuncion
+        // framework no part holds; the component's check over its own columns is BSeniorAndroidMulti.Validate's.
+#if BSENIORANDROIDMULTI_TOVALID_OTHER
         /// <summary>
         /// 数据完整性验证
         /// </summary>
@@ -778,5 +782,6 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
     }
 }
