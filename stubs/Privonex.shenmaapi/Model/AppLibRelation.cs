@@ -20,5 +20,11 @@ namespace Privonex.shenmaapi.Model
         public bool UseFlag { get; set; }
 
         public string key { get; set; }
+
+        public string AppType { get; set; }
+
+        public string name { get; set; }
+
+        public string icon { get; set; }
     }
 }

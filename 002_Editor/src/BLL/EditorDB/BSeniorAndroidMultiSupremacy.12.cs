@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Pro.Common;
+using Privonex.shenmaapi.Model;
 
 namespace Editor.BLL.EditorDB
 {
@@ -199,6 +200,11 @@ namespace Editor.BLL.EditorDB
 
         #region 删除
 
+        // Written for columns no android multi-supremacy table holds (UnUse, UpdateUserUuid, UpdateTime, IsSyncToServer)
+        // through a grid cache (GridIndexFactory.SeniorAndroid.GetData) and an IBSeniorAndroidMultiSupremacy agent of
+        // another data layer: it marks rows unused instead of deleting words; nothing in the first commit calls it.
+#if BSENIORANDROIDMULTISUPREMACY_UNUSE
+
         /// <summary>
         /// Marks each selected ad as removed (UnUse = true) and writes the rows in parallel batches
         /// inside one transaction. Rows from all batches are committed only if no batch failed and
@@ -359,6 +365,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
     }
 }

@@ -219,6 +219,10 @@ namespace Editor.BLL.EditorDB
             return IsSave;
         }
 
+        // Written for columns no android multi-supremacy table holds (EditorStatus, Status, SuccessStatus, TreeView,
+        // TreeViewUuid) through another data layer (DALSeniorAndroidMultiSupremacy.FindByUuid/CommonUpdate, WordBackup,
+        // TruckDBHelper, GridTag); nothing in the first commit calls it.
+#if BSENIORANDROIDMULTISUPREMACY_EDITORSTATUS
         /// <summary>
         /// Returns Result false on cancel, on any failed update or tree status save, or on an
         /// exception; in each of those cases after the transaction is opened, the database work is
@@ -342,5 +346,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

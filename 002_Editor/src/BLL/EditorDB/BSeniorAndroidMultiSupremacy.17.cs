@@ -18,6 +18,7 @@ using Prilarix.Common;
 using Privonex.shenmaapi;
 using Privonex.shenmaapi.Model;
 using File = System.IO.File;
+using MyJson = Pro.Common.MyJson;
 
 namespace Editor.BLL.EditorDB
 {
@@ -38,10 +39,10 @@ namespace Editor.BLL.EditorDB
         /// <returns></returns>
         public string RelevanceApp(List<long> taskUuids, int index, AppLibRelation newApplib, string aColumn, MAndroidAuto aData, TaskCommand aComm)
         {
-            DBHelper _DBHelper = new DBHelper(BaiduSemBll.HelperServer.EditorConnection);
+            DBHelper _DBHelper = new DBHelper(aComm.Key);
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
             SqlColumn[] _SelectColumns = null;
-            List<string> _UpdateColumns = null;
+            List<string> _UpdateColumns = new List<string> { "Tag", "AppLibRelations", "LastUpdateTime", "Pic1Img", "App1DownloadUrl", "App1Name", "Pic2Img", "App2DownloadUrl", "App2Name", "Pic3Img", "App3DownloadUrl", "App3Name" };
             bool _TaskResult = true;
             int _Index = index;
             AppLibRelation _NewApplib = newApplib;
@@ -65,12 +66,12 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> whereList = new List<SqlWhere>();
-                    SqlWhere whereContain = _TSeniorAndroidMultiSupremacy.GetWhereContain(ESqlConnectionSign.And, TSeniorAndroidMultiSupremacy.Columns.UUID, taskUuid);
+                    SqlWhere whereContain = mDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     whereList.Add(whereContain);
-                    using (DbCommand comSelect = _TSeniorAndroidMultiSupremacy.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
-                    using (DbCommand comUpdate = _TSeniorAndroidMultiSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                    using (DbCommand comDefaultTag = _TSeniorAndroidMultiSupremacy.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader dbReader = ((IBasic)_TSeniorAndroidMultiSupremacy).ExecuteReader(comSelect))
+                    using (DbCommand comSelect = mDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
+                    using (DbCommand comUpdate = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand comDefaultTag = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbDataReader dbReader = ((IBasic)mDal).ExecuteReader(comSelect))
                     {
                         if (dbReader != null)
                         {
@@ -92,7 +93,7 @@ namespace Editor.BLL.EditorDB
                                 if (!string.IsNullOrEmpty(jwData.AppLibRelations) && !jwData.AppLibRelations.Equals("{}"))
                                 {
                                     //先改修改标记部位：1
-                                    if (jwData.Tag == ETagType.Auto)
+                                    if (jwData.Tag == ETagType.Default)
                                     {
                                         // Only Auto becomes Modify, and other tags are kept. This
                                         // runs before the update so the saved tag reflects the
@@ -144,20 +145,20 @@ namespace Editor.BLL.EditorDB
 
                                     jwData.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)_TSeniorAndroidMultiSupremacy).SetParameter(comUpdate, TSeniorAndroidMultiSupremacy.Columns.UUID, jwData.UUID);
-                                    _TSeniorAndroidMultiSupremacy.SetParameter(comUpdate, jwData, _UpdateColumns.ToArray());
-                                    ((IBasic)_TSeniorAndroidMultiSupremacy).ExecuteNonQuery(comUpdate);
+                                    ((IBasic)mDal).SetParameter(comUpdate, "UUID", jwData.UUID);
+                                    mDal.SetParameter(comUpdate, jwData, _UpdateColumns.ToArray());
+                                    ((IBasic)mDal).ExecuteNonQuery(comUpdate);
 
                                     // The default-tag command runs only when the tag check is not
                                     // ignored.
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)_TSeniorAndroidMultiSupremacy).SetParameter(comDefaultTag, TSeniorAndroidMultiSupremacy.Columns.UUID, jwData.UUID);
-                                        ((IBasic)_TSeniorAndroidMultiSupremacy).ExecuteNonQuery(comDefaultTag);
+                                        ((IBasic)mDal).SetParameter(comDefaultTag, "UUID", jwData.UUID);
+                                        ((IBasic)mDal).ExecuteNonQuery(comDefaultTag);
                                     }
                                     // Each saved record marks its group so the tree status covers
                                     // the change.
-                                    _TreeStatus.Add(EDataType.KeywordAndroidMulti, jwData.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, jwData.GroupUUID);
 
                                     // The counter is passed by reference because the shared count
                                     // is changed from inside the callback.
@@ -171,7 +172,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    EditorLog.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // The exception is logged and not rethrown. The flag stops the remaining
                     // records and UUIDs.
                     _TaskResult = false;

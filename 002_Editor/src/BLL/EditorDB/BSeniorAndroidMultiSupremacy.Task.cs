@@ -170,5 +170,20 @@ namespace Editor.BLL.EditorDB
                 mDal.ExecuteNonQuery(_DeleteCmd);
             }
         }
+        /// <summary>
+        /// The queue .17's RelevanceApp hands its work to (no piece holds it): the UUIDs in batches of
+        /// EditorConfig.TaskCount, each batch to aWork in turn, until the task is cancelled.
+        /// </summary>
+        private static void ExecAsyncQueue(List<long> aUUIDs, TaskCommand aComm, Action<List<long>> aWork)
+        {
+            foreach (List<long> _Batch in TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs ?? new List<long>(), Editor.Domain.Config.EditorConfig.TaskCount))
+            {
+                if (aComm.IsCancel)
+                {
+                    break;
+                }
+                aWork(_Batch);
+            }
+        }
     }
 }
