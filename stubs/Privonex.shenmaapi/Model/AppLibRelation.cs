@@ -26,5 +26,9 @@ namespace Privonex.shenmaapi.Model
         public string name { get; set; }
 
         public string icon { get; set; }
+
+        public string PicName { get; set; }
+
+        public string FileName { get; set; }
     }
 }

@@ -40,14 +40,14 @@ namespace Editor.BLL.EditorDB
                     {
                         // Title, description, the app descriptions, More and PicImg have no
                         // library check and are always eligible for the edit.
-                        case JWNCName.Title:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Title):
                             {
                                 // When IsSkipNull is set, an empty field is left alone instead of
                                 // being passed to the edit helper.
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Title))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.Title, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.Title, aModel.CommonString);
                                 // The helper reports Result false when nothing matched, and the
                                 // field then keeps its old value.
                                 if (!_Result3.Result) { continue; }
@@ -56,93 +56,93 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.DescText:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.DescText):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.DescText, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.DescText, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.DescText = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.ShowUrl:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.ShowUrl):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.ShowUrl, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.ShowUrl, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.ShowUrl = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.TargetUrl:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.TargetUrl):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                                 { continue; }
 
                                 // Link fields go through the Http variant of the helper, while
                                 // plain text fields use WordEditCommon.
-                                var _Result3 = WordEditHelper.WordEditCommonHttp(aSource.TargetUrl, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommonHttp(aSource.TargetUrl, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.TargetUrl = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App1Desc:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App1Desc):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App1Desc))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.App1Desc, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.App1Desc, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App1Desc = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App2Desc:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App2Desc):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App2Desc))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.App2Desc, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.App2Desc, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App2Desc = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App3Desc:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App3Desc):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App3Desc))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.App3Desc, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.App3Desc, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App3Desc = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.More:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.More):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.More))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.More, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.More, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.More = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App1Name:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App1Name):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App1Name))
                                 { continue; }
@@ -151,42 +151,42 @@ namespace Editor.BLL.EditorDB
                                 // a library-managed app and is not edited.
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.FileName == aSource.App1Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.App1Name, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.App1Name, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App1Name = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App2Name:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App2Name):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App2Name))
                                 { continue; }
 
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.FileName == aSource.App2Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.App2Name, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.App2Name, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App2Name = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App3Name:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App3Name):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App3Name))
                                 { continue; }
 
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.FileName == aSource.App3Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.App3Name, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.App3Name, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App3Name = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App1DownloadUrl:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App1DownloadUrl):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App1DownloadUrl))
                                 { continue; }
@@ -196,54 +196,54 @@ namespace Editor.BLL.EditorDB
                                 // a library FileName.
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.FileName == aSource.App1Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommonHttp(aSource.App1DownloadUrl, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommonHttp(aSource.App1DownloadUrl, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App1DownloadUrl = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App2DownloadUrl:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App2DownloadUrl):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App2DownloadUrl))
                                 { continue; }
 
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.FileName == aSource.App2Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommonHttp(aSource.App2DownloadUrl, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommonHttp(aSource.App2DownloadUrl, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App2DownloadUrl = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.App3DownloadUrl:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.App3DownloadUrl):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.App3DownloadUrl))
                                 { continue; }
 
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.FileName == aSource.App3Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommonHttp(aSource.App3DownloadUrl, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommonHttp(aSource.App3DownloadUrl, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.App3DownloadUrl = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.PicImg:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.PicImg):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.PicImg))
                                 { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.PicImg, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.PicImg, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.PicImg = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.Pic1Img:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Pic1Img):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Pic1Img))
                                 { continue; }
@@ -253,35 +253,35 @@ namespace Editor.BLL.EditorDB
                                 // image unchanged.
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.PicName == aSource.App1Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.Pic1Img, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.Pic1Img, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.Pic1Img = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.Pic2Img:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Pic2Img):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Pic2Img))
                                 { continue; }
 
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.PicName == aSource.App2Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.Pic2Img, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.Pic2Img, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.Pic2Img = _Result3.NewValue;
                                 _Result = true;
                                 break;
                             }
-                        case JWNCName.Pic3Img:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Pic3Img):
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Pic3Img))
                                 { continue; }
 
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.PicName == aSource.App3Name) != null) { continue; }
 
-                                var _Result3 = WordEditHelper.WordEditCommon(aSource.Pic3Img, aModel.CommonString);
+                                var _Result3 = Domain.Common.WordEditHelper.WordEditCommon(aSource.Pic3Img, aModel.CommonString);
                                 if (!_Result3.Result) { continue; }
 
                                 aSource.Pic3Img = _Result3.NewValue;
@@ -302,6 +302,11 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+        // ImageEdit and TrackURL write ModifyTime/ModifyValue/ModifyType columns that no android multi-supremacy table
+        // holds, through DPSeniorAndroidMultiSupremacy (a data access built with no account key), UpdateSchedule,
+        // AddOrUpdateStatus and BTreeNodeStatus of another data layer; TrackURL reads and writes each row back without
+        // applying the template. BatchTrackPara's TrackURL is BSeniorAndroidMultiSupremacy.TrackURL.cs (written).
+#if BSENIORANDROIDMULTISUPREMACY_MODIFY_COLUMNS
         /// <summary>
         /// 批量替换图片
         /// </summary>
@@ -409,6 +414,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         /// <summary>
         /// 替换单条数据的图片
         /// </summary>
@@ -426,7 +432,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_CloumName)
                     {
-                        case JWNCName.PicImg:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.PicImg):
                             {
                                 // Plain inequality means setting the same path again is not
                                 // counted as a change.
@@ -437,7 +443,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JWNCName.Pic1Img:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Pic1Img):
                             {
                                 // Library-managed images, matched by PicName against the app name,
                                 // keep their current image. PicImg has no such check.
@@ -450,7 +456,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JWNCName.Pic2Img:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Pic2Img):
                             {
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.PicName == aSource.App2Name) != null) { continue; }
 
@@ -461,7 +467,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JWNCName.Pic3Img:
+                        case nameof(JW_SeniorAndroidMultiSupremacy.Pic3Img):
                             {
                                 if (_AppLibRelations != null && _AppLibRelations.Find(i => i.PicName == aSource.App3Name) != null) { continue; }
 
@@ -484,6 +490,7 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
 
+#if BSENIORANDROIDMULTISUPREMACY_MODIFY_COLUMNS
         /// <summary>
         /// 批量设置追踪URL
         /// </summary>
@@ -576,5 +583,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

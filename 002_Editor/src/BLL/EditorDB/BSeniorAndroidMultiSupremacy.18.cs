@@ -21,6 +21,7 @@ using Editor.DalInterface.Basic;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Prilarix.Common;
+using Jw.Common;
 #endregion
 
 
@@ -53,7 +54,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 								{
-									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteReader(selectCommand))
+									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteReader(selectCommand))
 									{
 										bool flag2 = dbDataReader != null;
 										if (flag2)
@@ -159,29 +160,29 @@ namespace Editor.BLL.EditorDB
 													// Only an untagged row is marked as an update. A row
 													// already tagged, for example as an add, keeps its
 													// tag.
-													bool flag12 = mSeniorAndroidMultiSupremacy.Tag == ETagType.ETagType_None;
+													bool flag12 = mSeniorAndroidMultiSupremacy.Tag == ETagType.Default;
 													if (flag12)
 													{
-														mSeniorAndroidMultiSupremacy.Tag = ETagType.ETagType_Update;
+														mSeniorAndroidMultiSupremacy.Tag = ETagType.Update;
 													}
 													// The update command is reused for every row. The
 													// key parameter is set again on each row before the
 													// column values.
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
-													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+													((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
-													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(updateCommand);
+													((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(updateCommand);
 													// The default-tag command runs after the update, and
 													// only when IgnoreTagCheck is 0.
 													bool flag13 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag13)
 													{
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(defaultTagCommand);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(defaultTagCommand);
 													}
 													// The group is marked in the tree state so its node
 													// reflects the changed row.
-													this._TreeStatus.Add(EDataType.EDataType_MSeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
+													this._TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
 													MyTools.CountIncrement(ref this._TaskCurrentCount);
 													this.aCommand.ReportValue((double)this._TaskCurrentCount, (double)this._TaskTotalCount, null);
 												}
@@ -271,7 +272,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 								{
-									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteReader(selectCommand))
+									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteReader(selectCommand))
 									{
 										bool flag2 = dbDataReader != null;
 										if (flag2)
@@ -358,22 +359,22 @@ namespace Editor.BLL.EditorDB
 														mSeniorAndroidMultiSupremacy.LocalStatus = JsonHelper.SerializeObject(list4);
 													}
 													// Existing tags other than None are left unchanged.
-													bool flag11 = mSeniorAndroidMultiSupremacy.Tag == ETagType.ETagType_None;
+													bool flag11 = mSeniorAndroidMultiSupremacy.Tag == ETagType.Default;
 													if (flag11)
 													{
-														mSeniorAndroidMultiSupremacy.Tag = ETagType.ETagType_Update;
+														mSeniorAndroidMultiSupremacy.Tag = ETagType.Update;
 													}
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
-													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+													((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
-													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(updateCommand);
+													((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(updateCommand);
 													bool flag12 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag12)
 													{
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(defaultTagCommand);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(defaultTagCommand);
 													}
-													this._TreeStatus.Add(EDataType.EDataType_MSeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
+													this._TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
 													MyTools.CountIncrement(ref this._TaskCurrentCount);
 													this.aCommand.ReportValue((double)this._TaskCurrentCount, (double)this._TaskTotalCount, null);
 												}
@@ -538,11 +539,11 @@ namespace Editor.BLL.EditorDB
                         mSeniorAndroidMultiSupremacy.ID = 0L;
                         mSeniorAndroidMultiSupremacy.UUID = GuidFactory.GetGuid(Owner.aKey);
                         BSeniorAndroidMultiSupremacy.mDal.SetParameter(_InsertComm, mSeniorAndroidMultiSupremacy);
-                        ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(_InsertComm);
+                        ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(_InsertComm);
                         // Each copy is added to the grid index under its group, and the group is
                         // marked in the tree.
-                        Owner._GridAgent.Add(EDataType.EDataType_MSeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID, mSeniorAndroidMultiSupremacy.UUID);
-                        Owner._TreeStatus.Add(EDataType.EDataType_MSeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
+                        Owner._GridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID, mSeniorAndroidMultiSupremacy.UUID);
+                        Owner._TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
                         MyTools.CountIncrement(ref Owner._TaskCurrentCount);
                         Owner.aComm.ReportValue((double)Owner._TaskCurrentCount, (double)Owner._TaskTotalCount, null);
                     }
@@ -600,7 +601,7 @@ namespace Editor.BLL.EditorDB
 								{
 									using (DbCommand deleteCommand = BSeniorAndroidMultiSupremacy.mDal.GetDeleteCommand(this._DBHelper.Conn, 0L))
 									{
-										using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteReader(selectCommand))
+										using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteReader(selectCommand))
 										{
 											bool flag2 = dbDataReader != null;
 											if (flag2)
@@ -625,23 +626,23 @@ namespace Editor.BLL.EditorDB
 													// A row tagged Add has nothing to restore to, so it
 													// is dropped from the grid index and deleted from
 													// the table.
-													bool flag4 = mSeniorAndroidMultiSupremacy.Tag == ETagType.ETagType_Add;
+													bool flag4 = mSeniorAndroidMultiSupremacy.Tag == ETagType.Add;
 													if (flag4)
 													{
-														this._GridAgent.Delete(EDataType.EDataType_MSeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(deleteCommand);
+														this._GridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.UUID);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(deleteCommand);
 													}
 													else
 													{
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(restoreCommand);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(restoreCommand);
 													}
 													// The indexer is an upsert. A group touched by many
 													// rows stays one entry, with its UUID as both key
 													// and value.
 													this._ParentDic[mSeniorAndroidMultiSupremacy.GroupUUID] = mSeniorAndroidMultiSupremacy.GroupUUID;
-													this._TreeStatus.Add(EDataType.EDataType_MSeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
+													this._TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
 													// Both branches count the row, so progress covers
 													// every row read.
 													MyTools.CountIncrement(ref this._TaskCurrentCount);
