@@ -35,6 +35,10 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read another product's columns (JW_Plan.GroupName/GroupEndTime/GroupNameGroup,
+        // JW_Group.GroupID/GroupDIYName, a ParentUUID join, report F12/SpindleQuantity/PulledLength/SliceNumber/RTime)
+        // that no table holds: kept under #if; this component's are in DSeniorAndroidMultiSupremacy.Table.cs.
+#if ANDROIDMULTISUPREMACY_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 获取联合统计
         /// </summary>
@@ -234,5 +238,6 @@ namespace Editor.DalSQLite.EditorDB
             lcmd.Parameters.AddRange(lparams.ToArray());
             return lcmd;
         }
+#endif
     }
 }

@@ -408,7 +408,67 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
+        // The union and full selects that BSeniorAndroidMultiSupremacy's grid and list reads call (PName, PPause,
+        // PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus and the R* sums); .3's join other columns and stay under #if.
+        private static string TableColumnList(SqlColumn[] aColumns)
+        {
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                return JW_SeniorAndroidMultiSupremacy.TableName + ".*";
+            }
+            return string.Join(",", aColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? TableQ(c.ColumnName) : c.TableName + "." + TableQ(c.ColumnName)));
+        }
+
+        private static string TableParentColumns()
+        {
+            return JW_Plan.TableName + ".Name AS PName," + JW_Plan.TableName + ".Pause AS PPause," + JW_Plan.TableName + ".OnlineStatus AS PPlanOnlineStatus,"
+                + JW_Group.TableName + ".Name AS GName," + JW_Group.TableName + ".Pause AS GPause," + JW_Group.TableName + ".OnlineStatus AS GGroupOnlineStatus";
+        }
+
+        private static string TableParentJoins()
+        {
+            return " LEFT JOIN " + JW_Plan.TableName + " ON " + JW_SeniorAndroidMultiSupremacy.TableName + ".PlanUUID=" + JW_Plan.TableName + ".UUID"
+                + " LEFT JOIN " + JW_Group.TableName + " ON " + JW_SeniorAndroidMultiSupremacy.TableName + ".GroupUUID=" + JW_Group.TableName + ".UUID ";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns());
+            sbCmd.Append(" FROM " + JW_SeniorAndroidMultiSupremacy.TableName + TableParentJoins());
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<SqlWhere> rptWheres = new List<SqlWhere>
+            {
+                GetWhere(JW_SeniorAndroidMultiSupremacyRpt.TableName, "ReportDate", ESqlConnectionSign.And, ESqlSearchSign.BetweenAnd, new string[2] { SqlClauseBuilder.FormatDate(aStartDate), SqlClauseBuilder.FormatDateTime(aEndDate) }, false, ""),
+            };
+            StringBuilder sbRpt = new StringBuilder();
+            sbRpt.Append("SELECT ID,SUM(Click) AS RClick,SUM(Cost) AS RCost,SUM(Impression) AS RImpression,");
+            sbRpt.Append("SUM(Click)*" + MyTools.CtrMultiples.ToString() + "/SUM(Impression) AS RCtr,SUM(Cost)/SUM(Click) AS RCpc");
+            sbRpt.Append(" FROM " + JW_SeniorAndroidMultiSupremacyRpt.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbRpt, rptWheres, oPars);
+            sbRpt.Append(" GROUP BY ID");
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns() + ",Rpt.RClick,Rpt.RCost,Rpt.RImpression,Rpt.RCtr,Rpt.RCpc");
+            sbCmd.Append(" FROM " + JW_SeniorAndroidMultiSupremacy.TableName + TableParentJoins());
+            sbCmd.Append(" LEFT JOIN (" + sbRpt.ToString() + ") Rpt ON " + JW_SeniorAndroidMultiSupremacy.TableName + ".ID=Rpt.ID ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
         #endregion
     }
 }
-

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The Android multi-link component's grid page (BSeniorAndroidMulti.GridLoadData) on a real SQLite file:
+    /// The Android multi-link components' grid pages (BSeniorAndroidMulti's and BSeniorAndroidMultiSupremacy's GridLoadData) on a real SQLite file:
     /// rows come back in the caller's order with their plan and unit names, and with the report figures
     /// summed over the chosen days when reports are shown.
     /// </summary>
@@ -102,6 +102,26 @@ namespace Tests.EditorDB
             Assert.Equal(5.0, reported[0].RCost, 3);
             Assert.Equal("Roses", reported[0].GName);
             Assert.Equal(0, reported[1].RClick);
+        }
+        [Fact]
+        public void ASupremacyGridPageHasItsPlanAndUnitNamesAndTheShownDaysSums()
+        {
+            var row = new MSeniorAndroidMultiSupremacy { UUID = GuidFactory.GetGuid(mKey), ID = 601, PlanUUID = mPlan, GroupUUID = mGroup, Title = "Top", TargetUrl = "http://a.com", Tag = ETagType.Add, LocalStatus = "", LastUpdateTime = DateTime.Now };
+            // written through the model's SQL columns: the DAL's own insert names another product's columns
+            var getters = typeof(JW_SeniorAndroidMultiSupremacy).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0);
+            Insert(JW_SeniorAndroidMultiSupremacy.TableName, getters.Select(m => new KeyValuePair<string, object>(m.Name.Substring(6), m.Invoke(row, null))));
+            Insert(JW_SeniorAndroidMultiSupremacyRpt.TableName, new Dictionary<string, object> { { "ID", 601L }, { "Click", 3L }, { "Cost", 1.5 }, { "Impression", 30L }, { "ReportDate", DateTime.Today } });
+
+            var read = Assert.IsType<MSeniorAndroidMultiSupremacy>(Assert.Single(BSeniorAndroidMultiSupremacy.GridLoadData(mKey, new List<long> { row.UUID }, new GridReportFilter { IsShowReport = false }, null)));
+            Assert.Equal("Top", read.Title);
+            Assert.Equal("Spring", read.PName);
+            Assert.Equal("Roses", read.GName);
+
+            var withReport = new GridReportFilter { IsShowReport = true, StartDate = DateTime.Today.AddDays(-7), EndDate = DateTime.Today };
+            var reported = Assert.IsType<MSeniorAndroidMultiSupremacy>(Assert.Single(BSeniorAndroidMultiSupremacy.GridLoadData(mKey, new List<long> { row.UUID }, withReport, null)));
+            Assert.Equal("Roses", reported.GName);
+            Assert.Equal(3, reported.RClick);
+            Assert.Equal(30, reported.RImpression);
         }
     }
 }
