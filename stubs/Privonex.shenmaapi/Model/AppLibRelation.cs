@@ -22,5 +22,15 @@ namespace Privonex.shenmaapi.Model
         public string key { get; set; }
 
         public string AppNo { get; set; }
+
+        public string AppType { get; set; }
+
+        public string name { get; set; }
+
+        public string icon { get; set; }
+
+        public string PicName { get; set; }
+
+        public string FileName { get; set; }
     }
 }
