@@ -18,5 +18,10 @@ namespace Editor.Domain.CommEnum
         Update,
         [AttachBinderData("删除")]
         Delete,
+
+        /// <summary>
+        /// 修改失败（上传的保存项）
+        /// </summary>
+        UpdateError,
     }
 }

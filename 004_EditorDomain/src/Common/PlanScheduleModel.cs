@@ -8,5 +8,12 @@ namespace Editor.Domain.Common
         public int week { get; set; }
 
         public int[] hour { get; set; } = new int[24];
+
+        /// <summary>
+        /// 投放日期段（起、止）: the upload reads a plan's running state from them
+        /// </summary>
+        public System.DateTime startime { get; set; }
+
+        public System.DateTime endtime { get; set; }
     }
 }

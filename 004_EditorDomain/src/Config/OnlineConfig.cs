@@ -16,5 +16,10 @@ namespace Editor.Domain.Config
         /// FengWu下载线程数: the number of plan groups that download review statuses at the same time
         /// </summary>
         public static int FengWuDownloadThreadCount = 8;
+
+        /// <summary>
+        /// 单元批量上传: 1 = new and changed groups are sent in batches, otherwise one by one
+        /// </summary>
+        public static int IsGroupBatchAdd = 0;
     }
 }

@@ -43,5 +43,7 @@ namespace Editor.DalInterface.EditorDB
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
     }
 }

@@ -45,5 +45,8 @@ namespace Editor.DalInterface.EditorDB
         void SetParameter(DbCommand aComm, JW_Guides aModel);
         DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
         DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID);
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
     }
 }

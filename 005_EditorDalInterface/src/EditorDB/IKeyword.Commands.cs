@@ -19,5 +19,9 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<List<long>> aUuids, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         void SetParameter(DbCommand aComm, string LocalStatus, string StatusDesc, Editor.Domain.CommEnum.ETagType Tag, System.DateTime LastUpdateTime);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID);
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
+        DbCommand GetUploadAddWithOutTabsCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID);
     }
 }

@@ -43,5 +43,9 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
         DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
         DbCommand GetCutPasteCommand(DbConnection aConn, long aUUID, long aPlanID, long aGroupID, long aGroupUUID);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID);
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
+        DbCommand GetSortDeleteCommand(DbConnection aConn, long aUuid);
     }
 }

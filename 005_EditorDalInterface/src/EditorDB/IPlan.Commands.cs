@@ -11,5 +11,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID);
         DbCommand GetUploadUpdateChildIDCommand(DbConnection aConn, long aUuid, long aID);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
     }
 }

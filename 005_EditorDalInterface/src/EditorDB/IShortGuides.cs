@@ -44,5 +44,8 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID);
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
     }
 }

@@ -40,5 +40,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        // 数据上传 (UploadWorkHelper)
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
     }
 }

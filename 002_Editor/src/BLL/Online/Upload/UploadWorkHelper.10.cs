@@ -74,6 +74,7 @@ namespace Editor.BLL.Online.Upload
                     // splits groupIDs into further parallel chunks. Each pass swallows and logs
                     // its own exception, so one failed table does not stop the others and does not
                     // change the true returned below.
+#if UPLOADWORKHELPER_MARKS
                     Parallel.Invoke(
                         () => { DeleteChunksByItem(uploadConn, groupIDs); },
                         () => { ProcessChunkedTagUpdates(uploadConn, groupIDs); },
@@ -87,6 +88,7 @@ namespace Editor.BLL.Online.Upload
                         () => { ProcessChunkedLinks(uploadConn, groupIDs); },
                         () => { ProcessChunkedStatuses(uploadConn, groupIDs); }
                         );
+#endif
                 }
                 return true;
             }
@@ -139,7 +141,10 @@ namespace Editor.BLL.Online.Upload
                     var groupIDs = uploadSaveItem.Items.Select(c => c.ID).ToList();
                     // A modified group only re-links MarkNew records. The other related tables
                     // touched by DeleteSuccessGroups are left as they are on this path.
+                    // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
                     UpdateChunksByGroup(uploadConn, groupIDs);
+#endif
                 }
 
                 return true;
@@ -156,6 +161,8 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateChunksByGroup(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -179,12 +186,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error("ModifyMarkGroupID", ex);
             }
         }
+#endif
 
         /// <summary>
         /// 标注组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DeleteChunksByItem(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -204,12 +214,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 修改被标注物的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedTagUpdates(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -229,12 +242,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 修改变化图斑的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedCheckItems(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -254,11 +270,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改情感倾向分析的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ModifyEmotionCbGroupID(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -278,11 +297,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改气温的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedErrors(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -304,12 +326,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 修改鸟类处理意见分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedCompletions(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -329,11 +354,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改无人机类型分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedSaves(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -353,11 +381,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改故障标注分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedMarks(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -377,11 +408,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改审核分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedResets(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -401,11 +435,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改缺陷描述的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedLinks(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -425,11 +462,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改缺陷损伤的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedStatuses(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -449,6 +489,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 根据标签类型处理上传成功的数据
@@ -538,7 +579,7 @@ namespace Editor.BLL.Online.Upload
 
                 // Each checked ID is stored under itself in successIds, overwriting any earlier
                 // value for the same key, so duplicates collapse into one entry.
-                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.ID).ToList();
+                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
                 if (checkItems != null && checkItems.Count > 0)
                 {
                     checkItems.ForEach(
@@ -636,7 +677,7 @@ namespace Editor.BLL.Online.Upload
                     checkResult.Result[uploadDataType][tagType].Count == 0)
                     return;
 
-                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.ID).ToList();
+                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
                 if (checkItems != null && checkItems.Count > 0)
                 {
                     checkItems.ForEach(
@@ -753,7 +794,7 @@ namespace Editor.BLL.Online.Upload
                     checkResult.Result[uploadDataType][tagType].Count == 0)
                     return;
 
-                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.ID).ToList();
+                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
                 if (checkItems != null && checkItems.Count > 0)
                 {
                     checkItems.ForEach(

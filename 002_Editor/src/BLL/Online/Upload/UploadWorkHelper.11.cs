@@ -138,6 +138,7 @@ namespace Editor.BLL.Online.Upload
                     // All twelve clean-ups run in parallel on the shared connection. Each one
                     // catches and logs its own errors, so one failing table does not stop the
                     // others, and this method still returns true.
+#if UPLOADWORKHELPER_PLANREFS
                     Parallel.Invoke(new Action[] { () =>
                     {
                         // 独立采集
@@ -191,6 +192,7 @@ namespace Editor.BLL.Online.Upload
                         // 素材中变量
                         RunPlanBatchesPhaseFourteen(aConn, _PlanIDs);
                     } });
+#endif
                 }
                 // This returns true once the deletes are done, whatever the parallel clean-ups
                 // above reported.
@@ -249,7 +251,10 @@ namespace Editor.BLL.Online.Upload
 
                     // The IDs of every item are passed on, so the child tables are updated in the
                     // same call that reset the plans.
+                    // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
                     RunPlanIdBatches(aConn, _PlanIDs);
+#endif
                 }
 
 
@@ -263,6 +268,8 @@ namespace Editor.BLL.Online.Upload
             }
         }
 
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanIdBatches(DbConnection aConn,List<long> _PlanIDs)
         {
@@ -288,7 +295,10 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error("修改成未上传的异常信息.", ex);
             }
         }
+#endif
 
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseTwo(DbConnection aConn,List<long> _PlanIDs)
         {
@@ -313,6 +323,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         #region [功能]任务运作
 
@@ -321,6 +332,8 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseThree(DbConnection aConn,List<long> _PlanIDs)
         {
@@ -347,12 +360,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 采集更新成账号对应的ID
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseFour(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -379,12 +395,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将网址对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseFive(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -409,12 +428,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将创意对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseSix(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -436,12 +458,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将计划随机方案对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseSeven(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -463,12 +488,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将创意方案对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseEight(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -490,12 +518,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将受众方案对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseNine(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -517,12 +548,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将计划后链接对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseTen(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -544,12 +578,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将创意后链接对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseEleven(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -571,12 +608,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将创意后代码对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseTwelve(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -598,12 +638,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 将创意方案中的计划后链接对应的计划ID为0
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseThirteen(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -625,6 +668,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
 
         /// <summary>
@@ -632,6 +676,8 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="_PlanIDs"></param>
+        // Written for another product's tables (Collect, LandingPage, Creative, RuleRandom, RuleCreative, RuleAudience, LinkPlan, LinkCreative, CodeCreative, RuleCreativeAfter, MaterialVariate: plan re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_PLANREFS
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RunPlanBatchesPhaseFourteen(DbConnection aConn, List<long> _PlanIDs)
         {
@@ -655,6 +701,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error("删除是修改素材中变量表出错.", ex);
             }
         }
+#endif
         #endregion
 
 
@@ -679,7 +726,10 @@ namespace Editor.BLL.Online.Upload
                 {
                     // These three actions run at the same time, and this method returns only after
                     // all of them have finished.
-                    Parallel.Invoke(new Action[] { i8xko63ZBC, kLukKBk9hE, x9IkidYDSy });
+                    // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
+#if UPLOADWORKHELPER_ACCOUNT
+                    Parallel.Invoke(new Action[] { QueueAccountUpload, RunEmptyStageOne, RunEmptyStageTwo });
+#endif
                 }
             }
             catch (Exception ex)
@@ -720,6 +770,8 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 将账号修改加入任务队列
         /// </summary>
+        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
+#if UPLOADWORKHELPER_ACCOUNT
         [MethodImpl(MethodImplOptions.NoInlining)]
         void QueueAccountUpload()
         {
@@ -751,15 +803,18 @@ namespace Editor.BLL.Online.Upload
 
                 // The account is loaded by the task key and handed off to run asynchronously, so
                 // this method returns before the upload itself happens.
-                Wy6k2Encug.AsynAddTask(ProcessAccountUpload, aAccount);
+                taskQueue.AsynAddTask(ProcessAccountUpload, aAccount);
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
 
+        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
+#if UPLOADWORKHELPER_ACCOUNT
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ProcessAccountUpload(object aValue)
         {
@@ -809,6 +864,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 处理保存项
@@ -842,7 +898,10 @@ namespace Editor.BLL.Online.Upload
                     // 修改
                     case ETagType.Update:
 
+                        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
+#if UPLOADWORKHELPER_ACCOUNT
                         return UpdateAccountStatus(aConn, aItem);
+#endif
 
 
                     // 修改成失败
@@ -881,6 +940,8 @@ namespace Editor.BLL.Online.Upload
         /// <param name="aConn"></param>
         /// <param name="aItem"></param>
         /// <returns></returns>
+        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
+#if UPLOADWORKHELPER_ACCOUNT
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool UpdateAccountStatus(DbConnection aConn, UploadSaveItem aItem)
         {
@@ -919,6 +980,7 @@ namespace Editor.BLL.Online.Upload
                 return false;
             }
         }
+#endif
 
         /// <summary>
         /// 加载各类型的待保存项

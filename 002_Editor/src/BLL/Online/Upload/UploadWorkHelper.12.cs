@@ -178,21 +178,21 @@ public partial class UploadWorkHelper
 			// between enabled and disabled.
 			if (string.IsNullOrEmpty(planIds))
 			{
-				result = ((isPauseLoop != 0) ? EOnlineStatus.UPLOADING_DISABLE : EOnlineStatus.UPLOADING_ENABLE);
+				result = ((isPauseLoop != 0) ? EOnlineStatus.Plan_PlanPause : EOnlineStatus.Plan_Effective);
 				return result;
 			}
 			// An explicit pause wins over any schedule, and the JSON is not parsed at all in that
 			// case.
-			if (isPauseLoop == EPause.PAUSE)
+			if (isPauseLoop == EPause.pause)
 			{
-				result = EOnlineStatus.UPLOADING_DISABLE;
+				result = EOnlineStatus.Plan_PlanPause;
 				return result;
 			}
 			List<PlanScheduleModel> list = JsonHelper.Deserialize<List<PlanScheduleModel>>(planIds);
 			// A schedule that parses to nothing is treated the same as having no schedule.
 			if (list == null || list.Count == 0)
 			{
-				result = ((isPauseLoop != 0) ? EOnlineStatus.UPLOADING_DISABLE : EOnlineStatus.UPLOADING_ENABLE);
+				result = ((isPauseLoop != 0) ? EOnlineStatus.Plan_PlanPause : EOnlineStatus.Plan_Effective);
 				return result;
 			}
 			DateTime now = DateTime.Now;
@@ -218,18 +218,18 @@ public partial class UploadWorkHelper
 				}
 				if (flag)
 				{
-					result = ((isPauseLoop != 0) ? EOnlineStatus.UPLOADING_DISABLE : EOnlineStatus.UPLOADING_ENABLE);
+					result = ((isPauseLoop != 0) ? EOnlineStatus.Plan_PlanPause : EOnlineStatus.Plan_Effective);
 				}
 				else
 				{
 					// Inside the date range but outside every active hour. Note this is a
 					// different status from being outside the date range, which is handled below.
-					result = EOnlineStatus.TIME_UPLOADING_ENABLE;
+					result = EOnlineStatus.Plan_NotinSchedule;
 				}
 				return result;
 			}
 			// No window covers the current moment.
-			result = EOnlineStatus.TIME_UPLOADING_DISABLE;
+			result = EOnlineStatus.Plan_NotinDate;
 			return result;
 		}
 		catch (Exception ex)
@@ -268,7 +268,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MWindows> dataList = new List<MWindows>();
 			BWindows.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -318,7 +318,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			BWindows.GetDataReaderUnion(taskCommand.Key, where, null, null, ReadWindowsRows);
 		}
@@ -354,7 +354,7 @@ public partial class UploadWorkHelper
 			{
 				mWindows.GName = obj.ToString();
 			}
-			Wy6k2Encug.AsynAddTask(UploadWindowsUpdate, new List<MWindows> { mWindows });
+			taskQueue.AsynAddTask(UploadWindowsUpdate, new List<MWindows> { mWindows });
 		}
 	}
 
@@ -380,7 +380,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MGuides> guidesList = new List<MGuides>();
 			BGuides.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -394,7 +394,7 @@ public partial class UploadWorkHelper
 					MGuides mGuides = new MGuides();
 					// PlatformData is skipped during mapping for guides. Links, by contrast, pass
 					// their PlatformData field to ReaderToModel, as shown further down.
-					BGuides.ReaderToModelIgnoreProps(reader, mGuides, EditorDBField.T_GuidesTable_PlatformData);
+					BGuides.ReaderToModel(reader, mGuides);
 					object obj = null;
 					obj = reader["PName"];
 					if (obj != DBNull.Value)
@@ -430,7 +430,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MGuides> guidesList = new List<MGuides>();
 			BGuides.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -442,7 +442,7 @@ public partial class UploadWorkHelper
 						break;
 					}
 					MGuides mGuides = new MGuides();
-					BGuides.ReaderToModelIgnoreProps(reader, mGuides, EditorDBField.T_GuidesTable_PlatformData);
+					BGuides.ReaderToModel(reader, mGuides);
 					object obj = null;
 					obj = reader["PName"];
 					if (obj != DBNull.Value)
@@ -459,7 +459,7 @@ public partial class UploadWorkHelper
 			});
 			if (guidesList != null && guidesList.Count > 0)
 			{
-				Wy6k2Encug.AsynAddTask(UploadType13UpdateGuides, guidesList);
+				taskQueue.AsynAddTask(UploadType13UpdateGuides, guidesList);
 			}
 		}
 		catch (Exception ex)
@@ -490,7 +490,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MLists> lstLists = new List<MLists>();
 			BLists.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -538,7 +538,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MLists> lstLists = new List<MLists>();
 			BLists.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -567,7 +567,7 @@ public partial class UploadWorkHelper
 			});
 			if (lstLists != null && lstLists.Count > 0)
 			{
-				Wy6k2Encug.AsynAddTask(UploadListsUpdate, lstLists);
+				taskQueue.AsynAddTask(UploadListsUpdate, lstLists);
 			}
 		}
 		catch (Exception ex)
@@ -598,7 +598,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MLinks> t_list = new List<MLinks>();
 			BLinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -610,19 +610,19 @@ public partial class UploadWorkHelper
 						break;
 					}
 					MLinks mLinks = new MLinks();
-					BLinks.ReaderToModel(reader, mLinks, EditorDBField.T_LinkTable_PlatformData);
+					BLinks.ReaderToModel(reader, mLinks);
 					object obj = null;
 					// Links take CName and LibName instead of PName and GName. CName is stored as
 					// LibClassName.
-					obj = reader["CName"];
+					obj = reader["PName"];
 					if (obj != DBNull.Value)
 					{
-						mLinks.LibClassName = obj.ToString();
+						mLinks.PName = obj.ToString();
 					}
-					obj = reader["LibName"];
+					obj = reader["GName"];
 					if (obj != DBNull.Value)
 					{
-						mLinks.LibName = obj.ToString();
+						mLinks.GName = obj.ToString();
 					}
 					t_list.Add(mLinks);
 				}
@@ -648,7 +648,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MLinks> t_list = new List<MLinks>();
 			BLinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -660,24 +660,24 @@ public partial class UploadWorkHelper
 						break;
 					}
 					MLinks mLinks = new MLinks();
-					BLinks.ReaderToModel(reader, mLinks, EditorDBField.T_LinkTable_PlatformData);
+					BLinks.ReaderToModel(reader, mLinks);
 					object obj = null;
-					obj = reader["CName"];
+					obj = reader["PName"];
 					if (obj != DBNull.Value)
 					{
-						mLinks.LibClassName = obj.ToString();
+						mLinks.PName = obj.ToString();
 					}
-					obj = reader["LibName"];
+					obj = reader["GName"];
 					if (obj != DBNull.Value)
 					{
-						mLinks.LibName = obj.ToString();
+						mLinks.GName = obj.ToString();
 					}
 					t_list.Add(mLinks);
 				}
 			});
 			if (t_list != null && t_list.Count > 0)
 			{
-				Wy6k2Encug.AsynAddTask(ProcessLinksUpload, t_list);
+				taskQueue.AsynAddTask(ProcessLinksUpload, t_list);
 			}
 		}
 		catch (Exception ex)
@@ -708,7 +708,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MPCShortSublinks> t_list = new List<MPCShortSublinks>();
 			BPCShortSublinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -756,7 +756,7 @@ public partial class UploadWorkHelper
 				return;
 			}
 			List<SqlWhere> where = new List<SqlWhere>();
-			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UploadStatus", statusIds);
+			SqlWhere sqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", statusIds);
 			where.Add(sqlWhere);
 			List<MPCShortSublinks> t_list = new List<MPCShortSublinks>();
 			BPCShortSublinks.GetDataReaderUnion(taskCommand.Key, where, null, null, delegate(DbDataReader reader)
@@ -785,7 +785,7 @@ public partial class UploadWorkHelper
 			});
 			if (t_list != null && t_list.Count > 0)
 			{
-				Wy6k2Encug.AsynAddTask(ProcessShortSublinksUpload, t_list);
+				taskQueue.AsynAddTask(ProcessShortSublinksUpdate, t_list);
 			}
 		}
 		catch (Exception ex)

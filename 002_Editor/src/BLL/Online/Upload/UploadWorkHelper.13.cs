@@ -40,7 +40,7 @@ namespace Editor.BLL.Online.Upload
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
                 // Every table in this file is filtered on the SUBLINKID column, so proIds must
                 // hold SUBLINKID values, not the row ids of the table being read.
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 // The list sits in an anonymous object so the callback and the code after the read
                 // share one instance. Each call builds its own list, so parallel calls never mix
@@ -55,8 +55,11 @@ namespace Editor.BLL.Online.Upload
                 {
                     // The reader is valid only inside this callback, so each row is turned into a
                     // model here and kept in the list for use after the read ends.
-                    MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 // Nothing is processed when no rows match. This keeps handlers from running on an
                 // empty list.
@@ -91,7 +94,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -99,8 +102,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BMobileShortSublinks.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MMobileShortSublinks model = new MMobileShortSublinks(); BMobileShortSublinks.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 // Nothing is queued when no rows match, so no empty work item reaches the queue.
                 if (read._DataList != null && read._DataList.Count > 0)
@@ -109,7 +115,7 @@ namespace Editor.BLL.Online.Upload
                     // ProcessShortSublinkTagTwo must cast it back to List<MMobileShortSublinks>.
                     // Changing the element type here without changing the handler breaks at run
                     // time, not at compile time.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.ProcessShortSublinkTagTwo), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.ProcessShortSublinkTagTwo), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -150,7 +156,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -158,8 +164,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BShortGuides.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
@@ -187,7 +196,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.ShortGuides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -195,15 +204,18 @@ namespace Editor.BLL.Online.Upload
                 };
                 BShortGuides.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MShortGuides model = new MShortGuides(); BShortGuides.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // UploadShortGuidesUpdated receives this list as object and must cast it back
                     // to List<MShortGuides>. The list is created fresh on each call, so no other
                     // caller holds it once it is queued.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.UploadShortGuidesUpdated), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.UploadShortGuidesUpdated), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -241,7 +253,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -249,14 +261,17 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // UploadPhonesAdded receives the list as object, so the element type MPhone
                     // must match what that handler casts to.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.UploadPhonesAdded), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.UploadPhonesAdded), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -278,7 +293,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -286,8 +301,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
@@ -314,7 +332,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -322,14 +340,17 @@ namespace Editor.BLL.Online.Upload
                 };
                 BPhone.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MPhone model = new MPhone(); BPhone.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // UploadPhonesUpdated gets the same List<MPhone> shape as UploadPhonesAdded.
                     // The two differ only in which handler the rows are queued to.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.UploadPhonesUpdated), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.UploadPhonesUpdated), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -367,7 +388,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -375,15 +396,18 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // SaveSublinkAdds receives this List<MSublink> as object. Work is only queued
                     // here; whether it has run by the time this method returns depends on
                     // AsynAddTask.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.SaveSublinkAdds), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.SaveSublinkAdds), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -405,7 +429,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -413,8 +437,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
@@ -442,7 +469,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -450,14 +477,17 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // SaveSublinkUpdates receives this List<MSublink> as object, and the same cast
                     // rule applies as for the other queued handlers.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.SaveSublinkUpdates), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.SaveSublinkUpdates), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -495,7 +525,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -503,8 +533,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
@@ -532,7 +565,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Sublink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -540,13 +573,16 @@ namespace Editor.BLL.Online.Upload
                 };
                 BSublink.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MSublink model = new MSublink(); BSublink.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // UploadSublinkUpdates receives this List<MSublink> as object.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.UploadSublinkUpdates), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.UploadSublinkUpdates), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -584,7 +620,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -592,8 +628,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BIdea.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
@@ -620,7 +659,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Idea.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -628,13 +667,16 @@ namespace Editor.BLL.Online.Upload
                 };
                 BIdea.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MIdea model = new MIdea(); BIdea.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
-                    // UploadIdeaUpdates receives this List<MIdea> as object.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.UploadIdeaUpdates), read._DataList);
+                    // Status_OfWork receives this List<MIdea> as object.
+                    this.taskQueue.AsynAddTask(new Action<object>(this.Status_OfWork), read._DataList);
                 }
             }
             catch (Exception ex)
@@ -672,7 +714,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -680,8 +722,11 @@ namespace Editor.BLL.Online.Upload
                 };
                 BKeyword.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
@@ -708,7 +753,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 List<Domain.SQL.Model.SqlWhere> sqlWheres = new List<Domain.SQL.Model.SqlWhere>();
-                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "SUBLINKID", proIds);
+                Domain.SQL.Model.SqlWhere sqlWhere = DalFactory.EditorDB.Keyword.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", proIds);
                 sqlWheres.Add(sqlWhere);
                 var read = new
                 {
@@ -716,13 +761,16 @@ namespace Editor.BLL.Online.Upload
                 };
                 BKeyword.GetDataReaderUnion(this.taskCommand.Key, sqlWheres, null, null, (reader) =>
                 {
-                    MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
-                    read._DataList.Add(model);
+                    while (reader.Read())
+                    {
+                        MKeyword model = new MKeyword(); BKeyword.ReaderToModel(reader, model);
+                        read._DataList.Add(model);
+                    }
                 });
                 if (read._DataList != null && read._DataList.Count > 0)
                 {
                     // UploadKeywordUpdates receives this List<MKeyword> as object.
-                    this.Wy6k2Encug.AsynAddTask(new Action<object>(this.UploadKeywordUpdates), read._DataList);
+                    this.taskQueue.AsynAddTask(new Action<object>(this.UploadKeywordUpdates), read._DataList);
                 }
             }
             catch (Exception ex)

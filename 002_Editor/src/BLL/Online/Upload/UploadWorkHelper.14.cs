@@ -45,12 +45,12 @@ namespace Editor.BLL.Online.Upload
                     object View;
                     // PName and GName come from the joined plan and group columns, not the sublink
                     // table. A DBNull leaves the model's default in place.
-                    View = _Reader[MPlan.FILED_PName];
+                    View = _Reader["PName"];
                     if (View != DBNull.Value)
                     {
                         _Model.PName = View.ToString();
                     }
-                    View = _Reader[MGroup.FILED_GName];
+                    View = _Reader["GName"];
                     if (View != DBNull.Value)
                     {
                         _Model.GName = View.ToString();
@@ -94,7 +94,7 @@ namespace Editor.BLL.Online.Upload
                     // Only these columns are read, so the model holds just UUID, StatusBak and
                     // OnlineStatus. Other fields keep their defaults.
                     _Writer._SelectColumns = new SqlColumn[] {new SqlColumn() { ColumnName = CSublink.UUID, TableName = JW_Sublink.TableName },
-                                                new SqlColumn() { ColumnName = JW_Sublink.FILED_StatusBak, TableName = JW_Sublink.TableName },
+                                                new SqlColumn() { ColumnName = CSublink.Pause, TableName = JW_Sublink.TableName },
                                                 new SqlColumn() { ColumnName = CSublink.OnlineStatus, TableName = JW_Sublink.TableName },
                                             };
                     _Writer._UpdateColumns = new string[] { CSublink.OnlineStatus };
@@ -133,15 +133,15 @@ namespace Editor.BLL.Online.Upload
                     }
                     MSublink _Model = new MSublink();
                     BSublink.ReaderToModel(_Reader, _Model, _SelectColumns);//一条记录
-                    if (_Model.OnlineStatus == EOnlineStatus.Upload_Cancel || _Model.OnlineStatus == EOnlineStatus.Upload_Cancel_Pause)
+                    if (_Model.OnlineStatus == EOnlineStatus.Sublink_Effective || _Model.OnlineStatus == EOnlineStatus.Sublink_Pause)
                     {
-                        if (_Model.Pause == EPause.Off)
+                        if (_Model.Pause == EPause.enable)
                         {
-                            _Model.OnlineStatus = EOnlineStatus.Upload_Cancel;
+                            _Model.OnlineStatus = EOnlineStatus.Sublink_Effective;
                         }
                         else
                         {
-                            _Model.OnlineStatus = EOnlineStatus.Upload_Cancel_Pause;
+                            _Model.OnlineStatus = EOnlineStatus.Sublink_Pause;
                         }
                     }
                     // The UUID is the WHERE key. Without it the reused command would update the
@@ -213,12 +213,12 @@ namespace Editor.BLL.Online.Upload
                     BSublink.ReaderToModel(_Reader, _Model);//一条记录
                                                             //获取view
                     object View;
-                    View = _Reader[MPlan.FILED_PName];
+                    View = _Reader["PName"];
                     if (View != DBNull.Value)
                     {
                         _Model.PName = View.ToString();
                     }
-                    View = _Reader[MGroup.FILED_GName];
+                    View = _Reader["GName"];
                     if (View != DBNull.Value)
                     {
                         _Model.GName = View.ToString();
@@ -275,12 +275,12 @@ namespace Editor.BLL.Online.Upload
                     BSublink.ReaderToModel(_Reader, _Model);//一条记录
                                                             //获取view
                     object View;
-                    View = _Reader[MPlan.FILED_PName];
+                    View = _Reader["PName"];
                     if (View != DBNull.Value)
                     {
                         _Model.PName = View.ToString();
                     }
-                    View = _Reader[MGroup.FILED_GName];
+                    View = _Reader["GName"];
                     if (View != DBNull.Value)
                     {
                         _Model.GName = View.ToString();
@@ -322,12 +322,12 @@ namespace Editor.BLL.Online.Upload
                     BSublink.ReaderToModel(_Reader, _Model);//一条记录
                                                             //获取view
                     object View;
-                    View = _Reader[MPlan.FILED_PName];
+                    View = _Reader["PName"];
                     if (View != DBNull.Value)
                     {
                         _Model.PName = View.ToString();
                     }
-                    View = _Reader[MGroup.FILED_GName];
+                    View = _Reader["GName"];
                     if (View != DBNull.Value)
                     {
                         _Model.GName = View.ToString();
@@ -365,7 +365,7 @@ namespace Editor.BLL.Online.Upload
                     SqlWhere In = DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, CSublink.UUID, taskUuid);
                     _WhereList.Add(In);
                     _Writer._SelectColumns = new SqlColumn[] {new SqlColumn() { ColumnName = CSublink.UUID, TableName = JW_Sublink.TableName },
-                                                new SqlColumn() { ColumnName = JW_Sublink.FILED_StatusBak, TableName = JW_Sublink.TableName },
+                                                new SqlColumn() { ColumnName = CSublink.Pause, TableName = JW_Sublink.TableName },
                                                 new SqlColumn() { ColumnName = CSublink.OnlineStatus, TableName = JW_Sublink.TableName },
                                             };
                     _Writer._UpdateColumns = new string[] { CSublink.OnlineStatus };
@@ -401,15 +401,15 @@ namespace Editor.BLL.Online.Upload
                     }
                     MSublink _Model = new MSublink();
                     BSublink.ReaderToModel(_Reader, _Model, _SelectColumns);//一条记录
-                    if (_Model.OnlineStatus == EOnlineStatus.Upload_Cancel || _Model.OnlineStatus == EOnlineStatus.Upload_Cancel_Pause)
+                    if (_Model.OnlineStatus == EOnlineStatus.Sublink_Effective || _Model.OnlineStatus == EOnlineStatus.Sublink_Pause)
                     {
-                        if (_Model.Pause == EPause.Off)
+                        if (_Model.Pause == EPause.enable)
                         {
-                            _Model.OnlineStatus = EOnlineStatus.Upload_Cancel;
+                            _Model.OnlineStatus = EOnlineStatus.Sublink_Effective;
                         }
                         else
                         {
-                            _Model.OnlineStatus = EOnlineStatus.Upload_Cancel_Pause;
+                            _Model.OnlineStatus = EOnlineStatus.Sublink_Pause;
                         }
                     }
                     // The UUID is the update key and must be set before execute. Otherwise the
@@ -480,12 +480,12 @@ namespace Editor.BLL.Online.Upload
                     BIdea.ReaderToModel(_Reader, _Model);//一条记录
                                                          //获取view
                     object View;
-                    View = _Reader[MPlan.FILED_PName];
+                    View = _Reader["PName"];
                     if (View != DBNull.Value)
                     {
                         _Model.PName = View.ToString();
                     }
-                    View = _Reader[MGroup.FILED_GName];
+                    View = _Reader["GName"];
                     if (View != DBNull.Value)
                     {
                         _Model.GName = View.ToString();

@@ -101,7 +101,7 @@ namespace Editor.BLL.Online.Upload
                         batch.AddRange(_DataList);
                         // Updates are queued with AsynAddTask and this method does not wait for
                         // them. Rows that are read after a batch is queued go into a fresh list.
-                        Helper.workQueue.AsynAddTask(new Action<object>(Helper.UploadIdeaUpdates), batch);
+                        Helper.taskQueue.AsynAddTask(new Action<object>(Helper.Status_OfWork), batch);
                         _DataList = new List<MIdea>();
                     }
                 }
@@ -142,7 +142,7 @@ namespace Editor.BLL.Online.Upload
 
                     // The select reads only the key, pause and status columns, so the model holds
                     // just those three fields.
-                    BIdea.GetDataReader(Helper.taskCommand.Key, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, new IDbDataReaderCallBack(updater.ApplyIdeaStatus), updater._SelectColumns);
+                    BIdea.GetDataReader(aConn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, new IDbDataReaderCallBack(updater.ApplyIdeaStatus), updater._SelectColumns);
                 }
                 catch (Exception ex)
                 {
@@ -171,9 +171,9 @@ namespace Editor.BLL.Online.Upload
                     // Only the enabled and paused states are recomputed from Pause. Any other
                     // status is read and written back unchanged, because the update below runs for
                     // every row.
-                    if (model.OnlineStatus == EOnlineStatus.IdeaEnable || model.OnlineStatus == EOnlineStatus.IdeaPause)
+                    if (model.OnlineStatus == EOnlineStatus.Idea_Effective || model.OnlineStatus == EOnlineStatus.Idea_Pause)
                     {
-                        model.OnlineStatus = model.Pause == EPause.Normal ? EOnlineStatus.IdeaEnable : EOnlineStatus.IdeaPause;
+                        model.OnlineStatus = model.Pause == EPause.enable ? EOnlineStatus.Idea_Effective : EOnlineStatus.Idea_Pause;
                     }
 
                     ((IBasic)DalFactory.EditorDB.Idea).SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
@@ -213,7 +213,7 @@ namespace Editor.BLL.Online.Upload
 
                     // 剩余不足一批的也要提交
                     if (loader._DataList != null && loader._DataList.Count > 0)
-                        Helper.workQueue.AsynAddTask(new Action<object>(Helper.UploadKeywordAdds), loader._DataList);
+                        Helper.taskQueue.AsynAddTask(new Action<object>(Helper.UploadKeywordAdds), loader._DataList);
                 }
                 catch (Exception ex)
                 {
@@ -268,7 +268,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         List<MKeyword> batch = new List<MKeyword>();
                         batch.AddRange(_DataList);
-                        helper.workQueue.AsynAddTask(new Action<object>(helper.UploadKeywordAdds), batch);
+                        helper.taskQueue.AsynAddTask(new Action<object>(helper.UploadKeywordAdds), batch);
                         _DataList = new List<MKeyword>();
                     }
                 }
@@ -347,7 +347,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         List<MKeyword> batch = new List<MKeyword>();
                         batch.AddRange(_DataList);
-                        Helper.workQueue.AsynAddTask(new Action<object>(Helper.UploadKeywordUpdates), batch);
+                        Helper.taskQueue.AsynAddTask(new Action<object>(Helper.UploadKeywordUpdates), batch);
                         _DataList = new List<MKeyword>();
                     }
                 }
@@ -382,7 +382,7 @@ namespace Editor.BLL.Online.Upload
                     updater._UpdateColumns = new string[] { StringTable.StringTable.GetString(57326) };
                     updater.Commm = DalFactory.EditorDB.Keyword.GetUpdateCommand(aConn, 0L, updater._UpdateColumns);
 
-                    BKeyword.GetDataReader(Helper.taskCommand.Key, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, new IDbDataReaderCallBack(updater.ApplyKeywordStatus), updater._SelectColumns);
+                    BKeyword.GetDataReader(aConn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, new IDbDataReaderCallBack(updater.ApplyKeywordStatus), updater._SelectColumns);
                 }
                 catch (Exception ex)
                 {
@@ -410,9 +410,9 @@ namespace Editor.BLL.Online.Upload
 
                     // Unlike the idea version, the update runs only for keywords whose status is
                     // enabled or paused, so other rows cause no write.
-                    if (model.OnlineStatus == EOnlineStatus.KeywordEnable || model.OnlineStatus == EOnlineStatus.KeywordPause)
+                    if (model.OnlineStatus == EOnlineStatus.Keyword_Effective || model.OnlineStatus == EOnlineStatus.Keyword_Pause)
                     {
-                        model.OnlineStatus = model.Pause == EPause.Normal ? EOnlineStatus.KeywordEnable : EOnlineStatus.KeywordPause;
+                        model.OnlineStatus = model.Pause == EPause.enable ? EOnlineStatus.Keyword_Effective : EOnlineStatus.Keyword_Pause;
 
                         ((IBasic)DalFactory.EditorDB.Keyword).SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
                         DalFactory.EditorDB.Keyword.SetParameter(Commm, model, _UpdateColumns);
@@ -488,7 +488,7 @@ namespace Editor.BLL.Online.Upload
                         model.PlanID = Helper.successIds[model.PlanUUID];
                     // Groups are queued one at a time with AddTask rather than in batches. Each
                     // one is uploaded by UploadSingleGroupTag1.
-                    Helper.workQueue.AddTask(new Action<object>(Helper.UploadSingleGroupTag1), model);
+                    Helper.taskQueue.AddTask(new Action<object>(Helper.UploadSingleGroupTag1), model);
                 }
             }
         }

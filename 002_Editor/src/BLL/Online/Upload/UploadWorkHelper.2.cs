@@ -40,7 +40,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Lists;
-                ETagType _tagType = ETagType.add;
+                ETagType _tagType = ETagType.Add;
                 List<MLists> _MLists = o as List<MLists>;
                 UploadDataResult _uploadResult = uploadService.AddFengwuLists(_MLists);
                 if (_uploadResult.SuccessItems != null && _uploadResult.SuccessItems.Count > 0)
@@ -184,7 +184,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Lists;
-                ETagType _tagType = ETagType.del;
+                ETagType _tagType = ETagType.Delete;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
                     || checkResult.Result[_UploadDataType][_tagType].Count == 0)
@@ -237,7 +237,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Lists;
-                ETagType _tagType = ETagType.del;
+                ETagType _tagType = ETagType.Delete;
                 List<MLists> _MLinks = o as List<MLists>;
                 // Deleting a list goes through the pause-status call rather than a delete call.
                 // Entries it accepts are saved locally with the del tag.
@@ -278,9 +278,9 @@ namespace Editor.BLL.Online.Upload
                 }
                 switch (u.TagType)
                 {
-                    case ETagType.add:
+                    case ETagType.Add:
                         return AddItems(c, u);
-                    case ETagType.del:
+                    case ETagType.Delete:
                         return DeleteItems(c, u);
                     case ETagType.Update:
                         return UpdateItems(c, u);
@@ -469,7 +469,7 @@ namespace Editor.BLL.Online.Upload
                     // Deletions for links run alone and finish before the add and edit steps start
                     // in parallel, so those two steps never overlap a delete still in progress.
                     SyncDeleteChecksType15();
-                    Parallel.Invoke(new Action[] { RunLinksSyncStep, RunLinksUpdateStep });
+                    Parallel.Invoke(new Action[] { RunLinksSyncStep, RunLinksSyncFinish });
                 }
             }
             catch (Exception ex)
@@ -491,7 +491,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Links;
-                ETagType _tagType = ETagType.add;
+                ETagType _tagType = ETagType.Add;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
                     || checkResult.Result[_UploadDataType][_tagType].Count == 0)
@@ -553,7 +553,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Links;
-                ETagType _tagType = ETagType.add;
+                ETagType _tagType = ETagType.Add;
                 List<MLinks> _MLinks = o as List<MLinks>;
                 UploadDataResult _uploadResult = uploadService.UploadAddLinks(_MLinks);
                 if (_uploadResult.SuccessItems != null && _uploadResult.SuccessItems.Count > 0)
@@ -648,7 +648,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Links;
-                ETagType _tagType = ETagType.del;
+                ETagType _tagType = ETagType.Delete;
                 if (checkResult.Result[_UploadDataType] == null
                     || !checkResult.Result[_UploadDataType].ContainsKey(_tagType)
                     || checkResult.Result[_UploadDataType][_tagType].Count == 0)
@@ -698,7 +698,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 EUploadDataType _UploadDataType = EUploadDataType.Links;
-                ETagType _tagType = ETagType.del;
+                ETagType _tagType = ETagType.Delete;
                 List<MLinks> _MLinks = o as List<MLinks>;
                 // Removing links is sent as a pause-status change. Accepted links are saved
                 // locally with the del tag.

@@ -259,7 +259,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                List<List<long>> tasks = values.SplitCollectionsByPer(EditorConfig.TaskCount);
+                List<List<long>> tasks = TaskSplitHelper<long>.SplitCollectionsByPer(values, EditorConfig.TaskCount);
 
                 // Parallel.ForEach returns only after every batch has finished. An exception from
                 // any batch reaches the catch below as an AggregateException, and there it is only
@@ -361,7 +361,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                List<List<long>> tasks = ids.SplitCollectionsByPer(EditorConfig.TaskCount);
+                List<List<long>> tasks = TaskSplitHelper<long>.SplitCollectionsByPer(ids, EditorConfig.TaskCount);
 
                 Parallel.ForEach(tasks, c => InsertLinkLinkHistoryLog(c, uploadDataType));
             }
@@ -454,7 +454,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                List<List<long>> tasks = ids.SplitCollectionsByPer(EditorConfig.TaskCount);
+                List<List<long>> tasks = TaskSplitHelper<long>.SplitCollectionsByPer(ids, EditorConfig.TaskCount);
 
                 // Each batch goes to LoadShortSublinksData, which runs in parallel. The call
                 // returns only after every batch is done.
@@ -552,7 +552,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                List<List<long>> tasks = ids.SplitCollectionsByPer(EditorConfig.TaskCount);
+                List<List<long>> tasks = TaskSplitHelper<long>.SplitCollectionsByPer(ids, EditorConfig.TaskCount);
 
                 // Each batch goes to QueueShortSublinksLoad in parallel, and the call blocks until
                 // all batches finish.

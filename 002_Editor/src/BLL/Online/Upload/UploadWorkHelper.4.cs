@@ -18,6 +18,7 @@ using log4net;
 using App.Logging;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
+using Editor.DalInterface.EditorDB;
 using MyTools = Pro.Common.MyTools;
 
 namespace Editor.BLL.Online.Upload
@@ -70,7 +71,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // Parallel.ForEach wraps body exceptions in an AggregateException, which is logged
                 // here as a single entry.
-                LogContext.GetLogger().Print.Error(LocalLanguage.Instance().GetString(56028), ex);
+                LogContext.GetLogger().Print.Error(StringTable.StringTable.GetString(56028), ex);
             }
         }
 
@@ -159,7 +160,7 @@ namespace Editor.BLL.Online.Upload
                     return;
 
                 var uploadType = EUploadDataType.MobileShortSublinks;
-                var tagType = ETagType.Append;
+                var tagType = ETagType.Add;
 
                 // Each upload worker receives one batch of models as object; the as cast gives
                 // null for any other type.
@@ -326,7 +327,7 @@ namespace Editor.BLL.Online.Upload
                     return;
 
                 var uploadType = EUploadDataType.MobileShortSublinks;
-                var tagType = ETagType.Append;
+                var tagType = ETagType.Add;
 
                 // The Append list uses the same guard: if there is no list or it is empty, nothing
                 // happens.
@@ -485,7 +486,7 @@ namespace Editor.BLL.Online.Upload
                     return;
 
                 var uploadType = EUploadDataType.ShortGuides;
-                var tagType = ETagType.Append;
+                var tagType = ETagType.Add;
 
                 // Short guides follow the same guard as sublinks: if there is no list or it is
                 // empty, nothing happens.
@@ -568,7 +569,7 @@ namespace Editor.BLL.Online.Upload
                     return;
 
                 var uploadType = EUploadDataType.ShortGuides;
-                var tagType = ETagType.Append;
+                var tagType = ETagType.Add;
 
                 var values = obj as List<MShortGuides>;
                 UploadDataResult successResult = uploadService.AddShortGuides(values);
@@ -701,7 +702,7 @@ namespace Editor.BLL.Online.Upload
                 // returns false.
                 switch (item.TagType)
                 {
-                    case ETagType.Append:
+                    case ETagType.Add:
                         return InsertSublinkItems(c, item);
                     case ETagType.Delete:
                         return DeleteSublinkItems(c, item);
@@ -902,7 +903,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // This method differs from RefreshUpdatedSublinks only in the message it logs on
                 // failure.
-                LogContext.GetLogger().Print.Error(LocalLanguage.Instance().GetString(55970), ex);
+                LogContext.GetLogger().Print.Error(StringTable.StringTable.GetString(55970), ex);
             }
         }
 

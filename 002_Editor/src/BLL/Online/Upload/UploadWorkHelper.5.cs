@@ -309,8 +309,8 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
 
-                // Each batch opens its own connection from SqlHelper, so the parallel workers
-                // never share one SQLite connection for their queries. The batch size comes from
+                // The batches run on the caller's connection (the account's one connection; closing
+                // it here would end the save step's writes). The batch size comes from
                 // EditorConfig.TaskCount; for example, 25 UUIDs with a TaskCount of 10 split into
                 // batches of 10, 10 and 5.
                 Parallel.ForEach(
@@ -321,13 +321,7 @@ namespace Editor.BLL.Online.Upload
                         // remaining batches still run.
                         try
                         {
-                            var snConnection = SqlHelper.GetDBConnection();
-
-                            HdTZIUttvQClrkG1Um(snConnection, list);
-
-                            if (aConn.State == ConnectionState.Closed || aConn.State == ConnectionState.Open)
-                                aConn.Close();
-                            aConn.Dispose();
+                            HdTZIUttvQClrkG1Um(aConn, list);
                         }
                         catch (Exception e)
                         {

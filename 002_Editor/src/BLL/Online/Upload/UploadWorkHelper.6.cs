@@ -150,7 +150,7 @@ namespace Editor.BLL.Online.Upload
                 // Deletes are processed to completion first; only then do the two actions below
                 // start and run concurrently.
                 ProcessSublinkDeletes();
-                Parallel.Invoke(new Action[] { new Action(RunPhoneWork), new Action(fitqBPeMry) });
+                Parallel.Invoke(new Action[] { new Action(RunPhoneWork), new Action(FinishPhoneWork) });
             }
             catch (Exception ex)
             {
@@ -212,7 +212,7 @@ namespace Editor.BLL.Online.Upload
                     pubIDs.Add(item.Uuid);
                     // The item's group is marked as having a modified Path child before upload,
                     // regardless of the upload result.
-                    this.mTreeModify.SetChildModify(EDataType.Path, item.GroupUuid);
+                    this.mTreeModify.SetChildModify(EDataType.Sublink, item.GroupUuid);
                 }
                 if (pubIDs.Count == 0)
                     return;
@@ -313,7 +313,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     pubIDs.Add(item.Uuid);
-                    this.mTreeModify.SetChildModify(EDataType.Path, item.GroupUuid);
+                    this.mTreeModify.SetChildModify(EDataType.Sublink, item.GroupUuid);
                 }
                 if (pubIDs.Count == 0)
                     return;
@@ -414,7 +414,7 @@ namespace Editor.BLL.Online.Upload
                         continue;
                     }
                     pubIDs.Add(item.Uuid);
-                    this.mTreeModify.SetChildModify(EDataType.Path, item.GroupUuid);
+                    this.mTreeModify.SetChildModify(EDataType.Sublink, item.GroupUuid);
                 }
                 if (pubIDs.Count == 0)
                     return;
@@ -636,7 +636,7 @@ namespace Editor.BLL.Online.Upload
                 // checked once before the split, not per chunk.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), (SubIDs) =>
                {
-                   LoadSublinkStatuses(c, SubIDs);
+                   new SublinkBatchRunner { aConn = c, Owner = this }.LoadSublinkStatuses(SubIDs);
                });
             }
             catch (Exception ex)
@@ -716,14 +716,14 @@ namespace Editor.BLL.Online.Upload
                     pubIDs.Add(item.Uuid);
                     // A Path child modification is recorded on the group even though this is tree
                     // data.
-                    this.mTreeModify.SetChildModify(EDataType.Path, item.GroupUuid);
+                    this.mTreeModify.SetChildModify(EDataType.Sublink, item.GroupUuid);
                 }
                 if (pubIDs.Count == 0)
                     return;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(pubIDs, EditorConfig.TaskCount), (ids) =>
                {
                    // The Tree data type is passed along with each chunk of ids.
-                   LoadSublinkAdds(uploadType, ids);
+                   new SublinkAddLoader { Owner = this, _UploadDataType = uploadType }.LoadSublinkAdds(ids);
                });
             }
             catch (Exception ex)

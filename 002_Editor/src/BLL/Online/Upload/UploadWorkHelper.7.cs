@@ -4,6 +4,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;
@@ -36,7 +37,7 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
                 EUploadDataType upDataType = EUploadDataType.Sublink;
-                ETagType tagType = ETagType.NewInver;
+                ETagType tagType = ETagType.Add;
                 // c arrives as object because Parallel.ForEach hands over the split batch. A value
                 // of another type becomes null here and is passed on as null.
                 List<MSublink> lst = c as List<MSublink>;
@@ -172,7 +173,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
                 EUploadDataType upDataType = EUploadDataType.Sublink;
-                ETagType tagType = ETagType.NewIna;
+                ETagType tagType = ETagType.Update;
                 if (checkResult.Result[upDataType] == null || !checkResult.Result[upDataType].ContainsKey(tagType) ||
                     checkResult.Result[upDataType][tagType].Count == 0)
                 {
@@ -226,7 +227,7 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
                 EUploadDataType upDataType = EUploadDataType.Sublink;
-                ETagType tagType = ETagType.NewIna;
+                ETagType tagType = ETagType.Update;
                 List<MSublink> lst = c as List<MSublink>;
                 UploadDataResult Result = uploadService.UploadSublinks(lst);
                 if (Result.SuccessItems != null && Result.SuccessItems.Count > 0)
@@ -266,10 +267,10 @@ namespace Editor.BLL.Online.Upload
                 switch (item.TagType)
                 {
 
-                    case ETagType.NewInver:
+                    case ETagType.Add:
                         return SaveSublinkAdds(aConn, item);
 
-                    case ETagType.NewIna:
+                    case ETagType.Update:
                         return SaveSublinkUpdates(aConn, item);
 
                     case ETagType.Delete:
@@ -315,10 +316,10 @@ namespace Editor.BLL.Online.Upload
                 // leaves the earlier rows written and returns false.
                 foreach (UploadWorkSuccessItem item in uploadItem.Items)
                 {
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, UploadCommand.Uuid, item.UUID);
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, UploadCommand.PlanID, item.PlanID);
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, UploadCommand.GroupID, item.GroupID);
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, UploadCommand.SignID, item.ID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.UUID, item.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.PlanID, item.PlanID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.GroupID, item.GroupID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.ID, item.ID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -352,7 +353,7 @@ namespace Editor.BLL.Online.Upload
                 foreach (UploadWorkSuccessItem item in uploadItem.Items)
                 {
                     // Only the local uuid identifies the row to delete. No online ids are needed.
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, UploadCommand.Uuid, item.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.UUID, item.UUID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
                 }
                 return true;
@@ -385,7 +386,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (UploadWorkSuccessItem item in uploadItem.Items)
                 {
-                    DalFactory.EditorDB.Sublink.SetParameter(cmd, UploadCommand.Uuid, item.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(cmd, CSublink.UUID, item.UUID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
                 }
 
@@ -475,7 +476,7 @@ namespace Editor.BLL.Online.Upload
                 // The data type is stored on the loader because LoadIdeaAdds needs it for each
                 // batch.
                 loader._UploadDataType = EUploadDataType.Idea;
-                ETagType tagType = ETagType.NewInver;
+                ETagType tagType = ETagType.Add;
                 if (checkResult.Result[loader._UploadDataType] == null || !checkResult.Result[loader._UploadDataType].ContainsKey(tagType) ||
                     checkResult.Result[loader._UploadDataType][tagType].Count == 0)
                 {
@@ -530,7 +531,7 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
 
                 EUploadDataType upDataType = EUploadDataType.Idea;
-                ETagType tagType = ETagType.NewInver;
+                ETagType tagType = ETagType.Add;
                 // A batch that is not a List<MIdea> becomes null and is passed to UploadIdeas as
                 // null.
                 List<MIdea> lst = c as List<MIdea>;
@@ -656,7 +657,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return; }
                 EUploadDataType upDataType = EUploadDataType.Idea;
-                ETagType tagType = ETagType.NewIna;
+                ETagType tagType = ETagType.Update;
                 if (checkResult.Result[upDataType] == null || !checkResult.Result[upDataType].ContainsKey(tagType) ||
                     checkResult.Result[upDataType][tagType].Count == 0)
                 {

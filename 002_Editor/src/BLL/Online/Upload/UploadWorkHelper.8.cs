@@ -91,7 +91,7 @@ namespace Editor.BLL.Online.Upload
                         return this.AddIdeaUploads(aConn, model);
                     case ETagType.Update:
                         return this.UpdateIdeaUploads(aConn, model);
-                    case ETagType.Del:
+                    case ETagType.Delete:
                         return this.DeleteIdeaUploads(aConn, model);
                     default:
                         return false;
@@ -136,8 +136,8 @@ namespace Editor.BLL.Online.Upload
                 foreach (var item in model.Items)
                 {
                     DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.UUID, item.UUID);
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdeaGroupRelation.Columns.PlanID, item.PlanID);
-                    DalFactory.EditorDB.Idea.SetParameter(cmd, MIdeaGroupRelation.Columns.GroupID, item.GroupID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.PlanID, item.PlanID);
+                    DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.GroupID, item.GroupID);
                     DalFactory.EditorDB.Idea.SetParameter(cmd, CIdea.ID, item.ID);
                     DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
                 }
@@ -255,7 +255,7 @@ namespace Editor.BLL.Online.Upload
                 // below and is logged, not thrown on.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(upidea, EditorConfig.TaskCount), item =>
                 {
-                    TabsFactory.RefreshIdeaList(this.taskCommand.Key, item, aConn);
+                    new IdeaBatchState { aConn = aConn, Helper = this }.StartIdeaStatusLoad(item);
                 });
             }
             catch (Exception ex)
@@ -276,7 +276,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
                 // Keyword work runs only if the check result has an entry for Tag. The delete
                 // checks finish before RunKeywordWork and FinishKeywordWork start, and those two
                 // then run side by side.
@@ -304,7 +304,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 }
                 /////先进行上传
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
                 var upType = ETagType.Add;
                 var itemList = c as List<MKeyword>;
                 // Same pattern as the idea upload: successes are queued for the save step, and
@@ -344,8 +344,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                var tType = EUploadDataType.Tag;
-                var delType = ETagType.Del;
+                var tType = EUploadDataType.Keyword;
+                var delType = ETagType.Delete;
                 // Nothing to do when the Tag result is null, has no Del entry, or that entry is
                 // empty.
                 if (this.checkResult.Result[tType] == null
@@ -380,7 +380,7 @@ namespace Editor.BLL.Online.Upload
                         ids.Add(item.Uuid);
                         // The keyword's group is marked as having modified children so the tree
                         // can show it.
-                        this.mTreeModify.SetChildModify(EDataType.Tag, item.GroupUuid);
+                        this.mTreeModify.SetChildModify(EDataType.Keyword, item.GroupUuid);
                     }
                 }
                 // If every item was filtered out, no parallel work is started.
@@ -410,8 +410,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                var tType = EUploadDataType.Tag;
-                var upType = ETagType.Del;
+                var tType = EUploadDataType.Keyword;
+                var upType = ETagType.Delete;
                 var itemList = c as List<MKeyword>;
                 // Successfully deleted keywords are queued so their local rows can be removed by
                 // DeleteKeywordUploads.
@@ -450,7 +450,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
                 var upType = ETagType.Update;
                 if (this.checkResult.Result[tType] == null
                     || !this.checkResult.Result[tType].ContainsKey(upType)
@@ -486,7 +486,7 @@ namespace Editor.BLL.Online.Upload
                     else
                     {
                         upIds.Add(item.Uuid);
-                        this.mTreeModify.SetChildModify(EDataType.Tag, item.GroupUuid);
+                        this.mTreeModify.SetChildModify(EDataType.Keyword, item.GroupUuid);
                     }
                 }
                 if (upIds.Count == 0)
@@ -513,7 +513,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
                 var upType = ETagType.Update;
                 var itemList = c as List<MKeyword>;
                 // Successfully updated keywords are queued for UpdateKeywordUploads.
@@ -560,7 +560,7 @@ namespace Editor.BLL.Online.Upload
                         return this.AddKeywordUploads(aConn, model);
                     case ETagType.Update:
                         return this.UpdateKeywordUploads(aConn, model);
-                    case ETagType.Del:
+                    case ETagType.Delete:
                         return this.DeleteKeywordUploads(aConn, model);
                     default:
                         return false;
@@ -584,7 +584,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
                 /////关键词
                 DbCommand cmdTag = null;
                 if (this.addCommands.ContainsKey(tType))
@@ -614,8 +614,8 @@ namespace Editor.BLL.Online.Upload
                         cmdGive = cmdTag;
                     }
                     DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.UUID, item.UUID);
-                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeywordGroupRelation.Columns.PlanID, item.PlanID);
-                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, MKeywordGroupRelation.Columns.GroupID, item.GroupID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.PlanID, item.PlanID);
+                    DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.GroupID, item.GroupID);
                     DalFactory.EditorDB.Keyword.SetParameter(cmdGive, CKeyword.ID, item.ID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmdGive);
                     // The keyword's tab data is refreshed right after its row is written, using
@@ -642,7 +642,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
                 DbCommand cmd = null;
                 // Cached in deleteCommands under Tag, so it is kept apart from the idea delete
                 // command cached under Work.
@@ -680,7 +680,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     return false;
                 }
-                var tType = EUploadDataType.Tag;
+                var tType = EUploadDataType.Keyword;
 
                 DbCommand cmd = null;
                 if (this.updateCommands.ContainsKey(tType))

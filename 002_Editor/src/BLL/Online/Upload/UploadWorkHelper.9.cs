@@ -548,6 +548,8 @@ namespace Editor.BLL.Online.Upload
                         //本数据对应设置删除状态
                         this.mTreeModify.SetGroupDelete(item.Uuid, item.PlanUuid);
                         //附属数据对应设置修改状态
+                        // Another product's data kinds (Attach, Graphics, Symbol, TIN, Line, FontKind, Point, FontLayer, Portray) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_GRAPHICS
                         this.mTreeModify.SetChildModify(EDataType.Attach, item.Uuid);
                         this.mTreeModify.SetChildModify(EDataType.Graphics, item.Uuid);
                         this.mTreeModify.SetChildModify(EDataType.Symbol, item.Uuid);
@@ -557,6 +559,7 @@ namespace Editor.BLL.Online.Upload
                         this.mTreeModify.SetChildModify(EDataType.Point, item.Uuid);
                         this.mTreeModify.SetChildModify(EDataType.FontLayer, item.Uuid);
                         this.mTreeModify.SetChildModify(EDataType.Portray, item.Uuid);
+#endif
                     }
                 }
 
@@ -812,7 +815,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     case ETagType.Add: return SaveAddItems(c, d);
                     case ETagType.Update: return UpdateSuccessItems(c, d);
-                    case ETagType.Update: return DeleteSuccessGroups(c, d);
+                    case ETagType.Delete: return DeleteSuccessGroups(c, d);
                     default: return false;
                 }
             }

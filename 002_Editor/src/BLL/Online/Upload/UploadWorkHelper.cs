@@ -1,4 +1,5 @@
 using App.Logging;
+using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.Domain;
@@ -120,7 +121,10 @@ namespace Editor.BLL.Online.Upload
                 if (saveItem.Items != null && saveItem.Items.Count > 0)
                 {
                     List<long> UUIDList = saveItem.Items.Select(x => x.UUID).ToList();
+                    // Written for another product's task table (Tasks/MTasks: cover results) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_TASKS
                     UpdateWindowsTreesInParallel(dbConn, UUIDList);
+#endif
                 }
                 return true; ;
             }
@@ -135,6 +139,8 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="dbConn"></param>
         /// <param name="uuids"></param>
+        // Written for another product's task table (Tasks/MTasks: cover results) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_TASKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateWindowsTreesInParallel(DbConnection dbConn, List<long> uuids)
         {
@@ -177,6 +183,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error("CountModifyTasksComplateCount", e);
             }
         }
+#endif
         #endregion
         #region 通过引导
         /// <summary>
@@ -283,7 +290,7 @@ namespace Editor.BLL.Online.Upload
                     #region 添加通过引导
                     // The records are reloaded from the local database per batch, so the upload
                     // sends the current stored values rather than the check items.
-                    List<MGuides> guides = DalFactory.EditorDB.Guides.GetCommandSqlA("ProcessType13AddChecks", data);
+                    List<MGuides> guides = BGuides.GetListUnion(taskCommand.Key, data);
                     UploadType13AddGuides(guides);
                     #endregion
                 }));
@@ -736,7 +743,10 @@ namespace Editor.BLL.Online.Upload
                 if (saveItem.Items != null && saveItem.Items.Count > 0)
                 {
                     List<long> UUIDList = saveItem.Items.Select(x => x.UUID).ToList();
+                    // Written for another product's task table (Tasks/MTasks: cover results) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_TASKS
                     UpdateGuideTreesInParallel(dbConn, UUIDList);
+#endif
                 }
                 return true; ;
             }
@@ -751,6 +761,8 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="dbConn"></param>
         /// <param name="uuids"></param>
+        // Written for another product's task table (Tasks/MTasks: cover results) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_TASKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateGuideTreesInParallel(DbConnection dbConn, List<long> uuids)
         {
@@ -789,6 +801,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error("CountModifyGuidesComplateCount", e);
             }
         }
+#endif
         #region 通过引导-图集
         /// <summary>
         /// 通过引导上传 图集 - 先删除，再并行处理
@@ -886,7 +899,7 @@ namespace Editor.BLL.Online.Upload
                     }
 
                     #region 添加 作业 图片数据 通过引导 图集
-                    List<MGuides> guides = DalFactory.EditorDB.Guides.GetCommandSqlA("ProcessType14AddChecks", data);
+                    List<MGuides> guides = BGuides.GetListUnion(taskCommand.Key, data);
                     // The same guide upload call is used as for single images. The collection type
                     // comes from the queued save item, not from the call.
                     UploadDataResult result = uploadService.UploadGuides(guides);
