@@ -10,12 +10,14 @@ using System.Runtime.CompilerServices;
 using App.Logging;
 using Editor.DalInterface.Basic;
 using Pro.Common;
+using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.Online.Upload
 {
@@ -592,6 +594,10 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(checkItems, EditorConfig.TaskCount), (item) =>
                     {
+                        foreach (MPlan plan in BPlan.GetList(new DBHelper(taskCommand.Key).Conn, new List<Domain.SQL.Model.SqlWhere> { DalFactory.EditorDB.Plan.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CPlan.UUID, item) }, null, null))
+                        {
+                            taskQueue.AsynAddTask(ProcessUploadResultsTagOne, plan);
+                        }
                     });
             }
             catch (Exception ex)
@@ -692,6 +698,10 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(checkItems, EditorConfig.TaskCount), (item) =>
                     {
+                        foreach (MPlan plan in BPlan.GetList(new DBHelper(taskCommand.Key).Conn, new List<Domain.SQL.Model.SqlWhere> { DalFactory.EditorDB.Plan.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CPlan.UUID, item) }, null, null))
+                        {
+                            taskQueue.AsynAddTask(ProcessPlanUploadResults, plan);
+                        }
                     });
             }
             catch (Exception ex)
@@ -795,20 +805,14 @@ namespace Editor.BLL.Online.Upload
                     return;
 
                 var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
-                if (checkItems != null && checkItems.Count > 0)
-                {
-                    checkItems.ForEach(
-                        success =>
-                        {
-                            // Checked modification IDs are also written into deletedUuids, the
-                            // same map used by the delete check.
-                            deletedUuids[success] = success;
-                        });
-                }
 
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(checkItems, EditorConfig.TaskCount), (item) =>
                     {
+                        foreach (MPlan plan in BPlan.GetList(new DBHelper(taskCommand.Key).Conn, new List<Domain.SQL.Model.SqlWhere> { DalFactory.EditorDB.Plan.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CPlan.UUID, item) }, null, null))
+                        {
+                            taskQueue.AsynAddTask(ProcessDuplicateUploadResults, plan);
+                        }
                     });
             }
             catch (Exception ex)
