@@ -726,10 +726,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // These three actions run at the same time, and this method returns only after
                     // all of them have finished.
-                    // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
-#if UPLOADWORKHELPER_ACCOUNT
                     Parallel.Invoke(new Action[] { QueueAccountUpload, RunEmptyStageOne, RunEmptyStageTwo });
-#endif
                 }
             }
             catch (Exception ex)
@@ -770,8 +767,6 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 将账号修改加入任务队列
         /// </summary>
-        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
-#if UPLOADWORKHELPER_ACCOUNT
         [MethodImpl(MethodImplOptions.NoInlining)]
         void QueueAccountUpload()
         {
@@ -810,11 +805,8 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-#endif
 
 
-        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
-#if UPLOADWORKHELPER_ACCOUNT
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ProcessAccountUpload(object aValue)
         {
@@ -864,7 +856,6 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-#endif
 
         /// <summary>
         /// 处理保存项
@@ -898,10 +889,7 @@ namespace Editor.BLL.Online.Upload
                     // 修改
                     case ETagType.Update:
 
-                        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
-#if UPLOADWORKHELPER_ACCOUNT
                         return UpdateAccountStatus(aConn, aItem);
-#endif
 
 
                     // 修改成失败
@@ -940,8 +928,6 @@ namespace Editor.BLL.Online.Upload
         /// <param name="aConn"></param>
         /// <param name="aItem"></param>
         /// <returns></returns>
-        // Written for an account table (JW_Account rows, BAccount, IAccount upload command, UploadServiceData.ModifyAccount) that no part's database or data access holds; kept under #if.
-#if UPLOADWORKHELPER_ACCOUNT
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool UpdateAccountStatus(DbConnection aConn, UploadSaveItem aItem)
         {
@@ -967,7 +953,7 @@ namespace Editor.BLL.Online.Upload
                     updateCommands[aEnumUploadDataType] = aCommand;
                 }
 
-                DalFactory.EditorDB.Account.SetParameter(aCommand, "@UUID", 0);
+                DalFactory.EditorDB.Account.SetParameter(aCommand, "@UUID", aItem.Items[0].UUID);
                 DalFactory.EditorDB.Account.ExecuteNonQuery(aCommand);
 
                 return true;
@@ -980,7 +966,6 @@ namespace Editor.BLL.Online.Upload
                 return false;
             }
         }
-#endif
 
         /// <summary>
         /// 加载各类型的待保存项
