@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
@@ -21,9 +20,9 @@ using Xunit;
 namespace Tests.Editor
 {
     /// <summary>
-    /// The upload work (UploadWorkHelper.Upload, what the upload window starts): a keyword changed in
-    /// the account's database and let through by the pre-upload check is sent to the platform
-    /// stand-in and written back as uploaded.
+    /// The upload as the upload window runs it (UploadCheckData.Check, then UploadWorkHelper.Upload): a
+    /// keyword whose bid was edited in the account's database is sent to the platform stand-in and
+    /// written back as uploaded.
     /// </summary>
     public class UploadWorkTests : IDisposable
     {
@@ -52,28 +51,33 @@ namespace Tests.Editor
         }
 
         [Fact]
-        public void AKeywordChangedLocally_IsUploadedByTheUploadWork_AndSavedBackAsUploaded()
+        public void AKeywordChangedLocally_IsCheckedUploadedAndSavedBackAsUploaded()
         {
             LocalStore.Put(Account, "keyword", new[] { new keywordInfoItem { id = 701, groupId = 11, word = "boots", price = 1.5, status = "enable" } });
             var helper = new DBHelper(mKey);
-            var keyword = new MKeyword { Word = "boots", Price = 1.5 };
+            var plan = new MPlan { Name = "Winter" };
+            BPlan.SetAddDefault(mKey, plan);
+            plan.ID = 5;
+            plan.Tag = ETagType.Default;
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { plan }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = group, ID = 11, PlanUUID = plan.UUID, PlanID = 5, Name = "Boots", Price = 2.0 } }));
+            var keyword = new MKeyword { Word = "boots", Price = 1.5, VisitUrl = "", MobileVisitUrl = "" };
             BKeyword.SetAddDefault(mKey, keyword);
             keyword.ID = 701;
+            keyword.PlanUUID = plan.UUID;
+            keyword.PlanID = 5;
+            keyword.GroupUUID = group;
             keyword.GroupID = 11;
+            keyword.Tag = ETagType.Default;
             BKeyword.UpdateRepeat(keyword);
             BKeyword.UpdateBak(keyword);
             Assert.Equal(1, BKeyword.Insert(helper.Conn, new List<MKeyword> { keyword }));
-            Assert.Equal(1, BKeyword.Update(helper.Conn, keyword.UUID, 3.25, "Price"));
-            Assert.Equal(1, BKeyword.Update(helper.Conn, keyword.UUID, (short)ETagType.Update, "Tag"));
+            BKeyword.PriceEdit(new TaskCommand(), mKey, new List<long> { keyword.UUID }, new PriceEditModel { EditType = PriceEditType.Fixed, Value = 3.25 });
 
-            var check = new UploadCheckResult();
-            check.Result[EUploadDataType.Keyword] = new ConcurrentDictionary<ETagType, List<UploadCheckItem>>();
-            check.Result[EUploadDataType.Keyword][ETagType.Update] = new List<UploadCheckItem>
-            {
-                new UploadCheckItem { Uuid = keyword.UUID, GroupUuid = keyword.GroupUUID, PlanUuid = keyword.PlanUUID },
-            };
+            // what the upload window runs: the check, then the upload of what it let through
             var task = new TaskCommand(mKey, "upload", null);
-
+            UploadCheckResult check = UploadCheckData.Check(task, new UploadSelectInfo { DataType = EDataType.Plan, UUID = new List<long> { plan.UUID } });
             Assert.True(new UploadWorkHelper(task, check).Upload());
 
             keywordInfoItem online = Assert.Single(LocalStore.Get<keywordInfoItem>(Account, "keyword"));
