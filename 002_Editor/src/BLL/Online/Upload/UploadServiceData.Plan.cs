@@ -39,14 +39,8 @@ namespace Editor.BLL.Online.Upload
                 if (rsp.status == ResultStatus.OK)
                 {
                     c.ID = rsp.body.id;
-                    AddSuccessResult(ref ret, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
-                    csvLogHelper.AddWriteTask<MPlan>(c, EUploadDataType.Plan, ETagType.Add);
-                    successDbHelper.AddTask(EUploadDataType.Plan, ETagType.Add, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
                 }
-                else
-                {
-                    AddFailureResult(ref ret, c == null ? 0 : c.UUID, c == null ? null : c.Name, FirstFailure(rsp.failures));
-                }
+                SetPlanResult(ref ret, rsp.status, c, ETagType.Add, rsp.failures);
             }
             catch (Exception e)
             {
@@ -74,16 +68,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     rsp.status = ResultStatus.REQ_NULL;
                 }
-                if (rsp.status == ResultStatus.OK)
-                {
-                    AddSuccessResult(ref ret, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
-                    csvLogHelper.AddWriteTask<MPlan>(c, EUploadDataType.Plan, ETagType.Update);
-                    successDbHelper.AddTask(EUploadDataType.Plan, ETagType.Update, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
-                }
-                else
-                {
-                    AddFailureResult(ref ret, c == null ? 0 : c.UUID, c == null ? null : c.Name, FirstFailure(rsp.failures));
-                }
+                SetPlanResult(ref ret, rsp.status, c, ETagType.Update, rsp.failures);
             }
             catch (Exception e)
             {
@@ -111,22 +96,30 @@ namespace Editor.BLL.Online.Upload
                 {
                     rsp.status = ResultStatus.REQ_NULL;
                 }
-                if (rsp.status == ResultStatus.OK)
-                {
-                    AddSuccessResult(ref ret, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
-                    csvLogHelper.AddWriteTask<MPlan>(c, EUploadDataType.Plan, ETagType.Delete);
-                    successDbHelper.AddTask(EUploadDataType.Plan, ETagType.Delete, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
-                }
-                else
-                {
-                    AddFailureResult(ref ret, c == null ? 0 : c.UUID, c == null ? null : c.Name, FirstFailure(rsp.failures));
-                }
+                SetPlanResult(ref ret, rsp.status, c, ETagType.Delete, rsp.failures);
             }
             catch (Exception e)
             {
                 LogContext.GetLogger().Print.Error(e);
             }
             return ret;
+        }
+
+        /// <summary>
+        /// The plan's outcome: a success is recorded (result, upload log, success store), a failure with the platform's first failure.
+        /// </summary>
+        private void SetPlanResult(ref UploadDataResult aResult, ResultStatus aStatus, MPlan c, ETagType aTag, List<FailureItem> aFailures)
+        {
+            if (aStatus == ResultStatus.OK)
+            {
+                AddSuccessResult(ref aResult, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
+                csvLogHelper.AddWriteTask<MPlan>(c, EUploadDataType.Plan, aTag);
+                successDbHelper.AddTask(EUploadDataType.Plan, aTag, c.UUID, c.ID, c.UUID, c.ID, -1, -1);
+            }
+            else
+            {
+                AddFailureResult(ref aResult, c == null ? 0 : c.UUID, c == null ? null : c.Name, FirstFailure(aFailures));
+            }
         }
 
         private static FailureItem FirstFailure(List<FailureItem> aFailures)
