@@ -9,7 +9,7 @@ namespace Editor.Application.Online.Upload
     /// <summary>
     /// 上传窗口：一个账户按上传选择（数据类型及其UUID）上传: when shown it runs the pre-upload check
     /// (UploadCheckData.Check) and then the upload (UploadWorkHelper.Upload) off the UI thread,
-    /// showing their progress and the failures reported.
+    /// showing their progress and the failures each reports.
     /// </summary>
     public partial class UploadWindow : Window
     {
@@ -39,6 +39,11 @@ namespace Editor.Application.Online.Upload
                 if (progress != null && progress.isError == true && progress.ErrorData != null)
                 {
                     Messages.Items.Add(progress.ErrorData.DataType + " " + progress.ErrorData.Name + ": " + progress.ErrorData.Desc);
+                }
+                UploadCheckProgressItem checkProgress = data as UploadCheckProgressItem;
+                if (checkProgress != null && checkProgress.isError == true && checkProgress.ErrorData != null)
+                {
+                    Messages.Items.Add(checkProgress.ErrorData.DataType + " " + checkProgress.ErrorData.Name + ": " + checkProgress.ErrorData.Desc);
                 }
             }));
             Closing += (s, e) => command.IsCancel = true;
