@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Text.Json.Nodes;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.BLL.Online.Upload;
@@ -22,7 +24,7 @@ namespace Tests.Editor
     /// <summary>
     /// The upload as the upload window runs it (UploadCheckData.Check, then UploadWorkHelper.Upload): a
     /// keyword whose bid was edited in the account's database is sent to the platform stand-in and
-    /// written back as uploaded.
+    /// written back as uploaded; a changed plan and group are changed online (not deleted) and saved back.
     /// </summary>
     public class UploadWorkTests : IDisposable
     {
@@ -85,6 +87,35 @@ namespace Tests.Editor
             MKeyword saved = BKeyword.GetByIndex(helper.Conn, keyword.UUID);
             Assert.Equal(ETagType.Default, saved.Tag);
             Assert.Equal(3.25, saved.PriceBak);
+        }
+
+        [Fact]
+        public void AChangedPlanAndGroup_AreChangedOnline_NotDeleted_AndSavedBack()
+        {
+            LocalStore.Put(Account, "campaign", new[] { new JsonObject { ["id"] = 5, ["name"] = "Winter", ["budget"] = 10 } });
+            LocalStore.Put(Account, "group", new[] { new JsonObject { ["id"] = 11, ["name"] = "Boots", ["price"] = 2.0 } });
+            var helper = new DBHelper(mKey);
+            var plan = new MPlan { Name = "Winter", NameBak = "Winter", Budget = 20, BudgetBak = 10 };
+            BPlan.SetAddDefault(mKey, plan);
+            plan.ID = 5;
+            plan.Tag = ETagType.Update;
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { plan }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = group, ID = 11, PlanUUID = plan.UUID, PlanID = 5, Name = "Snow boots", NameBak = "Boots", Price = 2.0, PriceBak = 2.0, Tag = ETagType.Update } }));
+            var check = new UploadCheckResult();
+            check.Result[EUploadDataType.Plan] = new ConcurrentDictionary<ETagType, List<UploadCheckItem>>();
+            check.Result[EUploadDataType.Plan][ETagType.Update] = new List<UploadCheckItem> { new UploadCheckItem { Uuid = plan.UUID, PlanUuid = plan.UUID } };
+            check.Result[EUploadDataType.Group] = new ConcurrentDictionary<ETagType, List<UploadCheckItem>>();
+            check.Result[EUploadDataType.Group][ETagType.Update] = new List<UploadCheckItem> { new UploadCheckItem { Uuid = group, PlanUuid = plan.UUID, GroupUuid = group } };
+
+            Assert.True(new UploadWorkHelper(new TaskCommand(mKey, "upload", null), check).Upload());
+
+            Assert.Equal(20, (double)Assert.Single(LocalStore.Get<JsonObject>(Account, "campaign"))["budget"]);
+            Assert.Equal("Snow boots", (string)Assert.Single(LocalStore.Get<JsonObject>(Account, "group"))["name"]);
+            MPlan savedPlan = Assert.Single(BPlan.GetList(helper.Conn, null, null, null));
+            Assert.Equal(ETagType.Default, savedPlan.Tag);
+            Assert.Equal(20, savedPlan.BudgetBak);
+            Assert.Equal(ETagType.Default, BGroup.GetByIndex(helper.Conn, group).Tag);
         }
     }
 }

@@ -512,7 +512,7 @@ namespace Editor.BLL.Online.Upload
                 //设置核查数据类型
                 var mUploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Update;
+                ETagType UploadTagType = ETagType.Delete;
 
                 if (this.checkResult.Result[mUploadDataType] == null ||
                     !this.checkResult.Result[mUploadDataType].ContainsKey(UploadTagType) ||
@@ -593,7 +593,7 @@ namespace Editor.BLL.Online.Upload
 
                 EUploadDataType mUploadDataType = EUploadDataType.Group;
 
-                ETagType UploadTagType = ETagType.Update;
+                ETagType UploadTagType = ETagType.Delete;
 
                 MGroup modifyItem = c as MGroup;
 
