@@ -899,10 +899,8 @@ namespace Editor.BLL.Online.Upload
                     }
 
                     #region 添加 作业 图片数据 通过引导 图集
-                    List<MGuides> guides = BGuides.GetListUnion(taskCommand.Key, data);
-                    // The same guide upload call is used as for single images. The collection type
-                    // comes from the queued save item, not from the call.
-                    UploadDataResult result = uploadService.UploadGuides(guides);
+                    List<MLists> lists = BLists.GetListUnion(taskCommand.Key, data);
+                    UploadDataResult result = uploadService.AddFengwuLists(lists);
                     if (result.SuccessItems != null && result.SuccessItems.Count > 0)
                     {
                         UploadSaveItem sucesscItem = new UploadSaveItem();
