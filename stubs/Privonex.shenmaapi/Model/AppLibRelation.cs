@@ -20,5 +20,17 @@ namespace Privonex.shenmaapi.Model
         public bool UseFlag { get; set; }
 
         public string key { get; set; }
+
+        public string AppNo { get; set; }
+
+        public string AppType { get; set; }
+
+        public string name { get; set; }
+
+        public string icon { get; set; }
+
+        public string PicName { get; set; }
+
+        public string FileName { get; set; }
     }
 }
