@@ -13,6 +13,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using EWhereOperate = Editor.Domain.SQL.Enum.ESqlSearchSign;
 
 namespace Editor.BLL.EditorDB
 {
@@ -116,7 +117,7 @@ namespace Editor.BLL.EditorDB
 							// reports 42 and does not overflow on large counts. It only counts
 							// successful records, so a failed run never reaches 100.
 							Interlocked.Increment(ref _TaskCurrentCount);
-							aComm.UpdateProgress((int)((double)_TaskCurrentCount * 100.0 / (double)_TaskTotalCount));
+							aComm.CallBack((int)((double)_TaskCurrentCount * 100.0 / (double)_TaskTotalCount));
 						}
 					}
 				});
@@ -191,7 +192,8 @@ namespace Editor.BLL.EditorDB
 						{
 							new SqlColumn
 							{
-								ColumnName = StringTable.StringTable.Get(52744)
+								ColumnName = StringTable.StringTable.Get(27442),
+								TableName = StringTable.StringTable.Get(52744)
 							}
 						}, new SqlWhere[1]
 						{
@@ -220,7 +222,7 @@ namespace Editor.BLL.EditorDB
 						else
 						{
 							Interlocked.Increment(ref _TaskCurrentCount);
-							aComm.UpdateProgress((int)((double)_TaskCurrentCount * 100.0 / (double)_TaskTotalCount));
+							aComm.CallBack((int)((double)_TaskCurrentCount * 100.0 / (double)_TaskTotalCount));
 						}
 					}
 				});
@@ -245,6 +247,11 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
+#if BGUIDES_TRACKPARA_FIELDS
+		// Written for another product's guide columns: it selects the PC/mobile tracking parameter and URL
+		// columns (StringTable 66440-66752) and writes the parameters' five fields, the URLs' ten fields and
+		// their domain parts (TrackParaHelper, DomainHelper), which no guides table holds; here the same
+		// column indexes are the guides' Url11-Url310. BGuides.TrackPara's AddTrackPara does this product's job.
 		/// <summary>
 		/// Fills the PC and mobile tracking parameters and the derived URL and domain parts for
 		/// each record. Stored values are reused where they exist, and the defaults are used
@@ -548,7 +555,7 @@ namespace Editor.BLL.EditorDB
 						else
 						{
 							Interlocked.Increment(ref _TaskCurrentCount);
-							aCommand.UpdateProgress((int)((double)_TaskCurrentCount * 100.0 / (double)_TaskTotalCount));
+							aCommand.CallBack((int)((double)_TaskCurrentCount * 100.0 / (double)_TaskTotalCount));
 						}
 					}
 				});
@@ -572,5 +579,6 @@ namespace Editor.BLL.EditorDB
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 	}
 }

@@ -235,5 +235,47 @@ namespace Editor.BLL.Factory
                 return Convert.ToInt64(tComm.ExecuteScalar()) > 0;
             }
         }
+
+        /// <summary>
+        /// 按条件读取列值 (BGuides.7): the columns, from the table that they name, of the rows that
+        /// meet every condition (column = value, as parameters).
+        /// </summary>
+        public DataTable SelectValueByKeyWhere(Editor.Domain.SQL.Model.SqlColumn[] aColumns, Editor.Domain.SQL.Model.SqlWhere[] aWheres)
+        {
+            string tTable = null;
+            List<string> tColumns = new List<string>();
+            foreach (Editor.Domain.SQL.Model.SqlColumn tColumn in aColumns)
+            {
+                tColumns.Add(tColumn.ColumnName);
+                if (string.IsNullOrEmpty(tTable))
+                {
+                    tTable = tColumn.TableName;
+                }
+            }
+            using (DbCommand tComm = Conn.CreateCommand())
+            {
+                List<string> tConditions = new List<string>();
+                for (int i = 0; i < aWheres.Length; i++)
+                {
+                    if (aWheres[i].Search != Editor.Domain.SQL.Enum.ESqlSearchSign.Equal)
+                    {
+                        throw new NotSupportedException(aWheres[i].Search.ToString());
+                    }
+                    DbParameter tPara = tComm.CreateParameter();
+                    tPara.ParameterName = "@w" + i;
+                    tPara.Value = aWheres[i].Value ?? DBNull.Value;
+                    tComm.Parameters.Add(tPara);
+                    tConditions.Add(aWheres[i].ColumnName + " = @w" + i);
+                }
+                tComm.CommandText = "SELECT " + string.Join(", ", tColumns) + " FROM " + tTable
+                    + (tConditions.Count > 0 ? " WHERE " + string.Join(" AND ", tConditions) : string.Empty);
+                DataTable tResult = new DataTable();
+                using (DbDataReader tReader = tComm.ExecuteReader())
+                {
+                    tResult.Load(tReader);
+                }
+                return tResult;
+            }
+        }
     }
 }

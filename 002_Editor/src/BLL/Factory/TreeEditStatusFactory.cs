@@ -66,6 +66,11 @@ namespace Editor.BLL.Factory
                 }
             }
             mPending.Clear();
+            foreach (var tPair in mPendingRecords)
+            {
+                CommittedRecords[mKeyName + "," + tPair.Key] = tPair.Value;
+            }
+            mPendingRecords.Clear();
         }
 
         /// <summary>
@@ -80,6 +85,23 @@ namespace Editor.BLL.Factory
                 return tParents.Keys.ToList();
             }
             return new List<long>();
+        }
+
+        /// <summary>
+        /// 已提交的记录编辑状态（key=数据库名称,表名,记录索引）
+        /// </summary>
+        private static readonly ConcurrentDictionary<string, EEditStatus> CommittedRecords = new ConcurrentDictionary<string, EEditStatus>();
+
+        private readonly ConcurrentDictionary<string, EEditStatus> mPendingRecords = new ConcurrentDictionary<string, EEditStatus>();
+
+        /// <summary>
+        /// 记录一条数据的编辑状态 (BGuides.7): kept until Commit, as the parents are.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool UpdateEditStatus(EEditStatus aStatus, string aTableName, string aUUID, uint aType, DBHelper aHelper)
+        {
+            mPendingRecords[aTableName + "," + aUUID] = aStatus;
+            return true;
         }
     }
 }

@@ -74,5 +74,19 @@ namespace Editor.Domain.SQL.Model
         /// 标记
         /// </summary>
         public string Tag { get { return this._Tag; } set { this._Tag = value; } }
+
+        public SqlWhere()
+        {
+        }
+
+        /// <summary>
+        /// 筛选项: a column, its value and the sign (BGuides.7's SqlWhere(column, value, sign)).
+        /// </summary>
+        public SqlWhere(string aColumnName, object aValue, SQL.Enum.ESqlSearchSign aSearch)
+        {
+            this._ColumnName = aColumnName;
+            this._Value = aValue;
+            this._Search = aSearch;
+        }
     }
 }

@@ -1,0 +1,13 @@
+namespace Editor.Domain.CommEnum
+{
+    /// <summary>
+    /// 编辑状态 (the mark TreeEditStatusFactory.UpdateEditStatus records for an edited record; BGuides.7)
+    /// </summary>
+    public enum EEditStatus
+    {
+        /// <summary>
+        /// 已编辑
+        /// </summary>
+        Edited = 1,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Editor.Domain.CommEnum
+{
+    /// <summary>
+    /// 操作类型 (of an entry that BUDBSeries.UpdateLog records; BGuides.7)
+    /// </summary>
+    public enum EOperate
+    {
+        /// <summary>
+        /// 编辑
+        /// </summary>
+        Edit = 1,
+    }
+}
