@@ -299,5 +299,11 @@ namespace Editor.Domain.Common
         {
             ReportValue(aPercent, 100);
         }
+
+        /// <summary>
+        /// 界面同步上下文 (BGuides.18 sends its progress through it): the screen sets its own; by
+        /// default a call runs on the calling thread.
+        /// </summary>
+        public SynchronizationContext UiSyn { get; set; } = new SynchronizationContext();
     }
 }

@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _ParentDic.TryAdd(aParentUuid, aParentUuid);
                                 }
-                                _DBHelper.AddCombinedSql(sb, ref aCombinedSql, aParams, GetUpdateSql(aNowTime, aUuidStr, ref aData, ref aIndex), EditorConfig.DBTransactionCount);
+                                _DBHelper.AddCombinedSql(sb, ref aCombinedSql, aParams, GetUpdateSql(aNowTime, aUuidStr, ref aData, ref aIndex), EditorConfig.BatchSize);
                             }
                             // Sends whatever statements are still held in the buffer; a false
                             // result marks the whole edit as failed.

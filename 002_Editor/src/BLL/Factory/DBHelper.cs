@@ -277,5 +277,61 @@ namespace Editor.BLL.Factory
                 return tResult;
             }
         }
+
+        /// <summary>
+        /// 读取数据表 (BGuides.18): runs the select on this database's connection.
+        /// </summary>
+        public DataTable GetDataTable(string aSql)
+        {
+            using (DbCommand tComm = CreateCommand(aSql))
+            using (DbDataReader tReader = tComm.ExecuteReader())
+            {
+                DataTable tResult = new DataTable();
+                tResult.Load(tReader);
+                return tResult;
+            }
+        }
+
+        /// <summary>
+        /// 合并语句 (BGuides.18): adds one statement (its text ends in ";") and its parameters to the
+        /// batch; when the batch holds aMaxCount statements it runs at once (aCombinedSql: the text run).
+        /// </summary>
+        public void AddCombinedSql(System.Text.StringBuilder aSql, ref string aCombinedSql, List<DbParameter> aParams, KeyValuePair<string, DbParameter[]> aStatement, int aMaxCount)
+        {
+            aSql.Append(aStatement.Key);
+            aParams.AddRange(aStatement.Value);
+            int tCount = 0;
+            for (int i = 0; i < aSql.Length; i++)
+            {
+                if (aSql[i] == ';')
+                {
+                    tCount++;
+                }
+            }
+            if (tCount >= aMaxCount)
+            {
+                CheckCombindSql(aSql, ref aCombinedSql, aParams);
+            }
+        }
+
+        /// <summary>
+        /// 执行合并语句 (BGuides.18): runs the statements still held in the batch and empties it.
+        /// </summary>
+        public bool CheckCombindSql(System.Text.StringBuilder aSql, ref string aCombinedSql, List<DbParameter> aParams)
+        {
+            if (aSql.Length == 0)
+            {
+                return true;
+            }
+            aCombinedSql = aSql.ToString();
+            using (DbCommand tComm = CreateCommand(aCombinedSql))
+            {
+                tComm.Parameters.AddRange(aParams.ToArray());
+                ExecuteNonQuery(tComm);
+            }
+            aSql.Clear();
+            aParams.Clear();
+            return true;
+        }
     }
 }
