@@ -52,5 +52,9 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        /// <summary>
+        /// 分页读取索引 (BLinks.18): the UUIDs of every link, in pages of aPageSize (aTotalCount rows in all).
+        /// </summary>
+        List<List<long>> GetPageUUID(DbConnection aConn, string aModelName, int aTotalCount, int aPageSize);
     }
 }

@@ -97,12 +97,11 @@ namespace Editor.BLL.EditorDB
                     UpdateRepeatCount(_GroupUUID);
                 }
             }
-            // Rows are read through an IN-style filter on UUID, so the batch size comes from the
-            // connection's limits. The 3 is passed through to SQLStringHelper as given.
-            int _EachBatch = SQLStringHelper.SQLBatchCount(_DBHelper.Conn, 3);
+            // Rows are read through an IN-style filter on UUID, in batches of the parallel task size.
+            int _EachBatch = EditorConfig.TaskCount;
             // Splits the UUID list into chunks of _EachBatch. For example, 2,500 UUIDs with a
             // batch size of 1,000 give chunks of 1,000, 1,000 and 500.
-            List<List<long>> _TaskListGroup = _TaskList.GroupForeach(_EachBatch);
+            List<List<long>> _TaskListGroup = TaskSplitHelper<long>.SplitCollectionsByPer(_TaskList, _EachBatch);
             _TaskTotalCount = _TaskList.Count;
             // This collects each affected GroupUUID once, using it as both key and value. It is
             // filled concurrently from the batch threads.
@@ -149,7 +148,7 @@ namespace Editor.BLL.EditorDB
 
 
                     _selectWhere.Add(_where1);
-                    DbCommand _selectComm = linkDal.GetSelectCommand(_DBHelper.Conn, _selectWhere);
+                    DbCommand _selectComm = linkDal.GetSelectCommand(_DBHelper.Conn, _selectWhere, null, null);
 
                     DbCommand _updateComm;
 					if(aData.NeedBackup)
@@ -163,7 +162,7 @@ namespace Editor.BLL.EditorDB
                         // The update writes only the columns chosen in aData, keyed by UUID.
                         _updateComm = linkDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
-					DbCommand _defaultTagCommand = linkDal.GetDefaultTagCommand(_DBHelper.Conn);
+					DbCommand _defaultTagCommand = linkDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
                     using (_selectComm)
                     {
                         using (_updateComm)
@@ -276,7 +275,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an unmodified tag is promoted. Any other tag,
                                             // such as a new-record tag, is left as it is.
-                                            if (_MLinks.Tag == ETagType.未修改)
+                                            if (_MLinks.Tag == ETagType.Default)
                                             {
                                                 _MLinks.Tag = ETagType.Update;
                                             }
@@ -295,14 +294,14 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // The UUID parameter selects the row, and the column
                                                 // parameters carry the new values.
-                                                linkDal.SetParameter(_updateComm, nameof(DBModel.UUID), _MLinks.UUID);
+                                                linkDal.SetParameter(_updateComm, nameof(MLinks.UUID), _MLinks.UUID);
                                                 linkDal.SetParameter(_updateComm, _MLinks, _UpdateColumns.ToArray());
                                                 linkDal.ExecuteNonQuery(_updateComm);
                                                 // The default-tag command runs only when the tag
                                                 // check is enabled, and only for in-place updates.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    linkDal.SetParameter(_defaultTagCommand, nameof(DBModel.UUID), _MLinks.UUID);
+                                                    linkDal.SetParameter(_defaultTagCommand, nameof(MLinks.UUID), _MLinks.UUID);
 
                                                     linkDal.ExecuteNonQuery(_defaultTagCommand);
                                                 }
@@ -311,12 +310,12 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // Only rows inserted by backup are added to the grid
                                                 // index; updated rows already have an entry.
-                                                _GridAgent.Add(EDataType.超链接, _MLinks.GroupUUID, _MLinks.UUID);
+                                                _GridAgent.Add(EDataType.Links, _MLinks.GroupUUID, _MLinks.UUID);
                                             }
 
                                             // Marks the owning group as edited, for both the
                                             // backup path and the update path.
-                                            _TreeStatus.Add(EDataType.超链接, _MLinks.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Links, _MLinks.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                             MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -374,7 +373,7 @@ namespace Editor.BLL.EditorDB
 			int _TaskTotalCount = 0;
 
 			// This counts every link row, so the template edit always applies to the whole table.
-			var _taskTotalCount = linkDal.GetCount(_DBHelper.Conn, nameof(MLinks));
+			var _taskTotalCount = GetCount(_DBHelper.Conn, null);
 
             // With an empty table there is nothing to page through, so the task reports "未编辑" as a
             // failure.
@@ -385,7 +384,7 @@ namespace Editor.BLL.EditorDB
 			    _EditResult.Message = "未编辑";
 			    return _EditResult;
 			}
-			int _EachBatch = SQLStringHelper.SQLBatchCount(_DBHelper.Conn, 3);
+			int _EachBatch = EditorConfig.TaskCount;
 			// UUIDs are paged from the table in chunks of _EachBatch, and each page is processed
 			// in parallel like the fixed edit.
 			Parallel.ForEach(linkDal.GetPageUUID(_DBHelper.Conn, nameof(MLinks), _taskTotalCount, _EachBatch), UpdateLinksByTemplate);
@@ -433,11 +432,11 @@ namespace Editor.BLL.EditorDB
 					_selectWhere.Add(_where1);
 					// The union select also returns PName and GName, which are used to fill the
 					// template for each plan and group.
-					DbCommand _selectCommonComm = linkDal.GetSelectUnionCommand(_DBHelper.Conn, _selectWhere);
+					DbCommand _selectCommonComm = linkDal.GetSelectUnionCommand(_DBHelper.Conn, _selectWhere, null, null);
 
 					DbCommand _updateComm = linkDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
 
-					DbCommand _defaultTagCommand = linkDal.GetDefaultTagCommand(_DBHelper.Conn);
+					DbCommand _defaultTagCommand = linkDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
 
 					using (_selectCommonComm)
 					{
@@ -477,7 +476,7 @@ namespace Editor.BLL.EditorDB
 											{
 												GName = _MLinks.GName,
 												PName = _MLinks.PName,
-												AID = aKey.Key,
+												AID = MyConvert.ToLong(aKey.Key),
 											};
 											// Fills the template parameters with this link's group
 											// name, plan name and the database key.
@@ -544,7 +543,7 @@ namespace Editor.BLL.EditorDB
 											{
 												_MLinks.LocalStatus = JsonHelper.SerializeObject(_localstatus);
 											}
-											if(_MLinks.Tag == ETagType.未修改)
+											if(_MLinks.Tag == ETagType.Default)
 											{
 												_MLinks.Tag = ETagType.Update;
 											}
@@ -552,7 +551,7 @@ namespace Editor.BLL.EditorDB
 											// status merging, just before the write.
 											_MLinks.LastUpdateTime = _UpdateTime;
 
-											linkDal.SetParameter(_updateComm, nameof(DBModel.UUID), _MLinks.UUID);
+											linkDal.SetParameter(_updateComm, nameof(MLinks.UUID), _MLinks.UUID);
 											linkDal.SetParameter(_updateComm, _MLinks, _UpdateColumns.ToArray());
 											linkDal.ExecuteNonQuery(_updateComm);
 											// This follows the same rule as the fixed edit: the
@@ -560,12 +559,12 @@ namespace Editor.BLL.EditorDB
 											// enabled.
 											if(EditorConfig.IgnoreTagCheck == 0)
 											{
-												linkDal.SetParameter(_defaultTagCommand, nameof(DBModel.UUID), _MLinks.UUID);
+												linkDal.SetParameter(_defaultTagCommand, nameof(MLinks.UUID), _MLinks.UUID);
 
 												linkDal.ExecuteNonQuery(_defaultTagCommand);
 											}
 
-											_TreeStatus.Add(EDataType.超链接, _MLinks.GroupUUID);
+											_TreeStatus.Add(EDataType.Links, _MLinks.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 											MyTools.CountIncrement(ref _EditResult.SuccessCount);
