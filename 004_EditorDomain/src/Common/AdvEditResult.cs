@@ -41,5 +41,10 @@ namespace Editor.Domain.Common
         /// 失败条数
         /// </summary>
         public int FailCount;
+
+        /// <summary>
+        /// 是否已取消 (BSeniorHotspotGuide.17's batch edits)
+        /// </summary>
+        public bool IsCancel { get; set; }
     }
 }

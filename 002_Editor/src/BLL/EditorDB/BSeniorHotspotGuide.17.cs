@@ -15,7 +15,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.BLL.Helper;
 using Editor.BLL.Factory;
 using System.Text.RegularExpressions;
 using Editor.BLL.Common;
@@ -62,15 +61,15 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere _SqlWhere = _Db.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
+                        SqlWhere _SqlWhere = IDB.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
                         _SqlWheres.Add(_SqlWhere);
-                        using (DbCommand aySelectComm = _Db.GetSelectCommand(_SourceDBHelper.Conn,
-                            _SqlWheres
+                        using (DbCommand aySelectComm = IDB.GetSelectCommand(_SourceDBHelper.Conn,
+                            _SqlWheres, null, null
                             ))
                         {
-                            using (DbCommand aIComm = _Db.GetInsertCommand(_TargetDBHelper.Conn))
+                            using (DbCommand aIComm = IDB.GetInsertCommand(_TargetDBHelper.Conn))
                             {
-                                using (DbDataReader _ItemReader = _Db.ExecuteReader(aySelectComm))
+                                using (DbDataReader _ItemReader = IDB.ExecuteReader(aySelectComm))
                                     if (_ItemReader != null)
                                         while (_ItemReader.Read())
                                         {
@@ -154,8 +153,8 @@ namespace Editor.BLL.EditorDB
                                             // The insert command is built once per UUID and reused
                                             // for each row read. Its parameters are overwritten
                                             // for every row.
-                                            _Db.SetParameter(aIComm, aNewModel);
-                                            _Db.ExecuteNonQuery(aIComm);
+                                            IDB.SetParameter(aIComm, aNewModel);
+                                            IDB.ExecuteNonQuery(aIComm);
                                             // The new row is registered only after the insert
                                             // succeeded. If ExecuteNonQuery throws, this call and
                                             // the counter update are skipped.
@@ -172,7 +171,7 @@ namespace Editor.BLL.EditorDB
                         // returns at once. Rows already inserted stay in the target. The outer
                         // code still returns the count reached and sets no failure flag. Only
                         // exceptions thrown outside the delegate give SuccessCount -1.
-                        AppContext.Model.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 };
@@ -193,7 +192,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                AppContext.Model.Print.Error(exp.ToString());
+                App.Logging.LogContext.GetLogger().Print.Error(exp.ToString());
                 _Result.SuccessCount = -1;
                 _Result.Result = false;
                 _Result.Message = exp.Message;
@@ -233,15 +232,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _Db.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
+                    SqlWhere _SqlWhere = IDB.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
                     _SqlWheres.Add(_SqlWhere);
-                    using (DbCommand aComm0 = _Db.GetSelectCommand(_DBHelper.Conn, _SqlWheres))
+                    using (DbCommand aComm0 = IDB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null))
                     {
-                        using (DbCommand aComm1 = _Db.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand aComm1 = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand aComm2 = _Db.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aComm2 = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _ItemReader = _Db.ExecuteReader(aComm0))
+                                using (DbDataReader _ItemReader = IDB.ExecuteReader(aComm0))
                                     if (_ItemReader != null)
                                         while (_ItemReader.Read())
                                         {
@@ -317,7 +316,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only NoTag is promoted to Edited. Any other tag
                                             // already on the row is kept.
-                                            if (aItem.Tag == ETagType.NoTag)
+                                            if (aItem.Tag == ETagType.Default)
                                             {
                                                 aItem.Tag = ETagType.Update;
                                             }
@@ -326,15 +325,15 @@ namespace Editor.BLL.EditorDB
                                             // The update command is reused for every row. The UUID
                                             // key and the column values are both re-set before
                                             // each execute.
-                                            _Db.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
-                                            _Db.SetParameter(aComm1, aItem, _UpdateColumns.ToArray());
+                                            IDB.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
+                                            IDB.SetParameter(aComm1, aItem, _UpdateColumns.ToArray());
 
-                                            _Db.ExecuteNonQuery(aComm1);
+                                            IDB.ExecuteNonQuery(aComm1);
                                             //清除标记
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Db.SetParameter(aComm2, FieldConst.UUIDField, aItem.UUID);
-                                                _Db.ExecuteNonQuery(aComm2);
+                                                IDB.SetParameter(aComm2, FieldConst.UUIDField, aItem.UUID);
+                                                IDB.ExecuteNonQuery(aComm2);
                                             }
                                             // The group UUID is recorded once per written row, not
                                             // once per skipped row.
@@ -353,7 +352,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The exception is only logged here. The returned result carries the
                     // SuccessCount reached and the cancel flag, and this code sets no error on it.
-                    AppContext.Model.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -395,15 +394,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _Db.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
+                    SqlWhere _SqlWhere = IDB.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
                     _SqlWheres.Add(_SqlWhere);
-                    using (DbCommand aComm0 = _Db.GetSelectCommand(_DBHelper.Conn, _SqlWheres))
+                    using (DbCommand aComm0 = IDB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null))
                     {
-                        using (DbCommand aComm1 = _Db.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand aComm1 = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand aComm2 = _Db.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aComm2 = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _ItemReader = _Db.ExecuteReader(aComm0))
+                                using (DbDataReader _ItemReader = IDB.ExecuteReader(aComm0))
                                     if (_ItemReader != null)
                                         while (_ItemReader.Read())
                                         {
@@ -474,20 +473,20 @@ namespace Editor.BLL.EditorDB
 
                                             // Only NoTag becomes Edited. Any other existing tag is
                                             // kept.
-                                            if (aItem.Tag == ETagType.NoTag)
+                                            if (aItem.Tag == ETagType.Default)
                                             {
                                                 aItem.Tag = ETagType.Update;
                                             }
                                             aItem.LastUpdateTime = _UpdateTime;
-                                            _Db.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
-                                            _Db.SetParameter(aComm1, aItem, _UpdateColumns.ToArray());
+                                            IDB.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
+                                            IDB.SetParameter(aComm1, aItem, _UpdateColumns.ToArray());
 
-                                            _Db.ExecuteNonQuery(aComm1);
+                                            IDB.ExecuteNonQuery(aComm1);
                                             //清除标记
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Db.SetParameter(aComm2, FieldConst.UUIDField, aItem.UUID);
-                                                _Db.ExecuteNonQuery(aComm2);
+                                                IDB.SetParameter(aComm2, FieldConst.UUIDField, aItem.UUID);
+                                                IDB.ExecuteNonQuery(aComm2);
                                             }
 
                                             _TreeStatus.Add(EDataType.SeniorHotspotGuide, aItem.GroupUUID);
@@ -503,7 +502,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    AppContext.Model.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Logged only. Remaining calls stop through the _TaskResult guard, and the
                     // result carries no failure flag from here.
                     _TaskResult = false;
@@ -515,6 +514,10 @@ namespace Editor.BLL.EditorDB
             return _EditResult;
         }
 
+#if BSENIORHOTSPOTGUIDE_SENIORNAME_CONTENT_EXT
+        // Written for another product's columns and model: SeniorName, SeniorRemark, Content, Picture/PictureType/
+        // PictureNote, Image/ImageType/ImageNote, Ext1-Ext3, Review, and a WordReplaceEditModel with FindValue/Value/
+        // BIsMatchCase/BIsRegex/_Regex; no hotspot guide table or model holds them.
         /// <summary>
         /// Find and replace over the listed text columns of each row. Rows where no column changed
         /// are skipped. Changed rows are re-validated on the listed columns, tagged and written
@@ -552,15 +555,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _Db.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
+                    SqlWhere _SqlWhere = IDB.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUIDField, taskUuid);
                     _SqlWheres.Add(_SqlWhere);
-                    using (DbCommand aComm0 = _Db.GetSelectCommand(_DBHelper.Conn, _SqlWheres))
+                    using (DbCommand aComm0 = IDB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null))
                     {
-                        using (DbCommand aComm1 = _Db.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand aComm1 = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand aComm2 = _Db.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aComm2 = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _ItemReader = _Db.ExecuteReader(aComm0))
+                                using (DbDataReader _ItemReader = IDB.ExecuteReader(aComm0))
                                     if (_ItemReader != null)
                                         while (_ItemReader.Read())
                                         {
@@ -676,22 +679,22 @@ namespace Editor.BLL.EditorDB
 
                                             // Only NoTag becomes Edited. Other tags are left as
                                             // read.
-                                            if (aItem.Tag == ETagType.NoTag)
+                                            if (aItem.Tag == ETagType.Default)
                                             {
                                                 aItem.Tag = ETagType.Update;
                                             }
                                             aItem.LastUpdateTime = _UpdateTime;
                                             // The reused update command gets the UUID and the
                                             // column values again for each row.
-                                            _Db.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
-                                            _Db.SetParameter(aComm1, aItem, _UpdateColumns.ToArray());
+                                            IDB.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
+                                            IDB.SetParameter(aComm1, aItem, _UpdateColumns.ToArray());
 
-                                            _Db.ExecuteNonQuery(aComm1);
+                                            IDB.ExecuteNonQuery(aComm1);
                                             //清除标记
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Db.SetParameter(aComm2, FieldConst.UUIDField, aItem.UUID);
-                                                _Db.ExecuteNonQuery(aComm2);
+                                                IDB.SetParameter(aComm2, FieldConst.UUIDField, aItem.UUID);
+                                                IDB.ExecuteNonQuery(aComm2);
                                             }
 
                                             _TreeStatus.Add(EDataType.SeniorHotspotGuide, aItem.GroupUUID);
@@ -707,7 +710,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    AppContext.Model.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Logged only. The _TaskResult guard then stops the remaining calls.
                     _TaskResult = false;
                 }
@@ -717,6 +720,6 @@ namespace Editor.BLL.EditorDB
             _EditResult.IsCancel = aComm.IsCancel;
             return _EditResult;
         }
-
+#endif
     }
 }
