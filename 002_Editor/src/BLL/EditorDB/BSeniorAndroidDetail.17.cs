@@ -43,9 +43,9 @@ namespace Editor.BLL.EditorDB
                     #endregion
 
                     var sqlWhere = new List<SqlWhere>();
-                    var whereUUID = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidDetail.col_UUID, taskUuid);
+                    var whereUUID = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), taskUuid);
                     sqlWhere.Add(whereUUID);
-                    using (var _SelectComm = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectCommand(gnv._DBHelper.Conn, sqlWhere))
+                    using (var _SelectComm = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectCommand(gnv._DBHelper.Conn, sqlWhere, null, null))
                     {
                         #region UPDATE
                         // The update and tag commands are built once for all rows. Only the UUID
@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
                                             // progress still reaches the total.
                                             if (!ImageEditFun(_Model, gnv.aData))
                                             {
-                                                _TaskCurrentCount.CountIncrement();
+                                                Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 gnv.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                                 continue;
                                             }
@@ -149,10 +149,10 @@ namespace Editor.BLL.EditorDB
                                                 _Model.LocalStatus = JsonHelper.SerializeObject(oldList);
                                             }
 
-                                            // Only SAME rows become UPDATE. Rows with any other
+                                            // Only Default rows become Update. Rows with any other
                                             // tag keep it, so a newly added row stays marked as
                                             // added after the edit.
-                                            if (_Model.Tag == ETagType.SAME)
+                                            if (_Model.Tag == ETagType.Default)
                                             {
                                                 _Model.Tag = ETagType.Update;
                                             }
@@ -160,16 +160,16 @@ namespace Editor.BLL.EditorDB
                                             // Every row in this run gets the same timestamp, taken
                                             // once for the whole edit.
                                             _Model.LastUpdateTime = _UpdateTime;
-                                            DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(_UpdateComm, JW_SeniorAndroidDetail.col_UUID, _Model.UUID);
+                                            DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(_UpdateComm, nameof(JW_SeniorAndroidDetail.UUID), _Model.UUID);
                                             BSeniorAndroidDetail.fDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
                                             DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(_UpdateComm);
 
                                             /*如果没有取消标签验证则更新标签为修改、
                                             * 否则无论修改的内容是否通过验证、都更新标签为修改
                                             */
-                                            if (EditorConfig.IgnoreTagCheck == CSwitch.OFF)
+                                            if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(_TagCommand, JW_SeniorAndroidDetail.col_UUID, _Model.UUID);
+                                                DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(_TagCommand, nameof(JW_SeniorAndroidDetail.UUID), _Model.UUID);
                                                 DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(_TagCommand);
                                             }
                                             #endregion
@@ -180,12 +180,12 @@ namespace Editor.BLL.EditorDB
                                             gnv._TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
                                             #endregion
 
-                                            _TaskCurrentCount.CountIncrement();
+                                            Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                             gnv.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 
                                             // Only rows actually written count as successes.
                                             // Skipped rows add to progress only.
-                                            gnv._EditResult.SuccessCount.CountIncrement();
+                                            Pro.Common.MyTools.CountIncrement(ref gnv._EditResult.SuccessCount);
                                         }
                                     }
                                 }
@@ -206,6 +206,10 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+        // Written for another product's tables and columns: the one-click URL change reads PlanName/GroupName/URL/
+        // PanelMaterialID columns of the detail and the JW_SeniorAndroidPlan/JW_SeniorAndroidGroup tables (TrackURL's
+        // TaskUpdateURLByPage, .12, does this job here); the app library upload runs over BAndroidAppUpload's SDK types.
+#if BSENIORANDROIDDETAIL_PANELMATERIAL_APPUPLOAD
         #region 一键更改URL地址
         private sealed class ChangeURLAddressTask
         {
@@ -551,5 +555,6 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
+#endif
     }
 }
