@@ -55,5 +55,10 @@ namespace Editor.DalInterface.EditorDB
         // 数据上传 (UploadWorkHelper)
         DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID);
         DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
+
+        /// <summary>
+        /// 分页读取索引 (BLinks.18): the UUIDs of every link, in pages of aPageSize (aTotalCount rows in all).
+        /// </summary>
+        List<List<long>> GetPageUUID(DbConnection aConn, string aModelName, int aTotalCount, int aPageSize);
     }
 }

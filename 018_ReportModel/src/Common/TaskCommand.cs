@@ -313,5 +313,11 @@ namespace Editor.Domain.Common
             }
             return mTaskKey;
         }
+
+        /// <summary>
+        /// 界面同步上下文 (BGuides.18 sends its progress through it): the screen sets its own; by
+        /// default a call runs on the calling thread.
+        /// </summary>
+        public SynchronizationContext UiSyn { get; set; } = new SynchronizationContext();
     }
 }

@@ -250,6 +250,102 @@ namespace Editor.BLL.Factory
         public void Close()
         {
             ReleaseWriter();
+
+        /// 按条件读取列值 (BGuides.7): the columns, from the table that they name, of the rows that
+        /// meet every condition (column = value, as parameters).
+        /// </summary>
+        public DataTable SelectValueByKeyWhere(Editor.Domain.SQL.Model.SqlColumn[] aColumns, Editor.Domain.SQL.Model.SqlWhere[] aWheres)
+        {
+            string tTable = null;
+            List<string> tColumns = new List<string>();
+            foreach (Editor.Domain.SQL.Model.SqlColumn tColumn in aColumns)
+            {
+                tColumns.Add(tColumn.ColumnName);
+                if (string.IsNullOrEmpty(tTable))
+                {
+                    tTable = tColumn.TableName;
+                }
+            }
+            using (DbCommand tComm = Conn.CreateCommand())
+            {
+                List<string> tConditions = new List<string>();
+                for (int i = 0; i < aWheres.Length; i++)
+                {
+                    if (aWheres[i].Search != Editor.Domain.SQL.Enum.ESqlSearchSign.Equal)
+                    {
+                        throw new NotSupportedException(aWheres[i].Search.ToString());
+                    }
+                    DbParameter tPara = tComm.CreateParameter();
+                    tPara.ParameterName = "@w" + i;
+                    tPara.Value = aWheres[i].Value ?? DBNull.Value;
+                    tComm.Parameters.Add(tPara);
+                    tConditions.Add(aWheres[i].ColumnName + " = @w" + i);
+                }
+                tComm.CommandText = "SELECT " + string.Join(", ", tColumns) + " FROM " + tTable
+                    + (tConditions.Count > 0 ? " WHERE " + string.Join(" AND ", tConditions) : string.Empty);
+                DataTable tResult = new DataTable();
+                using (DbDataReader tReader = tComm.ExecuteReader())
+                {
+                    tResult.Load(tReader);
+                }
+                return tResult;
+            }
+        }
+
+        /// <summary>
+        /// 读取数据表 (BGuides.18): runs the select on this database's connection.
+        /// </summary>
+        public DataTable GetDataTable(string aSql)
+        {
+            using (DbCommand tComm = CreateCommand(aSql))
+            using (DbDataReader tReader = tComm.ExecuteReader())
+            {
+                DataTable tResult = new DataTable();
+                tResult.Load(tReader);
+                return tResult;
+            }
+        }
+
+        /// <summary>
+        /// 合并语句 (BGuides.18): adds one statement (its text ends in ";") and its parameters to the
+        /// batch; when the batch holds aMaxCount statements it runs at once (aCombinedSql: the text run).
+        /// </summary>
+        public void AddCombinedSql(System.Text.StringBuilder aSql, ref string aCombinedSql, List<DbParameter> aParams, KeyValuePair<string, DbParameter[]> aStatement, int aMaxCount)
+        {
+            aSql.Append(aStatement.Key);
+            aParams.AddRange(aStatement.Value);
+            int tCount = 0;
+            for (int i = 0; i < aSql.Length; i++)
+            {
+                if (aSql[i] == ';')
+                {
+                    tCount++;
+                }
+            }
+            if (tCount >= aMaxCount)
+            {
+                CheckCombindSql(aSql, ref aCombinedSql, aParams);
+            }
+        }
+
+        /// <summary>
+        /// 执行合并语句 (BGuides.18): runs the statements still held in the batch and empties it.
+        /// </summary>
+        public bool CheckCombindSql(System.Text.StringBuilder aSql, ref string aCombinedSql, List<DbParameter> aParams)
+        {
+            if (aSql.Length == 0)
+            {
+                return true;
+            }
+            aCombinedSql = aSql.ToString();
+            using (DbCommand tComm = CreateCommand(aCombinedSql))
+            {
+                tComm.Parameters.AddRange(aParams.ToArray());
+                ExecuteNonQuery(tComm);
+            }
+            aSql.Clear();
+            aParams.Clear();
+            return true;
         }
     }
 }
