@@ -30,15 +30,15 @@ namespace Editor.BLL.EditorDB
                 aSource.ID = 0;
                 aSource.ConflictsStatus = 0;
                 aSource.RepeatStatus = 0;
-                // A new record starts with the first online status, with conflict and repeat
+                // A new record starts with no online status (None), with conflict and repeat
                 // status cleared and no local status.
-                aSource.OnlineStatus = EOnlineStatus.OnlineStatus0;
+                aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
 
-                aSource.Tag = ETagType.No;
+                aSource.Tag = ETagType.Default;
                 // Tag and TagBak are set to the same value, so RestoreBak on a fresh record keeps
-                // Tag as No.
-                aSource.TagBak = ETagType.No;
+                // Tag as Default.
+                aSource.TagBak = ETagType.Default;
                 aSource.Reason = string.Empty;
 
                 // This uses local time, not UTC.
@@ -82,132 +82,132 @@ namespace Editor.BLL.EditorDB
                 {
                     // Copying UUID or ID makes aSource take on the identity of aValue, so pass
                     // these only when that is what you want.
-                    case JW_SeniorAndroid.__UUID: //"UUID":
+                    case nameof(JW_SeniorAndroid.UUID): //"UUID":
                         aSource.UUID = aValue.UUID;
                         continue;
-                    case JW_SeniorAndroid.__ID: //"ID":
+                    case nameof(JW_SeniorAndroid.ID): //"ID":
                         aSource.ID = aValue.ID;
                         continue;
-                    case JW_SeniorAndroid.__PlanUUID: //"PlanUUID":
+                    case nameof(JW_SeniorAndroid.PlanUUID): //"PlanUUID":
                         aSource.PlanUUID = aValue.PlanUUID;
                         continue;
-                    case JW_SeniorAndroid.__PlanID: //"PlanID":
+                    case nameof(JW_SeniorAndroid.PlanID): //"PlanID":
                         aSource.PlanID = aValue.PlanID;
                         continue;
-                    case JW_SeniorAndroid.__GroupUUID: //"GroupUUID":
+                    case nameof(JW_SeniorAndroid.GroupUUID): //"GroupUUID":
                         aSource.GroupUUID = aValue.GroupUUID;
                         continue;
-                    case JW_SeniorAndroid.__GroupID: //"GroupID":
+                    case nameof(JW_SeniorAndroid.GroupID): //"GroupID":
                         aSource.GroupID = aValue.GroupID;
                         continue;
-                    case JW_SeniorAndroid.__ConflictsStatus: //"ConflictsStatus":
+                    case nameof(JW_SeniorAndroid.ConflictsStatus): //"ConflictsStatus":
                         aSource.ConflictsStatus = aValue.ConflictsStatus;
                         continue;
-                    case JW_SeniorAndroid.__RepeatStatus: //"RepeatStatus":
+                    case nameof(JW_SeniorAndroid.RepeatStatus): //"RepeatStatus":
                         aSource.RepeatStatus = aValue.RepeatStatus;
                         continue;
-                    case JW_SeniorAndroid.__OnlineStatus: //"OnlineStatus":
+                    case nameof(JW_SeniorAndroid.OnlineStatus): //"OnlineStatus":
                         aSource.OnlineStatus = aValue.OnlineStatus;
                         continue;
-                    case JW_SeniorAndroid.__LocalStatus: //"LocalStatus":
+                    case nameof(JW_SeniorAndroid.LocalStatus): //"LocalStatus":
                         aSource.LocalStatus = aValue.LocalStatus;
                         continue;
-                    case JW_SeniorAndroid.__Tag: //"Tag":
+                    case nameof(JW_SeniorAndroid.Tag): //"Tag":
                         aSource.Tag = aValue.Tag;
                         continue;
-                    case JW_SeniorAndroid.__TagBak: //"TagBak":
+                    case nameof(JW_SeniorAndroid.TagBak): //"TagBak":
                         aSource.TagBak = aValue.TagBak;
                         continue;
-                    case JW_SeniorAndroid.__Title: //"Title":
+                    case nameof(JW_SeniorAndroid.Title): //"Title":
                         aSource.Title = aValue.Title;
                         continue;
-                    case JW_SeniorAndroid.__TitleBak: //"TitleBak":
+                    case nameof(JW_SeniorAndroid.TitleBak): //"TitleBak":
                         aSource.TitleBak = aValue.TitleBak;
                         continue;
-                    case JW_SeniorAndroid.__AppnameH1: //"AppnameH1":
+                    case nameof(JW_SeniorAndroid.AppnameH1): //"AppnameH1":
                         aSource.AppnameH1 = aValue.AppnameH1;
                         continue;
-                    case JW_SeniorAndroid.__AppnameH1Bak: //"AppnameH1Bak":
+                    case nameof(JW_SeniorAndroid.AppnameH1Bak): //"AppnameH1Bak":
                         aSource.AppnameH1Bak = aValue.AppnameH1Bak;
                         continue;
-                    case JW_SeniorAndroid.__AppdescText: //"AppdescText":
+                    case nameof(JW_SeniorAndroid.AppdescText): //"AppdescText":
                         aSource.AppdescText = aValue.AppdescText;
                         continue;
-                    case JW_SeniorAndroid.__AppdescTextBak: //"AppdescTextBak":
+                    case nameof(JW_SeniorAndroid.AppdescTextBak): //"AppdescTextBak":
                         aSource.AppdescTextBak = aValue.AppdescTextBak;
                         continue;
-                    case JW_SeniorAndroid.__ShowUrl: //"ShowUrl":
+                    case nameof(JW_SeniorAndroid.ShowUrl): //"ShowUrl":
                         aSource.ShowUrl = aValue.ShowUrl;
                         continue;
-                    case JW_SeniorAndroid.__ShowUrlBak: //"ShowUrlBak":
+                    case nameof(JW_SeniorAndroid.ShowUrlBak): //"ShowUrlBak":
                         aSource.ShowUrlBak = aValue.ShowUrlBak;
                         continue;
-                    case JW_SeniorAndroid.__TargetUrl: //"TargetUrl":
+                    case nameof(JW_SeniorAndroid.TargetUrl): //"TargetUrl":
                         aSource.TargetUrl = aValue.TargetUrl;
                         continue;
-                    case JW_SeniorAndroid.__TargetUrlBak: //"TargetUrlBak":
+                    case nameof(JW_SeniorAndroid.TargetUrlBak): //"TargetUrlBak":
                         aSource.TargetUrlBak = aValue.TargetUrlBak;
                         continue;
-                    case JW_SeniorAndroid.__PicImg: //"PicImg":
+                    case nameof(JW_SeniorAndroid.PicImg): //"PicImg":
                         aSource.PicImg = aValue.PicImg;
                         continue;
-                    case JW_SeniorAndroid.__PicImgBak: //"PicImgBak":
+                    case nameof(JW_SeniorAndroid.PicImgBak): //"PicImgBak":
                         aSource.PicImgBak = aValue.PicImgBak;
                         continue;
-                    case JW_SeniorAndroid.__AndroiddownloadUrl: //"AndroiddownloadUrl":
+                    case nameof(JW_SeniorAndroid.AndroiddownloadUrl): //"AndroiddownloadUrl":
                         aSource.AndroiddownloadUrl = aValue.AndroiddownloadUrl;
                         continue;
-                    case JW_SeniorAndroid.__AndroiddownloadUrlBak: //"AndroiddownloadUrlBak":
+                    case nameof(JW_SeniorAndroid.AndroiddownloadUrlBak): //"AndroiddownloadUrlBak":
                         aSource.AndroiddownloadUrlBak = aValue.AndroiddownloadUrlBak;
                         continue;
-                    case JW_SeniorAndroid.__PackageNameH1: //"PackageNameH1":
+                    case nameof(JW_SeniorAndroid.PackageNameH1): //"PackageNameH1":
                         aSource.PackageNameH1 = aValue.PackageNameH1;
                         continue;
-                    case JW_SeniorAndroid.__PackageNameH1Bak: //"PackageNameH1Bak":
+                    case nameof(JW_SeniorAndroid.PackageNameH1Bak): //"PackageNameH1Bak":
                         aSource.PackageNameH1Bak = aValue.PackageNameH1Bak;
                         continue;
-                    case JW_SeniorAndroid.__PackageVersionH1: //"PackageVersionH1":
+                    case nameof(JW_SeniorAndroid.PackageVersionH1): //"PackageVersionH1":
                         aSource.PackageVersionH1 = aValue.PackageVersionH1;
                         continue;
-                    case JW_SeniorAndroid.__PackageVersionH1Bak: //"PackageVersionH1Bak":
+                    case nameof(JW_SeniorAndroid.PackageVersionH1Bak): //"PackageVersionH1Bak":
                         aSource.PackageVersionH1Bak = aValue.PackageVersionH1Bak;
                         continue;
-                    case JW_SeniorAndroid.__Pause: //"Pause":
+                    case nameof(JW_SeniorAndroid.Pause): //"Pause":
                         aSource.Pause = aValue.Pause;
                         continue;
-                    case JW_SeniorAndroid.__PauseBak: //"PauseBak":
+                    case nameof(JW_SeniorAndroid.PauseBak): //"PauseBak":
                         aSource.PauseBak = aValue.PauseBak;
                         continue;
-                    case JW_SeniorAndroid.__Repeat: //"Repeat":
+                    case nameof(JW_SeniorAndroid.Repeat): //"Repeat":
                         aSource.Repeat = aValue.Repeat;
                         continue;
-                    case JW_SeniorAndroid.__RepeatBak: //"RepeatBak":
+                    case nameof(JW_SeniorAndroid.RepeatBak): //"RepeatBak":
                         aSource.RepeatBak = aValue.RepeatBak;
                         continue;
-                    case JW_SeniorAndroid.__Reason: //"Reason":
+                    case nameof(JW_SeniorAndroid.Reason): //"Reason":
                         aSource.Reason = aValue.Reason;
                         continue;
-                    case JW_SeniorAndroid.__PhoneLibRelationsBak: //"PhoneLibRelationsBak":
+                    case nameof(JW_SeniorAndroid.PhoneLibRelationsBak): //"PhoneLibRelationsBak":
                         aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                         continue;
-                    case JW_SeniorAndroid.__PhoneLibRelations: //"PhoneLibRelations":
+                    case nameof(JW_SeniorAndroid.PhoneLibRelations): //"PhoneLibRelations":
                         aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                         continue;
-                    case JW_SeniorAndroid.__AppLibRelationsBak: //"AppLibRelationsBak":
+                    case nameof(JW_SeniorAndroid.AppLibRelationsBak): //"AppLibRelationsBak":
                         aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                         continue;
-                    case JW_SeniorAndroid.__AppLibRelations: //"AppLibRelations":
+                    case nameof(JW_SeniorAndroid.AppLibRelations): //"AppLibRelations":
                         aSource.AppLibRelations = aValue.AppLibRelations;
                         continue;
-                    case JW_SeniorAndroid.__ImageLibRelationsBak: //"ImageLibRelationsBak":
+                    case nameof(JW_SeniorAndroid.ImageLibRelationsBak): //"ImageLibRelationsBak":
                         aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                         continue;
-                    case JW_SeniorAndroid.__ImageLibRelations: //"ImageLibRelations":
+                    case nameof(JW_SeniorAndroid.ImageLibRelations): //"ImageLibRelations":
                         aSource.ImageLibRelations = aValue.ImageLibRelations;
                         continue;
                     // LastUpdateTime is copied only when it is asked for by name. Edit itself
                     // never stamps the time.
-                    case JW_SeniorAndroid.__LastUpdateTime: //"LastUpdateTime":
+                    case nameof(JW_SeniorAndroid.LastUpdateTime): //"LastUpdateTime":
                         aSource.LastUpdateTime = aValue.LastUpdateTime;
                         continue;
 					}

@@ -9,23 +9,11 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroid
     {
         /// <summary>
-        /// 新增默认值: a new local row of aKey's account (as the other components' SetAddDefaultBase).
+        /// 新增默认值: the first commit's SetAddDefaultBase (BSeniorAndroid.2), under the name the template import calls.
         /// </summary>
         public static void SetAddDefault(DBKey aKey, MSeniorAndroid aSource)
         {
-            if (aSource != null)
-            {
-                aSource.UUID = GuidFactory.GetGuid(aKey);
-                aSource.ID = 0L;
-                aSource.ConflictsStatus = 0;
-                aSource.RepeatStatus = 0;
-                aSource.OnlineStatus = EOnlineStatus.None;
-                aSource.LocalStatus = string.Empty;
-                aSource.Tag = ETagType.Default;
-                aSource.TagBak = ETagType.Default;
-                aSource.Reason = string.Empty;
-                aSource.LastUpdateTime = DateTime.Now;
-            }
+            SetAddDefaultBase(aKey, aSource);
         }
     }
 }

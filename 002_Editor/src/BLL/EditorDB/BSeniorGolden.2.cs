@@ -113,6 +113,7 @@ namespace Editor.BLL.EditorDB
 			}
 			return ed;
 			}
+#if BSENIORGOLDEN_UPDATENAME_UPDATEDATE // WordCommon over an object mapper (DBHelper.Find/Update/Insert, IEditData, EditStatus, GridIndexFactory.Grid) and columns UpdateName/UpdateDate/UpdateAddTime that no table holds; nothing calls it
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public static Editor.Domain.Common.AdvEditResult WordCommon(
 			TaskCommand aComm, 
@@ -284,5 +285,6 @@ namespace Editor.BLL.EditorDB
 			_DBHelper.ReleaseWriter();
 			}
 			}
+#endif
 	}
 }

@@ -12,6 +12,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGoodsWindow
     {
+#if BSENIORGOODSWINDOW_INCRPARAM_UPDATEUSER // over the IncrParam object mapper (DataSet/DataCache) and columns UpdateTime/UpdateUser/UploadTime/State that no table holds; nothing calls it
         /// <summary>
         /// 商品橱窗整词
         /// </summary>
@@ -137,6 +138,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// 百联选品编辑替换通用词
         /// </summary>
@@ -430,6 +432,7 @@ namespace Editor.BLL.EditorDB
             //返回是否经过编辑
             return _IsEdited;
         }
+#if BSENIORGOODSWINDOW_INCRPARAM_UPDATEUSER // over the IncrParam object mapper (DataSet/DataCache) and columns UpdateTime/UpdateUser/UploadTime/State that no table holds; nothing calls it
         /// <summary>
         /// 图片编辑
         /// </summary>
@@ -483,6 +486,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// 百联选品图片编辑过程
         /// </summary>
@@ -545,6 +549,7 @@ namespace Editor.BLL.EditorDB
             }
             return _IsEdited;
         }
+#if BSENIORGOODSWINDOW_INCRPARAM_UPDATEUSER // over the IncrParam object mapper (DataSet/DataCache) and columns UpdateTime/UpdateUser/UploadTime/State that no table holds; BatchTrackPara calls the written BSeniorGoodsWindow.TrackURL.cs
         /// <summary>
         /// 追踪过程
         /// </summary>
@@ -602,5 +607,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
