@@ -1,4 +1,5 @@
 using Pro.Common.Log;
+using Editor.Domain.Common;
 
 namespace Editor.BLL
 {
@@ -26,6 +27,23 @@ namespace Editor.BLL
             /// 安全地址前缀
             /// </summary>
             public const string HttpsDefaultUrl = "https://";
+        }
+
+        /// <summary>
+        /// 追踪参数: the tracking parameter aUid added to the address (UrlParameterEditor.AddUrlParameter), as
+        /// BSeniorGoodsWindow.7's UidUrlEdit calls it
+        /// </summary>
+        public static URLEditResult URLUuidEdit(string aUrl, string aUid)
+        {
+            return UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aUrl, aUid);
+        }
+
+        /// <summary>
+        /// 删除追踪参数: the tracking parameter removed from the address (UrlParameterEditor.RemoveUrlParameter)
+        /// </summary>
+        public static URLEditResult DelURLUuid(string aUrl)
+        {
+            return UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aUrl);
         }
     }
 }

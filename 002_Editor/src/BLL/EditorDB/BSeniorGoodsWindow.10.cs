@@ -22,6 +22,7 @@ namespace Editor.BLL.EditorDB
     {
         #region 【多词替换】
         //aSelectedUuid 已去重
+#if BSENIORGOODSWINDOW_FLAG_UPDATEMAN // over columns Flag/UpdateTime/UpdateMan (EFlag) that no table holds, a SeniorGoodsWindowFactory data access and an iBoxDB grid index (IBoxDBOperationGridIndex); nothing calls it
         public static AdvEditResult WordReplace(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordReplaceEditModel aData)
         {
             DBHelper _DBHelper = new DBHelper(aKey);
@@ -133,6 +134,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// Returns true if at least one selected column changed. Null or unrecognised column names
         /// are ignored. If an exception occurs, it is logged, and any edits already applied to the
@@ -188,6 +190,7 @@ namespace Editor.BLL.EditorDB
 
         #region【词语插入】
         //aSelectedUuid 已去重
+#if BSENIORGOODSWINDOW_FLAG_UPDATEMAN // over columns Flag/UpdateTime/UpdateMan (EFlag) that no table holds, a SeniorGoodsWindowFactory data access and an iBoxDB grid index (IBoxDBOperationGridIndex); nothing calls it
         public static AdvEditResult WordInsert(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordInsertEditModel aData)
         {
             DBHelper _DBHelper = new DBHelper(aKey);
@@ -271,6 +274,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }

@@ -99,6 +99,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
@@ -225,6 +226,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Strips the tracking id from the named link columns. It follows the same rule: true only
@@ -301,6 +303,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
         /// <summary>
         /// 新增父节点
         /// </summary>
@@ -382,7 +385,9 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
         /// <summary>
         /// 还原子节点
         /// </summary>
@@ -480,6 +485,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 还原父节点到根节点
@@ -500,7 +506,7 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = nameof(MSeniorGoodsWindow.UUID)          , TableName = JW_SeniorGoodsWindow.TableName },
                     new SqlColumn() { ColumnName = nameof(MSeniorGoodsWindow.GroupUUID)     , TableName = JW_SeniorGoodsWindow.TableName },
-                    new SqlColumn() { ColumnName = nameof(MSeniorGoodsWindow.UpdateTime)    , TableName = JW_SeniorGoodsWindow.TableName },
+                    new SqlColumn() { ColumnName = nameof(MSeniorGoodsWindow.LastUpdateTime)    , TableName = JW_SeniorGoodsWindow.TableName },
                 };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -531,7 +537,7 @@ namespace Editor.BLL.EditorDB
                                 // are restored.
                                 if (_Model.Tag == ETagType.Delete)
                                 {
-                                    aGridAgent.Delete(EDataType.高级窗体, _Model.UUID);
+                                    aGridAgent.Delete(EDataType.SeniorGoodsWindow, _Model.UUID);
 
                                     iDal.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
                                     iDal.ExecuteNonQuery(_DeleteCommand);
@@ -543,7 +549,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                aTreeStatus.Add(EDataType.高级窗体, _Model.GroupUUID);
+                                aTreeStatus.Add(EDataType.SeniorGoodsWindow, _Model.GroupUUID);
                             }
                         }
                     }
@@ -561,6 +567,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
         /// <summary>
         /// 删除节点
         /// </summary>
@@ -668,5 +675,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
