@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                     // One select restricted to this batch's UUIDs; a batch with many UUIDs becomes
                     // a single IN-style condition rather than a query per row.
                     List<SqlWhere> aWhere = new List<SqlWhere>();
-                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
+                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBanner.UUID), taskUuid);
                     aWhere.Add(intoWhere);
                     // The select, update and default-tag commands are built once per batch and
                     // re-bound per row, so only the parameters change inside the loop.
@@ -133,37 +133,37 @@ namespace Editor.BLL.EditorDB
                                             // written.
                                             switch (aColumn)
                                             {
-                                                case FrameworkResourcesKey.Title:
+                                                case nameof(JW_SeniorBanner.Title):
                                                     MBanner.Title = aData;
                                                     break;
-                                                case FrameworkResourcesKey.DescText:
+                                                case nameof(JW_SeniorBanner.DescText):
                                                     MBanner.DescText = aData;
                                                     break;
-                                                case FrameworkResourcesKey.TargetUrl:
+                                                case nameof(JW_SeniorBanner.TargetUrl):
                                                     MBanner.TargetUrl = aData;
                                                     break;
-                                                case FrameworkResourcesKey.ShowUrl:
+                                                case nameof(JW_SeniorBanner.ShowUrl):
                                                     MBanner.ShowUrl = aData;
                                                     break;
-                                                case FrameworkResourcesKey.PicImg:
+                                                case nameof(JW_SeniorBanner.PicImg):
                                                     MBanner.PicImg = aData;
                                                     break;
-                                                case FrameworkResourcesKey.SubpathH11:
+                                                case nameof(JW_SeniorBanner.SubpathH11):
                                                     MBanner.SubpathH11 = aData;
                                                     break;
-                                                case FrameworkResourcesKey.SubpathUrl1:
+                                                case nameof(JW_SeniorBanner.SubpathUrl1):
                                                     MBanner.SubpathUrl1 = aData;
                                                     break;
-                                                case FrameworkResourcesKey.SubpathH12:
+                                                case nameof(JW_SeniorBanner.SubpathH12):
                                                     MBanner.SubpathH12 = aData;
                                                     break;
-                                                case FrameworkResourcesKey.SubpathUrl2:
+                                                case nameof(JW_SeniorBanner.SubpathUrl2):
                                                     MBanner.SubpathUrl2 = aData;
                                                     break;
-                                                case FrameworkResourcesKey.SubpathH13:
+                                                case nameof(JW_SeniorBanner.SubpathH13):
                                                     MBanner.SubpathH13 = aData;
                                                     break;
-                                                case FrameworkResourcesKey.SubpathUrl3:
+                                                case nameof(JW_SeniorBanner.SubpathUrl3):
                                                     MBanner.SubpathUrl3 = aData;
                                                     break;
                                             }
@@ -173,20 +173,20 @@ namespace Editor.BLL.EditorDB
                                             MBanner.LastUpdateTime = _UpdateTime;
                                             // The UUID is bound separately because it is the row
                                             // key of the update, not one of _UpdateColumns.
-                                            ddataaccess.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                            ddataaccess.SetParameter(aUpdate, nameof(JW_SeniorBanner.UUID), MBanner.UUID);
                                             ddataaccess.SetParameter(aUpdate, MBanner, _UpdateColumns.ToArray());
                                             ddataaccess.ExecuteNonQuery(aUpdate);
                                             // The default-tag command runs after the main update
                                             // for each row unless tag checking is switched off in
                                             // EditorConfig.
-                                            if (EditorConfig.IgnoreTagCheck == EIgnoreTagCheck.False)
+                                            if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                                ddataaccess.SetParameter(aDefaultTag, nameof(JW_SeniorBanner.UUID), MBanner.UUID);
                                                 ddataaccess.ExecuteNonQuery(aDefaultTag);
                                             }
                                             // Marks the banner's group as edited so the tree view
                                             // can show the change.
-                                            _TreeStatus.Add(EDataType.Banner, MBanner.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorBanner, MBanner.GroupUUID);
                                             // The counter is shared by parallel batches, so it is
                                             // raised through CountIncrement (passed by ref) rather
                                             // than with ++.
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> aWhere = new List<SqlWhere>();
-                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
+                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBanner.UUID), taskUuid);
                     aWhere.Add(intoWhere);
                     using (DbCommand aSelect = ddataaccess.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                     {
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                                             // Rows this check rejects are still counted toward
                                             // progress so the bar reaches its total, but nothing
                                             // is written for them.
-                                            if (!ed7FneUpPQS(MBanner, _ValidColumns, _Para))
+                                            if (!_FixedPara(MBanner, _Para, _ValidColumns))
                                             {
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -343,15 +343,15 @@ namespace Editor.BLL.EditorDB
                                                 MBanner.Tag = ETagType.Update;
                                             }
                                             MBanner.LastUpdateTime = _UpdateTime;
-                                            ddataaccess.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                            ddataaccess.SetParameter(aUpdate, nameof(JW_SeniorBanner.UUID), MBanner.UUID);
                                             ddataaccess.SetParameter(aUpdate, MBanner, _UpdateColumn.ToArray());
                                             ddataaccess.ExecuteNonQuery(aUpdate);
-                                            if (EditorConfig.IgnoreTagCheck == EIgnoreTagCheck.False)
+                                            if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                                ddataaccess.SetParameter(aDefaultTag, nameof(JW_SeniorBanner.UUID), MBanner.UUID);
                                                 ddataaccess.ExecuteNonQuery(aDefaultTag);
                                             }
-                                            _TreeStatus.Add(EDataType.Banner, MBanner.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorBanner, MBanner.GroupUUID);
                                             // Counted once per row whether written or skipped, so
                                             // _TaskCurrentCount reaches _TaskTotalCount when all
                                             // batches end.
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    App.Logging.LogContext.GetLogger().Print.Error(EditorResourcesKey.ExceptionsOccur, ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -400,7 +400,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> aWhere = new List<SqlWhere>();
-                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
+                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBanner.UUID), taskUuid);
                     aWhere.Add(intoWhere);
                     using (DbCommand aSelect = ddataaccess.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                     {
@@ -479,15 +479,15 @@ namespace Editor.BLL.EditorDB
                                                 MBanner.Tag = ETagType.Update;
                                             }
                                             MBanner.LastUpdateTime = _UpdateTime;
-                                            ddataaccess.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                            ddataaccess.SetParameter(aUpdate, nameof(JW_SeniorBanner.UUID), MBanner.UUID);
                                             ddataaccess.SetParameter(aUpdate, MBanner, _UpdateColumn.ToArray());
                                             ddataaccess.ExecuteNonQuery(aUpdate);
-                                            if (EditorConfig.IgnoreTagCheck == EIgnoreTagCheck.False)
+                                            if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                                ddataaccess.SetParameter(aDefaultTag, nameof(JW_SeniorBanner.UUID), MBanner.UUID);
                                                 ddataaccess.ExecuteNonQuery(aDefaultTag);
                                             }
-                                            _TreeStatus.Add(EDataType.Banner, MBanner.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorBanner, MBanner.GroupUUID);
                                             // Progress is raised the same way for written and
                                             // skipped rows.
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -501,7 +501,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    App.Logging.LogContext.GetLogger().Print.Error(EditorResourcesKey.ExceptionsOccur, ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

@@ -29,9 +29,9 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        private static void SetTrackUrl(MSeniorBanner aModel, string aColumn, Func<string, URLEditResult> aEdit)
+        private static bool SetTrackUrl(MSeniorBanner aModel, string aColumn, Func<string, URLEditResult> aEdit)
         {
-            URLEditResult aResult;
+            URLEditResult aResult = new URLEditResult();
             switch (aColumn)
             {
                 case nameof(MSeniorBanner.TargetUrl):
@@ -51,6 +51,21 @@ namespace Editor.BLL.EditorDB
                     if (aResult.Result) aModel.SubpathUrl3 = aResult.NewValue;
                     break;
             }
+            return aResult.Result;
+        }
+
+        /// <summary>
+        /// The row step of .7's bnv.ValidTask (the tracking parameter removed from each named address column; true
+        /// when one changed), which no piece holds: over SetTrackUrl, as _SetTrackColumns.
+        /// </summary>
+        private static bool NRrFnK6gIPe(MSeniorBanner aModel, List<string> aColumns)
+        {
+            bool aChanged = false;
+            foreach (string aColumn in aColumns)
+            {
+                aChanged |= SetTrackUrl(aModel, aColumn, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+            }
+            return aChanged;
         }
     }
 }
