@@ -15,7 +15,8 @@ namespace Tests.EditorDB
     /// <summary>
     /// The banner's 批量增加追踪参数 (BSeniorBanner.AddTrackPara, BatchTrackPara's call, over .7's FillDefaultUrlTask)
     /// on a real SQLite file: an empty address takes the account's first domain, each address the account's tracking
-    /// parameter, and the row is tagged edited.
+    /// parameter, and the row is tagged edited. Its 批量删除 (BSeniorBanner.WordDelete, over .9's DeleteEditTask): the listed
+    /// column is emptied, the others keep their values.
     /// </summary>
     public class SeniorBannerTrackParaTests : IDisposable
     {
@@ -68,6 +69,24 @@ namespace Tests.EditorDB
             Assert.Contains("example.com", added[1]);
             Assert.Contains("30093", added[1]);
             Assert.Equal(((long)ETagType.Update).ToString(), added[2]);
+        }
+        [Fact]
+        public void WordDeleteEmptiesTheListedColumnAndKeepsTheOthers()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_SeniorBanner.TableName + " (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, ConflictsStatus, RepeatStatus, OnlineStatus, TagBak, Pause, PauseBak, Repeat, RepeatBak, Tag, TargetUrl, SubpathUrl1, Title, LocalStatus, LastUpdateTime) VALUES (911, 911, 4, 4, 5, 5, 0, 0, 0, 0, 0, 0, 0, 0, " + (short)ETagType.Default + ", 'http://a.example.com/p', 'http://b.example.com/q', 'old title', '', '2026-01-01 00:00:00')";
+                comm.ExecuteNonQuery();
+            }
+
+            var result = BSeniorBanner.WordDelete(new TaskCommand { Key = mKey }, mKey, new List<long> { 911 }, new WordDeleteEditModel { Coloums = new List<string> { nameof(JW_SeniorBanner.SubpathUrl1) } });
+
+            Assert.True(result.Result);
+            string[] row = Read(helper);
+            Assert.Equal("http://a.example.com/p", row[0]);
+            Assert.Equal("", row[1]);
+            Assert.Equal(((long)ETagType.Update).ToString(), row[2]);
         }
     }
 }

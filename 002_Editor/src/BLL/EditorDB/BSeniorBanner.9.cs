@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> vWhereList = new List<SqlWhere>();
                     // 查找UUID
                     SqlWhere vWhere =
-                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner._.UUID, taskUuid);
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBanner.UUID), taskUuid);
                     vWhereList.Add(vWhere);
 
                     DbCommand dbInsert;
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                         dbInsert = ddataaccess.GetUpdateCommand(jtd._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(jtd._DBHelper.Conn, vWhereList))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(jtd._DBHelper.Conn, vWhereList, null, null))
                     {
                         using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(jtd._DBHelper.Conn, 0))
                         {
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             // update 原表
-                                            ddataaccess.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
+                                            ddataaccess.SetParameter(dbInsert, nameof(JW_SeniorBanner.UUID),
                                                 oldSeniorBanner.UUID);
                                             ddataaccess.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
                                             ddataaccess.ExecuteNonQuery(dbInsert);
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                                             // 直接更新标识, 不查询数据
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
+                                                ddataaccess.SetParameter(dbUpdate, nameof(JW_SeniorBanner.UUID),
                                                     oldSeniorBanner.UUID);
                                                 ddataaccess.ExecuteNonQuery(dbUpdate);
                                             }
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// One batch worker for a delete edit that uses validEmpty. The state it shares with other
+        /// One batch worker for a delete edit that uses validDelete. The state it shares with other
         /// batches is held in Context.
         /// </summary>
         private sealed class DeleteEditTask
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             public DeleteEditContext Context;
 
             /// <summary>
-            /// Processes one batch of rows selected by UUID. Each row is checked with validEmpty,
+            /// Processes one batch of rows selected by UUID. Each row is checked with validDelete,
             /// re-validated, tagged, and written back.
             /// </summary>
             internal void Run(List<long> taskUuid)
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> vWhereList = new List<SqlWhere>();
                     // 查找UUID
                     SqlWhere vWhere =
-                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner._.UUID, taskUuid);
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBanner.UUID), taskUuid);
                     vWhereList.Add(vWhere);
 
                     DbCommand dbInsert;
@@ -275,7 +275,7 @@ namespace Editor.BLL.EditorDB
                         dbInsert = ddataaccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList, null, null))
                     {
                         using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Rows that fail this check are skipped but still counted,
                                         // so progress still reaches the total.
-                                        if (validEmpty(oldSeniorBanner, Context.aData) == false)
+                                        if (validDelete(oldSeniorBanner, Context.aData) == false)
                                         {
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -391,7 +391,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             // update 原表
-                                            ddataaccess.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
+                                            ddataaccess.SetParameter(dbInsert, nameof(JW_SeniorBanner.UUID),
                                                 oldSeniorBanner.UUID);
                                             ddataaccess.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
                                             ddataaccess.ExecuteNonQuery(dbInsert);
@@ -399,7 +399,7 @@ namespace Editor.BLL.EditorDB
                                             // 直接更新标识, 不查询数据
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
+                                                ddataaccess.SetParameter(dbUpdate, nameof(JW_SeniorBanner.UUID),
                                                     oldSeniorBanner.UUID);
                                                 ddataaccess.ExecuteNonQuery(dbUpdate);
                                             }
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> vWhereList = new List<SqlWhere>();
                     // 查找UUID
                     SqlWhere vWhere =
-                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner._.UUID, taskUuid);
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorBanner.UUID), taskUuid);
                     vWhereList.Add(vWhere);
 
                     DbCommand dbInsert;
@@ -502,7 +502,7 @@ namespace Editor.BLL.EditorDB
                         dbInsert = ddataaccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList, null, null))
                     {
                         using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
@@ -531,7 +531,7 @@ namespace Editor.BLL.EditorDB
                                         // Rows that fail this check are skipped but still counted.
                                         // Progress therefore reaches _TaskTotalCount even when
                                         // some rows are not changed.
-                                        if (validEmpty2(oldSeniorBanner, Context.aData) == false)
+                                        if (_WordEditFun(oldSeniorBanner, Context.aData) == false)
                                         {
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -631,7 +631,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             // update 原表
-                                            ddataaccess.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
+                                            ddataaccess.SetParameter(dbInsert, nameof(JW_SeniorBanner.UUID),
                                                 oldSeniorBanner.UUID);
                                             // Only the columns in _UpdateColumns are bound and
                                             // written. A change to any other field of the model is
@@ -642,7 +642,7 @@ namespace Editor.BLL.EditorDB
                                             // 直接更新标识, 不查询数据
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ddataaccess.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
+                                                ddataaccess.SetParameter(dbUpdate, nameof(JW_SeniorBanner.UUID),
                                                     oldSeniorBanner.UUID);
                                                 ddataaccess.ExecuteNonQuery(dbUpdate);
                                             }
