@@ -20,6 +20,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorCard
     {
+#if BSENIORCARD_TARGETUSER_URLSTRING // an instance worker over columns URLString/MobileURL/TargetUserLocation/TargetUserGender (EditorColumn) and tags ETagType.Raw/Green that no table or enum holds, and ISeniorCard.GetSelectUnionComm; nothing creates or calls it
         //更新优选创意本地状态
         private void UpdateStatusTask(TaskCommand aComm, object aModel)
         {
@@ -210,6 +211,7 @@ namespace Editor.BLL.EditorDB
                 _TaskResult = false;
             }
         }
+#endif
 
     }
 }

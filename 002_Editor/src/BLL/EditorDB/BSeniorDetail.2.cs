@@ -13,6 +13,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorDetail
     {
         #region  批量编辑
+#if BSENIORDETAIL_UPDATETICKS_UPDATEUUID // over an object mapper (DBHelper.GetItem/Update by DBKey.SeniorDetail), columns UpdateTime/UpdateTimeTicks/UpdateUuid (TimeTagHelper) that no table holds, an edit-count grid (EditRight/EditTable/EditFlag) and TaskProcessData progress; nothing calls it
 #if !DEBUG
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 #endif
@@ -150,6 +151,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 #if !DEBUG
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -283,6 +285,7 @@ namespace Editor.BLL.EditorDB
         /// <param name="aKey">库</param>
         /// <param name="aSelectedUuid">列表</param>
         /// <returns>结果</returns>
+#if BSENIORDETAIL_UPDATETICKS_UPDATEUUID // over an object mapper (DBHelper.GetItem/Update by DBKey.SeniorDetail), columns UpdateTime/UpdateTimeTicks/UpdateUuid (TimeTagHelper) that no table holds, an edit-count grid (EditRight/EditTable/EditFlag) and TaskProcessData progress; nothing calls it
 #if !DEBUG
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 #endif
@@ -419,6 +422,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 #if !DEBUG
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
