@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<Int64, Int64> NotValidUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> WhereData = new List<SqlWhere>();
-                SqlWhere TmpWhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, aOldGroupUUID);
+                SqlWhere TmpWhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.GroupUUID), aOldGroupUUID);
                 WhereData.Add(TmpWhere);
 
                 using (DbCommand SelCommand = s_ISeniorIosDetail.GetSelectCommand(aConn, WhereData, null, null, SelColumns))
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper SourceDB = new DBHelper(aSourceKey);
                 DBHelper TargetDB = new DBHelper(aTargetKey);
 
-                List<string> NotRepeatCol = new List<string>() { JW_SeniorIosDetail.Col_TargetUrl };
+                List<string> NotRepeatCol = new List<string>() { nameof(JW_SeniorIosDetail.TargetUrl) };
                 string Para = String.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
 
                 ConcurrentDictionary<Int64, Int64> NotValidUUID = new ConcurrentDictionary<long, long>();
@@ -155,11 +155,11 @@ namespace Editor.BLL.EditorDB
                 // overwrites its values on each pass.
                 DbCommand InsertCommand = s_ISeniorIosDetail.GetInsertCommand(TargetDB.Conn);
 
-                SqlWhere TmpWhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, aOldGroupUUID);
+                SqlWhere TmpWhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.GroupUUID), aOldGroupUUID);
                 List<SqlWhere> WhereData = new List<SqlWhere>();
                 WhereData.Add(TmpWhere);
 
-                using (DbCommand SelCommand = s_ISeniorIosDetail.GetSelectCommand(SourceDB.Conn, WhereData))
+                using (DbCommand SelCommand = s_ISeniorIosDetail.GetSelectCommand(SourceDB.Conn, WhereData, null, null))
                 using (DbDataReader aReader = s_ISeniorIosDetail.ExecuteReader(SelCommand))
                 {
                     #region 磁盘写入
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                             // one.
                             SetAddDefault(aTargetKey, InData);
 
-                            List<string> _Cols = new List<string> { JW_SeniorIosDetail.Col_TargetUrl, JW_SeniorIosDetail.Col_ShowUrl, JW_SeniorIosDetail.Col_IosdownloadUrl };
+                            List<string> _Cols = new List<string> { nameof(JW_SeniorIosDetail.TargetUrl), nameof(JW_SeniorIosDetail.ShowUrl), nameof(JW_SeniorIosDetail.IosdownloadUrl) };
                             // Only the three URL columns are checked again here, against the
                             // target database's settings. Other columns keep whatever flags came
                             // from the source.
@@ -286,6 +286,7 @@ namespace Editor.BLL.EditorDB
         #region 批量替换网址
 
 
+#if BSENIORIOSDETAIL_EXPORTED // over a DbCommand data layer (AddParameter/ClearParameterData/SetParameterValue, GetWhereCommon, GetBackupCommand, ConnLog), URLEditModel.CombKey, TaskCommand.RaiseProgress and an Exported column that no table holds; nothing calls it
         /// <summary>
         /// URL编辑
         /// </summary>
@@ -417,6 +418,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -431,7 +433,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case JW_SeniorIosDetail.Col_ShowUrl:
+                        case nameof(JW_SeniorIosDetail.ShowUrl):
                             {
                                 string _DBValue = aSource.ShowUrl;
                                 // When IsSkipNull is set, empty values are left alone rather than
@@ -446,7 +448,7 @@ namespace Editor.BLL.EditorDB
                             }
                             continue;
 
-                        case JW_SeniorIosDetail.Col_TargetUrl:
+                        case nameof(JW_SeniorIosDetail.TargetUrl):
                             {
 
                                 string _DBValue = aSource.TargetUrl;
@@ -462,7 +464,7 @@ namespace Editor.BLL.EditorDB
                             }
                             continue;
 
-                        case JW_SeniorIosDetail.Col_IosdownloadUrl:
+                        case nameof(JW_SeniorIosDetail.IosdownloadUrl):
                             {
                                 if (aModel.IsSkipNull)
                                 {
@@ -473,7 +475,7 @@ namespace Editor.BLL.EditorDB
                                 string _DBLib = aSource.AppLibRelations;
                                 // The download URL is edited only for rows that are not tied to an
                                 // app library, meaning an empty relation or the _WangType value.
-                                if (String.IsNullOrEmpty(_DBLib) || _DBLib.Equals(AppRelationsConstant._WangType)) // 只处理非应用库的
+                                if (String.IsNullOrEmpty(_DBLib) || _DBLib.Equals("无")) // 只处理非应用库的
                                 {
                                     string _DBValue2 = aSource.IosdownloadUrl;
 
@@ -500,6 +502,7 @@ namespace Editor.BLL.EditorDB
         #region 批量替换词
 
 
+#if BSENIORIOSDETAIL_EXPORTED // over a DbCommand data layer (AddParameter/ClearParameterData/SetParameterValue, GetWhereCommon, GetBackupCommand, ConnLog), URLEditModel.CombKey, TaskCommand.RaiseProgress and an Exported column that no table holds; nothing calls it
         /// <summary>
         /// 词替换
         /// </summary>
@@ -642,6 +645,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
     }
