@@ -16,7 +16,8 @@ namespace Tests.EditorDB
     /// The banner's 批量增加追踪参数 (BSeniorBanner.AddTrackPara, BatchTrackPara's call, over .7's FillDefaultUrlTask)
     /// on a real SQLite file: an empty address takes the account's first domain, each address the account's tracking
     /// parameter, and the row is tagged edited. Its 批量删除 (BSeniorBanner.WordDelete, over .9's DeleteEditTask): the listed
-    /// column is emptied, the others keep their values.
+    /// column is emptied, the others keep their values. Its 批量默认设置 (BSeniorBanner.EditDefault, over .7's bnt): the value
+    /// lands on the chosen column only.
     /// </summary>
     public class SeniorBannerTrackParaTests : IDisposable
     {
@@ -86,6 +87,23 @@ namespace Tests.EditorDB
             string[] row = Read(helper);
             Assert.Equal("http://a.example.com/p", row[0]);
             Assert.Equal("", row[1]);
+            Assert.Equal(((long)ETagType.Update).ToString(), row[2]);
+        }
+        [Fact]
+        public void EditDefaultSetsTheValueOnTheChosenColumn()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_SeniorBanner.TableName + " (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, ConflictsStatus, RepeatStatus, OnlineStatus, TagBak, Pause, PauseBak, Repeat, RepeatBak, Tag, TargetUrl, SubpathUrl1, Title, LocalStatus, LastUpdateTime) VALUES (911, 911, 4, 4, 5, 5, 0, 0, 0, 0, 0, 0, 0, 0, " + (short)ETagType.Default + ", 'http://a.example.com/p', 'http://b.example.com/q', 'old title', '', '2026-01-01 00:00:00')";
+                comm.ExecuteNonQuery();
+            }
+
+            Assert.True(BSeniorBanner.EditDefault(new TaskCommand { Key = mKey }, mKey, new List<long> { 911 }, "http://c.example.com/r", nameof(JW_SeniorBanner.SubpathUrl1)));
+
+            string[] row = Read(helper);
+            Assert.Equal("http://a.example.com/p", row[0]);
+            Assert.Equal("http://c.example.com/r", row[1]);
             Assert.Equal(((long)ETagType.Update).ToString(), row[2]);
         }
     }
