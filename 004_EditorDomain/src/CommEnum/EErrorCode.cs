@@ -2,7 +2,7 @@ namespace Editor.Domain.CommEnum
 {
     /// <summary>
     /// 错误代码: the local-status codes of the repeat checks, which BSeniorIosDetail.9's paste drops from a copied
-    /// row before its fresh check is merged; no part holds them (the values are chosen after EErroCode's, in its range).
+    /// row before its fresh check is merged, and BSeniorDetail.8's column error; no part holds them (the values are chosen after EErroCode's, in its range).
     /// </summary>
     public static class EErrorCode
     {
@@ -15,5 +15,10 @@ namespace Editor.Domain.CommEnum
         /// 重复
         /// </summary>
         public const long Duplicate = 9903012;
+
+        /// <summary>
+        /// 列数据错误: the column a batch default edit (BSeniorDetail.8's Update) names is none it can set
+        /// </summary>
+        public const long LibroColumnDataWrong = 9903013;
     }
 }

@@ -38,5 +38,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetReplaceCommand(DbConnection aConn);
+        bool ItemsTransaction(DbConnection aConn, List<SqlWhere> aWhere, Action<List<long>> aAction);
     }
 }

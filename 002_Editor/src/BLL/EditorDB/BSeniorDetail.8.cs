@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
         /// <returns>任务结果</returns>
         public static bool Update(Domain.Common.DBKey aKey, Domain.Common.TaskCommand aComm, string aColumn, string aData)
         {
-            Factory.DBHelper _DBHelper = new Factory.DBHelper(aKey, aComm);
+            Factory.DBHelper _DBHelper = new Factory.DBHelper(aKey);
             Factory.TreeEditStatusFactory _TreeStatus = new Factory.TreeEditStatusFactory();
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
@@ -30,37 +30,37 @@ namespace Editor.BLL.EditorDB
             SqlColumn[] _SelectColumns = new SqlColumn[]
             {
                 //标识列
-                iSeniorDetail.GetColumn("UUID"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "UUID"),
                 //分组标识
-                iSeniorDetail.GetColumn("GroupUUID"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "GroupUUID"),
                 //错误信息
-                iSeniorDetail.GetColumn("LocalStatus"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LocalStatus"),
                 //标识
-                iSeniorDetail.GetColumn("Tag"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Tag"),
 
-                iSeniorDetail.GetColumn("Title"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Title"),
 
-                iSeniorDetail.GetColumn("DescText"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "DescText"),
 
-                iSeniorDetail.GetColumn("TargetUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "TargetUrl"),
 
-                iSeniorDetail.GetColumn("ShowUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "ShowUrl"),
 
-                iSeniorDetail.GetColumn("PicImg"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "PicImg"),
 
-                iSeniorDetail.GetColumn("SubpathH11"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH11"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des1"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des1"),
 
-                iSeniorDetail.GetColumn("SubpathH12"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH12"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des2"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des2"),
 
-                iSeniorDetail.GetColumn("SubpathH13"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH13"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des3"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des3"),
 
-                iSeniorDetail.GetColumn("SubpathUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathUrl"),
 
             };
 
@@ -68,11 +68,11 @@ namespace Editor.BLL.EditorDB
             List<string> _UpdateColumns = new List<string>()
                 {
                     //错误信息
-                    iSeniorDetail.GetColumn("LocalStatus").ColumnName,
+                    iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LocalStatus").ColumnName,
                     //标识
-                    iSeniorDetail.GetColumn("Tag").ColumnName,
+                    iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Tag").ColumnName,
                     //更新时间
-                    iSeniorDetail.GetColumn("LastUpdateTime").ColumnName,
+                    iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LastUpdateTime").ColumnName,
                 };
 
             DateTime _UpdateTime = DateTime.Now;
@@ -85,40 +85,40 @@ namespace Editor.BLL.EditorDB
             switch (aColumn)
             {
                 case "Title":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("Title").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Title").ColumnName);
                     break;
                 case "DescText":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("DescText").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "DescText").ColumnName);
                     break;
                 case "TargetUrl":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("TargetUrl").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "TargetUrl").ColumnName);
                     break;
                 case "ShowUrl":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("ShowUrl").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "ShowUrl").ColumnName);
                     break;
                 case "PicImg":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("PicImg").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "PicImg").ColumnName);
                     break;
                 case "SubpathH11":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH11").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH11").ColumnName);
                     break;
                 case "SubpathH1Des1":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH1Des1").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des1").ColumnName);
                     break;
                 case "SubpathH12":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH12").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH12").ColumnName);
                     break;
                 case "SubpathH1Des2":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH1Des2").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des2").ColumnName);
                     break;
                 case "SubpathH13":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH13").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH13").ColumnName);
                     break;
                 case "SubpathH1Des3":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH1Des3").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des3").ColumnName);
                     break;
                 case "SubpathUrl":
-                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathUrl").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathUrl").ColumnName);
                     break;
                 default:
                     _ErrorModel = new Domain.Common.LocalStatusModel
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
 
                 //发布状态
                 _Wheres.Add(iSeniorDetail.GetWhere
-                (Domain.SQL.Enum.ESqlConnectionSign.And
+                (Domain.EditorDB.JW_SeniorDetail.TableName, string.Empty, Domain.SQL.Enum.ESqlConnectionSign.And, Domain.SQL.Enum.ESqlSearchSign.SQLTEXT, null, false
                 , EncryptedText.Get(2166)));
 
                 //依次执行命令
@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static bool Update(Domain.Common.DBKey aKey, Domain.Common.TaskCommand aCommand, string _Para, string[] _UpdateColumn, List<string> _ValidColumns)
         {
-            Factory.DBHelper _DBHelper = new Factory.DBHelper(aKey, aCommand);
+            Factory.DBHelper _DBHelper = new Factory.DBHelper(aKey);
             Factory.TreeEditStatusFactory _TreeStatus = new Factory.TreeEditStatusFactory();
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
@@ -345,37 +345,37 @@ namespace Editor.BLL.EditorDB
             SqlColumn[] _SelectColumn = new SqlColumn[]
             {
                 //标识列
-                iSeniorDetail.GetColumn("UUID"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "UUID"),
                 //分组标识
-                iSeniorDetail.GetColumn("GroupUUID"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "GroupUUID"),
                 //错误信息
-                iSeniorDetail.GetColumn("LocalStatus"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LocalStatus"),
                 //标识
-                iSeniorDetail.GetColumn("Tag"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Tag"),
 
-                iSeniorDetail.GetColumn("Title"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Title"),
 
-                iSeniorDetail.GetColumn("DescText"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "DescText"),
 
-                iSeniorDetail.GetColumn("TargetUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "TargetUrl"),
 
-                iSeniorDetail.GetColumn("ShowUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "ShowUrl"),
 
-                iSeniorDetail.GetColumn("PicImg"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "PicImg"),
 
-                iSeniorDetail.GetColumn("SubpathH11"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH11"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des1"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des1"),
 
-                iSeniorDetail.GetColumn("SubpathH12"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH12"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des2"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des2"),
 
-                iSeniorDetail.GetColumn("SubpathH13"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH13"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des3"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des3"),
 
-                iSeniorDetail.GetColumn("SubpathUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathUrl"),
 
             };
 
@@ -537,7 +537,7 @@ namespace Editor.BLL.EditorDB
 
                 //发布状态
                 _Wheres.Add(iSeniorDetail.GetWhere
-                (Domain.SQL.Enum.ESqlConnectionSign.And
+                (Domain.EditorDB.JW_SeniorDetail.TableName, string.Empty, Domain.SQL.Enum.ESqlConnectionSign.And, Domain.SQL.Enum.ESqlSearchSign.SQLTEXT, null, false
                 , EncryptedText.Get(2166)));
 
                 //依次执行命令
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static bool ValidAll(Domain.Common.DBKey aKey, Domain.Common.TaskCommand aCommand, string _Para, List<string> _ValidColumns)
         {
-            Factory.DBHelper _DBHelper = new Factory.DBHelper(aKey, aCommand);
+            Factory.DBHelper _DBHelper = new Factory.DBHelper(aKey);
             Factory.TreeEditStatusFactory _TreeStatus = new Factory.TreeEditStatusFactory();
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
@@ -568,37 +568,37 @@ namespace Editor.BLL.EditorDB
             SqlColumn[] _SelectColumn = new SqlColumn[]
             {
                 //标识列
-                iSeniorDetail.GetColumn("UUID"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "UUID"),
                 //分组标识
-                iSeniorDetail.GetColumn("GroupUUID"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "GroupUUID"),
                 //错误信息
-                iSeniorDetail.GetColumn("LocalStatus"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LocalStatus"),
                 //标识
-                iSeniorDetail.GetColumn("Tag"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Tag"),
 
-                iSeniorDetail.GetColumn("Title"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Title"),
 
-                iSeniorDetail.GetColumn("DescText"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "DescText"),
 
-                iSeniorDetail.GetColumn("TargetUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "TargetUrl"),
 
-                iSeniorDetail.GetColumn("ShowUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "ShowUrl"),
 
-                iSeniorDetail.GetColumn("PicImg"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "PicImg"),
 
-                iSeniorDetail.GetColumn("SubpathH11"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH11"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des1"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des1"),
 
-                iSeniorDetail.GetColumn("SubpathH12"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH12"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des2"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des2"),
 
-                iSeniorDetail.GetColumn("SubpathH13"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH13"),
 
-                iSeniorDetail.GetColumn("SubpathH1Des3"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathH1Des3"),
 
-                iSeniorDetail.GetColumn("SubpathUrl"),
+                iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "SubpathUrl"),
 
             };
 
@@ -606,11 +606,11 @@ namespace Editor.BLL.EditorDB
             string[] _UpdateColumn = new string[]
                 {
                     //错误信息
-                    iSeniorDetail.GetColumn("LocalStatus").ColumnName,
+                    iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LocalStatus").ColumnName,
                     //标识
-                    iSeniorDetail.GetColumn("Tag").ColumnName,
+                    iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "Tag").ColumnName,
                     //更新时间
-                    iSeniorDetail.GetColumn("LastUpdateTime").ColumnName,
+                    iSeniorDetail.GetColumn(Domain.EditorDB.JW_SeniorDetail.TableName, "LastUpdateTime").ColumnName,
                 };
 
             DateTime _UpdateTime = DateTime.Now;
@@ -755,7 +755,7 @@ namespace Editor.BLL.EditorDB
 
                 //发布状态
                 _Wheres.Add(iSeniorDetail.GetWhere
-                (Domain.SQL.Enum.ESqlConnectionSign.And
+                (Domain.EditorDB.JW_SeniorDetail.TableName, string.Empty, Domain.SQL.Enum.ESqlConnectionSign.And, Domain.SQL.Enum.ESqlSearchSign.SQLTEXT, null, false
                 , EncryptedText.Get(2166)));
 
                 //依次执行命令

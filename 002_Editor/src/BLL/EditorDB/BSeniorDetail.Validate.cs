@@ -66,5 +66,15 @@ namespace Editor.BLL.EditorDB
             }
             return aResults;
         }
+
+        /// <summary>
+        /// Whether .8's Update/ValidAll check and write a row (no piece holds it): a row is checked when it is not
+        /// deleted and one of the named columns is one ToValid checks, as BSeniorGoodsWindow.IsNeedValid; the task
+        /// parameter narrows nothing (no piece says what it holds).
+        /// </summary>
+        private static bool NeedValid(MSeniorDetail aItem, List<string> aColumns, string aPara = null)
+        {
+            return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Exists(ValidColumns.Contains));
+        }
     }
 }
