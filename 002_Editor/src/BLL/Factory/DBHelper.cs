@@ -250,7 +250,9 @@ namespace Editor.BLL.Factory
         public void Close()
         {
             ReleaseWriter();
+        }
 
+        /// <summary>
         /// 按条件读取列值 (BGuides.7): the columns, from the table that they name, of the rows that
         /// meet every condition (column = value, as parameters).
         /// </summary>
