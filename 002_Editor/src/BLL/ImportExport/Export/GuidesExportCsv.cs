@@ -129,6 +129,7 @@ namespace Editor.BLL.ImportExport.Export
 
                     // Set only after the null end signal is taken. If an exception stops the loop,
                     // it is never set.
+                    csv.Dispose();   // closes the writers and the file before the wait ends
                     IsFileWriterComplate = true;
 
                 }

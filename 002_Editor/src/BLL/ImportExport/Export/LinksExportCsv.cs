@@ -98,6 +98,7 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             // This is set only when the end marker was taken, not when the loop
                             // ended through an exception.
+                            cw.Dispose();   // closes the writers and the file before the wait ends
                             _CompleteFlag = true;
                             return;
                         }

@@ -124,6 +124,7 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             // Set only after the end marker is reached. The waiting caller polls
                             // this flag.
+                            csv.Dispose();   // closes the writers and the file before the wait ends
                             _ExportIsComplete = true;
                         }
                     }

@@ -130,6 +130,7 @@ namespace Editor.BLL.ImportExport.Export
                     // This is set only after the end marker is taken, so every row queued before
                     // it has been passed to the CSV writer. The writer thread exits after one
                     // marker, so each instance serves one export.
+                    csv.Dispose();   // closes the writers and the file before the wait ends
                     _IsEnd = true;
                 }
             }

@@ -93,6 +93,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         // Set only after the null marker has been taken, meaning every queued row
                         // went to CsvWriter.
+                        csv.Dispose();   // closes the writers and the file before the wait ends
                         IsComplete = true;
                     }
                 }

@@ -91,6 +91,7 @@ public class ShortGuidesExportCsv
 			}
 			// This line is reached only after the end marker has been taken. The waiting loop in
 			// ToShortGuidesExport polls this flag.
+			csvWriter.Dispose();   // closes the writers and the file before the wait ends
 			_writeFinished = true;
 		}
 		catch (Exception value)

@@ -120,6 +120,7 @@ namespace Editor.BLL.ImportExport.Export
                                 }
                                 csv.NextRecord();
                             }
+                            csv.Dispose();   // closes the writers and the file before the wait ends
                             _IsFileClosed = true;
                         }
                     }
