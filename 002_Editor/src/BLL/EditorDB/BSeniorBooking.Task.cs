@@ -19,8 +19,6 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorBooking
     {
-        /// <summary>The data access; the first commit declares it in BSeniorBooking.cs (out).</summary>
-        private static ISeniorBooking dalSeniorBooking = DalFactory.EditorDB.SeniorBooking;
         private DBKey aKey;
         private DBHelper _DBHelper;
         private TreeEditStatusFactory _TreeStatus;

@@ -18,11 +18,6 @@ namespace Editor.BLL.EditorDB
         /// <summary>The columns SeniorBookingValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "PicImg", "SubpathH11", "SubpathPrice1", "SubpathUrl1", "SubpathH12", "SubpathPrice2", "SubpathUrl2", "SubpathH13", "SubpathPrice3", "SubpathUrl3" };
 
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorBooking aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorBookingValidate checks when none are named) and returns
         /// the failing ones; a deleted or null row is not checked.

@@ -204,12 +204,12 @@ namespace Editor.BLL.EditorDB
                 // the whole list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooking.data_UUID, aUUIDs[0]);
+                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.UUID, aUUIDs[0]);
                     aWheres.Add(aWhere);
                 }
                 else
                 {
-                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, MSeniorBooking.data_UUID, aUUIDs);
+                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.UUID, aUUIDs);
                     aWheres.Add(aWhere);
                 }
                 return GetList(aKey, aWheres, null, null, aColumns);
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooking.data_ID, aID);
+                SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.ID, aID);
                 aWheres.Add(aWhere);
                 List<MSeniorBooking> aModelList = GetList(aKey, aWheres, null, null, aColumns);
                 if (aModelList != null && aModelList.Count > 0)
@@ -347,12 +347,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooking.data_UUID, aUUIDs[0]);
+                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.UUID, aUUIDs[0]);
                     aWheres.Add(aWhere);
                 }
                 else
                 {
-                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, MSeniorBooking.data_UUID, aUUIDs);
+                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.UUID, aUUIDs);
                     aWheres.Add(aWhere);
                 }
                 return GetListUnion(aKey, aWheres, null, null, aColumns);
@@ -489,12 +489,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooking.data_UUID, aUUIDs[0]);
+                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.UUID, aUUIDs[0]);
                     aWheres.Add(aWhere);
                 }
                 else
                 {
-                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, MSeniorBooking.data_UUID, aUUIDs);
+                    SqlWhere aWhere = BSeniorBooking.dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooking.UUID, aUUIDs);
                     aWheres.Add(aWhere);
                 }
                 return GetListFull(aKey, aWheres, aRecordReportFilter, null, null, aColumns);
@@ -642,6 +642,11 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if BSENIORBOOKING_TOVALID_OTHER
+        // Written for another product's keyword columns (data_KeyWord, data_KyWdMatchWay, data_PPrice,
+        // data_GClickPrice, data_GOpen, view_Ctr/Clicks/Cost/Price/PClickPrice/Impression/PPFConvert/
+        // GBalancePrice/PTotalPrice) that no booking table holds; the 4-argument ToValid of
+        // BSeniorBooking.Validate.cs checks the booking's own columns.
         /// <summary>
         /// ToValid
         /// </summary>
@@ -781,6 +786,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
         #endregion
 
         #region 外键重复验证
