@@ -183,12 +183,12 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs[0]);
+                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, aUUIDs[0]);
                     wheres.Add(per);
                 }
                 else
                 {
-                    var per = bl.GetWhereContain(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs);
+                    var per = bl.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, aUUIDs);
                     wheres.Add(per);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 var wheres = new List<SqlWhere>();
-                var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowID, aID);
+                var per = bl.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.ID, aID);
                 wheres.Add(per);
                 List<MSeniorBooth> aList = GetList(aKey, wheres, null, null, aColumns);
                 if (aList != null && aList.Count > 0)
@@ -313,12 +313,12 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs[0]);
+                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, aUUIDs[0]);
                     wheres.Add(per);
                 }
                 else
                 {
-                    var per = bl.GetWhereContain(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs);
+                    var per = bl.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, aUUIDs);
                     wheres.Add(per);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -438,12 +438,12 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs[0]);
+                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, aUUIDs[0]);
                     wheres.Add(per);
                 }
                 else
                 {
-                    var per = bl.GetWhereContain(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs);
+                    var per = bl.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, aUUIDs);
                     wheres.Add(per);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
@@ -582,6 +582,11 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if BSENIORBOOTH_TOVALID_OTHER
+        // Written for another product's bid and budget columns (UUIDRaw, Pid/Gpid, RegionId, PCPCBid,
+        // P/G CPCBidAdjustment(Mode), P/G BudgetAdjustment(Mode), P/G WordPacketAdjustment(Mode), PPath,
+        // P/G PCTFlag, CreateTime/EditTime) that no booth table holds; the 4-argument ToValid of
+        // BSeniorBooth.Validate.cs checks the booth's own columns.
         /// <summary>
         /// Returns one entry per failed rule. When aColumns is null or empty, a fixed set of
         /// columns is checked. When aValidAll is false, a column is checked only if the record is
@@ -608,7 +613,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The default set leaves out UUIDRaw and PPath, so their length checks run
                     // only when the caller names those columns.
-                    aColumns = new List<string>() { MSeniorBooth.rowUUID, MSeniorBooth.rowPid, MSeniorBooth.rowGpid, MSeniorBooth.rowPCPCBid, MSeniorBooth.rowGCPCBidAdjustmentMode, MSeniorBooth.rowPCPCBidAdjustment, MSeniorBooth.rowGCPCBidAdjustment, MSeniorBooth.rowPBudgetAdjustmentMode, MSeniorBooth.rowPBudgetAdjustment, MSeniorBooth.rowGBudgetAdjustmentMode, MSeniorBooth.rowGBudgetAdjustment, MSeniorBooth.rowPWordPacketAdjustmentMode, MSeniorBooth.rowPWordPacketAdjustment, MSeniorBooth.rowGWordPacketAdjustmentMode, MSeniorBooth.rowGWordPacketAdjustment };
+                    aColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, MSeniorBooth.rowPid, MSeniorBooth.rowGpid, MSeniorBooth.rowPCPCBid, MSeniorBooth.rowGCPCBidAdjustmentMode, MSeniorBooth.rowPCPCBidAdjustment, MSeniorBooth.rowGCPCBidAdjustment, MSeniorBooth.rowPBudgetAdjustmentMode, MSeniorBooth.rowPBudgetAdjustment, MSeniorBooth.rowGBudgetAdjustmentMode, MSeniorBooth.rowGBudgetAdjustment, MSeniorBooth.rowPWordPacketAdjustmentMode, MSeniorBooth.rowPWordPacketAdjustment, MSeniorBooth.rowGWordPacketAdjustmentMode, MSeniorBooth.rowGWordPacketAdjustment };
                 }
                 bool needBreak = false;
                 // Columns are checked in parallel, so results are added in no fixed order.
@@ -807,6 +812,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         #endregion
 

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 新增默认值: a new local row of aKey's account (as the other components' SetAddDefaultBase).
         /// </summary>
-        public static void SetAddDefault(DBKey aKey, MSeniorBooth aSource)
+        public static void SetAddDefaultBase(DBKey aKey, MSeniorBooth aSource)
         {
             if (aSource != null)
             {

@@ -21,7 +21,6 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorBooth
     {
-        static ISeniorBooth bl = DalFactory.EditorDB.SeniorBooth;
 
         /// <summary>
         /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorBooth.5's AudioModifyURL: batches of

@@ -17,11 +17,6 @@ namespace Editor.BLL.EditorDB
         /// <summary>The columns SeniorBoothValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "SubpathH11", "SubpathText1", "SubpathUrl1", "Pic1Img", "SubpathH12", "SubpathText2", "SubpathUrl2", "Pic2Img", "SubpathH13", "SubpathText3", "SubpathUrl3", "Pic3Img" };
 
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorBooth aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorBoothValidate checks when none are named) and returns
         /// the failing ones; a deleted or null row is not checked.
