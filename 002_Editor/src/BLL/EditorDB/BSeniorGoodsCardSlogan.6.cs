@@ -55,12 +55,12 @@ namespace Editor.BLL.EditorDB
                 // filter on the Index column and are joined with And.
                 if(aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlIndex = _RDAL.GetWhereEqual(ESqlConnectionSign.And,MSeniorGoodsCardSlogan.Index_,aUUIDs[0]);
+                    SqlWhere _SqlIndex = _RDAL.GetWhereEqual(ESqlConnectionSign.And,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,aUUIDs[0]);
                     _Wheres.Add(_SqlIndex);
                 }
                 else
                 {
-                    SqlWhere _SqlIndex = _RDAL.GetWhereContain(ESqlConnectionSign.And,MSeniorGoodsCardSlogan.Index_, aUUIDs);
+                    SqlWhere _SqlIndex = _RDAL.GetWhereContain(ESqlConnectionSign.And,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     _Wheres.Add(_SqlIndex);
                 }
 
@@ -69,7 +69,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Errors are logged and swallowed; callers must check for null.
                 return null;
             }
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures are logged only. The callback may have received no rows or only some of
                 // them, and the caller gets no signal.
-                Editor.BLL.Factory.DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.Factory.DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.Factory.DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 		}
 		
@@ -244,6 +244,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey,aItem, null, true);
         }
 
+#if BSENIORGOODSCARDSLOGAN_TOVALID_OTHER
+        // Written for another product's columns (Name, Idx, ProTitleLine1-3, ProDiscount1-3, ProTitle3,
+        // ProUrl3, through SeniorGoodsCardSloganValidate.ValidateName/Idx/ProTitleLine*/ProDiscount*, which no
+        // part holds); the 4-argument ToValid of BSeniorGoodsCardSlogan.Validate.cs checks the card's columns.
         /// <summary>
         /// 数据校验
         /// </summary>
@@ -274,7 +278,7 @@ namespace Editor.BLL.EditorDB
 					// An empty or null column list means "validate every editable column". Tag,
 					// Pause, Track and UpdateTime are never validated here.
 					aColumns = new List<string>(){ 
-						MSeniorGoodsCardSlogan.Index_,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
 						MSeniorGoodsCardSlogan.Name_,
 						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
 						MSeniorGoodsCardSlogan.Idx_,
@@ -311,9 +315,9 @@ namespace Editor.BLL.EditorDB
 					// unknown name yields no error.
 					switch(aCN)
 					{
-						case MSeniorGoodsCardSlogan.Index_:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID:
 							// UUID
-							var _IndexValidResult = SeniorGoodsCardSloganValidate.ValidateIndex(aKey, aItem.Index, MSeniorGoodsCardSlogan.Index_);
+							var _IndexValidResult = SeniorGoodsCardSloganValidate.ValidateIndex(aKey, aItem.Index, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID);
 							if (_IndexValidResult.IsError)
 							{
 								// The result list is a plain List<T> shared by all parallel tasks,
@@ -465,12 +469,13 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				DBHelper.WriteLog(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				// On an exception the errors gathered so far are returned, so the list can be
 				// partial and still look like a normal result.
 				return _ValidationResultList;
 			}
 		}
+#endif
 
 		#endregion
 
@@ -517,7 +522,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -551,7 +556,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBHelper.WriteLog(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 		}
 		
@@ -559,6 +564,10 @@ namespace Editor.BLL.EditorDB
 
         #region 批量操作
 
+#if BSENIORGOODSCARDSLOGAN_TRACK_COLUMN
+        // EditPause, EditDefault and AddTrackPara select and update a Track_ column that no goods card
+        // table holds under any name (their batch steps are empty); the written AddTrackPara/DelTrackPara
+        // (BSeniorGoodsCardSlogan.TrackPara.cs) do the tracking edit.
         #region 计划暂停
         /// <summary>
         /// 批量操作计划暂停
@@ -588,7 +597,7 @@ namespace Editor.BLL.EditorDB
 
                 //查询
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                        new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Index_ ,TableName = MSeniorGoodsCardSlogan.TableName},
+                        new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.UpdateTime_ ,TableName = MSeniorGoodsCardSlogan.TableName}};
 
@@ -639,7 +648,7 @@ namespace Editor.BLL.EditorDB
 			    // logged.
 			    _DBHelper.Rollback();
                 
-				DBHelper.WriteLog(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -677,7 +686,7 @@ namespace Editor.BLL.EditorDB
 
                 //查询
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                        new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Index_ ,TableName = MSeniorGoodsCardSlogan.TableName},
+                        new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.UpdateTime_ ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Track_ ,TableName = MSeniorGoodsCardSlogan.TableName}};
@@ -741,7 +750,7 @@ namespace Editor.BLL.EditorDB
 			{
 			    _DBHelper.Rollback();
                 
-				DBHelper.WriteLog(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -774,7 +783,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,TableName = MSeniorGoodsCardSlogan.TableName},
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,TableName = MSeniorGoodsCardSlogan.TableName},
 
-                    new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Index_,TableName = MSeniorGoodsCardSlogan.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,TableName = MSeniorGoodsCardSlogan.TableName},
                     new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Track_,TableName = MSeniorGoodsCardSlogan.TableName},
                     new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.UpdateTime_,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag ,TableName = MSeniorGoodsCardSlogan.TableName}
@@ -848,7 +857,7 @@ namespace Editor.BLL.EditorDB
 			    _DBHelper.Rollback();
 				// The log label names link-parameter replacement, so failures can be told apart
 				// from other bulk edits in the log.
-				DBHelper.WriteLog("替换链接参数", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("替换链接参数", ex);
 				return false;
 			}
 			finally
@@ -857,6 +866,7 @@ namespace Editor.BLL.EditorDB
 			}
         }
         #endregion
+#endif
 
         #region 替换链接
         /// <summary>
@@ -888,7 +898,7 @@ namespace Editor.BLL.EditorDB
                         //标题Url
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl:
              
-                            var _TargetUrlEditResult = URLEditHelper.EditUrl(aSource.TargetUrl, aEditValue);
+                            var _TargetUrlEditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.TargetUrl, aEditValue);
                             // A field is overwritten only when the helper reports success;
                             // otherwise the old value stays and the next column is tried.
                             if (_TargetUrlEditResult.Result)
@@ -900,7 +910,7 @@ namespace Editor.BLL.EditorDB
 						//图片地址
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1:
              
-                            var _ProUrl1EditResult = URLEditHelper.EditUrl(aSource.ProUrl1, aEditValue);
+                            var _ProUrl1EditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl1, aEditValue);
                             if (_ProUrl1EditResult.Result)
                             {
                                 aSource.ProUrl1 = _ProUrl1EditResult.NewValue;
@@ -910,7 +920,7 @@ namespace Editor.BLL.EditorDB
 						//图片地址
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2:
              
-                            var _ProUrl2EditResult = URLEditHelper.EditUrl(aSource.ProUrl2, aEditValue);
+                            var _ProUrl2EditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl2, aEditValue);
                             if (_ProUrl2EditResult.Result)
                             {
                                 aSource.ProUrl2 = _ProUrl2EditResult.NewValue;
@@ -923,7 +933,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBHelper.WriteLog("组件选品", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("组件选品", ex);
                 // On an exception the columns already changed on aSource stay changed, but false
                 // is returned, so callers may skip saving an object that was partly edited.
                 return false;

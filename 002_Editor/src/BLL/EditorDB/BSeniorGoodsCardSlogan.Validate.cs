@@ -18,11 +18,6 @@ namespace Editor.BLL.EditorDB
         /// <summary>The columns SeniorGoodsCardSloganValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "ProTitle1", "ProDesc1", "ProH11", "ProH12", "ProPrice1", "ProUrl1", "ProTitle2", "ProDesc2", "ProH21", "ProH22", "ProPrice2", "ProUrl2", "ProPicImg1", "ProPicImg2" };
 
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsCardSlogan aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorGoodsCardSloganValidate checks when none are named) and returns
         /// the failing ones; a deleted or null row is not checked.
