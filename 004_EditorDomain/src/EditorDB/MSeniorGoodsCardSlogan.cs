@@ -591,5 +591,13 @@ namespace Editor.Domain.EditorDB
             public const string RCtr = "RCtr";
             public const string RCpc = "RCpc";
         }
+
+        /// <summary>
+        /// A copy of the row (its fields, not the objects they point to); BSeniorGoodsCardSlogan.11 edits the copy.
+        /// </summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 }

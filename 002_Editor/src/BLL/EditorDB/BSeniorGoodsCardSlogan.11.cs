@@ -44,9 +44,9 @@ namespace Editor.BLL.EditorDB
                     return _EditResult;
                 }
 
-                // Only these three key and date columns plus the chosen columns go into the
+                // Only the key and date columns plus the chosen columns go into the
                 // update, so fields the user did not pick stay as stored.
-                var _UpdateColumns = new List<string> { "Uuid", "CreationDate", "ModificationDate" };
+                var _UpdateColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
                 _UpdateColumns.AddRange(aData.Coloums);
 
                 var _UpdateTime = System.DateTime.Now;
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                         }
                         // An id with no record is skipped but still counted, so progress can still
                         // reach 100.
-                        var _Module = _DBHelper.GetSeniorGoodsCardSloganByUuid(oUuid);
+                        var _Module = GetByIndex(_DBHelper.Conn, oUuid);
 
                         if (_Module != null)
                         {
@@ -82,25 +82,23 @@ namespace Editor.BLL.EditorDB
                             // every loaded record, even one the edit will not change.
                             if (aData.NeedBackup)
                             {
-                                _GridAgent.AddCardSloganIndex(oModule);
+                                _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorGoodsCardSlogan, oModule.GroupUUID, oModule.UUID);
                             }
                             // A record is written and flagged in the tree status only when at
                             // least one chosen field was actually cleared, so already-empty
                             // records cause no write.
                             if (_WordDelete(oModule, aData))
                             {
-                                _DBHelper.UpdateSeniorGoodsCardSlogan(oModule, _UpdateColumns);
+                                Update(_DBHelper.Conn, new List<Editor.Domain.SQL.Model.SqlWhere> { _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, oModule.UUID) }, new List<MSeniorGoodsCardSlogan> { oModule }, _UpdateColumns.ToArray());
 
-                                _TreeStatus.AddCategoryStatus(oModule, GridCategory.CardSlogan);
+                                _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorGoodsCardSlogan, oModule.GroupUUID);
 
                             }
                         }
                         // Several groups bump this counter at once, so it must be incremented
-                        // atomically. With 37 of 120 ids done, 100.0 * 37 / 120 = 30.83, shown as
-                        // "31". An empty selection never enters the loop, so the division never
-                        // sees zero.
+                        // atomically.
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        aComm.ProcessValue = (100.0 * _TaskCurrentCount / _TaskTotalCount).ToString("f0");
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 });
 
@@ -314,7 +312,7 @@ namespace Editor.BLL.EditorDB
 
                 // Only the key and date columns plus the chosen columns are written, so unchosen
                 // fields keep their stored values.
-                var _UpdateColumns = new List<string> { "Uuid", "CreationDate", "ModificationDate" };
+                var _UpdateColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
                 _UpdateColumns.AddRange(aData.Coloums);
 
                 var _UpdateTime = System.DateTime.Now;
@@ -333,7 +331,7 @@ namespace Editor.BLL.EditorDB
                         {
                             break;
                         }
-                        var _Module = _DBHelper.GetSeniorGoodsCardSloganByUuid(oUuid);
+                        var _Module = GetByIndex(_DBHelper.Conn, oUuid);
 
                         if (_Module != null)
                         {
@@ -343,22 +341,21 @@ namespace Editor.BLL.EditorDB
                             // _WordCommon changes the clone.
                             if (aData.NeedBackup)
                             {
-                                _GridAgent.AddCardSloganIndex(oModule);
+                                _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorGoodsCardSlogan, oModule.GroupUUID, oModule.UUID);
                             }
                             // A record is written only when the helper reports a change in at
                             // least one chosen field.
                             if (_WordCommon(oModule, aData))
                             {
-                                _DBHelper.UpdateSeniorGoodsCardSlogan(oModule, _UpdateColumns);
+                                Update(_DBHelper.Conn, new List<Editor.Domain.SQL.Model.SqlWhere> { _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, oModule.UUID) }, new List<MSeniorGoodsCardSlogan> { oModule }, _UpdateColumns.ToArray());
 
-                                _TreeStatus.AddCategoryStatus(oModule, GridCategory.CardSlogan);
+                                _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorGoodsCardSlogan, oModule.GroupUUID);
 
                             }
                         }
                         // This counter is shared across groups, so it is incremented atomically.
-                        // With 45 of 60 ids done, the value is 75.0, shown as "75".
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        aComm.ProcessValue = (100.0 * _TaskCurrentCount / _TaskTotalCount).ToString("f0");
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 });
 
