@@ -451,6 +451,10 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+#if BSENIORGOODSCARDSUBCHAIN_GROUPLEVEL
+        // DeleteReAdd selects the sub-chain's GroupLevel/GroupIndex columns (FNGroupLevel/FNGroupIndex),
+        // which no table holds, and deletes through a parent/child model layer (GetModels, DeleteModel,
+        // DeleteModelForTag, SonListGroupDelete) written for them.
         /// <summary>
         /// 逻辑多层删除并添加
         /// </summary>
@@ -590,11 +594,16 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
 
         #endregion
 
+#if BSENIORGOODSCARDSUBCHAIN_GROUPLEVEL
+        // Paste, Cut and CopyLocal copy and move rows by the group's and the sub-chain's GroupLevel and
+        // GroupIndex columns (JW_SeniorGoodsCardSubChain.FNGroupLevel/FNGroupIndex, MGroup.GroupLevel/GroupIndex),
+        // which no table holds under any name; CopyRemote is in no piece.
         #region 5.拷贝粘贴
 
         /// <summary>
@@ -980,5 +989,6 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #endregion
+#endif
     }
 }
