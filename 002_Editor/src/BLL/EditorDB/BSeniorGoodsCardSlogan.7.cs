@@ -24,6 +24,10 @@ namespace Editor.BLL.EditorDB
     {
         #region [Services]
 
+#if BSENIORGOODSCARDSLOGAN_LASTUPDATEUSER
+        // DelTrackPara selects and writes a LastUpdateUser column that no goods card table holds (its
+        // row state _Tag is read from nothing); the written DelTrackPara (BSeniorGoodsCardSlogan.TrackPara.cs)
+        // stands. EditDataClick, a private URL-keyword step nothing calls, rests on BURLReplace (no part).
         /// <summary>
         /// 批量删除Parameter
         /// </summary>
@@ -253,7 +257,11 @@ namespace Editor.BLL.EditorDB
             }
         }
         #endregion
+#endif
 
+#if BSENIORGOODSCARDSLOGAN_LISTORDER
+        // Add orders the new rows by the group's and the card's ListOrder/PathRela columns, which no table
+        // holds under any name (GridIndexFactory.CollectGridIndex over them).
         /// <summary>
         /// 增加卡片-标语
         /// </summary>
@@ -332,6 +340,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 复原数据
@@ -353,17 +362,17 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return false;
                 SqlColumn[] _SelectColumns = new[]{ new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.UUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.GroupUUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.Tag,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 }};
 
@@ -451,23 +460,23 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new[]{ new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.UUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.GroupUUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.Tag,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 }};
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 var _Wheres = new List<SqlWhere>();
-                var _Where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
+                var _Where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // The select, restore and delete commands are built once per group. They are
@@ -498,12 +507,12 @@ namespace Editor.BLL.EditorDB
                                         if (_Buttton.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Buttton.UUID);
-                                            _RDAL.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
+                                            _RDAL.SetParameter(_DelCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Buttton.UUID);
                                             _RDAL.ExecuteNonQuery(_DelCommand);
                                         }
                                         else
                                         {
-                                            _RDAL.SetParameter(_RestoreCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
+                                            _RDAL.SetParameter(_RestoreCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Buttton.UUID);
                                             _RDAL.ExecuteNonQuery(_RestoreCommand);
                                         }
                                         // Keyed by GroupUUID, so each group is recorded once
@@ -559,21 +568,21 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new[]{ new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.UUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.GroupUUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.Tag,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 }};
 
-                string[] _UpdateColumns = new [] { JW_SeniorGoodsCardSlogan.Tag, JW_SeniorGoodsCardSlogan.LastUpdateTime };
+                string[] _UpdateColumns = new [] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
 
@@ -658,24 +667,24 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new[]{ new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.UUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.GroupUUID,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 },
                 new SqlColumn
                 {
-                    ColumnName = JW_SeniorGoodsCardSlogan.Tag,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
                     TableName = JW_SeniorGoodsCardSlogan.TableName
                 }};
-                string[] _UpdateColumns = new [] { JW_SeniorGoodsCardSlogan.Tag, JW_SeniorGoodsCardSlogan.LastUpdateTime };
+                string[] _UpdateColumns = new [] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 var _Wheres = new List<SqlWhere>();
-                var _Where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
+                var _Where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // As in ParentRestore, the commands are built once and reused per row. The UUID
@@ -704,7 +713,7 @@ namespace Editor.BLL.EditorDB
                                         if (_Button.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Button.UUID);
-                                            _RDAL.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
+                                            _RDAL.SetParameter(_DelCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Button.UUID);
                                             _RDAL.ExecuteNonQuery(_DelCommand);
                                         }
                                         else
@@ -714,7 +723,7 @@ namespace Editor.BLL.EditorDB
                                             // columns stay intact for a later restore.
                                             _Button.Tag = ETagType.Delete;
                                             _Button.LastUpdateTime = DateTime.Now;
-                                            _RDAL.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
+                                            _RDAL.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Button.UUID);
                                             _RDAL.SetParameter(_UpdateCommand, _Button, _UpdateColumns);
                                             _RDAL.ExecuteNonQuery(_UpdateCommand);
                                         }
