@@ -381,6 +381,10 @@ namespace Editor.BLL.EditorDB
             return result;
         }
 
+#if BSENIORGOODSCARDSUBCHAIN_DECORATION
+        // WordDelete rewrites decoration, update_time and decoration_version columns that no sub-chain table
+        // holds, through a DAL task (DSeniorGoodsCardSubChain.GetInstance(...).WordDeleteTask) and a grid-index
+        // member (GridIndexFactory.SeniorGoodsCardSubChain.Modify) that no part holds.
         /// <summary>
         /// Clears the chosen columns on every selected record inside one transaction. It returns
         /// Result true only when every record task succeeded and the job was not cancelled. The
@@ -500,6 +504,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Clears each chosen column on one record to an empty string, not null. Returns true if at
