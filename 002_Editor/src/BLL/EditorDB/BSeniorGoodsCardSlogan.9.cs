@@ -53,20 +53,20 @@ namespace Editor.BLL.EditorDB
                 // UUID, so the model needs just the keys and the Tag that decides how the original
                 // is retired.
                 var _ModelList = new SqlColumn[] {
-                 new SqlColumn(){ ColumnName=_Basic.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=_Basic.PlanUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=_Basic.PlanID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=_Basic.GroupUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=_Basic.GroupID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=_Basic.Tag, TableName=JW_SeniorGoodsCardSlogan.TableName}};
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, TableName=JW_SeniorGoodsCardSlogan.TableName}};
                 // Retiring an original that is kept only rewrites its Tag and LastUpdateTime, so
                 // the update command is prepared once for these two columns.
-                var _UpdateCols = new string[] { _Basic.Tag, _Basic.LastUpdateTime };
+                var _UpdateCols = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
                 // Collects every group whose contents changed, old and new, so duplicate checking
                 // runs once per group rather than once per row.
                 var _TreeStatus = new ConcurrentDictionary<long, long>();
                 var _SqlWhereList = new List<SqlWhere>();
-                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, _Basic.GroupUUID, aOldGroupUUID);
+                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, aOldGroupUUID);
                 _SqlWhereList.Add(_SqlWhere);
                 using (var _SelectCommand = _Basic.GetSelectCommand(aConn, _SqlWhereList, null, null, _ModelList)) {
                     using (var _UpdateCommand = _Basic.GetUpdateCommand(aConn, 0, _UpdateCols)) {
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
                                         // removal can still be carried forward.
                                         if (_Model.Tag == CommDefine.ETagType.Add) {
                                             aGridAgent.Delete(CommDefine.EDataType.SeniorGoodsCardSlogan, _Model.UUID);
-                                            _Basic.SetParameter(_DeleteCommand, _Basic.UUID, _Model.UUID);
+                                            _Basic.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Model.UUID);
                                             _Basic.ExecuteNonQuery(_DeleteCommand);
                                         }else {
                                             // Setting the model fields before SetParameter
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
                                             // from the model for _UpdateCols.
                                             _Model.Tag = CommDefine.ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            _Basic.SetParameter(_UpdateCommand, _Basic.UUID, _Model.UUID);
+                                            _Basic.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Model.UUID);
                                             _Basic.SetParameter(_UpdateCommand, _Model, _UpdateCols);
                                             _Basic.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -167,10 +167,10 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return false;
                 var _ModelList = new SqlColumn[] {
-                 new SqlColumn(){ ColumnName=_Basic.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName}};
+                 new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName}};
                 var _TreeStatus = new ConcurrentDictionary<long, long>();
                 var _SqlWhereList = new List<SqlWhere>();
-                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, _Basic.GroupUUID, aOldGroupUUID);
+                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, aOldGroupUUID);
                 _SqlWhereList.Add(_SqlWhere);
                 using (var _SelectCommand = _Basic.GetSelectCommand(aConn, _SqlWhereList, null, null, _ModelList)) {
                     using (var _DataReader = _Basic.ExecuteReader(_SelectCommand)) {
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
 
                 DBHelper _SourceHelper = new DBHelper(aSourceKey);
                 DBHelper _TargetHelper = new DBHelper(aTargetKey);
-                var _TrackColumns = new List<string> { _Basic.TargetUrl, _Basic.ProUrl1, _Basic.ProUrl2 };
+                var _TrackColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2 };
                 // The tracking parameter format is bound to the target key, so copied URLs carry
                 // the target database's tracking values.
                 var _XLFormat = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
@@ -247,7 +247,7 @@ namespace Editor.BLL.EditorDB
                 var _InsertCommand = _Basic.GetInsertCommand(_TargetHelper.Conn);
 
                 var _SqlWhereList = new List<SqlWhere>();
-                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, _Basic.GroupUUID, aOldGroupUUID);
+                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, aOldGroupUUID);
                 _SqlWhereList.Add(_SqlWhere);
 
                 using (var _SelectCommand = _Basic.GetSelectCommand(_SourceHelper.Conn, _SqlWhereList, null, null)) {
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                                 SetAddDefault(aTargetKey, _Model);
 
                                 //校验
-                                var _UpdateColumns = new List<string> { _Basic.TargetUrl, _Basic.ShowUrl, _Basic.ProUrl1, _Basic.ProUrl2 };
+                                var _UpdateColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2 };
                                 // The flag passed to ToValid here is true.
                                 var _ValidList = ToValid(aTargetKey, _Model, _UpdateColumns, true);
                                 var _ValidStatus = new List<LocalStatusModel>();
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
 					_EditResult.Result=false;
 					return _EditResult;
 				}
-				var _UpdateColumns=new List<string>{_Basic.Tag,_Basic.ModifyTime,_Basic.LastUpdateTime};
+				var _UpdateColumns=new List<string>{Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime};
 				// Tag and the time columns are always written along with the URL columns the user
 				// chose. This relies on URLEditFun having set those fields on the model.
 				_UpdateColumns.AddRange(aData.Coloums);
@@ -381,11 +381,11 @@ namespace Editor.BLL.EditorDB
 				// chunks are processed in parallel, each with its own connection and update
 				// command.
 				Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), _ActiveModelList=>{
-					var _TaskHelper=new DBHelper(aKey,false);
+					var _TaskHelper=new DBHelper(aKey);
 					var _TaskTreeAgent=new  TreeEditStatusFactory(aKey);
-					var _UpdateCommand=_Basic.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns);
-						var _WhereTask=_Basic.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,_Basic.UUID,_ActiveModelList);
-					using(var _GroupDataReader=_Basic.ExecuteReader(_TaskHelper.Conn,_WhereTask)){
+					var _UpdateCommand=_Basic.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns.ToArray());
+						var _WhereTask=_Basic.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,_ActiveModelList);
+					using(var _GroupDataReader=_Basic.ExecuteReader(_Basic.GetSelectCommand(_TaskHelper.Conn,new List<SqlWhere>{_WhereTask},null,null))){
 						if(_GroupDataReader!=null){
 							while(_GroupDataReader.Read()){
 								//检查当前操作状态
@@ -404,18 +404,15 @@ namespace Editor.BLL.EditorDB
 								// changed.
 								if(URLEditFun(_Source,aData)){
 									//插入
-									_Basic.SetParameter(_UpdateCommand,_Basic.UUID,_Source.UUID);
-									_Basic.SetParameter(_UpdateCommand,_Source,_UpdateColumns);
+									_Basic.SetParameter(_UpdateCommand,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,_Source.UUID);
+									_Basic.SetParameter(_UpdateCommand,_Source,_UpdateColumns.ToArray());
 									_Basic.ExecuteNonQuery(_UpdateCommand);
 									_TreeStatus.Add(CommDefine.EDataType.SeniorGoodsCardSlogan,_Source.GroupUUID);
 								}
 								
 								//更新任务数据
 								Interlocked.Increment(ref _TaskCurrentCount);
-								// Progress is a whole percentage of the selected count. For
-								// example, 250 of 1000 rows gives 25. The zero check guards
-								// against dividing by zero for an empty selection.
-								aComm.TaskProgress=_TaskTotalCount==0 ? 100 : (int)(_TaskCurrentCount*100/_TaskTotalCount);
+								aComm.ReportValue(_TaskCurrentCount,_TaskTotalCount);
 
 								
 							}
@@ -460,7 +457,7 @@ namespace Editor.BLL.EditorDB
 				foreach(var _Col in aModel.Coloums){
 					// ShowUrl goes through URLEdit, while the other URL columns go through
 					// URLEditHttp.
-					if(_Col==_Basic.ShowUrl){
+					if(_Col==Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl){
 						//链接
 						if(aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
 							continue;
@@ -469,7 +466,7 @@ namespace Editor.BLL.EditorDB
 							continue;
 						aSource.ShowUrl=_ShowUrl.NewValue;
 						_Result=true;
-					}else if(_Col==_Basic.TargetUrl){
+					}else if(_Col==Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl){
 						if(aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
 							continue;
 						var _TargetUrl=Domain.Common.URLEditHelper.URLEditHttp(aSource.TargetUrl,aModel);
@@ -477,7 +474,7 @@ namespace Editor.BLL.EditorDB
 							continue;
 						aSource.TargetUrl=_TargetUrl.NewValue;
 						_Result=true;
-					}else if(_Col==_Basic.ProUrl1){
+					}else if(_Col==Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1){
 						//主图一
 						if(aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl1))
 							continue;
@@ -486,7 +483,7 @@ namespace Editor.BLL.EditorDB
 							continue;
 						aSource.ProUrl1=_ProUrl1.NewValue;
 						_Result=true;
-					}else if(_Col==_Basic.ProUrl2){
+					}else if(_Col==Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2){
 						//主图二
 						if(!aModel.IsSkipNull || !string.IsNullOrEmpty(aSource.ProUrl2)){
 							var _ProUrl2=Domain.Common.URLEditHelper.URLEditHttp(aSource.ProUrl2,aModel);
@@ -505,6 +502,10 @@ namespace Editor.BLL.EditorDB
 			return _Result;
 		}
 
+#if BSENIORGOODSCARDSLOGAN_WORDREPLACE_OTHER
+        // WordReplace replaces words in columns no goods card table holds under any name (ShowText, ShowText2,
+        // ShowName, ProShowName, ProRemPrice, ProPrice3, ProPiPrice1-3, Location, PromoterAccount, Extract*,
+        // AuditorAccount/AuditorAccount2, AuditOpinion) through Editor.Domain.Common.WordReplaceHelper (no part).
         /// <summary>
 		/// 词语替换
 		/// </summary>
@@ -525,7 +526,7 @@ namespace Editor.BLL.EditorDB
 					_EditResult.Result=false;
 					return _EditResult;
 				}
-				var _UpdateColumns=new List<string>{_Basic.Tag,_Basic.ModifyTime,_Basic.LastUpdateTime};
+				var _UpdateColumns=new List<string>{Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,_Basic.ModifyTime,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime};
 				_UpdateColumns.AddRange(aData.Coloums);
 				Regex _Regex=null;
 				var _FindStr=aData.FindString;
@@ -563,7 +564,7 @@ namespace Editor.BLL.EditorDB
 				    var _TaskHelper=new DBHelper(aKey,false);
 					var _TaskTreeAgent=new  TreeEditStatusFactory(aKey);
 					var _UpdateCommand=_Basic.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns);
-						var _WhereTask=_Basic.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,_Basic.UUID,_ActiveModelList);
+						var _WhereTask=_Basic.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,_ActiveModelList);
 					using(var _GroupDataReader=_Basic.ExecuteReader(_TaskHelper.Conn,_WhereTask)){
 						if(_GroupDataReader!=null){
 							while(_GroupDataReader.Read()){
@@ -735,7 +736,7 @@ if(_WordReplaceValue.Result){
 	_Source.AuditOpinion=_WordReplaceValue.NewValue;
 }
 //插入
-_Basic.SetParameter(_UpdateCommand,_Basic.UUID,_Source.UUID);
+_Basic.SetParameter(_UpdateCommand,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,_Source.UUID);
 _Basic.SetParameter(_UpdateCommand,_Source,_UpdateColumns);
 _Basic.ExecuteNonQuery(_UpdateCommand);
 //更新树
@@ -782,5 +783,6 @@ _GridAgent.UpdateBackup(CommDefine.EDataType.SeniorGoodsCardSlogan,_Source.UUID,
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 	}
 }
