@@ -333,6 +333,11 @@ namespace Editor.BLL.EditorDB
         }
 
 
+#if BSENIORGOLDEN_WORD_DELETE_EDITION
+        // Written for another golden model: its word delete reads and writes through the model itself
+        // (JW_SeniorGolden.Uid/Exist/GetDynamicByUID/AddColumns) and the columns Edition, TreeID and
+        // LastModykDate and the merge states EMergeEditStatus/ETreeEditStatus that no part holds, through
+        // DBHelper.BatchUpdateByPK/BackUp and GridIndexFactory.PushToSenior; nothing in the first commit calls it.
         /// <summary>
         /// Kept out of inlining, like WordInsert above.
         /// </summary>
@@ -518,5 +523,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

@@ -49,12 +49,12 @@ namespace Editor.BLL.EditorDB
                 // condition.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
+                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
+                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 return GetList(aKey, _Wheres, null, null, aColumns);
@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.Id, aID);
+                SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.ID, aID);
                 _Wheres.Add(_Where);
                 List<MSeniorIndustryAdvancedStyle> _Items = GetList(aKey, _Wheres, null, null, aColumns);
                 // Only the first matching row is returned. A failed query, which gives null, and
@@ -212,12 +212,12 @@ namespace Editor.BLL.EditorDB
                 {
                     // Same split as GetList: equality for one UUID, contain for several. An empty
                     // input gives an empty list, not null.
-                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
+                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
+                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 return GetListUnion(aKey, _Wheres, null, null, aColumns);
@@ -369,12 +369,12 @@ namespace Editor.BLL.EditorDB
                 {
                     // Same UUID split as the other overloads. The report filter is passed through
                     // unchecked.
-                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
+                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
+                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 return GetListFull(aKey, _Wheres, aRecordReportFilter, null, null, aColumns);
@@ -549,6 +549,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if BSENIORINDUSTRYADVANCEDSTYLE_HNAME
+        // Another product's check: HName (MSeniorIndustryAdvancedStyle.AllColumn/StringColumn), a column no
+        // industry-style table holds; the written ToValid in BSeniorIndustryAdvancedStyle.Validate.cs checks this
+        // table's columns.
         /// <summary>
         /// 让数据合法
         /// </summary>
@@ -626,6 +630,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 高级行业(样式词)的数据重复性验证
@@ -666,6 +671,9 @@ namespace Editor.BLL.EditorDB
         }
 
 
+#if BSENIORINDUSTRYADVANCEDSTYLE_PROCESS
+        // Another product's default tag: a Process column (StringColumn.Process) that no industry-style table
+        // holds, through ExistRowByUuidAndProcess/UpdateColumnByUuid, which no DAL holds; nothing calls it.
         /// <summary>
         /// 高级行业(样式词)默认标记process为1
         /// </summary>
@@ -704,9 +712,14 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
 
 
+#if BSENIORINDUSTRYADVANCEDSTYLE_MODELDATA
+        // Another data layer: the model reads and writes itself (MSeniorIndustryAdvancedStyle.GetList with no
+        // connection, BatchUpdateByUuid), TreeEditStatusFactory.TouchPlan/TouchGroup hand back threads and
+        // TaskCommand.Render counts; nothing calls it.
         /// <summary>
         /// 修改单元状态
         /// </summary>
@@ -738,7 +751,7 @@ namespace Editor.BLL.EditorDB
                 //单元标记修改，所以依赖所有关联表的修改状态
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ ColumnName = MSeniorIndustryAdvancedStyle.StringColumn.UUID,TableName=MSeniorIndustryAdvancedStyle.TableName},
+                    new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID,TableName=MSeniorIndustryAdvancedStyle.TableName},
                     new SqlColumn(){ ColumnName = MSeniorIndustryAdvancedStyle.StringColumn.GroupUuid,TableName=MSeniorIndustryAdvancedStyle.TableName},
                     new SqlColumn(){ ColumnName = MSeniorIndustryAdvancedStyle.StringColumn.PlanUuid,TableName=MSeniorIndustryAdvancedStyle.TableName},
                 };
@@ -761,7 +774,7 @@ namespace Editor.BLL.EditorDB
                     // below.
                     if (!aComm.IsCancel && _TaskResult)
                     {
-                        List<MSeniorIndustryAdvancedStyle> t_Items = MSeniorIndustryAdvancedStyle.GetList(_SelectColumns, null, new SqlWhere(MSeniorIndustryAdvancedStyle.StringColumn.UUID, ls));
+                        List<MSeniorIndustryAdvancedStyle> t_Items = MSeniorIndustryAdvancedStyle.GetList(_SelectColumns, null, new SqlWhere(Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID, ls));
                         if (t_Items != null && t_Items.Count > 0)
                         {
                             foreach (MSeniorIndustryAdvancedStyle item in t_Items)
@@ -824,6 +837,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
 
