@@ -50,9 +50,9 @@ namespace Editor.BLL.EditorDB
 								List<Domain.SQL.Model.SqlWhere> _Wheres = new List<Domain.SQL.Model.SqlWhere>();
 								Domain.SQL.Model.SqlWhere _WhereCol = dal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
 								_Wheres.Add(_WhereCol);
-								using (DbCommand _selectCmd = dal.GetSelectCommand(_sourceDB.Conn, _Wheres))
+								using (DbCommand _selectCmd = dal.GetSelectCommand(_sourceDB.Conn, _Wheres, null, null))
 								{
-										using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
+										using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)dal).ExecuteReader(_selectCmd))
 										{
 												if (_reader != null)
 												{
@@ -143,12 +143,12 @@ namespace Editor.BLL.EditorDB
 																// carry the target account's tracking values.
 																UpdateTrackPara(aTargetKey, _Record, _Cols, _CmdPara);
 																dal.SetParameter(_cmd, _Record);
-																((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_cmd);
+																((Editor.DalInterface.Basic.IBasic)dal).ExecuteNonQuery(_cmd);
 																// Grid and tree updates are only collected here; the
 																// caller owns both factories and decides when they
 																// are committed.
-																aGridAgent.Add(EDataType.MultiLevelCode, aNewGroupUUID, _Record.UUID);
-																aTreeStatus.Add(EDataType.MultiLevelCode, aNewGroupUUID);
+																aGridAgent.Add(EDataType.SeniorHolography, aNewGroupUUID, _Record.UUID);
+																aTreeStatus.Add(EDataType.SeniorHolography, aNewGroupUUID);
 																// The dictionary doubles as a set; every row in this
 																// call lands in the same new group, so it holds at
 																// most one key.
@@ -176,6 +176,10 @@ namespace Editor.BLL.EditorDB
 								return false;
 						}
 				}
+#if BSENIORHOLOGRAPHY_LASTUPDATEVERSION
+				// Written for another holography table: its update writes a LastUpdateVersion column (from
+				// SystemHelper.GetClientNO) that no holography table holds, through a shared DBHelper.CmdUpdate command
+				// and RecordValidEdits, which no part holds; nothing in the first commit calls it.
 				/// <summary>
 				/// Rewrites URLs on the selected creatives inside a single transaction; any cancel
 				/// or exception rolls the whole batch back.
@@ -227,9 +231,9 @@ namespace Editor.BLL.EditorDB
 														List<SqlWhere> _Wheres = new List<SqlWhere>();
 														SqlWhere _WhereGroup = dal.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
 														_Wheres.Add(_WhereGroup);
-														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null))
 														{
-																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
+																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)dal).ExecuteReader(_selectCmd))
 																{
 																		if (_reader != null)
 																		{
@@ -261,8 +265,8 @@ namespace Editor.BLL.EditorDB
 																						// command, so parameter setting and execution rely
 																						// on the helper's own handling of concurrent access.
 																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
-																						((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_DBHelper.CmdUpdate);
-																						_TreeStatus.Add(EDataType.MultiLevelCode, _Record.GroupUUID);
+																						((Editor.DalInterface.Basic.IBasic)dal).ExecuteNonQuery(_DBHelper.CmdUpdate);
+																						_TreeStatus.Add(EDataType.SeniorHolography, _Record.GroupUUID);
 																				}
 																				if (!_TaskResult)
 																				{
@@ -310,6 +314,7 @@ namespace Editor.BLL.EditorDB
 								_DBHelper.ReleaseWriter();
 						}
 				}
+#endif
 				/// <summary>
 				/// Applies the URL edit to each chosen column and returns true if at least one
 				/// field changed. Exceptions are logged and the flag reached so far is returned, so
@@ -387,6 +392,10 @@ namespace Editor.BLL.EditorDB
 						}
 						return _FindEdit;
 				}
+#if BSENIORHOLOGRAPHY_LASTUPDATEVERSION
+				// Written for another holography table: its update writes a LastUpdateVersion column (from
+				// SystemHelper.GetClientNO) that no holography table holds, through a shared DBHelper.CmdUpdate command
+				// and RecordValidEdits, which no part holds; nothing in the first commit calls it.
 				/// <summary>
 				/// Replaces the image on the selected creatives, with the same transaction,
 				/// batching and cancel rules as URLEdit.
@@ -430,9 +439,9 @@ namespace Editor.BLL.EditorDB
 														List<SqlWhere> _Wheres = new List<SqlWhere>();
 														SqlWhere _WhereGroup = dal.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
 														_Wheres.Add(_WhereGroup);
-														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null))
 														{
-																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
+																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)dal).ExecuteReader(_selectCmd))
 																{
 																		if (_reader != null)
 																		{
@@ -455,8 +464,8 @@ namespace Editor.BLL.EditorDB
 																						_Record.LastUpdateTime = _UpdateTime;
 																						_Record.LastUpdateVersion = SystemHelper.GetClientNO();
 																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
-																						((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_DBHelper.CmdUpdate);
-																						_TreeStatus.Add(EDataType.MultiLevelCode, _Record.GroupUUID);
+																						((Editor.DalInterface.Basic.IBasic)dal).ExecuteNonQuery(_DBHelper.CmdUpdate);
+																						_TreeStatus.Add(EDataType.SeniorHolography, _Record.GroupUUID);
 																				}
 																				if (!_TaskResult)
 																				{
@@ -496,6 +505,7 @@ namespace Editor.BLL.EditorDB
 								_DBHelper.ReleaseWriter();
 						}
 				}
+#endif
 				/// <summary>
 				/// Only the PicUrl column is acted on, and a record already holding the requested
 				/// image path counts as unchanged and is not rewritten.
@@ -521,6 +531,10 @@ namespace Editor.BLL.EditorDB
 						}
 						return _FindEdit;
 				}
+#if BSENIORHOLOGRAPHY_LASTUPDATEVERSION
+				// Written for another holography table: as URLEdit (the LastUpdateVersion column), over replace options
+				// EWordReplaceOpt.PlainText/PlainTextNotCaseSensitive/RegularExpression/RegularExpressionIgnoreCase that
+				// this product's EWordReplaceOpt (Normal, FullWord, NVFullWord) does not hold; nothing calls it.
 				/// <summary>
 				/// Find-and-replace over text and URL fields of the selected creatives, in one
 				/// transaction with the same batching and cancel rules as URLEdit.
@@ -595,9 +609,9 @@ namespace Editor.BLL.EditorDB
 														List<SqlWhere> _Wheres = new List<SqlWhere>();
 														SqlWhere _WhereGroup = dal.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
 														_Wheres.Add(_WhereGroup);
-														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null))
 														{
-																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
+																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)dal).ExecuteReader(_selectCmd))
 																{
 																		if (_reader != null)
 																		{
@@ -620,15 +634,15 @@ namespace Editor.BLL.EditorDB
 																						_Record.LastUpdateTime = _UpdateTime;
 																						_Record.LastUpdateVersion = SystemHelper.GetClientNO();
 																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
-																						((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_DBHelper.CmdUpdate);
+																						((Editor.DalInterface.Basic.IBasic)dal).ExecuteNonQuery(_DBHelper.CmdUpdate);
 																						// Grid entries are collected, and committed below,
 																						// only when backup is requested; they are keyed by
 																						// plan rather than group.
 																						if (aData.NeedBackup)
 																						{
-																								_GridAgent.Add(EDataType.MultiLevelCode, _Record.PlanUUID, _Record.UUID);
+																								_GridAgent.Add(EDataType.SeniorHolography, _Record.PlanUUID, _Record.UUID);
 																						}
-																						_TreeStatus.Add(EDataType.MultiLevelCode, _Record.GroupUUID);
+																						_TreeStatus.Add(EDataType.SeniorHolography, _Record.GroupUUID);
 																				}
 																				if (!_TaskResult)
 																				{
@@ -672,6 +686,7 @@ namespace Editor.BLL.EditorDB
 								_DBHelper.ReleaseWriter();
 						}
 				}
+#endif
 				/// <summary>
 				/// Runs the shared regex over each chosen column and returns true if any field
 				/// changed. Desc maps to DescText and ClkUrl to TargetUrl; the two URL columns use
