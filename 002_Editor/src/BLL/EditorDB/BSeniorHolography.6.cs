@@ -47,9 +47,9 @@ namespace Editor.BLL.EditorDB
                           // finally block; the cancel check after the loop then rolls everything
                           // back.
                           if (aComm.IsCancel) { return; }
-                          using (DbCommand cmdSelect = dal.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
-                          using (DbCommand cmdRestore = dal.GetRestoreCommand(aKey, 0))
-                          using (DbCommand cmdDelete = dal.GetDeleteCommand(aKey, 0))
+                          using (DbCommand cmdSelect = dal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.UUID.ColumnName, _TaskUUIDs) }, null, null, _SelectColumns))
+                          using (DbCommand cmdRestore = dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                          using (DbCommand cmdDelete = dal.GetDeleteCommand(_DBHelper.Conn, 0))
                           using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                           {
                               if (readerSql != null)
@@ -68,13 +68,13 @@ namespace Editor.BLL.EditorDB
                                           // restoring it means removing the row and its grid index
                                           // entry rather than clearing a tag.
                                           _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                          dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                          ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdDelete, SqlColumn.UUID.ColumnName, _Data.UUID);
                                           dal.ExecuteNonQuery(cmdDelete);
                                       }
                                       //其余数据还原
                                       else
                                       {
-                                          dal.SetParameter(cmdRestore, SqlColumn.UUID, _Data.UUID);
+                                          ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdRestore, SqlColumn.UUID.ColumnName, _Data.UUID);
                                           dal.ExecuteNonQuery(cmdRestore);
                                       }
                                       //组
@@ -92,13 +92,13 @@ namespace Editor.BLL.EditorDB
                           // and the whole transaction is rolled back afterwards instead of being
                           // committed.
                           _TaskResult = false;
-                          Editor.BLL.EditorLogAgent.Error(ex);
+                          App.Logging.LogContext.GetLogger().Print.Error(ex);
                       }
                       finally
                       {
                           // The counter and the report are shared by all parallel batches, so both
                           // are updated under the command's lock.
-                          lock (aComm.LockObj)
+                          lock (aComm)
                           {
                               _TaskCurrentCount++;
                               // Percent is by finished batch, not by record: with 250 uuids split
@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                               // A report is sent only when the rounded percent rises, or when no
                               // message has been reported yet, so parallel batches finishing in
                               // any order never move the bar backwards.
-                              if (_PreValue > aComm.Percent || aComm.RptMsg == null) { aComm.ReportMsg(String.Format("正在删除,请稍等！{0}/{1}", _TaskCurrentCount, _TaskTotalCount), _PreValue); }
+                              if (_PreValue > aComm.CurrrentValue || aComm.Content == null) { aComm.SendMessage(String.Format("正在删除,请稍等！{0}/{1}", _TaskCurrentCount, _TaskTotalCount), _PreValue); }
                           }
                       }
                   });
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aEx)
             {
                 _DBHelper.Rollback();
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
             finally
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Takes every record of one group (aUUID is a group id), so it restores all
                 // children of a restored parent.
-                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
+                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID.ColumnName, aUUID);
                 _Wheres.Add(_SqlWhere);
                 using (DbCommand cmdSelect = dal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand cmdRestore = dal.GetRestoreCommand(aConn, 0))
@@ -185,13 +185,13 @@ namespace Editor.BLL.EditorDB
                             if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                             {
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdDelete, SqlColumn.UUID.ColumnName, _Data.UUID);
                                 dal.ExecuteNonQuery(cmdDelete);
                             }
                             //其余数据还原
                             else
                             {
-                                dal.SetParameter(cmdRestore, SqlColumn.UUID, _Data.UUID);
+                                ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdRestore, SqlColumn.UUID.ColumnName, _Data.UUID);
                                 dal.ExecuteNonQuery(cmdRestore);
                             }
                             //组
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aEx)
             {
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
         }
@@ -253,9 +253,9 @@ namespace Editor.BLL.EditorDB
                       try
                       {
                           if (aComm.IsCancel) { return; }
-                          using (DbCommand cmdSelect = dal.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
-                          using (DbCommand cmdUpdate = dal.GetUpdateCommand(aKey, 0, _UpdateColumns))
-                          using (DbCommand cmdDelete = dal.GetDeleteCommand(aKey, 0))
+                          using (DbCommand cmdSelect = dal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.UUID.ColumnName, _TaskUUIDs) }, null, null, _SelectColumns))
+                          using (DbCommand cmdUpdate = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                          using (DbCommand cmdDelete = dal.GetDeleteCommand(_DBHelper.Conn, 0))
                           using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                           {
                               if (readerSql != null)
@@ -269,14 +269,14 @@ namespace Editor.BLL.EditorDB
                                       if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                                       {
                                           _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                          dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                          ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdDelete, SqlColumn.UUID.ColumnName, _Data.UUID);
                                           dal.ExecuteNonQuery(cmdDelete);
                                       }
                                       else
                                       {
                                           _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                           _Data.LastUpdateTime = DateTime.Now;
-                                          dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                          ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdUpdate, SqlColumn.UUID.ColumnName, _Data.UUID);
                                           // Only LastUpdateTime and Tag are written from the
                                           // model; the uuid parameter picks the row.
                                           dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
@@ -291,17 +291,17 @@ namespace Editor.BLL.EditorDB
                       catch (Exception ex)
                       {
                           _TaskResult = false;
-                          Editor.BLL.EditorLogAgent.Error(ex);
+                          App.Logging.LogContext.GetLogger().Print.Error(ex);
                       }
                       finally
                       {
-                          lock (aComm.LockObj)
+                          lock (aComm)
                           {
                               _TaskCurrentCount++;
                               int _PreValue = (int)Math.Ceiling(_TaskCurrentCount / (_TaskTotalCount * 1.0) * 100);
                               // Same batch-based progress as in Restore: each finished batch adds
                               // one step against the record count.
-                              if (_PreValue > aComm.Percent || aComm.RptMsg == null) { aComm.ReportMsg(String.Format("正在删除,请稍等！{0}/{1}", _TaskCurrentCount, _TaskTotalCount), _PreValue); }
+                              if (_PreValue > aComm.CurrrentValue || aComm.Content == null) { aComm.SendMessage(String.Format("正在删除,请稍等！{0}/{1}", _TaskCurrentCount, _TaskTotalCount), _PreValue); }
                           }
                       }
                   });
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aEx)
             {
                 _DBHelper.Rollback();
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
             finally
@@ -357,7 +357,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Every record of group aUUID is deleted along with its parent.
-                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
+                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID.ColumnName, aUUID);
                 _Wheres.Add(_SqlWhere);
                 using (DbCommand cmdSelect = dal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand cmdUpdate = dal.GetUpdateCommand(aConn, 0, _UpdateColumns))
@@ -375,14 +375,14 @@ namespace Editor.BLL.EditorDB
                             if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                             {
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdDelete, SqlColumn.UUID.ColumnName, _Data.UUID);
                                 dal.ExecuteNonQuery(cmdDelete);
                             }
                             else
                             {
                                 _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                 _Data.LastUpdateTime = DateTime.Now;
-                                dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdUpdate, SqlColumn.UUID.ColumnName, _Data.UUID);
                                 dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
                                 dal.ExecuteNonQuery(cmdUpdate);
                             }
@@ -406,7 +406,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aEx)
             {
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
         }
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
                   {
                      new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.PlanUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.PlanGroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                   };
@@ -451,9 +451,9 @@ namespace Editor.BLL.EditorDB
                       try
                       {
                           if (aComm.IsCancel) { return; }
-                          using (DbCommand cmdSelect = dal.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
-                          using (DbCommand cmdUpdate = dal.GetUpdateCommand(aKey, 0, _UpdateColumns))
-                          using (DbCommand cmdDelete = dal.GetDeleteCommand(aKey, 0))
+                          using (DbCommand cmdSelect = dal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.UUID.ColumnName, _TaskUUIDs) }, null, null, _SelectColumns))
+                          using (DbCommand cmdUpdate = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                          using (DbCommand cmdDelete = dal.GetDeleteCommand(_DBHelper.Conn, 0))
                           using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                           {
                               if (readerSql != null)
@@ -467,14 +467,14 @@ namespace Editor.BLL.EditorDB
                                       if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                                       {
                                           _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                          dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                          ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdDelete, SqlColumn.UUID.ColumnName, _Data.UUID);
                                           dal.ExecuteNonQuery(cmdDelete);
                                       }
                                       else
                                       {
                                           _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                           _Data.LastUpdateTime = DateTime.Now;
-                                          dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                          ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdUpdate, SqlColumn.UUID.ColumnName, _Data.UUID);
                                           dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
                                           dal.ExecuteNonQuery(cmdUpdate);
                                       }
@@ -485,15 +485,15 @@ namespace Editor.BLL.EditorDB
                       catch (Exception ex)
                       {
                           _TaskResult = false;
-                          Editor.BLL.EditorLogAgent.Error(ex);
+                          App.Logging.LogContext.GetLogger().Print.Error(ex);
                       }
                       finally
                       {
-                          lock (aComm.LockObj)
+                          lock (aComm)
                           {
                               _TaskCurrentCount++;
                               int _PreValue = (int)Math.Ceiling(_TaskCurrentCount / (_TaskTotalCount * 1.0) * 100);
-                              if (_PreValue > aComm.Percent || aComm.RptMsg == null) { aComm.ReportMsg(String.Format("正在删除,请稍等！{0}/{1}", _TaskCurrentCount, _TaskTotalCount), _PreValue); }
+                              if (_PreValue > aComm.CurrrentValue || aComm.Content == null) { aComm.SendMessage(String.Format("正在删除,请稍等！{0}/{1}", _TaskCurrentCount, _TaskTotalCount), _PreValue); }
                           }
                       }
                   });
@@ -508,7 +508,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aEx)
             {
                 _DBHelper.Rollback();
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
             finally
@@ -541,7 +541,7 @@ namespace Editor.BLL.EditorDB
                    };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID.ColumnName, aOldGroupUUID);
                 _Wheres.Add(_SqlWhere);
                 using (DbCommand cmdSelect = dal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand cmdUpdate = dal.GetUpdateCommand(aConn, 0, _UpdateColumns))
@@ -568,14 +568,14 @@ namespace Editor.BLL.EditorDB
                             {
                                 //新增数据，直接物理删除
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdDelete, SqlColumn.UUID.ColumnName, _Data.UUID);
                                 dal.ExecuteNonQuery(cmdDelete);
                             }
                             else
                             {
                                 _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                 _Data.LastUpdateTime = DateTime.Now;
-                                dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                ((Editor.DalInterface.Basic.IBasic)dal).SetParameter(cmdUpdate, SqlColumn.UUID.ColumnName, _Data.UUID);
                                 dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
                                 dal.ExecuteNonQuery(cmdUpdate);
                             }
@@ -595,12 +595,17 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aEx)
             {
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
         }
         #endregion
         #region 复制剪切粘贴
+#if BSENIORHOLOGRAPHY_PASTE
+        // Its workers CopparaPaste/CopyPaste/CutPaste stand in BSeniorHolography.7 as SameDB2TargetDB/
+        // OriginDB2TargetDB/NoOriginDB2TargetDB, which stays out (column names by a hidden index through
+        // JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn, another DAL's GetCopyCommand/SetValueByDB over DBKey.Path
+        // and EDataType.TGType); nothing in the first commit calls Paste.
         /// <summary>
         /// Picks the paste kind: a copy into the same database (matching key) and a copy from
         /// another database take different paths; a cut always takes one path.
@@ -633,10 +638,11 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aEx)
             {
-                Editor.BLL.EditorLogAgent.Error(aEx);
+                App.Logging.LogContext.GetLogger().Print.Error(aEx);
                 return false;
             }
         }
+#endif
         #endregion
     }
 }
