@@ -23,6 +23,11 @@ namespace Editor.BLL.EditorDB
     {
         #region 添加/删除渠道跟踪参数
 
+#if BSENIORHOTSPOTGUIDE_DATASOURCE
+        // Written for another hotspot-guide table: these write a DataSource column and read a Name column
+        // (JW_SeniorHotspotGuide.FieldDataSource/FieldName) that no hotspot-guide table holds, through the
+        // tracking-report SDK's BTrackingReportAPI.AppendTrackExt and ISeniorHotspotGuide.SetParameterFromModel;
+        // the written AddTrackPara/DelTrackPara in BSeniorHotspotGuide.TrackPara.cs answer BatchTrackPara.
         /// <summary>
         /// 添加跟踪参数
         /// </summary>
@@ -479,9 +484,14 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion 添加/删除渠道跟踪参数
 
+#if BSENIORHOTSPOTGUIDE_FIELDGROUP
+        // Another data layer's add: the group's JW_Group.FieldUUID/FieldName/FieldPath/FieldDataType, GuidHelper,
+        // EditorConfig.UIDType, DealParentInfo and a model Insert through ISeniorHotspotGuide, none of which any part
+        // holds; nothing in the first commit calls it.
         /// <summary>
         /// 添加
         /// </summary>
@@ -589,6 +599,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 恢复到父节点
