@@ -35,14 +35,14 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                {
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.UUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.GROUPUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new  SqlColumn{ColumnName=  JW_SeniorHotspotGuide.TAG_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new  SqlColumn{ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
                };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorHotspotGuide.TAG_NAME,
-                    JW_SeniorHotspotGuide.LASTUPDATETIME_NAME ,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime ,
                 };
 
                 // Used as a concurrent set, with key and value both the group id, so each parent
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                        if (aComm.IsCancel == true || _TaskResult == false) { return; }
 
                        var _WhereList = new List<SqlWhere>();
-                       var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                       var _Where1 = IDB.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aSelectUuids_pre);
                        _WhereList.Add(_Where1);
 
                        using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                                {
                                    _GridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                                   IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.SetParameter(_UpdateSeniorHotspot, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                                    IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                                }
                                else
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                    _Model.Tag = ETagType.Delete;
                                    _Model.LastUpdateTime = DateTime.Now;
 
-                                   IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.SetParameter(_Update, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                                    IDB.SetParameter(_Update, _Model, _UpdateColumns);
                                    IDB.ExecuteNonQuery(_Update);
                                }
@@ -164,19 +164,19 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
              {
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.UUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.GROUPUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new  SqlColumn{ColumnName=  JW_SeniorHotspotGuide.TAG_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new  SqlColumn{ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
              };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorHotspotGuide.TAG_NAME,
-                    JW_SeniorHotspotGuide.LASTUPDATETIME_NAME ,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime ,
                 };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _WhereList = new List<SqlWhere>();
-                var _Where1 = IDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHotspotGuide.GROUPUUID_NAME, aGroupUUID);
+                var _Where1 = IDB.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID, aGroupUUID);
                 _WhereList.Add(_Where1);
 
                 using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
                         {
                             aGridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                            IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.SetParameter(_UpdateSeniorHotspot, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                             IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                         }
                         else
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
 
-                            IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.SetParameter(_Update, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                             IDB.SetParameter(_Update, _Model, _UpdateColumns);
                             IDB.ExecuteNonQuery(_Update);
                         }
@@ -234,6 +234,9 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if BSENIORHOTSPOTGUIDE_PLANNAME
+        // Written for another hotspot-guide table: its select reads PlanName and ParentUUID columns
+        // (JW_SeniorHotspotGuide.PLANNAME_NAME/PARENTUUID_NAME) that no hotspot-guide table holds; nothing calls it.
         /// <summary>
         /// 删除重新导入
         /// </summary>
@@ -249,17 +252,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
              {
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.UUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PLANUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.PlanUUID , TableName=JW_SeniorHotspotGuide.TableName},
                     new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PLANNAME_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.GROUPUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID , TableName=JW_SeniorHotspotGuide.TableName},
                     new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PARENTUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new  SqlColumn{ColumnName=  JW_SeniorHotspotGuide.TAG_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new  SqlColumn{ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
              };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorHotspotGuide.TAG_NAME,
-                    JW_SeniorHotspotGuide.LASTUPDATETIME_NAME ,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime ,
                 };
 
                 var _TaskTotalCount = aSelectUuids.Count;
@@ -275,7 +278,7 @@ namespace Editor.BLL.EditorDB
                        if (aComm.IsCancel == true || _TaskResult == false) { return; }
 
                        var _WhereList = new List<SqlWhere>();
-                       var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                       var _Where1 = IDB.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aSelectUuids_pre);
                        _WhereList.Add(_Where1);
 
                        using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
@@ -296,7 +299,7 @@ namespace Editor.BLL.EditorDB
                                {
                                    _GridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                                   IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.SetParameter(_UpdateSeniorHotspot, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                                    IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                                }
                                else
@@ -304,7 +307,7 @@ namespace Editor.BLL.EditorDB
                                    _Model.Tag = ETagType.Delete;
                                    _Model.LastUpdateTime = DateTime.Now;
 
-                                   IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.SetParameter(_Update, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                                    IDB.SetParameter(_Update, _Model, _UpdateColumns);
                                    IDB.ExecuteNonQuery(_Update);
                                }
@@ -342,6 +345,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 删除重新导入
@@ -354,19 +358,19 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                {
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.UUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.GROUPUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new  SqlColumn{ColumnName=  JW_SeniorHotspotGuide.TAG_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new  SqlColumn{ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
                };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorHotspotGuide.TAG_NAME,
-                    JW_SeniorHotspotGuide.LASTUPDATETIME_NAME,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime,
                 };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _WhereList = new List<SqlWhere>();
-                var _Where1 = IDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHotspotGuide.GROUPUUID_NAME, aOldGroupUUID);
+                var _Where1 = IDB.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID, aOldGroupUUID);
                 _WhereList.Add(_Where1);
 
                 using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
@@ -397,7 +401,7 @@ namespace Editor.BLL.EditorDB
                         {
                             aGridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                            IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.SetParameter(_UpdateSeniorHotspot, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                             IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                         }
                         else
@@ -405,7 +409,7 @@ namespace Editor.BLL.EditorDB
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
 
-                            IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.SetParameter(_Update, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                             IDB.SetParameter(_Update, _Model, _UpdateColumns);
                             IDB.ExecuteNonQuery(_Update);
                         }
@@ -432,6 +436,11 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#if BSENIORHOTSPOTGUIDE_BUBBLEGUIDE
+        // Written for another product's hotspot guide: its cut and copy move the rows of bubble-guide, bubble-guide
+        // item and media, 3D-model and round-vision tables (BBubbleGuide, BModel3D, BRoundVision, ...) and read
+        // CopyCutPasteModel.Guid, DBKey.EnterpriseUUID and MGroup.RootGroupUUID, which no part holds; OutsideCopyPaste
+        // stands nowhere; nothing in the first commit calls Paste.
         /// <summary>
         /// 粘贴
         /// </summary>
@@ -484,17 +493,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                  {
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.UUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PLANUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.PlanUUID , TableName=JW_SeniorHotspotGuide.TableName},
                     new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PLANNAME_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.GROUPUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID , TableName=JW_SeniorHotspotGuide.TableName},
                     new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PARENTUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.TAG_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
                  };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorHotspotGuide.TAG_NAME,
-                    JW_SeniorHotspotGuide.LASTUPDATETIME_NAME
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime
                 };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
@@ -533,7 +542,7 @@ namespace Editor.BLL.EditorDB
                         }
 
                         var _WhereList = new List<SqlWhere>();
-                        var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                        var _Where1 = IDB.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aSelectUuids_pre);
                         _WhereList.Add(_Where1);
 
                         using var _Select = IDB.GetSelectCommand(aConn_pre, _WhereList, null, null, _SelectColumns);
@@ -573,7 +582,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 _Model.LastUpdateTime = DateTime.Now;
 
-                                IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                IDB.SetParameter(_Update, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model.UUID);
                                 IDB.SetParameter(_Update, _Model, _UpdateColumns);
                                 IDB.ExecuteNonQuery(_Update);
 
@@ -692,8 +701,8 @@ namespace Editor.BLL.EditorDB
                 // Only UUID and Tag are read, because the copy command works from the source UUID.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.UUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.TAG_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
                 };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
@@ -725,7 +734,7 @@ namespace Editor.BLL.EditorDB
                         }
 
                         var _WhereList = new List<SqlWhere>();
-                        var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                        var _Where1 = IDB.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aSelectUuids_pre);
                         _WhereList.Add(_Where1);
 
                         using var _Select = IDB.GetSelectCommand(aConn_pre, _WhereList, null, null, _SelectColumns);
@@ -812,5 +821,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
