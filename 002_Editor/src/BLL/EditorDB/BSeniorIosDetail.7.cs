@@ -22,6 +22,10 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorIosDetail
     {
         #region 删除埋点参数
+#if BSENIORIOSDETAIL_NAME
+        // Written for another iOS-detail table: its tracking removal reads a Name column (PROP_NAME) that no
+        // iOS-detail table holds, through DBHelper.BeginWrite, RepeatCheckByGroup and HostUrlSwitch, which no part
+        // holds; the written DelTrackPara in BSeniorIosDetail.TrackPara.cs answers BatchTrackPara.
         /// <summary>
         /// 删除埋点参数
         /// </summary>
@@ -47,23 +51,23 @@ namespace Editor.BLL.EditorDB
                 //只处理是否有埋点的标签
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_TARGET_URL,TableName = JW_SeniorIosDetail.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_UUID,TableName = JW_SeniorIosDetail.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP_UUID,TableName = JW_SeniorIosDetail.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_STATUS,TableName = JW_SeniorIosDetail.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.TargetUrl,TableName = JW_SeniorIosDetail.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,TableName = JW_SeniorIosDetail.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID,TableName = JW_SeniorIosDetail.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag,TableName = JW_SeniorIosDetail.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_NAME,TableName = JW_SeniorIosDetail.TableName}
                 };
                 
                 // The update touches the link, status, name and update time. _ValidColumns limits
                 // the legality check to the target link only.
                 string[] _UpdateColumn = new[] {
-                    JW_SeniorIosDetail.PROP_TARGET_URL, JW_SeniorIosDetail.PROP_STATUS, JW_SeniorIosDetail.PROP_NAME,
-                    JW_SeniorIosDetail.PROP_UPDATE_TIME
+                    Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, JW_SeniorIosDetail.PROP_NAME,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime
                 };
        
                 List<string> _ValidColumns = new List<string>
                 {
-                   JW_SeniorIosDetail.PROP_TARGET_URL 
+                   Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.TargetUrl 
                 };
                 
                 // 批量更新时间
@@ -81,7 +85,7 @@ namespace Editor.BLL.EditorDB
                         DBHelper _DBHelperTemp = new DBHelper(aKey);
                         
                         List<SqlWhere> wheres = new List<SqlWhere>();
-                        SqlWhere where = s_ISeniorIosDetail.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID, aSelectUuids.Cast<object>().ToList());
+                        SqlWhere where = s_ISeniorIosDetail.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, aSelectUuids.Cast<object>().ToList());
                         wheres.Add(where);
                         // The write lock is taken before the try block, so the finally block
                         // always releases it, even when the batch throws an exception.
@@ -186,7 +190,7 @@ namespace Editor.BLL.EditorDB
                     switch (dic)
                     {
                         //跳转链接修改，替换host或者域名
-                        case JW_SeniorIosDetail.PROP_TARGET_URL:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.TargetUrl:
                         {
                             // The link is replaced only when the switch reports a match. Otherwise
                             // TargetUrl is left exactly as it was.
@@ -210,9 +214,14 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
         #endregion
 
         #region 新增删除
+#if BSENIORIOSDETAIL_GROUPCOUNT
+        // Written for another iOS-detail table: its add reads the group's Group and SeniorIosDetail_Count columns
+        // (PROP_GROUP/PROP_SENIORIOSDETAIL_COUNT) and a GetNodeDataType/RepeatCheckForUpdate_Parent framework that
+        // no part holds; nothing calls it.
         /// <summary>
         /// 新增埋点参数
         /// </summary>
@@ -238,7 +247,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 
                 SqlColumn[] _ParentSelectColumns = new[] { 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_UUID,TableName = JW_Group.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,TableName = JW_Group.TableName}, 
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_SENIORIOSDETAIL_COUNT,TableName = JW_Group.TableName}, 
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP,TableName = JW_Group.TableName}, 
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_SENIORIOSDETAIL_GROUPUUID,TableName = JW_Group.TableName},
@@ -255,7 +264,7 @@ namespace Editor.BLL.EditorDB
                         DbConnection conn=_DBHelperTemp.Conn;
                         
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
-                        SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID,aParents);
+                        SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,aParents);
                         _Wheres.Add(where);
 
                         // The data type of a batch is taken from its first id. Only group ids are
@@ -284,7 +293,7 @@ namespace Editor.BLL.EditorDB
                             _TaskCurrentCount += parentUuids.Count;
                             if (aComm != null)
                             {
-                                aComm.ProcessEventArgs(_TaskTotalCount, _TaskCurrentCount);
+                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
                         }
                     });
@@ -317,6 +326,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         
         /// <summary>
         /// 还原
@@ -343,9 +353,9 @@ namespace Editor.BLL.EditorDB
                 
                 SqlColumn[] _SelectColumns = new[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorIosDetail.PROP_UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorIosDetail.PROP_GROUP_UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorIosDetail.PROP_STATUS, TableName = JW_SeniorIosDetail.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, TableName = JW_SeniorIosDetail.TableName }
                 };
                 
                 //并行字典，防止冲突
@@ -357,8 +367,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
                     uuids =>
                     {
-                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn,false,
-                                   new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
+                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, uuids) }, null, null, _SelectColumns))
                         {
                             using (DbCommand _ParentComm = s_ISeniorIosDetail.GetRestoreCommand(_DBHelper.Conn, 0))
                             {
@@ -392,13 +401,13 @@ namespace Editor.BLL.EditorDB
                                                         // earlier state.
                                                         case ETagType.Add:
                                                             _GridAgent.Delete(EDataType.SeniorIosDetail, dao.UUID);
-                                                            s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                            s_ISeniorIosDetail.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, dao.UUID);
                                                             s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                             break;
                                                         // Any other tag is handed to the restore command,
                                                         // which works on the record's own uuid.
                                                         default:
-                                                            s_ISeniorIosDetail.SetParameter(_ParentComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                            s_ISeniorIosDetail.SetParameter(_ParentComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, dao.UUID);
                                                             s_ISeniorIosDetail.ExecuteNonQuery(_ParentComm);
                                                             break;
                                                     }
@@ -430,7 +439,7 @@ namespace Editor.BLL.EditorDB
                             _TaskCurrentCount += uuids.Count;
                             if (aComm != null)
                             {
-                                aComm.ProcessEventArgs(_TaskTotalCount, _TaskCurrentCount);
+                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
                         }
                     });
@@ -495,14 +504,14 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
 
                 SqlColumn[] _SelectColumns = new[] {
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_STATUS,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag,TableName = JW_SeniorIosDetail.TableName}, 
                 }; //设置查询列
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Every record in group aUUID is processed, whatever its current tag.
-                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, aUUID);
                 _Wheres.Add(where);
                 using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -532,11 +541,11 @@ namespace Editor.BLL.EditorDB
                                             case ETagType.Add:
                                                 //还原未同步过来的新建数据，直接删除
                                                 aGridAgent.Delete(EDataType.SeniorIosDetail, dao.UUID);
-                                                s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                s_ISeniorIosDetail.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, dao.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                 break;
                                             default:
-                                                s_ISeniorIosDetail.SetParameter(_ParentComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                s_ISeniorIosDetail.SetParameter(_ParentComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, dao.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(_ParentComm);
                                                 break;
                                         }
@@ -588,13 +597,13 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 
                 SqlColumn[] _SelectColumns = new[] {
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_STATUS,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag,TableName = JW_SeniorIosDetail.TableName}, 
                 };
                 string[] _UpdateColumns = new[]
                 {
-                    JW_SeniorIosDetail.PROP_STATUS, JW_SeniorIosDetail.PROP_UPDATE_TIME
+                    Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -606,8 +615,7 @@ namespace Editor.BLL.EditorDB
                     {
                         DbConnection conn = _DBHelper.Conn;
 
-                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(conn,false,
-                                   new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
+                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(conn, new List<SqlWhere> { s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, uuids) }, null, null, _SelectColumns))
                         {
                             using (DbCommand _DeleteComm = s_ISeniorIosDetail.GetDeleteCommand(conn, 0))
                             {
@@ -638,7 +646,7 @@ namespace Editor.BLL.EditorDB
                                                         // and later restored or undone.
                                                         case ETagType.Add:
                                                             _GridAgent.Delete(EDataType.SeniorIosDetail, _MData.UUID);
-                                                            s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                            s_ISeniorIosDetail.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, _MData.UUID);
                                                             s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                             break;
                                                         default:
@@ -648,7 +656,7 @@ namespace Editor.BLL.EditorDB
                                                             // touched.
                                                             _MData.Tag = ETagType.Delete;
                                                             _MData.LastUpdateTime = DateTime.Now;
-                                                            s_ISeniorIosDetail.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                            s_ISeniorIosDetail.SetParameter(_RecycleComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, _MData.UUID);
                                                             s_ISeniorIosDetail.SetParameter(_RecycleComm, _MData, _UpdateColumns);
                                                             s_ISeniorIosDetail.ExecuteNonQuery(_RecycleComm);
                                                             break;
@@ -676,7 +684,7 @@ namespace Editor.BLL.EditorDB
                             _TaskCurrentCount += uuids.Count;
                             if (aComm != null)
                             {
-                                aComm.ProcessEventArgs(_TaskTotalCount, _TaskCurrentCount);
+                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
                         }
                     });
@@ -738,17 +746,17 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
 
                 SqlColumn[] _SelectColumns = new[] {
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_STATUS,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag,TableName = JW_SeniorIosDetail.TableName}, 
                 }; //设置查询列
-                string[] _UpdateColumns = { JW_SeniorIosDetail.PROP_STATUS, JW_SeniorIosDetail.PROP_UPDATE_TIME }; //设置更新列
+                string[] _UpdateColumns = { Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime }; //设置更新列
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // All records of group aUUID are selected for deletion.
-                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, aUUID);
                 _Wheres.Add(where);
                 using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -778,13 +786,13 @@ namespace Editor.BLL.EditorDB
                                             // Deleted.
                                             case ETagType.Add:
                                                 aGridAgent.Delete(EDataType.SeniorIosDetail, _MData.UUID);
-                                                s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, _MData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                 break;
                                             default:
                                                 _MData.Tag = ETagType.Delete;
                                                 _MData.LastUpdateTime = DateTime.Now;
-                                                s_ISeniorIosDetail.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(_RecycleComm, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, _MData.UUID);
                                                 s_ISeniorIosDetail.SetParameter(_RecycleComm, _MData, _UpdateColumns);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(_RecycleComm);
                                                 break;
@@ -818,6 +826,10 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#if BSENIORIOSDETAIL_SEQUENCE
+        // Written for another iOS-detail table: its select and move read Group, SeniorIosDetail_GroupUUID and
+        // Sequence columns (JW_SeniorIosDetail.PROP_GROUP/PROP_SENIORIOSDETAIL_GROUPUUID/PROP_SEQUENCE) that no
+        // iOS-detail table holds, through GridIndexFactory.DeleteReAdd, which no part holds; nothing calls it.
 
          /// <summary>
          /// 撤销
@@ -841,16 +853,16 @@ namespace Editor.BLL.EditorDB
                  if (aComm.IsCancel) { return false; }
                 
                 SqlColumn[] _SelectColumns = new[] {
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID,TableName = JW_SeniorIosDetail.TableName}, 
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP,TableName = JW_SeniorIosDetail.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_SENIORIOSDETAIL_GROUPUUID,TableName = JW_SeniorIosDetail.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_GROUP_UUID,TableName = JW_SeniorIosDetail.TableName}, 
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID,TableName = JW_SeniorIosDetail.TableName}, 
                     new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_SEQUENCE,TableName = JW_SeniorIosDetail.TableName}, 
-                    new SqlColumn(){ColumnName = JW_SeniorIosDetail.PROP_STATUS,TableName = JW_SeniorIosDetail.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag,TableName = JW_SeniorIosDetail.TableName},
                 };
                 string[] _UpdateColumns = new[]
                 {
-                    JW_SeniorIosDetail.PROP_STATUS, JW_SeniorIosDetail.PROP_UPDATE_TIME
+                    Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime
                 };
                 int _TaskTotalCount = aSelectUuids.Count;
                 int _TaskCurrentCount = 0;
@@ -864,8 +876,7 @@ namespace Editor.BLL.EditorDB
                         DBHelper _DBHelperTemp = new DBHelper(aKey);
                         DbConnection conn=_DBHelperTemp.Conn;
                         
-                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(conn,false,
-                                   new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
+                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(conn, new List<SqlWhere> { s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, uuids) }, null, null, _SelectColumns))
                         {
                             // A false result marks the whole job as failed. The batch returns
                             // without adding its count to the progress, and the job is rolled
@@ -886,7 +897,7 @@ namespace Editor.BLL.EditorDB
                             _TaskCurrentCount += uuids.Count;
                             if (aComm != null)
                             {
-                                aComm.ProcessEventArgs(_TaskTotalCount, _TaskCurrentCount);
+                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
                         }
                     });
@@ -919,6 +930,7 @@ namespace Editor.BLL.EditorDB
                  _DBHelper.ReleaseWriter();
              }
          }
+#endif
         #endregion
     }
 }

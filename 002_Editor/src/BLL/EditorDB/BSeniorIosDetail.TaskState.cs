@@ -11,6 +11,9 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIosDetail
     {
+        /// <summary>The lock that BSeniorIosDetail.7's restore and delete batches take around their shared progress count.</summary>
+        private static readonly object _LockInstance = new object();
+
         /// <summary>
         /// The task state that UpdateTaskState.Run (piece .15) reads: declared once, as its uses read it
         /// (the task, the database, the columns it reads, rewrites and checks, the tree agent, the progress).
