@@ -48,12 +48,12 @@ namespace Editor.BLL.EditorDB
                 //查询列
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Grp_UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Tag, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, TableName = JW_SeniorIosDetail.TableName },
                 };
                 //更新列
-                string[] updatecolumns = new string[] { JW_SeniorIosDetail.CompareField.Tag, JW_SeniorIosDetail.CompareField.LastUpdateTime, };
+                string[] updatecolumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime, };
                 //记录父分组
                 ConcurrentDictionary<Int64, Int64> dicParent = new ConcurrentDictionary<Int64, Int64>();
                 #endregion
@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
                 //更新条件
                 List<SqlWhere> todos = new List<SqlWhere>();
                 //更新条件-分组
-                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, aOldGroupUUID);
                 // Selects every row of the old group, so an empty group simply does nothing and
                 // returns true.
                 todos.Add(where);
@@ -103,14 +103,14 @@ namespace Editor.BLL.EditorDB
                             {
                                 //Tag为新增直接删除
                                 aGridAgent.Delete(EDataType.SeniorIosDetail, temp.UUID);
-                                s_ISeniorIosDetail.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.SetParameter(deletecommand, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, temp.UUID);
                                 s_ISeniorIosDetail.ExecuteNonQuery(deletecommand);
                             }
                             else
                             {
                                 temp.Tag = ETagType.Delete;
                                 temp.LastUpdateTime = DateTime.Now;
-                                s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.SetParameter(updatecommand, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, temp.UUID);
                                 s_ISeniorIosDetail.SetParameter(updatecommand, temp, updatecolumns);
                                 s_ISeniorIosDetail.ExecuteNonQuery(updatecommand);
                             }
@@ -148,6 +148,8 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 粘贴
+#if BSENIORIOSDETAIL_COPYFROMSOURCE
+        // Its copy from another account (CopyPasteFormSource) is written for another iOS-detail table; see there.
         /// <summary>
         /// 粘贴入口
         /// </summary>
@@ -189,6 +191,7 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
 
         #region 剪切粘贴
         /// <summary>
@@ -226,12 +229,12 @@ namespace Editor.BLL.EditorDB
                 //查询列
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Grp_UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Tag, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, TableName = JW_SeniorIosDetail.TableName },
                 };
                 //更新列
-                String[] _UpdateColumns = new String[] { JW_SeniorIosDetail.CompareField.Tag, JW_SeniorIosDetail.CompareField.LastUpdateTime, };
+                String[] _UpdateColumns = new String[] { Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime, };
                 //记录父分组
                 ConcurrentDictionary<Int64, Int64> dicParent = new ConcurrentDictionary<Int64, Int64>();
                 //总计数
@@ -264,6 +267,9 @@ namespace Editor.BLL.EditorDB
                     #region 粘贴任务
 
                     //任务内方法
+                    //进度
+                    void _TaskProgress(TaskCommand c) { c.ReportValue(_TaskCurrentCount, _TaskTotalCount); }
+
                     void CutPasteTaskMethod(List<Int64> aTaskData)
                     {
                         //拆分后的每组进行for循环
@@ -284,7 +290,7 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(where);
@@ -309,12 +315,10 @@ namespace Editor.BLL.EditorDB
 
                                         //生成新UUID
                                         Int64 newuuid = GuidFactory.GetGuid(aKey);
-                                        //更新剪切源，剔除并放入最新分组，更新排序值
-                                        var cutcommand = s_ISeniorIosDetail.GetDeleteReAddCommand(tempconn, temp.UUID, _ParentGroup.Prj_UUID, _ParentGroup.IndexID, _ParentGroup.UUID, _TaskCurrentCount + 1, newuuid);
+                                        //更新剪切源，剔除并放入最新分组
+                                        var cutcommand = s_ISeniorIosDetail.GetDeleteReAddCommand(tempconn, temp.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuuid);
                                         // The copy is written before the source row is removed or
-                                        // tagged. The order value is the shared progress counter
-                                        // plus one, which gives later rows higher positions, for
-                                        // example 1, 2 and 3 for the first three rows.
+                                        // tagged, under the new group's plan and group keys.
                                         s_ISeniorIosDetail.ExecuteNonQuery(cutcommand);
 
                                         //在映射添加需要移除的网格数据
@@ -325,7 +329,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //Tag为新增直接删除
                                             gridagent.Delete(EDataType.SeniorIosDetail, temp.UUID);
-                                            s_ISeniorIosDetail.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                            s_ISeniorIosDetail.SetParameter(deletecommand, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, temp.UUID);
                                             s_ISeniorIosDetail.ExecuteNonQuery(deletecommand);
                                         }
                                         else
@@ -333,7 +337,7 @@ namespace Editor.BLL.EditorDB
                                             temp.Tag = ETagType.Delete;
                                             temp.LastUpdateTime = DateTime.Now;
                                             //将源数据标记成删除状态
-                                            s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                            s_ISeniorIosDetail.SetParameter(updatecommand, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, temp.UUID);
                                             s_ISeniorIosDetail.SetParameter(updatecommand, temp, _UpdateColumns);
                                             s_ISeniorIosDetail.ExecuteNonQuery(updatecommand);
                                         }
@@ -444,8 +448,8 @@ namespace Editor.BLL.EditorDB
                 //查询列
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Tag, TableName = JW_SeniorIosDetail.TableName },};
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, TableName = JW_SeniorIosDetail.TableName },};
 
                 //记录父分组
                 ConcurrentDictionary<Int64, Int64> dicParent = new ConcurrentDictionary<Int64, Int64>();
@@ -478,6 +482,9 @@ namespace Editor.BLL.EditorDB
 
                     #region 任务方法
                     //任务内方法
+                    //进度
+                    void _TaskProgress(TaskCommand c) { c.ReportValue(_TaskCurrentCount, _TaskTotalCount); }
+
                     void CopyPasteTaskMethod(List<Int64> aTaskData)
                     {
                         //拆分后的每组进行for循环
@@ -498,7 +505,7 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(where);
@@ -522,10 +529,7 @@ namespace Editor.BLL.EditorDB
                                         //生成新UUID
                                         Int64 newuuid = GuidFactory.GetGuid(aKey);
                                         //复制成新数据，到新位置
-                                        var copycommand = s_ISeniorIosDetail.GetCopyCommand(tempconn, temp.UUID, _ParentGroup.Prj_UUID, _ParentGroup.IndexID, _ParentGroup.UUID, _TaskCurrentCount + 1, newuuid);
-                                        // The sort value is the running counter plus one, so rows
-                                        // pasted across several target groups keep counting up
-                                        // instead of restarting at 1 for each group.
+                                        var copycommand = s_ISeniorIosDetail.GetCopyCommand(tempconn, temp.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuuid);
                                         s_ISeniorIosDetail.ExecuteNonQuery(copycommand);
 
                                         //在映射添加新的网格数据
@@ -595,6 +599,10 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 同源复制粘贴
+#if BSENIORIOSDETAIL_COPYFROMSOURCE
+        // Written for another iOS-detail table: it reads the source through ISeniorIosDetail.GetSelectDBLinkCommand
+        // and writes Prj_UUID, Status (EStatus.Normal), CreateTime, CreateUserID and LastUpdateUserID columns (from
+        // EditorConfig.UserID) and AssignedInitValue, which no part holds; nothing in the first commit calls Paste.
         /// <summary>
         /// 同源复制粘贴
         /// </summary>
@@ -628,7 +636,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 定义
                 //来源库插入属性
-                List<string> _ValidColumns = new List<string>() { JW_SeniorIosDetail.CompareField.UUID, };
+                List<string> _ValidColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, };
 
                 //路径+文件名
                 string _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
@@ -689,7 +697,7 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere xlparawhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere xlparawhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(xlparawhere);
@@ -791,12 +799,16 @@ namespace Editor.BLL.EditorDB
             }
             #endregion
         }
+#endif
         #endregion
 
         #endregion
 
         #region 复制剪切粘贴
 
+#if BSENIORIOSDETAIL_PARENTCOPY
+        // Its copy step ParentCopyPaste stands in BSeniorIosDetail.9 as ParentPaste_Copy_Common (same form),
+        // which is not yet in this build.
         /// <summary>
         /// 复制剪切粘贴
         /// </summary>
@@ -838,6 +850,7 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
 
         #region 剪切粘贴
 
@@ -869,12 +882,12 @@ namespace Editor.BLL.EditorDB
                 //查询列
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Grp_UUID, TableName = JW_SeniorIosDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorIosDetail.CompareField.Tag, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, TableName = JW_SeniorIosDetail.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, TableName = JW_SeniorIosDetail.TableName },
                 };
                 //更新列
-                string[] updatecolumns = new string[] { JW_SeniorIosDetail.CompareField.Tag, JW_SeniorIosDetail.CompareField.LastUpdateTime, };
+                string[] updatecolumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.LastUpdateTime, };
                 //记录父分组
                 ConcurrentDictionary<Int64, Int64> dicParent = new ConcurrentDictionary<long, long>();
                 #endregion
@@ -884,7 +897,7 @@ namespace Editor.BLL.EditorDB
                 //更新条件
                 List<SqlWhere> todos = new List<SqlWhere>();
                 //更新条件-分组
-                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.GroupUUID, aOldGroupUUID);
                 // Selects every row of the old group, so an empty group does nothing and skips the
                 // duplicate check.
                 todos.Add(where);
@@ -922,7 +935,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 //Tag为新增直接删除
                                 aGridAgent.Delete(EDataType.SeniorIosDetail, temp.UUID);
-                                s_ISeniorIosDetail.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.SetParameter(deletecommand, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, temp.UUID);
                                 s_ISeniorIosDetail.ExecuteNonQuery(deletecommand);
                             }
                             else
@@ -930,7 +943,7 @@ namespace Editor.BLL.EditorDB
                                 temp.Tag = ETagType.Delete;
                                 temp.LastUpdateTime = DateTime.Now;
                                 //将源数据标记成删除状态
-                                s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.SetParameter(updatecommand, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, temp.UUID);
                                 s_ISeniorIosDetail.SetParameter(updatecommand, temp, updatecolumns);
                                 s_ISeniorIosDetail.ExecuteNonQuery(updatecommand);
                             }
