@@ -155,6 +155,11 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#if BSENIORIOSDETAIL_CNCOLUMNS
+        // Written for another iOS-detail table: it checks CN* columns (AppName, AppSourceID, Autointest, IsSure,
+        // IsLock, IsDetailConfigLock, IsOnlineLock, OSSource, Remarks, Subjectkey, ...) that no iOS-detail table
+        // holds, through an EditorValidFactory no part holds; the written ToValid in BSeniorIosDetail.Defaults.cs
+        // checks this table's columns.
         /// <summary>
         /// 验证
         /// </summary>
@@ -277,6 +282,7 @@ namespace Editor.BLL.EditorDB
             // An exception is logged and the results gathered so far are still returned.
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 验证重复 - 供原方法调用
@@ -287,6 +293,9 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#if BSENIORIOSDETAIL_BERROR
+        // Another data layer's conflict check: SeniorIosDetailValidate.Conflict, ESigleErrorCode and BError.UpdateError,
+        // which no part holds; nothing in the first commit calls it.
         /// <summary>
         /// 冲突问题重新验证
         /// </summary>
@@ -318,7 +327,11 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
+#if BSENIORIOSDETAIL_SQLUPDATE
+        // Another data layer: SqlUpdate/SqlUpdateSet/ESqlHandleSign/ExcuteSqlHandle and SqlWhere.Column/Type,
+        // which no part holds, over the CN* column names; nothing calls it.
         /// <summary>
         /// 更新默认值
         /// 适用可以批量更新的默认值
@@ -371,8 +384,14 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
 
+#if BSENIORIOSDETAIL_RECORDSTATUS
+        // Written for another iOS-detail table: EditPause, EditDefault and EditAutoApp read and write ParentUUID,
+        // RecordStatus and UpdateTime columns (CNParentUUID/CNRecordStatus/CNUpdateTime) and MIosAuto's Autointest/
+        // Subjectkey, through DbUpdateModels, BackMessageArgs, TaskCommand.RefreshEvent and
+        // TreeEditStatusFactory.AddFactory, which no part holds; nothing in the first commit calls them.
         /// <summary>
         /// 批量 - 一键响应
         /// </summary>
@@ -692,7 +711,11 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
+#if BSENIORIOSDETAIL_TRACKPARA
+        // Its tracking-parameter add reads the CN* columns of another iOS-detail table; the written AddTrackPara in
+        // BSeniorIosDetail.TrackPara.cs answers BatchTrackPara.
         /// <summary>
         /// 批量 - 埋点参数默认值
         /// </summary>
@@ -842,5 +865,6 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
     }
 }

@@ -12,17 +12,12 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara that
-    /// BSeniorIosDetail.12 calls and no piece holds (the first commit's ToValid stands in
-    /// BSeniorIosDetail.6, written for columns the model lacks); the two steps follow BLists'
+    /// BSeniorIosDetail.12 calls and no piece holds (the first commit's four-argument ToValid
+    /// stands in BSeniorIosDetail.6, written for columns the model lacks; its two-argument form calls this one); the two steps follow BLists'
     /// CleanUrlsInColumns and ReplaceUrlsInColumns.
     /// </summary>
     public partial class BSeniorIosDetail
     {
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorIosDetail aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorIosDetailValidate checks when none are named) and
         /// returns the failing ones; a deleted or null row is not checked.
