@@ -275,6 +275,11 @@ namespace Editor.BLL.EditorDB
         {
             return ToValid(aKey, aItem, null, true);
         }
+#if BSENIORHOTSPOTGUIDE_ASSETINSPECTION
+        // Written for another product's table (资产巡检, asset inspection): it checks Name and ParentUUID columns
+        // (MSeniorHotspotGuide.FN_Name/FN_ParentUUID) that no hotspot-guide table holds, through ValidResult.Success/
+        // ColumnCode/ColumnRemark and EErrorDefine, which no part holds; the written ToValid in
+        // BSeniorHotspotGuide.Validate.cs checks this table's columns.
         /// <summary>
         /// 修改时验证
         /// </summary>
@@ -414,6 +419,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 批量操作后重复性验证
@@ -424,6 +430,9 @@ namespace Editor.BLL.EditorDB
         {
         }
 
+#if BSENIORHOTSPOTGUIDE_EDITORGLOBAL
+        // Another data layer's conflict reset: EditorGlobal.GetInstance().Data.RemoveByParent over an EColumnName
+        // table, which no part holds; nothing in the first commit calls it.
         /// <summary>
         /// 批量操作后关联性验证
         /// </summary>
@@ -450,6 +459,7 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 批量修改时,需要修改默认值的修改
@@ -472,6 +482,10 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if BSENIORHOTSPOTGUIDE_ASSETINSPECTION
+        // Written for another product's table (资产巡检): EditPause and EditDefault read and write Name, ParentUUID
+        // and InstructionCount columns (FN_Name/FN_ParentUUID/FN_InstructionCount) that no hotspot-guide table holds
+        // and hand each chunk to three-argument EditPause/EditDefault workers that no piece holds; nothing calls them.
         /// <summary>
         /// 修改状态
         /// </summary>
@@ -611,5 +625,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

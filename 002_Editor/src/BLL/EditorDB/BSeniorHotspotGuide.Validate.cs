@@ -10,18 +10,13 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorHotspotGuide pieces call; the first commit's ToValid stands in
-    /// BSeniorHotspotGuide.5, written for columns the model lacks.
+    /// The column checks (ToValid) that the BSeniorHotspotGuide pieces call; the first commit's four-argument ToValid stands
+    /// in BSeniorHotspotGuide.5, written for columns the model lacks; its two-argument form calls this one.
     /// </summary>
     public partial class BSeniorHotspotGuide
     {
         /// <summary>The columns SeniorHotspotGuideValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "RegionURL", "H11", "H21", "H31", "SubpathText11", "SubpathText12", "SubpathText13", "SubpathText21", "SubpathText22", "SubpathText23", "SubpathText31", "SubpathText32", "SubpathText33", "RegionURL1", "RegionURL2", "RegionURL3", "PicImg" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorHotspotGuide aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorHotspotGuideValidate checks when none are named) and returns
