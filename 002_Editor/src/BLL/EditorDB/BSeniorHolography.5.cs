@@ -21,6 +21,10 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorHolography
 	{
+#if BSENIORHOLOGRAPHY_DATACOMMON
+		// Written for another holography table: it checks AnchorText, FilePath, FromUrl, LinkWeight and Nofollow columns
+		// (JW_SeniorHolographyAnchorText, ...) that no holography table holds, through MSeniorHolography.Get; the written
+		// ToValid in BSeniorHolography.Validate.cs checks this table's columns.
 		/// <summary>
 		/// 数据验证
 		/// </summary>
@@ -101,6 +105,7 @@ namespace Editor.BLL.EditorDB
 			}
 			return ValidationResultList;
 		}
+#endif
 		/// <summary>
 		/// 重复数据判断
 		/// </summary>
@@ -110,6 +115,12 @@ namespace Editor.BLL.EditorDB
 		public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
 		{
 		}
+#if BSENIORHOLOGRAPHY_DATACOMMON
+		// Another data layer over another holography table: ConflictValid (SqlQueryBuilder, ValidTemp<>, JW_GoldEgg,
+		// FormulaFactory), UpdateDefaultTag (a JW_GapDefault table no part holds), EditPause, EditDefault, AddTrackPara, DelTrackPara and Add (DataCommon<>,
+		// MSeniorHolographyFactory, TaskCommand.WriteBar/WriteComplete; JW_SeniorHolography* column names with
+		// Complete, ParentName, FilePath, AnchorText, LinkWeight, Nofollow columns that no holography table holds).
+		// The written ToValid (BSeniorHolography.Validate.cs) and AddTrackPara/DelTrackPara (.TrackPara.cs) answer their callers.
 		/// <summary>
 		/// 冲突数据判断
 		/// </summary>
@@ -984,5 +995,6 @@ namespace Editor.BLL.EditorDB
 			}
 			return false;
 		}
+#endif
 	}
 }
