@@ -10,12 +10,14 @@ using System.Runtime.CompilerServices;
 using App.Logging;
 using Editor.DalInterface.Basic;
 using Pro.Common;
+using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.Online.Upload
 {
@@ -74,6 +76,7 @@ namespace Editor.BLL.Online.Upload
                     // splits groupIDs into further parallel chunks. Each pass swallows and logs
                     // its own exception, so one failed table does not stop the others and does not
                     // change the true returned below.
+#if UPLOADWORKHELPER_MARKS
                     Parallel.Invoke(
                         () => { DeleteChunksByItem(uploadConn, groupIDs); },
                         () => { ProcessChunkedTagUpdates(uploadConn, groupIDs); },
@@ -87,6 +90,7 @@ namespace Editor.BLL.Online.Upload
                         () => { ProcessChunkedLinks(uploadConn, groupIDs); },
                         () => { ProcessChunkedStatuses(uploadConn, groupIDs); }
                         );
+#endif
                 }
                 return true;
             }
@@ -139,7 +143,10 @@ namespace Editor.BLL.Online.Upload
                     var groupIDs = uploadSaveItem.Items.Select(c => c.ID).ToList();
                     // A modified group only re-links MarkNew records. The other related tables
                     // touched by DeleteSuccessGroups are left as they are on this path.
+                    // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
                     UpdateChunksByGroup(uploadConn, groupIDs);
+#endif
                 }
 
                 return true;
@@ -156,6 +163,8 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateChunksByGroup(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -179,12 +188,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error("ModifyMarkGroupID", ex);
             }
         }
+#endif
 
         /// <summary>
         /// 标注组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DeleteChunksByItem(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -204,12 +216,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 修改被标注物的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedTagUpdates(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -229,12 +244,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 修改变化图斑的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedCheckItems(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -254,11 +272,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改情感倾向分析的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ModifyEmotionCbGroupID(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -278,11 +299,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改气温的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedErrors(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -304,12 +328,15 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 修改鸟类处理意见分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedCompletions(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -329,11 +356,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改无人机类型分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedSaves(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -353,11 +383,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改故障标注分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedMarks(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -377,11 +410,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改审核分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedResets(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -401,11 +437,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改缺陷描述的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedLinks(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -425,11 +464,14 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 修改缺陷损伤的分组ID
         /// </summary>
         /// <param name="uploadConn">上传数据库连接</param>
         /// <param name="groupIDs">分组的IDs</param>
+        // Written for another product's tables (MarkNew, MarkGroup, Material, ChangeImage, EmotionCb, Vegetation*: group re-links) that no part holds; kept under #if.
+#if UPLOADWORKHELPER_MARKS
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessChunkedStatuses(DbConnection uploadConn, List<long> groupIDs)
         {
@@ -449,6 +491,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 根据标签类型处理上传成功的数据
@@ -538,7 +581,7 @@ namespace Editor.BLL.Online.Upload
 
                 // Each checked ID is stored under itself in successIds, overwriting any earlier
                 // value for the same key, so duplicates collapse into one entry.
-                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.ID).ToList();
+                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
                 if (checkItems != null && checkItems.Count > 0)
                 {
                     checkItems.ForEach(
@@ -551,6 +594,10 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(checkItems, EditorConfig.TaskCount), (item) =>
                     {
+                        foreach (MPlan plan in BPlan.GetList(new DBHelper(taskCommand.Key).Conn, new List<Domain.SQL.Model.SqlWhere> { DalFactory.EditorDB.Plan.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CPlan.UUID, item) }, null, null))
+                        {
+                            taskQueue.AsynAddTask(ProcessUploadResultsTagOne, plan);
+                        }
                     });
             }
             catch (Exception ex)
@@ -636,7 +683,7 @@ namespace Editor.BLL.Online.Upload
                     checkResult.Result[uploadDataType][tagType].Count == 0)
                     return;
 
-                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.ID).ToList();
+                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
                 if (checkItems != null && checkItems.Count > 0)
                 {
                     checkItems.ForEach(
@@ -651,6 +698,10 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(checkItems, EditorConfig.TaskCount), (item) =>
                     {
+                        foreach (MPlan plan in BPlan.GetList(new DBHelper(taskCommand.Key).Conn, new List<Domain.SQL.Model.SqlWhere> { DalFactory.EditorDB.Plan.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CPlan.UUID, item) }, null, null))
+                        {
+                            taskQueue.AsynAddTask(ProcessPlanUploadResults, plan);
+                        }
                     });
             }
             catch (Exception ex)
@@ -753,21 +804,15 @@ namespace Editor.BLL.Online.Upload
                     checkResult.Result[uploadDataType][tagType].Count == 0)
                     return;
 
-                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.ID).ToList();
-                if (checkItems != null && checkItems.Count > 0)
-                {
-                    checkItems.ForEach(
-                        success =>
-                        {
-                            // Checked modification IDs are also written into deletedUuids, the
-                            // same map used by the delete check.
-                            deletedUuids[success] = success;
-                        });
-                }
+                var checkItems = checkResult.Result[uploadDataType][tagType].Select(c => c.Uuid).ToList();
 
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(checkItems, EditorConfig.TaskCount), (item) =>
                     {
+                        foreach (MPlan plan in BPlan.GetList(new DBHelper(taskCommand.Key).Conn, new List<Domain.SQL.Model.SqlWhere> { DalFactory.EditorDB.Plan.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CPlan.UUID, item) }, null, null))
+                        {
+                            taskQueue.AsynAddTask(ProcessDuplicateUploadResults, plan);
+                        }
                     });
             }
             catch (Exception ex)
