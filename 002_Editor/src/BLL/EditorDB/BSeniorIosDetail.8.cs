@@ -806,9 +806,6 @@ namespace Editor.BLL.EditorDB
 
         #region 复制剪切粘贴
 
-#if BSENIORIOSDETAIL_PARENTCOPY
-        // Its copy step ParentCopyPaste stands in BSeniorIosDetail.9 as ParentPaste_Copy_Common (same form),
-        // which is not yet in this build.
         /// <summary>
         /// 复制剪切粘贴
         /// </summary>
@@ -837,7 +834,7 @@ namespace Editor.BLL.EditorDB
                 switch (aEditType)
                 {
                     case CopyCutPasteType.Copy:
-                        return ParentCopyPaste(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPaste_Copy_Common(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     case CopyCutPasteType.Cut:
                         return ParentCutPaste(aComm, aConn, aKey, aGridAgent,aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     default:
@@ -850,7 +847,6 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
-#endif
 
         #region 剪切粘贴
 

@@ -99,32 +99,5 @@ namespace Editor.BLL.EditorDB
                     break;
             }
         }
-
-        /// <summary>
-        /// 复制时给字段设置合适的值: the first commit's SetAddDefault (BSeniorIosDetail.6, out: written for the CN*
-        /// columns), as it stands there; .9's pastes call it.
-        /// </summary>
-        public static void SetAddDefault(DBKey aKey, MSeniorIosDetail aSource)
-        {
-            try
-            {
-                if (aSource == null)
-                {
-                    return;
-                }
-                SetAddDefaultBase(aKey, aSource);
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
-        /// <summary>
-        /// 验证重复: empty, as the first commit's in BSeniorIosDetail.6 (out); .9's pastes call it.
-        /// </summary>
-        public static void RepeatValid(System.Data.Common.DbConnection aConn, List<long> aParentUuids)
-        {
-        }
     }
 }
