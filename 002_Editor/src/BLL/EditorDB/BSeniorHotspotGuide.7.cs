@@ -52,13 +52,13 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 var _TaskResult = true;
 
-                // Each batch of ids runs on its own connection taken from _DBHelper.Conn, and the
-                // connection is disposed when the batch ends. Batches can finish in any order.
+                // Each batch of ids runs on the helper's shared connection, inside its transaction.
+                // Batches can finish in any order.
                 Parallel.ForEach(
                    TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
                    new Action<List<long>>((aSelectUuids_pre) =>
                    {
-                       using var aConn = _DBHelper.Conn;
+                       var aConn = _DBHelper.Conn;
 
                        // A batch that starts after cancellation, or after another batch has set
                        // _TaskResult to false, does nothing. The check after the loop then rolls
@@ -273,7 +273,7 @@ namespace Editor.BLL.EditorDB
                    TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
                    new Action<List<long>>((aSelectUuids_pre) =>
                    {
-                       using var aConn = _DBHelper.Conn;
+                       var aConn = _DBHelper.Conn;
 
                        if (aComm.IsCancel == true || _TaskResult == false) { return; }
 
