@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                    {
                      new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                    new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                    new SqlColumn(){ ColumnName = SqlColumn.Tag.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                    {
                      new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.Tag.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                  };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
                  {
                      new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.Tag.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                  };
                 string[] _UpdateColumns = new string[]
                 {
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
                    {
                      new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.Tag.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
               };
                 string[] _UpdateColumns = new string[]
                  {
@@ -433,7 +433,7 @@ namespace Editor.BLL.EditorDB
                      new SqlColumn(){ ColumnName = SqlColumn.PlanUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.Tag.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                   };
                 string[] _UpdateColumns = new string[]
        {
@@ -532,7 +532,7 @@ namespace Editor.BLL.EditorDB
                    {
                         new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                         new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                        new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                        new SqlColumn(){ ColumnName = SqlColumn.Tag.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                    };
                 string[] _UpdateColumns = new string[]
                    {
