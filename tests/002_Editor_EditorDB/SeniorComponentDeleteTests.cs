@@ -13,14 +13,16 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The hotspot guide's delete (BSeniorHotspotGuide.7) on a real SQLite file: a row still tagged Add goes, any
-    /// other row is tagged Delete, in one transaction on the helper's shared connection.
+    /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.7: a row
+    /// still tagged Add goes, any other is tagged Delete, in one transaction on the helper's shared connection, which
+    /// its batches disposed) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
+    /// uploaded was never removed).
     /// </summary>
-    public class SeniorHotspotGuideDeleteTests : IDisposable
+    public class SeniorComponentDeleteTests : IDisposable
     {
         private readonly string mDir;
         private readonly DBKey mKey;
-        public SeniorHotspotGuideDeleteTests()
+        public SeniorComponentDeleteTests()
         {
             mDir = Path.Combine(Path.GetTempPath(), "editordb-hotspotdel-" + Guid.NewGuid().ToString("N"));
             DBFileManager.DBFolder = mDir;
@@ -38,23 +40,37 @@ namespace Tests.EditorDB
             var m = new MSeniorHotspotGuide { GroupUUID = 5, Title = "t", TargetUrl = "a.com" };
             BSeniorHotspotGuide.SetAddDefaultBase(mKey, m);
             m.UUID = u; m.Tag = tag; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
-            var getters = Array.FindAll(typeof(MSeniorHotspotGuide).GetMethods(), x => x.Name.StartsWith("SqlGet") && x.GetParameters().Length == 0);
+            Ins(JW_SeniorHotspotGuide.TableName, m);
+        }
+        private void Ins<T>(string aTable, T m)
+        {
+            var getters = Array.FindAll(typeof(T).GetMethods(), x => x.Name.StartsWith("SqlGet") && x.GetParameters().Length == 0);
             var names = Array.ConvertAll(getters, x => x.Name.Substring(6));
             using (var comm = new DBHelper(mKey).Conn.CreateCommand())
             {
-                comm.CommandText = "INSERT INTO " + JW_SeniorHotspotGuide.TableName + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
+                comm.CommandText = "INSERT INTO " + aTable + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
                 for (int i = 0; i < getters.Length; i++) comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(m, null) ?? ""));
                 Assert.Equal(1, comm.ExecuteNonQuery());
             }
         }
         [Fact]
-        public void DeleteDropsNewRowsAndTagsTheOthers()
+        public void HotspotGuideDeleteDropsNewRowsAndTagsTheOthers()
         {
             Ins(911L, ETagType.Add);
             Ins(912L, ETagType.Default);
             Assert.True(BSeniorHotspotGuide.Delete(new TaskCommand(), mKey, new List<long> { 911L, 912L }));
             Assert.Null(BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 911L));
             Assert.Equal(ETagType.Delete, BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 912L).Tag);
+        }
+        [Fact]
+        public void HolographyDeleteRemovesARowNeverUploaded()
+        {
+            var m = new MSeniorHolography { GroupUUID = 5, Title = "t" };
+            BSeniorHolography.SetAddDefaultBase(mKey, m);
+            m.UUID = 921L; m.Tag = ETagType.Add; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorHolography.TableName, m);
+            Assert.True(BSeniorHolography.Delete(new TaskCommand(), mKey, new List<long> { 921L }));
+            Assert.Null(BSeniorHolography.GetByIndex(new DBHelper(mKey).Conn, 921L));
         }
     }
 }
