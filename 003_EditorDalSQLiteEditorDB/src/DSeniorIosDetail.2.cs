@@ -157,6 +157,10 @@ namespace Editor.DalSQLite.EditorDB
 
         #endregion - 组装DbCommand -
 
+#if DSENIORIOSDETAIL_RECYCLEBIN
+        // Another product's recycle-bin restore: it sets IosDatabaseID, IosText, CreateEmpNo, IsRecover, RecTime, RecUuid,
+        // RecMac ... columns that no iOS-detail table holds (and binds none of them to a value); the restore over this
+        // table's columns is written in DSeniorIosDetail.Table.cs.
         #region - 回收站 -
 
         /// <summary>
@@ -284,5 +288,6 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         #endregion - 回收站 -
+#endif
     }
 }

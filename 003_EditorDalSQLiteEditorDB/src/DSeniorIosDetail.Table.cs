@@ -179,6 +179,32 @@ namespace Editor.DalSQLite.EditorDB
             });
         }
 
+        /// <summary>
+        /// 还原: the row's tag back to Default and each edited column back to its backup (as the industry style's).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("UPDATE " + JW_SeniorIosDetail.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorIosDetail.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " WHERE UUID=@UUID;",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UUID", Value = aUuid },
+                });
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
         {

@@ -16,7 +16,8 @@ namespace Tests.EditorDB
     /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.7: a row
     /// still tagged Add goes, any other is tagged Delete, in one transaction on the helper's shared connection, which
     /// its batches disposed) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
-    /// uploaded was never removed).
+    /// uploaded was never removed) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
+    /// another product's recycle-bin SQL).
     /// </summary>
     public class SeniorComponentDeleteTests : IDisposable
     {
@@ -61,6 +62,20 @@ namespace Tests.EditorDB
             Assert.True(BSeniorHotspotGuide.Delete(new TaskCommand(), mKey, new List<long> { 911L, 912L }));
             Assert.Null(BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 911L));
             Assert.Equal(ETagType.Delete, BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 912L).Tag);
+        }
+        [Fact]
+        public void IosDetailDeleteAndRestore()
+        {
+            var m = new MSeniorIosDetail { GroupUUID = 5, Title = "t", TitleBak = "t0" };
+            BSeniorIosDetail.SetAddDefaultBase(mKey, m);
+            m.UUID = 931L; m.Tag = ETagType.Update; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorIosDetail.TableName, m);
+            Assert.True(BSeniorIosDetail.Delete(new TaskCommand(), mKey, new List<long> { 931L }));
+            Assert.Equal(ETagType.Delete, BSeniorIosDetail.GetByIndex(new DBHelper(mKey).Conn, 931L).Tag);
+            Assert.True(BSeniorIosDetail.Restore(new TaskCommand(), mKey, new List<long> { 931L }));
+            var r = BSeniorIosDetail.GetByIndex(new DBHelper(mKey).Conn, 931L);
+            Assert.Equal(ETagType.Default, r.Tag);
+            Assert.Equal("t0", r.Title);
         }
         [Fact]
         public void HolographyDeleteRemovesARowNeverUploaded()
