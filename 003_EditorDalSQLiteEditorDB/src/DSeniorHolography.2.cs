@@ -113,6 +113,10 @@ namespace Editor.DalSQLite.EditorDB
             return zCommand;
         }
 
+#if DSENIORHOLOGRAPHY_MARKDEL
+        // Another product's restore: it clears a delete mark and resets JW_MarkDel, SortCode, Remark, JW_DeleteTime and
+        // x_box_JHS/x_LAYER/x_SIZE/x_NOW_COST/... columns that no holography table holds; the restore over this table's
+        // columns is written in DSeniorHolography.Commands.cs.
         /// <summary>
         /// Builds an update that brings back the records matching the filter by clearing the delete
         /// mark, stamping the update time and resetting the listed fields.
@@ -235,6 +239,7 @@ namespace Editor.DalSQLite.EditorDB
             zCommand.Parameters.AddRange(zParameters.ToArray());
             return zCommand;
         }
+#endif
 
     }
 }

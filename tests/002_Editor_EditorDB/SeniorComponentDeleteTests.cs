@@ -16,7 +16,7 @@ namespace Tests.EditorDB
     /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.7: a row
     /// still tagged Add goes, any other is tagged Delete, in one transaction on the helper's shared connection, which
     /// its batches disposed) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
-    /// uploaded was never removed) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
+    /// uploaded was never removed; its restore command was another product's) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
     /// another product's recycle-bin SQL).
     /// </summary>
     public class SeniorComponentDeleteTests : IDisposable
@@ -54,6 +54,16 @@ namespace Tests.EditorDB
                 Assert.Equal(1, comm.ExecuteNonQuery());
             }
         }
+        // the holography's GetByIndex reads through a select whose column names are hidden strings: read the row here
+        private string Read(string aTable, long aUuid)
+        {
+            using (var comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = "SELECT Tag || '|' || Title FROM " + aTable + " WHERE UUID=@UUID";
+                comm.Parameters.Add(new SQLiteParameter("@UUID", aUuid));
+                return comm.ExecuteScalar() as string;
+            }
+        }
         [Fact]
         public void HotspotGuideDeleteDropsNewRowsAndTagsTheOthers()
         {
@@ -78,14 +88,20 @@ namespace Tests.EditorDB
             Assert.Equal("t0", r.Title);
         }
         [Fact]
-        public void HolographyDeleteRemovesARowNeverUploaded()
+        public void HolographyDeleteAndRestore()
         {
             var m = new MSeniorHolography { GroupUUID = 5, Title = "t" };
             BSeniorHolography.SetAddDefaultBase(mKey, m);
             m.UUID = 921L; m.Tag = ETagType.Add; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
             Ins(JW_SeniorHolography.TableName, m);
             Assert.True(BSeniorHolography.Delete(new TaskCommand(), mKey, new List<long> { 921L }));
-            Assert.Null(BSeniorHolography.GetByIndex(new DBHelper(mKey).Conn, 921L));
+            Assert.Null(Read(JW_SeniorHolography.TableName, 921L));
+            var d = new MSeniorHolography { GroupUUID = 5, Title = "x", TitleBak = "t0" };
+            BSeniorHolography.SetAddDefaultBase(mKey, d);
+            d.UUID = 922L; d.Tag = ETagType.Delete; d.LocalStatus = ""; d.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorHolography.TableName, d);
+            Assert.True(BSeniorHolography.Restore(new TaskCommand(), mKey, new List<long> { 922L }));
+            Assert.Equal("0|t0", Read(JW_SeniorHolography.TableName, 922L));
         }
     }
 }
