@@ -165,6 +165,10 @@ namespace Editor.DalSQLite.EditorDB
             return xCmd;
         }
 
+#if DSENIORHOTSPOTGUIDE_FDELETE
+        // Another product's restore: it resets FDelete, FDifference, FSignTableman, FTabooArea, audit_status, site_coord ...
+        // columns that no hotspot-guide table holds; the restore over this table's columns is written in
+        // DSeniorHotspotGuide.Commands.cs.
         /// <summary>
         /// 返回得到恢复数据的命令
         /// <para>恢复数据库表[JW_SeniorHotspotGuide]的命令</para>
@@ -299,6 +303,7 @@ namespace Editor.DalSQLite.EditorDB
             xCmd.Parameters.AddRange(xParamList.ToArray());
             return xCmd;
         }
+#endif
         #endregion
     }
 }

@@ -21,6 +21,52 @@ namespace Editor.DalSQLite.EditorDB
         private const string BakPairs = "Title,PicImg,DescText,ShowUrl,TargetUrl,H11,SubpathText11,SubpathText12,SubpathText13,TargetUrl1,H21,SubpathText21,SubpathText22,SubpathText23,TargetUrl2,H31,SubpathText31,SubpathText32,SubpathText33,TargetUrl3,Pause,Repeat,PhoneLibRelations,AppLibRelations,ImageLibRelations";
 
         /// <summary>
+        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorHotspotGuide.6's
+        /// restore).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("UPDATE " + JW_SeniorHotspotGuide.TableName + " SET Tag=@DefaultTag");
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                sbCmd.Append("," + sColumn + "=" + sColumn + "Bak");
+            }
+            sbCmd.Append(" ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// The same for the row of aUuid (the UUID can also be set later through the parameter "UUID").
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            sbCmd.Append("UPDATE " + JW_SeniorHotspotGuide.TableName + " SET Tag=@DefaultTag");
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                sbCmd.Append("," + sColumn + "=" + sColumn + "Bak");
+            }
+            sbCmd.Append(" WHERE UUID=@UUID;");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            return oRst;
+        }
+
+        /// <summary>
         /// Sets the row's tag back to Default when it is marked Update and every edited column
         /// equals its backup again.
         /// </summary>

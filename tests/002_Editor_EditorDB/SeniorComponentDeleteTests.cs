@@ -15,7 +15,8 @@ namespace Tests.EditorDB
     /// <summary>
     /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.7: a row
     /// still tagged Add goes, any other is tagged Delete, in one transaction on the helper's shared connection, which
-    /// its batches disposed) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
+    /// its batches disposed; its restore command was another product's and it
+    /// removed the rows tagged Delete instead of those tagged Add) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
     /// uploaded was never removed; its restore command was another product's) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
     /// another product's recycle-bin SQL).
     /// </summary>
@@ -38,7 +39,7 @@ namespace Tests.EditorDB
         }
         private void Ins(long u, ETagType tag)
         {
-            var m = new MSeniorHotspotGuide { GroupUUID = 5, Title = "t", TargetUrl = "a.com" };
+            var m = new MSeniorHotspotGuide { GroupUUID = 5, Title = "t", TitleBak = "t0", TargetUrl = "a.com" };
             BSeniorHotspotGuide.SetAddDefaultBase(mKey, m);
             m.UUID = u; m.Tag = tag; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
             Ins(JW_SeniorHotspotGuide.TableName, m);
@@ -65,13 +66,15 @@ namespace Tests.EditorDB
             }
         }
         [Fact]
-        public void HotspotGuideDeleteDropsNewRowsAndTagsTheOthers()
+        public void HotspotGuideDeleteAndRestore()
         {
             Ins(911L, ETagType.Add);
             Ins(912L, ETagType.Default);
             Assert.True(BSeniorHotspotGuide.Delete(new TaskCommand(), mKey, new List<long> { 911L, 912L }));
             Assert.Null(BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 911L));
             Assert.Equal(ETagType.Delete, BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 912L).Tag);
+            Assert.True(BSeniorHotspotGuide.Restore(new TaskCommand(), mKey, new List<long> { 912L }));
+            Assert.Equal("0|t0", Read(JW_SeniorHotspotGuide.TableName, 912L));
         }
         [Fact]
         public void IosDetailDeleteAndRestore()

@@ -666,10 +666,10 @@ namespace Editor.BLL.EditorDB
                             MSeniorHotspotGuide _Data = new MSeniorHotspotGuide();
                             ReaderToModel(_Reader, _Data, _SelectColumns);
 
-                            // Entries tagged Delete are dropped from the grid index and removed
-                            // from the database rather than restored; every other tag is reset by
+                            // Entries still tagged Add (never uploaded) are dropped from the grid index and
+                            // removed from the database rather than restored; every other tag is reset by
                             // the restore command.
-                            if (_Data.Tag == ETagType.Delete)
+                            if (_Data.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorHotspotGuide, _Data.UUID);
 
@@ -776,9 +776,9 @@ namespace Editor.BLL.EditorDB
                             MSeniorHotspotGuide _Data = new MSeniorHotspotGuide();
                             ReaderToModel(_Reader, _Data, _SelectColumns);
 
-                            // Entries tagged Delete are removed from the grid index and the
+                            // Entries still tagged Add are removed from the grid index and the
                             // database; all others are reset by the restore command.
-                            if (_Data.Tag == ETagType.Delete)
+                            if (_Data.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorHotspotGuide, _Data.UUID);
 
