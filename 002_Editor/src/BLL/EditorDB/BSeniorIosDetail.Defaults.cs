@@ -12,17 +12,12 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara that
-    /// BSeniorIosDetail.12 calls and no piece holds (the first commit's ToValid stands in
-    /// BSeniorIosDetail.6, written for columns the model lacks); the two steps follow BLists'
+    /// BSeniorIosDetail.12 calls and no piece holds (the first commit's four-argument ToValid
+    /// stands in BSeniorIosDetail.6, written for columns the model lacks; its two-argument form calls this one); the two steps follow BLists'
     /// CleanUrlsInColumns and ReplaceUrlsInColumns.
     /// </summary>
     public partial class BSeniorIosDetail
     {
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorIosDetail aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorIosDetailValidate checks when none are named) and
         /// returns the failing ones; a deleted or null row is not checked.
@@ -103,33 +98,6 @@ namespace Editor.BLL.EditorDB
                     if (aResult.Result) aModel.IosdownloadUrl = aResult.NewValue;
                     break;
             }
-        }
-
-        /// <summary>
-        /// 复制时给字段设置合适的值: the first commit's SetAddDefault (BSeniorIosDetail.6, out: written for the CN*
-        /// columns), as it stands there; .9's pastes call it.
-        /// </summary>
-        public static void SetAddDefault(DBKey aKey, MSeniorIosDetail aSource)
-        {
-            try
-            {
-                if (aSource == null)
-                {
-                    return;
-                }
-                SetAddDefaultBase(aKey, aSource);
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
-        /// <summary>
-        /// 验证重复: empty, as the first commit's in BSeniorIosDetail.6 (out); .9's pastes call it.
-        /// </summary>
-        public static void RepeatValid(System.Data.Common.DbConnection aConn, List<long> aParentUuids)
-        {
         }
     }
 }

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Xunit;
+
+namespace Tests.EditorDB
+{
+    /// <summary>
+    /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.7: a row
+    /// still tagged Add goes, any other is tagged Delete, in one transaction on the helper's shared connection, which
+    /// its batches disposed; its restore command was another product's and it
+    /// removed the rows tagged Delete instead of those tagged Add) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
+    /// uploaded was never removed; its restore command was another product's) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
+    /// another product's recycle-bin SQL).
+    /// </summary>
+    public class SeniorComponentDeleteTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+        public SeniorComponentDeleteTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-hotspotdel-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30078", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+        }
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+        private void Ins(long u, ETagType tag)
+        {
+            var m = new MSeniorHotspotGuide { GroupUUID = 5, Title = "t", TitleBak = "t0", TargetUrl = "a.com" };
+            BSeniorHotspotGuide.SetAddDefaultBase(mKey, m);
+            m.UUID = u; m.Tag = tag; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorHotspotGuide.TableName, m);
+        }
+        private void Ins<T>(string aTable, T m)
+        {
+            var getters = Array.FindAll(typeof(T).GetMethods(), x => x.Name.StartsWith("SqlGet") && x.GetParameters().Length == 0);
+            var names = Array.ConvertAll(getters, x => x.Name.Substring(6));
+            using (var comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + aTable + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
+                for (int i = 0; i < getters.Length; i++) comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(m, null) ?? ""));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+        }
+        // the holography's GetByIndex reads through a select whose column names are hidden strings: read the row here
+        private string Read(string aTable, long aUuid)
+        {
+            using (var comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = "SELECT Tag || '|' || Title FROM " + aTable + " WHERE UUID=@UUID";
+                comm.Parameters.Add(new SQLiteParameter("@UUID", aUuid));
+                return comm.ExecuteScalar() as string;
+            }
+        }
+        [Fact]
+        public void HotspotGuideDeleteAndRestore()
+        {
+            Ins(911L, ETagType.Add);
+            Ins(912L, ETagType.Default);
+            Assert.True(BSeniorHotspotGuide.Delete(new TaskCommand(), mKey, new List<long> { 911L, 912L }));
+            Assert.Null(BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 911L));
+            Assert.Equal(ETagType.Delete, BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 912L).Tag);
+            Assert.True(BSeniorHotspotGuide.Restore(new TaskCommand(), mKey, new List<long> { 912L }));
+            Assert.Equal("0|t0", Read(JW_SeniorHotspotGuide.TableName, 912L));
+        }
+        [Fact]
+        public void IosDetailDeleteAndRestore()
+        {
+            var m = new MSeniorIosDetail { GroupUUID = 5, Title = "t", TitleBak = "t0" };
+            BSeniorIosDetail.SetAddDefaultBase(mKey, m);
+            m.UUID = 931L; m.Tag = ETagType.Update; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorIosDetail.TableName, m);
+            Assert.True(BSeniorIosDetail.Delete(new TaskCommand(), mKey, new List<long> { 931L }));
+            Assert.Equal(ETagType.Delete, BSeniorIosDetail.GetByIndex(new DBHelper(mKey).Conn, 931L).Tag);
+            Assert.True(BSeniorIosDetail.Restore(new TaskCommand(), mKey, new List<long> { 931L }));
+            var r = BSeniorIosDetail.GetByIndex(new DBHelper(mKey).Conn, 931L);
+            Assert.Equal(ETagType.Default, r.Tag);
+            Assert.Equal("t0", r.Title);
+        }
+        [Fact]
+        public void HolographyDeleteAndRestore()
+        {
+            var m = new MSeniorHolography { GroupUUID = 5, Title = "t" };
+            BSeniorHolography.SetAddDefaultBase(mKey, m);
+            m.UUID = 921L; m.Tag = ETagType.Add; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorHolography.TableName, m);
+            Assert.True(BSeniorHolography.Delete(new TaskCommand(), mKey, new List<long> { 921L }));
+            Assert.Null(Read(JW_SeniorHolography.TableName, 921L));
+            var d = new MSeniorHolography { GroupUUID = 5, Title = "x", TitleBak = "t0" };
+            BSeniorHolography.SetAddDefaultBase(mKey, d);
+            d.UUID = 922L; d.Tag = ETagType.Delete; d.LocalStatus = ""; d.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorHolography.TableName, d);
+            Assert.True(BSeniorHolography.Restore(new TaskCommand(), mKey, new List<long> { 922L }));
+            Assert.Equal("0|t0", Read(JW_SeniorHolography.TableName, 922L));
+        }
+    }
+}
