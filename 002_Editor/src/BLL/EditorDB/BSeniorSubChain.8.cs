@@ -180,6 +180,7 @@ namespace Editor.BLL.EditorDB
             }
             return _IsChange;
         }
+#if SUBCHAIN_UPDATEUID_DALBASE // UpdateUid/UpdateTime/UpdateBatch and MediaUuid columns through DalBase<DSeniorSubChain>.Instance, TreeStatus.Edited buffers: no part holds them; nothing calls these entries
         /// <summary>
         /// Applies an insert edit to every selected record inside one database transaction and
         /// returns Result true only when the whole batch is committed. The transaction is opened
@@ -421,6 +422,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// 在选定列中插入文字
         /// </summary>
@@ -594,6 +596,7 @@ namespace Editor.BLL.EditorDB
             }
             return _IsChange;
         }
+#if SUBCHAIN_UPDATEUID_DALBASE // UpdateUid/UpdateTime/UpdateBatch and MediaUuid columns through DalBase<DSeniorSubChain>.Instance, TreeStatus.Edited buffers: no part holds them; nothing calls these entries
         /// <summary>
         /// Clears the selected columns on every selected record inside one transaction.
         /// Cancellation, rollback, backup and tree-status handling follow the same order as
@@ -755,5 +758,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
