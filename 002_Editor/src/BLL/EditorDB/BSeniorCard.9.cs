@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                 {
                         switch (a)
                         {
-                            case CellEditColumns.SeniorCard.Title:
+                            case nameof(MSeniorCard.Title):
                                 {
                                     // A field is overwritten only when the helper reports Result
                                     // true. Otherwise the stored value stays exactly as it was
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.DescText:
+                            case nameof(MSeniorCard.DescText):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.DescText, InsertString, ragex);
                                     if (r.Result)
@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ShowUrl:
+                            case nameof(MSeniorCard.ShowUrl):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ShowUrl, InsertString, ragex);
                                     if (r.Result)
@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.TargetUrl:
+                            case nameof(MSeniorCard.TargetUrl):
                                 {
                                     // URL columns go through the Http variant of the helper, while
                                     // plain text columns use WordEditReplace.
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProTitle1:
+                            case nameof(MSeniorCard.ProTitle1):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ProTitle1, InsertString, ragex);
                                     if (r.Result)
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProDesc1:
+                            case nameof(MSeniorCard.ProDesc1):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ProDesc1, InsertString, ragex);
                                     if (r.Result)
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProPrice1:
+                            case nameof(MSeniorCard.ProPrice1):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ProPrice1, InsertString, ragex);
                                     if (r.Result)
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProUrl1:
+                            case nameof(MSeniorCard.ProUrl1):
                                 {
                                     var r= WordEditHelper.WordEditReplaceHttp(aData.ProUrl1, InsertString, ragex);
                                     if (r.Result)
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProTitle2:
+                            case nameof(MSeniorCard.ProTitle2):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ProTitle2, InsertString, ragex);
                                     if (r.Result)
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProDesc2:
+                            case nameof(MSeniorCard.ProDesc2):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ProDesc2, InsertString, ragex);
                                     if (r.Result)
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProPrice2:
+                            case nameof(MSeniorCard.ProPrice2):
                                 {
                                     var r= WordEditHelper.WordEditReplace(aData.ProPrice2, InsertString, ragex);
                                     if (r.Result)
@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProUrl2:
+                            case nameof(MSeniorCard.ProUrl2):
                                 {
                                     var r= WordEditHelper.WordEditReplaceHttp(aData.ProUrl2, InsertString, ragex);
                                     if (r.Result)
@@ -185,6 +185,7 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 文字插入
+#if SENIORCARD_SID_UNDOREDO // SID column, UndoRedoFactory, DBHelper.ExecuteModel, CUtilityDataSQL, BCommonEdit/EditOper, NeedUndo/NeedRecordDoChange: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字插入
         /// </summary>
@@ -330,6 +331,7 @@ WHERE SID = @SID", new { SID = item });
             }
         }
 
+#endif
         /// <summary>
         /// Excel方式插入文字
         /// </summary>
@@ -348,7 +350,7 @@ WHERE SID = @SID", new { SID = item });
                 {
                         switch (a)
                         {
-                            case CellEditColumns.SeniorCard.Title:
+                            case nameof(MSeniorCard.Title):
                                 {
                                     // With IsSkipNull set, a null or empty field is left
                                     // untouched. This break leaves only the switch, so the
@@ -367,7 +369,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.DescText:
+                            case nameof(MSeniorCard.DescText):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.DescText))
                                         break;
@@ -380,7 +382,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ShowUrl:
+                            case nameof(MSeniorCard.ShowUrl):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ShowUrl))
                                         break;
@@ -393,7 +395,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.TargetUrl:
+                            case nameof(MSeniorCard.TargetUrl):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.TargetUrl))
                                         break;
@@ -407,7 +409,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProTitle1:
+                            case nameof(MSeniorCard.ProTitle1):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProTitle1))
                                         break;
@@ -420,7 +422,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProDesc1:
+                            case nameof(MSeniorCard.ProDesc1):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProDesc1))
                                         break;
@@ -433,7 +435,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProUrl1:
+                            case nameof(MSeniorCard.ProUrl1):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProUrl1))
                                         break;
@@ -446,7 +448,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProPrice1:
+                            case nameof(MSeniorCard.ProPrice1):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProPrice1))
                                         break;
@@ -461,7 +463,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProTitle2:
+                            case nameof(MSeniorCard.ProTitle2):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProTitle2))
                                         break;
@@ -474,7 +476,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProDesc2:
+                            case nameof(MSeniorCard.ProDesc2):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProDesc2))
                                         break;
@@ -487,7 +489,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProUrl2:
+                            case nameof(MSeniorCard.ProUrl2):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProUrl2))
                                         break;
@@ -500,7 +502,7 @@ WHERE SID = @SID", new { SID = item });
                                     }
                                 }
                                 break;
-                            case CellEditColumns.SeniorCard.ProPrice2:
+                            case nameof(MSeniorCard.ProPrice2):
                                 {
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProPrice2))
                                         break;
@@ -532,6 +534,7 @@ WHERE SID = @SID", new { SID = item });
         #endregion
 
         #region 文字删除
+#if SENIORCARD_SID_UNDOREDO // SID column, UndoRedoFactory, DBHelper.ExecuteModel, CUtilityDataSQL, BCommonEdit/EditOper, NeedUndo/NeedRecordDoChange: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字删除
         /// </summary>
@@ -659,6 +662,7 @@ WHERE SID = @SID", new { SID = item });
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }

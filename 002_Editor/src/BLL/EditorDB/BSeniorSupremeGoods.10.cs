@@ -164,6 +164,7 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 插入文本
+#if SUPREMEGOODS_DOCKEY_PARTITION // __doc_key/Partition columns, DBHelper(aKey, ..).DB/.DBData, XType and AddNoSensing: no part holds them; nothing calls these entries
         /// <summary>
         /// 插入文本
         /// </summary>
@@ -282,6 +283,7 @@ namespace Editor.BLL.EditorDB
             }
             #endregion
         }
+#endif
 
         /// <summary>
         /// Applies the insert to each selected column and returns true if any column changed.
@@ -455,6 +457,7 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 删除文本
+#if SUPREMEGOODS_DOCKEY_PARTITION // __doc_key/Partition columns, DBHelper(aKey, ..).DB/.DBData, XType and AddNoSensing: no part holds them; nothing calls these entries
         /// <summary>
         /// 删除文本
         /// </summary>
@@ -563,6 +566,7 @@ namespace Editor.BLL.EditorDB
             }
             #endregion
         }
+#endif
 
         #endregion
     }
