@@ -18,6 +18,7 @@ namespace Editor.BLL.EditorDB
     {
         #region  高级编辑 公共字段
 
+#if SUPREMEGOODS_BATCH_STATUS // JW_Batch/JW_Status/JW_UpdateTime columns, DBHelper.Reader/WriteStringsAndUUID, EditJudgmentBatch, SetModifyTimeBatchStatus, TaskCommand.ProgressAction: no part holds them; nothing calls these entries (BatchTrackPara's TrackURL is BSeniorSupremeGoods.TrackURL.cs)
         /// <summary>
         /// 万能编辑 公共
         /// </summary>
@@ -177,6 +178,7 @@ namespace Editor.BLL.EditorDB
             }
 
         }
+#endif
 
         /// <summary>
         /// 万能编辑方法
@@ -201,7 +203,7 @@ namespace Editor.BLL.EditorDB
                     }
                     switch (_Columns)
                     {
-                        case MSeniorSupremeGoods.JW_Title:
+                        case MSeniorSupremeGoods.FIELD_Title:
                             {
                                 // With IsSkipNull set, empty fields are left as they are rather
                                 // than having the edit applied to them.
@@ -222,7 +224,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_DescText:
+                        case MSeniorSupremeGoods.FIELD_DescText:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.DescText))
                                 {
@@ -237,7 +239,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ShowUrl:
+                        case MSeniorSupremeGoods.FIELD_ShowUrl:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                                 {
@@ -252,7 +254,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_TargetUrl:
+                        case MSeniorSupremeGoods.FIELD_TargetUrl:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                                 {
@@ -269,7 +271,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicTitle1:
+                        case MSeniorSupremeGoods.FIELD_PicTitle1:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.PicTitle1))
                                 {
@@ -284,7 +286,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicTitle2:
+                        case MSeniorSupremeGoods.FIELD_PicTitle2:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.PicTitle2))
                                 {
@@ -299,7 +301,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicTitle3:
+                        case MSeniorSupremeGoods.FIELD_PicTitle3:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.PicTitle3))
                                 {
@@ -314,7 +316,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProTitle1:
+                        case MSeniorSupremeGoods.FIELD_ProTitle1:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.ProTitle1))
                                 {
@@ -329,7 +331,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProPrice1:
+                        case MSeniorSupremeGoods.FIELD_ProPrice1:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.ProPrice1))
                                 {
@@ -344,7 +346,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProUrl1:
+                        case MSeniorSupremeGoods.FIELD_ProUrl1:
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl1))
                                 {
@@ -393,7 +395,7 @@ namespace Editor.BLL.EditorDB
                     }
                     switch (_Columns)
                     {
-                        case MSeniorSupremeGoods.JW_Title:
+                        case MSeniorSupremeGoods.FIELD_Title:
                             {
                                 // A field that is already empty is not counted as cleared.
                                 if (string.IsNullOrEmpty(aSource.Title))
@@ -406,7 +408,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_DescText:
+                        case MSeniorSupremeGoods.FIELD_DescText:
                             {
                                 if (string.IsNullOrEmpty(aSource.DescText))
                                 {
@@ -416,7 +418,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ShowUrl:
+                        case MSeniorSupremeGoods.FIELD_ShowUrl:
                             {
                                 if (string.IsNullOrEmpty(aSource.ShowUrl))
                                 {
@@ -427,7 +429,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case MSeniorSupremeGoods.JW_TargetUrl:
+                        case MSeniorSupremeGoods.FIELD_TargetUrl:
                             {
                                 if (string.IsNullOrEmpty(aSource.TargetUrl))
                                 {
@@ -437,7 +439,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicTitle1:
+                        case MSeniorSupremeGoods.FIELD_PicTitle1:
                             {
                                 if (string.IsNullOrEmpty(aSource.PicTitle1))
                                 {
@@ -447,7 +449,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicTitle2:
+                        case MSeniorSupremeGoods.FIELD_PicTitle2:
                             {
                                 if (string.IsNullOrEmpty(aSource.PicTitle2))
                                 {
@@ -457,7 +459,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicTitle3:
+                        case MSeniorSupremeGoods.FIELD_PicTitle3:
                             {
                                 if (string.IsNullOrEmpty(aSource.PicTitle3))
                                 {
@@ -467,7 +469,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProTitle1:
+                        case MSeniorSupremeGoods.FIELD_ProTitle1:
                             {
                                 if (string.IsNullOrEmpty(aSource.ProTitle1))
                                 {
@@ -477,7 +479,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProUrl1:
+                        case MSeniorSupremeGoods.FIELD_ProUrl1:
                             {
                                 if (string.IsNullOrEmpty(aSource.ProUrl1))
                                 {
@@ -487,7 +489,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProPrice1:
+                        case MSeniorSupremeGoods.FIELD_ProPrice1:
                             {
                                 if (string.IsNullOrEmpty(aSource.ProPrice1))
                                 {
@@ -497,7 +499,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProTitle2:
+                        case MSeniorSupremeGoods.FIELD_ProTitle2:
                             {
                                 if (string.IsNullOrEmpty(aSource.ProTitle2))
                                 {
@@ -507,7 +509,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProUrl2:
+                        case MSeniorSupremeGoods.FIELD_ProUrl2:
                             {
                                 if (string.IsNullOrEmpty(aSource.ProUrl2))
                                 {
@@ -517,7 +519,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProPrice2:
+                        case MSeniorSupremeGoods.FIELD_ProPrice2:
                             {
                                 if (string.IsNullOrEmpty(aSource.ProPrice2))
                                 {
@@ -527,7 +529,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_CheckMore:
+                        case MSeniorSupremeGoods.FIELD_CheckMore:
                             {
                                 if (string.IsNullOrEmpty(aSource.CheckMore))
                                 {
@@ -548,6 +550,7 @@ namespace Editor.BLL.EditorDB
         }
 
 
+#if SUPREMEGOODS_BATCH_STATUS // JW_Batch/JW_Status/JW_UpdateTime columns, DBHelper.Reader/WriteStringsAndUUID, EditJudgmentBatch, SetModifyTimeBatchStatus, TaskCommand.ProgressAction: no part holds them; nothing calls these entries (BatchTrackPara's TrackURL is BSeniorSupremeGoods.TrackURL.cs)
         /// <summary>
         /// 替换图片 公共
         /// </summary>
@@ -660,6 +663,7 @@ namespace Editor.BLL.EditorDB
             }
 
         }
+#endif
 
         /// <summary>
         /// 替换图片
@@ -683,7 +687,7 @@ namespace Editor.BLL.EditorDB
                     }
                     switch (_Columns)
                     {
-                        case MSeniorSupremeGoods.JW_PicImg1:
+                        case MSeniorSupremeGoods.FIELD_PicImg1:
                             {
                                 // The comparison is by string value. Two paths that differ only in
                                 // case or separators count as different.
@@ -694,7 +698,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicImg2:
+                        case MSeniorSupremeGoods.FIELD_PicImg2:
                             {
                                 if (aSource.PicImg2 != aModel.ImagePath)
                                 {
@@ -703,7 +707,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicImg3:
+                        case MSeniorSupremeGoods.FIELD_PicImg3:
                             {
                                 if (aSource.PicImg3 != aModel.ImagePath)
                                 {
@@ -712,7 +716,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_PicImg4:
+                        case MSeniorSupremeGoods.FIELD_PicImg4:
                             {
                                 if (aSource.PicImg4 != aModel.ImagePath)
                                 {
@@ -735,6 +739,7 @@ namespace Editor.BLL.EditorDB
 
 
 
+#if SUPREMEGOODS_BATCH_STATUS // JW_Batch/JW_Status/JW_UpdateTime columns, DBHelper.Reader/WriteStringsAndUUID, EditJudgmentBatch, SetModifyTimeBatchStatus, TaskCommand.ProgressAction: no part holds them; nothing calls these entries (BatchTrackPara's TrackURL is BSeniorSupremeGoods.TrackURL.cs)
         /// <summary>
         /// URL检测替换
         /// </summary>
@@ -847,6 +852,7 @@ namespace Editor.BLL.EditorDB
             }
 
         }
+#endif
 
         /// <summary>
         /// URL检测替换
@@ -870,7 +876,7 @@ namespace Editor.BLL.EditorDB
                     }
                     switch (_Columns)
                     {
-                        case MSeniorSupremeGoods.JW_TargetUrl:
+                        case MSeniorSupremeGoods.FIELD_TargetUrl:
                             {
                                 // The whole template is passed to the helper, which decides from
                                 // it whether and how the URL changes.
@@ -885,7 +891,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProUrl1:
+                        case MSeniorSupremeGoods.FIELD_ProUrl1:
                             {
                                 URLEditResult _CommonResult = URLEditHelper.URLEditHttp(aSource.ProUrl1, aModel);
                                 if (!_CommonResult.Result)
@@ -896,7 +902,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 break;
                             }
-                        case MSeniorSupremeGoods.JW_ProUrl2:
+                        case MSeniorSupremeGoods.FIELD_ProUrl2:
                             {
                                 URLEditResult _CommonResult = URLEditHelper.URLEditHttp(aSource.ProUrl2, aModel);
                                 if (!_CommonResult.Result)

@@ -146,10 +146,11 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged to the UI service and not rethrown. The caller sees only the
                 // returned flag.
-                Unity.Resolve<IUIService>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
+#if TAGTEXT_MODULETAG_DAHELPER // ModuleTag/UpdateTime columns, EditorDB_DaHelper over DBKey.DBPath/TablePath, JWResult, TabTypeEnum, TaskProgressModel, TemplateEditHelper: no part holds them; nothing calls these entries (the TrackURL that BatchTrackPara calls is BSeniorTagText.TrackURL.cs)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AdvEditResult WordCommon(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordCommonEditModel aData)
@@ -267,7 +268,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Unity.Resolve<IUIService>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -278,6 +279,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Applies model.CommonString to each field named in model.Coloums. It returns true if any
@@ -499,11 +501,12 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                Unity.Resolve<IUIService>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
 
+#if TAGTEXT_MODULETAG_DAHELPER // ModuleTag/UpdateTime columns, EditorDB_DaHelper over DBKey.DBPath/TablePath, JWResult, TabTypeEnum, TaskProgressModel, TemplateEditHelper: no part holds them; nothing calls these entries (the TrackURL that BatchTrackPara calls is BSeniorTagText.TrackURL.cs)
         /// <summary>
         /// Replaces the image path on the selected records. It follows the same chunked, parallel,
         /// all-or-nothing transaction pattern as WordCommon. Unlike WordCommon, it has no backup
@@ -580,7 +583,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Unity.Resolve<IUIService>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -589,6 +592,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Only PicImg is acted on, and only when it is listed in aModel.Coloums. The record is
@@ -616,11 +620,12 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                Unity.Resolve<IUIService>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
 
+#if TAGTEXT_MODULETAG_DAHELPER // ModuleTag/UpdateTime columns, EditorDB_DaHelper over DBKey.DBPath/TablePath, JWResult, TabTypeEnum, TaskProgressModel, TemplateEditHelper: no part holds them; nothing calls these entries (the TrackURL that BatchTrackPara calls is BSeniorTagText.TrackURL.cs)
         /// <summary>
         /// Edits tracking URLs on the selected records with the template's URL model and its
         /// preview keywords. It uses the same transaction, cancellation and rollback rules as
@@ -703,7 +708,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Unity.Resolve<IUIService>().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -712,5 +717,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

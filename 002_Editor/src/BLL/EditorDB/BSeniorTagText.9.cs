@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (field)
                     {
-                        case JW_SeniorTagText.ColumnsDef.title:
+                        case nameof(JW_SeniorTagText.Title):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Title, replaceStr, regex);
                                 if (editresult.Result)
@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.descText:
+                        case nameof(JW_SeniorTagText.DescText):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.DescText, replaceStr, regex);
                                 if (editresult.Result)
@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.showUrl:
+                        case nameof(JW_SeniorTagText.ShowUrl):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.ShowUrl, replaceStr, regex);
                                 if (editresult.Result)
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.targetUrl:
+                        case nameof(JW_SeniorTagText.TargetUrl):
                             {
                                 // URL fields go through the Http variant of the helper, not the
                                 // plain text one. The same split applies to proUrl1 to proUrl3.
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.tag1H1:
+                        case nameof(JW_SeniorTagText.Tag1H1):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Tag1H1, replaceStr, regex);
                                 if (editresult.Result)
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.text1:
+                        case nameof(JW_SeniorTagText.Text1):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Text1, replaceStr, regex);
                                 if (editresult.Result)
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.proUrl1:
+                        case nameof(JW_SeniorTagText.ProUrl1):
                             {
                                 var editresult = WordEditHelper.WordEditReplaceHttp(item.ProUrl1, replaceStr, regex);
                                 if (editresult.Result)
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.tag2H1:
+                        case nameof(JW_SeniorTagText.Tag2H1):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Tag2H1, replaceStr, regex);
                                 if (editresult.Result)
@@ -118,7 +118,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.text2:
+                        case nameof(JW_SeniorTagText.Text2):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Text2, replaceStr, regex);
                                 if (editresult.Result)
@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.proUrl2:
+                        case nameof(JW_SeniorTagText.ProUrl2):
                             {
                                 var editresult = WordEditHelper.WordEditReplaceHttp(item.ProUrl2, replaceStr, regex);
                                 if (editresult.Result)
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.tag3H1:
+                        case nameof(JW_SeniorTagText.Tag3H1):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Tag3H1, replaceStr, regex);
                                 if (editresult.Result)
@@ -148,7 +148,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.text3:
+                        case nameof(JW_SeniorTagText.Text3):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.Text3, replaceStr, regex);
                                 if (editresult.Result)
@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.proUrl3:
+                        case nameof(JW_SeniorTagText.ProUrl3):
                             {
                                 var editresult = WordEditHelper.WordEditReplaceHttp(item.ProUrl3, replaceStr, regex);
                                 if (editresult.Result)
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.picImg:
+                        case nameof(JW_SeniorTagText.PicImg):
                             {
                                 var editresult = WordEditHelper.WordEditReplace(item.PicImg, replaceStr, regex);
                                 if (editresult.Result)
@@ -190,6 +190,7 @@ namespace Editor.BLL.EditorDB
             return result;
         }
 
+#if TAGTEXT_DABASE_RX // DABase, RxJW_SeniorTagText/RJW_SeniorTagText records, DBHelper.SeniorTagText, AdvEditHelper, TaskCommand.ClientName/EditGuid, NodeCacheGuid: no part holds them; nothing calls these entries
         /// <summary>
         /// 批量插入关键字
         /// </summary>
@@ -349,6 +350,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 批量插入关键字
@@ -369,7 +371,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (field)
                     {
-                        case JW_SeniorTagText.ColumnsDef.title:
+                        case nameof(JW_SeniorTagText.Title):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Title))
                                 {
@@ -388,7 +390,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.descText:
+                        case nameof(JW_SeniorTagText.DescText):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.DescText))
                                 {
@@ -402,7 +404,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.tag1H1:
+                        case nameof(JW_SeniorTagText.Tag1H1):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Tag1H1))
                                 {
@@ -416,7 +418,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.text1:
+                        case nameof(JW_SeniorTagText.Text1):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Text1))
                                 {
@@ -430,7 +432,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.tag2H1:
+                        case nameof(JW_SeniorTagText.Tag2H1):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Tag2H1))
                                 {
@@ -444,7 +446,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.text2:
+                        case nameof(JW_SeniorTagText.Text2):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Text2))
                                 {
@@ -458,7 +460,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.tag3H1:
+                        case nameof(JW_SeniorTagText.Tag3H1):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Tag3H1))
                                 {
@@ -472,7 +474,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.text3:
+                        case nameof(JW_SeniorTagText.Text3):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.Text3))
                                 {
@@ -486,7 +488,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.proUrl1:
+                        case nameof(JW_SeniorTagText.ProUrl1):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.ProUrl1))
                                 {
@@ -500,7 +502,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.proUrl2:
+                        case nameof(JW_SeniorTagText.ProUrl2):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.ProUrl2))
                                 {
@@ -514,7 +516,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.proUrl3:
+                        case nameof(JW_SeniorTagText.ProUrl3):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.ProUrl3))
                                 {
@@ -528,7 +530,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.showUrl:
+                        case nameof(JW_SeniorTagText.ShowUrl):
                             {
                                 if (data.IsSkipNull && string.IsNullOrEmpty(item.ShowUrl))
                                 {
@@ -542,7 +544,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case JW_SeniorTagText.ColumnsDef.targetUrl:
+                        case nameof(JW_SeniorTagText.TargetUrl):
                             {
                                 // Same rule as the other fields, written the other way round:
                                 // insert unless skipping empty values is on and TargetUrl is null
@@ -573,6 +575,7 @@ namespace Editor.BLL.EditorDB
         #endregion
         #region 批量删除字符
 
+#if TAGTEXT_DABASE_RX // DABase, RxJW_SeniorTagText/RJW_SeniorTagText records, DBHelper.SeniorTagText, AdvEditHelper, TaskCommand.ClientName/EditGuid, NodeCacheGuid: no part holds them; nothing calls these entries
         /// <summary>
         /// 批量删除关键字
         /// </summary>
@@ -715,6 +718,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }
