@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] cols = new SqlColumn[1]
                 {
-                    new SqlColumn(){ ColumnName = JW_SeniorTagAbstract.cUUID,TableName = JW_SeniorTagAbstract.TableName }
+                    new SqlColumn(){ ColumnName = nameof(JW_SeniorTagAbstract.UUID),TableName = JW_SeniorTagAbstract.TableName }
                 };
 
                 // Keyed by the new group UUID, so however many rows are copied the set holds at
@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere w = _access.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
+                SqlWhere w = _access.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.GroupUUID), aOldGroupUUID);
                 wheres.Add(w);
 
                 using (DbCommand cmd = _access.GetSelectCommand(aConn, wheres, null, null, cols))
@@ -153,7 +153,7 @@ namespace Editor.BLL.EditorDB
                 // down also includes ShowUrl.
                 List<String> ValidColumns = new List<string>()
                 {
-                    JW_SeniorTagAbstract.cTargetUrl,JW_SeniorTagAbstract.cTargetUrl1,JW_SeniorTagAbstract.cTargetUrl2,
+                    nameof(JW_SeniorTagAbstract.TargetUrl),nameof(JW_SeniorTagAbstract.TargetUrl1),nameof(JW_SeniorTagAbstract.TargetUrl2),
                 };
 
                 // The default status text is built from the target key, so tracking values follow
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere w = _access.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
+                SqlWhere w = _access.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.GroupUUID), aOldGroupUUID);
                 wheres.Add(w);
 
                 using (DbCommand cmdRead = _access.GetSelectCommand(_SourceDB.Conn, wheres, null, null))
@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
                                 #region 验证数据
                                 List<String> Columns = new List<string>()
                                 {
-                                    JW_SeniorTagAbstract.cTargetUrl,JW_SeniorTagAbstract.cShowUrl,JW_SeniorTagAbstract.cTargetUrl1,JW_SeniorTagAbstract.cTargetUrl2,
+                                    nameof(JW_SeniorTagAbstract.TargetUrl),nameof(JW_SeniorTagAbstract.ShowUrl),nameof(JW_SeniorTagAbstract.TargetUrl1),nameof(JW_SeniorTagAbstract.TargetUrl2),
                             };
 
                                 // Rows are validated against the target key and stored even when
@@ -304,6 +304,7 @@ namespace Editor.BLL.EditorDB
 
         #region URL编辑
 
+#if TAGABSTRACT_IUP_UPDATETIME // IUP/UpdateTime columns (SetIUP, EMIUP), DBHelper.GetWriterLock/CheckWriteToCommit, a DSeniorTagAbstract static data access, EWordReplaceOpt spellings no enum has: no part holds them; nothing calls these entries
         /// <summary>
         /// URL编辑
         /// </summary>
@@ -329,7 +330,7 @@ namespace Editor.BLL.EditorDB
 
                 List<String> _UpdateColumns = new List<string>()
                 {
-                        JW_SeniorTagAbstract.cUpdateTime,JW_SeniorTagAbstract.cIUP,JW_SeniorTagAbstract.cLocalStatus,
+                        JW_SeniorTagAbstract.cUpdateTime,JW_SeniorTagAbstract.cIUP,nameof(JW_SeniorTagAbstract.LocalStatus),
                 };
 
                 // The columns the user chose to edit are added after the fixed bookkeeping
@@ -452,6 +453,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// URL编辑
         /// </summary>
@@ -473,7 +475,7 @@ namespace Editor.BLL.EditorDB
                     // ignored here.
                     switch (Column)
                     {
-                        case JW_SeniorTagAbstract.cShowUrl:
+                        case nameof(JW_SeniorTagAbstract.ShowUrl):
                             {
                                 // With IsSkipNull set, empty URLs are left as they are instead of
                                 // being built from nothing.
@@ -497,7 +499,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTargetUrl:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl):
                             {
                                 if (aModel.IsSkipNull && String.IsNullOrEmpty(aSource.TargetUrl))
                                 {
@@ -515,7 +517,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTargetUrl1:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl1):
                             {
                                 if (aModel.IsSkipNull && String.IsNullOrEmpty(aSource.TargetUrl1))
                                 {
@@ -533,7 +535,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTargetUrl2:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl2):
                             {
                                 if (aModel.IsSkipNull && String.IsNullOrEmpty(aSource.TargetUrl2))
                                 {
@@ -567,6 +569,7 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 文字含有并替换
+#if TAGABSTRACT_IUP_UPDATETIME // IUP/UpdateTime columns (SetIUP, EMIUP), DBHelper.GetWriterLock/CheckWriteToCommit, a DSeniorTagAbstract static data access, EWordReplaceOpt spellings no enum has: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字含有并替换
         /// </summary>
@@ -591,7 +594,7 @@ namespace Editor.BLL.EditorDB
 
                 List<String> _UpdateColumns = new List<string>()
                 {
-                        JW_SeniorTagAbstract.cUpdateTime,JW_SeniorTagAbstract.cIUP,JW_SeniorTagAbstract.cLocalStatus,
+                        JW_SeniorTagAbstract.cUpdateTime,JW_SeniorTagAbstract.cIUP,nameof(JW_SeniorTagAbstract.LocalStatus),
                 };
 
                 // As in URLEdit, the selected columns are written alongside UpdateTime, IUP and
@@ -779,6 +782,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 文字含有并替换
@@ -804,7 +808,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Text columns use the plain replace; the three target URLs use the Http
                         // variant.
-                        case JW_SeniorTagAbstract.cTitle:
+                        case nameof(JW_SeniorTagAbstract.Title):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.Title, aReplaceStr, aRegex);
 
@@ -817,7 +821,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cDescText:
+                        case nameof(JW_SeniorTagAbstract.DescText):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.DescText, aReplaceStr, aRegex);
 
@@ -830,7 +834,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cShowUrl:
+                        case nameof(JW_SeniorTagAbstract.ShowUrl):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.ShowUrl, aReplaceStr, aRegex);
 
@@ -843,7 +847,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTargetUrl:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplaceHttp(aSource.TargetUrl, aReplaceStr, aRegex);
 
@@ -856,7 +860,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTag1H1:
+                        case nameof(JW_SeniorTagAbstract.Tag1H1):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.Tag1H1, aReplaceStr, aRegex);
 
@@ -869,7 +873,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cText1:
+                        case nameof(JW_SeniorTagAbstract.Text1):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.Text1, aReplaceStr, aRegex);
 
@@ -882,7 +886,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTargetUrl1:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl1):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplaceHttp(aSource.TargetUrl1, aReplaceStr, aRegex);
 
@@ -896,7 +900,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
 
-                        case JW_SeniorTagAbstract.cTag2H1:
+                        case nameof(JW_SeniorTagAbstract.Tag2H1):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.Tag2H1, aReplaceStr, aRegex);
 
@@ -909,7 +913,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cText2:
+                        case nameof(JW_SeniorTagAbstract.Text2):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplace(aSource.Text2, aReplaceStr, aRegex);
 
@@ -922,7 +926,7 @@ namespace Editor.BLL.EditorDB
                                 Updated = true;
                             }
                             break;
-                        case JW_SeniorTagAbstract.cTargetUrl2:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl2):
                             {
                                 WordEditResult Result = WordEditHelper.WordEditReplaceHttp(aSource.TargetUrl2, aReplaceStr, aRegex);
 

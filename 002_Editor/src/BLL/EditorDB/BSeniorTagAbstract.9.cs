@@ -20,6 +20,7 @@ namespace Editor.BLL.EditorDB
 
         #region 文字
 
+#if TAGABSTRACT_DI_UPDATEPERSON // UpdateTime/UpdatePerson/EditStatue/DBCatatory columns, DIFactory/CreateMultipleSQLAgentHelper, GridIndexFactory.EditLog, TreeNodeType: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字插入
         /// </summary>
@@ -67,7 +68,7 @@ namespace Editor.BLL.EditorDB
                         // All ten text columns are loaded whatever the selection, because
                         // WordInsertEdit may touch any of them. The same list is passed to the
                         // edit log. Ids with no matching row are simply absent from the result.
-                        var _Cols = new List<String> { "Uuid", "DBCatatory", DBColumnMapping.SeniorTag_Title, DBColumnMapping.SeniorTag_DescText, DBColumnMapping.SeniorTag_Tag1H1, DBColumnMapping.SeniorTag_Text1, DBColumnMapping.SeniorTag_Tag2H1, DBColumnMapping.SeniorTag_Text2, DBColumnMapping.SeniorTag_ShowUrl, DBColumnMapping.SeniorTag_TargetUrl, DBColumnMapping.SeniorTag_TargetUrl1, DBColumnMapping.SeniorTag_TargetUrl2 };
+                        var _Cols = new List<String> { "Uuid", "DBCatatory", nameof(JW_SeniorTagAbstract.Title), nameof(JW_SeniorTagAbstract.DescText), nameof(JW_SeniorTagAbstract.Tag1H1), nameof(JW_SeniorTagAbstract.Text1), nameof(JW_SeniorTagAbstract.Tag2H1), nameof(JW_SeniorTagAbstract.Text2), nameof(JW_SeniorTagAbstract.ShowUrl), nameof(JW_SeniorTagAbstract.TargetUrl), nameof(JW_SeniorTagAbstract.TargetUrl1), nameof(JW_SeniorTagAbstract.TargetUrl2) };
                         _Cols.AddRange(_UpdateColumns);
                         var _SeniorTagData = DIFactory.JWSeniorTagAbstractDS.GetCellsByUuidFromDB(_DBHelper, item.ToArray(), _Cols);
                         foreach (var _SeniorTag in _SeniorTagData)
@@ -118,7 +119,7 @@ namespace Editor.BLL.EditorDB
                         // An exception in one batch marks the whole edit as failed. The other
                         // batches see the flag at their next row and stop.
                         _TaskResult = false;
-                        DI.Log.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 // This check runs after every batch has finished. Any cancel or failure discards
@@ -146,7 +147,7 @@ namespace Editor.BLL.EditorDB
                 // An unexpected error outside the batches rolls back the whole transaction and
                 // reports failure instead of throwing.
                 _DBHelper.Rollback();
-                DI.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -155,6 +156,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 文字插入逻辑语句 需增加库表 将会运行所包含的所有对应属性
@@ -175,7 +177,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case DBColumnMapping.SeniorTag_Title:
+                        case nameof(JW_SeniorTagAbstract.Title):
                             {
                                 // With IsSkipNull set, empty or null fields get no inserted text.
                                 // Without it, empty fields are passed to the helper as they are.
@@ -194,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_DescText:
+                        case nameof(JW_SeniorTagAbstract.DescText):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.DescText))
                                 {
@@ -209,7 +211,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Tag1H1:
+                        case nameof(JW_SeniorTagAbstract.Tag1H1):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.Tag1H1))
                                 {
@@ -224,7 +226,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Text1:
+                        case nameof(JW_SeniorTagAbstract.Text1):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.Text1))
                                 {
@@ -239,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Tag2H1:
+                        case nameof(JW_SeniorTagAbstract.Tag2H1):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.Tag2H1))
                                 {
@@ -254,7 +256,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Text2:
+                        case nameof(JW_SeniorTagAbstract.Text2):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.Text2))
                                 {
@@ -269,7 +271,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_ShowUrl:
+                        case nameof(JW_SeniorTagAbstract.ShowUrl):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.ShowUrl))
                                 {
@@ -284,7 +286,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_TargetUrl:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.TargetUrl))
                                 {
@@ -301,7 +303,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_TargetUrl1:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl1):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.TargetUrl1))
                                 {
@@ -316,7 +318,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_TargetUrl2:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl2):
                             {
                                 if (aData.IsSkipNull && string.IsNullOrEmpty(aWordEditData.TargetUrl2))
                                 {
@@ -338,12 +340,13 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and not rethrown. Fields edited before it keep their new
                 // values on the object, and the return value reflects the changes made so far.
-                DI.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _TaskResult;
         }
 
 
+#if TAGABSTRACT_DI_UPDATEPERSON // UpdateTime/UpdatePerson/EditStatue/DBCatatory columns, DIFactory/CreateMultipleSQLAgentHelper, GridIndexFactory.EditLog, TreeNodeType: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字删除
         /// </summary>
@@ -373,7 +376,7 @@ namespace Editor.BLL.EditorDB
                     var _MSql = DBHelperFactory.CreateMultipleSQLAgentHelper(_DBHelper);
                     try
                     {
-                        var _Cols = new List<String> { "Uuid", "DBCatatory", DBColumnMapping.SeniorTag_Title, DBColumnMapping.SeniorTag_DescText, DBColumnMapping.SeniorTag_Tag1H1, DBColumnMapping.SeniorTag_Text1, DBColumnMapping.SeniorTag_Tag2H1, DBColumnMapping.SeniorTag_Text2, DBColumnMapping.SeniorTag_ShowUrl, DBColumnMapping.SeniorTag_TargetUrl, DBColumnMapping.SeniorTag_TargetUrl1, DBColumnMapping.SeniorTag_TargetUrl2 };
+                        var _Cols = new List<String> { "Uuid", "DBCatatory", nameof(JW_SeniorTagAbstract.Title), nameof(JW_SeniorTagAbstract.DescText), nameof(JW_SeniorTagAbstract.Tag1H1), nameof(JW_SeniorTagAbstract.Text1), nameof(JW_SeniorTagAbstract.Tag2H1), nameof(JW_SeniorTagAbstract.Text2), nameof(JW_SeniorTagAbstract.ShowUrl), nameof(JW_SeniorTagAbstract.TargetUrl), nameof(JW_SeniorTagAbstract.TargetUrl1), nameof(JW_SeniorTagAbstract.TargetUrl2) };
                         _Cols.AddRange(_UpdateColumns);
                         var _SeniorTagData = DIFactory.JWSeniorTagAbstractDS.GetCellsByUuidFromDB(_DBHelper, item.ToArray(), _Cols);
                         foreach (var _SeniorTag in _SeniorTagData)
@@ -409,7 +412,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        DI.Log.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 if (aComm.IsCancel || !_TaskResult)
@@ -430,7 +433,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                DI.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -439,6 +442,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 文字删除逻辑语句 需增加库表 将会运行所包含的所有对应属性
@@ -457,7 +461,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case DBColumnMapping.SeniorTag_Title:
+                        case nameof(JW_SeniorTagAbstract.Title):
                             {
                                 // Already-empty fields are skipped whatever IsSkipNull says, so
                                 // clearing never counts as a change on its own. Cleared fields
@@ -470,7 +474,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_DescText:
+                        case nameof(JW_SeniorTagAbstract.DescText):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.DescText))
                                 {
@@ -480,7 +484,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_ShowUrl:
+                        case nameof(JW_SeniorTagAbstract.ShowUrl):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.ShowUrl))
                                 {
@@ -490,7 +494,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_TargetUrl:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.TargetUrl))
                                 {
@@ -500,7 +504,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Tag1H1:
+                        case nameof(JW_SeniorTagAbstract.Tag1H1):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.Tag1H1))
                                 {
@@ -510,7 +514,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Text1:
+                        case nameof(JW_SeniorTagAbstract.Text1):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.Text1))
                                 {
@@ -520,7 +524,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_TargetUrl1:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl1):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.TargetUrl1))
                                 {
@@ -530,7 +534,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Tag2H1:
+                        case nameof(JW_SeniorTagAbstract.Tag2H1):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.Tag2H1))
                                 {
@@ -540,7 +544,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_Text2:
+                        case nameof(JW_SeniorTagAbstract.Text2):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.Text2))
                                 {
@@ -550,7 +554,7 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = true;
                             }
                             break;
-                        case DBColumnMapping.SeniorTag_TargetUrl2:
+                        case nameof(JW_SeniorTagAbstract.TargetUrl2):
                             {
                                 if (string.IsNullOrEmpty(aWordEditData.TargetUrl2))
                                 {
@@ -567,11 +571,12 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and not rethrown. Fields cleared before it stay cleared
                 // on the object.
-                DI.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _TaskResult;
         }
 
+#if TAGABSTRACT_DI_UPDATEPERSON // UpdateTime/UpdatePerson/EditStatue/DBCatatory columns, DIFactory/CreateMultipleSQLAgentHelper, GridIndexFactory.EditLog, TreeNodeType: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字通用替换
         /// </summary>
@@ -603,7 +608,7 @@ namespace Editor.BLL.EditorDB
                     var _MSql = DBHelperFactory.CreateMultipleSQLAgentHelper(_DBHelper);
                     try
                     {
-                        var _Cols = new List<String> { "Uuid", "DBCatatory", DBColumnMapping.SeniorTag_Title, DBColumnMapping.SeniorTag_DescText, DBColumnMapping.SeniorTag_Tag1H1, DBColumnMapping.SeniorTag_Text1, DBColumnMapping.SeniorTag_Tag2H1, DBColumnMapping.SeniorTag_Text2, DBColumnMapping.SeniorTag_ShowUrl, DBColumnMapping.SeniorTag_TargetUrl, DBColumnMapping.SeniorTag_TargetUrl1, DBColumnMapping.SeniorTag_TargetUrl2 };
+                        var _Cols = new List<String> { "Uuid", "DBCatatory", nameof(JW_SeniorTagAbstract.Title), nameof(JW_SeniorTagAbstract.DescText), nameof(JW_SeniorTagAbstract.Tag1H1), nameof(JW_SeniorTagAbstract.Text1), nameof(JW_SeniorTagAbstract.Tag2H1), nameof(JW_SeniorTagAbstract.Text2), nameof(JW_SeniorTagAbstract.ShowUrl), nameof(JW_SeniorTagAbstract.TargetUrl), nameof(JW_SeniorTagAbstract.TargetUrl1), nameof(JW_SeniorTagAbstract.TargetUrl2) };
                         _Cols.AddRange(_UpdateColumns);
                         var _SeniorTagData = DIFactory.JWSeniorTagAbstractDS.GetCellsByUuidFromDB(_DBHelper, item.ToArray(), _Cols);
                         foreach (var _SeniorTag in _SeniorTagData)
@@ -641,7 +646,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        DI.Log.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 // Any cancel, declined confirmation or batch exception rolls back all batches
@@ -666,7 +671,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                DI.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -677,6 +682,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
         #endregion
