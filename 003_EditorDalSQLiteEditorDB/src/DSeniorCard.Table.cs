@@ -118,6 +118,19 @@ namespace Editor.DalSQLite.EditorDB
             return TableCommand(aConn, "UPDATE " + JW_SeniorCard.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + inList + ") AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";", oPars);
         }
 
+        /// <summary>
+        /// 恢复默认标记 (what BSeniorCard.5's UpdateDefaultTag calls per batch): the batch's rows tagged Update whose
+        /// edit columns equal their backups go back to Default; returns the rows changed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int UpdateDefaultTag(DbConnection aConn, List<long> aUuids)
+        {
+            using (DbCommand oComm = GetDefaultTagCommand(aConn, aUuids))
+            {
+                return ExecuteNonQuery(oComm);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex)
         {

@@ -112,6 +112,7 @@ namespace Editor.BLL.EditorDB
             // Validates all default columns and keeps going after the first error.
             return BSeniorCard.ToValid(aKey, aItem, null, true);
         }
+#if SENIORCARD_OTHER_COLUMNS // written for SearchClass/SubClass/EngineID/KeyWord/PositionCode/Negative/AddDate columns the card table lacks; the ToValid that stands is BSeniorCard.Validate.cs
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<ValidResult> ToValid(DBKey aKey, MSeniorCard aItem, List<string> aColumns, bool aValidAll)
         {
@@ -209,6 +210,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
@@ -253,6 +255,7 @@ namespace Editor.BLL.EditorDB
         }
 
 
+#if SENIORCARD_OTHER_COLUMNS // customRemark/Message/UpdateTime columns, GetForAddTrackPara and DataTable helpers (GetDataTableByChangeUrl, CreateBasic/CreateCustom), URLHelper: no part holds them; the AddTrackPara/DelTrackPara that BatchTrackPara calls are BSeniorCard.TrackPara.cs
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool EditPause(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, EPause aData)
         {
@@ -728,5 +731,6 @@ namespace Editor.BLL.EditorDB
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 	}
 }

@@ -60,8 +60,8 @@ namespace Editor.BLL.EditorDB
                                 long newguid = GuidFactory.GetGuid(aKey);
                                 DbCommand inscomm = _SeniorCard.GetCopyCommand(aConn, s.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newguid);
                                 _SeniorCard.ExecuteNonQuery(inscomm);
-                                aGridAgent.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID, newguid);
-                                aTreeStatus.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID);
+                                aGridAgent.Add(Domain.CommEnum.EDataType.SeniorCard, aNewGroupUUID, newguid);
+                                aTreeStatus.Add(Domain.CommEnum.EDataType.SeniorCard, aNewGroupUUID);
                                 _AddUUid[aNewGroupUUID] = aNewGroupUUID;
                             }
                         }
@@ -202,8 +202,8 @@ namespace Editor.BLL.EditorDB
                                 _SeniorCard.ExecuteNonQuery(_InsComm);
                                 // pair.UUID is used as read from the source, unlike the
                                 // same-account copy, which draws a new id.
-                                aGridAgent.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID, pair.UUID);
-                                aTreeStatus.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID);
+                                aGridAgent.Add(Domain.CommEnum.EDataType.SeniorCard, aNewGroupUUID, pair.UUID);
+                                aTreeStatus.Add(Domain.CommEnum.EDataType.SeniorCard, aNewGroupUUID);
                                 _AddUUid[aNewGroupUUID] = aNewGroupUUID;
 
                             }
@@ -232,6 +232,7 @@ namespace Editor.BLL.EditorDB
 
         #region URL
 
+#if SENIORCARD_VALIDSTATUS_COUNTRYSET // ValidStatus/CountrySet/UpdateTime columns, ValResult, SetValidStatusDefault, GetUpdateAllColCommand, EWordReplaceOpt.WholeWord/OnlyCase, WordReplaceEditModel.Replace: no part holds them; nothing calls these entries
         /// <summary>
         /// URL修改
         /// </summary>
@@ -402,6 +403,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// URL修改
@@ -481,6 +483,7 @@ namespace Editor.BLL.EditorDB
 
         #region 图片
 
+#if SENIORCARD_VALIDSTATUS_COUNTRYSET // ValidStatus/CountrySet/UpdateTime columns, ValResult, SetValidStatusDefault, GetUpdateAllColCommand, EWordReplaceOpt.WholeWord/OnlyCase, WordReplaceEditModel.Replace: no part holds them; nothing calls these entries
         /// <summary>
         /// 图片修改
         /// </summary>
@@ -623,6 +626,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 图片修改
@@ -668,6 +672,7 @@ namespace Editor.BLL.EditorDB
 
         #region 单词替换
 
+#if SENIORCARD_VALIDSTATUS_COUNTRYSET // ValidStatus/CountrySet/UpdateTime columns, ValResult, SetValidStatusDefault, GetUpdateAllColCommand, EWordReplaceOpt.WholeWord/OnlyCase, WordReplaceEditModel.Replace: no part holds them; nothing calls these entries
         /// <summary>
         /// 单词替换
         /// </summary>
@@ -750,7 +755,7 @@ namespace Editor.BLL.EditorDB
                             //处理网格数据
                             if (aData.NeedBackup)
                             {
-                                _GridAgent.Add(Domain.CommEnum.EDataType.SenseCard, _Pair.UUID, _Pair.GroupUUID, _Pair.GroupID);
+                                _GridAgent.Add(Domain.CommEnum.EDataType.SeniorCard, _Pair.UUID, _Pair.GroupUUID, _Pair.GroupID);
                             }
 
                             // This becomes true only when the pattern matched in at least one
@@ -919,6 +924,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
     }

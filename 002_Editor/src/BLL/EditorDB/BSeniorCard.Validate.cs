@@ -11,18 +11,13 @@ using System.Linq;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorCard.8, .11-.16 and the batch pieces call (ToValid, IsInRange); the first commit's ToValid stands in
-    /// BSeniorCard.5, written for columns the model lacks.
+    /// The column checks that BSeniorCard.8, .11-.16 and the batch pieces call (ToValid, IsInRange); the first commit's 4-argument ToValid
+    /// in BSeniorCard.5 is written for columns the model lacks (guarded there); its ToValid(aKey, aItem) calls this one.
     /// </summary>
     public partial class BSeniorCard
     {
         /// <summary>The columns SeniorCardValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "ProTitle1", "ProDesc1", "ProPrice1", "ProUrl1", "ProPicImg1", "ProTitle2", "ProDesc2", "ProPrice2", "ProUrl2" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorCard aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorCardValidate checks when none are named) and returns
@@ -76,14 +71,6 @@ namespace Editor.BLL.EditorDB
         private static bool IsInRange(MSeniorCard aItem, List<string> aColumns, string aPara)
         {
             return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Any(ValidColumns.Contains));
-        }
-
-        /// <summary>
-        /// 同级重复校验, which BSeniorCard.6's jobs call: the first commit's body (in BSeniorCard.5, which stays out)
-        /// checks nothing for cards, and so does this one.
-        /// </summary>
-        public static void RepeatValid(System.Data.Common.DbConnection aConn, List<long> aParentUuids)
-        {
         }
     }
 }
