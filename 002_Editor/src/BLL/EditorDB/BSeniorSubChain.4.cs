@@ -117,6 +117,7 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if SUBCHAIN_OTHER_COLUMNS // written for Relativity/AuditStatus/Customer/SourceUrl/SourceDomainName/ChainAttribute/Remark01-05 columns (MSeniorSubChain.ColumnNames) the sub-chain table lacks; the ToValid that stands is BSeniorSubChain.Defaults.cs
         /// <summary>
         /// Returns an empty list when validation is switched off in config, when aItem is null, or
         /// when aItem is marked for delete. Only failing results are collected, so an empty list
@@ -269,12 +270,14 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
         {
         }
 
+#if SUBCHAIN_OTHER_COLUMNS // SourceUrl/SeniorSubChainUuid/GroupType columns, ETagType.Conflict, GetModelsByParentUuid/GetModelByIndex/UpdateTagsByIndexs/UpdateSpecialTagByIndex, DomainMatch: no part holds them; the AddTrackPara/DelTrackPara that BatchTrackPara calls are BSeniorSubChain.TrackPara.cs
         /// <summary>
         /// For each parent id, compares the source addresses of its child rows pair by pair,
         /// skipping rows marked for delete. Rows sharing an address are flagged Conflict, and some
@@ -1167,5 +1170,6 @@ namespace Editor.BLL.EditorDB
                 aHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

@@ -44,28 +44,28 @@ namespace Editor.BLL.EditorDB
                 _SelectColumns = new SqlColumn[]
                {
                    //基础字段
-                   new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldUUID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+                   new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                    //手工赋值字段
-                   new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldGroupID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
-                   new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldGroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
-                   new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldPlanID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
-                   new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldPlanUUID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
-					new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldTag, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+                   new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.GroupID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+                   new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.GroupUUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+                   new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.PlanID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+                   new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.PlanUUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                };
                 // Only Tag and LastUpdateTime are written back to the source rows; the copy
                 // command carries the other fields.
-                _UpdateColumns = new string[] { JW_SeniorSubChain.FieldTag, JW_SeniorSubChain.FieldLastUpdateTime };
+                _UpdateColumns = new string[] { nameof(JW_SeniorSubChain.Tag), nameof(JW_SeniorSubChain.LastUpdateTime) };
                 #endregion
                 ConcurrentDictionary<long, long> aGroupUUIDS = new ConcurrentDictionary<long, long>();
 
                 #region 读取旧数据
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
+                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aOldGroupUUID);
                 aWheres.Add(aWhere);
                 using (DbCommand aSourceDBSelect = mData.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
                 using (DbCommand aSourceUpdate = mData.GetUpdateCommand(aConn, 0, _UpdateColumns))
                 using (DbCommand aSourceDelete = mData.GetDeleteCommand(aConn, 0))
-                using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
+                using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
                     {
@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
                                 aNewGroupID,
                                 _NewUUID
                             );
-                            ((IBasic)jItz7QmB3t).ExecuteNonQuery(aCopyCommand);
+                            ((IBasic)mData).ExecuteNonQuery(aCopyCommand);
                             aGridAgent.Add(EDataType.SeniorSubChain, aNewGroupUUID, _NewUUID);
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID);
                             // The dictionary acts as a set of group ids; repeated assignments keep
@@ -105,8 +105,8 @@ namespace Editor.BLL.EditorDB
                                 //新增的原数据 直接删除
                                 //网格的手动操作数据优先级最高 需要要清掉网格操作
                                 aGridAgent.Delete(EDataType.SeniorSubChain, aSource.UUID);
-                                ((IBasic)jItz7QmB3t).SetParameter(aSourceDelete, JW_SeniorSubChain.FieldUUID, (aSource.UUID));
-                                ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceDelete);
+                                ((IBasic)mData).SetParameter(aSourceDelete, nameof(JW_SeniorSubChain.UUID), (aSource.UUID));
+                                ((IBasic)mData).ExecuteNonQuery(aSourceDelete);
                             }
                             else
                             {
@@ -115,9 +115,9 @@ namespace Editor.BLL.EditorDB
                                 aSource.Tag = ETagType.Delete;
                                 aSource.LastUpdateTime = DateTime.Now;
 
-                                ((IBasic)jItz7QmB3t).SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
+                                ((IBasic)mData).SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                 mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
-                                ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceUpdate);
+                                ((IBasic)mData).ExecuteNonQuery(aSourceUpdate);
                             }
                             //状态更新 需要条件 根节点
                             aTreeStatus.Add(EDataType.SeniorSubChain, aSource.GroupUUID);
@@ -172,17 +172,17 @@ namespace Editor.BLL.EditorDB
                 _SelectColumns = new SqlColumn[]
                 {
                    //基础字段
-                   new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldUUID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+                   new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                };
                 #endregion
                 ConcurrentDictionary<long, long> aGroupUUIDS = new ConcurrentDictionary<long, long>();
 
                 #region 读取旧数据
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
+                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aOldGroupUUID);
                 aWheres.Add(aWhere);
                 using (DbCommand aSourceDBSelect = mData.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
-                using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
+                using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
                     {
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                 aNewGroupID,
                                 _NewUUID
                             );
-                            ((IBasic)jItz7QmB3t).ExecuteNonQuery(aCopyCommand);
+                            ((IBasic)mData).ExecuteNonQuery(aCopyCommand);
                             aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID, _NewUUID);
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID);
                             aGroupUUIDS[aNewGroupUUID] = aNewGroupUUID;
@@ -248,10 +248,10 @@ namespace Editor.BLL.EditorDB
                 DBHelper _SouceDBHelper = new DBHelper(aSourceKey);
                 DBHelper DBHelper = new DBHelper(aTargetKey);
                 List<string> aValidCols = new List<string>() { 
-                    JW_SeniorSubChain.FieldTargetUrl,
-                   JW_SeniorSubChain.FieldTarget1,
-                   JW_SeniorSubChain.FieldTarget2,
-                   JW_SeniorSubChain.FieldTarget3,
+                    nameof(JW_SeniorSubChain.TargetUrl),
+                   nameof(JW_SeniorSubChain.Target1),
+                   nameof(JW_SeniorSubChain.Target2),
+                   nameof(JW_SeniorSubChain.Target3),
                 };
                 // The target key is put into the default parameter template, so the pasted URLs
                 // carry parameters for the target database.
@@ -261,10 +261,10 @@ namespace Editor.BLL.EditorDB
                 #region 读取并处理源数据
                 //读取原数据
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
+                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aOldGroupUUID);
                 aWheres.Add(aWhere);
                 using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_SouceDBHelper.Conn, aWheres, null, null))
-                using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
+                using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
                     {
@@ -291,7 +291,7 @@ namespace Editor.BLL.EditorDB
                                 #region 字段校验
                                 // Only TargetUrl and ShowUrl are re-validated. Status entries for
                                 // other columns are copied from the source unchanged.
-                                List<string> LocalStatusCols = new List<string>() { Editor.Domain.EditorDB.JW_SeniorSubChain.FieldTargetUrl, JW_SeniorSubChain.FieldShowUrl };
+                                List<string> LocalStatusCols = new List<string>() { nameof(JW_SeniorSubChain.TargetUrl), nameof(JW_SeniorSubChain.ShowUrl) };
                                 List<ValidResult> aValidResults = ToValid(aTargetKey, aSource, LocalStatusCols, true);
                                 #endregion
                                 #region 校验前手动设置了错误 需要保留
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
                             mData.SetParameter(aTargetDBInsert, aSource);
 
                             //写入
-                            ((IBasic)jItz7QmB3t).ExecuteNonQuery(aTargetDBInsert);
+                            ((IBasic)mData).ExecuteNonQuery(aTargetDBInsert);
                             aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID, aSource.UUID);
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID);
                             aGroupUUIDS[aNewGroupUUID] = aNewGroupUUID;
@@ -384,6 +384,7 @@ namespace Editor.BLL.EditorDB
         }
 
         #region 高级编辑
+#if SUBCHAIN_MATCH1MD5_DESLANG // Match1MD5 and SubChain columns, EditorConfig.StrPrefix/StrEnd, Config.DesLang, TaskCommand.ProgressDisplay, WordReplaceEditHelper, EWordReplaceOpt.DaOn/DaOff/DaAllOn: no part holds them; nothing calls these entries
         /// <summary>
         /// url编辑
         /// </summary>
@@ -412,7 +413,7 @@ namespace Editor.BLL.EditorDB
                 #region 读取参数
                 // Tag, Match1MD5 and LastUpdateTime are always written along with the chosen URL
                 // columns; the update command and its parameters both use this list.
-                List<string> _UpdateColumns = new List<string>() { JW_SeniorSubChain.FieldTag, JW_SeniorSubChain.FieldMatch1MD5, JW_SeniorSubChain.FieldLastUpdateTime };
+                List<string> _UpdateColumns = new List<string>() { nameof(JW_SeniorSubChain.Tag), JW_SeniorSubChain.FieldMatch1MD5, nameof(JW_SeniorSubChain.LastUpdateTime) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 DateTime _UpdateTime = DateTime.Now;
                 int _TaskTotalCount = aSelectedUuid.Count;
@@ -427,13 +428,13 @@ namespace Editor.BLL.EditorDB
                         SqlColumn[] _SelectColumns = new SqlColumn[]
                         {
                         //基础字段
-					new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldUUID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                         };
 
                         #region 事务读取
                         using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
                         using (DbCommand aSourceUpdate = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                        using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
+                        using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
                         {
                             if (aSourceDBReader != null)
                             {
@@ -452,9 +453,9 @@ namespace Editor.BLL.EditorDB
                                             // rows in one run share the same timestamp.
                                             aSource.Tag = ETagType.Update;
                                             aSource.LastUpdateTime = _UpdateTime;
-                                            mData.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
+                                            mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
-                                            ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceUpdate);
+                                            ((IBasic)mData).ExecuteNonQuery(aSourceUpdate);
                                         }
                                         //更新进度条
                                         Interlocked.Increment(ref _TaskCurrentCount);
@@ -507,6 +508,7 @@ namespace Editor.BLL.EditorDB
 
             }
         }
+#endif
         /// <summary>
         /// url编辑 模块
         /// </summary>
@@ -526,7 +528,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (aCol)
                     {
-                        case JW_SeniorSubChain.FieldShowUrl:
+                        case nameof(JW_SeniorSubChain.ShowUrl):
                             {
                                 //控制跳过空数据
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }
@@ -539,7 +541,7 @@ namespace Editor.BLL.EditorDB
                                 _IsUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.FieldTargetUrl:
+                        case nameof(JW_SeniorSubChain.TargetUrl):
                             {
                                 //控制跳过空数据
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
@@ -550,7 +552,7 @@ namespace Editor.BLL.EditorDB
                                 _IsUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.FieldTarget1:
+                        case nameof(JW_SeniorSubChain.Target1):
                             {
                                 //控制跳过空数据
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Target1)) { continue; }
@@ -561,7 +563,7 @@ namespace Editor.BLL.EditorDB
                                 _IsUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.FieldTarget2:
+                        case nameof(JW_SeniorSubChain.Target2):
                             {
                                 //控制跳过空数据
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Target2)) { continue; }
@@ -572,7 +574,7 @@ namespace Editor.BLL.EditorDB
                                 _IsUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.FieldTarget3:
+                        case nameof(JW_SeniorSubChain.Target3):
                             {
                                 //控制跳过空数据
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Target3)) { continue; }
@@ -599,6 +601,7 @@ namespace Editor.BLL.EditorDB
         }
 
 
+#if SUBCHAIN_MATCH1MD5_DESLANG // Match1MD5 and SubChain columns, EditorConfig.StrPrefix/StrEnd, Config.DesLang, TaskCommand.ProgressDisplay, WordReplaceEditHelper, EWordReplaceOpt.DaOn/DaOff/DaAllOn: no part holds them; nothing calls these entries
         /// <summary>
         /// 文字替换
         /// </summary>
@@ -629,7 +632,7 @@ namespace Editor.BLL.EditorDB
 
                 // Tag, Match1MD5 and LastUpdateTime are always written. The user-chosen columns
                 // are appended after them, and the update command is built from exactly this list.
-                List<string> _UpdateColumns = new List<string>() { JW_SeniorSubChain.FieldTag, JW_SeniorSubChain.FieldMatch1MD5, JW_SeniorSubChain.FieldLastUpdateTime };
+                List<string> _UpdateColumns = new List<string>() { nameof(JW_SeniorSubChain.Tag), JW_SeniorSubChain.FieldMatch1MD5, nameof(JW_SeniorSubChain.LastUpdateTime) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 Regex _Regex = null;
                 string _FindStr = aData.FindString;
@@ -681,13 +684,13 @@ namespace Editor.BLL.EditorDB
                         SqlColumn[] _SelectColumns = new SqlColumn[]
                         {
                         //基础字段
-					new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldUUID, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                         };
 
                         #region 事务读取
                         using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
                         using (DbCommand aSourceUpdate = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                        using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
+                        using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
                         {
                             if (aSourceDBReader != null)
                             {
@@ -733,9 +736,9 @@ namespace Editor.BLL.EditorDB
                                             // timestamp; unchanged rows are not written.
                                             aSource.Tag = ETagType.Update;
                                             aSource.LastUpdateTime = _UpdateTime;
-                                            mData.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
+                                            mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
-                                            ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceUpdate);
+                                            ((IBasic)mData).ExecuteNonQuery(aSourceUpdate);
                                         }
                                         //更新进度条
                                         Interlocked.Increment(ref _TaskCurrentCount);
@@ -793,6 +796,7 @@ namespace Editor.BLL.EditorDB
 
             }
         }
+#endif
 
         #endregion
     }

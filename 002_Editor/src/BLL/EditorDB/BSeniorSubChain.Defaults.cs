@@ -11,33 +11,13 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The add defaults, the column checks and the two tracking-parameter steps of UpdateTrackPara
-    /// that BSeniorSubChain.10 and .13 call; the first commit's copies of the first two stand in
-    /// BSeniorSubChain.4, written for columns the model lacks; the two steps follow BLists'
+    /// The column checks and the two tracking-parameter steps of UpdateTrackPara
+    /// that BSeniorSubChain.10 and .13 call; BSeniorSubChain.4 holds SetAddDefault and ToValid(aKey, aItem);
+    /// its 4-argument ToValid, written for columns the model lacks, is guarded there; the two steps follow BLists'
     /// CleanUrlsInColumns and ReplaceUrlsInColumns.
     /// </summary>
     public partial class BSeniorSubChain
     {
-        public static void SetAddDefault(DBKey aKey, MSeniorSubChain aSource)
-        {
-            try
-            {
-                if (aSource != null)
-                {
-                    SetAddDefaultBase(aKey, aSource);
-                }
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorSubChain aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all of SeniorSubChainValidate's when none are named) and returns
         /// the failing ones; a deleted or null row is not checked.
