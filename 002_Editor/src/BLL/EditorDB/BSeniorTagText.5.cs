@@ -177,6 +177,7 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if TAGTEXT_OTHER_COLUMNS // written for ProName1-3/Weight/CreativeText/IndexValue/RepeatFlag/ParentUUID columns (MSeniorTagText.NAME_*) the tag-text table lacks; the ToValid that stands is BSeniorTagText.Defaults.cs
         /// <summary>
         /// 获取数据验证结果
         /// </summary>
@@ -268,6 +269,7 @@ namespace Editor.BLL.EditorDB
 
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 重复验证
@@ -279,6 +281,7 @@ namespace Editor.BLL.EditorDB
         {
         }
 
+#if TAGTEXT_OTHER_COLUMNS // ParentUUID/IndexValue/CreativeText columns (NAME_*), RecordFactory/TransactionFactory, EDataTableName, URLRules, ModelHelper, SqlWhere.Column, SetSeniorTagChange: no part holds them; the AddTrackPara/DelTrackPara that BatchTrackPara calls are BSeniorTagText.TrackPara.cs
         /// <summary>
         /// 冲突验证
         /// </summary>
@@ -360,8 +363,10 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         #endregion
 
+#if TAGTEXT_OTHER_COLUMNS // ParentUUID/IndexValue/CreativeText columns (NAME_*), RecordFactory/TransactionFactory, EDataTableName, URLRules, ModelHelper, SqlWhere.Column, SetSeniorTagChange: no part holds them; the AddTrackPara/DelTrackPara that BatchTrackPara calls are BSeniorTagText.TrackPara.cs
         #region 行为
         /// <summary>
         /// 更新默认标签
@@ -1011,5 +1016,6 @@ namespace Editor.BLL.EditorDB
             }
         }
         #endregion
+#endif
     }
 }

@@ -11,33 +11,13 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The add defaults, the column checks and the two tracking-parameter steps of UpdateTrackPara
-    /// that BSeniorTagText.11 and .14 call and no piece holds (the first commit's SetAddDefault and
-    /// ToValid stand in BSeniorTagText.5, written for columns the model lacks); the two steps follow
+    /// The column checks and the two tracking-parameter steps of UpdateTrackPara
+    /// that BSeniorTagText.11 and .14 call and no piece holds (BSeniorTagText.5 holds SetAddDefault and
+    /// ToValid(aKey, aItem); its 4-argument ToValid, for columns the model lacks, is guarded there); the two steps follow
     /// BLists' CleanUrlsInColumns and ReplaceUrlsInColumns.
     /// </summary>
     public partial class BSeniorTagText
     {
-        public static void SetAddDefault(DBKey aKey, MSeniorTagText aSource)
-        {
-            try
-            {
-                if (aSource != null)
-                {
-                    SetAddDefaultBase(aKey, aSource);
-                }
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorTagText aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorTagTextValidate checks when none are named) and
         /// returns the failing ones; a deleted or null row is not checked.

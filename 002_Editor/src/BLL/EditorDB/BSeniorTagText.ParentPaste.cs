@@ -93,10 +93,5 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
-
-        /// <summary>重复验证: this kind has none (the first commit's, in BSeniorTagText.5, out, is empty).</summary>
-        public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
-        {
-        }
     }
 }
