@@ -39,19 +39,19 @@ namespace Editor.BLL.EditorDB
                 // A single id uses an equality filter. Several ids use a contains filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere tempSqlWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.C_uuid, aUUIDs[0]);
+                    SqlWhere tempSqlWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs[0]);
                     aList.Add(tempSqlWhere);
                 }
                 else
                 {
-                    SqlWhere tempSqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSupremeGoods.C_uuid, aUUIDs);
+                    SqlWhere tempSqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs);
                     aList.Add(tempSqlWhere);
                 }
                 return GetListFull(aKey, aList, aRecordReportFilter, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -167,6 +167,7 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if SUPREMEGOODS_OTHER_COLUMNS // written for C_ishide/C_recept/C_datequarter/C_datemonth/C_remark... columns the supreme-goods table lacks; the ToValid that stands is BSeniorSupremeGoods.Defaults.cs
         /// <summary>
         /// Validates the given columns of one item, or a default set of columns when the list is
         /// null or empty. When aValidAll is false, checking stops after the first column that
@@ -249,16 +250,18 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // On an exception the results gathered so far are still returned.
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
         {
         }
 
+#if SUPREMEGOODS_OTHER_COLUMNS // GetNoConName and ValidConfig.ConfMap (a no-conflict-name framework no part holds)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ConflictValid(DbConnection aConn, List<long> aParentUuids)
         {
@@ -287,9 +290,10 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UpdateDefaultTag(DbConnection aConn, List<long> aIndexs)
@@ -309,10 +313,11 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
+#if SUPREMEGOODS_OTHER_COLUMNS // C_etime/C_utime/C_eid/C_pid/C_recept columns, EditTime/EditUid/CreateTime/Recept, EditorConfig.UID/R_ID, UpdateBase, GetListByUUIDs, UrlinsertPara: no part holds them; the AddTrackPara that BatchTrackPara calls is BSeniorSupremeGoods.TrackPara.cs
         /// <summary>
         /// Pauses or resumes the selected items in one transaction. It returns true only when every
         /// changed row was written and the task was not cancelled; otherwise every write made by
@@ -436,7 +441,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -540,7 +545,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Ioc.GetOrCreate<EditorApp>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -643,7 +648,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Ioc.GetOrCreate<EditorApp>().Print.Error("AddTrackPara failed", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("AddTrackPara failed", ex);
                 return false;
             }
             finally
@@ -717,10 +722,11 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception counts as "no change", so the item is skipped rather than failing
                 // the whole batch.
-                Ioc.GetOrCreate<EditorApp>().Print.Error("UrlParaInsert failed", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("UrlParaInsert failed", ex);
                 return false;
             }
 
         }
+#endif
     }
 }

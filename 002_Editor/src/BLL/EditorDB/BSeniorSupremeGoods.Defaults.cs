@@ -14,9 +14,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The members that the URL, word and paste pieces (.9, .15) and the check piece (.12) call and no
-    /// piece of this model holds: SetAddDefault, ToValid and RepeatValid (the first commit's stand in
-    /// BSeniorSupremeGoods.6, written for columns the model lacks: C_ishide, Recept ...; the bodies are
-    /// its own but for the column list), UpdateTrackPara's two steps SetTrackPara / SetConvPara (in the
+    /// piece of this model holds: the 4-argument ToValid (the first commit's, in
+    /// BSeniorSupremeGoods.6, is written for columns the model lacks: C_ishide, Recept ... and guarded there;
+    /// the body is its own but for the column list), UpdateDefaultTag's step UpdateDefaultTagBase, UpdateTrackPara's two steps SetTrackPara / SetConvPara (in the
     /// form of the tag text's), and the word steps WordReplaceFun / WordInsertFun (in the form of the
     /// idea's IsMatchReplace / IsMatchInsert).
     /// </summary>
@@ -31,26 +31,6 @@ namespace Editor.BLL.EditorDB
             { "ProTitle2", false }, { "ProPrice2", false }, { "ProUrl2", true },
             { "CheckMore", false }, { "PicImg1", false }, { "PicImg2", false }, { "PicImg3", false }, { "PicImg4", false }
         };
-
-        public static void SetAddDefault(DBKey aKey, MSeniorSupremeGoods aSource)
-        {
-            try
-            {
-                if (aSource != null)
-                {
-                    SetAddDefaultBase(aKey, aSource);
-                }
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorSupremeGoods aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorSupremeGoodsValidate checks when none are named)
@@ -96,9 +76,13 @@ namespace Editor.BLL.EditorDB
             return aResults;
         }
 
-        /// <summary>This kind has no repeat check (the first commit's body is empty).</summary>
-        public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
+        /// <summary>恢复默认标记 for one batch (BSeniorSupremeGoods.6's UpdateDefaultTag): over the table's default-tag command.</summary>
+        private static void UpdateDefaultTagBase(DbConnection aConn, List<long> aIndexs)
         {
+            using (DbCommand aComm = DAL.GetDefaultTagCommand(aConn, aIndexs))
+            {
+                DAL.ExecuteNonQuery(aComm);
+            }
         }
 
         /// <summary>Removes the tracking parameter from each address column named.</summary>
