@@ -17,6 +17,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorSupremeGoods
     {
+#if SUPREMEGOODS_NAME_PRIMARYCODE // Name/PrimaryCode columns the supreme-goods table lacks; nothing calls it
         /// <summary>
         /// NoInlining keeps this method in its own stack frame, so it shows up by name in logged
         /// stack traces.
@@ -45,7 +46,7 @@ namespace Editor.BLL.EditorDB
                                      {
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldUUID,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.UUID),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
@@ -55,12 +56,12 @@ namespace Editor.BLL.EditorDB
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldTag,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.Tag),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldGroupUUID,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
@@ -70,11 +71,11 @@ namespace Editor.BLL.EditorDB
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldLastUpdateTime,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.LastUpdateTime),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              }
                                      };
-                var _UpdateColumns = new string[] { JW_SeniorSupremeGoods.FieldLastUpdateTime, JW_SeniorSupremeGoods.FieldTag };
+                var _UpdateColumns = new string[] { nameof(JW_SeniorSupremeGoods.LastUpdateTime), nameof(JW_SeniorSupremeGoods.Tag) };
 
                 var _TaskTotalCount = aSelectUuids.Count;
                 var _TaskCurrentCount = 0;
@@ -87,7 +88,7 @@ namespace Editor.BLL.EditorDB
 
                 // All batches share the one connection and its open transaction.
                 Parallel.ForEach(aSelectUuidList,
-                                 aSelectItem => { _TaskResult = ParentDeleteReAdd(aComm, _DBHelper.Conn, aKey, _GridAgent, _TreeStatus, JW_SeniorSupremeGoods.FieldGroupUUID, aSelectItem); });
+                                 aSelectItem => { _TaskResult = ParentDeleteReAdd(aComm, _DBHelper.Conn, aKey, _GridAgent, _TreeStatus, nameof(JW_SeniorSupremeGoods.GroupUUID), aSelectItem); });
 
                 // A cancel during the batches, or a false result, rolls back everything written in
                 // this run.
@@ -119,6 +120,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Moves every row of the old group into the new plan and group inside the caller's
@@ -141,27 +143,27 @@ namespace Editor.BLL.EditorDB
                                    {
                                        new SqlColumn()
                                            {
-                                               ColumnName = JW_SeniorSupremeGoods.FieldUUID,
+                                               ColumnName = nameof(JW_SeniorSupremeGoods.UUID),
                                                TableName = JW_SeniorSupremeGoods.TableName
                                            },
                                        new SqlColumn()
                                            {
-                                               ColumnName = JW_SeniorSupremeGoods.FieldGroupUUID,
+                                               ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID),
                                                TableName = JW_SeniorSupremeGoods.TableName
                                            },
                                        new SqlColumn()
                                            {
-                                               ColumnName = JW_SeniorSupremeGoods.FieldLastUpdateTime,
+                                               ColumnName = nameof(JW_SeniorSupremeGoods.LastUpdateTime),
                                                TableName = JW_SeniorSupremeGoods.TableName
                                            }
                                    };
                 // Only these two columns are written back to the old row.
-                var aUpdateColumns = new string[] { JW_SeniorSupremeGoods.FieldLastUpdateTime, JW_SeniorSupremeGoods.FieldTag
+                var aUpdateColumns = new string[] { nameof(JW_SeniorSupremeGoods.LastUpdateTime), nameof(JW_SeniorSupremeGoods.Tag)
                 };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var aFindWhere = new List<SqlWhere>();
-                var sql = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.FieldGroupUUID,
+                var sql = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.GroupUUID),
                                              aOldGroupUUID);
                 aFindWhere.Add(sql);
                 // The update and delete commands are built once and reused for every row with new
@@ -206,7 +208,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //已删除状态直接删除索引和数据
                                             aGridAgent.Delete(EDataType.SeniorSupremeGoods, data.UUID);
-                                            DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.FieldUUID, data.UUID);
+                                            DAL.SetParameter(_DeleteCommand, nameof(JW_SeniorSupremeGoods.UUID), data.UUID);
                                             DAL.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
@@ -216,7 +218,7 @@ namespace Editor.BLL.EditorDB
                                             data.Tag = ETagType.Update;
                                             data.LastUpdateTime = DateTime.Now;
                                             //其他状态改为修改
-                                            DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.FieldUUID, data.UUID);
+                                            DAL.SetParameter(_UpdateCommand, nameof(JW_SeniorSupremeGoods.UUID), data.UUID);
                                             DAL.SetParameter(_UpdateCommand, data, aUpdateColumns);
                                             DAL.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -256,6 +258,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if SUPREMEGOODS_NAME_PRIMARYCODE // PasteCut (Name/PrimaryCode columns), PasteDataBaseCopy (RowForm/LockCountGuideTypeUUID01/FaqUuids columns), and Paste/PasteCopy, which call ParentPaste with a selection list no piece takes: nothing calls Paste
         /// <summary>
         /// Entry point for paste. Copy within the same database, copy from another database, and
         /// cut each get their own transaction. Any other edit type does nothing and returns true.
@@ -324,7 +327,7 @@ namespace Editor.BLL.EditorDB
                                      {
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldUUID,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.UUID),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
@@ -334,12 +337,12 @@ namespace Editor.BLL.EditorDB
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldTag,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.Tag),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldGroupUUID,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
@@ -349,11 +352,11 @@ namespace Editor.BLL.EditorDB
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldLastUpdateTime,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.LastUpdateTime),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              }
                                      };
-                var _UpdateColumns = new string[] { JW_SeniorSupremeGoods.FieldLastUpdateTime, JW_SeniorSupremeGoods.FieldTag
+                var _UpdateColumns = new string[] { nameof(JW_SeniorSupremeGoods.LastUpdateTime), nameof(JW_SeniorSupremeGoods.Tag)
                 };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
@@ -447,12 +450,12 @@ namespace Editor.BLL.EditorDB
                                      {
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldUUID,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.UUID),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              },
                                          new SqlColumn()
                                              {
-                                                 ColumnName = JW_SeniorSupremeGoods.FieldLastUpdateTime,
+                                                 ColumnName = nameof(JW_SeniorSupremeGoods.LastUpdateTime),
                                                  TableName = JW_SeniorSupremeGoods.TableName
                                              }
                                      };
@@ -605,6 +608,7 @@ namespace Editor.BLL.EditorDB
                 _TargetDBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Dispatches one batch to the copy or cut routine on the caller's connection. Any other
@@ -624,9 +628,9 @@ namespace Editor.BLL.EditorDB
                 switch (aEditType)
                 {
                     case CopyCutPasteType.Copy:
-                        return ParentPasteCopy(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPasteCopyCore(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     case CopyCutPasteType.Cut:
-                        return ParentPasteCut(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPasteCutCore(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                 }
 
                 return true;
