@@ -16,6 +16,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorSupremeGoods
     {
+#if SUPREMEGOODS_SORT_COUNT // a Sort column the supreme-goods table lacks and URLConfigAgent (no part holds it); the DelTrackPara that BatchTrackPara calls is BSeniorSupremeGoods.TrackPara.cs
         /// <summary>
         /// 批量删除树(探索追踪物品)参数
         /// </summary>
@@ -35,28 +36,28 @@ namespace Editor.BLL.EditorDB
                 if (aCommand.IsCancel) { return false; }
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.TargetUrl, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.ProUrl1, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.ProUrl2, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.UUID, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.GroupUUID, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.Tag, TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.TargetUrl), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.ProUrl1), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.ProUrl2), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.UUID), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.Tag), TableName = JW_SeniorSupremeGoods.TableName },
                     new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.Sort, TableName = JW_SeniorSupremeGoods.TableName },
                 };
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorSupremeGoods.Attribute.TargetUrl,
-                    JW_SeniorSupremeGoods.Attribute.ProUrl1,
-                    JW_SeniorSupremeGoods.Attribute.ProUrl2,
-                    JW_SeniorSupremeGoods.Attribute.Tag,
+                    nameof(JW_SeniorSupremeGoods.TargetUrl),
+                    nameof(JW_SeniorSupremeGoods.ProUrl1),
+                    nameof(JW_SeniorSupremeGoods.ProUrl2),
+                    nameof(JW_SeniorSupremeGoods.Tag),
                     JW_SeniorSupremeGoods.Attribute.Sort,
-                    JW_SeniorSupremeGoods.Attribute.LastUpdateTime,
+                    nameof(JW_SeniorSupremeGoods.LastUpdateTime),
                 };
                 List<string> _ValidColumns = new List<string>
                 {                    
-                    JW_SeniorSupremeGoods.Attribute.TargetUrl,
-                    JW_SeniorSupremeGoods.Attribute.ProUrl1,
-                    JW_SeniorSupremeGoods.Attribute.ProUrl2,
+                    nameof(JW_SeniorSupremeGoods.TargetUrl),
+                    nameof(JW_SeniorSupremeGoods.ProUrl1),
+                    nameof(JW_SeniorSupremeGoods.ProUrl2),
                 };
                 DateTime _UpdateTime = DateTime.Now;
                 Int32 _TaskTotalCount = aUUIDs.Count;
@@ -75,8 +76,8 @@ namespace Editor.BLL.EditorDB
 
                     // The update command is built with a placeholder UUID of 0 and is rebound to
                     // each row's UUID before it runs.
-                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumn))
-                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumn))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, nameof(JW_SeniorSupremeGoods.UUID), _SelectUuids), null, null, _SelectColumn))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), 0), _UpdateColumn))
                     using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
@@ -103,7 +104,7 @@ namespace Editor.BLL.EditorDB
                                 // Every row changed in this call gets the same timestamp, taken
                                 // once before the batches start.
                                 _Model.LastUpdateTime = _UpdateTime;
-                                _Model.Tag = JW_SeniorSupremeGoods.TagItem.Edit;
+                                _Model.Tag = ETagType.Update;
                             }
 
                             #endregion
@@ -111,7 +112,7 @@ namespace Editor.BLL.EditorDB
                             #region 保存
                             if (_Result)
                             {
-                                DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_UpdateCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.SetParameter(_UpdateCommand, _Model, _UpdateColumn);
 
                                 DAL.ExecuteNonQuery(_UpdateCommand);
@@ -176,19 +177,19 @@ namespace Editor.BLL.EditorDB
                     // column whether or not its rewrite succeeded.
                     switch (_ValidColumn)
                     {
-                        case JW_SeniorSupremeGoods.Attribute.TargetUrl:
+                        case nameof(JW_SeniorSupremeGoods.TargetUrl):
                             URLEditResult _TUrl = URLConfigAgent.GetNewUrlBussiness(aModel.TargetUrl);
                             if (!_TUrl.Result) { continue; }
                             aModel.TargetUrl = _TUrl.NewValue;
                             _Result = true;
                             continue;
-                        case JW_SeniorSupremeGoods.Attribute.ProUrl1:
+                        case nameof(JW_SeniorSupremeGoods.ProUrl1):
                             URLEditResult _PUrl1 = URLConfigAgent.GetNewUrlBussiness(aModel.ProUrl1);
                             if (!_PUrl1.Result) { continue; }
                             aModel.ProUrl1 = _PUrl1.NewValue;
                             _Result = true;
                             continue;
-                        case JW_SeniorSupremeGoods.Attribute.ProUrl2:
+                        case nameof(JW_SeniorSupremeGoods.ProUrl2):
                             URLEditResult _PUrl2 = URLConfigAgent.GetNewUrlBussiness(aModel.ProUrl2);
                             if (!_PUrl2.Result) { continue; }
                             aModel.ProUrl2 = _PUrl2.NewValue;
@@ -205,8 +206,10 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
         #region 增删改
 
+#if SUPREMEGOODS_SORT_COUNT // JW_Group Count/ShowTag columns, Sort/Rowid, GetAddCommand/GetMaxUUID, GridIndexFactory.GetCounter, EditorConfig.UpdateType: no part holds them; nothing calls Add
         /// <summary>
         /// 添加
         /// </summary>
@@ -339,6 +342,7 @@ namespace Editor.BLL.EditorDB
             }
 
         }
+#endif
         #endregion
 
         /// <summary>
@@ -356,9 +360,9 @@ namespace Editor.BLL.EditorDB
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
             SqlColumn[] _SelectColumns = new SqlColumn[]
             {
-                new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.UUID, TableName = JW_SeniorSupremeGoods.TableName },
-                new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.GroupUUID, TableName = JW_SeniorSupremeGoods.TableName },
-                new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.Tag, TableName = JW_SeniorSupremeGoods.TableName },
+                new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.UUID), TableName = JW_SeniorSupremeGoods.TableName },
+                new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID), TableName = JW_SeniorSupremeGoods.TableName },
+                new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.Tag), TableName = JW_SeniorSupremeGoods.TableName },
             };
             // Collects each touched group once, whatever the number of items in it, so that the
             // repeat check runs once per group.
@@ -379,9 +383,9 @@ namespace Editor.BLL.EditorDB
                 {
 
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
-                    using (DbCommand _RestoreCommand = DAL.GetRestoreCommand(_Conn))
-                    using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, new List<SqlWhere> { DAL.GetWhereIn(ESqlConnectionSign.OR, nameof(JW_SeniorSupremeGoods.UUID), _SelectUuids) }, null, null, _SelectColumns))
+                    using (DbCommand _RestoreCommand = DAL.GetRestoreCommand(_Conn, 0L))
+                    using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn, 0L))
                     using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
@@ -397,15 +401,15 @@ namespace Editor.BLL.EditorDB
 
                             #region 处理内容
                             //恢复删除
-                            if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
-                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_DeleteCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                DAL.SetParameter(_RestoreCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_RestoreCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -471,20 +475,20 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.UUID, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.GroupUUID, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.Tag, TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.UUID), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.Tag), TableName = JW_SeniorSupremeGoods.TableName },
                 };
                 ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
 
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
+                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.GroupUUID), aUUID);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _Command = DAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = DAL.GetRestoreCommand(aConn))
-                using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn))
+                using (DbCommand _RestoreCommand = DAL.GetRestoreCommand(aConn, 0L))
+                using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn, 0L))
                 using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                 {
                     if (_Reader != null)
@@ -501,15 +505,15 @@ namespace Editor.BLL.EditorDB
                             ReaderToModel(_Reader, _Model, _SelectColumns);
                             #region 处理内容
                             //恢复删除
-                            if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
-                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_DeleteCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                DAL.SetParameter(_RestoreCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_RestoreCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -547,14 +551,14 @@ namespace Editor.BLL.EditorDB
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
             SqlColumn[] _SelectColumns = new SqlColumn[]
             {
-                new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.UUID, TableName = JW_SeniorSupremeGoods.TableName },
-                new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.GroupUUID, TableName = JW_SeniorSupremeGoods.TableName },
-                new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.Tag, TableName = JW_SeniorSupremeGoods.TableName },
+                new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.UUID), TableName = JW_SeniorSupremeGoods.TableName },
+                new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID), TableName = JW_SeniorSupremeGoods.TableName },
+                new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.Tag), TableName = JW_SeniorSupremeGoods.TableName },
             };
             string[] _UpdateColumns = new string[]
             {
-                JW_SeniorSupremeGoods.Attribute.Tag,
-                JW_SeniorSupremeGoods.Attribute.LastUpdateTime,
+                nameof(JW_SeniorSupremeGoods.Tag),
+                nameof(JW_SeniorSupremeGoods.LastUpdateTime),
             };
             ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
             try
@@ -572,9 +576,9 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(_SplitCollection, _SelectUuids =>
                 {
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
-                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumns))
-                    using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, new List<SqlWhere> { DAL.GetWhereIn(ESqlConnectionSign.OR, nameof(JW_SeniorSupremeGoods.UUID), _SelectUuids) }, null, null, _SelectColumns))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, 0L, _UpdateColumns))
+                    using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn, 0L))
                     using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
@@ -590,10 +594,10 @@ namespace Editor.BLL.EditorDB
 
                             #region 处理内容
                             //删除
-                            if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
-                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_DeleteCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
@@ -601,9 +605,9 @@ namespace Editor.BLL.EditorDB
                                 // Each soft-deleted row gets its own current time as
                                 // LastUpdateTime, unlike the single shared timestamp used in
                                 // DelTrackPara.
-                                _Model.Tag = JW_SeniorSupremeGoods.TagItem.Delete;
+                                _Model.Tag = ETagType.Delete;
                                 _Model.LastUpdateTime = DateTime.Now;
-                                DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_UpdateCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 DAL.ExecuteNonQuery(_UpdateCommand);
                             }
@@ -669,25 +673,25 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.UUID, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.GroupUUID, TableName = JW_SeniorSupremeGoods.TableName },
-                    new SqlColumn () { ColumnName = JW_SeniorSupremeGoods.Attribute.Tag, TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.UUID), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.GroupUUID), TableName = JW_SeniorSupremeGoods.TableName },
+                    new SqlColumn () { ColumnName = nameof(JW_SeniorSupremeGoods.Tag), TableName = JW_SeniorSupremeGoods.TableName },
                 };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorSupremeGoods.Attribute.Tag,
-                    JW_SeniorSupremeGoods.Attribute.LastUpdateTime,
+                    nameof(JW_SeniorSupremeGoods.Tag),
+                    nameof(JW_SeniorSupremeGoods.LastUpdateTime),
                 };
                 ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
 
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
+                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.GroupUUID), aUUID);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _Command = DAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(aConn, 0L, _UpdateColumns))
-                using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn))
+                using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn, 0L))
                 using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                 {
                     if (_Reader != null)
@@ -705,19 +709,19 @@ namespace Editor.BLL.EditorDB
 
                             #region 处理内容
                             //删除
-                            if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 // Rows tagged New are removed from the grid index and the table,
                                 // and all other rows are soft-deleted, the same rule as in Delete.
                                 aGridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
-                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_DeleteCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                _Model.Tag = JW_SeniorSupremeGoods.TagItem.Delete;
+                                _Model.Tag = ETagType.Delete;
                                 _Model.LastUpdateTime = DateTime.Now;
-                                DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_UpdateCommand, nameof(JW_SeniorSupremeGoods.UUID), _Model.UUID);
                                 DAL.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 DAL.ExecuteNonQuery(_UpdateCommand);
                             }
