@@ -51,14 +51,14 @@ namespace Editor.BLL.EditorDB
                 #region 参数
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName=JW_SeniorCard._UUID, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._GroupUUID, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._Tag, TableName=JW_SeniorCard.TableName }
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.UUID), TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.GroupUUID), TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.Tag), TableName=JW_SeniorCard.TableName }
                 };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorCard._Tag,
-                    JW_SeniorCard._LastUpdateTime
+                    nameof(JW_SeniorCard.Tag),
+                    nameof(JW_SeniorCard.LastUpdateTime)
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 #endregion
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // This selects every card under the old group. If the group is empty, the loop
                 // body never runs, the repeat check is skipped, and the result is true.
-                SqlWhere _Where1 = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
+                SqlWhere _Where1 = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorCard.GroupUUID), aOldGroupUUID);
                 _Where.Add(_Where1);
                 using (DbCommand _Comm = _SeniorCard.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                                             //网格索引
                                             aGridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
                                             //如果标签是 新增完成清空
-                                            _SeniorCard.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommDelete, nameof(JW_SeniorCard.UUID), _Model.UUID);
                                             // A row still tagged Add is removed outright, and its
                                             // grid entry is dropped with it. Any other tag keeps
                                             // the row but marks it Delete with a fresh
@@ -119,7 +119,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            _SeniorCard.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommUpdate, nameof(JW_SeniorCard.UUID), _Model.UUID);
                                             // The UUID is bound first and then the Tag and
                                             // LastUpdateTime values are taken from the model,
                                             // matching the column list in _UpdateColumns.
@@ -161,6 +161,7 @@ namespace Editor.BLL.EditorDB
         }
         #endregion
 
+#if SENIORCARD_BLOCK_LOC // the cut workers read Block/Loc columns the card table lacks, the copy ones CreateTime, ISeniorCard.Error/DbRecord/GetSourceSelectCommand/GetTargetInsertCommand, MCrack/BGEDItem: no part holds them; Paste and ParentPaste dispatch to them (ParentPaste's copy form stands as BSeniorCard.8's SenCard_Copy_SameKey); nothing calls them
         #region 粘贴
 
         /// <summary>
@@ -220,17 +221,17 @@ namespace Editor.BLL.EditorDB
                 #region 参数
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName=JW_SeniorCard._UUID, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._PlanUUID, TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.UUID), TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.PlanUUID), TableName=JW_SeniorCard.TableName },
                     new SqlColumn() { ColumnName=JW_SeniorCard._Block, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._GroupUUID, TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.GroupUUID), TableName=JW_SeniorCard.TableName },
                     new SqlColumn() { ColumnName=JW_SeniorCard._Loc, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._Tag, TableName=JW_SeniorCard.TableName }
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.Tag), TableName=JW_SeniorCard.TableName }
                 };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorCard._Tag,
-                    JW_SeniorCard._LastUpdateTime
+                    nameof(JW_SeniorCard.Tag),
+                    nameof(JW_SeniorCard.LastUpdateTime)
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 #endregion
@@ -258,7 +259,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorCard.UUID), _ProItems);
                         _Where.Add(_Where2);
                         using (DbCommand _Comm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
@@ -295,7 +296,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     //网格索引
                                                     _GridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
-                                                    _SeniorCard.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
+                                                    _SeniorCard.SetParameter(_CommDelete, nameof(JW_SeniorCard.UUID), _Model.UUID);
                                                     // A card still tagged Add is deleted together with
                                                     // its grid entry. Any other card stays and is tagged
                                                     // Delete.
@@ -305,7 +306,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.Tag = ETagType.Delete;
                                                     _Model.LastUpdateTime = DateTime.Now;
-                                                    _SeniorCard.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
+                                                    _SeniorCard.SetParameter(_CommUpdate, nameof(JW_SeniorCard.UUID), _Model.UUID);
                                                     _SeniorCard.SetParameter(_CommUpdate, _Model, _UpdateColumns);
                                                     _SeniorCard.ExecuteNonQuery(_CommUpdate);
                                                 }
@@ -381,8 +382,8 @@ namespace Editor.BLL.EditorDB
                 // Only UUID and Tag are selected.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName=JW_SeniorCard._UUID, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._Tag, TableName=JW_SeniorCard.TableName }
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.UUID), TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.Tag), TableName=JW_SeniorCard.TableName }
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 #endregion
@@ -403,7 +404,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorCard.UUID), _ProItems);
                         _Where.Add(_Where2);
                         using (DbCommand _Comm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
@@ -494,9 +495,9 @@ namespace Editor.BLL.EditorDB
                 // two times are to take current values rather than the source's.
                 List<string> _ValidColumns = new List<string>()
                 {
-                    JW_SeniorCard._UUID, //UUID需要清空
+                    nameof(JW_SeniorCard.UUID), //UUID需要清空
                     JW_SeniorCard._CreateTime,//需要换成最新时间
-                    JW_SeniorCard._LastUpdateTime//需要换成最新时间
+                    nameof(JW_SeniorCard.LastUpdateTime)//需要换成最新时间
                 };
                 // The format takes the target database key as its only argument.
                 string _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
@@ -518,7 +519,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorCard.UUID), _ProItems);
                         _Where.Add(_Where2);
                         // The selected columns are every MSeniorCard column except the three in
                         // _ValidColumns. The list is rebuilt for each batch.
@@ -618,7 +619,9 @@ namespace Editor.BLL.EditorDB
 
 
         #endregion
+#endif
 
+#if SENIORCARD_BLOCK_LOC // the cut workers read Block/Loc columns the card table lacks, the copy ones CreateTime, ISeniorCard.Error/DbRecord/GetSourceSelectCommand/GetTargetInsertCommand, MCrack/BGEDItem: no part holds them; Paste and ParentPaste dispatch to them (ParentPaste's copy form stands as BSeniorCard.8's SenCard_Copy_SameKey); nothing calls them
         #region 粘贴时，已存在的对象，再次插入（都没有三个对象，未测试）
         /// <summary>
         /// 粘贴时，已存在的对象，再次插入
@@ -691,17 +694,17 @@ namespace Editor.BLL.EditorDB
                 #region 参数
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName=JW_SeniorCard._UUID, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._PlanUUID, TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.UUID), TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.PlanUUID), TableName=JW_SeniorCard.TableName },
                     new SqlColumn() { ColumnName=JW_SeniorCard._Block, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._GroupUUID, TableName=JW_SeniorCard.TableName },
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.GroupUUID), TableName=JW_SeniorCard.TableName },
                     new SqlColumn() { ColumnName=JW_SeniorCard._Loc, TableName=JW_SeniorCard.TableName },
-                    new SqlColumn() { ColumnName=JW_SeniorCard._Tag, TableName=JW_SeniorCard.TableName }
+                    new SqlColumn() { ColumnName=nameof(JW_SeniorCard.Tag), TableName=JW_SeniorCard.TableName }
                 };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_SeniorCard._Tag,
-                    JW_SeniorCard._LastUpdateTime
+                    nameof(JW_SeniorCard.Tag),
+                    nameof(JW_SeniorCard.LastUpdateTime)
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 #endregion
@@ -709,7 +712,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Every card under aOldGroupUUID is moved. An empty group yields true and no
                 // repeat check.
-                SqlWhere _Where1 = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
+                SqlWhere _Where1 = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorCard.GroupUUID), aOldGroupUUID);
                 _Where.Add(_Where1);
                 using (DbCommand _Comm = _SeniorCard.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
@@ -749,7 +752,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //如果标签是 新增完成清空
                                             aGridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
-                                            _SeniorCard.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommDelete, nameof(JW_SeniorCard.UUID), _Model.UUID);
                                             // A source row still tagged Add is removed with its
                                             // grid entry. Any other tag keeps the row, marked
                                             // Delete with a fresh LastUpdateTime.
@@ -759,7 +762,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            _SeniorCard.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommUpdate, nameof(JW_SeniorCard.UUID), _Model.UUID);
                                             _SeniorCard.SetParameter(_CommUpdate, _Model, _UpdateColumns);
                                             _SeniorCard.ExecuteNonQuery(_CommUpdate);
                                         }
@@ -805,5 +808,6 @@ namespace Editor.BLL.EditorDB
             }
         }
         #endregion
+#endif
     }
 }

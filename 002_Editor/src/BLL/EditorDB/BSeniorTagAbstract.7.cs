@@ -141,6 +141,7 @@ namespace Editor.BLL.EditorDB
 		}
 
 		
+#if TAGABSTRACT_BASEUUID_POINTS // row paste over StartPoint/EndPoint/BaseUUID/Json columns, DBHelper.Trans/ConnReader, GetByUUIDPara/DeleteByUUID, ESqlChooseSign, EditorConfig.PreviewCommitCount, CommHelper, BMacroTag: no part holds them; nothing calls Paste
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool Paste(TaskCommand aComm, DBKey aKey, List<long> aNewGroupUUIDList, CopyCutPasteModel aData)
 		{
@@ -158,7 +159,7 @@ namespace Editor.BLL.EditorDB
 					// succeeds without doing anything.
 					switch (aData.EditType)
 					{
-					case CopyCutPasteType.CopyPaste:
+					case CopyCutPasteType.Copy:
 						if (aData.Key.Key == aKey.Key)
 						{
 							result = BSeniorTagAbstract.BCopy(aComm, aKey, aNewGroupUUIDList, aData);
@@ -168,7 +169,7 @@ namespace Editor.BLL.EditorDB
 							result = BSeniorTagAbstract.DifCopy(aComm, aKey, aNewGroupUUIDList, aData);
 						}
 						break;
-					case CopyCutPasteType.CutPaste:
+					case CopyCutPasteType.Cut:
 						result = BSeniorTagAbstract.BCut(aComm, aKey, aNewGroupUUIDList, aData);
 						break;
 					default:
@@ -676,6 +677,7 @@ namespace Editor.BLL.EditorDB
 			}
 			return result;
 		}
+#endif
 
 		
 		/// <summary>
@@ -696,10 +698,10 @@ namespace Editor.BLL.EditorDB
 				{
 					switch (aEditType)
 					{
-					case CopyCutPasteType.CopyPaste:
-						result = BSeniorTagAbstract.BCopy(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+					case CopyCutPasteType.Copy:
+						result = BSeniorTagAbstract.ParentPaste_Copy_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
 						break;
-					case CopyCutPasteType.CutPaste:
+					case CopyCutPasteType.Cut:
 						result = BSeniorTagAbstract.BCut(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
 						break;
 					default:
