@@ -25,6 +25,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorSubChain
     {
 
+#if SUBCHAIN_OBFUSCATED_COLUMNS // columns named only by hidden constants (JW_SeniorSubChain.__tt*), SubClassJunctionIndex, JW_Part, an IDalJW_SeniorSubChain data access, BreviaryTableModel: no part holds them; nothing calls these (ParentPaste below stands over .7's workers)
         #region 删除重录
 
         /// <summary>
@@ -375,8 +376,10 @@ namespace Editor.BLL.EditorDB
         }
 
         #endregion
+#endif
 
         #region 粘贴
+#if SUBCHAIN_OBFUSCATED_COLUMNS // columns named only by hidden constants (JW_SeniorSubChain.__tt*), SubClassJunctionIndex, JW_Part, an IDalJW_SeniorSubChain data access, BreviaryTableModel: no part holds them; nothing calls these (ParentPaste below stands over .7's workers)
 
         /// <summary>
         /// 粘贴
@@ -957,6 +960,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #region 粘贴 - 父类
 
         /// <summary>
@@ -977,9 +981,9 @@ namespace Editor.BLL.EditorDB
                 switch (aEditType)
                 {
                     case Common.CopyCutPasteType.Copy:
-                        return ParentCopyPaste(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPaste_Copy_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     case Common.CopyCutPasteType.Cut:
-                        return ParentCutPaste(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPaste_Cut_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     default:
                         return true;
                 }
