@@ -19,6 +19,8 @@ using Editor.BLL.Factory;
 
 namespace Editor.BLL.EditorDB
 {
+    // the alias above is hidden by the namespace Editor.BLL.Common inside Editor.BLL: named again here
+    using Common = Editor.Domain.Common;
     /// <summary>
     /// JW_SeniorSubChain业务处理类
     /// </summary>
