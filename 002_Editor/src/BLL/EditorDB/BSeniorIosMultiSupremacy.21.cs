@@ -42,19 +42,21 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> lWhere = new List<SqlWhere>();
                     // The select returns only the rows whose UUID is in this batch; an empty list
                     // is handled by GetWhereContain.
-                    SqlWhere Sw = _Dal.GetWhereContain(ESqlConnectionSign.And, "RD.[UUID]", taskUuid);
+                    SqlWhere Sw = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     lWhere.Add(Sw);
 
-                    // Only these columns are mapped onto the model by ReaderToModel; CampaignName
-                    // and AdsetName are read separately below.
-                    SqlColumn[] aColumns = new SqlColumn[]{    new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "RD.[UUID]" },
-                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "COL.[LocalStatus]" },
-                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "COL.[PromotionGoalType]" },
-                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "COL.[TargetURL]" },
-                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "COL.[TrackingURLsMap]" },
-                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "COL.[AlternativeURLsMap]" },
-                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "COL.[ParameterList]" }
+                    // Only these columns are mapped onto the model by ReaderToModel; the plan and
+                    // group names are read separately below.
+                    SqlColumn[] aColumns = new SqlColumn[]{    new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "UUID" },
+                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "LocalStatus" },
+                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "Tag" },
+                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "TargetUrl" },
+                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "AppLibRelations" },
+                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "GroupUUID" },
+                                                               new SqlColumn() { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = "GroupID" }
                         };
+                    // the plan ID and the URL columns that URLEditFun edits are read too (the template's columns)
+                    aColumns = aColumns.Concat(new[] { "PlanID" }.Concat(_NewTemplate.URLModel.Coloums).Select(c => new SqlColumn { TableName = JW_SeniorIosMultiSupremacy.TableName, ColumnName = c })).ToArray();
 
                     // The update and default-tag commands are built once and reused for every row,
                     // with only their parameters reset each time.
@@ -80,14 +82,14 @@ namespace Editor.BLL.EditorDB
                                     MSeniorIosMultiSupremacy aModel = new MSeniorIosMultiSupremacy();
                                     ReaderToModel(aReader, aModel, aColumns);
                                     object obj = new object();
-                                    obj = aReader["CampaignName"];
+                                    obj = aReader["PName"];
                                     // A null campaign or ad set name leaves PName or GName at the
                                     // model's default instead of becoming "".
                                     if (obj != DBNull.Value)
                                     {
                                         aModel.PName = obj.ToString();
                                     }
-                                    obj = aReader["AdsetName"];
+                                    obj = aReader["GName"];
                                     if (obj != DBNull.Value)
                                     {
                                         aModel.GName = obj.ToString();
@@ -101,11 +103,11 @@ namespace Editor.BLL.EditorDB
                                     {
                                         GName = aModel.GName,
                                         PName = aModel.PName,
-                                        AID = aKey.Key,
-                                        GID = aModel.GroupID.ToString(),
-                                        PID = aModel.PlanID.ToString()
+                                        AID = Pro.Common.MyConvert.ToLong(aKey.Key),
+                                        GID = aModel.GroupID,
+                                        PID = aModel.PlanID
                                     };
-                                    MScriptFactory.ExecuteURL(_NewTemplate, pramValue, aURLString);
+                                    UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, pramValue, aURLString);
                                     _NewTemplate.URLModel.URLString = aURLString.ToString();
                                     // Rows for which URLEditFun returns false are not saved or
                                     // counted as successes. They still report progress, but with
@@ -151,20 +153,20 @@ namespace Editor.BLL.EditorDB
                                         else aModel.LocalStatus = JsonHelper.SerializeObject(lOldModel);
 
                                         //修改上传状态
-                                        if (aModel.Tag == ETagType.UploadSuccess) aModel.Tag = ETagType.Update;
+                                        if (aModel.Tag == ETagType.Default) aModel.Tag = ETagType.Update;
                                         // A record that was already uploaded is marked as changed
                                         // locally, so it is picked up for upload again.
                                         aModel.LastUpdateTime = _UpdateTime;
                                         // The UUID is set separately from the column values, since
                                         // it is the key in the where clause of the update.
-                                        _Dal.SetParameter(cmdUpdate, "RD.[UUID]", aModel.UUID);
+                                        _Dal.SetParameter(cmdUpdate, "UUID", aModel.UUID);
                                         _Dal.SetParameter(cmdUpdate, aModel, _UpdateColumns.ToArray());
                                         _Dal.ExecuteNonQuery(cmdUpdate);
                                         // The default-tag step runs only when tag checking is
                                         // turned on in the config.
                                         if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(cmdDefTag, "RD.[UUID]", aModel.UUID);
+                                            _Dal.SetParameter(cmdDefTag, "UUID", aModel.UUID);
                                             _Dal.ExecuteNonQuery(cmdDefTag);
                                         }
 
