@@ -19,6 +19,7 @@ namespace Editor.BLL.EditorDB
 
     public partial class BSeniorIosMultiSupremacy
     {
+#if IOSMULTISUPREMACY_GROUP_PATH // ParentPasteToGroups: the target group's Complete (progress) and Path (written to the rows' path column), which no group model or table holds; nothing calls it
         /// <summary>
         /// 父表数据的父子级复制
         /// </summary>
@@ -57,7 +58,7 @@ namespace Editor.BLL.EditorDB
                         {
                             break;
                         }
-                        Group b_ParentGroup = BGroup.GetByIndex(dBHelper.Conn, groupUUID, new SqlColumn[0]);
+                        MGroup b_ParentGroup = BGroup.GetByIndex(dBHelper.Conn, groupUUID, new SqlColumn[0]);
                         // The source indexes are split into chunks of EditorConfig.TaskCount, and
                         // at most 8 chunks run at once, all on the same connection and
                         // transaction.
@@ -239,6 +240,8 @@ namespace Editor.BLL.EditorDB
                 dBHelper.ReleaseWriter();
             }
         }
+
+#endif
 
         /// <summary>
         /// Copies or cuts every record of aOldGroupUUID into the new group on the caller's
@@ -602,6 +605,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if IOSMULTISUPREMACY_URLEDIT_OPS // URLEdit: per-column operations (URLEditModel.Ops: EEditTarget/EChangeMethod/EChangeFormat, ChangeColtAdvService), ISeniorIosMultiSupremacy.ExecCmd over DBKey.ConnectionString and LocalEditStatus, which no part holds; nothing calls it
         /// <summary>
         /// Bulk-edits the chosen columns of the records in aSelectedUuid inside one transaction, in
         /// parallel chunks. The result reports progress, and Result is true only after a commit.
@@ -743,5 +747,6 @@ namespace Editor.BLL.EditorDB
                 dBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
