@@ -37,11 +37,11 @@ namespace Editor.BLL.EditorDB
                       return null;
 
                   List<SqlWhere> list = new List<SqlWhere>();
-                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aID);
+                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), aID);
                     list.Add(swh);
                     // The lookup filters on the uuid column and takes the first row. Null means
                     // either no match or a logged failure.
-                    List<MSeniorPanorama> _MList = GetList(aKey, list, null, null, aColumns);
+                    List<MSeniorPanorama> _MList = GetList(new DBHelper(aKey).Conn, list, null, null, aColumns);
 
                   if (_MList != null && _MList.Count > 0)
                       return _MList[0];
@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
               {
                   // Errors are logged and turned into null, so callers cannot tell a failure from
                   // a missing row.
-                  App.Logging.LogContext.GetLogger().Print.Error(nameof(EditorDB_Lang.get_details_According_id_error), ex);
+                  App.Logging.LogContext.GetLogger().Print.Error(ex);
                   return null;
               }
         }
@@ -90,13 +90,13 @@ namespace Editor.BLL.EditorDB
                                 // These aliases must be present in the union command's result.
                                 // Indexing a DbDataReader by a missing name throws, and that makes
                                 // the whole call return null.
-                                _data = reader["adv_name"];
+                                _data = reader["PName"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.PName = (string)_data;
                                 }
 
-                                _data = reader["adv_pause"];
+                                _data = reader["PPause"];
                                 if (_data != DBNull.Value)
                                 {
                                     // Status columns are stored as integers and pass through a
@@ -104,25 +104,25 @@ namespace Editor.BLL.EditorDB
                                     _Model.PPause = (EPause)MyConvert.ToShort(_data);
                                 }
 
-                                _data = reader["group_name"];
+                                _data = reader["GName"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.GName = (string)_data;
                                 }
 
-                                _data = reader["group_pause"];
+                                _data = reader["GPause"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.GPause = (EPause)MyConvert.ToShort(_data);
                                 }
 
-                                _data = reader["adv_plan_online_status"];
+                                _data = reader["PPlanOnlineStatus"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(_data);
                                 }
 
-                                _data = reader["group_plan_online_status"];
+                                _data = reader["GGroupOnlineStatus"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(_data);
@@ -168,12 +168,12 @@ namespace Editor.BLL.EditorDB
                 // the whole list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs[0]);
+                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), aUUIDs[0]);
                     list.Add(swh);
                 }
                 else
                 {
-                    SqlWhere swh = iDao.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs);
+                    SqlWhere swh = iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), aUUIDs);
                     list.Add(swh);
                 }
 
@@ -218,37 +218,37 @@ namespace Editor.BLL.EditorDB
 
                                 object _data = null;
 
-                                _data = reader["adv_name"];
+                                _data = reader["PName"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.PName = (string)_data;
                                 }
 
-                                _data = reader["adv_pause"];
+                                _data = reader["PPause"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.PPause = (EPause)MyConvert.ToShort(_data);
                                 }
 
-                                _data = reader["group_name"];
+                                _data = reader["GName"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.GName = (string)_data;
                                 }
 
-                                _data = reader["group_pause"];
+                                _data = reader["GPause"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.GPause = (EPause)MyConvert.ToShort(_data);
                                 }
 
-                                _data = reader["adv_plan_online_status"];
+                                _data = reader["PPlanOnlineStatus"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(_data);
                                 }
 
-                                _data = reader["group_plan_online_status"];
+                                _data = reader["GGroupOnlineStatus"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(_data);
@@ -256,13 +256,13 @@ namespace Editor.BLL.EditorDB
 
                                 // Metric columns can be DBNull when a record has no report data in
                                 // the range. The model then keeps its default values.
-                                _data = reader["ctr"];
+                                _data = reader["RCtr"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.RCtr = (double)MyConvert.ToDouble(_data);
                                 }
 
-                                _data = reader["impression"];
+                                _data = reader["RImpression"];
                                 if (_data != DBNull.Value)
                                 {
                                     // A direct unbox needs an Int64 from the provider, and
@@ -272,19 +272,19 @@ namespace Editor.BLL.EditorDB
                                     _Model.RImpression = (long)_data;
                                 }
 
-                                _data = reader["click"];
+                                _data = reader["RClick"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.RClick = (long)_data;
                                 }
 
-                                _data = reader["cpc"];
+                                _data = reader["RCpc"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.RCpc = (double)MyConvert.ToDouble(_data);
                                 }
 
-                                _data = reader["cost"];
+                                _data = reader["RCost"];
                                 if (_data != DBNull.Value)
                                 {
                                     _Model.RCost = (double)MyConvert.ToDouble(_data);
@@ -325,12 +325,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs[0]);
+                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), aUUIDs[0]);
                     list.Add(swh);
                 }
                 else
                 {
-                    SqlWhere swh = iDao.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs);
+                    SqlWhere swh = iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), aUUIDs);
                     list.Add(swh);
                 }
 
@@ -497,6 +497,7 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }  
 
+#if PANORAMA_NAME_REFERSOURCE // ToValid over Name, AdvPlanOnlineStatus and ReferSource (JW_SeniorPanorama.sName/sAdvPlanOnlineStatus/sReferSource), which the panorama table lacks; the written ToValid (BSeniorPanorama.Defaults) checks the table's own columns
         /// <summary> 单体验证
         /// <param name="aKey"></param>
         /// <param name="aItem"></param>
@@ -573,6 +574,8 @@ namespace Editor.BLL.EditorDB
             return _ErrorList;
         }
 
+#endif
+
         /// <summary> 重名验证
         /// <param name="aConn">数据库连接</param>
         /// <param name="aParentUuids">多个父级uuid</param>
@@ -633,20 +636,20 @@ namespace Editor.BLL.EditorDB
                 {
                     int _TagUpdate = (int)ETagType.Update;
 
-                    using (DbCommand cmd = iDao.GetSelectInCommand(aConn, indexs, JW_SeniorPanorama.sUUID, new SqlColumn(JW_SeniorPanorama.sTag)))
+                    using (DbCommand cmd = iDao.GetSelectCommand(aConn, new List<SqlWhere> { iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), indexs) }, null, null, new SqlColumn(nameof(JW_SeniorPanorama.Tag))))
                     {
                         using (DbDataReader reader = iDao.ExecuteReader(cmd))
                         {
                             if (reader != null)
                                 while (reader.Read())
                                 {
-                                    ETagType _ETag = (ETagType)reader[JW_SeniorPanorama.sTag];
+                                    ETagType _ETag = (ETagType)reader[nameof(JW_SeniorPanorama.Tag)];
                                     if (_ETag == ETagType.Default)
                                     {
                                         // The statement is built only from the enum's integer
                                         // value and an Int64 read from the row, so nothing textual
                                         // is interpolated.
-                                        iDao.ExecuteNonQuery(cmd.Connection, $"UPDATE {JW_SeniorPanorama.TableName} SET {JW_SeniorPanorama.sTag} = {_TagUpdate} where {JW_SeniorPanorama.sUUID} = {Convert.ToInt64(reader[JW_SeniorPanorama.sUUID])}");
+                                        iDao.ExecuteNonQuery(cmd.Connection, $"UPDATE {JW_SeniorPanorama.TableName} SET {nameof(JW_SeniorPanorama.Tag)} = {_TagUpdate} where {nameof(JW_SeniorPanorama.UUID)} = {Convert.ToInt64(reader[nameof(JW_SeniorPanorama.UUID)])}");
                                     }
                                 }
                         }
@@ -663,6 +666,7 @@ namespace Editor.BLL.EditorDB
 
         #region 批量修改
 
+#if PANORAMA_NAME_REFERSOURCE // EditPause: writes GroupId as a 0/1 flag and LastEditTime (sGroupId/sLastEditTime), which the panorama table lacks, through ISeniorPanorama.Update(conn, uuid, columns, values), TreeEditStatusFactory.AddSeniorPanoramaIds and TaskCommand.RateCompletedDelegate, which no part holds; nothing calls it
         /// <summary> 批量修改 - 并行任务
         /// <param name="aSelectedUuid"></param>
         /// <param name="aData"></param>
@@ -683,8 +687,8 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return false;
 
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = JW_SeniorPanorama.sUUID, TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = JW_SeniorPanorama.sTag, TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = JW_SeniorPanorama.sGroupId, TableName = JW_SeniorPanorama.TableName } };
-                string[] _UpdateColumns = new string[] { JW_SeniorPanorama.sTag, JW_SeniorPanorama.sGroupId, JW_SeniorPanorama.sLastEditTime };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(JW_SeniorPanorama.UUID), TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = nameof(JW_SeniorPanorama.Tag), TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = JW_SeniorPanorama.sGroupId, TableName = JW_SeniorPanorama.TableName } };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorPanorama.Tag), JW_SeniorPanorama.sGroupId, JW_SeniorPanorama.sLastEditTime };
 
                 DateTime _UpdateTime = DateTime.Now;
 
@@ -697,7 +701,7 @@ namespace Editor.BLL.EditorDB
                 // one commit or one rollback.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), uuids =>
                 {
-                    using (DbCommand cmd = iDao.GetSelectInCommand(_DBHelper.Conn, uuids, JW_SeniorPanorama.sUUID, _SelectColumns))
+                    using (DbCommand cmd = iDao.GetSelectInCommand(_DBHelper.Conn, uuids, nameof(JW_SeniorPanorama.UUID), _SelectColumns))
                     {
                         using (DbDataReader reader = iDao.ExecuteReader(cmd))
                         {
@@ -720,7 +724,7 @@ namespace Editor.BLL.EditorDB
                                     // Only a Normal row is promoted to Update. Any other tag is
                                     // written back unchanged, so a row already marked with another
                                     // state keeps it.
-                                    ETagType _ETag = (ETagType)reader[JW_SeniorPanorama.sTag];
+                                    ETagType _ETag = (ETagType)reader[nameof(JW_SeniorPanorama.Tag)];
                                     if (_ETag == ETagType.Default)
                                         _ETag = ETagType.Update;
                                     _Values[0] = (int)_ETag;
@@ -740,14 +744,14 @@ namespace Editor.BLL.EditorDB
 
                                     // A write that affects no row counts as a failure and ends the
                                     // whole batch. The batch is then rolled back below.
-                                    if (iDao.Update(_DBHelper.Conn, reader[JW_SeniorPanorama.sUUID], _UpdateColumns, _Values) <= 0)
+                                    if (iDao.Update(_DBHelper.Conn, reader[nameof(JW_SeniorPanorama.UUID)], _UpdateColumns, _Values) <= 0)
                                     {
                                         _TaskResult = false;
                                         return;
                                     }
 
                                     //树状态
-                                    _TreeStatus.AddSeniorPanoramaIds(new List<long>() { (long)reader[JW_SeniorPanorama.sUUID] });
+                                    _TreeStatus.AddSeniorPanoramaIds(new List<long>() { (long)reader[nameof(JW_SeniorPanorama.UUID)] });
 
                                     //更新进度
                                     lock (_Lock)
@@ -792,6 +796,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         } 
+#endif
 
         #endregion
     }

@@ -11,17 +11,12 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks and the two tracking-parameter steps of UpdateTrackPara that
-    /// BSeniorPanorama.7 calls and no piece holds; the two steps follow BLists'
+    /// The column checks (the first commit's, in .3, are over Name/ReferSource columns the table lacks) and the
+    /// two tracking-parameter steps of UpdateTrackPara that BSeniorPanorama.7 calls and no piece holds; the two steps follow BLists'
     /// CleanUrlsInColumns and ReplaceUrlsInColumns.
     /// </summary>
     public partial class BSeniorPanorama
     {
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorPanorama aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorPanoramaValidate checks when none are named) and
         /// returns the failing ones; a deleted or null row is not checked.
