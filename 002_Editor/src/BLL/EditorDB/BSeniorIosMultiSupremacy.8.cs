@@ -46,8 +46,8 @@ namespace Editor.BLL.EditorDB
                 }
                 // Only UUID, GroupUUID and Tag are read. The update below writes only Tag and
                 // LastUpdateTime, so fields that were not read are never written back.
-                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.GroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
-                var _UpdateColumns=new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime};
+                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
+                var _UpdateColumns=new string[] { Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.LastUpdateTime};
                 // Used as a concurrent set. Key and value are both the group id, so a group
                 // touched by many rows or by several parallel chunks appears once.
                 var _ParentDic=new ConcurrentDictionary<long,long>();
@@ -55,12 +55,12 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount=0;
                 var _TaskResult=true;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), items => {
-                    using var aConn=_DBHelper.GetWriter();
+                    var aConn=_DBHelper.Conn;
                     using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
                     using var _DeleteCommand=_Dal.GetDeleteCommand(aConn, 0);
                     // One IN query per chunk. Ids with no matching row produce no record and are
                     // skipped without error.
-                    var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
+                    var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, items)};
                     using var _SelectCommand=_Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
                     using (var reader = _Dal.ExecuteReader(_SelectCommand))
                     {
@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
-                                    _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                     _Dal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                                     model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now;
 
-                                    _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                     _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
                                     _Dal.ExecuteNonQuery(_UpdateCommand);
                                 }
@@ -155,10 +155,10 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName } };
-                var _UpdateColumns = new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime };
+                var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName } };
+                var _UpdateColumns = new string[] { Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.LastUpdateTime };
                 var _ParentDic = new ConcurrentDictionary<long, long>();
-                var _Where = new List<SqlWhere> { _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.GroupUUID, aGroupUUID) };
+                var _Where = new List<SqlWhere> { _Dal.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID, aGroupUUID) };
                 using var _SelectCommand = _Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
                 using var _UpdateCommand = _Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
                 using var _DeleteCommand = _Dal.GetDeleteCommand(aConn, 0);
@@ -180,7 +180,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
-                                _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                 _Dal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
                                 model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now;
 
-                                _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                 _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
                                 _Dal.ExecuteNonQuery(_UpdateCommand);
                             }
@@ -219,6 +219,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if IOSMULTISUPREMACY_SOURCE_COLUMNS // DeleteReAdd, ParentDeleteReAdd, Paste and its copy/move steps: SourceUUID/SourceGroupUUID columns, which no iOS multi-supremacy table holds, bound through ISeniorIosMultiSupremacy.GetInputParameterName/GetCopyInsertCommand/GetReader/GetSelectByIndexCommand and CutPasteMoveAcross/ParamsGetOne, which no part holds; nothing calls them
         /// <summary>
         /// 删除重建总分组
         /// </summary>
@@ -240,17 +241,17 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
 
-                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.PlanUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.SourceUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.GroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
-                var _UpdateColumns=new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime};
+                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.PlanUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceGroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
+                var _UpdateColumns=new string[] { Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.LastUpdateTime};
                 var _TaskTotalCount=aSelectUuids.Count;
                 var _TaskCurrentCount=0;
                 var _TaskResult=true;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), items => {
-                    using var aConn=_DBHelper.GetWriter();
+                    var aConn=_DBHelper.Conn;
                     using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
                     using var _DeleteCommand=_Dal.GetDeleteCommand(aConn, 0);
                     using var _Command=_Dal.GetDeleteReAddCommand(aConn, 0, 0, 0, 0, 0, 0);
-                    var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
+                    var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, items)};
                     using var _SelectCommand=_Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
                     using (var reader = _Dal.ExecuteReader(_SelectCommand))
                     {
@@ -272,24 +273,24 @@ namespace Editor.BLL.EditorDB
                                 _GridAgent.Add(EDataType.SeniorIosMultiSupremacy, NewGroupUUID);
 
                                 //更新
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = model.UUID;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.PlanUUID)].Value = model.PlanUUID;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceUUID)].Value = 0;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = 0;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID)].Value = model.UUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.PlanUUID)].Value = model.PlanUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceUUID)].Value = 0;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceGroupUUID)].Value = 0;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID)].Value = NewGroupUUID;
 
                                 if (model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
-                                    _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                     _Dal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
                                     model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now;
-                                    _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                     _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
                                     _Dal.ExecuteNonQuery(_UpdateCommand);
                                 }
@@ -339,10 +340,10 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
 
-                var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName } };
-                var _UpdateColumns = new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime };
+                var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName } };
+                var _UpdateColumns = new string[] { Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.LastUpdateTime };
                 var _ParentDic = new ConcurrentDictionary<long, long>();
-                var _Where = new List<SqlWhere> { _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.GroupUUID, aOldGroupUUID) };
+                var _Where = new List<SqlWhere> { _Dal.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID, aOldGroupUUID) };
                 using var _SelectCommand = _Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
                 using var _UpdateCommand = _Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
                 using var _DeleteCommand = _Dal.GetDeleteCommand(aConn, 0);
@@ -372,7 +373,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
-                                _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                 _Dal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
@@ -380,7 +381,7 @@ namespace Editor.BLL.EditorDB
                                 model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now;
 
-                                _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, model.UUID);
                                 _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
                                 _Dal.ExecuteNonQuery(_UpdateCommand);
                             }
@@ -471,8 +472,8 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.PlanUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.SourceUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.GroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
-                var _UpdateColumns=new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime};
+                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.PlanUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceGroupUUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
+                var _UpdateColumns=new string[] { Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.LastUpdateTime};
                 var _ParentDic=new ConcurrentDictionary<long,long>();
                 var _TaskTotalCount=0;
                 var _TaskCurrentCount=0;
@@ -494,9 +495,9 @@ namespace Editor.BLL.EditorDB
                     // Target groups are processed one after another. Within a group, at most 8
                     // chunks run at once.
                     Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, items => {
-                        using var aConn=_DBHelper.GetWriter();
+                        var aConn=_DBHelper.Conn;
                         using var _Command=_Dal.GetCopyInsertCommand(aConn, 0, 0, 0, 0, 0, 0, 0, 0);
-                        var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
+                        var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, items)};
                         // The source rows are read through GetReader, which takes no connection
                         // argument, while the inserts go through this chunk's writer.
                         using (var reader = (_Dal.GetReader(_Where, null, null, _SelectColumns)))
@@ -509,14 +510,14 @@ namespace Editor.BLL.EditorDB
                                 var NewGroupUUID = GuidFactory.GetGuid(aKey);
 
                                 //复制
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceUUID)].Value = reader.Current.UUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceUUID)].Value = reader.Current.UUID;
                                 // The copy keeps the source row's UUID and GroupUUID as SourceUUID
                                 // and SourceGroupUUID. It gets a new UUID, the target group's
                                 // PlanUUID and a fresh GroupUUID.
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = NewUUID;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.PlanUUID)].Value = _ParentGroup.PlanUUID;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = reader.Current.GroupUUID;
-                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID)].Value = NewUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.PlanUUID)].Value = _ParentGroup.PlanUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.SourceGroupUUID)].Value = reader.Current.GroupUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID)].Value = NewGroupUUID;
                                 _Dal.ExecuteNonQuery(_Command);
 
                                 // The fresh group is registered in the grid beneath the target
@@ -578,7 +579,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 // Only UUID and Tag are read, so the update prepared below writes Tag alone.
-                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= JW_SeniorIosMultiSupremacy.Fields.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
+                var _SelectColumns=new SqlColumn[] {new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,TableName= JW_SeniorIosMultiSupremacy.TableName},new SqlColumn {ColumnName= Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,TableName= JW_SeniorIosMultiSupremacy.TableName}};
                 var _ParentDic=new ConcurrentDictionary<long,long>();
                 var _TaskTotalCount=0;
                 var _TaskCurrentCount=0;
@@ -599,9 +600,9 @@ namespace Editor.BLL.EditorDB
                     // once per group.
                     Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, items =>
                     {
-                        using var aConn=_DBHelper.GetWriter();
+                        var aConn=_DBHelper.Conn;
                         using var _SelectCommand=_Dal.GetSelectByIndexCommand(aConn, _SelectColumns);
-                        using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, JW_SeniorIosMultiSupremacy.Fields.Tag);
+                        using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag);
                         // Ids in a chunk are handled one at a time on that chunk's connection,
                         // reusing its prepared select and update commands.
                         items.ForEach(aOneId =>
@@ -636,5 +637,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
