@@ -26,6 +26,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorNavigationSupremacy
     {
         #region 批量修改
+#if NAVIGATIONSUPREMACY_USER_PARAMETER // AddTrackPara/DelTrackPara and their row steps write LastUpdateUserName/LastUpdateUserUUID/Parameter (DBKey.UserName/UserUUID) through TaskMessagePackage and EditorHelper.TrackParaOperating/CalTrackURL: columns and helpers no part holds; the written AddTrackPara/DelTrackPara (BSeniorNavigationSupremacy.TrackPara) stand in
 
         /// <summary>
         /// 记录追踪参数运算
@@ -50,29 +51,29 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameTargetUrl, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameTargetUrl1, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameTargetUrl2, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameLastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameGroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameTag, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameLastUpdateUserName, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateUserName, TableName = JW_SeniorNavigationSupremacy.TableName }
                 };
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl1
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl2
-                    ,JW_SeniorNavigationSupremacy.FieldNameTag
-                    ,JW_SeniorNavigationSupremacy.FieldNameLastUpdateUserName
-                    ,JW_SeniorNavigationSupremacy.FieldNameParameter
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateUserName
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Parameter
                 };
                 List<string> _ValidColumns = new List<string>
                 {
-                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl1
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl2
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
                 };
                 // Takes the first allowed PC domain for this database as the default URL passed to
                 // each row's URL calculation; an empty domain list makes this throw, and the catch
@@ -104,7 +105,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.And));
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _BatchUUIDs));
                     using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                     using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
@@ -129,9 +130,9 @@ namespace Editor.BLL.EditorDB
                                 // parameters are set from it below.
                                 EditorHelper.TrackParaOperating(_Package, _CalTrackPara, null, new string[]
                                 {
-                                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl,
-                                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl1,
-                                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl2
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
                                 });
                                 //修改值
                                 _Model.LastUpdateTime = _UpdateTime;
@@ -143,7 +144,7 @@ namespace Editor.BLL.EditorDB
                                 //执行修改
                                 SeniorNavigationSupremacy.SetParameter(_UpdateCommand, _Model, aIgnoreKeys: new string[]
                                 {
-                                    JW_SeniorNavigationSupremacy.FieldNameUUID
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID
                                 }, aContainKeys: _UpdateColumn);
                                 // Only a negative affected-row count counts as failure; an update
                                 // that matches zero rows still counts as done and still advances
@@ -297,28 +298,28 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameTargetUrl, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameTargetUrl1, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameTargetUrl2, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameGroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameTag, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    ,new SqlColumn{ ColumnName = JW_SeniorNavigationSupremacy.FieldNameLastUpdateUserName, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    ,new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateUserName, TableName = JW_SeniorNavigationSupremacy.TableName }
                 };
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl1
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl2
-                    ,JW_SeniorNavigationSupremacy.FieldNameTag
-                    ,JW_SeniorNavigationSupremacy.FieldNameLastUpdateUserName
-                    ,JW_SeniorNavigationSupremacy.FieldNameParameter
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateUserName
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Parameter
                 };
                 List<string> _ValidColumns = new List<string>
                 {
-                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl1
-                    ,JW_SeniorNavigationSupremacy.FieldNameTargetUrl2
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1
+                    ,Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
                 };
                 DateTime _UpdateTime = DateTime.Now;
                 //多线程处理
@@ -335,7 +336,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.And));
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _BatchUUIDs));
                     using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                     using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
@@ -353,9 +354,9 @@ namespace Editor.BLL.EditorDB
                                 };
                                 EditorHelper.TrackParaOperating(_Package, _CalNotTrackPara, null, new string[]
                                 {
-                                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl,
-                                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl1,
-                                    JW_SeniorNavigationSupremacy.FieldNameTargetUrl2
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
                                 });
                                 //修改值
                                 _Model.LastUpdateTime = _UpdateTime;
@@ -367,7 +368,7 @@ namespace Editor.BLL.EditorDB
                                 //执行修改
                                 SeniorNavigationSupremacy.SetParameter(_UpdateCommand, _Model, aIgnoreKeys: new string[]
                                 {
-                                    JW_SeniorNavigationSupremacy.FieldNameUUID
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID
                                 }, aContainKeys: _UpdateColumn);
                                 if (SeniorNavigationSupremacy.ExecuteNonQuery(_UpdateCommand) < 0)
                                 {
@@ -472,11 +473,13 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
         #endregion
 
         #region 从回收站
 
         #region 还原
+#if NAVIGATIONSUPREMACY_USER_PARAMETER // Add reads JW_Group IsTerminal/ParentUUID/Level, which no part holds; nothing calls it
 
         /// <summary>
         /// 还原,将回收站数据还原到目录
@@ -541,7 +544,7 @@ namespace Editor.BLL.EditorDB
                         }
                         Interlocked.Increment(ref _TaskCurrentCount);
                         int _PerCurrent = (int)Math.Round(((float)_TaskCurrentCount / _TaskTotalCount) * 100.0, 1);
-                        aComm.Notice(_PerCurrent, _TaskTotalCount, _TaskCurrentCount);
+                        aComm.ReportValue(_PerCurrent, 100);
                     }
                 });
                 if (aComm.IsCancel || _TaskResult == false)
@@ -568,6 +571,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+
+#endif
         /// <summary>
         /// 从回收站恢复
         /// </summary>
@@ -590,9 +595,9 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    , new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameGroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    , new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameTag, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    , new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    , new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName }
                 };
                 // Used as a concurrent set of the group IDs touched by this run, so each group is
                 // checked for duplicates only once.
@@ -608,7 +613,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.And));
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _BatchUUIDs));
                     using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _RestoreCommand = SeniorNavigationSupremacy.GetRestoreCommand(_DBHelper.Conn, 0))
                     using (DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_DBHelper.Conn, 0))
@@ -631,7 +636,7 @@ namespace Editor.BLL.EditorDB
                                     //清空节点关联数据
                                     _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
                                     //清除节点
-                                    SeniorNavigationSupremacy.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                    SeniorNavigationSupremacy.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                     // The delete and restore results are not checked, so a
                                     // statement that affects no row still counts as progress.
                                     SeniorNavigationSupremacy.ExecuteNonQuery(_DeleteCommand);
@@ -639,7 +644,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     //恢复到目录
-                                    SeniorNavigationSupremacy.SetParameter(_RestoreCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                    SeniorNavigationSupremacy.SetParameter(_RestoreCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                     SeniorNavigationSupremacy.ExecuteNonQuery(_RestoreCommand);
                                 }
                                 // The group is recorded and its tree status is marked whether the
@@ -649,7 +654,7 @@ namespace Editor.BLL.EditorDB
                                 _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _Model.GroupUUID);
                                 Interlocked.Increment(ref _TaskCurrentCount);
                                 int _PerCurrent = (int)Math.Round(((float)_TaskCurrentCount / _TaskTotalCount) * 100.0, 1);
-                                aComm.Notice(_PerCurrent, _TaskTotalCount, _TaskCurrentCount);
+                                aComm.ReportValue(_PerCurrent, 100);
                             }
                         }
                     }
@@ -704,15 +709,15 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    , new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameGroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
-                    , new SqlColumn { ColumnName = JW_SeniorNavigationSupremacy.FieldNameTag, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    , new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    , new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName }
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Selects every item in the given group, without limiting the rows by ID the way
                 // Restore does.
-                SqlWhere _WhereEqual = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameGroupUUID, aUUID);
+                SqlWhere _WhereEqual = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, aUUID);
                 _Where.Add(_WhereEqual);
                 using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn,_Where, null, null, _SelectColumns))
                 using (DbCommand _RestoreCommand = SeniorNavigationSupremacy.GetRestoreCommand(aConn,0))
@@ -738,13 +743,13 @@ namespace Editor.BLL.EditorDB
                                 //清空节点关联数据
                                 aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
                                 //清除节点
-                                SeniorNavigationSupremacy.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                SeniorNavigationSupremacy.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                 SeniorNavigationSupremacy.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 //恢复到目录
-                                SeniorNavigationSupremacy.SetParameter(_RestoreCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                SeniorNavigationSupremacy.SetParameter(_RestoreCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                 SeniorNavigationSupremacy.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
