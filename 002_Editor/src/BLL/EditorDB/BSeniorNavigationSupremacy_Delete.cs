@@ -280,6 +280,7 @@ namespace Editor.BLL.EditorDB
         }
         #endregion
 
+#if NAVIGATIONSUPREMACY_NODEINDEX // WordDelete writes Uuid/NodeIndex/NodeParentIndex, which no navigation table or model holds, over class-wide state and an OnTask batch worker that no piece declares; nothing calls it
         /// <summary>
         /// 零散字符删除
         /// </summary>
@@ -364,5 +365,6 @@ namespace Editor.BLL.EditorDB
             }
             finally { _DBHelper.ReleaseWriter(); }
         }
+#endif
     }
 }
