@@ -14,6 +14,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorNavigationSupremacy
     {
+#if NAVIGATIONSUPREMACY_OUT_DAL // WordReplace: over another data access (MSeniorNavigationSupremacyOut, DalSeniorNavigationSupremacy, DBHelper.Helper, EditDBStatus, SetUniqueKey, IndexFactory, EditTreeStatusHelper, EditorConfig.TaskCommEventCallback, EditorField, EWordReplaceOpt.Exact/ExactIgnoreCase), which no part holds; nothing calls it
         /// <summary>
         /// Applies a find-and-replace to the chosen columns of each selected record and saves only
         /// the records where at least one column changed. Records are worked in parallel batches,
@@ -221,6 +222,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
         /// <summary>
         /// Runs the regex over each column named in the edit model and writes the replacement back
         /// onto aData in place. Returns true when at least one column was rewritten.
@@ -243,7 +246,7 @@ namespace Editor.BLL.EditorDB
 
                     switch (tmpProp)
                     {
-                        case EDJw_SeniorNavigationSupremacy.Title:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Title:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.Title, tReplacement, aRegex);
                                 // Inside the switch, continue moves on to the next column, so a
@@ -257,7 +260,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.DescText:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.DescText:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.DescText, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -267,7 +270,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.ShowUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.ShowUrl:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.ShowUrl, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -277,7 +280,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.TargetUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl:
                             {
                                 // URL columns go through the Http variant of the helper, while the
                                 // plain text columns use WordEditReplace.
@@ -289,7 +292,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.PicImg1Title:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PicImg1Title:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.PicImg1Title, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -299,7 +302,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.PicImg2Title:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PicImg2Title:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.PicImg2Title, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -309,7 +312,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.PicImg3Title:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PicImg3Title:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.PicImg3Title, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -319,7 +322,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H11:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H11:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H11, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -329,7 +332,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H12:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H12:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H12, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -339,7 +342,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H13:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H13:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H13, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -349,7 +352,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H14:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H14:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H14, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -359,7 +362,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.TargetUrl1:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplaceHttp(aData.TargetUrl1, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -369,7 +372,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H21:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H21:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H21, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -379,7 +382,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H22:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H22:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H22, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -389,7 +392,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H23:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H23:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H23, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -399,7 +402,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.H24:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.H24:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.H24, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -409,7 +412,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.TargetUrl2:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplaceHttp(aData.TargetUrl2, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -419,7 +422,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.More:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.More:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.More, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -429,7 +432,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.Pic1Img:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Pic1Img:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.Pic1Img, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -439,7 +442,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.Pic2Img:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Pic2Img:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.Pic2Img, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -449,7 +452,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.Pic3Img:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Pic3Img:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.Pic3Img, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -459,7 +462,7 @@ namespace Editor.BLL.EditorDB
                                 tmpChageStatus = true;
                                 break;
                             }
-                        case EDJw_SeniorNavigationSupremacy.Pic4Img:
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Pic4Img:
                             {
                                 WordEditResult tResult = WordEditHelper.WordEditReplace(aData.Pic4Img, tReplacement, aRegex);
                                 if (tResult.Result == false)
@@ -480,6 +483,7 @@ namespace Editor.BLL.EditorDB
             return tmpChageStatus;
         }
 
+#if NAVIGATIONSUPREMACY_OUT_DAL // WordInsert: over another data access (MSeniorNavigationSupremacyOut, DalSeniorNavigationSupremacy, DBHelper.Helper, EditDBStatus, SetUniqueKey, IndexFactory, EditTreeStatusHelper, EditorConfig.TaskCommEventCallback, EditorField, per-column values on WordInsertEditModel), which no part holds; nothing calls it
         /// <summary>
         /// Overwrites fields on each selected record with the values supplied in the edit model. A
         /// null field in the model leaves that column as it is, while an empty string still
@@ -700,5 +704,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
