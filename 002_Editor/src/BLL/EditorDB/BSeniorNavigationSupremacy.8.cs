@@ -37,14 +37,14 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 [
-                    new SqlColumn { ColumnName = DataNames.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
                 ];
 
                 string[] _UpdateColumns =
                 [
-                    DataNames.LastUpdateTime, DataNames.Tag
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
                 ];
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                                     if (!_TaskResult || aComm.IsCancel) return;
 
                                     List<SqlWhere> _WhereList = [];
-                                    _WhereList.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, DataNames.UUID, uuid));
+                                    _WhereList.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, uuid));
 
                                     using (DbCommand selectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                                     {
@@ -101,14 +101,14 @@ namespace Editor.BLL.EditorDB
                                                 if (_Model.Tag == ETagType.Add)
                                                 {
                                                     _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
-                                                    SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
+                                                    SeniorNavigationSupremacy.SetParameter(deleteCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                                     SeniorNavigationSupremacy.ExecuteNonQuery(deleteCommand);
                                                 }
                                                 else
                                                 {
                                                     _Model.Tag = ETagType.Delete;
                                                     _Model.LastUpdateTime = System.DateTime.Now;
-                                                    SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
+                                                    SeniorNavigationSupremacy.SetParameter(updateCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                                     SeniorNavigationSupremacy.SetParameter(updateCommand, _Model, _UpdateColumns);
                                                     SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                                 }
@@ -188,21 +188,21 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 [
-                    new SqlColumn { ColumnName = DataNames.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
                 ];
 
                 string[] _UpdateColumns =
                 [
-                    DataNames.LastUpdateTime, DataNames.Tag
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
                 ];
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _WhereList = [];
 
                 // The only filter is GroupUUID, so every item under the group is selected.
-                SqlWhere sqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, DataNames.GroupUUID, aGroupUUID);
+                SqlWhere sqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, aGroupUUID);
                 _WhereList.Add(sqlWhere);
 
                 using (DbCommand selectCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
@@ -227,14 +227,14 @@ namespace Editor.BLL.EditorDB
                                         if (_Model.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
-                                            SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(deleteCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                             SeniorNavigationSupremacy.ExecuteNonQuery(deleteCommand);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = System.DateTime.Now;
-                                            SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(updateCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Model.UUID);
                                             SeniorNavigationSupremacy.SetParameter(updateCommand, _Model, _UpdateColumns);
                                             SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                         }
@@ -266,6 +266,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if NAVIGATIONSUPREMACY_EXAMINATIONDATE // DeleteReAdd: the ExaminationDate column (DataNames), EditorConfig.IgnoreTask and BGroup.GetBllUuidABelongG, which no part holds; nothing calls it
         /// <summary>
         /// Moves the selected items in parallel batches. IgnoreTask decides whether each batch
         /// shares the outer transaction or runs in its own.
@@ -286,17 +287,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 [
-                    new SqlColumn { ColumnName = DataNames.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.PlanUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PlanUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
                     new SqlColumn { ColumnName = DataNames.ExaminationDate, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.Tag, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName }, //更新字段
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName }, //更新字段
                 ];
 
                 string[] _UpdateColumns =
                 [
-                    DataNames.LastUpdateTime, DataNames.Tag
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
                 ];
 
                 //任务池
@@ -380,6 +381,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// Moves every item of aOldGroupUUID into aNewGroupUUID under aNewPlanUUID on the caller's
         /// connection. Like ParentDelete, it leaves commit and rollback to the caller.
@@ -399,19 +401,19 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 [
-                    new SqlColumn { ColumnName = DataNames.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
                 ];
 
                 string[] _UpdateColumns =
                 [
-                    DataNames.LastUpdateTime, DataNames.Tag
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
                 ];
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _WhereList = [];
-                SqlWhere sqlWhere2 = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, DataNames.GroupUUID, aOldGroupUUID);
+                SqlWhere sqlWhere2 = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, aOldGroupUUID);
                 _WhereList.Add(sqlWhere2);
 
                 using (DbCommand selectCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
@@ -448,14 +450,14 @@ namespace Editor.BLL.EditorDB
                                         if (_JW_SeniorNavigationSupremacy.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _JW_SeniorNavigationSupremacy.UUID);
-                                            SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(deleteCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _JW_SeniorNavigationSupremacy.UUID);
                                             SeniorNavigationSupremacy.ExecuteNonQuery(deleteCommand);
                                         }
                                         else
                                         {
                                             _JW_SeniorNavigationSupremacy.Tag = ETagType.Delete;
                                             _JW_SeniorNavigationSupremacy.LastUpdateTime = System.DateTime.Now;
-                                            SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(updateCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _JW_SeniorNavigationSupremacy.UUID);
                                             SeniorNavigationSupremacy.SetParameter(updateCommand, _JW_SeniorNavigationSupremacy, _UpdateColumns);
                                             SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                         }
@@ -484,6 +486,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if NAVIGATIONSUPREMACY_EXAMINATIONDATE // Paste and its cut/copy steps: the ExaminationDate column, MBLLCodec, EditorConfig.IgnoreTask, BGroup.GetBllUuidABelongG and CutPasteOneClass/CopyPasteInOneClass/CopyInOtherClass, which no part holds; nothing calls it
         /// <summary>
         /// Dispatches a paste by edit type. Copy within the same key goes to CopyOneClass, and Cut
         /// always goes to CutOneClass whatever the source key. Any other edit type writes nothing
@@ -538,17 +541,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 [
-                    new SqlColumn { ColumnName = DataNames.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.PlanUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PlanUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
                     new SqlColumn { ColumnName = DataNames.ExaminationDate, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.Tag, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
                 ];
 
                 string[] _UpdateColumns =
                 [
-                    DataNames.LastUpdateTime, DataNames.Tag
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag
                 ];
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -678,8 +681,8 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 [
-                    new SqlColumn { ColumnName = DataNames.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn { ColumnName = DataNames.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime, TableName = JW_SeniorNavigationSupremacy.TableName },
                 ];
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -783,5 +786,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
