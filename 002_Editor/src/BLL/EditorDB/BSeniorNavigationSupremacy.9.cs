@@ -30,6 +30,7 @@ namespace Editor.BLL.EditorDB
     {
         #region - 粘贴 -   
 
+#if NAVIGATIONSUPREMACY_DBQUEUE // _PasteCopy: over a statement queue (DBQueue, DBHelper.Queue), IBaseModel, long.GetByIndex and EditorConfig._NullPackID, which no part holds; nothing calls it
         /// <summary>
         ///  复制,粘贴实体对象(新增)
         /// </summary>
@@ -75,7 +76,7 @@ namespace Editor.BLL.EditorDB
                         using (DBQueue _TargetDBQueue = _TargetDBHelper.Queue())
                         {
                             DbCommand _InsertCommand = SeniorNavigationSupremacy.GetInsertCommand(_TargetDBHelper.Conn);
-                            DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_TargetDBHelper.Conn, 0, EditorColumn.JW_SeniorNavigationSupremacy_UUID);
+                            DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_TargetDBHelper.Conn, 0, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID);
                             DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_TargetDBHelper.Conn, 0);
                             foreach (long _Index in _SourceAnyKeys)
                             {
@@ -100,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     // 关联表查询对应数据,如果存在修改，如果不存在新增
-                                    DbCommand _ToCommand = SeniorNavigationSupremacy.GetSelectCommand(_TargetDBHelper.Conn, EditorColumn.JW_SeniorNavigationSupremacy_UUID
+                                    DbCommand _ToCommand = SeniorNavigationSupremacy.GetSelectCommand(_TargetDBHelper.Conn, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID
                                         , DbType.Int64, _Source.UUID);
 
                                     MSeniorNavigationSupremacy _Target = _TargetDBQueue.ExecuteReader(_ToCommand).ToModel<MSeniorNavigationSupremacy>();
@@ -127,7 +128,7 @@ namespace Editor.BLL.EditorDB
                                             _TargetDBQueue.ExecuteNonQuery(_InsertCommand);
 
                                             _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Target.UUID);
-                                            _TargetDBQueue.SetParameter(_DeleteCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _Source.UUID);
+                                            _TargetDBQueue.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Source.UUID);
                                             _TargetDBQueue.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
@@ -138,7 +139,7 @@ namespace Editor.BLL.EditorDB
                                             // indexed.
                                             _Target.Tag = ETagType.Default;
                                             _Target.LastUpdateTime = DateTime.Now;
-                                            _TargetDBQueue.SetParameter(_UpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _Source.UUID);
+                                            _TargetDBQueue.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _Source.UUID);
                                             SeniorNavigationSupremacy.SetParameter(_TargetDBQueue, _UpdateCommand, _Target);
                                             _TargetDBQueue.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -189,7 +190,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _TargetDBHelper.Rollback();
-                IoCManager.Resolve<ILogService>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -200,6 +201,8 @@ namespace Editor.BLL.EditorDB
             }
 
         }
+
+#endif
 
         /// <summary>
         ///  复制,粘贴分组下实体对象(新增)
@@ -227,7 +230,7 @@ namespace Editor.BLL.EditorDB
                 // side, given the source UUID and the new parent and UUID values.
                 SqlColumn[] _Columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_UUID, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName }
                 };
 
                 ConcurrentDictionary<long, long> _KeyValues = new ConcurrentDictionary<long, long>();//记录被影响分组编号
@@ -238,7 +241,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Every record whose GroupUUID equals aOldGroupUUID is copied. A group with no
                 // records does nothing and returns true.
-                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
                 using (DbCommand _SourceCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
                 {
@@ -283,7 +286,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoCManager.Resolve<ILogService>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -314,9 +317,9 @@ namespace Editor.BLL.EditorDB
                 // change.
                 switch (aEditType)
                 {
-                    case CopyCutPasteType.CopyPaste:
+                    case CopyCutPasteType.Copy:
                         return _ParentPasteCopy(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
-                    case CopyCutPasteType.CutPaste:
+                    case CopyCutPasteType.Cut:
                         return _ParentPasteCut(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
 
                 }
@@ -324,7 +327,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoCManager.Resolve<ILogService>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -353,23 +356,23 @@ namespace Editor.BLL.EditorDB
                 #region - 定义区 - 
                 SqlColumn[] _Columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_PlanUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_PlanID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_GroupID, TableName = JW_SeniorNavigationSupremacy.TableName },
-                    new SqlColumn() { ColumnName = EditorColumn.JW_SeniorNavigationSupremacy_Tag, TableName = JW_SeniorNavigationSupremacy.TableName }
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PlanUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.PlanID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupID, TableName = JW_SeniorNavigationSupremacy.TableName },
+                    new SqlColumn() { ColumnName = Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, TableName = JW_SeniorNavigationSupremacy.TableName }
                 };
                 // Only Tag and LastUpdateTime are written when a moved-out source record is marked
                 // deleted.
-                string[] _UpdateColumns = new string[] { EditorColumn.JW_SeniorNavigationSupremacy_Tag, EditorColumn.JW_SeniorNavigationSupremacy_LastUpdateTime };
+                string[] _UpdateColumns = new string[] { Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> _KeyValues = new ConcurrentDictionary<long, long>();//记录被影响分组编号
                 #endregion
 
                 #region - 查询主对象 - 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
                 using (DbCommand _SourceCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
                 {
@@ -411,7 +414,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // 新增数据,直接删除源数据
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _SourceModel.UUID);
-                                            SeniorNavigationSupremacy.SetParameter(_DelCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(_DelCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _SourceModel.UUID);
                                             SeniorNavigationSupremacy.ExecuteNonQuery(_DelCommand);
                                         }
                                         else
@@ -419,7 +422,7 @@ namespace Editor.BLL.EditorDB
                                             _SourceModel.Tag = ETagType.Delete;
                                             _SourceModel.LastUpdateTime = DateTime.Now;
 
-                                            SeniorNavigationSupremacy.SetParameter(_TargetUpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(_TargetUpdateCommand, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _SourceModel.UUID);
                                             SeniorNavigationSupremacy.SetParameter(_TargetUpdateCommand, _SourceModel, _UpdateColumns);
 
                                             SeniorNavigationSupremacy.ExecuteNonQuery(_TargetUpdateCommand);
@@ -449,7 +452,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoCManager.Resolve<ILogService>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -474,7 +477,7 @@ namespace Editor.BLL.EditorDB
 
                 #region - 查询主对象 - 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlGroupWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlGroupWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlGroupWhere);
                 using (DbCommand _CommandSelect = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null))
                 {
@@ -504,7 +507,7 @@ namespace Editor.BLL.EditorDB
                                 // target database, then rebuilt below. The rebuilt value is
                                 // assigned back, so whatever SetAddDefault wrote to LocalStatus is
                                 // not kept.
-                                SetAddDefault(aTargetKey, _SourceModel);
+                                SetAddDefaultBase(aTargetKey, _SourceModel);
 
                                 #region - 处理跨实体验证时的 - 
                                 // Only these four URL columns are revalidated against the target
@@ -512,10 +515,10 @@ namespace Editor.BLL.EditorDB
                                 // from the source unchanged.
                                 List<string> _LocalCols = new List<string>()
                                 {
-                                    EditorColumn.JW_SeniorNavigationSupremacy_TargetUrl,
-                                    EditorColumn.JW_SeniorNavigationSupremacy_ShowUrl,
-                                    EditorColumn.JW_SeniorNavigationSupremacy_TargetUrl1,
-                                    EditorColumn.JW_SeniorNavigationSupremacy_TargetUrl2
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.ShowUrl,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1,
+                                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2
                                 };
                                 List<ValidResult> _Vaildates = ToValid(aTargetKey, _SourceModel, _LocalCols, true);
                                 List<LocalStatusModel> _CurStatus = new List<LocalStatusModel>();
@@ -581,7 +584,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                IoCManager.Resolve<ILogService>().Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return false;
             }
         }
@@ -589,6 +592,7 @@ namespace Editor.BLL.EditorDB
 
         #region - URL批量操作 - 
 
+#if NAVIGATIONSUPREMACY_DBQUEUE // URLEdit: over a statement queue (DBQueue, DBHelper.Queue) and a positional GetSelectCommand/GetUpdateCommand form, which no part holds; nothing calls it
         /// <summary>
         /// URL批量操作
         /// </summary>
@@ -616,9 +620,9 @@ namespace Editor.BLL.EditorDB
 
                 List<string> _UpdateColumns = new List<string>()
                 {
-                    EditorColumn.JW_SeniorNavigationSupremacy_Tag,
-                    EditorColumn.JW_SeniorNavigationSupremacy_LocalStatus,
-                    EditorColumn.JW_SeniorNavigationSupremacy_LastUpdateTime
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.Tag,
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LocalStatus,
+                    Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.LastUpdateTime
                 };
 
                 // The edited columns are appended after the three fixed status columns. This list
@@ -645,7 +649,7 @@ namespace Editor.BLL.EditorDB
                     using (DBQueue _Queue = _DBHelper.Queue())
                     {
                         #region - 定义部分 - 
-                        DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _UpdateColumns);
+                        DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, _UpdateColumns);
                         #endregion
 
                         foreach (long _SelectedUUID in _SourceUUIDs)
@@ -659,8 +663,8 @@ namespace Editor.BLL.EditorDB
                             // plus Tag, LocalStatus and LastUpdateTime. For example, Coloums of
                             // TargetUrl and ShowUrl gives the column list
                             // "UUID,TargetUrl,ShowUrl".
-                            string _QueryColumns = string.Join(",", EditorColumn.JW_SeniorNavigationSupremacy_UUID, string.Join(",", aData.Coloums));
-                            DbCommand _QueryCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _QueryColumns, EditorColumn.JW_SeniorNavigationSupremacy_UUID, DbType.Int64, _SelectedUUID);
+                            string _QueryColumns = string.Join(",", Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, string.Join(",", aData.Coloums));
+                            DbCommand _QueryCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _QueryColumns, Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.UUID, DbType.Int64, _SelectedUUID);
                             MSeniorNavigationSupremacy _Source = _Queue.ExecuteReader(_QueryCommand).ToModel<MSeniorNavigationSupremacy>();
                             // A selected UUID that no longer exists stops this batch and sets
                             // _TaskResult to false. The other batches see the flag at their next
@@ -714,7 +718,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                IoCManager.Resolve<ILogService>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -723,6 +727,8 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+
+#endif
 
         /// <summary>
         /// URL批量操作单个处理方法
@@ -743,7 +749,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Col)
                     {
-                        case EditorColumn.JW_SeniorNavigationSupremacy_ShowUrl://外链地址
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.ShowUrl://外链地址
                             {
                                 #region - 外链地址 -
                                 // Inside the switch, continue moves on to the next column in
@@ -763,7 +769,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                                 #endregion
                             }
-                        case EditorColumn.JW_SeniorNavigationSupremacy_TargetUrl://目标地址
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl://目标地址
                             {
                                 #region - 目标地址 -
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
@@ -775,7 +781,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                                 #endregion
                             }
-                        case EditorColumn.JW_SeniorNavigationSupremacy_TargetUrl1://目标地址1
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl1://目标地址1
                             {
                                 #region - 目标地址1 -
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl1)) { continue; }
@@ -787,7 +793,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                                 #endregion
                             }
-                        case EditorColumn.JW_SeniorNavigationSupremacy_TargetUrl2://目标地址2
+                        case Domain.EditorDB.TableColumn.CSeniorNavigationSupremacy.TargetUrl2://目标地址2
                             {
                                 #region - 目标地址2 -
                                 // TargetUrl2 uses the same rule as the other columns, written as a
@@ -811,7 +817,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoCManager.Resolve<ILogService>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Changed;
         }
