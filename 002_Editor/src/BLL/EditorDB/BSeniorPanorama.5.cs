@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
                 // parameters are not rewritten during a cross-database copy.
                 List<string> _SkipCopyColumns = new List<string>
                 {
-                    JW_SeniorPanorama.ColumnName.TARGETURL,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.TargetUrl,
                 };
                 // The default tracking parameter is formatted with the target key. A copied row
                 // gets tracking values that belong to the target database, not to the source.
@@ -83,10 +83,10 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 //判断条件
                 var _SqlWhereGrouUUID = iDao.GetWhereEqual(ESqlConnectionSign.And
-                    , JW_SeniorPanorama.ColumnName.GROUPUUID, aOldGroupUUID);
+                    , Domain.EditorDB.TableColumn.CSeniorPanorama.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhereGrouUUID);
                 //遍历指定UUID数据
-                using (DbCommand _SelectCommand = iDao.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres))
+                using (DbCommand _SelectCommand = iDao.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null))
                 {
                     using (DbDataReader _DataReader = iDao.ExecuteReader(_SelectCommand))
                     {
@@ -121,8 +121,8 @@ namespace Editor.BLL.EditorDB
                                 //需要校验的列
                                 List<string> _ParameterColumns = new List<string>
                                 {
-                                    JW_SeniorPanorama.ColumnName.TARGETURL, 
-                                    JW_SeniorPanorama.ColumnName.SHOWURL, 
+                                    Domain.EditorDB.TableColumn.CSeniorPanorama.TargetUrl, 
+                                    Domain.EditorDB.TableColumn.CSeniorPanorama.ShowUrl, 
                                 };
                                 // Only the two link columns are validated here, because they are
                                 // the values that depend on the target database. The other columns
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                 }
                 //要查询的列
                 SqlColumn[] _DelColumns = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.UUID, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, TableName = JW_SeniorPanorama.TableName},
                 };
                 ConcurrentDictionary<long, long> DicGroupUUIDs = new ConcurrentDictionary<long, long>();
 
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 //判断条件
                 var _SqlWhereGrouUUID = iDao.GetWhereEqual(ESqlConnectionSign.And
-                    , JW_SeniorPanorama.ColumnName.GROUPUUID, aOldGroupUUID);
+                    , Domain.EditorDB.TableColumn.CSeniorPanorama.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhereGrouUUID);
                 //遍历指定UUID数据
                 using (DbCommand _SelectCommand = iDao.GetSelectCommand(aConn, _SqlWheres, null, null, _DelColumns))
@@ -350,17 +350,17 @@ namespace Editor.BLL.EditorDB
                 }
                 //要查询的列
                 SqlColumn[] _DelColumns = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.UUID, TableName = JW_SeniorPanorama.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.PLANUUID, TableName = JW_SeniorPanorama.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.PLANID, TableName = JW_SeniorPanorama.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.GROUPUUID, TableName = JW_SeniorPanorama.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.GROUPID, TableName = JW_SeniorPanorama.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorPanorama.ColumnName.LASTUPDATETIME, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.PlanUUID, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.PlanID, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.GroupUUID, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.GroupID, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime, TableName = JW_SeniorPanorama.TableName},
                 };
                 string[] _ParaColumns = new string[]
                 {
-                    JW_SeniorPanorama.ColumnName.LASTUPDATETIME,
-                    JW_SeniorPanorama.ColumnName.TRACK_StatusLocal,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LocalStatus,
                 };
                 ConcurrentDictionary<long, long> DicGroupUUIDs = new ConcurrentDictionary<long, long>();
 
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 //判断条件
                 var _SqlWhereGrouUUID = iDao.GetWhereEqual(ESqlConnectionSign.And
-                    , JW_SeniorPanorama.ColumnName.GROUPUUID, aOldGroupUUID);
+                    , Domain.EditorDB.TableColumn.CSeniorPanorama.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhereGrouUUID);
                 //遍历指定数据
                 using (DbCommand _SelectCommand = iDao.GetSelectCommand(aConn, _SqlWheres, null, null, _DelColumns))
@@ -411,12 +411,12 @@ namespace Editor.BLL.EditorDB
                                         DicGroupUUIDs[aNewGroupUUID] = aNewGroupUUID;
 
                                         //需要删除
-                                        if (_EditRow.Tag == ETagType.Hide)
+                                        if (_EditRow.Tag == ETagType.Add)
                                         {
                                             //更新GRID更新状态记录
                                             aGridAgent.Delete(EDataType.SeniorPanorama, _EditRow.UUID);
                                             //删除命令参数
-                                            iDao.SetParameter(_DeleteCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);
+                                            iDao.SetParameter(_DeleteCommand, Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, _EditRow.UUID);
                                             //执行删除
                                             iDao.ExecuteNonQuery(_DeleteCommand);
                                         }
@@ -430,7 +430,7 @@ namespace Editor.BLL.EditorDB
                                             _EditRow.Tag = ETagType.Update;
                                             _EditRow.LastUpdateTime = DateTime.Now;
                                             //更新命令参数
-                                            iDao.SetParameter(_UpdateCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);
+                                            iDao.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, _EditRow.UUID);
                                             iDao.SetParameter(_UpdateCommand, _EditRow, _ParaColumns);
                                             //执行修改
                                             iDao.ExecuteNonQuery(_UpdateCommand);
@@ -471,6 +471,7 @@ namespace Editor.BLL.EditorDB
 
         #region URL修改
 
+#if PANORAMA_SOURCEDATA // URLEdit: over a data-adapter access (ISeniorPanorama.BuildDBArray/CreateDataAdapter, DBKey.Conn, TableToModel, SetModDefault/SetModPara, OneTaskResultCallBack) and OldSourceData/SourceData/UpdateValue on the model, which no part holds; nothing calls it
         /// <summary>
         /// Url修改
         /// </summary>
@@ -503,9 +504,9 @@ namespace Editor.BLL.EditorDB
                 }
                 List<string> UpdateColumns = new List<string>()
                 {
-                    JW_SeniorPanorama.ColumnName.LASTUPDATETIME,
-                    JW_SeniorPanorama.ColumnName.TAG,
-                    JW_SeniorPanorama.ColumnName.TRACK_StatusLocal,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.Tag,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LocalStatus,
                 };
                 // The fixed bookkeeping columns come first, followed by the columns the user chose
                 // to edit. The update command is built from this combined list.
@@ -543,7 +544,7 @@ namespace Editor.BLL.EditorDB
                         //uuids条件
                         var _DataArray = iDao.BuildDBArray(null, null, ls.ToArray());
                         var _SqlWhereUUID = iDao.GetWhereIn(ESqlConnectionSign.And
-                            , JW_SeniorPanorama.ColumnName.UUID, _DataArray);
+                            , Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, _DataArray);
                         _SqlWheres.Add(_SqlWhereUUID);
 
                         //创建修改数据库连接
@@ -656,6 +657,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
         /// <summary>
         /// Url修改
         /// </summary>
@@ -672,7 +675,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (col)
                     {
-                        case JW_SeniorPanorama.ColumnName.SHOWURL:
+                        case Domain.EditorDB.TableColumn.CSeniorPanorama.ShowUrl:
                             // When IsSkipNull is set, an empty ShowUrl is left as it is instead of
                             // receiving the replacement.
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
@@ -691,7 +694,7 @@ namespace Editor.BLL.EditorDB
                             aSource.ShowUrl = _Result.NewValue;
                             _IsEdit = true;
                             break;
-                        case JW_SeniorPanorama.ColumnName.TARGETURL:
+                        case Domain.EditorDB.TableColumn.CSeniorPanorama.TargetUrl:
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                             {
                                 continue;
@@ -725,6 +728,7 @@ namespace Editor.BLL.EditorDB
 
         #region 图片修改
 
+#if PANORAMA_SOURCEDATA // ImageEdit: over a data-adapter access (ISeniorPanorama.BuildDBArray/CreateDataAdapter, DBKey.Conn, TableToModel, SetModDefault/SetModPara, OneTaskResultCallBack) and OldSourceData/SourceData/UpdateValue on the model, which no part holds; nothing calls it
         /// <summary>
         /// 图片修改
         /// </summary>
@@ -757,9 +761,9 @@ namespace Editor.BLL.EditorDB
                 }
                 List<string> UpdateColumns = new List<string>()
                 {
-                    JW_SeniorPanorama.ColumnName.LASTUPDATETIME,
-                    JW_SeniorPanorama.ColumnName.TAG,
-                    JW_SeniorPanorama.ColumnName.TRACK_StatusLocal,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.Tag,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LocalStatus,
                 };
                 UpdateColumns.AddRange(aData.Coloums);
                 var _UpdateTime = DateTime.Now;
@@ -791,7 +795,7 @@ namespace Editor.BLL.EditorDB
                         //uuids条件
                         var _DataArray = iDao.BuildDBArray(null, null, ls.ToArray());
                         var _SqlWhereUUID = iDao.GetWhereIn(ESqlConnectionSign.And
-                            , JW_SeniorPanorama.ColumnName.UUID, _DataArray);
+                            , Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, _DataArray);
                         _SqlWheres.Add(_SqlWhereUUID);
 
                         //创建修改数据库连接
@@ -892,6 +896,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
         /// <summary>
         /// 图片修改
         /// </summary>
@@ -908,7 +914,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (col)
                     {
-                        case JW_SeniorPanorama.ColumnName.PICIMG:
+                        case Domain.EditorDB.TableColumn.CSeniorPanorama.PicImg:
                             // The image path is assigned only when it differs, so rows that
                             // already use this image count as unchanged and are skipped by the
                             // caller.
@@ -931,6 +937,7 @@ namespace Editor.BLL.EditorDB
 
         #region 替换
 
+#if PANORAMA_SOURCEDATA // WordReplace: over a data-adapter access (ISeniorPanorama.BuildDBArray/CreateDataAdapter, DBKey.Conn, TableToModel, SetModDefault/SetModPara, OneTaskResultCallBack) and OldSourceData/SourceData/UpdateValue on the model, which no part holds, and EWordReplaceOpt.OnlyOne/OnlyStart/OnlyEnd/Forever and a WordReplaceFun row step that no piece holds; nothing calls it
         /// <summary>
         /// 文字替换
         /// </summary>
@@ -966,9 +973,9 @@ namespace Editor.BLL.EditorDB
                 }
                 List<string> UpdateColumns = new List<string>()
                 {
-                    JW_SeniorPanorama.ColumnName.LASTUPDATETIME,
-                    JW_SeniorPanorama.ColumnName.TAG,
-                    JW_SeniorPanorama.ColumnName.TRACK_StatusLocal,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.Tag,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.LocalStatus,
                 };
                 UpdateColumns.AddRange(aData.Coloums);
                 Regex _Regex = null;
@@ -1030,7 +1037,7 @@ namespace Editor.BLL.EditorDB
                         //uuids条件
                         var _DataArray = iDao.BuildDBArray(null, null, ls.ToArray());
                         var _SqlWhereUUID = iDao.GetWhereIn(ESqlConnectionSign.And
-                            , JW_SeniorPanorama.ColumnName.UUID, _DataArray);
+                            , Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, _DataArray);
                         _SqlWheres.Add(_SqlWhereUUID);
 
                         //创建修改数据库连接
@@ -1137,6 +1144,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
     }
