@@ -121,12 +121,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
 
 
+#if PANORAMA_NAME_PATHUID // DeleteReAdd: Name/PathUID columns the panorama table lacks, ISeniorPanorama.SetDeleteReAddParameter and a one-argument GetDeleteReAddCommand/GridIndexFactory.Add, which no part holds; nothing calls it
         /// <summary>
         /// 删除并重新插入
         /// </summary>
@@ -268,7 +269,7 @@ namespace Editor.BLL.EditorDB
                 // AggregateException from Parallel.ForEach, so one failing chunk rolls back all
                 // chunks.
                 _DBHelper.Rollback();
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -278,6 +279,8 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+
+#endif
 
         /// <summary>
         /// 删除并重新插入
@@ -377,12 +380,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
 
 
+#if PANORAMA_NAME_PATHUID // Paste and its steps: Name/PathUID columns, DBHelper.NewConnection/GetSelect/GetAddSP, ISeniorPanorama.DeleteAndAdd/GetWhereAnd, GetListByKey, _DbAgent and ParentCutTargetIsSame/ParentCopySourceTargetIsSame, which no part holds; nothing calls them
         /// <summary>
         /// 解析对象之后 应用对象需要复制对象
         /// </summary>
@@ -423,7 +427,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -574,7 +578,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -719,7 +723,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -861,7 +865,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _TargetDBHelper.Rollback();
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -917,9 +921,10 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.DebugHelper.SysLog.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
+#endif
     }
 }
