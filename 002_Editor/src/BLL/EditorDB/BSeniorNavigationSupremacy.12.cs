@@ -356,6 +356,7 @@ namespace Editor.BLL.EditorDB
 			return _result;
 		}
 
+#if NAVIGATIONSUPREMACY_COEFFICIENT_RULES // ImageEdit: over an active-record model (new MSeniorNavigationSupremacy(helper), SelectByUUID, UpdateTime, Update), DBHelper.NoticeUpdate and TreeEditStatusFactory.AddUserKeyword, which no part holds; nothing calls it
 		/// <summary>
 		/// Sets one image path on the chosen picture columns of every selected record, inside a
 		/// single transaction. Either all changes are committed or all are rolled back.
@@ -464,6 +465,8 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
+#endif
+
 		/// <summary>
 		/// Assigns the path only to fields that differ from it, so the return value is true only
 		/// when the record really changed. Columns other than Pic1Img to Pic4Img are ignored.
@@ -526,6 +529,7 @@ namespace Editor.BLL.EditorDB
 			return _result;
 		}
 
+#if NAVIGATIONSUPREMACY_COEFFICIENT_RULES // TrackURL: over a coefficient-rule engine (TrackingRuleOption, ExcuteCommonParam, TemplateURLCoefficientRuleData, RuleExcuterCommon, DBHelper.SearchConfig, TreeBasic, CFunction, CommonConstant_*, URLEditModel.MainType/SubType/Coefficient, MConditionTemplate.LinkPage/ModelPage) and an active-record model (SelectByUUID, Update), which no part holds; the written TrackURL (BSeniorNavigationSupremacy.TrackURL, around .18's worker) stands in
 		/// <summary>
 		/// Builds the tracking URL for each selected record from the template and stores the tree
 		/// entries, all in one transaction that is rolled back on cancel or failure.
@@ -867,5 +871,6 @@ namespace Editor.BLL.EditorDB
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 	}
 }
