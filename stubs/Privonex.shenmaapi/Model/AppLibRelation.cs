@@ -32,5 +32,7 @@ namespace Privonex.shenmaapi.Model
         public string PicName { get; set; }
 
         public string FileName { get; set; }
+
+        public string ThirdCode { get; set; }
     }
 }

@@ -135,6 +135,7 @@ namespace Editor.BLL.EditorDB
 
         /////////////////////////////////////////////
         //文字替换
+#if IOSMULTISUPREMACY_LGVERSION // WordReplace: UpdateName/UpdateTime/Remarks/LGVersion/LID/Country/Lang columns, which no iOS multi-supremacy table holds, through an active-record model (new MSeniorIosMultiSupremacy(helper, key), GetModelByUuid, DeserializeClone, Update), GridIndexFactory.Update, TreeEditStatusFactory.SetPendingUpdateRegion and EWordReplaceOpt members no part holds; nothing calls it
         /////////////////////////////////////////////
         public static AdvEditResult WordReplace(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordReplaceEditModel aData)
         {
@@ -304,6 +305,8 @@ namespace Editor.BLL.EditorDB
 
             return _EditResult;
         }
+
+#endif
 
         /// <summary>
         /// Applies the find and replace to each chosen field of one creative in place and returns

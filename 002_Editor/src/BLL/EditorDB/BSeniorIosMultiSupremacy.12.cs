@@ -7,6 +7,7 @@ using System;
 using System.Threading.Tasks;
 using Pro.Common;
 using Jw.Common;
+using Privonex.shenmaapi.Model;
 
 namespace Editor.BLL.EditorDB
 {
@@ -93,7 +94,7 @@ namespace Editor.BLL.EditorDB
                             // This is the same slot guard as the other App1/App2/App3 fields: a
                             // relation with Index 1 protects App1Name, App1DownloadUrl and
                             // Pic1Img.
-                            if (appRel != null && appRel.Find(r => r.Index == 1) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 1) != null)
                             {
                                 break;
                             }
@@ -104,7 +105,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "App2Name":
-                            if (appRel != null && appRel.Find(r => r.Index == 2) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 2) != null)
                             {
                                 break;
                             }
@@ -115,7 +116,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "App3Name":
-                            if (appRel != null && appRel.Find(r => r.Index == 3) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 3) != null)
                             {
                                 break;
                             }
@@ -126,7 +127,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "App1DownloadUrl":
-                            if (appRel != null && appRel.Find(r => r.Index == 1) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 1) != null)
                             {
                                 break;
                             }
@@ -137,7 +138,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "App2DownloadUrl":
-                            if (appRel != null && appRel.Find(r => r.Index == 2) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 2) != null)
                             {
                                 break;
                             }
@@ -148,7 +149,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "App3DownloadUrl":
-                            if (appRel != null && appRel.Find(r => r.Index == 3) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 3) != null)
                             {
                                 break;
                             }
@@ -166,7 +167,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "Pic1Img":
-                            if (appRel != null && appRel.Find(r => r.Index == 1) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 1) != null)
                             {
                                 break;
                             }
@@ -177,7 +178,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "Pic2Img":
-                            if (appRel != null && appRel.Find(r => r.Index == 2) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 2) != null)
                             {
                                 break;
                             }
@@ -188,7 +189,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "Pic3Img":
-                            if (appRel != null && appRel.Find(r => r.Index == 3) != null)
+                            if (appRel != null && appRel.Find(r => r.index == 3) != null)
                             {
                                 break;
                             }
@@ -212,6 +213,7 @@ namespace Editor.BLL.EditorDB
             }
             return result;
         }
+#if IOSMULTISUPREMACY_EDITMODE // WordCommon: EditModeEnum, WordSpliceEditModel/WordTreeGeneraEditModel, WordCommonEditModel.Mode/UpdateOper, DataStatus and Editor.BLL.Common, which no part holds; nothing calls it
         /// <summary>
         /// Applies one bulk edit mode to the selected rows. The rows are split into batches, and
         /// each batch runs on its own DBHelper transaction in parallel. Returns Result false on
@@ -525,5 +527,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
