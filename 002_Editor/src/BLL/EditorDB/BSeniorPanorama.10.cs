@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            IoC.Resolve<ILogHelper>().Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     }
@@ -140,6 +140,7 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+#if PANORAMA_IMAGES_BORDERS // CopyToOtherPlan, UpdateByURLEdit, UpdateByImageEdit: Images/Borders columns the panorama table lacks, SQLCommon, ISeniorPanorama.TableName, URLEditModel/ImageEditModel.SqlWhere, ImageEditModel.Value and a one-argument GetDefaultTagCommand, which no part holds; nothing calls them
         #region 导入 + 复制到其他网络库
 
         /// <summary>
@@ -325,7 +326,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is not rethrown. The check on _TaskResult at the start of
                             // the next group ends the run.
-                            IoC.Resolve<ILogHelper>().Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     }
@@ -536,7 +537,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            IoC.Resolve<ILogHelper>().Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     }
@@ -718,7 +719,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // After this, the method returns at the first row of the next group,
                             // and groups already written keep their changes.
-                            IoC.Resolve<ILogHelper>().Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     }
@@ -731,5 +732,6 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+#endif
     }
 }
