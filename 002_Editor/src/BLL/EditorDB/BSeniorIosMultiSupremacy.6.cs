@@ -41,12 +41,12 @@ namespace Editor.BLL.EditorDB
                 // A single id gets an equality filter; several ids get a containment filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _Dal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs[0]);
+                    SqlWhere where = _Dal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_SeniorIosMultiSupremacy.UUID), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs);
+                    SqlWhere where = _Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_SeniorIosMultiSupremacy.UUID), aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -239,6 +239,7 @@ namespace Editor.BLL.EditorDB
         }   
 
 
+#if IOSMULTISUPREMACY_SUPPLIER_COLUMNS // the 4-argument ToValid: over another product's supplier/budget and edit-run columns (JW_SeniorIosMultiSupremacy.EI64Supp*/EFi64Supp*/ETag/ET_Update*/EEdit*/ESpreadCreative* …) and ISeniorIosMultiSupremacy.GetListByIndexs/BatchUpdateColumns, TreeEditStatusFactory.SetTreeStatus, which no part holds; the written ToValid (BSeniorIosMultiSupremacy.Defaults) checks the table's own columns
         /// <summary>
         /// 单条数据验证
         /// </summary>
@@ -791,6 +792,8 @@ namespace Editor.BLL.EditorDB
             return ValidationResultList;
         }
 
+#endif
+
         /// <summary>
         /// 重复验证
         /// </summary>
@@ -802,6 +805,7 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#if IOSMULTISUPREMACY_SUPPLIER_COLUMNS // ConflictValid, UpdateDefaultTag, EditPause, EditDefault, EditAutoApp: over another product's supplier/budget and edit-run columns (JW_SeniorIosMultiSupremacy.EI64Supp*/EFi64Supp*/ETag/ET_Update*/EEdit*/ESpreadCreative* …) and ISeniorIosMultiSupremacy.GetListByIndexs/BatchUpdateColumns, TreeEditStatusFactory.SetTreeStatus, which no part holds; nothing calls them
         /// <summary>
         /// 冲突验证
         /// </summary>
@@ -841,9 +845,11 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         #endregion
 
 
+#if IOSMULTISUPREMACY_SUPPLIER_COLUMNS // (see ConflictValid above)
         #region 修改默认值
 
         /// <summary>
@@ -1467,5 +1473,6 @@ namespace Editor.BLL.EditorDB
 
         #endregion
         #endregion
+#endif
     }
 }

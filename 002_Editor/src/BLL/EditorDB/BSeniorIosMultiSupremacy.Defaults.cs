@@ -16,11 +16,6 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorIosMultiSupremacy
     {
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorIosMultiSupremacy aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorIosMultiSupremacyValidate checks when none are named)
         /// and returns the failing ones; a deleted or null row is not checked.
