@@ -11,7 +11,6 @@ using Editor.Domain;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.BLL.EditorDB;
-using Editor.BLL.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Common;
@@ -55,35 +54,35 @@ namespace Editor.BLL.EditorDB {
                                 // are DBNull when there is no matching row. In that case the model
                                 // keeps its default values.
                                 object tempValue = null;
-                                tempValue = aReader["QmXNsU"];
+                                tempValue = aReader["PName"];
                                 if (tempValue != DBNull.Value) {
                                     item.PName = tempValue.ToString();
                                 }
-                                tempValue = aReader["5sqAjN"];
+                                tempValue = aReader["PPause"];
                                 if (tempValue != DBNull.Value) {
                                     item.PPause = (CommEnum.EPause)MyConvert.ToShort(tempValue);
                                 }
-                                tempValue = aReader["d8CegG"];
+                                tempValue = aReader["GName"];
                                 if (tempValue != DBNull.Value) {
                                     item.GName = tempValue.ToString();
                                 }
-                                tempValue = aReader["kTmBbE"];
+                                tempValue = aReader["GPause"];
                                 if (tempValue != DBNull.Value) {
                                     item.GPause = (CommEnum.EPause)MyConvert.ToShort(tempValue);
                                 }
-                                tempValue = aReader["BhaJzQ"];
+                                tempValue = aReader["PPlanOnlineStatus"];
                                 if (tempValue != DBNull.Value) {
                                     item.PPlanOnlineStatus = (CommEnum.EOnlineStatus)MyConvert.ToShort(tempValue);
                                 }
-                                tempValue = aReader["BhryVg"];
+                                tempValue = aReader["GGroupOnlineStatus"];
                                 if (tempValue != DBNull.Value) {
                                     item.GGroupOnlineStatus = (CommEnum.EOnlineStatus)MyConvert.ToShort(tempValue);
                                 }
-                                tempValue = aReader["BOEIEO"];
+                                tempValue = aReader["RCtr"];
                                 if(tempValue != DBNull.Value) {
                                     item.RCtr = MyConvert.ToDouble(tempValue);
                                 }
-                                tempValue = aReader["BOELcO"];
+                                tempValue = aReader["RImpression"];
                                 if(tempValue != DBNull.Value) {
                                     // RImpression and RClick are unboxed directly as long, so the
                                     // reader must return Int64 for these columns. Any other type
@@ -91,15 +90,15 @@ namespace Editor.BLL.EditorDB {
                                     // null.
                                     item.RImpression = (long)tempValue;
                                 }
-                                tempValue = aReader["BOEUcO"];
+                                tempValue = aReader["RClick"];
                                 if(tempValue != DBNull.Value) {
                                     item.RClick = (long)tempValue;
                                 }
-                                tempValue = aReader["BOEEUO"];
+                                tempValue = aReader["RCpc"];
                                 if(tempValue != DBNull.Value) {
                                     item.RCpc = MyConvert.ToDouble(tempValue);
                                 }
-                                tempValue = aReader["BOErQO"];
+                                tempValue = aReader["RCost"];
                                 if(tempValue != DBNull.Value) {
                                     item.RCost = MyConvert.ToDouble(tempValue);
                                 }
@@ -113,7 +112,7 @@ namespace Editor.BLL.EditorDB {
                 }
                 return aList;
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the query failed. An empty list means there were no matching rows.
                 // Callers need to tell these two results apart.
                 return null;
@@ -142,18 +141,18 @@ namespace Editor.BLL.EditorDB {
                 // Both match only on the index column.
                 if (aUUIDs.Count == 1) {
                     //只有一个，直接Equal
-                    SqlWhere aUUIDWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs[0]);
+                    SqlWhere aUUIDWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aUUIDs[0]);
                     aWheres.Add(aUUIDWhere);
                 } else {
                     //大于一个，In
-                    SqlWhere aUUIDWhere = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs);
+                    SqlWhere aUUIDWhere = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aUUIDs);
                     aWheres.Add(aUUIDWhere);
                 }
                 // The sort and group arguments are passed as null, so the rows come back in
                 // whatever order the query builder produces by default.
                 return GetListFull(aKey, aWheres, aRecordReportFilter, null, null, aColumns);
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -172,7 +171,7 @@ namespace Editor.BLL.EditorDB {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -190,7 +189,7 @@ namespace Editor.BLL.EditorDB {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -209,7 +208,7 @@ namespace Editor.BLL.EditorDB {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -223,7 +222,7 @@ namespace Editor.BLL.EditorDB {
                 DBHelper aDbHelper = new DBHelper(aKey);
                 return GetByIndex(aDbHelper.Conn, aUUID, aColumns);
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -241,7 +240,7 @@ namespace Editor.BLL.EditorDB {
                 }
                 SetAddDefaultBase(aKey, aSource);
             } catch (Exception ex) {
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -284,6 +283,7 @@ namespace Editor.BLL.EditorDB {
             return ToValid(aKey, aItem, null, true);
         }
 
+#if NAVIGATIONSUPREMACY_PUSH_CREATIVE // the 4-argument ToValid: a push-creative product's columns (Name, Desc, Direction, DireAction, CreativeSource, CrmGroup, SearchWord, Style, HandleType, LocalKeyword, KeywordPrice, AdCreativeId, Images, LandPageurl, CvTracking, CarouselImg* …) and SeniorNavigationSupremacyValidate.ValidateForPushCreative, which no part holds; the written ToValid (BSeniorNavigationSupremacy.Defaults) checks the table's own columns
         /// <summary>
         /// 验证指定字段
         /// </summary>
@@ -452,6 +452,7 @@ namespace Editor.BLL.EditorDB {
             return ValidationResultList;
         }
 
+#endif
         #endregion
 
         #region 冲突验证
@@ -466,6 +467,7 @@ namespace Editor.BLL.EditorDB {
 
         }
 
+#if NAVIGATIONSUPREMACY_PUSH_CREATIVE // ConflictValid: EditorDBSearch, MSeniorNavigationSupremacy.Same_Match_Num and ISeniorNavigationSupremacy.UpdateOrder, which no part holds; nothing calls it
         /// <summary>
         /// 冲突验证
         /// </summary>
@@ -497,9 +499,11 @@ namespace Editor.BLL.EditorDB {
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         #endregion
 
         #region 添加后更新默认数据
+#if NAVIGATIONSUPREMACY_PUSH_CREATIVE // UpdateDefaultTag: UpdateRepeatDefaultTag/UpdateConflictDefaultTag, which no piece holds; nothing calls it
 
         /// <summary>
         /// 更新默认标记
@@ -524,9 +528,11 @@ namespace Editor.BLL.EditorDB {
             }
         }
 
+#endif
         #endregion
 
         #region 快捷操作
+#if NAVIGATIONSUPREMACY_PUSH_CREATIVE // EditPause, EditDefault: another product's columns and members no part holds; nothing calls them
 
         #region 修改状态
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -539,7 +545,7 @@ namespace Editor.BLL.EditorDB {
                     return false;
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[] {
-                    new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameIndex,TableName=MSeniorNavigationSupremacy.TableName},
+                    new SqlColumn{ ColumnName=nameof(JW_SeniorNavigationSupremacy.UUID),TableName=MSeniorNavigationSupremacy.TableName},
                     new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameLayer,TableName=MSeniorNavigationSupremacy.TableName},
                     new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameTag,TableName=MSeniorNavigationSupremacy.TableName},
                 };
@@ -636,7 +642,7 @@ namespace Editor.BLL.EditorDB {
 
             } catch (Exception ex) {
                 _DBHelper.Rollback();
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             } finally {
                 // The writer is released on every path, including the early cancel return before
@@ -658,7 +664,7 @@ namespace Editor.BLL.EditorDB {
                     return false;
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[] {
-                    new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameIndex,TableName=MSeniorNavigationSupremacy.TableName},
+                    new SqlColumn{ ColumnName=nameof(JW_SeniorNavigationSupremacy.UUID),TableName=MSeniorNavigationSupremacy.TableName},
                     new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameLayer,TableName=MSeniorNavigationSupremacy.TableName},
                     new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameTag,TableName=MSeniorNavigationSupremacy.TableName},
                     new SqlColumn{ ColumnName=MSeniorNavigationSupremacy.NameLocalStatus,TableName=MSeniorNavigationSupremacy.TableName},
@@ -751,7 +757,7 @@ namespace Editor.BLL.EditorDB {
 
             } catch (Exception ex) {
                 _DBHelper.Rollback();
-                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             } finally {
                 _DBHelper.ReleaseWriter();
@@ -759,6 +765,7 @@ namespace Editor.BLL.EditorDB {
         }
         #endregion
 
+#endif
         #endregion
     }
 }

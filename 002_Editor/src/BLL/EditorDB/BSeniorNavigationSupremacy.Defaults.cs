@@ -16,11 +16,6 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorNavigationSupremacy
     {
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorNavigationSupremacy aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
-
         /// <summary>
         /// Checks the named columns (all that SeniorNavigationSupremacyValidate checks when none are named)
         /// and returns the failing ones; a deleted or null row is not checked.
