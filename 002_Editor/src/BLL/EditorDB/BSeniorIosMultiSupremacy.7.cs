@@ -18,6 +18,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIosMultiSupremacy
     {
+#if IOSMULTISUPREMACY_EDITSTATUS_STMTS // AddTrackPara, DelTrackPara and their row steps, Add, Restore: EditStatus/UpdateUserName/UpdateFieldName/OrderID/ParentUUID columns, which no iOS multi-supremacy table holds, through another statement batcher (GetSelectStmts, GetStmtDelete/GetStmtRestore, ESqlAddStmtSign/ESqlEqualSign, ActionConfig, DBHelper.BatchExecute) and URLTrackingHelper, which no part holds; the written AddTrackPara/DelTrackPara (BSeniorIosMultiSupremacy.TrackPara) stand in, nothing calls Add/Restore
         /// <summary>
         /// 添加追踪链接的参数
         /// </summary>
@@ -37,52 +38,52 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.UUID,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.EditStatus,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.EditStatus,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.Tag,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.UpdateUserName,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UpdateUserName,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.AppLibRelations,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.AppLibRelations,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     }
                 };
 
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.Tag,
-                    JW_SeniorIosMultiSupremacy.TableColumn.UpdateUserName,
-                    JW_SeniorIosMultiSupremacy.TableColumn.UpdateFieldName
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UpdateUserName,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UpdateFieldName
                 };
 
                 List<string> _ValidColumns = new List<string>()
                 {
-                    JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl,
                 };
 
                 string _DefaultUrl = AllowDomainFactory.GetPCAllowDomain(aKey)[0];
@@ -219,7 +220,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (filed)
                     {
-                        case JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl:
                             {
                                 URLEditResult url = URLTrackingHelper.TrackingParaModify(model.TargetUrl, aPara);
                                 // Inside the switch, continue moves on to the next column of the
@@ -232,7 +233,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorIosMultiSupremacy.TableColumn.App1DownloadUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App1DownloadUrl:
                             {
                                 if (appLib != null && appLib.Find(p => p.ActionUrl == Prilarix.Common.UrlConvert.AppilyEscap(model.App1DownloadUrl)) != null) continue;
 
@@ -243,7 +244,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorIosMultiSupremacy.TableColumn.App2DownloadUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App2DownloadUrl:
                             {
                                 if (appLib != null && appLib.Find(p => p.ActionUrl == Prilarix.Common.UrlConvert.AppilyEscap(model.App2DownloadUrl)) != null) continue;
 
@@ -254,7 +255,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorIosMultiSupremacy.TableColumn.App3DownloadUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App3DownloadUrl:
                             {
                                 if (appLib != null && appLib.Find(p => p.ActionUrl == Prilarix.Common.UrlConvert.AppilyEscap(model.App3DownloadUrl)) != null) continue;
 
@@ -298,42 +299,42 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.App1DownloadUrl,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App1DownloadUrl,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.App2DownloadUrl,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App2DownloadUrl,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.App3DownloadUrl,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App3DownloadUrl,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.UUID,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.Tag,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.UpdateUserName,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UpdateUserName,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     }
                 };
@@ -342,21 +343,21 @@ namespace Editor.BLL.EditorDB
                 // persisted together with the tag and the updater.
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.App1DownloadUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.App2DownloadUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.App3DownloadUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.Tag,
-                    JW_SeniorIosMultiSupremacy.TableColumn.UpdateUserName,
-                    JW_SeniorIosMultiSupremacy.TableColumn.UpdateFieldName,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App1DownloadUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App2DownloadUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App3DownloadUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UpdateUserName,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UpdateFieldName,
                 };
 
                 List<string> _ValidColumns = new List<string>()
                 {
-                    JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.App1DownloadUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.App2DownloadUrl,
-                    JW_SeniorIosMultiSupremacy.TableColumn.App3DownloadUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App1DownloadUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App2DownloadUrl,
+                    Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App3DownloadUrl,
                 };
 
                 DateTime _UpdateTime = DateTime.Now;
@@ -460,7 +461,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (filed)
                     {
-                        case JW_SeniorIosMultiSupremacy.TableColumn.TargetUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.TargetUrl:
                             {
                                 URLEditResult url = URLTrackingHelper.TrackingParaDel(model.TargetUrl);
                                 // A link the helper reports as unchanged is skipped, and the loop
@@ -471,7 +472,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorIosMultiSupremacy.TableColumn.App1DownloadUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App1DownloadUrl:
                             {
                                 URLEditResult url = URLTrackingHelper.TrackingParaDel(model.App1DownloadUrl);
                                 if (url.Result == false) continue;
@@ -480,7 +481,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorIosMultiSupremacy.TableColumn.App2DownloadUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App2DownloadUrl:
                             {
                                 URLEditResult url = URLTrackingHelper.TrackingParaDel(model.App2DownloadUrl);
                                 if (url.Result == false) continue;
@@ -489,7 +490,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorIosMultiSupremacy.TableColumn.App3DownloadUrl:
+                        case Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.App3DownloadUrl:
                             {
                                 URLEditResult url = URLTrackingHelper.TrackingParaDel(model.App3DownloadUrl);
                                 if (url.Result == false) continue;
@@ -673,17 +674,17 @@ namespace Editor.BLL.EditorDB
                 {
                 new SqlColumn()
                 {
-                    ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.UUID,
+                    ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,
                     TableName = JW_SeniorIosMultiSupremacy.TableName
                 },
                 new SqlColumn()
                 {
-                    ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID,
+                    ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,
                     TableName = JW_SeniorIosMultiSupremacy.TableName
                 },
                 new SqlColumn()
                 {
-                    ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.Tag,
+                    ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,
                     TableName = JW_SeniorIosMultiSupremacy.TableName
                 },
                 };
@@ -728,11 +729,11 @@ namespace Editor.BLL.EditorDB
                                         _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, data.UUID);
                                         // The shared flag keeps track of whether any delete or
                                         // restore failed.
-                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtDelete(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
+                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtDelete(aKey, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, new object[] { data.UUID }));
                                     }
                                     else
                                     {
-                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtRestore(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
+                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtRestore(aKey, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, new object[] { data.UUID }));
                                     }
 
                                     // Each group is recorded once, however many of its creatives
@@ -783,6 +784,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
         /// <summary>
         /// 还原 根据父级UUID
         /// </summary>
@@ -800,17 +803,17 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.UUID,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                     new SqlColumn()
                     {
-                        ColumnName = JW_SeniorIosMultiSupremacy.TableColumn.Tag,
+                        ColumnName = Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.Tag,
                         TableName = JW_SeniorIosMultiSupremacy.TableName
                     },
                 };
@@ -818,7 +821,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Selects every creative under the given group, whatever its tag.
-                SqlWhere _WhereAdvance = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID, aUUID);
+                SqlWhere _WhereAdvance = _Dal.GetWhereEqual(ESqlConnectionSign.And, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.GroupUUID, aUUID);
                 _Where.Add(_WhereAdvance);
 
                 // The restore and delete commands are prepared once and reused for every row, with
@@ -845,12 +848,12 @@ namespace Editor.BLL.EditorDB
                             if (data.Tag == ETagType.Delete)
                             {
                                 aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, data.UUID);
-                                _Dal.SetParameter(deleteCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
+                                _Dal.SetParameter(deleteCmd, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, data.UUID);
                                 _Dal.ExecuteNonQuery(deleteCmd);
                             }
                             else
                             {
-                                _Dal.SetParameter(restoreCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
+                                _Dal.SetParameter(restoreCmd, Domain.EditorDB.TableColumn.CSeniorIosMultiSupremacy.UUID, data.UUID);
                                 _Dal.ExecuteNonQuery(restoreCmd);
                             }
 
