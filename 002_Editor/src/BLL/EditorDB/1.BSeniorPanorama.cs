@@ -20,6 +20,7 @@ namespace Editor.BLL.EditorDB
 	{
 
         #region 默认值更改
+#if PANORAMA_MUSER_VERSION // EditDefault: MUser/Version/TemplateType columns the panorama table lacks (JW_SeniorPanorama.ColumnMUser/ColumnVersion/ColumnTemplateType) over SeniorPanoramaAgent/GridIndexAgent/GridIndexModel, DBHelper.GetConnection, TaskCommand.SetScuess/SetMsg/SetPercentage and LDT, which no part holds; nothing calls it
 
         /// <summary>
         /// 默认值更改
@@ -179,7 +180,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogManage.GetLogger(2).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -189,9 +190,11 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
         #region 增加追踪参数/DelTrackPara
+#if PANORAMA_MUSER_VERSION // AddTrackPara: MUser/Version/TemplateType columns the panorama table lacks (JW_SeniorPanorama.ColumnMUser/ColumnVersion/ColumnTemplateType) over SeniorPanoramaAgent/GridIndexAgent/GridIndexModel, DBHelper.GetConnection, TaskCommand.SetScuess/SetMsg/SetPercentage and LDT, which no part holds; the written AddTrackPara (BSeniorPanorama.TrackPara) stands in
         /// <summary>
         /// 增加追踪参数
         /// </summary>
@@ -325,7 +328,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogManage.GetLogger(2).Print.Error("增加追踪参数", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("增加追踪参数", ex);
                 return false;
             }
             finally
@@ -333,6 +336,8 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
+
         /// <summary>
         /// This returns true only when at least one listed column was changed. Unknown column names
         /// are ignored. A null record or an exception returns false, so that record is left
@@ -352,10 +357,10 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (column)
                     {
-                        case JW_SeniorPanorama.ColumnTargetUrl:
+                        case nameof(JW_SeniorPanorama.TargetUrl):
                             // URLHelper decides whether the parameter can be added. A false Result
                             // keeps the original URL.
-                            URLEditResult _TargetUrlResult = URLHelper.AddPara(aData.TargetUrl, aPara);
+                            URLEditResult _TargetUrlResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aData.TargetUrl, aPara);
                             if (_TargetUrlResult.Result)
                             {
                                 aData.TargetUrl = _TargetUrlResult.NewValue;
@@ -370,13 +375,14 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogManage.GetLogger(2).Print.Error("增加追踪参数", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("增加追踪参数", ex);
                 return false;
             }
         }
         #endregion
 
         #region 删除追踪参数
+#if PANORAMA_MUSER_VERSION // DelTrackPara: MUser/Version/TemplateType columns the panorama table lacks (JW_SeniorPanorama.ColumnMUser/ColumnVersion/ColumnTemplateType) over SeniorPanoramaAgent/GridIndexAgent/GridIndexModel, DBHelper.GetConnection, TaskCommand.SetScuess/SetMsg/SetPercentage and LDT, which no part holds; the written DelTrackPara (BSeniorPanorama.TrackPara) stands in
         /// <summary>
         /// 删除追踪参数
         /// </summary>
@@ -490,7 +496,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogManage.GetLogger(2).Print.Error("删除追踪参数", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("删除追踪参数", ex);
                 return false;
             }
             finally
@@ -498,6 +504,8 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
+
         /// <summary>
         /// This mirrors AddReplaceTemp but removes tracking parameters. It returns false for null,
         /// for no change, or on an exception, and in those cases the caller writes nothing.
@@ -516,10 +524,10 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (column)
                     {
-                        case JW_SeniorPanorama.ColumnTargetUrl:
+                        case nameof(JW_SeniorPanorama.TargetUrl):
                             // URLHelper chooses which parameters count as tracking ones. Only its
                             // reported success replaces the URL.
-                            URLEditResult _TargetUrlResult = URLHelper.DelTrackPara(aData.TargetUrl);
+                            URLEditResult _TargetUrlResult = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl);
                             if (_TargetUrlResult.Result)
                             {
                                 aData.TargetUrl = _TargetUrlResult.NewValue;
@@ -534,12 +542,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogManage.GetLogger(2).Print.Error("删除追踪参数", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("删除追踪参数", ex);
                 return false;
             }
         }
         #endregion
 
+#if PANORAMA_MUSER_VERSION // Add, Restore, ParentRestore, Delete: MUser/Version/TemplateType columns the panorama table lacks (JW_SeniorPanorama.ColumnMUser/ColumnVersion/ColumnTemplateType, JW_Group.ColumnLanguage/ColumnCate) over SeniorPanoramaAgent/GridIndexAgent/GridIndexModel, DBHelper.GetConnection, TaskCommand.SetScuess/SetMsg/SetPercentage and LDT, which no part holds; nothing calls them
         #region 增加/添加
         /// <summary>
         /// 增加/添加
@@ -662,7 +671,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogManage.GetLogger(2).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -752,7 +761,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogManage.GetLogger(2).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -838,7 +847,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogManage.GetLogger(2).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -962,7 +971,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogManage.GetLogger(2).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -971,5 +980,6 @@ namespace Editor.BLL.EditorDB
             }
         } 
         #endregion
+#endif
     }
 }
