@@ -21,6 +21,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorNavigationSupremacy
     {
+#if NAVIGATIONSUPREMACY_ASYNC_WORKERS // URLEditAsync, PutRecycleBinAsync, WordReplaceEditAsync, WordInsertEditAsync: instance workers over BasicAsync, RecycleBinFactory, TaskCommand.WorkMax/StatusLabel, TreeEditStatusFactory.RemoveAll, column names on ISeniorNavigationSupremacy and parameterless DBHelpers, which no part holds; nothing calls them
         #region 高级编辑
 
         #region URL编辑
@@ -679,6 +680,7 @@ namespace Editor.BLL.EditorDB
         }
         #endregion
 
+#endif
         #region 复制到分组
 
         /// <summary>
@@ -707,10 +709,10 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
 
                 var aSql = new List<SqlWhere>();
-                var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, SeniorNavigationSupremacy.UUID, taskUuid);
+                var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), taskUuid);
                 aSql.Add(aSqlWhereOne);
 
-                using (var aGetCmd = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, aSql))
+                using (var aGetCmd = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, aSql, null, null))
                 using (var aInsertCmd = SeniorNavigationSupremacy.GetInsertCommand(_TargetDBHelper.Conn))
                 using (var reader = SeniorNavigationSupremacy.ExecuteReader(aGetCmd))
                 {
