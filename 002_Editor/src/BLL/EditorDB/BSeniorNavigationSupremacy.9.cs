@@ -507,7 +507,7 @@ namespace Editor.BLL.EditorDB
                                 // target database, then rebuilt below. The rebuilt value is
                                 // assigned back, so whatever SetAddDefault wrote to LocalStatus is
                                 // not kept.
-                                SetAddDefaultBase(aTargetKey, _SourceModel);
+                                SetAddDefault(aTargetKey, _SourceModel);
 
                                 #region - 处理跨实体验证时的 - 
                                 // Only these four URL columns are revalidated against the target
