@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exp)
             {
                 _DBHelper.Rollback();
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
             finally
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exp)
             {
                 // Exceptions are logged and turned into false rather than rethrown.
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
 
@@ -273,7 +273,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
         }
@@ -376,7 +376,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exp)
             {
                 _DBHelper.Rollback();
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
             finally
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
                         // Each chunk needs a connection to both projects; if either is missing,
                         // the whole cut fails.
                         using (var _TargetConn = DataHelper.GetTaskDbConnection(aComm, aKey))
-                        using (var _SourceConn = DataHelper.GetTaskDbConnection(aComm, _SourceDBHelper.DBKey))
+                        using (var _SourceConn = DataHelper.GetTaskDbConnection(aComm, _SourceDBHelper.Key))
                         {
                             if (_TargetConn == null || _SourceConn == null)
                             {
@@ -486,7 +486,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exp)
             {
                 _TargetDBHelper.Rollback();
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
             finally
@@ -584,7 +584,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exp)
             {
                 _DBHelper.Rollback();
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
             finally
@@ -624,16 +624,16 @@ namespace Editor.BLL.EditorDB
                         // On the caller's connection, a cut is always treated as a same-project
                         // move; there is no cross-project branch here. Commit and rollback belong
                         // to the caller.
-                        return CutMove(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return Root1Paste_Copy_DiffKey_s1(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     case CopyCutPasteType.Copy:
-                        return CopyCreate(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return Root1Paste_Copy_DiffKey_s2(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     default:
                         return true;
                 }
             }
             catch (Exception exp)
             {
-                Logger.Print().Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return false;
             }
         }
