@@ -148,11 +148,11 @@ namespace Editor.DalSQLite.EditorDB
             }
             sql.Remove(sql.Length - 1, 1);
             // Targets a single row by its primary key. This overload needs no filter parameters,
-            // so "@uuid" is the only entry in pList.
-            sql.Append(" WHERE uuid = @uuid;");
+            // so the key (named UUID, as the callers set it) is the only entry in pList.
+            sql.Append(" WHERE uuid = @UUID;");
             pList.Add(new SQLiteParameter()
             {
-                ParameterName = "@uuid",
+                ParameterName = "UUID",
                 Value = aUuid,
             });
             DbCommand cmd = new SQLiteCommand();
@@ -361,7 +361,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Removes the final comma before appending the key condition.
             sql.Remove(sql.Length - 1, 1);
-            sql.Append(" WHERE uuid = @uuid;");
+            sql.Append(" WHERE uuid = @UUID;");
             // Same fixed restore values as the filter overload: both flags become 0 and the
             // deletion time becomes "".
             pList.Add(new SQLiteParameter()
@@ -385,11 +385,11 @@ namespace Editor.DalSQLite.EditorDB
                 ParameterName = "@tLastEdit",
                 Value = MyTools.CurrentDateTime()
             });
-            // "@uuid" is added last. The order does not matter because parameters are matched by
+            // The key (named UUID, as the callers set it) is added last. The order does not matter because parameters are matched by
             // name.
             pList.Add(new SQLiteParameter()
             {
-                ParameterName = "@uuid",
+                ParameterName = "UUID",
                 Value = aUuid,
             });
             DbCommand cmd = new SQLiteCommand();
