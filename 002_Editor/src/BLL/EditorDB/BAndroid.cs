@@ -114,7 +114,7 @@ namespace Editor.BLL.EditorDB
                 // same joins and date range.
                 if (!aRecordReportFilter.IsShowReport)
                 {
-                    ret = Dal.GetSelectUnionCommand(db.Conn, aWheres, aSorts, null, aIndexColumn);
+                    ret = Dal.GetSelectUnionComm(db.Conn, aWheres, aSorts, null);
                 }
                 else
                 {
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<MAndroid> ret = new List<MAndroid>();
                 DBHelper dbHelper = new DBHelper(aKey);
-                using (DbCommand cmd = Dal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = Dal.GetSelectUnionComm(dbHelper.Conn, aWheres, aSorts, aGroups))
                 {
                     using (DbDataReader dr = Dal.ExecuteReader(cmd))
                     {
@@ -509,7 +509,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper dbHelper = new DBHelper(aKey);
-                using (DbCommand cmd = Dal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = Dal.GetSelectUnionComm(dbHelper.Conn, aWheres, aSorts, aGroups))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -620,6 +620,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if BANDROID_PLACEMENT
+        // Another product's Android checks: the Platform, PlacementEntityUUID, GroupRefInterestUUID, InputPrice/InputTag
+        // and PlanOnlineStatus/GroupOnlineStatus/CampaignUUID columns, placements and EValidResult* codes that no part holds;
+        // the callers run BAndroid.Track's ToValid over this product's columns.
         /// <summary>
         /// 验证
         /// </summary>
@@ -787,6 +791,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 重复验证
