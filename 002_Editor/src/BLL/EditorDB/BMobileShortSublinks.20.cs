@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                     aNewTemplate.Copy(aTemplate);
 
                     List<SqlWhere> allWhere = new List<SqlWhere>();
-                    SqlWhere whereID = BMobileShortSublinks.mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, "ID", taskUuid);
+                    SqlWhere whereID = BMobileShortSublinks.mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     allWhere.Add(whereID);
 
 
@@ -119,7 +119,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = aModel.GName,
                                                 PName = aModel.PName,
-                                                AID = aKey.Key
+                                                AID = MyConvert.ToLong(aKey.Key)
                                             };
                                             // The group name, plan name and account key are
                                             // substituted into the URL before tracking is checked.
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
                                                     // therefore does not stack duplicate tracking
                                                     // entries, and statuses for other columns or error
                                                     // codes are kept.
-                                                    oldLocalStatus.RemoveAll(x => x.ColumnName == "URL" && x.ErrorCode == EnumValidation.URL_Tracking.PublicValue.Value.ToString());
+                                                    oldLocalStatus.RemoveAll(x => x.ColumnName == "URL" && x.ErrorCode == EnumValidation.URL_Tracking.PublicValue.Value);
                                                 }
                                                 oldLocalStatus.AddRange(newLocalStatus);
 
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
                                                     // No new validation errors means any stale
                                                     // URL-tracking error is cleared, while all other
                                                     // stored statuses stay as they were.
-                                                    oldLocalStatus.RemoveAll(x => x.ColumnName == "URL" && x.ErrorCode == EnumValidation.URL_Tracking.PublicValue.Value.ToString());
+                                                    oldLocalStatus.RemoveAll(x => x.ColumnName == "URL" && x.ErrorCode == EnumValidation.URL_Tracking.PublicValue.Value);
                                                 }
                                             }
 
@@ -206,9 +206,9 @@ namespace Editor.BLL.EditorDB
 
                                             #region 执行更新
 
-                                            // The ID parameter selects the row, and the listed
+                                            // The UUID parameter selects the row, and the listed
                                             // update columns are then filled from the model.
-                                            BMobileShortSublinks.mobileShortSublinksDal.SetParameter(updateComm, "ID", aModel.UUID);
+                                            BMobileShortSublinks.mobileShortSublinksDal.SetParameter(updateComm, "UUID", aModel.UUID);
                                             BMobileShortSublinks.mobileShortSublinksDal.SetParameter(updateComm, aModel, _UpdateColumns.ToArray());
                                             BMobileShortSublinks.mobileShortSublinksDal.ExecuteNonQuery(updateComm);
 
@@ -217,7 +217,7 @@ namespace Editor.BLL.EditorDB
                                             // column update is written.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BMobileShortSublinks.mobileShortSublinksDal.SetParameter(updateTagComm, "ID", aModel.UUID);
+                                                BMobileShortSublinks.mobileShortSublinksDal.SetParameter(updateTagComm, "UUID", aModel.UUID);
                                                 BMobileShortSublinks.mobileShortSublinksDal.ExecuteNonQuery(updateTagComm);
                                             }
 

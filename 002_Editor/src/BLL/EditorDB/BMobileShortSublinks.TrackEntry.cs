@@ -21,10 +21,9 @@ namespace Editor.BLL.EditorDB
     {
         /// <summary>
         /// 字段URL编辑 (the call of the batch tracking command): .14's TrackURL is written on another product's
-        /// framework and stays under its #if; this entry runs the first commit's row worker URLTrackFun (.14)
-        /// over the selected rows in batches of EditorConfig.TaskCount, in one transaction, and saves each
-        /// changed row as the other batch workers do (SaveRow); each row's plan and unit names fill the template first,
-        /// as the other kinds' tracking workers do.
+        /// framework and stays under its #if; this entry runs the first commit's batch worker (.20's
+        /// SublinkTaskState.Run over the state .19 declares) on the selected rows in batches of
+        /// EditorConfig.TaskCount, in one transaction.
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
         {
@@ -46,62 +45,28 @@ namespace Editor.BLL.EditorDB
                     _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
                 }
                 _EditResult.TotalCount = UUIDs.Count;
-                DateTime _UpdateTime = DateTime.Now;
-                int _TaskTotalCount = UUIDs.Count;
-                int _TaskCurrentCount = 0;
-                // each row's plan and unit names go into the template's URLString (ApplyConditionEdit), as
-                // the other kinds' tracking workers do; the caller's template stays as given
-                MConditionTemplate _NewTemplate = new MConditionTemplate();
-                _NewTemplate.Copy(aTemplate);
-                _NewTemplate.URLModel = new URLEditModel() { Coloums = aTemplate.URLModel.Coloums, URLOpt = aTemplate.URLModel.URLOpt, IsSkipNull = aTemplate.URLModel.IsSkipNull, NeedBackup = aTemplate.URLModel.NeedBackup };
-                var _PlanNames = new Dictionary<long, string>();
-                var _GroupNames = new Dictionary<long, string>();
+                SublinkTaskState _State = new SublinkTaskState()
+                {
+                    aComm = aComm,
+                    aTemplate = aTemplate,
+                    _DBHelper = _DBHelper,
+                    aKey = aKey,
+                    _TreeStatus = _TreeStatus,
+                    _EditResult = _EditResult,
+                    _TaskResult = true,
+                    _UpdateColumns = _UpdateColumns,
+                    _TaskTotalCount = UUIDs.Count,
+                    _UpdateTime = DateTime.Now
+                };
                 foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount))
                 {
-                    if (aComm.IsCancel)
+                    if (aComm.IsCancel || !_State._TaskResult)
                     {
                         break;
                     }
-                    List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    _Wheres.Add(mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, DataColumn.UUID, _Part));
-                    using (DbCommand select = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
-                    using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                    using (DbCommand utagcmd = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    {
-                        var _Rows = new List<MMobileShortSublinks>();
-                        using (DbDataReader reader = ((IBasic)mobileShortSublinksDal).ExecuteReader(select))
-                        {
-                            while (reader != null && reader.Read())
-                            {
-                                MMobileShortSublinks _M = new MMobileShortSublinks();
-                                ReaderToModel(reader, _M, null);
-                                _Rows.Add(_M);
-                            }
-                        }
-                        foreach (MMobileShortSublinks _M in _Rows)
-                        {
-                            ParameterValue _Value = new ParameterValue()
-                            {
-                                GName = Name(_PlanNames, _M.PlanUUID, u => { MPlan p = BPlan.GetByIndex(_DBHelper.Conn, u, new SqlColumn("Name")); return p == null ? null : p.Name; }),
-                                PName = Name(_GroupNames, _M.GroupUUID, u => { MGroup g = BGroup.GetByIndex(_DBHelper.Conn, u, new SqlColumn("Name")); return g == null ? null : g.Name; }),
-                                AID = MyConvert.ToLong(aKey.Key),
-                                PID = _M.PlanID,
-                                GID = _M.GroupID
-                            };
-                            StringBuilder _Url = new StringBuilder(_NewTemplate.TargetURL ?? string.Empty);
-                            UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
-                            _NewTemplate.URLModel.URLString = _Url.ToString();
-                            if (URLTrackFun(_M, _NewTemplate))
-                            {
-                                SaveRow(_M, ToValid(aKey, _M), _UpdateTime, update, _UpdateColumns.ToArray(), utagcmd);
-                                _TreeStatus.Add(EDataType.MobileShortSublinks, _M.GroupUUID);
-                                _EditResult.SuccessCount++;
-                            }
-                            aComm.ReportValue(++_TaskCurrentCount, _TaskTotalCount);
-                        }
-                    }
+                    _State.Run(_Part);
                 }
-                if (aComm.IsCancel)
+                if (aComm.IsCancel || !_State._TaskResult)
                 {
                     _DBHelper.Rollback();
                     _EditResult.Result = false;
@@ -123,17 +88,6 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.ReleaseWriter();
             }
-        }
-
-        private static string Name(Dictionary<long, string> aNames, long aUUID, Func<long, string> aRead)
-        {
-            string _Name;
-            if (!aNames.TryGetValue(aUUID, out _Name))
-            {
-                _Name = aRead(aUUID);
-                aNames[aUUID] = _Name;
-            }
-            return _Name;
         }
     }
 }
