@@ -33,17 +33,17 @@ namespace Editor.BLL.EditorDB
             //查询条件
             SqlColumn[] _SelectColumns =
             {
-                MSeniorSupremeGoods.UUID,
-                MSeniorSupremeGoods.Pause,
-                MSeniorSupremeGoods.GroupUUID,
-                MSeniorSupremeGoods.Tag,
+                nameof(MSeniorSupremeGoods.UUID),
+                nameof(MSeniorSupremeGoods.Pause),
+                nameof(MSeniorSupremeGoods.GroupUUID),
+                nameof(MSeniorSupremeGoods.Tag),
             };
             //修改的字段
             string[] _UpdateColumns =
             {
-                MSeniorSupremeGoods.Tag,
-                MSeniorSupremeGoods.Pause,
-                MSeniorSupremeGoods.LastUpdateTime
+                nameof(MSeniorSupremeGoods.Tag),
+                nameof(MSeniorSupremeGoods.Pause),
+                nameof(MSeniorSupremeGoods.LastUpdateTime)
             };
             // One timestamp is taken before the loop, so every record this run touches gets the
             // same LastUpdateTime.
@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
             Int32 _TaskCurrentCount = 0;
             // Total row count, used as the progress denominator. If rows are added or removed
             // while the job runs, the reported progress can end above or below the total.
-            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
+            Int32 _TaskTotalCount = GetCount(_DBHelper.Conn, null);
 
             // With no records there is nothing to pause, so the job returns without reporting any
             // progress.
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
             // The callback receives the UUIDs already split into lists, and each list becomes its
             // own task. The callback does not return until all of its tasks have finished, because
             // of the WaitAll at the end.
-            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            GetUUIDListSkipTake(_DBHelper.Conn, 500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                                     // The UUID parameter selects the target row. The
                                                     // columns are then bound from the model in the same
                                                     // order as _UpdateColumns.
-                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, nameof(MSeniorSupremeGoods.UUID), _Model.UUID);
                                                     DAL.SetParameter(_sqluprog, _Model, _UpdateColumns);
                                                     DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
                                                         // The DefaultTag command is keyed by UUID alone. It
                                                         // runs after the main update, and only when tag
                                                         // checking is enabled (IgnoreTagCheck == 0).
-                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.SetParameter(_defaultTagComm, nameof(MSeniorSupremeGoods.UUID), _Model.UUID);
                                                         DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
@@ -191,7 +191,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is logged, then the flag is cleared. Other tasks stop at
                             // their next check, but rows they have already written stay changed.
-                            PreviewGvc.App.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });
@@ -202,6 +202,10 @@ namespace Editor.BLL.EditorDB
             });
         }
 
+#if SUPREMEGOODS_SORTVALID
+        // BatchAllValid rests on types and helpers no part holds: MSortValidEnum (read through
+        // EnumHelper.GetEnumFlag1 for the status column), ValidFormat, CheckValid(key, column, value)
+        // with ValidResult as a struct (.Value), GetModelColumnsByIBasic and a DAL bound to its key (GetKey).
         /// <summary>
         /// 批量完整性检查
         /// </summary>
@@ -468,5 +472,6 @@ namespace Editor.BLL.EditorDB
 
             #endregion
         }
+#endif
     }
 }
