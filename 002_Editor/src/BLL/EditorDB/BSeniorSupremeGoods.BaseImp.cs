@@ -21,6 +21,10 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorSupremeGoods
     {
+#if SUPREMEGOODS_CHANNEL_DEFAULTURL
+        // BatchImpDefault rests on what no part holds: the account channel DBKey.Common_ChannelID, the
+        // default-address format EditorConfig.DefaultUrl, the column group MSeniorSupremeGoods.DefaultUrl
+        // and the change check CheckEdit(model, columns, null).
         /// <summary>
         /// 默认地址
         /// </summary>
@@ -32,24 +36,24 @@ namespace Editor.BLL.EditorDB
             //查询条件
             SqlColumn[] _SelectColumn =
             {
-                MSeniorSupremeGoods.UUID,
-                MSeniorSupremeGoods.Tag,
-                MSeniorSupremeGoods.LocalStatus,
-                MSeniorSupremeGoods.GroupUUID,
-                MSeniorSupremeGoods.TargetUrl,
-                MSeniorSupremeGoods.ShowUrl,
-                MSeniorSupremeGoods.ProUrl1,
-                MSeniorSupremeGoods.ProUrl2,
+                nameof(MSeniorSupremeGoods.UUID),
+                nameof(MSeniorSupremeGoods.Tag),
+                nameof(MSeniorSupremeGoods.LocalStatus),
+                nameof(MSeniorSupremeGoods.GroupUUID),
+                nameof(MSeniorSupremeGoods.TargetUrl),
+                nameof(MSeniorSupremeGoods.ShowUrl),
+                nameof(MSeniorSupremeGoods.ProUrl1),
+                nameof(MSeniorSupremeGoods.ProUrl2),
             };
             //修改的字段
             string[] _UpdateColumn =
             {
-                MSeniorSupremeGoods.Tag,
-                MSeniorSupremeGoods.LocalStatus,
-                MSeniorSupremeGoods.LastUpdateTime,
-                MSeniorSupremeGoods.TargetUrl,
-                MSeniorSupremeGoods.ProUrl1,
-                MSeniorSupremeGoods.ProUrl2,
+                nameof(MSeniorSupremeGoods.Tag),
+                nameof(MSeniorSupremeGoods.LocalStatus),
+                nameof(MSeniorSupremeGoods.LastUpdateTime),
+                nameof(MSeniorSupremeGoods.TargetUrl),
+                nameof(MSeniorSupremeGoods.ProUrl1),
+                nameof(MSeniorSupremeGoods.ProUrl2),
             };
 
             //其它参数
@@ -61,7 +65,7 @@ namespace Editor.BLL.EditorDB
             DateTime _UpdateTime = DateTime.Now;
 
             Int32 _TaskCurrentCount = 0;
-            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
+            Int32 _TaskTotalCount = GetCount(_DBHelper.Conn, null);
 
             // With no records there is nothing to fill, so the job returns without reporting any
             // progress.
@@ -72,7 +76,7 @@ namespace Editor.BLL.EditorDB
 
             // Same chunked parallel pattern as the other batch jobs. This loop has no per-row
             // cancel check, so a chunk that has started always finishes its rows.
-            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            GetUUIDListSkipTake(_DBHelper.Conn, 500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -94,7 +98,7 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
@@ -218,7 +222,7 @@ namespace Editor.BLL.EditorDB
                                                     // The UUID parameter selects the target row, and the
                                                     // model supplies the values for the listed update
                                                     // columns.
-                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, nameof(MSeniorSupremeGoods.UUID), _Model.UUID);
                                                     DAL.SetParameter(_sqluprog, _Model, _UpdateColumn);
                                                     DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
@@ -226,7 +230,7 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         // The DefaultTag update runs only when tag checking
                                                         // is enabled, and always after the main row update.
-                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.SetParameter(_defaultTagComm, nameof(MSeniorSupremeGoods.UUID), _Model.UUID);
                                                         DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
@@ -249,7 +253,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is logged and the flag is cleared, so any chunk that has
                             // not yet started returns at its first check.
-                            PreviewGvc.App.Print.Error("", ex);
+                            App.Logging.LogContext.GetLogger().Print.Error("", ex);
                             _TaskResult = false;
                         }
                     });
@@ -259,6 +263,7 @@ namespace Editor.BLL.EditorDB
                 Task.WaitAll(taskList);
             });
         }
+#endif
 
         /// <summary>
         /// 输出结果
@@ -271,43 +276,43 @@ namespace Editor.BLL.EditorDB
             //查询条件
             SqlColumn[] _SelectColumn =
             {
-                MSeniorSupremeGoods.UUID,
-                MSeniorSupremeGoods.Tag,
-                MSeniorSupremeGoods.LocalStatus,
-                MSeniorSupremeGoods.GroupUUID,
-                MSeniorSupremeGoods.Title,
-                MSeniorSupremeGoods.DescText,
-                MSeniorSupremeGoods.TargetUrl,
-                MSeniorSupremeGoods.ShowUrl,
-                MSeniorSupremeGoods.PicTitle1,
-                MSeniorSupremeGoods.PicTitle2,
-                MSeniorSupremeGoods.PicTitle3,
-                MSeniorSupremeGoods.ProTitle1,
-                MSeniorSupremeGoods.ProPrice1,
-                MSeniorSupremeGoods.ProUrl1,
-                MSeniorSupremeGoods.ProTitle2,
-                MSeniorSupremeGoods.ProPrice2,
-                MSeniorSupremeGoods.ProUrl2,
-                MSeniorSupremeGoods.CheckMore,
-                MSeniorSupremeGoods.PicImg1,
-                MSeniorSupremeGoods.PicImg2,
-                MSeniorSupremeGoods.PicImg3,
-                MSeniorSupremeGoods.PicImg4,
+                nameof(MSeniorSupremeGoods.UUID),
+                nameof(MSeniorSupremeGoods.Tag),
+                nameof(MSeniorSupremeGoods.LocalStatus),
+                nameof(MSeniorSupremeGoods.GroupUUID),
+                nameof(MSeniorSupremeGoods.Title),
+                nameof(MSeniorSupremeGoods.DescText),
+                nameof(MSeniorSupremeGoods.TargetUrl),
+                nameof(MSeniorSupremeGoods.ShowUrl),
+                nameof(MSeniorSupremeGoods.PicTitle1),
+                nameof(MSeniorSupremeGoods.PicTitle2),
+                nameof(MSeniorSupremeGoods.PicTitle3),
+                nameof(MSeniorSupremeGoods.ProTitle1),
+                nameof(MSeniorSupremeGoods.ProPrice1),
+                nameof(MSeniorSupremeGoods.ProUrl1),
+                nameof(MSeniorSupremeGoods.ProTitle2),
+                nameof(MSeniorSupremeGoods.ProPrice2),
+                nameof(MSeniorSupremeGoods.ProUrl2),
+                nameof(MSeniorSupremeGoods.CheckMore),
+                nameof(MSeniorSupremeGoods.PicImg1),
+                nameof(MSeniorSupremeGoods.PicImg2),
+                nameof(MSeniorSupremeGoods.PicImg3),
+                nameof(MSeniorSupremeGoods.PicImg4),
             };
             //修改的字段
             string[] _UpdateColumn =
             {
-                MSeniorSupremeGoods.Tag,
-                MSeniorSupremeGoods.LocalStatus,
-                MSeniorSupremeGoods.LastUpdateTime,
+                nameof(MSeniorSupremeGoods.Tag),
+                nameof(MSeniorSupremeGoods.LocalStatus),
+                nameof(MSeniorSupremeGoods.LastUpdateTime),
             };
             // Validation runs over every column listed in Valid. Every field that is checked is
             // included in the select list above.
-            List<string> _ValidColumns = MSeniorSupremeGoods.Valid.TColumns.Map(e => e.ColumnName);
+            List<string> _ValidColumns = new List<string>(_WordColumns.Keys);
             DateTime _UpdateTime = DateTime.Now;
 
             Int32 _TaskCurrentCount = 0;
-            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
+            Int32 _TaskTotalCount = GetCount(_DBHelper.Conn, null);
             // With no records there is nothing to validate, so the job returns without reporting
             // any progress.
             if (_TaskTotalCount == 0)
@@ -315,7 +320,7 @@ namespace Editor.BLL.EditorDB
                 return;
             }
 
-            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            GetUUIDListSkipTake(_DBHelper.Conn, 500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -337,7 +342,7 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
@@ -359,7 +364,7 @@ namespace Editor.BLL.EditorDB
                                                     BSeniorSupremeGoods.ReaderToModel(_DataReader, _Model, _SelectColumn);
 
                                                     //验证完整性
-                                                    List<ValidResult> _Valid = BSeniorSupremeGoods.ToValid(aKey, _Model, _ValidColumns);
+                                                    List<ValidResult> _Valid = BSeniorSupremeGoods.ToValid(aKey, _Model, _ValidColumns, true);
 
                                                     #region 添加到本地状态
 
@@ -382,7 +387,7 @@ namespace Editor.BLL.EditorDB
                                                         ?? new List<LocalStatusModel>();
 
                                                     //优化：删除已经存的相关status 从已有的内存中移除，重复添加相关格式
-                                                    _ItemLocalStatusModelList.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                    _ItemLocalStatusModelList.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
 
                                                     if (_LocalStatusModelList != null && _LocalStatusModelList.Count > 0)
                                                     {
@@ -422,13 +427,13 @@ namespace Editor.BLL.EditorDB
 
                                                     #region 修改数据库
 
-                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, nameof(MSeniorSupremeGoods.UUID), _Model.UUID);
                                                     DAL.SetParameter(_sqluprog, _Model, _UpdateColumn);
                                                     DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.SetParameter(_defaultTagComm, nameof(MSeniorSupremeGoods.UUID), _Model.UUID);
                                                         DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
@@ -459,7 +464,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is logged and the flag is cleared, which stops the other
                             // chunks at their next check.
-                            PreviewGvc.App.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });
