@@ -183,5 +183,10 @@ namespace Editor.Domain.Config
         /// 分页读取的页数（BSeniorHolography.TrackURL 的读取轮数）
         /// </summary>
         public static int SkipPage = 1;
+
+        /// <summary>
+        /// 是否输出详细日志（批量任务的进度），0：不输出，1：输出
+        /// </summary>
+        public static int OpenLogDetail = 0;
     }
 }

@@ -17,6 +17,10 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorSubChain
 	{
+#if SUBCHAIN_GROUPTYPE_POS
+        // DelTrackPara, Update and Add rest on columns no part holds: UpdateDescription (UpdateWhat), GroupType,
+        // JW_Group Type/Pos (PosPairFactory), and on BSubTrackPara/CommonLogic; the DelTrackPara that stands is
+        // BSeniorSubChain.TrackPara.cs.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
 		{
@@ -321,6 +325,7 @@ namespace Editor.BLL.EditorDB
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 		/// <summary>
 		/// 还原
 		/// </summary>
@@ -335,9 +340,9 @@ namespace Editor.BLL.EditorDB
 			{
 				if (aComm.IsCancel) return false;
 
-				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorSubChain.F_UUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_GroupUUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_Tag, TableName = JW_SeniorSubChain.TableName } };
+				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.GroupUUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = JW_SeniorSubChain.TableName } };
 
 				var _ParentDic = new ConcurrentDictionary<long, long>();
 				var _TaskTotalCount = aSelectUuids.Count;
@@ -373,13 +378,13 @@ namespace Editor.BLL.EditorDB
 					catch (Exception ex)
 					{
 						_TaskResult = false;
-						App.Logging.LogContext.GetLogger().Print.Info($"【(Restore)异常】当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
+						App.Logging.LogContext.GetLogger().Print.Error($"【(Restore)异常】当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
 					}
 					finally
 					{
-						DbHelperSQLite.CloseCommand(_SelectCommand);
-						DbHelperSQLite.CloseCommand(_RestoreCommand);
-						DbHelperSQLite.CloseCommand(_DelCommand);
+						_SelectCommand?.Dispose();
+						_RestoreCommand?.Dispose();
+						_DelCommand?.Dispose();
 						if (EditorConfig.OpenLogDetail == 1)
 						{
 							App.Logging.LogContext.GetLogger().Print.Info($"【(Restore)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
@@ -423,13 +428,13 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				if (aComm.IsCancel) return false;
-				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorSubChain.F_UUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_GroupUUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_Tag, TableName = JW_SeniorSubChain.TableName } };
+				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.GroupUUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = JW_SeniorSubChain.TableName } };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _SelectWheres = new List<SqlWhere>();
-				var _ParentWhere = mData.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSubChain.F_GroupUUID, aUUID);
+				var _ParentWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aUUID);
 				_SelectWheres.Add(_ParentWhere);
 
 				using (var _Command = mData.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
@@ -448,19 +453,19 @@ namespace Editor.BLL.EditorDB
 							//处于添加状态
 							if (_DataModel.Tag == ETagType.Add)
 							{
-								aGridAgent.Delete((EDataType)JW_SeniorSubChain.GridType, _DataModel.UUID);
-								mData.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								aGridAgent.Delete(EDataType.SeniorSubChain, _DataModel.UUID);
+								mData.SetParameter(_DelCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
 								mData.ExecuteNonQuery(_DelCommand);
 							}
 							else
 							{
-								mData.SetParameter(_RestoreCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								mData.SetParameter(_RestoreCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
 								mData.ExecuteNonQuery(_RestoreCommand);
 							}
 							// Each parent group is recorded once, however many of its records were
 							// touched, so the duplicate check below runs once per group.
 							_ParentDic[_DataModel.GroupUUID] = _DataModel.GroupUUID;
-							aTreeStatus.Add((EDataType)JW_SeniorSubChain.GridType, _DataModel.GroupUUID);
+							aTreeStatus.Add(EDataType.SeniorSubChain, _DataModel.GroupUUID);
 						}
 					}
 				}
@@ -491,11 +496,11 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				if (aComm.IsCancel) return false;
-				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorSubChain.F_UUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_GroupUUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_Tag, TableName = JW_SeniorSubChain.TableName } };
+				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.GroupUUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = JW_SeniorSubChain.TableName } };
 
-				var _UpdateColumns = new string[] { JW_SeniorSubChain.F_Tag, JW_SeniorSubChain.F_LastUpdateTime };
+				var _UpdateColumns = new string[] { nameof(JW_SeniorSubChain.Tag), nameof(JW_SeniorSubChain.LastUpdateTime) };
 				var _ParentDic = new ConcurrentDictionary<long, long>();
 				var _TaskTotalCount = aSelectUuids.Count;
 				var _TaskCurrentCount = 0;
@@ -516,7 +521,7 @@ namespace Editor.BLL.EditorDB
 						if (aComm.IsCancel || !_TaskResult) return;
 						_Conn = _DBHelper.Conn;
 
-						var _SelectWheres = new List<SqlWhere>() { new SqlWhere { DBUnionType = ESqlDBUnionType.And, FieldName1 = JW_SeniorSubChain.F_UUID, FieldValues = new List<object>(subtask) } };
+						var _SelectWheres = new List<SqlWhere>() { mData.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.UUID), subtask) };
 
 						_SelectCommand = mData.GetSelectCommand(_Conn, _SelectWheres, null, null, _SelectColumns);
 						_UpdateCommand = mData.GetUpdateCommand(_Conn, 0L, _UpdateColumns);
@@ -541,8 +546,8 @@ namespace Editor.BLL.EditorDB
 									// removed.
 									if (_DataModel.Tag == ETagType.Add)
 									{
-										_GridAgent.Delete((EDataType)JW_SeniorSubChain.GridType, _DataModel.UUID);
-										mData.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+										_GridAgent.Delete(EDataType.SeniorSubChain, _DataModel.UUID);
+										mData.SetParameter(_DelCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
                                         mData.ExecuteNonQuery(_DelCommand);
 
                                     }
@@ -555,7 +560,7 @@ namespace Editor.BLL.EditorDB
 										_DataModel.Tag = ETagType.Delete;
 										_DataModel.LastUpdateTime = DateTime.Now;
 
-										mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+										mData.SetParameter(_UpdateCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
 										mData.SetParameter(_UpdateCommand, _DataModel, _UpdateColumns);
 										mData.ExecuteNonQuery(_UpdateCommand);
 									}
@@ -563,7 +568,7 @@ namespace Editor.BLL.EditorDB
 									// checking after the loop covers every touched parent exactly
 									// once.
 									_ParentDic[_DataModel.GroupUUID] = _DataModel.GroupUUID;
-									_TreeStatus.Add((EDataType)_DataModel.GroupType, _DataModel.GroupUUID);
+									_TreeStatus.Add(EDataType.SeniorSubChain, _DataModel.GroupUUID);
 								}
 							}
 						}
@@ -576,9 +581,9 @@ namespace Editor.BLL.EditorDB
 					}
 					finally
 					{
-						DbHelperSQLite.CloseCommand(_SelectCommand);
-						DbHelperSQLite.CloseCommand(_DelCommand);
-						DbHelperSQLite.CloseCommand(_UpdateCommand);
+						_SelectCommand?.Dispose();
+						_DelCommand?.Dispose();
+						_UpdateCommand?.Dispose();
 						if (EditorConfig.OpenLogDetail == 1)
 						{
 							App.Logging.LogContext.GetLogger().Print.Info($"【(Delete)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
@@ -624,14 +629,14 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				if (aComm.IsCancel) return false;
-				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorSubChain.F_UUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_GroupUUID, TableName = JW_SeniorSubChain.TableName }
-					, new SqlColumn { ColumnName = JW_SeniorSubChain.F_Tag, TableName = JW_SeniorSubChain.TableName } };
+				var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.GroupUUID), TableName = JW_SeniorSubChain.TableName }
+					, new SqlColumn { ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = JW_SeniorSubChain.TableName } };
 
-				var _UpdateColumns = new string[] { JW_SeniorSubChain.F_Tag, JW_SeniorSubChain.F_LastUpdateTime };
+				var _UpdateColumns = new string[] { nameof(JW_SeniorSubChain.Tag), nameof(JW_SeniorSubChain.LastUpdateTime) };
 				var _ParentDic = new ConcurrentDictionary<long, long>();
 				var _SelectWheres = new List<SqlWhere>();
-				var _ParentWhere = mData.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSubChain.F_GroupUUID, aUUID);
+				var _ParentWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aUUID);
 				_SelectWheres.Add(_ParentWhere);
 
 				using (var _Command = mData.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
@@ -652,8 +657,8 @@ namespace Editor.BLL.EditorDB
 							//处于添加状态
 							if (_DataModel.Tag == ETagType.Add)
 							{
-								aGridAgent.Delete((EDataType)JW_SeniorSubChain.GridType, _DataModel.UUID);
-								mData.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								aGridAgent.Delete(EDataType.SeniorSubChain, _DataModel.UUID);
+								mData.SetParameter(_DelCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
 								mData.ExecuteNonQuery(_DelCommand);
 							}
 							else
@@ -661,12 +666,12 @@ namespace Editor.BLL.EditorDB
 								_DataModel.Tag = ETagType.Delete;
 								_DataModel.LastUpdateTime = DateTime.Now;
 
-								mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								mData.SetParameter(_UpdateCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
 								mData.SetParameter(_UpdateCommand, _DataModel, _UpdateColumns);
 								mData.ExecuteNonQuery(_UpdateCommand);
 							}
 							_ParentDic[_DataModel.GroupUUID] = _DataModel.GroupUUID;
-							aTreeStatus.Add((EDataType)JW_SeniorSubChain.GridType, _DataModel.GroupUUID);
+							aTreeStatus.Add(EDataType.SeniorSubChain, _DataModel.GroupUUID);
 						}
 					}
 				}
