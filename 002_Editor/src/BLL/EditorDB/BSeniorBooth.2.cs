@@ -53,14 +53,14 @@ namespace Editor.BLL.EditorDB
                 // only the columns listed here.
                 SqlColumn[] _SelectColumns = AllColumns;
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(TableInfo.JW_SeniorBooth.UUID.Colnm);
-                _UpdateColumns.Add(TableInfo.JW_SeniorBooth.LocalStatus.Colnm);
-                _UpdateColumns.Add(TableInfo.JW_SeniorBooth.LastUpdateTime.Colnm);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorBooth.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorBooth.LastUpdateTime);
                 // When the column being checked is Tag, the Tag column is written and aColumn is
                 // not added. A value placed in aColumn by the switch is then kept only in memory.
-                if (TableInfo.JW_SeniorBooth.Tag.Colnm == ValidColumn)
+                if (Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Tag == ValidColumn)
                 {
-                    _UpdateColumns.Add(TableInfo.JW_SeniorBooth.Tag.Colnm);
+                    _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Tag);
                 }
                 else
                 {
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //错误描述装换
-                TaskResult _Return = InvalidClearCommon(taskUuid =>
+                TaskResult _Return = InvalidClearCommon(TaskUUIDList, taskUuid =>
                 {
                     try
                     {
@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) { return; }
 
                         List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.And, TableInfo.JW_SeniorBooth.UUID.Colnm, taskUuid);
+                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, taskUuid);
                         aSqlWhere.Add(Where_UUID);
 
                         // The update and tag commands are built once per UUID and reused for each
@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Only unchanged records become Update. Any other tag
                                             // is left as it is.
-                                            if (Model.Tag == ETagType.UnChange)
+                                            if (Model.Tag == ETagType.Default)
                                             {
                                                 Model.Tag = ETagType.Update;
                                             }
@@ -154,21 +154,21 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 switch (aColumn)
                                                 {
-                                                    case TableInfo.JW_SeniorBooth.Title.Colnm: { Model.Title = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.TargetUrl.Colnm: { Model.TargetUrl = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.ShowUrl.Colnm: { Model.ShowUrl = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathH11.Colnm: { Model.SubpathH11 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathText1.Colnm: { Model.SubpathText1 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.Pic1Img.Colnm: { Model.Pic1Img = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathUrl1.Colnm: { Model.SubpathUrl1 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathH12.Colnm: { Model.SubpathH12 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathText2.Colnm: { Model.SubpathText2 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.Pic2Img.Colnm: { Model.Pic2Img = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathUrl2.Colnm: { Model.SubpathUrl2 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathH13.Colnm: { Model.SubpathH13 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathText3.Colnm: { Model.SubpathText3 = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.Pic3Img.Colnm: { Model.Pic3Img = aData; } break;
-                                                    case TableInfo.JW_SeniorBooth.SubpathUrl3.Colnm: { Model.SubpathUrl3 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Title: { Model.Title = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.TargetUrl: { Model.TargetUrl = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.ShowUrl: { Model.ShowUrl = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathH11: { Model.SubpathH11 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathText1: { Model.SubpathText1 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Pic1Img: { Model.Pic1Img = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathUrl1: { Model.SubpathUrl1 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathH12: { Model.SubpathH12 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathText2: { Model.SubpathText2 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Pic2Img: { Model.Pic2Img = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathUrl2: { Model.SubpathUrl2 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathH13: { Model.SubpathH13 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathText3: { Model.SubpathText3 = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Pic3Img: { Model.Pic3Img = aData; } break;
+                                                    case Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathUrl3: { Model.SubpathUrl3 = aData; } break;
                                                 }
                                             }
 
@@ -176,19 +176,19 @@ namespace Editor.BLL.EditorDB
                                             Model.LastUpdateTime = _UpdateTime;
                                             // The update is keyed by UUID, so the UUID parameter
                                             // is set by itself before the column values.
-                                            Dal.SetParameter(tCommandUpdate, TableInfo.JW_SeniorBooth.UUID.Colnm, Model.UUID);
+                                            Dal.SetParameter(tCommandUpdate, "@Uuid", Model.UUID);
                                             Dal.SetParameter(tCommandUpdate, Model, _UpdateColumns.ToArray());
                                             Dal.ExecuteNonQuery(tCommandUpdate);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(tCommandTag, TableInfo.JW_SeniorBooth.UUID.Colnm, Model.UUID);
+                                                Dal.SetParameter(tCommandTag, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, Model.UUID);
                                                 Dal.ExecuteNonQuery(tCommandTag);
                                             }
                                             // Records the record's group so the tree can show it
                                             // as edited.
-                                            _TreeStatus.Add(EDataType.MseniorBooth, Model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorBooth, Model.GroupUUID);
 
                                             // Counts through the shared helper by reference, then
                                             // reports the count against the UUID total.
@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The error is logged and the shared flag is cleared so later UUIDs are
                         // skipped. The exception does not leave the callback.
-                        GMySQLite.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 });
@@ -217,12 +217,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GMySQLite.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Errors raised while setting up, outside the callbacks, end the task with an
                 // error result.
                 return TaskResult.Error;
             }
         }
+#if BSENIORBOOTH_VALIDPARAM // CheckHtml(Model, _ValidColumns, _Para): the validation conditions (ValidParamConst) that _Para names are in no part
 
         /// <summary>
         /// 广告位表验证通过后，清除错误，再重新执行合法性验证
@@ -244,15 +245,15 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] _SelectColumn = AllColumns;
                 // These fifteen content columns are the only ones written back. They are also the
                 // only columns whose old errors are replaced below.
-                string[] _UpdateColumn = new string[] { TableInfo.JW_SeniorBooth.Title.Colnm, TableInfo.JW_SeniorBooth.TargetUrl.Colnm
-                               , TableInfo.JW_SeniorBooth.ShowUrl.Colnm, TableInfo.JW_SeniorBooth.SubpathText1.Colnm, TableInfo.JW_SeniorBooth.SubpathH11.Colnm, TableInfo.JW_SeniorBooth.Pic1Img.Colnm
-                               , TableInfo.JW_SeniorBooth.SubpathUrl1.Colnm, TableInfo.JW_SeniorBooth.SubpathH12.Colnm, TableInfo.JW_SeniorBooth.SubpathText2.Colnm, TableInfo.JW_SeniorBooth.Pic2Img.Colnm
-                               , TableInfo.JW_SeniorBooth.SubpathUrl2.Colnm, TableInfo.JW_SeniorBooth.SubpathH13.Colnm, TableInfo.JW_SeniorBooth.SubpathText3.Colnm, TableInfo.JW_SeniorBooth.Pic3Img.Colnm
-                               , TableInfo.JW_SeniorBooth.SubpathUrl3.Colnm};
+                string[] _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Title, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.TargetUrl
+                               , Editor.Domain.EditorDB.TableColumn.CSeniorBooth.ShowUrl, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathText1, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathH11, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Pic1Img
+                               , Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathH12, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathText2, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Pic2Img
+                               , Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathUrl2, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathH13, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathText3, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.Pic3Img
+                               , Editor.Domain.EditorDB.TableColumn.CSeniorBooth.SubpathUrl3};
 
 
                 //错误描述装换
-                TaskResult _Return = InvalidClearCommonPassed(taskUuid =>
+                TaskResult _Return = InvalidClearCommonPassed(TaskUUIDList, taskUuid =>
                 {
                     try
                     {
@@ -261,7 +262,7 @@ namespace Editor.BLL.EditorDB
                         if (aCommand.IsCancel || _TaskResult == false) { return; }
 
                         List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.And, TableInfo.JW_SeniorBooth.UUID.Colnm, taskUuid);
+                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, taskUuid);
                         aSqlWhere.Add(Where_UUID);
 
                         using (DbCommand tCommandSelect = Dal.GetSelectCommand(_DBHelper.Conn, aSqlWhere, null, null, _SelectColumn))
@@ -348,24 +349,24 @@ namespace Editor.BLL.EditorDB
                                             Model.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(LocalStatusInfo);
                                         }
                                         // Only unchanged records are promoted to Update.
-                                        if (Model.Tag == ETagType.UnChange)
+                                        if (Model.Tag == ETagType.Default)
                                         {
                                             Model.Tag = ETagType.Update;
                                         }
                                         Model.LastUpdateTime = _UpdateTime;
                                         // The UUID parameter keys the update to this row.
-                                        Dal.SetParameter(tCommandUpdate, TableInfo.JW_SeniorBooth.UUID.Colnm, Model.UUID);
+                                        Dal.SetParameter(tCommandUpdate, "@Uuid", Model.UUID);
                                         Dal.SetParameter(tCommandUpdate, Model, _UpdateColumn.ToArray());
                                         Dal.ExecuteNonQuery(tCommandUpdate);
                                         // The default-tag command runs only when IgnoreTagCheck is
                                         // 0.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            Dal.SetParameter(tCommandTag, TableInfo.JW_SeniorBooth.UUID.Colnm, Model.UUID);
+                                            Dal.SetParameter(tCommandTag, Editor.Domain.EditorDB.TableColumn.CSeniorBooth.UUID, Model.UUID);
                                             Dal.ExecuteNonQuery(tCommandTag);
                                         }
                                         // Marks the record's group as edited in the tree status.
-                                        _TreeStatus.Add(EDataType.MseniorBooth, Model.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorBooth, Model.GroupUUID);
 
                                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -378,7 +379,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The failure is logged with a description and the shared flag is cleared.
                         // The other UUIDs then return without work.
-                        GMySQLite.Print.Error("合法性验证数据清除和跳转验证", ex);
+                        App.Logging.LogContext.GetLogger().Print.Error("合法性验证数据清除和跳转验证", ex);
                         _TaskResult = false;
                     }
                 });
@@ -388,9 +389,10 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GMySQLite.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return TaskResult.Error;
             }
         }
+#endif
     }
 }
