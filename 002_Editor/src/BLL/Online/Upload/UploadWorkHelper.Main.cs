@@ -364,7 +364,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         private void UploadTaskModify(DbConnection aConn, List<long> aUuids)
         {
-            RefreshOnlineStatus(aConn, aUuids, uuid => DalFactory.EditorDB.Phone.ExecuteNonQuery(UploadStatusCommand(aConn, JW_Phone.TableName, uuid, EOnlineStatus.Phone_Passed, EOnlineStatus.Phone_Pause)));
+            RefreshOnlineStatus(aConn, aUuids, JW_Phone.TableName, EOnlineStatus.Phone_Passed, EOnlineStatus.Phone_Pause, DalFactory.EditorDB.Phone.ExecuteNonQuery);
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         private void HdTZIUttvQClrkG1Um(DbConnection aConn, List<long> aUuids)
         {
-            RefreshOnlineStatus(aConn, aUuids, uuid => DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(UploadStatusCommand(aConn, JW_ShortGuides.TableName, uuid, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause)));
+            RefreshOnlineStatus(aConn, aUuids, JW_ShortGuides.TableName, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause, DalFactory.EditorDB.ShortGuides.ExecuteNonQuery);
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         private void UpdateTreeBatch(DbConnection aConn, List<long> aUuids)
         {
-            RefreshOnlineStatus(aConn, aUuids, uuid => DalFactory.EditorDB.Lists.ExecuteNonQuery(UploadStatusCommand(aConn, JW_Lists.TableName, uuid, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause)));
+            RefreshOnlineStatus(aConn, aUuids, JW_Lists.TableName, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause, DalFactory.EditorDB.Lists.ExecuteNonQuery);
         }
 
         /// <summary>
@@ -388,20 +388,27 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         private void SaveSubLinkUpdate(DbConnection aConn, List<long> aUuids)
         {
-            RefreshOnlineStatus(aConn, aUuids, uuid => DalFactory.EditorDB.Links.ExecuteNonQuery(UploadStatusCommand(aConn, JW_Links.TableName, uuid, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause)));
+            RefreshOnlineStatus(aConn, aUuids, JW_Links.TableName, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause, DalFactory.EditorDB.Links.ExecuteNonQuery);
         }
 
-        private void RefreshOnlineStatus(DbConnection aConn, List<long> aUuids, Action<long> aRefresh)
+        /// <summary>
+        /// One status command for the batch; each row's UUID is set on it in turn.
+        /// </summary>
+        private void RefreshOnlineStatus(DbConnection aConn, List<long> aUuids, string aTable, EOnlineStatus aEffective, EOnlineStatus aPaused, Func<DbCommand, int> aExecute)
         {
             try
             {
-                foreach (long uuid in aUuids)
+                using (DbCommand comm = UploadStatusCommand(aConn, aTable, aEffective, aPaused))
                 {
-                    if (taskCommand.IsCancel || taskCommand.IsComplate)
+                    foreach (long uuid in aUuids)
                     {
-                        return;
+                        if (taskCommand.IsCancel || taskCommand.IsComplate)
+                        {
+                            return;
+                        }
+                        comm.Parameters["@UUID"].Value = uuid;
+                        aExecute(comm);
                     }
-                    aRefresh(uuid);
                 }
             }
             catch (Exception ex)
@@ -410,14 +417,14 @@ namespace Editor.BLL.Online.Upload
             }
         }
 
-        private static DbCommand UploadStatusCommand(DbConnection aConn, string aTable, long aUuid, EOnlineStatus aEffective, EOnlineStatus aPaused)
+        private static DbCommand UploadStatusCommand(DbConnection aConn, string aTable, EOnlineStatus aEffective, EOnlineStatus aPaused)
         {
             DbCommand comm = aConn.CreateCommand();
             comm.CommandText = "UPDATE " + aTable + " SET OnlineStatus=CASE WHEN Pause=@Enable THEN @Effective ELSE @Paused END WHERE UUID=@UUID;";
             AddParameter(comm, "@Enable", (int)EPause.enable);
             AddParameter(comm, "@Effective", (int)aEffective);
             AddParameter(comm, "@Paused", (int)aPaused);
-            AddParameter(comm, "@UUID", aUuid);
+            AddParameter(comm, "@UUID", 0L);
             return comm;
         }
 
