@@ -15,6 +15,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
@@ -65,14 +66,14 @@ namespace Editor.BLL.EditorDB
 
                 if (madvertisementlist != null && madvertisementlist.Count > 0)
                 {
-                    // Re-sorts the rows into the caller's order. The key from TagUtils.ToLong must
-                    // equal the value in aUUIDs; a missing key throws inside Sort and, since items
+                    // Re-sorts the rows into the caller's order. The key (the UUID) must equal the
+                    // value in aUUIDs; a missing key throws inside Sort and, since items
                     // are copied only afterwards, an empty list is returned.
                     Comparison<MSeniorIos> csort = delegate(MSeniorIos left, MSeniorIos right)
                     {
-                        long leftID = TagUtils.ToLong(left.Tag, left.UUID);
+                        long leftID = left.UUID;
                         int leftIndex = dicpost[leftID];
-                        long rightID = TagUtils.ToLong(right.Tag, right.UUID);
+                        long rightID = right.UUID;
                         int rightLIndex = dicpost[rightID];
                         return leftIndex.CompareTo(rightLIndex);
                     };
@@ -172,12 +173,12 @@ namespace Editor.BLL.EditorDB
                 // One UUID uses equality, several use a contain condition.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, MSeniorIos.sUUID, aUUIDs[0]);
+                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, CSeniorIos.UUID, aUUIDs[0]);
                     wheres.Add(w1);
                 }
                 else
                 {
-                    SqlWhere w1 = IBLL.GetWhereContain(ESqlConnectionSign.And, MSeniorIos.sUUID, aUUIDs);
+                    SqlWhere w1 = IBLL.GetWhereContain(ESqlConnectionSign.And, CSeniorIos.UUID, aUUIDs);
                     wheres.Add(w1);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -202,7 +203,7 @@ namespace Editor.BLL.EditorDB
                 if (aID != 0L)
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, MSeniorIos.sID, aID);
+                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, CSeniorIos.ID, aID);
                     wheres.Add(w1);
                     List<MSeniorIos> list = GetList(aKey, wheres, null, null, aColumns);
                     if (list != null && list.Count > 0)
@@ -297,12 +298,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, MSeniorIos.sUUID, aUUIDs[0]);
+                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, CSeniorIos.UUID, aUUIDs[0]);
                     wheres.Add(w1);
                 }
                 else
                 {
-                    SqlWhere w1 = IBLL.GetWhereContain(ESqlConnectionSign.And, MSeniorIos.sUUID, aUUIDs);
+                    SqlWhere w1 = IBLL.GetWhereContain(ESqlConnectionSign.And, CSeniorIos.UUID, aUUIDs);
                     wheres.Add(w1);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -414,12 +415,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, MSeniorIos.sUUID, aUUIDs[0]);
+                    SqlWhere w1 = IBLL.GetWhereEqual(ESqlConnectionSign.And, CSeniorIos.UUID, aUUIDs[0]);
                     wheres.Add(w1);
                 }
                 else
                 {
-                    SqlWhere w1 = IBLL.GetWhereContain(ESqlConnectionSign.And, MSeniorIos.sUUID, aUUIDs);
+                    SqlWhere w1 = IBLL.GetWhereContain(ESqlConnectionSign.And, CSeniorIos.UUID, aUUIDs);
                     wheres.Add(w1);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
@@ -539,6 +540,10 @@ namespace Editor.BLL.EditorDB
         {
         }
 
+#if BSENIORIOS_CAMPAIGN
+        // ToValid checks campaign fields (CampaignUUID, CreativeUUID, App with IBGoodsiOS/BEnv, AdPlatform/EAD_Platform,
+        // TargetPlatform/ETargetPlatform, Create/ECreate, ValidResult.PropertyName/ModelList) that JW_SeniorIos and no
+        // other part hold under any name; nothing in the first commit calls it but BSeniorIos.cs (a repeat of this piece).
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static List<ValidResult> ToValid(DBKey aKey, MSeniorIos aItem)
         {
@@ -717,11 +722,16 @@ namespace Editor.BLL.EditorDB
             return ValidationResultList;
         }
 
+#endif
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
         {
         }
 
+#if BSENIORIOS_CAMPAIGN
+        // ConflictValid reads an iOS campaign table (MCampaignIos/BCampaignIos, ECampaignType.ON, SetConflict) that no
+        // part holds under any name; nothing in the first commit calls it.
         /// <summary>
         /// Records conflicts per listed campaign; skipped when validation is off or the list is
         /// empty.
@@ -766,5 +776,6 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
     }
 }

@@ -76,15 +76,7 @@ namespace Editor.BLL.EditorDB
                             while (_Reader != null && _Reader.Read())
                             {
                                 MSeniorIos _Model = new MSeniorIos();
-                                // no piece that builds holds this kind's ReaderToModel: the selected columns are read here
-                                _Model.UUID = Convert.ToInt64(_Reader["UUID"]);
-                                _Model.PlanUUID = Convert.ToInt64(_Reader["PlanUUID"]);
-                                _Model.PlanID = Convert.ToInt64(_Reader["PlanID"]);
-                                _Model.GroupUUID = Convert.ToInt64(_Reader["GroupUUID"]);
-                                _Model.GroupID = Convert.ToInt64(_Reader["GroupID"]);
-                                _Model.Tag = (ETagType)Convert.ToInt16(_Reader["Tag"]);
-                                _Model.TargetUrl = Convert.ToString(_Reader["TargetUrl"]);
-                                _Model.IosdownloadUrl = Convert.ToString(_Reader["IosdownloadUrl"]);
+                                ReaderToModel(_Reader, _Model, _SelectColumns);
                                 _Models.Add(_Model);
                             }
                         }
