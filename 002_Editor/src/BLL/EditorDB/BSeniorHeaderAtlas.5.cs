@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // With no columns given, the full default list is used, but only Title has a
                     // case below. The other columns produce no result.
-                    aColumns = new List<String>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title, CN.Describe, CN.Remark, CN.SiteID, CN.ParentUUID, CN.SequenceNum, CN.KeyWord, CN.Author, CN.temp_id };
+                    aColumns = new List<String>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.DescText, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID };
                 }
                 Boolean needBreak = false;
                 Parallel.ForEach(aColumns, (column) =>
@@ -71,10 +71,11 @@ namespace Editor.BLL.EditorDB
                                 break;
                         }
 
-                        // A result is kept when it is not an error, or when aValidAll is set, in
-                        // which case errors are kept as well.
-                        if (ValidationResult != null && (!ValidationResult.IsError || aValidAll))
+                        // Only an error is kept, under its column, as the callers read each result as
+                        // one failing column.
+                        if (ValidationResult != null && ValidationResult.IsError)
                         {
+                            ValidationResult.ColumnName = column;
                             ValidationResultList.Add(ValidationResult);
                         }
                     }
@@ -97,6 +98,12 @@ namespace Editor.BLL.EditorDB
         {
             return;
         }
+#if HEADERATLAS_TAGEMUM_GRIDINDEX
+        // ConflictValid (SeniorValidateNetwork), UpdateDefaultTag (Tool.SqlFactory, SelectBuilder, Resource), EditPause,
+        // EditDefault, AddTrackPara and DelTrackPara (TagEmum/TagColum/UpdateTime/TempID columns, ReselectJoin/
+        // ReselectEditorTemp, SeniorValidateNetwork.WriteChangedEventArgsList, AP1, BByPassBasePamaConfig) and
+        // ChangeTrackParaDomain (BaseFuncHelper.ChangeUrlDoMain) rest on columns and types no part holds; the
+        // AddTrackPara/DelTrackPara that stand are BSeniorHeaderAtlas.TrackPara.cs.
         /// <summary>
         ///  规则验证
         /// </summary>
@@ -677,6 +684,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// 修正跟踪参数中http/https及域名
         /// </summary>
@@ -702,7 +710,7 @@ namespace Editor.BLL.EditorDB
                     // from TargetUrl instead of the domain being replaced.
                     if (column == Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                     {
-                        var UrlRes = Editor.BLL.Utils.BaseNodeRules.BaseFuncHelper.RemoveParamatersFromUrl(a.TargetUrl);
+                        var UrlRes = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(a.TargetUrl);
                         if (UrlRes.Result)
                         {
                             a.TargetUrl = UrlRes.NewValue;
@@ -720,6 +728,10 @@ namespace Editor.BLL.EditorDB
         }
 
         #region 增，删，复，修...做准备数据
+#if HEADERATLAS_TAGEMUM_GRIDINDEX
+        // Add and Restore rest on columns no part holds (TagEmum/ETagEmum, TagColum, UpdateTime, GridIndex, TempID,
+        // DelTime on the model; FirstIndex/LastIndex/ChildCount/Author on the group) and on another data layer
+        // (DBHelper.Reselect*/Replace*WithoutTransaction, MTreeEditStatus, EColumn, ENodeType); nothing calls them.
         /// <summary>
         /// 添加一条新的记录
         /// </summary>
@@ -1072,6 +1084,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }

@@ -153,6 +153,10 @@ namespace Editor.BLL.EditorDB
         }
         #endregion 移除后恢复
 
+#if HEADERATLAS_LATLNG_TABLE
+        // Delete selects from the table 经纬度图面 (经纬度图面UUID/经纬度图组UUID), which no part holds, through a
+        // command-text data layer (SQLiteHelper.ListToStr, ISeniorHeaderAtlas.GetDeleteCommandText/
+        // GetUpdateCommandText, TaskParallel.ReportProgress) that no part holds; nothing calls it.
         /// <summary>
         /// 删除
         /// </summary>
@@ -322,6 +326,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         #region 上级图组删除
@@ -452,6 +457,10 @@ namespace Editor.BLL.EditorDB
         #endregion 上级图组删除
 
         #region 删除再添加
+#if HEADERATLAS_ADDTYPE
+        // DeleteReAdd reads the C_AddType/C_AddRelaType columns, which no part holds, through a command-text data
+        // layer (SQLiteHelper.ListToStr, ISeniorHeaderAtlas.GetDeleteCommandText/GetUpdateCommandText,
+        // TaskParallel.ReportProgress) that no part holds; nothing calls it.
 
         /// <summary>
         /// 删除再添加
@@ -616,6 +625,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion 删除再添加
 
         #region 上级图组删除再添加
@@ -765,6 +775,9 @@ namespace Editor.BLL.EditorDB
         }
         #endregion 上级图组删除再添加
 
+#if HEADERATLAS_PASTE_WORKERS
+        // Paste hands on to Copy, CopyFromOther and Cut (key, target groups, CopyCutPasteModel), which no piece of the
+        // header atlas holds; nothing calls it (the group paste reaches the kinds by ParentPaste).
         /// <summary>
         /// 粘贴
         /// </summary>
@@ -818,5 +831,6 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
     }
 }

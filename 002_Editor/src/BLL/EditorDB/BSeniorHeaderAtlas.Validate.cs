@@ -10,57 +10,12 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check ToValid(aKey, item, columns, validAll) that BSeniorHeaderAtlas.4's ToValid(aKey, item) and the
-    /// other pieces call; the first commit's copy stands in BSeniorHeaderAtlas.5, written for columns the model lacks.
+    /// The columns that the written row check of BSeniorHeaderAtlas.TaskState reads; the column check ToValid that the
+    /// pieces call is the first commit's, in BSeniorHeaderAtlas.5.
     /// </summary>
     public partial class BSeniorHeaderAtlas
     {
         /// <summary>The columns SeniorHeaderAtlasValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "Text1", "Text2", "Text3", "PicImg1", "PicImg2", "PicImg3" };
-
-        /// <summary>
-        /// Checks the named columns (all that SeniorHeaderAtlasValidate checks when none are named) and returns
-        /// the failing ones; a deleted or null row is not checked.
-        /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorHeaderAtlas aItem, List<string> aColumns, bool aValidAll = true)
-        {
-            List<ValidResult> aResults = new List<ValidResult>();
-            try
-            {
-                if (EditorConfig.IgnoreValidate == 1 || aItem == null || aItem.Tag == ETagType.Delete)
-                {
-                    return aResults;
-                }
-                foreach (string aColumn in (aColumns == null || aColumns.Count == 0) ? ValidColumns : aColumns)
-                {
-                    if (!ValidColumns.Contains(aColumn))
-                    {
-                        continue;
-                    }
-                    System.Reflection.PropertyInfo aProperty = typeof(MSeniorHeaderAtlas).GetProperty(aColumn);
-                    if (aProperty == null)
-                    {
-                        continue;
-                    }
-                    object aValue = aProperty.GetValue(aItem);
-                    ValidResult aResult = SeniorHeaderAtlasValidate.Validate(aKey, aValue, aColumn);
-                    if (aResult != null && aResult.IsError)
-                    {
-                        aResult.UUID = aItem.UUID;
-                        aResult.ColumnName = aColumn;
-                        aResults.Add(aResult);
-                        if (!aValidAll)
-                        {
-                            break;
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
-            }
-            return aResults;
-        }
     }
 }
