@@ -30,6 +30,10 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         private static ISeniorHeaderAtlas mSeniorHeaderAtlas = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHeaderAtlas;
 
+#if HEADERATLAS_PARENT_TASKS
+        // ParentCopy, ParentCut and ParentXLinked hand each chunk to CopyParentsTask/CutParentsTask/XRLinkedParentsTask
+        // over the columns ParentGroupUUID/ParentSummaryUUID/PageUUID and JW_Group.FN_index/MGroup.index with EditStatus,
+        // which no part holds; nothing calls them.
         /// <summary>
         /// 父块粘贴操作
         /// 复制父块
@@ -348,7 +352,7 @@ namespace Editor.BLL.EditorDB
                                      });
 
                     //修改元数据
-                    _TreeStatus.Add(EDataType.PlanParent, _ParentGroup.UUID);
+                    _TreeStatus.Add(EDataType.SeniorHeaderAtlas, _ParentGroup.UUID);
 
                     //设置解决重O数据
                     _AddParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -388,6 +392,7 @@ namespace Editor.BLL.EditorDB
             #endregion
         }
 
+#endif
         /// <summary>
         /// 父块粘贴操作
         /// </summary>
@@ -412,12 +417,12 @@ namespace Editor.BLL.EditorDB
 
                 switch (aEditType)
                 {
-                    case CopyCutPasteType.copy:
+                    case CopyCutPasteType.Copy:
                         // Paste works on the caller's connection and factories and opens no
                         // transaction of its own; the caller commits or rolls back both the
                         // database and the factories.
                         return HeadersCopy(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
-                    case CopyCutPasteType.cut:
+                    case CopyCutPasteType.Cut:
                         return HeadersMove(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     default:
                         break;
@@ -457,10 +462,15 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[] {
                     new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, TableName = JW_SeniorHeaderAtlas.TableName },
+#if HEADERATLAS_PAGE_COLUMNS
+                    // ParentSummaryUUID, PageUUID and ParentGroupUUID are columns no part holds; the move reads none of them.
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_ParentSummaryUUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_PageUUID, TableName = JW_SeniorHeaderAtlas.TableName },
+#endif
                     new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
+#if HEADERATLAS_PAGE_COLUMNS
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_ParentGroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
+#endif
                     new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, TableName = JW_SeniorHeaderAtlas.TableName }
                 };
 
@@ -501,8 +511,8 @@ namespace Editor.BLL.EditorDB
                             DbCommand _CopyCmd = mSeniorHeaderAtlas.GetCopyCommand(aConn, _CurrentModel.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _CopyGroupUUID);
                             mSeniorHeaderAtlas.ExecuteNonQuery(_CopyCmd);
 
-                            aGridAgent.Add(EDataType.PlanParent, aNewGroupUUID, _CopyGroupUUID);
-                            aTreeStatus.Add(EDataType.PlanParent, aNewGroupUUID);
+                            aGridAgent.Add(EDataType.SeniorHeaderAtlas, aNewGroupUUID, _CopyGroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorHeaderAtlas, aNewGroupUUID);
 
                             _AddParentDic[aNewGroupUUID] = aNewGroupUUID;
 
@@ -512,7 +522,7 @@ namespace Editor.BLL.EditorDB
                             // row.
                             if (_CurrentModel.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.PlanParent, _CurrentModel.UUID);
+                                aGridAgent.Delete(EDataType.SeniorHeaderAtlas, _CurrentModel.UUID);
                                 mSeniorHeaderAtlas.SetParameter(_DeleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _CurrentModel.UUID);
                                 mSeniorHeaderAtlas.ExecuteNonQuery(_DeleteCmd);
                             }
@@ -533,7 +543,7 @@ namespace Editor.BLL.EditorDB
                             // gained rows) are marked in the tree and the duplicate check. For
                             // example, moving three rows from group A to group B leaves the keys A
                             // and B in _AddParentDic, each only once.
-                            aTreeStatus.Add(EDataType.PlanParent, _CurrentModel.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorHeaderAtlas, _CurrentModel.GroupUUID);
 
                             _AddParentDic[_CurrentModel.GroupUUID] = _CurrentModel.GroupUUID;
                         }
@@ -612,8 +622,8 @@ namespace Editor.BLL.EditorDB
                             DbCommand _CopyCmd = mSeniorHeaderAtlas.GetCopyCommand(aConn, _CurrentModel.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _CopyGroupUUID);
                             mSeniorHeaderAtlas.ExecuteNonQuery(_CopyCmd);
 
-                            aGridAgent.Add(EDataType.PlanParent, aNewGroupUUID, _CopyGroupUUID);
-                            aTreeStatus.Add(EDataType.PlanParent, aNewGroupUUID);
+                            aGridAgent.Add(EDataType.SeniorHeaderAtlas, aNewGroupUUID, _CopyGroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorHeaderAtlas, aNewGroupUUID);
 
                             // Only the target group is marked for the duplicate check, because a
                             // copy leaves the source group unchanged.

@@ -24,6 +24,10 @@ namespace Editor.BLL.EditorDB
     {
         #region 数据粘贴相关
 
+#if HEADERATLAS_OUTER_COLUMNS
+        // ParentPaste_Copy_DiffKey: the column TargetUrlVue (its only tracking and check column), EModelOuter.JW_Group,
+        // DBConfig.CheckRepeatErrCode/ReplaceErrCodeHelper.MatchErrCode: in no part under any name; nothing calls it (the
+        // group paste reaches keywords only).
         /// <summary>
         /// 数据粘贴(使用连带修改及连带删除时，用指定外键新数据粘贴)
         /// </summary>
@@ -182,11 +186,16 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(e); return false;
             }
         }
+#endif
 
 		#endregion
 
         #region URl编辑
 
+#if HEADERATLAS_OUTER_COLUMNS
+        // URLEdit: JW_URL/JW_StaticGvs/JW_ThirdUrl/JW_PlanGoogle columns (EModelOuter), UpdateTime/UpdateUID,
+        // GetColumnSelectForDescription, DBConfig/ReplaceErrCodeHelper, DBHelper.CurrTransaction/Release: in no part under any
+        // name; nothing calls it.
         /// <summary>
         /// URL编辑
         /// </summary>
@@ -411,6 +420,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// URL编辑
@@ -476,6 +486,10 @@ namespace Editor.BLL.EditorDB
 
         #region 单词替换
 
+#if HEADERATLAS_OUTER_COLUMNS
+        // WordReplace: UpdateTime/UpdateUID columns, EModelOuter column descriptions, GetColumnSelectForDescription,
+        // EWordReplaceOpt.WordOnly/Regular/WordRegular, DBConfig/ReplaceErrCodeHelper, DBHelper.CurrTransaction/Release: in no part
+        // under any name; nothing calls it.
         /// <summary>
         /// 单词替换
         /// </summary>
@@ -722,6 +736,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 单词替换
@@ -828,6 +843,10 @@ namespace Editor.BLL.EditorDB
 
         #region 单词插入
 
+#if HEADERATLAS_OUTER_COLUMNS
+        // WordInsert: UpdateTime/UpdateUID columns, EModelOuter column descriptions (JW_Plan/JW_PlanGoogle/...),
+        // ISeniorHeaderAtlas.GetColumnSelectForDescription, DBConfig.CheckRepeatErrCode/ReplaceErrCodeHelper, DBHelper.CurrTransaction/
+        // Release, GridIndexFactory.Edit/TreeEditStatusFactory.Edit, WordInsertEditFun: in no part under any name; nothing calls it.
         /// <summary>
         /// 单词插入
         /// </summary>
@@ -1027,6 +1046,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
 

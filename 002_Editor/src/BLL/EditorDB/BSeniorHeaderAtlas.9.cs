@@ -141,6 +141,10 @@ namespace Editor.BLL.EditorDB
 		#region 批量编辑(替换文本)
 
 
+#if HEADERATLAS_EDIT_NODES
+        // Runs each chunk through SeniorHeaderAtlasEditCommon.HeaderByRetain over DBHelper.DB with SeniorHeaderAtlasEdit
+        // nodes (Header.Modifier/ModifierUuid/UpdateTime; SeniorHeaderAtlasColumn), TaskCommand.SetProgress and
+        // AdvEditResult._ErrorResult, which no part holds under any name; nothing calls it.
         /// <summary>
         /// Clears the selected text columns on every selected record, batch by batch in parallel,
         /// inside a single transaction. The result is false on cancellation, on a failed batch or
@@ -274,6 +278,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
         #region
 
@@ -362,6 +367,10 @@ namespace Editor.BLL.EditorDB
 
         #region
 
+#if HEADERATLAS_EDIT_NODES
+        // Runs each chunk through SeniorHeaderAtlasEditCommon.HeaderByRetain over DBHelper.DB with SeniorHeaderAtlasEdit
+        // nodes (Header.Modifier/ModifierUuid/UpdateTime; SeniorHeaderAtlasColumn), TaskCommand.SetProgress and
+        // AdvEditResult._ErrorResult, which no part holds under any name; nothing calls it.
         /// <summary>
         /// Rewrites the selected text columns using CommonString. It follows the same transaction,
         /// batching, progress, rollback and commit rules as WordDelete.
@@ -469,6 +478,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Applies WordEditCommon to each selected column and returns true if anything changed. An
@@ -584,6 +594,10 @@ namespace Editor.BLL.EditorDB
 
 		#region
 
+#if HEADERATLAS_EDIT_NODES
+        // Runs each chunk through SeniorHeaderAtlasEditCommon.HeaderByRetain over DBHelper.DB with SeniorHeaderAtlasEdit
+        // nodes (Header.Modifier/ModifierUuid/UpdateTime; SeniorHeaderAtlasColumn), TaskCommand.SetProgress and
+        // AdvEditResult._ErrorResult, which no part holds under any name; nothing calls it.
         /// <summary>
         /// Sets the selected image columns to ImagePath across all selected records in one
         /// transaction. Unlike the text edits, it has no grid index step, so only the data and the
@@ -686,6 +700,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Assigns ImagePath to each selected image column whose value differs. The comparison is
