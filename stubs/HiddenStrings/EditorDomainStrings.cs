@@ -56,3 +56,13 @@ public static class StringDecryptor
 {
     public static string Decrypt(int index) { return HiddenStrings.Placeholder.For(index); }
 }
+
+// Stand-in for the hidden string accessor JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn (part 004), which
+// BSeniorHolography.7 names its columns by; JW_SeniorHolography's member hands on to it.
+namespace HiddenStrings
+{
+    public static class SeniorHolographyStrings
+    {
+        public static string jFxhJqpY2xpSpmbjsRhJxvxkn(int index) { return Placeholder.For(index); }
+    }
+}

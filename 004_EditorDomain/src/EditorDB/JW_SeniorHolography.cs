@@ -1692,5 +1692,11 @@ namespace Editor.Domain.EditorDB
         public const string x_WHL_COUNT = "x_WHL_COUNT";
         public const string x_YINWEI = "x_YINWEI";
         public const string x_box_JHS = "x_box_JHS";
+
+        /// <summary>
+        /// Stand-in for the hidden string accessor that BSeniorHolography.7 names its columns by: a placeholder from the
+        /// index alone, like those in stubs/HiddenStrings.
+        /// </summary>
+        public static string jFxhJqpY2xpSpmbjsRhJxvxkn(int index) { return HiddenStrings.SeniorHolographyStrings.jFxhJqpY2xpSpmbjsRhJxvxkn(index); }
     }
 }

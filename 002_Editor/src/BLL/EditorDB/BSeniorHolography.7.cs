@@ -17,6 +17,10 @@ using System.Threading.Tasks;
 namespace Editor.BLL.EditorDB {
   public partial class BSeniorHolography {
 
+#if HOLOGRAPHY_TGTYPE_DAL
+    // NoOriginDB2TargetDB, SameDB2TargetDB and OriginDB2TargetDB rest on another data layer: DBKey.Path, DBHelper.DBKey,
+    // EDataType.TGType, ISeniorHolography.SetValueByDB and a three-argument GetCopyCommand, in no part under any name;
+    // their only caller, BSeniorHolography.6's Paste, is guarded BSENIORHOLOGRAPHY_PASTE.
     /// <summary>
     /// 分类粘贴
     /// </summary>
@@ -105,7 +109,7 @@ namespace Editor.BLL.EditorDB {
         }
         // The duplicate check runs inside the transaction, before commit, so it sees the rows just
         // pasted.
-        if (EditorConfig.IgnoreRepeatCheck == EDataResult.Sucess) {
+        if (EditorConfig.IgnoreRepeatCheck == (int)EIgnoreRepeatType.Valid) {
           if (_ParentDic.Count > 0) {
             RepeatValid(_DBHelper.Conn, _ParentDic.Keys.ToList());
           }
@@ -199,7 +203,7 @@ namespace Editor.BLL.EditorDB {
             });
           }
         }
-        if (EditorConfig.IgnoreRepeatCheck == EDataResult.Sucess) {
+        if (EditorConfig.IgnoreRepeatCheck == (int)EIgnoreRepeatType.Valid) {
           if (_ParentDic.Count > 0) {
             RepeatValid(_DBHelper.Conn, _ParentDic.Keys.ToList());
           }
@@ -288,7 +292,7 @@ namespace Editor.BLL.EditorDB {
           }
 
         }
-        if (EditorConfig.IgnoreRepeatCheck == EDataResult.Sucess) {
+        if (EditorConfig.IgnoreRepeatCheck == (int)EIgnoreRepeatType.Valid) {
           if (_ParentDic.Count > 0) {
             RepeatValid(_TargetDBHelper.Conn, _ParentDic.Keys.ToList());
           }
@@ -310,6 +314,7 @@ namespace Editor.BLL.EditorDB {
       }
     }
     #endregion
+#endif
 
     /// <summary>
     /// 父分组粘贴
@@ -433,7 +438,7 @@ namespace Editor.BLL.EditorDB {
         if (aComm.IsCancel) {
           return false;
         }
-        if (EditorConfig.IgnoreRepeatCheck == EDataResult.Sucess) {
+        if (EditorConfig.IgnoreRepeatCheck == (int)EIgnoreRepeatType.Valid) {
           if (_ParentDic.Count > 0) {
             RepeatValid(_BConn, _ParentDic.Keys.ToList());
           }
@@ -484,7 +489,7 @@ namespace Editor.BLL.EditorDB {
         if (aComm.IsCancel) {
           return false;
         }
-        if (EditorConfig.IgnoreRepeatCheck == EDataResult.Sucess) {
+        if (EditorConfig.IgnoreRepeatCheck == (int)EIgnoreRepeatType.Valid) {
           if (_ParentDic.Count > 0) {
             RepeatValid(_BConn, _ParentDic.Keys.ToList());
           }

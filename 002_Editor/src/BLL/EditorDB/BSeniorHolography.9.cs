@@ -18,6 +18,10 @@ namespace Editor.BLL.EditorDB
     {
         #region 内容插入
 
+#if HOLOGRAPHY_SYS_UPDATE
+        // Writes the SYS_UPDATE_USER_/SYS_UPDATE_LICENSE_/SYS_UPDATE_DATETIME_ and IsUse columns through DBHelper.JW_SeniorHolography,
+        // JW_SeniorHolography.ConvertTo, ConfigHelper, Kernel, TaskCommand.Status, Editor.BLL.Common.TaskHelper and the edit
+        // models' IsForceEdit, in no part under any name; nothing calls it.
         /// <summary>
         /// 内容插入
         /// </summary>
@@ -154,6 +158,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 富文本编辑
@@ -209,6 +214,10 @@ namespace Editor.BLL.EditorDB
 
         #region 内容删除
 
+#if HOLOGRAPHY_SYS_UPDATE
+        // Writes the SYS_UPDATE_USER_/SYS_UPDATE_LICENSE_/SYS_UPDATE_DATETIME_ and IsUse columns through DBHelper.JW_SeniorHolography,
+        // JW_SeniorHolography.ConvertTo, ConfigHelper, Kernel, TaskCommand.Status, Editor.BLL.Common.TaskHelper and the edit
+        // models' IsForceEdit, in no part under any name; nothing calls it.
         /// <summary>
         /// 内容删除
         /// </summary>
@@ -318,6 +327,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 富文本编辑
@@ -361,6 +371,10 @@ namespace Editor.BLL.EditorDB
 
 
         #region 通用编辑
+#if HOLOGRAPHY_SYS_UPDATE
+        // Writes the SYS_UPDATE_USER_/SYS_UPDATE_LICENSE_/SYS_UPDATE_DATETIME_ and IsUse columns through DBHelper.JW_SeniorHolography,
+        // JW_SeniorHolography.ConvertTo, ConfigHelper, Kernel, TaskCommand.Status, Editor.BLL.Common.TaskHelper and the edit
+        // models' IsForceEdit (and WordCommonEdit, in no piece; BSeniorHolography.10 holds WordEdit), in no part under any name; nothing calls it.
         /// <summary>
         /// 通用编辑
         /// </summary>
@@ -469,6 +483,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
 

@@ -107,6 +107,11 @@ namespace Editor.BLL.EditorDB
             return IsModified;
         }
 
+#if HOTSPOTGUIDE_DBHS
+        // WordCommon reads and writes through another data framework: DBKey.GetDBHS (CurDBHandler, TableNameManager),
+        // RecordType.Record_SeniorHotspotGuide, DalSeniorHotspotGuide.GetModelByDataRow, JWTools.JWUpdateHelper, the edit
+        // model's UpdateCoorUuid, GridIndexFactory.NeedUpdate, TaskCommand.NeedReport/DoReport: in no part under any name;
+        // nothing calls it.
         /// <summary>
         /// Blanks the chosen text and link fields of the selected guide records. It reports
         /// progress and commits or rolls back as one transaction. Result is true only if everything
@@ -382,6 +387,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         #region 自定义模块代码
