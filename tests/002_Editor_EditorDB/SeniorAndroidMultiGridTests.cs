@@ -123,5 +123,28 @@ namespace Tests.EditorDB
             Assert.Equal(3, reported.RClick);
             Assert.Equal(30, reported.RImpression);
         }
+        [Fact]
+        public void ASingleAppGridPageHasItsPlanAndUnitNamesAndTheShownDaysSums()
+        {
+            var row = new MSeniorAndroid { Title = "Solo", TargetUrl = "http://a.com" };
+            BSeniorAndroid.SetAddDefaultBase(mKey, row);
+            row.ID = 701;
+            row.PlanUUID = mPlan;
+            row.GroupUUID = mGroup;
+            row.Tag = ETagType.Add;
+            var getters = typeof(JW_SeniorAndroid).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0);
+            Insert(JW_SeniorAndroid.TableName, getters.Select(m => new KeyValuePair<string, object>(m.Name.Substring(6), m.Invoke(row, null))));
+            Insert(JW_SeniorAndroidRpt.TableName, new Dictionary<string, object> { { "ID", 701L }, { "Click", 2L }, { "Cost", 1.0 }, { "Impression", 20L }, { "ReportDate", DateTime.Today } });
+
+            var read = Assert.IsType<MSeniorAndroid>(Assert.Single(BSeniorAndroid.GridLoadData(mKey, new List<long> { row.UUID }, new GridReportFilter { IsShowReport = false }, null)));
+            Assert.Equal("Solo", read.Title);
+            Assert.Equal("Spring", read.PName);
+            Assert.Equal("Roses", read.GName);
+
+            var withReport = new GridReportFilter { IsShowReport = true, StartDate = DateTime.Today.AddDays(-7), EndDate = DateTime.Today };
+            var reported = Assert.IsType<MSeniorAndroid>(Assert.Single(BSeniorAndroid.GridLoadData(mKey, new List<long> { row.UUID }, withReport, null)));
+            Assert.Equal(2, reported.RClick);
+            Assert.Equal(20, reported.RImpression);
+        }
     }
 }

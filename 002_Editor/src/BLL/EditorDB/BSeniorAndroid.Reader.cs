@@ -10,26 +10,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroid
     {
         /// <summary>
-        /// 添加、修改数据前做一些默认值设置
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void SetAddDefault(Domain.Common.DBKey aKey, MSeniorAndroid aSource)
-        {
-            try
-            {
-                if (aSource != null)
-                {
-                    SetAddDefaultBase(aKey, aSource);
-                }
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
-        /// <summary>
-        /// DataReader转化实体
+        /// DataReader转化实体 (the model's own columns, JW_SeniorAndroid's SqlSetX; BSeniorAndroid.3's ReaderToModel reads another product's columns and stays out)
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ReaderToModel(DbDataReader aReader, MSeniorAndroid aTargetModel, params SqlColumn[] aColumns)

@@ -256,14 +256,14 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
-                                                        JW_SeniorAndroidItem._UUID,
+                                                        nameof(JW_SeniorAndroid.UUID),
                                                         aUUIDs[0]);
                     rWheres.Add(rWhereUuid);
                 }
                 else
                 {
                     SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.And,
-                                                            JW_SeniorAndroidItem._UUID,
+                                                            nameof(JW_SeniorAndroid.UUID),
                                                             aUUIDs);
                     rWheres.Add(rWhereUuid);
                 }
@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 List<SqlWhere> rWheres = new List<SqlWhere>();
                 SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
-                                                    JW_SeniorAndroidItem._ID,
+                                                    nameof(JW_SeniorAndroid.ID),
                                                     aID);
                 rWheres.Add(rWhereUuid);
 
@@ -351,12 +351,12 @@ namespace Editor.BLL.EditorDB
                             // aColumns contains, so the union query must always return them. A
                             // null column leaves the property at its default value.
                             object rdo=null;
-                            rdo = rReader[JW_SeniorAndroidItem._PName];
+                            rdo = rReader[nameof(MSeniorAndroid.PName)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.PName=rdo.ToString();
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._PPause];
+                            rdo = rReader[nameof(MSeniorAndroid.PPause)];
                             if (rdo != DBNull.Value)
                             {
                                 // Pause and online states are stored as small integers and cast
@@ -364,22 +364,22 @@ namespace Editor.BLL.EditorDB
                                 // undefined enum member rather than an error.
                                 rItem.PPause=(EPause)MyConvert.ToShort(rdo);
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._GName];
+                            rdo = rReader[nameof(MSeniorAndroid.GName)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.GName=rdo.ToString();
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._GPause];
+                            rdo = rReader[nameof(MSeniorAndroid.GPause)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.GPause=(EPause)MyConvert.ToShort(rdo);
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._PPlanOnlineStatus];
+                            rdo = rReader[nameof(MSeniorAndroid.PPlanOnlineStatus)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.PPlanOnlineStatus=(EOnlineStatus)MyConvert.ToShort(rdo);
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._GGroupOnlineStatus];
+                            rdo = rReader[nameof(MSeniorAndroid.GGroupOnlineStatus)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.GGroupOnlineStatus=(EOnlineStatus)MyConvert.ToShort(rdo);
@@ -422,14 +422,14 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
-                                                        JW_SeniorAndroidItem._UUID,
+                                                        nameof(JW_SeniorAndroid.UUID),
                                                         aUUIDs[0]);
                     rWheres.Add(rWhereUuid);
                 }
                 else
                 {
                     SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.And,
-                                                            JW_SeniorAndroidItem._UUID,
+                                                            nameof(JW_SeniorAndroid.UUID),
                                                             aUUIDs);
                     rWheres.Add(rWhereUuid);
                 }
@@ -473,32 +473,32 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(rReader, rItem, aColumns);
 
                             object rdo=null;
-                            rdo = rReader[JW_SeniorAndroidItem._PName];
+                            rdo = rReader[nameof(MSeniorAndroid.PName)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.PName=rdo.ToString();
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._PPause];
+                            rdo = rReader[nameof(MSeniorAndroid.PPause)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.PPause=(EPause)MyConvert.ToShort(rdo);
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._GName];
+                            rdo = rReader[nameof(MSeniorAndroid.GName)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.GName=rdo.ToString();
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._GPause];
+                            rdo = rReader[nameof(MSeniorAndroid.GPause)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.GPause=(EPause)MyConvert.ToShort(rdo);
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._PPlanOnlineStatus];
+                            rdo = rReader[nameof(MSeniorAndroid.PPlanOnlineStatus)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.PPlanOnlineStatus=(EOnlineStatus)MyConvert.ToShort(rdo);
                             }
-                            rdo = rReader[JW_SeniorAndroidItem._GGroupOnlineStatus];
+                            rdo = rReader[nameof(MSeniorAndroid.GGroupOnlineStatus)];
                             if (rdo != DBNull.Value)
                             {
                                 rItem.GGroupOnlineStatus=(EOnlineStatus)MyConvert.ToShort(rdo);
@@ -507,12 +507,12 @@ namespace Editor.BLL.EditorDB
                                 // A null value, for example when there is no report row in the
                                 // date range, leaves the figure at its default.
                                 object rDataValue;
-                                rDataValue = rReader[JW_SeniorAndroidItem._RCtr];
+                                rDataValue = rReader[nameof(MSeniorAndroid.RCtr)];
                                 if (rDataValue != DBNull.Value)
                                 {
                                     rItem.RCtr = MyConvert.ToDouble(rDataValue);
                                 }
-                                rDataValue = rReader[JW_SeniorAndroidItem._RImpression];
+                                rDataValue = rReader[nameof(MSeniorAndroid.RImpression)];
                                 if (rDataValue != DBNull.Value)
                                 {
                                     // Impressions and clicks use a direct unboxing cast rather
@@ -521,17 +521,17 @@ namespace Editor.BLL.EditorDB
                                     // it is logged, and the whole load returns null.
                                     rItem.RImpression = (long)rDataValue;
                                 }
-                                rDataValue = rReader[JW_SeniorAndroidItem._RClick];
+                                rDataValue = rReader[nameof(MSeniorAndroid.RClick)];
                                 if (rDataValue != DBNull.Value)
                                 {
                                     rItem.RClick = (long)rDataValue;
                                 }
-                                rDataValue = rReader[JW_SeniorAndroidItem._RCpc];
+                                rDataValue = rReader[nameof(MSeniorAndroid.RCpc)];
                                 if (rDataValue != DBNull.Value)
                                 {
                                     rItem.RCpc = MyConvert.ToDouble(rDataValue);
                                 }
-                                rDataValue = rReader[JW_SeniorAndroidItem._RCost];
+                                rDataValue = rReader[nameof(MSeniorAndroid.RCost)];
                                 if (rDataValue != DBNull.Value)
                                 {
                                     rItem.RCost = MyConvert.ToDouble(rDataValue);
@@ -574,14 +574,14 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
-                                                        JW_SeniorAndroidItem._UUID,
+                                                        nameof(JW_SeniorAndroid.UUID),
                                                         aUUIDs[0]);
                     rWheres.Add(rWhereUuid);
                 }
                 else 
                 {
                     SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.And,
-                                                            JW_SeniorAndroidItem._UUID,
+                                                            nameof(JW_SeniorAndroid.UUID),
                                                             aUUIDs);
                     rWheres.Add(rWhereUuid);
                 }
@@ -813,13 +813,13 @@ namespace Editor.BLL.EditorDB
                 {
                     aColumns = new List<string>()
                     {
-                            nameof(MSeniorAndroidView.PName),
-                            nameof(MSeniorAndroidView.PPause),
-                            nameof(MSeniorAndroidView.GName),
-                            nameof(MSeniorAndroidView.GPause),
-                            nameof(MSeniorAndroidView.PPlanOnlineStatus),
-                            nameof(MSeniorAndroidView.GGroupOnlineStatus),
-                            nameof(MSeniorAndroidView.UUID)
+                            nameof(MSeniorAndroid.PName),
+                            nameof(MSeniorAndroid.PPause),
+                            nameof(MSeniorAndroid.GName),
+                            nameof(MSeniorAndroid.GPause),
+                            nameof(MSeniorAndroid.PPlanOnlineStatus),
+                            nameof(MSeniorAndroid.GGroupOnlineStatus),
+                            nameof(MSeniorAndroid.UUID)
                     };
                 }
                 bool needBreak = false;
@@ -885,6 +885,10 @@ namespace Editor.BLL.EditorDB
 
         }
 
+        // ConflictValid reads a table JW_SeniorAndroid_Editor (its UUID column through JW_SeniorAndroid_EditorItem) into
+        // models JW_SeniorAndroid_EditorZs/Sb/Wz through ISeniorAndroid.Factory/ReaderToZModel/ReaderToSbModel/ReaderToWzModel,
+        // which no part holds under any name; nothing calls it.
+#if BSENIORANDROID_CONFLICTVALID
         /// <summary>
         /// 验证基础数据类中的冲突性,比如设备类
         /// </summary>
@@ -986,6 +990,7 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         #endregion
 
 
