@@ -19,9 +19,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 安卓下载 设置Url追踪: the job that BatchTrackPara calls for this component and that no piece
-    /// of the build holds (BSeniorAndroid.cs and .4 are another version), in BSeniorAndroidMulti.TrackURL's
-    /// form; no ReaderToModel of this kind builds, so the selected columns are read into the model
-    /// through its SqlSet setters.
+    /// holds, in BSeniorAndroidMulti.TrackURL's form; the selected columns are read into the model by
+    /// ReaderToModel (BSeniorAndroid.Reader).
     /// </summary>
     public partial class BSeniorAndroid
     {
@@ -76,15 +75,7 @@ namespace Editor.BLL.EditorDB
                             while (_Reader != null && _Reader.Read())
                             {
                                 MSeniorAndroid _Model = new MSeniorAndroid();
-                                _Model.SqlSetUUID(_Reader["UUID"]);
-                                _Model.SqlSetPlanUUID(_Reader["PlanUUID"]);
-                                _Model.SqlSetPlanID(_Reader["PlanID"]);
-                                _Model.SqlSetGroupUUID(_Reader["GroupUUID"]);
-                                _Model.SqlSetGroupID(_Reader["GroupID"]);
-                                _Model.SqlSetTag(_Reader["Tag"]);
-                                _Model.SqlSetTargetUrl(_Reader["TargetUrl"]);
-                                _Model.SqlSetAndroiddownloadUrl(_Reader["AndroiddownloadUrl"]);
-                                _Model.SqlSetAppLibRelations(_Reader["AppLibRelations"]);
+                                ReaderToModel(_Reader, _Model, _SelectColumns);
                                 _Models.Add(_Model);
                             }
                         }
