@@ -9,6 +9,7 @@ namespace StringTable
         public static string EncodeString(int index) { return HiddenStrings.Placeholder.For(index); }
         public static string eFxsRujn9v(int index) { return HiddenStrings.Placeholder.For(index); }
         public static string DPeb7QN7b9O(int index) { return HiddenStrings.Placeholder.For(index); }
+        public static string TPQArl5rNU(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }
 

@@ -371,5 +371,265 @@ namespace Editor.Domain.EditorDB
         {
             return Playback25Times;
         }
+
+        public virtual void SqlSetKeywordID(object value)
+        {
+            KeywordID = Convert.ToInt64(value);
+        }
+
+        public virtual void SqlSetPlanID(object value)
+        {
+            PlanID = Convert.ToInt64(value);
+        }
+
+        public virtual void SqlSetGroupID(object value)
+        {
+            GroupID = Convert.ToInt64(value);
+        }
+
+        public virtual void SqlSetConsultTims(object value)
+        {
+            ConsultTims = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetConsultNumber(object value)
+        {
+            ConsultNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetPhoneTimes(object value)
+        {
+            PhoneTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetPhoneNumber(object value)
+        {
+            PhoneNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetFormTimes(object value)
+        {
+            FormTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetFormNumber(object value)
+        {
+            FormNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetSubmitTimes(object value)
+        {
+            SubmitTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetSubmitNumber(object value)
+        {
+            SubmitNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetDownloadTimes(object value)
+        {
+            DownloadTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetDownloadNumber(object value)
+        {
+            DownloadNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetEvaluationTimes(object value)
+        {
+            EvaluationTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetEvaluationNumber(object value)
+        {
+            EvaluationNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetWeChatCopyTimes(object value)
+        {
+            WeChatCopyTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetWeChatCopyNumber(object value)
+        {
+            WeChatCopyNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCallbackTimes(object value)
+        {
+            CallbackTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCallbackNumber(object value)
+        {
+            CallbackNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetDrawTimes(object value)
+        {
+            DrawTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetDrawNumber(object value)
+        {
+            DrawNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCardCouponTimes(object value)
+        {
+            CardCouponTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCardCouponNumber(object value)
+        {
+            CardCouponNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetVideoPlayback(object value)
+        {
+            VideoPlayback = Convert.ToString(value);
+        }
+
+        public virtual void SqlSetOrderButtonTimes(object value)
+        {
+            OrderButtonTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetOrderButtonNumber(object value)
+        {
+            OrderButtonNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetOrderSuccessfulTimes(object value)
+        {
+            OrderSuccessfulTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetOrderSuccessfulNumber(object value)
+        {
+            OrderSuccessfulNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetOrderPayTimes(object value)
+        {
+            OrderPayTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetOrderPayNumber(object value)
+        {
+            OrderPayNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetEnterLiveRoomTimes(object value)
+        {
+            EnterLiveRoomTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetEnterLiveRoomNumber(object value)
+        {
+            EnterLiveRoomNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCallWeChatTimes(object value)
+        {
+            CallWeChatTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCallWeChatNumber(object value)
+        {
+            CallWeChatNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetFormSuccessfulTimes(object value)
+        {
+            FormSuccessfulTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetFormSuccessfulNumber(object value)
+        {
+            FormSuccessfulNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCouponTimes(object value)
+        {
+            CouponTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCouponNumber(object value)
+        {
+            CouponNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetDrawsOnlineTimes(object value)
+        {
+            DrawsOnlineTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetDrawsOnlineNumber(object value)
+        {
+            DrawsOnlineNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetEffectiveConsultTimes(object value)
+        {
+            EffectiveConsultTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetEffectiveConsultNumber(object value)
+        {
+            EffectiveConsultNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetHighQualityConsultTimes(object value)
+        {
+            HighQualityConsultTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetHighQualityConsultNumber(object value)
+        {
+            HighQualityConsultNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCsOnlineTimes(object value)
+        {
+            CsOnlineTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetCsOnlinNumber(object value)
+        {
+            CsOnlinNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetConsultOnlineTimes(object value)
+        {
+            ConsultOnlineTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetConsultOnlineNumber(object value)
+        {
+            ConsultOnlineNumber = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetPlaybackCompletedTimes(object value)
+        {
+            PlaybackCompletedTimes = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetPlayback75Times(object value)
+        {
+            Playback75Times = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetPlayback50Times(object value)
+        {
+            Playback50Times = Convert.ToInt32(value);
+        }
+
+        public virtual void SqlSetPlayback25Times(object value)
+        {
+            Playback25Times = Convert.ToInt32(value);
+        }
     }
 }

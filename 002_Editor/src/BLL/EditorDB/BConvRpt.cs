@@ -25,7 +25,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 本表的数据接口
         /// </summary>
-        static IConvRpt _Data = null;
+        static Editor.DalInterface.EditorReport.IConvRpt _Data = null;
 
         /// <summary>
         /// 静态构造
@@ -727,10 +727,10 @@ namespace Editor.BLL.EditorDB
                 // returns, an empty list or null after a logged failure.
                 switch (aType)
                 {
-                    case EDataType.计划: _Comm = _Data.GetPlanSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
-                    case EDataType.单元: _Comm = _Data.GetGroupSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
-                    case EDataType.关键词: _Comm = _Data.GetKeywordSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
-                    case EDataType.创意: _Comm = _Data.GetIdeaSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
+                    case EDataType.Plan: _Comm = _Data.GetPlanSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
+                    case EDataType.Group: _Comm = _Data.GetGroupSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
+                    case EDataType.Keyword: _Comm = _Data.GetKeywordSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
+                    case EDataType.Idea: _Comm = _Data.GetIdeaSelectFullCommand(_Helper.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns); break;
                 }
 
                 // The reader walks every row of the chosen report for the date range between the
@@ -748,7 +748,7 @@ namespace Editor.BLL.EditorDB
                             // KeywordID leaves ID at its default.
                             _Value = _Reader["KeywordID"];
                             if (_Value != DBNull.Value)
-                                _Model.ID = _Value.ToLong();
+                                _Model.ID = MyConvert.ToLong(_Value);
                             _List.Add(_Model);
                         }
                     }

@@ -654,6 +654,6 @@ namespace Editor.BLL.EditorDB
 			BCustomRpt.customRptDal = DalFactory.EditorDB.CustomRpt;
 		}
 
-		private static ICustomRpt customRptDal;
+		private static Editor.DalInterface.EditorReport.ICustomRpt customRptDal;
 	}
 }

@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
 		/// Shared by every call in the class. It is set once in the static constructor and never
 		/// reassigned, so all callers use the same DAL instance.
 		/// </summary>
-		private static Editor.DalInterface.EditorDB.IReportStatsDal _DB;
+		private static Editor.DalInterface.EditorDB.IJiMuYuRpt _DB;
 		
 		#endregion =======================================
 		
@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 鎵ц鏁版嵁-鎻掑叆
         /// </summary>
-        public static int Insert(DbConnection aConn, List<Editor.Domain.EditorDB.ReportStats> aList)
+        public static int Insert(DbConnection aConn, List<Editor.Domain.EditorDB.MJiMuYuRpt> aList)
         {
             try
             {
@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(Exception xe)
             {
-                AppServices.AppHost.Aewa947CC().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
                 // -1 means an exception occurred somewhere in the batch. No transaction is opened
                 // here, so rows executed before the failing item stay written unless the caller's
                 // connection is inside a transaction. A null list also ends here, as a caught
@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 鎵ц鏁版嵁-鐩存帴鏇挎崲
         /// </summary>
-        public static int Replace(DbConnection aConn, List<Editor.Domain.EditorDB.ReportStats> aList)
+        public static int Replace(DbConnection aConn, List<Editor.Domain.EditorDB.MJiMuYuRpt> aList)
         {
             try
             {
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception xe)
             {
-                AppServices.AppHost.Aewa947CC().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
                 // As in Insert, -1 does not mean nothing was written. Items processed before the
                 // failure remain applied.
                 return -1;
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch(Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 				// -1 signals failure. 0 is a successful delete that matched no rows.
 				return -1;
 			}
@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 鎵ц鏁版嵁-淇敼
         /// </summary>
-        public static int Update(DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.EditorDB.ReportStats> aValueList, params string[] aValueColumns)
+        public static int Update(DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.EditorDB.MJiMuYuRpt> aValueList, params string[] aValueColumns)
 		{
 			try
 			{
@@ -150,7 +150,7 @@ namespace Editor.BLL.EditorDB
             }
 			catch(Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 				// -1 on failure, even if earlier items were already applied.
 				return -1;
 			}
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception xe)
             {
-                AppServices.AppHost.Aewa947CC().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
                 return -1;
             }
         }
@@ -180,7 +180,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 鎵ц鏁版嵁-鎸夌储寮曡幏鍙-璇诲彇
         /// </summary>
-        public static Editor.Domain.EditorDB.ReportStats GetByIndex(DbConnection aConn, long aKeywordID, DateTime aReportDate, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
+        public static Editor.Domain.EditorDB.MJiMuYuRpt GetByIndex(DbConnection aConn, long aKeywordID, DateTime aReportDate, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
             try
             {
@@ -188,12 +188,12 @@ namespace Editor.BLL.EditorDB
                 // The lookup key is the pair KeywordID plus ReportDate, joined with AND. Because
                 // the date is compared for equality, any time-of-day part in aReportDate must
                 // match the stored value exactly.
-                Editor.Domain.SQL.Model.SqlWhere xWhere0001 = _DB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.ReportStatsRecord.CD_KeywordID, aKeywordID);
+                Editor.Domain.SQL.Model.SqlWhere xWhere0001 = _DB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.KeywordID, aKeywordID);
 xWheres.Add(xWhere0001);
-Editor.Domain.SQL.Model.SqlWhere xWhere0002 = _DB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.ReportStatsRecord.CD_ReportDate, aReportDate);
+Editor.Domain.SQL.Model.SqlWhere xWhere0002 = _DB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ReportDate, aReportDate);
 xWheres.Add(xWhere0002);
 				
-				List<Editor.Domain.EditorDB.ReportStats> xList = new List<Editor.Domain.EditorDB.ReportStats>();
+				List<Editor.Domain.EditorDB.MJiMuYuRpt> xList = new List<Editor.Domain.EditorDB.MJiMuYuRpt>();
                 // No sort or grouping is applied. aColumns narrows the selected columns, and
                 // ReaderToModel then fills only those fields.
                 var xComm = _DB.GetSelectCommand(aConn, xWheres, null, null, aColumns);
@@ -205,7 +205,7 @@ xWheres.Add(xWhere0002);
                     {
                         while (xReader.Read())
                         {					
-                            Editor.Domain.EditorDB.ReportStats xItem = new Editor.Domain.EditorDB.ReportStats();
+                            Editor.Domain.EditorDB.MJiMuYuRpt xItem = new Editor.Domain.EditorDB.MJiMuYuRpt();
 		                    ReaderToModel(xReader, xItem, aColumns);
 		                    xList.Add(xItem);
 					        // Only the first row is read. If the key pair is duplicated in the
@@ -229,7 +229,7 @@ xWheres.Add(xWhere0002);
             }
             catch (Exception xe)
             {
-                AppServices.AppHost.Aewa947CC().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
                 return null;
             }
 		}
@@ -249,14 +249,14 @@ xWheres.Add(xWhere0002);
 				
                 // The selected column is an expression taken from the string table, and its scalar
                 // result is converted to int. Changing that entry changes what this method counts.
-                var xComm = _DB.GetSelectCommand(aConn, aWheres, null, null, new Editor.Domain.SQL.Model.SqlColumn { ColumnName = StringTable.TPQArl5rNU(87318) });
+                var xComm = _DB.GetSelectCommand(aConn, aWheres, null, null, new Editor.Domain.SQL.Model.SqlColumn { ColumnName = StringTable.StringTable.TPQArl5rNU(87318) });
                 // A null or DBNull scalar goes through MyConvert.ToInt. A count larger than int
                 // range depends on that conversion.
                 return MyConvert.ToInt(_DB.ExecuteScalar(xComm));
 			}
 			catch(Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
                 // 0 is returned on error as well as for an empty match, so a failed query looks
                 // like "no rows".
                 return 0;
@@ -267,12 +267,12 @@ xWheres.Add(xWhere0002);
         /// <summary>
         /// 璇诲彇鏂规硶
         /// </summary>
-        public static List<Editor.Domain.EditorDB.ReportStats> GetList(DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.SQL.Model.SqlSort> aSorts, List<Editor.Domain.SQL.Model.SqlGroup> aGroups, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
+        public static List<Editor.Domain.EditorDB.MJiMuYuRpt> GetList(DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.SQL.Model.SqlSort> aSorts, List<Editor.Domain.SQL.Model.SqlGroup> aGroups, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
 		{
 			try
 			{
 				// On success the list is never null. With no matching rows it is empty.
-				List<Editor.Domain.EditorDB.ReportStats> xRet = new List<Editor.Domain.EditorDB.ReportStats>();
+				List<Editor.Domain.EditorDB.MJiMuYuRpt> xRet = new List<Editor.Domain.EditorDB.MJiMuYuRpt>();
 
                 var xComm = _DB.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 using (var xReader = _DB.ExecuteReader(xComm))
@@ -281,7 +281,7 @@ xWheres.Add(xWhere0002);
                     {
                         while (xReader.Read())
                         {
-                            Editor.Domain.EditorDB.ReportStats xItem = new Editor.Domain.EditorDB.ReportStats();
+                            Editor.Domain.EditorDB.MJiMuYuRpt xItem = new Editor.Domain.EditorDB.MJiMuYuRpt();
                             // Each row is mapped with the same aColumns used to build the SELECT.
                             // Passing a different set would ask the reader for columns it does not
                             // have.
@@ -294,7 +294,7 @@ xWheres.Add(xWhere0002);
 			}
 			catch(Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 				// Null is returned only on error, which differs from the empty list returned for
 				// no rows. Callers must check for null before iterating.
 				return null;
@@ -315,7 +315,7 @@ xWheres.Add(xWhere0002);
             }
             catch (Exception xe)
             {
-                AppServices.AppHost.Aewa947CC().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
                 return null;
             }
         }
@@ -344,7 +344,7 @@ xWheres.Add(xWhere0002);
 			{
 				// Errors from the query and from inside the callback are both swallowed here, so
 				// the caller gets no signal that reading stopped early.
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 			}
 		}
 
@@ -369,7 +369,7 @@ xWheres.Add(xWhere0002);
             }
             catch (Exception xe)
             {
-                AppServices.AppHost.Aewa947CC().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
             }
         }
 
@@ -384,7 +384,7 @@ xWheres.Add(xWhere0002);
 		/// </summary>
         /// <param name="aTargetModel">鐩爣瀵硅薄</param>
         /// <param name="aColumns">鏌ヨ瀛楁</param>
-        public static void ReaderToModel(DbDataReader aReader, Editor.Domain.EditorDB.ReportStats aTargetModel, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
+        public static void ReaderToModel(DbDataReader aReader, Editor.Domain.EditorDB.MJiMuYuRpt aTargetModel, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
             try
             {
@@ -400,113 +400,113 @@ xWheres.Add(xWhere0002);
                 if (aColumns == null || aColumns.Length == 0)
                 {
 				    //涓婚敭
-				    aTargetModel.SqlSetKeywordID(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_KeywordID]);
+				    aTargetModel.SqlSetKeywordID(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.KeywordID]);
 				    //璁″垝ID
-				    aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_PlanID]);
+				    aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PlanID]);
 				    //鍒嗙粍ID
-				    aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_GroupID]);
+				    aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.GroupID]);
 				    //鎶ヨ〃鏃ユ湡
-				    aTargetModel.SqlSetReportDate(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_ReportDate]);
+				    aTargetModel.SqlSetReportDate(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ReportDate]);
 				    //鍜ㄨ娆℃暟
-				    aTargetModel.SqlSetConsultTims(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultTims]);
+				    aTargetModel.SqlSetConsultTims(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultTims]);
 				    //鍜ㄨ浜烘暟
-				    aTargetModel.SqlSetConsultNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultNumber]);
+				    aTargetModel.SqlSetConsultNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultNumber]);
 				    //鐢佃瘽娆℃暟
-				    aTargetModel.SqlSetPhoneTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_PhoneTimes]);
+				    aTargetModel.SqlSetPhoneTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PhoneTimes]);
 				    //鐢佃瘽浜烘暟
-				    aTargetModel.SqlSetPhoneNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_PhoneNumber]);
+				    aTargetModel.SqlSetPhoneNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PhoneNumber]);
 				    //琛ㄥ崟娆℃暟
-				    aTargetModel.SqlSetFormTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_FormTimes]);
+				    aTargetModel.SqlSetFormTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormTimes]);
 				    //琛ㄥ崟浜烘暟
-				    aTargetModel.SqlSetFormNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_FormNumber]);
+				    aTargetModel.SqlSetFormNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormNumber]);
 				    //琛ㄦ瀬娆℃暟
-				    aTargetModel.SqlSetSubmitTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_SubmitTimes]);
+				    aTargetModel.SqlSetSubmitTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.SubmitTimes]);
 				    //琛ㄦ瀬浜烘暟
-				    aTargetModel.SqlSetSubmitNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_SubmitNumber]);
+				    aTargetModel.SqlSetSubmitNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.SubmitNumber]);
 				    //涓嬭浇娆℃暟
-				    aTargetModel.SqlSetDownloadTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_DownloadTimes]);
+				    aTargetModel.SqlSetDownloadTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DownloadTimes]);
 				    //涓嬭浇浜烘暟
-				    aTargetModel.SqlSetDownloadNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_DownloadNumber]);
+				    aTargetModel.SqlSetDownloadNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DownloadNumber]);
 				    //璇勪环娆℃暟
-				    aTargetModel.SqlSetEvaluationTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_EvaluationTimes]);
+				    aTargetModel.SqlSetEvaluationTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EvaluationTimes]);
 				    //璇勪环浜烘暟
-				    aTargetModel.SqlSetEvaluationNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_EvaluationNumber]);
+				    aTargetModel.SqlSetEvaluationNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EvaluationNumber]);
 				    //澶嶅埗寰俊娆℃暟
-				    aTargetModel.SqlSetWeChatCopyTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_WeChatCopyTimes]);
+				    aTargetModel.SqlSetWeChatCopyTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.WeChatCopyTimes]);
 				    //澶嶅埗寰俊浜烘暟
-				    aTargetModel.SqlSetWeChatCopyNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_WeChatCopyNumber]);
+				    aTargetModel.SqlSetWeChatCopyNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.WeChatCopyNumber]);
 				    //鍥炶娆℃暟
-				    aTargetModel.SqlSetCallbackTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CallbackTimes]);
+				    aTargetModel.SqlSetCallbackTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallbackTimes]);
 				    //鍥炶浜烘暟
-				    aTargetModel.SqlSetCallbackNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CallbackNumber]);
+				    aTargetModel.SqlSetCallbackNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallbackNumber]);
 				    //棰嗗彇娆℃暟
-				    aTargetModel.SqlSetDrawTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawTimes]);
+				    aTargetModel.SqlSetDrawTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawTimes]);
 				    //棰嗗彇浜烘暟
-				    aTargetModel.SqlSetDrawNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawNumber]);
+				    aTargetModel.SqlSetDrawNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawNumber]);
 				    //棰嗗埜娆℃暟
-				    aTargetModel.SqlSetCardCouponTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CardCouponTimes]);
+				    aTargetModel.SqlSetCardCouponTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CardCouponTimes]);
 				    //棰嗗埜浜烘暟
-				    aTargetModel.SqlSetCardCouponNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CardCouponNumber]);
+				    aTargetModel.SqlSetCardCouponNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CardCouponNumber]);
 				    //瑙嗛鍥炴斁
-				    aTargetModel.SqlSetVideoPlayback(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_VideoPlayback]);
+				    aTargetModel.SqlSetVideoPlayback(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.VideoPlayback]);
 				    //涓嬪崟鎸夐挳娆℃暟
-				    aTargetModel.SqlSetOrderButtonTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderButtonTimes]);
+				    aTargetModel.SqlSetOrderButtonTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderButtonTimes]);
 				    //涓嬪崟鎸夐挳浜烘暟
-				    aTargetModel.SqlSetOrderButtonNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderButtonNumber]);
+				    aTargetModel.SqlSetOrderButtonNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderButtonNumber]);
 				    //涓嬪崟鎴愬姛娆℃暟
-				    aTargetModel.SqlSetOrderSuccessfulTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderSuccessfulTimes]);
+				    aTargetModel.SqlSetOrderSuccessfulTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderSuccessfulTimes]);
 				    //涓嬪崟鎴愬姛浜烘暟
-				    aTargetModel.SqlSetOrderSuccessfulNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderSuccessfulNumber]);
+				    aTargetModel.SqlSetOrderSuccessfulNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderSuccessfulNumber]);
 				    //涓嬪崟鏀粯娆℃暟
-				    aTargetModel.SqlSetOrderPayTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderPayTimes]);
+				    aTargetModel.SqlSetOrderPayTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderPayTimes]);
 				    //涓嬪崟鏀粯浜烘暟
-				    aTargetModel.SqlSetOrderPayNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderPayNumber]);
+				    aTargetModel.SqlSetOrderPayNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderPayNumber]);
 				    //杩涚宠瘬娆℃暟
-				    aTargetModel.SqlSetEnterLiveRoomTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_EnterLiveRoomTimes]);
+				    aTargetModel.SqlSetEnterLiveRoomTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EnterLiveRoomTimes]);
 				    //杩涚宠瘬浜烘暟
-				    aTargetModel.SqlSetEnterLiveRoomNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_EnterLiveRoomNumber]);
+				    aTargetModel.SqlSetEnterLiveRoomNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EnterLiveRoomNumber]);
 				    //鍜ㄨ瀹浣嶅井淇℃鏁
-				    aTargetModel.SqlSetCallWeChatTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CallWeChatTimes]);
+				    aTargetModel.SqlSetCallWeChatTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallWeChatTimes]);
 				    //鍜ㄨ瀹浣嶅井淇′汉鏁
-				    aTargetModel.SqlSetCallWeChatNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CallWeChatNumber]);
+				    aTargetModel.SqlSetCallWeChatNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallWeChatNumber]);
 				    //琛ㄦ瀬鎴愬姛娆℃暟
-				    aTargetModel.SqlSetFormSuccessfulTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_FormSuccessfulTimes]);
+				    aTargetModel.SqlSetFormSuccessfulTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormSuccessfulTimes]);
 				    //琛ㄦ瀬鎴愬姛浜烘暟
-				    aTargetModel.SqlSetFormSuccessfulNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_FormSuccessfulNumber]);
+				    aTargetModel.SqlSetFormSuccessfulNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormSuccessfulNumber]);
 				    //棰嗗埜娆℃暟
-				    aTargetModel.SqlSetCouponTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CouponTimes]);
+				    aTargetModel.SqlSetCouponTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CouponTimes]);
 				    //棰嗗埜浜烘暟
-				    aTargetModel.SqlSetCouponNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CouponNumber]);
+				    aTargetModel.SqlSetCouponNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CouponNumber]);
 				    //鎶藉鍙傚姞娆℃暟
-				    aTargetModel.SqlSetDrawsOnlineTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawsOnlineTimes]);
+				    aTargetModel.SqlSetDrawsOnlineTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawsOnlineTimes]);
 				    //鎶藉鍙備笌浜烘暟
-				    aTargetModel.SqlSetDrawsOnlineNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawsOnlineNumber]);
+				    aTargetModel.SqlSetDrawsOnlineNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawsOnlineNumber]);
 				    //鏈夋晥鍜ㄨ娆℃暟
-				    aTargetModel.SqlSetEffectiveConsultTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_EffectiveConsultTimes]);
+				    aTargetModel.SqlSetEffectiveConsultTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EffectiveConsultTimes]);
 				    //鏈夋晥鍜ㄨ浜烘暟
-				    aTargetModel.SqlSetEffectiveConsultNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_EffectiveConsultNumber]);
+				    aTargetModel.SqlSetEffectiveConsultNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EffectiveConsultNumber]);
 				    //楂樿川閲忓挩璇㈡鏁
-				    aTargetModel.SqlSetHighQualityConsultTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_HighQualityConsultTimes]);
+				    aTargetModel.SqlSetHighQualityConsultTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.HighQualityConsultTimes]);
 				    //楂樿川閲忓挩璇换
-				    aTargetModel.SqlSetHighQualityConsultNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_HighQualityConsultNumber]);
+				    aTargetModel.SqlSetHighQualityConsultNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.HighQualityConsultNumber]);
 				    //鍒嗘祦鍥炶娆℃暟
-				    aTargetModel.SqlSetCsOnlineTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CsOnlineTimes]);
+				    aTargetModel.SqlSetCsOnlineTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CsOnlineTimes]);
 				    //鍒嗘祦鍥炶浜烘暟
-				    aTargetModel.SqlSetCsOnlinNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_CsOnlinNumber]);
+				    aTargetModel.SqlSetCsOnlinNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CsOnlinNumber]);
 				    //绾夸笂鍜ㄨ娆℃暟
-				    aTargetModel.SqlSetConsultOnlineTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultOnlineTimes]);
+				    aTargetModel.SqlSetConsultOnlineTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultOnlineTimes]);
 				    //绾夸笂鍜ㄨ浜烘暟
-				    aTargetModel.SqlSetConsultOnlineNumber(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultOnlineNumber]);
+				    aTargetModel.SqlSetConsultOnlineNumber(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultOnlineNumber]);
 				    //寮瑰箷瑙嗛鎾斁瀹屾瘯娆℃暟
-				    aTargetModel.SqlSetPlaybackCompletedTimes(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_PlaybackCompletedTimes]);
+				    aTargetModel.SqlSetPlaybackCompletedTimes(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PlaybackCompletedTimes]);
 				    //寮瑰箷瑙嗛鎾斁75%娆℃暟
-				    aTargetModel.SqlSetPlayback75Times(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback75Times]);
+				    aTargetModel.SqlSetPlayback75Times(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback75Times]);
 				    //寮瑰箷瑙嗛鎾斁50%娆℃暟
-				    aTargetModel.SqlSetPlayback50Times(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback50Times]);
+				    aTargetModel.SqlSetPlayback50Times(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback50Times]);
 				    //寮瑰箷瑙嗛鎾斁25%娆℃暟
-				    aTargetModel.SqlSetPlayback25Times(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback25Times]);
+				    aTargetModel.SqlSetPlayback25Times(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback25Times]);
 				    //鏈鏇存柊鏃堕棿
-				    aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.ReportStatsRecord.CD_LastUpdateTime]);
+				    aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.LastUpdateTime]);
                 }
                 else
                 {
@@ -524,166 +524,166 @@ xWheres.Add(xWhere0002);
                         // constants, so a name that differs only in case falls through unassigned.
                         switch (xColumn.ColumnName)
                         {
-                            case Editor.Domain.EditorDB.ReportStatsRecord.CD_KeywordID:
+                            case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.KeywordID:
                                 aTargetModel.SqlSetKeywordID(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_PlanID:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PlanID:
                                 aTargetModel.SqlSetPlanID(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_GroupID:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.GroupID:
                                 aTargetModel.SqlSetGroupID(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_ReportDate:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ReportDate:
                                 aTargetModel.SqlSetReportDate(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultTims:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultTims:
                                 aTargetModel.SqlSetConsultTims(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultNumber:
                                 aTargetModel.SqlSetConsultNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_PhoneTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PhoneTimes:
                                 aTargetModel.SqlSetPhoneTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_PhoneNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PhoneNumber:
                                 aTargetModel.SqlSetPhoneNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormTimes:
                                 aTargetModel.SqlSetFormTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormNumber:
                                 aTargetModel.SqlSetFormNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_SubmitTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.SubmitTimes:
                                 aTargetModel.SqlSetSubmitTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_SubmitNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.SubmitNumber:
                                 aTargetModel.SqlSetSubmitNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_DownloadTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DownloadTimes:
                                 aTargetModel.SqlSetDownloadTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_DownloadNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DownloadNumber:
                                 aTargetModel.SqlSetDownloadNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_EvaluationTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EvaluationTimes:
                                 aTargetModel.SqlSetEvaluationTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_EvaluationNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EvaluationNumber:
                                 aTargetModel.SqlSetEvaluationNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_WeChatCopyTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.WeChatCopyTimes:
                                 aTargetModel.SqlSetWeChatCopyTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_WeChatCopyNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.WeChatCopyNumber:
                                 aTargetModel.SqlSetWeChatCopyNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallbackTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallbackTimes:
                                 aTargetModel.SqlSetCallbackTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallbackNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallbackNumber:
                                 aTargetModel.SqlSetCallbackNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawTimes:
                                 aTargetModel.SqlSetDrawTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawNumber:
                                 aTargetModel.SqlSetDrawNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CardCouponTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CardCouponTimes:
                                 aTargetModel.SqlSetCardCouponTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CardCouponNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CardCouponNumber:
                                 aTargetModel.SqlSetCardCouponNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_VideoPlayback:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.VideoPlayback:
                                 aTargetModel.SqlSetVideoPlayback(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderButtonTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderButtonTimes:
                                 aTargetModel.SqlSetOrderButtonTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderButtonNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderButtonNumber:
                                 aTargetModel.SqlSetOrderButtonNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderSuccessfulTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderSuccessfulTimes:
                                 aTargetModel.SqlSetOrderSuccessfulTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderSuccessfulNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderSuccessfulNumber:
                                 aTargetModel.SqlSetOrderSuccessfulNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderPayTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderPayTimes:
                                 aTargetModel.SqlSetOrderPayTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderPayNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderPayNumber:
                                 aTargetModel.SqlSetOrderPayNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_EnterLiveRoomTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EnterLiveRoomTimes:
                                 aTargetModel.SqlSetEnterLiveRoomTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_EnterLiveRoomNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EnterLiveRoomNumber:
                                 aTargetModel.SqlSetEnterLiveRoomNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallWeChatTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallWeChatTimes:
                                 aTargetModel.SqlSetCallWeChatTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallWeChatNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallWeChatNumber:
                                 aTargetModel.SqlSetCallWeChatNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormSuccessfulTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormSuccessfulTimes:
                                 aTargetModel.SqlSetFormSuccessfulTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormSuccessfulNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormSuccessfulNumber:
                                 aTargetModel.SqlSetFormSuccessfulNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CouponTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CouponTimes:
                                 aTargetModel.SqlSetCouponTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CouponNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CouponNumber:
                                 aTargetModel.SqlSetCouponNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawsOnlineTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawsOnlineTimes:
                                 aTargetModel.SqlSetDrawsOnlineTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawsOnlineNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawsOnlineNumber:
                                 aTargetModel.SqlSetDrawsOnlineNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_EffectiveConsultTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EffectiveConsultTimes:
                                 aTargetModel.SqlSetEffectiveConsultTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_EffectiveConsultNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EffectiveConsultNumber:
                                 aTargetModel.SqlSetEffectiveConsultNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_HighQualityConsultTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.HighQualityConsultTimes:
                                 aTargetModel.SqlSetHighQualityConsultTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_HighQualityConsultNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.HighQualityConsultNumber:
                                 aTargetModel.SqlSetHighQualityConsultNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CsOnlineTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CsOnlineTimes:
                                 aTargetModel.SqlSetCsOnlineTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_CsOnlinNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CsOnlinNumber:
                                 aTargetModel.SqlSetCsOnlinNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultOnlineTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultOnlineTimes:
                                 aTargetModel.SqlSetConsultOnlineTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultOnlineNumber:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultOnlineNumber:
                                 aTargetModel.SqlSetConsultOnlineNumber(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_PlaybackCompletedTimes:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PlaybackCompletedTimes:
                                 aTargetModel.SqlSetPlaybackCompletedTimes(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback75Times:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback75Times:
                                 aTargetModel.SqlSetPlayback75Times(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback50Times:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback50Times:
                                 aTargetModel.SqlSetPlayback50Times(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback25Times:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback25Times:
                                 aTargetModel.SqlSetPlayback25Times(xValue);
                                 break;
-						    case Editor.Domain.EditorDB.ReportStatsRecord.CD_LastUpdateTime:
+						    case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.LastUpdateTime:
                                 aTargetModel.SqlSetLastUpdateTime(xValue);
                                 break;
                         }
@@ -695,7 +695,7 @@ xWheres.Add(xWhere0002);
 				// An exception stops the mapping partway. Fields assigned before it keep their new
 				// values, and the rest keep whatever the target held. The callers above still add
 				// such a model to their results.
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 			}
 		}
 		
@@ -705,7 +705,7 @@ xWheres.Add(xWhere0002);
         /// </summary>
         /// <param name="aKey">閿</param>
         /// <param name="aSource">鏉ユ簮</param>
-        public static void SetAddDefaultBase(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.ReportStats aSource)
+        public static void SetAddDefaultBase(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.MJiMuYuRpt aSource)
         {
             // Resets a record to insert defaults. KeywordID and every counter become 0, and
             // ReportDate and LastUpdateTime are set to local time. PlanID and GroupID are not
@@ -760,7 +760,7 @@ xWheres.Add(xWhere0002);
 				    //棰嗗埜浜烘暟
 				    aSource.CardCouponNumber = 0;
 				    //瑙嗛鍥炴斁
-				    aSource.VideoPlayback = 0;
+				    aSource.VideoPlayback = string.Empty;
 				    //涓嬪崟鎸夐挳娆℃暟
 				    aSource.OrderButtonTimes = 0;
 				    //涓嬪崟鎸夐挳浜烘暟
@@ -823,7 +823,7 @@ xWheres.Add(xWhere0002);
             }
             catch (Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 			}
         }
         
@@ -834,7 +834,7 @@ xWheres.Add(xWhere0002);
         /// <param name="aSource">鏉ユ簮</param>
         /// <param name="aValue">鍊</param>
         /// <param name="aValueColumns">淇敼鍊煎瓧娈</param>
-        public static void Edit(Editor.Domain.EditorDB.ReportStats aSource, Editor.Domain.EditorDB.ReportStats aValue, params string[] aValueColumns)
+        public static void Edit(Editor.Domain.EditorDB.MJiMuYuRpt aSource, Editor.Domain.EditorDB.MJiMuYuRpt aValue, params string[] aValueColumns)
         {
             try
             {
@@ -850,166 +850,166 @@ xWheres.Add(xWhere0002);
                         // ReaderToModel and Update. Unknown names are ignored without any error.
                         switch (xKey)
                         {
-                            case Editor.Domain.EditorDB.ReportStatsRecord.CD_KeywordID:
+                            case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.KeywordID:
                                 aSource.KeywordID = aValue.KeywordID;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_PlanID:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PlanID:
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_GroupID:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.GroupID:
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_ReportDate:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ReportDate:
                                 aSource.ReportDate = aValue.ReportDate;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultTims:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultTims:
                                 aSource.ConsultTims = aValue.ConsultTims;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultNumber:
                                 aSource.ConsultNumber = aValue.ConsultNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_PhoneTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PhoneTimes:
                                 aSource.PhoneTimes = aValue.PhoneTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_PhoneNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PhoneNumber:
                                 aSource.PhoneNumber = aValue.PhoneNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormTimes:
                                 aSource.FormTimes = aValue.FormTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormNumber:
                                 aSource.FormNumber = aValue.FormNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_SubmitTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.SubmitTimes:
                                 aSource.SubmitTimes = aValue.SubmitTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_SubmitNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.SubmitNumber:
                                 aSource.SubmitNumber = aValue.SubmitNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_DownloadTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DownloadTimes:
                                 aSource.DownloadTimes = aValue.DownloadTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_DownloadNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DownloadNumber:
                                 aSource.DownloadNumber = aValue.DownloadNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_EvaluationTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EvaluationTimes:
                                 aSource.EvaluationTimes = aValue.EvaluationTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_EvaluationNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EvaluationNumber:
                                 aSource.EvaluationNumber = aValue.EvaluationNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_WeChatCopyTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.WeChatCopyTimes:
                                 aSource.WeChatCopyTimes = aValue.WeChatCopyTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_WeChatCopyNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.WeChatCopyNumber:
                                 aSource.WeChatCopyNumber = aValue.WeChatCopyNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallbackTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallbackTimes:
                                 aSource.CallbackTimes = aValue.CallbackTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallbackNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallbackNumber:
                                 aSource.CallbackNumber = aValue.CallbackNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawTimes:
                                 aSource.DrawTimes = aValue.DrawTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawNumber:
                                 aSource.DrawNumber = aValue.DrawNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CardCouponTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CardCouponTimes:
                                 aSource.CardCouponTimes = aValue.CardCouponTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CardCouponNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CardCouponNumber:
                                 aSource.CardCouponNumber = aValue.CardCouponNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_VideoPlayback:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.VideoPlayback:
                                 aSource.VideoPlayback = aValue.VideoPlayback;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderButtonTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderButtonTimes:
                                 aSource.OrderButtonTimes = aValue.OrderButtonTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderButtonNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderButtonNumber:
                                 aSource.OrderButtonNumber = aValue.OrderButtonNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderSuccessfulTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderSuccessfulTimes:
                                 aSource.OrderSuccessfulTimes = aValue.OrderSuccessfulTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderSuccessfulNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderSuccessfulNumber:
                                 aSource.OrderSuccessfulNumber = aValue.OrderSuccessfulNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderPayTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderPayTimes:
                                 aSource.OrderPayTimes = aValue.OrderPayTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_OrderPayNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.OrderPayNumber:
                                 aSource.OrderPayNumber = aValue.OrderPayNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_EnterLiveRoomTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EnterLiveRoomTimes:
                                 aSource.EnterLiveRoomTimes = aValue.EnterLiveRoomTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_EnterLiveRoomNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EnterLiveRoomNumber:
                                 aSource.EnterLiveRoomNumber = aValue.EnterLiveRoomNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallWeChatTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallWeChatTimes:
                                 aSource.CallWeChatTimes = aValue.CallWeChatTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CallWeChatNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CallWeChatNumber:
                                 aSource.CallWeChatNumber = aValue.CallWeChatNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormSuccessfulTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormSuccessfulTimes:
                                 aSource.FormSuccessfulTimes = aValue.FormSuccessfulTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_FormSuccessfulNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.FormSuccessfulNumber:
                                 aSource.FormSuccessfulNumber = aValue.FormSuccessfulNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CouponTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CouponTimes:
                                 aSource.CouponTimes = aValue.CouponTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CouponNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CouponNumber:
                                 aSource.CouponNumber = aValue.CouponNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawsOnlineTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawsOnlineTimes:
                                 aSource.DrawsOnlineTimes = aValue.DrawsOnlineTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_DrawsOnlineNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.DrawsOnlineNumber:
                                 aSource.DrawsOnlineNumber = aValue.DrawsOnlineNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_EffectiveConsultTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EffectiveConsultTimes:
                                 aSource.EffectiveConsultTimes = aValue.EffectiveConsultTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_EffectiveConsultNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.EffectiveConsultNumber:
                                 aSource.EffectiveConsultNumber = aValue.EffectiveConsultNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_HighQualityConsultTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.HighQualityConsultTimes:
                                 aSource.HighQualityConsultTimes = aValue.HighQualityConsultTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_HighQualityConsultNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.HighQualityConsultNumber:
                                 aSource.HighQualityConsultNumber = aValue.HighQualityConsultNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CsOnlineTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CsOnlineTimes:
                                 aSource.CsOnlineTimes = aValue.CsOnlineTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_CsOnlinNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.CsOnlinNumber:
                                 aSource.CsOnlinNumber = aValue.CsOnlinNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultOnlineTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultOnlineTimes:
                                 aSource.ConsultOnlineTimes = aValue.ConsultOnlineTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_ConsultOnlineNumber:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.ConsultOnlineNumber:
                                 aSource.ConsultOnlineNumber = aValue.ConsultOnlineNumber;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_PlaybackCompletedTimes:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.PlaybackCompletedTimes:
                                 aSource.PlaybackCompletedTimes = aValue.PlaybackCompletedTimes;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback75Times:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback75Times:
                                 aSource.Playback75Times = aValue.Playback75Times;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback50Times:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback50Times:
                                 aSource.Playback50Times = aValue.Playback50Times;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_Playback25Times:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.Playback25Times:
                                 aSource.Playback25Times = aValue.Playback25Times;
                                 break;
-					        case Editor.Domain.EditorDB.ReportStatsRecord.CD_LastUpdateTime:
+					        case Editor.Domain.EditorDB.TableColumn.CJiMuYuRpt.LastUpdateTime:
                                 aSource.LastUpdateTime = aValue.LastUpdateTime;
                                 break;
                         }
@@ -1019,7 +1019,7 @@ xWheres.Add(xWhere0002);
             catch (Exception xe)
 			{
 				// A failure here can leave aSource with only part of the requested fields copied.
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 			}
         }
 
@@ -1029,14 +1029,14 @@ xWheres.Add(xWhere0002);
         /// 璇ョ被鐢变唬鐮佸伐鍏锋柟娉曡嚜鍔ㄧ敓鎴
         /// 鏇存柊澶囦唤
         /// </summary>
-        public static void UpdateBak(Editor.Domain.EditorDB.ReportStats aSource)
+        public static void UpdateBak(Editor.Domain.EditorDB.MJiMuYuRpt aSource)
         {
             try
             {
             }
             catch (Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 			}
         }
 
@@ -1044,14 +1044,14 @@ xWheres.Add(xWhere0002);
         /// 璇ョ被鐢变唬鐮佸伐鍏锋柟娉曡嚜鍔ㄧ敓鎴
         /// 杩樺師澶囦唤
         /// </summary>
-        public static void RestoreBak(Editor.Domain.EditorDB.ReportStats aSource)
+        public static void RestoreBak(Editor.Domain.EditorDB.MJiMuYuRpt aSource)
         {
             try
             {
             }
             catch (Exception xe)
 			{
-				AppServices.AppHost.Aewa947CC().Print.Error(xe);
+				App.Logging.LogContext.GetLogger().Print.Error(xe);
 			}
         }
         

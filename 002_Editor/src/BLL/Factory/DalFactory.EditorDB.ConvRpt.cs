@@ -1,5 +1,5 @@
 using Editor.DalInterface.EditorReport;
-using Editor.DalSQLite.EditorDB;
+using Editor.DalSQLite.EditorReport;
 
 namespace Editor.BLL.Factory
 {

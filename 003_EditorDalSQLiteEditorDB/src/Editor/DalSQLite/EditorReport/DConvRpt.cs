@@ -539,5 +539,35 @@ namespace Editor.DalSQLite.EditorReport
                 }
             }
         }
+
+        /// <summary>
+        /// 按计划、单元、关键词、创意读取一段日期内的转化报告：本表的读取，加上 ReportDate 在开始与结束日期之间的条件
+        /// </summary>
+        public DbCommand GetPlanSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            return GetSelectFullCommand(aConn, aStartDate, aEndDate, aWhere, aSorts, aGroups, aColumns);
+        }
+
+        public DbCommand GetGroupSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            return GetSelectFullCommand(aConn, aStartDate, aEndDate, aWhere, aSorts, aGroups, aColumns);
+        }
+
+        public DbCommand GetKeywordSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            return GetSelectFullCommand(aConn, aStartDate, aEndDate, aWhere, aSorts, aGroups, aColumns);
+        }
+
+        public DbCommand GetIdeaSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            return GetSelectFullCommand(aConn, aStartDate, aEndDate, aWhere, aSorts, aGroups, aColumns);
+        }
+
+        private DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, SqlColumn[] aColumns)
+        {
+            var lWheres = aWhere == null ? new List<SqlWhere>() : new List<SqlWhere>(aWhere);
+            lWheres.Add(GetWhereBetweenAnd(ESqlConnectionSign.And, "ReportDate", aStartDate, aEndDate));
+            return GetSelectCommand(aConn, lWheres, aSorts, aGroups, aColumns);
+        }
     }
 }
