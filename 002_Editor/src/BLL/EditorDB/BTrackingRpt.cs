@@ -219,16 +219,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlWhere tmpWhere;
 
-                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldKeywordID, aKeywordID);
+                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CTrackingRpt.KeywordID, aKeywordID);
                 Wheres.Add(tmpWhere);
-                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldReportDate, aReportDate);
+                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CTrackingRpt.ReportDate, aReportDate);
 				Wheres.Add(tmpWhere);
-				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldDeviceType, aDeviceType);
+				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CTrackingRpt.DeviceType, aDeviceType);
 				Wheres.Add(tmpWhere);
-				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldIdeaID, aIdeaID);
+				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CTrackingRpt.IdeaID, aIdeaID);
 				Wheres.Add(tmpWhere);
 				// The search term is compared by equality, so it must match exactly as stored.
-				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldQueryWord, aQueryWord);
+				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CTrackingRpt.QueryWord, aQueryWord);
 				Wheres.Add(tmpWhere);
 
 				List<MTrackingRpt> Models = new List<MTrackingRpt>();
@@ -289,9 +289,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // Only the ID column is selected, and the value comes from ExecuteScalar. That
-                // yields the first column of the first row, or null when no row matches.
-                DbCommand Comm = _dal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = JW_TrackingRpt.FieldID });
+                // The count comes from ExecuteScalar (JW_TrackingRpt has no ID column).
+                DbCommand Comm = _dal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = SqlText.Count1 });
                 // MyConvert.ToInt turns the scalar into an int.
                 return MyConvert.ToInt(_dal.ExecuteScalar(Comm));
             }
@@ -463,33 +462,33 @@ namespace Editor.BLL.EditorDB
                 {
                     // The full-field path covers the fields listed below. It does not read the ID
                     // column.
-                    aTargetModel.SqlSetKeywordID(aReader[JW_TrackingRpt.FieldKeywordID]);
-                    aTargetModel.SqlSetPlanID(aReader[JW_TrackingRpt.FieldPlanID]);
-                    aTargetModel.SqlSetGroupID(aReader[JW_TrackingRpt.FieldGroupID]);
-                    aTargetModel.SqlSetIdeaID(aReader[JW_TrackingRpt.FieldIdeaID]);
-                    aTargetModel.SqlSetQueryWord(aReader[JW_TrackingRpt.FieldQueryWord]);
-                    aTargetModel.SqlSetReportDate(aReader[JW_TrackingRpt.FieldReportDate]);
-                    aTargetModel.SqlSetDeviceType(aReader[JW_TrackingRpt.FieldDeviceType]);
-                    aTargetModel.SqlSetClickwx(aReader[JW_TrackingRpt.FieldClickwx]);
-                    aTargetModel.SqlSetClickbtnwx(aReader[JW_TrackingRpt.FieldClickbtnwx]);
-                    aTargetModel.SqlSetCopywx(aReader[JW_TrackingRpt.FieldCopywx]);
-                    aTargetModel.SqlSetOpenwx(aReader[JW_TrackingRpt.FieldOpenwx]);
-                    aTargetModel.SqlSetScanwx(aReader[JW_TrackingRpt.FieldScanwx]);
-                    aTargetModel.SqlSetSubmit(aReader[JW_TrackingRpt.FieldSubmit]);
-                    aTargetModel.SqlSetPhone(aReader[JW_TrackingRpt.FieldPhone]);
-                    aTargetModel.SqlSetDownload(aReader[JW_TrackingRpt.FieldDownload]);
-                    aTargetModel.SqlSetRegister(aReader[JW_TrackingRpt.FieldRegister]);
-                    aTargetModel.SqlSetLogin(aReader[JW_TrackingRpt.FieldLogin]);
-                    aTargetModel.SqlSetConsulting(aReader[JW_TrackingRpt.FieldConsulting]);
-                    aTargetModel.SqlSetCart(aReader[JW_TrackingRpt.FieldCart]);
-                    aTargetModel.SqlSetOrder(aReader[JW_TrackingRpt.FieldOrder]);
-                    aTargetModel.SqlSetPayment(aReader[JW_TrackingRpt.FieldPayment]);
-                    aTargetModel.SqlSetSignup(aReader[JW_TrackingRpt.FieldSignup]);
-                    aTargetModel.SqlSetActivity(aReader[JW_TrackingRpt.FieldActivity]);
-                    aTargetModel.SqlSetTConv1(aReader[JW_TrackingRpt.FieldTConv1]);
-                    aTargetModel.SqlSetTConv2(aReader[JW_TrackingRpt.FieldTConv2]);
-                    aTargetModel.SqlSetTConv3(aReader[JW_TrackingRpt.FieldTConv3]);
-                    aTargetModel.SqlSetLastUpdateTime(aReader[JW_TrackingRpt.FieldLastUpdateTime]);
+                    aTargetModel.SqlSetKeywordID(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.KeywordID]);
+                    aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.PlanID]);
+                    aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.GroupID]);
+                    aTargetModel.SqlSetIdeaID(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.IdeaID]);
+                    aTargetModel.SqlSetQueryWord(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.QueryWord]);
+                    aTargetModel.SqlSetReportDate(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.ReportDate]);
+                    aTargetModel.SqlSetDeviceType(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.DeviceType]);
+                    aTargetModel.SqlSetClickwx(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Clickwx]);
+                    aTargetModel.SqlSetClickbtnwx(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Clickbtnwx]);
+                    aTargetModel.SqlSetCopywx(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Copywx]);
+                    aTargetModel.SqlSetOpenwx(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Openwx]);
+                    aTargetModel.SqlSetScanwx(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Scanwx]);
+                    aTargetModel.SqlSetSubmit(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Submit]);
+                    aTargetModel.SqlSetPhone(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Phone]);
+                    aTargetModel.SqlSetDownload(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Download]);
+                    aTargetModel.SqlSetRegister(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Register]);
+                    aTargetModel.SqlSetLogin(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Login]);
+                    aTargetModel.SqlSetConsulting(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Consulting]);
+                    aTargetModel.SqlSetCart(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Cart]);
+                    aTargetModel.SqlSetOrder(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Order]);
+                    aTargetModel.SqlSetPayment(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Payment]);
+                    aTargetModel.SqlSetSignup(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Signup]);
+                    aTargetModel.SqlSetActivity(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Activity]);
+                    aTargetModel.SqlSetTConv1(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv1]);
+                    aTargetModel.SqlSetTConv2(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv2]);
+                    aTargetModel.SqlSetTConv3(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv3]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.TableColumn.CTrackingRpt.LastUpdateTime]);
                 }
                 else
                 {
@@ -504,85 +503,85 @@ namespace Editor.BLL.EditorDB
                         // stored on the model.
                         switch (Column.ColumnName)
                         {
-                            case JW_TrackingRpt.FieldKeywordID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.KeywordID:
                                 aTargetModel.SqlSetKeywordID(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldPlanID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.PlanID:
                                 aTargetModel.SqlSetPlanID(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldGroupID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.GroupID:
                                 aTargetModel.SqlSetGroupID(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldIdeaID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.IdeaID:
                                 aTargetModel.SqlSetIdeaID(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldQueryWord:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.QueryWord:
                                 aTargetModel.SqlSetQueryWord(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldReportDate:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.ReportDate:
                                 aTargetModel.SqlSetReportDate(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldDeviceType:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.DeviceType:
                                 aTargetModel.SqlSetDeviceType(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldClickwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Clickwx:
                                 aTargetModel.SqlSetClickwx(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldClickbtnwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Clickbtnwx:
                                 aTargetModel.SqlSetClickbtnwx(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldCopywx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Copywx:
                                 aTargetModel.SqlSetCopywx(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldOpenwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Openwx:
                                 aTargetModel.SqlSetOpenwx(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldScanwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Scanwx:
                                 aTargetModel.SqlSetScanwx(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldSubmit:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Submit:
                                 aTargetModel.SqlSetSubmit(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldPhone:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Phone:
                                 aTargetModel.SqlSetPhone(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldDownload:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Download:
                                 aTargetModel.SqlSetDownload(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldRegister:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Register:
                                 aTargetModel.SqlSetRegister(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldLogin:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Login:
                                 aTargetModel.SqlSetLogin(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldConsulting:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Consulting:
                                 aTargetModel.SqlSetConsulting(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldCart:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Cart:
                                 aTargetModel.SqlSetCart(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldOrder:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Order:
                                 aTargetModel.SqlSetOrder(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldPayment:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Payment:
                                 aTargetModel.SqlSetPayment(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldSignup:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Signup:
                                 aTargetModel.SqlSetSignup(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldActivity:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Activity:
                                 aTargetModel.SqlSetActivity(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldTConv1:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv1:
                                 aTargetModel.SqlSetTConv1(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldTConv2:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv2:
                                 aTargetModel.SqlSetTConv2(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldTConv3:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv3:
                                 aTargetModel.SqlSetTConv3(valueObject);
                                 break;
-                            case JW_TrackingRpt.FieldLastUpdateTime:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.LastUpdateTime:
                                 aTargetModel.SqlSetLastUpdateTime(valueObject);
                                 break;
                         }
@@ -674,85 +673,85 @@ namespace Editor.BLL.EditorDB
                         // agree.
                         switch (ValueColumn)
                         {
-                            case JW_TrackingRpt.FieldKeywordID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.KeywordID:
                                 aSource.KeywordID = aValue.KeywordID;
                                 break;
-                            case JW_TrackingRpt.FieldPlanID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.PlanID:
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case JW_TrackingRpt.FieldGroupID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.GroupID:
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case JW_TrackingRpt.FieldIdeaID:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.IdeaID:
                                 aSource.IdeaID = aValue.IdeaID;
                                 break;
-                            case JW_TrackingRpt.FieldQueryWord:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.QueryWord:
                                 aSource.QueryWord = aValue.QueryWord;
                                 break;
-                            case JW_TrackingRpt.FieldReportDate:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.ReportDate:
                                 aSource.ReportDate = aValue.ReportDate;
                                 break;
-                            case JW_TrackingRpt.FieldDeviceType:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.DeviceType:
                                 aSource.DeviceType = aValue.DeviceType;
                                 break;
-                            case JW_TrackingRpt.FieldClickwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Clickwx:
                                 aSource.Clickwx = aValue.Clickwx;
                                 break;
-                            case JW_TrackingRpt.FieldClickbtnwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Clickbtnwx:
                                 aSource.Clickbtnwx = aValue.Clickbtnwx;
                                 break;
-                            case JW_TrackingRpt.FieldCopywx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Copywx:
                                 aSource.Copywx = aValue.Copywx;
                                 break;
-                            case JW_TrackingRpt.FieldOpenwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Openwx:
                                 aSource.Openwx = aValue.Openwx;
                                 break;
-                            case JW_TrackingRpt.FieldScanwx:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Scanwx:
                                 aSource.Scanwx = aValue.Scanwx;
                                 break;
-                            case JW_TrackingRpt.FieldSubmit:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Submit:
                                 aSource.Submit = aValue.Submit;
                                 break;
-                            case JW_TrackingRpt.FieldPhone:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Phone:
                                 aSource.Phone = aValue.Phone;
                                 break;
-                            case JW_TrackingRpt.FieldDownload:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Download:
                                 aSource.Download = aValue.Download;
                                 break;
-                            case JW_TrackingRpt.FieldRegister:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Register:
                                 aSource.Register = aValue.Register;
                                 break;
-                            case JW_TrackingRpt.FieldLogin:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Login:
                                 aSource.Login = aValue.Login;
                                 break;
-                            case JW_TrackingRpt.FieldConsulting:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Consulting:
                                 aSource.Consulting = aValue.Consulting;
                                 break;
-                            case JW_TrackingRpt.FieldCart:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Cart:
                                 aSource.Cart = aValue.Cart;
                                 break;
-                            case JW_TrackingRpt.FieldOrder:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Order:
                                 aSource.Order = aValue.Order;
                                 break;
-                            case JW_TrackingRpt.FieldPayment:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Payment:
                                 aSource.Payment = aValue.Payment;
                                 break;
-                            case JW_TrackingRpt.FieldSignup:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Signup:
                                 aSource.Signup = aValue.Signup;
                                 break;
-                            case JW_TrackingRpt.FieldActivity:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.Activity:
                                 aSource.Activity = aValue.Activity;
                                 break;
-                            case JW_TrackingRpt.FieldTConv1:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv1:
                                 aSource.TConv1 = aValue.TConv1;
                                 break;
-                            case JW_TrackingRpt.FieldTConv2:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv2:
                                 aSource.TConv2 = aValue.TConv2;
                                 break;
-                            case JW_TrackingRpt.FieldTConv3:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.TConv3:
                                 aSource.TConv3 = aValue.TConv3;
                                 break;
-                            case JW_TrackingRpt.FieldLastUpdateTime:
+                            case Editor.Domain.EditorDB.TableColumn.CTrackingRpt.LastUpdateTime:
                                 aSource.LastUpdateTime = aValue.LastUpdateTime;
                                 break;
                         }
