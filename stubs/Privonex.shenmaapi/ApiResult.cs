@@ -34,6 +34,11 @@ namespace Privonex.shenmaapi
 
         public string message { get; set; }
 
+        public string description { get; set; }
+
+        /// <summary>The failure's detail, which names the position of the failed item in the request.</summary>
+        public string content { get; set; }
+
         public long GetFailureCode()
         {
             return code;

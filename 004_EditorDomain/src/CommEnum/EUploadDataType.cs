@@ -39,6 +39,13 @@ namespace Editor.Domain.CommEnum
         /// <summary>
         /// 无对应的上传数据类型（UploadCheckData.ToUploadDataType）
         /// </summary>
-        None
+        None,
+        /// <summary>
+        /// 高阶应用：安卓模板、安卓详情模板、安卓系列多个应用、安卓系列至尊版（BAndroidAppUpload 的上传）
+        /// </summary>
+        SeniorAndroid,
+        SeniorAndroidDetail,
+        SeniorAndroidMulti,
+        SeniorAndroidMultiSupremacy
     }
 }

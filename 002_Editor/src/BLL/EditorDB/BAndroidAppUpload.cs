@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Privonex.shenmaapi;
+using Privonex.shenmaapi.Api;
+using Privonex.shenmaapi.Model;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
@@ -37,7 +39,7 @@ namespace Editor.BLL.EditorDB
                     TemplateUploadUpdate aUpdateInfo = GetSeniorAndroidUpdateModel(item, aAppModel);
                     if (aUpdateInfo == null)
                     {
-                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.高阶应用_安卓模板.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
+                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.SeniorAndroid.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
                     }
                     else
                     {
@@ -46,7 +48,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // This runs even when every item failed to build. The batch method returns without
                 // calling the service when the list is empty.
-                UploadSeniorAndroidWork(aComm, EUploadDataType.高阶应用_安卓模板, allAdds, aModels);
+                UploadSeniorAndroidWork(aComm, EUploadDataType.SeniorAndroid, allAdds, aModels);
             }
             catch (Exception ex)
             {
@@ -134,7 +136,7 @@ namespace Editor.BLL.EditorDB
                     temp_BothAnimationL.permission_url = mResult.PermissionUrl;  //权限信息
                     // Null properties are left out of the JSON, so unset fields are not sent at
                     // all.
-                    return MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
+                    return Pro.Common.MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
                 }
             }
             catch (Exception ex)
@@ -162,14 +164,14 @@ namespace Editor.BLL.EditorDB
                     TemplateUploadUpdate aUpdateInfo = GetMSeniorAndroidDetailUpdateModel(item, aAppModel);
                     if (aUpdateInfo == null)
                     {
-                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.高阶应用_安卓详情模板.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
+                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.SeniorAndroidDetail.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
                     }
                     else
                     {
                         allAdds.Add(aUpdateInfo);//更新所有创意数据
                     }
                 }
-                UploadSeniorAndroidWork(aComm, EUploadDataType.高阶应用_安卓详情模板, allAdds, aModels);
+                UploadSeniorAndroidWork(aComm, EUploadDataType.SeniorAndroidDetail, allAdds, aModels);
             }
             catch (Exception ex)
             {
@@ -249,7 +251,7 @@ namespace Editor.BLL.EditorDB
                     temp_BothAnimationL.developer_h1 = mResult.Developer;// 开发者信息
                     temp_BothAnimationL.privacy_policy_url = mResult.PrivacyUrl;  //具体隐私政策
                     temp_BothAnimationL.permission_url = mResult.PermissionUrl;  //权限信息
-                    return MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
+                    return Pro.Common.MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
                 }
             }
             catch (Exception ex)
@@ -278,14 +280,14 @@ namespace Editor.BLL.EditorDB
                     TemplateUploadUpdate aUpdateInfo = GetSeniorAndroidMultiUpdateModel(item, aAppModel);
                     if (aUpdateInfo == null)
                     {
-                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.高阶应用_安卓系列_多个应用.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
+                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.SeniorAndroidMulti.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
                     }
                     else
                     {
                         allAdds.Add(aUpdateInfo);//更新所有创意数据
                     }
                 }
-                UploadSeniorAndroidWork(aComm, EUploadDataType.高阶应用_安卓系列_多个应用, allAdds, aModels);
+                UploadSeniorAndroidWork(aComm, EUploadDataType.SeniorAndroidMulti, allAdds, aModels);
             }
             catch (Exception ex)
             {
@@ -372,7 +374,7 @@ namespace Editor.BLL.EditorDB
 
                     };
                     // Any null among the three apps' fields is simply left out of the JSON.
-                    return MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
+                    return Pro.Common.MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
                 }
             }
             catch (Exception ex)
@@ -398,14 +400,14 @@ namespace Editor.BLL.EditorDB
                     TemplateUploadUpdate aUpdateInfo = GetSeniorAndroidMultiSupremacyUpdateModel(item, aAppModel);
                     if (aUpdateInfo == null)
                     {
-                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.高阶应用_安卓系列_至尊版_两个App双图模版ID.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
+                        aComm.ReportMessage(new UploadWorkErrorItem { Code = -3, DataType = EDataType.SeniorAndroidMultiSupremacy.GetAttachBinderData(), Desc = DataTool.GetValueChild(), Name = item.Title, Uuid = item.UUID });
                     }
                     else
                     {
                         allAdds.Add(aUpdateInfo);//更新所有创意数据
                     }
                 }
-                UploadSeniorAndroidWork(aComm, EUploadDataType.高阶应用_安卓系列_至尊版_两个App双图模版ID, allAdds, aModels);
+                UploadSeniorAndroidWork(aComm, EUploadDataType.SeniorAndroidMultiSupremacy, allAdds, aModels);
             }
             catch (Exception ex)
             {
@@ -487,7 +489,7 @@ namespace Editor.BLL.EditorDB
                         permission_url_3 = mResult[2].PermissionUrl,
 
                     };
-                    return MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
+                    return Pro.Common.MyJson.SerializeObjectIgnoreNull(temp_BothAnimationL);
                 }
             }
             catch (Exception ex)
@@ -541,7 +543,7 @@ namespace Editor.BLL.EditorDB
                 ApiResult<creativesInfo> aRes = new ApiResult<creativesInfo>();
                 // The account is chosen by the task key parsed as a long. A key that does not
                 // parse becomes 0.
-                aRes = new TemplateCreativeService(AuthHeaderFactory.GetAuthHeaderByID(MyConvert.ToLong(aComm.Key.Key, 0))).updateCreative(aUpdates);
+                aRes = new TemplateCreativeService(AuthHeaderFactory.GetAuthHeaderByID(Pro.Common.MyConvert.ToLong(aComm.Key.Key))).updateCreative(aUpdates);
                 var allDics = new Dictionary<long, TemplateUploadUpdate>();
                 foreach (var item in aAllAdds)
                 {
@@ -642,9 +644,9 @@ namespace Editor.BLL.EditorDB
         {
             switch (aData)
             {
-                case EPause.开:
+                case EPause.enable:
                     return false;
-                case EPause.暂停推广:
+                case EPause.pause:
                     return true;
                 default:
                     return false;
@@ -667,7 +669,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The named group's text is parsed as the batch position. Text that does not parse
                 // gives 0, which points at the first item.
-                return MyConvert.ToInt(m.Groups[DataTool.GetValue4()].Value, 0);
+                return Pro.Common.MyConvert.ToInt(m.Groups[DataTool.GetValue4()].Value);
             }
             return -1;
         }
