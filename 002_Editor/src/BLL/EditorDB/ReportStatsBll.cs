@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                 foreach(var xItem in aValueList)
                 {
                     // Only the columns named in aValueColumns are bound, matching the SET list
-                    // built above. The names must agree with the ReportStatsRecord column
+                    // built above. The names must agree with the CJiMuYuRpt column
                     // constants.
                     _DB.SetParameter(xComm, xItem, aValueColumns);
                     int xNum = _DB.ExecuteNonQuery(xComm);
@@ -520,7 +520,7 @@ xWheres.Add(xWhere0002);
                         // switch are read and then dropped.
                         xValue = aReader[xColumn.ColumnName];					
 
-                        // Matching is exact string comparison against the ReportStatsRecord
+                        // Matching is exact string comparison against the CJiMuYuRpt
                         // constants, so a name that differs only in case falls through unassigned.
                         switch (xColumn.ColumnName)
                         {
