@@ -12,8 +12,8 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Windows数据操作类: the select, insert, replace, delete and default-tag commands that BWindows'
-    /// pieces run (DWindows.cs, which holds insert and delete, names another product's columns).
+    /// Windows数据操作类: the select, insert, replace and default-tag commands that BWindows'
+    /// pieces run (the delete commands are DWindows.cs'; its insert names another product's columns).
     /// Columns: JW_Windows' (TableColumn.CWindows); values travel as parameters of the column's name.
     /// </summary>
     public partial class DWindows
@@ -73,23 +73,6 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 获取删除命令: the rows the filter selects.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
-        {
-            var sb = new StringBuilder("DELETE FROM " + JW_Windows.TableName + " ");
-            var para = new List<SQLiteParameter>();
-            SqlClauseBuilder.AppendWhere(sb, aWhere, para);
-            sb.Append(";");
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = sb.ToString();
-            oRst.Parameters.AddRange(para.ToArray());
-            return oRst;
-        }
-
-        /// <summary>
         /// 设置参数(全部列): every column the insert and replace commands name, through DWindows.3's;
         /// that one binds ConflictsStatus under "LazyStatus" and Repeat under "`Repeat`", so these two
         /// are bound here under their column names.
@@ -117,19 +100,6 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
             return oRst;
         }
-            /// <summary>
-        /// 获取删除命令(按UUID); the UUID can be rebound with SetParameter(aComm, "UUID", uuid).
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
-        {
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = "DELETE FROM " + JW_Windows.TableName + " WHERE UUID=@UUID;";
-            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
-            return oRst;
-        }
-
         /// <summary>
         /// 获取还原命令: the window's values go back to their downloaded (Bak) values, its local
         /// status is emptied and its tag is Default. The UUID can be rebound with SetParameter.

@@ -13,11 +13,14 @@ namespace Editor.DalSQLite.EditorDB
 {
 	public partial class DWindows : DBasic, IWindows
 	{
+		// WINDOWS_PLACEMENT_COLUMNS: the first-row select and the insert below name a placement machine's columns that JW_Windows holds under no name (No, WINDOWSNO, NAME, ISENABLE, HASMOVING, NEUTRAL_X/Y/Z/THETA, SEARCHPOS_*, Z_BASE/START/TIP/END/SENSOR, EDGE_X_*/EDGE_Y_*, ROATE_*, INSERT*, PICKEVENT, Z_TIP_COMPENSATE_*, NOTCHANGE_CHUCK, Z_CALIBRATION_*, NOZZLE_STATION_NO_SIDE: JW_Windows/CWindows hold Title1-4, Description1-4, Url1-4, Image1-4); the insert over JW_Windows' columns is DWindows.Commands'.
+#if WINDOWS_PLACEMENT_COLUMNS
 		/// <summary>
 		/// "First" here is the row with the largest No value, because the sort is descending and
 		/// only one row is kept. If the table is empty, no row comes back.
 		/// </summary>
 		private readonly string SQL_GET_FIRST = "SELECT * FROM " + JW_Windows.TableName + " ORDER BY " + JW_Windows.cnst_column_No + " DESC LIMIT 1";
+#endif
 
 
 		/// <summary>
@@ -72,6 +75,8 @@ namespace Editor.DalSQLite.EditorDB
 
 			return cmd;
 		}
+		// WINDOWS_PLACEMENT_COLUMNS: this insert names the placement machine's columns given above; JW_Windows' insert is DWindows.Commands'.
+#if WINDOWS_PLACEMENT_COLUMNS
 		/// <summary>
 		/// The command comes back with no parameters. Before running it, the caller must add one
 		/// parameter for each of the 50 placeholders, named after the same column constants. Any
@@ -296,5 +301,6 @@ namespace Editor.DalSQLite.EditorDB
 
 			return cmd;
 		}
+#endif
 	}
 }
