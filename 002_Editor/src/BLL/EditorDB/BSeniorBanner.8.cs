@@ -2,7 +2,9 @@ using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System;
@@ -25,14 +27,14 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static void AddTask(DBHelper _DBHelper, TaskCommand aComm, List<long> taskUuid, MSeniorBanner aData, DBKey aKey)
         {
-            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper);
+            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper.Key);
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = taskUuid.Count;
             // Only these four columns are read, because the new banner needs nothing else from its
             // group.
-            SqlColumn[] _ParentSelectColumns = new SqlColumn[] { BGroup.Db.Group_ID, BGroup.Db.Group_UUID, BGroup.Db.Plan_ID, BGroup.Db.Plan_UUID };
+            SqlColumn[] _ParentSelectColumns = new SqlColumn[] { CGroup.ID, CGroup.UUID, CGroup.PlanID, CGroup.PlanUUID };
 
             void DoSave(List<long> taskUuid)
             {
@@ -45,7 +47,7 @@ namespace Editor.BLL.EditorDB
                         return;
 
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere whereUuid = DalFactory.EditorDB.Group.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BGroup.Db.Group_UUID, taskUuid);
+                    SqlWhere whereUuid = DalFactory.EditorDB.Group.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, CGroup.UUID, taskUuid);
                     _WhereList.Add(whereUuid);
 
                     using (DbCommand InsertComm = ddataaccess.GetInsertCommand(_DBHelper.Conn))
@@ -72,10 +74,10 @@ namespace Editor.BLL.EditorDB
                                         // Every field starts from the template, and the parent
                                         // keys below then overwrite it for this group.
                                         _Data.BaseCopy(aData);
-                                        _Data.GroupID = MyConvert.ToLong(_Reader[BGroup.Db.Group_ID.SelectName]);
-                                        _Data.GroupUUID = MyConvert.ToLong(_Reader[BGroup.Db.Group_UUID.SelectName]);
-                                        _Data.PlanID = MyConvert.ToLong(_Reader[BGroup.Db.Plan_ID.SelectName]);
-                                        _Data.PlanUUID = MyConvert.ToLong(_Reader[BGroup.Db.Plan_UUID.SelectName]);
+                                        _Data.GroupID = MyConvert.ToLong(_Reader[CGroup.ID]);
+                                        _Data.GroupUUID = MyConvert.ToLong(_Reader[CGroup.UUID]);
+                                        _Data.PlanID = MyConvert.ToLong(_Reader[CGroup.PlanID]);
+                                        _Data.PlanUUID = MyConvert.ToLong(_Reader[CGroup.PlanUUID]);
                                         // The template's ID is cleared, and each row gets its own
                                         // UUID from aKey, so no two inserted rows share an
                                         // identifier.
@@ -122,11 +124,11 @@ namespace Editor.BLL.EditorDB
                 // locking the same list never sees a half-removed batch.
                 lock (taskUuid)
                 {
-                    // Batches keep the IN list at most InSql_GroupCount long. If that were 100,
+                    // Batches keep the IN list at most EditorConfig.TaskCount long. If that were 100,
                     // 250 UUIDs would run as 100, 100 and 50, and the loop would end once the
                     // remaining count reached 0. An empty list runs no batch at all.
-                    _TaskUuid = taskUuid.Take(BasicDB.InSql_GroupCount).ToList();
-                    taskUuid.TakeRemove(BasicDB.InSql_GroupCount);
+                    _TaskUuid = taskUuid.Take(EditorConfig.TaskCount).ToList();
+                    taskUuid.RemoveRange(0, Math.Min(EditorConfig.TaskCount, taskUuid.Count));
                     _OneSelectCount = taskUuid.Count;
                 }
 
@@ -138,6 +140,7 @@ namespace Editor.BLL.EditorDB
 
         #region 删
 
+#if SENIORBANNER_GROUPCOUNT // DBHelper.Update_GroupCount: a per-group count of banners that no table holds (JW_Group/CGroup hold only NegativeCount, ExactNegativeCount, ImageCounts, ImagePCCount, ImageMobileCount); nothing calls DeleteTask
         /// <summary>
         /// Takes banner UUIDs. A row tagged Add is removed outright together with its grid index
         /// entry. Every other row goes through the restore command instead. Progress counts rows
@@ -145,8 +148,8 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static void DeleteTask(DBHelper _DBHelper, TaskCommand aComm, List<long> taskUuid)
         {
-            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper);
+            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper.Key);
             bool _TaskResult = true;
             // All columns are read, because the Tag and GroupUUID of each row decide what happens
             // to it.
@@ -239,8 +242,8 @@ namespace Editor.BLL.EditorDB
 
                 lock (taskUuid)
                 {
-                    _TaskUuid = taskUuid.Take(BasicDB.InSql_GroupCount).ToList();
-                    taskUuid.TakeRemove(BasicDB.InSql_GroupCount);
+                    _TaskUuid = taskUuid.Take(EditorConfig.TaskCount).ToList();
+                    taskUuid.RemoveRange(0, Math.Min(EditorConfig.TaskCount, taskUuid.Count));
                     _OneSelectCount = taskUuid.Count;
                 }
 
@@ -254,6 +257,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Update_GroupCount(item);
             }
         }
+#endif
 
         #endregion
 
@@ -265,8 +269,8 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static void UpdateTask(DBHelper _DBHelper, TaskCommand aComm, List<long> taskUuid, string[] _UpdateColumns)
         {
-            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper);
+            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper.Key);
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = BSeniorBanner.Db.Columns.ToArray();
             ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -360,8 +364,8 @@ namespace Editor.BLL.EditorDB
 
                 lock (taskUuid)
                 {
-                    _TaskUuid = taskUuid.Take(BasicDB.InSql_GroupCount).ToList();
-                    taskUuid.TakeRemove(BasicDB.InSql_GroupCount);
+                    _TaskUuid = taskUuid.Take(EditorConfig.TaskCount).ToList();
+                    taskUuid.RemoveRange(0, Math.Min(EditorConfig.TaskCount, taskUuid.Count));
                     _OneSelectCount = taskUuid.Count;
                 }
 
@@ -379,8 +383,8 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static void DeleteReAddTask(DBHelper _DBHelper, TaskCommand aComm, List<long> taskUuid, DBKey aKey)
         {
-            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper);
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper);
+            GridIndexFactory _GridAgent = new GridIndexFactory(_DBHelper.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper.Key);
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = BSeniorBanner.Db.Columns.ToArray();
             // Only these two columns are written to an original that is kept, and every other
@@ -494,8 +498,8 @@ namespace Editor.BLL.EditorDB
 
                 lock (taskUuid)
                 {
-                    _TaskUuid = taskUuid.Take(BasicDB.InSql_GroupCount).ToList();
-                    taskUuid.TakeRemove(BasicDB.InSql_GroupCount);
+                    _TaskUuid = taskUuid.Take(EditorConfig.TaskCount).ToList();
+                    taskUuid.RemoveRange(0, Math.Min(EditorConfig.TaskCount, taskUuid.Count));
                     _OneSelectCount = taskUuid.Count;
                 }
 
