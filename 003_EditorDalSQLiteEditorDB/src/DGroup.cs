@@ -438,5 +438,46 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
         #endregion Update
+
+        #region GetByDepth
+        /// <summary>
+        /// 数据区域的分组 (BSeniorAtlas.11's region jobs): the UUIDs of the group aGroupUuid when one is named and the
+        /// query is not deep, else of the plan aPlanUuid's groups when a plan is named, else of every group; read on a
+        /// connection of its own to the account's database file (none when the file is missing).
+        /// </summary>
+        public List<long> GetByDepth(Editor.Domain.Common.DBKey aKey, bool aIsDeepth, long aPlanUuid, long aGroupUuid)
+        {
+            var oRst = new List<long>();
+            var sbCmd = new StringBuilder("SELECT UUID FROM " + JW_Group.TableName);
+            if (!aIsDeepth && aGroupUuid != 0)
+            {
+                sbCmd.Append(" WHERE UUID=@UUID");
+            }
+            else if (aPlanUuid != 0)
+            {
+                sbCmd.Append(" WHERE PlanUUID=@PlanUUID");
+            }
+            using (var oConn = Editor.DalSQLite.Manager.MiredorSqliteManager.GetSQLiteConnection(string.Empty, Editor.DalSQLite.Manager.DBFileManager.GetDatabasePath(aKey)))
+            {
+                if (oConn == null)
+                {
+                    return oRst;
+                }
+                using (var oComm = new SQLiteCommand(sbCmd.ToString(), oConn))
+                {
+                    oComm.Parameters.AddWithValue("UUID", aGroupUuid);
+                    oComm.Parameters.AddWithValue("PlanUUID", aPlanUuid);
+                    using (var oReader = oComm.ExecuteReader())
+                    {
+                        while (oReader.Read())
+                        {
+                            oRst.Add(oReader.GetInt64(0));
+                        }
+                    }
+                }
+            }
+            return oRst;
+        }
+        #endregion GetByDepth
     }
 }

@@ -8,6 +8,7 @@ using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -42,17 +43,17 @@ namespace Editor.BLL.EditorDB
                 return true;
             }
 
-            var _DBHelper = BLLDBFactory.EditorDB().GetDBHelper(aKey, false);
+            var _DBHelper = new DBHelper(aKey);
             //columns
             var _ParentSelectColumns = new []
             {
-                EEditorDBColumns.UUID,
-                EEditorDBColumns.ID,
-                EEditorDBColumns.PlanUUID,
-                EEditorDBColumns.PlanID,
+                SqlColumn.UUID,
+                SqlColumn.ID,
+                SqlColumn.PlanUUID,
+                SqlColumn.PlanID,
             };
-            var _GridAgent=GridIndexFactory.Factory(aKey);
-            var _TreeStatus=TreeEditStatusFactory.Factory(aKey);
+            var _GridAgent=new GridIndexFactory(aKey);
+            var _TreeStatus=new TreeEditStatusFactory(aKey);
             // _TaskResult starts true and only ever turns false. Once false, every later batch and
             // row stops, so the first exception ends the job.
             var _TaskResult = true;
@@ -78,7 +79,7 @@ namespace Editor.BLL.EditorDB
                     var _Where=new List<SqlWhere>();
                     // Only groups whose UUID is in this batch are read. One record is added per
                     // group row, not per atlas row.
-                    var _WhereSpace= DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_Group.CONST_UUID, taskUuid);
+                    var _WhereSpace= DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, CGroup.UUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
                     using (var _InsertComm = _Interface.GetInsertCommand(_DBHelper.Conn))
@@ -108,10 +109,10 @@ namespace Editor.BLL.EditorDB
                                     // new UUID is drawn for it.
                                     var _Model = new MSeniorAtlas();
                                     _Model.BaseCopy(aData);
-                                    _Model.GroupID = MyConvert.ToLong(_Reader[JW_Group.CONST_ID]);
-                                    _Model.GroupUUID = MyConvert.ToLong(_Reader[JW_Group.CONST_UUID]);
-                                    _Model.PlanID = MyConvert.ToLong(_Reader[JW_Group.CONST_PlanID]);
-                                    _Model.PlanUUID = MyConvert.ToLong(_Reader[JW_Group.CONST_PlanUUID]);
+                                    _Model.GroupID = MyConvert.ToLong(_Reader[CGroup.ID]);
+                                    _Model.GroupUUID = MyConvert.ToLong(_Reader[CGroup.UUID]);
+                                    _Model.PlanID = MyConvert.ToLong(_Reader[CGroup.PlanID]);
+                                    _Model.PlanUUID = MyConvert.ToLong(_Reader[CGroup.PlanUUID]);
                                     _Model.ID = 0;
                                     _Model.UUID = GuidFactory.GetGuid(aKey);
 
@@ -125,11 +126,11 @@ namespace Editor.BLL.EditorDB
                                         _Interface.ExecuteNonQuery(_InsertComm);
                                         // The grid index entry links the group UUID to the new
                                         // record UUID.
-                                        _GridAgent.Add(EDataType.地图, _Model.GroupUUID, _Model.UUID);
+                                        _GridAgent.Add(EDataType.SeniorAtlas, _Model.GroupUUID, _Model.UUID);
                                     }
                                     // The group is marked as edited for the map data type once for
                                     // every record added to it.
-                                    _TreeStatus.Add(EDataType.地图, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorAtlas, _Model.GroupUUID);
 
                                     // The count is used only for progress. It grows by one for
                                     // every record handled, across all batches.
@@ -142,7 +143,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogPrint().Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     // The exception is logged and kept in the shared flag rather than rethrown, so
                     // the caller sees it only through the return value.
                     _TaskResult = false;
@@ -150,9 +151,11 @@ namespace Editor.BLL.EditorDB
             }
 
             // GetByDepth picks the groups of the region, with aIsDeepth choosing the depth.
-            // OneByOneDo hands their UUIDs to _TaskToDo with 1000 as the batch size.
+            // Their UUIDs go to _TaskToDo one batch of 1000 after another; the grid index and tree marks are
+            // committed after the last batch, as the jobs write without a transaction.
             var _SearchRegion = DalFactory.EditorDB.Group.GetByDepth(aKey, aIsDeepth, aPlanUuid, aGroupUuid);
-            TaskCommand.OneByOneDo(1000, _SearchRegion, _TaskToDo);
+            TaskSplitHelper<long>.SplitCollectionsByPer(_SearchRegion, 1000).ForEach(_TaskToDo);
+            _GridAgent.Commit(); _TreeStatus.Commit();
 
             // Cancellation takes precedence over _TaskResult: a run cancelled at any point returns
             // true, even if a batch had already logged an error.
@@ -180,17 +183,17 @@ namespace Editor.BLL.EditorDB
                 return true;
             }
 
-            var _DBHelper = BLLDBFactory.EditorDB().GetDBHelper(aKey, false);
+            var _DBHelper = new DBHelper(aKey);
             //columns
             var _SelectColumns = new[]
             {
-                EEditorDBColumns.UUID,
-                EEditorDBColumns.Tag,
-                EEditorDBColumns.GroupUUID,
+                SqlColumn.UUID,
+                SqlColumn.Tag,
+                SqlColumn.GroupUUID,
             };
             var _ParentDic = new ConcurrentDictionary<long, long>();
-            var _GridAgent = GridIndexFactory.Factory(aKey);
-            var _TreeStatus = TreeEditStatusFactory.Factory(aKey);
+            var _GridAgent = new GridIndexFactory(aKey);
+            var _TreeStatus = new TreeEditStatusFactory(aKey);
             var _TaskResult = true;
 
             //进度统计
@@ -213,7 +216,7 @@ namespace Editor.BLL.EditorDB
                     var _Where = new List<SqlWhere>();
                     // Records are selected by GroupUUID, so a batch covers every record in the
                     // batch's groups.
-                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, CSeniorAtlas.GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
                     using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -250,8 +253,8 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //临时编辑数据,直接物理删除
                                                 {
-                                                    _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorAtlas, _Model.UUID);
+                                                    _Interface.SetParameter(_DeleteCommand, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
@@ -261,14 +264,14 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     // A restored record keeps its grid index entry; the
                                                     // index is not touched here.
-                                                    _Interface.SetParameter(_RestoreCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_RestoreCommand, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.ExecuteNonQuery(_RestoreCommand);
                                                 }
                                             }
 
                                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                             // The group is marked as edited whichever branch ran.
-                                            _TreeStatus.Add(EDataType.地图, _Model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorAtlas, _Model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -281,13 +284,14 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogPrint().Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }
 
             var _SearchRegion = DalFactory.EditorDB.Group.GetByDepth(aKey, aIsDeepth, aPlanUuid, aGroupUuid);
-            TaskCommand.OneByOneDo(1000, _SearchRegion, _TaskToDo);
+            TaskSplitHelper<long>.SplitCollectionsByPer(_SearchRegion, 1000).ForEach(_TaskToDo);
+            _GridAgent.Commit(); _TreeStatus.Commit();
 
             if (aComm.IsCancel)
             {
@@ -313,25 +317,25 @@ namespace Editor.BLL.EditorDB
                 return true;
             }
 
-            var _DBHelper = BLLDBFactory.EditorDB().GetDBHelper(aKey, false);
+            var _DBHelper = new DBHelper(aKey);
             //columns
             var _SelectColumns = new[]
             {
-                EEditorDBColumns.UUID,
-                EEditorDBColumns.Tag,
-                EEditorDBColumns.GroupUUID,
+                SqlColumn.UUID,
+                SqlColumn.Tag,
+                SqlColumn.GroupUUID,
             };
             // The update writes only Tag and LastUpdateTime. Every other column of the record
             // stays as it is.
             var _UpdateColumns = new[]
             {
-                JW_SeniorAtlas.CONST_Tag,
-                JW_SeniorAtlas.CONST_LastUpdateTime
+                CSeniorAtlas.Tag,
+                CSeniorAtlas.LastUpdateTime
             };
 
             var _ParentDic = new ConcurrentDictionary<long, long>();
-            var _GridAgent = GridIndexFactory.Factory(aKey);
-            var _TreeStatus = TreeEditStatusFactory.Factory(aKey);
+            var _GridAgent = new GridIndexFactory(aKey);
+            var _TreeStatus = new TreeEditStatusFactory(aKey);
             var _TaskResult = true;
 
             //进度统计
@@ -352,7 +356,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var _Where = new List<SqlWhere>();
-                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, CSeniorAtlas.GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
                     using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -387,8 +391,8 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //临时编辑数据,直接物理删除
                                                 {
-                                                    _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorAtlas, _Model.UUID);
+                                                    _Interface.SetParameter(_DeleteCommand, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
@@ -400,14 +404,14 @@ namespace Editor.BLL.EditorDB
                                                     _Model.LastUpdateTime = DateTime.Now;
                                                     // The key parameter is set first. The columns in
                                                     // _UpdateColumns are then filled from the model.
-                                                    _Interface.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_UpdateComm, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.SetParameter(_UpdateComm, _Model,_UpdateColumns);
                                                     _Interface.ExecuteNonQuery(_UpdateComm);
                                                 }
                                             }
 
                                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                            _TreeStatus.Add(EDataType.地图, _Model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorAtlas, _Model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -420,13 +424,14 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogPrint().Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }
 
             var _SearchRegion = DalFactory.EditorDB.Group.GetByDepth(aKey, aIsDeepth, aPlanUuid, aGroupUuid);
-            TaskCommand.OneByOneDo(1000, _SearchRegion, _TaskToDo);
+            TaskSplitHelper<long>.SplitCollectionsByPer(_SearchRegion, 1000).ForEach(_TaskToDo);
+            _GridAgent.Commit(); _TreeStatus.Commit();
 
             if (aComm.IsCancel)
             {
@@ -452,26 +457,26 @@ namespace Editor.BLL.EditorDB
                 return true;
             }
 
-            var _DBHelper = BLLDBFactory.EditorDB().GetDBHelper(aKey, false);
+            var _DBHelper = new DBHelper(aKey);
             //columns
             var _SelectColumns = new[]
             {
-                EEditorDBColumns.UUID,
-                EEditorDBColumns.Tag,
-                EEditorDBColumns.GroupUUID,
-                EEditorDBColumns.GroupID,
-                EEditorDBColumns.PlanUUID,
-                EEditorDBColumns.PlanID,
+                SqlColumn.UUID,
+                SqlColumn.Tag,
+                SqlColumn.GroupUUID,
+                SqlColumn.GroupID,
+                SqlColumn.PlanUUID,
+                SqlColumn.PlanID,
             };
             // Here the update writes only Tag. The LastUpdateTime set on the model below is not
             // one of its columns.
             var _UpdateColumns = new[]
             {
-                JW_SeniorAtlas.CONST_Tag,
+                CSeniorAtlas.Tag,
             };
 
-            var _GridAgent = GridIndexFactory.Factory(aKey);
-            var _TreeStatus = TreeEditStatusFactory.Factory(aKey);
+            var _GridAgent = new GridIndexFactory(aKey);
+            var _TreeStatus = new TreeEditStatusFactory(aKey);
             var _TaskResult = true;
 
             //进度统计
@@ -492,7 +497,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var _Where = new List<SqlWhere>();
-                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, CSeniorAtlas.GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
                     using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -530,7 +535,7 @@ namespace Editor.BLL.EditorDB
                                                 var _Delete = _Interface.GetDeleteReAddCommand(_DBHelper.Conn,
                                                     _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _UUID);
                                                 _Interface.ExecuteNonQuery(_Delete);
-                                                _GridAgent.Add(EDataType.地图, _Model.GroupUUID, _UUID);
+                                                _GridAgent.Add(EDataType.SeniorAtlas, _Model.GroupUUID, _UUID);
                                             }
 
                                             // The rebuilt copy made above is kept either way. Only
@@ -540,8 +545,8 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //临时编辑数据,直接物理删除
                                                 {
-                                                    _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorAtlas, _Model.UUID);
+                                                    _Interface.SetParameter(_DeleteCommand, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
@@ -551,13 +556,13 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.Tag = ETagType.Update;
                                                     _Model.LastUpdateTime = DateTime.Now;
-                                                    _Interface.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_UpdateComm, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                                     _Interface.ExecuteNonQuery(_UpdateComm);
                                                 }
                                             }
 
-                                            _TreeStatus.Add(EDataType.地图, _Model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorAtlas, _Model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -570,13 +575,14 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogPrint().Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }
 
             var _SearchRegion = DalFactory.EditorDB.Group.GetByDepth(aKey, aIsDeepth, aPlanUuid, aGroupUuid);
-            TaskCommand.OneByOneDo(1000, _SearchRegion, _TaskToDo);
+            TaskSplitHelper<long>.SplitCollectionsByPer(_SearchRegion, 1000).ForEach(_TaskToDo);
+            _GridAgent.Commit(); _TreeStatus.Commit();
 
             if (aComm.IsCancel)
             {
@@ -602,30 +608,30 @@ namespace Editor.BLL.EditorDB
                 return true;
             }
 
-            var _DBHelper = BLLDBFactory.EditorDB().GetDBHelper(aKey, false);
+            var _DBHelper = new DBHelper(aKey);
             //columns
             var _SelectColumns = new[]
             {
-                EEditorDBColumns.UUID,
-                EEditorDBColumns.Tag,
-                EEditorDBColumns.GroupUUID,
+                SqlColumn.UUID,
+                SqlColumn.Tag,
+                SqlColumn.GroupUUID,
             };
 
             var _UpdateColumns = new[]
             {
-                JW_SeniorAtlas.CONST_PlanUUID,
-                JW_SeniorAtlas.CONST_PlanID,
-                JW_SeniorAtlas.CONST_GroupUUID,
-                JW_SeniorAtlas.CONST_GroupID,
+                CSeniorAtlas.PlanUUID,
+                CSeniorAtlas.PlanID,
+                CSeniorAtlas.GroupUUID,
+                CSeniorAtlas.GroupID,
     
-                JW_SeniorAtlas.CONST_UUID,
-                JW_SeniorAtlas.CONST_Tag,
-                JW_SeniorAtlas.CONST_LastUpdateTime
+                CSeniorAtlas.UUID,
+                CSeniorAtlas.Tag,
+                CSeniorAtlas.LastUpdateTime
             };
 
             var _ParentDic = new ConcurrentDictionary<long, long>();
-            var _GridAgent = GridIndexFactory.Factory(aKey);
-            var _TreeStatus = TreeEditStatusFactory.Factory(aKey);
+            var _GridAgent = new GridIndexFactory(aKey);
+            var _TreeStatus = new TreeEditStatusFactory(aKey);
             var _TaskResult = true;
 
             //进度统计
@@ -646,7 +652,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var _Where = new List<SqlWhere>();
-                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, CSeniorAtlas.GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
                     using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -685,8 +691,8 @@ namespace Editor.BLL.EditorDB
                                                     aParentGroup.PlanUUID, aParentGroup.PlanID, aParentGroup.UUID,
                                                     aParentGroup.ID, _UUID);
                                                 _Interface.ExecuteNonQuery(_Delete);
-                                                _GridAgent.Add(EDataType.地图, aParentGroup.UUID, _UUID);
-                                                _TreeStatus.Add(EDataType.地图, aParentGroup.UUID);
+                                                _GridAgent.Add(EDataType.SeniorAtlas, aParentGroup.UUID, _UUID);
+                                                _TreeStatus.Add(EDataType.SeniorAtlas, aParentGroup.UUID);
                                                 // Both the target group and the source group end up
                                                 // marked as edited; the source group is marked
                                                 // further down.
@@ -700,8 +706,8 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //临时编辑数据,直接物理删除
                                                 {
-                                                    _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorAtlas, _Model.UUID);
+                                                    _Interface.SetParameter(_DeleteCommand, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
@@ -711,7 +717,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.Tag = ETagType.Update;
                                                     _Model.LastUpdateTime = DateTime.Now;
-                                                    _Interface.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_UpdateComm, CSeniorAtlas.UUID, _Model.UUID);
                                                     _Interface.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                                     _Interface.ExecuteNonQuery(_UpdateComm);
                                                 }
@@ -719,7 +725,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The source group is marked as edited whether its row
                                             // was deleted or tagged.
-                                            _TreeStatus.Add(EDataType.地图, _Model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorAtlas, _Model.GroupUUID);
                                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -733,13 +739,14 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogPrint().Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }
 
             var _SearchRegion = DalFactory.EditorDB.Group.GetByDepth(aKey, aIsDeepth, aPlanUuid, aGroupUuid);
-            TaskCommand.OneByOneDo(1000, _SearchRegion, _TaskToDo);
+            TaskSplitHelper<long>.SplitCollectionsByPer(_SearchRegion, 1000).ForEach(_TaskToDo);
+            _GridAgent.Commit(); _TreeStatus.Commit();
 
             if (aComm.IsCancel)
             {

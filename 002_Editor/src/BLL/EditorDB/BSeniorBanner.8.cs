@@ -134,6 +134,8 @@ namespace Editor.BLL.EditorDB
 
                 DoSave(_TaskUuid);
             }
+            // The grid index and tree marks are handed on after the last batch (the factories keep them until Commit).
+            _GridAgent.Commit(); _TreeStatus.Commit();
         }
 
         #endregion
@@ -249,6 +251,8 @@ namespace Editor.BLL.EditorDB
 
                 DoSave(_TaskUuid);
             }
+            // The grid index and tree marks are handed on after the last batch (the factories keep them until Commit).
+            _GridAgent.Commit(); _TreeStatus.Commit();
 
             // This runs after the loop even when it stopped on cancel or failure, so groups
             // touched by the batches already done still get their counts refreshed.
@@ -371,6 +375,8 @@ namespace Editor.BLL.EditorDB
 
                 DoSave(_TaskUuid);
             }
+            // The grid index and tree marks are handed on after the last batch (the factories keep them until Commit).
+            _GridAgent.Commit(); _TreeStatus.Commit();
         }
 
         #endregion
@@ -505,6 +511,8 @@ namespace Editor.BLL.EditorDB
 
                 DoSave(_TaskUuid);
             }
+            // The grid index and tree marks are handed on after the last batch (the factories keep them until Commit).
+            _GridAgent.Commit(); _TreeStatus.Commit();
         }
 
         #endregion

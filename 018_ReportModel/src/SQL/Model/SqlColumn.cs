@@ -44,6 +44,9 @@ namespace Editor.Domain.SQL.Model
 
         // A column named by its name alone (SqlColumn[] lists written as names: BKeyword.5).
         public static implicit operator SqlColumn(string aColumnName) { return new SqlColumn(aColumnName); }
+
+        // The key column as BSeniorAtlas.11 names it (EEditorDBColumns.ID, with UUID, Tag, ... above).
+        public static SqlColumn ID { get { return new SqlColumn("ID"); } }
     }
 
 }
