@@ -102,6 +102,7 @@ namespace Editor.BLL.EditorDB
 
         #region 业务规则验证
 
+#if SENIORBANNER_MONITORCOLUMNS // an async column loop over types no part holds: Prilarix.Common.ExecuteResults, MyTools.ListForWhileAsync, TaskCommand.TokenNull, MSeniorBanner.MonitorColumns, ISeniorBanner.DataTable.FirstOrDefault; nothing calls it
         /// <summary>
         /// 批量保存验证(允许继续保存)
         /// </summary>
@@ -214,10 +215,12 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
 
         #region JWSX_SUPERBANNER_配置冲突(整个输入端只能有一个配置)
 
+#if SENIORBANNER_CONFIGCONFLICT // a one-configuration-per-input-end conflict command (ISeniorBanner.GetConflictValidCommand) over a ParentUuid column (MSeniorBanner.JW_PARENTUUID) that no table holds, on a key-less DBHelper.GetConn(); nothing calls it
         /// <summary>
         /// 冲突验证：当配置总开关打开时，将其余ParentUuid业务全部设置为不能展开
         /// </summary>
@@ -249,6 +252,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
 
         #region 专属横幅 增删改查
@@ -279,6 +283,7 @@ namespace Editor.BLL.EditorDB
         }
 
 
+#if SENIORBANNER_ACTIONPRIVILEGE // a data-source and privilege framework no part holds: MDataSource.Id, MActionPrivilege.Flag_Modify, ISeniorBanner.GetWhereFlag, DBHelper.AcqConnAsync/Close, UserConfig.IsViewUser, a TaskCommand built from a packed argument list (Common.INDEX_TASKCOMM_FLAG/PARAM1); nothing calls it
         /// <summary>
         /// （必做任务）设置业务数据暂停状态
         /// </summary>
@@ -405,6 +410,7 @@ namespace Editor.BLL.EditorDB
             return _TaskResult;
         }
 
+#endif
         #endregion
 
     }
