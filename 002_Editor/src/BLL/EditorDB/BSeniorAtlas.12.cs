@@ -22,6 +22,7 @@ namespace Editor.BLL.EditorDB
 	/// </summary>
 	public partial class BSeniorAtlas
 	{
+#if SENIORATLAS_BASICSUPPORT // CopyData: its columns come from BasicSupport.GetBasicAllColumns(aKey, 64)/PKColumn and CheckOutValidFactory.GetCheckItems (types no part holds; the key column handed on as the tracking parameter) and its check from ImageUUID/ImgUUIDStr, columns no table holds; nothing calls it
 		/// <summary>
 		/// 高级图集的复制粘贴
 		/// </summary>
@@ -183,6 +184,7 @@ namespace Editor.BLL.EditorDB
 				return true;
 			}
 		}
+#endif
 
 		/// <summary>
 		/// 图集复制并增加关系
@@ -197,9 +199,9 @@ namespace Editor.BLL.EditorDB
 
 				_TaskTotalCount = gridIndexes.Count;
 				//拆组，防止参数大于2000
-				List<List<long>> _GetTaskGroup = gridIndexes.GetTaskGroup();
+				List<List<long>> _GetTaskGroup = TaskSplitHelper<long>.SplitCollectionsByPer(gridIndexes, EditorConfig.TaskCount);
 
-				_GetTaskGroup.TaskForeach(taskUuid =>
+				_GetTaskGroup.ForEach(taskUuid =>
 				{
 					try
 					{
@@ -239,9 +241,9 @@ namespace Editor.BLL.EditorDB
 
 										((IBasic)Dal).ExecuteNonQuery(_InsertCommand);
 
-										_GridAgent.Add(EDataType.TaskBB, _ParentGroup.UUID, _NewUUID);
+										_GridAgent.Add(EDataType.SeniorAtlas, _ParentGroup.UUID, _NewUUID);
 
-										_TreeStatus.Add(EDataType.TaskBB, _ParentGroup.UUID);
+										_TreeStatus.Add(EDataType.SeniorAtlas, _ParentGroup.UUID);
 										// Key and value are the same group UUID, so the dictionary
 										// only records which parents received copies.
 										_ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -255,7 +257,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception error)
 					{
-						Log.GetInstance().Print.Error(error);
+						App.Logging.LogContext.GetLogger().Print.Error(error);
 						_TaskResult = false;
 					}
 				});
@@ -272,6 +274,7 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
+#if SENIORATLAS_DATAZONE // WordRplaceEdit/URLEdit: their updates write DataZoneID and ZoneID, columns no table holds (CSeniorAtlas, JW_SeniorAtlas, the DDL), over a GridIndex that no edit model holds (WordReplaceEditModel/URLEditModel), BasicSupport.GetBasicAllColumns/PKColumn and CheckOutValidFactory.GetCheckItems (types no part holds) and MyTools.GetReplaceRegex; nothing calls them
 		/// <summary>
 		/// 根据数据修改作业
 		/// </summary>
@@ -599,5 +602,6 @@ namespace Editor.BLL.EditorDB
 			}
 
 		}
+#endif
 	}
 }

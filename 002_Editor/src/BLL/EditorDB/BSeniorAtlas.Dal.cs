@@ -1,0 +1,12 @@
+using Editor.DalInterface.EditorDB;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// SeniorAtlas: the data access as .12 names it (Dal), which no piece declares: the class's one SeniorAtlas DAL.
+    /// </summary>
+    public partial class BSeniorAtlas
+    {
+        private static ISeniorAtlas Dal { get { return _Interface; } }
+    }
+}
