@@ -45,7 +45,7 @@ namespace Editor.DalSQLite.EditorDB
                 // column was appended, so there is always a comma to remove.
                 sb.Remove(sb.Length - 1, 1);
             }
-            sb.Append(" from " + JW_SeniorBooking.TableName + " t ");
+            sb.Append(" from " + JW_SeniorBooking.TableName + " ");
             // The where clause is added first, then sort and then group, and each helper appends
             // in that order. Changing the order changes the clause order in the SQL text.
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);

@@ -32,5 +32,10 @@ namespace Editor.Domain.Common
         /// 重复检查范围: the data types whose repeat status the edit keeps up to date (none by default)
         /// </summary>
         public List<Editor.Domain.CommEnum.EDataType> RepeatCheckRange { get; set; }
+
+        /// <summary>
+        /// 所选数据的UUID (BSeniorBooking.8's batch edits read the selection here)
+        /// </summary>
+        public List<long> TaskUUID { get; set; }
     }
 }

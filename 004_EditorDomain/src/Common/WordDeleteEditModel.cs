@@ -17,5 +17,10 @@ namespace Editor.Domain.Common
         /// 编辑前是否备份
         /// </summary>
         public bool NeedBackup { get; set; }
+
+        /// <summary>
+        /// 所选数据的UUID (BSeniorBooking.8's batch edits read the selection here)
+        /// </summary>
+        public List<long> TaskUUID { get; set; }
     }
 }

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using System.Threading.Tasks;
 using Pro.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Error;
 using Editor.DalInterface.Basic;
 using Editor.BLL.Factory;
@@ -39,7 +41,7 @@ namespace Editor.BLL.EditorDB
             // merges the result into its stored error list, and then either inserts a backup row
             // or updates the live row. Other work is done in parallel batches of 'step' UUIDs, so
             // the counters are shared across workers.
-            int step = BDefault.GetSQLInStep(aData.TaskUUID.Count);
+            int step = EditorConfig.TaskCount;
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             // The total counts requested UUIDs. Progress reaches the total only when every UUID
@@ -50,13 +52,13 @@ namespace Editor.BLL.EditorDB
             // array is used both to build the update command and to bind its values, so both must
             // come from the same list.
             List<string> _UpdateColumns = new List<string>();
-            _UpdateColumns.Add(JW_SeniorBooking.EJW_SeniorBooking.LastUpdateTime.ToString());
+            _UpdateColumns.Add(CSeniorBooking.LastUpdateTime);
             _UpdateColumns.AddRange(aData.Coloums);
 
             // One timestamp is taken before the parallel run, so every row updated in this batch
             // carries the same LastUpdateTime.
             DateTime _UpdateTime = DateTime.Now;
-            aComm.RunParallelTask<long>(step, aData.TaskUUID, (taskUuid) =>
+            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.TaskUUID, step), (taskUuid) =>
             {
                 try
                 {
@@ -70,7 +72,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     // Each batch is limited to its own UUIDs, so the update below only affects
                     // rows in this batch.
-                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
+                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, CSeniorBooking.UUID, taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     //查询数据
                     DbCommand selectCommand = _DataAccess.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, null);
@@ -194,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                     // The UUID is bound separately from the column values because
                                     // the update targets the row by UUID, not by any edited
                                     // column.
-                                    _DataAccess.SetParameter(pCommand, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), _Model.UUID);
+                                    _DataAccess.SetParameter(pCommand, "uuid", _Model.UUID);
                                     _DataAccess.SetParameter(pCommand, _Model, _UpdateColumns.ToArray());
                                     _DataAccess.ExecuteNonQuery(pCommand);
                                     if (EditorConfig.IgnoreTagCheck == 0)
@@ -202,7 +204,7 @@ namespace Editor.BLL.EditorDB
                                         // The default-tag command runs after the row update, for
                                         // the same UUID. It is skipped when IgnoreTagCheck is
                                         // nonzero.
-                                        _DataAccess.SetParameter(defaultTagCommand, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), _Model.UUID);
+                                        _DataAccess.SetParameter(defaultTagCommand, CSeniorBooking.UUID, _Model.UUID);
                                         _DataAccess.ExecuteNonQuery(defaultTagCommand);
                                     }
 
@@ -229,7 +231,7 @@ namespace Editor.BLL.EditorDB
                     // Errors are logged and the shared flag is cleared, which stops the remaining
                     // batches. The exception is not rethrown, so the caller sees only the partial
                     // SuccessCount.
-                    RuntimeContext.GetContext().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -252,19 +254,19 @@ namespace Editor.BLL.EditorDB
         {
             // Batch restore follows the same flow as batch delete, but LocalStatus is also written
             // in update mode, so the merged error list is saved.
-            int step = BDefault.GetSQLInStep(aData.TaskUUID.Count);
+            int step = EditorConfig.TaskCount;
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = aData.TaskUUID.Count;
             List<string> _UpdateColumns = new List<string>();
             // The column order is LocalStatus, LastUpdateTime, then the chosen columns. This array
             // both builds and binds the update, so the two must stay in step.
-            _UpdateColumns.Add(JW_SeniorBooking.EJW_SeniorBooking.LocalStatus.ToString());
-            _UpdateColumns.Add(JW_SeniorBooking.EJW_SeniorBooking.LastUpdateTime.ToString());
+            _UpdateColumns.Add(CSeniorBooking.LocalStatus);
+            _UpdateColumns.Add(CSeniorBooking.LastUpdateTime);
             _UpdateColumns.AddRange(aData.Coloums);
 
             DateTime _UpdateTime = DateTime.Now;
-            aComm.RunParallelTask<long>(step, aData.TaskUUID, (taskUuid) =>
+            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.TaskUUID, step), (taskUuid) =>
             {
                 try
                 {
@@ -275,7 +277,7 @@ namespace Editor.BLL.EditorDB
                     //批量处理
                     //更新语句必须仅仅只含当前条件，很危险
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
+                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, CSeniorBooking.UUID, taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     //查询数据
                     DbCommand selectCommand = _DataAccess.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, null);
@@ -380,12 +382,12 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    _DataAccess.SetParameter(pCommand, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), _Model.UUID);
+                                    _DataAccess.SetParameter(pCommand, "uuid", _Model.UUID);
                                     _DataAccess.SetParameter(pCommand, _Model, _UpdateColumns.ToArray());
                                     _DataAccess.ExecuteNonQuery(pCommand);
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        _DataAccess.SetParameter(defaultTagCommand, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), _Model.UUID);
+                                        _DataAccess.SetParameter(defaultTagCommand, CSeniorBooking.UUID, _Model.UUID);
                                         _DataAccess.ExecuteNonQuery(defaultTagCommand);
                                     }
                                 }
@@ -407,7 +409,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // A failure is logged and stops later batches. Rows already written stay
                     // written.
-                    RuntimeContext.GetContext().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -431,18 +433,18 @@ namespace Editor.BLL.EditorDB
         {
             // Batch set-value follows the same flow, but filters rows with IsSetValueConditionPass
             // and keeps the row's existing error list across the backup preparation.
-            int step = BDefault.GetSQLInStep(aData.TaskUUID.Count);
+            int step = EditorConfig.TaskCount;
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = aData.TaskUUID.Count;
             List<string> _UpdateColumns = new List<string>();
             // LocalStatus is written in update mode, so the recomputed error list is saved.
-            _UpdateColumns.Add(JW_SeniorBooking.EJW_SeniorBooking.LocalStatus.ToString());
-            _UpdateColumns.Add(JW_SeniorBooking.EJW_SeniorBooking.LastUpdateTime.ToString());
+            _UpdateColumns.Add(CSeniorBooking.LocalStatus);
+            _UpdateColumns.Add(CSeniorBooking.LastUpdateTime);
             _UpdateColumns.AddRange(aData.Coloums);
             // A single timestamp is used for all rows in this run.
             DateTime _UpdateTime = DateTime.Now;
-            aComm.RunParallelTask<long>(step, aData.TaskUUID, (taskUuid) =>
+            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.TaskUUID, step), (taskUuid) =>
             {
                 try
                 {
@@ -453,7 +455,7 @@ namespace Editor.BLL.EditorDB
                     //批量处理
                     //更新语句必须仅仅只含当前条件，很危险
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
+                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, CSeniorBooking.UUID, taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     //查询数据
                     DbCommand selectCommand = _DataAccess.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, null);
@@ -561,14 +563,14 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    _DataAccess.SetParameter(pCommand, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), _Model.UUID);
+                                    _DataAccess.SetParameter(pCommand, "uuid", _Model.UUID);
                                     _DataAccess.SetParameter(pCommand, _Model, _UpdateColumns.ToArray());
                                     _DataAccess.ExecuteNonQuery(pCommand);
                                     // The tag command runs only when IgnoreTagCheck is 0, and only
                                     // after the row update.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        _DataAccess.SetParameter(defaultTagCommand, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), _Model.UUID);
+                                        _DataAccess.SetParameter(defaultTagCommand, CSeniorBooking.UUID, _Model.UUID);
                                         _DataAccess.ExecuteNonQuery(defaultTagCommand);
                                     }
                                 }
@@ -591,7 +593,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Errors are logged and not rethrown. The cleared flag stops the remaining
                     // batches.
-                    RuntimeContext.GetContext().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
