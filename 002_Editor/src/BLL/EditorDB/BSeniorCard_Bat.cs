@@ -16,6 +16,7 @@ namespace Editor.BLL.EditorDB
     {
         #region 图片组修改
 
+#if SENIORCARD_IDCARDGROUP // the batches of the ID-card image group column (ColoumID 97: IDCardFileReal/Translate/Shenpi, FileUUID, as BSeniorCard_Adv reads them), columns no table holds, over edit-model members no model holds (ColoumID, Rows, Pattern), a grid filter EditorConfig.YcqqN1/ISeniorCard.GetWhereUuidList and helpers no part holds (LIO6Snsc5FY2Fz4JVU3.EditorTaskProcesLargeA, QVLj9qntKR0og2W9Ii08GGaY); nothing calls them
         /// <summary>
         /// Runs the image change over every selected record in chunks. Each record gets a new image
         /// group, is revalidated on the edited columns, has its error list and tag updated, and is
@@ -192,12 +193,14 @@ namespace Editor.BLL.EditorDB
             LIO6Snsc5FY2Fz4JVU3.EditorTaskProcesLargeA(uuidList, action, "Card Image Edit");
             return _EditResult;
         }
+#endif
 
         #endregion
 
 
         #region 查找替换入库,批量修改（图片路径）
 
+#if SENIORCARD_IDCARDGROUP // the batches of the ID-card image group column (ColoumID 97: IDCardFileReal/Translate/Shenpi, FileUUID, as BSeniorCard_Adv reads them), columns no table holds, over edit-model members no model holds (ColoumID, Rows, Pattern), a grid filter EditorConfig.YcqqN1/ISeniorCard.GetWhereUuidList and helpers no part holds (LIO6Snsc5FY2Fz4JVU3.EditorTaskProcesLargeA, QVLj9qntKR0og2W9Ii08GGaY); nothing calls them
         /// <summary>
         /// Same flow as ImageEditBat, but the path text is changed through the regex. With
         /// NeedBackup the edited model goes through the insert command instead of updating the
@@ -379,6 +382,7 @@ namespace Editor.BLL.EditorDB
             LIO6Snsc5FY2Fz4JVU3.EditorTaskProcesLargeA(uuidList, action, "Card Replace Edit");
             return _EditResult;
         }
+#endif
 
         /// <summary>
         /// 替换操作,批量修改中
@@ -391,7 +395,7 @@ namespace Editor.BLL.EditorDB
         {
             // This is a single-record entry to the same replace that ReplaceEditBat uses; the
             // caller supplies the compiled regex.
-            return C4VFFHVqYhi(model, Regex, aPara);
+            return WordReplaceValue(model, Regex, aPara);
         }
 
         #endregion
@@ -399,6 +403,7 @@ namespace Editor.BLL.EditorDB
 
         #region 批量插入，图片路径
 
+#if SENIORCARD_IDCARDGROUP // the batches of the ID-card image group column (ColoumID 97: IDCardFileReal/Translate/Shenpi, FileUUID, as BSeniorCard_Adv reads them), columns no table holds, over edit-model members no model holds (ColoumID, Rows, Pattern), a grid filter EditorConfig.YcqqN1/ISeniorCard.GetWhereUuidList and helpers no part holds (LIO6Snsc5FY2Fz4JVU3.EditorTaskProcesLargeA, QVLj9qntKR0og2W9Ii08GGaY); nothing calls them
         /// <summary>
         /// Same flow as ReplaceEditBat, with QVLj9qntKR0og2W9Ii08GGaY in place of the regex step. A
         /// false result leaves the record unsaved but still moves progress.
@@ -567,6 +572,7 @@ namespace Editor.BLL.EditorDB
             LIO6Snsc5FY2Fz4JVU3.EditorTaskProcesLargeA(uuidList, action, "Card Insert Edit");
             return _EditResult;
         }
+#endif
 
         #endregion
     }
