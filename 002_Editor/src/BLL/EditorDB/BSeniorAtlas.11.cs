@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
                                         // record UUID.
                                         _GridAgent.Add(EDataType.SeniorAtlas, _Model.GroupUUID, _Model.UUID);
                                     }
-                                    // The group is marked as edited for the map data type once for
+                                    // The group is marked as edited for the atlas data type once for
                                     // every record added to it.
                                     _TreeStatus.Add(EDataType.SeniorAtlas, _Model.GroupUUID);
 
