@@ -380,9 +380,6 @@ namespace Editor.BLL.EditorDB
       #endregion >>--数据检查[ok]--
 
       #region >>--上传应用宝--
-      // Hands each batch to an app-store upload (ApplicationUpload, over BAndroidAppUpload's SDK
-      // types that no part holds); nothing in the first commit calls it.
-#if BSENIORANDROIDDETAIL_APP_UPLOAD
 
       /// <summary>
       /// Uploads ids in chunks of OnlineConfig.Upload.TemplateUpdateCount in parallel. Returns
@@ -397,9 +394,10 @@ namespace Editor.BLL.EditorDB
           Int32 _CurrentCount = 0;
           if(aComm == null || aComm.IsCancel || aComm.IsComplate) return false;
           var items = TaskSplitHelper<Int64>.SplitCollectionsByPer(mUUID, OnlineConfig.Upload.TemplateUpdateCount);
+          var ApplicationUpload = new AppLibUploadTask { aComm = aComm, mResult = mResult, _CurrentCount = _CurrentCount, _MaxCount = _MaxCount };
           Parallel.ForEach(items, (datas) =>
           {
-            ApplicationUpload.Upload(datas, aComm, mResult);
+            ApplicationUpload.Upload_AppLibDetail_AddFun(datas);
           });
           return true;
         }
@@ -410,7 +408,6 @@ namespace Editor.BLL.EditorDB
         }
       }
 
-#endif
       #endregion >>--上传应用宝--
 
       #region >>--转换[ok]--

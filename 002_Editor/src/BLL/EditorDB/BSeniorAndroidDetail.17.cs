@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's tables and columns: the one-click URL change reads PlanName/GroupName/URL/
         // PanelMaterialID columns of the detail and the JW_SeniorAndroidPlan/JW_SeniorAndroidGroup tables (TrackURL's
-        // TaskUpdateURLByPage, .12, does this job here); the app library upload runs over BAndroidAppUpload's SDK types.
+        // TaskUpdateURLByPage, .12, does this job here); nothing constructs it.
 #if BSENIORANDROIDDETAIL_PANELMATERIAL_APPUPLOAD
         #region 一键更改URL地址
         private sealed class ChangeURLAddressTask
@@ -445,6 +445,7 @@ namespace Editor.BLL.EditorDB
         }
 
         #endregion
+#endif
 
         /// <summary>
         /// Sends app library entries in fixed-size batches for detail rows that have no app library
@@ -475,7 +476,7 @@ namespace Editor.BLL.EditorDB
                     #endregion
 
                     var sqlWhere = new List<SqlWhere>();
-                    var whereUUID = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidDetail.col_UUID, taskUuid);
+                    var whereUUID = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorAndroidDetail.UUID, taskUuid);
                     sqlWhere.Add(whereUUID);
                     var _DataList = new List<MSeniorAndroidDetail>();
                     GetDataReaderUnion(aComm.Key, sqlWhere, null, null, (_Reader) =>
@@ -504,7 +505,7 @@ namespace Editor.BLL.EditorDB
 
                             #region 不处理不在导出范围内的数据
                             // Rows marked for deletion are never uploaded.
-                            if (_Model.Tag == ETagType.DELETE)
+                            if (_Model.Tag == ETagType.Delete)
                             {
                                 continue;
                             }
@@ -555,6 +556,5 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
-#endif
     }
 }
