@@ -10,17 +10,12 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorCss.4 workers call; the first commit's stands in BSeniorCss.cs, written over columns the model lacks (SectionPS/MS/DS/US, Style, PARENT_UUID) and stays out.
+    /// The column check (four-argument ToValid) that the BSeniorCss.4 workers call; the first commit's stands in BSeniorCss.cs, written over columns the model lacks (SectionPS/MS/DS/US, Style, PARENT_UUID) and stays out; its two-argument ToValid builds there.
     /// </summary>
     public partial class BSeniorCss
     {
         /// <summary>The columns SeniorCssValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "PicImg", "Desc1Text", "Desc2Text", "Desc3Text", "ShowUrl", "TargetUrl" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorCss aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorCssValidate checks when none are named) and returns

@@ -622,9 +622,6 @@ namespace Editor.BLL.EditorDB
 
         #region 验证对象
         
-#if BSENIORCSS_SECTION_VALIDATE
-        // Written for another CSS model: its checks read SectionPS/MS/DS/US, Style and PARENT_UUID (MSeniorCss.JN_*), columns
-        // no table holds, through ValidSeniorCss; the CSS checks stand in BSeniorCss.Validate (over SeniorCssValidate).
         /// <summary>
         /// 验证对象全部错误
         /// </summary>
@@ -635,6 +632,10 @@ namespace Editor.BLL.EditorDB
         {
             return BSeniorCss.ToValid(aKey, aItem, null, true);
         }
+
+#if BSENIORCSS_SECTION_VALIDATE
+        // Written for another CSS model: its checks read SectionPS/MS/DS/US, Style and PARENT_UUID (MSeniorCss.JN_*), columns
+        // no table holds, through ValidSeniorCss; the CSS checks stand in BSeniorCss.Validate (over SeniorCssValidate).
 
         /// <summary>
         /// 验证对象指定字段错误
