@@ -10,17 +10,12 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorDetail pieces (.3, .11) call; the first commit's stands in BSeniorDetail.cs, written over ValidContext/CommConst/FieldRealAttribute, which no part holds (it stays out).
+    /// The column check (four-argument ToValid) that the BSeniorDetail pieces (.3, .11) call; the first commit's stands in BSeniorDetail.cs, written over ValidContext/CommConst/FieldRealAttribute, which no part holds (it stays out); its two-argument ToValid builds there.
     /// </summary>
     public partial class BSeniorDetail
     {
         /// <summary>The columns SeniorDetailValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "PicImg", "SubpathH11", "SubpathH1Des1", "SubpathH12", "SubpathH1Des2", "SubpathH13", "SubpathH1Des3", "SubpathUrl" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorDetail aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorDetailValidate checks when none are named) and returns

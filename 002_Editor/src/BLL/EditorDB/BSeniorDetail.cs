@@ -782,9 +782,7 @@ namespace Editor.BLL.EditorDB
 
         #region Valid数据有效性验证
 
-#if BSENIORDETAIL_MEDIA_VALIDATE
         #region List<ValidResult> ToValid(DBKey aKey, MSeniorDetail aItem)
-        // (Its ToValid: columns of another product's detail model, see ConflictValid below.)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Collections.Generic.List<Editor.Domain.Error.ValidResult> ToValid(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.MSeniorDetail aItem)
         {
@@ -792,6 +790,9 @@ namespace Editor.BLL.EditorDB
             return BSeniorDetail.ToValid(aKey, aItem, null, true);
         }
         #endregion
+
+#if BSENIORDETAIL_MEDIA_VALIDATE
+        // (Its four-argument ToValid: columns of another product's detail model, see ConflictValid below.)
 
         #region List<ValidResult> ToValid(DBKey aKey, MSeniorDetail aItem, List<string> aColumns, bool aValidAll)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
