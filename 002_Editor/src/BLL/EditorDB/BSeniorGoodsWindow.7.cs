@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), positional SetParameter, DBKey.Uid; a window column Opt that no table holds; BatchTrackPara's DelTrackPara is BSeniorGoodsWindow.TrackPara.cs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, Tuple-returning GetSelectCommand/GetInsertCommand, SetParent; group columns GroupLevel/Status/Opt that no table holds; nothing calls it
         /// <summary>
         /// 新增父节点
         /// </summary>
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
         }
 #endif
 
-#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
+#if BSENIORGOODSWINDOW_POSTGRESQL // its columns stand (UpdateTime is LastUpdateTime, EDataType.高级窗体 SeniorGoodsWindow, as in ParentRestore below), but each row is read through another data layer: Tuple-returning GetSelectCommand(conn, columns) and iDal.GetElement(Factory.DataBaseType.POSTGRESQL, command), which no part holds; nothing calls it
         /// <summary>
         /// 还原子节点
         /// </summary>
@@ -567,7 +567,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), SetParent, positional SetParameter, DBKey.Uid; columns Opt (window) and GroupLevel/Status/Opt (group) that no table holds
+#if BSENIORGOODSWINDOW_POSTGRESQL // its columns stand (UpdateTime is LastUpdateTime), but it runs through another data layer: Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), iDal.GetElement(Factory.DataBaseType.POSTGRESQL, command), positional SetParameter, ETagType.节点可删除, which no part holds; nothing calls it
         /// <summary>
         /// 删除节点
         /// </summary>
