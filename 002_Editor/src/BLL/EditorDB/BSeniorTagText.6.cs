@@ -7,6 +7,7 @@ using Editor.Domain.Common;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.SQL.Model;
@@ -25,6 +26,7 @@ namespace Editor.BLL.EditorDB
     {
         private static Editor.DalInterface.EditorDB.ISeniorTagText m_DalSeniorTagText = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagText;
         
+#if TAGTEXT_DEFINE4 // DelTrackPara and its FormatTrackParaUrl: select and write a "Define4" column that no part holds (JW_SeniorTagText/CSeniorTagText, 003, 005), over a DelTrackParaTask worker and UrlFmtHelper.WebDomainFormat in no part; the DelTrackPara that BatchTrackPara calls stands in BSeniorTagText.TrackPara.cs
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey,List<long> aUUIDs)
         {
@@ -41,19 +43,19 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.TargetUrl, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.ProUrl1, TableName =  JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.ProUrl2, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.ProUrl3, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.TargetUrl, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.ProUrl1, TableName =  JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.ProUrl2, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.ProUrl3, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
                     new SqlColumn() { ColumnName = "Define4", TableName = JW_SeniorTagText.TableName },
                 };
                 // The UUID is not in this list, so it serves only as the row key and is never
                 // written back.
-                _UpdateColumn = new string[] { JW_SeniorTagText.TargetUrl, JW_SeniorTagText.ProUrl1, JW_SeniorTagText.ProUrl2, JW_SeniorTagText.ProUrl3, JW_SeniorTagText.Tag, "Define4", JW_SeniorTagText.LastUpdateTime };
-                _ValidColumns = new List<string>() { JW_SeniorTagText.TargetUrl, JW_SeniorTagText.ProUrl1, JW_SeniorTagText.ProUrl2, JW_SeniorTagText.ProUrl3 };
+                _UpdateColumn = new string[] { CSeniorTagText.TargetUrl, CSeniorTagText.ProUrl1, CSeniorTagText.ProUrl2, CSeniorTagText.ProUrl3, CSeniorTagText.Tag, "Define4", CSeniorTagText.LastUpdateTime };
+                _ValidColumns = new List<string>() { CSeniorTagText.TargetUrl, CSeniorTagText.ProUrl1, CSeniorTagText.ProUrl2, CSeniorTagText.ProUrl3 };
 
                 // One timestamp is taken for the whole batch, so every row updated in this run
                 // gets the same LastUpdateTime.
@@ -154,6 +156,9 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
+#if TAGTEXT_SEQINDEX_DATAVER // Add: SeqIndex/DataVer/Name/TargetPageType/CreateTime columns (MSeniorTagText, CSeniorTagText) and JW_Group ParentUUID/SeqIndex that no part holds, over TreeUpDownHelper/CloneHelper/TaskChildAddHelper in no part; nothing calls it
         /// <summary>
         /// Adds one copy of aData under every group in aParents inside a single transaction. The
         /// copies are spread across parallel batches, and a cancel or failure rolls all of them
@@ -278,6 +283,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
         #region 还原
 
         /// <summary>
@@ -299,9 +306,9 @@ namespace Editor.BLL.EditorDB
                     return false;
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
                 };
                 // The dictionary is used as a concurrent set of group UUIDs. Parallel batches can
                 // add the same group many times and it is still kept only once.
@@ -310,7 +317,7 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), RestoreTask);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), u => RestoreTask(aComm, _DBHelper.Conn, _GridAgent, _TreeStatus, u));
 
                 // A nonzero IgnoreRepeatCheck skips the check. The check runs inside the open
                 // transaction, so anything it writes is discarded on rollback.
@@ -356,16 +363,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
                 };
                 // Each call keeps its own set of group UUIDs, separate from the class-level
                 // _ParentDic.
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
 
-                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aUUID);
+                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.And, CSeniorTagText.GroupUUID, aUUID);
                 List<SqlWhere> wheres = new List<SqlWhere> { where };
 
                 // Each command is built once with a 0L placeholder key, and the UUID parameter is
@@ -394,12 +401,12 @@ namespace Editor.BLL.EditorDB
                                 if (model.Tag == ETagType.Add)
                                 {
                                     aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
-                                    m_DalSeniorTagText.SetParameter(commDelete, JW_SeniorTagText.UUID, model.UUID);
+                                    m_DalSeniorTagText.SetParameter(commDelete, CSeniorTagText.UUID, model.UUID);
                                     m_DalSeniorTagText.ExecuteNonQuery(commDelete);
                                 }
                                 else
                                 {
-                                    m_DalSeniorTagText.SetParameter(commUpdateTag, JW_SeniorTagText.UUID, model.UUID);
+                                    m_DalSeniorTagText.SetParameter(commUpdateTag, CSeniorTagText.UUID, model.UUID);
                                     m_DalSeniorTagText.ExecuteNonQuery(commUpdateTag);
                                 }
 
@@ -448,19 +455,19 @@ namespace Editor.BLL.EditorDB
                     return false;
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
                 };
                 // Only Tag and LastUpdateTime are written, so the other columns of a deleted row
                 // stay as they were.
-                _UpdateColumns = new string[] { JW_SeniorTagText.Tag, JW_SeniorTagText.LastUpdateTime };
+                _UpdateColumns = new string[] { CSeniorTagText.Tag, CSeniorTagText.LastUpdateTime };
                 _ParentDic = new ConcurrentDictionary<long, long>();
 
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), delete);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), u => delete(aComm, _DBHelper.Conn, _GridAgent, _TreeStatus, u));
 
                 if (EditorConfig.IgnoreRepeatCheck == 0 && _ParentDic.Count > 0)
                 {
@@ -504,16 +511,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.UUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.GroupUUID, TableName = JW_SeniorTagText.TableName },
+                    new SqlColumn() { ColumnName = CSeniorTagText.Tag, TableName = JW_SeniorTagText.TableName },
                 };
-                string[] updateColumns = new string[] { JW_SeniorTagText.Tag, JW_SeniorTagText.LastUpdateTime };
+                string[] updateColumns = new string[] { CSeniorTagText.Tag, CSeniorTagText.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
 
-                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aUUID);
+                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.And, CSeniorTagText.GroupUUID, aUUID);
                 List<SqlWhere> wheres = new List<SqlWhere> { where };
 
                 using (DbCommand commSelect = m_DalSeniorTagText.GetSelectCommand(aConn, wheres, null, null, columns))
@@ -537,7 +544,7 @@ namespace Editor.BLL.EditorDB
                                 if (model.Tag == ETagType.Add)
                                 {
                                     aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
-                                    m_DalSeniorTagText.SetParameter(commDelete, JW_SeniorTagText.UUID, model.UUID);
+                                    m_DalSeniorTagText.SetParameter(commDelete, CSeniorTagText.UUID, model.UUID);
                                     m_DalSeniorTagText.ExecuteNonQuery(commDelete);
                                 }
                                 else
@@ -546,7 +553,7 @@ namespace Editor.BLL.EditorDB
                                     // LastUpdateTime, so a later restore can bring them back.
                                     model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now;
-                                    m_DalSeniorTagText.SetParameter(commUpdate, JW_SeniorTagText.UUID, model.UUID);
+                                    m_DalSeniorTagText.SetParameter(commUpdate, CSeniorTagText.UUID, model.UUID);
                                     // The key is set first, then the values of the update columns
                                     // are taken from the model.
                                     m_DalSeniorTagText.SetParameter(commUpdate, model, updateColumns);
