@@ -25,6 +25,7 @@ namespace Editor.BLL.EditorDB
     {
         #region 错误验证
 
+#if TAGABSTRACT_TB_COLUMNS // ToValid: the default columns name/beizhu/tagAbstractDesc/Rate2/TargetType2/TargetType (TbSeniorTagAbstract) that the tag abstract table lacks (JW_SeniorTagAbstract, CSeniorTagAbstract), ErrCenter, LocalStatusValidate.ValidColumn and ETagType.TAG_ADV, which no part holds; the ToValid that .4/.12 call stands in BSeniorTagAbstract.Defaults.cs
         /// <summary>
         /// 创建错误验证
         /// </summary>
@@ -107,6 +108,8 @@ namespace Editor.BLL.EditorDB
             return ValidationResultList;
         }
 
+#endif
+
         /// <summary>
         /// 删除重复验证
         /// </summary>
@@ -116,6 +119,7 @@ namespace Editor.BLL.EditorDB
         {
         }
 
+#if TAGABSTRACT_ONLINE_PROBE // ConflictValid: its ConflictValidState worker (the conflict rule by online probe data) and a conflict command (ISeniorTagAbstract has none) stand in no part; nothing calls it
         /// <summary>
         /// 创建冲突验证--根据在线探针信息验证
         /// </summary>
@@ -148,6 +152,8 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
+
+#endif
 
         /// <summary>
         /// 修改默认值
@@ -185,6 +191,7 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 批量编辑
+#if TAGABSTRACT_TB_COLUMNS // EditPause/EditDefault/AddTrackPara/JoinPara/DelTrackPara/RemoveTrackPara: the lower-case probe columns uuid/gtJSPause/status/parentUuid/createtime/updatetime/fingerprint (TbSeniorTagAbstract) that the tag abstract table lacks, read through a month-sharded data layer (DalFactory<IMSeniorTagAbstract>.GetDALByMonth, BSeniorTagAbstractFactory.UpdateValue/BigDataTable, SQLSource, SqlWhere.CreateCondition), ENodeState, URLHelper and TreeEditStatusFactory.EditStatus2, which no part holds; the AddTrackPara/DelTrackPara that BatchTrackPara calls stand in BSeniorTagAbstract.TrackPara.cs
 
         /// <summary>
         /// 批量编辑探针
@@ -469,9 +476,11 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
 
         #region 跟踪参数设置
+#if TAGABSTRACT_TB_COLUMNS // see above
 
         /// <summary>
         /// 预加载埋点
@@ -1038,6 +1047,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
     }
 }

@@ -163,14 +163,5 @@ namespace Editor.BLL.EditorDB
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
         }
-
-        /// <summary>
-        /// 删除重复验证, which Restore and Delete run over the groups they touched: the first commit's
-        /// stands in BSeniorTagAbstract.5 (out) with an empty body; this is that body. When .5 comes in,
-        /// this copy goes.
-        /// </summary>
-        public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
-        {
-        }
     }
 }
