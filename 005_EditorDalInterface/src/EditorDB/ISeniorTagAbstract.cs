@@ -38,5 +38,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         void SetParameter(DbCommand aComm, JW_SeniorTagAbstract aModel);
         void SetParameter(DbCommand aComm, JW_SeniorTagAbstract aModel, params string[] aColumns);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
     }
 }

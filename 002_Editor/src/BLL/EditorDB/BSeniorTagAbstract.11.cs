@@ -22,6 +22,7 @@ namespace Editor.BLL.EditorDB
 
     public partial class BSeniorTagAbstract
     {
+#if TAGABSTRACT_DBKEY_KEYS // ValidateData: reads its columns from DBKey.Keys, which the account key holds in no part (018 DBKey: Key/DBType/Tag/IsAgent/AgentType); nothing calls it
         /// <summary>
         /// 数据有效性判断
         /// </summary>
@@ -116,6 +117,8 @@ namespace Editor.BLL.EditorDB
             });
         }
 
+#endif
+
             /// <summary>
             /// This overload runs the conflict-check command once for every row under ParentUuid.
             /// Errors are logged and not rethrown, so the caller cannot tell whether it ran.
@@ -126,7 +129,7 @@ namespace Editor.BLL.EditorDB
             {
                 using (var aComm = _access.GetConflictValidCommand(aConn, 0))
                 {
-                    _access.SetParameter(aComm, nameof(JW_SeniorTagAbstract.ParentUUID), ParentUuid);
+                    _access.SetParameter(aComm, nameof(JW_SeniorTagAbstract.GroupUUID), ParentUuid);
                     _access.ExecuteNonQuery(aComm);
                 }
             }
@@ -197,12 +200,12 @@ namespace Editor.BLL.EditorDB
                                         // below writes those defaults back over the stored values.
                                         ReaderToModel(objReader, md, _SelectColumns);
                                         // Any row this method touches has its Tag changed from
-                                        // R000000 to R999999. Update and RemoveJunk apply the same
+                                        // Default to Update. Update and RemoveJunk apply the same
                                         // rule, so the tag ends the same whichever bulk action
                                         // wrote the row.
                                         if (md.Tag == ETagType.Default)
                                         {
-                                            md.Tag = ETagType.R999999;
+                                            md.Tag = ETagType.Update;
                                         }
                                         md.Pause = aData;
                                         md.LastUpdateTime = _UpdateTime;
@@ -214,7 +217,7 @@ namespace Editor.BLL.EditorDB
                                         // The default-tag command runs only when IgnoreTagCheck is
                                         // FALSE. It runs after the row update, so it works on the
                                         // values just written for the same UUID.
-                                        if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == EBool.FALSE)
+                                        if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
                                             _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                             _access.ExecuteNonQuery(defaultCmd);
@@ -332,7 +335,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (md.Tag == ETagType.Default)
                                         {
-                                            md.Tag = ETagType.R999999;
+                                            md.Tag = ETagType.Update;
                                         }
                                         // If aColumn matches none of these names, no field
                                         // changes, but the status, the tag and LastUpdateTime are
@@ -374,7 +377,7 @@ namespace Editor.BLL.EditorDB
                                         _access.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                         _access.SetParameter(upcmd, md, _UpdateColumns.ToArray());
                                         _access.ExecuteNonQuery(upcmd);
-                                        if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == EBool.FALSE)
+                                        if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
                                             _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                             _access.ExecuteNonQuery(defaultCmd);
@@ -400,6 +403,7 @@ namespace Editor.BLL.EditorDB
         /// There is no try/catch here, so an exception from the database or the regex reaches the
         /// caller, unlike Pause and Update, which log it and return false.
         /// </summary>
+#if TAGABSTRACT_DBKEY_KEYS // RemoveJunk: selects its rows by DBKey.Keys (no part holds it) and cleans HTML links by Regexs.HTML_WITH_URL, a pattern no part holds; nothing calls it
         public static bool RemoveJunk(TaskCommand aCommand, DBHelper _DBHelper, DBKey aKey, TreeEditStatusFactory _TreeStatus, bool _TaskResult, SqlColumn[] _SelectColumn, string[] _UpdateColumn,string _DefaultUrl, List<string> _ValidColumns,string _Para, int _TaskCurrentCount, int _TaskTotalCount, DateTime _UpdateTime)
         {
             if (!_TaskResult)
@@ -461,7 +465,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (md.Tag == ETagType.Default)
                                     {
-                                        md.Tag = ETagType.R999999;
+                                        md.Tag = ETagType.Update;
                                     }
                                     // Only the field named by _Para is rewritten. Each match of
                                     // HTML_WITH_URL is replaced by _DefaultUrl, and null,
@@ -515,7 +519,7 @@ namespace Editor.BLL.EditorDB
                                     _access.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                     _access.SetParameter(upcmd, md, _UpdateColumn);
                                     _access.ExecuteNonQuery(upcmd);
-                                    if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == EBool.FALSE)
+                                    if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                         _access.ExecuteNonQuery(defaultCmd);
@@ -531,5 +535,6 @@ namespace Editor.BLL.EditorDB
             }
             return _TaskResult;
         }
+#endif
     }
 }
