@@ -21,6 +21,7 @@ namespace Editor.BLL.EditorDB
     {
         #region 批量修改
 
+#if SUPREMEGOODS_MERGER_FILTER // BulkChangeTask.ChangeData: the edit it writes is made by MergerDataFiter, which no part holds under any name (its rule, and what it merges into the row, the task's state does not show); nothing constructs BulkChangeTask
         private sealed partial class BulkChangeTask
         {
             /// <summary>
@@ -34,7 +35,7 @@ namespace Editor.BLL.EditorDB
                     // loop below, cancel is not checked per row.
                     if (aCommand.IsCancel || !_TaskResult) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, DAL.SqlParameUuid, taskUuid);
+                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), taskUuid);
                     mWhere.Add(mUuidWhere);
                     using (DbCommand mSelectComm = DAL.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumn))
                     {
@@ -130,14 +131,14 @@ namespace Editor.BLL.EditorDB
                                             aData.LastUpdateTime = _UpdateTime;
                                             // The UUID must be set for every row. Otherwise the
                                             // reused command would update the previous row again.
-                                            DAL.SetParameter(mUpdateComm, DAL.SqlParameUuid, aData.UUID);
+                                            DAL.SetParameter(mUpdateComm, nameof(MSeniorSupremeGoods.UUID), aData.UUID);
                                             DAL.SetParameter(mUpdateComm, aData, _UpdateColumn.ToArray());
                                             DAL.ExecuteNonQuery(mUpdateComm);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DAL.SetParameter(tagComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.SetParameter(tagComm, nameof(MSeniorSupremeGoods.UUID), aData.UUID);
                                                 DAL.ExecuteNonQuery(tagComm);
                                             }
                                             // The parent group is marked as edited even if this
@@ -161,6 +162,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
+#endif
         #endregion
 
         #region 添加下级
@@ -196,7 +198,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_MGroup.FieldUUID, taskUuid);
+                    SqlWhere mUuidWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), taskUuid);
                     mWhere.Add(mUuidWhere);
                     using (DbCommand mInsertComm = DAL.GetInsertCommand(_DBHelper.Conn))
                     {
@@ -214,10 +216,10 @@ namespace Editor.BLL.EditorDB
                                 // Start from the source record, then move the copy into the group
                                 // and plan of the current group row.
                                 rData.BaseCopy(aData);
-                                rData.GroupID = MyConvert.ToLong(_Reader[JW_MGroup.FieldID]);
-                                rData.GroupUUID = MyConvert.ToLong(_Reader[JW_MGroup.FieldUUID]);
-                                rData.PlanID = MyConvert.ToLong(_Reader[JW_MGroup.FieldPlanID]);
-                                rData.PlanUUID = MyConvert.ToLong(_Reader[JW_MGroup.FieldPlanUUID]);
+                                rData.GroupID = MyConvert.ToLong(_Reader[nameof(JW_Group.ID)]);
+                                rData.GroupUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.UUID)]);
+                                rData.PlanID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanID)]);
+                                rData.PlanUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanUUID)]);
                                 // The copy keeps no ID of the source. It is told apart only by the
                                 // fresh UUID from the key below.
                                 rData.ID = 0;
@@ -271,7 +273,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, DAL.SqlParameUuid, taskUuid);
+                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), taskUuid);
                     mWhere.Add(mUuidWhere);
                     using (DbCommand mSelectComm = DAL.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumns))
                     {
@@ -302,13 +304,13 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // 物理删除数据
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aData.UUID);
-                                                DAL.SetParameter(mDelComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.SetParameter(mDelComm, nameof(MSeniorSupremeGoods.UUID), aData.UUID);
                                                 DAL.ExecuteNonQuery(mDelComm);
                                             }
                                             else
                                             {
                                                 //修改数据
-                                                DAL.SetParameter(mUpdateComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.SetParameter(mUpdateComm, nameof(MSeniorSupremeGoods.UUID), aData.UUID);
                                                 DAL.ExecuteNonQuery(mUpdateComm);
                                             }
 
@@ -364,7 +366,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, DAL.SqlParameUuid, taskUuid);
+                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), taskUuid);
                     mWhere.Add(mUuidWhere);
                     using (DbCommand mSelectComm = DAL.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumns))
                     {
@@ -391,7 +393,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // 物理删除数据
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aData.UUID);
-                                                DAL.SetParameter(mDelComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.SetParameter(mDelComm, nameof(MSeniorSupremeGoods.UUID), aData.UUID);
                                                 DAL.ExecuteNonQuery(mDelComm);
                                             }
                                             else
@@ -402,7 +404,7 @@ namespace Editor.BLL.EditorDB
                                                 // unlike bulk change, which stamps every row with
                                                 // one shared time.
                                                 aData.LastUpdateTime = DateTime.Now;
-                                                DAL.SetParameter(mUpdateComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.SetParameter(mUpdateComm, nameof(MSeniorSupremeGoods.UUID), aData.UUID);
                                                 // Only the listed update columns are written, so
                                                 // they must include the tag and update time set
                                                 // above.
