@@ -28,6 +28,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         private sealed partial class CoverageTagTaskState
         {
+#if TAGABSTRACT_COVERAGE_TAG // EditCoverageTagTask: its edit CoverageTagEditFun and its Context (aComm, aData.NeedBackup, _GridAgent, MatchEditedColumn/MatchClearedColumn ...) stand in no part, and the rule of the coverage-tag edit is not shown; nothing constructs CoverageTagTaskState
             /// <summary>
             /// 按任务主键批量修改标签
             /// </summary>
@@ -190,6 +191,7 @@ namespace Editor.BLL.EditorDB
                     _TaskResult = false;
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -282,11 +284,11 @@ namespace Editor.BLL.EditorDB
                                 {
                                     GName = model.GName,
                                     PName = model.PName,
-                                    AID = aKey.Key,
-                                    GID = model.GroupID.ToString(),
-                                    PID = model.PlanID.ToString()
+                                    AID = MyConvert.ToLong(aKey.Key),
+                                    GID = model.GroupID,
+                                    PID = model.PlanID
                                 };
-                                UrlParameterHelper.AppendParameter(newTemplate, parameterValue, url);
+                                UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(newTemplate, parameterValue, url);
                                 newTemplate.URLModel.URLString = url.ToString();
                                 #endregion
 
