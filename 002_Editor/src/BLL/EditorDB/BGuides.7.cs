@@ -248,10 +248,10 @@ namespace Editor.BLL.EditorDB
 		}
 
 #if BGUIDES_TRACKPARA_FIELDS
-		// Written for another product's guide columns: it selects the PC/mobile tracking parameter and URL
-		// columns (StringTable 66440-66752) and writes the parameters' five fields, the URLs' ten fields and
-		// their domain parts (TrackParaHelper, DomainHelper), which no guides table holds; here the same
-		// column indexes are the guides' Url11-Url310. BGuides.TrackPara's AddTrackPara does this product's job.
+		// The columns are the guides' own (the same StringTable names BGuides.9 and .26's GuideValidationTask write on JW_Guides);
+		// what no part holds is the field splitters it writes them with (TrackParaHelper.GetParaField1-5/GetUrlField1-10,
+		// DomainHelper), DafaultValueConfig.DefaultUrlKey and a 7-argument DBEditor.UpdateTableWhere. BGuides.TrackPara's
+		// AddTrackPara runs the same job through the first commit's GuideValidationTask.ProcessGuideBatch (.26).
 		/// <summary>
 		/// Fills the PC and mobile tracking parameters and the derived URL and domain parts for
 		/// each record. Stored values are reused where they exist, and the defaults are used

@@ -22,7 +22,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
         // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
-        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+        // holds these. 001 TrackParaTasks' AddTrackPara/DelTrackPara calls reach BLists.TrackEntry's (the first commit's AddTrackParaState worker, TrackParaEdit); the URL helpers below stay in the build.
 #if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Sets one user-chosen column on every selected row and stamps the shared update time.
@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
         // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
-        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+        // holds these. 001 TrackParaTasks' AddTrackPara/DelTrackPara calls reach BLists.TrackEntry's (the first commit's AddTrackParaState worker, TrackParaEdit); the URL helpers below stay in the build.
 #if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Soft-deletes the selected rows. It sets InfoDelete, records the fixed reason text,
@@ -497,7 +497,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
         // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
-        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+        // holds these. 001 TrackParaTasks' AddTrackPara/DelTrackPara calls reach BLists.TrackEntry's (the first commit's AddTrackParaState worker, TrackParaEdit); the URL helpers below stay in the build.
 #if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Appends the device-specific tracking parameter to all six Url columns of each selected
@@ -737,7 +737,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
         // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
-        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+        // holds these. 001 TrackParaTasks' AddTrackPara/DelTrackPara calls reach BLists.TrackEntry's (the first commit's AddTrackParaState worker, TrackParaEdit); the URL helpers below stay in the build.
 #if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Strips the tracking parameter from all six Url columns of each selected row, marks the
@@ -846,7 +846,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's lists (EditStatus, State/EnState, UpdateTime, InfoDelete, PV1Title, PCType, MobileType,
         // PageType, Editor, LinkTitle columns, DBHelper.JWLists, group TextKey/AreaID/ParentID, GridIndex, SeoOptimization): no part
-        // holds these. 001 TrackParaTasks (out) names AddTrackPara/DelTrackPara; the URL helpers below stay in the build.
+        // holds these. 001 TrackParaTasks' AddTrackPara/DelTrackPara calls reach BLists.TrackEntry's (the first commit's AddTrackParaState worker, TrackParaEdit); the URL helpers below stay in the build.
 #if BLISTS_OTHER_PRODUCT_EDITS
         /// <summary>
         /// Inserts one copy of aData under each parent in aParents. Each copy gets a fresh UUID,

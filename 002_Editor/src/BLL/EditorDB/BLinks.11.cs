@@ -197,7 +197,8 @@ namespace Editor.BLL.EditorDB
         }
 
 #if LINKS_OTHER_COLUMNS
-        // Another product's names (MLinks.Name_UUID, URLEditModel.GroupUUID, its helpers): no table holds them.
+        // MLinks.Name_UUID is only the UUID column's name and URL1-URL10 are JW_Links' Url1-Url10; what no part holds is the
+        // label columns 标签一/标签二, URLEditModel.GroupUUID/GroupID/PlanUUID/PlanID and TXLEditFun/SetEditDefault/RepeatValidReal.
         /// <summary>
         /// 编辑文本
         /// </summary>

@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
             return ValidationResultList;
         }
 
-#if BSUBLINK_VALIDSQL // another product's check framework (EditorValidation.SQL.SqlValidation.RepeatValid over column Repeat, JW_SublinkValid.ToValidConflict, DBChangeResult, LogContext Validate log) that no part holds; only the guarded EditDesc calls RepeatValid, nothing calls ConflictValid
+#if BSUBLINK_VALIDSQL // another product's check framework (EditorValidation.SQL.SqlValidation.RepeatValid over column Repeat, JW_SublinkValid.ToValidConflict, DBChangeResult, LogContext Validate log) that no part holds; RepeatValid's callers are the guarded EditDesc and PlatformImport (out of the build), nothing calls ConflictValid; ISublink's GetRepeatValidCommand/GetConflictValidCommand give no command for sublinks
         /// <summary>
         /// 重复Sublink验证
         /// </summary>
