@@ -248,10 +248,12 @@ namespace Editor.BLL.EditorDB
 		}
 
 #if BGUIDES_TRACKPARA_FIELDS
-		// The columns are the guides' own (the same StringTable names BGuides.9 and .26's GuideValidationTask write on JW_Guides);
-		// what no part holds is the field splitters it writes them with (TrackParaHelper.GetParaField1-5/GetUrlField1-10,
-		// DomainHelper), DafaultValueConfig.DefaultUrlKey and a 7-argument DBEditor.UpdateTableWhere. BGuides.TrackPara's
-		// AddTrackPara runs the same job through the first commit's GuideValidationTask.ProcessGuideBatch (.26).
+		// Written for another product's layout: the 33 columns it writes are the guides' (the same StringTable names
+		// BGuides.9 and .26's GuideValidationTask write: Url11-Url310 and three more), but it fills them with tracking
+		// parameter fields and domain parts (TrackParaHelper.GetParaField1-5/GetUrlField1-10, DomainHelper), a key and a
+		// uid, read from 19 columns (StringTable 66440-66752) that no other file names and no guides table holds;
+		// DafaultValueConfig.DefaultUrlKey and a 7-argument DBEditor.UpdateTableWhere stand nowhere either.
+		// BGuides.TrackPara's AddTrackPara runs the job through the first commit's GuideValidationTask.ProcessGuideBatch (.26).
 		/// <summary>
 		/// Fills the PC and mobile tracking parameters and the derived URL and domain parts for
 		/// each record. Stored values are reused where they exist, and the defaults are used
