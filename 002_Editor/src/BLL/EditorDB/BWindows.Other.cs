@@ -391,9 +391,9 @@ namespace Editor.BLL.EditorDB
 
             bool _TaskResult = true;
 
-            // Only the four URL columns and the timestamp are written. Status entries for these
-            // columns are replaced, and entries for other columns are kept.
-            string[] _UpdateColumn = { CWindows.LastUpdateTime, CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4 };
+            // The four URL columns, the timestamp and the tag and status set below are written. Status
+            // entries for these columns are replaced, and entries for other columns are kept.
+            string[] _UpdateColumn = { CWindows.LastUpdateTime, CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4, CWindows.Tag, CWindows.LocalStatus };
 
             string _DefaultUrl = aDefaultUrl;
             string _MobileDefaultUrl = aMobileDefaultUrl;

@@ -14,13 +14,44 @@ namespace Editor.BLL.EditorDB
     public partial class BWindows
     {
         /// <summary>
-        /// 增加追踪参数 (the call of the batch tracking commands): .4's AddTrackPara is another product's
-        /// (SqlMaker, MWindows.C_* columns) and stays under its #if; over TrackParaEdit, on the four link
-        /// addresses that DelTrackPara (.5) clears.
+        /// 增加追踪参数 (the call of the batch tracking commands): the entry around the first commit's worker
+        /// BWindows.Other's TaskExecute3 (the empty addresses take the account's first allowed domains, then the
+        /// tracking parameter), with the values .4's AddTrackPara sets up (its own worker, AddTrackPara_, is another
+        /// product's: SqlMaker, MWindows.C_* columns, and stays under its #if); one transaction. TaskExecute3 keeps
+        /// its result to itself, so only a cancel, a missing domain or an error here gives false.
         /// </summary>
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
-            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_Windows.TableName, EDataType.Windows, new string[] { CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4 }, true);
+            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper.BeginTransaction();
+            try
+            {
+                if (aCommand.IsCancel)
+                {
+                    return false;
+                }
+                List<string> _ValidColumns = new List<string>() { CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4 };
+                new BWindows().TaskExecute3(aCommand, EDataType.Windows, aKey, default(TaskSign), TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount),
+                    AllowDomainFactory.GetPCAllowDomain(aKey)[0], AllowDomainFactory.GetMobileAllowDomain(aKey)[0], _ValidColumns,
+                    string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key, 1), string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key, 2));
+                if (aCommand.IsCancel)
+                {
+                    _DBHelper.Rollback();
+                    return false;
+                }
+                _DBHelper.Commit();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _DBHelper.Rollback();
+                LogContext.GetLogger().Print.Error(ex);
+                return false;
+            }
+            finally
+            {
+                _DBHelper.ReleaseWriter();
+            }
         }
 
         /// <summary>
