@@ -337,6 +337,8 @@ namespace Editor.BLL.EditorDB
         // The batch edits below (EditPause, EditDefault, EditDelete4, AddTrackPara) are written on another product's
         // framework and columns: SqlQuery/SqlMaker/Fission_SQLite builders, W_Program/ProgressBarHelper, MWindows.C_*
         // columns (C_Patentid, C_ParentUUID, C_Lstmdy, C_DefaultTag) that JW_Windows does not have: out of the build.
+        // This product's workers of these jobs are BWindows.Other's TaskExecute1 (填充), TaskExecute2 (清空) and
+        // TaskExecute3 (AddTrackPara's, which BWindows.TrackEntry's AddTrackPara runs with the values set up below).
 #if WINDOWS_SQLMAKER
         #region 编辑专用
         /// <summary>
