@@ -9,6 +9,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Xunit;
 
 namespace Tests.EditorDB
@@ -86,7 +87,7 @@ namespace Tests.EditorDB
             }
             var template = new MConditionTemplate { IsTransCode = false, TargetURL = "" };
             template.URLModel.URLOpt = EURLEditOpt.Parameter;
-            template.URLModel.Coloums = new List<string> { "URL1" };
+            template.URLModel.Coloums = new List<string> { CLinks.Url1 };
             template.Conditionitems = new List<MConditionItem>
             {
                 new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },

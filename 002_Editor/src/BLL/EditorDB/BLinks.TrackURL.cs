@@ -19,8 +19,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪 of the links, which 001's TrackParaTasks calls and no piece holds (BLinks.11's URLEdit is another
-    /// product's, guarded): in the form of BSeniorAndroidMulti.TrackURL, each row through the links' URLEditFun (BLinks.11)
-    /// with the template's address worked out for the row; one transaction, the tree status committed after it.
+    /// product's, guarded): in the form of BSeniorAndroidMulti.TrackURL, each row through the first commit's URLTrackFun
+    /// (BLinks.13, as BLinks.18 and the other kinds' workers) with the template's address worked out for the row; one
+    /// transaction, the tree status committed after it.
     /// </summary>
     public partial class BLinks
     {
@@ -40,11 +41,7 @@ namespace Editor.BLL.EditorDB
                 List<string> _UpdateColumns = new List<string> { CLinks.Tag, CLinks.LastUpdateTime };
                 if (aTemplate.URLModel.Coloums != null)
                 {
-                    // URLEditFun names the addresses "URL1".."URL10"; the update binds the model's Url1..Url10.
-                    foreach (string _Column in aTemplate.URLModel.Coloums)
-                    {
-                        _UpdateColumns.Add(_Column.StartsWith("URL") ? "Url" + _Column.Substring(3) : _Column);
-                    }
+                    _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
                 }
                 DateTime _UpdateTime = DateTime.Now;
                 int _TaskTotalCount = UUIDs.Count;
@@ -95,7 +92,7 @@ namespace Editor.BLL.EditorDB
                             _NewTemplate.URLModel.URLString = _Url.ToString();
                             _TaskCurrentCount++;
                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
-                            if (!URLEditFun(_Model, _NewTemplate.URLModel))
+                            if (!URLTrackFun(_Model, _NewTemplate))
                             {
                                 continue;
                             }
