@@ -932,5 +932,14 @@ namespace Editor.Domain.EditorDB
             public const string RCtr = "RCtr";
             public const string RCpc = "RCpc";
         }
+
+        /// <summary>
+        /// The value of the named column (BSeniorHolography.ToValid reads each column it checks so); null for a
+        /// name the row does not hold.
+        /// </summary>
+        public object Get(string aColumn)
+        {
+            return aColumn == null ? null : GetType().GetProperty(aColumn)?.GetValue(this);
+        }
     }
 }

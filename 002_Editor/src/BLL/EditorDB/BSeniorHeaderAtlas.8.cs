@@ -846,7 +846,8 @@ namespace Editor.BLL.EditorDB
 #if HEADERATLAS_OUTER_COLUMNS
         // WordInsert: UpdateTime/UpdateUID columns, EModelOuter column descriptions (JW_Plan/JW_PlanGoogle/...),
         // ISeniorHeaderAtlas.GetColumnSelectForDescription, DBConfig.CheckRepeatErrCode/ReplaceErrCodeHelper, DBHelper.CurrTransaction/
-        // Release, GridIndexFactory.Edit/TreeEditStatusFactory.Edit, WordInsertEditFun: in no part under any name; nothing calls it.
+        // Release, GridIndexFactory.Edit/TreeEditStatusFactory.Edit: in no part under any name; nothing calls it. (Its
+        // WordInsertEditFun stands: .9's SeniorHeaderAtlasWordInsertFun, same arguments.)
         /// <summary>
         /// 单词插入
         /// </summary>

@@ -21,10 +21,6 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorHolography
 	{
-#if BSENIORHOLOGRAPHY_DATACOMMON
-		// Written for another holography table: it checks AnchorText, FilePath, FromUrl, LinkWeight and Nofollow columns
-		// (JW_SeniorHolographyAnchorText, ...) that no holography table holds, through MSeniorHolography.Get; the written
-		// ToValid in BSeniorHolography.Validate.cs checks this table's columns.
 		/// <summary>
 		/// 数据验证
 		/// </summary>
@@ -52,19 +48,11 @@ namespace Editor.BLL.EditorDB
 				{
 					// A null or empty column list means every checked column of the row is
 					// validated.
+					// (AnchorText, LinkWeight, FromUrl, FilePath, 123, 23, 11, 2 and Nofollow, in no part, are dropped.)
 					aColumns = new List<string>
 					{
-						JW_SeniorHolography.JW_SeniorHolographyAnchorText,
-						JW_SeniorHolography.JW_SeniorHolographyLinkWeight,
-						JW_SeniorHolography.JW_SeniorHolographyFromUrl,
-						JW_SeniorHolography.JW_SeniorHolographyTargetUrl,
-						JW_SeniorHolography.JW_SeniorHolographyFilePath,
-						JW_SeniorHolography.JW_SeniorHolography123,
-						JW_SeniorHolography.JW_SeniorHolography23,
-						JW_SeniorHolography.JW_SeniorHolography11,
-						JW_SeniorHolography.JW_SeniorHolography2,
-						JW_SeniorHolography.JW_SeniorHolographyNofollow,
-						JW_SeniorHolography.JW_SeniorHolographyProUrl
+						Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrl,
+						Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrl
 					};
 				}
 				// When not validating all columns, this flag lets later iterations skip their
@@ -89,7 +77,7 @@ namespace Editor.BLL.EditorDB
 						lock (ValidationResultList)
 							ValidationResultList.Add(new ValidResult
 							{
-								ID = aKey.UUID,
+								UUID = aItem.UUID,
 								ColumnName = column,
 								ErrorCode = result.ErrorCode,
 								Message = result.Message
@@ -105,7 +93,6 @@ namespace Editor.BLL.EditorDB
 			}
 			return ValidationResultList;
 		}
-#endif
 		/// <summary>
 		/// 重复数据判断
 		/// </summary>
@@ -120,7 +107,7 @@ namespace Editor.BLL.EditorDB
 		// FormulaFactory), UpdateDefaultTag (a JW_GapDefault table no part holds), EditPause, EditDefault, AddTrackPara, DelTrackPara and Add (DataCommon<>,
 		// MSeniorHolographyFactory, TaskCommand.WriteBar/WriteComplete; JW_SeniorHolography* column names with
 		// Complete, ParentName, FilePath, AnchorText, LinkWeight, Nofollow columns that no holography table holds).
-		// The written ToValid (BSeniorHolography.Validate.cs) and AddTrackPara/DelTrackPara (.TrackPara.cs) answer their callers.
+		// The written AddTrackPara/DelTrackPara (.TrackPara.cs) answer their callers.
 		/// <summary>
 		/// 冲突数据判断
 		/// </summary>
