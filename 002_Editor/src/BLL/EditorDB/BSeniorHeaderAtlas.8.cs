@@ -27,7 +27,8 @@ namespace Editor.BLL.EditorDB
 #if HEADERATLAS_OUTER_COLUMNS
         // ParentPaste_Copy_DiffKey: the column TargetUrlVue (its only tracking and check column), EModelOuter.JW_Group,
         // DBConfig.CheckRepeatErrCode/ReplaceErrCodeHelper.MatchErrCode: in no part under any name; nothing calls it (the
-        // group paste reaches keywords only).
+        // group's diff-key paste, BGroup.2, reaches the keyword, idea, phone, windows, guides, lists, links, sublink and
+        // short-sublink kinds, no senior kind).
         /// <summary>
         /// 数据粘贴(使用连带修改及连带删除时，用指定外键新数据粘贴)
         /// </summary>

@@ -23,11 +23,6 @@ namespace Editor.BLL.EditorDB
     {
         #region 添加/删除渠道跟踪参数
 
-#if BSENIORHOTSPOTGUIDE_DATASOURCE
-        // Written for another hotspot-guide table: these write a DataSource column and read a Name column
-        // (JW_SeniorHotspotGuide.FieldDataSource/FieldName) that no hotspot-guide table holds, through the
-        // tracking-report SDK's BTrackingReportAPI.AppendTrackExt and ISeniorHotspotGuide.SetParameterFromModel;
-        // the written AddTrackPara/DelTrackPara in BSeniorHotspotGuide.TrackPara.cs answer BatchTrackPara.
         /// <summary>
         /// 添加跟踪参数
         /// </summary>
@@ -51,10 +46,13 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,TableName = JW_SeniorHotspotGuide.TableName},
+#if HOTSPOTGUIDE_NAME_DATASOURCE
+                    // Name and DataSource are columns no hotspot-guide table holds (the run reads no Name).
                     new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldName,TableName = JW_SeniorHotspotGuide.TableName},
+#endif
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldUpdateTime,TableName = JW_SeniorHotspotGuide.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime,TableName = JW_SeniorHotspotGuide.TableName}
                 };
                 string[] _UpdateColumn = new string[]
                 {
@@ -63,8 +61,10 @@ namespace Editor.BLL.EditorDB
                     Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,
                     Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,
                     Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
-                    JW_SeniorHotspotGuide.FieldUpdateTime,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime,
+#if HOTSPOTGUIDE_NAME_DATASOURCE
                     JW_SeniorHotspotGuide.FieldDataSource
+#endif
                 };
                 List<string> _ValidColumns = new List<string>()
                 {
@@ -109,8 +109,8 @@ namespace Editor.BLL.EditorDB
                         IDB.GetWhereIn(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Action.ToArray())
                     }, new List<SqlSort>()
                     {
-                        new SqlSort(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,Descending = false }
-                    }, _SelectColumn))
+                        new SqlSort(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,Order = ESqlOrder.Asc }
+                    }, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(_Conn, new List<SqlWhere>()
                     {
                         IDB.GetWhereEqual(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, 0)
@@ -136,15 +136,17 @@ namespace Editor.BLL.EditorDB
                             // The update command is built once per batch and reused, so every
                             // parameter, including the UUID in its WHERE clause, must be set again
                             // for each row before it runs.
-                            IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
+                            IDB.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime, _UpdateTime);
                             // DataSource is set to 1 on every row this method changes.
+#if HOTSPOTGUIDE_NAME_DATASOURCE
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag, _Model);
+#endif
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag);
 
                             // The model came from a select that has no DataSource column, so
                             // DataSource is supplied as a literal above rather than taken from the
@@ -218,7 +220,7 @@ namespace Editor.BLL.EditorDB
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl:
                             // The model is changed in place only when the append reports success;
                             // on failure the field keeps its old value.
-                            URLEditResult _TempUrl = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl, aPara);
+                            URLEditResult _TempUrl = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aData.TargetUrl, aPara);
                             if (_TempUrl.Result)
                             {
                                 aData.TargetUrl = _TempUrl.NewValue;
@@ -226,7 +228,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1:
-                            URLEditResult _TempUrl1 = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl1, aPara);
+                            URLEditResult _TempUrl1 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aData.TargetUrl1, aPara);
                             if (_TempUrl1.Result)
                             {
                                 aData.TargetUrl1 = _TempUrl1.NewValue;
@@ -234,7 +236,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2:
-                            URLEditResult _TempUrl2 = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl2, aPara);
+                            URLEditResult _TempUrl2 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aData.TargetUrl2, aPara);
                             if (_TempUrl2.Result)
                             {
                                 aData.TargetUrl2 = _TempUrl2.NewValue;
@@ -242,7 +244,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3:
-                            URLEditResult _TempUrl3 = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl3, aPara);
+                            URLEditResult _TempUrl3 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aData.TargetUrl3, aPara);
                             if (_TempUrl3.Result)
                             {
                                 aData.TargetUrl3 = _TempUrl3.NewValue;
@@ -288,7 +290,7 @@ namespace Editor.BLL.EditorDB
                     switch (item)
                     {
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl:
-                            URLEditResult _TempUrl = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl);
+                            URLEditResult _TempUrl = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl);
                             if (_TempUrl.Result)
                             {
                                 aData.TargetUrl = _TempUrl.NewValue;
@@ -296,7 +298,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1:
-                            URLEditResult _TempUrl1 = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl1);
+                            URLEditResult _TempUrl1 = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl1);
                             if (_TempUrl1.Result)
                             {
                                 aData.TargetUrl1 = _TempUrl1.NewValue;
@@ -304,7 +306,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2:
-                            URLEditResult _TempUrl2 = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl2);
+                            URLEditResult _TempUrl2 = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl2);
                             if (_TempUrl2.Result)
                             {
                                 aData.TargetUrl2 = _TempUrl2.NewValue;
@@ -312,7 +314,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3:
-                            URLEditResult _TempUrl3 = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl3);
+                            URLEditResult _TempUrl3 = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl3);
                             if (_TempUrl3.Result)
                             {
                                 aData.TargetUrl3 = _TempUrl3.NewValue;
@@ -360,7 +362,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldUpdateTime,TableName = JW_SeniorHotspotGuide.TableName}
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime,TableName = JW_SeniorHotspotGuide.TableName}
                 };
                 string[] _UpdateColumn = new string[]
                 {
@@ -369,8 +371,10 @@ namespace Editor.BLL.EditorDB
                     Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,
                     Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,
                     Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
-                    JW_SeniorHotspotGuide.FieldUpdateTime,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime,
+#if HOTSPOTGUIDE_NAME_DATASOURCE
                     JW_SeniorHotspotGuide.FieldDataSource
+#endif
                 };
                 List<string> _ValidColumns = new List<string>()
                 {
@@ -406,8 +410,8 @@ namespace Editor.BLL.EditorDB
                         IDB.GetWhereIn(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Action.ToArray())
                     }, new List<SqlSort>()
                     {
-                        new SqlSort(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,Descending = false }
-                    }, _SelectColumn))
+                        new SqlSort(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,Order = ESqlOrder.Asc }
+                    }, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(_Conn, new List<SqlWhere>()
                     {
                         IDB.GetWhereEqual(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, 0)
@@ -431,14 +435,16 @@ namespace Editor.BLL.EditorDB
 
                             // The reused update command needs every parameter set again for each
                             // row, including the UUID used in its WHERE clause.
-                            IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
+                            IDB.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime, _UpdateTime);
+#if HOTSPOTGUIDE_NAME_DATASOURCE
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag, _Model);
+#endif
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3);
+                            IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag);
 
                             IDB.ExecuteNonQuery(_UpdateCommand);
 
@@ -484,7 +490,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
-#endif
 
         #endregion 添加/删除渠道跟踪参数
 

@@ -38,20 +38,5 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
-
-        /// <summary>
-        /// The address columns the tracking edits work on.
-        /// </summary>
-        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorHotspotGuide.TargetUrl), nameof(JW_SeniorHotspotGuide.TargetUrl1), nameof(JW_SeniorHotspotGuide.TargetUrl2), nameof(JW_SeniorHotspotGuide.TargetUrl3) };
-
-        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
-        {
-            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHotspotGuide.TableName, EDataType.SeniorHotspotGuide, TrackUrlColumns, true);
-        }
-
-        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
-        {
-            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorHotspotGuide.TableName, EDataType.SeniorHotspotGuide, TrackUrlColumns, false);
-        }
     }
 }
