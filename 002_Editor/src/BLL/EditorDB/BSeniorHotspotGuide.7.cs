@@ -234,9 +234,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-#if BSENIORHOTSPOTGUIDE_PLANNAME
-        // Written for another hotspot-guide table: its select reads PlanName and ParentUUID columns
-        // (JW_SeniorHotspotGuide.PLANNAME_NAME/PARENTUUID_NAME) that no hotspot-guide table holds; nothing calls it.
         /// <summary>
         /// 删除重新导入
         /// </summary>
@@ -254,9 +251,14 @@ namespace Editor.BLL.EditorDB
              {
                     new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID , TableName=JW_SeniorHotspotGuide.TableName},
                     new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.PlanUUID , TableName=JW_SeniorHotspotGuide.TableName},
+#if BSENIORHOTSPOTGUIDE_PLANNAME
+                    // PlanName and ParentUUID are columns no hotspot-guide table holds; the run reads neither.
                     new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PLANNAME_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+#endif
                     new SqlColumn { ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID , TableName=JW_SeniorHotspotGuide.TableName},
+#if BSENIORHOTSPOTGUIDE_PLANNAME
                     new SqlColumn { ColumnName=  JW_SeniorHotspotGuide.PARENTUUID_NAME , TableName=JW_SeniorHotspotGuide.TableName},
+#endif
                     new  SqlColumn{ColumnName=  Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag , TableName=JW_SeniorHotspotGuide.TableName},
              };
                 string[] _UpdateColumns = new string[]
@@ -345,7 +347,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
-#endif
 
         /// <summary>
         /// 删除重新导入
