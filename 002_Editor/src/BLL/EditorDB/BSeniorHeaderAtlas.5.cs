@@ -100,8 +100,9 @@ namespace Editor.BLL.EditorDB
         }
 #if HEADERATLAS_TAGEMUM_GRIDINDEX
         // ConflictValid (SeniorValidateNetwork), UpdateDefaultTag (Tool.SqlFactory, SelectBuilder, Resource), EditPause,
-        // EditDefault, AddTrackPara and DelTrackPara (TagEmum/TagColum/UpdateTime/TempID columns, ReselectJoin/
-        // ReselectEditorTemp, SeniorValidateNetwork.WriteChangedEventArgsList, AP1, BByPassBasePamaConfig) and
+        // EditDefault, AddTrackPara and DelTrackPara (TagEmum/TagColum/TempID columns, UpdateTime standing only as
+        // LastUpdateTime; ReselectJoin/ReselectEditorTemp, SeniorValidateNetwork.WriteChangedEventArgsList, AP1,
+        // BByPassBasePamaConfig) and
         // ChangeTrackParaDomain (BaseFuncHelper.ChangeUrlDoMain) rest on columns and types no part holds; the
         // AddTrackPara/DelTrackPara that stand are BSeniorHeaderAtlas.TrackPara.cs.
         /// <summary>
@@ -729,8 +730,8 @@ namespace Editor.BLL.EditorDB
 
         #region 增，删，复，修...做准备数据
 #if HEADERATLAS_TAGEMUM_GRIDINDEX
-        // Add and Restore rest on columns no part holds (TagEmum/ETagEmum, TagColum, UpdateTime, GridIndex, TempID,
-        // DelTime on the model; FirstIndex/LastIndex/ChildCount/Author on the group) and on another data layer
+        // Add and Restore rest on columns no part holds (TagEmum/ETagEmum, TagColum, GridIndex, TempID, DelTime on the
+        // model (UpdateTime stands only as LastUpdateTime); FirstIndex/LastIndex/ChildCount/Author on the group) and on another data layer
         // (DBHelper.Reselect*/Replace*WithoutTransaction, MTreeEditStatus, EColumn, ENodeType); nothing calls them.
         /// <summary>
         /// 添加一条新的记录
