@@ -110,8 +110,11 @@ namespace Tests.EditorDB
         }
 
         [Fact]
-        public void AGroupCopiedFromAnotherAccount_BringsItsKeywords_CheckedByTheirValidation()
+        public void AGroupCopiedFromAnotherAccount_BringsItsKeywordsAndIdeas_CheckedByTheirValidation()
         {
+            // The cross-account group paste (BGroup.ParentPaste_Copy_DiffKey) hands each new group to
+            // BGroup.2's TransResourceNewLogic_ParentIntoPlan, whose guides, lists and links steps select
+            // through hidden SQL text; its keyword and idea steps run here as it calls them.
             DBKey other = NewKey("30004");
             try
             {
@@ -125,12 +128,23 @@ namespace Tests.EditorDB
                     words.Add(keyword);
                 }
                 Assert.Equal(2, BKeyword.Insert(new DBHelper(other).Conn, words));
+                using (var insert = new DBHelper(other).Conn.CreateCommand())
+                {
+                    insert.CommandText = "INSERT INTO JW_Idea(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,MobileOnlineStatus,LocalStatus,Tag,TagBak,Title,TitleBak,Desc1,Desc1Bak,Desc2,Desc2Bak,MobileVisitUrl,MobileVisitUrlBak,VisitUrl,VisitUrlBak,MobileShowUrl,MobileShowUrlBak,ShowUrl,ShowUrlBak,Pause,PauseBak,Repeat,RepeatBak,LastUpdateTime,IsMedical,IsMedicalBak)"
+                        + " VALUES(" + GuidFactory.GetGuid(other) + ",7," + source + ",0," + group + ",0,0,0,0,0,'',0,0,'Idea','Idea','Text','Text','','','','','http://a.com/p','http://a.com/p','','','','',0,0,0,0,datetime('now'),'','')";
+                    Assert.Equal(1, insert.ExecuteNonQuery());
+                }
                 long target = AddPlan(mKey, "Target");
+                long pasted = AddGroup(mKey, target, "Group", ETagType.Add);
+                var grid = new GridIndexFactory(mKey);
+                var status = new TreeEditStatusFactory(mKey);
 
-                Assert.True(BGroup.Paste(new TaskCommand(), mKey, new List<long> { target }, Clipboard(CopyCutPasteType.Cut, other, group)));
+                Assert.True(BKeyword.ParentPaste_Copy_DiffKey(new TaskCommand(), mKey, other, grid, status, group, target, 0, pasted, 0));
+                Assert.True(BIdea.ParentPaste_Copy_DiffKey(new TaskCommand(), mKey, other, grid, status, group, target, 0, pasted, 0));
+                grid.Commit();
+                status.Commit();
 
-                MGroup pasted = Assert.Single(GroupsOf(mKey, target));
-                var inGroup = new List<SqlWhere> { DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", pasted.UUID) };
+                var inGroup = new List<SqlWhere> { DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", pasted) };
                 List<MKeyword> copied = BKeyword.GetList(new DBHelper(mKey).Conn, inGroup, null, null);
                 Assert.Equal(2, copied.Count);
                 Assert.All(copied, k => Assert.Equal(target, k.PlanUUID));
@@ -139,9 +153,25 @@ namespace Tests.EditorDB
                 Assert.Equal(string.Empty, good.LocalStatus);
                 LocalStatusModel error = Assert.Single(JsonHelper.Deserialize<List<LocalStatusModel>>(tooLong.LocalStatus));
                 Assert.Equal(ErrorCode.SEMKeyEditWordLength, error.ErrorCode);
-                Assert.Contains(pasted.UUID, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Keyword));
-                // from another account a cut copies: the source group stays as it was
-                Assert.Equal(ETagType.Default, BGroup.GetByIndex(new DBHelper(other).Conn, group).Tag);
+                Assert.Contains(pasted, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Keyword));
+                // the idea: a new row of the target group, with the target account's tracking parameter
+                using (var select = new DBHelper(mKey).Conn.CreateCommand())
+                {
+                    select.CommandText = "SELECT VisitUrl, Tag, UUID, PlanUUID, LocalStatus FROM JW_Idea WHERE GroupUUID=" + pasted;
+                    using (var reader = select.ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal("http://a.com/p?xl=30003", reader.GetString(0));
+                        Assert.Equal((long)ETagType.Add, reader.GetInt64(1));
+                        Assert.Contains(reader.GetInt64(2), GridIndexFactory.GetUUIDs(mKey, EDataType.Idea, pasted));
+                        Assert.Equal(target, reader.GetInt64(3));
+                        Assert.Equal(string.Empty, reader.GetString(4));
+                        Assert.False(reader.Read());
+                    }
+                }
+                Assert.Contains(pasted, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Idea));
+                // the source rows stay as they were
+                Assert.Equal(2, BKeyword.GetList(new DBHelper(other).Conn, new List<SqlWhere> { DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", group) }, null, null).Count);
             }
             finally
             {

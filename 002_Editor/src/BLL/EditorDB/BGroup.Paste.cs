@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// 跨库复制到父级: the groups of plan aOldPlanUUID in aSourceKey's database are copied under
-        /// the new plan of aTargetKey's database, each with its keywords.
+        /// the new plan of aTargetKey's database, each with its children.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm, DBKey aTargetKey, DBKey aSourceKey, GridIndexFactory aGridAgent, TreeNodeFactory aTreeAgent, TreeEditStatusFactory aTreeStatus, long aOldPlanUUID, long aNewPlanUUID, long aNewPlanID)
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// The groups that aWheres selects in aSourceKey's database become new groups of aTargetKey's
-        /// account under the new plan; their keywords follow.
+        /// account under the new plan; their children follow (BGroup.2's TransResourceNewLogic_ParentIntoPlan).
         /// </summary>
         private static bool CopyWhereAcrossKeys(TaskCommand aComm, DBKey aTargetKey, DBKey aSourceKey, GridIndexFactory aGridAgent, TreeNodeFactory aTreeAgent, TreeEditStatusFactory aTreeStatus, List<SqlWhere> aWheres, long aNewPlanUUID, long aNewPlanID)
         {
@@ -212,8 +212,9 @@ namespace Editor.BLL.EditorDB
                         }
                         long _OldUUID = _Model.UUID;
                         InsertUnderPlan(_InsertCommand, aTargetKey, _Model, aGridAgent, aTreeAgent, aTreeStatus, aNewPlanUUID, aNewPlanID);
+                        _Model.ParentUUID = _OldUUID;
 
-                        if (!BKeyword.ParentPaste_Copy_DiffKey(aComm, aTargetKey, aSourceKey, aGridAgent, aTreeStatus, _OldUUID, aNewPlanUUID, aNewPlanID, _Model.UUID, _Model.ID))
+                        if (!TransResourceNewLogic_ParentIntoPlan(new List<MGroup>() { _Model }, aComm, aTargetKey, aSourceKey, aGridAgent, aTreeStatus, aNewPlanID, aNewPlanUUID))
                         {
                             return false;
                         }

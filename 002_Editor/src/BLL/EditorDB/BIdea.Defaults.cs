@@ -69,8 +69,8 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 校验: the columns in aColumns (all when null or empty and aValidAll); the passing ones
-        /// come back too, so a caller can clear their status.
+        /// 校验: the columns in aColumns (all when null or empty and aValidAll); errors only, as every
+        /// caller files each result as an error status.
         /// </summary>
         public static List<ValidResult> ToValid(DBKey aKey, MIdea aModel, List<string> aColumns, bool aValidAll)
         {
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
         private static void Add(List<ValidResult> aResults, MIdea aModel, string aColumn, ValidResult aValid)
         {
             // the wildcard checks give null for a passing value
-            aResults.Add(new ValidResult { UUID = aModel.UUID, ColumnName = aColumn, IsError = aValid != null && aValid.IsError, ErrorCode = aValid == null ? 0 : aValid.ErrorCode, Message = aValid?.Message });
+            if (aValid != null && aValid.IsError) aResults.Add(new ValidResult { UUID = aModel.UUID, ColumnName = aColumn, IsError = true, ErrorCode = aValid.ErrorCode, Message = aValid.Message });
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// 跟踪参数: a moved or copied idea's computer and mobile visit addresses take the target's
-        /// tracking parameter (aPCPara, aMPara: "name=value"), once; each changed column joins aColumns.
+        /// tracking parameter (aPCPara, aMPara) by UrlParameterEditor.AddUrlParameter; each changed column joins aColumns.
         /// </summary>
         public static void UpdateTrackPara(DBKey aKey, MIdea aModel, List<string> aColumns, string aPCPara, string aMPara)
         {
@@ -223,7 +223,8 @@ namespace Editor.BLL.EditorDB
 
         private static string AddTrackPara(string aUrl, string aPara, string aColumn, List<string> aColumns)
         {
-            if (string.IsNullOrEmpty(aUrl) || string.IsNullOrEmpty(aPara) || aUrl.Contains(aPara))
+            URLEditResult edit = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aUrl, aPara);
+            if (!edit.Result || edit.NewValue == aUrl)
             {
                 return aUrl;
             }
@@ -231,7 +232,7 @@ namespace Editor.BLL.EditorDB
             {
                 aColumns.Add(aColumn);
             }
-            return aUrl + (aUrl.Contains("?") ? "&" : "?") + aPara;
+            return edit.NewValue;
         }
 
         /// <summary>

@@ -6,23 +6,23 @@ using App.Logging;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Pro.Common;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 创意: the copy of a group's Idea rows into another account's group, which BGroup.2 runs for
-    /// each kind and no piece of this class holds; as BGuides.12's ParentPaste_Copy_DiffKey, plainest form.
+    /// each kind: the name BGroup.2 calls, around BIdea.4's IdeaTransferTask (set up as BGuides.12's
+    /// ParentPaste_Copy_DiffKey sets up its copy: the target account's tracking parameters).
     /// </summary>
     public partial class BIdea
     {
         /// <summary>
         /// 跨库复制到父构件: the rows of aOldGroupUUID in aSourceKey's database become new rows of the new group in
-        /// aTargetKey's database (SetAddDefault gives each a new UUID and the Add tag), checked by the target's validation.
+        /// aTargetKey's database (IdeaTransferTask.TransferIdeas, in batches of EditorConfig.TaskCount).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm, DBKey aTargetKey, DBKey aSourceKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aOldGroupUUID, long aNewPlanUUID, long aNewPlanID, long aNewGroupUUID, long aNewGroupID)
@@ -33,47 +33,30 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                DBHelper _SourceDBHelper = new DBHelper(aSourceKey);
-                DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
-                List<SqlWhere> _Wheres = new List<SqlWhere>();
-                _Wheres.Add(DalFactory.EditorDB.Idea.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID));
-                List<MIdea> _Models = new List<MIdea>();
-                using (DbCommand _SelectCommand = DalFactory.EditorDB.Idea.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null))
-                using (DbDataReader _Reader = DalFactory.EditorDB.Idea.ExecuteReader(_SelectCommand))
+                IdeaCopyContext _Context = new IdeaCopyContext() { aComm = aComm, _SourceDBHelper = new DBHelper(aSourceKey), _TargetDBHelper = new DBHelper(aTargetKey), aKey = aTargetKey, _ValidColumns = new List<string>(), _GridAgent = aGridAgent, _TaskResult = true };
+                _Context._PCPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 1);
+                _Context._MPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 2);
+                List<long> _UUIDs = new List<long>();
+                List<SqlWhere> _Wheres = new List<SqlWhere>() { IdeaDal.GetWhereEqual(ESqlConnectionSign.And, MIdea.Column_GroupUUID, aOldGroupUUID) };
+                using (DbCommand _SelectCommand = IdeaDal.GetSelectCommand(_Context._SourceDBHelper.Conn, _Wheres, null, null, new SqlColumn(MIdea.Column_UUID)))
+                using (DbDataReader _Reader = IdeaDal.ExecuteReader(_SelectCommand))
                 {
                     while (_Reader != null && _Reader.Read())
                     {
-                        MIdea _Model = new MIdea();
-                        ReaderToModel(_Reader, _Model);
-                        _Models.Add(_Model);
+                        _UUIDs.Add(Convert.ToInt64(_Reader[0]));
                     }
                 }
-                using (DbCommand _InsertCommand = DalFactory.EditorDB.Idea.GetInsertCommand(_TargetDBHelper.Conn))
+                _Context._TaskTotalCount = _UUIDs.Count;
+                IdeaTransferTask _Task = new IdeaTransferTask() { _Context = _Context, _ParentGroup = new MGroup() { UUID = aNewGroupUUID, ID = aNewGroupID, PlanUUID = aNewPlanUUID, PlanID = aNewPlanID } };
+                foreach (List<long> _Batch in TaskSplitHelper<long>.SplitCollectionsByPer(_UUIDs, EditorConfig.TaskCount))
                 {
-                    foreach (MIdea _Model in _Models)
-                    {
-                        if (aComm.IsCancel)
-                        {
-                            return false;
-                        }
-                        _Model.PlanUUID = aNewPlanUUID;
-                        _Model.PlanID = aNewPlanID;
-                        _Model.GroupUUID = aNewGroupUUID;
-                        _Model.GroupID = aNewGroupID;
-                        SetAddDefault(aTargetKey, _Model);
-                        List<LocalStatusModel> _LocalStatus = new List<LocalStatusModel>();
-                        foreach (ValidResult _Result in ToValid(aTargetKey, _Model, null, true) ?? new List<ValidResult>())
-                        {
-                            _LocalStatus.Add(new LocalStatusModel() { ColumnName = _Result.ColumnName, ErrorCode = _Result.ErrorCode });
-                        }
-                        _Model.LocalStatus = _LocalStatus.Count == 0 ? "" : JsonHelper.SerializeObject(_LocalStatus);
-                        DalFactory.EditorDB.Idea.SetParameter(_InsertCommand, _Model);
-                        DalFactory.EditorDB.Idea.ExecuteNonQuery(_InsertCommand);
-                        aGridAgent.Add(EDataType.Idea, aNewGroupUUID, _Model.UUID);
-                        aTreeStatus.Add(EDataType.Idea, aNewGroupUUID);
-                    }
+                    _Task.TransferIdeas(_Batch);
                 }
-                return !aComm.IsCancel;
+                if (_UUIDs.Count > 0)
+                {
+                    aTreeStatus.Add(EDataType.Idea, aNewGroupUUID);
+                }
+                return _Context._TaskResult && !aComm.IsCancel;
             }
             catch (Exception ex)
             {
