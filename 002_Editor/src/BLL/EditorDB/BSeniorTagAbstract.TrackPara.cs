@@ -8,9 +8,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of UpdateTrackPara (piece .10) that no piece holds: UpdateStatus removes the
-    /// tracking parameter from each address column named, ConvertTrackURL adds the conversion
-    /// parameter to each, in the form of the tag text's (BLists.CleanUrlsInColumns / ReplaceUrlsInColumns).
+    /// The two steps of UpdateTrackPara (piece .10) under the names it calls: UpdateStatus, which no piece
+    /// holds, removes the tracking parameter from each address column named; ConvertTrackURL adds the
+    /// conversion parameter to each through the first commit's DoCommon (piece .10, CheckPara's step).
     /// </summary>
     public partial class BSeniorTagAbstract
     {
@@ -24,10 +24,7 @@ namespace Editor.BLL.EditorDB
 
         private static void ConvertTrackURL(MSeniorTagAbstract aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            DoCommon(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrl(MSeniorTagAbstract aModel, string aColumn, Func<string, URLEditResult> aEdit)

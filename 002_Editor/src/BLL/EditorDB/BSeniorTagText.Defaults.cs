@@ -74,14 +74,12 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to each address column named in aColumns.
+        /// Adds the tracking parameter aPCPara to each address column named in aColumns: the first
+        /// commit's URLEditColumns (BSeniorTagText.11).
         /// </summary>
         private static void UpdateConvTrackPara(MSeniorTagText aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            URLEditColumns(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrl(MSeniorTagText aModel, string aColumn, Func<string, URLEditResult> aEdit)

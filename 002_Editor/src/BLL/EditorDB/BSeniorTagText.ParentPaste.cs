@@ -15,15 +15,16 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The one-group forms of copy and cut that ParentPaste (BSeniorTagText.2.2) calls on the caller's
-    /// connection and no piece holds: every row of the old group is copied under the new group; in a cut
-    /// the source then goes (a new row) or is tagged Delete. In the form of the first commit's
-    /// supreme goods ParentPasteCopyCore / ParentPasteCutCore (BSeniorSupremeGoods.9).
+    /// connection: the copy is the first commit's ParentPaste_Copy_In (BSeniorTagText.8); the cut, which
+    /// no piece holds (.8's ParentPaste_Copy_Pro re-tags the source rows as new instead), copies every
+    /// row of the old group under the new group, then the source goes (a new row) or is tagged Delete,
+    /// in the form of the first commit's supreme goods ParentPasteCutCore (BSeniorSupremeGoods.9).
     /// </summary>
     public partial class BSeniorTagText
     {
         private static bool CrossWorking(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aOldGroupUUID, long aNewPlanUUID, long aNewPlanID, long aNewGroupUUID, long aNewGroupID)
         {
-            return PasteGroup(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, false);
+            return ParentPaste_Copy_In(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
         }
 
         private static bool Cut(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aOldGroupUUID, long aNewPlanUUID, long aNewPlanID, long aNewGroupUUID, long aNewGroupID)

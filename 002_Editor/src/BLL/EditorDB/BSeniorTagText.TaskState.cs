@@ -5,7 +5,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
-using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
@@ -13,7 +12,7 @@ namespace Editor.BLL.EditorDB
     /// The state of BatchDeleteContext, whose worker DeleteBatch (BSeniorTagText.14) reads it and no
     /// piece declares it: declared once, as DeleteBatch reads it (the same set as BatchMoveContext's);
     /// likewise PauseUpdateWorker's (BSeniorTagText.12), and CheckTargetUrl, the URL step that .12's
-    /// UrlValidateWorker calls and no piece holds.
+    /// UrlValidateWorker calls under this name (the first commit's URLEditColumns).
     /// </summary>
     public partial class BSeniorTagText
     {
@@ -46,22 +45,12 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPara to each address column named in aColumns; true when one
-        /// changed (as the guides' ReplaceGuideUrls in the same check).
+        /// The URL step that .12's UrlValidateWorker calls: the first commit's URLEditColumns (BSeniorTagText.11)
+        /// adds aPara to each address column named in aColumns, true when one changed.
         /// </summary>
         private static bool CheckTargetUrl(MSeniorTagText aData, List<string> aColumns, string aPara)
         {
-            bool _Result = false;
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aData, aColumn, aUrl =>
-                {
-                    URLEditResult _Edit = UrlParameterEditor.AddUrlParameter(aUrl, aPara);
-                    _Result |= _Edit.Result;
-                    return _Edit;
-                });
-            }
-            return _Result;
+            return URLEditColumns(aData, aPara, aColumns);
         }
     }
 }

@@ -12,6 +12,7 @@ using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using static Editor.Domain.EditorDB.TableColumn.CShortGuidesRpt;
 
 namespace Editor.BLL.EditorDB
 {

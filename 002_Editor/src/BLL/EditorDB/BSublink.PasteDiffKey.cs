@@ -6,8 +6,8 @@ using App.Logging;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -16,13 +16,14 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 子链: the copy of a group's Sublink rows into another account's group, which BGroup.2 runs for
-    /// each kind and no piece of this class holds; as BGuides.12's ParentPaste_Copy_DiffKey, plainest form.
+    /// each kind: the entry around the first commit's worker ImportSublinksContext.ImportSublinks
+    /// (BSublink.5, which nothing else creates), fed the UUIDs of the old group's rows.
     /// </summary>
     public partial class BSublink
     {
         /// <summary>
         /// 跨库复制到父构件: the rows of aOldGroupUUID in aSourceKey's database become new rows of the new group in
-        /// aTargetKey's database (SetAddDefaultBase gives each a new UUID and the Add tag), checked by the target's validation.
+        /// aTargetKey's database (ImportSublinks: SetAddDefaultBase, the target's validation, the grid index).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm, DBKey aTargetKey, DBKey aSourceKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aOldGroupUUID, long aNewPlanUUID, long aNewPlanID, long aNewGroupUUID, long aNewGroupID)
@@ -33,47 +34,29 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                DBHelper _SourceDBHelper = new DBHelper(aSourceKey);
-                DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
-                List<SqlWhere> _Wheres = new List<SqlWhere>();
-                _Wheres.Add(DalFactory.EditorDB.Sublink.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID));
-                List<MSublink> _Models = new List<MSublink>();
-                using (DbCommand _SelectCommand = DalFactory.EditorDB.Sublink.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null))
-                using (DbDataReader _Reader = DalFactory.EditorDB.Sublink.ExecuteReader(_SelectCommand))
+                CopyTaskState _State = new CopyTaskState { aComm = aComm, aKey = aTargetKey, _SourceDBHelper = new DBHelper(aSourceKey), _TargetDBHelper = new DBHelper(aTargetKey), _GridAgent = aGridAgent, _TaskResult = true };
+                List<long> _UUIDs = new List<long>();
+                List<SqlWhere> _Wheres = new List<SqlWhere> { sublinkDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MSublink.GroupUUID), aOldGroupUUID) };
+                using (DbCommand _SelectCommand = sublinkDal.GetSelectCommand(_State._SourceDBHelper.Conn, _Wheres, null, null, new SqlColumn[] { new SqlColumn { ColumnName = nameof(MSublink.UUID), TableName = JW_Sublink.TableName } }))
+                using (DbDataReader _Reader = sublinkDal.ExecuteReader(_SelectCommand))
                 {
                     while (_Reader != null && _Reader.Read())
                     {
-                        MSublink _Model = new MSublink();
-                        ReaderToModel(_Reader, _Model);
-                        _Models.Add(_Model);
+                        _UUIDs.Add(MyConvert.ToLong(_Reader[0]));
                     }
                 }
-                using (DbCommand _InsertCommand = DalFactory.EditorDB.Sublink.GetInsertCommand(_TargetDBHelper.Conn))
+                if (_UUIDs.Count == 0)
                 {
-                    foreach (MSublink _Model in _Models)
-                    {
-                        if (aComm.IsCancel)
-                        {
-                            return false;
-                        }
-                        _Model.PlanUUID = aNewPlanUUID;
-                        _Model.PlanID = aNewPlanID;
-                        _Model.GroupUUID = aNewGroupUUID;
-                        _Model.GroupID = aNewGroupID;
-                        SetAddDefaultBase(aTargetKey, _Model);
-                        List<LocalStatusModel> _LocalStatus = new List<LocalStatusModel>();
-                        foreach (ValidResult _Result in ToValid(aTargetKey, _Model, null, true) ?? new List<ValidResult>())
-                        {
-                            _LocalStatus.Add(new LocalStatusModel() { ColumnName = _Result.ColumnName, ErrorCode = _Result.ErrorCode });
-                        }
-                        _Model.LocalStatus = _LocalStatus.Count == 0 ? "" : JsonHelper.SerializeObject(_LocalStatus);
-                        DalFactory.EditorDB.Sublink.SetParameter(_InsertCommand, _Model);
-                        DalFactory.EditorDB.Sublink.ExecuteNonQuery(_InsertCommand);
-                        aGridAgent.Add(EDataType.Sublink, aNewGroupUUID, _Model.UUID);
-                        aTreeStatus.Add(EDataType.Sublink, aNewGroupUUID);
-                    }
+                    return true;
                 }
-                return !aComm.IsCancel;
+                _State._TaskTotalCount = _UUIDs.Count;
+                ImportSublinksContext _Context = new ImportSublinksContext { TaskState = _State, _ParentGroup = new MGroup { ID = aNewGroupID, UUID = aNewGroupUUID, PlanID = aNewPlanID, PlanUUID = aNewPlanUUID } };
+                foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(_UUIDs, EditorConfig.TaskCount))
+                {
+                    _Context.ImportSublinks(_Part);
+                }
+                aTreeStatus.Add(EDataType.Sublink, aNewGroupUUID);
+                return _State._TaskResult && !aComm.IsCancel;
             }
             catch (Exception ex)
             {

@@ -6,19 +6,10 @@ namespace Editor.BLL.EditorDB
     public static class Cnst
     {
         /// <summary>
-        /// JW_AccountRpt
+        /// JW_AccountRpt: the first commit's column names of that table (CAccountRpt)
         /// </summary>
-        public static class cAccount
+        public class cAccount : Editor.Domain.EditorDB.TableColumn.CAccountRpt
         {
-            public const string ID = "ID";
-            public const string Click = "Click";
-            public const string Cost = "Cost";
-            public const string Impression = "Impression";
-            public const string Cpc = "Cpc";
-            public const string Ctr = "Ctr";
-            public const string ReportDate = "ReportDate";
-            public const string DeviceType = "DeviceType";
-            public const string LastUpdateTime = "LastUpdateTime";
         }
     }
 }
