@@ -85,8 +85,9 @@ namespace Editor.BLL.EditorDB
         private sealed partial class AddTrackParaContext
         {
             /// <summary>
-            /// 任务更新 (AddTrackPara's batch): each row's link columns (_ValidColumns) get the tracking
-            /// parameters through UpdateTrackPara, the row is validated again and saved, as the other
+            /// 任务更新 (AddTrackPara's batch): each row's link columns (_ValidColumns) take the mobile tracking
+            /// parameter through the first commit's row step AddTrackPara (BMobileShortSublinks.7, with the
+            /// arguments UpdateTrackPara gives it); a row that changed is validated again and saved, as the other
             /// batch workers of BMobileShortSublinks.16 do.
             /// </summary>
             internal void ProcessSublinkRows(List<long> taskUuid)
@@ -108,9 +109,11 @@ namespace Editor.BLL.EditorDB
                             if (aCommand.IsCancel) { return; }
                             MMobileShortSublinks _M = new MMobileShortSublinks();
                             ReaderToModel(reader, _M, null);
-                            UpdateTrackPara(aKey, _M, _ValidColumns, _PCPara, _MPara);
-                            SaveRow(_M, ToValid(aKey, _M), _UpdateTime, update, _UpdateColumn, utagcmd);
-                            _TreeStatus.Add(EDataType.MobileShortSublinks, _M.GroupUUID);
+                            if (AddTrackPara(_M, _ValidColumns, _MPara, _PCPara))
+                            {
+                                SaveRow(_M, ToValid(aKey, _M), _UpdateTime, update, _UpdateColumn, utagcmd);
+                                _TreeStatus.Add(EDataType.MobileShortSublinks, _M.GroupUUID);
+                            }
                             MyTools.CountIncrement(ref _TaskCurrentCount);
                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }

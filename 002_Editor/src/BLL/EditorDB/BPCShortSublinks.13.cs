@@ -364,14 +364,15 @@ namespace Editor.BLL.EditorDB
                 // its own worker while sharing the same DBHelper and tree status. Parallel.ForEach
                 // returns only after every batch has finished. An empty UUID list gives no batches
                 // and goes straight to commit.
+                TemplateTaskState _State = new TemplateTaskState() { aComm = aComm, aTemplate = aTemplate, _DBHelper = aDBHelper, aKey = aKey, _TreeStatus = aTreeStatus, _EditResult = aEditResult, _TaskResult = _TaskResult, _UpdateColumns = _UpdateColumns, _TaskCurrentCount = _TaskCurrentCount, _TaskTotalCount = _TaskTotalCount, _UpdateTime = _UpdateTime };
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), (item) =>
                 {
-                    TrackUrlTask(item, aTemplate, ref aDBHelper, ref aTreeStatus);
+                    _State.ProcessTemplateRows(item);
                 }
                 );
                 // This is checked only after all batches are done, so a cancel or a failed batch
                 // throws away the whole run through a rollback. Nothing is committed partly.
-                if (aComm.IsCancel || !_TaskResult)
+                if (aComm.IsCancel || !_State._TaskResult)
                 {
                     aDBHelper.Rollback();
                     aEditResult.Result = false;

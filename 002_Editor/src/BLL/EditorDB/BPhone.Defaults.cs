@@ -15,20 +15,14 @@ namespace Editor.BLL.EditorDB
     public partial class BPhone
     {
         /// <summary>
-        /// 新增默认值: a new local phone of aKey's account (new UUID, no online ID, no online status,
-        /// tagged Add, no local status).
+        /// 新增默认值: a new local phone of aKey's account through the first commit's SetAddDefaultBase (BPhone.cs:
+        /// new UUID, no online ID, no online status, no local status), tagged Add so that it is uploaded.
         /// </summary>
         public static void SetAddDefault(DBKey aKey, MPhone aModel)
         {
-            aModel.UUID = GuidFactory.GetGuid(aKey);
-            aModel.ID = 0;
-            aModel.ConflictsStatus = 0;
-            aModel.RepeatStatus = 0;
-            aModel.OnlineStatus = EOnlineStatus.None;
-            aModel.LocalStatus = string.Empty;
+            SetAddDefaultBase(aKey, aModel);
             aModel.Tag = ETagType.Add;
             aModel.TagBak = ETagType.Add;
-            aModel.LastUpdateTime = DateTime.Now;
         }
 
         /// <summary>
