@@ -24,8 +24,8 @@ namespace Editor.BLL.EditorDB
         private sealed class RestoreContext
         {
             /// <summary>
-            /// Per-task state for removing the selected windows, by hard delete or by marking them
-            /// deleted.
+            /// Per-task state for restoring the selected lists: a row never uploaded is deleted, any other
+            /// takes its saved values back (the restore command).
             /// </summary>
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -38,8 +38,8 @@ namespace Editor.BLL.EditorDB
             public int _TaskTotalCount;
 
             /// <summary>
-            /// Windows tagged AddByHand are deleted outright along with their grid index entry. All
-            /// others are marked through the restore command. Each parent group is recorded in
+            /// Lists tagged Add are deleted outright along with their grid index entry. All
+            /// others are restored through the restore command. Each parent group is recorded in
             /// _ParentDic.
             /// </summary>
             internal void RestoreOrDelete(List<long> taskUuid)
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
                                                 listsDal.ExecuteNonQuery(_SetRestoreComm);
                                             }
                                             // The group UUID is used as both key and value, so
-                                            // _ParentDic acts as a concurrent set: several windows
+                                            // _ParentDic acts as a concurrent set: several lists
                                             // in one group record it only once.
                                             _ParentDic[_GodModel.GroupUUID] = _GodModel.GroupUUID;
                                             _TreeStatus.Add(EDataType.Lists, _GodModel.GroupUUID);
@@ -114,8 +114,8 @@ namespace Editor.BLL.EditorDB
         private sealed class DeleteContext
         {
             /// <summary>
-            /// Per-task state for resetting windows: rows added by hand are deleted, and saved rows
-            /// are set back to unchecked.
+            /// Per-task state for deleting lists: rows never uploaded are deleted, and saved rows
+            /// are tagged Delete.
             /// </summary>
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -129,8 +129,8 @@ namespace Editor.BLL.EditorDB
             public int _TaskTotalCount;
 
             /// <summary>
-            /// Same deletion rule as RestoreOrDelete for AddByHand rows. Other rows are rewritten
-            /// through _UpdateColumns with the tag set to CheckResult_UnChecked and a fresh
+            /// Same deletion rule as RestoreOrDelete for rows tagged Add. Other rows are rewritten
+            /// through _UpdateColumns with the tag set to Delete and a fresh
             /// LastUpdateTime.
             /// </summary>
             internal void UpdateOrDelete(List<long> taskUuid)
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
         private sealed class DeleteReAddContext
         {
             /// <summary>
-            /// Per-task state for making a duplicate of each selected window and then resetting or
+            /// Per-task state for making a duplicate of each selected list and then resetting or
             /// deleting the source.
             /// </summary>
             public TaskCommand aComm;
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
 
             /// <summary>
             /// For each row, the copy is inserted and indexed first, and only then is the source
-            /// deleted or reset. Changing this order could delete an AddByHand source before its
+            /// deleted or reset. Changing this order could delete a source tagged Add before its
             /// copy exists.
             /// </summary>
             internal void ReAddRows(List<long> taskUuid)
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                                                 #region -- 清空所有网格索引 --
                                                 // The source's index entry is removed only after the
                                                 // copy's entry was added, so the group keeps an
-                                                // indexed window throughout.
+                                                // indexed row throughout.
                                                 _GridAgent.Delete(EDataType.Lists, _GodModel.UUID);
                                                 listsDal.SetParameter(_SetDelComm, CLists.UUID, _GodModel.UUID);
                                                 listsDal.ExecuteNonQuery(_SetDelComm);

@@ -338,8 +338,8 @@ namespace Editor.BLL.EditorDB
                 }
                 // The update column list always starts with three fixed columns, and the
                 // template's own columns are appended to them. It is held in a shared static
-                // field, together with the time, counters and result flag below. The batch workers
-                // read those fields while they run.
+                // field, together with the time, counters and result flag below, which are handed
+                // to the batch state (TemplateTaskState) the workers share.
                 _UpdateColumns = new List<string>
                 {
                     StringTable.StringTable.Get(52808),
