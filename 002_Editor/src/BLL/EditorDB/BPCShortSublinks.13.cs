@@ -338,8 +338,8 @@ namespace Editor.BLL.EditorDB
                 }
                 // The update column list always starts with three fixed columns, and the
                 // template's own columns are appended to them. It is held in a shared static
-                // field, together with the time, counters and result flag below. The batch workers
-                // read those fields while they run.
+                // field, together with the time, counters and result flag below, which are handed
+                // to the batch state (TemplateTaskState) the workers share.
                 _UpdateColumns = new List<string>
                 {
                     StringTable.StringTable.Get(52808),
@@ -364,14 +364,15 @@ namespace Editor.BLL.EditorDB
                 // its own worker while sharing the same DBHelper and tree status. Parallel.ForEach
                 // returns only after every batch has finished. An empty UUID list gives no batches
                 // and goes straight to commit.
+                TemplateTaskState _State = new TemplateTaskState() { aComm = aComm, aTemplate = aTemplate, _DBHelper = aDBHelper, aKey = aKey, _TreeStatus = aTreeStatus, _EditResult = aEditResult, _TaskResult = _TaskResult, _UpdateColumns = _UpdateColumns, _TaskCurrentCount = _TaskCurrentCount, _TaskTotalCount = _TaskTotalCount, _UpdateTime = _UpdateTime };
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), (item) =>
                 {
-                    TrackUrlTask(item, aTemplate, ref aDBHelper, ref aTreeStatus);
+                    _State.ProcessTemplateRows(item);
                 }
                 );
                 // This is checked only after all batches are done, so a cancel or a failed batch
                 // throws away the whole run through a rollback. Nothing is committed partly.
-                if (aComm.IsCancel || !_TaskResult)
+                if (aComm.IsCancel || !_State._TaskResult)
                 {
                     aDBHelper.Rollback();
                     aEditResult.Result = false;
