@@ -8,36 +8,19 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsWindow.13's UpdateTrackPara (caller's names kept), which no piece holds:
-    /// the tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
-    /// named address column (TargetUrl, Goods1Url..Goods4Url), as BLists.CleanUrlsInColumns / ReplaceUrlsInColumns.
+    /// The two steps of BSeniorGoodsWindow.13's UpdateTrackPara (caller's names kept): the first commit's
+    /// DelUidUrl (the tracking parameter removed) and UidUrlEdit (the conversion parameter added), BSeniorGoodsWindow.7.
     /// </summary>
     public partial class BSeniorGoodsWindow
     {
         private static void UpdateTrackQueue(MSeniorGoodsWindow aModel, List<string> aColumns)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+            DelUidUrl(aModel, aColumns);
         }
 
         private static void UpdateTrackConv(MSeniorGoodsWindow aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-        }
-
-        private static void EditUrls(MSeniorGoodsWindow aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
-        {
-            foreach (string _Column in aColumns)
-            {
-                URLEditResult _Edit;
-                switch (_Column)
-                {
-                    case nameof(MSeniorGoodsWindow.TargetUrl): _Edit = aEdit(aModel.TargetUrl); if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue; break;
-                    case nameof(MSeniorGoodsWindow.Goods1Url): _Edit = aEdit(aModel.Goods1Url); if (_Edit.Result) aModel.Goods1Url = _Edit.NewValue; break;
-                    case nameof(MSeniorGoodsWindow.Goods2Url): _Edit = aEdit(aModel.Goods2Url); if (_Edit.Result) aModel.Goods2Url = _Edit.NewValue; break;
-                    case nameof(MSeniorGoodsWindow.Goods3Url): _Edit = aEdit(aModel.Goods3Url); if (_Edit.Result) aModel.Goods3Url = _Edit.NewValue; break;
-                    case nameof(MSeniorGoodsWindow.Goods4Url): _Edit = aEdit(aModel.Goods4Url); if (_Edit.Result) aModel.Goods4Url = _Edit.NewValue; break;
-                }
-            }
+            UidUrlEdit(aModel, aColumns, aPCPara);
         }
 
         /// <summary>
