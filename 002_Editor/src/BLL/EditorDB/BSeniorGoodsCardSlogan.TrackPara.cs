@@ -8,9 +8,10 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsCardSlogan.12's UpdateTrackPara (caller's name kept), which no piece holds: the
-    /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each named
-    /// address column (TargetUrl, ProUrl1, ProUrl2), as BSeniorCard.SetTrackPara / ConvTrackPara.
+    /// The two steps of BSeniorGoodsCardSlogan.12's UpdateTrackPara (caller's name kept): the tracking parameter
+    /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece holds (.7's EditDataClick
+    /// runs BURLReplace, which no part holds), then (with conversion on) the conversion parameter added by the first
+    /// commit's ConvertOneUrl (BSeniorGoodsCardSlogan.6).
     /// </summary>
     public partial class BSeniorGoodsCardSlogan
     {
@@ -21,7 +22,7 @@ namespace Editor.BLL.EditorDB
 
         private static void SetTrackFeature(MSeniorGoodsCardSlogan aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+            ConvertOneUrl(aModel, aColumns, aPCPara);
         }
 
         private static void EditUrls(MSeniorGoodsCardSlogan aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)

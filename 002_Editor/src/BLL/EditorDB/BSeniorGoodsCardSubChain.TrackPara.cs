@@ -8,9 +8,10 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsCardSubChain.13's UpdateTrackPara (caller's names kept), which no piece holds:
-    /// the tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
-    /// named address column (TargetUrl, ProUrl1, ProUrl2), as BLists.CleanUrlsInColumns / ReplaceUrlsInColumns.
+    /// The two steps of BSeniorGoodsCardSubChain.13's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece in the build holds (.7's
+    /// row step runs URLEditor, which no part holds), then (with conversion on) the conversion parameter added by the
+    /// first commit's EditTrackParamstr (BSeniorGoodsCardSubChain.13).
     /// </summary>
     public partial class BSeniorGoodsCardSubChain
     {
@@ -21,7 +22,7 @@ namespace Editor.BLL.EditorDB
 
         private static void UpdateEditBSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+            EditTrackParamstr(aModel, aPCPara, aColumns);
         }
 
         private static void EditUrls(MSeniorGoodsCardSubChain aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
