@@ -7,8 +7,8 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two tracking-parameter steps of UpdateTrackPara (BSeniorIosMulti.2) that no piece holds,
-    /// in the form of BLists' CleanUrlsInColumns and ReplaceUrlsInColumns.
+    /// The two tracking-parameter steps of UpdateTrackPara (BSeniorIosMulti.2): the removal, which no piece
+    /// holds, in the form of BLists' CleanUrlsInColumns; the addition, the first commit's EumpPara.
     /// </summary>
     public partial class BSeniorIosMulti
     {
@@ -24,14 +24,12 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to each address column named in aColumns.
+        /// Adds the tracking parameter aPCPara: the first commit's add step of this kind, EumpPara (BSeniorIosMulti.2),
+        /// which edits TargetUrl, the one address its own pass (CheckPara) adds the parameter to.
         /// </summary>
         private static void ReplaceTrack(MSeniorIosMulti aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            EumpPara(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrl(MSeniorIosMulti aModel, string aColumn, Func<string, URLEditResult> aEdit)
