@@ -12,8 +12,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks (the first commit's, in .3, are over Name/ReferSource columns the table lacks) and the
-    /// two tracking-parameter steps of UpdateTrackPara that BSeniorPanorama.7 calls and no piece holds; the two steps follow BLists'
-    /// CleanUrlsInColumns and ReplaceUrlsInColumns.
+    /// two tracking-parameter steps of UpdateTrackPara that BSeniorPanorama.7 calls: the removal, which no piece holds
+    /// (as BLists' CleanUrlsInColumns), and the addition, the first commit's Replace (.7).
     /// </summary>
     public partial class BSeniorPanorama
     {
@@ -73,14 +73,11 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to each address column named in aColumns.
+        /// Adds the tracking parameter aPCPara: the first commit's Replace (BSeniorPanorama.7, CheckPara's row step).
         /// </summary>
         private static void TrackPara(MSeniorPanorama aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            Replace(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrl(MSeniorPanorama aModel, string aColumn, Func<string, URLEditResult> aEdit)

@@ -13,8 +13,8 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara
     /// that BSeniorSubChain.10 and .13 call; BSeniorSubChain.4 holds SetAddDefault and ToValid(aKey, aItem);
-    /// its 4-argument ToValid, written for columns the model lacks, is guarded there; the two steps follow BLists'
-    /// CleanUrlsInColumns and ReplaceUrlsInColumns.
+    /// its 4-argument ToValid, written for columns the model lacks, is guarded there; the removal step follows BLists'
+    /// CleanUrlsInColumns (no piece holds it), the addition is the first commit's ModyfiyUrl (.10).
     /// </summary>
     public partial class BSeniorSubChain
     {
@@ -87,14 +87,11 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to each address column named in aColumns.
+        /// Adds the tracking parameter aPCPara: the first commit's ModyfiyUrl (BSeniorSubChain.10, CheckPara's row step).
         /// </summary>
         private static void CheckConv(MSeniorSubChain aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            ModyfiyUrl(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrl(MSeniorSubChain aModel, string aColumn, Func<string, URLEditResult> aEdit)
