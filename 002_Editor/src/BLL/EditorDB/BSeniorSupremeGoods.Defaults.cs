@@ -17,8 +17,8 @@ namespace Editor.BLL.EditorDB
     /// piece of this model holds: the 4-argument ToValid (the first commit's, in
     /// BSeniorSupremeGoods.6, is written for columns the model lacks: C_ishide, Recept ... and guarded there;
     /// the body is its own but for the column list), UpdateDefaultTag's step UpdateDefaultTagBase, UpdateTrackPara's two steps SetTrackPara / SetConvPara (in the
-    /// form of the tag text's), and the word steps WordReplaceFun / WordInsertFun (in the form of the
-    /// idea's IsMatchReplace / IsMatchInsert).
+    /// form of the tag text's), and the word steps WordReplaceFun / WordInsertFun (.15's names for the first
+    /// commit's WordEditReplaceData / WordEditInsertData, BSeniorSupremeGoods.10).
     /// </summary>
     public partial class BSeniorSupremeGoods
     {
@@ -103,31 +103,16 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        /// <summary>替换: aData's replace string over each match of aRegex in each of its columns.</summary>
+        /// <summary>替换: the first commit's WordEditReplaceData (BSeniorSupremeGoods.10).</summary>
         private static bool WordReplaceFun(MSeniorSupremeGoods aModel, Regex aRegex, WordReplaceEditModel aData)
         {
-            bool _Result = false;
-            foreach (string aColumn in aData.Coloums)
-            {
-                _Result |= EditColumn(aModel, aColumn, aData.IsSkipNull, (v, url) => ToUrlResult(url ? WordEditHelper.WordEditReplaceHttp(v, aData.ReplaceString, aRegex) : WordEditHelper.WordEditReplace(v, aData.ReplaceString, aRegex)));
-            }
-            return _Result;
+            return WordEditReplaceData(aModel, aRegex, aData);
         }
 
-        /// <summary>插入: aData's text put before (or after, Post) each of its columns.</summary>
+        /// <summary>插入: the first commit's WordEditInsertData (BSeniorSupremeGoods.10).</summary>
         private static bool WordInsertFun(MSeniorSupremeGoods aModel, WordInsertEditModel aData)
         {
-            bool _Result = false;
-            foreach (string aColumn in aData.Coloums)
-            {
-                _Result |= EditColumn(aModel, aColumn, aData.IsSkipNull, (v, url) => ToUrlResult(url ? WordEditHelper.WordEditInsertHttp(v, aData.InsertString, aData.Post) : WordEditHelper.WordEditInsert(v, aData.InsertString, aData.Post)));
-            }
-            return _Result;
-        }
-
-        private static URLEditResult ToUrlResult(WordEditResult aResult)
-        {
-            return aResult == null ? null : new URLEditResult { Result = aResult.Result, NewValue = aResult.NewValue };
+            return WordEditInsertData(aModel, aData);
         }
 
         /// <summary>One column's edit; true when it changed the value (an empty one is left when aSkipNull).</summary>
