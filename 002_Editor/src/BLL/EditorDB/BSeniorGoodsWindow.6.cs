@@ -188,6 +188,7 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+#if BSENIORGOODSWINDOW_SQLCOLUMNS // the 4-argument ToValid: its columns named only by hidden-number constants (SqlColumns.JW_SeniorGoodsWindowConstant._NNN, which no part holds) and a check loop with an empty body; the ToValid that stands is BSeniorGoodsWindow.Validate.cs
         public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsWindow aItem, List<string> aColumns, bool aValidAll)
         {
             List<ValidResult> ValidationResultList = new List<ValidResult>();
@@ -223,6 +224,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
 		public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
 		{
@@ -271,6 +273,7 @@ namespace Editor.BLL.EditorDB
 
 		#region 批量
 		#region 设置挂起
+#if BSENIORGOODSWINDOW_SQLCOLUMNS // columns named only by hidden-number constants (SqlColumns.JW_SeniorGoodsWindowConstant._NNN) and OPERATOR/UPDTIME columns that no table holds; the row work in *_Thread workers that receive none of the values they would write
 		/// <summary>
         /// 批量设置挂起
         /// </summary>
@@ -355,9 +358,11 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 		#endregion
 
 		#region 批量修改
+#if BSENIORGOODSWINDOW_SQLCOLUMNS // columns named only by hidden-number constants (SqlColumns.JW_SeniorGoodsWindowConstant._NNN) and OPERATOR/UPDTIME columns that no table holds; the row work in *_Thread workers that receive none of the values they would write
 		/// <summary>
         /// 批量修改
         /// </summary>
@@ -449,12 +454,14 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
 
 		#endregion
 
 		#region 批量添加关键词
+#if BSENIORGOODSWINDOW_SQLCOLUMNS // columns named only by hidden-number constants (SqlColumns.JW_SeniorGoodsWindowConstant._NNN) and OPERATOR/UPDTIME columns that no table holds; the row work in *_Thread workers that receive none of the values they would write
 		/// <summary>
         /// 批量添加关键词
         /// </summary>
@@ -561,6 +568,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 		#endregion
 		#endregion
 	}

@@ -11,18 +11,13 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorGoodsWindow pieces call; the first commit's ToValid stands in
-    /// BSeniorGoodsWindow.6, written for columns the model lacks.
+    /// The 4-argument column check (ToValid) that the BSeniorGoodsWindow pieces call; the first commit's, in
+    /// BSeniorGoodsWindow.6, names its columns by hidden-number constants no part holds and checks nothing (guarded there).
     /// </summary>
     public partial class BSeniorGoodsWindow
     {
         /// <summary>The columns SeniorGoodsWindowValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "Goods1Title", "Goods1Text", "Goods1Url", "Goods1Pic", "Goods2Title", "Goods2Text", "Goods2Url", "Goods2Pic", "Goods3Title", "Goods3Text", "Goods3Url", "Goods3Pic", "Goods4Title", "Goods4Text", "Goods4Url", "Goods4Pic" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsWindow aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorGoodsWindowValidate checks when none are named) and returns
@@ -77,6 +72,22 @@ namespace Editor.BLL.EditorDB
         private static bool IsNeedValid(MSeniorGoodsWindow aItem, List<string> aColumns, string aPara)
         {
             return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Any(ValidColumns.Contains));
+        }
+
+        /// <summary>
+        /// 更新为默认值, one batch of .6's UpdateDefaultTag, which no piece holds: the table's default-tag command
+        /// (as .13's CheckPara runs it) on each row of the batch.
+        /// </summary>
+        private static void UpdateDefaultTag_Thread(System.Data.Common.DbConnection aConn, List<long> aIndexs)
+        {
+            using (System.Data.Common.DbCommand aComm = iDal.GetDefaultTagCommand(aConn, 0))
+            {
+                foreach (long aUUID in aIndexs)
+                {
+                    iDal.SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, aUUID);
+                    iDal.ExecuteNonQuery(aComm);
+                }
+            }
         }
     }
 }
