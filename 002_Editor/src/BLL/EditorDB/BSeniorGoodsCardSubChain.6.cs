@@ -52,42 +52,42 @@ namespace Editor.BLL.EditorDB
                                 BSeniorGoodsCardSubChain.ReaderToModel(_Reader, _Item, aColumns);
                                 // The joined parent and report columns are read by their alias
                                 // names. A NULL value leaves the model's default in place.
-                                object _PName; _PName = _Reader["rrp_PName"];
+                                object _PName; _PName = _Reader["PName"];
                                 if (_PName != System.DBNull.Value)
                                 {
                                     _Item.PName = _PName.ToString();
                                 }
-                                object _PPause; _PPause = _Reader["rrp_PPause"];
+                                object _PPause; _PPause = _Reader["PPause"];
                                 if (_PPause != System.DBNull.Value)
                                 {
                                     _Item.PPause = MyConvert.ToEnum<EPause>(_PPause);
                                 }
-                                object _GName; _GName = _Reader["rrp_GName"];
+                                object _GName; _GName = _Reader["GName"];
                                 if (_GName != System.DBNull.Value)
                                 {
                                     _Item.GName = _GName.ToString();
                                 }
-                                object _GPause; _GPause = _Reader["rrp_GPause"];
+                                object _GPause; _GPause = _Reader["GPause"];
                                 if (_GPause != System.DBNull.Value)
                                 {
                                     _Item.GPause = MyConvert.ToEnum<EPause>(_GPause);
                                 }
-                                object _PPlanOnlineStatus; _PPlanOnlineStatus = _Reader["rrp_PPlanOnlineStatus"];
+                                object _PPlanOnlineStatus; _PPlanOnlineStatus = _Reader["PPlanOnlineStatus"];
                                 if (_PPlanOnlineStatus != System.DBNull.Value)
                                 {
                                     _Item.PPlanOnlineStatus = MyConvert.ToEnum<EOnlineStatus>(_PPlanOnlineStatus);
                                 }
-                                object _GGroupOnlineStatus; _GGroupOnlineStatus = _Reader["rrp_GGroupOnlineStatus"];
+                                object _GGroupOnlineStatus; _GGroupOnlineStatus = _Reader["GGroupOnlineStatus"];
                                 if (_GGroupOnlineStatus != System.DBNull.Value)
                                 {
                                     _Item.GGroupOnlineStatus = MyConvert.ToEnum<EOnlineStatus>(_GGroupOnlineStatus);
                                 }
-                                object _RCtr; _RCtr = _Reader["record_Ctr"];
+                                object _RCtr; _RCtr = _Reader["RCtr"];
                                 if (_RCtr != System.DBNull.Value)
                                 {
                                     _Item.RCtr = MyConvert.ToDouble(_RCtr);
                                 }
-                                object _RImpression; _RImpression = _Reader["record_Impression"];
+                                object _RImpression; _RImpression = _Reader["RImpression"];
                                 if (_RImpression != System.DBNull.Value)
                                 {
                                     // Impression and click counts are unboxed directly to long, so
@@ -95,17 +95,17 @@ namespace Editor.BLL.EditorDB
                                     // throws and the whole list becomes null.
                                     _Item.RImpression = (long)_RImpression;
                                 }
-                                object _RClick; _RClick = _Reader["record_Click"];
+                                object _RClick; _RClick = _Reader["RClick"];
                                 if (_RClick != System.DBNull.Value)
                                 {
                                     _Item.RClick = (long)_RClick;
                                 }
-                                object _RCpc; _RCpc = _Reader["record_Cpc"];
+                                object _RCpc; _RCpc = _Reader["RCpc"];
                                 if (_RCpc != System.DBNull.Value)
                                 {
                                     _Item.RCpc = MyConvert.ToDouble(_RCpc);
                                 }
-                                object _RCost; _RCost = _Reader["record_Cost"];
+                                object _RCost; _RCost = _Reader["RCost"];
                                 if (_RCost != System.DBNull.Value)
                                 {
                                     _Item.RCost = MyConvert.ToDouble(_RCost);
@@ -313,6 +313,7 @@ namespace Editor.BLL.EditorDB
             return BSeniorGoodsCardSubChain.ToValid(aKey, aItem, null, true);
         }
 
+#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // the 4-argument ToValid: a CN_Status column no table or model holds, the grid's joined values (PName, RCtr, ...) checked as columns, through a checker framework (Checker, ColumnNotNullChecker, ColumnNotContainChecker, ColumnMaximumLenghtChecker) that no part holds; the ToValid that stands is BSeniorGoodsCardSubChain.Validate.cs
         /// <summary>
         /// Validates the chosen columns of one item. When aValidAll is false, checking stops after
         /// the first error; exceptions are logged, and whatever was collected so far is returned.
@@ -440,6 +441,7 @@ namespace Editor.BLL.EditorDB
             }
             return _ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// Does nothing for this table; repeat checks do not apply, which matches NeedRepeat
@@ -449,6 +451,7 @@ namespace Editor.BLL.EditorDB
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
         { }
 
+#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // ValidFactory.GetParentConflict over a table handle eH2b9rMljx, which no part holds; nothing calls it
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ConflictValid(DbConnection aConn, List<long> aParentUuids)
         {
@@ -479,12 +482,14 @@ namespace Editor.BLL.EditorDB
                 BasicMethod.Logger.Error(_Ex);
             }
         }
+#endif
 
         #endregion
 
 
         #region UpdateDefaultTag
 
+#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // ModifiedStatus/ModifiedTags/TagExt/TagLev/ColumnStatus/TemplateType columns and JW_SubComputingAction/JW_SubSeniorGoodsCardProduct tables that no part holds; nothing calls it
         /// <summary>
         /// Resets error and lock tags on the given rows. A null or empty list does nothing, and
         /// errors are logged and not rethrown.
@@ -569,13 +574,15 @@ namespace Editor.BLL.EditorDB
                 BasicMethod.Logger.Error(_Ex);
             }
         }
+#endif
 
         #endregion
 
         #region Edit
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         #region EditPause
+#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // ModifiedStatus/ModifiedTags/TagExt/TagLev/ColumnStatus/TemplateType columns and JW_SubComputingAction/JW_SubSeniorGoodsCardProduct tables that no part holds; nothing calls it
+        [MethodImpl(MethodImplOptions.NoInlining)]
 
         public static bool EditPause(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, EPause aData)
         {
@@ -741,11 +748,13 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         #region EditDefault
+#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // ModifiedStatus/ModifiedTags/TagExt/TagLev/ColumnStatus/TemplateType columns and JW_SubComputingAction/JW_SubSeniorGoodsCardProduct tables that no part holds; nothing calls it
+        [MethodImpl(MethodImplOptions.NoInlining)]
 
         public static bool EditDefault(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, string aData, string aColumn)
         {
@@ -906,6 +915,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
 

@@ -10,18 +10,13 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorGoodsCardSubChain pieces call; the first commit's ToValid stands in
-    /// BSeniorGoodsCardSubChain.6, written for columns the model lacks.
+    /// The 4-argument column check (ToValid) that the BSeniorGoodsCardSubChain pieces call; the first commit's, in
+    /// BSeniorGoodsCardSubChain.6, checks a Status column and joined values through a checker framework no part holds (guarded there).
     /// </summary>
     public partial class BSeniorGoodsCardSubChain
     {
         /// <summary>The columns SeniorGoodsCardSubChainValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "ProTitle1", "ProH11", "ProText11", "ProH12", "ProText12", "ProPrice1", "ProUrl1", "ProTitle2", "ProH21", "ProText21", "ProH22", "ProText22", "ProPrice2", "ProUrl2", "ProPicImg1", "ProPicImg2" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsCardSubChain aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorGoodsCardSubChainValidate checks when none are named) and returns

@@ -110,5 +110,13 @@ namespace Pro.Common
         {
             return aValue == DateTime.MinValue ? string.Empty : DateTimeToString(aValue);
         }
+
+        /// <summary>
+        /// The enum member of the stored number (null and DBNull give the member 0).
+        /// </summary>
+        public static T ToEnum<T>(object aValue) where T : struct, Enum
+        {
+            return (T)Enum.ToObject(typeof(T), ToInt(aValue));
+        }
     }
 }
