@@ -2,29 +2,24 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System.Collections.Generic;
-using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorHeaderAtlas.10's UpdateTrackPara (caller's names kept), which no piece holds:
-    /// the tracking parameter removed from, then (with conversion on) the conversion parameter added to, the
-    /// address column TargetUrl when it is named, as BLists.CleanUrlsInColumns / ReplaceUrlsInColumns.
+    /// The two steps of BSeniorHeaderAtlas.10's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// removed from (.5's ChangeTrackPara), then the conversion parameter added to (.10's FindAndReplace),
+    /// the address column TargetUrl when it is named.
     /// </summary>
     public partial class BSeniorHeaderAtlas
     {
         private static void PControl(MSeniorHeaderAtlas aModel, List<string> aColumns)
         {
-            if (!aColumns.Contains(nameof(MSeniorHeaderAtlas.TargetUrl))) return;
-            URLEditResult _Edit = UrlParameterEditor.RemoveUrlParameter(aModel.TargetUrl);
-            if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue;
+            ChangeTrackPara(aModel, aColumns);
         }
 
         private static void PMove(MSeniorHeaderAtlas aModel, List<string> aColumns, string aPCPara)
         {
-            if (!aColumns.Contains(nameof(MSeniorHeaderAtlas.TargetUrl))) return;
-            URLEditResult _Edit = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aPCPara);
-            if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue;
+            FindAndReplace(aModel, aPCPara, aColumns);
         }
 
         /// <summary>

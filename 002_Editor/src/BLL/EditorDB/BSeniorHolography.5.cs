@@ -822,6 +822,9 @@ namespace Editor.BLL.EditorDB
 		}
 
 
+#endif
+		// _RemoveValue is in the build: its columns stand as CSeniorHolography.TargetUrl/ProUrl, its removal as
+		// UrlParameterEditor.RemoveUrlParameter; UpdateTrackPara (.10) reaches it through PC4Change.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static bool _RemoveValue(MSeniorHolography aRow, List<string> aColumns)
 		{
@@ -835,15 +838,15 @@ namespace Editor.BLL.EditorDB
 				{
 					switch (column)
 					{
-						case JW_SeniorHolography.JW_SeniorHolographyTargetUrl:
-							URLEditResult _Result = JW_SeniorHolographyBll.RemoveTrackPara(aRow.TargetUrl);
+						case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrl:
+							URLEditResult _Result = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aRow.TargetUrl);
 							if (_Result.Result == false)
 								continue;
 							aRow.TargetUrl = _Result.NewValue;
 							_Change = true;
 							break;
-						case JW_SeniorHolography.JW_SeniorHolographyProUrl:
-							URLEditResult _AccesoriesResult = JW_SeniorHolographyBll.RemoveTrackPara(aRow.ProUrl);
+						case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrl:
+							URLEditResult _AccesoriesResult = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aRow.ProUrl);
 							if (_AccesoriesResult.Result == true)
 							{
 								aRow.ProUrl = _AccesoriesResult.NewValue;
@@ -864,6 +867,7 @@ namespace Editor.BLL.EditorDB
 		}
 
 
+#if BSENIORHOLOGRAPHY_DATACOMMON
 		/// <summary>
 		/// 插入行
 		/// </summary>

@@ -4,17 +4,15 @@ using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using System;
 using System.Collections.Generic;
-using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorHolography.10 calls and no piece holds (caller's names kept): GetListByCondition, the rows
-    /// TrackURL edits (the given UUIDs' rows through the run's connection; one page holds them all), and
-    /// UpdateTrackPara's two steps over the address columns TargetUrl and ProUrl (tracking parameter removed,
-    /// then the conversion parameter added), as BSeniorHotspotGuide.TrackPara.
+    /// What BSeniorHolography.10 calls under other names (caller's names kept): GetListByCondition, the rows
+    /// TrackURL edits (the given UUIDs' rows through the run's connection and the class's GetList; one page
+    /// holds them all), and UpdateTrackPara's two steps over TargetUrl and ProUrl: the tracking parameter
+    /// removed (.5's _RemoveValue), then the conversion parameter added (.10's CheckCPNC).
     /// </summary>
     public partial class BSeniorHolography
     {
@@ -30,25 +28,12 @@ namespace Editor.BLL.EditorDB
 
         private static void PC4Change(MSeniorHolography aModel, List<string> aColumns)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+            _RemoveValue(aModel, aColumns);
         }
 
         private static void TrackChange(MSeniorHolography aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-        }
-
-        private static void EditUrls(MSeniorHolography aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
-        {
-            foreach (string _Column in aColumns)
-            {
-                URLEditResult _Edit;
-                switch (_Column)
-                {
-                    case nameof(MSeniorHolography.TargetUrl): _Edit = aEdit(aModel.TargetUrl); if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue; break;
-                    case nameof(MSeniorHolography.ProUrl): _Edit = aEdit(aModel.ProUrl); if (_Edit.Result) aModel.ProUrl = _Edit.NewValue; break;
-                }
-            }
+            CheckCPNC(aModel, aPCPara, aColumns);
         }
 
         /// <summary>
