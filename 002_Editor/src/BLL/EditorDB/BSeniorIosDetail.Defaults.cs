@@ -12,9 +12,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara that
-    /// BSeniorIosDetail.12 calls and no piece holds (the first commit's four-argument ToValid
-    /// stands in BSeniorIosDetail.6, written for columns the model lacks; its two-argument form calls this one); the two steps follow BLists'
-    /// CleanUrlsInColumns and ReplaceUrlsInColumns.
+    /// BSeniorIosDetail.12 calls (the first commit's four-argument ToValid stands guarded in
+    /// BSeniorIosDetail.6, written for columns the model lacks; its two-argument form calls this one); the
+    /// removal follows BLists' CleanUrlsInColumns, the addition is .12's CheckURLField.
     /// </summary>
     public partial class BSeniorIosDetail
     {
@@ -74,14 +74,12 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to each address column named in aColumns.
+        /// Adds the tracking parameter aPCPara to the address columns named in aColumns: .12's CheckURLField
+        /// (TargetUrl, the one column UpdateTrackPara's caller names).
         /// </summary>
         private static void UpdatePCPara(MSeniorIosDetail aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            CheckURLField(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrl(MSeniorIosDetail aModel, string aColumn, Func<string, URLEditResult> aEdit)
