@@ -15,6 +15,7 @@ namespace Editor.BLL.EditorDB
                 aSource.DescBak = aSource.Desc;
                 aSource.ImageLibRelationsBak = aSource.ImageLibRelations;
                 aSource.PauseBak = aSource.Pause;
+                aSource.ReapeatBak = aSource.Repeat;
                 aSource.PhoneLibRelationsBak = aSource.PhoneLibRelations;
                 aSource.PicImgBak = aSource.PicImg;
                 aSource.ShowUrlBak = aSource.ShowUrl;
