@@ -253,11 +253,10 @@ namespace Editor.BLL.EditorDB
 
                 ParallelLoopResult result = Parallel.ForEach(_splitList, new Action<List<long>>((aList) =>
                 {
-                    // Each parallel task opens its own DBHelper and transaction, so a batch can
-                    // commit or roll back on its own; updates go through this connection, not the
-                    // outer one.
+                    // Each parallel task writes through its own DBHelper on the account's shared
+                    // connection, inside the run's transaction (a batch that began its own took the
+                    // writer lock on its thread and never gave it back).
                     DBHelper _TaskDBHelper = new DBHelper(aKey);
-                    _TaskDBHelper.BeginTransaction();
 
                     List<MConditionTemplate> _ConditionTemplateList = new List<MConditionTemplate>();
                     _ConditionTemplateList.Add(aTemplate);
@@ -336,8 +335,7 @@ namespace Editor.BLL.EditorDB
                         }
                     }
                     #endregion
-                    // A batch that already committed before another batch failed is not undone by
-                    // the later rollbacks here or of the outer transaction.
+                    // The batch's writes are the run's: the outer rollback below undoes every batch.
                     if (aComm.IsCancel || !_TaskResult)
                     {
                         _TaskDBHelper.Rollback();
