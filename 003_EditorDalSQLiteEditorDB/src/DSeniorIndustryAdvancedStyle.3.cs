@@ -207,6 +207,10 @@ namespace Editor.DalSQLite.EditorDB
             return aAddNewCommand;
         }
 
+#if INDUSTRYSTYLE_VERSTATE
+        // Another product's default-tag update: VerState and the *_Default columns (LineWidth, BaseLineValue,
+        // TopLineValue, BottomLineValue, Style1/2, Param1-4Value) stand in no table of this product; the table's own
+        // default-tag commands are in DSeniorIndustryAdvancedStyle.Table.cs.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
         {
@@ -277,5 +281,6 @@ namespace Editor.DalSQLite.EditorDB
 
             return aAddNewCommand;
         }
+#endif
     }
 }

@@ -277,6 +277,33 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<long> lIndexs = aIndexs ?? new List<long>();
+            for (int i = 0; i < lIndexs.Count; i++)
+            {
+                oPars.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = lIndexs[i] });
+            }
+            string inList = lIndexs.Count == 0 ? "NULL" : string.Join(",", oPars.Select(p => "@" + p.ParameterName));
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            oPars.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
+            return TableCommand(aConn, "UPDATE " + JW_SeniorIndustryAdvancedStyle.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + inList + ") AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";", oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorIndustryAdvancedStyle.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "UUID", Value = aIndex },
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetInsertCommand(DbConnection aConn)
         {
             return TableCommand(aConn, "INSERT INTO " + JW_SeniorIndustryAdvancedStyle.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") VALUES (" + string.Join(",", mTableColumns.Select(c => "@" + c)) + ");", null);

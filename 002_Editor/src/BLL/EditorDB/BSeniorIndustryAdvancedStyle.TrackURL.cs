@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                                 _Model.Tag = ETagType.Update;
                             }
                             _Model.LastUpdateTime = _UpdateTime;
-                            _Dal.SetParameter(_UpdateCommand, "UUID", _Model.UUID);
+                            _Dal.SetParameter(_UpdateCommand, "uuid", _Model.UUID);
                             _Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
                             _Dal.ExecuteNonQuery(_UpdateCommand);
                             if (EditorConfig.IgnoreTagCheck == 0)
