@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                     // repeated name passes that field through URLEdit again.
                     switch (item)
                     {
-                        case "targetUrl":
+                        case "TargetUrl":
                             // The model is cast to JW_SeniorArticleDetail for each field. If it is
                             // not one, the cast throws and the catch returns false with nothing
                             // changed.
@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case "article1Url":
+                        case "Article1Url":
                             URLEditResult resultArticle1Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(((JW_SeniorArticleDetail)a).Article1Url, c);
                             if (resultArticle1Url.Result)
                             {
@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case "article2Url":
+                        case "Article2Url":
                             URLEditResult resultArticle2Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(((JW_SeniorArticleDetail)a).Article2Url, c);
                             if (resultArticle2Url.Result)
                             {

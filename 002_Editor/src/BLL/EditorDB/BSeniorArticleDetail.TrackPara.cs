@@ -20,13 +20,13 @@ namespace Editor.BLL.EditorDB
             {
                 switch (c)
                 {
-                    case "targetUrl":
+                    case "TargetUrl":
                         { URLEditResult _R = UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl); if (_R.Result) { aData.TargetUrl = _R.NewValue; _Result = true; } }
                         break;
-                    case "article1Url":
+                    case "Article1Url":
                         { URLEditResult _R = UrlParameterEditor.RemoveUrlParameter(aData.Article1Url); if (_R.Result) { aData.Article1Url = _R.NewValue; _Result = true; } }
                         break;
-                    case "article2Url":
+                    case "Article2Url":
                         { URLEditResult _R = UrlParameterEditor.RemoveUrlParameter(aData.Article2Url); if (_R.Result) { aData.Article2Url = _R.NewValue; _Result = true; } }
                         break;
                 }
@@ -34,29 +34,12 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
         /// <summary>
-        /// The account tracking check's row step that CheckPara (piece .7) calls and no piece holds:
-        /// appends the account parameter to each named address column, as BSeniorBooking.2's
-        /// CheckPara; true when a column changed.
+        /// The account tracking check's row step that CheckPara (piece .7) calls: the first commit's
+        /// ConvCPSAllArtical (piece .8) appends the parameter to each named address column; true when one changed.
         /// </summary>
         private static bool CheckPara(MSeniorArticleDetail aModel, string aDefaultXLPara, List<string> aListEditPara)
         {
-            bool _Result = false;
-            foreach (string c in aListEditPara)
-            {
-                switch (c)
-                {
-                    case "TargetUrl":
-                        { URLEditResult _R = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aDefaultXLPara); if (_R.Result) { aModel.TargetUrl = _R.NewValue; _Result = true; } }
-                        break;
-                    case "Article1Url":
-                        { URLEditResult _R = UrlParameterEditor.AddUrlParameter(aModel.Article1Url, aDefaultXLPara); if (_R.Result) { aModel.Article1Url = _R.NewValue; _Result = true; } }
-                        break;
-                    case "Article2Url":
-                        { URLEditResult _R = UrlParameterEditor.AddUrlParameter(aModel.Article2Url, aDefaultXLPara); if (_R.Result) { aModel.Article2Url = _R.NewValue; _Result = true; } }
-                        break;
-                }
-            }
-            return _Result;
+            return ConvCPSAllArtical(aModel, aDefaultXLPara, aListEditPara);
         }
 
         /// <summary>

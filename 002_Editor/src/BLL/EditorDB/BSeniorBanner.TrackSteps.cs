@@ -7,9 +7,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of UpdateTrackPara (piece .2) that no piece holds: _SetTrackColumns removes the
-    /// tracking parameter from each address column named, _SetConvPara adds the conversion parameter
-    /// to each, in the form of the tag abstract's (BSeniorTagAbstract.TrackPara).
+    /// The two steps of UpdateTrackPara (piece .2): _SetTrackColumns removes the tracking parameter from
+    /// each address column named (no piece holds it; in the form of the tag abstract's, BSeniorTagAbstract.TrackPara),
+    /// _SetConvPara adds the conversion parameter to each through the first commit's row step _FixedPara (.2).
     /// </summary>
     public partial class BSeniorBanner
     {
@@ -23,10 +23,7 @@ namespace Editor.BLL.EditorDB
 
         private static void _SetConvPara(MSeniorBanner aModel, List<string> aColumns, string aPCPara)
         {
-            foreach (string aColumn in aColumns)
-            {
-                SetTrackUrl(aModel, aColumn, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-            }
+            _FixedPara(aModel, aPCPara, aColumns);
         }
 
         private static bool SetTrackUrl(MSeniorBanner aModel, string aColumn, Func<string, URLEditResult> aEdit)

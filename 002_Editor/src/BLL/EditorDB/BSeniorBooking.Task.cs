@@ -15,7 +15,7 @@ namespace Editor.BLL.EditorDB
     /// The task state that BSeniorBooking.6 and .9 read through the instance (declared once here, as
     /// their uses read it), the batch worker BatchEdit that .9 hands its per-batch work to, the URL
     /// edit URLEditFun that .9 calls and the two tracking-parameter steps of .2's UpdateTrackPara
-    /// (caller's names kept); no piece that builds holds them.
+    /// (caller's names kept); no piece that builds holds them but the second, the wrapper of .2's CheckPara.
     /// </summary>
     public partial class BSeniorBooking
     {
@@ -100,11 +100,12 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to each address column named.
+        /// Adds the tracking parameter aPCPara to each address column named: the first commit's row step
+        /// CheckPara (.2, the account check's), whose column names are hidden strings.
         /// </summary>
         private static void mSAFn9XALOq(MSeniorBooking aModel, List<string> aColumns, string aPCPara)
         {
-            SetUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+            CheckPara(aModel, aPCPara, aColumns);
         }
 
         private static void SetUrls(MSeniorBooking aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)

@@ -8,34 +8,20 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorCard.11's UpdateTrackPara (caller's names kept), which no piece holds: the
-    /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
-    /// named address column (TargetUrl, ProUrl1, ProUrl2), as BLists.CleanUrlsInColumns / ReplaceUrlsInColumns.
+    /// The two steps of BSeniorCard.11's UpdateTrackPara (caller's names kept): the tracking parameter removed
+    /// from, then (with conversion on) the conversion parameter added to, each named address column (TargetUrl,
+    /// ProUrl1, ProUrl2), by the first commit's row steps RepairUrl (.6) and RepDataFormUrl (.11).
     /// </summary>
     public partial class BSeniorCard
     {
         private static void SetTrackPara(MSeniorCard aModel, List<string> aColumns)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+            RepairUrl(aModel, aColumns);
         }
 
         private static void ConvTrackPara(MSeniorCard aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
-        }
-
-        private static void EditUrls(MSeniorCard aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
-        {
-            foreach (string _Column in aColumns)
-            {
-                URLEditResult _Edit;
-                switch (_Column)
-                {
-                    case nameof(MSeniorCard.TargetUrl): _Edit = aEdit(aModel.TargetUrl); if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue; break;
-                    case nameof(MSeniorCard.ProUrl1): _Edit = aEdit(aModel.ProUrl1); if (_Edit.Result) aModel.ProUrl1 = _Edit.NewValue; break;
-                    case nameof(MSeniorCard.ProUrl2): _Edit = aEdit(aModel.ProUrl2); if (_Edit.Result) aModel.ProUrl2 = _Edit.NewValue; break;
-                }
-            }
+            RepDataFormUrl(aModel, aPCPara, aColumns);
         }
 
         /// <summary>

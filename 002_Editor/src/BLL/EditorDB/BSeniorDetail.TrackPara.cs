@@ -28,9 +28,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The two steps of BSeniorDetail.3's UpdateTrackPara (caller's names kept), which no piece holds: the
-        /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
-        /// named address column, as BSeniorCard.SetTrackPara / ConvTrackPara.
+        /// The two steps of BSeniorDetail.3's UpdateTrackPara (caller's names kept): the tracking parameter removed
+        /// from each named address column (no piece holds it), then (with conversion on) the conversion parameter
+        /// added to each by the first commit's row step FunCheck (.3, the account check's).
         /// </summary>
         private static void AddTrackPara(MSeniorDetail aModel, List<string> aColumns)
         {
@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
 
         private static void DoConv(MSeniorDetail aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+            FunCheck(aModel, aPCPara, aColumns);
         }
 
         private static void EditUrls(MSeniorDetail aModel, List<string> aColumns, System.Func<string, URLEditResult> aEdit)

@@ -66,9 +66,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The two steps of BSeniorGolden.4's UpdateTrackPara (caller's names kept), which no piece holds: the
-        /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
-        /// named address column, as BSeniorCard.SetTrackPara / ConvTrackPara.
+        /// The two steps of BSeniorGolden.4's UpdateTrackPara (caller's names kept): the tracking parameter removed
+        /// from each named address column (no piece holds it), then (with conversion on) the conversion parameter
+        /// added to each by the first commit's row step CheckModel (.4, the account check's).
         /// </summary>
         private static void UpdateTrackParaToCssFiles(MSeniorGolden aModel, List<string> aColumns)
         {
@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
 
         private static void UpdateTrackParBaiduEye(MSeniorGolden aModel, List<string> aColumns, string aPCPara)
         {
-            EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+            CheckModel(aModel, aPCPara, aColumns);
         }
 
         private static void EditUrls(MSeniorGolden aModel, List<string> aColumns, System.Func<string, URLEditResult> aEdit)
