@@ -24,27 +24,11 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// 统一文字编辑, which both batches of BSeniorDetail.10 call (one under the name MatchCellContent, pointed
-        /// here): each selected text column takes the edit's text (an empty one is passed over when IsSkipNull);
-        /// false when no column was set (as BGroup.CheckMatchAdv).
+        /// here): the first commit's row step WordEdit (.3).
         /// </summary>
         private static bool CellContentMatch(MSeniorDetail aModel, WordCommonEditModel aData)
         {
-            bool _Matched = false;
-            foreach (string _Column in aData.Coloums)
-            {
-                PropertyInfo _Property = typeof(MSeniorDetail).GetProperty(_Column);
-                if (_Property == null || _Property.PropertyType != typeof(string))
-                {
-                    continue;
-                }
-                if (aData.IsSkipNull && string.IsNullOrEmpty((string)_Property.GetValue(aModel)))
-                {
-                    continue;
-                }
-                _Property.SetValue(aModel, aData.CommonString);
-                _Matched = true;
-            }
-            return _Matched;
+            return WordEdit(aModel, aData);
         }
     }
 }
