@@ -14,10 +14,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// SeniorBooth: the members that BSeniorBooth.5's URL worker (AudioModifyURLTask) calls and no piece that builds
-    /// holds: the data access bl (the first commit declares it in BSeniorBooth.Generated, out: written over another
-    /// product's plan/unit budget columns), ReaderToModel (the columns of JW_SeniorBooth through the model's SqlSet
-    /// methods, in the form of the other components' readers), URLEditFun, and the TrackURL entry that the batch
-    /// tracking command calls around the worker.
+    /// holds (its data access bl is BSeniorBooth.Generated's): ReaderToModel (the columns of JW_SeniorBooth through
+    /// the model's SqlSet methods, in the form of the other components' readers), URLEditFun, and the TrackURL entry
+    /// that the batch tracking command calls around the worker.
     /// </summary>
     public partial class BSeniorBooth
     {
