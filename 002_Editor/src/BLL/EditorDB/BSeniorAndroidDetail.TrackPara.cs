@@ -61,8 +61,9 @@ namespace Editor.BLL.EditorDB
                     ReaderToModel(_Reader, _Model);
                     ParameterValue _Value = new ParameterValue()
                     {
-                        PName = _Reader["PName"] == DBNull.Value ? null : _Reader["PName"].ToString(),
-                        GName = _Reader["GName"] == DBNull.Value ? null : _Reader["GName"].ToString(),
+                        // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                        GName = _Reader["PName"] == DBNull.Value ? null : _Reader["PName"].ToString(),
+                        PName = _Reader["GName"] == DBNull.Value ? null : _Reader["GName"].ToString(),
                         AID = MyConvert.ToLong(aKey.Key),
                         PID = _Model.PlanID,
                         GID = _Model.GroupID

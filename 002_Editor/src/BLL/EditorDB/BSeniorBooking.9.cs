@@ -52,8 +52,9 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     SqlWhere sqlWhere = dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     wheres.Add(sqlWhere);
-                    // Only these columns are copied into the model by ReaderToModel; PName and
-                    // GName are read separately below because they come from the joined tables.
+                    // The row is read whole (this list names another product's URL/QueryString
+                    // columns, which no booking table holds); PName and GName are read separately
+                    // below because they come from the joined tables.
                     List<SqlColumn> columns = new List<SqlColumn> {
                         new SqlColumn
                         {
@@ -113,7 +114,7 @@ namespace Editor.BLL.EditorDB
                                                 return;
                                             }
                                             MSeniorBooking aModel = new MSeniorBooking();
-                                            ReaderToModel(reader, aModel, columns.ToArray());
+                                            ReaderToModel(reader, aModel);
 
                                             // A null field from the joined tables leaves the
                                             // model's name untouched rather than setting it to the
@@ -138,8 +139,9 @@ namespace Editor.BLL.EditorDB
                                             sBuilder.Append(_NewTemplate.TargetURL.ToString());
                                             ParameterValue aValue = new ParameterValue
                                             {
-                                                GName = aModel.GName,
-                                                PName = aModel.PName,
+                                                // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                                                GName = aModel.PName,
+                                                PName = aModel.GName,
                                                 AID = MyConvert.ToLong(aKey.Key),
                                                 GID = aModel.GroupID,
                                                 PID = aModel.PlanID
@@ -217,7 +219,7 @@ namespace Editor.BLL.EditorDB
                                                     aModel.Tag = ETagType.Update;
                                                 }
                                                 aModel.LastUpdateTime = _UpdateTime;
-                                                ((IBasic)dalSeniorBooking).SetParameter(comUpdate, nameof(JW_SeniorBooking.UUID), aModel.UUID);
+                                                ((IBasic)dalSeniorBooking).SetParameter(comUpdate, "uuid", aModel.UUID);
                                                 dalSeniorBooking.SetParameter(comUpdate, aModel, _UpdateColumns.ToArray());
                                                 ((IBasic)dalSeniorBooking).ExecuteNonQuery(comUpdate);
 

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Xunit;
+
+namespace Tests.EditorDB
+{
+    /// <summary>
+    /// The tracking-URL edit of the booking advanced component (BSeniorBooking.TrackURL, which the batch tracking
+    /// command calls, around BSeniorBooking.9's StartURLEdit) on a real SQLite file: the template's parameters,
+    /// built from the plan and unit names, go into the chosen address; the row is marked edited.
+    /// </summary>
+    public class SeniorBookingTrackUrlTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+        private readonly long mPlan;
+        private readonly long mGroup;
+
+        public SeniorBookingTrackUrlTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-booking-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30079", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+            var helper = new DBHelper(mKey);
+            var plan = new MPlan { Name = "Spring", PriceRatio = 1.0 };
+            BPlan.SetAddDefault(mKey, plan);
+            mPlan = plan.UUID;
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { plan }));
+            mGroup = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = mGroup, PlanUUID = mPlan, Name = "Roses", Price = 2.0, Tag = ETagType.Add } }));
+        }
+
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        private long Booking(string aTargetUrl, string aSubpathUrl)
+        {
+            var model = new MSeniorBooking { Title = "Booking", TargetUrl = aTargetUrl, SubpathUrl1 = aSubpathUrl };
+            BSeniorBooking.SetAddDefault(mKey, model);
+            model.PlanUUID = mPlan;
+            model.GroupUUID = mGroup;
+            model.Tag = ETagType.Default;
+            BSeniorBooking.UpdateBak(model);
+            // every column the model hands to SQL, as the schema is made from them
+            var getters = typeof(JW_SeniorBooking).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
+            using (DbCommand insert = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                insert.CommandText = "INSERT INTO " + JW_SeniorBooking.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
+                    + ") VALUES (" + string.Join(",", getters.Select(m => "@" + m.Name.Substring(6))) + ")";
+                foreach (var getter in getters)
+                {
+                    object value = getter.Invoke(model, null);
+                    insert.Parameters.Add(new SQLiteParameter(getter.Name.Substring(6), value is Enum ? Convert.ToInt32(value) : value));
+                }
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+            return model.UUID;
+        }
+
+        private MSeniorBooking Read(long aUUID)
+        {
+            var dal = DalFactory.EditorDB.SeniorBooking;
+            var wheres = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID) };
+            using (DbCommand select = dal.GetSelectCommand(new DBHelper(mKey).Conn, wheres, null, null))
+            using (DbDataReader reader = dal.ExecuteReader(select))
+            {
+                Assert.True(reader.Read());
+                var model = new MSeniorBooking();
+                BSeniorBooking.ReaderToModel(reader, model);
+                return model;
+            }
+        }
+
+        [Fact]
+        public void ATrackingTemplatePutsThePlanAndUnitIntoTheChosenAddressAndMarksTheRowEdited()
+        {
+            long booking = Booking("http://a.com/x?old=1", "http://b.com/y");
+            var template = new MConditionTemplate { IsTransCode = false, TargetURL = "" };
+            template.URLModel.URLOpt = EURLEditOpt.Parameter;
+            template.URLModel.Coloums = new List<string> { "TargetUrl" };
+            template.Conditionitems = new List<MConditionItem>
+            {
+                new MConditionItem { ParameterName = "plan", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.计划名称列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+                new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+            };
+
+            AdvEditResult result = BSeniorBooking.TrackURL(new TaskCommand(), mKey, new List<long> { booking }, template);
+
+            Assert.True(result.Result);
+            MSeniorBooking read = Read(booking);
+            Assert.Equal("http://a.com/x?plan=Spring&unit=Roses", read.TargetUrl);
+            Assert.Equal("http://b.com/y", read.SubpathUrl1);
+            Assert.Equal(ETagType.Update, read.Tag);
+            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorBooking));
+        }
+    }
+}
