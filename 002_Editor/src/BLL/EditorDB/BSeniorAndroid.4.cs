@@ -18,6 +18,14 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAndroid
     {
+        private static Pro.Common.Log.LogPrint _logger => App.Logging.LogContext.GetLogger().Print;
+
+#if BSENIORANDROID_TASKMODE_EDIT
+        // Valid and EditData (the task-mode edit) stay out of the build: they need
+        // WordCommonEditModel.TaskType/TaskUuid/Template/TaskCount with the EDeviceInfoTaskMode
+        // (IDList/Template) enum, DalFactory.DbHelper.GetSQLite, ISeniorAndroid.DBMode/DBMode,
+        // GridIndexFactory/TreeEditStatusFactory.EndTask, B_SeniorAndroid.ModelValid and
+        // OnlineConfig.App.Android, which no part holds under any name.
 
         /// <summary>
         /// Validates against the Android online config, so the rules follow whatever
@@ -608,6 +616,8 @@ namespace Editor.BLL.EditorDB
             return _EditResult;
         }
 
+#endif
+
         /// <summary>
         /// 批量添加Senior 广告代码
         /// </summary>
@@ -681,7 +691,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> SQLWhereList = new List<SqlWhere>();
 
                     //顺序不能变，因为数据库查出来的数据获取是从索引0开始取的
-                    SqlWhere where_Group = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MJW_SeniorAndroid.UUID, taskUuid);
+                    SqlWhere where_Group = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorAndroid.UUID), taskUuid);
                     SQLWhereList.Add(where_Group);
 
                     var _DataList = new List<MSeniorAndroid>();
@@ -705,10 +715,10 @@ namespace Editor.BLL.EditorDB
                                 aComm.ReportValue(_CurrentCount, _MaxCount);
 
                                 //============如果不是已经存在的就将其添加到投放列表中===============
-                                if (_model.Tag != ETagType.Upload)
+                                if (_model.Tag != ETagType.Add)
                                 {
                                     if (string.IsNullOrEmpty(_model.AppLibRelations) ||
-                                        _model.AppLibRelations.Equals(MExtend.NULLSTR))
+                                        _model.AppLibRelations.Equals("[]"))
                                     {
                                         _DataList.Add(_model);
 
@@ -812,7 +822,7 @@ namespace Editor.BLL.EditorDB
 
                 // Reports success even when single batches failed, because those errors were only
                 // logged. A cancel returns early and never gets here.
-                aComm.Complate(); //任务成功完成
+                aComm.Complate(true); //任务成功完成
             }
             catch (Exception e)
             {
