@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 								{
-									using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText._Dal).ExecuteReader(selectCommand))
+									using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteReader(selectCommand))
 									{
 										if (dbDataReader != null)
 										{
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
 													// _TaskCurrentCount counts every row visited.
 													// _EditResult.SuccessCount counts only rows actually
 													// written.
-													MyTools.CountIncrement<int>(ref _TaskCurrentCount);
+													MyTools.CountIncrement(ref _TaskCurrentCount);
 													aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 												}
 												else
@@ -154,22 +154,22 @@ namespace Editor.BLL.EditorDB
 														mSeniorTagText.Tag = ETagType.Update;
 													}
 													mSeniorTagText.LastUpdateTime = _UpdateTime;
-													((IBasic)BSeniorTagText._Dal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
+													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
-													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
+													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
 													// The default-tag command runs only when
 													// IgnoreTagCheck is 0. It runs after the row update
 													// so that it sees the new values.
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														((IBasic)BSeniorTagText._Dal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
-														((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(defaultTagCommand);
+														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
+														((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(defaultTagCommand);
 													}
 													// Marks the row's group in the tree as edited.
 													_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
-													MyTools.CountIncrement<int>(ref _TaskCurrentCount);
+													MyTools.CountIncrement(ref _TaskCurrentCount);
 													aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
-													MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
+													MyTools.CountIncrement(ref _EditResult.SuccessCount);
 												}
 											}
 										}
@@ -180,7 +180,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetLogger().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						// Clearing _TaskResult makes every later batch and row return at once, so
 						// one failure stops the rest of the run.
 						_TaskResult = false;
@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogFactory.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			finally
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText._Dal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -270,9 +270,9 @@ namespace Editor.BLL.EditorDB
 											}
 											MSeniorTagText mSeniorTagText = new MSeniorTagText();
 											BSeniorTagText.ReaderToModel(dbDataReader, mSeniorTagText, null);
-											if (!BSeniorTagText.WordEditFun(mSeniorTagText, aData))
+											if (!BSeniorTagText.WordCommonFun(mSeniorTagText, aData))
 											{
-												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
+												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 											}
 											else
@@ -343,17 +343,17 @@ namespace Editor.BLL.EditorDB
 													// The insert binds every column of the model, not
 													// only _UpdateColumns, since it creates a whole row.
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText);
-													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
+													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
 												}
 												else
 												{
-													((IBasic)BSeniorTagText._Dal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
+													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
-													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
+													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														((IBasic)BSeniorTagText._Dal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
-														((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(defaultTagCommand);
+														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
+														((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(defaultTagCommand);
 													}
 												}
 												// Only an inserted backup row is a new record, so
@@ -363,9 +363,9 @@ namespace Editor.BLL.EditorDB
 													_GridAgent.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
 												}
 												_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
-												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
+												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
-												MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
+												MyTools.CountIncrement(ref _EditResult.SuccessCount);
 											}
 										}
 									}
@@ -375,7 +375,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetLogger().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						_TaskResult = false;
 					}
 				});
@@ -384,7 +384,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogFactory.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			finally
@@ -394,6 +394,7 @@ namespace Editor.BLL.EditorDB
 			return result;
 		}
 
+#if TAGTEXT_CONDITION_EDIT // ConditionEditModel and ConditionEditFun (the condition edit and its rule): no part holds them; nothing calls ConditionUpdateByMulti
 		/// <summary>
 		/// Same flow as TagAdvUpdateByMulti but with a condition edit, including the NeedBackup
 		/// insert path.
@@ -438,7 +439,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText._Dal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -456,7 +457,7 @@ namespace Editor.BLL.EditorDB
 											BSeniorTagText.ReaderToModel(dbDataReader, mSeniorTagText, null);
 											if (!BSeniorTagText.ConditionEditFun(mSeniorTagText, aData))
 											{
-												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
+												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 											}
 											else
@@ -519,17 +520,17 @@ namespace Editor.BLL.EditorDB
 												if (aData.NeedBackup)
 												{
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText);
-													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
+													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
 												}
 												else
 												{
-													((IBasic)BSeniorTagText._Dal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
+													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
-													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
+													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														((IBasic)BSeniorTagText._Dal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
-														((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(defaultTagCommand);
+														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
+														((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(defaultTagCommand);
 													}
 												}
 												if (aData.NeedBackup)
@@ -537,9 +538,9 @@ namespace Editor.BLL.EditorDB
 													_GridAgent.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
 												}
 												_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
-												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
+												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
-												MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
+												MyTools.CountIncrement(ref _EditResult.SuccessCount);
 											}
 										}
 									}
@@ -549,7 +550,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetLogger().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						_TaskResult = false;
 					}
 				});
@@ -558,7 +559,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogFactory.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			finally
@@ -567,5 +568,6 @@ namespace Editor.BLL.EditorDB
 			}
 			return result;
 		}
+#endif
 	}
 }
