@@ -67,5 +67,31 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
 
+        /// <summary>
+        /// The default-tag command of GetDefaultTagCommand(aConn, aUuid) over a list of rows (BSeniorGoodsWindow.14's
+        /// DealWithConflictUuid), each UUID a parameter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<string> oSame = new List<string>();
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                oSame.Add(sColumn + " IS " + sColumn + "Bak");
+            }
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            List<string> oIn = new List<string>();
+            List<long> lIndexs = aIndexs ?? new List<long>();
+            for (int i = 0; i < lIndexs.Count; i++)
+            {
+                oIn.Add("@UUID_" + i);
+                oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = lIndexs[i] });
+            }
+            oRst.CommandText = "UPDATE " + JW_SeniorGoodsWindow.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + (oIn.Count == 0 ? "NULL" : string.Join(",", oIn)) + ") AND Tag=@UpdateTag AND " + string.Join(" AND ", oSame) + ";";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
     }
 }

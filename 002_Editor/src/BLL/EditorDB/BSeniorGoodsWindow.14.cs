@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Editor.Domain.SQL.Enum;
+using SeniorGoodsWindow = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGoodsWindow
@@ -39,7 +40,7 @@ namespace Editor.BLL.EditorDB
             // checked instead.
             if (aValidAll)
             {
-                aColumns = GetGridColumnNames(EnumWindow.SeniorGoodsWindow_GridColumns)?.ToArray();
+                aColumns = ValidColumns.ToArray();
             }
             else
             {
@@ -47,13 +48,13 @@ namespace Editor.BLL.EditorDB
                 // error naming the record rather than an empty list that would read as "valid".
                 if (aColumns == null || aColumns.Length <= 0)
                 {
-                    ValidationResultList.Add(new ValidResult { ID = (int)EEditorDBTableID.SeniorGoodsWindow, UUID = aItem.UUID, ErrorValue = $"{EEditorDBTableCName.SeniorGoodsWindow}.UUID:{aItem.UUID} 空参数。" });
+                    ValidationResultList.Add(new ValidResult { Tag = (int)EDataType.SeniorGoodsWindow, UUID = aItem.UUID, Message = $"{EDataType.SeniorGoodsWindow}.UUID:{aItem.UUID} 空参数。" });
                     return ValidationResultList;
                 }
             }
             // Each column is checked on its own worker. The order of entries in the result
             // therefore does not follow the order of aColumns.
-            Pro.Common.Parallel.ParallelLoopResult loopResult = aColumns.ParallelForEach<string>(column =>
+            System.Threading.Tasks.ParallelLoopResult loopResult = System.Threading.Tasks.Parallel.ForEach(aColumns, column =>
             {
                 try
                 {
@@ -195,7 +196,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // A failure in one column is logged and dropped. It neither stops the other
                     // columns nor shows up in the returned list.
-                    Prilarix.Common.Log.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                 }
             });
             return ValidationResultList;
@@ -205,6 +206,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="ParentUuid"></param>
+#if GOODSWINDOW_CONFLICT_RULE // a conflict-check command over the window's rows: ISeniorGoodsWindow holds none (no part writes a conflict rule for the window; the first commit's ConflictValid in .6 checks nothing) and the window has no ParentUuid column (GroupUUID)
         public static void ReorganizeConflictValid(DbConnection aConn, long ParentUuid)
         {
             // Errors are logged and swallowed, so the caller gets no signal that the conflict
@@ -223,6 +225,7 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
+#endif
         /// <summary>
         /// 提供冲突数据标识内部方法
         /// </summary>
@@ -246,6 +249,7 @@ namespace Editor.BLL.EditorDB
 
 
         #region AllDataFix
+#if GOODSWINDOW_FIX_COLUMNS // CProgram_Fix tags rows ETagType.Conflict and Cloumn_Fix writes the SectionUuid/Timestarnp columns and reads LocalStatusModel.Reader/ColumnArray: no part holds that tag, those columns or members; both also run over TreeEditStatusFactory.GetThreadIntence, ConcurrentTaskWork and class-wide task state (_SelectColumns, _UpdateColumns, _UpdateTime, _TaskTotalCount) that nothing sets
 
 
         /// <summary>
@@ -886,6 +890,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
+#endif
         #endregion
     }
 }

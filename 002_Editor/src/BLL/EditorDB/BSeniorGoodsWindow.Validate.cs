@@ -12,7 +12,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The 4-argument column check (ToValid) that the BSeniorGoodsWindow pieces call; the first commit's, in
-    /// BSeniorGoodsWindow.6, names its columns by hidden-number constants no part holds and checks nothing (guarded there).
+    /// BSeniorGoodsWindow.6, names its columns by hidden-number constants no part holds and checks nothing (guarded there),
+    /// so it hands on to the check that .14's Validate holds.
     /// </summary>
     public partial class BSeniorGoodsWindow
     {
@@ -20,46 +21,24 @@ namespace Editor.BLL.EditorDB
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "Goods1Title", "Goods1Text", "Goods1Url", "Goods1Pic", "Goods2Title", "Goods2Text", "Goods2Url", "Goods2Pic", "Goods3Title", "Goods3Text", "Goods3Url", "Goods3Pic", "Goods4Title", "Goods4Text", "Goods4Url", "Goods4Pic" };
 
         /// <summary>
-        /// Checks the named columns (all that SeniorGoodsWindowValidate checks when none are named) and returns
-        /// the failing ones; a deleted or null row is not checked.
+        /// The 4-argument ToValid that the pieces call, over the first commit's column check (BSeniorGoodsWindow.14's
+        /// Validate): every error of the named columns (of all checked columns when none are named); a deleted or
+        /// null row is not checked.
         /// </summary>
         public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsWindow aItem, List<string> aColumns, bool aValidAll = true)
         {
             List<ValidResult> aResults = new List<ValidResult>();
-            try
+            if (EditorConfig.IgnoreValidate == 1 || aItem == null || aItem.Tag == ETagType.Delete)
             {
-                if (EditorConfig.IgnoreValidate == 1 || aItem == null || aItem.Tag == ETagType.Delete)
-                {
-                    return aResults;
-                }
-                foreach (string aColumn in (aColumns == null || aColumns.Count == 0) ? ValidColumns : aColumns)
-                {
-                    if (!ValidColumns.Contains(aColumn))
-                    {
-                        continue;
-                    }
-                    System.Reflection.PropertyInfo aProperty = typeof(MSeniorGoodsWindow).GetProperty(aColumn);
-                    if (aProperty == null)
-                    {
-                        continue;
-                    }
-                    object aValue = aProperty.GetValue(aItem);
-                    ValidResult aResult = SeniorGoodsWindowValidate.Validate(aKey, aValue, aColumn);
-                    if (aResult != null && aResult.IsError)
-                    {
-                        aResult.UUID = aItem.UUID;
-                        aResult.ColumnName = aColumn;
-                        aResults.Add(aResult);
-                        if (!aValidAll)
-                        {
-                            break;
-                        }
-                    }
-                }
+                return aResults;
             }
-            catch (Exception ex)
+            if (aColumns == null || aColumns.Count == 0 || !aValidAll)
             {
-                App.Logging.LogContext.GetLogger().Print.Error(ex);
+                return Validate(aKey, aItem, aColumns == null || aColumns.Count == 0, aColumns?.ToArray());
+            }
+            foreach (string aColumn in aColumns)
+            {
+                aResults.AddRange(Validate(aKey, aItem, false, new[] { aColumn }));
             }
             return aResults;
         }
@@ -75,19 +54,12 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 更新为默认值, one batch of .6's UpdateDefaultTag, which no piece holds: the table's default-tag command
-        /// (as .13's CheckPara runs it) on each row of the batch.
+        /// 更新为默认值, one batch of .6's UpdateDefaultTag: the first commit's DealWithConflictUuid (.14) runs the
+        /// table's default-tag command over the batch.
         /// </summary>
         private static void UpdateDefaultTag_Thread(System.Data.Common.DbConnection aConn, List<long> aIndexs)
         {
-            using (System.Data.Common.DbCommand aComm = iDal.GetDefaultTagCommand(aConn, 0))
-            {
-                foreach (long aUUID in aIndexs)
-                {
-                    iDal.SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, aUUID);
-                    iDal.ExecuteNonQuery(aComm);
-                }
-            }
+            DealWithConflictUuid(aConn, aIndexs);
         }
     }
 }
