@@ -48,17 +48,17 @@ namespace Editor.BLL.EditorDB
 
                 //查询列
                 SqlColumn[] ColumnList = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName },
                 };
 
                 //修改列
-                string[] ModifyColumns = { JW_SeniorGoodsWindow.Tag, JW_SeniorGoodsWindow.LastUpdateTime };
+                string[] ModifyColumns = { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> RepeatGrounpDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> WhereList = new List<SqlWhere>();
-                SqlWhere wuuidwhere = _SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.GroupUUID, aGroupUUID);
+                SqlWhere wuuidwhere = _SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID, aGroupUUID);
                 WhereList.Add(wuuidwhere);
 
                 //查询
@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                                         if (MSeniorGoodsWindow.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsWindow, MSeniorGoodsWindow.UUID);
-                                            _SeniorGoodsWindow.SetParameter(Delcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                            _SeniorGoodsWindow.SetParameter(Delcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                             _SeniorGoodsWindow.ExecuteNonQuery(Delcomm);
                                         }
                                         else
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
                                             MSeniorGoodsWindow.Tag = ETagType.Delete;
                                             MSeniorGoodsWindow.LastUpdateTime = DateTime.Now;
                                             //主键
-                                            _SeniorGoodsWindow.SetParameter(Upcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                            _SeniorGoodsWindow.SetParameter(Upcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                             _SeniorGoodsWindow.SetParameter(Upcomm, MSeniorGoodsWindow, ModifyColumns);
                                             _SeniorGoodsWindow.ExecuteNonQuery(Upcomm);
                                         }
@@ -140,6 +140,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if GOODSWINDOW_PROJECT_RANK // DeleteReAdd selects the ProjectUUID and Rank columns, which no window table or model holds
         /// <summary>
         /// 删除GoodsWindow
         /// </summary>
@@ -161,16 +162,16 @@ namespace Editor.BLL.EditorDB
 
                 //查询列
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.ProjectUUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.PlanUUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.PlanUUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Rank, TableName = JW_SeniorGoodsWindow.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName },
                 };
 
                 //修改列
-                string[] _UpdateColumns = { JW_SeniorGoodsWindow.Tag, JW_SeniorGoodsWindow.LastUpdateTime };
+                string[] _UpdateColumns = { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime };
 
                 // Work is split into chunks sized by EditorConfig.TaskCount and processed in
                 // parallel.
@@ -195,7 +196,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> RepeatGrounpDic = new ConcurrentDictionary<long, long>();
 
                     //查询
-                    using (DbCommand Comm = _SeniorGoodsWindow.GetSelectCommand(_TaskDBHelper.Conn, _SeniorGoodsWindow.GetWhereIn(ESqlConnectionSign.None, new SqlColumn { ColumnName = JW_SeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName }, (from item in inc select (object)item).ToArray()), null, null, _SelectColumns))
+                    using (DbCommand Comm = _SeniorGoodsWindow.GetSelectCommand(_TaskDBHelper.Conn, _SeniorGoodsWindow.GetWhereIn(ESqlConnectionSign.And, new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName }, (from item in inc select (object)item).ToArray()), null, null, _SelectColumns))
                     {
                         //修改
                         using (DbCommand Upcomm = _SeniorGoodsWindow.GetUpdateCommand(_TaskDBHelper.Conn, 0, _UpdateColumns))
@@ -247,7 +248,7 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         _GridAgent.Delete(EDataType.SeniorGoodsWindow, MSeniorGoodsWindow.UUID);
                                                     }
-                                                    _TaskDBHelper.SetParameter(Delcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                                    _TaskDBHelper.SetParameter(Delcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                                     _TaskDBHelper.ExecuteNonQuery(Delcomm);
                                                 }
                                                 else
@@ -260,7 +261,7 @@ namespace Editor.BLL.EditorDB
                                                         MSeniorGoodsWindow.LastUpdateTime = DateTime.Now;
                                                     }
                                                     //主键
-                                                    _TaskDBHelper.SetParameter(Upcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                                    _TaskDBHelper.SetParameter(Upcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                                     _SeniorGoodsWindow.SetParameter(Upcomm, MSeniorGoodsWindow, _UpdateColumns);
                                                     _TaskDBHelper.ExecuteNonQuery(Upcomm);
                                                 }
@@ -317,6 +318,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         /// <summary>
         /// 先根据选中的组删除再全部新增
         /// </summary>
@@ -339,17 +341,17 @@ namespace Editor.BLL.EditorDB
 
                 //查询列
                 SqlColumn[] ColumnList = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName },
                 };
 
                 //修改列
-                string[] ModifyColumns = { JW_SeniorGoodsWindow.Tag, JW_SeniorGoodsWindow.LastUpdateTime };
+                string[] ModifyColumns = { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> RepeatGrounpDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> WhereList = new List<SqlWhere>();
-                SqlWhere wl_SeniorGoodsWindow = _SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.GroupUUID, aOldGroupUUID);
+                SqlWhere wl_SeniorGoodsWindow = _SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID, aOldGroupUUID);
                 WhereList.Add(wl_SeniorGoodsWindow);
 
                 //查询
@@ -385,7 +387,7 @@ namespace Editor.BLL.EditorDB
                                         if (MSeniorGoodsWindow.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsWindow, MSeniorGoodsWindow.UUID);
-                                            _SeniorGoodsWindow.SetParameter(Delcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                            _SeniorGoodsWindow.SetParameter(Delcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                             _SeniorGoodsWindow.ExecuteNonQuery(Delcomm);
                                         }
                                         else
@@ -393,7 +395,7 @@ namespace Editor.BLL.EditorDB
                                             MSeniorGoodsWindow.Tag = ETagType.Delete;
                                             MSeniorGoodsWindow.LastUpdateTime = DateTime.Now;
                                             //主键
-                                            _SeniorGoodsWindow.SetParameter(Upcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                            _SeniorGoodsWindow.SetParameter(Upcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                             _SeniorGoodsWindow.SetParameter(Upcomm, MSeniorGoodsWindow, ModifyColumns);
                                             _SeniorGoodsWindow.ExecuteNonQuery(Upcomm);
                                         }
@@ -423,6 +425,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if GOODSWINDOW_PROJECT_RANK // Paste hands on to CutPaste/SamePaste/TranPaste, which read and write the ProjectUUID, Rank and CreateTime columns, the GLSW/GLSY/GLSD/ZYJZ/BG columns and group Rank (BUtils.FindLowRankParentGroup), the GKC raw-JSON DAL (GetRawGKC, GetGKCModel) and _BRoomParameter: no part holds them
         /// <summary>
         /// 粘贴
         /// </summary>
@@ -484,15 +487,15 @@ namespace Editor.BLL.EditorDB
                 }
                 //查询列
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.ProjectUUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.PlanUUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.PlanUUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID, TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Rank, TableName = JW_SeniorGoodsWindow.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName }
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName }
                 };
                 //修改列
-                string[] _UpdateColumns = { JW_SeniorGoodsWindow.Tag, JW_SeniorGoodsWindow.LastUpdateTime };
+                string[] _UpdateColumns = { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 // Every record is pasted into every target group. For example, 10 records and 3
                 // groups give 30 units of work.
@@ -523,9 +526,9 @@ namespace Editor.BLL.EditorDB
                        DBHelper _TaskDBHelper = new DBHelper(aKey);
                        //查询
                        using (DbCommand Comm = _SeniorGoodsWindow.GetSelectCommand(_TaskDBHelper.Conn,
-                           _SeniorGoodsWindow.GetWhereIn(ESqlConnectionSign.None, new SqlColumn
+                           _SeniorGoodsWindow.GetWhereIn(ESqlConnectionSign.And, new SqlColumn
                            {
-                               ColumnName = JW_SeniorGoodsWindow.UUID,
+                               ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,
                                TableName = JW_SeniorGoodsWindow.TableName
                            }, (from _item in inc select (object)_item).ToArray()), null, null, _SelectColumns))
                        {
@@ -577,7 +580,7 @@ namespace Editor.BLL.EditorDB
                                                MSeniorGoodsWindow.LastUpdateTime = DateTime.Now;
                                            }
                                            //主键
-                                           _TaskDBHelper.SetParameter(Upcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
+                                           _TaskDBHelper.SetParameter(Upcomm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
                                            _SeniorGoodsWindow.SetParameter(Upcomm, MSeniorGoodsWindow, _UpdateColumns);
                                            _TaskDBHelper.ExecuteNonQuery(Upcomm);
                                            // This runs after the row is updated and receives the
@@ -651,8 +654,8 @@ namespace Editor.BLL.EditorDB
 
                 //查询列
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = JW_SeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName }
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag, TableName = JW_SeniorGoodsWindow.TableName }
                 };
 
                 // The dictionary is shared by all chunks, so concurrent writes of the same group
@@ -682,9 +685,9 @@ namespace Editor.BLL.EditorDB
                         }
                         DBHelper _TaskDBHelper = new DBHelper(aKey);
                         //查询
-                        using (DbCommand Comm = _SeniorGoodsWindow.GetSelectCommand(_TaskDBHelper.Conn, _SeniorGoodsWindow.GetWhereIn(ESqlConnectionSign.None, new SqlColumn
+                        using (DbCommand Comm = _SeniorGoodsWindow.GetSelectCommand(_TaskDBHelper.Conn, _SeniorGoodsWindow.GetWhereIn(ESqlConnectionSign.And, new SqlColumn
                         {
-                            ColumnName = JW_SeniorGoodsWindow.UUID,
+                            ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,
                             TableName = JW_SeniorGoodsWindow.TableName
                         }, (from _item in inc select (object)_item).ToArray()), null, null, _SelectColumns))
                         {
@@ -898,5 +901,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
     }
 }
