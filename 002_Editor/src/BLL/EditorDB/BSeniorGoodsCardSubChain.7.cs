@@ -18,6 +18,11 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGoodsCardSubChain
     {
+#if GOODSCARDSUBCHAIN_DATASTATE
+        // AddTrackPara/DelTrackPara (and their row steps) and Add read and write DataState, DataExtend and SynID columns
+        // (JW_SeniorGoodsCardSubChain, and JW_Group's DataState/DataType/DataExtend) that no table or model holds, through
+        // ModelHelper.AddTraceStateToDataExtend, URLEditor and the DAL's SetAddTrackPara/SetDelTrackPara/RecordUpdate/
+        // AddWithReturn, which no part holds. The written AddTrackPara/DelTrackPara (TrackPara.cs) stay the entries.
         #region 追踪链接处理
 
         /// <summary>
@@ -488,6 +493,7 @@ namespace Editor.BLL.EditorDB
 
 
         #endregion
+#endif
 
         #region 通过回收站恢复
 
@@ -519,7 +525,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
                 (aItems) =>
                 {
-                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), 0), _SelectColumns))
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsCardSubChain.UUID), 0) }, null, null, _SelectColumns))
                     using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(_DBHelper.Conn, 0))
                     using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                         foreach (var aUUID in aItems)
@@ -530,12 +536,14 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                            // The select command is run twice for each UUID, first reading Tag and
-                            // then GroupUUID. A row whose Tag is TRUE is deleted for good and
-                            // dropped from the grid index; any other row is brought back from the
-                            // recycle bin.
-                            var aTag = (int)iDal.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
-                            if (aTag == (int)ETagType.TRUE)
+                            // The select command reads the row's Tag and GroupUUID. A row still
+                            // tagged Add is deleted for good and dropped from the grid index; any
+                            // other row is brought back from the recycle bin.
+                            iDal.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
+                            MSeniorGoodsCardSubChain aRow = new MSeniorGoodsCardSubChain();
+                            using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
+                                if (_Reader == null || !_Reader.Read()) continue; else ReaderToModel(_Reader, aRow, _SelectColumns);
+                            if (aRow.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, aUUID);
                                 iDal.SetParameter(_DeleteCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
@@ -547,14 +555,14 @@ namespace Editor.BLL.EditorDB
                                 iDal.ExecuteNonQuery(_RestoreCommand);
                             }
 
-                            long aParentUUID = (long)iDal.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
+                            long aParentUUID = aRow.GroupUUID;
                             // The dictionary works as a concurrent set, so each parent group is
                             // checked for repeats only once, however many of its sub-links were
                             // restored.
                             _ParentDic[aParentUUID] = aParentUUID;
                             _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, aParentUUID);
 
-                            aComm.Current = Interlocked.Increment(ref _TaskCurrentCount);
+                            aComm.ReportValue(Interlocked.Increment(ref _TaskCurrentCount), _TaskTotalCount);
                         }
                 });
 
@@ -609,7 +617,7 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _WhereList = new List<SqlWhere>();
-                SqlWhere _Where = iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
+                SqlWhere _Where = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
                 _WhereList.Add(_Where);
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
                 using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(aConn, 0))
@@ -630,7 +638,7 @@ namespace Editor.BLL.EditorDB
 
                             MSeniorGoodsCardSubChain aModel = new MSeniorGoodsCardSubChain();
                             ReaderToModel(_Reader, aModel, _SelectColumns);
-                            if (aModel.Tag == ETagType.TRUE)
+                            if (aModel.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, aModel.UUID);
                                 iDal.SetParameter(_DeleteCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aModel.UUID);
