@@ -17,6 +17,10 @@ namespace Editor.BLL.EditorDB
 	/// </summary>
 	public partial class BSeniorGolden
 	{
+#if SENIORGOLDEN_CHANGECOUNTER
+		// TrackURL writes a change counter Szsours and a second update time Updatetime2 (no golden table or model holds
+		// them) and the parent by ParentID, through BDALSeniorGolden.g(), a data layer no part holds. The written TrackURL
+		// (BSeniorGolden.TrackPara.cs, around BSeniorGolden.10's EditByCondition_URL_Task) stays the entry.
 		#region 更新
 
 		/// <summary>
@@ -150,6 +154,7 @@ namespace Editor.BLL.EditorDB
 		}
 
 		#endregion
+#endif
 
 		/// <summary>
 		/// 统一编辑方法
@@ -171,7 +176,7 @@ namespace Editor.BLL.EditorDB
 					if (item == null) continue;
 					switch (item)
 					{
-						case JW_SeniorGolden.H_XkmTitle:
+						case nameof(JW_SeniorGolden.Title):
 							{
 								// With IsSkipNull set, null or empty fields keep their value;
 								// otherwise the empty value is still passed to the template.
@@ -185,7 +190,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Pjcount:
+						case nameof(JW_SeniorGolden.DescText):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.DescText)) continue;
 								var r = WordEditHelper.WordEditCommon(model.DescText, aModel.CommonString);
@@ -194,7 +199,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Dzqstate:
+						case nameof(JW_SeniorGolden.ShowUrl):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.ShowUrl)) continue;
 								var r = WordEditHelper.WordEditCommon(model.ShowUrl, aModel.CommonString);
@@ -203,7 +208,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Dzqopentime:
+						case nameof(JW_SeniorGolden.TargetUrl):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.TargetUrl)) continue;
 								// URL fields go through the Http variant of the helper, while the
@@ -214,7 +219,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Dzqopencomdition:
+						case nameof(JW_SeniorGolden.H11):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.H11)) continue;
 								var r = WordEditHelper.WordEditCommon(model.H11, aModel.CommonString);
@@ -223,7 +228,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Dzqopenobject:
+						case nameof(JW_SeniorGolden.H12):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.H12)) continue;
 								var r = WordEditHelper.WordEditCommon(model.H12, aModel.CommonString);
@@ -232,7 +237,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Xkmgood:
+						case nameof(JW_SeniorGolden.H13):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.H13)) continue;
 								var r = WordEditHelper.WordEditCommon(model.H13, aModel.CommonString);
@@ -241,7 +246,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Dzqnum:
+						case nameof(JW_SeniorGolden.SubpathText11):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText11)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText11, aModel.CommonString);
@@ -250,7 +255,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Szlisttime:
+						case nameof(JW_SeniorGolden.SubpathText12):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText12)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText12, aModel.CommonString);
@@ -259,7 +264,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Tw:
+						case nameof(JW_SeniorGolden.SubpathText13):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText13)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText13, aModel.CommonString);
@@ -268,7 +273,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Qd:
+						case nameof(JW_SeniorGolden.SubpathText21):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText21)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText21, aModel.CommonString);
@@ -277,7 +282,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Zhuangshi:
+						case nameof(JW_SeniorGolden.SubpathText22):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText22)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText22, aModel.CommonString);
@@ -286,7 +291,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Kexgjd:
+						case nameof(JW_SeniorGolden.SubpathText23):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText23)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText23, aModel.CommonString);
@@ -295,7 +300,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Searchgood:
+						case nameof(JW_SeniorGolden.SubpathText31):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText31)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText31, aModel.CommonString);
@@ -304,7 +309,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Tablekey:
+						case nameof(JW_SeniorGolden.SubpathText32):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText32)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText32, aModel.CommonString);
@@ -313,7 +318,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Otherkey:
+						case nameof(JW_SeniorGolden.SubpathText33):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathText33)) continue;
 								var r = WordEditHelper.WordEditCommon(model.SubpathText33, aModel.CommonString);
@@ -322,7 +327,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Szimage:
+						case nameof(JW_SeniorGolden.SubpathUrl11):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl11)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl11, aModel.CommonString);
@@ -331,7 +336,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}						
-						case JW_SeniorGolden.H_Szimage90:
+						case nameof(JW_SeniorGolden.SubpathUrl12):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl12)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl12, aModel.CommonString);
@@ -340,7 +345,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Szwebpage:
+						case nameof(JW_SeniorGolden.SubpathUrl13):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl13)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl13, aModel.CommonString);
@@ -349,7 +354,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Inpage:
+						case nameof(JW_SeniorGolden.SubpathUrl21):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl21)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl21, aModel.CommonString);
@@ -358,7 +363,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Eduimage:
+						case nameof(JW_SeniorGolden.SubpathUrl22):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl22)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl22, aModel.CommonString);
@@ -367,7 +372,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Edupage:
+						case nameof(JW_SeniorGolden.SubpathUrl23):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl23)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl23, aModel.CommonString);
@@ -376,7 +381,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Szqkimage:
+						case nameof(JW_SeniorGolden.SubpathUrl31):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl31)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl31, aModel.CommonString);
@@ -385,7 +390,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Szqkwp:
+						case nameof(JW_SeniorGolden.SubpathUrl32):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl32)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl32, aModel.CommonString);
@@ -394,7 +399,7 @@ namespace Editor.BLL.EditorDB
 								result = true;
 								break;
 							}
-						case JW_SeniorGolden.H_Otrherimg:
+						case nameof(JW_SeniorGolden.SubpathUrl33):
 							{
 								if (aModel.IsSkipNull && string.IsNullOrEmpty(model.SubpathUrl33)) continue;
 								var r = WordEditHelper.WordEditCommonHttp(model.SubpathUrl33, aModel.CommonString);

@@ -18,6 +18,9 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorGoodsCardSubChain
     {
+#if GOODSCARDSUBCHAIN_WRITESTAMP
+        // WordReplace and WordInsert write IsLock, LastWriteTime and WriteTimeStamp columns and read an I_Uid key
+        // (no SubChain table or model holds them) into a grid by GridBillType/EditorGridHelper, which no part holds.
         /// <summary>
         /// 字符替换
         /// </summary>
@@ -203,6 +206,7 @@ namespace Editor.BLL.EditorDB
             }
         }
         
+#endif
         /// <summary>
         /// 字符替换 多列更新 根据配置情况判断
         /// </summary>
@@ -415,6 +419,9 @@ namespace Editor.BLL.EditorDB
             return _IsUpdate;
         }
         
+#if GOODSCARDSUBCHAIN_WRITESTAMP
+        // WordReplace and WordInsert write IsLock, LastWriteTime and WriteTimeStamp columns and read an I_Uid key
+        // (no SubChain table or model holds them) into a grid by GridBillType/EditorGridHelper, which no part holds.
         /// <summary>
         /// 插入唯一字符 去重用
         /// </summary>
@@ -541,5 +548,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
     }
 }
