@@ -9,6 +9,7 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
@@ -21,6 +22,10 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAtlas
     {
+#if SENIORATLAS_MVALID
+        // ReplaceData and ReplaceAllData take an MValid (error-marker source) and write a coordinate column SCoordinate;
+        // ReplaceAllData reads all columns through aHelper.Reader.GetSQLiteSqlColumns and a 3-argument ValidSelector:
+        // types and columns no part holds.
         /// <summary>
         /// Writes aData into aColumn for every record in aUuids and stamps one error marker, built
         /// from aValid, onto that column. It marks each record Modify and adds its group to
@@ -466,6 +471,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         /// <summary>
         /// Recomputes the error markers for aColumn on every record in aUuids and writes them back
         /// along with the tag. It marks records Modify and refreshes their groups. Records that
@@ -477,9 +483,9 @@ namespace Editor.BLL.EditorDB
             {
                 // Only the columns FindColumn gives for aColumn are loaded. ToValid therefore sees
                 // just those fields on the model.
-                SqlColumn[] selectColumns = SqlColumnFactory.FindColumn(aHelper, SeniorAtlasCheckSql.TableName, aColumn);
+                SqlColumn[] selectColumns = SqlColumnFactory.FindColumn(aHelper, JW_SeniorAtlas.TableName, aColumn);
 
-                string[] updateColumn = new string[] { aColumn, SAtlasTagColumn };
+                string[] updateColumn = new string[] { aColumn, CSeniorAtlas.Tag, CSeniorAtlas.LocalStatus };
 
                 List<string> validColumns = new List<string> { aColumn };
 
@@ -510,19 +516,19 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> where = new List<SqlWhere>();
 
-                            SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.And, SeniorAtlasUUIdStr, taskUuid);
+                            SqlWhere uuidWhere = Dal.GetWhereContain(ESqlConnectionSign.And, CSeniorAtlas.UUID, taskUuid);
 
                             where.Add(uuidWhere);
 
-                            using (DbCommand selectCommand = SeniorAtlasSql.GetSelectCommand(aHelper.Conn, where, null, null, selectColumns))
+                            using (DbCommand selectCommand = Dal.GetSelectCommand(aHelper.Conn, where, null, null, selectColumns))
                             {
 
-                                using (DbCommand updateCommand = SeniorAtlasSql.GetUpdateCommand(aHelper.Conn, 0, updateColumn))
+                                using (DbCommand updateCommand = Dal.GetUpdateCommand(aHelper.Conn, 0, updateColumn))
                                 {
 
-                                    using (DbCommand tagCommand = SeniorAtlasSql.GetDefaultTagCommand(aHelper.Conn, 0))
+                                    using (DbCommand tagCommand = Dal.GetDefaultTagCommand(aHelper.Conn, 0))
                                     {
-                                        using (DbDataReader reader = ((IBasic)SeniorAtlasSql).ExecuteReader(selectCommand))
+                                        using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCommand))
                                         {
 
                                             if (reader != null)
@@ -602,15 +608,15 @@ namespace Editor.BLL.EditorDB
 
                                                     model.LastUpdateTime = updateTime;
 
-                                                    ((IBasic)SeniorAtlasSql).SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
-                                                    SeniorAtlasSql.SetParameter(updateCommand, model, updateColumn.ToArray());
-                                                    ((IBasic)SeniorAtlasSql).ExecuteNonQuery(updateCommand);
-                                                    if (EditorConfig.IgnoreTagCheck == (int)EIgnoreTag.Normal)
+                                                    ((IBasic)Dal).SetParameter(updateCommand, CSeniorAtlas.UUID, model.UUID);
+                                                    Dal.SetParameter(updateCommand, model, updateColumn.ToArray());
+                                                    ((IBasic)Dal).ExecuteNonQuery(updateCommand);
+                                                    if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        ((IBasic)SeniorAtlasSql).SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
-                                                        ((IBasic)SeniorAtlasSql).ExecuteNonQuery(tagCommand);
+                                                        ((IBasic)Dal).SetParameter(tagCommand, CSeniorAtlas.UUID, model.UUID);
+                                                        ((IBasic)Dal).ExecuteNonQuery(tagCommand);
                                                     }
-                                                    aTreeStatus.Add(EDataType.Atlas, model.GroupUUID);
+                                                    aTreeStatus.Add(EDataType.SeniorAtlas, model.GroupUUID);
 
                                                     MyTools.CountIncrement(ref taskCurrentCount);
                                                     aComm.ReportValue(taskCurrentCount, taskTotalCount, null);
@@ -628,7 +634,7 @@ namespace Editor.BLL.EditorDB
 
                             // A batch failure is logged and stops the later batches, yet the
                             // method still returns true once the threaded run ends.
-                            Logger.Log.Error("计算图集验证时错误：" + "", ex);
+                            App.Logging.LogContext.GetLogger().Print.Error("计算图集验证时错误：" + "", ex);
                             taskResult = false;
                         }
 
@@ -639,7 +645,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
