@@ -15,10 +15,9 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The holography's TrackURL (BSeniorHolography.10, BatchTrackPara's call) on a real SQLite file: its
-    /// batches run in parallel; each began a transaction of its own, which took the account's writer lock on
-    /// its thread and never gave it back, so a second batch waited for ever on the lock the run held and,
-    /// after a run, a write from another thread did. (The row's write goes through the DAL's SetParameter,
-    /// whose column names are hidden strings, so the edit itself is not checked here.)
+    /// batches run in parallel in the run's transaction; a run over several batches ends and leaves the
+    /// account's writer lock free for a write from another thread. (The row's write goes through the DAL's
+    /// SetParameter, whose column names are hidden strings, so the edit itself is not checked here.)
     /// </summary>
     public class SeniorHolographyTrackUrlTests : IDisposable
     {
