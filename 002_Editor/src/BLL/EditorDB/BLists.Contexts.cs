@@ -209,8 +209,8 @@ namespace Editor.BLL.EditorDB
         private sealed class DeleteReAddContext
         {
             /// <summary>
-            /// Per-task state for making a duplicate of each selected list and then resetting or
-            /// deleting the source.
+            /// Per-task state for making a duplicate of each selected list and then deleting the
+            /// source or tagging it Delete.
             /// </summary>
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
 
             /// <summary>
             /// For each row, the copy is inserted and indexed first, and only then is the source
-            /// deleted or reset. Changing this order could delete a source tagged Add before its
+            /// deleted or tagged Delete. Changing this order could delete a source tagged Add before its
             /// copy exists.
             /// </summary>
             internal void ReAddRows(List<long> taskUuid)
