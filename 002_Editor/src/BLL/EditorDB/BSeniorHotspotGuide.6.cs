@@ -137,8 +137,8 @@ namespace Editor.BLL.EditorDB
                             // parameter, including the UUID in its WHERE clause, must be set again
                             // for each row before it runs.
                             IDB.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.LastUpdateTime, _UpdateTime);
-                            // DataSource is set to 1 on every row this method changes.
 #if HOTSPOTGUIDE_NAME_DATASOURCE
+                            // DataSource is set to 1 on every row this method changes.
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
 #endif
                             IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID);
@@ -148,9 +148,11 @@ namespace Editor.BLL.EditorDB
                             IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3);
                             IDB.SetParameter(_UpdateCommand, _Model, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag);
 
+#if HOTSPOTGUIDE_NAME_DATASOURCE
                             // The model came from a select that has no DataSource column, so
                             // DataSource is supplied as a literal above rather than taken from the
                             // model.
+#endif
                             IDB.ExecuteNonQuery(_UpdateCommand);
 
                             //加入父节点处理判定
