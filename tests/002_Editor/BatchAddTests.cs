@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
+using System.Threading.Tasks;
 using Editor.BLL.Factory;
 using Editor.BLL.ImportExport.Batch;
 using Editor.DalSQLite.Manager;
@@ -88,6 +89,9 @@ namespace Tests.Editor
                 "白玫瑰|11|111|21|221|1|2||0|1",
                 "红玫瑰|11|111|21|221|0|1.5|http://www.a.com|1|1",
             }, Rows("SELECT Word, PlanUUID, PlanID, GroupUUID, GroupID, MatchType, Price, VisitUrl, Pause, Tag FROM JW_Keyword ORDER BY Word"));
+
+            // the batch gives the account's writer lock back: a write from another thread is not kept waiting
+            Assert.True(Task.Run(() => { var other = new DBHelper(mKey); other.BeginTransaction(); other.Rollback(); other.ReleaseWriter(); }).Wait(10000));
         }
     }
 }

@@ -71,6 +71,10 @@ namespace Editor.BLL.ImportExport.Batch
                 App.Logging.LogContext.GetLogger().Print.Error("BatchWorkData.Execute", ex);
                 return false;
             }
+            finally
+            {
+                dbHelper.ReleaseWriter();
+            }
         }
 
         /// <summary>
