@@ -188,8 +188,8 @@ namespace Editor.BLL.EditorDB
         #region TrackURL
 
         /// <summary>
-        /// Rewrites the tracking links of the given records in parallel batches. Each batch runs in
-        /// its own transaction. The result is true only when the task was not cancelled and every
+        /// Rewrites the tracking links of the given records in parallel batches, all in the run's
+        /// transaction. The result is true only when the task was not cancelled and every
         /// batch read and updated all of its records.
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
@@ -229,11 +229,12 @@ namespace Editor.BLL.EditorDB
                 //并行处理，分批处理
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), aBach =>
                 {
-                    // Each batch builds its own key, helper and tree status from a copy of aKey,
-                    // so it gets a separate connection and transaction.
+                    // Each batch builds its own key, helper and tree status from a copy of aKey; it
+                    // writes on the account's shared connection, inside the run's transaction (a
+                    // batch that began its own waited on another thread for the writer lock the run
+                    // holds).
                     DBKey _ConnKey = new DBKey() { DBType = aKey.GetDBType(), Key = aKey.Key };
                     DBHelper _ConnDBHelper = new DBHelper(_ConnKey);
-                    _ConnDBHelper.BeginTransaction();
                     TreeEditStatusFactory _ConnTreeStatus = new TreeEditStatusFactory(_ConnKey);
                     try
                     {
@@ -290,8 +291,8 @@ namespace Editor.BLL.EditorDB
                             //变色
                             _ConnTreeStatus.Add(EDataType.SeniorDetail, _DModel.GroupUUID);
                         }
-                        // The batch commits even when the loop stopped early because of a cancel.
-                        // The rows it updated before the cancel are kept by this commit.
+                        // The batch's writes are the run's: the outer rollback below undoes every
+                        // batch on a cancel or a failure.
                         _ConnDBHelper.Commit();
                         // Tree colour marks are committed only after the batch's data commit has
                         // succeeded.
