@@ -57,19 +57,7 @@ namespace Tests.EditorDB
             model.PlanUUID = mPlan;
             model.GroupUUID = mGroup;
             BSeniorBooth.UpdateBak(model);
-            // every column the model hands to SQL, as the schema is made from them
-            var getters = typeof(JW_SeniorBooth).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
-            using (DbCommand insert = new DBHelper(mKey).Conn.CreateCommand())
-            {
-                insert.CommandText = "INSERT INTO " + JW_SeniorBooth.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
-                    + ") VALUES (" + string.Join(",", getters.Select(m => "@" + m.Name.Substring(6))) + ")";
-                foreach (var getter in getters)
-                {
-                    object value = getter.Invoke(model, null);
-                    insert.Parameters.Add(new SQLiteParameter(getter.Name.Substring(6), value is Enum ? Convert.ToInt32(value) : value));
-                }
-                Assert.Equal(1, insert.ExecuteNonQuery());
-            }
+            Assert.Equal(1, ModelRows.Insert(new DBHelper(mKey).Conn, JW_SeniorBooth.TableName, model));
             return model.UUID;
         }
 

@@ -62,19 +62,7 @@ namespace Tests.EditorDB
             model.GroupUUID = mGroup;
             model.Tag = ETagType.Default;
             BSeniorIos.UpdateBak(model);
-            // every column the model hands to SQL, as the schema is made from them
-            var getters = typeof(JW_SeniorIos).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
-            using (DbCommand insert = new DBHelper(mKey).Conn.CreateCommand())
-            {
-                insert.CommandText = "INSERT INTO " + JW_SeniorIos.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
-                    + ") VALUES (" + string.Join(",", getters.Select(m => "@" + m.Name.Substring(6))) + ")";
-                foreach (var getter in getters)
-                {
-                    object value = getter.Invoke(model, null);
-                    insert.Parameters.Add(new SQLiteParameter(getter.Name.Substring(6), value is Enum ? Convert.ToInt32(value) : value));
-                }
-                Assert.Equal(1, insert.ExecuteNonQuery());
-            }
+            Assert.Equal(1, ModelRows.Insert(new DBHelper(mKey).Conn, JW_SeniorIos.TableName, model));
             return model.UUID;
         }
 
