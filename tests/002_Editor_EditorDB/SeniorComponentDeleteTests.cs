@@ -46,14 +46,7 @@ namespace Tests.EditorDB
         }
         private void Ins<T>(string aTable, T m)
         {
-            var getters = Array.FindAll(typeof(T).GetMethods(), x => x.Name.StartsWith("SqlGet") && x.GetParameters().Length == 0);
-            var names = Array.ConvertAll(getters, x => x.Name.Substring(6));
-            using (var comm = new DBHelper(mKey).Conn.CreateCommand())
-            {
-                comm.CommandText = "INSERT INTO " + aTable + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
-                for (int i = 0; i < getters.Length; i++) comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(m, null) ?? ""));
-                Assert.Equal(1, comm.ExecuteNonQuery());
-            }
+            Assert.Equal(1, ModelRows.Insert(new DBHelper(mKey).Conn, aTable, m, ""));
         }
         // the holography's GetByIndex reads through a select whose column names are hidden strings: read the row here
         private string Read(string aTable, long aUuid)

@@ -39,14 +39,7 @@ namespace Tests.EditorDB
             var m = new MSeniorHotspotGuide { GroupUUID = 5, Title = "t", TargetUrl = url };
             BSeniorHotspotGuide.SetAddDefaultBase(mKey, m);
             m.UUID = u; m.Tag = ETagType.Default; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
-            var getters = Array.FindAll(typeof(MSeniorHotspotGuide).GetMethods(), x => x.Name.StartsWith("SqlGet") && x.GetParameters().Length == 0);
-            var names = Array.ConvertAll(getters, x => x.Name.Substring(6));
-            using (var comm = new DBHelper(mKey).Conn.CreateCommand())
-            {
-                comm.CommandText = "INSERT INTO " + JW_SeniorHotspotGuide.TableName + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
-                for (int i = 0; i < getters.Length; i++) comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(m, null) ?? ""));
-                Assert.Equal(1, comm.ExecuteNonQuery());
-            }
+            Assert.Equal(1, ModelRows.Insert(new DBHelper(mKey).Conn, JW_SeniorHotspotGuide.TableName, m, ""));
         }
         [Fact]
         public void CheckParaAndTrackUrlRewriteTheAddressAndMarkTheRow()

@@ -64,17 +64,7 @@ namespace Tests.EditorDB
 
         private static void Write(DBHelper aHelper, MSeniorIosDetail aDetail)
         {
-            var getters = Array.FindAll(typeof(MSeniorIosDetail).GetMethods(), m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0);
-            var names = Array.ConvertAll(getters, m => m.Name.Substring(6));
-            using (var comm = aHelper.Conn.CreateCommand())
-            {
-                comm.CommandText = "INSERT INTO " + JW_SeniorIosDetail.TableName + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
-                for (int i = 0; i < getters.Length; i++)
-                {
-                    comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(aDetail, null) ?? ""));
-                }
-                Assert.Equal(1, comm.ExecuteNonQuery());
-            }
+            Assert.Equal(1, ModelRows.Insert(aHelper.Conn, JW_SeniorIosDetail.TableName, aDetail, ""));
         }
 
         private MSeniorIosDetail NewDetail(string aUrl)

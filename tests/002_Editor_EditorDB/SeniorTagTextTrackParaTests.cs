@@ -44,17 +44,7 @@ namespace Tests.EditorDB
             tag.LastUpdateTime = DateTime.Now;
             var helper = new DBHelper(mKey);
             // The row is written with the test's own SQL over the model's columns.
-            var getters = Array.FindAll(typeof(MSeniorTagText).GetMethods(), m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0);
-            var names = Array.ConvertAll(getters, m => m.Name.Substring(6));
-            using (var comm = helper.Conn.CreateCommand())
-            {
-                comm.CommandText = "INSERT INTO " + JW_SeniorTagText.TableName + " (" + string.Join(",", names) + ") VALUES (@" + string.Join(",@", names) + ")";
-                for (int i = 0; i < getters.Length; i++)
-                {
-                    comm.Parameters.Add(new SQLiteParameter("@" + names[i], getters[i].Invoke(tag, null) ?? ""));
-                }
-                Assert.Equal(1, comm.ExecuteNonQuery());
-            }
+            Assert.Equal(1, ModelRows.Insert(helper.Conn, JW_SeniorTagText.TableName, tag, ""));
 
             BSeniorTagText.CheckPara(mKey, new TaskCommand(), 1);
 
