@@ -206,8 +206,15 @@ namespace DownloadSync
                             runOk = false;
                             break;
                         }
-                        // Blocks until ReadCsvFile adds a batch or the terminating null.
-                        ContentBatch idx = csvC.Take();
+                        // Blocks until ReadCsvFile adds a batch or the terminating null. A read
+                        // that returned early (CompleteAdding without the null) fails the run, so
+                        // it rolls back and gives the writer lock back.
+                        ContentBatch idx;
+                        if (!csvC.TryTake(out idx, Timeout.Infinite))
+                        {
+                            runOk = false;
+                            break;
+                        }
 
                         #region 结束
                         // End of input. The rows are written but not yet committed; images and
@@ -994,6 +1001,13 @@ namespace DownloadSync
                 LogContext.GetLogger().Print.Error(ex);
                 SendMessageInfo(Strings.Get(57176), Strings.Get(56782), ex.Message, Brushes.Red);
                 return false;
+            }
+            finally
+            {
+                // Ends DoWork's wait on every return: after a cancel, a bad header or an error
+                // before the terminating null, DoWork would otherwise wait for ever in its
+                // transaction, holding the account's writer lock.
+                csvC.CompleteAdding();
             }
         }
 

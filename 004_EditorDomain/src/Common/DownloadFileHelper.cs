@@ -80,9 +80,9 @@ namespace Editor.Domain.Common
                                 }
 
                                 outPutStream.Write(buffer, 0, len);
+                                totalDownloadedByte = totalDownloadedByte + len;
                                 len = inputStream.Read(buffer, 0, buffer.Length);
 
-                                totalDownloadedByte = totalDownloadedByte + len;
                                 i++;
                                 if (i % 100 == 0 && aCallBack != null)
                                 {

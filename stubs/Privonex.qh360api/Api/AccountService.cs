@@ -3,7 +3,14 @@
 // the header's token is the account's; else the platform's expired-token code 80101. Each
 // result goes to APIConfig's hooks. An update writes the set settings over the account's row (kind
 // "account", id = the account id) in the local store (StoreRows), kept there on its first update.
+// getFile answers the account's file (all its objects) kept as <StoreFolder>/<accountID>/account.csv
+// (an upload or a test puts it there; nothing builds it from rows): its address, served by a listener
+// on this machine (127.0.0.1, a free port), its MD5 and size; an account with no file, a failure.
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Pro.QH360API.Common;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model;
@@ -54,6 +61,87 @@ namespace Privonex.qh360api.Api
                 StoreRows.Update(header.accountID, "account", header.accountID, aReq);
             }
             return StoreRows.Ok(new accountUpdateRsp { id = header.accountID });
+        }
+
+        private const string FileName = "account.csv";
+
+        private static readonly object sync = new object();
+
+        private static string fileHost;
+
+        public APIResult<accountGetFileRsp> getFile()
+        {
+            APIResult<accountGetFileRsp> r = StoreRows.NoAccount<accountGetFileRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            string file = Path.Combine(ApiSettings.StoreFolder, header.accountID.ToString(), FileName);
+            if (!File.Exists(file))
+            {
+                return new APIResult<accountGetFileRsp> { status = ResultStatus.failure, authheader = header, failures = new List<FailureItem> { new FailureItem { code = 2, message = "the account has no file" } } };
+            }
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return StoreRows.Ok(new accountGetFileRsp
+                {
+                    filePath = FileHost() + header.accountID + "/" + FileName,
+                    fileMd5 = System.Convert.ToHexString(md5.ComputeHash(File.ReadAllBytes(file))).ToLowerInvariant(),
+                    fileSize = new FileInfo(file).Length.ToString()
+                });
+            }
+        }
+
+        /// <summary>Starts the listener that serves the accounts' files (once per process).</summary>
+        private static string FileHost()
+        {
+            lock (sync)
+            {
+                if (fileHost != null)
+                {
+                    return fileHost;
+                }
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                string prefix = "http://127.0.0.1:" + port + "/";
+                var listener = new HttpListener();
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                Task.Run(() => Serve(listener));
+                fileHost = prefix;
+                return fileHost;
+            }
+        }
+
+        private static async Task Serve(HttpListener listener)
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context = await listener.GetContextAsync();
+                try
+                {
+                    string[] parts = context.Request.Url.AbsolutePath.Trim('/').Split('/');
+                    string path = parts.Length == 2 && parts[1] == FileName
+                        ? Path.Combine(ApiSettings.StoreFolder, Path.GetFileName(parts[0]), FileName)
+                        : null;
+                    if (path == null || !File.Exists(path))
+                    {
+                        context.Response.StatusCode = 404;
+                    }
+                    else
+                    {
+                        byte[] data = File.ReadAllBytes(path);
+                        context.Response.ContentLength64 = data.Length;
+                        await context.Response.OutputStream.WriteAsync(data, 0, data.Length);
+                    }
+                }
+                finally
+                {
+                    context.Response.Close();
+                }
+            }
         }
     }
 }

@@ -6,7 +6,7 @@ using Editor.Domain.Common.Download;
 namespace Editor.Application.Online.Download
 {
     /// <summary>
-    /// 下载选择：是否清除本地其他数据；确定后打开下载窗口
+    /// 下载选择：是否清除本地其他数据、是否下载分组的创意图片；确定后打开下载窗口
     /// </summary>
     public partial class DownloadSelect : Window
     {
@@ -20,7 +20,7 @@ namespace Editor.Application.Online.Download
 
         private void OkButton_Click(object sender, RoutedEventArgs e)
         {
-            var selectInfo = new DownloadSelectInfo { ClearOther = ClearOther.IsChecked == true };
+            var selectInfo = new DownloadSelectInfo { ClearOther = ClearOther.IsChecked == true, IsDownloadIdeaImg = IsDownloadIdeaImg.IsChecked == true ? 1 : 0 };
             Window owner = this.Owner;
             this.Close();
             DownloadCommand.ShowDownloadWork(mKey, selectInfo, owner);
