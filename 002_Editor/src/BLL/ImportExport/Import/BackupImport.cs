@@ -104,9 +104,10 @@ namespace Editor.BLL.ImportExport.Import
 				string strZipFile = string.Empty;
 				foreach (string text2 in files)
 				{
-					// Takes the first file ending in .edb; if none is found, strZipFile stays
-					// empty and the later move throws, which is logged and returns false.
-					if (text2.ToLower().IndexOf(".edb") > 0 && text2.ToLower().EndsWith(".edb"))
+					// Takes the first file ending in .edb (an exported database's name) or .db (the
+					// account's database file as UploadBakExport zips it); if none is found,
+					// strZipFile stays empty and the later move throws, which is logged and returns false.
+					if (text2.ToLower().EndsWith(".edb") || text2.ToLower().EndsWith(".db"))
 					{
 						strZipFile = (Path.Combine(path, text2));
 						break;
