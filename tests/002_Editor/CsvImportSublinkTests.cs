@@ -77,14 +77,14 @@ namespace Tests.Editor
             Assert.True(result.Result, result.Message);
             Assert.Empty(result.ErrorList);
             string group = Assert.Single(Rows("SELECT UUID, PlanUUID FROM JW_Group"));
-            Assert.Equal(group + "|新品上市|http://www.example.com/new|" + (int)EPause.enable + "|" + (int)ETagType.Default,
+            Assert.Equal(group + "|新品上市|http://www.example.com/new|" + (int)EPause.enable + "|" + (int)ETagType.Add,
                 Assert.Single(Rows("SELECT GroupUUID, PlanUUID, \"Desc\", DescUrl, Pause, Tag FROM JW_Sublink")));
 
-            // a new sublink is tagged Default (BSublink.SetAddDefaultBase, first commit's); the group as
+            // a new sublink is tagged Add (BSublink.SetAddDefaultBase); the group and the sublink as
             // downloaded (untouched): its sublinks are looked up, the stored one is found
             using (DbCommand comm = new DBHelper(mKey).Conn.CreateCommand())
             {
-                comm.CommandText = "UPDATE JW_Group SET Tag = " + (int)ETagType.Default + ";";
+                comm.CommandText = "UPDATE JW_Group SET Tag = " + (int)ETagType.Default + "; UPDATE JW_Sublink SET Tag = " + (int)ETagType.Default + ";";
                 comm.ExecuteNonQuery();
             }
             result = Import(Heading, "鞋类,跑鞋,新品上市,www.example.com/new,暂停");

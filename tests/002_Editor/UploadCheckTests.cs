@@ -19,7 +19,8 @@ namespace Tests.Editor
     /// <summary>
     /// The pre-upload check (UploadCheckData.Check, what the upload runs before it sends) on a real SQLite
     /// file: a plan's changed keyword is among the rows to upload; a keyword whose bid the price edit
-    /// marked out of range is reported with the price check's error and left out.
+    /// marked out of range is reported with the price check's error and left out; a new sublink is among
+    /// the rows to add.
     /// </summary>
     public class UploadCheckTests : IDisposable
     {
@@ -86,6 +87,30 @@ namespace Tests.Editor
             UploadCheckErrorItem error = Assert.Single(errors);
             Assert.Equal((long)ErrorCode.KeywordPriceError, error.Code);
             Assert.Equal("tulips", error.Name);
+        }
+
+        [Fact]
+        public void ANewSublinkIsAmongThePlansRowsToAdd()
+        {
+            var helper = new DBHelper(mKey);
+            var plan = new MPlan { Name = "Summer" };
+            BPlan.SetAddDefault(mKey, plan);
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { plan }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan.UUID, Name = "Sandals", Price = 2.0 } }));
+            var sublink = new MSublink { Desc = "New in", DescUrl = "http://www.example.com/new" };
+            BSublink.SetAddDefault(mKey, sublink);
+            sublink.PlanUUID = plan.UUID;
+            sublink.GroupUUID = group;
+            BSublink.UpdateRepeat(sublink);
+            BSublink.UpdateBak(sublink);
+            Assert.Equal(1, BSublink.Insert(helper.Conn, new List<MSublink> { sublink }));
+
+            UploadCheckResult result = UploadCheckData.Check(new TaskCommand(mKey, "check", null), new UploadSelectInfo { DataType = EDataType.Plan, UUID = new List<long> { plan.UUID } });
+
+            UploadCheckItem toAdd = Assert.Single(result.Result[EUploadDataType.Sublink][ETagType.Add]);
+            Assert.Equal(sublink.UUID, toAdd.Uuid);
+            Assert.Equal(group, toAdd.GroupUuid);
         }
     }
 }

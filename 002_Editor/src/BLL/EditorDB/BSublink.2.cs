@@ -132,8 +132,8 @@ namespace Editor.BLL.EditorDB
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak are set to the same value, so a new record starts with no
                     // difference between the current tag and its backup.
-                    aSource.Tag = ETagType.Default;
-                    aSource.TagBak = ETagType.Default;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     // The two timestamps come from separate DateTime.Now calls in local time, so
                     // they can differ by a tick or more. Read Now once if they must match exactly.
                     aSource.SublinkCreateTime = DateTime.Now;
