@@ -23,6 +23,19 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void AnAddedParameterIsReplacedThenRemoved()
+        {
+            URLEditResult added = UrlParameterEditor.AddUrlParameter("http://a.com/p?x=1", "{#xl=1#}");
+            Assert.Equal("http://a.com/p?x=1&{#xl=1#}", added.NewValue);
+            URLEditResult replaced = UrlParameterEditor.ReplaceUrlParameter(added.NewValue, "{#xl=2#}");
+            Assert.True(replaced.Result);
+            Assert.Equal("http://a.com/p?x=1&{#xl=2#}", replaced.NewValue);
+            URLEditResult removed = UrlParameterEditor.RemoveUrlParameter(replaced.NewValue);
+            Assert.True(removed.Result);
+            Assert.Equal("http://a.com/p?x=1", removed.NewValue);
+        }
+
+        [Fact]
         public void AddedParameterGoesBeforeTheKeptPairsWhenSetSo()
         {
             int position = EditorConfig.ParaPosition;

@@ -13,8 +13,8 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The pre-upload check of the PC short sublinks (BPCShortSublinks.CheckPara, which 001's
-    /// UploadCommand runs) on a real SQLite file: a row whose addresses UrlParameterEditor.ReplaceUrlParameter
-    /// leaves as they are is not written (its Tag and LastUpdateTime stay).
+    /// UploadCommand runs) on a real SQLite file: an address's "{#" marker is replaced by the account's
+    /// parameter (UrlParameterEditor.ReplaceUrlParameter) and the row is written; an address without one stays.
     /// </summary>
     public class PCShortSublinksCheckParaTests : IDisposable
     {
@@ -37,7 +37,7 @@ namespace Tests.EditorDB
         }
 
         [Fact]
-        public void CheckParaLeavesRowsWhoseAddressesDoNotChange()
+        public void CheckParaReplacesAnAddressMarkerAndWritesTheRow()
         {
             var helper = new DBHelper(mKey);
             using (var comm = helper.Conn.CreateCommand())
@@ -56,10 +56,10 @@ namespace Tests.EditorDB
                 using (var reader = comm.ExecuteReader())
                 {
                     Assert.True(reader.Read());
-                    Assert.Equal("http://a.com/p?k=1&{#xl=999", reader.GetString(0));
+                    Assert.Equal("http://a.com/p?k=1&xl=30078", reader.GetString(0));
                     Assert.Equal("http://a.com/q", reader.GetString(1));
-                    Assert.Equal((long)ETagType.Default, reader.GetInt64(2));
-                    Assert.Equal("2026-01-01 00:00:00", reader.GetValue(3) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss") : reader.GetValue(3).ToString());
+                    Assert.Equal((long)ETagType.Update, reader.GetInt64(2));
+                    Assert.NotEqual("2026-01-01 00:00:00", reader.GetValue(3) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss") : reader.GetValue(3).ToString());
                 }
             }
         }

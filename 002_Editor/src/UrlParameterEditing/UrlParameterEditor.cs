@@ -499,15 +499,6 @@ namespace UrlParameterEditing
                 string url = w;//地址栏
                 string arr = string.Empty;
 
-                // Same split as in AddUrlParameter: the part from "{#" on is kept aside and
-                // appended after the rebuild.
-                if (url.Contains("{#"))
-                {
-                    int spi = url.IndexOf("{#");
-                    arr = url.Substring(spi);
-                    url = url.Substring(0, spi);
-                }
-
                 int pIndex = url.IndexOf("?");
                 if (pIndex == -1)
                 {
@@ -547,8 +538,8 @@ namespace UrlParameterEditing
                     de = de.Substring(0, removeLen);
                 }
 
-                // When no pair is left, the separator is dropped too. For example, "a.com/p?" plus
-                // the held part becomes "a.com/p" plus the held part.
+                // When no pair is left, the separator is dropped too. For example, "a.com/p?{#k"
+                // becomes "a.com/p".
                 if (string.IsNullOrEmpty(de))
                 {
                     result.NewValue = uU;
@@ -603,13 +594,6 @@ namespace UrlParameterEditing
 
                 string url = y;//地址栏
                 string anchord = string.Empty;
-
-                if (url.Contains("{#"))
-                {
-                    int spi = url.IndexOf("{#");
-                    anchord = url.Substring(spi);
-                    url = url.Substring(0, spi);
-                }
 
                 int pIndex = url.IndexOf("?");
                 if (pIndex == -1)
@@ -706,7 +690,7 @@ namespace UrlParameterEditing
                     de = de + "&" + z;
                 }
 
-                // Trim removes outer whitespace before the held "{#" part is put back.
+                // Trim removes outer whitespace.
                 result.NewValue = (uU + de).Trim();
                 if (!string.IsNullOrEmpty(anchord))
                 {

@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
                             var URLEditResult11 = URLEditHelper.URLEditHttp(aSource.Url11, aModel);
                             if (URLEditResult11.Result)
                             {
-                                if (aSource.Text11 != string.Empty && aSource.Text11 != null)
+                                if (aSource.Url11 != string.Empty && aSource.Url11 != null)
                                 {
                                     aSource.Url11 = URLEditResult11.NewValue;
                                 }

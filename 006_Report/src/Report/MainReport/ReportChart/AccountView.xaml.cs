@@ -199,13 +199,13 @@ namespace Report.MainReport.ReportChart
                 if (startDate.ToShortDateString().Equals(System.DateTime.Now.ToShortDateString())//开始日期=今日
                     )
                 {
-                    SqlWhere where = BLLFactory.AccountRpt.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, akey.Key);
+                    SqlWhere where = BLLFactory.AccountRpt.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, DateTime.Now.Date);
                     aWhere.Add(where);
                 }
                 else if (endDate.ToShortDateString().Equals(System.DateTime.Now.ToShortDateString())//截止日期=今日
                     )
                 {
-                    SqlWhere where1 = BLLFactory.AccountRpt.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, akey.Key);
+                    SqlWhere where1 = BLLFactory.AccountRpt.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, DateTime.Now.Date);
                     aWhere.Add(where1);
                     SqlWhere where2 = BLLFactory.AccountRpt.GetWhereBetweenAnd(Editor.Domain.SQL.Enum.ESqlConnectionSign.OR, CommonField.RDATE, startDate, DateTime.Now.AddDays(-1));
                     aWhere.Add(where2);

@@ -282,7 +282,7 @@ namespace Report.MainReport.View.MinReport
 			dateComboxRight.SelectionChanged += delegate
 			{
 				string text = "花费";
-				if (dateComboxLeft.SelectedItem != null)
+				if (dateComboxRight.SelectedItem != null)
 				{
 					CommonControlItem commonControlItem = dateComboxRight.SelectedItem as CommonControlItem;
 					RightType = (ERDateTypeEnum)commonControlItem.Value;
