@@ -8,9 +8,6 @@
 // on this machine (127.0.0.1, a free port), its MD5 and size; an account with no file, a failure.
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using Pro.QH360API.Common;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model;
@@ -97,50 +94,9 @@ namespace Privonex.qh360api.Api
         {
             lock (sync)
             {
-                if (fileHost != null)
-                {
-                    return fileHost;
-                }
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                string prefix = "http://127.0.0.1:" + port + "/";
-                var listener = new HttpListener();
-                listener.Prefixes.Add(prefix);
-                listener.Start();
-                Task.Run(() => Serve(listener));
-                fileHost = prefix;
-                return fileHost;
-            }
-        }
-
-        private static async Task Serve(HttpListener listener)
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context = await listener.GetContextAsync();
-                try
-                {
-                    string[] parts = context.Request.Url.AbsolutePath.Trim('/').Split('/');
-                    string path = parts.Length == 2 && parts[1] == FileName
-                        ? Path.Combine(ApiSettings.StoreFolder, Path.GetFileName(parts[0]), FileName)
-                        : null;
-                    if (path == null || !File.Exists(path))
-                    {
-                        context.Response.StatusCode = 404;
-                    }
-                    else
-                    {
-                        byte[] data = File.ReadAllBytes(path);
-                        context.Response.ContentLength64 = data.Length;
-                        await context.Response.OutputStream.WriteAsync(data, 0, data.Length);
-                    }
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
+                return fileHost ??= Stubs.LoopbackFileHost.Start(parts => parts.Length == 2 && parts[1] == FileName
+                    ? Path.Combine(ApiSettings.StoreFolder, Path.GetFileName(parts[0]), FileName)
+                    : null);
             }
         }
     }

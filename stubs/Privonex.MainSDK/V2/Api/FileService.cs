@@ -7,9 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.File;
@@ -162,54 +159,15 @@ namespace Privonex.MainSDK.V2.Api
         {
             lock (sync)
             {
-                if (baseAddress != null)
+                if (baseAddress == null)
                 {
-                    return baseAddress;
-                }
-                int port;
-                if (!int.TryParse(Environment.GetEnvironmentVariable("PRIVONEX_FILESERVICE_PORT"), out port))
-                {
-                    var probe = new TcpListener(IPAddress.Loopback, 0);
-                    probe.Start();
-                    port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                    probe.Stop();
-                }
-                string prefix = "http://127.0.0.1:" + port + "/";
-                var listener = new HttpListener();
-                listener.Prefixes.Add(prefix);
-                listener.Start();
-                Task.Run(() => Serve(listener));
-                baseAddress = prefix;
-                return baseAddress;
-            }
-        }
-
-        private static async Task Serve(HttpListener listener)
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context = await listener.GetContextAsync();
-                try
-                {
-                    string[] parts = context.Request.Url.AbsolutePath.Trim('/').Split('/');
-                    string path = parts.Length == 3
+                    int port;
+                    int.TryParse(Environment.GetEnvironmentVariable("PRIVONEX_FILESERVICE_PORT"), out port);
+                    baseAddress = Stubs.LoopbackFileHost.Start(parts => parts.Length == 3
                         ? Path.Combine(StoreFolder, Path.GetFileName(parts[0]), Path.GetFileName(parts[1]), Path.GetFileName(Uri.UnescapeDataString(parts[2])))
-                        : null;
-                    if (path == null || !System.IO.File.Exists(path))
-                    {
-                        context.Response.StatusCode = 404;
-                    }
-                    else
-                    {
-                        byte[] data = System.IO.File.ReadAllBytes(path);
-                        context.Response.ContentLength64 = data.Length;
-                        await context.Response.OutputStream.WriteAsync(data, 0, data.Length);
-                    }
+                        : null, port);
                 }
-                finally
-                {
-                    context.Response.Close();
-                }
+                return baseAddress;
             }
         }
     }
