@@ -11,8 +11,8 @@ namespace Editor.BLL.EditorDB
 	{
 		/// <summary>
 		/// Resets a record so it can be inserted as new. It gets a fresh UUID from GuidFactory for
-		/// aKey, ID is set to 0, the status and tag fields are cleared, and OnlineStatus is set to
-		/// InsertData. The text, link, plan and group columns are left as they are.
+		/// aKey, ID is set to 0, the status fields are cleared, the tags are set to Add, and OnlineStatus
+		/// is set to InsertData. The text, link, plan and group columns are left as they are.
 		/// </summary>
 		public static void SetAddDefaultBase(DBKey aKey, MMobileShortSublinks aSource)
 		{
@@ -32,8 +32,8 @@ namespace Editor.BLL.EditorDB
 				((JW_MobileShortSublinks)aSource).RepeatStatus = 0;
 				((JW_MobileShortSublinks)aSource).OnlineStatus = EOnlineStatus.None;
 				((JW_MobileShortSublinks)aSource).LocalStatus = string.Empty;
-				((JW_MobileShortSublinks)aSource).Tag = ETagType.Default;
-				((JW_MobileShortSublinks)aSource).TagBak = ETagType.Default;
+				((JW_MobileShortSublinks)aSource).Tag = ETagType.Add;
+				((JW_MobileShortSublinks)aSource).TagBak = ETagType.Add;
 				((JW_MobileShortSublinks)aSource).Cause = string.Empty;
 				((JW_MobileShortSublinks)aSource).LastUpdateTime = DateTime.Now;
 			}
