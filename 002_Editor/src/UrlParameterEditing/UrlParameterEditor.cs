@@ -497,7 +497,6 @@ namespace UrlParameterEditing
                 }
 
                 string url = w;//地址栏
-                string arr = string.Empty;
 
                 int pIndex = url.IndexOf("?");
                 if (pIndex == -1)
@@ -549,11 +548,6 @@ namespace UrlParameterEditing
                     result.NewValue = uU + "?" + de;
                 }
 
-                if (!string.IsNullOrEmpty(arr))
-                {
-                    result.NewValue += arr;
-                }
-
                 // True only when the rebuilt text differs from the input.
                 result.Result = !w.Equals(result.NewValue);
 
@@ -593,7 +587,6 @@ namespace UrlParameterEditing
 
 
                 string url = y;//地址栏
-                string anchord = string.Empty;
 
                 int pIndex = url.IndexOf("?");
                 if (pIndex == -1)
@@ -673,10 +666,6 @@ namespace UrlParameterEditing
                 if (string.IsNullOrEmpty(de))
                 {
                     result.NewValue = uU + z;
-                    if (!string.IsNullOrEmpty(anchord))
-                    {
-                        result.NewValue += anchord;
-                    }
                     result.Result = !y.Equals(result.NewValue);
                     return result;
                 }
@@ -692,10 +681,6 @@ namespace UrlParameterEditing
 
                 // Trim removes outer whitespace.
                 result.NewValue = (uU + de).Trim();
-                if (!string.IsNullOrEmpty(anchord))
-                {
-                    result.NewValue += anchord;
-                }
                 result.Result = !y.Equals(result.NewValue);
 
                 return result;
