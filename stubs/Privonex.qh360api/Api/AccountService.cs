@@ -78,15 +78,13 @@ namespace Privonex.qh360api.Api
             {
                 return new APIResult<accountGetFileRsp> { status = ResultStatus.failure, authheader = header, failures = new List<FailureItem> { new FailureItem { code = 2, message = "the account has no file" } } };
             }
-            using (var md5 = System.Security.Cryptography.MD5.Create())
+            byte[] data = File.ReadAllBytes(file);
+            return StoreRows.Ok(new accountGetFileRsp
             {
-                return StoreRows.Ok(new accountGetFileRsp
-                {
-                    filePath = FileHost() + header.accountID + "/" + FileName,
-                    fileMd5 = System.Convert.ToHexString(md5.ComputeHash(File.ReadAllBytes(file))).ToLowerInvariant(),
-                    fileSize = new FileInfo(file).Length.ToString()
-                });
-            }
+                filePath = FileHost() + header.accountID + "/" + FileName,
+                fileMd5 = System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(data)).ToLowerInvariant(),
+                fileSize = data.Length.ToString()
+            });
         }
 
         /// <summary>Starts the listener that serves the accounts' files (once per process).</summary>
