@@ -6,6 +6,6 @@ namespace Report.Model.Common
     public static class CommonField
     {
         /// <summary>报告日期</summary>
-        public const string RDATE = "ReportDate";
+        public const string RDATE = "RDate";
     }
 }

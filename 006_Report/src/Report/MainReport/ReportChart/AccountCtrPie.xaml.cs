@@ -161,27 +161,27 @@ namespace Report.MainReport.ReportChart
                 {
                     //根据条件来搜索
                     SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.And,
-                        "ReportDate", "Today");
+                        "RDate", "Today");
                     sqlWhereList.Add(mSqlWhere);
                 }
                 else if (endDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) //截止时间是今天
                 {
                     //根据条件来搜索
                     SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.And,
-                        "ReportDate", "Today");
+                        "RDate", "Today");
                     sqlWhereList.Add(mSqlWhere);
 
                     // When the range ends today, the stored days run only up to yesterday and
                     // today comes from the "Today" condition above, so today's rows are not
                     // counted twice.
-                    SqlWhere mSqlWhere1 = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "ReportDate", startDate, DateTime.Now.AddDays(-1));
+                    SqlWhere mSqlWhere1 = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "RDate", startDate, DateTime.Now.AddDays(-1));
                     sqlWhereList.Add(mSqlWhere1);
                 }
                 else //截止时间不包含今天
                 {
                     // The range holds no today, so both ends are passed through unchanged.
                     SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.And,
-                        "ReportDate", startDate, endDate);
+                        "RDate", startDate, endDate);
                     sqlWhereList.Add(mSqlWhere);
                 }
 
