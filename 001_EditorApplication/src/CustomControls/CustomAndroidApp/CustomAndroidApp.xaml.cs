@@ -89,14 +89,14 @@ namespace Editor.Application.CustomControls.CustomAndroidApp
         {
             // A download address without an http or https prefix gets the HttpDefaultUrl prefix
             // written back into Tag, so a later click sees it already prefixed.
-            if (!string.IsNullOrEmpty(btn_DownLoad.Tag.ToString()) && !btn_DownLoad.Tag.ToString().StartsWith(Editor.BLL.EditorHelper.Hint.HttpDefaultUrl) &&
+            if (!string.IsNullOrEmpty(Convert.ToString(btn_DownLoad.Tag)) && !btn_DownLoad.Tag.ToString().StartsWith(Editor.BLL.EditorHelper.Hint.HttpDefaultUrl) &&
                 !btn_DownLoad.Tag.ToString().StartsWith(Editor.BLL.EditorHelper.Hint.HttpsDefaultUrl))
             {
                 btn_DownLoad.Tag = Editor.BLL.EditorHelper.Hint.HttpDefaultUrl + btn_DownLoad.Tag.ToString();
             }
             // Only a well-formed address is handed to the shell; anything else makes the click do
             // nothing.
-            if (!string.IsNullOrEmpty(btn_DownLoad.Tag.ToString()) && Uri.IsWellFormedUriString(btn_DownLoad.Tag.ToString(), UriKind.RelativeOrAbsolute))
+            if (!string.IsNullOrEmpty(Convert.ToString(btn_DownLoad.Tag)) && Uri.IsWellFormedUriString(btn_DownLoad.Tag.ToString(), UriKind.RelativeOrAbsolute))
             {
                 try
                 {
