@@ -134,7 +134,7 @@ namespace Editor.Application.CustomControls.CustomControlMoreApp
         {
             if (string.IsNullOrEmpty(((System.Windows.Controls.Button)sender).Tag.ToString()) == false)
             {
-                if (((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("http://") == false && ((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("ftp") == false)
+                if (((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("http://") == false && ((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("https://") == false && ((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("ftp") == false)
                 {
                     ((System.Windows.Controls.Button)sender).Tag = "http://" + ((System.Windows.Controls.Button)sender).Tag.ToString();
                 }
