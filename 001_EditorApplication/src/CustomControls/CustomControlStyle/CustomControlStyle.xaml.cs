@@ -48,7 +48,7 @@ namespace Editor.Application.CustomControls.CustomControlStyle
                 Image_Pic.Source = aFileContent;
 
                 PreviewHelper.SetTitle(aModel.Title, tb_title);
-                PreviewHelper.SetDesc(aModel.Desc.ToString(), tb_Desc);
+                PreviewHelper.SetDesc(aModel.Desc == null ? string.Empty : aModel.Desc.ToString(), tb_Desc);
                 PreviewHelper.SetUrl(aModel.ShowUrl, aModel.TargetUrl, TextBlock_ShowUrl);
             }
             catch (Exception ex)
