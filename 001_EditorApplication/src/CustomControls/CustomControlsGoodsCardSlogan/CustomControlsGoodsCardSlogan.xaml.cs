@@ -43,12 +43,12 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSlogan
                     //赋默认值
                     aModel.SetDefaultValue();
                 }
-                BitmapImage _img1 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Relative));
+                BitmapImage _img1 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Absolute));
                 // The bundled default picture is kept only when the URL is empty or whitespace.
                 // For a malformed URL, GetFileContent returns null and the image is left blank.
                 if (!string.IsNullOrWhiteSpace(aModel.imageUrl1))
                     _img1 = GetFileContent(aModel.imageUrl1);
-                BitmapImage _img2 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Relative));
+                BitmapImage _img2 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Absolute));
                 if (!string.IsNullOrWhiteSpace(aModel.imageUrl2))
                     _img2 = GetFileContent(aModel.imageUrl2);
                 Image_Pic1.Source = _img1;
