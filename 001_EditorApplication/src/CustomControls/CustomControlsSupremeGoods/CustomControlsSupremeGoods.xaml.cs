@@ -93,18 +93,18 @@ namespace Editor.Application.CustomControls.CustomControlsSupremeGoods
                     //赋默认值
                     aModel.SetDefaultValue();
                 }
-                BitmapImage _img1 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Relative));
+                BitmapImage _img1 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Absolute));
                 // A non-blank URL replaces the bundled default. A malformed one yields null from
                 // GetFileContent and leaves that picture blank.
                 if (!string.IsNullOrWhiteSpace(aModel.imageUrl1))
                     _img1 = GetFileContent(aModel.imageUrl1);
-                BitmapImage _img2 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Relative));
+                BitmapImage _img2 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Absolute));
                 if (!string.IsNullOrWhiteSpace(aModel.imageUrl2))
                     _img2 = GetFileContent(aModel.imageUrl2);
-                BitmapImage _img3 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Relative));
+                BitmapImage _img3 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Absolute));
                 if (!string.IsNullOrWhiteSpace(aModel.imageUrl3))
                     _img3 = GetFileContent(aModel.imageUrl3);
-                BitmapImage _img4 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Relative));
+                BitmapImage _img4 = new BitmapImage(new Uri("pack://application:,,,/Image/MainWindow/Goods/DefaultPicSupremeGoods.png", UriKind.Absolute));
                 if (!string.IsNullOrWhiteSpace(aModel.imageUrl4))
                     _img4 = GetFileContent(aModel.imageUrl4);
                 Image_Pic1.Source = _img1;
