@@ -33,8 +33,8 @@ namespace Editor.Application.CustomControls.CustomDataGrid
 
         /// <summary>
         /// When neither filter shows a report, the dates and device type are ignored and the
-        /// filters count as equal. If only one shows a report, the dates and device type still
-        /// decide. A null filter throws, is logged, and gives false.
+        /// filters count as equal. If only one shows a report, the filters differ. Otherwise the
+        /// dates and device type decide. A null filter throws, is logged, and gives false.
         /// </summary>
         public static bool CompareReportFilter(GridReportFilter xReportFilter, GridReportFilter yReportFilter)
         {
@@ -42,6 +42,7 @@ namespace Editor.Application.CustomControls.CustomDataGrid
             try
             {
                 if (!xReportFilter.IsShowReport && !yReportFilter.IsShowReport) isResult = true;
+                else if (xReportFilter.IsShowReport != yReportFilter.IsShowReport) isResult = false;
                 else
                 {
                     // Only the calendar day counts, so a start of 09:00 and one of 17:30 on the
