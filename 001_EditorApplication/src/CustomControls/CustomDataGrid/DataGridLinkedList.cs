@@ -33,12 +33,11 @@ namespace Editor.Application.CustomControls.CustomDataGrid
         */
         public DataGridLinkedNode<T> AddFirst(T data)
         {
-            // The flag is raised before taking NodeLock, so a GetAt running concurrently may
-            // already see the flag and rebuild from a list that is still changing.
-            PostUpdate = true;
-
+            // The flag is raised under NodeLock, so a GetAt rebuild cannot run until the list
+            // has finished changing.
             lock (NodeLock)
             {
+                PostUpdate = true;
                 DataGridLinkedNode<T> newNode = new DataGridLinkedNode<T>(data);
 
                 // Either test marks the list as empty; the new node becomes both ends.
@@ -64,11 +63,10 @@ namespace Editor.Application.CustomControls.CustomDataGrid
          */
         public DataGridLinkedNode<T> AddLast(T data)
         {
-            // As in AddFirst, the index map is invalidated before the structural change.
-            PostUpdate = true;
-
+            // As in AddFirst, the index map is invalidated under NodeLock.
             lock (NodeLock)
             {
+                PostUpdate = true;
                 DataGridLinkedNode<T> newNode = new DataGridLinkedNode<T>(data);
                 if (count == 0 || Head == null)
                 {
@@ -92,10 +90,9 @@ namespace Editor.Application.CustomControls.CustomDataGrid
          */
         public void Clear()
         {
-            PostUpdate = true;
-
             lock (NodeLock)
             {
+                PostUpdate = true;
                 DataGridLinkedNode<T> current = Head;
                 while (current != null)
                 {
@@ -173,34 +170,38 @@ namespace Editor.Application.CustomControls.CustomDataGrid
          */
         public DataGridLinkedNode<T> GetAt(int index)
         {
-            // Only the rebuild runs under PostLock; the lookup below reads the dictionary after
-            // the lock is released.
+            // The rebuild and the lookup both run under PostLock; the rebuild also holds NodeLock
+            // so the chain cannot change while it is walked.
             lock (PostLock)
             {
                 if (PostUpdate == true)
                 {
-                    dicPost.Clear();
-
-                    DataGridLinkedNode<T> current = Head;
-                    // The rebuild trusts count; if count exceeds the actual chain length, current
-                    // becomes null and null values are stored for the trailing indexes.
-                    for (int i = 0; i < count; i++)
+                    lock (NodeLock)
                     {
-                        dicPost[i] = current;
-                        current = current.Next;
-                    }
-                    PostUpdate = false;
-                }
-            }
+                        dicPost.Clear();
 
-            DataGridLinkedNode<T> node = null;
-            // Negative or too-large indexes are absent from the map and give null rather than an
-            // exception.
-            if (dicPost.ContainsKey(index))
-            {
-                node = dicPost[index];
+                        DataGridLinkedNode<T> current = Head;
+                        // The rebuild trusts count. NodeLock keeps the chain and count in step during
+                        // the walk; a count that drifted (see Remove) runs the walk off the chain's
+                        // end, which throws.
+                        for (int i = 0; i < count; i++)
+                        {
+                            dicPost[i] = current;
+                            current = current.Next;
+                        }
+                        PostUpdate = false;
+                    }
+                }
+
+                DataGridLinkedNode<T> node = null;
+                // Negative or too-large indexes are absent from the map and give null rather than an
+                // exception.
+                if (dicPost.ContainsKey(index))
+                {
+                    node = dicPost[index];
+                }
+                return node;
             }
-            return node;
         }
 
         /*
@@ -208,40 +209,42 @@ namespace Editor.Application.CustomControls.CustomDataGrid
         */
         public void Remove(DataGridLinkedNode<T> node)
         {
-            // Remove does not take NodeLock, so it is not serialized with AddFirst, AddLast or
-            // Clear.
-            PostUpdate = true;
-
-            if (node != null)
+            // Remove takes NodeLock, so it is serialized with AddFirst, AddLast and Clear.
+            lock (NodeLock)
             {
-                // Unlinking the head moves Head to the successor; otherwise the predecessor skips
-                // over this node.
-                if (node.Previous == null || node == Head)
-                {
-                    Head = node.Next;
-                }
-                else
-                {
-                    node.Previous.Next = node.Next;
-                }
+                PostUpdate = true;
 
-                // Unlinking the tail moves Tail back to the predecessor; otherwise the successor's
-                // back link skips this node.
-                if (node.Next == null || node == Tail)
+                if (node != null)
                 {
-                    Tail = node.Previous;
-                }
-                else
-                {
-                    node.Next.Previous = node.Previous;
-                }
-                // This clears only the local parameter; the node keeps its own Next and Previous
-                // links.
-                node = null;
+                    // Unlinking the head moves Head to the successor; otherwise the predecessor skips
+                    // over this node.
+                    if (node.Previous == null || node == Head)
+                    {
+                        Head = node.Next;
+                    }
+                    else
+                    {
+                        node.Previous.Next = node.Next;
+                    }
 
-                // count drops for any non-null node, so passing a node that is not in this list,
-                // or one already removed, makes count drift.
-                count--;
+                    // Unlinking the tail moves Tail back to the predecessor; otherwise the successor's
+                    // back link skips this node.
+                    if (node.Next == null || node == Tail)
+                    {
+                        Tail = node.Previous;
+                    }
+                    else
+                    {
+                        node.Next.Previous = node.Previous;
+                    }
+                    // This clears only the local parameter; the node keeps its own Next and Previous
+                    // links.
+                    node = null;
+
+                    // count drops for any non-null node, so passing a node that is not in this list,
+                    // or one already removed, makes count drift.
+                    count--;
+                }
             }
         }
 
