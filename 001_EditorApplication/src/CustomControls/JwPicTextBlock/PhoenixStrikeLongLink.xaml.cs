@@ -100,7 +100,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         public void Btn_Link_Click(object sender, RoutedEventArgs e)
         {
             // An empty address falls back to the default landing page from PreviewConfig.
-            if (string.IsNullOrEmpty(((System.Windows.Controls.Button)sender).Tag.ToString()))
+            if (string.IsNullOrEmpty(Convert.ToString(((System.Windows.Controls.Button)sender).Tag)))
             {
                 ((System.Windows.Controls.Button)sender).Tag = PreviewConfig.Idea_VisitUrl;
             }
@@ -135,7 +135,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         /// </summary>
         private void ShowLink()
         {
-            if (string.IsNullOrWhiteSpace(this.label_Tag1.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link1.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag1.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link1.Tag)))
             {
                 this.label_Tag1.Visibility = Visibility.Collapsed;
                 this.btn_link1.Visibility = Visibility.Collapsed;
@@ -146,7 +146,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link1.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag2.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link2.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag2.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link2.Tag)))
             {
                 this.label_Tag2.Visibility = Visibility.Collapsed;
                 this.btn_link2.Visibility = Visibility.Collapsed;
@@ -157,7 +157,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link2.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag3.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link3.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag3.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link3.Tag)))
             {
                 this.label_Tag3.Visibility = Visibility.Collapsed;
                 this.btn_link3.Visibility = Visibility.Collapsed;
@@ -168,7 +168,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link3.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag4.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link4.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag4.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link4.Tag)))
             {
                 this.label_Tag4.Visibility = Visibility.Collapsed;
                 this.btn_link4.Visibility = Visibility.Collapsed;
@@ -179,7 +179,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link4.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag5.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link5.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag5.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link5.Tag)))
             {
                 this.label_Tag5.Visibility = Visibility.Collapsed;
                 this.btn_link5.Visibility = Visibility.Collapsed;
@@ -190,7 +190,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link5.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag6.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link6.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag6.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link6.Tag)))
             {
                 this.label_Tag6.Visibility = Visibility.Collapsed;
                 this.btn_link6.Visibility = Visibility.Collapsed;
@@ -201,7 +201,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link6.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag7.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link7.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag7.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link7.Tag)))
             {
                 this.label_Tag7.Visibility = Visibility.Collapsed;
                 this.btn_link7.Visibility = Visibility.Collapsed;
@@ -212,7 +212,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link7.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag8.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link8.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag8.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link8.Tag)))
             {
                 this.label_Tag8.Visibility = Visibility.Collapsed;
                 this.btn_link8.Visibility = Visibility.Collapsed;
@@ -223,7 +223,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link8.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag9.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link9.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag9.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link9.Tag)))
             {
                 this.label_Tag9.Visibility = Visibility.Collapsed;
                 this.btn_link9.Visibility = Visibility.Collapsed;
@@ -234,7 +234,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_link9.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.label_Tag10.Content.ToString()) || string.IsNullOrWhiteSpace(this.btn_link10.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.label_Tag10.Content)) || string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link10.Tag)))
             {
                 this.label_Tag10.Visibility = Visibility.Collapsed;
                 this.btn_link10.Visibility = Visibility.Collapsed;
