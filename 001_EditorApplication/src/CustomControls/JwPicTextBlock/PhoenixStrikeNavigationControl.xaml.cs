@@ -65,15 +65,15 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
 
                 // Each row label ends with exactly one colon: "Price" becomes "Price:", and
                 // "Price:" is left as is.
-                if (!this.labelTag1.Content.ToString().EndsWith(":"))
+                if (!(this.labelTag1.Content?.ToString() ?? string.Empty).EndsWith(":"))
                 {
                     this.labelTag1.Content = this.labelTag1.Content?.ToString() + ":";
                 }
-                if (!this.labelTag2.Content.ToString().EndsWith(":"))
+                if (!(this.labelTag2.Content?.ToString() ?? string.Empty).EndsWith(":"))
                 {
                     this.labelTag2.Content = this.labelTag2.Content?.ToString() + ":";
                 }
-                if (!this.labelTag3.Content.ToString().EndsWith(":"))
+                if (!(this.labelTag3.Content?.ToString() ?? string.Empty).EndsWith(":"))
                 {
                     this.labelTag3.Content = this.labelTag3.Content?.ToString() + ":";
                 }
@@ -94,7 +94,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
 
         private void Btn_Link_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrEmpty(((System.Windows.Controls.Button)sender).Tag.ToString()))
+            if (string.IsNullOrEmpty(((System.Windows.Controls.Button)sender).Tag?.ToString()))
             {
                 ((System.Windows.Controls.Button)sender).Tag = PreviewConfig.Idea_VisitUrl;
             }
