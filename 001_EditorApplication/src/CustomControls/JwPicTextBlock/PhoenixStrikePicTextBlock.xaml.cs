@@ -104,7 +104,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         private void TextBlock_Name_Click(object sender, RoutedEventArgs e)
         {
             #region 防止网页地址为空
-            if (string.IsNullOrEmpty(TextBlock_Name.Tag.ToString()))
+            if (TextBlock_Name.Tag == null || string.IsNullOrEmpty(TextBlock_Name.Tag.ToString()))
             {
                 TextBlock_Name.Tag = PreviewConfig.Idea_VisitUrl;
             }
