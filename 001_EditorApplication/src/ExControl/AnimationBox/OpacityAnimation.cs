@@ -9,7 +9,7 @@ namespace Editor.Application.ExControl.AnimationBox
     {
         public static void OpacityStory(System.Windows.Controls.Control control, int startValue, int endValue, EventHandler handler)
         {
-            DoubleAnimation da = new DoubleAnimation(1, 0, new Duration(TimeSpan.FromSeconds(0.5)));
+            DoubleAnimation da = new DoubleAnimation(startValue, endValue, new Duration(TimeSpan.FromSeconds(0.5)));
             // Stop drops the animated value once the fade ends, so Opacity falls back to its base
             // value unless the handler sets it.
             da.FillBehavior = FillBehavior.Stop;
