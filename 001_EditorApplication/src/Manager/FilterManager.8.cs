@@ -629,7 +629,7 @@ namespace Editor.Application.Manager
                                     groupRpts = new List<MTrackingRpt>();
                                 }
                                 var groupIds = groupRpts.Select(x => x.GroupId).ToList() ?? new List<long>();
-                                var groupIdWhere = BuildSearchWhereList(convItems, dataType);
+                                var groupIdWhere = new SqlWhere();
                                 groupIdWhere.ColumnName = "GroupId";
                                 groupIdWhere.Search = ESqlSearchSign.In;
                                 groupIdWhere.Value = groupIds.ToArray();
