@@ -57,6 +57,11 @@ namespace Editor.Application.Operate.Advanced
         /// </summary>
         private int _numberOfKeyWord = 0;
 
+        /// <summary>
+        /// 尚未完成的后台任务数量（仅在UI线程读写）
+        /// </summary>
+        private int _pendingWork = 2;
+
         #endregion
 
         #region 方法
@@ -76,6 +81,7 @@ namespace Editor.Application.Operate.Advanced
             tbox_BackUpName.Text = Manager.MainManager.CurrentUser.AName + "的备份文件" + System.DateTime.Now.ToString("yyMMddHHmmss");
             // Building the zip and counting tagged keywords both run on pool threads and may
             // finish in either order. Each one reaches the UI only through InvokeHelper.
+            this.btn_BackUpTag.IsEnabled = false;
             Cal();
             this.btn_Cancel.Click += Btn_Cancel_Click;
             this.btn_BackUpTag.Click += Btn_BackUpTag_Click;
@@ -330,6 +336,7 @@ namespace Editor.Application.Operate.Advanced
                         Label_FileSize.Content = String.Format("文件大小{0}M", _size.ToString("0.00000"));
                         this.Lable_ErrorTs.Visibility = Visibility.Hidden;
                         this.Lable_Tips.Visibility = Visibility.Visible;
+                        OnWorkDone();
                     }, DispatcherPriority.Normal);
                 }
                 else
@@ -343,6 +350,7 @@ namespace Editor.Application.Operate.Advanced
                         this.Lable_ErrorTs.Content = "标签信息获取失败";
                         this.Lable_ErrorTs.Visibility = Visibility.Visible;
                         this.Lable_Tips.Visibility = Visibility.Hidden;
+                        OnWorkDone();
                     }, DispatcherPriority.Normal);
                 }
             }, null);
@@ -367,7 +375,8 @@ namespace Editor.Application.Operate.Advanced
                     numberOfKeyWord++;
                 }
             }
-            // The backup click passes this value. It stays 0 until this loop finishes.
+            // The backup click passes this value; the button is enabled only once this count and
+            // the zip are both done.
             this._numberOfKeyWord = numberOfKeyWord;
             //设置ui的关键词数量
             InvokeHelper.Invoke(this, SetKeyWordNumber, DispatcherPriority.Normal);
@@ -381,6 +390,18 @@ namespace Editor.Application.Operate.Advanced
         private void SetKeyWordNumber()
         {
             this.Label_keyword_num.Content = this._numberOfKeyWord;
+            OnWorkDone();
+        }
+
+        /// <summary>
+        /// 后台任务完成后调用（UI线程），全部完成时启用备份按钮
+        /// </summary>
+        private void OnWorkDone()
+        {
+            if (--_pendingWork == 0)
+            {
+                this.btn_BackUpTag.IsEnabled = true;
+            }
         }
         #endregion
 
