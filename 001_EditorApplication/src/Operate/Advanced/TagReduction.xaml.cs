@@ -83,6 +83,7 @@ namespace Editor.Application.Operate.Advanced
                         }
                     }
                 }
+                this.ListBox_List.ItemsSource = null;
                 this.ListBox_List.ItemsSource = TabReductionDataSource;
             }
             catch (Exception ex)
@@ -211,6 +212,7 @@ namespace Editor.Application.Operate.Advanced
                     catch (Exception ex)
                     {
                         LoggerHost.Log.Print.Error("列表选择异常！", ex);
+                        Busy(false);
                     }
                 });
             }
