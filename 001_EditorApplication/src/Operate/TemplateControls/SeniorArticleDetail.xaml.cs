@@ -39,6 +39,8 @@ namespace Editor.Application.Operate.TemplateControls
             this.TextBox_Title2Text.GetDBKey = () => { return mKey; };
             this.TextBox_Title2Text.GetOwner = () => { return this.mOwner; };
 
+            this.TextBox_Desc.GetDBKey = () => { return mKey; };
+            this.TextBox_Desc.GetOwner = () => { return this.mOwner; };
             this.TextBox_Desc1Text.GetDBKey = () => { return mKey; };
             this.TextBox_Desc1Text.GetOwner = () => { return this.mOwner; };
             this.TextBox_Desc2Text.GetDBKey = () => { return mKey; };
