@@ -283,8 +283,8 @@ internal class OperationLogPresenter
                 BindLogs(Logs);
                 return;
             }
-            // Both states are turned back on only after a successful fetch at the end of the
-            // worker.
+            // Both states are turned back on at the end of the worker, also when the fetch
+            // fails.
             LoadingStateChanged(false);
             ReloadStateChanged(false);
             Logs = new List<MOperationLog>();
@@ -293,6 +293,8 @@ internal class OperationLogPresenter
             // including LogsLoaded and BindLogs, runs later on a pool thread.
             ThreadPool.QueueUserWorkItem(delegate
             {
+                try
+                {
                 List<Privonex.MainSDK.V2.MyModels.Soft.SoftOpLogItemRsp> list = new List<Privonex.MainSDK.V2.MyModels.Soft.SoftOpLogItemRsp>();
                 Editor.BLL.Factory.SDKManager sdkManager = new Editor.BLL.Factory.SDKManager();
                 Privonex.MainSDK.V2.Result<Privonex.MainSDK.V2.MyModels.dsSearchData<Privonex.MainSDK.V2.MyModels.Soft.SoftOpLogItemRsp>> softOpLog = sdkManager.getSoftOpLog(_softOpLogReq);
@@ -322,6 +324,7 @@ internal class OperationLogPresenter
                         operationLog.AccountId = itemRsp.aid;
                         operationLog.AccountName = itemRsp.an;
                         string text = "";
+                        if (itemRsp.tags != null)
                         foreach (string item in itemRsp.tags)
                         {
                             text = text + item + ";";
@@ -337,7 +340,7 @@ internal class OperationLogPresenter
                         operationLog.VFunction = itemRsp.op;
                         // Only this exact operation text maps to AddUpdateDeleteSelect. Any other
                         // value, including a variant spelling, becomes UpdateFile.
-                        if (operationLog.VFunction.Equals("增删改查"))
+                        if ("增删改查".Equals(operationLog.VFunction))
                         {
                             operationLog.Function = EFunctionType.AddUpdateDeleteSelect;
                         }
@@ -352,6 +355,13 @@ internal class OperationLogPresenter
                     cachedLogs = Logs;
                     LogsLoaded(Logs);
                     BindLogs(Logs);
+                    LoadingStateChanged(true);
+                    ReloadStateChanged(true);
+                }
+                }
+                catch (Exception ex)
+                {
+                    LoggerHost.Log.Print.Error(ex);
                     LoadingStateChanged(true);
                     ReloadStateChanged(true);
                 }
