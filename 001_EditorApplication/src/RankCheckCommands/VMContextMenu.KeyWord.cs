@@ -115,6 +115,8 @@ namespace RankCheckCommands
             catch (Exception e)
             {
                 LoggerHost.Log.Print.Error("", e);
+                Command.Complate(false, null, "提示_您取消了", 0);
+                InvokeHelper.Invoke(null, new Action(() => MessageDialog.Show("", "")), DispatcherPriority.Normal);
             }
         }
 
