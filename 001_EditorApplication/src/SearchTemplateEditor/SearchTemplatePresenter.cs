@@ -349,12 +349,13 @@ namespace SearchTemplateEditor
                     }
                 }
 
-                // filterOKs is created on first use, and the rows now on screen are appended to
-                // it.
+                // filterOKs is created on first use, and its contents are replaced by the rows now
+                // on screen.
                 if (filterOKs == null)
                 {
                     filterOKs = new List<MSearchItem>();
                 }
+                filterOKs.Clear();
                 filterOKs.AddRange(CollectSearchItems());
             }
             catch (Exception ex)
@@ -518,6 +519,7 @@ namespace SearchTemplateEditor
                     filterOKs = new List<MSearchItem>();
                 }
 
+                filterOKs.Clear();
                 filterOKs.AddRange(CollectSearchItems());
             }
             catch (Exception ex)
