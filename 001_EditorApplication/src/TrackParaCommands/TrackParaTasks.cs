@@ -327,6 +327,7 @@ namespace TrackParaCommands
           }
             catch (Exception e)
             {
+                Command.Complate(null, null, "提示_无可处理数据", 0);
                 LoggerHost.Log.Print.Error("执行 追踪参数 删除", e);
             }
         }
