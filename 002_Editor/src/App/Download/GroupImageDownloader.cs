@@ -229,7 +229,7 @@ namespace App.Download
 
 
                     // If the last page's save fails, downloadResult is false but the loop exits
-                    // normally, and it is reset to true further down.
+                    // normally, so it is checked again after the loop.
                     if (picDetail.pictureList != null && picDetail.pictureList.Count > 0)
                     {
 
@@ -246,12 +246,14 @@ namespace App.Download
 
                 }
 
+                if (!downloadResult) return downloadResult;
+
                 ReportDetailMessage(optionName, "获取完成...", "", null);
 
                 _groupService = new GroupService(authHeader);
 
-                // Page results are discarded here, so the return value reflects only the group
-                // step.
+                // A failed page has returned above, so the return value from here reflects the
+                // group step.
                 downloadResult = true;
 
                 // Group ids are sent in batches of at most 800 per request, and each batch runs in
@@ -364,12 +366,16 @@ namespace App.Download
                                             conditions.Add(con);
 
                                             // Both updates and the link save share the one
-                                            // connection across parallel batches.
-                                            BGroup.Update(connection, conditions, SquareImgIDs, "SquareImgIDs");
+                                            // connection across parallel batches, so they run
+                                            // under a lock.
+                                            lock (connection)
+                                            {
+                                                BGroup.Update(connection, conditions, SquareImgIDs, "SquareImgIDs");
 
-                                            BGroup.Update(connection, conditions, ImgCount, "ImgCount");
+                                                BGroup.Update(connection, conditions, ImgCount, "ImgCount");
 
-                                            BImage.SaveGroupAndPicRelation(taskCommand, Allimages);
+                                                BImage.SaveGroupAndPicRelation(taskCommand, Allimages);
+                                            }
                                         }
 
                                     }
