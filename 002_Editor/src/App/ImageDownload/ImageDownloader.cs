@@ -169,14 +169,17 @@ namespace App.ImageDownload
                                     // A picture's status and type are recorded only the first time
                                     // it is seen. Later groups only append their id, and a group
                                     // id is never added twice to the same picture.
-                                    if (!_ImageAndGroup.ContainsKey(picId))
+                                    if (_ImageAndGroup.TryAdd(picId, new List<long>()))
                                     {
-                                        _ImageAndGroup[picId] = new List<long>();
                                         BImage.UpdateStatusAndType(_command, item);
                                     }
-                                    if (!_ImageAndGroup[picId].Contains(group.Key))
+                                    List<long> picGroups = _ImageAndGroup[picId];
+                                    lock (picGroups)
                                     {
-                                        _ImageAndGroup[picId].Add(group.Key);
+                                        if (!picGroups.Contains(group.Key))
+                                        {
+                                            picGroups.Add(group.Key);
+                                        }
                                     }
                                     imageIds.Add(picId);
                                 }
@@ -247,6 +250,7 @@ namespace App.ImageDownload
                     }
                     catch (Exception ex)
                     {
+                        downloadResult = false;
                         LogContext.GetLogger().Print.Error(ex);
                     }
                 });
