@@ -29,7 +29,7 @@ namespace Editor.BLL.CheckRank
                 // placements.
                 int posIndex = 0;
                 //top
-                Regex regex = new Regex("<div id=\"tads\"> (.+?) </div> <div id=\"center_col\"> ", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+                Regex regex = new Regex("<div id=\"tads\"> (.+?) </div> <div id=\"center_col\"> ", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 var match = regex.Match(html);
                 // With no top block, no top ads are added and the bottom search still runs against
                 // the full html.
@@ -38,7 +38,7 @@ namespace Editor.BLL.CheckRank
                     mainBody = match.Value;
 
                     //--商业推广--
-                    regex = new Regex("<div data-text-ad=\"\">(.*?)</ul> </div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    regex = new Regex("<div data-text-ad=\"\">(?<content>.*?)</ul> </div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     // The second layout is tried only when the first layout matches nowhere in the
                     // block, so one block never mixes ads from both layouts.
                     if (regex.IsMatch(mainBody))
@@ -54,8 +54,8 @@ namespace Editor.BLL.CheckRank
                     }
                     else
                     {
-                        regex = new Regex("<div class=\"wUSvyc\"> (.+?) </a> </div> </div> </div>"
-                            , RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+                        regex = new Regex("<div class=\"wUSvyc\"> (?<content>.+?) </a> </div> </div> </div>"
+                            , RegexOptions.IgnoreCase | RegexOptions.Singleline);
                         if (regex.IsMatch(mainBody))
                         {
                             foreach (Match item in regex.Matches(mainBody))
@@ -81,9 +81,9 @@ namespace Editor.BLL.CheckRank
                     // ads were found. Three top ads and two bottom ads give positions 1 to 3 and 1
                     // to 2.
                     posIndex = 0;
-                    mainBody = match.Value;
+                    mainBody = html.Substring(match.Index);
                     //--商业推广--
-                    regex = new Regex("<div data-text-ad=\"\">(.*?)</ul> </div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    regex = new Regex("<div data-text-ad=\"\">(?<content>.*?)</ul> </div>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     if (regex.IsMatch(mainBody))
                     {
                         foreach (Match item in regex.Matches(mainBody))
@@ -97,8 +97,8 @@ namespace Editor.BLL.CheckRank
                     }
                     else
                     {
-                        regex = new Regex("<div class=\"wUSvyc\"> (.+?) </a> </div> </div> </div>"
-                            , RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+                        regex = new Regex("<div class=\"wUSvyc\"> (?<content>.+?) </a> </div> </div> </div>"
+                            , RegexOptions.IgnoreCase | RegexOptions.Singleline);
                         if (regex.IsMatch(mainBody))
                         {
                             foreach (Match item in regex.Matches(mainBody))
@@ -130,22 +130,22 @@ namespace Editor.BLL.CheckRank
         private static SEMAd GetSEMAd(string temp)
         {
             SEMAd semAd = new SEMAd();
-            Regex subRegex = new Regex("<div role=\"heading\" aria-level=\"3\" class=\"fQvmR\"> <span class=\"Y0Bis\">(.+?)</span> </div>"
-            , RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+            Regex subRegex = new Regex("<div role=\"heading\" aria-level=\"3\" class=\"fQvmR\"> <span class=\"Y0Bis\">(?<headline>.+?)</span> </div>"
+            , RegexOptions.IgnoreCase | RegexOptions.Singleline);
             Match subMatch = subRegex.Match(temp);
             if (subMatch.Success)
             {
                 semAd.HeadLine = NotHtml(subMatch.Groups["headline"].ToString());
             }
-            subRegex = new Regex("<span class=\"MUxGbd yDYNvb lyLwlc\"> (.+?) </div>"
-                , RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+            subRegex = new Regex("<span class=\"MUxGbd yDYNvb lyLwlc\"> (?<description>.+?) </div>"
+                , RegexOptions.IgnoreCase | RegexOptions.Singleline);
             subMatch = subRegex.Match(temp);
             if (subMatch.Success)
             {
                 semAd.Description = NotHtml(subMatch.Groups["description"].ToString());
             }
             subRegex = new Regex("<div aria-label=\"(?<displayurl>.*?)\">"
-                , RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
+                , RegexOptions.IgnoreCase | RegexOptions.Singleline);
             subMatch = subRegex.Match(temp);
             if (subMatch.Success)
             {
