@@ -48,9 +48,9 @@ namespace Editor.BLL.CheckRank
                 match = regex.Match(mainBody);
                 if (match.Success)
                 {
-                    // Keeps only the text after the local ranking block, so the ad search below
-                    // starts there.
-                    mainBody = mainBody.Substring(match.Index + match.Value.Length);
+                    // Cuts the local ranking block out, so the ad search below skips it and the
+                    // text after it starts at the local ranking location.
+                    mainBody = mainBody.Substring(0, System.Math.Min(localRankingLocation, match.Index)) + mainBody.Substring(match.Index + match.Value.Length);
                 }
                 regex = new Regex("(?<a><div data-async-context=\"[\\S]+?\" jscontroller=\"SC7lYd\"(.*?)<div class=\"v5yQqb\">(.*?)</ul>\\s*</div>)(\\s*</div>)+?\\s*(<div.*?>\\s*)?(<div.*?>\\s*)?(<div.*?>\\s*)?<div\\s+class=\"MjjYud\"[^<>]*?>", RegexOptions.Singleline);
                 match = regex.Match(mainBody);
@@ -135,7 +135,7 @@ namespace Editor.BLL.CheckRank
             if (string.IsNullOrEmpty(content)) { return false; }
             if (content.Length < 2 * 1024)
             {
-                Regex regex = new Regex("if\\sipv==2|3|4.HTTPS", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                Regex regex = new Regex("if\\sipv==(2|3|4).HTTPS", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (regex.IsMatch(content))
                 {
                     return true;
