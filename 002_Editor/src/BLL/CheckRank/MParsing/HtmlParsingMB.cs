@@ -66,11 +66,11 @@ namespace Editor.BLL.CheckRank.MParsing
                 // Removes tags with a lazy pattern, leaving only the text. Entities such as &nbsp;
                 // stay as they are.
                 visurlInnerText = System.Text.RegularExpressions.Regex.Replace(visurlInnerText, "<.*?>", "");
-                // The check is for "›" but the split is on '-'. A URL with "›" and no '-' is kept
+                // The check is for "›" but the split is on "- ". A URL with "›" and no "- " is kept
                 // whole. For "a.com › x - y", only "a.com › x " is kept.
                 if (visurlInnerText.Contains("›"))
                 {
-                    visurlInnerText = visurlInnerText.Split('-').First();
+                    visurlInnerText = visurlInnerText.Split(new[] { "- " }, StringSplitOptions.None).First();
                 }
                 // "· Translate" is removed before "Translate This Page" because the later phrases
                 // do not cover it.
