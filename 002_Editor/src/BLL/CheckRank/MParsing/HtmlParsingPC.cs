@@ -143,7 +143,7 @@ namespace Editor.BLL.CheckRank.MParsing
             tmpHtml = match_center_col.Value;
             // The end anchor is deeper than the one for the left ads: four closing divs come
             // before the span and div run.
-            System.Text.RegularExpressions.Regex Regex_search_col = new System.Text.RegularExpressions.Regex(@"<div data-text-ad="""" jscontroller(.|\n)+?</div></div></div></div></span></span></span></span></div></div></div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            System.Text.RegularExpressions.Regex Regex_search_col = new System.Text.RegularExpressions.Regex(@"<div data-text-ad="""" jscontroller(.+?)</div></div></div></div></span></span></span></span></div></div></div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
             match_center_col = Regex_search_col.Match(tmpHtml);
             if (match_center_col == null || string.IsNullOrEmpty(match_center_col.Value))
             {
@@ -308,7 +308,7 @@ namespace Editor.BLL.CheckRank.MParsing
                 // pattern itself contains one.
                 string cu = match_visurl2.Value.Split('"')[1];
                 if (cu.Contains("http"))
-                    cu = cu.Substring(cu.IndexOf("http") + 2);
+                    cu = cu.Substring(cu.IndexOf("http"));
                 if (cu.Contains("/url"))
                     cu = cu.Substring(0, cu.IndexOf("/url"));
                 mPreviewSemAdItem.cu = cu.Replace("& nbsp;", "");
