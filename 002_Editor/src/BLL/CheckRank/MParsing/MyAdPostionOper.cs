@@ -39,7 +39,7 @@ namespace Editor.BLL.CheckRank.MParsing
 
                 var strRegex = string.Empty;
                 int i = 1;
-                // Appends ";" after every pattern but the last; a single pattern is used
+                // Appends "|" after every pattern but the last; a single pattern is used
                 // unchanged.
                 foreach (var regex in contentRegex)
                 {
@@ -49,12 +49,12 @@ namespace Editor.BLL.CheckRank.MParsing
                         break;
                     }
 
-                    strRegex = strRegex + regex + ";";
+                    strRegex = strRegex + regex + "|";
                     i++;
                 }
 
-                // Patterns are joined with ";" as one expression, e.g. ["a","b"] becomes "a;b", so
-                // the ";" is part of the pattern text. IgnorePatternWhitespace also drops
+                // Patterns are joined with "|" as one expression, e.g. ["a","b"] becomes "a|b", so
+                // a match of any one pattern succeeds. IgnorePatternWhitespace also drops
                 // unescaped spaces from the patterns.
                 Regex reg = new Regex(strRegex,
                     RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace);
