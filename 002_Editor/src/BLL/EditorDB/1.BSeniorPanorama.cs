@@ -873,6 +873,8 @@ namespace Editor.BLL.EditorDB
                     };
                 string[] _UpdateColumns = new[]{
                         JW_SeniorPanorama.ColumnTag ,
+                        JW_SeniorPanorama.ColumnRestoreTag ,
+                        JW_SeniorPanorama.ColumnRestoreRemark ,
                         JW_SeniorPanorama.ColumnVersion ,
                     };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
