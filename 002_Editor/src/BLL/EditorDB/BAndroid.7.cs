@@ -260,8 +260,8 @@ namespace Editor.BLL.EditorDB
                     }
                 });
                 // The value returned reflects QueryByGridTask's own result. A failure recorded
-                // only in _TaskResult inside the callback does not change this value.
-                return result.IsSuccess;
+                // in _TaskResult inside the callback also makes this value false.
+                return result.IsSuccess && _TaskResult;
             }
             catch (Exception ex)
             {
@@ -477,12 +477,12 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         // The exception is logged and swallowed. Only _TaskResult records the
-                        // failure, and it does not change the value returned below.
+                        // failure, and it makes the value returned below false.
                         Print.Error(ex);
                         _TaskResult = false;
                     }
                 });
-                return result.IsSuccess;
+                return result.IsSuccess && _TaskResult;
             }
             catch (Exception ex)
             {
@@ -695,12 +695,12 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         // The error is logged and swallowed here. The method's return value comes
-                        // from QueryByGridTask, not from _TaskResult.
+                        // from QueryByGridTask and from _TaskResult.
                         Print.Error(ex);
                         _TaskResult = false;
                     }
                 });
-                return result.IsSuccess;
+                return result.IsSuccess && _TaskResult;
             }
             catch (Exception ex)
             {
