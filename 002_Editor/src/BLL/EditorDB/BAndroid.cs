@@ -662,7 +662,7 @@ namespace Editor.BLL.EditorDB
                                 // The record's platform is converted to the group platform form
                                 // before it is checked against the platform list.
                                 items = BPlatform.ValidDownListNotDelete(aKey, _PlacementPlatform2GroupPlatform(aItem.Platform));
-                                ValidationResultList.AddRange(items);
+                                lock (ValidationResultList) { ValidationResultList.AddRange(items); }
                                 break;
                             }
                         case SqlColumn.PlacementEntityUUID:
@@ -692,7 +692,7 @@ namespace Editor.BLL.EditorDB
                                         result.Action = EValidResultAction.Validate;
                                         result.Status = aItem.Status;
 
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) { ValidationResultList.Add(result); }
                                     }
                                 }
                                 break;
@@ -705,11 +705,11 @@ namespace Editor.BLL.EditorDB
                                 // interest validation results are passed through.
                                 if (items.Count == 0)
                                 {
-                                    ValidationResultList.Add(new ValidResult(aItem.UUID, false, EValidResultCode.GroupRefInterestUUID, EValidResultMessage.GroupRefInterestUUIDNoValue));
+                                    lock (ValidationResultList) { ValidationResultList.Add(new ValidResult(aItem.UUID, false, EValidResultCode.GroupRefInterestUUID, EValidResultMessage.GroupRefInterestUUIDNoValue)); }
                                 }
                                 else
                                 {
-                                    ValidationResultList.AddRange(items);
+                                    lock (ValidationResultList) { ValidationResultList.AddRange(items); }
                                 }
                                 break;
                             }
@@ -726,7 +726,7 @@ namespace Editor.BLL.EditorDB
                                     bool isdown = BFactory.Instance.BPlacementBll.IsDown(aKey, aItem.CampaignUUID, aItem.PlacementEntityUUID, out value);
                                     if (isdown)
                                     {
-                                        ValidationResultList.Add(new ValidResult(aItem.UUID, false, EValidResultCode.InputTag, EValidResultMessage.DownError));
+                                        lock (ValidationResultList) { ValidationResultList.Add(new ValidResult(aItem.UUID, false, EValidResultCode.InputTag, EValidResultMessage.DownError)); }
                                         // When the placement is down, the price is not refreshed.
                                         // Only this column's check ends.
                                         return;
@@ -761,7 +761,7 @@ namespace Editor.BLL.EditorDB
                                     result.Action = EValidResultAction.Validate;
                                     result.Status = aItem.Status;
 
-                                    ValidationResultList.Add(result);
+                                    lock (ValidationResultList) { ValidationResultList.Add(result); }
                                 }
                                 #endregion
 
@@ -778,7 +778,7 @@ namespace Editor.BLL.EditorDB
                                     result.Action = EValidResultAction.Validate;
                                     result.Status = aItem.Status;
 
-                                    ValidationResultList.Add(result);
+                                    lock (ValidationResultList) { ValidationResultList.Add(result); }
                                 }
                                 #endregion
                                 break;
