@@ -75,9 +75,8 @@ namespace Editor.BLL.EditorDB
                 // backup string. Otherwise the field stays null.
                 if (aData.AppLibRelations != aData.AppLibRelationsBak)
                 {
-                    // The backup string is what gets deserialized here, not the edited value
-                    // compared above.
-                    result.CreativeData.appLibRelations = JsonHelper.Deserialize<List<AppLibRelation>>(aData.AppLibRelationsBak);
+                    // The edited value compared above is what gets deserialized here.
+                    result.CreativeData.appLibRelations = JsonHelper.Deserialize<List<AppLibRelation>>(aData.AppLibRelations);
                 }
 
                 result.CreativeData.creativeContent = GetTemplateUpdateJson(aData, mResult);
