@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
             {
 				// Columns are handled in list order. A name that matches no case is ignored, and a
 				// name listed twice applies the edit twice to the same field. When Coloums is
-				// null, the loop throws, the error is logged, and false is returned.
+				// null, the loop throws, the error is logged, and the exception is passed on.
 				foreach (string aColoum in aModel.Coloums)
 				{
 				   switch(aColoum){
@@ -368,13 +368,12 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                // When an exception occurs, fields already assigned before it stay changed on
-                // aSource, and the flag keeps whatever value it had reached. A record can
-                // therefore still be written with part of its columns edited.
+                // When an exception occurs, it is logged and passed on to the caller, so the
+                // record is not written with part of its columns edited and the batch fails.
                 LogContext.GetLogger().Print.Error(e);
+                throw;
             }
-            // False means no selected field changed, or the exception came before the first
-            // change.
+            // False means no selected field changed.
             return aIsUpdate;
         }
     }
