@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
                 _State._ParentDic = new ConcurrentDictionary<long, long>();
 
                 _State._Regex = null;
-                var reg = _State.aData.FindString;
+                var reg = _State.aData.ROpt == EWordReplaceOpt.IgnoreCase ? _State.aData.FindString : Regex.Escape(_State.aData.FindString);
                 var option = RegexOptions.IgnoreCase;
 
                 switch (_State.aData.ROpt)
@@ -84,8 +84,9 @@ namespace Editor.BLL.EditorDB
                         break;
                 }
 
-                // The pattern is built from FindString without escaping, so regex metacharacters
-                // in the find text act as regex syntax in every mode, not only in the regex mode.
+                // The pattern is built from FindString, escaped in every mode except the regex
+                // mode (IgnoreCase here), so regex metacharacters act as regex syntax only in the
+                // regex mode.
                 _State._Regex = new Regex(reg, option);
                 _State._UpdateTime = DateTime.Now;
 
