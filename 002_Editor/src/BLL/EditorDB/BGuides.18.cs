@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                 var aParentUuid = 0L;
                                 // A missing parent value stays 0, so those rows are grouped under
                                 // parent 0 in the repeat check.
-                                if (aRow[StringTable.StringTable.dFpVGWpYY4(52818)] != null)
+                                if (aRow[StringTable.StringTable.dFpVGWpYY4(52818)] != null && aRow[StringTable.StringTable.dFpVGWpYY4(52818)] != DBNull.Value)
                                 {
                                     aParentUuid = long.Parse(aRow[StringTable.StringTable.dFpVGWpYY4(52818)].ToString());
                                 }
