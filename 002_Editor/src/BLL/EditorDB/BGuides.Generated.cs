@@ -142,8 +142,11 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<Editor.Domain.SQL.Model.SqlWhere> tWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-				// A null or empty id list adds no condition, so the update then runs with an empty
-				// where list rather than being skipped.
+				// A null or empty id list matches no rows, so the update is skipped and 0 is returned.
+				if((null == aIndexs) || (aIndexs.Count == 0))
+				{
+					return 0;
+				}
 				if((null != aIndexs) && (aIndexs.Count > 0))
 				{
 					// One id uses an equality match; several use a containment match on uuid.
