@@ -40,14 +40,14 @@ namespace Editor.BLL.EditorDB
             // This is the denominator for progress reports, counted by CopyFilter over the same
             // UUIDs before any row is changed.
             int _TaskTotalCount = (int)MyTools.GetLongCount(highlight.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
-            // Only the listed columns are passed to ReaderToModel. The cut list adds
-            // JW_Highlight_UUID in front of the columns the copy list shares.
+            // Only the listed columns are passed to ReaderToModel. The cut list and the copy
+            // list carry the same columns, with JW_Highlight_UUID first.
             SqlColumn[] _SelectColumns = isCut ? MyTools.CopyItems<SqlColumn>(new SqlColumn[] {
                 SqlColumn.JW_Highlight_UUID,SqlColumn.JW_Highlight_LocalStatus,SqlColumn.JW_Highlight_GroupUUID,SqlColumn.JW_Highlight_GroupID,SqlColumn.JW_Highlight_Name,SqlColumn.JW_Highlight_Label
                 ,SqlColumn.JW_Highlight_Page,SqlColumn.JW_Highlight_PageNumber,SqlColumn.JW_Highlight_Text,SqlColumn.JW_Highlight_Color,SqlColumn.JW_Highlight_DateCreated,SqlColumn.JW_Highlight_LastUpdateTime
                 ,SqlColumn.JW_Highlight_Tag,SqlColumn.JW_Highlight_PlanUUID,SqlColumn.JW_Highlight_PlanID}) 
             : new SqlColumn[] {
-                SqlColumn.JW_Highlight_LocalStatus,SqlColumn.JW_Highlight_GroupUUID,SqlColumn.JW_Highlight_GroupID,SqlColumn.JW_Highlight_Name,SqlColumn.JW_Highlight_Label
+                SqlColumn.JW_Highlight_UUID,SqlColumn.JW_Highlight_LocalStatus,SqlColumn.JW_Highlight_GroupUUID,SqlColumn.JW_Highlight_GroupID,SqlColumn.JW_Highlight_Name,SqlColumn.JW_Highlight_Label
                 ,SqlColumn.JW_Highlight_Page,SqlColumn.JW_Highlight_PageNumber,SqlColumn.JW_Highlight_Text,SqlColumn.JW_Highlight_Color,SqlColumn.JW_Highlight_DateCreated,SqlColumn.JW_Highlight_LastUpdateTime
                 ,SqlColumn.JW_Highlight_Tag,SqlColumn.JW_Highlight_PlanUUID,SqlColumn.JW_Highlight_PlanID};
             // These are the only columns the update writes, so Name, Text, Page and Color are
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
 
                                                 //添加修改快捷标记，修改树形状态
                                                 _TreeStatus.Add(EDataType.Highlight, _ParentGroup.UUID);
-                                                _ParentDic[model.GroupUUID] = _ParentGroup.UUID;
+                                                _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                                 // In the cut branch the model keeps its source
                                                 // group. The update below therefore re-marks the
