@@ -1078,7 +1078,7 @@ namespace Editor.BLL.EditorDB
                                     mError.Code = 0;
                                     mError.Name = mPlan.Name;
                                     mError.Desc = ErrorManager.GetValidationResult(lstLocalStatus[0].ErrorCode).Message;
-                                    _errorMessage.Add(mError);
+                                    lock (_errorMessage) { _errorMessage.Add(mError); }
                                     continue;
                                 }
                                 var _pAdd = SetPlanAddReq(aComm.Key, mPlan);
@@ -1089,7 +1089,7 @@ namespace Editor.BLL.EditorDB
                                     mError.Code = 0;
                                     mError.Name = mPlan.Name;
                                     mError.Desc = "添加计划失败";
-                                    _errorMessage.Add(mError);
+                                    lock (_errorMessage) { _errorMessage.Add(mError); }
                                     continue;
                                 }
                                 var _pRsp = _planService.add(_pAdd);
@@ -1100,7 +1100,7 @@ namespace Editor.BLL.EditorDB
                                     mError.Code = _pRsp.failures[0].code;
                                     mError.Name = mPlan.Name;
                                     mError.Desc = _pRsp.failures[0].message;
-                                    _errorMessage.Add(mError);
+                                    lock (_errorMessage) { _errorMessage.Add(mError); }
                                     continue;
                                 }
                                 mPlan.ID = _pRsp.body.id;
@@ -1141,7 +1141,7 @@ namespace Editor.BLL.EditorDB
                                     mError.Code = 0;
                                     mError.Name = mPlan.Name;
                                     mError.Desc = ex.Message;
-                                    _errorMessage.Add(mError);
+                                    lock (_errorMessage) { _errorMessage.Add(mError); }
                                     continue;
                                 }
                             }
@@ -1161,7 +1161,7 @@ namespace Editor.BLL.EditorDB
                                 mError.Code = 0;
                                 mError.Name = item.Name;
                                 mError.Desc = "添加组失败，请检查未命名或者创意内容错误";
-                                _errorMessage.Add(mError);
+                                lock (_errorMessage) { _errorMessage.Add(mError); }
                                 LogContext.GetLogger().Print.Error(mError.Desc);
                                 continue;
 
@@ -1221,7 +1221,7 @@ namespace Editor.BLL.EditorDB
                                             mError.Code = 0;
                                             mError.Name = item.Name;
                                             mError.Desc = ex.Message;
-                                            _errorMessage.Add(mError);
+                                            lock (_errorMessage) { _errorMessage.Add(mError); }
                                             LogContext.GetLogger().Print.Error(mError.Desc);
                                             continue;
                                         }
@@ -1238,7 +1238,7 @@ namespace Editor.BLL.EditorDB
                                 mUploadError.Code = 0;
                                 mUploadError.Name = item.Name;
                                 mUploadError.Desc = mError;
-                                _errorMessage.Add(mUploadError);
+                                lock (_errorMessage) { _errorMessage.Add(mUploadError); }
                                 LogContext.GetLogger().Print.Error(mError);
                             }
                             else
@@ -1248,7 +1248,7 @@ namespace Editor.BLL.EditorDB
                                 mError.Code = _gRsp.failures[0].code;
                                 mError.Name = item.Name;
                                 mError.Desc = _gRsp.failures[0].message;
-                                _errorMessage.Add(mError);
+                                lock (_errorMessage) { _errorMessage.Add(mError); }
                                 LogContext.GetLogger().Print.Error(mError.Code + mError.Desc);
                             }
                         }
@@ -1292,7 +1292,7 @@ namespace Editor.BLL.EditorDB
                             mError.Code = 0;
                             mError.Name = "组";
                             mError.Desc = "参数异常，图片或组不能为空";
-                            _errorMessage.Add(mError);
+                            lock (_errorMessage) { _errorMessage.Add(mError); }
                             LogContext.GetLogger().Print.Error("参数异常，图片或组不能为空");
                         }
                         else
@@ -1321,17 +1321,18 @@ namespace Editor.BLL.EditorDB
                             }
                             // Bind failures are reported per group, with the group name looked up
                             // from the local list.
-                            if (_picres.status != ResultStatus.OK || _picres.body == null || _picres.body.failures.Count > 0)
+                            if (_picres.status != ResultStatus.OK || _picres.body == null || (_picres.body.failures != null && _picres.body.failures.Count > 0))
                             {
-                                if (_picres.body.failures == null || _picres.body.failures.Count == 0)
+                                if (_picres.body == null || _picres.body.failures == null || _picres.body.failures.Count == 0)
                                 {
                                     string mError = "系统异常 请联系技术";
+                                    bool mHasApiFailure = _picres.failures != null && _picres.failures.Count > 0;
                                     var mUploadError = new UploadWorkErrorItem();
                                     mUploadError.DataType = EUploadDataType.Picture.GetAttachBinderData();
-                                    mUploadError.Code = 0;
+                                    mUploadError.Code = mHasApiFailure ? _picres.failures[0].code : 0;
                                     mUploadError.Name = "组";
-                                    mUploadError.Desc = mError;
-                                    _errorMessage.Add(mUploadError);
+                                    mUploadError.Desc = mHasApiFailure ? _picres.failures[0].message : mError;
+                                    lock (_errorMessage) { _errorMessage.Add(mUploadError); }
                                 }
                                 else
                                 {
@@ -1348,7 +1349,7 @@ namespace Editor.BLL.EditorDB
                                         mError.Code = item.code;
                                         mError.Name = groupName;
                                         mError.Desc = item.message;
-                                        _errorMessage.Add(mError);
+                                        lock (_errorMessage) { _errorMessage.Add(mError); }
                                     }
                                 }
                             }
@@ -1405,7 +1406,7 @@ namespace Editor.BLL.EditorDB
                                         mError.Code = 0;
                                         mError.Name = child.Name;
                                         mError.Desc = "本地组内创意绑定失败";
-                                        _errorMessage.Add(mError);
+                                        lock (_errorMessage) { _errorMessage.Add(mError); }
                                         LogContext.GetLogger().Print.Error(mError.Desc);
                                     }
                                     else
@@ -1422,7 +1423,7 @@ namespace Editor.BLL.EditorDB
                                                 mError.Code = 0;
                                                 mError.Name = child.Name;
                                                 mError.Desc = "本地创意添加类型失败";
-                                                _errorMessage.Add(mError);
+                                                lock (_errorMessage) { _errorMessage.Add(mError); }
                                                 LogContext.GetLogger().Print.Error(mError.Desc);
                                             }
                                         }
@@ -1444,14 +1445,14 @@ namespace Editor.BLL.EditorDB
                         mError.Code = 0;
                         mError.Name = _errorName;
                         mError.Desc = mBindEx.Message;
-                        _errorMessage.Add(mError);
+                        lock (_errorMessage) { _errorMessage.Add(mError); }
                         LogContext.GetLogger().Print.Error(mBindEx);
                     }
                     #endregion
                     // Progress moves by the batch size of 80, not by the number of groups actually
                     // in the batch.
-                    _CurrentCount += 80;
-                    aComm.ReportValue(_CurrentCount, _TotalCount, null);
+                    var mCurrentCount = System.Threading.Interlocked.Add(ref _CurrentCount, 80);
+                    aComm.ReportValue(mCurrentCount, _TotalCount, null);
                 });
                 // A cancel seen in any batch makes the whole call return null instead of a partial
                 // error list.
@@ -1758,7 +1759,7 @@ namespace Editor.BLL.EditorDB
                         mError.Code = 0;
                         mError.Name = aErrorName;
                         mError.Desc = "参数不能为空";
-                        mErrorItems.Add(mError);
+                        lock (mErrorItems) { mErrorItems.Add(mError); }
                         return;
                     }
                     if (aCommand.IsCancel)
@@ -1799,7 +1800,7 @@ namespace Editor.BLL.EditorDB
                                 mError.Name = aErrorName;
                                 mError.Desc = "添加图片失败，未知错误";
                                 mError.DataType = EUploadDataType.Picture.GetAttachBinderData();
-                                mErrorItems.Add(mError);
+                                lock (mErrorItems) { mErrorItems.Add(mError); }
                             }
                         }
                         else
@@ -1811,7 +1812,7 @@ namespace Editor.BLL.EditorDB
                                 mError.Code = _result.failures[0].code;
                                 mError.Name = aErrorName;
                                 mError.Desc = _result.failures[0].message;
-                                mErrorItems.Add(mError);
+                                lock (mErrorItems) { mErrorItems.Add(mError); }
                             }
                         }
                     }
@@ -1825,7 +1826,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 taskImageas[j2].ID = _result.body.picList[j2].id;
                                 taskImageas[j2].OnlineURL = _result.body.picList[j2].picUrl;
-                                mSuccessItems.Add(taskImageas[j2]);
+                                lock (mSuccessItems) { mSuccessItems.Add(taskImageas[j2]); }
                             }
                         }
                     }
@@ -1847,6 +1848,12 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("UploadImage", ex);
+                var mError = new UploadWorkErrorItem();
+                mError.DataType = EUploadDataType.Picture.GetAttachBinderData();
+                mError.Code = 0;
+                mError.Name = aErrorName;
+                mError.Desc = ex.GetBaseException().Message;
+                aResult.ErrorItems.Add(mError);
             }
         }
 
@@ -1899,7 +1906,10 @@ namespace Editor.BLL.EditorDB
                         item.URL = mPath;
                     }
                 }
-                Replace(helper.Conn, aImages);
+                if (Replace(helper.Conn, aImages) < 0)
+                {
+                    throw new InvalidOperationException("Replace failed");
+                }
                 helper.Commit();
                 return mResult;
             }
@@ -2372,7 +2382,7 @@ namespace Editor.BLL.EditorDB
                                        MImage.CName.UpdateTIme
                                   };
                 // The pictures are split by EditorConfig.TaskCount and processed in parallel. The
-                // two prepared commands are shared by every task.
+                // two prepared commands are shared by every task, one task at a time.
                 var mTaskPics = TaskSplitHelper<picHousePictureItem>.SplitCollectionsByPer(aPicList, EditorConfig.TaskCount);
                 // 缓存常用
                 var _UpdateComm = mDalEditorDB.GetUpdateCommand(helper.Conn, 0, mUpdateColumns);
@@ -2412,15 +2422,21 @@ namespace Editor.BLL.EditorDB
                                 mMImage.UUID = objList[0].UUID;
                                 // The UUID parameter targets the existing row; the other columns
                                 // come from the online data.
-                                mDalEditorDB.SetParameter(_UpdateComm, "UUID", mMImage.UUID);
-                                mDalEditorDB.SetParameter(_UpdateComm, mMImage, mUpdateColumns);
-                                mDalEditorDB.ExecuteNonQuery(_UpdateComm);
+                                lock (_UpdateComm)
+                                {
+                                    mDalEditorDB.SetParameter(_UpdateComm, "UUID", mMImage.UUID);
+                                    mDalEditorDB.SetParameter(_UpdateComm, mMImage, mUpdateColumns);
+                                    mDalEditorDB.ExecuteNonQuery(_UpdateComm);
+                                }
                             }
                             else
                             {
                                 mMImage.UUID = GuidFactory.GetGuid(aKey);
-                                mDalEditorDB.SetParameter(_ReplaceComm, mMImage);
-                                mDalEditorDB.ExecuteNonQuery(_ReplaceComm);
+                                lock (_UpdateComm)
+                                {
+                                    mDalEditorDB.SetParameter(_ReplaceComm, mMImage);
+                                    mDalEditorDB.ExecuteNonQuery(_ReplaceComm);
+                                }
                             }
 
                         }
