@@ -532,12 +532,12 @@ namespace Editor.BLL.EditorDB
 
                                         var model = new MIos();
                                         ReaderToModel(dr, model);
-                                        // This test is the reverse of the one in the insert edits:
-                                        // records whose relation is 单一数据 are skipped here, and
-                                        // records with an empty relation or any other value are
-                                        // edited.
+                                        // This test matches the one in the insert edits: records
+                                        // with an empty relation or the 单一数据 relation are
+                                        // edited, and records with any other value are
+                                        // skipped.
                                         if (!string.IsNullOrEmpty(model.AppLibRelations) &&
-                                            model.AppLibRelations.Equals(AppRelationType.单一数据.ToString()))
+                                            !model.AppLibRelations.Equals(AppRelationType.单一数据.ToString()))
                                         {
                                             continue;
                                         }
