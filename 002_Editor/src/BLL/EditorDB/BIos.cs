@@ -123,8 +123,11 @@ public partial class BIos
 	{
 		try
 		{
-			// A null or empty aIndexs adds no condition, so the update runs without any where
-			// clause.
+			// A null or empty aIndexs matches no row, so nothing is updated.
+			if (aIndexs == null || aIndexs.Count == 0)
+			{
+				return 0;
+			}
 			List<SqlWhere> list = new List<SqlWhere>();
 			if (aIndexs != null && aIndexs.Count > 0)
 			{
