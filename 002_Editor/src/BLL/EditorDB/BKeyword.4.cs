@@ -227,6 +227,7 @@ namespace Editor.BLL.EditorDB
                     ToColumn(AML.JW_Keyword.Tag),
                     ToColumn(AML.JW_Keyword.Value1),
                     ToColumn(AML.JW_Keyword.MobileLowestPrice),
+                    ToColumn(nameof(MKeyword.PPriceRatio)),
                 };
                 var _UpdateColumns = new[]
                 {
@@ -275,7 +276,7 @@ namespace Editor.BLL.EditorDB
                                                 var _Model = new MKeyword();
                                                 ReaderToModel(_DataReader, _Model, _SelectColumns);
 
-                                                // PPriceRatio is not in _SelectColumns, so it is
+                                                // PPriceRatio is in _SelectColumns and is also
                                                 // read straight from the reader by name; a DBNull
                                                 // leaves the model default in place.
                                                 var _PPriceRatioObj = _DataReader[nameof(MKeyword.PPriceRatio)];
