@@ -182,8 +182,9 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> mWheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition to mWheres. The update then runs with
-                // an empty condition list.
+                // A null or empty aIndexs matches no rows, so nothing is updated and 0 is returned.
+                if (aIndexs == null || aIndexs.Count == 0)
+                    return 0;
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id gets an equality condition. Two or more ids share one
