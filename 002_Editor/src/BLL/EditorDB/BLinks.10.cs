@@ -347,8 +347,8 @@ namespace Editor.BLL.EditorDB
                             // UUID add nothing.
                             _ParentDic[aNewGroupUUID] = aNewGroupUUID;
                             // A link tagged Add is deleted outright and its grid entry removed.
-                            // Any other link is kept and only its listed update columns are
-                            // rewritten.
+                            // Any other link is kept and tagged Delete, so that its removal can
+                            // still be sent.
                             if (_ModelLinks.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Links, _ModelLinks.UUID);
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                _ModelLinks.Tag = ETagType.Update;
+                                _ModelLinks.Tag = ETagType.Delete;
                                 _ModelLinks.LastUpdateTime = DateTime.Now;
                                 linkDal.SetParameter(_UpdateCommand, EditorTableColumnName.UUID, _ModelLinks.UUID);
                                 linkDal.SetParameter(_UpdateCommand, _ModelLinks, _UpdateColumns);
