@@ -284,15 +284,19 @@ namespace Editor.BLL.EditorDB
                                         // changed label columns are written for this record.
                                         if (mTXLNames != null && mTXLNames.Count > 0)
                                         {
-                                            _UpdateColumns = new List<string>() { "标签一", "标签二", "URL1", "URL2", "URL3", "URL4", "URL5", "URL6", "URL7", "URL8", "URL9", "URL10" };
-                                            _UpdateColumns.AddRange(mTXLNames);
-                                            linkDal.SetParameter(mUpdateCommand, mModel, _UpdateColumns.ToArray());
+                                            List<string> mTXLColumns = new List<string>() { "标签一", "标签二", "URL1", "URL2", "URL3", "URL4", "URL5", "URL6", "URL7", "URL8", "URL9", "URL10" };
+                                            mTXLColumns.AddRange(mTXLNames);
+                                            using (DbCommand mTXLCommand = linkDal.GetUpdateCommand(_DBHelper.Conn, mTXLColumns))
+                                            {
+                                                linkDal.SetParameter(mTXLCommand, mModel, mTXLColumns.ToArray());
+                                                linkDal.ExecuteNonQuery(mTXLCommand);
+                                            }
                                         }
                                         else
                                         {
                                             linkDal.SetParameter(mUpdateCommand, mModel, _UpdateColumns.ToArray());
+                                            linkDal.ExecuteNonQuery(mUpdateCommand);
                                         }
-                                        linkDal.ExecuteNonQuery(mUpdateCommand);
                                         _TreeStatus.Add(EDataType.Links, mModel.GroupUUID);
 
                                         if (aData.IsRepeatCheck)
@@ -576,9 +580,9 @@ namespace Editor.BLL.EditorDB
                     // Begin anchors the match at the start of the value and requires a word
                     // boundary after it, for example "ab" matches "ab cd" but not "abc".
                     case EWordReplaceOpt.Begin: { mFindStr = "^" + mFindStr + @"\b"; break; }
-                    // End mode builds the same start-anchored pattern as Begin, with
-                    // case-sensitive matching.
-                    case EWordReplaceOpt.End: { mOption = RegexOptions.None; mFindStr = "^" + mFindStr + @"\b"; break; }
+                    // End anchors the match at the end of the value and requires a word boundary
+                    // before it, with case-sensitive matching.
+                    case EWordReplaceOpt.End: { mOption = RegexOptions.None; mFindStr = @"\b" + mFindStr + "$"; break; }
                     case EWordReplaceOpt.Reg: { mOption = RegexOptions.IgnoreCase; break; }
                 }
 
