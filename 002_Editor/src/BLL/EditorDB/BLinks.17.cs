@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                                             // row that was never written.
                                             Context._GridAgent.Add(EDataType.Links, _ParentGroup.UUID, newUUID);
                                             Context._TreeStatus.Add(EDataType.Links, _ParentGroup.UUID);
-                                            Context._ParentDic[model.GroupUUID] = _ParentGroup.UUID;
+                                            Context._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                             // A row tagged Add has no baseline version, so it is
                                             // deleted outright and dropped from the grid index.
                                             // Any other row is kept and tagged Delete, which
