@@ -123,10 +123,9 @@ namespace Editor.BLL.EditorDB
                 // Cancelling before any batch starts returns false before any row is read or
                 // written.
                 if (aComm.IsCancel) { return false; }
-                // Only Uuid, Owner and Parent are loaded. Every other property of the loaded rows,
-                // including Pause and the fields copied into the activity entry, keeps the model's
-                // default value.
-                var _SelectColumns = new SqlColumn[] {new SqlColumn(){ColumnName=nameof(JW_Links.Uuid),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Owner),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Parent),TableName=JW_Links.TableName} };
+                // Only the columns listed here are loaded. Every other property of the loaded rows
+                // keeps the model's default value.
+                var _SelectColumns = new SqlColumn[] {new SqlColumn(){ColumnName=nameof(JW_Links.Uuid),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Owner),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Parent),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Pause),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Updatetime),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Domain),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Category),TableName=JW_Links.TableName} ,new SqlColumn(){ColumnName=nameof(JW_Links.Class),TableName=JW_Links.TableName} };
                 var _UpdateColumns = new string[] {nameof(JW_Links.Pause),nameof(JW_Links.Parent),nameof(JW_Links.Updatetime)};
                 // One timestamp is shared by all rows and log entries of this edit, so they can be
                 // matched to each other afterwards.
