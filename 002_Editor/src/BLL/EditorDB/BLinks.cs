@@ -171,7 +171,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition to wheres.
+                // A null or empty aIndexs matches no rows, so nothing is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality condition. Several ids use one containment
