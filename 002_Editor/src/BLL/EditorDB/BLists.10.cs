@@ -25,6 +25,7 @@ namespace Editor.BLL.EditorDB
         public static AdvEditResult WordDelete(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordDeleteEditModel aData)
         {
             ConcurrentDictionary<long, long> _ParentDic = null;
+            ConcurrentBag<GridIndexFactory> _ChildGridAgents = new ConcurrentBag<GridIndexFactory>();
             DateTime _UpdateTime = DateTime.Now;
             int _TaskTotalCount = 0;
             int _TaskCurrentCount = 0;
@@ -65,6 +66,7 @@ namespace Editor.BLL.EditorDB
                     {
                         DBHelper _ChildDBHelper = new DBHelper(aKey);
                         GridIndexFactory _ChildGridAgent = new GridIndexFactory(aKey);
+                        _ChildGridAgents.Add(_ChildGridAgent);
                         bool _IsParent;
                         try
                         {
@@ -190,7 +192,11 @@ namespace Editor.BLL.EditorDB
                     return _EditResult;
                 }
                 _DBHelper.Commit();
-                if (aData.NeedBackup) { _GridAgent.Commit(); }
+                if (aData.NeedBackup)
+                {
+                    _GridAgent.Commit();
+                    foreach (var ia in _ChildGridAgents) { ia.Commit(); }
+                }
                 _TreeStatus.Commit();
                 _EditResult.Result = true;
                 return _EditResult;
