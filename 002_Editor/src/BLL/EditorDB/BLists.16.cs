@@ -57,6 +57,12 @@ namespace Editor.BLL.EditorDB
                 {
                     nameof(MLists.LocalStatus),
                 };
+                string[] _WriteColumns = new string[]
+                {
+                    nameof(MLists.LocalStatus),
+                    nameof(MLists.Tag),
+                    nameof(MLists.LastUpdateTime),
+                };
                 // The time is taken once, so every row touched in this run gets the same
                 // LastUpdateTime.
                 DateTime _UpdateTime = DateTime.Now;
@@ -85,7 +91,7 @@ namespace Editor.BLL.EditorDB
                         var _SelectComm = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres);
                         // The update and tag commands are built once per list with 0 as the id.
                         // The row's UUID is set as a parameter before each run.
-                        var _UpdateComm = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn);
+                        var _UpdateComm = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _WriteColumns);
                         var _DefaultTagCommand = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
                         using (var _Reader = listsDal.ExecuteReader(_SelectComm))
                         {
@@ -149,9 +155,9 @@ namespace Editor.BLL.EditorDB
                                         _Model.Tag = ETagType.Update;//只自动修改正常的数据
                                     _Model.LastUpdateTime = _UpdateTime;//数据状态改变，更新最后修改时间
                                     listsDal.SetParameter(_UpdateComm, nameof(MLists.UUID), _Model.UUID);
-                                    // Only the columns in _UpdateColumn are bound from the model,
-                                    // so the update writes LocalStatus.
-                                    listsDal.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
+                                    // Only the columns in _WriteColumns are bound from the model,
+                                    // so the update writes LocalStatus, Tag and LastUpdateTime.
+                                    listsDal.SetParameter(_UpdateComm, _Model, _WriteColumns.ToArray());
                                     listsDal.ExecuteNonQuery(_UpdateComm);
                                     // The default tag command runs only when IgnoreTagCheck is 0.
                                     // Any other value skips it.
