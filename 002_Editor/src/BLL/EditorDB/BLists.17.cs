@@ -83,10 +83,8 @@ namespace Editor.BLL.EditorDB
                                 Context._GridAgent.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID, guid);
                                 Context._TreeStatus.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID);
 
-                                // This entry is overwritten further down with the source group
-                                // mapped to itself. After the row completes, the dictionary holds
-                                // the source group as its own value.
-                                Context._ParentDic[aLists.GroupUUID] = _ParentGroup.UUID;
+                                // The target group is recorded, mapped to itself.
+                                Context._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                 // A source tagged Add (not yet uploaded) is deleted outright, and its grid
                                 // entry is dropped first. Any other source stays in place,
