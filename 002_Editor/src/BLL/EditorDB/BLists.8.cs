@@ -35,6 +35,9 @@ namespace Editor.BLL.EditorDB
         long aNewGroupUUID,
         long aNewGroupID)
         {
+            DBHelper dbSource = null;
+            DBHelper dbTarget = null;
+            DbCommand insertCommand = null;
             try
             {
                 if (aComm.IsCancel)
@@ -54,12 +57,12 @@ namespace Editor.BLL.EditorDB
                   "Url6"
                 };
            
-                DBHelper dbSource = new DBHelper(aSourceKey);
-                DBHelper dbTarget = new DBHelper(aTargetKey);
+                dbSource = new DBHelper(aSourceKey);
+                dbTarget = new DBHelper(aTargetKey);
                 ConcurrentDictionary<long,long> plandict= new ConcurrentDictionary<long, long>();
                 // One insert command is built against the target connection and reused for every
                 // row. SetParameter rebinds its values each time.
-                DbCommand insertCommand = listsDal.GetInsertCommand(dbTarget.Conn);
+                insertCommand = listsDal.GetInsertCommand(dbTarget.Conn);
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
                 // Only rows whose GroupUUID equals the old group are read from the source
                 // database.
@@ -172,6 +175,12 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error((object) ex);
                 return false;
             }
+            finally
+            {
+                insertCommand?.Dispose();
+                dbSource?.ReleaseWriter();
+                dbTarget?.ReleaseWriter();
+            }
         }
         
 #if BLISTS_BASEM_UPDATE // URLEdit: another product's row update (BaseM, DBHelper.BasicUpdateValue, MLists.UpdateTime, ILists.GetByMLists); nothing calls it (UrlEditContext.EditListsByUrl in BLists.17 is the lists' URL edit worker)
@@ -272,12 +281,13 @@ namespace Editor.BLL.EditorDB
                         {
                             if (aUpdate.Count <= 0)
                                 return;
-                            // &= keeps a single false from any chunk. Rows are written in batches
+                            // A false from any chunk clears the shared flag. Rows are written in batches
                             // of 500, and only the distinct columns in _UpdateColumns are set.
-                            _TaskResult &= _DBHelper.BasicUpdateValue<MLists>((BaseM)new MLists()
+                            if (!_DBHelper.BasicUpdateValue<MLists>((BaseM)new MLists()
                             {
                                 UpdateTime = _UpdateTime
-                            }, null, _UpdateColumns.Distinct().ToList<string>(), aUpdate, 500);
+                            }, null, _UpdateColumns.Distinct().ToList<string>(), aUpdate, 500))
+                                _TaskResult = false;
                         }
                     }
                     catch (Exception ex)
@@ -573,7 +583,8 @@ namespace Editor.BLL.EditorDB
                             {
                                 if (aUpdate.Count <= 0)
                                     return;
-                                _TaskResult &= _DBHelper.BasicUpdateValue<MLists>((BaseM)new MLists() {UpdateTime = _UpdateTime}, (List<short>)null, _UpdateColumns.Distinct().ToList<string>(), aUpdate, 500);
+                                if (!_DBHelper.BasicUpdateValue<MLists>((BaseM)new MLists() {UpdateTime = _UpdateTime}, (List<short>)null, _UpdateColumns.Distinct().ToList<string>(), aUpdate, 500))
+                                    _TaskResult = false;
                             }
                         }
                         catch (Exception ex)
