@@ -272,8 +272,8 @@ namespace Editor.BLL.EditorDB
                         item5.url = aValue.Url5;
                         aResult.Add(item5);
 
-                        // Slot 5 edits are recorded only when slot 5 is emitted. A slot 5 that was
-                        // cleared, while slot 6 is also empty, leaves no entry in Modfs.
+                        // Slot 5 edits are recorded here when slot 5 is emitted. Edits to a slot
+                        // that is not emitted are recorded after this if/else chain.
                         if (aValue.ClickTitle5 != aValue.ClickTitle5Bak)
                         {
                             aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
@@ -320,8 +320,8 @@ namespace Editor.BLL.EditorDB
                             });
                         }
 
-                        // Slot 6 is emitted only in this branch, so its edits are recorded only
-                        // when it still has content.
+                        // Slot 6 is emitted only in this branch. When it has no content, its edits
+                        // are recorded after this if/else chain.
                         Privonex.qh360api.Model.MFenwuInfo.fengwuListsItem item6 = new Privonex.qh360api.Model.MFenwuInfo.fengwuListsItem();
                         item6.clicktitle = aValue.ClickTitle6;
                         item6.description = aValue.Description6;
@@ -436,6 +436,105 @@ namespace Editor.BLL.EditorDB
                             });
                         }
                     }
+
+                    // Slots that are not emitted still have their cleared fields recorded.
+                    if (string.IsNullOrEmpty(aValue.ClickTitle6) && string.IsNullOrEmpty(aValue.Description6) && string.IsNullOrEmpty(aValue.Text6) && string.IsNullOrEmpty(aValue.Title6) && string.IsNullOrEmpty(aValue.Url6))
+                    {
+                        if (aValue.ClickTitle6 != aValue.ClickTitle6Bak)
+                        {
+                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                            {
+                                ColumnBefore = aValue.ClickTitle6Bak,
+                                ColumnAfter = aValue.ClickTitle6,
+                                Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle6Column,
+                            });
+                        }
+                        if (aValue.Description6 != aValue.Description6Bak)
+                        {
+                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                            {
+                                ColumnBefore = aValue.Description6Bak,
+                                ColumnAfter = aValue.Description6,
+                                Column = Editor.Domain.EditorDB.JW_Lists.Description6Column,
+                            });
+                        }
+                        if (aValue.Text6 != aValue.Text6Bak)
+                        {
+                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                            {
+                                ColumnBefore = aValue.Text6Bak,
+                                ColumnAfter = aValue.Text6,
+                                Column = Editor.Domain.EditorDB.JW_Lists.Text6Column,
+                            });
+                        }
+                        if (aValue.Title6 != aValue.Title6Bak)
+                        {
+                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                            {
+                                ColumnBefore = aValue.Title6Bak,
+                                ColumnAfter = aValue.Title6,
+                                Column = Editor.Domain.EditorDB.JW_Lists.Title6Column,
+                            });
+                        }
+                        if (aValue.Url6 != aValue.Url6Bak)
+                        {
+                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                            {
+                                ColumnBefore = aValue.Url6Bak,
+                                ColumnAfter = aValue.Url6,
+                                Column = Editor.Domain.EditorDB.JW_Lists.Url6Column,
+                            });
+                        }
+
+                        if (string.IsNullOrEmpty(aValue.ClickTitle5) && string.IsNullOrEmpty(aValue.Description5) && string.IsNullOrEmpty(aValue.Text5) && string.IsNullOrEmpty(aValue.Title5) && string.IsNullOrEmpty(aValue.Url5))
+                        {
+                            if (aValue.ClickTitle5 != aValue.ClickTitle5Bak)
+                            {
+                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                                {
+                                    ColumnBefore = aValue.ClickTitle5Bak,
+                                    ColumnAfter = aValue.ClickTitle5,
+                                    Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle5Column,
+                                });
+                            }
+                            if (aValue.Description5 != aValue.Description5Bak)
+                            {
+                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                                {
+                                    ColumnBefore = aValue.Description5Bak,
+                                    ColumnAfter = aValue.Description5,
+                                    Column = Editor.Domain.EditorDB.JW_Lists.Description5Column,
+                                });
+                            }
+                            if (aValue.Text5 != aValue.Text5Bak)
+                            {
+                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                                {
+                                    ColumnBefore = aValue.Text5Bak,
+                                    ColumnAfter = aValue.Text5,
+                                    Column = Editor.Domain.EditorDB.JW_Lists.Text5Column,
+                                });
+                            }
+                            if (aValue.Title5 != aValue.Title5Bak)
+                            {
+                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                                {
+                                    ColumnBefore = aValue.Title5Bak,
+                                    ColumnAfter = aValue.Title5,
+                                    Column = Editor.Domain.EditorDB.JW_Lists.Title5Column,
+                                });
+                            }
+                            if (aValue.Url5 != aValue.Url5Bak)
+                            {
+                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                                {
+                                    ColumnBefore = aValue.Url5Bak,
+                                    ColumnAfter = aValue.Url5,
+                                    Column = Editor.Domain.EditorDB.JW_Lists.Url5Column,
+                                });
+                            }
+                        }
+                    }
                 }
                 // Holds 4, 5 or 6 items. Five items only when slot 5 has content and slot 6 is
                 // empty. Six items whenever slot 6 has any content.
@@ -494,6 +593,8 @@ namespace Editor.BLL.EditorDB
                 int _TaskTotalCount = aSelectedUuid.Count;
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
+                // Every batch chooses its case from this copy, taken before any callback runs.
+                Editor.Domain.CommEnum.EPause _Mode = aData;
                 // The UUID list is split into chunks of EditorConfig.TaskCount, and each chunk
                 // runs as one parallel task on the shared writer and transaction. For example, 250
                 // UUIDs with a TaskCount of 100 give chunks of 100, 100 and 50.
@@ -503,7 +604,7 @@ namespace Editor.BLL.EditorDB
                     // cancel marks the whole run as failed instead of writing anything.
                     if (!aComm.IsCancel)
                     {
-                        switch (aData)
+                        switch (_Mode)
                         {
                             // Submission mode: rows are copied through
                             // EditListCopyArrangementText, and the callback decides each row from
@@ -525,7 +626,7 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         // aData is the method parameter captured by the
                                                         // lambda, so assigning it here changes the value
-                                                        // that every batch and later callback sees.
+                                                        // that later callbacks see.
                                                         case Domain.CommEnum.EPause.A_交稿模式:
                                                             aData = Domain.CommEnum.EPause.C_默认;
                                                             break;
