@@ -132,9 +132,12 @@ public partial class BLists
     {
         try
         {
+            // A null or empty id list updates no rows.
+            if (aIndexs == null || aIndexs.Count == 0)
+            {
+                return 0;
+            }
             List<SqlWhere> vWheres = new();
-            // A null or empty id list adds no condition, so the update runs with an empty
-            // condition list.
             if (aIndexs != null && aIndexs.Count > 0)
             {
                 //添加条件
