@@ -309,12 +309,11 @@ namespace Editor.BLL.EditorDB
                 int _TaskTotalCount = aSelectedUuid.Count;
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
+                object _ConnLock = new object();
                 // Splits the ids into batches of EditorConfig.TaskCount and runs the batches in
-                // parallel. The lambda is async, so Parallel.ForEach treats it as async void and
-                // does not wait past its first await. Work that comes after
-                // CompareSaveEditGridAsync can therefore still be running when the code after the
-                // loop reads _TaskResult or commits.
-                Parallel.ForEach(aSelectedUuid.SplitCollectionsByPer(EditorConfig.TaskCount), async aNewIdList =>
+                // parallel. Each batch waits for its grid saves, so all batches have finished
+                // before the code after the loop reads _TaskResult or commits.
+                Parallel.ForEach(aSelectedUuid.SplitCollectionsByPer(EditorConfig.TaskCount), aNewIdList =>
                        {
                            // The HtmlDocument and the builders are made once per batch and reused
                            // for every record in that batch, so they are never shared between
@@ -336,7 +335,11 @@ namespace Editor.BLL.EditorDB
                                // changed. The batch update therefore covers every visited id, not
                                // only the edited ones.
                                ids.Add(aId);
-                               MMobileShortSublinks aModel = _DBHelper.Conn.Get<MMobileShortSublinks>(aId);
+                               MMobileShortSublinks aModel;
+                               lock (_ConnLock)
+                               {
+                                   aModel = _DBHelper.Conn.Get<MMobileShortSublinks>(aId);
+                               }
                                if (aModel.IsNotNull())
                                {
                                    if (UEZngu10rS(aModel, aData.BeforeRegexTemp, aData.AfterRegexTemp, _HtmlDoc, _TextBuilder, _UrlBuilder, aData))
@@ -359,7 +362,7 @@ namespace Editor.BLL.EditorDB
                                            // The record is serialized after its fields, backup
                                            // flag and modify time have been set, so the grid
                                            // snapshot matches what will be saved.
-                                           if (!await _GridAgent.CompareSaveEditGridAsync(EnumDatabaseTables.MobileShortSublinks.ToString(), aModel.Uuid, ClsCommon.JsonSerialize(aModel)))
+                                           if (!_GridAgent.CompareSaveEditGridAsync(EnumDatabaseTables.MobileShortSublinks.ToString(), aModel.Uuid, ClsCommon.JsonSerialize(aModel)).GetAwaiter().GetResult())
                                            {
                                                _TaskResult = false;
                                            }
@@ -383,7 +386,10 @@ namespace Editor.BLL.EditorDB
                            if (ids.Count > 0)
                            {
                                // Writes only _UpdateColumns for the collected ids.
-                               _DBHelper.Conn.UpdateBatchById<MMobileShortSublinks>(null, _UpdateColumns, ids);
+                               lock (_ConnLock)
+                               {
+                                   _DBHelper.Conn.UpdateBatchById<MMobileShortSublinks>(null, _UpdateColumns, ids);
+                               }
                            }
                        });
 
