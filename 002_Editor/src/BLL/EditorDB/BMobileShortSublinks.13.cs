@@ -340,12 +340,12 @@ namespace Editor.BLL.EditorDB
                             }
                             catch (Exception ex)
                             {
-                                // A record that throws counts toward progress but does not fail
-                                // its batch. The loop moves on, so that record's exception alone
-                                // does not cause a rollback.
+                                // A record that throws counts toward progress and fails its
+                                // batch, so the whole transaction will be rolled back.
                                 Interlocked.Increment(ref _TaskCurrentCount);
                                 LogContext.GetLogger().Business.Error($"{nameof(BMobileShortSublinks)}.{nameof(WordCommon)}, 任务{(int)aComm.Type}({aComm.Type}), {aComm.Data.ToJson()}, {_ItemUuid}\n{ex}");
-                                continue;
+                                _PLTaskResult = false;
+                                break;
                             }
                         }
                         // A batch stops at its first failed update, but the other batches run on.
