@@ -206,8 +206,8 @@ namespace Editor.BLL.EditorDB
             public SqlColumn[] _SelectColumns;
             public String[] _UpdateColumns;
             /// <summary>
-            /// Maps a source group UUID to the group whose tree status needs refreshing; concurrent
-            /// because several group contexts write it.
+            /// Holds each group whose tree status needs refreshing (target and source), mapped to
+            /// itself; concurrent because several group contexts write it.
             /// </summary>
             public ConcurrentDictionary<Int64, Int64> _ParentDic;
             public Int32 _TaskCurrentCount;
@@ -264,10 +264,9 @@ namespace Editor.BLL.EditorDB
 
                                 SharedContext._GridAgent.Add(EDataType.MobileShortSublinks, _ParentGroup.UUID, targetUUID);
                                 SharedContext._TreeStatus.Add(EDataType.MobileShortSublinks, _ParentGroup.UUID);
-                                // This entry is overwritten a few lines below with the source
-                                // group itself, so after the row the map holds source group to
-                                // source group.
-                                SharedContext._ParentDic[aModel.GroupUUID] = _ParentGroup.UUID;
+                                // The target group is recorded mapped to itself; the source group
+                                // gets its own entry a few lines below.
+                                SharedContext._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                 // Copy-rebuild also consumes the source row: a Delete-tagged
                                 // source is removed, any other source is retagged Update.
