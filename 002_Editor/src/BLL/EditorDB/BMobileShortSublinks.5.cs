@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                // A null or empty list returns before any parallel work starts.
+                // A null or empty list returns before any work starts.
                 if (aParentUuids == null || aParentUuids.Count == 0)
                 {
                     return;
@@ -236,9 +236,8 @@ namespace Editor.BLL.EditorDB
 #if MOBILESHORTSUBLINKS_CLIENT_MODIFY_NUM
                // Another product's conflict check: the modify numbers and create date (ClientModifyNum, ServerModifyNum,
                // ClientCreateDate) are columns JW_MobileShortSublinks does not have; it stays out of the build.
-               // Each parent UUID is checked on its own parallel task over the same connection, so
-               // the order in which conflicts get recorded is not fixed.
-               Parallel.ForEach(aParentUuids, gUuid =>
+               // Each parent UUID is checked in turn over the same connection, in list order.
+               aParentUuids.ForEach(gUuid =>
                {
                   int le = 5;
                   // Only the two modify numbers and the create date are read, since the conflict
@@ -281,11 +280,11 @@ namespace Editor.BLL.EditorDB
                 }
 #if MOBILESHORTSUBLINKS_DATA_DIFF
                 // Written on a data-diff framework no part holds (SqlDataDiff, GetDataDiffTag, ETagType.common): out of the build.
-                // The UUIDs are split into chunks using the configured task count, and each chunk
-                // runs on its own parallel task.
+                // The UUIDs are split into chunks using the configured task count, and the chunks
+                // run one after another.
                 List<List<long>> splitSourceGlId1 = TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, Domain.Config.EditorConfig.TaskCount);
 
-               Parallel.ForEach(splitSourceGlId1, new Action<List<long>>((gSource) =>
+               splitSourceGlId1.ForEach(new Action<List<long>>((gSource) =>
                {
                   // Within a chunk, items are updated one by one, each with its own UUID filter.
                   gSource.ForEach(item =>
