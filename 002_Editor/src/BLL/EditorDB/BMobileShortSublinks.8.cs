@@ -406,6 +406,7 @@ namespace Editor.BLL.EditorDB
                     Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime
                 };
 
+                ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
                 int _TaskTotalCount = aSelectUuids.Count;
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
@@ -460,6 +461,9 @@ namespace Editor.BLL.EditorDB
                                         mobileShortSublinksDal.SetParameter(tUpdateCommand, tEntity, _UpdateColumns);
                                         mobileShortSublinksDal.ExecuteNonQuery(tUpdateCommand);
                                     }
+
+                                    _ParentDic[tEntity.GroupUUID] = tEntity.GroupUUID;
+                                    _TreeStatus.Add(EDataType.MobileShortSublinks, tEntity.GroupUUID);
                                 }
                             }
                         }
@@ -468,6 +472,11 @@ namespace Editor.BLL.EditorDB
                         aComm.ReportValue((tTaskCurrent * 100) / _TaskTotalCount, 100);
                     }
                 });
+
+                if (EditorConfig.IgnoreRepeatCheck == 0 && _ParentDic.Count > 0)
+                {
+                    RepeatValid(_DBHelper.Conn, _ParentDic.Keys.ToList());
+                }
 
                 // A cancel during the loop rolls back all workers' writes, so no partial deletion
                 // is committed.
@@ -778,6 +787,8 @@ namespace Editor.BLL.EditorDB
 
                                         _ParentDic[tEntity.GroupUUID] = tEntity.GroupUUID;
                                         _TreeStatus.Add(EDataType.MobileShortSublinks, tEntity.GroupUUID);
+                                        _ParentDic[newParentUUID] = newParentUUID;
+                                        _TreeStatus.Add(EDataType.MobileShortSublinks, newParentUUID);
                                     }
                                 }
                             }
