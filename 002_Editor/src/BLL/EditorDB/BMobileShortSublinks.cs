@@ -137,8 +137,9 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                // A null or empty index list adds no condition, so the update is built with no
-                // WHERE terms and applies to every row the command reaches.
+                // A null or empty index list matches no row, so nothing is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                    return 0;
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single index uses an equality test; several use a containment test,
