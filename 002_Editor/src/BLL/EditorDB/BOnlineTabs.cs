@@ -188,8 +188,12 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                // A null or empty index list adds no condition. A single index uses an equality
+                // A null or empty index list updates no row. A single index uses an equality
                 // test, and several use a contain test.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if(aIndexs.Count == 1)
