@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
 
                     // Records each batch's parent uuid for the later repeat check. TryAdd keeps an
                     // existing entry, so a uuid already stored keeps its first value.
-                    var calcDal = new PCShortSublinksDal(_DBHelper.Conn);
+                    var calcDal = new PCShortSublinksDal(_Conn);
                     var parents = calcDal.FindByIds(da);
                     foreach (var item in parents) {
                         _ParentDic.TryAdd(item.Uuid, item.ParentUuid);
