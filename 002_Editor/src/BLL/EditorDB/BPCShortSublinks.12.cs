@@ -269,13 +269,12 @@ namespace Editor.BLL.EditorDB
                                     switch (aData.EditState)
                                     {
                                         case EditState.RepMov:
-                                            var _CharValue = ColumnValue.ToString();
+                                            var _CharValue = Convert.ToString(_DataModel.__GetValue(_ColumnName));
                                             // The search text is replaced by whatever value the
                                             // back handler returns for this row and column. The
-                                            // result is written into the shared aData.Lhs, so
-                                            // later rows and other parallel slices see it too.
-                                            aData.Lhs = ReSingleBackHandler.GetBackValue(_DBHelper.Conn, _DataModel.URL_uuid, 7, Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], aData.Lhs);
-                                            if (string.IsNullOrEmpty(aData.Lhs))
+                                            // result is kept in a local used only for this row.
+                                            var _Lhs = ReSingleBackHandler.GetBackValue(_DBHelper.Conn, _DataModel.URL_uuid, 7, Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], aData.Lhs);
+                                            if (string.IsNullOrEmpty(_Lhs))
                                             {
                                                 // With no search text there is nothing to match, so
                                                 // this row is skipped for this column.
@@ -284,21 +283,21 @@ namespace Editor.BLL.EditorDB
                                             switch (aData.TargetState)
                                             {
                                                 case TargetState.Left:
-                                                    if (_CharValue.StartsWith(aData.Lhs))
+                                                    if (_CharValue.StartsWith(_Lhs))
                                                     {
-                                                        _DataModel.__SetValue(_ColumnName, string.Format("{0}{1}", aData.Rhs, _CharValue.Substring(aData.Lhs.Length)));
-                                                        _ColumnDatas.Add(new MColumnData(Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], string.Format("{0}{1}", aData.Rhs, _CharValue.Substring(aData.Lhs.Length))));
+                                                        _DataModel.__SetValue(_ColumnName, string.Format("{0}{1}", aData.Rhs, _CharValue.Substring(_Lhs.Length)));
+                                                        _ColumnDatas.Add(new MColumnData(Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], string.Format("{0}{1}", aData.Rhs, _CharValue.Substring(_Lhs.Length))));
                                                     }
                                                     break;
                                                 case TargetState.Right:
-                                                    if (_CharValue.EndsWith(aData.Lhs))
+                                                    if (_CharValue.EndsWith(_Lhs))
                                                     {
                                                         // Suffix replace. The value keeps its first Length
                                                         // minus Lhs.Length characters and Rhs is appended.
                                                         // For example, "a.htm" with Lhs ".htm" and Rhs
                                                         // ".html" gives "a.html".
-                                                        _DataModel.__SetValue(_ColumnName, string.Format("{0}{1}", ValueDispose.Left(_CharValue, _CharValue.Length - aData.Lhs.Length), aData.Rhs));
-                                                        _ColumnDatas.Add(new MColumnData(Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], string.Format("{0}{1}", ValueDispose.Left(_CharValue, _CharValue.Length - aData.Lhs.Length), aData.Rhs)));
+                                                        _DataModel.__SetValue(_ColumnName, string.Format("{0}{1}", ValueDispose.Left(_CharValue, _CharValue.Length - _Lhs.Length), aData.Rhs));
+                                                        _ColumnDatas.Add(new MColumnData(Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], string.Format("{0}{1}", ValueDispose.Left(_CharValue, _CharValue.Length - _Lhs.Length), aData.Rhs)));
                                                     }
                                                     break;
                                             }
@@ -334,14 +333,13 @@ namespace Editor.BLL.EditorDB
                                                 case TargetState.Left:
                                                     // Left prepends Rhs and Right appends it. For
                                                     // example, Rhs "x" on "ab" gives "xab" or "abx".
-                                                    // ToString throws if the stored value is null, and
-                                                    // the outer catch then rolls back the whole edit.
-                                                    var _TempRhsValue = _DataModel.__GetValue(_ColumnName).ToString();
+                                                    // A null stored value is treated as empty.
+                                                    var _TempRhsValue = Convert.ToString(_DataModel.__GetValue(_ColumnName));
                                                     _DataModel.__SetValue(_ColumnName, string.Format("{0}{1}", aData.Rhs, _TempRhsValue));
                                                     _ColumnDatas.Add(new MColumnData(Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], string.Format("{0}{1}", aData.Rhs, _TempRhsValue)));
                                                     break;
                                                 case TargetState.Right:
-                                                    var _TempLhsValue = _DataModel.__GetValue(_ColumnName).ToString();
+                                                    var _TempLhsValue = Convert.ToString(_DataModel.__GetValue(_ColumnName));
                                                     _DataModel.__SetValue(_ColumnName, string.Format("{0}{1}", _TempLhsValue, aData.Rhs));
                                                     _ColumnDatas.Add(new MColumnData(Editor.DalInterface.EditorDB.DPCShortSublinks.cname[_ColumnName], string.Format("{0}{1}", _TempLhsValue, aData.Rhs)));
                                                     break;
