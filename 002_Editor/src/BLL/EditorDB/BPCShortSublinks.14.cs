@@ -96,11 +96,11 @@ namespace Editor.BLL.EditorDB
 									{
 										if (!blContinue)
 										{
-											return;
+											break;
 										}
 
 										if (aComm.IsCancel)
-											return;
+											break;
 
 										MPCShortSublinks sModel = new MPCShortSublinks();
 
