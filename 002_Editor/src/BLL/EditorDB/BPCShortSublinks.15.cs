@@ -28,7 +28,7 @@ namespace Editor.BLL.EditorDB
 			{
 				try
 				{
-					using (var c = pcShortSublinksDal.GetDefaultTagCommand(aConn, aIndexs))
+					using (var c = pcShortSublinksDal.GetDefaultTagCommand(aConn, taskUuid))
 					{
 						pcShortSublinksDal.ExecuteNonQuery(c);
 					}
