@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
                                 State._TreeStatus.Add(EDataType.PCShortSublinks,
                                     _ParentGroup.UUID);
 
-                                State._ParentDic[mData.GroupUUID] = _ParentGroup.UUID;
+                                State._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                 #endregion
 
