@@ -50,7 +50,8 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_PCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName }
-            , new SqlColumn { ColumnName = JW_PCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName } };
+            , new SqlColumn { ColumnName = JW_PCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName }
+            , new SqlColumn { ColumnName = JW_PCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName } };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 // Total work is targets times parent groups. For example, 40 targets pasted under
                 // 3 groups gives 120.
@@ -203,8 +204,8 @@ namespace Editor.BLL.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         static bool PasteGroupIndexesFromKey(TaskCommand aComm, DBKey aTargetKey, List<long> aParentIndexs, CopyCutPasteModel aTargetInfo)
         {
-            // Only the target database holds a transaction; the source helper opens none, so
-            // writes made through it are outside the rollback below.
+            // Only the target database holds a transaction; the source helper opens none and
+            // only reads, so every write is inside the rollback below.
             DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
             _TargetDBHelper.BeginTransaction();
             GridIndexFactory _GridAgent = new GridIndexFactory(aTargetKey);
@@ -283,7 +284,7 @@ namespace Editor.BLL.EditorDB
                                 if (_counttimes == 0)
                                 {
                                     _counttimes = 1;
-                                    _InsertCommands.Add(pcShortSublinksDal.GetUpdateCommandByNameBySelect(_SourceDBHelper.Conn.ConnectionString.Contains("; Password"), EDataType.Group, _SelectCommand.CommandText, _SelectCommand.Parameters, _ParentGroup, true, _ParentGroup.PlanUUID, _ParentGroup.PlanID));
+                                    _InsertCommands.Add(pcShortSublinksDal.GetUpdateCommandByNameBySelect(_TargetDBHelper.Conn.ConnectionString.Contains("; Password"), EDataType.Group, _SelectCommand.CommandText, _SelectCommand.Parameters, _ParentGroup, true, _ParentGroup.PlanUUID, _ParentGroup.PlanID));
                                 }
                             }
                             reader.Close();
@@ -294,7 +295,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
 
-                        _SourceDBHelper.BatchExecute(_InsertCommands);
+                        _TargetDBHelper.BatchExecute(_InsertCommands);
 
                         if (aComm.IsCancel || !_TaskResult)
                         {
@@ -321,8 +322,8 @@ namespace Editor.BLL.EditorDB
                     RepeatValid(_TargetDBHelper.Conn, _ParentDic.Keys.ToList());
                 }
 
-                // On cancel only the target transaction is rolled back; updates run through the
-                // source helper are not undone here.
+                // On cancel the target transaction is rolled back, which undoes every update of
+                // this paste.
                 if (aComm.IsCancel || !_TaskResult)
                 {
                     _TargetDBHelper.Rollback();
