@@ -319,6 +319,7 @@ namespace Editor.BLL.EditorDB
                         }
                         var _DataRow = _RawTable.Rows[0];
                         _Raw = DBHelperCommon.DataRowToModel<MPCShortSublinks>(_DataRow);
+                        string _OldValue = (_NeedRepeat && aData.NeedBackup) ? ((IEDBObject)_Raw).GetPropValue(aData.UUrlCol.PropName)?.ToString() : null;
 
                         // A row is written back only when the replace changed at least one chosen
                         // column.
@@ -337,7 +338,7 @@ namespace Editor.BLL.EditorDB
                                 if (aData.NeedBackup)
                                 {
                                     //数据表，客户标记表，GUID，列名，历史值，新值
-                                    _GridAgent.AddGridBackUp(GridBackupNames.ShortSublinks, aData.EditGuid, aData.UUrlCol.PropName, _RawTable.Rows[0][JW_PCShortSublinks_.Uuid], ((IEDBObject)_Raw).GetPropValue(aData.UUrlCol.PropName).ToString(), GetColumnValue(_Raw, aData.UUrlCol).ToString());
+                                    _GridAgent.AddGridBackUp(GridBackupNames.ShortSublinks, aData.EditGuid, aData.UUrlCol.PropName, _RawTable.Rows[0][JW_PCShortSublinks_.Uuid], _OldValue, GetColumnValue(_Raw, aData.UUrlCol).ToString());
                                     // With a backup, the parameters are rebuilt with false as the
                                     // extra flag, after the backup entry has been queued.
                                     _SqlPara = ParameterHelper.CreateParameter(aData, _UpdateTime, 0, false);
