@@ -216,11 +216,11 @@ namespace Editor.BLL.EditorDB
 		{
 			try
 			{
-				// Passes a single "*" column and reads the first scalar of the result as the
+				// Passes a single "Count(*)" column and reads the first scalar of the result as the
 				// count.
 				DbCommand selectCommand = pcShortSublinksDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn
 				{
-					ColumnName = "*"
+					ColumnName = "Count(*)"
 				});
 				// The scalar is converted through MyConvert.ToInt; on error the count falls back
 				// to 0, the same as an empty match.
