@@ -777,19 +777,13 @@ namespace Editor.BLL.EditorDB
 
                                     if (find != null && find.Count > 0)
                                     {
-                                        // Matched words are removed from the shared request list
-                                        // aData.CommonNegativeDeleteWords itself. The following
-                                        // RemoveAll therefore sees only words not yet matched, and
-                                        // later plans see a shrinking list.
-                                        foreach (var item in find)
-                                        {
-                                            aData.CommonNegativeDeleteWords.Remove(item);
-                                        }
-
                                         // Progress for this plan is detected by comparing the word
                                         // counts before and after removal, rather than by the size
                                         // of find.
                                         int countBefore = words.Count;
+                                        // Matched words are removed from this plan's own word list.
+                                        // The shared request list aData.CommonNegativeDeleteWords
+                                        // is only read, so every plan sees the same list.
                                         words.RemoveAll(p => aData.CommonNegativeDeleteWords.Contains(p));
 
                                         if (countBefore > words.Count)
