@@ -162,8 +162,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _wheres = new List<SqlWhere>();
-                // A null or empty index list adds no condition at all, so the update then reaches
-                // every row in the table rather than none.
+                // A null or empty index list selects no rows, so nothing is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single index uses an equality test and several use a containment test;
