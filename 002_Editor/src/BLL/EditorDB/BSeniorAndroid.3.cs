@@ -536,7 +536,7 @@ namespace Editor.BLL.EditorDB
 
                 // The same list builds the update command and binds its values. Sharing one list
                 // keeps the command's columns and the bound parameters in step.
-                List<string> _UpdateColumns = new List<string>() { "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
+                List<string> _UpdateColumns = new List<string>() { "URL", "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
 
                 #region 多任务执行
                 List<Task> _Tasks = new List<Task>();
@@ -710,6 +710,10 @@ namespace Editor.BLL.EditorDB
                     var operCount = _TreeStatus.GeodatabaseFeaCount[key];
                     editHelper.UpdateTreeStatus(key, operCount.Count1, operCount.Count2, nowTime);
                 }
+                if (!_TaskResult)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Error, SuccessCount = _EditResult.SuccessCount, ResultMsg = "执行错误，请确认数据表结构是否正确！" };
+                if (aComm.IsCancel)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = _EditResult.SuccessCount, ResultMsg = "任务取消！" };
                 Domain.Config.EditorConfig.SysLog.Print.Info("BSeniorAndroid.URLEdit 任务数：{0}批次主键：{1},字段：{2}，总数{3}，成功：{4}！",taskList.Count, aKey.ToString(),EditorConvert.ConvertCols(aData.Coloums),taskList.Count.ToString(),_EditResult.SuccessCount.ToString());
             }
             catch (Exception ex)
@@ -761,7 +765,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = 0, ResultMsg = "任务取消！" };
 
-                List<string> _UpdateColumns = new List<string>() { "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
+                List<string> _UpdateColumns = new List<string>() { "GameName", "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
 
                 #region 多任务执行
                 List<Task> _Tasks = new List<Task>();
@@ -947,7 +951,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = 0, ResultMsg = "任务取消！" };
 
-                List<string> _UpdateColumns = new List<string>() { "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
+                List<string> _UpdateColumns = new List<string>() { "GameDiversionDomain", "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
 
                 #region 多任务执行
                 List<Task> _Tasks = new List<Task>();
@@ -1126,7 +1130,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = 0, ResultMsg = "任务取消！" };
 
-                List<string> _UpdateColumns = new List<string>() { "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
+                List<string> _UpdateColumns = new List<string>() { "GamePublisherName", "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
 
                 #region 多任务执行
                 List<Task> _Tasks = new List<Task>();
@@ -1305,7 +1309,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = 0, ResultMsg = "任务取消！" };
 
-                List<string> _UpdateColumns = new List<string>() { "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
+                List<string> _UpdateColumns = new List<string>() { "PublisherID", "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
 
                 #region 多任务执行
                 List<Task> _Tasks = new List<Task>();
@@ -1484,7 +1488,7 @@ namespace Editor.BLL.EditorDB
                 // position, so ReplaceValue "-" turns "ab" into "-a-b-".
                 Regex regex = new Regex(aData.TextValue, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 
-                List<string> _UpdateColumns = new List<string>() { "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
+                List<string> _UpdateColumns = new List<string>() { "URL", "GameName", "GameDiversionDomain", "GamePublisherName", "PublisherID", "CheckEditStatus", "LocalStatus", "Tag", "UpdateTime" };
 
                 #region 多任务执行
                 List<Task> _Tasks = new List<Task>();
