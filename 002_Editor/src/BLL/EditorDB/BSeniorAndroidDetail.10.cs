@@ -386,9 +386,9 @@ namespace Editor.BLL.EditorDB
                                     {
                                         break;
                                     }
-                                    WordEditResult resWordInsert = WordEditHelper.WordEditInsert(aModel.AndroiddownloadUrl,
-                                                                                                 aData.InsertString,
-                                                                                                 aData.Post);
+                                    WordEditResult resWordInsert = WordEditHelper.WordEditInsertHttp(aModel.AndroiddownloadUrl,
+                                                                                                     aData.InsertString,
+                                                                                                     aData.Post);
                                     if (resWordInsert.Result)
                                     {
                                         aModel.AndroiddownloadUrl = resWordInsert.NewValue;
@@ -419,7 +419,8 @@ namespace Editor.BLL.EditorDB
                                         break;
                                     }
                                     // The target URL uses the Http insert variant, matching the
-                                    // replace path above. Other text columns use the plain insert.
+                                    // replace path above, as the download link does. Other text
+                                    // columns use the plain insert.
                                     WordEditResult resWordInsert = WordEditHelper.WordEditInsertHttp(aModel.TargetUrl,
                                                                                                      aData.InsertString,
                                                                                                      aData.Post);
