@@ -237,7 +237,8 @@ namespace Editor.BLL.EditorDB
              new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName}, 
         new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.AndroiddownloadUrl), TableName = JW_SeniorAndroidDetail.TableName}, 
         new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.TargetUrl), TableName = JW_SeniorAndroidDetail.TableName}, 
-        new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.LocalStatus), TableName = JW_SeniorAndroidDetail.TableName}
+        new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.LocalStatus), TableName = JW_SeniorAndroidDetail.TableName}, 
+        new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName = JW_SeniorAndroidDetail.TableName}
           };
           String[] _UpdateColumns = new String[]
           {
