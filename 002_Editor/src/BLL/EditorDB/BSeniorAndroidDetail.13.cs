@@ -72,6 +72,7 @@ namespace Editor.BLL.EditorDB
                     // This check stops the loop right after a failure when not validating
                     // everything.
                     if (needBreak) break;
+                    if (checkIgnoreColumns && Array.IndexOf(aIgnoreColumns, column.ToString()) >= 0) continue;
                     ValidResult ValidResult = null;
                     switch (column)
                     {
@@ -586,7 +587,7 @@ namespace Editor.BLL.EditorDB
                                             #endregion
 
                                             #region 检查符合有效性后返回
-                                            if (_ErrorModel.Status != ELocalStatusModel.Error)
+                                            if (_ErrorModel.Status == ELocalStatusModel.Error)
                                             {
                                                 return false;
                                             }
