@@ -37,12 +37,12 @@ namespace Editor.BLL.EditorDB
             // The helper is created outside the try block so that the finally block can close its
             // connection even if setup fails.
             DBHelper _DBHelper = new DBHelper(aKey);
+            // Shared failure flag for all pages. It is set in the page catch below, and once
+            // it is false every later page returns at once and the current page stops reading
+            // rows.
+            bool _TaskResult = true;
             try
             {
-                // Shared failure flag for all pages. It is set in the page catch below, and once
-                // it is false every later page returns at once and the current page stops reading
-                // rows.
-                bool _TaskResult = true;
                 GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
                 TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
                 // Besides the data columns, this selection includes UUID, the plan and group keys,
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
                     catch (System.Exception ex)
                     {
                         // The page's error is logged and the shared flag is cleared. The exception
-                        // is not rethrown, so the caller sees no failure.
+                        // is not rethrown; the caller sees the failure through the returned flag.
                         Editor.Domain.Message.LogCenter.CurrentLog.Print.Error(ex);
                         _TaskResult = false;
                     }
@@ -167,9 +167,9 @@ namespace Editor.BLL.EditorDB
             {
                 DBFactory.Close(_DBHelper.Conn);
             }
-            // The result is true on every path, including failure and cancellation. Failures can
-            // be seen only in the log.
-            return true;
+            // The result is false when a page failed. Other failures can be seen only in the
+            // log.
+            return _TaskResult;
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace Editor.BLL.EditorDB
                                             dal.ExecuteNonQuery(updateCommand);
                                         }
                                         _TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
-                                        _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
+                                        _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         if (aComm != null)
                                         {
@@ -598,9 +598,9 @@ namespace Editor.BLL.EditorDB
             // both connections, whatever happens in between.
             DBHelper _SourceDBHelper = new DBHelper(aSourceKey);
             DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
+            bool _TaskResult = true;
             try
             {
-                bool _TaskResult = true;
                 // These are the columns handed to UpdateTrackPara together with aPara. The list
                 // covers the Custom, measurement and BZ columns and leaves out UUID, the plan and
                 // group keys, Tag, LastUpdateTime and LocalStatus.
@@ -914,10 +914,14 @@ namespace Editor.BLL.EditorDB
                     });
                 }
 
-                // Commit is reported whenever the loop finishes without an exception escaping it.
-                // That includes the cases where a page failed and set _TaskResult to false, and
-                // where the task was cancelled.
-                if (aComm != null)
+                // A cancelled task counts as not imported.
+                if (aComm != null && aComm.IsCancel)
+                {
+                    _TaskResult = false;
+                }
+                // Commit is reported only when the loop finishes without an exception escaping it,
+                // no page failed and the task was not cancelled.
+                if (aComm != null && _TaskResult)
                 {
                     aComm.ReportStatus(EDBProStatus.Commit, null);
                 }
@@ -931,9 +935,9 @@ namespace Editor.BLL.EditorDB
                 DBFactory.Close(_SourceDBHelper.Conn);
                 DBFactory.Close(_TargetDBHelper.Conn);
             }
-            // The result is true on every path, including failure and cancellation. Failures can
-            // be seen only in the log.
-            return true;
+            // The result is false when a page failed or the task was cancelled. Other failures
+            // can be seen only in the log.
+            return _TaskResult;
         }
 
         /// <summary>
@@ -970,9 +974,12 @@ namespace Editor.BLL.EditorDB
                 {
                     aComm.MaximumValue = _TaskTotalCount;
                 }
-                // The update covers exactly the columns in aData.Coloums, which must not be null.
-                // The same command is reused for every model, with only its parameters reset.
-                using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, aData.Coloums.ToArray()))
+                // The update covers the columns in aData.Coloums, which must not be null, plus
+                // LastUpdateTime. The same command is reused for every model, with only its
+                // parameters reset.
+                string _LastUpdateColumn = SqlColumn.JW_SeniorAndroidDetailLastUpdateTime.ToString();
+                string[] _UpdateColumns = aData.Coloums.Contains(_LastUpdateColumn) ? aData.Coloums.ToArray() : aData.Coloums.Concat(new string[] { _LastUpdateColumn }).ToArray();
+                using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                 {
                     var deletes = aData.Coloums.Where(e => e.StartsWith(SqlColumn.StartTag)).ToArray();
                     using (DbCommand deleteCommand = BBreak.GetDeleteCommand(_DBHelper.Conn, 0, deletes))
@@ -993,7 +1000,8 @@ namespace Editor.BLL.EditorDB
                             // Only aData.Coloums is read from aData. The values written come from
                             // each model as passed in, so callers must put the new values on the
                             // models before calling.
-                            dal.SetParameter(updateCommand, _Model, aData.Coloums.ToArray()); 
+                            _Model.LastUpdateTime = _UpdateTime;
+                            dal.SetParameter(updateCommand, _Model, _UpdateColumns);
                             dal.ExecuteNonQuery(updateCommand);
 
                             _GridAgent.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID, _Model.UUID);
