@@ -271,6 +271,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn(){TableName=JW_SeniorAndroidDetail.TableName,ColumnName=JW_SeniorAndroidDetail.col_GroupName},
                         new SqlColumn(){TableName=JW_SeniorAndroidDetail.TableName,ColumnName=JW_SeniorAndroidDetail.col_URL},
                         new SqlColumn(){TableName=JW_SeniorAndroidDetail.TableName,ColumnName=JW_SeniorAndroidDetail.col_PanelMaterialID},
+                        new SqlColumn(){TableName=JW_SeniorAndroidDetail.TableName,ColumnName=JW_SeniorAndroidDetail.col_LocalStatus},
                     };
                     // This select joins the group and plan tables, which gives the reader the name
                     // columns used below.
@@ -308,6 +309,7 @@ namespace Editor.BLL.EditorDB
                                             GName = _Reader[JW_SeniorAndroidGroup.col_Name];
                                             // A NULL name leaves the model field unchanged instead
                                             // of storing an empty string.
+                                            // 计划名称列 reads GName and 推广单元列 PName
                                             if (GName != DBNull.Value)
                                             {
                                                 _Model.PName = GName.ToString();
