@@ -254,6 +254,8 @@ namespace Editor.BLL.EditorDB
                     // At most 8 chunks run at once for each target group. The next group starts
                     // only after all chunks of this one finish.
                     Parallel.ForEach(sourceCollections, new ParallelOptions { MaxDegreeOfParallelism = 8 }, x => _PasteByCut(aKey, x, _ParentGroup, _SelectColumns, _UpdateColumns));
+                    _TreeStatus.Add(EDataType.SeniorAndroidDetail, NewGroupUUID);
+                    _ParentDic[NewGroupUUID] = NewGroupUUID;
                 }
                 // The repeat check runs inside the open transaction, before the commit or rollback
                 // decision.
