@@ -437,7 +437,8 @@ public static AdvEditResult URLEdit(TaskCommand aComm,DBKey aKey,List<long> aSel
 
 					List<SqlColumn> _SqlColumns = new List<SqlColumn>()
 					{
-						new SqlColumn(){ColumnName="UUID",TableName=JW_SeniorAndroidDetail.TableName}
+						new SqlColumn(){ColumnName="UUID",TableName=JW_SeniorAndroidDetail.TableName},
+						new SqlColumn(){ColumnName="AppLibRelations",TableName=JW_SeniorAndroidDetail.TableName}
 					};
 					_SqlColumns.AddRange(aData.Coloums.Select(m => new SqlColumn()
 					{
