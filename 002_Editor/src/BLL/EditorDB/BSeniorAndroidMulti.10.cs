@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
         }
         /// <summary>
         /// Rebuilds each selected row's URL from a template, re-validates the URL columns, and
-        /// writes Tag, ZURL and LastUpdateTime back. Unlike the other three methods, the
+        /// writes Tag, ZURL, LastUpdateTime and LocalStatus back. Unlike the other three methods, the
         /// parallelism comes from aKey.CPU, not from slow mode.
         /// </summary>
         public bool EditURLFunByCondition(DBKey aKey, TaskCommand aComm, MRAdvEdit aRequest, MConditionTemplate aTemplate, SqlAndParameter aSql)
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             var _UpdateTime = DateTime.Now;
             // A fixed column set is used here; IsSave is not consulted.
-            var _UpdateColumns = new List<string>() { "Tag", "ZURL", "LastUpdateTime" };
+            var _UpdateColumns = new List<string>() { "Tag", "ZURL", "LastUpdateTime", "LocalStatus" };
             Basic.Method.RunTask(aKey.CPU, aComm, aSql.Sql, aSql.Parameter, (_Task) =>
             {
                 try
