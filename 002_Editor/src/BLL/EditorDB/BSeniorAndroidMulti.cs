@@ -682,30 +682,30 @@ namespace Editor.BLL.EditorDB
                     {
                         #region UUID
                         case JW_SeniorAndroidMulti.ColumnName.UUID:
-                            JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.UUID, EValidFuncion.JWNotNull);
+                            lock (ValidationResultList) JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.UUID, EValidFuncion.JWNotNull);
                             break;
                         #endregion
                         #region PUUID
                         case JW_SeniorAndroidMulti.ColumnName.PUUID:
-                            JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.PUUID, EValidFuncion.JWNotNull);
+                            lock (ValidationResultList) JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.PUUID, EValidFuncion.JWNotNull);
                             break;
                         #endregion
                         #region GUUID
                         case JW_SeniorAndroidMulti.ColumnName.GUUID:
-                            JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.GUUID, EValidFuncion.JWNotNull);
+                            lock (ValidationResultList) JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.GUUID, EValidFuncion.JWNotNull);
                             break;
                         #endregion
                         #region TagPackageName
                         case JW_SeniorAndroidMulti.ColumnName.TagPackageName:
-                            JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.TagPackageName, EValidFuncion.JWNotNullOrEmptyString, new int[] { });
+                            lock (ValidationResultList) JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.TagPackageName, EValidFuncion.JWNotNullOrEmptyString, new int[] { });
                             // The package name must be non-empty and is checked as a simple string
                             // with a limit of 1024.
-                            JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.TagPackageName, EValidFuncion.JWSimpleString, new int[] { 1024 });
+                            lock (ValidationResultList) JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.TagPackageName, EValidFuncion.JWSimpleString, new int[] { 1024 });
                             break;
                         #endregion
                         #region Record
                         case JW_SeniorAndroidMulti.ColumnName.Record:
-                            JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.Record, EValidFuncion.JWNotNull);
+                            lock (ValidationResultList) JWValid.ValidObject(ValidationResultList, aKey, aItem, new MSeniorAndroidMulti(), JW_SeniorAndroidMulti.ColumnName.Record, EValidFuncion.JWNotNull);
                             break;
                         #endregion
                         #region 数字验证
@@ -762,7 +762,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult valid = JWValid.Valid(aKey, aItem, aColumnName);
                                     if (valid != null)
                                     {
-                                        ValidationResultList.Add(valid);
+                                        lock (ValidationResultList) ValidationResultList.Add(valid);
                                         // needBreak is set only when aValidAll is false; full
                                         // validation collects every failure.
                                         needBreak = !aValidAll;
