@@ -244,6 +244,8 @@ namespace Editor.BLL.EditorDB
                         }
                         //线程安全库对象
                         AutoBox _Auto = new AutoBox(aKey.CurrentDBPath); _Auto.OpenThreadSafe();
+                        try
+                        {
                         // Each record opens its own thread-safe AutoBox, because one instance is
                         // not shared across the parallel workers.
                         long _Table = (long)aKey.CurrentTable;
@@ -268,14 +270,14 @@ namespace Editor.BLL.EditorDB
                                 // overwritten.
                                 if (_UpdateColumns.Contains(_TmpColumn) && String.IsNullOrEmpty(_ModelData.AdditionalString.Substring(i + AutoGridIndex.GridLength, AutoGridIndex.LargeFieldLength).Trim()))
                                 {
-                                    // Appends the insert text to an empty value slot, cut to
-                                    // LargeFieldLength so it never exceeds one slot's width.
-                                    string _AddString = _ModelData.AdditionalString.Insert(i + AutoGridIndex.GridLength, aData.AddString.Truncation(AutoGridIndex.LargeFieldLength));
+                                    // Writes the insert text into an empty value slot, cut and padded to
+                                    // LargeFieldLength so it keeps exactly one slot's width.
+                                    string _AddString = _ModelData.AdditionalString.Remove(i + AutoGridIndex.GridLength, AutoGridIndex.LargeFieldLength).Insert(i + AutoGridIndex.GridLength, aData.AddString.Truncation(AutoGridIndex.LargeFieldLength).PadRight(AutoGridIndex.LargeFieldLength));
                                     _ModelData.AdditionalString = _AddString;
                                 }
                             }
                             //基于开启事物，必须使用对应的事物ID。否则大文本写入异常。（记住代替Auto.Dispose()）
-                            _Auto.Update(aKey.CurrentTable, _ModelData, _UpdateColumns.ToArray()); _Auto.Dispose(BLLOptions.Asyncflush);
+                            _Auto.Update(aKey.CurrentTable, _ModelData, _UpdateColumns.ToArray());
                             // A log row is written only when an edit-log table is configured. The
                             // value -1 means there is none.
                             if (aKey.CurrentEditLogTable != -1) _Auto.Insert(aKey.CurrentEditLogTable, _Auto.ToDictionary(_ModelData, _UpdateColumns.ToArray()));
@@ -283,6 +285,11 @@ namespace Editor.BLL.EditorDB
                             // The grid index is touched only when a backup is requested, and it is
                             // committed only in that case too.
                             if (aData.NeedBackup) _GridAgent.UpdateIndex(_UUID, _UpdateTime, _UpdateColumns);
+                        }
+                        }
+                        finally
+                        {
+                            _Auto.Dispose(BLLOptions.Asyncflush);
                         }
                     }
                 });
