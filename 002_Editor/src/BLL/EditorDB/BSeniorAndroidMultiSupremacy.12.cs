@@ -125,9 +125,9 @@ namespace Editor.BLL.EditorDB
                         case "App3Desc":
                             if (aEditModel.IsSkipNull && string.IsNullOrEmpty(aData.App3Desc))
                                 continue;
-                            // This field goes through WordEditInsertHttp, while App1Desc and
-                            // App2Desc use WordEditInsert.
-                            var result8 = Domain.Common.WordEditHelper.WordEditInsertHttp(aData.App3Desc, aEditModel.InsertString, aEditModel.Post);
+                            // This field goes through WordEditInsert, like App1Desc and
+                            // App2Desc.
+                            var result8 = Domain.Common.WordEditHelper.WordEditInsert(aData.App3Desc, aEditModel.InsertString, aEditModel.Post);
                             if (!result8.Result)
                                 continue;
                             aData.App3Desc = result8.NewValue;
@@ -316,11 +316,11 @@ namespace Editor.BLL.EditorDB
 
                     IBSeniorAndroidMultiSupremacy _Agent = DataFactory.IBSeniorAndroidMultiSupremacy;
                     var result = _Agent.BatchUpdate(_DBHelper, _NewData, _UpdateColumns.ToArray());
-                    // A failed batch update rolls back here but does not set _TaskResult. The
-                    // check after Parallel.ForEach therefore only catches this failure through
-                    // cancellation.
+                    // A failed batch update rolls back here and sets _TaskResult, so the check
+                    // after Parallel.ForEach reports the failure.
                     if (!result.Result)
                     {
+                        _TaskResult = false;
                         _DBHelper.Rollback();
                         return;
                     }
