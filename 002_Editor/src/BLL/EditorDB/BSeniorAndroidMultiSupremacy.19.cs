@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
                                             _GridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, _ParentGroup.UUID, _NewGuid);
 
                                             _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, _ParentGroup.UUID);
-                                            _ParentDic[_MSeniorAndroidMultiSupremacy.GroupUUID] = _ParentGroup.UUID;
+                                            _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                             // After the copy, the source follows the same rule as
                                             // in AddMore: removed when Deleted, otherwise marked
