@@ -102,6 +102,21 @@ namespace Editor.BLL.EditorDB
                     TableName = JW_SeniorAndroidMultiSupremacy.TableName,
                     ColumnName = JW_SeniorAndroidMultiSupremacy.COL_AppName,
                     },
+                    new SqlColumn()
+                    {
+                    TableName = JW_SeniorAndroidMultiSupremacy.TableName,
+                    ColumnName = JW_SeniorAndroidMultiSupremacy.COL_LocalStatus,
+                    },
+                    new SqlColumn()
+                    {
+                    TableName = JW_SeniorAndroidMultiSupremacy.TableName,
+                    ColumnName = JW_SeniorAndroidMultiSupremacy.COL_Tag,
+                    },
+                    new SqlColumn()
+                    {
+                    TableName = JW_SeniorAndroidMultiSupremacy.TableName,
+                    ColumnName = JW_SeniorAndroidMultiSupremacy.COL_GroupUUID,
+                    },
                     };
 
                     // The select, update and default-tag commands are built once and reused for
