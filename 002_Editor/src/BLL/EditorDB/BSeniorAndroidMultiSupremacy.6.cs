@@ -379,15 +379,16 @@ namespace Editor.BLL.EditorDB
                                                 "AppendCustomMacroBefore",
                                                 "AppendExpressionBefore",
                                                 "AppendUrlAfter",
-                                                "AppendUrlBefore",
-                                                "AppendMacroBefore",
-                                                "AppendCustomMacroBefore",
+                                                "AppendMacroAfter",
+                                                "AppendCustomMacroAfter",
+                                                "AppendExpressionAfter",
                                                 "ClickUrl",
                                                 "GoogleClickID",
                                                 "ClickID",
                                                 "AppendThridMacroClickID",
                                                 "AppendThridMacroClickTime",
                                                 "AppendThridMacroCriteria",
+                                                "AppendThridMacroPublisherID",
                                                     };
                 }
                 Boolean needBreak = false;
@@ -462,7 +463,10 @@ namespace Editor.BLL.EditorDB
 
                     if (_ValidResult != null)
                     {
-                        ValidationResultList.Add(_ValidResult);
+                        lock (ValidationResultList)
+                        {
+                            ValidationResultList.Add(_ValidResult);
+                        }
                         if (!aValidAll)
                         {
                             needBreak = true;
@@ -585,13 +589,14 @@ namespace Editor.BLL.EditorDB
                 // finally block still runs and releases the writer, but this path does not call
                 // Rollback.
                 if (aComm.IsCancel) { return false; }
-                // Only the key, status and tag columns are read. The before model therefore holds
+                // Only the key, status, tag and sync columns are read. The before model therefore holds
                 // just these fields, plus whatever the update writes.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
                     new SqlColumn(){ ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldSysStatus,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldTag,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldSync,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                 };
 
                 // Only the pause, tag and sync columns are written. Other fields on the clone,
@@ -608,10 +613,10 @@ namespace Editor.BLL.EditorDB
                 Int32 _TaskTotalCount = aSelectedUuid.Count;
                 Int32 _TaskCurrentCount = 0;
                 Boolean _TaskResult = true;
-                // The UUIDs are split into chunks sized by EditorConfig.TaskCount. Each chunk runs
-                // in parallel, but all chunks share one connection and one transaction from the
-                // same DBHelper.
-                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), q =>
+                // The UUIDs are split into chunks sized by EditorConfig.TaskCount. The chunks run
+                // one at a time, because all chunks share one connection and one transaction from
+                // the same DBHelper.
+                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, q =>
                 {
                     foreach (Int64 _UUID in q)
                     {
@@ -738,7 +743,7 @@ namespace Editor.BLL.EditorDB
                 Int32 _TaskTotalCount = aSelectedUuid.Count;
                 Int32 _TaskCurrentCount = 0;
                 Boolean _TaskResult = true;
-                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), q =>
+                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, q =>
                 {
                     foreach (Int64 _UUID in q)
                     {
