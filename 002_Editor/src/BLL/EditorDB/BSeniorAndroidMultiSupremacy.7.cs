@@ -45,6 +45,7 @@ namespace Editor.BLL.EditorDB
 					new SqlColumn{ColumnName = EditorDBConfig.Database.Table_Column_App3DownloadUrl,TableName=JW_SeniorAndroidMultiSupremacy.TableName},
 					new SqlColumn{ColumnName = EditorDBConfig.Database.Table_Column_App1DownloadUrl,TableName=JW_SeniorAndroidMultiSupremacy.TableName},
 					new SqlColumn{ColumnName = EditorDBConfig.Database.Table_Column_App2DownloadUrl,TableName=JW_SeniorAndroidMultiSupremacy.TableName},
+					new SqlColumn{ColumnName = EditorDBConfig.Database.Table_Column_AppLibRelations,TableName=JW_SeniorAndroidMultiSupremacy.TableName},
 				};
 				// The update list holds the chosen column plus every download URL and the
 				// relations column. That way, changes IsFind makes to any of them are written by
@@ -135,13 +136,9 @@ namespace Editor.BLL.EditorDB
 									break;
 								case EditorDBConfig.Database.Table_Column_TargetUrl:
 									_NewData.TargetUrl = aData.Url;
-									if (IsFind(_NewData, UpdateColumns, EditorDBConfig.JavaScriptUrlKey))
-									{
-										// When IsFind rewrites a URL in place, the row is skipped
-										// entirely. No update, log entry or tree mark is written
-										// for it, so those in-memory rewrites are dropped.
-										continue;
-									}
+									// IsFind rewrites URLs in place, and those rewrites are
+									// written by the update below together with the new target URL.
+									IsFind(_NewData, UpdateColumns, EditorDBConfig.JavaScriptUrlKey);
 									break;
 								case EditorDBConfig.Database.Table_Column_App1DownloadUrl:
 									// The download slot gets the literal "{click}" placeholder,
@@ -249,6 +246,7 @@ namespace Editor.BLL.EditorDB
 					EditorDBConfig.Database.Table_Column_TargetUrl,
 					EditorDBConfig.Database.Table_Column_App3DownloadUrl,
 					EditorDBConfig.Database.Table_Column_App1DownloadUrl,
+					EditorDBConfig.Database.Table_Column_App2DownloadUrl,
 					EditorDBConfig.Database.Table_Column_AppLibRelations
 				};
 				List<string> _ValidColumns = new List<string>() { EditorDBConfig.Database.Table_Column_TargetUrl };
