@@ -91,8 +91,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 执行
 
-                // Groups are processed one after another, and only the batches within a single
-                // group run in parallel.
+                // Groups are processed one after another, each in a single batch.
                 foreach (var i in aGroupIndexs)
                 {
                     if (!_TaskResult || aComm.IsCancel)
@@ -101,9 +100,9 @@ namespace Editor.BLL.EditorDB
                     }
                     //加载节点组
                     var _ParentGroup = BGroup.GetByIndex(_DBHelper.Conn, i);
-                    // 按照 TaskCount 分批分割原始数据集合
-                    // 并行处理
-                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, _Batch =>
+                    // ParentPaste pastes the whole source group, so the items go in one batch;
+                    // a batch per TaskCount items would paste the group once per batch.
+                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, Math.Max(aModel.Indexs.Count, 1)), new ParallelOptions { MaxDegreeOfParallelism = 8 }, _Batch =>
                    {
                        // This is checked again inside the worker because the flag may have been
                        // cleared by another batch after this group's loop began.
@@ -120,7 +119,7 @@ namespace Editor.BLL.EditorDB
                        {
                            _Tran = conn.BeginTransaction();
 
-                           ParentPaste(
+                           if (!ParentPaste(
                               aComm,
                               conn,
                               aKey,
@@ -131,7 +130,10 @@ namespace Editor.BLL.EditorDB
                              aModel.PlanUUID,
                              (long)aModel.PlanID,
                               _ParentGroup.UUID,
-                              _ParentGroup.ID);
+                              _ParentGroup.ID))
+                           {
+                               _TaskResult = false;
+                           }
                            //Task出错
                            if (!_TaskResult || aComm.IsCancel)
                            {
