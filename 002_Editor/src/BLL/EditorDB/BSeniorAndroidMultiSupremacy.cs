@@ -137,8 +137,12 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                // A null or empty id list adds no UUID condition, so the command is built from an
-                // empty filter list. One id uses an equality test; two or more use a contain test.
+                // A null or empty id list updates no rows and returns 0.
+                // One id uses an equality test; two or more use a contain test.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if (aIndexs.Count == 1)
