@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB {
                         _TaskResult = false;
                     }
                 };
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB) && _TaskResult;
             }
 
             /// <summary>
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB {
                         _TaskResult = false;
                     }
                 };
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB) && _TaskResult;
             }
 
             /// <summary>
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB {
                         _TaskResult = false;
                     }
                 };
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB) && _TaskResult;
             }
 
             /// <summary>
@@ -434,7 +434,7 @@ namespace Editor.BLL.EditorDB {
                         _TaskResult = false;
                     }
                 };
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB) && _TaskResult;
             }
 
             /// <summary>
@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB {
                         _TaskResult = false;
                     }
                 };
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB) && _TaskResult;
             }
 
             /// <summary>
@@ -612,7 +612,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 };
 
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _DBHelper.DB) && _TaskResult;
             }
 
             /// <summary>
@@ -661,9 +661,9 @@ namespace Editor.BLL.EditorDB {
                                         MSeniorArticleDetail _Model = new MSeniorArticleDetail();
                                         ReaderToModel(_DbDataReader, _Model, _ValidColumns);
                                         // A row gets a new UUID only when the source and target
-                                        // connection strings differ. When they are equal, the row
+                                        // connection strings are equal. When they differ, the row
                                         // is inserted with its original UUID.
-                                        if (aSourceConnStr != aTargetConnStr) {
+                                        if (aSourceConnStr == aTargetConnStr) {
                                             long _NewUUID = aKey.GetGuid();
                                             _Model.UUID = _NewUUID;
                                         }
@@ -679,7 +679,7 @@ namespace Editor.BLL.EditorDB {
 
                                         // The grid entry uses the model's own GroupUUID and the
                                         // UUID that was just inserted, which is the new one
-                                        // whenever the databases differ.
+                                        // whenever the connection strings are equal.
                                         _GridAgent.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID, _Model.UUID);
 
                                         //进度信息 已处理信息
@@ -698,7 +698,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 };
 
-                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _SourceDBHelper.DB);
+                return action.AutoPageResult(JW_SeniorArticleDetail.UUID, _SourceDBHelper.DB) && _TaskResult;
             }
             #endregion
         }
