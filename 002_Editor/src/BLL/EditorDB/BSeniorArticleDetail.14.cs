@@ -228,6 +228,7 @@ namespace Editor.BLL.EditorDB
                 nameof(MSeniorArticleDetail.ReviewStatus),
                 nameof(MSeniorArticleDetail.ReviewPerson),
                 nameof(MSeniorArticleDetail.ReviewRemark),
+                nameof(MSeniorArticleDetail.LocalStatus),
             };
             BatchTaskRequest(_TaskTotalCount, aComm, _DBHelper, (taskUuid) =>
             {
