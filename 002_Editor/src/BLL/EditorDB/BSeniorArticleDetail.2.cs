@@ -37,9 +37,9 @@ namespace Editor.BLL.EditorDB
 
                 if (aParentUuids == null || aParentUuids.Count == 0)
                 { return; }
-                // Each parent runs on a thread-pool thread with its own DBHelper and TableFactory.
+                // Each parent runs in turn with its own DBHelper and TableFactory.
                 // All of them are built over the same aConn.
-                Parallel.ForEach(aParentUuids, new Action<Int64>(ChildValid));
+                foreach (var _Parent in aParentUuids) { ChildValid(_Parent); }
 
                 //小块验证逻辑
                 void ChildValid(Int64 aParent)
@@ -84,10 +84,10 @@ namespace Editor.BLL.EditorDB
             {
                 if (aIndexs == null || aIndexs.Count == 0)
                 { return; }
-                // The ids are split into TaskCount pieces, and the pieces run in parallel. Inside
+                // The ids are split into TaskCount pieces, and the pieces run one after another. Inside
                 // each piece, rows go through in batches of BatchSize, with one transaction per
                 // batch.
-                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), new Action<List<Int64>>(ChildValid));
+                foreach (var _Piece in TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount)) { ChildValid(_Piece); }
 
                 //小块修改逻辑
                 void ChildValid(List<Int64> aPiece)
