@@ -109,11 +109,11 @@ public partial class BSeniorArticleDetail
 
                 var childPlanGroup = BGroup.GetByIndex(dbHelper.Conn, index);
 
-                // Source rows are split into batches of EditorConfig.TaskCount, and up to 8
-                // batches run at once. Every batch shares the single dbHelper connection and its
+                // Source rows are split into batches of EditorConfig.TaskCount, and the batches
+                // run one at a time. Every batch shares the single dbHelper connection and its
                 // open transaction.
                 Parallel.ForEach(Editor.Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aCopyCutPasteModel.Indexs, EditorConfig.TaskCount),
-                    new ParallelOptions { MaxDegreeOfParallelism = 8 },
+                    new ParallelOptions { MaxDegreeOfParallelism = 1 },
                     indexs =>
                     {
                         // Each batch gets its own update and delete commands because their
@@ -185,9 +185,8 @@ public partial class BSeniorArticleDetail
                                 LogContext.GetLogger().Print.Error(ex);
                             }
 
-                            // The counter is incremented atomically because batches run in
-                            // parallel. Each call reports the latest count it saw, so reports may
-                            // arrive out of order.
+                            // The counter is incremented atomically. Each call reports the latest
+                            // count it saw.
                             Interlocked.Increment(ref taskCurrentCount);
                             aComm.ReportValue(taskCurrentCount, taskTotalCount);
                         }
@@ -287,7 +286,7 @@ public partial class BSeniorArticleDetail
                 // The shared connection and transaction are used here too. Copy only inserts rows,
                 // so no per-batch commands are needed.
                 Parallel.ForEach(Editor.Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aCopyCutPasteModel.Indexs, EditorConfig.TaskCount),
-                    new ParallelOptions { MaxDegreeOfParallelism = 8 },
+                    new ParallelOptions { MaxDegreeOfParallelism = 1 },
                     indexs =>
                     {
                         foreach (var itemIndex in indexs)
