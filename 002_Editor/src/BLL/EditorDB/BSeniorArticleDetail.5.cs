@@ -495,9 +495,9 @@ namespace Editor.BLL.EditorDB
 
                 Regex _Regex = null;
                 {
-                    // The find string goes into the pattern without escaping, so any regex
-                    // metacharacters in it act as pattern syntax.
-                    string _MarkToken = aData.FindString;
+                    // The find string is escaped before it goes into the pattern, so any regex
+                    // metacharacters in it are matched as literal text.
+                    string _MarkToken = Regex.Escape(aData.FindString);
 
                     // Matching ignores case by default. Only the two case-sensitive options switch
                     // it off, and StringInconsistent keeps the default.
