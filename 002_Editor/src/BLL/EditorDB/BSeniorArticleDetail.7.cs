@@ -254,10 +254,10 @@ namespace Editor.BLL.EditorDB
                 var _TaskTotalCount = aSelectedUuid.Count;
                 var _TaskCurrentCount = 0;
                 var _TaskResult = true;
-                // Each batch of UUIDs from SplitCollectionsByPer runs on its own worker, but all
+                // Batches of UUIDs from SplitCollectionsByPer run one at a time, as all
                 // of them share one connection and one transaction, so every batch's writes are
                 // committed or rolled back together below.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), (lstUuid) =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 1 }, (lstUuid) =>
                 {
                     var _SelectColumns = new SqlColumn[] {
                             new SqlColumn(){ColumnName="UUID",TableName=MSeniorArticleDetail.TableName},
