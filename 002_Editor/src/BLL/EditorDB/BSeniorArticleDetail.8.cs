@@ -237,7 +237,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                // A null or empty index list adds no condition to the WHERE.
+                // A null or empty index list updates nothing.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality condition, and several use a contains condition.
