@@ -161,11 +161,12 @@ namespace Editor.BLL.EditorDB
                         };
                         // The select, update and tag commands are created once per task and reused
                         // for every row it reads; only their parameters change per row.
-                        using (DbCommand aRootComm = GetSelectUnionComm(_DBHelper.Conn, aWhereRoot, null, null))
+                        DBHelper _TaskDBHelper = CreateDBHelper();
+                        using (DbCommand aRootComm = GetSelectUnionComm(_TaskDBHelper.Conn, aWhereRoot, null, null))
                         {
-                            using (DbCommand aUpdateComm = GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (DbCommand aUpdateComm = GetUpdateCommand(_TaskDBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (DbCommand aClearTagCommand = GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand aClearTagCommand = GetDefaultTagCommand(_TaskDBHelper.Conn, 0))
                                 {
                                     using (DbDataReader aReader = base.ExecuteReader(aRootComm))
                                     {
