@@ -68,6 +68,8 @@ namespace Editor.BLL.EditorDB
                                 new SqlColumn{TableName=JW_SeniorBanner.TableName,ColumnName=JW_SeniorBanner.GroupID},
                                 new SqlColumn{TableName=JW_SeniorBanner.TableName,ColumnName=JW_SeniorBanner.GroupUUID},
                                 new SqlColumn{TableName=JW_SeniorBanner.TableName,ColumnName=JW_SeniorBanner.PlanID},
+                                new SqlColumn{TableName=JW_SeniorBanner.TableName,ColumnName=JW_SeniorBanner.LocalStatus},
+                                new SqlColumn{TableName=JW_SeniorBanner.TableName,ColumnName=JW_SeniorBanner.Tag},
                                 };
                             // The update and default-tag commands are prepared once per batch and
                             // reused for every row, with only parameters changing between rows.
