@@ -107,15 +107,14 @@ namespace Editor.Application.CustomControls.CustomControlBooth
 
         private void ButtonClick(object sender, RoutedEventArgs e)
         {
-            // Tag.ToString() throws when Tag is null, so this handler expects every button wired
-            // to it to carry a Tag.
-            if (!string.IsNullOrEmpty(((Button)sender).Tag.ToString()) && !((Button)sender).Tag.ToString().StartsWith("http://") && !((Button)sender).Tag.ToString().StartsWith("https://"))
+            // A button without a Tag, like one with an empty Tag, makes the click do nothing.
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)) && !((Button)sender).Tag.ToString().StartsWith("http://") && !((Button)sender).Tag.ToString().StartsWith("https://"))
             {
                 ((Button)sender).Tag = "http://" + ((Button)sender).Tag.ToString();
             }
             // The prefixed address is written back into Tag, so a second click sees it already
             // prefixed and does not add the scheme again.
-            if (!string.IsNullOrEmpty(((Button)sender).Tag.ToString()) && Uri.IsWellFormedUriString(((Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)) && Uri.IsWellFormedUriString(((Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
             {
                 //跳转到对应链接
                 try

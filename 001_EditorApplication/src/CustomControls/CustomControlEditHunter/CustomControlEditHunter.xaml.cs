@@ -77,12 +77,12 @@ namespace Editor.Application.CustomControls.CustomControlEditHunter
             }
 
             //地址不规范，自动补全
-            if (!string.IsNullOrEmpty(((Button)a).Tag.ToString()) && !((Button)a).Tag.ToString().StartsWith("https://") && !((Button)a).Tag.ToString().StartsWith("http://"))
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)a).Tag)) && !((Button)a).Tag.ToString().StartsWith("https://") && !((Button)a).Tag.ToString().StartsWith("http://"))
             {
                 ((Button)a).Tag = "https://" + ((Button)a).Tag.ToString();
             }
             //网址格式检查、打跳转
-            if (!string.IsNullOrEmpty(((Button)a).Tag.ToString())
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)a).Tag))
                 && Uri.IsWellFormedUriString(((Button)a).Tag.ToString(), UriKind.RelativeOrAbsolute))
             {
                 try

@@ -132,7 +132,7 @@ namespace Editor.Application.CustomControls.CustomControlMoreApp
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrEmpty(((System.Windows.Controls.Button)sender).Tag.ToString()) == false)
+            if (string.IsNullOrEmpty(Convert.ToString(((System.Windows.Controls.Button)sender).Tag)) == false)
             {
                 if (((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("http://") == false && ((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("https://") == false && ((System.Windows.Controls.Button)sender).Tag.ToString().StartsWith("ftp") == false)
                 {
@@ -142,7 +142,7 @@ namespace Editor.Application.CustomControls.CustomControlMoreApp
 
             // Only a non-empty, well-formed URI string is handed to the shell; anything else is
             // silently ignored.
-            if (string.IsNullOrEmpty(((System.Windows.Controls.Button)sender).Tag.ToString()) == false && Uri.IsWellFormedUriString(((System.Windows.Controls.Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
+            if (string.IsNullOrEmpty(Convert.ToString(((System.Windows.Controls.Button)sender).Tag)) == false && Uri.IsWellFormedUriString(((System.Windows.Controls.Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
             {
                 try
                 {

@@ -102,15 +102,15 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSlogan
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void hlink_RequestNavigate(object sender, RoutedEventArgs e)
         {
-            // Tag must be non-null, because ToString is called on it. A Tag without the fixed base
+            // A null or empty Tag makes the click do nothing. A Tag without the fixed base
             // prefix, in either the http or https form, gets that prefix added, and the new value
             // is written back to Tag.
-            if (!string.IsNullOrEmpty(((Button)sender).Tag.ToString()) && ((Button)sender).Tag.ToString().StartsWith("https://feadmin.jd.com/#/mediumDetailLeft") == false && ((Button)sender).Tag.ToString().StartsWith("http://feadmin.jd.com/#/mediumDetailLeft") == false)
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)) && ((Button)sender).Tag.ToString().StartsWith("https://feadmin.jd.com/#/mediumDetailLeft") == false && ((Button)sender).Tag.ToString().StartsWith("http://feadmin.jd.com/#/mediumDetailLeft") == false)
             {
                 ((Button)sender).Tag = "https://feadmin.jd.com/#/mediumDetailLeft" + ((Button)sender).Tag.ToString();
             }
             //判断当前字符串是不是链接，如果是链接，则打开
-            if (!string.IsNullOrEmpty(((Button)sender).Tag.ToString()) && Uri.IsWellFormedUriString(((Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)) && Uri.IsWellFormedUriString(((Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
             {
                 // The string is handed to the shell to open. Any failure to launch is only logged.
                 try

@@ -107,11 +107,11 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSubChain
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            if (!string.IsNullOrEmpty(((Button)sender).Tag.ToString()) && !((Button)sender).Tag.ToString().StartsWith("http://") && !((Button)sender).Tag.ToString().StartsWith("https://"))
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)) && !((Button)sender).Tag.ToString().StartsWith("http://") && !((Button)sender).Tag.ToString().StartsWith("https://"))
             {
                 ((Button)sender).Tag = "http://" + ((Button)sender).Tag.ToString();
             }
-            if (!string.IsNullOrEmpty(((Button)sender).Tag.ToString()) && Uri.IsWellFormedUriString(((Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
+            if (!string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)) && Uri.IsWellFormedUriString(((Button)sender).Tag.ToString(), UriKind.RelativeOrAbsolute))
             {
                 try
                 {
