@@ -173,9 +173,9 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         {
             // An entry counts as filled when its name, its Desc text or its link is not blank.
             // CommodDesc is shown and hidden along with the entry but is never checked.
-            if (result && (!string.IsNullOrWhiteSpace(this.btn_Name1.Content.ToString())
-                || !string.IsNullOrWhiteSpace(this.label_Desc1.Content.ToString())
-            || !string.IsNullOrWhiteSpace(this.btn_Name1.Tag.ToString())))
+            if (result && (!string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name1.Content))
+                || !string.IsNullOrWhiteSpace(Convert.ToString(this.label_Desc1.Content))
+            || !string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name1.Tag))))
             {
                 this.btn_Name1.Visibility = Visibility.Visible;
                 this.label_CommodDesc1.Visibility = Visibility.Visible;
@@ -198,9 +198,9 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         }
         public bool isShowCommod2(bool result)
         {
-            if (result && (!string.IsNullOrWhiteSpace(this.btn_Name2.Content.ToString())
-                || !string.IsNullOrWhiteSpace(this.label_Desc2.Content.ToString())
-            || !string.IsNullOrWhiteSpace(this.btn_Name2.Tag.ToString())))
+            if (result && (!string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name2.Content))
+                || !string.IsNullOrWhiteSpace(Convert.ToString(this.label_Desc2.Content))
+            || !string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name2.Tag))))
             {
                 this.btn_Name2.Visibility = Visibility.Visible;
                 this.label_CommodDesc2.Visibility = Visibility.Visible;
@@ -221,9 +221,9 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         }
         public bool isShowCommod3(bool result)
         {
-            if (result && (!string.IsNullOrWhiteSpace(this.btn_Name3.Content.ToString())
-                || !string.IsNullOrWhiteSpace(this.label_Desc3.Content.ToString())
-            || !string.IsNullOrWhiteSpace(this.btn_Name3.Tag.ToString())))
+            if (result && (!string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name3.Content))
+                || !string.IsNullOrWhiteSpace(Convert.ToString(this.label_Desc3.Content))
+            || !string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name3.Tag))))
             {
                 this.btn_Name3.Visibility = Visibility.Visible;
                 this.label_CommodDesc3.Visibility = Visibility.Visible;
@@ -244,9 +244,9 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         }
         public bool isShowCommod4(bool result)
         {
-            if (result && (!string.IsNullOrWhiteSpace(this.btn_Name4.Content.ToString())
-                || !string.IsNullOrWhiteSpace(this.label_Desc4.Content.ToString())
-            || !string.IsNullOrWhiteSpace(this.btn_Name4.Tag.ToString())))
+            if (result && (!string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name4.Content))
+                || !string.IsNullOrWhiteSpace(Convert.ToString(this.label_Desc4.Content))
+            || !string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name4.Tag))))
             {
                 this.btn_Name4.Visibility = Visibility.Visible;
                 this.label_CommodDesc4.Visibility = Visibility.Visible;
@@ -267,9 +267,9 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         }
         public bool isShowCommod5(bool result)
         {
-            if (result && (!string.IsNullOrWhiteSpace(this.btn_Name5.Content.ToString())
-                || !string.IsNullOrWhiteSpace(this.label_Desc5.Content.ToString())
-            || !string.IsNullOrWhiteSpace(this.btn_Name5.Tag.ToString())))
+            if (result && (!string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name5.Content))
+                || !string.IsNullOrWhiteSpace(Convert.ToString(this.label_Desc5.Content))
+            || !string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name5.Tag))))
             {
                 this.btn_Name5.Visibility = Visibility.Visible;
                 this.label_CommodDesc5.Visibility = Visibility.Visible;
@@ -290,9 +290,9 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         }
         public bool isShowCommod6(bool result)
         {
-            if (result && (!string.IsNullOrWhiteSpace(this.btn_Name6.Content.ToString())
-                || !string.IsNullOrWhiteSpace(this.label_Desc6.Content.ToString())
-            || !string.IsNullOrWhiteSpace(this.btn_Name6.Tag.ToString())))
+            if (result && (!string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name6.Content))
+                || !string.IsNullOrWhiteSpace(Convert.ToString(this.label_Desc6.Content))
+            || !string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Name6.Tag))))
             {
                 this.btn_Name6.Visibility = Visibility.Visible;
                 this.label_CommodDesc6.Visibility = Visibility.Visible;
@@ -317,7 +317,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         /// </summary>
         public void Btn_Link_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrEmpty((sender as Button).Tag.ToString()))
+            if (string.IsNullOrEmpty(Convert.ToString((sender as Button).Tag)))
             {
                 (sender as Button).Tag = Editor.Domain.Config.PreviewConfig.Idea_VisitUrl;
             }
@@ -327,7 +327,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 (sender as Button).Tag = "http://" + (sender as Button).Tag.ToString();
             }
 
-            if (!string.IsNullOrEmpty((sender as Button).Tag.ToString()))
+            if (!string.IsNullOrEmpty(Convert.ToString((sender as Button).Tag)))
             {
                 // Only strings that parse as a URI are handed to Process.Start, which opens them
                 // with the system's default handler.

@@ -30,8 +30,8 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         /// <param name="aModel"></param>
         public void LoadIdea(ShortLinkPreviewModel aModel)
         {
-            // Any exception, including a null Content or Tag read in Process_DefauldDesc, is
-            // logged and swallowed. The preview may then be left partly filled.
+            // Any exception is logged and swallowed. The preview may then be left partly
+            // filled.
             try
             {
                 // A null model shows the configured long-link title and description. Every link
@@ -88,9 +88,8 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
             string tmpDefaultName = "描述";
             string tmpDefaultURL = "http://www.360.cn";
 
-            // A null LinkWords value makes Content.ToString() throw here, which LoadIdea's catch
-            // logs and which leaves every later button in its previous state.
-            if (string.IsNullOrWhiteSpace(this.btn_Link1.Content.ToString()))
+            // A null LinkWords value counts as blank.
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link1.Content)))
             {
                 // Placeholder text gives the hidden button a measured size, so every row keeps its
                 // height even when all links are empty.
@@ -104,14 +103,14 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link1.Visibility = Visibility.Visible;
             }
 
-            // A null LinkUrl likewise throws here. A blank URL falls back to the shared default,
-            // so a click never reaches the empty-Tag branch of WebSite_Btn_Click.
-            if (string.IsNullOrWhiteSpace(this.btn_Link1.Tag.ToString()))
+            // A null or blank URL falls back to the shared default, so a click never reaches the
+            // empty-Tag branch of WebSite_Btn_Click.
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link1.Tag)))
             {
                 this.btn_Link1.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link2.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link2.Content)))
             {
                 this.btn_Link2.Content = tmpDefaultName;
                 this.btn_Link2.Visibility = Visibility.Hidden;
@@ -121,12 +120,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link2.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link2.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link2.Tag)))
             {
                 this.btn_Link2.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link3.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link3.Content)))
             {
                 this.btn_Link3.Content = tmpDefaultName;
                 this.btn_Link3.Visibility = Visibility.Hidden;
@@ -136,12 +135,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link3.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link3.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link3.Tag)))
             {
                 this.btn_Link3.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link4.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link4.Content)))
             {
                 this.btn_Link4.Content = tmpDefaultName;
                 this.btn_Link4.Visibility = Visibility.Hidden;
@@ -151,12 +150,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link4.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link4.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link4.Tag)))
             {
                 this.btn_Link4.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link5.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link5.Content)))
             {
                 this.btn_Link5.Content = tmpDefaultName;
                 this.btn_Link5.Visibility = Visibility.Hidden;
@@ -166,12 +165,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link5.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link5.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link5.Tag)))
             {
                 this.btn_Link5.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link6.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link6.Content)))
             {
                 this.btn_Link6.Content = tmpDefaultName;
                 this.btn_Link6.Visibility = Visibility.Hidden;
@@ -181,12 +180,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link6.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link6.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link6.Tag)))
             {
                 this.btn_Link6.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link7.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link7.Content)))
             {
                 this.btn_Link7.Content = tmpDefaultName;
                 this.btn_Link7.Visibility = Visibility.Hidden;
@@ -196,12 +195,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link7.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link7.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link7.Tag)))
             {
                 this.btn_Link7.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link8.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link8.Content)))
             {
                 this.btn_Link8.Content = tmpDefaultName;
                 this.btn_Link8.Visibility = Visibility.Hidden;
@@ -211,12 +210,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link8.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link8.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link8.Tag)))
             {
                 this.btn_Link8.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link9.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link9.Content)))
             {
                 this.btn_Link9.Content = tmpDefaultName;
                 this.btn_Link9.Visibility = Visibility.Hidden;
@@ -226,12 +225,12 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link9.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link9.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link9.Tag)))
             {
                 this.btn_Link9.Tag = tmpDefaultURL;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link10.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link10.Content)))
             {
                 this.btn_Link10.Content = tmpDefaultName;
                 this.btn_Link10.Visibility = Visibility.Hidden;
@@ -241,7 +240,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 this.btn_Link10.Visibility = Visibility.Visible;
             }
 
-            if (string.IsNullOrWhiteSpace(this.btn_Link10.Tag.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_Link10.Tag)))
             {
                 this.btn_Link10.Tag = tmpDefaultURL;
             }
@@ -258,7 +257,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
         /// </summary>
         private void WebSite_Btn_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrEmpty(((Button)sender).Tag.ToString()))
+            if (string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)))
             {
                 ((Button)sender).Tag = PreviewConfig.Idea_VisitUrl;
             }

@@ -88,8 +88,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
                 // the raw model values rather than label defaults.
                 PreviewHelper.PreviewIdea(aModel.TagName3, aModel.TagName4, this.TextBlock_Preview);
                 // This must follow the assignments above, because it reads the labels and buttons
-                // back. A null TagName or LinkWords makes ToString() throw, and the catch below
-                // only logs it.
+                // back. A null TagName or LinkWords counts as blank.
                 Process_NaviDefault();
             }
             catch (Exception ex)
@@ -111,17 +110,17 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
 
             // Rows 1 and 2 are always shown, with a placeholder name when empty. Rows 3 and 4 are
             // optional.
-            if (string.IsNullOrWhiteSpace(this.labelTag1.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.labelTag1.Content)))
             {
                 this.labelTag1.Content = defaultTagName1;
             }
-            if (string.IsNullOrWhiteSpace(this.labelTag2.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.labelTag2.Content)))
             {
                 this.labelTag2.Content = defaultTagName2;
             }
             // An empty tag 3 hides its label and links 9 to 12 as a whole row. Hidden keeps the
             // grid row's height, so row 4 does not move up.
-            if (string.IsNullOrWhiteSpace(this.labelTag3.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.labelTag3.Content)))
             {
                 // The label is given an empty default, so a later ToString() on it still works.
                 this.labelTag3.Content = defaultTagName3;
@@ -142,7 +141,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
 
             // The same rule applies to tag 4 and links 13 to 16. Each row is decided only by its
             // own tag, so row 4 can show while row 3 is hidden.
-            if (string.IsNullOrWhiteSpace(this.labelTag4.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.labelTag4.Content)))
             {
                 this.labelTag4.Content = defaultTagName4;
                 this.labelTag4.Visibility = Visibility.Hidden;
@@ -162,67 +161,67 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
 
             // Empty link words get a placeholder, even in hidden rows. URLs get no default here,
             // and an empty Tag is handled at click time.
-            if (string.IsNullOrWhiteSpace(this.btn_link1.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link1.Content)))
             {
                 this.btn_link1.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link2.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link2.Content)))
             {
                 this.btn_link2.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link3.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link3.Content)))
             {
                 this.btn_link3.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link4.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link4.Content)))
             {
                 this.btn_link4.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link5.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link5.Content)))
             {
                 this.btn_link5.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link6.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link6.Content)))
             {
                 this.btn_link6.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link7.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link7.Content)))
             {
                 this.btn_link7.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link8.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link8.Content)))
             {
                 this.btn_link8.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link9.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link9.Content)))
             {
                 this.btn_link9.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link10.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link10.Content)))
             {
                 this.btn_link10.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link11.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link11.Content)))
             {
                 this.btn_link11.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link12.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link12.Content)))
             {
                 this.btn_link12.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link13.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link13.Content)))
             {
                 this.btn_link13.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link14.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link14.Content)))
             {
                 this.btn_link14.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link15.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link15.Content)))
             {
                 this.btn_link15.Content = defaultClickName;
             }
-            if (string.IsNullOrWhiteSpace(this.btn_link16.Content.ToString()))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(this.btn_link16.Content)))
             {
                 this.btn_link16.Content = defaultClickName;
             }
@@ -235,7 +234,7 @@ namespace Editor.Application.CustomControls.JwPicTextBlock
 
         private void WebSite_Btn_Click(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrEmpty(((Button)sender).Tag.ToString()))
+            if (string.IsNullOrEmpty(Convert.ToString(((Button)sender).Tag)))
             {
                 ((Button)sender).Tag = PreviewConfig.Idea_VisitUrl;
             }
