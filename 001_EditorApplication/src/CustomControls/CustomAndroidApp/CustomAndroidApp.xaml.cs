@@ -50,8 +50,8 @@ namespace Editor.Application.CustomControls.CustomAndroidApp
 
                 this.btn_DownLoad.Tag = aModel.DownLoadUrl;
                 Editor.Domain.Common.PreviewHelper.SetTitle(aModel.Title, tb_title);
-                Editor.Domain.Common.PreviewHelper.SetDesc(aModel.AppName.ToString(), tb_Desc1);
-                Editor.Domain.Common.PreviewHelper.SetDesc(aModel.AppDesc.ToString(), tb_Desc2);
+                Editor.Domain.Common.PreviewHelper.SetDesc(aModel.AppName == null ? string.Empty : aModel.AppName.ToString(), tb_Desc1);
+                Editor.Domain.Common.PreviewHelper.SetDesc(aModel.AppDesc == null ? string.Empty : aModel.AppDesc.ToString(), tb_Desc2);
                 Editor.Domain.Common.PreviewHelper.SetUrl(aModel.ShowUrl, aModel.TargetUrl, TextBlock_ShowUrl);
 
                 #endregion
