@@ -376,7 +376,7 @@ namespace Editor.Application.Manager
                                     groupRpts = new List<MConvRpt>();
                                 }
                                 var groupIds = groupRpts.Select(x => x.GroupId).ToList() ?? new List<long>();
-                                var groupIdWhere = BuildSearchWhereList(convItems, dataType);
+                                var groupIdWhere = new SqlWhere();
                                 groupIdWhere.ColumnName = "GroupId";
                                 groupIdWhere.Search = ESqlSearchSign.In;
                                 groupIdWhere.Value = groupIds.ToArray();
