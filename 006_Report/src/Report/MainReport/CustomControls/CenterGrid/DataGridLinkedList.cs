@@ -30,11 +30,11 @@ namespace Report.MainReport.CustomControls.CenterGrid
         }
         public DataGridLinkedNode<T> AddFirst(T data)
         {
-            // The flag is raised before taking NodeLock, so a concurrent GetAt may rebuild before
-            // the new node is linked.
-            PostUpdate = true;
+            // The flag is raised under NodeLock, so a GetAt rebuild waits until the new node is
+            // linked.
             lock (NodeLock)
             {
+                PostUpdate = true;
                 DataGridLinkedNode<T> node = new DataGridLinkedNode<T>(data);
                 // An empty list makes the new node both Head and Tail.
                 if (count == 0 || Head == null)
@@ -56,9 +56,9 @@ namespace Report.MainReport.CustomControls.CenterGrid
         }
         public DataGridLinkedNode<T> AddLast(T data)
         {
-            PostUpdate = true;
             lock (NodeLock)
             {
+                PostUpdate = true;
                 DataGridLinkedNode<T> node = new DataGridLinkedNode<T>(data);
                 if (count == 0 || Head == null)
                 {
@@ -79,9 +79,9 @@ namespace Report.MainReport.CustomControls.CenterGrid
 
         public void Clear()
         {
-            PostUpdate = true;
             lock (NodeLock)
             {
+                PostUpdate = true;
                 // Each node's Data is reset to default while walking forward, so nodes still held
                 // elsewhere no longer expose their data.
                 DataGridLinkedNode<T> node = Head;
@@ -143,57 +143,64 @@ namespace Report.MainReport.CustomControls.CenterGrid
             {
                 // Rebuild maps positions 0..count-1 in walk order; e.g. three nodes give keys 0,
                 // 1, 2.
+                // The rebuild holds NodeLock too, so the chain cannot change while it is walked.
                 if (PostUpdate)
                 {
-                    dicPost.Clear();
-                    DataGridLinkedNode<T> curNode = Head;
-                    for (int i = 0; i < count; i++)
+                    lock (NodeLock)
                     {
-                        dicPost[i] = curNode;
-                        curNode = curNode.Next;
+                        dicPost.Clear();
+                        DataGridLinkedNode<T> curNode = Head;
+                        for (int i = 0; i < count; i++)
+                        {
+                            dicPost[i] = curNode;
+                            curNode = curNode.Next;
+                        }
+                        PostUpdate = false;
                     }
-                    PostUpdate = false;
                 }
-            }
-            result = null;
-            // Lookup happens outside PostLock, so it reads whatever map the last rebuild left.
-            if (dicPost.ContainsKey(index))
-            {
-                result = dicPost[index];
+                result = null;
+                // The lookup stays under PostLock, so another GetAt cannot clear the map under it.
+                if (dicPost.ContainsKey(index))
+                {
+                    result = dicPost[index];
+                }
             }
             return result;
         }
 
         /// <summary>
-        /// Does not take NodeLock, unlike the add and clear methods.
+        /// Takes NodeLock, as the add and clear methods do.
         /// </summary>
         public void Remove(DataGridLinkedNode<T> node)
         {
-            PostUpdate = true;
-            if (node != null)
+            lock (NodeLock)
             {
-                // Removing the first node moves Head to its successor; removing the last moves
-                // Tail back.
-                if (node.Previous == null || node == Head)
+                PostUpdate = true;
+                if (node != null)
                 {
-                    Head = node.Next;
+                    // Removing the first node moves Head to its successor; removing the last moves
+                    // Tail back.
+                    if (node.Previous == null || node == Head)
+                    {
+                        Head = node.Next;
+                    }
+                    else
+                    {
+                        node.Previous.Next = node.Next;
+                    }
+                    if (node.Next == null || node == Tail)
+                    {
+                        Tail = node.Previous;
+                    }
+                    else
+                    {
+                        node.Next.Previous = node.Previous;
+                    }
+                    // Only clears the local reference; the removed node keeps its own Previous and
+                    // Next links.
+                    node = null;
+                    count--;
                 }
-                else
-                {
-                    node.Previous.Next = node.Next;
-                }
-                if (node.Next == null || node == Tail)
-                {
-                    Tail = node.Previous;
-                }
-                else
-                {
-                    node.Next.Previous = node.Previous;
-                }
-                // Only clears the local reference; the removed node keeps its own Previous and
-                // Next links.
-                node = null;
-                count--;
             }
             
 
