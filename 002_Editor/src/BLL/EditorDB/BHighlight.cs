@@ -236,9 +236,11 @@ namespace Editor.BLL.EditorDB
             {
                 //创建条件
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
-                // An empty or null id list adds no condition, so the update is built with an empty
-                // where list; what that matches depends on GetUpdateCommand, so callers should
-                // pass at least one id when they mean a targeted change.
+                // An empty or null id list matches no rows, so nothing is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality test and two or more use a contain test on the
