@@ -148,6 +148,10 @@ namespace Editor.BLL.EditorDB
             {
                 var mWheres = new List<SqlWhere>();
 
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if (aIndexs.Count == 1)
