@@ -84,6 +84,22 @@ namespace Tests.EditorDB
         }
 
         [Fact]
+        public void AnUpdateByAnEmptyIdListChangesNoKeyword()
+        {
+            var helper = new DBHelper(mKey);
+            long plan = GuidFactory.GetGuid(mKey);
+            long group = GuidFactory.GetGuid(mKey);
+            MKeyword first = Keyword(plan, group, "first word");
+            MKeyword second = Keyword(plan, group, "second word");
+            Assert.Equal(2, BKeyword.Insert(helper.Conn, new List<MKeyword> { first, second }));
+
+            Assert.Equal(0, BKeyword.Update(helper.Conn, new List<long>(), "edited word", "Word"));
+
+            Assert.Equal("first word", BKeyword.GetByIndex(helper.Conn, first.UUID).Word);
+            Assert.Equal("second word", BKeyword.GetByIndex(helper.Conn, second.UUID).Word);
+        }
+
+        [Fact]
         public void AReplacedPlanKeepsOneRowWithTheNewValues()
         {
             var helper = new DBHelper(mKey);
