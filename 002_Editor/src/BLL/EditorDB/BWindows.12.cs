@@ -139,11 +139,8 @@ namespace Editor.BLL.EditorDB
 
                                             State._GridAgent.Add(EDataType.Windows, _ParentGroup.UUID, newUUID);
                                             State._TreeStatus.Add(EDataType.Windows, _ParentGroup.UUID);
-                                            // Points the source group at the target. Line 155
-                                            // overwrites this same key with the source group
-                                            // itself for every row, so the final value maps the
-                                            // source group to itself.
-                                            State._ParentDic[aData.GroupUUID] = _ParentGroup.UUID;
+                                            // The target group is recorded, mapped to itself.
+                                            State._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                             #endregion 生成新UUID并修改
 
