@@ -380,11 +380,8 @@ namespace Editor.BLL.EditorDB
 											// tree are marked as edited.
 											CopyState._GridAgent.Add(EDataType.ShortGuides, _ParentGroup.UUID, _NewUUID);
 											CopyState._TreeStatus.Add(EDataType.ShortGuides, _ParentGroup.UUID);
-											// This entry maps the source group to the target
-											// group, but the assignment after the source row is
-											// handled overwrites it with the source group itself,
-											// so only that later value remains in the map.
-											CopyState._ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+											// The target group is recorded, mapped to itself.
+											CopyState._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 											if (_Model.Tag == ETagType.Add)
 											{
 												CopyState._GridAgent.Delete(EDataType.ShortGuides, _Model.UUID);
