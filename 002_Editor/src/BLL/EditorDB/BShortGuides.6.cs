@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                 // eight links puts both in the output, even if one group is entirely empty. Titles
                 // 3 and 4 are not checked, so a title alone does not cause either group to be
                 // sent.
-                if (!string.IsNullOrEmpty(aValue.Text31) || !string.IsNullOrEmpty(aValue.Text32)
+                bool _SendGroups34 = !string.IsNullOrEmpty(aValue.Text31) || !string.IsNullOrEmpty(aValue.Text32)
                     || !string.IsNullOrEmpty(aValue.Text33) || !string.IsNullOrEmpty(aValue.Text34)
                     || !string.IsNullOrEmpty(aValue.Url31) || !string.IsNullOrEmpty(aValue.Url32)
                     || !string.IsNullOrEmpty(aValue.Url33) || !string.IsNullOrEmpty(aValue.Url34)
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                     || !string.IsNullOrEmpty(aValue.Text43) || !string.IsNullOrEmpty(aValue.Text44)
                     || !string.IsNullOrEmpty(aValue.Url41) || !string.IsNullOrEmpty(aValue.Url42)
                     || !string.IsNullOrEmpty(aValue.Url43) || !string.IsNullOrEmpty(aValue.Url44)
-                    )//如果3/4中任一条目有内容，就输出此2组
+                    ;//如果3/4中任一条目有内容，就输出此2组
                 {
                     {
                         //第三组
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                         item.links.Add(new MFenwuInfo.fengwuLinksItem() { text = aValue.Text32, url = aValue.Url32 });
                         item.links.Add(new MFenwuInfo.fengwuLinksItem(){ text = aValue.Text33, url = aValue.Url33 });
                         item.links.Add(new MFenwuInfo.fengwuLinksItem(){ text = aValue.Text34, url = aValue.Url34 });
-                        // Drops trailing empty links from group 3. Because the branch test covers
+                        // Drops trailing empty links from group 3. Because the send test covers
                         // group 4 as well, this can leave group 3 with no links.
                         for (int i = item.links.Count - 1; i >= 0; i--)
                         {
@@ -197,8 +197,8 @@ namespace Editor.BLL.EditorDB
                             }
                         }
 
-                        // Changes in groups 3 and 4 are recorded only inside this branch, so edits
-                        // to those groups are logged only when the groups are sent.
+                        // Changes in groups 3 and 4 are recorded whether or not the groups are sent,
+                        // so groups that were cleared are logged too.
                         if (aValue.Title3 != aValue.Title3Bak)
                         {
                             aValue.Modfs.Add(new ModfColumn { ColumnBefore = aValue.Title3Bak, ColumnAfter = aValue.Title3, Column = "短指南名称/组3" });
@@ -236,7 +236,10 @@ namespace Editor.BLL.EditorDB
                             aValue.Modfs.Add(new ModfColumn { ColumnBefore = aValue.Url34Bak, ColumnAfter = aValue.Url34, Column = "短指南链接/组3/名称4" });
                         }
 
-                        shortGuides.Add(item);
+                        if (_SendGroups34)
+                        {
+                            shortGuides.Add(item);
+                        }
                     }
                     {
                         //第四组
@@ -261,8 +264,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
 
-                        // Records the changes in group 4. Like group 3, this only happens when the
-                        // branch above is taken.
+                        // Records the changes in group 4, as for group 3.
                         if (aValue.Title4 != aValue.Title4Bak)
                         {
                             aValue.Modfs.Add(new ModfColumn { ColumnBefore = aValue.Title4Bak, ColumnAfter = aValue.Title4, Column = "短指南名称/组4" });
@@ -300,7 +302,10 @@ namespace Editor.BLL.EditorDB
                             aValue.Modfs.Add(new ModfColumn { ColumnBefore = aValue.Url44Bak, ColumnAfter = aValue.Url44, Column = "短指南链接/组4/名称4" });
                         }
 
-                        shortGuides.Add(item);
+                        if (_SendGroups34)
+                        {
+                            shortGuides.Add(item);
+                        }
                     }
                 }
                 // The list is returned only after all groups and change records are built, so on
