@@ -132,9 +132,12 @@ namespace Editor.BLL.EditorDB
 		{
 			try
 			{
+				// When aIndexs is null or empty, no row is updated.
+				if (aIndexs == null || aIndexs.Count == 0)
+				{
+					return 0;
+				}
 				List<SqlWhere> tWheres = new List<SqlWhere>();
-				// When aIndexs is null or empty, no condition is added and the update is sent with
-				// an empty where list.
 				if (aIndexs != null && aIndexs.Count > 0)
 				{
 					// A single id uses an equality condition on C_UUID; two or more ids use one
