@@ -144,13 +144,16 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// An empty or null index list adds no condition, so the update is built with no where
-        /// clause for every row.
+        /// An empty or null index list updates no row.
         /// </summary>
         public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn)
         {
             try
             {
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> vWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
