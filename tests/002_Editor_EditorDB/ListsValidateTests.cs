@@ -107,5 +107,32 @@ namespace Tests.EditorDB
             items.RemoveAt(3);
             Assert.True(ListsValidate.Validate(mKey, items).IsError);
         }
+
+        [Fact]
+        public void ClearedFifthAndSixthSlotsAreRecordedAsChanges()
+        {
+            // slots 5 and 6 had content when last saved; the user clears them
+            MLists list = FourSlots();
+            list.Title5Bak = "Fresh orchids"; list.Url5Bak = "http://www.example.com/5";
+            list.Title6Bak = "Fresh daisies"; list.Url6Bak = "http://www.example.com/6";
+            list.Title5 = ""; list.Url5 = ""; list.Title6 = ""; list.Url6 = "";
+
+            var items = global::Editor.BLL.EditorDB.BLists.ConvertToAPIModel(list);
+            Assert.Equal(4, items.Count);
+            Assert.Contains(list.Modfs, m => m.Column == JW_Lists.Url6Column && m.ColumnBefore == "http://www.example.com/6" && m.ColumnAfter == "");
+            Assert.Contains(list.Modfs, m => m.Column == JW_Lists.Title6Column && m.ColumnBefore == "Fresh daisies");
+            Assert.Contains(list.Modfs, m => m.Column == JW_Lists.Url5Column && m.ColumnBefore == "http://www.example.com/5" && m.ColumnAfter == "");
+            Assert.Contains(list.Modfs, m => m.Column == JW_Lists.Title5Column && m.ColumnBefore == "Fresh orchids");
+
+            // slot 6 cleared while slot 5 keeps its content: five items, and slot 6's clearing is recorded
+            MLists only6 = FourSlots();
+            only6.Title5 = "Fresh orchids"; only6.Url5 = "http://www.example.com/5";
+            only6.Title5Bak = "Fresh orchids"; only6.Url5Bak = "http://www.example.com/5";
+            only6.Url6Bak = "http://www.example.com/6";
+            only6.Url6 = "";
+            Assert.Equal(5, global::Editor.BLL.EditorDB.BLists.ConvertToAPIModel(only6).Count);
+            Assert.Contains(only6.Modfs, m => m.Column == JW_Lists.Url6Column && m.ColumnBefore == "http://www.example.com/6");
+            Assert.DoesNotContain(only6.Modfs, m => m.Column == JW_Lists.Url5Column);
+        }
     }
 }
