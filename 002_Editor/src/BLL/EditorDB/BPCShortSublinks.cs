@@ -124,13 +124,14 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> list = new List<SqlWhere>();
+				// A null or empty list matches no row, so nothing is updated.
+				if (aIndexs == null || aIndexs.Count == 0)
+					return 0;
 				if (aIndexs != null && aIndexs.Count > 0)
 				{
 					if (aIndexs.Count == 1)
 					{
-						// A single ID uses an equality filter, several use a contain filter; a
-						// null or empty list adds no filter, so the update then runs with an empty
-						// where list.
+						// A single ID uses an equality filter, several use a contain filter.
 						SqlWhere whereEqual = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
 						list.Add(whereEqual);
 					}
