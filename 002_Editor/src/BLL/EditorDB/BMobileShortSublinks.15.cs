@@ -100,15 +100,13 @@ namespace Editor.BLL.EditorDB
 									{
 										if (!lParaIsHide)
 										{//停止检查了
-											return;
+											break;
 										}
 										// Checked on every row, so cancellation takes effect
-										// between rows; the return still passes through the
-										// rollback-free finally, leaving the open transaction
-										// uncommitted.
+										// between rows; the break leads to the rollback below.
 										if (aComm.IsCancel)
 										{
-											return;
+											break;
 										}
 
 										MMobileShortSublinks lModel = new MMobileShortSublinks();
