@@ -21,14 +21,14 @@ namespace Editor.BLL.EditorDB
         private sealed partial class DefaultTagWorker
         {
             /// <summary>
-            /// Resets the change tag through the default-tag command built on aConn and aIndexs.
+            /// Resets the change tag through the default-tag command built on aConn and taskUuid.
             /// Failures are only logged, and nothing tells the caller the reset did not happen.
             /// </summary>
             internal void RunDefaultTagUpdate(List<long> taskUuid)
             {
                 try
                 {
-                    using (DbCommand comm = mobileShortSublinksDal.GetDefaultTagCommand(aConn, aIndexs))
+                    using (DbCommand comm = mobileShortSublinksDal.GetDefaultTagCommand(aConn, taskUuid))
                     {
                         ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(comm);
                     }
