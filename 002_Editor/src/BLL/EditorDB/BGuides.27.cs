@@ -457,10 +457,9 @@ namespace Editor.BLL.EditorDB
                                             ReAddContext._GridAgent.Add(EDataType.Guides, _ParentGroup.UUID, newUUID);
                                             //树状态管理
                                             ReAddContext._TreeStatus.Add(EDataType.Guides, _ParentGroup.UUID);
-                                            // This maps the old group to the parent group. The
-                                            // same key is set again further below to the group
-                                            // itself, and the later write is the one that remains.
-                                            ReAddContext._ParentDic[aData.GroupUUID] = _ParentGroup.UUID;
+                                            // This records the parent group under its own UUID;
+                                            // the old group gets its own entry further below.
+                                            ReAddContext._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                             //是否删除
                                             if (aData.Tag == ETagType.Add)

@@ -512,10 +512,10 @@ namespace Editor.BLL.EditorDB
                                                     keywordDal.ExecuteNonQuery(copyCommand);
                                                     _GridAgent.Add(EDataType.Keyword, _ParentGroup.UUID, CopyGUID);
                                                     _TreeStatus.Add(EDataType.Keyword, _ParentGroup.UUID);
-                                                    // For the same key, the assignment after the delete
-                                                    // or update below replaces this value with the
-                                                    // source group UUID.
-                                                    _ParentDic[aData.GroupUUID] = _ParentGroup.UUID;
+                                                    // The target group is recorded under its own UUID;
+                                                    // the source group gets its entry after the delete
+                                                    // or update below.
+                                                    _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                                 }
                                                 // The source row is removed only after its copy has
                                                 // been written, so a failure between the two steps

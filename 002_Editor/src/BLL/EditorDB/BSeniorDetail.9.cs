@@ -472,7 +472,7 @@ namespace Editor.BLL.EditorDB
                             // Both groups get tree edit marks: the target group here, and the
                             // source group after the original row is handled.
                             Owner._TreeStatus.Add(EDataType.SeniorDetail, _ParentGroup.UUID);
-                            Owner._ParentDic[detail.GroupUUID] = _ParentGroup.UUID;
+                            Owner._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                             if (detail.Tag == ETagType.Add)
                             {

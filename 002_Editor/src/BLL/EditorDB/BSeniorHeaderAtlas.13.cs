@@ -125,7 +125,7 @@ namespace Editor.BLL.EditorDB
                                                 // that group is marked as edited.
                                                 _GridAgent.Add(EDataType.JW_SeniorHeaderAtlas, _ParentGroup.UUID, NewUUID);
                                                 _TreeStatus.Add(EDataType.JW_SeniorHeaderAtlas, _ParentGroup.UUID);
-                                                _ParentDic[model.GroupUUID] = _ParentGroup.UUID;
+                                                _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                                 // A source row tagged Delete loses its grid index
                                                 // entry and is then deleted from the table.

@@ -577,10 +577,9 @@ namespace Editor.BLL.EditorDB
                                                     _GridAgent.Add(EDataType.SeniorNavigationSupremacy, _ParentGroup.UUID, nextGuid);
 
                                                     _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _ParentGroup.UUID);
-                                                    // Both writes to _ParentDic key on the source row's
-                                                    // group, so only that group reaches RevokeProcess.
-                                                    // The parent group is covered through _TreeStatus.
-                                                    _ParentDic[model.GroupUUID] = _ParentGroup.UUID;
+                                                    // The parent group is recorded here and the source
+                                                    // row's group below, so both reach RevokeProcess.
+                                                    _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                                     // An Add row is removed physically; any other row is
                                                     // flagged Delete, writing only Tag and

@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                             // source group is flagged separately below.
                                             _TreeStatus.Add(EDataType.SeniorSubChain, _ParentGroup.UUID);
 
-                                            _ParentDic[aData.GroupUUID] = _ParentGroup.UUID;
+                                            _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                         }
                                         {
                                             // The source record is handled after the copy is

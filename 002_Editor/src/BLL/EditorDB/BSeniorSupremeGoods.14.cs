@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
                                             // and the other loses or changes one.
                                             _TreeStatus.Add(EDataType.SeniorSupremeGoods, _ParentGroup.UUID);
                                             //记录父分组
-                                            _ParentDic[aParentModel.GroupUUID] = _ParentGroup.UUID;
+                                            _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                             #region 删除修改
                                             // Same AddDel rule as execCopy: an original tagged

@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB {
                                             // Both the target group and the source group are
                                             // flagged as edited in the tree.
                                             Context._TreeStatus.Add(EDataType.SeniorTagText, _ParentGroup.UUID);
-                                            Context._ParentDic[model.GroupUUID] = _ParentGroup.UUID;
+                                            Context._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                             // The same rule as deleting: a row still tagged Add is
                                             // removed, and any other row stays tagged Delete.
                                             if (model.Tag == ETagType.Add) {

@@ -139,7 +139,8 @@ namespace Editor.BLL.EditorDB
 
                                             State._GridAgent.Add(EDataType.Windows, _ParentGroup.UUID, newUUID);
                                             State._TreeStatus.Add(EDataType.Windows, _ParentGroup.UUID);
-                                            // The target group is recorded, mapped to itself.
+                                            // Records the target group under its own UUID; the
+                                            // source group gets its own entry further below.
                                             State._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                             #endregion 生成新UUID并修改
