@@ -222,11 +222,11 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // The column "*" is passed so that the select command counts rows; the scalar it
-                // returns is the count.
+                // The column "Count(*)" is passed so that the select command counts rows; the
+                // scalar it returns is the count.
                 System.Data.Common.DbCommand comm = Dal.GetSelectCommand(aConn, aWheres, null, null, new Editor.Domain.SQL.Model.SqlColumn()
                 {
-                    ColumnName = "*"
+                    ColumnName = "Count(*)"
                 });
                 // A null or non-numeric scalar is converted by the shared converter; the catch
                 // block returns 0 as well, so 0 covers both "no rows" and "failure".

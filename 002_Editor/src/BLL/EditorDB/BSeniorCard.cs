@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetCount(DbConnection aConn, List<SqlWhere> aWheres) {
             try {
-                SqlColumn vColumn = new SqlColumn { ColumnName = "*" };
+                SqlColumn vColumn = new SqlColumn { ColumnName = "Count(*)" };
                 DbCommand vComm = _SeniorCard.GetSelectCommand(aConn, aWheres, null, null, vColumn);
 
                 // A failure is logged and returns 0, the same value as an empty result.

@@ -235,8 +235,8 @@ namespace Editor.BLL.EditorDB
             // Errors are logged and reported as 0, which looks the same as a genuine empty count.
             try
             {
-                // A single "*" column is passed and the scalar result is taken as the count, so
-                // the count depends on how the select builder treats this column.
+                // A single "Count(*)" column is passed and the scalar result is taken as the
+                // count.
                 DbCommand _Comm = DAL.GetSelectCommand(
                     aConn,
                     aWheres,
@@ -244,7 +244,7 @@ namespace Editor.BLL.EditorDB
                     null,
                     new SqlColumn()
                     {
-                        ColumnName = "*"
+                        ColumnName = "Count(*)"
                     });
                 return MyConvert.ToInt(DAL.ExecuteScalar(_Comm));
             }
