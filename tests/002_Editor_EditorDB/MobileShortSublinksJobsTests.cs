@@ -13,8 +13,9 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The mobile short sublinks' restore (the grid's restore command, BMobileShortSublinks.Restore) and
-    /// default-tag pass on an account database made by DBFileManager, rows written by the test.
+    /// The mobile short sublinks' restore (the grid's restore command, BMobileShortSublinks.Restore),
+    /// default-tag pass and update by an index list on an account database made by DBFileManager,
+    /// rows written by the test.
     /// </summary>
     public class MobileShortSublinksJobsTests : IDisposable
     {
@@ -84,6 +85,16 @@ namespace Tests.EditorDB
             Assert.Equal((long)(short)ETagType.Default, Convert.ToInt64(Read(2, "Tag")));
             Assert.Equal((long)(short)ETagType.Update, Convert.ToInt64(Read(3, "Tag")));
             Assert.Equal((long)(short)ETagType.Add, Convert.ToInt64(Read(4, "Tag")));
+        }
+
+        [Fact]
+        public void AnUpdateByAnEmptyIndexListChangesNoRow()
+        {
+            Row(5, ETagType.Default, "Roses", "Roses");
+            Row(6, ETagType.Default, "Lilies", "Lilies");
+            Assert.Equal(0, BMobileShortSublinks.Update(new DBHelper(mKey).Conn, new List<long>(), "Orchids", "Text1"));
+            Assert.Equal("Roses", Read(5, "Text1"));
+            Assert.Equal("Lilies", Read(6, "Text1"));
         }
     }
 }

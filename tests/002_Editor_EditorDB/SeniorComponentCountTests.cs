@@ -18,7 +18,8 @@ namespace Tests.EditorDB
     /// The row count of an advanced component (industry style) on a real SQLite file: GetCount
     /// selected the first row's key column, so it gave a UUID, not the count. (The tag abstract's
     /// GetCount had the same slip; its table name is a hidden string, so it is not run here.) The iOS
-    /// multi-link component's GetCount selected all columns, with the same result.
+    /// multi-link component's GetCount selected all columns, with the same result, and so did the PC
+    /// short sublinks' (BPCShortSublinks.GetCount).
     /// </summary>
     public class SeniorComponentCountTests : IDisposable
     {
@@ -78,6 +79,26 @@ namespace Tests.EditorDB
             Assert.Equal(3, BSeniorIosMulti.GetCount(helper.Conn, null));
             var inGroup = new List<SqlWhere> { DalFactory.EditorDB.SeniorIosMulti.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
             Assert.Equal(2, BSeniorIosMulti.GetCount(helper.Conn, inGroup));
+        }
+
+        [Fact]
+        public void PCShortSublinksGetCountGivesTheNumberOfMatchingRows()
+        {
+            var helper = new DBHelper(mKey);
+            foreach (long group in new long[] { 7, 7, 8 })
+            {
+                using (var insert = helper.Conn.CreateCommand())
+                {
+                    insert.CommandText = "INSERT INTO " + JW_PCShortSublinks.TableName + " (UUID, GroupUUID, Text1, Url1) VALUES (@UUID, @GroupUUID, 't', 'http://a.com/')";
+                    insert.Parameters.Add(new SQLiteParameter("@UUID", GuidFactory.GetGuid(mKey)));
+                    insert.Parameters.Add(new SQLiteParameter("@GroupUUID", group));
+                    insert.ExecuteNonQuery();
+                }
+            }
+
+            Assert.Equal(3, BPCShortSublinks.GetCount(helper.Conn, null));
+            var inGroup = new List<SqlWhere> { DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
+            Assert.Equal(2, BPCShortSublinks.GetCount(helper.Conn, inGroup));
         }
     }
 }
