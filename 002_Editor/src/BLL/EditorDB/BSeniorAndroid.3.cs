@@ -901,6 +901,10 @@ namespace Editor.BLL.EditorDB
                     var operCount = _TreeStatus.GeodatabaseFeaCount[key];
                     editHelper.UpdateTreeStatus(key, operCount.Count1, operCount.Count2, nowTime);
                 }
+                if (!_TaskResult)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Error, SuccessCount = _EditResult.SuccessCount, ResultMsg = "执行错误，请确认数据表结构是否正确！" };
+                if (aComm.IsCancel)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = _EditResult.SuccessCount, ResultMsg = "任务取消！" };
                 Domain.Config.EditorConfig.SysLog.Print.Info("BSeniorAndroid.GTitleEdit 任务数：{0}批次主键：{1},字段：{2}，总数{3}，成功：{4}！",taskList.Count, aKey.ToString(),EditorConvert.ConvertCols(aData.Coloums),taskList.Count.ToString(),_EditResult.SuccessCount.ToString());
             }
             catch (Exception ex)
@@ -1080,6 +1084,10 @@ namespace Editor.BLL.EditorDB
                     var operCount = _TreeStatus.GeodatabaseFeaCount[key];
                     editHelper.UpdateTreeStatus(key, operCount.Count1, operCount.Count2, nowTime);
                 }
+                if (!_TaskResult)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Error, SuccessCount = _EditResult.SuccessCount, ResultMsg = "执行错误，请确认数据表结构是否正确！" };
+                if (aComm.IsCancel)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = _EditResult.SuccessCount, ResultMsg = "任务取消！" };
                 Domain.Config.EditorConfig.SysLog.Print.Info("BSeniorAndroid.GDomainEdit 任务数：{0}批次主键：{1},字段：{2}，总数{3}，成功：{4}！",taskList.Count, aKey.ToString(),EditorConvert.ConvertCols(aData.Coloums),taskList.Count.ToString(),_EditResult.SuccessCount.ToString());
             }
             catch (Exception ex)
@@ -1259,6 +1267,10 @@ namespace Editor.BLL.EditorDB
                     var operCount = _TreeStatus.GeodatabaseFeaCount[key];
                     editHelper.UpdateTreeStatus(key, operCount.Count1, operCount.Count2, nowTime);
                 }
+                if (!_TaskResult)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Error, SuccessCount = _EditResult.SuccessCount, ResultMsg = "执行错误，请确认数据表结构是否正确！" };
+                if (aComm.IsCancel)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = _EditResult.SuccessCount, ResultMsg = "任务取消！" };
                 Domain.Config.EditorConfig.SysLog.Print.Info("BSeniorAndroid.DeveloperEdit 任务数：{0}批次主键：{1},字段：{2}，总数{3}，成功：{4}！",taskList.Count, aKey.ToString(),EditorConvert.ConvertCols(aData.Coloums),taskList.Count.ToString(),_EditResult.SuccessCount.ToString());
             }
             catch (Exception ex)
@@ -1438,6 +1450,10 @@ namespace Editor.BLL.EditorDB
                     var operCount = _TreeStatus.GeodatabaseFeaCount[key];
                     editHelper.UpdateTreeStatus(key, operCount.Count1, operCount.Count2, nowTime);
                 }
+                if (!_TaskResult)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Error, SuccessCount = _EditResult.SuccessCount, ResultMsg = "执行错误，请确认数据表结构是否正确！" };
+                if (aComm.IsCancel)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = _EditResult.SuccessCount, ResultMsg = "任务取消！" };
                 Domain.Config.EditorConfig.SysLog.Print.Info("BSeniorAndroid.DeveloperIDEdit 任务数：{0}批次主键：{1},字段：{2}，总数{3}，成功：{4}！",taskList.Count, aKey.ToString(),EditorConvert.ConvertCols(aData.Coloums),taskList.Count.ToString(),_EditResult.SuccessCount.ToString());
             }
             catch (Exception ex)
@@ -1684,6 +1700,10 @@ namespace Editor.BLL.EditorDB
                     var operCount = _TreeStatus.GeodatabaseFeaCount[key];
                     editHelper.UpdateTreeStatus(key, operCount.Count1, operCount.Count2, nowTime);
                 }
+                if (!_TaskResult)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Error, SuccessCount = _EditResult.SuccessCount, ResultMsg = "执行错误，请确认数据表结构是否正确！" };
+                if (aComm.IsCancel)
+                    return new Domain.Common.AdvEditResult() { ResultCode = (long)Domain.Common.EResultFag.Cancel, SuccessCount = _EditResult.SuccessCount, ResultMsg = "任务取消！" };
                 Domain.Config.EditorConfig.SysLog.Print.Info("BSeniorAndroid.WordReplaceEdit 任务数：{0}批次主键：{1},字段：{2}，总数{3}，成功：{4}！",taskList.Count, aKey.ToString(),EditorConvert.ConvertCols(aData.Coloums),taskList.Count.ToString(),_EditResult.SuccessCount.ToString());
             }
             catch (Exception ex)
