@@ -113,6 +113,40 @@ namespace Tests.EditorDB
         }
 
         [Fact]
+        public void AnEmptyPlanIndexListUpdatesNoPlan()
+        {
+            var helper = new DBHelper(mKey);
+            long plan = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { new MPlan { UUID = plan, Name = "Plan", Tag = ETagType.Add } }));
+            Assert.Equal(0, BPlan.Update(helper.Conn, new List<long>(), "Other", "Name"));
+            Assert.Equal("Plan", BPlan.GetByIndex(helper.Conn, plan).Name);
+        }
+
+        [Fact]
+        public void ACommonNegativeWordToDeleteLeavesEveryPlanListed()
+        {
+            var helper = new DBHelper(mKey);
+            long first = GuidFactory.GetGuid(mKey);
+            long second = GuidFactory.GetGuid(mKey);
+            Assert.Equal(2, BPlan.Insert(helper.Conn, new List<MPlan>
+            {
+                new MPlan { UUID = first, Name = "First", Negative = "a;b;c", Tag = ETagType.Default },
+                new MPlan { UUID = second, Name = "Second", Negative = "b;d", Tag = ETagType.Default }
+            }));
+            var request = new NegativeWordModel();
+            request.CommonNegativeDelete.AddRange(new[] { first, second });
+            request.CommonNegativeDeleteWords.Add("b");
+
+            new BPlan().SetCommonNegative(new TaskCommand(), new List<long> { first, second }, request, mKey);
+
+            MPlan readFirst = BPlan.GetByIndex(helper.Conn, first);
+            Assert.Equal("a;c", readFirst.Negative);
+            Assert.Equal(ETagType.Update, readFirst.Tag);
+            Assert.Equal("d", BPlan.GetByIndex(helper.Conn, second).Negative);
+            Assert.Equal(new[] { "b" }, request.CommonNegativeDeleteWords);
+        }
+
+        [Fact]
         public void AnOverLongKeyword_ReturnsTheWordValidationsOwnError_AndRepeatsIgnoreCaseAndSpaces()
         {
             MKeyword longest = Keyword(1, 2, new string('词', 40));
