@@ -482,7 +482,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskResult = true;
                 // The same batching as ImageEdit: one shared transaction, each batch stops on its
                 // own, and progress and cancel are checked for every row.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), (lstUuid) =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 1 }, (lstUuid) =>
                 {
                     using (var cmdSelect = iObject.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
                         {
