@@ -390,7 +390,7 @@ namespace Editor.BLL.EditorDB
                         {
                             _Tran = conn.BeginTransaction();
                             //批量复制节点
-                            ParentBatchCopy(
+                            if (!ParentBatchCopy(
                                  aComm,
                                  conn,
                                  aKey,
@@ -400,7 +400,10 @@ namespace Editor.BLL.EditorDB
                                  aModel.EditType,
                                 _ParentGroup.UUID,
                                 _ParentGroup.ID,
-                                aModel.Key);
+                                aModel.Key))
+                            {
+                                _TaskResult = false;
+                            }
 
                             //Task出错
                             if (!_TaskResult || aComm.IsCancel)
