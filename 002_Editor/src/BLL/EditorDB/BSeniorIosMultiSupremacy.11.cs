@@ -364,10 +364,10 @@ namespace Editor.BLL.EditorDB
                                     continue;
                                 }
                             }
-                            // App3Desc, the download URLs and TargetUrl use the Http variant of
-                            // the insert, while Title, DescText, the app names, More, App1Desc,
-                            // App2Desc and ShowUrl use the plain one.
-                            Editor.Domain.Common.WordEditResult _App3DescResult = WordEditHelper.WordEditInsertHttp(((JW_SeniorIosMultiSupremacy)aData).App3Desc,
+                            // The download URLs and TargetUrl use the Http variant of the insert,
+                            // while Title, DescText, the app names, More, the descriptions and
+                            // ShowUrl use the plain one.
+                            Editor.Domain.Common.WordEditResult _App3DescResult = WordEditHelper.WordEditInsert(((JW_SeniorIosMultiSupremacy)aData).App3Desc,
                                 aModel.InsertString, aModel.Post);
                             if(!_App3DescResult.Result)
                             {
