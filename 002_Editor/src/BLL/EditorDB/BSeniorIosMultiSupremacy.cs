@@ -177,8 +177,11 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // A null or empty aIndexs leaves this list empty. Per the aWheres doc, that means
-                // the update is run without a condition.
+                // A null or empty aIndexs updates no rows and returns 0.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
