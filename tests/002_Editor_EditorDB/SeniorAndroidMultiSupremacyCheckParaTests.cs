@@ -15,7 +15,7 @@ namespace Tests.EditorDB
     /// <summary>
     /// The account tracking parameter of the advanced Android multi-supremacy component
     /// (BSeniorAndroidMultiSupremacy.CheckPara) on a real SQLite file: the row's target address gets
-    /// "xl=&lt;account&gt;" and the row is marked changed.
+    /// "xl=&lt;account&gt;" and the row is marked changed; the id-list Update with no ids changes no row.
     /// </summary>
     public class SeniorAndroidMultiSupremacyCheckParaTests : IDisposable
     {
@@ -54,6 +54,23 @@ namespace Tests.EditorDB
             var read = BSeniorAndroidMultiSupremacy.GetByIndex(new DBHelper(mKey).Conn, 701L, Array.ConvertAll(columns, c => new SqlColumn { TableName = JW_SeniorAndroidMultiSupremacy.TableName, ColumnName = c }));
             Assert.Equal("http://a.com/p?xl=30077", read.TargetUrl);
             Assert.Equal(ETagType.Update, read.Tag);
+        }
+
+        [Fact]
+        public void AnEmptyIdListUpdatesNoRow()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_SeniorAndroidMultiSupremacy.TableName + " (UUID, GroupUUID, Tag, TargetUrl, Title, LocalStatus) VALUES (@u, 5, " + (short)ETagType.Default + ", 'a.com/p', 't', '')";
+                comm.Parameters.Add(new SQLiteParameter("@u", 702L));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+
+            Assert.Equal(0, BSeniorAndroidMultiSupremacy.Update(helper.Conn, new System.Collections.Generic.List<long>(), "x", nameof(MSeniorAndroidMultiSupremacy.Title)));
+
+            var read = BSeniorAndroidMultiSupremacy.GetByIndex(new DBHelper(mKey).Conn, 702L, new SqlColumn { TableName = JW_SeniorAndroidMultiSupremacy.TableName, ColumnName = nameof(MSeniorAndroidMultiSupremacy.Title) });
+            Assert.Equal("t", read.Title);
         }
     }
 }

@@ -13,7 +13,8 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// An advanced article detail (JW_SeniorArticleDetail) written to a real SQLite file and read
-    /// back through BSeniorArticleDetail.GetByIndex, whose reader fills the model by column name.
+    /// back through BSeniorArticleDetail.GetByIndex, whose reader fills the model by column name; the
+    /// id-list Update with no ids changes no row.
     /// </summary>
     public class SeniorArticleDetailReadTests : IDisposable
     {
@@ -55,6 +56,24 @@ namespace Tests.EditorDB
             Assert.Equal(4242L, read.UUID);
             Assert.Equal("http://article.example/spring", read.TargetUrl);
             Assert.Equal("Spring sale", read.Title);
+        }
+
+        [Fact]
+        public void AnEmptyIdListUpdatesNoArticleRow()
+        {
+            var helper = new DBHelper(mKey);
+            using (var insert = new SQLiteCommand("INSERT INTO JW_SeniorArticleDetail(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TargetUrl,Pause,PauseBak,Repeat,RepeatBak,LastUpdateTime)"
+                + " VALUES (@u,0,1,0,2,0,0,0,0,'',1,1,@t,'',0,0,0,0,@time)", (SQLiteConnection)helper.Conn))
+            {
+                insert.Parameters.AddWithValue("@u", 4243L);
+                insert.Parameters.AddWithValue("@t", "Spring sale");
+                insert.Parameters.AddWithValue("@time", DateTime.Now);
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+
+            Assert.Equal(0, BSeniorArticleDetail.Update(helper.Conn, new System.Collections.Generic.List<long>(), "Winter sale", "Title"));
+
+            Assert.Equal("Spring sale", BSeniorArticleDetail.GetByIndex(mKey, 4243L).Title);
         }
     }
 }
