@@ -437,7 +437,7 @@ namespace Pro.ReportQH360Client.Manager
                 // sent, so the key already has an image to show if the request fails or times out.
                 Report.Model.Common.InvokeHelper.Invoke(null, () =>
                 {
-                    CurrntWeixinCode[key] = new BitmapImage(new Uri(@"pack://application:,,,/Pro.ReportQH360Client;component/Image/qiyehao.jpg", UriKind.Relative));
+                    CurrntWeixinCode[key] = new BitmapImage(new Uri(@"pack://application:,,,/Pro.ReportQH360Client;component/Image/qiyehao.jpg", UriKind.Absolute));
                 }, System.Windows.Threading.DispatcherPriority.Normal);
 
                 Privonex.MainSDK.V2.Result<Privonex.MainSDK.V2.MyModels.Soft.getWeixinCodeLinkRsp> getQrCodeGZHRes = null;
@@ -501,7 +501,7 @@ namespace Pro.ReportQH360Client.Manager
 
                 Report.Model.Common.InvokeHelper.Invoke(null, () =>
                 {
-                    CurrntWeixinCode[key] = new BitmapImage(new Uri(@"pack://application:,,,/Pro.ReportQH360Client;component/Image/qiyehao.jpg", UriKind.Relative));
+                    CurrntWeixinCode[key] = new BitmapImage(new Uri(@"pack://application:,,,/Pro.ReportQH360Client;component/Image/qiyehao.jpg", UriKind.Absolute));
                 }, System.Windows.Threading.DispatcherPriority.Normal);
 
                 Privonex.MainSDK.V2.Result<Privonex.MainSDK.V2.MyModels.Soft.getWeixinCodeLinkRsp> getQrCodeGZHRes = null;
@@ -560,7 +560,7 @@ namespace Pro.ReportQH360Client.Manager
 
                 Report.Model.Common.InvokeHelper.Invoke(null, () =>
                 {
-                    CurrntWeixinCode[key] = new BitmapImage(new Uri(@"pack://application:,,,/Pro.ReportQH360Client;component/Image/qiyehao.jpg", UriKind.Relative));
+                    CurrntWeixinCode[key] = new BitmapImage(new Uri(@"pack://application:,,,/Pro.ReportQH360Client;component/Image/qiyehao.jpg", UriKind.Absolute));
                 }, System.Windows.Threading.DispatcherPriority.Normal);
 
                 Privonex.MainSDK.V2.Result<Privonex.MainSDK.V2.MyModels.Soft.getWeixinCodeLinkRsp> getQrCodeGZHRes = null;
