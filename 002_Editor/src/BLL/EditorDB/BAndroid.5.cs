@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
                         _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
                         _TreeStatus.Add(EDataType.Android, _ParentGroup.UUID);
-                        _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                        _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.Android, _Model.UUID);

@@ -435,10 +435,10 @@ namespace Editor.BLL.EditorDB
                                             IdeaDal.ExecuteNonQuery(_CopyCommand);
                                             CopyState._GridAgent.Add(EDataType.Idea, _ParentGroup.UUID, iUUID);
                                             CopyState._TreeStatus.Add(EDataType.Idea, _ParentGroup.UUID);
-                                            // This entry is overwritten a few lines later, at the
-                                            // end of the same iteration, with the source group
-                                            // mapped to itself.
-                                            CopyState._ParentDic[_IdeaInfo.GroupUUID] = _ParentGroup.UUID;
+                                            // The target group is recorded under its own UUID;
+                                            // the source group gets its entry at the end of the
+                                            // same iteration.
+                                            CopyState._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                             // A source still tagged Add was never synced, so it is
                                             // deleted outright and dropped from the grid. Other
                                             // sources are soft-deleted by tagging them Delete, so

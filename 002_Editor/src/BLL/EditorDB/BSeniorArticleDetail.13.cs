@@ -386,11 +386,10 @@ namespace Editor.BLL.EditorDB {
                                                 _TreeStatus.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID);
 
 
-                                                // This key is written again at the end of this
-                                                // iteration with _Model.GroupUUID as the value. The
-                                                // later write is the one that remains, so after each
-                                                // row the source group maps to itself.
-                                                _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                                                // The target group is recorded under its own UUID;
+                                                // the source group gets its entry at the end of this
+                                                // iteration.
+                                                _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
 
                                                 // This runs after the re-add into _ParentGroup,
@@ -497,10 +496,10 @@ namespace Editor.BLL.EditorDB {
                                                 _TreeStatus.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID);
 
 
-                                                // This key is written again at the end of this
-                                                // iteration with _Model.GroupUUID as the value. The
-                                                // later write is the one that remains.
-                                                _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                                                // The target group is recorded under its own UUID;
+                                                // the source group gets its entry at the end of this
+                                                // iteration.
+                                                _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
 
                                                 // This must come after the copy above. The copy

@@ -345,10 +345,9 @@ namespace Editor.BLL.EditorDB
                                         _GridAgent.Add(EDataType.V_Number, _ParentGroup.UUID, _NewUUID);
                                         //Json处理
                                         _TreeStatus.Add(EDataType.V_Number, _ParentGroup.UUID);
-                                        // This maps the source group to the target group. The
-                                        // indexer overwrites, so many rows from one source group
-                                        // just set the same pair again.
-                                        _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                                        // The target group is recorded under its own UUID; the
+                                        // source group is left unchanged by the copy.
+                                        _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     }
@@ -440,7 +439,7 @@ namespace Editor.BLL.EditorDB
                                                 _GridAgent.Add(EDataType.V_Number, _ParentGroup.UUID, _NewUUID);
                                                 //Json处理
                                                 _TreeStatus.Add(EDataType.V_Number, _ParentGroup.UUID);
-                                                _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                                                _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                                 // After the copy, a source row tagged V_Del is
                                                 // removed from both the grid index and the table.
                                                 // Any other source row is marked V_Update and has

@@ -176,7 +176,7 @@ namespace Editor.BLL.EditorDB
                                             // Both the target group here and the source group
                                             // below are marked in the tree edit status.
                                             _Shared._TreeStatus.Add(EDataType.SeniorGoodsWindow, _ParentGroup.UUID);
-                                            _Shared._ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                                            _Shared._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                             // Rows tagged Add are physically deleted and dropped
                                             // from the grid index; other rows stay in the table
                                             // and the grid, tagged Delete with a new

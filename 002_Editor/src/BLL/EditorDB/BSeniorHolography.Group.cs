@@ -320,9 +320,9 @@ namespace Editor.BLL.EditorDB
                                 _DA.ExecuteNonQuery(_LCommand);
                                 _GridAgent.Add(EDataType.SeniorHolography, _ParentGroup.UUID, LNewGuid);
                                 _TreeStatus.Add(EDataType.SeniorHolography, _ParentGroup.UUID);
-                                // Only the keys of _ParentDic are read below, so the value stored
-                                // here has no effect and is overwritten by the later assignment.
-                                _ParentDic[_LModel.GroupUUID] = _ParentGroup.UUID;
+                                // Only the keys of _ParentDic are read below; the target group is
+                                // recorded under its own UUID.
+                                _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                 if (_LModel.Tag == ETagType.Add)
                                 {
@@ -340,8 +340,8 @@ namespace Editor.BLL.EditorDB
                                     _DA.ExecuteNonQuery(_UpdateCommand);
                                 }
                                 _TreeStatus.Add(EDataType.SeniorHolography, _LModel.GroupUUID);
-                                // The keys are source group UUIDs; these are the groups whose
-                                // counts are recalculated after all batches end.
+                                // The keys are the target and source group UUIDs; these are the
+                                // groups whose counts are recalculated after all batches end.
                                 _ParentDic[_LModel.GroupUUID] = _LModel.GroupUUID;
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                                     // Both the target group and the source group are marked
                                     // changed in the tree status.
                                     Context._TreeStatus.Add(EDataType.SeniorTagAbstract, _ParentGroup.UUID);
-                                    Context._ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
+                                    Context._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
 
                                     //剪贴
                                     if (_Model.Tag == ETagType.Add)
