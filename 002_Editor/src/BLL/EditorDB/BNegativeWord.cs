@@ -188,9 +188,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                // With a null or empty id list no condition is added, so the update is built with
-                // no where clause at all.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality test and several ids use a contains test,

@@ -137,12 +137,17 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// Builds the UUID filter from the given list. One UUID gives an equality test and several
         /// give a contain test. For example, [7] becomes UUID = 7 and [7, 9] becomes a contain test
-        /// over both. A null or empty list adds no condition at all.
+        /// over both. A null or empty list updates no row and returns 0.
         /// </summary>
         public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn)
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> lSqlWheres = new List<SqlWhere>();
                 if(aIndexs != null && aIndexs.Count > 0)
                 {

@@ -182,10 +182,14 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                // With a null or empty list no condition is added, so the update command is built
-                // from an empty condition list. One key is matched by equality and two or more by
-                // a single containment condition.
+                // One key is matched by equality and two or more by a single containment
+                // condition.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if (aIndexs.Count == 1)

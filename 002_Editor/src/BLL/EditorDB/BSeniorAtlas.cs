@@ -168,6 +168,11 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 //构造条件
                 if (aIndexs != null && aIndexs.Count > 0)
@@ -185,8 +190,6 @@ namespace Editor.BLL.EditorDB
                         aWheres.Add(aSqlWhere);
                     }
                 }
-                // If aIndexs is null or empty, no condition was added, and aWheres reaches
-                // GetUpdateCommand empty.
                 var _Comm = _Interface.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 _Interface.SetParameter(_Comm, aValueColumn, aValue);
                 return _Interface.ExecuteNonQuery(_Comm);

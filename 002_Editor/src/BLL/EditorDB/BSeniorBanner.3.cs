@@ -49,8 +49,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                // A null or empty id list adds no condition to the list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One id is matched with an equality condition, several with a containment

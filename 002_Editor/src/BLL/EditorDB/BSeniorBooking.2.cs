@@ -452,9 +452,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                // With a null or empty list no where clause is added, so the command is built with
-                // an empty where list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if (aIndexs.Count == 1)

@@ -148,9 +148,11 @@ namespace Editor.BLL.EditorDB {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn) {
             try {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0) {
+                    return 0;
+                }
                 List<SqlWhere> vWheres = new List<SqlWhere>();
-                // A null or empty id list adds no condition, so the update command is built with
-                // an empty where list.
                 if (aIndexs != null && aIndexs.Count > 0) {
                     // One id uses an equality condition on UUID; two or more use a contain
                     // condition over the whole list.

@@ -21,9 +21,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition, so the command is built with an empty
-                // where list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One id uses an equality condition. Two or more use a contain condition over

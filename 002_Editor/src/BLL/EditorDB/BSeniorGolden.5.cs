@@ -99,9 +99,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 var lWheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition, so the update is built from an empty
-                // condition list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality condition. Several ids use one contain

@@ -156,9 +156,11 @@ namespace Editor.BLL.EditorDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn) {
 			try {
+				// When aIndexs is null or empty, no row is updated.
+				if (aIndexs == null || aIndexs.Count == 0) {
+					return 0;
+				}
 				List<SqlWhere> sWheres = new List<SqlWhere>();
-				// A null or empty key list adds no condition, so the update command is built with
-				// an empty condition list rather than being skipped.
 				if (aIndexs != null && aIndexs.Count > 0) {
 					// One key is matched with equality and several with a containment test, so
 					// both shapes narrow the update to the given UUIDs.

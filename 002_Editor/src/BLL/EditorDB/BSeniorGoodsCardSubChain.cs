@@ -185,9 +185,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> SqlWheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition, so the update command is still built
-                // and executed, with an empty where list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality condition, while several use a single containment

@@ -110,13 +110,17 @@ namespace Editor.BLL.EditorDB
 
 		/// <summary>
 		/// The Index filter comes from aIndexs. One value gives an equality test and several give a
-		/// contain test. A null or empty list adds no condition, so the update command is built
-		/// with an empty filter list.
+		/// contain test. A null or empty list updates no row and returns 0.
 		/// </summary>
 		public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn)
 		{
 			try
 			{
+				// When aIndexs is null or empty, no row is updated.
+				if (aIndexs == null || aIndexs.Count == 0)
+				{
+					return 0;
+				}
 				List<SqlWhere> list = new List<SqlWhere>();
 				if (aIndexs != null && aIndexs.Count() > 0)
 				{

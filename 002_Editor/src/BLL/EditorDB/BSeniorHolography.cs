@@ -112,6 +112,10 @@ namespace Editor.BLL.EditorDB {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn) {
             try {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0) {
+                    return 0;
+                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0) {
                     // A single index uses an equality test. Several use a contain test, which
@@ -125,7 +129,6 @@ namespace Editor.BLL.EditorDB {
                         wheres.Add(where);
                     }
                 }
-                // For a null or empty aIndexs, the command is built with an empty condition list.
                 DbCommand aComm = dal.GetUpdateCommand(aConn, wheres, aValueColumn);
                 dal.SetParameter(aComm, aValueColumn, aValue);
                 return dal.ExecuteNonQuery(aComm);

@@ -115,9 +115,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition, so the update command is built with
-                // an empty where list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One ID uses an equality test. Several IDs use a single containment test

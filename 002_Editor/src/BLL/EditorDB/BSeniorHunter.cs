@@ -180,9 +180,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere> xWheres = new System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere>();
-                // With a null or empty key list no condition is added, and the command is built
-                // from an empty condition list.
                 if ((aIndexs != null)
                     && (aIndexs.Count > 0))
                 {
@@ -200,7 +203,6 @@ namespace Editor.BLL.EditorDB
                     }
                 }
 
-                // This still runs when no key was given, using the empty condition list.
                 System.Data.Common.DbCommand xCommand = IBJw_SeniorHunter.GetUpdateCommand(aConn, xWheres, aValueColumn);
                 IBJw_SeniorHunter.SetParameter(xCommand, aValueColumn, aValue);
                 return IBJw_SeniorHunter.ExecuteNonQuery(xCommand);

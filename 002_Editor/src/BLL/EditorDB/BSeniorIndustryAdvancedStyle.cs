@@ -164,9 +164,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                // If aIndexs is null or empty, no condition is added and the command is built from
-                // an empty condition list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality condition. Two or more ids use a containment

@@ -139,9 +139,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> lWheres = new List<SqlWhere>();
-                // A null or empty list adds no condition, so the update is built with an empty
-                // where list.
                 if (aIndexs != null)
                 {
                     if (aIndexs.Count > 0)

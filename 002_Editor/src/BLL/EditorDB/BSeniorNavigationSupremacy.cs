@@ -214,10 +214,13 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> tWheres = new List<SqlWhere>();
 
-                // A null or empty index list adds no condition, and the update is then built with
-                // an empty filter list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality test on UUID. Two or more use a contain test, and

@@ -135,9 +135,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // A null or empty list leaves __Wheres empty, so the update is still built and
-                // executed with no UUID condition. One ID uses an equality test, and two or more
-                // use a single contain test.
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
+                // One ID uses an equality test, and two or more use a single contain test.
                 var __Wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {

@@ -142,9 +142,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> tWheres = new List<SqlWhere>();
-                // A null or empty index list adds no condition. The command then gets whatever
-                // GetUpdateCommand builds for an empty filter.
                 if((aIndexs != null) && (aIndexs.Count > 0))
                 {
                     // One index is matched by equality and several by containment, so both cases

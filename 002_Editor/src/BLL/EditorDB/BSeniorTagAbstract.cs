@@ -150,9 +150,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 var WhereList = new List<SqlWhere>();
-                // A null or empty list adds no condition, so the update command is built with an
-                // empty where list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality test. Two or more use a single contain condition,

@@ -147,8 +147,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                // A null or empty aIndexs adds no condition to aWheres.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality condition, and several use a contain condition

@@ -196,10 +196,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<SqlWhere> iWheres = new List<SqlWhere>();
-                // If aIndexs is null or empty, iWheres stays empty and the update command is built
-                // with no conditions at all. Callers who mean "update nothing" must not pass an
-                // empty list.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id gets an equality condition. Two or more ids get one contain

@@ -169,10 +169,13 @@ namespace Editor.BLL.EditorDB.Base
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 var vWheres = new List<SqlWhere>();
 
-                // A null or empty id list leaves the where list empty, so the update is not
-                // narrowed by ID at all.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One id uses an equality test, and more than one uses a contains test over
