@@ -403,12 +403,13 @@ namespace App.Download
 
                         }
 
-                        // Exceptions are logged but leave downloadResult unchanged, so a batch
-                        // that throws can still end in a true result.
+                        // Exceptions are logged and set downloadResult to false, so a batch
+                        // that throws fails the result.
                         Thread.Sleep(10);
                     }
                     catch (Exception ex)
                     {
+                        downloadResult = false;
                         APILog.Error(ex);
                     }
                 });
