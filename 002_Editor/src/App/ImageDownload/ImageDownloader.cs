@@ -171,7 +171,10 @@ namespace App.ImageDownload
                                     // id is never added twice to the same picture.
                                     if (_ImageAndGroup.TryAdd(picId, new List<long>()))
                                     {
-                                        BImage.UpdateStatusAndType(_command, item);
+                                        lock (_connection)
+                                        {
+                                            BImage.UpdateStatusAndType(_command, item);
+                                        }
                                     }
                                     List<long> picGroups = _ImageAndGroup[picId];
                                     lock (picGroups)
@@ -212,13 +215,17 @@ namespace App.ImageDownload
                                 }
 
                                 // Only the row for this group id is updated, and only the four
-                                // columns in _UpdateColumns are written.
+                                // columns in _UpdateColumns are written. The batches share the one
+                                // connection, so the update runs under a lock.
                                 var wheres = new List<SqlWhere>();
                                 SqlWhere where = DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(51908), group.Key);
                                 wheres.Add(where);
-                                DbCommand command = DalFactory.EditorDB.Group.GetUpdateCommand(_connection, wheres, _UpdateColumns);
-                                DalFactory.EditorDB.Group.SetParameter(command, groupModel, _UpdateColumns);
-                                DalFactory.EditorDB.Group.ExecuteNonQuery(command);
+                                lock (_connection)
+                                {
+                                    DbCommand command = DalFactory.EditorDB.Group.GetUpdateCommand(_connection, wheres, _UpdateColumns);
+                                    DalFactory.EditorDB.Group.SetParameter(command, groupModel, _UpdateColumns);
+                                    DalFactory.EditorDB.Group.ExecuteNonQuery(command);
+                                }
 
                                 // The counter is shared by parallel batches, so it goes through
                                 // the increment helper rather than ++.
