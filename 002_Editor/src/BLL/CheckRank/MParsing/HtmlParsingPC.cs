@@ -279,7 +279,7 @@ namespace Editor.BLL.CheckRank.MParsing
                 visurlInnerText = System.Text.RegularExpressions.Regex.Replace(visurlInnerText, "<.*?>", "");
                 if (visurlInnerText.Contains("›"))
                 {
-                    visurlInnerText = visurlInnerText.Split('-').First();
+                    visurlInnerText = visurlInnerText.Split(new[] { "- " }, StringSplitOptions.None).First();
                 }
                 if (visurlInnerText.Contains("Translate This Page"))
                 {
