@@ -35,6 +35,28 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void ADesktopAdsShownAddressWithABreadcrumbKeepsTheHyphensOfItsHost()
+        {
+            string ad = "<div class=\"Krnil\"><a href=\"https://www.my-site.com/landing\" class=\"eXlW9\">"
+                + "<div class=\"x2VHCd OSrXXb ob9lvb tjvcx\">www.my-site.com › flowers</div></a></div>";
+
+            MPreviewSemAd result = HtmlParsingPC.GetSemAdBean(new MPreviewSemAdInput("flowers", Page(ad)));
+
+            Assert.Equal("www.my-site.com › flowers", Assert.Single(result.left).u);
+        }
+
+        [Fact]
+        public void AMobileAdsShownAddressWithABreadcrumbKeepsTheHyphensOfItsHost()
+        {
+            string page = "<html><body><div id=\"results\"><a href=\"https://www.my-site.com/landing\" class=\"jyYfTd\">"
+                + "www.my-site.com › flowers</a><div id=\"body-container\"></div></body></html>";
+
+            MPreviewSemAd result = HtmlParsingMB.GetSemAdBean(new MPreviewSemAdInput("flowers", page));
+
+            Assert.Equal("www.my-site.com › flowers", Assert.Single(result.left).u);
+        }
+
+        [Fact]
         public void APageWithoutTheResultsListHasNoMainColumnAds()
         {
             MPreviewSemAd result = HtmlParsingPC.GetSemAdBean(new MPreviewSemAdInput("flowers", "<html><body><div>no ads</div></body></html>"));

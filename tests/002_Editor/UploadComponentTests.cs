@@ -72,5 +72,19 @@ namespace Tests.Editor
             Assert.Equal(new[] { "官网", "", "活动" }, links.Select(l => (string)l["text"] ?? "").ToArray());
             Assert.Equal("http://m.example.com/a", (string)links[2]["url"]);
         }
+
+        /// <summary>
+        /// An Android app creative whose app library relations were edited: its update request
+        /// (BAndroidAppUpload, as the component's upload builds it) sends the edited relations.
+        /// </summary>
+        [Fact]
+        public void AnAndroidCreativesEditedAppRelations_AreWhatItsUpdateSends()
+        {
+            var creative = new MSeniorAndroid { ID = 81, GroupID = 21, AppLibRelations = "[{\"appId\":7}]", AppLibRelationsBak = "[{\"appId\":5}]" };
+
+            var update = new BAndroidAppUpload().GetSeniorAndroidUpdateModel(creative, new EditAppModel { Version = "1.0" });
+
+            Assert.Equal(7, Assert.Single(update.CreativeData.appLibRelations).appId);
+        }
     }
 }
