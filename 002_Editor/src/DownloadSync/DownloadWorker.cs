@@ -248,9 +248,13 @@ namespace DownloadSync
                                     runOk = downloader.DownloadGroupImages();
                                 }
                             }
+                            if (!runOk)
+                            {
+                                // A failed group-image download rolls the import back, as a
+                                // failed picture download does.
+                                break;
+                            }
                             TagSynchronizer synchronizer = new TagSynchronizer(taskCommand, conn.Conn, downloadSelectInfo, new Action<int>(ReportTagProgress));
-                            // This assignment overwrites runOk, so the tag sync result alone
-                            // decides commit or rollback, whatever DownloadGroupImages returned.
                             runOk = synchronizer.CreateDownloadTsak();
                             break;
                         }
