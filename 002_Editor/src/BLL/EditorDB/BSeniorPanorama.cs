@@ -120,9 +120,12 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
+                // When aIndexs is null or empty, no row is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 List<Domain.SQL.Model.SqlWhere> _Wheres = new List<Domain.SQL.Model.SqlWhere>();
-                // A null or empty list adds no condition, and the empty list goes to
-                // GetUpdateCommand unchanged.
                 if ((aIndexs != null) && (aIndexs.Count > 0))
                 {
                     // One index uses an equality match. Two or more use a single containment
