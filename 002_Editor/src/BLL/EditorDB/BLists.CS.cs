@@ -272,56 +272,7 @@ namespace Editor.BLL.EditorDB
                         item5.url = aValue.Url5;
                         aResult.Add(item5);
 
-                        // Slot 5 edits are recorded here when slot 5 is emitted. Edits to a slot
-                        // that is not emitted are recorded after this if/else chain.
-                        if (aValue.ClickTitle5 != aValue.ClickTitle5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.ClickTitle5Bak,
-                                ColumnAfter = aValue.ClickTitle5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle5Column,
-                            });
-                        }
-                        if (aValue.Description5 != aValue.Description5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Description5Bak,
-                                ColumnAfter = aValue.Description5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Description5Column,
-                            });
-                        }
-                        if (aValue.Text5 != aValue.Text5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Text5Bak,
-                                ColumnAfter = aValue.Text5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Text5Column,
-                            });
-                        }
-                        if (aValue.Title5 != aValue.Title5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Title5Bak,
-                                ColumnAfter = aValue.Title5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Title5Column,
-                            });
-                        }
-                        if (aValue.Url5 != aValue.Url5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Url5Bak,
-                                ColumnAfter = aValue.Url5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Url5Column,
-                            });
-                        }
-
-                        // Slot 6 is emitted only in this branch. When it has no content, its edits
-                        // are recorded after this if/else chain.
+                        // Slot 6 is emitted only in this branch.
                         Privonex.qh360api.Model.MFenwuInfo.fengwuListsItem item6 = new Privonex.qh360api.Model.MFenwuInfo.fengwuListsItem();
                         item6.clicktitle = aValue.ClickTitle6;
                         item6.description = aValue.Description6;
@@ -329,52 +280,6 @@ namespace Editor.BLL.EditorDB
                         item6.title = aValue.Title6;
                         item6.url = aValue.Url6;
                         aResult.Add(item6);
-
-                        if (aValue.ClickTitle6 != aValue.ClickTitle6Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.ClickTitle6Bak,
-                                ColumnAfter = aValue.ClickTitle6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle6Column,
-                            });
-                        }
-                        if (aValue.Description6 != aValue.Description6Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Description6Bak,
-                                ColumnAfter = aValue.Description6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Description6Column,
-                            });
-                        }
-                        if (aValue.Text6 != aValue.Text6Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Text6Bak,
-                                ColumnAfter = aValue.Text6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Text6Column,
-                            });
-                        }
-                        if (aValue.Title6 != aValue.Title6Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Title6Bak,
-                                ColumnAfter = aValue.Title6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Title6Column,
-                            });
-                        }
-                        if (aValue.Url6 != aValue.Url6Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Url6Bak,
-                                ColumnAfter = aValue.Url6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Url6Column,
-                            });
-                        }
                     }
                     else if (!string.IsNullOrEmpty(aValue.ClickTitle5) || !string.IsNullOrEmpty(aValue.Description5) || !string.IsNullOrEmpty(aValue.Text5) || !string.IsNullOrEmpty(aValue.Title5) || !string.IsNullOrEmpty(aValue.Url5))
                     {
@@ -387,153 +292,100 @@ namespace Editor.BLL.EditorDB
                         item5.title = aValue.Title5;
                         item5.url = aValue.Url5;
                         aResult.Add(item5);
-
-                        // The same slot 5 change checks as the branch above, repeated because this
-                        // branch can be reached without slot 6.
-                        if (aValue.ClickTitle5 != aValue.ClickTitle5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.ClickTitle5Bak,
-                                ColumnAfter = aValue.ClickTitle5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle5Column,
-                            });
-                        }
-                        if (aValue.Description5 != aValue.Description5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Description5Bak,
-                                ColumnAfter = aValue.Description5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Description5Column,
-                            });
-                        }
-                        if (aValue.Text5 != aValue.Text5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Text5Bak,
-                                ColumnAfter = aValue.Text5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Text5Column,
-                            });
-                        }
-                        if (aValue.Title5 != aValue.Title5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Title5Bak,
-                                ColumnAfter = aValue.Title5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Title5Column,
-                            });
-                        }
-                        if (aValue.Url5 != aValue.Url5Bak)
-                        {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Url5Bak,
-                                ColumnAfter = aValue.Url5,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Url5Column,
-                            });
-                        }
                     }
 
-                    // Slots that are not emitted still have their cleared fields recorded.
-                    if (string.IsNullOrEmpty(aValue.ClickTitle6) && string.IsNullOrEmpty(aValue.Description6) && string.IsNullOrEmpty(aValue.Text6) && string.IsNullOrEmpty(aValue.Title6) && string.IsNullOrEmpty(aValue.Url6))
+                    // Slot 5 and slot 6 edits are recorded whether or not the slot is emitted, so
+                    // a cleared slot is recorded too.
+                    if (aValue.ClickTitle5 != aValue.ClickTitle5Bak)
                     {
-                        if (aValue.ClickTitle6 != aValue.ClickTitle6Bak)
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
                         {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.ClickTitle6Bak,
-                                ColumnAfter = aValue.ClickTitle6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle6Column,
-                            });
-                        }
-                        if (aValue.Description6 != aValue.Description6Bak)
+                            ColumnBefore = aValue.ClickTitle5Bak,
+                            ColumnAfter = aValue.ClickTitle5,
+                            Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle5Column,
+                        });
+                    }
+                    if (aValue.Description5 != aValue.Description5Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
                         {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Description6Bak,
-                                ColumnAfter = aValue.Description6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Description6Column,
-                            });
-                        }
-                        if (aValue.Text6 != aValue.Text6Bak)
+                            ColumnBefore = aValue.Description5Bak,
+                            ColumnAfter = aValue.Description5,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Description5Column,
+                        });
+                    }
+                    if (aValue.Text5 != aValue.Text5Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
                         {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Text6Bak,
-                                ColumnAfter = aValue.Text6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Text6Column,
-                            });
-                        }
-                        if (aValue.Title6 != aValue.Title6Bak)
+                            ColumnBefore = aValue.Text5Bak,
+                            ColumnAfter = aValue.Text5,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Text5Column,
+                        });
+                    }
+                    if (aValue.Title5 != aValue.Title5Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
                         {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Title6Bak,
-                                ColumnAfter = aValue.Title6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Title6Column,
-                            });
-                        }
-                        if (aValue.Url6 != aValue.Url6Bak)
+                            ColumnBefore = aValue.Title5Bak,
+                            ColumnAfter = aValue.Title5,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Title5Column,
+                        });
+                    }
+                    if (aValue.Url5 != aValue.Url5Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
                         {
-                            aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                            {
-                                ColumnBefore = aValue.Url6Bak,
-                                ColumnAfter = aValue.Url6,
-                                Column = Editor.Domain.EditorDB.JW_Lists.Url6Column,
-                            });
-                        }
+                            ColumnBefore = aValue.Url5Bak,
+                            ColumnAfter = aValue.Url5,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Url5Column,
+                        });
+                    }
 
-                        if (string.IsNullOrEmpty(aValue.ClickTitle5) && string.IsNullOrEmpty(aValue.Description5) && string.IsNullOrEmpty(aValue.Text5) && string.IsNullOrEmpty(aValue.Title5) && string.IsNullOrEmpty(aValue.Url5))
+                    if (aValue.ClickTitle6 != aValue.ClickTitle6Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
                         {
-                            if (aValue.ClickTitle5 != aValue.ClickTitle5Bak)
-                            {
-                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                                {
-                                    ColumnBefore = aValue.ClickTitle5Bak,
-                                    ColumnAfter = aValue.ClickTitle5,
-                                    Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle5Column,
-                                });
-                            }
-                            if (aValue.Description5 != aValue.Description5Bak)
-                            {
-                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                                {
-                                    ColumnBefore = aValue.Description5Bak,
-                                    ColumnAfter = aValue.Description5,
-                                    Column = Editor.Domain.EditorDB.JW_Lists.Description5Column,
-                                });
-                            }
-                            if (aValue.Text5 != aValue.Text5Bak)
-                            {
-                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                                {
-                                    ColumnBefore = aValue.Text5Bak,
-                                    ColumnAfter = aValue.Text5,
-                                    Column = Editor.Domain.EditorDB.JW_Lists.Text5Column,
-                                });
-                            }
-                            if (aValue.Title5 != aValue.Title5Bak)
-                            {
-                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                                {
-                                    ColumnBefore = aValue.Title5Bak,
-                                    ColumnAfter = aValue.Title5,
-                                    Column = Editor.Domain.EditorDB.JW_Lists.Title5Column,
-                                });
-                            }
-                            if (aValue.Url5 != aValue.Url5Bak)
-                            {
-                                aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
-                                {
-                                    ColumnBefore = aValue.Url5Bak,
-                                    ColumnAfter = aValue.Url5,
-                                    Column = Editor.Domain.EditorDB.JW_Lists.Url5Column,
-                                });
-                            }
-                        }
+                            ColumnBefore = aValue.ClickTitle6Bak,
+                            ColumnAfter = aValue.ClickTitle6,
+                            Column = Editor.Domain.EditorDB.JW_Lists.ClickTitle6Column,
+                        });
+                    }
+                    if (aValue.Description6 != aValue.Description6Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                        {
+                            ColumnBefore = aValue.Description6Bak,
+                            ColumnAfter = aValue.Description6,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Description6Column,
+                        });
+                    }
+                    if (aValue.Text6 != aValue.Text6Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                        {
+                            ColumnBefore = aValue.Text6Bak,
+                            ColumnAfter = aValue.Text6,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Text6Column,
+                        });
+                    }
+                    if (aValue.Title6 != aValue.Title6Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                        {
+                            ColumnBefore = aValue.Title6Bak,
+                            ColumnAfter = aValue.Title6,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Title6Column,
+                        });
+                    }
+                    if (aValue.Url6 != aValue.Url6Bak)
+                    {
+                        aValue.Modfs.Add(new Editor.Domain.Common.ModfColumn()
+                        {
+                            ColumnBefore = aValue.Url6Bak,
+                            ColumnAfter = aValue.Url6,
+                            Column = Editor.Domain.EditorDB.JW_Lists.Url6Column,
+                        });
                     }
                 }
                 // Holds 4, 5 or 6 items. Five items only when slot 5 has content and slot 6 is
