@@ -797,9 +797,9 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    // Results are recorded only for carry items. Otherwise the
-                                    // branch does nothing.
-                                    if (aItem.CarryItem)
+                                    // Results are recorded for every item that reaches this
+                                    // point.
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         // Replaces any earlier result for this control, so each
@@ -832,7 +832,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -886,7 +886,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -916,7 +916,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -946,7 +946,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -974,7 +974,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -1002,7 +1002,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -1030,7 +1030,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -1058,7 +1058,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -1086,7 +1086,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -1114,7 +1114,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
@@ -1144,7 +1144,7 @@ namespace Editor.BLL.EditorDB
                                     || aItem.CarryItem == false
                                     || BValid.IsItemCarry(aControlTCN) == true))
                                 {
-                                    if (aItem.CarryItem)
+                                    if (aItem != null)
                                     {
                                         aItem.HValidResult.ContainsKey(aControlTCN);
                                         aItem.HValidResult[aControlTCN] = new ValidResult();
