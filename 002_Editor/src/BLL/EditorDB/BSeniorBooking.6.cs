@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
                 // only added to lists and serialized, never changed afterwards.
                 _ErrorModel = new LocalStatusModel()
                 {
-                    ColumnName = aColumn,
+                    ColumnName = DBA.JW_SeniorBooking.GetFieldName(aColumn),
                     ErrorCode = tem.Code
                 };
             }
@@ -450,11 +450,11 @@ namespace Editor.BLL.EditorDB
                                                 else
                                                 {
                                                     // Entries are dropped only when their ColumnName
-                                                    // matches one of the three written column names, so
+                                                    // matches one of the validated columns, so
                                                     // stored errors for other columns are kept and the
                                                     // new results are appended after them.
                                                     _ErrorInfo.RemoveAll(
-                                                        e => { return _UpdateColumn.Contains(e.ColumnName); });
+                                                        e => { return aValidColumns.Contains(e.ColumnName); });
                                                 }
 
                                                 _ErrorInfo.AddRange(_ErrorStatus);
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _ErrorInfo.RemoveAll(e =>
                                                 {
-                                                    return _UpdateColumn.Contains(e.ColumnName);
+                                                    return aValidColumns.Contains(e.ColumnName);
                                                 });
                                             }
 
@@ -625,10 +625,10 @@ namespace Editor.BLL.EditorDB
                                                 else
                                                 {
                                                     // Stored entries whose ColumnName matches one of the
-                                                    // written column names are replaced. All other
+                                                    // validated columns are replaced. All other
                                                     // entries are kept.
                                                     _ErrorInfo.RemoveAll(
-                                                        e => { return _UpdateColumn.Contains(e.ColumnName); });
+                                                        e => { return aValidColumns.Contains(e.ColumnName); });
                                                 }
 
                                                 _ErrorInfo.AddRange(_ErrorStatus);
@@ -637,7 +637,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _ErrorInfo.RemoveAll(e =>
                                                 {
-                                                    return _UpdateColumn.Contains(e.ColumnName);
+                                                    return aValidColumns.Contains(e.ColumnName);
                                                 });
                                             }
 
