@@ -606,10 +606,10 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 // Stored entries whose column name is one of
-                                                // _UpdateColumn are removed before the new errors
+                                                // _ValidColumns are removed before the new errors
                                                 // are appended. Entries for any other column are
                                                 // carried over unchanged.
-                                                tLocalStatus.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                tLocalStatus.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                             }
                                             tLocalStatus.AddRange(tErrorList);
                                         }
@@ -617,7 +617,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             if (tLocalStatus != null)
                                             {
-                                                tLocalStatus.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                tLocalStatus.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                             }
                                         }
 
