@@ -33,7 +33,7 @@ namespace Editor.BLL.EditorDB
         {
             // Runs one bulk swap over the records that the home argument splits into parallel
             // batches. Each batch runs as its own task on the shared connection and transaction,
-            // and the transaction is committed once after the wait loop ends.
+            // and the transaction is committed once every task has ended, only when none failed.
             AdvEditResult _EditResult = new AdvEditResult();
             // The helper owns the connection. The grid index and tree status factories are built
             // on it, so they are disposed and saved inside this block, before the connection goes.
@@ -276,8 +276,8 @@ namespace Editor.BLL.EditorDB
                     }
 
                     // This polls every 500 ms. It exits on failure, on cancellation, or once every
-                    // task has completed. On failure or cancellation it does not wait for tasks
-                    // that are still running.
+                    // task has completed. Tasks still running at that point are waited for after
+                    // the loop.
                     while (true)
                     {
                         if (!_TaskResult)
@@ -303,8 +303,16 @@ namespace Editor.BLL.EditorDB
                     #endregion
 
                     #region 收尾处理
-                    // The commit runs however the wait loop ended.
-                    _Dal.TranCommit(_Tran);
+                    // Every task is waited for, and the commit runs only when no task failed.
+                    Task.WaitAll(_TaskEx);
+                    if (_TaskResult)
+                    {
+                        _Dal.TranCommit(_Tran);
+                    }
+                    else
+                    {
+                        _EditResult.SuccessCount = 0;
+                    }
                     #endregion
                 }
                 _GridAgent.Dispose();
@@ -566,8 +574,16 @@ namespace Editor.BLL.EditorDB
                     #endregion
 
                     #region 收尾处理
-                    // This commit runs however the wait loop ended.
-                    _Dal.TranCommit(_Tran);
+                    // Every task is waited for, and the commit runs only when no task failed.
+                    Task.WaitAll(_TaskEx);
+                    if (_TaskResult)
+                    {
+                        _Dal.TranCommit(_Tran);
+                    }
+                    else
+                    {
+                        _EditResult.SuccessCount = 0;
+                    }
                     #endregion
                 }
                 _GridAgent.Dispose();
@@ -818,8 +834,16 @@ namespace Editor.BLL.EditorDB
                     #endregion
 
                     #region 收尾处理
-                    // This commit runs however the wait loop ended.
-                    _Dal.TranCommit(_Tran);
+                    // Every task is waited for, and the commit runs only when no task failed.
+                    Task.WaitAll(_TaskEx);
+                    if (_TaskResult)
+                    {
+                        _Dal.TranCommit(_Tran);
+                    }
+                    else
+                    {
+                        _EditResult.SuccessCount = 0;
+                    }
                     #endregion
                 }
                 _GridAgent.Dispose();
