@@ -638,7 +638,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidLength(aItem.UUIDRaw, 32);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -676,7 +676,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidRange(aItem.PCPCBidAdjustment, 0.1, 300);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -693,7 +693,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidRange(aItem.GCPCBidAdjustment, 0.1, 300);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -715,7 +715,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidRange(aItem.PBudgetAdjustment, (long)1, (long)99999999.9);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -734,7 +734,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidRange(aItem.GBudgetAdjustment, (long)1, (long)99999999.9);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -753,7 +753,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidRange(aItem.PWordPacketAdjustment, 0.1, 300);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -772,7 +772,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidRange(aItem.GWordPacketAdjustment, 0.1, 300);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
@@ -794,7 +794,7 @@ namespace Editor.BLL.EditorDB
                                     ValidResult result = ValidFuncColumn.ValidLength(aItem.PPath, 255);
                                     if (result != null)
                                     {
-                                        ValidationResultList.Add(result);
+                                        lock (ValidationResultList) ValidationResultList.Add(result);
                                     }
                                     if (!aValidAll)
                                     {
