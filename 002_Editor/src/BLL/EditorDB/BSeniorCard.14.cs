@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 List<SqlColumn> _SelectColumns = new List<SqlColumn>() { DataID.ProjectID, 
-                    DataID.OID , DataID.Tag , DataID.LastUpdateTime};
+                    DataID.OID , DataID.PlanUUID, DataID.PlanID, DataID.GroupUUID, DataID.GroupID, DataID.Tag , DataID.LastUpdateTime};
                 List<string> _UpdateColumns = new List<string>() {DataID.OID , DataID.Tag , DataID.LastUpdateTime, };
                 GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
                 TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey, aDBType);
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 List<SqlColumn> _SelectColumns = new List<SqlColumn>() { DataID.ProjectID, 
-                    DataID.OID , DataID.Tag , DataID.LastUpdateTime};
+                    DataID.OID , DataID.GroupUUID, DataID.Tag , DataID.LastUpdateTime};
                 List<string> _UpdateColumns = new List<string>() {DataID.OID , DataID.Tag , DataID.LastUpdateTime, };
 
                 GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
@@ -662,6 +662,7 @@ namespace Editor.BLL.EditorDB
                         _TaskResult = false;
                     }
                 });
+                _TargetDBHelper.Commit();
                 // Only aParentGroup's coordinates are refreshed, in the target database. The
                 // values of aDic play no part in this method.
                 GroupCoordinateEditFactory _GroupCoordinate = new GroupCoordinateEditFactory(aKey, aTargetDBType);
