@@ -103,6 +103,10 @@ namespace Editor.BLL.EditorDB
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                         continue;
                                     }
+                                    foreach (var d in _UpdateData)
+                                    {
+                                        Info.SetAttrValue(this.APPID, this.aCurUser, d.Key, d.Value);
+                                    }
                                     if (aData.NeedBackup)
                                     {
                                         // A backup copy gets the add defaults and a backup entry
