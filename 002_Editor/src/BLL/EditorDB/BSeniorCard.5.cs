@@ -196,7 +196,11 @@ namespace Editor.BLL.EditorDB
                         CommentError error = new CommentError();
                         error.ColumnName = validColumn;
                         error.ErrorCode = result.ErrorCode;
-                        ValidationResultList.Add(ValidResultHandle(aKey,error, validColumn));
+                        var validResult = ValidResultHandle(aKey, error, validColumn);
+                        lock (ValidationResultList)
+                        {
+                            ValidationResultList.Add(validResult);
+                        }
                         // Parallel.ForEach runs this body concurrently, so needBreak only stops
                         // columns that have not started yet; several errors can still be added
                         // when aValidAll is false.
