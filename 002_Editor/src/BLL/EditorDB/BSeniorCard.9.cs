@@ -453,9 +453,8 @@ WHERE SID = @SID", new { SID = item });
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProPrice1))
                                         break;
 
-                                    // The price columns here are routed through the Http variant
-                                    // as well.
-                                    var r= WordEditHelper.WordEditInsertHttp(aData.ProPrice1, StringEditData.InsertString, StringEditData.Post);
+                                    // The price columns here use the plain text insert helper.
+                                    var r= WordEditHelper.WordEditInsert(aData.ProPrice1, StringEditData.InsertString, StringEditData.Post);
                                     if (r.Result)
                                     {
                                         IsUpdateValue = true;
@@ -507,7 +506,7 @@ WHERE SID = @SID", new { SID = item });
                                     if (StringEditData.IsSkipNull && String.IsNullOrEmpty(aData.ProPrice2))
                                         break;
 
-                                    var r= WordEditHelper.WordEditInsertHttp(aData.ProPrice2, StringEditData.InsertString, StringEditData.Post);
+                                    var r= WordEditHelper.WordEditInsert(aData.ProPrice2, StringEditData.InsertString, StringEditData.Post);
                                     if (r.Result)
                                     {
                                         IsUpdateValue = true;
