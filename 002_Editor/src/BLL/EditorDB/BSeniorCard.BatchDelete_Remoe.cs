@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> _DelTaskList = _DelLIst.Select(c => c.UUID).CutList(this.useTran ? Resource.SIZE_TakePerTran : Resource.SIZE_TakePerCommit).ToList();
 
 
-                int _TaskTotalCount = _DelTaskList.Count;
+                int _TaskTotalCount = _DelLIst.Count();
                 int _TaskCurrentCount = 0;
                 // Each batch runs as its own step, with at most _TaskMaxRunCount steps at a time.
                 // A failure in one batch clears _TaskResult, and the batches after it return at
@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
                                     if (errors != null && errors.Count > 0)
                                     {
                                         statusList = new List<LocalStatusModel>();
-                                        foreach (var e in errors)
+                                        foreach (var e in errors.Where(x => aData.UpdateFieldList.Contains(x.ColumnName)))
                                         {
                                             LocalStatusModel model = new LocalStatusModel();
                                             model.ColumnName = e.ColumnName;
@@ -238,6 +238,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 event_20200505_cataHandle_taskExecuteThreadHandle.Logger.Error(ex);
+                bSeniorCard_Local.RollbackTransaction(tran);
             }
             // An exception leaves _EditResult at OK, so this turns it into SystemError.
             return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
