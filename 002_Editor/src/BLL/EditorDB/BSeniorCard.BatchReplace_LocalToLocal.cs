@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
                     StringComparison comparison = StringComparison.CurrentCultureIgnoreCase;
                     if (aData.IgnoreCase)
                     {
-                        if (list[1])
+                        if (list[2])
                         {
                             regex = new Regex(aData.Find, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
                         }
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                                     switch (aData.ActionType)
                                     {
                                         case EWordEditActionType.Replace:
-                                            if (list[1]) //正则匹配  采用正则替换
+                                            if (list[2]) //正则匹配  采用正则替换
                                             {
                                                 newStr = regex.Replace(oldStr, replaceString);
                                             }
