@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
                 // Returns OK with no work when none of the requested fields has a default value,
                 // so an empty update command is never built.
                 if (_UpdateColumns.Count == 0) return new AdvEditResult() { EditFeedback = EFeedBack.None };
-                int _TaskTotalCount = _TaskList.Count;
+                int _TaskTotalCount = _LIst.Count;
                 int _TaskCurrentCount = 0;
                 // Batches run with at most _TaskMaxRunCount at a time. A failure sets _TaskResult
                 // to false, and the other batches then stop.
@@ -181,9 +181,9 @@ namespace Editor.BLL.EditorDB
                         _TaskResult = false;
                     }
                 }, _TaskMaxRunCount);
-                // Waits until every counted row has reported progress or the command stops
-                // waiting.
-                WaitTask(aComm, () => { return _TaskCurrentCount == _TaskTotalCount; });
+                // Waits until every counted row has reported progress, a batch fails, or the
+                // command stops waiting.
+                WaitTask(aComm, () => { return _TaskCurrentCount == _TaskTotalCount || !_TaskResult; });
           
                 if (_TaskResult)
                 {
