@@ -144,10 +144,6 @@ namespace Editor.BLL.EditorDB
 
                         
 
-                            _TaskCurrentCount.CountIncrement();
-                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
-
-
                             _EditResult.SuccessCount.CountIncrement();
                         }
 
@@ -157,6 +153,11 @@ namespace Editor.BLL.EditorDB
                     {
                         event_20200505_cataHandle_taskExecuteThreadHandle.Logger.Error(ex);
                         _TaskResult = false;
+                    }
+                    finally
+                    {
+                        _TaskCurrentCount.CountIncrement();
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 }, _TaskMaxRunCount);
                 WaitTask(aComm, () => { return _TaskCurrentCount == _TaskTotalCount; });
