@@ -673,8 +673,8 @@ namespace Editor.BLL.EditorDB
                 
                
                 bool needBreak = false;
-                // Columns are checked in parallel on one shared List<ValidResult>, so
-                // ValidSeniorCss.Valid runs concurrently on that list. needBreak is a plain bool
+                // Columns are checked in parallel. Each column is validated into its own list,
+                // which is merged into the shared list under a lock. needBreak is a plain bool
                 // with no synchronization. When aValidAll is false, other columns may still be
                 // checked after the first error is added, so the result can hold more than one
                 // error.
@@ -693,7 +693,12 @@ namespace Editor.BLL.EditorDB
                     }
                     else
                     {
-                        ValidSeniorCss.Valid(aKey, ValidationResultList, aItem, aColumn);
+                        List<ValidResult> columnResults = new List<ValidResult>();
+                        ValidSeniorCss.Valid(aKey, columnResults, aItem, aColumn);
+                        lock (ValidationResultList)
+                        {
+                            ValidationResultList.AddRange(columnResults);
+                        }
                     }
                 });
 
