@@ -80,7 +80,8 @@ namespace Editor.BLL.EditorDB
                         foreach (var item in _NeedProcessingParts)
                         {
                             // A failure on one record is logged and the loop moves on to the next
-                            // id. It does not stop the batch or roll it back.
+                            // id. It marks the batch as failed, so the whole batch is rolled back
+                            // after the loop.
                             try
                             {     
 
@@ -134,6 +135,7 @@ namespace Editor.BLL.EditorDB
                             catch (Exception ex)
                             {
                                 _EditResult.Result = false;
+                                _TaskResult = false;
 
                                 //记录日志
                                 LogContext.GetLogger().Print.Error(ex);
