@@ -451,10 +451,13 @@ namespace Editor.BLL.EditorDB
                         // lists are cleared afterwards, so the next ids can be read.
                         if (_WorkObjects.Count >= 3000)//防止数据量太大导致内存起飞
                         {
-                            if (_UpdateObjects.Count > 0)
+                            lock (typeof(BSeniorGolden))
                             {
-                                _DBHelper.BatchUpdateByPK(_UpdateObjects, _UpdateColumns);
-                                _UpdateObjects.Clear();
+                                if (_UpdateObjects.Count > 0)
+                                {
+                                    _DBHelper.BatchUpdateByPK(_UpdateObjects, _UpdateColumns);
+                                    _UpdateObjects.Clear();
+                                }
                             }
                             _WorkObjects.Clear();
                         }
