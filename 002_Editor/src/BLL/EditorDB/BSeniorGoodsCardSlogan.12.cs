@@ -65,11 +65,11 @@ namespace Editor.BLL.EditorDB
                 int _TaskTotalCount = aSelectedUuid.Count;
                 int _TaskCurrentCount = 0;
                 var _TaskResult = true;
-                // UUIDs are split into batches of EditorConfig.TaskCount and the batches run in
-                // parallel, all on the single connection and transaction opened above. For
+                // UUIDs are split into batches of EditorConfig.TaskCount and the batches run one
+                // at a time, all on the single connection and transaction opened above. For
                 // example, 250 UUIDs with a TaskCount of 100 give three batches of 100, 100 and
                 // 50.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), aSelectedUUids =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, aSelectedUUids =>
                 {
                     try
                     {
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                 int _TaskTotalCount = UUIDs.Count;
                 int _TaskCurrentCount = 0;
                 var _TaskResult = true;
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), aSelectedUUids =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, aSelectedUUids =>
                 {
                     try
                     {
@@ -505,14 +505,14 @@ namespace Editor.BLL.EditorDB
                                     {
                                         if (_Result == false)
                                         {
-                                            // Any return inside the loop leaves the transaction
-                                            // uncommitted. The finally block still releases the
+                                            // Leaving the loop here lets the check below roll the
+                                            // transaction back. The finally block still releases the
                                             // lock and reports progress.
-                                            return;
+                                            break;
                                         }
                                         if (aComm.IsCancel == true)
                                         {
-                                            return;
+                                            break;
                                         }
 
                                         var _Item = new MSeniorGoodsCardSlogan();
