@@ -259,10 +259,10 @@ namespace Editor.BLL.EditorDB
                                         // and the target group and plan ids.
                                         DbCommand _EditCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
                                         Dal.ExecuteNonQuery(_EditCommand);
-                                        // The new row is indexed under the source row's GroupUUID,
-                                        // not _ParentGroup.UUID as in A_CopyListToGroup. No tree
-                                        // status or parent mapping is recorded in this method.
-                                        _GridAgent.Add(EDataType.V_Number, _Model.GroupUUID, _NewUUID);
+                                        // The new row is indexed under the target group, as in
+                                        // A_CopyListToGroup. No tree status or parent mapping is
+                                        // recorded in this method.
+                                        _GridAgent.Add(EDataType.V_Number, _ParentGroup.UUID, _NewUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     }
@@ -708,6 +708,7 @@ namespace Editor.BLL.EditorDB
                                             _Model.LocalStatus = _Status1;
                                             UpdateTrackPara(aKey, _Model, _UpdateColumns);
                                             //存到表中
+                                            Dal.SetParameter(_EditCommand, "UUID", _Model.UUID);
                                             Dal.SetParameter(_EditCommand, _Model, _UpdateColumns.ToArray());
                                             Dal.ExecuteNonQuery(_EditCommand);
 
