@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
             AdvEditResult _EditResult = new AdvEditResult();
             DateTime _UpdateTime = DateTime.Now;
             bool _TaskResult = true;
-            List<String> _UpdateColumns = aTemplate.ValueModel.Coloums;
+            List<String> _UpdateColumns = aTemplate.URLModel.Coloums;
             int _TaskCurrentCount = 0; int _TaskTotalCount = 0;
 
             NotifiyTask nt = new NotifiyTask();
