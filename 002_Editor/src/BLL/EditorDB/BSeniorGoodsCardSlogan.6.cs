@@ -321,9 +321,8 @@ namespace Editor.BLL.EditorDB
 							if (_IndexValidResult.IsError)
 							{
 								// The result list is a plain List<T> shared by all parallel tasks,
-								// so several errors can be added at the same moment from different
-								// threads.
-								_ValidationResultList.Add(_IndexValidResult);
+								// so each add is taken under a lock on the list.
+								lock (_ValidationResultList) _ValidationResultList.Add(_IndexValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -332,7 +331,7 @@ namespace Editor.BLL.EditorDB
 							var _NameValidResult = SeniorGoodsCardSloganValidate.ValidateName(aKey, (object)aItem.Name, MSeniorGoodsCardSlogan.Name_);
 							if (_NameValidResult.IsError)
 							{
-								_ValidationResultList.Add(_NameValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_NameValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -341,7 +340,7 @@ namespace Editor.BLL.EditorDB
 							var _TargetUrlValidResult = SeniorGoodsCardSloganValidate.ValidateTargetUrl(aKey, (object)aItem.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl);
 							if (_TargetUrlValidResult.IsError)
 							{
-								_ValidationResultList.Add(_TargetUrlValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_TargetUrlValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -350,7 +349,7 @@ namespace Editor.BLL.EditorDB
 							var _IdxValidResult = SeniorGoodsCardSloganValidate.ValidateIdx(aKey, (object)aItem.Idx, MSeniorGoodsCardSlogan.Idx_);
 							if (_IdxValidResult.IsError)
 							{
-								_ValidationResultList.Add(_IdxValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_IdxValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -359,7 +358,7 @@ namespace Editor.BLL.EditorDB
 							var _ProUrl1ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl1(aKey, (object)aItem.ProUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1);
 							if (_ProUrl1ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProUrl1ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProUrl1ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -368,7 +367,7 @@ namespace Editor.BLL.EditorDB
 							var _ProTitle1ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle1(aKey, (object)aItem.ProTitle1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1);
 							if (_ProTitle1ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProTitle1ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProTitle1ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -377,7 +376,7 @@ namespace Editor.BLL.EditorDB
 							var _ProTitleLine1ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitleLine1(aKey, (object)aItem.ProTitleLine1, MSeniorGoodsCardSlogan.ProTitleLine1_);
 							if (_ProTitleLine1ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProTitleLine1ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProTitleLine1ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -386,7 +385,7 @@ namespace Editor.BLL.EditorDB
 							var _ProDiscount1ValidResult = SeniorGoodsCardSloganValidate.ValidateProDiscount1(aKey, (object)aItem.ProDiscount1, MSeniorGoodsCardSlogan.ProDiscount1_);
 							if (_ProDiscount1ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProDiscount1ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProDiscount1ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -395,7 +394,7 @@ namespace Editor.BLL.EditorDB
 							var _ProUrl2ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl2(aKey, (object)aItem.ProUrl2, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2);
 							if (_ProUrl2ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProUrl2ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProUrl2ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -404,7 +403,7 @@ namespace Editor.BLL.EditorDB
 							var _ProTitle2ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle2(aKey, (object)aItem.ProTitle2, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2);
 							if (_ProTitle2ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProTitle2ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProTitle2ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -413,7 +412,7 @@ namespace Editor.BLL.EditorDB
 							var _ProTitleLine2ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitleLine2(aKey, (object)aItem.ProTitleLine2, MSeniorGoodsCardSlogan.ProTitleLine2_);
 							if (_ProTitleLine2ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProTitleLine2ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProTitleLine2ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -422,7 +421,7 @@ namespace Editor.BLL.EditorDB
 							var _ProDiscount2ValidResult = SeniorGoodsCardSloganValidate.ValidateProDiscount2(aKey, (object)aItem.ProDiscount2, MSeniorGoodsCardSlogan.ProDiscount2_);
 							if (_ProDiscount2ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProDiscount2ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProDiscount2ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -431,7 +430,7 @@ namespace Editor.BLL.EditorDB
 							var _ProUrl3ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl3(aKey, (object)aItem.ProUrl3, MSeniorGoodsCardSlogan.ProUrl3_);
 							if (_ProUrl3ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProUrl3ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProUrl3ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -440,7 +439,7 @@ namespace Editor.BLL.EditorDB
 							var _ProTitle3ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle3(aKey, (object)aItem.ProTitle3, MSeniorGoodsCardSlogan.ProTitle3_);
 							if (_ProTitle3ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProTitle3ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProTitle3ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -449,7 +448,7 @@ namespace Editor.BLL.EditorDB
 							var _ProTitleLine3ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitleLine3(aKey, (object)aItem.ProTitleLine3, MSeniorGoodsCardSlogan.ProTitleLine3_);
 							if (_ProTitleLine3ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProTitleLine3ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProTitleLine3ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
@@ -458,7 +457,7 @@ namespace Editor.BLL.EditorDB
 							var _ProDiscount3ValidResult = SeniorGoodsCardSloganValidate.ValidateProDiscount3(aKey, (object)aItem.ProDiscount3, MSeniorGoodsCardSlogan.ProDiscount3_);
 							if (_ProDiscount3ValidResult.IsError)
 							{
-								_ValidationResultList.Add(_ProDiscount3ValidResult);
+								lock (_ValidationResultList) _ValidationResultList.Add(_ProDiscount3ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
