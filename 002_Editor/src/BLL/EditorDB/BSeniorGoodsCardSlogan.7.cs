@@ -43,6 +43,7 @@ namespace Editor.BLL.EditorDB
             // exception, still reaches ReleaseWriter in the finally block.
             _DBHelper.BeginTransaction();
             var _TreeStatus = new TreeEditStatusFactory(aKey);
+            var _GridAgent = new GridIndexFactory(aKey);
 
             try
             {
@@ -114,12 +115,11 @@ namespace Editor.BLL.EditorDB
                                       // in flight may still finish.
                                       if (_TaskResult == false) return;
 
-                                      // Each chunk opens its own connection from _DBHelper and its
-                                      // own grid index agent. Both are disposed when the chunk
-                                      // ends.
+                                      // Each chunk opens its own connection from _DBHelper, disposed
+                                      // when the chunk ends. Grid index changes go to the shared
+                                      // _GridAgent, committed after the database.
                                       using (var _Conn = _DBHelper.GetConnection())
                                       {
-                                          using (var _GridAgent = new GridIndexFactory(aKey))
                                           {
                                               foreach (var b in e)
                                               {
@@ -163,10 +163,10 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
 
-                // The database commits first. The tree status is committed only once that has
-                // succeeded. If Commit throws, the catch block rolls back instead.
+                // The database commits first. The grid index and tree status are committed only
+                // once that has succeeded. If Commit throws, the catch block rolls back instead.
                 _DBHelper.Commit();
-               
+                _GridAgent.Commit();
                 _TreeStatus.Commit();
                 return true;
             }
@@ -211,33 +211,32 @@ namespace Editor.BLL.EditorDB
                     {
                         case JW_SeniorGoodsCardSlogan.TargetUrl:
                             {
-                                // The model is cast to JW_SeniorGoodsCardSlogan to reach the URL
-                                // properties. The field is replaced only when URLKeyWordReplace
-                                // reports a change.
-                                URLEditResult _IsExistHttp = BURLReplace.URLKeyWordReplace(((JW_SeniorGoodsCardSlogan)model).TargetUrl);
+                                // The URL properties are read from the model directly. The field
+                                // is replaced only when URLKeyWordReplace reports a change.
+                                URLEditResult _IsExistHttp = BURLReplace.URLKeyWordReplace(model.TargetUrl);
                                 if (_IsExistHttp.Result)
                                 {
-                                    ((JW_SeniorGoodsCardSlogan)model).TargetUrl = _IsExistHttp.NewValue;
+                                    model.TargetUrl = _IsExistHttp.NewValue;
                                     _Result = true;
                                 }
                             }
                             break;
                         case JW_SeniorGoodsCardSlogan.ProUrl1:
                             {
-                                URLEditResult _IsExistHttp = BURLReplace.URLKeyWordReplace(((JW_SeniorGoodsCardSlogan)model).ProUrl1);
+                                URLEditResult _IsExistHttp = BURLReplace.URLKeyWordReplace(model.ProUrl1);
                                 if (_IsExistHttp.Result)
                                 {
-                                    ((JW_SeniorGoodsCardSlogan)model).ProUrl1 = _IsExistHttp.NewValue;
+                                    model.ProUrl1 = _IsExistHttp.NewValue;
                                     _Result = true;
                                 }
                             }
                             break;
                         case JW_SeniorGoodsCardSlogan.ProUrl2:
                             {
-                                URLEditResult _IsExistHttp = BURLReplace.URLKeyWordReplace(((JW_SeniorGoodsCardSlogan)model).ProUrl2);
+                                URLEditResult _IsExistHttp = BURLReplace.URLKeyWordReplace(model.ProUrl2);
                                 if (_IsExistHttp.Result)
                                 {
-                                    ((JW_SeniorGoodsCardSlogan)model).ProUrl2 = _IsExistHttp.NewValue;
+                                    model.ProUrl2 = _IsExistHttp.NewValue;
                                     _Result = true;
                                 }
                             }
