@@ -77,10 +77,9 @@ namespace Editor.BLL.EditorDB
                     case EWordReplaceOpt.RightEqual: //右一致
                         {
                             _opt = RegexOptions.None;
-                            // This builds the same start-anchored pattern as LeftEqual, differing
-                            // only in being case-sensitive; nothing here anchors to the end of the
-                            // text.
-                            _str = @"(?<=^)" + _str + @"(?=.*)";
+                            // The pattern is anchored with a lookahead on $, so only a match at
+                            // the very end of the field text counts; this mode is case-sensitive.
+                            _str = @"(?<=.*)" + _str + @"(?=$)";
                             break;
                         }
                     case EWordReplaceOpt.AllEqual: //文本匹配
