@@ -447,9 +447,12 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                            // _TaskResult is shared by all groups and overwritten by each record.
-                            // The final check after the loop relies on the last value written.
-                            _TaskResult = DSeniorGoodsCardSubChain.GetInstance(_DBHelper).WordDeleteTask(_TaskUuId, _UpdateColumns, _UpdateTime, aData);
+                            // _TaskResult is shared by all groups and is only ever set to false by a
+                            // failed record, so the final check after the loop sees any failure.
+                            if (!DSeniorGoodsCardSubChain.GetInstance(_DBHelper).WordDeleteTask(_TaskUuId, _UpdateColumns, _UpdateTime, aData))
+                            {
+                                _TaskResult = false;
+                            }
 
                             // The backup entry is recorded for every processed record, whether or
                             // not its task returned true. The backup only takes effect once
