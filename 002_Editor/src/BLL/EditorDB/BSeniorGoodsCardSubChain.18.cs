@@ -67,8 +67,10 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // TaskHandle splits the picked UUIDs into batches and calls TaskRun once per
-                // batch. Its return value alone decides whether the run is reported as a success.
-                bool _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun);
+                // batch. Its return value and the flag set by TaskRun decide whether the run is
+                // reported as a success.
+                bool _TaskResult = true;
+                _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun) && _TaskResult;
 
                 if (_TaskResult == false)
                 {
@@ -273,8 +275,8 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        // Marks the run as failed locally. The outcome reported to the caller is
-                        // still the value returned by TaskHandle.
+                        // Marks the run as failed. This flag is combined with the value returned
+                        // by TaskHandle.
                         App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
