@@ -361,6 +361,7 @@ namespace Editor.BLL.EditorDB
                 #region 多线程
 
                 bool _NeedBreak = false;
+                object _ResultLock = new object();
                 // Columns are checked in parallel, and every checker whose CheckColumnName matches
                 // the column adds its results to the one shared list.
                 Parallel.ForEach(aColumns, _Column =>
@@ -425,10 +426,13 @@ namespace Editor.BLL.EditorDB
                             continue;
                         }
                         _Checker.IsCheckAllError = aValidAll;
-                        _Checker.ToValid(aItem, ref _ValidationResultList);
-                        if (!aValidAll && _ValidationResultList.Count > 0)
+                        lock (_ResultLock)
                         {
-                            _NeedBreak = true;
+                            _Checker.ToValid(aItem, ref _ValidationResultList);
+                            if (!aValidAll && _ValidationResultList.Count > 0)
+                            {
+                                _NeedBreak = true;
+                            }
                         }
                     }
                 });
