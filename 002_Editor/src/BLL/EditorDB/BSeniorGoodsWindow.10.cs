@@ -53,12 +53,12 @@ namespace Editor.BLL.EditorDB
                 RegexOptions options = RegexOptions.IgnoreCase;
                 switch (aData.ROpt)
                 {
-                    case EWordReplaceOpt.StringExactIgnoreCase: options = RegexOptions.None; break;
-                    // A non-digit character is required on each side of the term, and those
-                    // characters are part of the match. So in "a12b" the term "12" matches, "x123"
-                    // does not, and a term at the very start or end of a field never matches.
-                    case EWordReplaceOpt.AllStringExactIgnoreCase: find = @"[^\d]" + find + @"[^\d]"; break;
-                    case EWordReplaceOpt.AllStringExactCase: options = RegexOptions.None; find = @"[^\d]" + find + @"[^\d]"; break;
+                    case EWordReplaceOpt.StringExactIgnoreCase: options = RegexOptions.IgnoreCase; break;
+                    // No digit may adjoin the term on either side, and the neighbouring
+                    // characters are not part of the match. So in "a12b" the term "12" matches, "x123"
+                    // does not, and a term at the very start or end of a field can match.
+                    case EWordReplaceOpt.AllStringExactIgnoreCase: find = @"(?<!\d)" + find + @"(?!\d)"; break;
+                    case EWordReplaceOpt.AllStringExactCase: options = RegexOptions.None; find = @"(?<!\d)" + find + @"(?!\d)"; break;
                     default: break;
                 }
                 _Regex = new Regex(find, options);
