@@ -338,14 +338,14 @@ namespace Editor.BLL.EditorDB
                                             if (_OldLocalStatus == null)
                                                 _OldLocalStatus = new List<LocalStatusModel>();
                                             else
-                                                _OldLocalStatus.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                _OldLocalStatus.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                             // New errors go after the earlier entries that survive
                                             // the removal above.
                                             _OldLocalStatus.AddRange(_LocalStatus);
                                         }
                                         else
                                         {
-                                            _OldLocalStatus?.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                            _OldLocalStatus?.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                         }
 
                                         // A row with no errors stores an empty string rather than
