@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                 // Cleared by the chunk catch block. Once it is false, every later chunk and row
                 // returns at once, so one error ends the rest of the batch.
                 bool _TaskResult = true;
-                List<string> _UpdateColumns = new List<string>();
+                List<string> _UpdateColumns = aData.Coloums;
                 int _TaskCurrentCount = 0;
                 // The total counts all ids under the groups, not only the ones IsGoods accepts.
                 // This is why the skipped rows below also advance the counter, so progress can
@@ -131,8 +131,10 @@ namespace Editor.BLL.EditorDB
                                         // and UpdateBak, so it does not set LastUpdateTime here.
                                         if (aData.NeedBackup)
                                         {
+                                            string nLocalStatus = nData.LocalStatus;
                                             SetAddDefault(aKey, nData);
                                             UpdateBak(nData);
+                                            nData.LocalStatus = nLocalStatus;
                                         }
                                         else
                                         {
@@ -243,7 +245,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                     }
-                    catch (Exception ex) { BLog.Print.Error(ex); _TaskResult = false; return; }
+                    catch (Exception ex) { BLog.Print.Error(ex); _TaskResult = false; aComm.Result = false; return; }
                 }, aComm);
             }
             catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); aComm.Result = false; return; }
@@ -472,7 +474,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                     }
-                    catch (Exception ex) { BLog.Print.Error(ex); _TaskResult = false; return; }
+                    catch (Exception ex) { BLog.Print.Error(ex); _TaskResult = false; aComm.Result = false; return; }
                 }, aComm);
             }
             catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); aComm.Result = false; return; }
