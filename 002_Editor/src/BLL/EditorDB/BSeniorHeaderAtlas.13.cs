@@ -65,8 +65,11 @@ namespace Editor.BLL.EditorDB
 
                 // Every task UUID is handled by its own worker, and all workers share the
                 // connection, counters and flag above.
+                object _ConnLock = new object();
                 BreakTemplateExtend._AllTaskChilds.ParallelForEach(taskUuid =>
                 {
+                    lock (_ConnLock)
+                    {
                     try
                     {
                         // This return ends only this worker's task; the other workers test the
@@ -168,6 +171,7 @@ namespace Editor.BLL.EditorDB
                         // clearing the flag stops the other workers.
                         AppBLL.Instance.Print.Error(aex);
                         _TaskResult = false;
+                    }
                     }
                 }, aComm.Num);
             }
