@@ -702,7 +702,11 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Reached only for rows DeleteEditFun changed. Rows it leaves
                                     // alone just advance progress.
+                                    SetAddDefault(aKey, _Model);
                                     UpdateBak(_Model);
+                                    _Dal.SetParameter(_UpdateCommand, _Model);
+                                    _Dal.ExecuteNonQuery(_UpdateCommand);
+                                    _GridAgent.Add(EDataType.HeaderAtlas, _Model.GroupUUID, _Model.UUID);
 
                                     // Marks the group of every changed row as edited in the tree.
                                     _TreeStatus.Add(EDataType.HeaderAtlas, _Model.GroupUUID);
