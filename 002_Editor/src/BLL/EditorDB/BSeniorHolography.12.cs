@@ -151,14 +151,13 @@ namespace Editor.BLL.EditorDB
                                             }
                                             else
                                             {
-                                                // Old results are cleared only for the columns being
-                                                // written, and results for other columns are kept.
-                                                // For example, stored results for A and B, with
-                                                // _UpdateColumn = {A} and a new A result, end as B
-                                                // plus the new A. New results come from
-                                                // _ValidColumns, so a column validated but not
-                                                // listed in _UpdateColumn can appear twice.
-                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                // Old results are cleared for the columns being
+                                                // written and for the validated columns, and results
+                                                // for other columns are kept. For example, stored
+                                                // results for A and B, with _UpdateColumn and
+                                                // _ValidColumns = {A} and a new A result, end as B
+                                                // plus the new A.
+                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName) || _ValidColumns.Contains(e.ColumnName));
                                             }
                                             _LocalStatua.AddRange(_LocalStatusNew);
                                         }
@@ -168,9 +167,9 @@ namespace Editor.BLL.EditorDB
                                             if (_LocalStatua != null)
                                             {
                                                 // No new errors means stale results for the written
-                                                // columns are dropped. Results for other columns
-                                                // stay.
-                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                // and validated columns are dropped. Results for
+                                                // other columns stay.
+                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName) || _ValidColumns.Contains(e.ColumnName));
                                             }
                                         }
 
