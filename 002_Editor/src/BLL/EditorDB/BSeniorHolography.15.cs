@@ -61,14 +61,18 @@ namespace Editor.BLL.EditorDB
             {
                 //不需要 线程并发
                 _TaskResult = SeniorHolographyUpdate(aKey, aComm, aData, _DBHelper, _TreeStatus, _EditResult);
-                // The result is only reported when the run succeeded and was not cancelled. A
-                // failed or cancelled single-pass run reports nothing here.
+                // The result is reported when the run succeeded and was not cancelled. A failed
+                // run reports an unknown error; a cancelled single-pass run reports nothing here.
                 if ((bool)_TaskResult.Result)
                 {
                     if (!aComm.IsCancel)
                     {
                         aComm.Complate(_TaskResult.Result, _TaskResult.Tag);
                     }
+                }
+                else
+                {
+                    aComm.Complate(false, null, MsgCode.UnknowEx, 0);
                 }
             }
             else
