@@ -772,12 +772,10 @@ namespace Editor.BLL.EditorDB
 					_Temp.UpdateTime = _UpdateTime;
 					_Temp.Complete = 0;
 
-					// Unlike the add path, a row with nothing to remove fails the whole batch, so
-					// it is rolled back.
+					// A row with nothing to remove is skipped and does not fail the batch.
 					if (!_RemoveValue(_Temp, _ValidColumns))
 					{
 						Interlocked.Increment(ref _TaskCurrentCount);
-						_TaskResult = false;
 						return;
 					}
 
@@ -918,6 +916,7 @@ namespace Editor.BLL.EditorDB
 					MGroup _Parent = new DataCommon<MGroup>(aKey).GetDetail(_Uuids[0], _ParentSelectColumns);
 					// Each parent gets its own clone, so the shared template row is never changed.
 					MSeniorHolography _Temp = aData.CloneAs();
+					_Temp.Parent = _Uuids[0];
 					if (_Parent != null)
 					{
 						PMA _PMA = new PMA(aKey);
