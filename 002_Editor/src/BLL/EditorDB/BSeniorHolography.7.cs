@@ -69,10 +69,10 @@ namespace Editor.BLL.EditorDB {
           MGroup _ParentGroup = (MGroup)BGroup.GetByIndex(_DBHelper.Conn, _ParentUUID);
           {
 
-            // The items are split into chunks of EditorConfig.TaskCount and run with at most 8
-            // chunks at once; for 100 items and a chunk size of 30 that gives 4 chunks. All chunks
+            // The items are split into chunks of EditorConfig.TaskCount and run one chunk at a
+            // time; for 100 items and a chunk size of 30 that gives 4 chunks. All chunks
             // share one DBHelper and one open transaction.
-            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 8 }, aItems => {
+            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 1 }, aItems => {
               DBKey _TDBKey = _DBHelper.DBKey;
               long _UUID, _TGroupUUID;
               var _TGType = EDataType.SeniorHolography.TGType();
@@ -92,8 +92,8 @@ namespace Editor.BLL.EditorDB {
                 _ = _DBHelper.ExecuteNonQuery(dal.GetCopyCommand(_DBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID));
                 _GridAgent.Add(EDataType.SeniorHolography, _TGroupUUID, _UUID);
                 _TreeStatus.Add(EDataType.SeniorHolography, _TGroupUUID);
-                // A ConcurrentDictionary is used as a set of touched groups, because the parallel
-                // workers write to it at the same time; writing the same key twice is harmless.
+                // A ConcurrentDictionary is used as a set of touched groups; writing the same key
+                // twice is harmless.
                 _ParentDic[_TGroupUUID] = _TGroupUUID;
                 // This rewrites the source row with the Update tag and current time, which marks
                 // the original as changed after the copy; its old group is then recorded as
