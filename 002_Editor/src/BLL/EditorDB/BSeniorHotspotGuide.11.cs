@@ -139,9 +139,9 @@ namespace Editor.BLL.EditorDB
                 // against the total selection.
                 bool WordCommonTask(List<long> aUuids, List<string> UpdateColumns, bool NeedBackup)
                 {
-                    // Only the chosen columns, including the audit columns, are read for the
-                    // selected uuids. The model is filled from that partial row.
-                    var dt = aKey.GetDBHS().CurDBHandler.GetDataTable($"select {string.Join(",", UpdateColumns)} from {aKey.GetDBHS().TableNameManager.GetCurMainDBTableName(RecordType.Record_SeniorHotspotGuide)} where uuid in ({string.Join(",", aUuids)})");
+                    // Only the uuid and the chosen columns, including the audit columns, are read
+                    // for the selected uuids. The model is filled from that partial row.
+                    var dt = aKey.GetDBHS().CurDBHandler.GetDataTable($"select uuid,{string.Join(",", UpdateColumns)} from {aKey.GetDBHS().TableNameManager.GetCurMainDBTableName(RecordType.Record_SeniorHotspotGuide)} where uuid in ({string.Join(",", aUuids)})");
                     foreach (var row in dt.AsEnumerable())
                     {
                         var _data = DalSeniorHotspotGuide.GetModelByDataRow(aKey.GetDBHS(), row);
