@@ -74,9 +74,9 @@ namespace Editor.BLL.EditorDB
                         {
                             // _TaskResult is never set to false here, so this check and the
                             // rollback branch below act only on cancellation.
-                            if (_TaskResult == false) return;
+                            if (_TaskResult == false) break;
 
-                            if (aComm.IsCancel) return;
+                            if (aComm.IsCancel) break;
 
                             MSeniorHotspotGuide _Model = new MSeniorHotspotGuide();
                             ReaderToModel(_Reader, _Model, _SelectColumns);
