@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
             }
             // This runs after a logged failure as well, but not after a cancel, which returns from
             // inside the loop.
-            BGroup.UpdateInitRange(EDataType.SeniorHotspotGuide, -1);
+            BGroup.UpdateInitRange(EDataType.SeniorHotspotGuide, -1).ConfigureAwait(false).GetAwaiter().GetResult();
             //检验TreeLeaf数据
             BGroup.CheckTreeLeaf(aParentDic.Values, true);
         }
@@ -402,7 +402,7 @@ namespace Editor.BLL.EditorDB
             }
             // This is skipped on cancel. Records restored before it keep their new state without a
             // refresh.
-            BGroup.UpdateInitRange(EDataType.SeniorHotspotGuide, -1);
+            BGroup.UpdateInitRange(EDataType.SeniorHotspotGuide, -1).ConfigureAwait(false).GetAwaiter().GetResult();
             //检验TreeLeaf数据
             BGroup.CheckTreeLeaf(aParentDic.Values, true);
         }
@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
                                 // is the same group each time.
                                 aTreeStatus.Add(EDataType.SeniorHotspotGuide, aParentGroup.UUID);
                                 //记录父ID
-                                aParentDic[aEditorDB.GroupUUID] = aParentGroup.UUID;
+                                aParentDic[aParentGroup.UUID] = aParentGroup.UUID;
                                 //如果数据也是新生成的数据,直接删除
                                 if (aEditorDB.Tag == ETagType.Add)
                                 {
@@ -502,9 +502,8 @@ namespace Editor.BLL.EditorDB
                                     IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
                                 aTreeStatus.Add(EDataType.SeniorHotspotGuide, aEditorDB.GroupUUID);
-                                // This overwrites the value set above for the same key. The values
-                                // later passed to CheckTreeLeaf are therefore the source group
-                                // ids.
+                                // The source group is recorded as well, so the values later passed
+                                // to CheckTreeLeaf include both the new and the source group ids.
                                 aParentDic[aEditorDB.GroupUUID] = aEditorDB.GroupUUID;
                                 MyTools.CountIncrement(ref aTaskCurrentCount);
                                 aComm.ReportValue(aTaskCurrentCount, aTaskTotalCount, null);
