@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // A failure is logged and sets _TaskResult to false, so every later UUID
                         // returns at once. Rows already inserted stay in the target. The outer
-                        // code still returns the count reached and sets no failure flag. Only
+                        // code still returns the count reached and marks the result failed. Only
                         // exceptions thrown outside the delegate give SuccessCount -1.
                         App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
@@ -187,6 +187,10 @@ namespace Editor.BLL.EditorDB
                 // This equals the number of rows inserted. It is lower than the UUID count when
                 // the run was cancelled or a row failed.
                 _Result.SuccessCount = _TaskCurrentCount;
+                if (_TaskResult == false)
+                {
+                    _Result.Result = false;
+                }
                 _Result.IsCancel = aComm.IsCancel;
                 return _Result;
             }
