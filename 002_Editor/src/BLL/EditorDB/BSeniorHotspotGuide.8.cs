@@ -297,8 +297,8 @@ namespace Editor.BLL.EditorDB
 
                                         // An item still tagged Add has never been stored beyond
                                         // this editor, so it is removed outright along with its
-                                        // grid index entry. Any other item is kept and only marked
-                                        // Update, so the removal can still be carried to the
+                                        // grid index entry. Any other item is kept and marked
+                                        // Delete, so the removal can still be carried to the
                                         // stored data.
                                         if (_Model.Tag == ETagType.Add)
                                         {
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _Model.Tag = ETagType.Update;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
                                             IDB.SetParameter(_UpCmd, nameof(JW_SeniorHotspotGuide.UUID), _Model.UUID);
                                             IDB.SetParameter(_UpCmd, _Model, _UpColumns);
