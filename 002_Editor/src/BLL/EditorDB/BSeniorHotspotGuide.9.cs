@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
 									BSeniorHotspotGuideColumnHelper.UpdateExecuteFull(aKey, _UpdateColumns, mSeniorHotspotGuide);
 									// A title index entry is added only when backup is requested
 									// and the updated column list contains "title".
-									if (aData.NeedBackup && _UpdateColumns.Contains("title"))
+									if (aData.NeedBackup && _UpdateColumns.Contains("title", StringComparer.OrdinalIgnoreCase))
 									{
 										_GridAgent.AddExecuteTitle(aKey, _DBHelper, SourceFromType.SENIORHOTSPOTGUIDE, mSeniorHotspotGuide.UUID, RecordStatus.UPDATE);
 									}
