@@ -531,12 +531,12 @@ namespace Editor.BLL.EditorDB
                                                         if (_ErrorInfo == null)
                                                             _ErrorInfo = new List<LocalStatusModel>();
                                                         else
-                                                            _ErrorInfo.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                            _ErrorInfo.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                                         _ErrorInfo.AddRange(_NewStatus);
                                                     }
                                                     else if (_ErrorInfo != null)
                                                     {
-                                                        _ErrorInfo.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                        _ErrorInfo.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                                     }
 
                                                     if (_ErrorInfo == null || _ErrorInfo.Count == 0)
@@ -750,12 +750,12 @@ namespace Editor.BLL.EditorDB
                                                         if (_ErrorInfo == null)
                                                             _ErrorInfo = new List<LocalStatusModel>();
                                                         else
-                                                            _ErrorInfo.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName) );
+                                                            _ErrorInfo.RemoveAll(e => _ValidColumns.Contains(e.ColumnName) );
                                                         _ErrorInfo.AddRange(_NewStatus);
                                                     }
                                                     else if (_ErrorInfo != null)
                                                     {
-                                                        _ErrorInfo.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                        _ErrorInfo.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                                     }
 
                                                     // When no markers remain, an empty string is stored
