@@ -754,6 +754,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorIndustryAdvancedStyle.UUID,TableName=MSeniorIndustryAdvancedStyle.TableName},
                     new SqlColumn(){ ColumnName = MSeniorIndustryAdvancedStyle.StringColumn.GroupUuid,TableName=MSeniorIndustryAdvancedStyle.TableName},
                     new SqlColumn(){ ColumnName = MSeniorIndustryAdvancedStyle.StringColumn.PlanUuid,TableName=MSeniorIndustryAdvancedStyle.TableName},
+                    new SqlColumn(){ ColumnName = MSeniorIndustryAdvancedStyle.StringColumn.Pause,TableName=MSeniorIndustryAdvancedStyle.TableName},
                 };
                 // Only these columns are written back. Plan and group UUIDs are included so the
                 // rows keep the parents they were loaded with.
