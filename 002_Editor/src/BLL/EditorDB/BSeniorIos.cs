@@ -596,9 +596,10 @@ namespace Editor.BLL.EditorDB
 
                 Boolean needBreak = false;
 
-                // Columns are checked in parallel, so with aValidAll false which column is
-                // processed first, and so which result is returned, is not fixed.
-                Parallel.ForEach(aColumns, vColumn =>
+                // Columns are checked one at a time in an order Parallel.ForEach does not fix, so
+                // with aValidAll false which column is processed first, and so which result is
+                // returned, is not fixed.
+                Parallel.ForEach(aColumns, new ParallelOptions { MaxDegreeOfParallelism = 1 }, vColumn =>
                 {
                     if (aValidAll == false && needBreak == true)
                         return;
@@ -658,7 +659,7 @@ namespace Editor.BLL.EditorDB
                                     valid.PropertyName = MSeniorIos.sApp;
                                     valid.Message = "应用不能为空。";
                                     valid.ModelList = new List<object>();
-                                    var GoodsUUID = aItem.App.ToString();
+                                    var GoodsUUID = aItem.App ?? String.Empty;
                                     var mGoodsiOS = IBGoodsiOS.GetModelByUuid(aKey, GoodsUUID);
                                     if (mGoodsiOS != null)
                                         valid.ModelList.Add(mGoodsiOS);
@@ -756,8 +757,8 @@ namespace Editor.BLL.EditorDB
                 if (aParentUuids == null || aParentUuids.Count == 0)
                     return;
 
-                // Campaigns are processed in parallel on the shared connection.
-                Parallel.ForEach(aParentUuids, parentUuid =>
+                // Campaigns are processed one at a time on the shared connection.
+                Parallel.ForEach(aParentUuids, new ParallelOptions { MaxDegreeOfParallelism = 1 }, parentUuid =>
                 {
                     // Negative UUIDs are skipped.
                     if (parentUuid < 0)
