@@ -279,8 +279,8 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), _Uuids =>
                 {
                     List<MSeniorIosDetail> _Datas;
-                    // Each chunk keeps fetching until the fetch returns no rows, the task is
-                    // cancelled, or _TaskResult turns false.
+                    // Each chunk is fetched and processed once. It stops early when the fetch
+                    // returns no rows, the task is cancelled, or _TaskResult turns false.
                     while (true)
                     {
                         if (aComm.IsCancel || !_TaskResult)
@@ -313,6 +313,7 @@ namespace Editor.BLL.EditorDB
                         // 500 rows bring the count to 1,500 out of the total.
                         Interlocked.Exchange(ref _TaskCurrentCount, _Datas.Count + _TaskCurrentCount);
                         aComm.Progress(_TaskCurrentCount, _TaskTotalCount, "自定义文本插入");
+                        break;
                     }
                 }
                 );
@@ -577,6 +578,7 @@ namespace Editor.BLL.EditorDB
                         // Progress counts every fetched row, whether or not the delete changed it.
                         Interlocked.Exchange(ref _TaskCurrentCount, _Datas.Count + _TaskCurrentCount);
                         aComm.Progress(_TaskCurrentCount, _TaskTotalCount, "按正则表达式删除文本");
+                        break;
                     }
                 }
                 );
