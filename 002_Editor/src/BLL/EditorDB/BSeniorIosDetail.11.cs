@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
                                 _CurrentModel.UpdateUserName = aComm.UserName;
                                 _CurrentModel.UpdateTime = _UpdateTime;
                                 _CurrentModel.UpdateIP = aComm.Ip;
-                                bool SaveResult = DalSeniorIosDetail.Instance.WithTransactionSaveContainUuid(aComm.DBHelper, 0, _CurrentModel, _UpdateColumns);
+                                bool SaveResult = DalSeniorIosDetail.Instance.WithTransactionSaveContainUuid(_DBHelper, 0, _CurrentModel, _UpdateColumns);
                                 if (!SaveResult)
                                 {
                                     // A failed save is turned into an exception so that the catch
