@@ -62,8 +62,8 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
 
                 // The ids are split into chunks of EditorConfig.TaskCount and the chunks run in
-                // parallel. All chunks share one connection and one transaction.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), aIdlist =>
+                // turn, one at a time. All chunks share one connection and one transaction.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, aIdlist =>
                 {
                     // Each chunk builds its own update and default-tag commands, because their
                     // parameters are reset for every record.
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB
 
                 // Chunking, the shared transaction, progress and cancellation work as in
                 // ImageEdit.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), aIdlist =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, aIdlist =>
                 {
                     using (DbCommand _UpdateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
@@ -404,13 +404,14 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                // Only these four columns are read into the model. Everything the update writes
+                // Only these five columns are read into the model. Everything the update writes
                 // beyond them is taken from this partial model.
                 var _Conditions = new SqlColumn[] { new SqlColumn() {
                         ColumnName ="UUID",TableName=JW_SeniorIosDetail.TableName} ,new SqlColumn(){
                         ColumnName ="Tag",TableName=JW_SeniorIosDetail.TableName} ,new SqlColumn(){
                         ColumnName ="TargetUrl",TableName=JW_SeniorIosDetail.TableName} ,new SqlColumn(){
-                        ColumnName ="LastUpdateTime",TableName=JW_SeniorIosDetail.TableName}};
+                        ColumnName ="LastUpdateTime",TableName=JW_SeniorIosDetail.TableName} ,new SqlColumn(){
+                        ColumnName ="GroupUUID",TableName=JW_SeniorIosDetail.TableName}};
                 // The update writes TargetUrl together with the tag and the timestamps. The
                 // selected columns supply their current values.
                 string[] _UpdateColumns = new string[] { "TargetUrl", "Tag", "LastUpdateTime" };
