@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
 				{
 					_UpdateColumns.Add(aColumn);
 				}
-				string ValidColumn = null;
+				string ValidColumn = aColumn;
 				// One timestamp is taken for the whole batch, so every record touched by this call
 				// gets the same LastUpdateTime.
 				DateTime _UpdateTime = DateTime.Now;
@@ -344,15 +344,15 @@ namespace Editor.BLL.EditorDB
 
 				// The COUNT column over the two relation tables is read with the record and used
 				// by ExistLibRelation.
-				SqlColumn[] selectColumn = new SqlColumn[] {new SqlColumn(MSeniorIosDetail.J_UUID),new SqlColumn(MSeniorIosDetail.J_Title),new SqlColumn(MSeniorIosDetail.J_TargetUrl),new SqlColumn(MSeniorIosDetail.J_ShowUrl),
+				SqlColumn[] selectColumn = new SqlColumn[] {new SqlColumn(MSeniorIosDetail.J_UUID),new SqlColumn(MSeniorIosDetail.J_Tag),new SqlColumn(MSeniorIosDetail.J_Title),new SqlColumn(MSeniorIosDetail.J_TargetUrl),new SqlColumn(MSeniorIosDetail.J_ShowUrl),
 				    new SqlColumn(MSeniorIosDetail.J_GroupUUID),new SqlColumn(MSeniorIosDetail.J_LocalStatus),new SqlColumn(MSeniorIosDetail.J_AppnameH1),new SqlColumn(MSeniorIosDetail.J_AppdescText),
 				    new SqlColumn(MSeniorIosDetail.J_AppTag1),new SqlColumn(MSeniorIosDetail.J_AppTag2),new SqlColumn(MSeniorIosDetail.J_AppLongDescText),new SqlColumn(MSeniorIosDetail.J_PicImg),new SqlColumn(MSeniorIosDetail.J_Pic1Img),
 				    new SqlColumn(MSeniorIosDetail.J_Pic2Img),	new SqlColumn(MSeniorIosDetail.J_Pic3Img),	new SqlColumn(MSeniorIosDetail.J_Pic4Img),	new SqlColumn(MSeniorIosDetail.J_Pic5Img),
 				    new SqlColumn(MSeniorIosDetail.J_Pic6Img),	new SqlColumn(MSeniorIosDetail.J_IosdownloadUrl),	new SqlColumn(ESqlAggregation.COUNT, MUSLRelation.J_UUID,MUAppLibRelation.J_UUID)
 				};
 
-				// This is the set of columns written back. It also decides which old status
-				// entries are replaced: only entries whose column is in this list are removed.
+				// This is the set of columns written back. Old status entries are replaced for
+				// the columns in _ValidColumns.
 				string[] updateColumn = new string[] { MSeniorIosDetail.J_UUID,MSeniorIosDetail.J_Title,MSeniorIosDetail.J_TargetUrl,MSeniorIosDetail.J_LocalStatus ,MSeniorIosDetail.J_LastUpdateTime,MSeniorIosDetail.J_Tag};
 				List<string> _ValidColumns=new List<string>() {MSeniorIosDetail.J_UUID,MSeniorIosDetail.J_Title,MSeniorIosDetail.J_TargetUrl,MSeniorIosDetail.J_GroupUUID,MSeniorIosDetail.J_LocalStatus ,MSeniorIosDetail.J_AppnameH1,
 				    MSeniorIosDetail.J_AppTag1,MSeniorIosDetail.J_AppTag2,MSeniorIosDetail.J_AppdescText,MSeniorIosDetail.J_AppLongDescText,MSeniorIosDetail.J_PicImg,MSeniorIosDetail.J_Pic1Img,MSeniorIosDetail.J_Pic2Img,
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
 										}
 										List<LocalStatusModel> oldLocalModel = JsonHelper.Deserialize<List<LocalStatusModel>>(model.LocalStatus);
 
-										// When new errors exist, old entries for the written
+										// When new errors exist, old entries for the validated
 										// columns are dropped, then all new errors are appended.
 										// Old entries for other columns are kept.
 										if (curLocalModel != null && curLocalModel.Count > 0)
@@ -419,17 +419,17 @@ namespace Editor.BLL.EditorDB
 											}
 											else
 											{
-												oldLocalModel.RemoveAll(e => updateColumn.Contains(e.ColumnName));
+												oldLocalModel.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
 											}
 											oldLocalModel.AddRange(curLocalModel);
 										}
 										else
 										{
 											// With no new errors, only the old entries for the
-											// written columns are cleared.
+											// validated columns are cleared.
 											if (oldLocalModel != null)
 											{
-												oldLocalModel.RemoveAll(e => updateColumn.Contains(e.ColumnName));
+												oldLocalModel.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
 											}
 										}
 										// An empty result is stored as an empty string, the same
