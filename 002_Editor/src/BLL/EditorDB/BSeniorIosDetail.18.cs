@@ -23,8 +23,7 @@ namespace Editor.BLL.EditorDB
         /// Applies a delete edit to each selected record in chunks of 30, re-validates the edited
         /// columns, merges their errors into the stored LocalStatus list, and writes each record
         /// back. A backup run inserts a copy; otherwise the listed columns are updated in place.
-        /// Returns false only when cancelled. A caught exception stops later chunks but still
-        /// returns true.
+        /// Returns false when cancelled, or when a caught exception stops later chunks.
         /// </summary>
         private bool DeleteEdit(TaskCommand aComm, WordDeleteEditModel aData, DBHelper aHelper, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus,
             AdvEditResult aEditResult)
@@ -204,7 +203,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
             };
-            return true;
+            return _TaskResult;
         }
 
         /// <summary>
@@ -371,7 +370,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
             };
-            return true;
+            return _TaskResult;
         }
 
         /// <summary>
@@ -541,7 +540,7 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
             };
-            return true;
+            return _TaskResult;
         }
     }
 }
