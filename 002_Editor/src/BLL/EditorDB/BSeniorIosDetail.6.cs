@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation3 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.LocalStatus, aValidAll);
                             if (Validation3.IsError)
                             {
-                                ValidationResultList.Add(Validation3);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation3); }
                                 // Whether one failure stops the rest depends on
                                 // EditorValidFactory.CancelAfterFailed.
                                 needBreak = EditorValidFactory.CancelAfterFailed;
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation4 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.TargetUrl, aValidAll);
                             if (Validation4.IsError)
                             {
-                                ValidationResultList.Add(Validation4);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation4); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation5 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.IsSure, aValidAll);
                             if (Validation5.IsError)
                             {
-                                ValidationResultList.Add(Validation5);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation5); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation6 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.IsLock, aValidAll);
                             if (Validation6.IsError)
                             {
-                                ValidationResultList.Add(Validation6);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation6); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -239,7 +239,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation7 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.IsDetailConfigLock, aValidAll);
                             if (Validation7.IsError)
                             {
-                                ValidationResultList.Add(Validation7);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation7); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -247,7 +247,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation8 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.IsOnlineLock, aValidAll);
                             if (Validation8.IsError)
                             {
-                                ValidationResultList.Add(Validation8);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation8); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation9 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.OSSource, aValidAll);
                             if (Validation9.IsError)
                             {
-                                ValidationResultList.Add(Validation9);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation9); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
                             Domain.Error.ValidResult Validation11 = SeniorIosDetailValidate.Validate(aKey, aItem.UUID, aItem.Remarks, aValidAll);
                             if (Validation11.IsError)
                             {
-                                ValidationResultList.Add(Validation11);
+                                lock (ValidationResultList) { ValidationResultList.Add(Validation11); }
                                 needBreak = EditorValidFactory.CancelAfterFailed;
                             }
                             break;
@@ -357,12 +357,7 @@ namespace Editor.BLL.EditorDB
                     _Update.ColumnValues.Add(new SqlUpdateSet() { Column = "TargetUrl", Data = "TargetUrl", IsVariant = true, ConvertSign = ESqlHandleSign.RightTrim , TrimCharacters = new List<string> { "/" }});
 
                     _Update.Wheres = new List<SqlWhere>();
-                    _Update.Wheres.Add(new SqlWhere()
-                    {
-                        Column = JW_SeniorIosDetail.CNUUID,
-                        Type = ESqlConditionType.Equal,
-                        Value = aIndexs
-                    });
+                    _Update.Wheres.Add(s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosDetail.CNUUID, aSubIndexs));
                     // Rows with a null or empty TargetUrl are left untouched by the trim update.
                     _Update.Wheres.Add(new SqlWhere()
                     {
