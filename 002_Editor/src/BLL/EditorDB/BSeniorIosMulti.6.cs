@@ -34,7 +34,7 @@ namespace Editor.BLL.EditorDB
 			{
 				index = _Index
 			};
-			string[] columnNames = new string[2] { "UUID", "AppLibRelations" };
+			string[] columnNames = new string[4] { "UUID", "GroupUUID", "Tag", "AppLibRelations" };
 			SqlColumn[] selectColumns = new SqlColumn[columnNames.Length];
 			for (int i = 0; i < columnNames.Length; i++)
 			{
@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
 				sqlColumn.Name = columnNames[i];
 				selectColumns[i] = sqlColumn;
 			}
-			string[] updateColumns = new string[2] { "AppLibRelations", "LastUpdateTime" };
+			string[] updateColumns = new string[3] { "AppLibRelations", "Tag", "LastUpdateTime" };
 			// One timestamp is shared by every row written in this run.
 			System.DateTime _UpdateTime = System.DateTime.Now;
 			// ForEach hands over batches of UUIDs from rows that match either condition, not
