@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
                                     // A record this edit does not change is still counted for
                                     // progress, so the bar reaches the total. It is not written
                                     // and not added to SuccessCount.
-                                    if (ImageEditFun(model, aData) == false)
+                                    if (ReplaceFun(model, _Regex, aData) == false)
                                     {
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
