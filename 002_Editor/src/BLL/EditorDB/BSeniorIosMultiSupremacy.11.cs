@@ -74,13 +74,14 @@ namespace Editor.BLL.EditorDB
                             }
                             //获得对应得信息，并执行插入
                             JW_SeniorIosMultiSupremacy _Model =S_JW_SeniorIosMultiSupremacyAgent.GetIdx((UInt32)_Uuid);
+                            List<String> _RecordColumns = new List<String>(_UpdateColumns);
 
                             //对特殊值应用进行修改
-                            _UpdateColumns.Remove("ResultCode");
+                            _RecordColumns.Remove("ResultCode");
                             // These result and status id columns are never written by a text edit,
                             // even if the caller listed them in Coloums.
-                            _UpdateColumns.Remove("StatusInfoID");
-                            _UpdateColumns.Remove("ResultInfoID");
+                            _RecordColumns.Remove("StatusInfoID");
+                            _RecordColumns.Remove("ResultInfoID");
                             if (aData.NeedBackup)
                             {
                                 // With backup on, a record is written only when its tree edit
@@ -92,29 +93,28 @@ namespace Editor.BLL.EditorDB
                                     // TargetUrl is dropped from the write set on this path, so an
                                     // edit to it is not stored even if TargetUrl was among the
                                     // selected columns.
-                                    _UpdateColumns.Remove("TargetUrl");
+                                    _RecordColumns.Remove("TargetUrl");
                                     // When no field changed, IsSdkOk and SdkResult are taken out
                                     // of the written columns, so the stored SDK check state of an
                                     // untouched record is kept.
                                     if (!ApplyWordEdit((MSeniorIosMultiSupremacy)_Model, aData))
                                     {
-                                        // Once removed, these names stay out of the shared list
-                                        // for every later record in the batch, even records whose
-                                        // fields do change.
-                                        _UpdateColumns.Remove("IsSdkOk");
-                                        _UpdateColumns.Remove("SdkResult");
+                                        // These names are removed for this record only; later
+                                        // records start again from the full column list.
+                                        _RecordColumns.Remove("IsSdkOk");
+                                        _RecordColumns.Remove("SdkResult");
                                     }
-                                    _GridAgent.Update(_Model, aData.ShowColumns, _UpdateColumns);
+                                    _GridAgent.Update(_Model, aData.ShowColumns, _RecordColumns);
                                 }
                             }
                             else
                             {
                                 if (!ApplyWordEdit((MSeniorIosMultiSupremacy)_Model, aData))
                                 {
-                                    _UpdateColumns.Remove("IsSdkOk");
-                                    _UpdateColumns.Remove("SdkResult");
+                                    _RecordColumns.Remove("IsSdkOk");
+                                    _RecordColumns.Remove("SdkResult");
                                 }
-                                _GridAgent.Update(_Model, aData.ShowColumns, _UpdateColumns);
+                                _GridAgent.Update(_Model, aData.ShowColumns, _RecordColumns);
                             }
                             _TreeStatus.UpdateTreeEditStatus(_Model);
                             _TaskCurrentCount++;
@@ -559,12 +559,13 @@ namespace Editor.BLL.EditorDB
                             }
                             //获得对应得信息，并执行插入
                             JW_SeniorIosMultiSupremacy _Model = S_JW_SeniorIosMultiSupremacyAgent.GetIdx((UInt32)_Uuid);
+                            List<String> _RecordColumns = new List<String>(_UpdateColumns);
 
                             //对特殊值应用进行修改
-                            _UpdateColumns.Remove("ResultCode");
+                            _RecordColumns.Remove("ResultCode");
                             // These result and status id columns are never written by a text edit.
-                            _UpdateColumns.Remove("StatusInfoID");
-                            _UpdateColumns.Remove("ResultInfoID");
+                            _RecordColumns.Remove("StatusInfoID");
+                            _RecordColumns.Remove("ResultInfoID");
                             if (aData.NeedBackup)
                             {
                                 // With backup on, only records whose tree edit status has the
@@ -573,26 +574,25 @@ namespace Editor.BLL.EditorDB
                                 if (_TreeStatus.GetTreeEditStatus<JW_SeniorIosMultiSupremacy>(_Model, true).TargetUrl)
                                 {
                                     // TargetUrl is kept out of the stored columns on this path.
-                                    _UpdateColumns.Remove("TargetUrl");
+                                    _RecordColumns.Remove("TargetUrl");
                                     if (!ApplyWordEdit((MSeniorIosMultiSupremacy)_Model, aData))
                                     {
                                         // If nothing changed, the SDK check columns are kept as
-                                        // stored. Their removal from the shared list also holds
-                                        // for all later records.
-                                        _UpdateColumns.Remove("IsSdkOk");
-                                        _UpdateColumns.Remove("SdkResult");
+                                        // stored. Their removal applies to this record only.
+                                        _RecordColumns.Remove("IsSdkOk");
+                                        _RecordColumns.Remove("SdkResult");
                                     }
-                                    _GridAgent.Update(_Model, aData.ShowColumns, _UpdateColumns);
+                                    _GridAgent.Update(_Model, aData.ShowColumns, _RecordColumns);
                                 }
                             }
                             else
                             {
                                 if (!ApplyWordEdit((MSeniorIosMultiSupremacy)_Model, aData))
                                 {
-                                    _UpdateColumns.Remove("IsSdkOk");
-                                    _UpdateColumns.Remove("SdkResult");
+                                    _RecordColumns.Remove("IsSdkOk");
+                                    _RecordColumns.Remove("SdkResult");
                                 }
-                                _GridAgent.Update(_Model, aData.ShowColumns, _UpdateColumns);
+                                _GridAgent.Update(_Model, aData.ShowColumns, _RecordColumns);
                             }
                             _TreeStatus.UpdateTreeEditStatus(_Model);
                             _TaskCurrentCount++;
