@@ -358,14 +358,14 @@ namespace Editor.BLL.EditorDB
                                         default:
                                             break;
                                     }
-                                    // This row is saved and patched, but _Result2 stays false. The
-                                    // patch flush, grid update and tree mark below therefore do
-                                    // not run for it on this row.
+                                    // This row is saved and patched, and _Result2 takes the update
+                                    // result, so the patch flush, grid update and tree mark below
+                                    // also run for it.
                                     _File.DataStatus = DataStatus.Modified;
                                     _File.UpdateOper = aData.UpdateOper;
                                     _File.UpdateTime = _UpdateTime;
                                     _PatchUpdateFactory.AddEditRow(_File, _UpdateColumns);
-                                    _FileAgentTask.Update(_File);
+                                    _Result2 = _FileAgentTask.Update(_File);
                                 }
                             }
                             else
@@ -407,9 +407,9 @@ namespace Editor.BLL.EditorDB
                                     _File.DataStatus = DataStatus.Modified;
                                     _File.UpdateOper = aData.UpdateOper;
                                     _File.UpdateTime = _UpdateTime;
-                                    // In this branch a changed row is recorded through the
-                                    // add-patch factory instead of as an edit row.
-                                    _PatchAddFactory.AddPatchRow(_File);
+                                    // In this branch a changed row is also recorded as an
+                                    // edit row.
+                                    _PatchUpdateFactory.AddEditRow(_File, _UpdateColumns);
                                     _Result2 = _FileAgentTask.Update(_File);
                                 }
                                 else if (aData.Mode == EditModeEnum.Splice)
@@ -432,7 +432,7 @@ namespace Editor.BLL.EditorDB
                                     _File.UpdateOper = aData.UpdateOper;
                                     _File.UpdateTime = _UpdateTime;
                                     _PatchUpdateFactory.AddEditRow(_File, _UpdateColumns);
-                                    _FileAgentTask.Update(_File);
+                                    _Result2 = _FileAgentTask.Update(_File);
                                 }
                             }
 
