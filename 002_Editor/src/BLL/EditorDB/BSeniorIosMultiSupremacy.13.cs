@@ -376,10 +376,10 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 bool _TaskResult = true;
 
-                // Ids are split into chunks of EditorConfig.TaskCount and processed in parallel on
+                // Ids are split into chunks of EditorConfig.TaskCount and processed one at a time on
                 // one shared connection and transaction. An exception in any chunk reaches the
                 // catch below, wrapped in an AggregateException, and rolls back every chunk.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), item =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, item =>
                 {
                     #region
                     // Loads the full records for this chunk's ids.
@@ -621,9 +621,9 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 bool _TaskResult = true;
 
-                // The work is chunked and run in parallel as in ImageEdit, with all chunks sharing
+                // The work is chunked and run one chunk at a time as in ImageEdit, with all chunks sharing
                 // one transaction.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), item =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, item =>
                 {
                     #region
                     var _Data = _DBHelper.OriginalConnection.Get<MSeniorIosMultiSupremacy>(item);
