@@ -298,7 +298,10 @@ namespace Editor.BLL.EditorDB
                 new SqlColumn(JW_SeniorIosMultiSupremacy.C_GroupUUID, ESqlColumnEdit.Original),
             };
             string[] _UpdateColumn = { JW_SeniorIosMultiSupremacy.C_AppLibRelations
-                , JW_SeniorIosMultiSupremacy.C_LastUpdateTime};
+                , JW_SeniorIosMultiSupremacy.C_LastUpdateTime
+                , JW_SeniorIosMultiSupremacy.C_Pic1Img
+                , JW_SeniorIosMultiSupremacy.C_Pic2Img
+                , JW_SeniorIosMultiSupremacy.C_Pic3Img};
             string _DefaultUrl = EditorConfig.ValidationPictureDefaultUrl;
             //记录合法列
             List<string> _ValidColumns = new List<string>();
@@ -428,6 +431,7 @@ namespace Editor.BLL.EditorDB
                                                     ReaderToModel(_Reader, _M, _SelectColumn);
                                                     //合法
                                                     List<string> ps = new List<string>();
+                                                    List<string> _BadPics = new List<string>();
                                                     // An image is only checked when it is non-empty and
                                                     // its column was selected by the key. The domain
                                                     // test is a plain substring match, so an empty image
@@ -436,6 +440,7 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         if (!_M.Pic1Img.Contains(EditorConfig.ValidationPictureDomain))
                                                         {
+                                                            _BadPics.Add(_M.Pic1Img);
                                                             _M.Pic1Img = _DefaultUrl;
                                                             ps.Add(JW_SeniorIosMultiSupremacy.C_Pic1Img);
                                                         }
@@ -444,6 +449,7 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         if (!_M.Pic2Img.Contains(EditorConfig.ValidationPictureDomain))
                                                         {
+                                                            _BadPics.Add(_M.Pic2Img);
                                                             _M.Pic2Img = _DefaultUrl;
                                                             ps.Add(JW_SeniorIosMultiSupremacy.C_Pic2Img);
                                                         }
@@ -452,6 +458,7 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         if (!_M.Pic3Img.Contains(EditorConfig.ValidationPictureDomain))
                                                         {
+                                                            _BadPics.Add(_M.Pic3Img);
                                                             _M.Pic3Img = _DefaultUrl;
                                                             ps.Add(JW_SeniorIosMultiSupremacy.C_Pic3Img);
                                                         }
@@ -489,20 +496,18 @@ namespace Editor.BLL.EditorDB
                                                                 if (oldApp != null)
                                                                 {
                                                                     // An empty stored pic is filled from the fallback
-                                                                    // logo. A non-empty one has each current image URL
-                                                                    // replaced inside it.
+                                                                    // logo. A non-empty one has each replaced image URL
+                                                                    // swapped for the default inside it.
                                                                     if (string.IsNullOrEmpty(oldApp.pic))
                                                                     {
                                                                         oldApp.pic = _appLogo;
                                                                     }
                                                                     else
                                                                     {
-                                                                        // All three current image values are substituted
+                                                                        // Every replaced image value is substituted
                                                                         // inside the stored pic, not only the one matching
                                                                         // this slot.
-                                                                        oldApp.pic = oldApp.pic.Replace(_M.Pic1Img, _DefaultUrl);
-                                                                        oldApp.pic = oldApp.pic.Replace(_M.Pic2Img, _DefaultUrl);
-                                                                        oldApp.pic = oldApp.pic.Replace(_M.Pic3Img, _DefaultUrl);
+                                                                        oldApp.pic = ReplacePictures(oldApp.pic, _BadPics, _DefaultUrl);
                                                                     }
                                                                 }
                                                                 oldApp = appnames.Find(a => a.index == 2);
@@ -527,9 +532,7 @@ namespace Editor.BLL.EditorDB
                                                                         }
                                                                         else
                                                                         {
-                                                                            oldApp.pic = oldApp.pic.Replace(_M.Pic1Img, _DefaultUrl);
-                                                                            oldApp.pic = oldApp.pic.Replace(_M.Pic2Img, _DefaultUrl);
-                                                                            oldApp.pic = oldApp.pic.Replace(_M.Pic3Img, _DefaultUrl);
+                                                                            oldApp.pic = ReplacePictures(oldApp.pic, _BadPics, _DefaultUrl);
                                                                         }
                                                                     }
                                                                 }
@@ -555,16 +558,13 @@ namespace Editor.BLL.EditorDB
                                                                         }
                                                                         else
                                                                         {
-                                                                            oldApp.pic = oldApp.pic.Replace(_M.Pic1Img, _DefaultUrl);
-                                                                            oldApp.pic = oldApp.pic.Replace(_M.Pic2Img, _DefaultUrl);
-                                                                            oldApp.pic = oldApp.pic.Replace(_M.Pic3Img, _DefaultUrl);
+                                                                            oldApp.pic = ReplacePictures(oldApp.pic, _BadPics, _DefaultUrl);
                                                                         }
                                                                     }
                                                                 }
                                                             }
-                                                            // The relation JSON and the timestamp are written.
-                                                            // The image columns changed on the model are not in
-                                                            // the update column list.
+                                                            // The relation JSON, the timestamp and the image
+                                                            // columns changed on the model are written.
                                                             _M.AppLibRelations = MyJson.SerializeObjectIgnoreNull(appnames);
                                                             _M.LastUpdateTime = _UpdateTime;
                                                             _Dal.SetParameter(_updateCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
@@ -628,6 +628,15 @@ namespace Editor.BLL.EditorDB
             }
 
             return _TaskResult;
+        }
+
+        private static string ReplacePictures(string aPic, List<string> aBadPics, string aDefaultUrl)
+        {
+            foreach (var bad in aBadPics)
+            {
+                aPic = aPic.Replace(bad, aDefaultUrl);
+            }
+            return aPic;
         }
     }
 }
