@@ -57,7 +57,8 @@ namespace Editor.BLL.EditorDB
                 EditorFactory.EditorDB.SeniorIosMultiSupremacy.LocalStatus,
                 EditorFactory.EditorDB.SeniorIosMultiSupremacy.Tag,
                 EditorFactory.EditorDB.SeniorIosMultiSupremacy.LastUpdateTime,
-                EditorFactory.EditorDB.SeniorIosMultiSupremacy.CreateTime
+                EditorFactory.EditorDB.SeniorIosMultiSupremacy.CreateTime,
+                EditorFactory.EditorDB.SeniorIosMultiSupremacy.GroupUUID
             };
             // The updated column names are computed once. They drive both the update command's
             // column list and the removal of stale status entries, so both always cover the same
@@ -269,7 +270,8 @@ namespace Editor.BLL.EditorDB
                 EditorFactory.EditorDB.SeniorIosMultiSupremacy.LocalStatus,
                 EditorFactory.EditorDB.SeniorIosMultiSupremacy.Tag,
                 EditorFactory.EditorDB.SeniorIosMultiSupremacy.LastUpdateTime,
-                EditorFactory.EditorDB.SeniorIosMultiSupremacy.CreateTime
+                EditorFactory.EditorDB.SeniorIosMultiSupremacy.CreateTime,
+                EditorFactory.EditorDB.SeniorIosMultiSupremacy.GroupUUID
             };
             var _UpdateColumn = updateColumn.Select(aT => aT.ColumnName).ToArray();
 
