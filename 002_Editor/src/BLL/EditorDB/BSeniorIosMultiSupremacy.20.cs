@@ -65,13 +65,13 @@ namespace Editor.BLL.EditorDB
                            {JW_SeniorIosMultiSupremacy._LastOperator,DbType.String},
                            {JW_SeniorIosMultiSupremacy._LastUpdateTime,DbType.DateTime}
                     };
-                    // Only bookkeeping columns the caller listed in aData.Coloums are written; a
-                    // column left out of Coloums is not written by the update even if its value
-                    // was set on the model below.
+                    // The update writes the columns the caller listed in aData.Coloums plus every
+                    // bookkeeping column, each column once.
                     List<string> _UpdateColumns = new List<string>();
+                    _UpdateColumns.AddRange(aData.Coloums);
                     foreach (var item in _Columns)
                     {
-                        if (aData.Coloums.Contains(item.Key)) _UpdateColumns.Add(item.Key);
+                        if (!aData.Coloums.Contains(item.Key)) _UpdateColumns.Add(item.Key);
                     }
 
                     // Each UUID is handled by a callback on the shared connection; counters are
