@@ -58,11 +58,12 @@ namespace Editor.BLL.EditorDB
 
                     case EWordReplaceOpt.Exact:
 
+                        tOption = RegexOptions.None;
                         tValue = "^" + tValue + "$";
                         break;
 
                     case EWordReplaceOpt.ExactIgnoreCase:
-                        tOption = RegexOptions.None;
+                        tOption = RegexOptions.IgnoreCase;
                         tValue = "^" + tValue + "$";
                         break;
 
@@ -134,12 +135,11 @@ namespace Editor.BLL.EditorDB
                             DalSeniorNavigationSupremacy.SaveO(tmpMOut.DBData, _DBHelperPart.Helper, _UpdateColumns);
                             IndexFactory.SaveO(tmpMOut.DBIdx, _DBHelperPart.Helper, _UpdateColumns);
 
-                            // With backup on, the record is queued on a fresh GridIndexFactory.
+                            // With backup on, the record is queued on the batch's GridIndexFactory.
                             // Without it, the tree status is recorded per batch instead.
                             if (aData.NeedBackup)
                             {
-                                GridIndexFactory tmpGridAgent = new GridIndexFactory(aKey);
-                                tmpGridAgent.AddEntityGridIndex(tmpMOut.DBIdx);
+                                _GridAgentPart.AddEntityGridIndex(tmpMOut.DBIdx);
                             }
                             else
                             {
@@ -629,8 +629,7 @@ namespace Editor.BLL.EditorDB
                             // tree status key is recorded for this batch.
                             if (aData.NeedBackup)
                             {
-                                GridIndexFactory tmpGridAgent = new GridIndexFactory(aKey);
-                                tmpGridAgent.AddEntityGridIndex(tmpMOut.DBIdx);
+                                _GridAgentPart.AddEntityGridIndex(tmpMOut.DBIdx);
                             }
                             else
                             {
