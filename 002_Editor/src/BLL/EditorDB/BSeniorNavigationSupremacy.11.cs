@@ -296,12 +296,12 @@ namespace Editor.BLL.EditorDB
                         // still counts toward progress and the result can still be true.
                         if (0 < aData.Coloums.Count)
                         {
-                            // An ad counts as a failure when none of the chosen fields held a
-                            // value, because ClearCannotEditColumns then returns false; the save
-                            // is skipped for that ad and the whole edit rolls back. Otherwise the
+                            // When none of the chosen fields held a value, ClearCannotEditColumns
+                            // returns false and the save is skipped for that ad without counting
+                            // as a failure. Otherwise the
                             // save writes the three fixed columns plus the chosen ones, checked
                             // against aData.RowVersion.
-                            if (!ClearCannotEditColumns(_config, new WordDeleteEditModel(null) { Coloums = aData.Coloums }) || !_DBHelper.UpdateEntity(_config, _UpdateColumns, aData.RowVersion))
+                            if (ClearCannotEditColumns(_config, new WordDeleteEditModel(null) { Coloums = aData.Coloums }) && !_DBHelper.UpdateEntity(_config, _UpdateColumns, aData.RowVersion))
                             {
                                 _TaskResult = false;
                             }
