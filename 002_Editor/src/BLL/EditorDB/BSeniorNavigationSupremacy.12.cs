@@ -639,7 +639,7 @@ namespace Editor.BLL.EditorDB
 										// USMALL makes the values unique by adding the UUID. For
 										// example, UUID 42 turns title "News" into "News_42" and
 										// does the same to the URL and to the delimiter entry.
-										_Dictionary[_DBHelper.SearchConfig("Rule_C_Delimite")] = _DBHelper.SearchConfig("Rule_C_Delimite") + "_" + _Source.UUID.ToString();
+										_Dictionary["Rule_C_Delimite"] = _DBHelper.SearchConfig("Rule_C_Delimite") + "_" + _Source.UUID.ToString();
 										_RuleOption.Title = _RuleOption.Title + "_" + _Source.UUID.ToString();
 										_RuleOption.Url = _RuleOption.Url + "_" + _Source.UUID.ToString();
 									}
