@@ -303,9 +303,9 @@ namespace Editor.BLL.EditorDB
             fTreeEditStatus.GetAddAndRemoveByTaskKeyTagList(out List<string> aAddKey, out List<string> aRemoveKey);
             if (aAddKey == null || aAddKey.Count == 0) return;
 
-            // The update covers only the named column and LastUpdateTime, so aColumn must name a
-            // real column of this table.
-            Base_PartialModification(fTreeEditStatus, aDbKey, 0, new string[] { aColumn, nameof(JW_SeniorNavigationSupremacy.LastUpdateTime) }
+            // The update covers only the named column and LastUpdateTime. aColumn is first mapped
+            // onto this table's own column name.
+            Base_PartialModification(fTreeEditStatus, aDbKey, 0, new string[] { MapPartialModificationColumn(aColumn), nameof(JW_SeniorNavigationSupremacy.LastUpdateTime) }
                                      , (_comm, vDbHelper, _TreeStatus, vSelectColumns, vUpdateColumns, vTaskResult, vTagDescMd5Null, vUpdateTime, vTaskCurrentCount, vTaskTotalCount, taskUuid) =>
                                      {
                                          try
@@ -438,6 +438,33 @@ namespace Editor.BLL.EditorDB
                          , aComm, aAddKey, aRemoveKey, aTimeFilter, aKeywordFilter);
         }
 
+        private static string MapPartialModificationColumn(string aColumn)
+        {
+            switch (aColumn)
+            {
+                case nameof(JW_KeywordsIndex.Keywords): return nameof(MSeniorNavigationSupremacy.Title);
+                case nameof(JW_KeywordsIndex.PicImg1Text): return nameof(MSeniorNavigationSupremacy.PicImg1Title);
+                case nameof(JW_KeywordsIndex.PicImg2Text): return nameof(MSeniorNavigationSupremacy.PicImg2Title);
+                case nameof(JW_KeywordsIndex.PicImg3Text): return nameof(MSeniorNavigationSupremacy.PicImg3Title);
+                case nameof(JW_KeywordsIndex.FirstTitle1): return nameof(MSeniorNavigationSupremacy.H11);
+                case nameof(JW_KeywordsIndex.FirstTitle2): return nameof(MSeniorNavigationSupremacy.H12);
+                case nameof(JW_KeywordsIndex.FirstTitle3): return nameof(MSeniorNavigationSupremacy.H13);
+                case nameof(JW_KeywordsIndex.FirstTitle4): return nameof(MSeniorNavigationSupremacy.H14);
+                case nameof(JW_KeywordsIndex.FirstKeywords1): return nameof(MSeniorNavigationSupremacy.TargetUrl1);
+                case nameof(JW_KeywordsIndex.SecondTitle1): return nameof(MSeniorNavigationSupremacy.H21);
+                case nameof(JW_KeywordsIndex.SecondTitle2): return nameof(MSeniorNavigationSupremacy.H22);
+                case nameof(JW_KeywordsIndex.SecondTitle3): return nameof(MSeniorNavigationSupremacy.H23);
+                case nameof(JW_KeywordsIndex.SecondTitle4): return nameof(MSeniorNavigationSupremacy.H24);
+                case nameof(JW_KeywordsIndex.SecondKeywords1): return nameof(MSeniorNavigationSupremacy.TargetUrl2);
+                case nameof(JW_KeywordsIndex.ThirdTitle1): return nameof(MSeniorNavigationSupremacy.More);
+                case nameof(JW_KeywordsIndex.PicImg1): return nameof(MSeniorNavigationSupremacy.Pic1Img);
+                case nameof(JW_KeywordsIndex.PicImg2): return nameof(MSeniorNavigationSupremacy.Pic2Img);
+                case nameof(JW_KeywordsIndex.PicImg3): return nameof(MSeniorNavigationSupremacy.Pic3Img);
+                case nameof(JW_KeywordsIndex.PicImg4): return nameof(MSeniorNavigationSupremacy.Pic4Img);
+                default: return aColumn;
+            }
+        }
+
         #endregion
 
         #region 合法性
@@ -449,10 +476,12 @@ namespace Editor.BLL.EditorDB
         /// <returns></returns>
         public static void ValidTagTask(DBKey aDbKey, List<string> aValidColumn, ErrorFilter errorFilter, TimeFilter aTimeFilter, KeywordFilter aKeywordFilter, TaskCommand aComm, TreeEditStatusFactory fTreeEditStatus)
         {
-            // The update writes only LastUpdateTime. Other values set on the model below reach the
-            // database only through what Base_ValidTagTask puts into its own column set.
+            // The update writes LastUpdateTime, LocalStatus and Tag. Other values set on the model
+            // below reach the database only through what Base_ValidTagTask puts into its own column set.
             List<string> _ValidColumns = new List<string>();
             _ValidColumns.Add(nameof(JW_SeniorNavigationSupremacy.LastUpdateTime));
+            _ValidColumns.Add(nameof(JW_SeniorNavigationSupremacy.LocalStatus));
+            _ValidColumns.Add(nameof(JW_SeniorNavigationSupremacy.Tag));
 
             // Without keys to add the task returns at once.
             fTreeEditStatus.GetAddAndRemoveByTaskKeyTagList(out List<string> aAddKey, out List<string> aRemoveKey);
@@ -709,7 +738,7 @@ namespace Editor.BLL.EditorDB
             fTreeEditStatus.GetAddAndRemoveByTaskKeyTagList(out List<string> aAddKey, out List<string> aRemoveKey);
             if (aAddKey == null || aAddKey.Count == 0) return;
 
-            Base_PartialModification(fTreeEditStatus, aDbKey, 0, new string[] { nameof(JW_SeniorNavigationSupremacy.ShowUrl), nameof(JW_SeniorNavigationSupremacy.LastUpdateTime), nameof(JW_SeniorNavigationSupremacy.LocalStatus) }
+            Base_PartialModification(fTreeEditStatus, aDbKey, 0, new string[] { nameof(JW_SeniorNavigationSupremacy.ShowUrl), nameof(JW_SeniorNavigationSupremacy.LastUpdateTime), nameof(JW_SeniorNavigationSupremacy.LocalStatus), nameof(JW_SeniorNavigationSupremacy.TargetUrl1) }
                                      , (_comm, vDbHelper, _TreeStatus, vSelectColumns, vUpdateColumns, vTaskResult, vTagDescMd5Null, vUpdateTime, vTaskCurrentCount, vTaskTotalCount, taskUuid) =>
                                      {
                                          try
@@ -829,6 +858,7 @@ namespace Editor.BLL.EditorDB
             };
             // Only these columns are written back. Model changes to other fields are not stored.
             string[] updateColumns = new string[]{
+                nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.TargetUrl1),
                 nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.ShowUrl),
                 nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.LastUpdateTime),
                 nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.Tag),
