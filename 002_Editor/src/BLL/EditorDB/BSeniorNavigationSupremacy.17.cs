@@ -60,8 +60,8 @@ namespace Editor.BLL.EditorDB
                 int _TaskTotalCount = taskUuid.Count;
                 DateTime _UpdateTime = DateTime.Now;
                 // Batches stop early once the helper reports a failed result or the user cancels;
-                // this expects aComm to be non-null, unlike the guarded report above.
-                TaskResultHelper _TaskHelper = new TaskResultHelper(() => { return _DBHelper.Result == false || aComm.IsCancel; });
+                // a null aComm is treated as never cancelled, like the guarded report above.
+                TaskResultHelper _TaskHelper = new TaskResultHelper(() => { return _DBHelper.Result == false || (aComm != null && aComm.IsCancel); });
                 // Ids are split into batches run in parallel, so the progress and success counters
                 // are raised through CountIncrement instead of plain ++.
                 _TaskHelper.InitOptions(taskUuid, MyConfig._ThreadMaxAdvQuery, (tasks) =>
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                         // A failure in any batch sets _TaskResult to false, and later batches and
                         // rows give up as soon as they see it.
                         if (_TaskResult == false) { return; }
-                        if (aComm.IsCancel) { return; }
+                        if (aComm != null && aComm.IsCancel) { return; }
 
                         List<SqlWhere> taskWhere = new List<SqlWhere>();
                         SqlWhere taskWhereIn = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, StringPool.Get(42344), tasks);
@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
                                         while (reader.Read())
                                         {
                                             if (_TaskResult == false) { return; }
-                                            if (aComm.IsCancel) { return; }
+                                            if (aComm != null && aComm.IsCancel) { return; }
 
                                             MSeniorNavigationSupremacy item = new MSeniorNavigationSupremacy();
                                             ReaderToModel(reader, item);
@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                                             if (!ImageEditApply(item, aData))
                                             {
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
-                                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                                aComm?.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                                 continue;
                                             }
                                             if (aData.NeedBackup)
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
                                             // Progress and success counts rise only after the
                                             // write has run, so a failed write is not counted.
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                            aComm?.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                             MyTools.CountIncrement(ref _EditResult.SuccessCount);
 
                                         }
