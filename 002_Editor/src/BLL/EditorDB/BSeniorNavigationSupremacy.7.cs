@@ -91,10 +91,11 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
                 // IDs are split into batches of EditorConfig.TaskCount, and each batch runs one
                 // IN-style select and reuses one update command for all its rows. All batches
-                // share the single connection and transaction held by _DBHelper.
+                // share the single connection and transaction held by _DBHelper, so they run
+                // one at a time.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount), new ParallelOptions
                 {
-                    MaxDegreeOfParallelism = 8//处理器使用度
+                    MaxDegreeOfParallelism = 1//处理器使用度
                 }, (_BatchUUIDs) =>
                 {
                     // Batches that start after a cancel or after another batch has failed return
@@ -161,10 +162,8 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    // Interlocked keeps the shared count exact across parallel
-                                    // batches, but the count read on the next line may already
-                                    // include other threads' increments, so progress notices can
-                                    // arrive out of order.
+                                    // Batches run one at a time, so the count read on the next
+                                    // line is the one just raised.
                                     Interlocked.Increment(ref _TaskCurrentCount);
                                     // The percentage is rounded to one decimal and then truncated
                                     // by the cast to int, e.g. 1 of 3 items gives 33.3, which
@@ -423,9 +422,8 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                // If the main target URL is empty, the row is skipped entirely, even when
-                // TargetUrl1 or TargetUrl2 hold URLs.
-                if (String.IsNullOrEmpty(aModel.TargetUrl))
+                // If all target URLs are empty, the row is skipped entirely.
+                if (String.IsNullOrEmpty(aModel.TargetUrl) && String.IsNullOrEmpty(aModel.TargetUrl1) && String.IsNullOrEmpty(aModel.TargetUrl2))
                 {
                     return false;
                 }
@@ -606,7 +604,10 @@ namespace Editor.BLL.EditorDB
                 int _TaskTotalCount = aSelectUuids.Count;
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), (_BatchUUIDs) =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new ParallelOptions
+                {
+                    MaxDegreeOfParallelism = 1
+                }, (_BatchUUIDs) =>
                 {
                     if (aComm.IsCancel == true || _TaskResult == false)
                     {
