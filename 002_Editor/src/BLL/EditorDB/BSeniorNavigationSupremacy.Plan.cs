@@ -391,6 +391,8 @@ namespace Editor.BLL.EditorDB
                                                         dal.ExecuteNonQuery(_UpdateCommand);
                                                     }
 
+                                                    _ParentDic[model.GroupUUID] = model.GroupUUID;
+
                                                     _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, model.GroupUUID);
 
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -806,7 +808,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The slice after pass n starts at n * ReadNum; an empty slice ends the
                         // loop.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
