@@ -168,12 +168,12 @@ namespace Editor.BLL.EditorDB
                     {
                         // The slice after pass n starts at n * ReadNum; the loop ends on an empty
                         // slice.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
-                    // Waits until the processed count passes the current offset, or until a
-                    // failure or a cancel.
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    // Waits until the processed count passes the current offset, or until the
+                    // batch task has ended, failed or been cancelled.
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);
@@ -183,8 +183,8 @@ namespace Editor.BLL.EditorDB
 
                 #region 节点处理
 
-                // Group keys come from _TreeStatus, not from _ParentDic.
-                long[] arrayParent = _TreeStatus.GetList().Keys.ToArray();
+                // Group keys come from _TreeStatus when present, otherwise from _ParentDic.
+                long[] arrayParent = _TreeStatus != null ? _TreeStatus.GetList().Keys.ToArray() : _ParentDic.Keys.ToArray();
                 new BJWGroup(_DBHelper).RevokeProcess(aComm, EDataType.SeniorNavigationSupremacy, arrayParent);
 
                 #endregion
@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
                     if (Tools.IsClipboard(eOperationType))
                     {
                         //保存编辑状态记录
-                        _TreeStatus.Save(aComm);
+                        if (_TreeStatus != null) _TreeStatus.Save(aComm);
                     }
                     else
                     {
@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
                         {
                             ((DBEditState)_EditState).AddOperatiomTypeListToSource(_Group.SqlWhere.Source.BillFeaturePlanUUID, _Group.SqlWhere.Source.UUID, eom, ConstGridData.AllFilterOperatiomType, _DBHelper);
 
-                            if (_TaskResult)
+                            if (_TaskResult && _TreeStatus != null)
                             {
                                 //保存编辑状态记录
                                 _TreeStatus.Save(aComm);
