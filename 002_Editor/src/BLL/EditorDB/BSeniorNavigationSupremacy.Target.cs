@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The slice after pass n starts at n * ReadNum; for example, 1200 keys
                         // with ReadNum 500 stop once the offset reaches 1500.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     // Waits until the processed count passes the current offset, or until a
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The slice after pass n starts at n * ReadNum; an empty slice ends the
                         // loop.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     // Waits until the processed count passes the current offset, or until a
