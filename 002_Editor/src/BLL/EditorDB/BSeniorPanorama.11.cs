@@ -697,13 +697,13 @@ namespace Editor.BLL.EditorDB
                         // Each lambda receives the current field value as an object and returns
                         // the new text. TargetString is passed only for the InsertBefore and
                         // InsertAfter positions.
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.Insert(e.ToString(), aEditDO.InsertString, isSensitiveCase: aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.Insert(Convert.ToString(e), aEditDO.InsertString, isSensitiveCase: aEditDO.IsSensitiveCase));
                     case EInsertPosition.Tail:
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertLast(e.ToString(), aEditDO.InsertString, isSensitiveCase: aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertLast(Convert.ToString(e), aEditDO.InsertString, isSensitiveCase: aEditDO.IsSensitiveCase));
                     case EInsertPosition.InsertBefore:
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertBefore(e.ToString(), aEditDO.InsertString, aEditDO.TargetString, isSensitiveCase: aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertBefore(Convert.ToString(e), aEditDO.InsertString, aEditDO.TargetString, isSensitiveCase: aEditDO.IsSensitiveCase));
                     case EInsertPosition.InsertAfter:
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertAfter(e.ToString(), aEditDO.InsertString, aEditDO.TargetString, isSensitiveCase: aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertAfter(Convert.ToString(e), aEditDO.InsertString, aEditDO.TargetString, isSensitiveCase: aEditDO.IsSensitiveCase));
                 }
             }
             else
@@ -711,16 +711,16 @@ namespace Editor.BLL.EditorDB
                 switch (aEditDO.InsertPosition)
                 {
                     case EInsertPosition.Head:
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertAll(e.ToString(), aEditDO.InsertString, aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertAll(Convert.ToString(e), aEditDO.InsertString, aEditDO.IsSensitiveCase));
                     case EInsertPosition.Tail:
                         // A null edit function makes InsertFunColumnString append InsertString
                         // with +=. String concatenation treats null as empty, so a null field
                         // becomes just InsertString. Example: "abc" with "x" gives "abcx".
                         return InsertFunColumnString(aDataRow, aEditDO, null);
                     case EInsertPosition.InsertBefore:
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertCountBefore(e.ToString(), aEditDO.InsertString, aEditDO.TargetString, aEditDO.InsertNr, aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertCountBefore(Convert.ToString(e), aEditDO.InsertString, aEditDO.TargetString, aEditDO.InsertNr, aEditDO.IsSensitiveCase));
                     case EInsertPosition.InsertAfter:
-                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertCountAfter(e.ToString(), aEditDO.InsertString, aEditDO.TargetString, aEditDO.InsertNr, aEditDO.IsSensitiveCase));
+                        return InsertFunColumnString(aDataRow, aEditDO, (e) => BStringTools.InsertCountAfter(Convert.ToString(e), aEditDO.InsertString, aEditDO.TargetString, aEditDO.InsertNr, aEditDO.IsSensitiveCase));
                 }
             }
 
