@@ -63,8 +63,8 @@ namespace Editor.BLL.EditorDB
                                 {
                                     while (aReader.Read())
                                     {
-                                        if (!_TaskResult) return;
-                                        if (aComm.IsCancel) return;
+                                        if (!_TaskResult) break;
+                                        if (aComm.IsCancel) { _TaskResult = false; break; }
 
                                         MSeniorPanorama aModel = new MSeniorPanorama();
                                         ReaderToModel(aReader, aModel, _SelectColumns);
