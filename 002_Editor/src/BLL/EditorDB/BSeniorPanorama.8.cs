@@ -48,7 +48,12 @@ namespace Editor.BLL.EditorDB
                 case "desc_text":
                     ValidColumn = "DESC_TEXT";
                     break;
+                case "pic_img":
+                    ValidColumn = "PIC_IMG";
+                    break;
             }
+
+            if (ValidColumn == "") return false;
 
             
             var aComm = TaskManager.CreateCommand(EDataType.SeniorPanorama);
