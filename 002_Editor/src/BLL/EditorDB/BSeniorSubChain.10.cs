@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
                                         if (!_TaskResult)
                                             return;
                                         if (aComm.IsCancel)
-                                            return;
+                                            break;
 
                                         MSeniorSubChain _Model = new MSeniorSubChain();
                                         ReaderToModel(reader, _Model, _SelectColumns);
