@@ -313,6 +313,7 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
                     Model.C_UUID,
+                    Model.C_Tag,
                     Model.C_Title,
                     Model.C_DescText,
                     Model.C_TargetUrl,
@@ -461,10 +462,9 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
                                                 }
-                                                // The tag is not in _SelectColumn, so _Model.Tag
-                                                // always keeps its default value here. Written back
-                                                // through _UpdateColumn, this means every row
-                                                // processed gets the "already downloaded" tag.
+                                                // Only rows still in the default state move to
+                                                // "already downloaded". A row that has been edited
+                                                // keeps its tag.
                                                 if (_Model.Tag == ETagType.Default)
                                                 {
                                                     _Model.Tag = ETagType.eAlreadyDownload;
