@@ -273,6 +273,7 @@ namespace Editor.BLL.EditorDB
                         Console.WriteLine("执行n故障:{0},任务编号:{1},UUID:{2},个数:{3}", index, taskId, taskUuid[0], taskUuid.Count);
                     });
                     //
+                    _EditResult.Result = _EditResult.Result && _TaskResult;
                     if (!_EditResult.Result)
                         return;
                 }
@@ -510,6 +511,7 @@ namespace Editor.BLL.EditorDB
                         Console.WriteLine("执行n故障:{0},任务编号:{1},UUID:{2},个数:{3}", index, taskId, taskUuid[0], taskUuid.Count);
                     });
                     //
+                    _EditResult.Result = _EditResult.Result && _TaskResult;
                     if (!_EditResult.Result)
                         return;
                 }
