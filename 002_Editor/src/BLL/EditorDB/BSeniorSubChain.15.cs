@@ -69,16 +69,19 @@ namespace Editor.BLL.EditorDB
                     // The original first filter is captured once, because ExecWhere[0] is replaced
                     // on every pass of the loop below.
                     var key = this._DBHelper.Conn.ExecWhere[0] as SqlWhere;
+                    long MaxUUID = 0;
                     do
                     {
                         // Each pass fetches at most CrossRecordSize UUIDs matching the template
-                        // where, with no offset. The loop ends only when a pass returns no rows.
-                        string sql = @$"select UUID from {_Dal.GetTableName()} {aTemplate.WhereInfo.GetSqlConn(true)} limit {EditorConfig.CrossRecordSize}";
-                        taskUuid = ADOHelper.Query<long>(_DBHelper.Conn, CommandType.Text, sql);
+                        // where and greater than the largest UUID seen so far, in UUID order. The
+                        // loop ends only when a pass returns no rows.
+                        string sql = @$"select UUID from (select UUID from {_Dal.GetTableName()} {aTemplate.WhereInfo.GetSqlConn(true)}) t where UUID > @MaxUUID order by UUID limit {EditorConfig.CrossRecordSize}";
+                        taskUuid = ADOHelper.Query<long>(_DBHelper.Conn, CommandType.Text, sql, new { MaxUUID });
                         if (taskUuid.Count == 0)
                         {
                             break;
                         }
+                        MaxUUID = taskUuid.Last();
                         // The progress denominator grows batch by batch, so the ratio passed to
                         // ReportValue is measured against the UUIDs fetched so far, not a fixed
                         // total.
@@ -98,21 +101,21 @@ namespace Editor.BLL.EditorDB
                         // during the batch update.
                         this._DBHelper.Conn.UUIDList = taskUuid;
                         TaskCount++;
-                        // A background task is started only when TaskCount reaches AdvTaskCount,
-                        // and it receives the UUID list of the current batch. For example, with
-                        // AdvTaskCount 3, passes 1 and 2 start no task and pass 3 starts one.
+                        // A background task is started on every pass with its own copy of the
+                        // batch's UUID list. When TaskCount reaches AdvTaskCount, the started tasks
+                        // are awaited before the next batch is fetched. For example, with
+                        // AdvTaskCount 3, passes 1, 2 and 3 each start a task and pass 3 waits.
+                        // A false result from an earlier worker stops further fetching.
+                        _TaskResult = MyTask(processArr, new List<long>(taskUuid), _UpdateTime, _UpdateColumns);
+                        if (_TaskResult == false)
+                        {
+                            break;
+                        }
                         if (TaskCount >= EditorConfig.AdvTaskCount)
                         {
-                            // A false result from an earlier worker stops further fetching.
-                            _TaskResult = MyTask(processArr, taskUuid, _UpdateTime, _UpdateColumns);
-                            if (_TaskResult == false)
-                            {
-                                break;
-                            }
-
                             try
                             {
-                                _ = Task.WhenAll(processArr);
+                                Task.WaitAll(processArr.ToArray());
                             }
                             catch (Exception ee)
                             {
@@ -129,14 +132,17 @@ namespace Editor.BLL.EditorDB
                         taskUuid.Clear();
                     } while (true);
 
-                    // One more task is started after the loop ends, using the UUID list as the
-                    // last pass left it.
-                    MyTask(processArr, taskUuid, _UpdateTime, _UpdateColumns);
+                    // After the loop, one more task is started only if the last pass left UUIDs
+                    // in the list. Tasks still pending are then awaited.
+                    if (taskUuid.Count > 0)
+                    {
+                        MyTask(processArr, new List<long>(taskUuid), _UpdateTime, _UpdateColumns);
+                    }
                     if (processArr.Count > 0)
                     {
                         try
                         {
-                            _ = Task.WhenAll(processArr);
+                            Task.WaitAll(processArr.ToArray());
                         }
                         catch (Exception e)
                         {
@@ -292,7 +298,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // Keyset paging: each pass asks for UUIDs greater than the largest one
                             // seen so far. The current grid filter is not applied on this path.
-                            string sql = @$"select UUID from {_Dal.GetTableName()} where UUID > @MaxUUID limit {EditorConfig.CrossRecordSize}";
+                            string sql = @$"select UUID from {_Dal.GetTableName()} where UUID > @MaxUUID order by UUID limit {EditorConfig.CrossRecordSize}";
                             taskUuid = ADOHelper.Query<long>(_DBHelper.Conn, CommandType.Text, sql, new { MaxUUID });
                             if (taskUuid.Count == 0)
                             {
@@ -305,17 +311,16 @@ namespace Editor.BLL.EditorDB
                             //批量修改
                             _Dal.BatchUpdateInfo(_DBHelper.Conn, CommandType.Text, aData, _UpdateUser, _UpdateTime);
                             TaskCount++;
+                            _TaskResult = MyTask(processArr, new List<long>(taskUuid), _UpdateTime);
+                            if (_TaskResult == false)
+                            {
+                                break;
+                            }
                             if (TaskCount >= EditorConfig.AdvTaskCount)
                             {
-                                _TaskResult = MyTask(processArr, taskUuid, _UpdateTime);
-                                if (_TaskResult == false)
-                                {
-                                    break;
-                                }
-
                                 try
                                 {
-                                    _ = Task.WhenAll(processArr);
+                                    Task.WaitAll(processArr.ToArray());
                                 }
                                 catch (Exception ee)
                                 {
@@ -330,12 +335,15 @@ namespace Editor.BLL.EditorDB
                         } while (true);
 
 
-                        MyTask(processArr, taskUuid, _UpdateTime);
+                        if (taskUuid.Count > 0)
+                        {
+                            MyTask(processArr, new List<long>(taskUuid), _UpdateTime);
+                        }
                         if (processArr.Count > 0)
                         {
                             try
                             {
-                                _ = Task.WhenAll(processArr);
+                                Task.WaitAll(processArr.ToArray());
                             }
                             catch (Exception e)
                             {
@@ -355,14 +363,16 @@ namespace Editor.BLL.EditorDB
                         string _UpdateUser = DalLoginInfo.POSTID;
                         _UpdateTime = EditorContext.GetInstance().Db.GetBaseTimeMs();
                         var key = this._DBHelper.Conn.ExecWhere[0] as SqlWhere;
+                        long MaxUUID = 0;
                         do
                         {
-                            string sql = @$"select UUID from {_Dal.GetTableName()} {key.GetSqlConn(true)} limit {EditorConfig.CrossRecordSize}";
-                            taskUuid = ADOHelper.Query<long>(_DBHelper.Conn, CommandType.Text, sql);
+                            string sql = @$"select UUID from (select UUID from {_Dal.GetTableName()} {key.GetSqlConn(true)}) t where UUID > @MaxUUID order by UUID limit {EditorConfig.CrossRecordSize}";
+                            taskUuid = ADOHelper.Query<long>(_DBHelper.Conn, CommandType.Text, sql, new { MaxUUID });
                             if (taskUuid.Count == 0)
                             {
                                 break;
                             }
+                            MaxUUID = taskUuid.Last();
                             _TaskTotalCount += taskUuid.Count;
                             SqlWhere where = new SqlWhere();
                             var clone1 = key.ToJson().ToObject<SqlWhere>();
@@ -376,19 +386,18 @@ namespace Editor.BLL.EditorDB
                             _Dal.BatchUpdateInfo(_DBHelper.Conn, CommandType.Text, aData, _UpdateUser, _UpdateTime);
                             this._DBHelper.Conn.UUIDList = taskUuid;
                             TaskCount++;
+                            // The return value is not used here. The check below reads the
+                            // shared flag directly.
+                            MyTask(processArr, new List<long>(taskUuid), _UpdateTime);
+                            if (_TaskResult == false)
+                            {
+                                break;
+                            }
                             if (TaskCount >= EditorConfig.AdvTaskCount)
                             {
-                                // The return value is not used here. The check below reads the
-                                // shared flag directly.
-                                MyTask(processArr, taskUuid, _UpdateTime);
-                                if (_TaskResult == false)
-                                {
-                                    break;
-                                }
-
                                 try
                                 {
-                                    _ = Task.WhenAll(processArr);
+                                    Task.WaitAll(processArr.ToArray());
                                 }
                                 catch (Exception ee)
                                 {
@@ -403,12 +412,15 @@ namespace Editor.BLL.EditorDB
                         } while (true);
 
 
-                        MyTask(processArr, taskUuid, _UpdateTime);
+                        if (taskUuid.Count > 0)
+                        {
+                            MyTask(processArr, new List<long>(taskUuid), _UpdateTime);
+                        }
                         if (processArr.Count > 0)
                         {
                             try
                             {
-                                _ = Task.WhenAll(processArr);
+                                Task.WaitAll(processArr.ToArray());
                             }
                             catch (Exception e)
                             {
