@@ -217,9 +217,9 @@ namespace Editor.BLL.EditorDB
 
             const string l_UUID = "UUID";
             var _UpdateColumns = new List<string>();
-            _UpdateColumns.Add("Name");
+            _UpdateColumns.Add("FinalHurlDestination");
             _UpdateColumns.Add("LocalStatus");
-            _UpdateColumns.Add("Status");
+            _UpdateColumns.Add("TrackingTemplate");
             _UpdateColumns.Add("Tag");
             _UpdateColumns.Add("LastUpdateTime");
 
@@ -266,7 +266,9 @@ namespace Editor.BLL.EditorDB
                          new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="GroupID"},
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="PlanID"},
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="FinalHurlDestination"},
-                        new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="TrackingTemplate"}
+                        new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="TrackingTemplate"},
+                        new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="LocalStatus"},
+                        new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="Tag"}
                     };
                     using (var l_Command = __ModelRows.GetSelectUnionCommand(_DBHelper.Conn, l_Wheres))
                     using (var l_UpdateCommand = __ModelRows.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
