@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(aParentUuids, tempUuid =>
                 {
                     List<string> tempNoConflist = BSeniorSupremeGoods.GetNoConName(aConn, tempUuid);
-                    _ = ValidConfig.ConfMap[tempUuid];
+                    ValidConfig.ConfMap[tempUuid] = new List<string>(tempNoConflist);
 
                     _ = ValidConfig.ConfMap.TryAdd(tempUuid, new List<string>(tempNoConflist));
 
