@@ -215,8 +215,8 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             //查询条件
             SqlColumn[] _SelectColumns;
-            // With no column given, all basic columns are read. Otherwise only the identity and
-            // status columns plus the requested column are read.
+            // With no column given, all basic columns are read. Otherwise only the identity, group
+            // and status columns plus the requested column are read.
             if (string.IsNullOrEmpty(aColumn))
             {
                 _SelectColumns = GetModelColumnsByIBasic();
@@ -225,6 +225,7 @@ namespace Editor.BLL.EditorDB
             {
                 _SelectColumns = new SqlColumn[]{
                 MSeniorSupremeGoods.UUID,
+                MSeniorSupremeGoods.GroupUUID,
                 MSeniorSupremeGoods.LocalStatus,
                 MSeniorSupremeGoods.Tag,
                 (SqlColumn)aColumn,
