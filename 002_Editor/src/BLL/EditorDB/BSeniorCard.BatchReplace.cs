@@ -148,7 +148,7 @@ namespace Editor.BLL.EditorDB
                     StringComparison comparison = StringComparison.CurrentCultureIgnoreCase;
                     if (aData.IgnoreCase)
                     {
-                        if (list[1])
+                        if (list[2])
                         {
                             regex = new Regex(aData.Find, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
                         }
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
                                     switch (aData.ActionType)
                                     {
                                         case EWordEditActionType.Replace:
-                                            if (list[1]) //正则匹配  采用正则替换
+                                            if (list[2]) //正则匹配  采用正则替换
                                             {
                                                 // The regex path replaces every match with the
                                                 // replacement text.
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
                                             newStr = string.Concat(oldStr, replaceString);
                                             break;
                                         case EWordEditActionType.Remove:
-                                            if (list[1]) //正则匹配  采用正则替换
+                                            if (list[2]) //正则匹配  采用正则替换
                                             {
                                                 // Remove is a replace with an empty string.
                                                 newStr = regex.Replace(oldStr, "");

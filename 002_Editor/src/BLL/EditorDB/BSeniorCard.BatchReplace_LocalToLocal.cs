@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
                                             newStr = string.Concat(oldStr, replaceString);
                                             break;
                                         case EWordEditActionType.Remove:
-                                            if (list[1]) //正则匹配  采用正则替换
+                                            if (list[2]) //正则匹配  采用正则替换
                                             {
                                                 newStr = regex.Replace(oldStr, "");
                                             }
