@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
                                 if (errors != null && errors.Count > 0)
                                 {
                                     statusList = new List<LocalStatusModel>();
-                                    foreach (var e in errors)
+                                    foreach (var e in errors.Where(err => aData.Coloums.Contains(err.ColumnName)))
                                     {
                                         LocalStatusModel model = new LocalStatusModel();
                                         model.ColumnName = e.ColumnName;
