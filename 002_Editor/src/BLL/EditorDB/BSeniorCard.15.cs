@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> _TaskList = aData.Uuids.CutList(this.useTran ? Resource.SIZE_TakePerTran : Resource.SIZE_TakePerCommit).ToList();
 
 
-                int _TaskTotalCount = _TaskList.Count;
+                int _TaskTotalCount = aData.Uuids.Length;
                 int _TaskCurrentCount = 0;
                 _TaskList.ForEach(taskUuid =>
                 {
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> _TaskList = aData.Uuids.CutList(this.useTran ? Resource.SIZE_TakePerTran : Resource.SIZE_TakePerCommit).ToList();
 
 
-                int _TaskTotalCount = _TaskList.Count;
+                int _TaskTotalCount = aData.Uuids.Length;
                 int _TaskCurrentCount = 0;
                 _TaskList.ForEach(taskUuid =>
                 {
@@ -511,7 +511,7 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> _TaskList = aData.Uuids.CutList(this.useTran ? Resource.SIZE_TakePerTran : Resource.SIZE_TakePerCommit).ToList();
 
 
-                int _TaskTotalCount = _TaskList.Count;
+                int _TaskTotalCount = aData.Uuids.Length;
                 int _TaskCurrentCount = 0;
                 _TaskList.ForEach(taskUuid =>
                 {
