@@ -213,9 +213,9 @@ namespace Editor.BLL.EditorDB
                         _TaskResult = false;
                     }
                 }, _TaskMaxRunCount);
-                // Blocks until the progress counter reaches the total or the command stops
-                // waiting.
-                WaitTask(aComm, () => { return _TaskCurrentCount == _TaskTotalCount; });
+                // Blocks until the progress counter reaches the total, a batch fails, or the
+                // command stops waiting.
+                WaitTask(aComm, () => { return _TaskCurrentCount == _TaskTotalCount || !_TaskResult; });
                 // If progress feedback failed, all writes are rolled back and the caller gets
                 // ProgressFailed instead of a partial result.
                 if (!aComm.ProgressFeedback)
