@@ -463,6 +463,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 Pro.Common.Init.iLocalServiceLogger.Error(ex);
+                bSeniorCard_Local.RollbackTransaction(tran);
             }
             // An exception leaves _EditResult at OK, so this reports SystemError.
             return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
