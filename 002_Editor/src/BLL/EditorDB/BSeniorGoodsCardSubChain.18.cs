@@ -330,8 +330,9 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // Each batch is handed to TaskRun. Whether the run succeeds is decided by
-                // TaskHandle's return value.
-                bool _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun);
+                // TaskHandle's return value and the flag set by TaskRun.
+                bool _TaskResult = true;
+                _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun) && _TaskResult;
 
                 if (_TaskResult == false)
                 {
@@ -533,9 +534,10 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
                 _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
-                // TaskHandle's return value alone decides whether the result is reported as
-                // success.
-                bool _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun);
+                // TaskHandle's return value and the flag set by TaskRun decide whether the result
+                // is reported as success.
+                bool _TaskResult = true;
+                _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun) && _TaskResult;
 
                 if (_TaskResult == false)
                 {
@@ -731,7 +733,8 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
                 _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
-                bool _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun);
+                bool _TaskResult = true;
+                _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun) && _TaskResult;
 
                 if (_TaskResult == false)
                 {
