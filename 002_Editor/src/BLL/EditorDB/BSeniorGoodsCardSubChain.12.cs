@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 编辑 
 
-                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), item =>
+                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, item =>
                 {
                     foreach (long _UUID in item)
                     {
@@ -647,7 +647,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 编辑 
 
-                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), item =>
+                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, item =>
                 {
                     foreach (long _UUID in item)
                     {
