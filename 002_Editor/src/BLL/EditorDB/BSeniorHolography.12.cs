@@ -369,10 +369,10 @@ namespace Editor.BLL.EditorDB
                                             }
                                             else
                                             {
-                                                // Same rule as above: only results for columns in
-                                                // _UpdateColumn are replaced, and the others are
-                                                // kept.
-                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                // Same rule as above: results for columns in
+                                                // _UpdateColumn or _ValidColumns are replaced, and
+                                                // the others are kept.
+                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName) || _ValidColumns.Contains(e.ColumnName));
                                             }
                                             _LocalStatua.AddRange(_LocalStatusNew);
                                         }
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                                             //删除 数据监测结果
                                             if (_LocalStatua != null)
                                             {
-                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                _LocalStatua.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName) || _ValidColumns.Contains(e.ColumnName));
                                             }
                                         }
 
