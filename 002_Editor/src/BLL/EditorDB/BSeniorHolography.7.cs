@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB {
           }
           MGroup _ParentGroup = (MGroup)BGroup.GetByIndex(_DBHelper.Conn, _ParentUUID);
           {
-            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 8 }, aItems => {
+            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 1 }, aItems => {
               DBKey _TDBKey = _DBHelper.DBKey;
               long _TGroupUUID, _UUID;
               var _TGType = EDataType.SeniorHolography.TGType();
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB {
           }
           MGroup _ParentGroup = (MGroup)BGroup.GetByIndex(_TargetDBHelper.Conn, _ParentUUID);
           {
-            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 8 }, aItems => {
+            Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 1 }, aItems => {
               DBKey _TDBKey = _TargetDBHelper.DBKey;
               long _UUID, _TGroupUUID;
               var _TGType = EDataType.SeniorHolography.TGType();
