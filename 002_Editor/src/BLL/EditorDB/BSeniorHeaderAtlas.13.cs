@@ -207,8 +207,11 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
+                object _ConnLock = new object();
                 BreakTemplateExtend._AllTaskChilds.ParallelForEach(taskUuid =>
                 {
+                    lock (_ConnLock)
+                    {
                     try
                     {
                         // This method has no flag or cancel test before the query; the first stop
@@ -259,6 +262,7 @@ namespace Editor.BLL.EditorDB
                     {
                         AppBLL.Instance.Print.Error(aex);
                         _TaskResult = false;
+                    }
                     }
                 }, aComm.Num);
             }
