@@ -597,8 +597,10 @@ namespace Editor.BLL.EditorDB
                                                 // through UpdateBak, then is inserted as a whole
                                                 // row. LastUpdateTime is not set from _UpdateTime on
                                                 // this path.
+                                                string nLocalStatus = _SeniorGoodsWindow.LocalStatus;
                                                 SetAddDefault(aKey, _SeniorGoodsWindow);
                                                 UpdateBak(_SeniorGoodsWindow);
+                                                _SeniorGoodsWindow.LocalStatus = nLocalStatus;
                                             }
                                             else
                                             {
@@ -1286,8 +1288,10 @@ namespace Editor.BLL.EditorDB
                                             // through UpdateBak, then is inserted as a whole row.
                                             // LastUpdateTime is not set from _UpdateTime on this
                                             // path.
+                                            string nLocalStatus = _SeniorGoodsWindow.LocalStatus;
                                             SetAddDefault(aKey, _SeniorGoodsWindow);
                                             UpdateBak(_SeniorGoodsWindow);
+                                            _SeniorGoodsWindow.LocalStatus = nLocalStatus;
                                         }
                                         else
                                         {
@@ -1948,8 +1952,10 @@ namespace Editor.BLL.EditorDB
                                     // With backup, the record gets add defaults and goes through
                                     // UpdateBak, then is inserted as a whole row. LastUpdateTime
                                     // is not set from _UpdateTime on this path.
+                                    string nLocalStatus = _SeniorGoodsWindow.LocalStatus;
                                     SetAddDefault(aKey, _SeniorGoodsWindow);
                                     UpdateBak(_SeniorGoodsWindow);
+                                    _SeniorGoodsWindow.LocalStatus = nLocalStatus;
                                 }
                                 else
                                 {
