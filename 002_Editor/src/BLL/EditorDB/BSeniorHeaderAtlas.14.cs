@@ -314,8 +314,10 @@ namespace Editor.BLL.EditorDB
                                         // SetAddDefault and UpdateBak run before validation, so
                                         // the copy is validated and tagged in the state in which
                                         // it is inserted.
+                                        string nLocalStatus = _Model.LocalStatus;
                                         SetAddDefault(aKey, _Model);
                                         UpdateBak(_Model);
+                                        _Model.LocalStatus = nLocalStatus;
                                     }
                                     else
                                     {
@@ -521,8 +523,10 @@ namespace Editor.BLL.EditorDB
                                         // SetAddDefault and UpdateBak run before validation, so
                                         // the copy is checked in the state in which it is
                                         // inserted.
+                                        string nLocalStatus = _Model.LocalStatus;
                                         SetAddDefault(aKey, _Model);
                                         UpdateBak(_Model);
+                                        _Model.LocalStatus = nLocalStatus;
                                     }
                                     else
                                     {
