@@ -629,7 +629,7 @@ namespace Editor.BLL.EditorDB
 								if (flag)
 								{
 									BSeniorHotspotGuideColumnHelper.UpdateExecuteFull(aKey, _UpdateColumns, mSeniorHotspotGuide);
-									if (aData.NeedBackup && _UpdateColumns.Contains("title"))
+									if (aData.NeedBackup && _UpdateColumns.Contains("title", StringComparer.OrdinalIgnoreCase))
 									{
 										_GridAgent.AddExecuteTitle(aKey, _DBHelper, SourceFromType.SENIORHOTSPOTGUIDE, mSeniorHotspotGuide.UUID, RecordStatus.UPDATE);
 									}
