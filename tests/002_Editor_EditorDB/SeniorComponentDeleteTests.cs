@@ -70,6 +70,23 @@ namespace Tests.EditorDB
             Assert.Equal("0|t0", Read(JW_SeniorHotspotGuide.TableName, 912L));
         }
         [Fact]
+        public void HotspotGuideCutToAnotherGroup_TagsTheUploadedSourceDelete()
+        {
+            // BSeniorHotspotGuide.8's cut: the row is copied under the new group; the source, never tagged Add,
+            // stays tagged Delete (it was only tagged Update, so the cut left it in its group) and keeps its grid entry.
+            Ins(941L, ETagType.Default);
+            var grid = new GridIndexFactory(mKey);
+            grid.Add(EDataType.SeniorHotspotGuide, 5L, 941L);
+            grid.Commit();
+            Assert.True(BSeniorHotspotGuide.ParentPaste(new TaskCommand(), new DBHelper(mKey).Conn, mKey, grid, new TreeEditStatusFactory(mKey),
+                CopyCutPasteType.Cut, 5L, 0L, 0L, 6L, 0L));
+            grid.Commit();
+            Assert.Equal(ETagType.Delete, BSeniorHotspotGuide.GetByIndex(new DBHelper(mKey).Conn, 941L).Tag);
+            Assert.Contains(941L, GridIndexFactory.GetUUIDs(mKey, EDataType.SeniorHotspotGuide, 5L));
+            long copy = Assert.Single(GridIndexFactory.GetUUIDs(mKey, EDataType.SeniorHotspotGuide, 6L));
+            Assert.Equal("1|t", Read(JW_SeniorHotspotGuide.TableName, copy));
+        }
+        [Fact]
         public void IosDetailDeleteAndRestore()
         {
             var m = new MSeniorIosDetail { GroupUUID = 5, Title = "t", TitleBak = "t0" };
