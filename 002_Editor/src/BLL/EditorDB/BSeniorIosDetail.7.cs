@@ -365,6 +365,7 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
 
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
+                    new ParallelOptions() { MaxDegreeOfParallelism = 1 },
                     uuids =>
                     {
                         using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorIosDetail.UUID, uuids) }, null, null, _SelectColumns))
@@ -611,6 +612,7 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
 
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
+                    new ParallelOptions() { MaxDegreeOfParallelism = 1 },
                     uuids =>
                     {
                         DbConnection conn = _DBHelper.Conn;
