@@ -23,8 +23,8 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// Applies the URL edit to each record under comm.IDKeys, revalidates the edited columns
         /// and updates the rows in place. With NeedBackup this path inserts no extra row; it only
-        /// widens the column set and takes the update time from UpdateTimeGet. Returns false only
-        /// when a column group cannot be resolved.
+        /// widens the column set and takes the update time from UpdateTimeGet. Returns false
+        /// when a column group cannot be resolved, or when a caught exception stopped the run.
         /// </summary>
         private bool URLEditFun(TaskCommand comm, WordReplaceEditModel data, DBKey aKey)
         {
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                 }
             }, TransverseTaskLevel.MultiScreening);
 
-            return true;
+            return _TaskResult;
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace Editor.BLL.EditorDB
                 }
             }, TransverseTaskLevel.MultiScreening);
 
-            return true;
+            return _TaskResult;
         }
 
         /// <summary>
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
                 }
             }, TransverseTaskLevel.MultiScreening);
 
-            return true;
+            return _TaskResult;
         }
     }
 }
