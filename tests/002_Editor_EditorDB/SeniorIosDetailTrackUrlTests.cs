@@ -16,7 +16,8 @@ namespace Tests.EditorDB
     /// The tracking-URL edit of an advanced component (iOS detail, BSeniorIosDetail.TrackURL, which
     /// BatchTrackPara calls for its kind) on a real SQLite file: the template's parameters replace
     /// the address's own, the changed row is marked Update, a row the edit leaves as it was is not
-    /// touched.
+    /// touched. The account parameter check (CheckPara) adds "xl=&lt;account&gt;" and marks the row's own
+    /// group in the tree.
     /// </summary>
     public class SeniorIosDetailTrackUrlTests : IDisposable
     {
@@ -60,6 +61,21 @@ namespace Tests.EditorDB
             Assert.Equal("http://a.com/p?src=bd", readChanged.TargetUrl);
             Assert.Equal(ETagType.Update, readChanged.Tag);
             Assert.Equal(ETagType.Default, BSeniorIosDetail.GetByIndex(conn, same.UUID).Tag);
+        }
+
+        [Fact]
+        public void CheckParaAddsTheAccountParameterAndMarksTheRowsGroup()
+        {
+            var detail = NewDetail("a.com/p");
+            detail.GroupUUID = 9;
+            Write(new DBHelper(mKey), detail);
+
+            BSeniorIosDetail.CheckPara(mKey, new TaskCommand(), 1);
+
+            var read = BSeniorIosDetail.GetByIndex(new DBHelper(mKey).Conn, detail.UUID);
+            Assert.Equal("http://a.com/p?xl=30033", read.TargetUrl);
+            Assert.Equal(ETagType.Update, read.Tag);
+            Assert.Contains(9L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorIosDetail));
         }
 
         private static void Write(DBHelper aHelper, MSeniorIosDetail aDetail)
