@@ -327,7 +327,7 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount), new ParallelOptions
                 {
-                    MaxDegreeOfParallelism = 8//处理器使用度
+                    MaxDegreeOfParallelism = 1//处理器使用度
                 }, (_BatchUUIDs) =>
                 {
                     if (aCommand.IsCancel || _TaskResult == false)
@@ -513,7 +513,10 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
                 // Each parent group is restored through ParentRestore on the shared connection; a
                 // single failing group marks the whole task as failed and the run is rolled back.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount), (_BatchUUIDs) =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount), new ParallelOptions
+                {
+                    MaxDegreeOfParallelism = 1
+                }, (_BatchUUIDs) =>
                 {
                     if (aComm.IsCancel == true || _TaskResult == false)
                     {
