@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
                         // After pass n the next slice starts at n * ReadNum, and the loop ends
                         // once that slice is empty. Example: with 1200 keys and ReadNum 500, it
                         // ends when the offset reaches 1500.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     // Holds the next pass while the processed count has not gone past this pass's
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Same slicing as the cut: the slice after pass n starts at n * ReadNum,
                         // and the loop stops on an empty slice.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     // Waits until the processed count passes the current offset, or until a
@@ -633,7 +633,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The slice after pass n starts at n * ReadNum; an empty slice ends the
                         // loop.
-                        ls1 = ls.Skip(_taskWhileCount * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
+                        ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     // Waits until the processed count passes the current offset, or until a
