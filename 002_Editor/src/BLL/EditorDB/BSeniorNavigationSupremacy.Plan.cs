@@ -206,8 +206,9 @@ namespace Editor.BLL.EditorDB
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
                     // Holds the next pass while the processed count has not gone past this pass's
-                    // offset, _taskWhileCount * ReadNum. A failed batch or a cancel ends the wait.
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    // offset, _taskWhileCount * ReadNum. An ended batch task, a failed batch or a
+                    // cancel ends the wait.
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);
@@ -427,9 +428,9 @@ namespace Editor.BLL.EditorDB
                         ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
-                    // Waits until the processed count passes the current offset, or until a
-                    // failure or a cancel.
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    // Waits until the processed count passes the current offset, or until the
+                    // batch task has ended, failed or been cancelled.
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);
@@ -636,9 +637,9 @@ namespace Editor.BLL.EditorDB
                         ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
-                    // Waits until the processed count passes the current offset, or until a
-                    // failure or a cancel.
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    // Waits until the processed count passes the current offset, or until the
+                    // batch task has ended, failed or been cancelled.
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);
@@ -811,7 +812,7 @@ namespace Editor.BLL.EditorDB
                         ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);

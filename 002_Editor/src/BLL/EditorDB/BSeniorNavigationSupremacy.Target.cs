@@ -147,9 +147,9 @@ namespace Editor.BLL.EditorDB
                         ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
-                    // Waits until the processed count passes the current offset, or until a
-                    // failure or a cancel.
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    // Waits until the processed count passes the current offset, or until the
+                    // batch task has ended, failed or been cancelled.
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);
@@ -344,9 +344,9 @@ namespace Editor.BLL.EditorDB
                         ls1 = ls.Skip((_taskWhileCount + 1) * MyConstCommConfig.ReadNum).Take(MyConstCommConfig.ReadNum).ToList();
                     }
                     Thread.Sleep(MyConstConfig.ZeroMilliseconds);
-                    // Waits until the processed count passes the current offset, or until a
-                    // failure or a cancel.
-                    while (_TaskResult && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
+                    // Waits until the processed count passes the current offset, or until the
+                    // batch task has ended, failed or been cancelled.
+                    while (_TaskResult && !task.IsCompleted && (_TaskCurrentCount + 1 < _TaskTotalCount * (_taskWhileCount + 2)) && _taskWhileCount * MyConstCommConfig.ReadNum >= _TaskCurrentCount)
                     {
                         if (aComm.IsCancel) break;
                         Thread.Sleep(MyConstConfig.ThreadSleepDefault);
