@@ -42,6 +42,7 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                   {
                      new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.GroupUUID), TableName = JW_SeniorSubChain.TableName},
                 new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = JW_SeniorSubChain.TableName},
                 new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.TargetUrl), TableName = JW_SeniorSubChain.TableName},
                 new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.Target1), TableName = JW_SeniorSubChain.TableName},
