@@ -262,6 +262,7 @@ namespace Editor.BLL.EditorDB
                     {
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="UUID"},
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="ID"},
+                        new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="GroupUUID"},
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="Type"},
                          new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="GroupID"},
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="PlanID"},
