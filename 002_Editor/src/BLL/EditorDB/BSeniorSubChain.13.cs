@@ -180,9 +180,8 @@ namespace Editor.BLL.EditorDB
                                             //设置编辑状态.
                                             _TreeStatus.Add(EDataType.SeniorSubChain, aData.GroupUUID);
 
-                                            // This overwrites the entry set just above for the
-                                            // same key, so after each record the source group maps
-                                            // to itself.
+                                            // The source group is recorded as well, so after each
+                                            // record the source group maps to itself.
                                             _ParentDic[aData.GroupUUID] = aData.GroupUUID;
                                         }
                                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
