@@ -62,6 +62,23 @@ namespace Tests.EditorDB
         }
 
         [Fact]
+        public void CheckParaMarksTheChangedRowsGroupAsEdited()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_SeniorSubChain.TableName + " (UUID, GroupUUID, Tag, TargetUrl, Title, LocalStatus) VALUES (@u, 6, " + (short)ETagType.Default + ", 'a.com/p', 't', '')";
+                comm.Parameters.Add(new SQLiteParameter("@u", 903L));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+
+            BSeniorSubChain.CheckPara(mKey, new TaskCommand(), 1);
+
+            // The tree marks the row's own group.
+            Assert.Contains(6L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorSubChain));
+        }
+
+        [Fact]
         public void TrackUrlSetsTheTemplatesParametersOnTheAddressAndMarksTheRow()
         {
             var helper = new DBHelper(mKey);
