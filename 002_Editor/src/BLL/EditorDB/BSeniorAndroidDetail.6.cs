@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
                 #region 验证其他列
                 bool needBreak = false;
 
-                Parallel.ForEach(aColumns, (validCol) =>
+                Parallel.ForEach(aColumns, new ParallelOptions { MaxDegreeOfParallelism = 1 }, (validCol) =>
                 {
                     // Once the task-intensity setting reads Yes, the shared flag is set and every
                     // column not yet started is skipped. The caller then gets a partial result

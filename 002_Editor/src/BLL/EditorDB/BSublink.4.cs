@@ -511,8 +511,8 @@ namespace Editor.BLL.EditorDB
                     aColumns = new List<string>() { "Desc", "Repeat" };
                 }
                 bool needBreak = false;//验证不通过直接跳出
-                //多线程验证
-                Parallel.ForEach(aColumns, str =>
+                //多线程验证 (one column at a time: both add to the one result list)
+                Parallel.ForEach(aColumns, new ParallelOptions { MaxDegreeOfParallelism = 1 }, str =>
                 {
                     if (needBreak)
                     {
