@@ -159,6 +159,10 @@ namespace Editor.DalSQLite.EditorDB
 
         
         
+#if DSENIORNAVIGATIONSUPREMACY_BUILDINGS
+        // Another product's restore: it clears Buildings_Uuid0..3, Name_TextEffect_Uuid*, Name_EditorModel_Uuid ...
+        // columns that no navigation-supremacy table holds; the restore over this table's columns is written in
+        // DSeniorNavigationSupremacy.Table.cs.
         /// <summary>
         /// 获取还原命令对象
         /// </summary>
@@ -297,5 +301,6 @@ namespace Editor.DalSQLite.EditorDB
             return command;
            
         }
+#endif
     }
 }

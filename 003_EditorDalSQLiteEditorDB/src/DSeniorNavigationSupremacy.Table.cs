@@ -466,6 +466,38 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
+
+        /// <summary>
+        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorNavigationSupremacy.7's
+        /// restore).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder(TableRestoreSet() + " ");
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            return TableCommand(aConn, sbCmd.Append(";").ToString(), oPars);
+        }
+
+        /// <summary>
+        /// The same for the row of aUuid (the UUID can also be set later through the parameter "UUID").
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, TableRestoreSet() + " WHERE UUID=@UUID;", new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "UUID", Value = aUuid },
+                new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+            });
+        }
+
+        private static string TableRestoreSet()
+        {
+            return "UPDATE " + JW_SeniorNavigationSupremacy.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak")));
+        }
         #endregion
 
         /// <summary>
