@@ -18,7 +18,8 @@ namespace Tests.EditorDB
     /// its batches disposed; its restore command was another product's and it
     /// removed the rows tagged Delete instead of those tagged Add) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
     /// uploaded was never removed; its restore command was another product's) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
-    /// another product's recycle-bin SQL).
+    /// another product's recycle-bin SQL), and the navigation supremacy's restore of a deleted row (BSeniorNavigationSupremacy.7: the
+    /// restore command was another product's, and it removed the rows tagged Delete instead of those tagged Add).
     /// </summary>
     public class SeniorComponentDeleteTests : IDisposable
     {
@@ -115,6 +116,16 @@ namespace Tests.EditorDB
             Ins(JW_SeniorHolography.TableName, d);
             Assert.True(BSeniorHolography.Restore(new TaskCommand(), mKey, new List<long> { 922L }));
             Assert.Equal("0|t0", Read(JW_SeniorHolography.TableName, 922L));
+        }
+        [Fact]
+        public void NavigationSupremacyRestore_PutsADeletedRowBackFromItsBackup()
+        {
+            var m = new MSeniorNavigationSupremacy { GroupUUID = 5, Title = "t", TitleBak = "t0", DescText = "d", DescTextBak = "d0" };
+            BSeniorNavigationSupremacy.SetAddDefaultBase(mKey, m);
+            m.UUID = 951L; m.Tag = ETagType.Delete; m.LocalStatus = ""; m.LastUpdateTime = DateTime.Now;
+            Ins(JW_SeniorNavigationSupremacy.TableName, m);
+            Assert.True(BSeniorNavigationSupremacy.Restore(new TaskCommand(), mKey, new List<long> { 951L }));
+            Assert.Equal("0|t0", Read(JW_SeniorNavigationSupremacy.TableName, 951L));
         }
     }
 }
