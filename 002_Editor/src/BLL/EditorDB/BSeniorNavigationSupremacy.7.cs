@@ -635,7 +635,7 @@ namespace Editor.BLL.EditorDB
                                 MSeniorNavigationSupremacy _Model = new MSeniorNavigationSupremacy();
                                 ReaderToModel(_Reader, _Model, _SelectColumns);
                                 //单节点删除
-                                if (_Model.Tag == ETagType.Delete)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     //清空节点关联数据
                                     _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
@@ -742,7 +742,7 @@ namespace Editor.BLL.EditorDB
                             MSeniorNavigationSupremacy _Model = new MSeniorNavigationSupremacy();
                             ReaderToModel(_Reader, _Model, _SelectColumns);
                             //单节点删除
-                            if (_Model.Tag == ETagType.Delete)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 //清空节点关联数据
                                 aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
