@@ -15,9 +15,10 @@ namespace Editor.BLL.Factory
     ///
     /// Every helper of one database shares that database's connection (DalFactory.DBManager.DBConn).
     /// BeginTransaction takes the database's writer lock before it starts the transaction, so one
-    /// writer at a time changes a database; ReleaseWriter gives the lock back. A helper that begins
-    /// while its thread already holds the transaction of that database joins it: its Commit and
-    /// Rollback then leave the transaction to the helper that started it.
+    /// writer at a time changes a database; ReleaseWriter rolls back a transaction the helper began
+    /// and did not end, and gives the lock back. A helper that begins while its thread already
+    /// holds the transaction of that database joins it: its Commit and Rollback then leave the
+    /// transaction to the helper that started it.
     /// </summary>
     public class DBHelper
     {
@@ -116,11 +117,13 @@ namespace Editor.BLL.Factory
         }
 
         /// <summary>
-        /// 释放写锁
+        /// 释放写锁: first rolls back a transaction that this helper began and neither committed
+        /// nor rolled back (a job that returned early), so no later helper joins it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReleaseWriter()
         {
+            Rollback();
             if (mHoldWriter)
             {
                 mHoldWriter = false;
