@@ -18,6 +18,7 @@ namespace Tests.EditorDB
     /// Groups of an account's EditorDB on a real SQLite file, written and read through BGroup the
     /// way the B* tasks do: a DBHelper opens the account's shared connection and transaction, the
     /// UUID comes from GuidFactory, and the rows go through DalFactory.EditorDB.Group (part 003).
+    /// A task cancelled before it commits leaves no open transaction for a later task to join.
     /// </summary>
     public class GroupDataTests : IDisposable
     {
@@ -65,6 +66,25 @@ namespace Tests.EditorDB
             MGroup read = BGroup.GetByIndex(helper.Conn, kept);
             Assert.Equal("Group B", read.Name);
             Assert.Equal(7, read.PlanUUID);
+        }
+
+        [Fact]
+        public void AGroupAddedInATaskAfterACancelledOne_IsKeptWhenItsTaskCommits()
+        {
+            BSeniorGoodsCardSlogan.CheckPara(mKey, new TaskCommand { IsCancel = true }, 1);
+
+            var helper = new DBHelper(mKey);
+            long kept = GuidFactory.GetGuid(mKey);
+            helper.BeginTransaction();
+            Assert.Equal(1, BGroup.Insert(helper.Conn, Group(kept, 7, "Group B")));
+            helper.Commit();
+            helper.ReleaseWriter();
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+
+            MGroup read = BGroup.GetByIndex(new DBHelper(mKey).Conn, kept);
+            Assert.NotNull(read);
+            Assert.Equal("Group B", read.Name);
         }
 
         [Fact]
