@@ -290,9 +290,8 @@ namespace Editor.BLL.EditorDB
                 }
 
                 // Cancelling inside the loop returns straight away and never reaches this
-                // rollback; the finally block only releases the writer, so uncommitted updates
-                // from earlier rows are left to whatever ReleaseWriter does with an open
-                // transaction.
+                // rollback; ReleaseWriter in the finally block rolls back the uncommitted updates
+                // from earlier rows.
                 if (aComm.IsCancel || !flag)
                 {
                     helper.Rollback();

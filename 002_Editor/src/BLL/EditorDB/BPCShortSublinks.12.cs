@@ -207,8 +207,8 @@ namespace Editor.BLL.EditorDB
             var _EditResult = new AdvEditResult();
             try
             {
-                // This early return leaves the transaction open and never rolls it back. Only
-                // ReleaseWriter in finally runs.
+                // This early return makes no Rollback call. Only ReleaseWriter in finally runs,
+                // and it rolls the transaction back.
                 if (aComm.IsCancel)
                 {
                     _EditResult.Result = false;

@@ -157,8 +157,8 @@ namespace Editor.BLL.EditorDB
             finally
             {
                 // The writer is released on every path, including the early cancel return before
-                // the try body's work. That return leaves the transaction neither committed nor
-                // rolled back here.
+                // the try body's work. That return neither commits nor rolls back; the release
+                // here rolls the transaction back.
                 class2._DBHelper.ReleaseWriter();
             }
         }

@@ -479,8 +479,8 @@ namespace Editor.BLL.EditorDB
 
             try
             {
-                // On cancel before any work, false is returned without rollback or commit. Only
-                // the writer release in the finally block runs.
+                // On cancel before any work, false is returned without a Rollback or Commit call.
+                // Only the writer release in the finally block runs, and it rolls back.
                 if (aComm.IsCancel)
                     return false;
 

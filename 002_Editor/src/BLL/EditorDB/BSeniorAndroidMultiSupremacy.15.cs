@@ -128,8 +128,9 @@ namespace Editor.BLL.EditorDB
             var treeStatus = new TreeEditStatusFactory(aKey);
             try
             {
-                // A cancel seen before any row is read returns without rollback or commit; the
-                // finally block still releases the writer and reports progress.
+                // A cancel seen before any row is read returns without a Rollback or Commit call;
+                // the finally block still releases the writer, which rolls the transaction back,
+                // and reports progress.
                 if (aComm.IsCancel)
                 {
                     return;
@@ -169,9 +170,9 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (aComm.IsCancel)
                                         {
-                                            // Returning here leaves the open transaction neither
-                                            // committed nor rolled back; only the finally block
-                                            // runs.
+                                            // Returning here skips both Commit and Rollback;
+                                            // only the finally block runs, and its
+                                            // ReleaseWriter rolls the transaction back.
                                             return;
                                         }
 

@@ -44,8 +44,8 @@ public partial class BSeniorArticleDetail
 
         try
         {
-            // Returning here still passes through finally, which releases the writer. The
-            // transaction begun above is not rolled back on this path.
+            // Returning here still passes through finally, which releases the writer and so
+            // rolls back the transaction begun above.
             if (aComm.IsCancel)
             {
                 return false;

@@ -28,8 +28,8 @@ namespace Editor.BLL.EditorDB
 
             try
             {
-                // A cancel before any work returns without a rollback. The transaction is still
-                // freed through ReleaseWriter in the finally block.
+                // A cancel before any work returns without a Rollback call. The transaction is
+                // still rolled back by ReleaseWriter in the finally block.
                 if (aComm.IsCancel)
                 {
                     _EditResult.Result = false;

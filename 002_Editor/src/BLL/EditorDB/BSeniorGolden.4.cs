@@ -163,9 +163,8 @@ case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
 
             try
             {
-                // Returning here still runs the finally block. It releases the writer and reports
-                // progress, but the transaction begun above is neither committed nor rolled back
-                // on this path.
+                // Returning here still runs the finally block. It releases the writer, which rolls
+                // back the transaction begun above, and reports progress.
                 if (aComm.IsCancel) return;
 
                 // The reader fills the model only for these columns. GroupUUID is not selected
@@ -277,8 +276,8 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
                 }
 
                 // Commits only when the loop ran to the end without cancellation. A cancel inside
-                // the loop returns early, but the finally block still runs, and it does not roll
-                // back. Both the database transaction and the tree commit therefore depend on
+                // the loop returns early, but the finally block still runs, and its ReleaseWriter
+                // rolls back. Both the database transaction and the tree commit therefore depend on
                 // reaching this point.
                 if (aComm.IsCancel || !exec)
                 {

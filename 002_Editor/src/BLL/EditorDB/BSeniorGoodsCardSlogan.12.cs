@@ -49,8 +49,8 @@ namespace Editor.BLL.EditorDB
             var _EditResult = new AdvEditResult();
             try
             {
-                // An early cancel returns false without rolling back, and the finally block still
-                // releases the write lock.
+                // An early cancel returns false without a Rollback call; ReleaseWriter in the
+                // finally block rolls the transaction back and releases the write lock.
                 if (aComm.IsCancel == true)
                 {
                     _EditResult.Result = false;

@@ -36,8 +36,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // If the task is already cancelled, the method returns before anything is written.
-                // The finally block still releases the writer; the transaction that was begun is
-                // not rolled back on this path.
+                // The finally block still releases the writer, and that rolls back the
+                // transaction that was begun.
                 if (aCommand.IsCancel)
                     return false;
 

@@ -293,8 +293,8 @@ namespace Editor.BLL.EditorDB
 
             try
             {
-                // A cancel before any work returns false without rolling back; the finally block
-                // still releases the writer.
+                // A cancel before any work returns false without a Rollback call; ReleaseWriter
+                // in the finally block rolls the transaction back.
                 if (aComm.IsCancel)
                 {
                     return false;

@@ -56,8 +56,8 @@ namespace Editor.BLL.EditorDB
 
             try
             {
-                // Returning here still goes through finally, which releases the writer; the
-                // transaction begun above is neither committed nor rolled back on this path.
+                // Returning here still goes through finally, which releases the writer and rolls
+                // back the transaction begun above.
                 if (aComm.IsCancel)
                 {
                     //需要中断

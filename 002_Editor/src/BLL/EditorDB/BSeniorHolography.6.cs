@@ -25,8 +25,8 @@ namespace Editor.BLL.EditorDB
             Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus = new Factory.TreeEditStatusFactory(aKey);
             try
             {
-                // Cancelling before the batches start returns without rollback; nothing has been
-                // written yet.
+                // Cancelling before the batches start returns without a Rollback call; nothing
+                // has been written yet.
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                    {
@@ -229,8 +229,8 @@ namespace Editor.BLL.EditorDB
             Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus = new Factory.TreeEditStatusFactory(aKey);
             try
             {
-                // Cancelling before the batches start returns without rollback; nothing has been
-                // written yet.
+                // Cancelling before the batches start returns without a Rollback call; nothing
+                // has been written yet.
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                  {

@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // A cancel raised before any work starts returns false without touching the data.
-                // The finally block still rolls nothing back, but it does release the writer.
+                // The finally block still releases the writer, which rolls the transaction back.
                 if (aComm.IsCancel)
                 {
                     _EditResult.Result = false;

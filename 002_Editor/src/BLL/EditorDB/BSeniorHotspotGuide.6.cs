@@ -514,8 +514,8 @@ namespace Editor.BLL.EditorDB
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
-                // Returning here still reaches the finally block, so the writer is released while
-                // the open transaction is neither committed nor rolled back.
+                // Returning here still reaches the finally block, so the writer is released and
+                // the open transaction rolled back.
                 if (aComm.IsCancel) { return false; }
 
                 SqlColumn[] _ParentSelectColumns = new Domain.SQL.Model.SqlColumn[]
@@ -622,8 +622,8 @@ namespace Editor.BLL.EditorDB
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
             try
             {
-                // Returning here still reaches the finally block, so the writer is released while
-                // the transaction is left open.
+                // Returning here still reaches the finally block, so the writer is released and
+                // the transaction rolled back.
                 if (aComm.IsCancel) { return false; }
 
                 SqlColumn[] _SelectColumns = new Domain.SQL.Model.SqlColumn[]

@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
 			finally
 			{
 				// The writer is released on every path, including the early cancel return, which
-				// leaves the transaction open without a rollback.
+				// makes no Rollback call; the release rolls its transaction back.
 				_DBHelper.ReleaseWriter();
 			}
 		}

@@ -148,8 +148,8 @@ namespace Editor.BLL.EditorDB
             AdvEditResult EditResult = new AdvEditResult();
             try
             {
-                // A cancel made before the work starts returns without a commit or a rollback; the
-                // finally block still releases the writer.
+                // A cancel made before the work starts returns without a Commit or Rollback call;
+                // the finally block still releases the writer, which rolls the transaction back.
                 if (aComm.IsCancel)
                 {
                     EditResult.Result = false;

@@ -449,8 +449,9 @@ namespace Editor.BLL.EditorDB
             {
                 if (aComm.IsCancel)
                 {
-                    // An early return here leaves the transaction neither committed nor rolled
-                    // back; the finally block still releases the writer and reports progress.
+                    // An early return here makes no Commit or Rollback call; the finally block
+                    // still releases the writer, which rolls the transaction back, and reports
+                    // progress.
                     return;
                 }
                 List<SqlColumn> _SqlColumns = new List<SqlColumn>()

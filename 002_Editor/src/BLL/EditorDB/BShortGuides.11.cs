@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
 
             try
             {
-                // A cancel seen before any work returns without a rollback. Nothing has been
+                // A cancel seen before any work returns without a Rollback call. Nothing has been
                 // written yet at this point.
                 if (aComm.IsCancel)
                 {

@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
             _Context.aKey = aKey;
             _Context._DBHelper = new DBHelper(_Context.aKey);
             // The transaction opens before the try, so the early cancel return still reaches the
-            // finally and releases the writer, but it rolls nothing back.
+            // finally, which releases the writer and rolls the transaction back.
             _Context._DBHelper.BeginTransaction();
             _Context._GridAgent = new GridIndexFactory(_Context.aKey);
             _Context._TreeStatus = new TreeEditStatusFactory(_Context.aKey);

@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
         public static Boolean EditPause(TaskCommand aComm, DBKey aKey, List<Int64> aSelectedUuid, EPause aData)
         {
             // The transaction is opened before the try block. The early cancel return below
-            // therefore leaves it open and relies only on ReleaseWriter in the finally block.
+            // therefore leaves it to ReleaseWriter in the finally block, which rolls it back.
             DBHelper _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);

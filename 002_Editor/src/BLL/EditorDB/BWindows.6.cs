@@ -39,8 +39,8 @@ namespace Editor.BLL.EditorDB
 
             try
             {
-                // Returning here still runs the finally block, but the transaction opened above is
-                // neither committed nor rolled back on this path.
+                // Returning here still runs the finally block, whose ReleaseWriter rolls back the
+                // transaction opened above.
                 if (tContext.aComm.IsCancel) return false;
 
                 #region 筛选列
