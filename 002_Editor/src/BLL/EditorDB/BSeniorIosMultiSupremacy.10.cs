@@ -232,11 +232,11 @@ namespace Editor.BLL.EditorDB
                             {
                                 //增加备份 先取新版记录LID 防止修改DBVersion
                                 long _Lid = _NewData.LID;
-                                // LGVersion is added to the shared column list only when a backup
-                                // row was written, so later rows in the batch also write LGVersion
-                                // even if their own backup did not change.
+                                // LGVersion is added, to this row's own copy of the column list,
+                                // only when a backup row was written for this row.
+                                List<string> _RowColumns = new List<string>(_UpdateColumns);
                                 if (_DataRef.NeedBackup && _GridAgent.Update(_Lid, _OldData.LGVersion, _NewData.LGVersion))
-                                    _UpdateColumns.AddRange(new string[] { "LGVersion" });
+                                    _RowColumns.AddRange(new string[] { "LGVersion" });
 
                                 //区域树缓存检查
                                 _TreeStatus.SetPendingUpdateRegion(_NewData.Country, _NewData.Lang);
@@ -247,7 +247,7 @@ namespace Editor.BLL.EditorDB
                                 _NewData.Remarks = _DataRef.Remarks;
 
                                 //------------------------------
-                                _TaskResult = _TaskResult && (_NewData.Update(_UpdateColumns) > 0);
+                                _TaskResult = _TaskResult && (_NewData.Update(_RowColumns) > 0);
                             }
                         }
                         catch (Exception _e)
