@@ -641,9 +641,9 @@ namespace Editor.BLL.EditorDB
                 int num_TaskTotalCount = aSelectedUuid.Count;
                 int num_TaskCurrentCount = 0;
                 bool flag = true;
-                // No MaxDegreeOfParallelism is set, so the scheduler picks how many chunks run at
-                // once on the shared connection.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), delegate (List<long> taskUuid)
+                // MaxDegreeOfParallelism is 1, so the chunks run one at a time on the shared
+                // connection.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, delegate (List<long> taskUuid)
                 {
                     using (DbCommand updateCommand = _Dal.GetUpdateCommand(dBHelper.Conn, 0L, updateColumns.ToArray()))
                     {
