@@ -132,12 +132,7 @@ namespace Editor.BLL.EditorDB
                         taskUuid.Clear();
                     } while (true);
 
-                    // After the loop, one more task is started only if the last pass left UUIDs
-                    // in the list. Tasks still pending are then awaited.
-                    if (taskUuid.Count > 0)
-                    {
-                        MyTask(processArr, new List<long>(taskUuid), _UpdateTime, _UpdateColumns);
-                    }
+                    // Every pass started its own task, so the tasks still pending are awaited.
                     if (processArr.Count > 0)
                     {
                         try
@@ -335,10 +330,6 @@ namespace Editor.BLL.EditorDB
                         } while (true);
 
 
-                        if (taskUuid.Count > 0)
-                        {
-                            MyTask(processArr, new List<long>(taskUuid), _UpdateTime);
-                        }
                         if (processArr.Count > 0)
                         {
                             try
@@ -412,10 +403,6 @@ namespace Editor.BLL.EditorDB
                         } while (true);
 
 
-                        if (taskUuid.Count > 0)
-                        {
-                            MyTask(processArr, new List<long>(taskUuid), _UpdateTime);
-                        }
                         if (processArr.Count > 0)
                         {
                             try
