@@ -222,9 +222,9 @@ namespace Editor.BLL.EditorDB
                 bool _TaskResult = true;
 
                 // UUIDs is split into chunks sized by EditorConfig.TaskCount, and each chunk runs
-                // as its own parallel body. _TaskResult and _TreeStatus are shared across these
-                // bodies.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), bList =>
+                // as its own body, one at a time. _TaskResult and _TreeStatus are shared across
+                // these bodies.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 1 }, bList =>
                 {
                     if (aComm.IsCancel)
                     {
@@ -327,10 +327,9 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        // A failure in one batch rolls back the shared transaction straight away.
-                        // _EditResult.Result is set to false, but _TaskResult stays true, so the
-                        // check after the loop depends only on cancellation.
-                        _DBHelper.Rollback();
+                        // A failure in one batch sets _TaskResult to false, so the check after the
+                        // loop rolls back the shared transaction.
+                        _TaskResult = false;
                         App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _EditResult.Result = false;
                         return;
