@@ -221,7 +221,8 @@ namespace Editor.BLL.EditorDB
                     };
                 string[] _UpdateColumns = new string[] { TbSeniorTagAbstract.fingerprint
                     , TbSeniorTagAbstract.status
-                    , TbSeniorTagAbstract.updatetime };
+                    , TbSeniorTagAbstract.updatetime
+                    , TbSeniorTagAbstract.gtJSPause };
 
                 // One timestamp is taken for the whole batch, so every row edited in this run
                 // carries the same updatetime.
@@ -268,7 +269,8 @@ namespace Editor.BLL.EditorDB
                                 , _UpdateColumns
                                 , new object[] { fingerprint
                                     ,(int)CommEnum.ENodeState.enModified
-                                    ,_UpdateTime }, aKey);
+                                    ,_UpdateTime
+                                    ,(int)aData }, aKey);
 
                                     // Exactly one row must change. Any other count marks the whole
                                     // batch as failed, and it is rolled back below.
@@ -294,7 +296,8 @@ namespace Editor.BLL.EditorDB
                                         , _UpdateColumns
                                         , new object[] { fingerprint
                                             ,(int)CommEnum.ENodeState.enModified
-                                            ,_UpdateTime }, aKey);
+                                            ,_UpdateTime
+                                            ,(int)aData }, aKey);
 
                                     if (updateTimes != 1)
                                     {
