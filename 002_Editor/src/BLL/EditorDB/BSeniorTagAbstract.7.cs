@@ -243,6 +243,7 @@ namespace Editor.BLL.EditorDB
 					};
 					string[] updateColumns = new string[]
 					{
+						"GroupUUID",
 						"Tag",
 						"operationTime"
 					};
@@ -616,6 +617,7 @@ namespace Editor.BLL.EditorDB
 									IEnumerable<List<MSeniorTagAbstract>> enumerable2 = TaskSplitHelper<MSeniorTagAbstract>.SplitCollectionsByPer(list3, EditorConfig.PreviewCommitCount);
 									foreach (List<MSeniorTagAbstract> current4 in enumerable2)
 									{
+										BSeniorTagAbstract.C3WFDGtCe7Y.InsertBeans(dbhelper2.Conn, dbhelper2.Trans, current4);
 										// A new command is built for each batch and attached to
 										// the target transaction. Only StartPoint, EndPoint and
 										// Json are written through it.
