@@ -684,16 +684,16 @@ namespace Editor.BLL.EditorDB
                                 MSeniorTagAbstract _Source = DSeniorTagAbstract.GetInstance().Get(uuid, _TaskDBHelper.Conn);
                                 if (_Source == null) { continue; }
 
+                                MHSeniorTagAbstract _BackupData = new MHSeniorTagAbstract();
+                                if (aData.NeedBackup) { _Source.CopyTo(_BackupData); }
+
                                 if (!WordReplaceFun(_Source, _Regex, aData)) { continue; }
 
                                 #region 备份
-                                // The backup is taken after WordReplaceFun, so it holds the row
-                                // with replacements already applied, not the values from before
-                                // the change.
+                                // The backup is copied before WordReplaceFun, so it holds the
+                                // values from before the change.
                                 if (aData.NeedBackup)
                                 {
-                                    MHSeniorTagAbstract _BackupData = new MHSeniorTagAbstract();
-                                    _Source.CopyTo(_BackupData);
 
                                     _BackupData.OldUUID = _Source.UUID;
                                     _BackupData.BakType = EBakType.WordReplaceEdit;
