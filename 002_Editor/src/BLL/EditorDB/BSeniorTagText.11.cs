@@ -255,11 +255,11 @@ namespace Editor.BLL.EditorDB
                                         //4 检查任务是否取消
                                         if (!aTaskResult)
                                         {
-                                            return;
+                                            break;
                                         }
                                         if (aComm.IsCancel)
                                         {
-                                            return;
+                                            break;
                                         }
                                         MSeniorTagText aItem = new MSeniorTagText();
                                         BSeniorTagText.ReaderToModel(dr, aItem, aSelectColumns);
@@ -320,10 +320,9 @@ namespace Editor.BLL.EditorDB
                     }
                 }
 
-                // A cancellation seen inside the read loop returns through finally without
-                // reaching this check, so no Commit or Rollback runs there. Only a full pass over
-                // the reader gets here, and a cancel raised after the last row still discards
-                // every update in the batch.
+                // A cancellation seen inside the read loop leaves the loop and reaches this
+                // check, so the batch is rolled back. A cancel raised after the last row also
+                // discards every update in the batch.
                 if (aComm.IsCancel || !aTaskResult)
                 {
                     dBHelper.Rollback();
