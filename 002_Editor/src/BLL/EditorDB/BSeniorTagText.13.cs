@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
             int taskCurrentCount = 0, taskTotalCount = aTaskUuids.Count;
             SqlColumn[] selectColumn = new SqlColumn[] { SqlColumn.UUID, SqlColumn.Name, SqlColumn.PlanUUID, SqlColumn.PlanID
                 , SqlColumn.GroupID, SqlColumn.GroupUUID, SqlColumn.Tag, SqlColumn.IsConfirm, SqlColumn.IsProof, SqlColumn.IsCheck
-                , SqlColumn.CreateUser, SqlColumn.Sort
+                , SqlColumn.CreateUser, SqlColumn.Sort, SqlColumn.Transcription
                 , SqlColumn.LocalStatus, SqlColumn.LastUpdateTime};
 
             // This array also decides which LocalStatus entries are cleared further down. A column
@@ -154,6 +154,16 @@ namespace Editor.BLL.EditorDB
                                         {
                                             MSeniorTagText model = new MSeniorTagText();
                                             ReaderToModel(reader, model, selectColumn);
+
+                                            if (aUpdateValues != null && aUpdateValues.TryGetValue("Name", out var newName) && !string.IsNullOrEmpty(newName))
+                                            {
+                                                model.Name = newName;
+                                            }
+
+                                            if (aUpdateValues != null && aUpdateValues.TryGetValue("Transcription", out var newTranscription) && !string.IsNullOrEmpty(newTranscription))
+                                            {
+                                                model.Transcription = newTranscription;
+                                            }
 
                                             // Rows skipped by IsUpdate still count toward
                                             // progress, so the counter keeps pace with the rows
