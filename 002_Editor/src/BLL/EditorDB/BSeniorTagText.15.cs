@@ -737,7 +737,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand commTag = FWT_SeniorTagText.GetSelectCommand(_DBHelper.Conn,
                                                                                sqlWheres, null, null))
                     {
-                        using (DbCommand commUpdate = FWT_SeniorTagText.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand commUpdate = aData.NeedBackup ? FWT_SeniorTagText.GetInsertCommand(_DBHelper.Conn) : FWT_SeniorTagText.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
                             using (DbCommand commDefaultTag = FWT_SeniorTagText.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
