@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         //是否验证当前列 
-                        ValidResult result = Editor.BLL.Validate.Template.SeniorTagTextValidate.Validate(aKey, null, column);
+                        ValidResult result = Editor.BLL.Validate.Template.SeniorTagTextValidate.Validate(aKey, Editor.Domain.Common.Report.ModelHelper.GetPropertyByName(aItem, column)?.ToString(), column);
                         if (result != null && result.IsError)
                         {//存在错误，直接返回
 
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                                 Value = new SqlColumn(){ColumnName =MSeniorTagText.NAME_CreativeText,TableName=MDefaultCreativeText.TableName }}},
                        null,
                        null,
-                        $"exists(select 1 from {MSeniorTagText.TableName} where {MSeniorTagText.NAME_IndexValue} in {(whereitem.StartsWith("(") ? whereitem : $"({whereitem})")})"
+                        $"exists(select 1 from {MSeniorTagText.TableName} st where st.{MSeniorTagText.NAME_IndexValue} in {(whereitem.StartsWith("(") ? whereitem : $"({whereitem})")} and st.{MSeniorTagText.NAME_UUID} = {MSeniorTagText.TableName}.{MSeniorTagText.NAME_UUID})"
                       );
                     List<MSeniorTagText> itemList = LinkInterface.GetDataListT<MSeniorTagText>(_SqlCmd, typeof(MSeniorTagText).GetFullName());
                     // No matching default rows in this chunk means nothing to copy; other chunks
@@ -505,7 +505,8 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new[] { new SqlColumn() { ColumnName = MSeniorTagText.NAME_UUID, TableName = MSeniorTagText.TableName },
                 new SqlColumn() { ColumnName = MSeniorTagText.NAME_IndexValue, TableName = MSeniorTagText.TableName },
-                new SqlColumn() { ColumnName = MSeniorTagText.NAME_ParentUUID, TableName = MSeniorTagText.TableName }, };
+                new SqlColumn() { ColumnName = MSeniorTagText.NAME_ParentUUID, TableName = MSeniorTagText.TableName },
+                new SqlColumn() { ColumnName = MSeniorTagText.NAME_SeniorPause, TableName = MSeniorTagText.TableName }, };
                 // ParentUUID and LocalUpdateTime are written along with the pause so the plan link
                 // and the change time travel with the row.
                 string[] _UpdateColumns = new[] { MSeniorTagText.NAME_SeniorPause, MSeniorTagText.NAME_ParentUUID, MSeniorTagText.NAME_LocalUpdateTime };
@@ -517,9 +518,9 @@ namespace Editor.BLL.EditorDB
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
 
-                // Chunks of TaskCount ids run in parallel on the shared connection inside one
+                // Chunks of TaskCount ids run one at a time on the shared connection inside one
                 // transaction; every chunk checks the shared flags so one failure stops the rest.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), (aList) =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (aList) =>
                 {
                     if (aComm.IsCancel || !_TaskResult)
                     {
@@ -701,7 +702,7 @@ namespace Editor.BLL.EditorDB
                         Editor.BLL.Factory.RecordFactory.AddEditRecord(aKey, EDataTableName.JwSeniorTagText, _Temp.UUID, aColumn, aData);
                         #endregion
                         ///异常验证
-                        if (!Editor.BLL.Factory.TransactionFactory.Execute(_DBHelper.Conn, aSelectedUuid.Count, ref _TaskCurrentCount, _SqlUpdate, aLogModel: null))
+                        if (!Editor.BLL.Factory.TransactionFactory.Execute(_DBHelper.Conn, aSelectedUuid.Count, ref _TaskCurrentCount, _SqlUpdate, aLogModel: _ErrorModel))
                         {
                             ///操作失败
                             _TaskResult = false;
@@ -769,7 +770,7 @@ namespace Editor.BLL.EditorDB
                 string[] _UpdateColumn = new[] { MSeniorTagText.NAME_TargetUrl
                     ,MSeniorTagText.NAME_ProUrl1,
                     MSeniorTagText.NAME_ProUrl2,MSeniorTagText.NAME_ProUrl3,
-                    MSeniorTagText.NAME_ParentUUID, MSeniorTagText.NAME_RepeatFlag, MSeniorTagText.NAME_LocalUpdateTime };
+                    MSeniorTagText.NAME_ParentUUID, MSeniorTagText.NAME_RepeatFlag, MSeniorTagText.NAME_LocalUpdateTime, MSeniorTagText.NAME_TrackTrackingPara };
                 var _ValidColumns = new List<string>() { MSeniorTagText.NAME_TargetUrl,
                     MSeniorTagText.NAME_ProUrl1,
                     MSeniorTagText.NAME_ProUrl2,MSeniorTagText.NAME_ProUrl3
