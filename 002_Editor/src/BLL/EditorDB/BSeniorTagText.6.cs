@@ -210,12 +210,12 @@ namespace Editor.BLL.EditorDB
                             return;
                         // Parent group details are read on the writer connection, so rows added
                         // earlier in this same transaction are visible to the read.
-                        _NodeInfo = TreeUpDownHelper.Tmp_GetParentInfo((EDataType)aData.Tag, n[i], _ParentSelectColumns, _DBHelper.Conn);
+                        var nodeInfo = TreeUpDownHelper.Tmp_GetParentInfo((EDataType)aData.Tag, n[i], _ParentSelectColumns, _DBHelper.Conn);
 
                         MSeniorTagText data = new MSeniorTagText();
-                        // A new UUID is set before the template is copied in.
-                        data.UUID = _Helper.GetUUID();
+                        // A new UUID is set after the template is copied in.
                         CloneHelper.DeepCopy(data, aData);
+                        data.UUID = _Helper.GetUUID();
                         // These fields are assigned after the copy so the template's values never
                         // replace them. Each row gets its own group, Tag Add and DataVer 1.
                         // SeqIndex 9999 is a fixed value given to every new row.
@@ -235,13 +235,19 @@ namespace Editor.BLL.EditorDB
                         if (aData.TargetPageType == EPageType.DownPage)
                         {
                             if (!String.IsNullOrWhiteSpace(url))
+                            {
                                 url = UrlFmtHelper.WebDomainFormat(url).NewValue;
+                                if (String.IsNullOrWhiteSpace(data.TargetUrl)) data.ProUrl1 = url; else data.TargetUrl = url;
+                            }
                         }
                         else if (aData.TargetPageType == EPageType.LinkPage)
                         {
                             // On link pages, a URL containing "$[" is left unformatted.
                             if (!String.IsNullOrWhiteSpace(url) && url.IndexOf("$[") < 0)
+                            {
                                 url = UrlFmtHelper.WebDomainFormat(url).NewValue;
+                                if (String.IsNullOrWhiteSpace(data.TargetUrl)) data.ProUrl1 = url; else data.TargetUrl = url;
+                            }
                         }
                         else if(aData.TargetPageType == EPageType.ContentPage || aData.TargetPageType == EPageType.KWContentPage)
                         {
@@ -251,7 +257,7 @@ namespace Editor.BLL.EditorDB
                    
                         // The node info, grid agent and tree status are passed by ref so the
                         // helper can update them.
-                        TaskChildAddHelper.Add<MSeniorTagText>(_DBHelper, data, ref _NodeInfo, ref _GridAgent, ref _TreeStatus);
+                        TaskChildAddHelper.Add<MSeniorTagText>(_DBHelper, data, ref nodeInfo, ref _GridAgent, ref _TreeStatus);
                         ++_TaskCurrentCount;
                     }
                 }
