@@ -818,8 +818,8 @@ namespace Editor.BLL.EditorDB
                 UpdateColumns.AddRange(aData.Coloums);
 
                 Regex aReg = null;
-                // FindString is used as a regex pattern without escaping, so regex metacharacters
-                // take effect in every mode.
+                // FindString is escaped in the Normal and Word modes so it matches literally. In
+                // the regex modes its metacharacters take effect.
                 string aOldValue = aData.FindString;
 
                 // Option table. Normal is case-sensitive with the plain pattern. Word wraps the
@@ -832,11 +832,12 @@ namespace Editor.BLL.EditorDB
                     case EWordReplaceOpt.Normal:
                         {
                             opts = RegexOptions.None;
+                            aOldValue = Regex.Escape(aOldValue);
                         }
                         break;
                     case EWordReplaceOpt.Word:
                         {
-                            aOldValue = @"\b" + aOldValue + @"\b";
+                            aOldValue = @"\b" + Regex.Escape(aOldValue) + @"\b";
                         }
                         break;
                     case EWordReplaceOpt.WordReg:
