@@ -299,9 +299,12 @@ namespace Editor.BLL.EditorDB
                     // that finished earlier may already have written into the open transaction.
                     if (_TaskResult)
                     {
-                        // The result of each batch write overwrites the shared flag, so the flag
-                        // holds whichever batch wrote last.
-                        _TaskResult = _DBHelper.SeniorTagText.JW.UpdateSeniorTagTexts(_UpdateItems, _UpdateColumns.ToArray());
+                        // A failed batch write clears the shared flag, and no later batch sets it
+                        // back.
+                        if (!_DBHelper.SeniorTagText.JW.UpdateSeniorTagTexts(_UpdateItems, _UpdateColumns.ToArray()))
+                        {
+                            _TaskResult = false;
+                        }
                         if (aData.NeedBackup)
                         {
                             // The backup copy is written under the task's EditGuid with the same
@@ -671,9 +674,12 @@ namespace Editor.BLL.EditorDB
 
                     if (_TaskResult)
                     {
-                        // The batch write result replaces the shared flag. Any false result leads
+                        // A failed batch write clears the shared flag. Any false result leads
                         // to a full rollback below.
-                        _TaskResult = _DBHelper.SeniorTagText.JW.UpdateSeniorTagTexts(_UpdateItems, _UpdateColumns.ToArray());
+                        if (!_DBHelper.SeniorTagText.JW.UpdateSeniorTagTexts(_UpdateItems, _UpdateColumns.ToArray()))
+                        {
+                            _TaskResult = false;
+                        }
                         if (aData.NeedBackup)
                         {
                             _GridAgent.SeniorTagText.JW.UpdateSeniorTagTexts(aComm.EditGuid, _UpdateItems, _UpdateColumns);
