@@ -453,6 +453,7 @@ namespace Editor.BLL.EditorDB
                                     _LastData["Name"] = aData.Datas.Name;
                                     _LastData["Number"] = aData.Datas.Number;
                                     _LastCheck = true;
+                                    _NewDatas.AddRange(_Datas);
                                 }
                                 else
                                     _NewDatas.AddRange(_Datas);
