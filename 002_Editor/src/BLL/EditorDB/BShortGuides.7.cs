@@ -58,6 +58,11 @@ namespace Editor.BLL.EditorDB
                         {
                             ColumnName = "IsValid",
                             TableName = JW_ShortGuides.TableName
+                        },
+                        new SqlColumn
+                        {
+                            ColumnName = "UpdateTime",
+                            TableName = JW_ShortGuides.TableName
                         }
                     };
                     string[] _UpdateColumns = new string[]
@@ -131,9 +136,8 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    // For any other pause value, IsValid is simply toggled from
-                                    // whatever it is now, so running the same operation twice
-                                    // restores the original IsValid.
+                                    // For any other pause value, the row becomes invalid whatever
+                                    // its IsValid is now.
                                     bool flag8 = VariantHelper.ToBool(aRow["IsValid"]);
                                     if (flag8)
                                     {
@@ -141,7 +145,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     else
                                     {
-                                        aRow["IsValid"] = true;
+                                        aRow["IsValid"] = false;
                                     }
                                 }
                                 // Pause is written even when the new value equals the old one, so
