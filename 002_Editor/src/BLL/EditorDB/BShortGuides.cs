@@ -254,14 +254,14 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The select names only the sort index column and its scalar is converted to int; an
+        /// The select names only COUNT(*) and its scalar is converted to int; an
         /// exception returns 0, the same as an empty result.
         /// </summary>
         public static int GetCount(DbConnection aConn, List<SqlWhere> aWheres)
         {
             try
             {
-                DbCommand _Comm = shortGuidesDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = NSortIndex });
+                DbCommand _Comm = shortGuidesDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
 
                 return MyConvert.ToInt(shortGuidesDal.ExecuteScalar(_Comm));
             }
