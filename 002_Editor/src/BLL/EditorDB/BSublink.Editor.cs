@@ -475,9 +475,11 @@ namespace Editor.BLL.EditorDB
                 var _DBHelper = aKey.DBHelper;
                 var _TreeStatus = new TreeEditStatusFactory(aKey);
                 // All editable columns are read so that both URLEditFun and validation see the
-                // full row, while only the edited columns are written back.
+                // full row, while only the edited columns, with the tag, local status and update
+                // time, are written back.
                 var _SelectColumns = SqlColumnStatus.GetEditAll();
                 var _UpdateColumns = new List<string>(aData.Coloums);
+                _UpdateColumns.AddRange(new[] { SqlColumn.Tag, SqlColumn.LocalStatus, SqlColumn.LastUpdateTime });
                 int _TaskCurrentCount = 0;
                 // One timestamp is shared by all rows changed in this run.
                 var _UpdateTime = DateTime.Now;
@@ -615,7 +617,8 @@ namespace Editor.BLL.EditorDB
                                         tempSublink.LastUpdateTime = _UpdateTime;
 
                                         SetParameter(updateCommand, SqlColumn.UUID_, tempSublink.UUID);
-                                        // Only the edited columns are bound, so the update command
+                                        // Only the edited columns, with the tag, local status and
+                                        // update time, are bound, so the update command
                                         // built from the same column list receives matching
                                         // parameters.
                                         SetParameter(updateCommand, tempSublink, _UpdateColumns.ToArray());
