@@ -194,11 +194,10 @@ namespace Editor.BLL.EditorReport
         {
             try
             {
-                // The select list is the literal column "1" and ExecuteScalar reads only the first
-                // column of the first row, so the value converted here is whatever that first row
-                // yields, not a row count built by this method.
+                // The select list is COUNT(1) and ExecuteScalar reads only the first column of the
+                // first row, so the value converted here is the number of matching rows.
                 SqlColumn sColumn = new SqlColumn();
-                sColumn.ColumnName = "1";
+                sColumn.ColumnName = "COUNT(1)";
 
                 DbCommand _Comm = DALTarget.GetSelectCommand(aConn, aWheres, null, null, sColumn);
                 return MyConvert.ToInt(DALTarget.ExecuteScalar(_Comm));
