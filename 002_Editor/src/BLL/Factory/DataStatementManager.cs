@@ -154,6 +154,9 @@ namespace Editor.BLL.Factory
                 // Replaces the whole add-plan list each call; the allow and deny statements are
                 // left as they are.
                 _addPlans.Clear();
+                _statementCache.Clear();
+                _readPlanCache.Clear();
+                _writePlanCache.Clear();
 
                 if (aPlanList != null && aPlanList.Count > 0)
                 {
@@ -654,9 +657,8 @@ namespace Editor.BLL.Factory
                 }
                 #endregion
 
-                // The result is cached per scope key. Reset and DenyAll are the only shown methods
-                // that clear this cache, so a later InitStatementAddPlan does not change a scope
-                // that was already resolved here.
+                // The result is cached per scope key. Reset, DenyAll and InitStatementAddPlan are
+                // the only shown methods that clear this cache.
                 _statementCache[pKey] = statement;
                 return statement;
             }
@@ -1223,9 +1225,9 @@ namespace Editor.BLL.Factory
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)] private static decimal GetPlanKey(EPlatform platform, long accId, long planId)
         {
-            // The account id is cast to int before formatting, and a string that fails to convert
+            // The account id is formatted as is, and a string that fails to convert
             // becomes key 0.
-            return MyConvert.ToDecimal(string.Format(StringTable.StringTable.Get(95004), (int)accId, (int)platform, planId), 0);
+            return MyConvert.ToDecimal(string.Format(StringTable.StringTable.Get(95004), accId, (int)platform, planId), 0);
         }
 
         /// <summary>
@@ -1235,7 +1237,7 @@ namespace Editor.BLL.Factory
         {
             // Same conversion as GetPlanKey without the plan id; a failed conversion becomes key
             // 0.
-            return MyConvert.ToDecimal(string.Format(StringTable.StringTable.Get(95028), (int)accId, (int)platform), 0);
+            return MyConvert.ToDecimal(string.Format(StringTable.StringTable.Get(95028), accId, (int)platform), 0);
         }
     }
 }
