@@ -49,31 +49,32 @@ namespace Editor.BLL.Factory
         {
             try
             {
-                // Set before taking the lock so callers spinning on this flag wait while another
-                // thread is queued on the lock.
-                _IsPreload = true;
-
                 string sKey = aKey.ToString();
                 lock (_PreloadLocker)
                 {
-                    if (!_WORDS.ContainsKey(sKey))
+                    // Set under the lock so callers spinning on this flag wait for the whole load.
+                    _IsPreload = true;
+                    try
                     {
-                        _WORDS[sKey] = new ImageItem(aKey);
-                    }
+                        if (!_WORDS.ContainsKey(sKey))
+                        {
+                            _WORDS[sKey] = new ImageItem(aKey);
+                        }
 
-                    // Runs even when the entry already existed, so calling Load directly reloads
-                    // an existing cache.
-                    _WORDS[sKey].PreloadImageState();
+                        // Runs even when the entry already existed, so calling Load directly reloads
+                        // an existing cache.
+                        _WORDS[sKey].PreloadImageState();
+                    }
+                    finally
+                    {
+                        // Reset in finally so a failed load cannot leave callers spinning forever.
+                        _IsPreload = false;
+                    }
                 }
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-            }
-            finally
-            {
-                // Reset in finally so a failed load cannot leave callers spinning forever.
-                _IsPreload = false;
             }
         }
 
@@ -87,26 +88,31 @@ namespace Editor.BLL.Factory
                     return;
                 }
 
-                _IsPreload = true;
-
                 var sKey = aKey.ToString();
 
-                if (_WORDS.ContainsKey(sKey))
+                lock (_PreloadLocker)
                 {
-                    // Entry state is cleared before removal, so a reader still holding it sees the
-                    // cleared state.
-                    _WORDS[sKey].ClearImageState();
-                    ImageItem item = null;
-                    _WORDS.TryRemove(sKey, out item);
+                    _IsPreload = true;
+                    try
+                    {
+                        if (_WORDS.ContainsKey(sKey))
+                        {
+                            // Entry state is cleared before removal, so a reader still holding it sees the
+                            // cleared state.
+                            _WORDS[sKey].ClearImageState();
+                            ImageItem item = null;
+                            _WORDS.TryRemove(sKey, out item);
+                        }
+                    }
+                    finally
+                    {
+                        _IsPreload = false;
+                    }
                 }
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-            }
-            finally
-            {
-                _IsPreload = false;
             }
         }
 
@@ -283,9 +289,12 @@ namespace Editor.BLL.Factory
                     return;
                 }
 
-                // Unlike the other writers, this does not wait on the preload flag, so it can
-                // reach the cache while another load is running.
                 Preload(aKey);
+
+                while (_IsPreload)
+                {
+                    System.Threading.Thread.Sleep(10);
+                }
 
                 var sKey = aKey.ToString();
 
