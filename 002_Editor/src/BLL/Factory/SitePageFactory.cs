@@ -20,6 +20,11 @@ namespace Editor.BLL.Factory
         /// </summary>
         static List<SitePage> mPages;
 
+        /// <summary>
+        /// 分页数据所属的账户
+        /// </summary>
+        static string mPagesKey;
+
         #endregion
 
         #region 方法
@@ -33,11 +38,14 @@ namespace Editor.BLL.Factory
             {
                 // An empty list counts as not loaded, so an account with no pages triggers a new
                 // request on every call.
-                if (mPages == null || mPages.Count == 0)
+                string lKey = aKey == null ? null : aKey.Key;
+                if (mPages == null || mPages.Count == 0 || mPagesKey != lKey)
                 {
-                    // The cache is static and not keyed by account: once filled, every later key
-                    // gets the pages of the first account loaded until Clear is called.
+                    // The cache is static and holds the pages of one account: a different key
+                    // drops the cached pages and loads that account's pages.
+                    mPages = null;
                     GetRequestSitePage(aKey);
+                    mPagesKey = lKey;
                 }
 
                 return mPages;
