@@ -16,16 +16,19 @@ namespace Editor.BLL.ImportExport.Batch
     /// </summary>
     public partial class BatchWorkData
     {
+        // The data types already finished for each id recorded in completedIds.
+        private readonly Dictionary<long, HashSet<EDataType>> completedTypes = new Dictionary<long, HashSet<EDataType>>();
         /// <summary>
         /// 批量检查和更新连线关系，以免出现服务器上使用才会报错
         /// </summary>
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool ProcessDataType(EDataType dataType, long id)
         {
-            // Completion is keyed by id alone, not by the pair of data type and id. Once any data
-            // type has finished for an id, every later call with that id returns true at once,
-            // whatever its data type, and runs no SQL.
-            if (completedIds.ContainsKey(id))
+            // Completion is keyed by the pair of data type and id. Once a data type has finished
+            // for an id, a later call with that same data type and id returns true at once and
+            // runs no SQL.
+            HashSet<EDataType> doneTypes;
+            if (completedIds.ContainsKey(id) && completedTypes.TryGetValue(id, out doneTypes) && doneTypes.Contains(dataType))
             {
                 return true;
             }
@@ -292,6 +295,12 @@ namespace Editor.BLL.ImportExport.Batch
                 // This line is reached only after both commands succeed, or when the data type has
                 // no case here. An unhandled data type runs no SQL, yet it still records the id as
                 // completed and returns true.
+                if (!completedIds.ContainsKey(id) || !completedTypes.TryGetValue(id, out doneTypes))
+                {
+                    doneTypes = new HashSet<EDataType>();
+                    completedTypes[id] = doneTypes;
+                }
+                doneTypes.Add(dataType);
                 completedIds[id] = id;
                 return true;
             }
