@@ -258,7 +258,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (EditorConfig.IgnoreTagCheck == 0)
                     {
                         DbCommand cmdTag1 = DalFactory.EditorDB.Windows.GetDefaultTagCommand(this.dbHelper.Conn, 0L);
-                        DalFactory.EditorDB.Windows.SetParameter(cmdTag1, nameof(JW_Windows.UUID), mWindows.UUID);
+                        DalFactory.EditorDB.Windows.SetParameter(cmdTag1, nameof(JW_Windows.UUID), item.ItemIndex);
                         DalFactory.EditorDB.Windows.ExecuteNonQuery(cmdTag1);
                     }
 
