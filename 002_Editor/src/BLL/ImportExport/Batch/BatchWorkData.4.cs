@@ -85,9 +85,9 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					// Only a leading quote is tested, but both the first and last characters are
-					// dropped. So "abc" becomes abc, and "abc without a closing quote becomes ab.
-					if (pcId.IndexOf('"') == 0)
+					// The first and last characters are dropped only when both are quotes. So "abc"
+					// becomes abc, and "abc without a closing quote is kept as it is.
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
