@@ -458,9 +458,9 @@ namespace Editor.BLL.ImportExport.Batch
                     }
 
 
-                    // Existing status entries are kept, except those for the two columns named in
-                    // _SearchColumn, which are always removed. The fresh errors for the changed
-                    // columns are then appended.
+                    // Existing status entries are kept, except those for the changed columns and
+                    // the two columns named in _SearchColumn, which are removed. The fresh errors
+                    // for the changed columns are then appended.
                     List<LocalStatusModel> _LineLocalStatus = JsonHelper.Deserialize<List<LocalStatusModel>>(_Line.LocalStatus);
                     if (_LocalStatus != null && _LocalStatus.Count > 0)
                     {
@@ -476,6 +476,7 @@ namespace Editor.BLL.ImportExport.Batch
                                {
                                    if (_Li.ColumnName == StringTable.StringTable.GetString(0xCE52)
                                    || _Li.ColumnName == StringTable.StringTable.GetString(0xCE48)
+                                   || _UpdateColumns.Contains(_Li.ColumnName)
                                    )
                                    {
                                        return true;
@@ -496,6 +497,7 @@ namespace Editor.BLL.ImportExport.Batch
                               {
                                   if (_Li.ColumnName == StringTable.StringTable.GetString(0xCE52)
                                   || _Li.ColumnName == StringTable.StringTable.GetString(0xCE48)
+                                  || _UpdateColumns.Contains(_Li.ColumnName)
                                   )
                                   {
                                       return true;
