@@ -136,8 +136,8 @@ namespace Editor.BLL.ImportExport.Export
                                     // no trailing break and the text ends without one.
                                     _ExportSB.AppendLine();
                                     // This return leaves only the reader callback for the current
-                                    // batch; the clipboard is still set with the text built so
-                                    // far.
+                                    // batch; the flag is checked again after the reader, before
+                                    // the clipboard is set.
                                     if (_Comm.IsCancel)
                                         return;
                                     MGuides _M = new MGuides();
@@ -194,6 +194,8 @@ namespace Editor.BLL.ImportExport.Export
                                     _Comm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 }
                             });
+                        if (_Comm.IsCancel)
+                            return false;
                         #endregion
                         #region MyClipboard.SetDataObject
                         // Runs on the UI thread because the WPF clipboard must be set there. The
