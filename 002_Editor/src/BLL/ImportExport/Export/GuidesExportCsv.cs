@@ -308,12 +308,15 @@ namespace Editor.BLL.ImportExport.Export
                         pCommand = DalFactory.EditorDB.Guides.GetSelectUnionCommand(_DbConnection, @where, null, null, SelectColumn.ToArray());
                     }
 
+                    // GetDataReader only logs a failing query or row, so a batch whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     BGuides.GetDataReader(pCommand, (_Reader) =>
                     {
                         while (_Reader.Read())
                         {
-                            // Returning leaves only this reader callback. The cancel check after
-                            // the batch loop turns the result into false.
+                            // Returning leaves this reader callback before its end, so the
+                            // export returns false after it.
                             if (_TaskCommand.IsCancel)
                             {
                                 return;
@@ -396,8 +399,13 @@ namespace Editor.BLL.ImportExport.Export
 
                             }
                         }
+                        _BatchRead = true;
 
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
                     #endregion
                 }
 
@@ -624,7 +632,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-                return;
+                throw;
             }
 
         }
@@ -714,7 +722,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-                return;
+                throw;
             }
         }
         /// <summary>
