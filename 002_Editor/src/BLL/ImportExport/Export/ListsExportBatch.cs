@@ -109,13 +109,15 @@ namespace Editor.BLL.ImportExport.Export
                         SqlWhere _SqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, "UUID", oneTask);
                         _WhereList.Add(_SqlWhere);
 
+                        // GetDataReader only logs a failing query or row, so a chunk whose reader
+                        // did not run to its end makes the method return false.
+                        bool _ChunkRead = false;
                         BLists.GetDataReader(DalFactory.EditorDB.Lists.GetSelectUnionCommand(_DbConnection, _WhereList, null, null, _ListsSelectColumn.ToArray()), (_Reader) =>
                         {
                             while (_Reader.Read())
                             {
-                                // This return leaves only the reader callback, and the loop moves
-                                // on to the next chunk. The checks before the loop are the ones
-                                // that make the method return false.
+                                // This return leaves the reader callback before its end, so the
+                                // method returns false after it.
                                 if (this._TaskCommand.IsCancel) { return; }
                                 var _MLists = new MLists();
                                 BLists.ReaderToModel(_Reader, _MLists, _ListsSelectColumn.ToArray());
@@ -145,7 +147,9 @@ namespace Editor.BLL.ImportExport.Export
                                 //做进度反馈
                                 this._TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
+                            _ChunkRead = true;
                         });
+                        if (!_ChunkRead) { return false; }
                         // The builder is never cleared, so this takes everything read so far. If a
                         // later chunk throws, the text from earlier chunks stays in place.
                         oBatchText = _ExportSB.ToString();
@@ -153,6 +157,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception exception)
                     {
                         LogContext.GetLogger().Print.Error(exception);
+                        return false;
                     }
                 }
 
