@@ -48,7 +48,7 @@ namespace Editor.BLL.ImportExport.Export
         private StringReference _referenceString;
 
         /// <summary>
-        /// Returns false only when cancelled before the first query or when setup throws. Errors
+        /// Returns false when cancelled or when setup throws. Errors
         /// inside a batch still lead to true.
         /// </summary>
         public bool ExportToClipboard()
@@ -180,8 +180,7 @@ namespace Editor.BLL.ImportExport.Export
                                 if (_Command.IsCancel)
                                 {
                                     // This only leaves the reader callback for the current batch.
-                                    // The loop still copies to the clipboard and moves to the next
-                                    // batch.
+                                    // The loop then stops without copying to the clipboard.
                                     return;
                                 }
                                 var _SublinkModel = new MMobileShortSublinks();
@@ -239,6 +238,10 @@ namespace Editor.BLL.ImportExport.Export
                                 _Command.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
                         });
+                        if (_Command.IsCancel)
+                        {
+                            return false;
+                        }
                         //切换线程,进行UI操作
                         InvokeHelper.Invoke(Application.Current, () =>
                         {
