@@ -197,6 +197,9 @@ namespace Editor.BLL.ImportExport.Export
                         {
                             cmd = DalFactory.EditorDB.PCShortSublinks.GetSelectUnionCommand(_Conn, _SqlWhere, null, null, _SublinkSelectColumn.ToArray());
                         }
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the method return false.
+                        bool _BatchRead = false;
                         BPCShortSublinks.GetDataReader(
                         cmd, (DbDataReader _Reader) =>
                         {
@@ -233,7 +236,7 @@ namespace Editor.BLL.ImportExport.Export
                                     {
                                         // Direct unboxing works only if the reader returns a boxed
                                         // long; any other numeric type throws
-                                        // InvalidCastException, and the rest of the batch is lost.
+                                        // InvalidCastException, and the export returns false.
                                         // The double figures go through MyConvert instead.
                                         model.RImpression = (long)TempObj;
                                     }
@@ -266,7 +269,12 @@ namespace Editor.BLL.ImportExport.Export
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
+                            _BatchRead = true;
                         });
+                        if (!_BatchRead)
+                        {
+                            return false;
+                        }
                         // The whole accumulated text is written again after every batch, so the
                         // clipboard always holds the header plus every row read so far. The write
                         // is sent through the application's dispatcher because the WPF clipboard
@@ -278,9 +286,10 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        // A failing batch is only logged; the remaining batches still run and the
-                        // method still returns true.
+                        // A failing batch is logged and the export stops, so the method returns
+                        // false.
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
 
                 }
