@@ -90,8 +90,10 @@ namespace Editor.BLL.ImportExport.Export
                         SqlWhere _Where = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, "UUID", aSplitSelectUuid);
                         aSqlWhere.Add(_Where);
                         // A cancel inside this callback only leaves the current batch's read loop.
-                        // The outer foreach still goes on to the next batch, where the first row
-                        // read sees the cancel again.
+                        // The cancel is checked again after the read, and the export then returns false.
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end also makes the export return false.
+                        bool _BatchRead = false;
                         BShortGuides.GetDataReader(DalFactory.EditorDB.ShortGuides.GetSelectUnionCommand(_DBConnection, aSqlWhere, null, null, _ShortGuidesSelectColumn.ToArray()), _Reader =>
                         {
                             while (_Reader.Read())
@@ -109,8 +111,8 @@ namespace Editor.BLL.ImportExport.Export
                                     _Model.GName = _Reader["GName"].ToString();
                                 }
 
-                                // If this returns null, the loop below throws. The batch's catch
-                                // then logs it and drops the rest of that batch.
+                                // If this returns null, the loop below throws. GetDataReader
+                                // then logs it and the export returns false.
                                 List<string> _TextValue = _GetShortGuidesValueWithColumn(_Model, ShortGuidesColumn);
                                 for (int i = 0; i < _TextValue.Count; i++)
                                 {
@@ -126,13 +128,17 @@ namespace Editor.BLL.ImportExport.Export
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aTaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
+                            _BatchRead = true;
                         });
+                        if (aTaskCommand.IsCancel || !_BatchRead)
+                            return false;
                         //记录导出对象
                         oBatchText = _ExportSB.ToString();
                     }
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
                 return true;
