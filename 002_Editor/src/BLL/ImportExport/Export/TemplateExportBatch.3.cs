@@ -592,7 +592,7 @@ namespace Editor.BLL.ImportExport.Export
                                     // On null, the index is advanced before continue because the
                                     // shared increment at the bottom is skipped. Without this
                                     // step, the remaining cells would shift left by one.
-                                    if (headerimage == null)
+                                    if (headerimage == null || headerimage is DBNull)
                                     {
                                         ColumnValueArray[startIndex] = string.Empty;
                                         startIndex += 1;
@@ -609,7 +609,7 @@ namespace Editor.BLL.ImportExport.Export
                                     var refimage = reader["refImageJson"];
                                     // The index is advanced manually for the same reason as above:
                                     // continue skips the bottom increment.
-                                    if (refimage == null)
+                                    if (refimage == null || refimage is DBNull)
                                     {
                                         ColumnValueArray[startIndex] = string.Empty;
                                         startIndex += 1;
