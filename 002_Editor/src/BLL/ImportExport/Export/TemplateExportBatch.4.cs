@@ -86,7 +86,8 @@ namespace Editor.BLL.ImportExport.Export
                 {
 
                     // A failing batch is logged and skipped, so the export goes on with the next
-                    // group. Any rows that batch appended before the failure stay in the builder.
+                    // group. Any text that batch appended before the failure is removed from the builder.
+                    int _BatchStart = _ExportSB.Length;
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
@@ -154,12 +155,14 @@ namespace Editor.BLL.ImportExport.Export
                                  // logged and skipped.
                                  _ExportSB.Append(_MasterSku.Split('-')[1]);
                                  _ExportSB.Append(",");
-                                 // The master keyword and marked words are written unquoted. A
-                                 // comma inside either value would shift the following fields.
-                                 _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]));
-                                 _ExportSB.Append(",");
-                                 _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]));
-                                 _ExportSB.Append(",");
+                                 // The master keyword and marked words are quoted like the
+                                 // configured fields, with embedded quotes doubled.
+                                 _ExportSB.Append("\"");
+                                 _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]).Replace("\"", "\"\""));
+                                 _ExportSB.Append("\",");
+                                 _ExportSB.Append("\"");
+                                 _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]).Replace("\"", "\"\""));
+                                 _ExportSB.Append("\",");
                                  #region 写入颜色等信息
 
                                  foreach (string p in ExportColumnConfig.SeniorGoodsCardSlogan_Batch)
@@ -175,12 +178,13 @@ namespace Editor.BLL.ImportExport.Export
                              }
                              #endregion
                          });
-                        // The builder is shared across all batches and is never cleared, so after
-                        // the last successful batch this string holds every row so far.
+                        // The builder is shared across all batches, so after the last successful
+                        // batch this string holds every row so far.
                         SqlCode = _ExportSB.ToString();
                     }
                     catch (Exception er)
                     {
+                        _ExportSB.Length = _BatchStart;
                         Prilarix.Control.App.Service<Editor.BLL.Common.Service.EditorConfigService>().Print.Error(er);
                     }
                 }
