@@ -61,7 +61,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 case AdvertType.SeniorImgLink:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         // The indexer throws ArgumentOutOfRangeException when the filtered column
                         // list is empty. That happens when the caller passes only the three
                         // excluded columns, or no columns at all.
@@ -72,7 +72,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_IMG_LINK where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_IMG_LINK.PlacementId=@PlacementId  order by SENIOR_IMG_LINK.ID ASC";
                         // The placement id is bound as an Int64 parameter and is never
                         // concatenated into the SQL text.
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
@@ -153,7 +153,7 @@ namespace Editor.BLL.ImportExport.Export
                 // BSeniorGolden reader and model.
                 case AdvertType.SeniorGolden:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -161,7 +161,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_GOLDEN where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_GOLDEN.PlacementId=@PlacementId  order by SENIOR_GOLDEN.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorGolden.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -221,7 +221,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Same steps as the other cases, run against SENIOR_ANDROID_MULTI.
                 case AdvertType.SeniorAndroidMulti:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -229,7 +229,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_ANDROID_MULTI where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_ANDROID_MULTI.PlacementId=@PlacementId  order by SENIOR_ANDROID_MULTI.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorAndroidMulti.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -289,7 +289,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Same steps as the other cases, run against SENIOR_BOOTH.
                 case AdvertType.SeniorBooth:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -297,7 +297,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_BOOTH where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_BOOTH.PlacementId=@PlacementId  order by SENIOR_BOOTH.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorBooth.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -357,7 +357,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Same steps as the other cases, run against SENIOR_BANNER.
                 case AdvertType.SeniorBanner:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -365,7 +365,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_BANNER where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_BANNER.PlacementId=@PlacementId  order by SENIOR_BANNER.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorBanner.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -425,7 +425,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Same steps as the other cases, run against SENIOR_BOOKING.
                 case AdvertType.SeniorBooking:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -433,7 +433,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_BOOKING where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_BOOKING.PlacementId=@PlacementId  order by SENIOR_BOOKING.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorBooking.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -493,7 +493,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Same steps as the other cases, run against SENIOR_DETAIL.
                 case AdvertType.SeniorDetail:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -501,7 +501,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_DETAIL where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_DETAIL.PlacementId=@PlacementId  order by SENIOR_DETAIL.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorDetail.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -562,7 +562,7 @@ namespace Editor.BLL.ImportExport.Export
                 // named BSeniorIos, in different casing from the enum member.
                 case AdvertType.SeniorIOS:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -570,7 +570,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_IOS where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_IOS.PlacementId=@PlacementId  order by SENIOR_IOS.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorIos.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
@@ -631,7 +631,7 @@ namespace Editor.BLL.ImportExport.Export
                 // BSeniorIosMulti.
                 case AdvertType.SeniorIOSMulti:
                     {
-                        var aString = new StringBuilder();
+                        var aString = new StringBuilder(string.Join(",", _SelectColumn.Select(o => o.ColumnName)));
                         var firstTable = _SelectColumn[0];
                         foreach (var item in _SelectColumn)
                         {
@@ -639,7 +639,7 @@ namespace Editor.BLL.ImportExport.Export
                         }
                         string sql = $@"select {aString.ToString()} from  SENIOR_IOS_MULTI where ";
 
-                        sql += $@"  {firstTable.TableName}.PlacementId=@PlacementId  order by {firstTable.TableName}.ID ASC";
+                        sql += $@"  SENIOR_IOS_MULTI.PlacementId=@PlacementId  order by SENIOR_IOS_MULTI.ID ASC";
                         SqlParameter[] parameters = { new SqlParameter("@PlacementId", DbType.Int64) };
                         parameters[0].Value = aTaskDB.PlacementId;
                         Editor.BLL.EditorDB.BSeniorIosMulti.GetDataReaderBySchema(sql, parameters, _SelectColumn.ToArray(), _Reader =>
