@@ -189,10 +189,17 @@ namespace Editor.BLL.ImportExport.Export
                 // The timer is one-shot (period Infinite) and is re-armed here every 3000 ms, so
                 // it stops by itself once the task is cancelled or complete, or once
                 // ReportProgress(false) has disposed it and set the field to null.
-                if (this.m_Command != null && this.m_timer != null && !this.m_Command.IsCancel && !this.m_Command.IsComplate)
+                Timer timer = this.m_timer;
+                if (this.m_Command != null && timer != null && !this.m_Command.IsCancel && !this.m_Command.IsComplate)
                 {
                     //恢复定时任务
-                    this.m_timer.Change(this.m_timercount, Timeout.Infinite);
+                    try
+                    {
+                        timer.Change(this.m_timercount, Timeout.Infinite);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
                 }
             }
         }
