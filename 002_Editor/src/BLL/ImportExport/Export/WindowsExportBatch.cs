@@ -81,8 +81,8 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                     });
                 }
                 // Each batch holds at most EditorConfig.TaskCount identifiers, so one query's
-                // IN-style filter stays bounded. A failing batch is logged and skipped, and the
-                // loop moves on to the next batch.
+                // IN-style filter stays bounded. A failing batch is logged and the export ends
+                // with a failure result.
                 foreach (var _ListUuidPart in TaskSplitHelper<long>.SplitCollectionsByPer(_ListUuid, EditorConfig.TaskCount))
                 {
                     try
@@ -91,13 +91,15 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                         SqlWhere _Index = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _ListUuidPart);
                         _SqlWheres.Add(_Index);
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         EditorDB.BWindows.GetDataReader(DalFactory.EditorDB.Windows.GetSelectUnionCommand(_Conn, _SqlWheres, null, null, _WindowsSelectColumn.ToArray()), (_Reader) =>
                         {
                             while (_Reader.Read())
                             {
-                                // Cancelling mid-batch returns from the reader callback only. The
-                                // outer loop still starts the next batch, where the cancel check
-                                // stops it after its first row is read.
+                                // Cancelling mid-batch returns from the reader callback before
+                                // its end, so the export returns false after it.
                                 if (_Comm.IsCancel) { return; }
                                 MWindows _Windows = new MWindows();
                                 EditorDB.BWindows.ReaderToModel(_Reader, _Windows, _WindowsSelectColumn.ToArray());
@@ -127,7 +129,9 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 _Comm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
+                            _BatchRead = true;
                         });
+                        if (!_BatchRead) { return false; }
                         // The builder accumulates across batches, so this overwrites the output
                         // with everything exported so far. If a later batch fails, the text from
                         // earlier batches is still returned.
@@ -136,11 +140,11 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                     catch(Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
                 
-                // This returns true even when every batch failed or the reader stopped on cancel.
-                // The caller gets only the partial text and no failure signal.
+                // Every batch was read to its end, so the text holds every selected row found.
                 return true;
             }
             catch (Exception ex)
@@ -153,8 +157,8 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
         {
             try
             {
-                // A null return here makes _TextList.Count throw in the caller, which aborts the
-                // whole current batch.
+                // A null return here makes _TextList.Count throw in the caller, which makes the
+                // export return false.
                 if (aWindows == null) { return null; }
                 List<string> aList = new List<string>();
                 foreach (string item in aCommand)
