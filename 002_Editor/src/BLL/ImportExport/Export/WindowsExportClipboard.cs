@@ -168,6 +168,9 @@ namespace Editor.BLL.ImportExport.Export
                                 wheres, null, null, _SublinkSelectColumn.ToArray());
                         }
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         EditorDB.BWindows.GetDataReader(command, _Reader =>
                          {
                              while (_Reader.Read())
@@ -179,9 +182,8 @@ namespace Editor.BLL.ImportExport.Export
                                  _ExportSB.AppendLine();
                                  if (_TaskCommand.IsCancel)
                                  {
-                                     // This leaves only the reader callback. The text gathered so
-                                     // far is still put on the clipboard, and the outer loop goes
-                                     // on to the next batch.
+                                     // This leaves the reader callback before its end, so the
+                                     // export returns false without setting the clipboard.
                                      return;
                                  }
 
@@ -240,7 +242,12 @@ namespace Editor.BLL.ImportExport.Export
                                  MyTools.CountIncrement(ref _TaskCurrentCount);
                                  _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                              }
+                             _BatchRead = true;
                          });
+                        if (!_BatchRead)
+                        {
+                            return false;
+                        }
 
                         // The clipboard is set after every batch with all the text built so far,
                         // so the last successful batch holds the whole export. WPF clipboard calls
@@ -253,6 +260,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
 
                 }
