@@ -115,7 +115,10 @@ namespace Editor.BLL.ImportExport.Import
                                           , JW_Plan.JW_PlanColumn.UUID, JW_Plan.JW_PlanColumn.ID
                                           , JW_Plan.JW_PlanColumn.Operation, JW_Plan.JW_PlanColumn.Tag
                                           , JW_Plan.JW_PlanColumn.MobileUrl, JW_Plan.JW_PlanColumn.MobileStatus
-                                          , JW_Plan.JW_PlanColumn.Status, JW_Plan.JW_PlanColumn.MobileStatus);
+                                          , JW_Plan.JW_PlanColumn.Status, JW_Plan.JW_PlanColumn.MobileStatus
+                                          , JW_Plan.JW_PlanColumn.Negative, JW_Plan.JW_PlanColumn.ExactNegative
+                                          , JW_Plan.JW_PlanColumn.NegativeCount, JW_Plan.JW_PlanColumn.ExactNegativeCount
+                                          , JW_Plan.JW_PlanColumn.LocalStatus);
 
                         //没有重复
                         if (aExistModel == null)
