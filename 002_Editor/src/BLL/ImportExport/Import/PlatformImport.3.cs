@@ -522,7 +522,7 @@ namespace Editor.BLL.ImportExport.Import
                 _SublinkUpdateColumns.AddRange(ImportUpdateColumn.QH360Column.SublinkColumn.Keys.ToList());
                 // Removes names that appear in both lists so the column list holds each name once.
                 _SublinkUpdateColumns = _SublinkUpdateColumns.Distinct().ToList();
-                DalFactory.EditorDB.Sublink.GetUpdateCommand(_DBHelper.Conn, 0, _SublinkUpdateColumns.ToArray());
+                _Context._SublinkUpdateCommand = DalFactory.EditorDB.Sublink.GetUpdateCommand(_DBHelper.Conn, 0, _SublinkUpdateColumns.ToArray());
 
 
                 List<SqlWhere> _SelectWhere = new List<SqlWhere>();
