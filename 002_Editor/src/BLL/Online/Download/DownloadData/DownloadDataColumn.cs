@@ -503,7 +503,7 @@ namespace Editor.BLL.Online.Download.DownloadData
                         new DownloadColumnItem {Title = "表格第3行URL", Column = "List31Url"},
                         new DownloadColumnItem {Title = "表格第4行文字", Column = "List41Text"},
                         new DownloadColumnItem {Title = "表格第4行URL", Column = "List41Url"},
-                        new DownloadColumnItem {Title = "移动超级皇冠关键词状态", Column = "OnlineStatus"},
+                        new DownloadColumnItem {Title = "计算机超级皇冠创意状态", Column = "OnlineStatus"},
                         new DownloadColumnItem {Title = "暂停/取消暂停", Column = "Pause"},
                         new DownloadColumnItem {Title = "是否为修改未生效物料", Column = "IsEntry"},
                         new DownloadColumnItem {Title = "审核不通过原因", Column = "Reason"}
