@@ -59,6 +59,8 @@ public class DownloadQualityFengWu
 
 	private DbCommand _mshopITEMSCommand;
 
+	private readonly object _dbLock = new object();
+
 
 	internal DownloadQualityFengWu(TaskCommand aCommand, DbConnection aConn, DownloadSelectInfo aSelectInfo, List<long> aFengWuPlanList, Action<double, double> aCallback)
 	{
@@ -244,7 +246,7 @@ public class DownloadQualityFengWu
 																					DalFactory.EditorDB.Windows.SetParameter(_mwindowCommand, "OnlineStatus", (int)win.OnlineStatus);
 																					DalFactory.EditorDB.Windows.SetParameter(_mwindowCommand, "Cause", win.Cause);
 
-																					DalFactory.EditorDB.Windows.ExecuteNonQuery(_mwindowCommand);
+																					lock (_dbLock) DalFactory.EditorDB.Windows.ExecuteNonQuery(_mwindowCommand);
 																					break;
 
 																			case "guide"://彩页
@@ -260,7 +262,7 @@ public class DownloadQualityFengWu
 																							DalFactory.EditorDB.Guides.SetParameter(_mguideCommand, "OnlineStatus", (int)guide.OnlineStatus);
 																							DalFactory.EditorDB.Guides.SetParameter(_mguideCommand, "Cause", guide.Cause);
 
-																					DalFactory.EditorDB.Guides.ExecuteNonQuery(_mguideCommand);
+																					lock (_dbLock) DalFactory.EditorDB.Guides.ExecuteNonQuery(_mguideCommand);
 																					break;
 
 																			case "adlist"://推广列表
@@ -276,7 +278,7 @@ public class DownloadQualityFengWu
 																							DalFactory.EditorDB.Lists.SetParameter(_mlistCommand, "OnlineStatus", (int)list.OnlineStatus);
 																							DalFactory.EditorDB.Lists.SetParameter(_mlistCommand, "Cause", list.Cause);
 
-																					DalFactory.EditorDB.Lists.ExecuteNonQuery(_mlistCommand);
+																					lock (_dbLock) DalFactory.EditorDB.Lists.ExecuteNonQuery(_mlistCommand);
 																					break;
 
 																		 case "weblink"://超链接
@@ -292,7 +294,7 @@ public class DownloadQualityFengWu
 																							DalFactory.EditorDB.Links.SetParameter(_mlinkCommand, "OnlineStatus", (int)link.OnlineStatus);
 																							DalFactory.EditorDB.Links.SetParameter(_mlinkCommand, "Cause", link.Cause);
 
-																					DalFactory.EditorDB.Links.ExecuteNonQuery(_mlinkCommand);
+																					lock (_dbLock) DalFactory.EditorDB.Links.ExecuteNonQuery(_mlinkCommand);
 																					break;
 
 																		 case "shortguide"://短链彩页
@@ -309,7 +311,7 @@ public class DownloadQualityFengWu
 																							DalFactory.EditorDB.ShortGuides.SetParameter(_mshortguideCommand, "OnlineStatus", (int)sguide.OnlineStatus);
 																							DalFactory.EditorDB.ShortGuides.SetParameter(_mshortguideCommand, "Cause", sguide.Cause);
 
-																					DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(_mshortguideCommand);
+																					lock (_dbLock) DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(_mshortguideCommand);
 																					break;
 
 																		 case "pcprev"://pc二预
@@ -326,7 +328,7 @@ public class DownloadQualityFengWu
 																							DalFactory.EditorDB.PCShortSublinks.SetParameter(_mpcsublinkCommand, "OnlineStatus", (int)mpcsublink.OnlineStatus);
 																							DalFactory.EditorDB.PCShortSublinks.SetParameter(_mpcsublinkCommand, "Cause", mpcsublink.Cause);
 
-																					DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(_mpcsublinkCommand);
+																					lock (_dbLock) DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(_mpcsublinkCommand);
 																					break;
 																		  
 																	}
