@@ -38,6 +38,8 @@ namespace Editor.BLL.Online.Download.DownloadQuality
 
         bool mSaveResult;
 
+        volatile bool mReadFailed;
+
         double mTotalCount;
 
         readonly string mFileDelimiter = ",";
@@ -95,6 +97,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                 if (mCommand.IsCancel)
                 {
                     SendReportDetailItem("保存数据", "失败", "手动取消", Brushes.Red);
+                    mCsvQueue.Add(null);
                     return false;
                 }
 
@@ -104,7 +107,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                 {
 
                     // Every file is checked before any row is read, so one unreadable or empty
-                    // file fails the save before anything is queued.
+                    // file fails the save before any row is queued.
                     foreach (var file in mDicFile.Values)
                     {
                         var msg = this.Check(file);
@@ -113,6 +116,8 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                         {
                             SendReportDetailItem("保存数据", "失败", "文件格式无法识别或文件损坏"
                             , Brushes.Red);
+                            mReadFailed = true;
+                            mCsvQueue.Add(null);
                             return false;
                         }
                     }
@@ -213,6 +218,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                     {
                         SendReportDetailItem("保存数据", "失败", "头部解析失败"
                             , Brushes.Red);
+                        mReadFailed = true;
                         return false;
                     }
 
@@ -270,7 +276,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                         if (mCsvQueue.Count > EditorConfig.QueueMaxCount)
                         {
                             //等待队列完成
-                            while (!mCommand.IsCancel && mCsvQueue.Count > EditorConfig.QueueMaxCount)
+                            while (!mCommand.IsCancel && !mSaveComplate && mCsvQueue.Count > EditorConfig.QueueMaxCount)
                             {
                                 Thread.Sleep(1);
                             }
@@ -291,6 +297,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
             catch (Exception ex)
             {
                 Log.Print.Error("CsvWork", ex);
+                mReadFailed = true;
                 return false;
             }
         }
@@ -1027,7 +1034,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                         var aData = mCsvQueue.Take();
                         if (aData == null)
                         {
-                            mSaveResult = true;
+                            mSaveResult = !mReadFailed && !mCommand.IsCancel;
                             break;
                         }
                         // Counted before the save, so skipped rows and rows of unknown type still
