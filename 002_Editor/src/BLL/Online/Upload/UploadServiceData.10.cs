@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
@@ -356,9 +357,9 @@ namespace Editor.BLL.Online.Upload
                         }
                     }
                 }
-                if (needSendDatas2.Count > 0)
+                foreach (var sendGroup in needSendDatas2.GroupBy(x => x.Pause).Select(g => g.ToList()))
                 {
-                    var mbObj = BuildStatusRequest3(needSendDatas2);
+                    var mbObj = BuildStatusRequest3(sendGroup);
                     APIResult<fengwuUpdateStatusByIdListRsp> prbtres2 = new APIResult<fengwuUpdateStatusByIdListRsp>();
                     if (mbObj != null)
                     {                        
@@ -372,12 +373,12 @@ namespace Editor.BLL.Online.Upload
                             {
                                 failureItem = prbtres2.failures[0];
                             }
-                            foreach (var p in needSendDatas2)
+                            foreach (var p in sendGroup)
                             {
                                 existsIDs[p.ID] = p.ID;
                             }
 
-                            foreach (var p in needSendDatas2)
+                            foreach (var p in sendGroup)
                             {
                                 AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                             }
