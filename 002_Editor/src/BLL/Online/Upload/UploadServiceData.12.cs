@@ -430,9 +430,13 @@ namespace Editor.BLL.Online.Upload
                         items.Add(u);
                     }
                 }
-                if (items.Count > 0)
+                List<MShortGuides> pending = items;
+                while (pending.Count > 0)
                 {
-                    fengwuUpdateStatusByIdListReq req = this.convertToUpdateStatusByIdListReq(items);
+                    var pause = pending[0].Pause;
+                    List<MShortGuides> batch = pending.FindAll(x => x.Pause == pause);
+                    pending = pending.FindAll(x => x.Pause != pause);
+                    fengwuUpdateStatusByIdListReq req = this.convertToUpdateStatusByIdListReq(batch);
                     APIResult<fengwuUpdateStatusByIdListRsp> fw = new APIResult<fengwuUpdateStatusByIdListRsp>();
                     //更新状态
                     if (req != null)
@@ -448,11 +452,11 @@ namespace Editor.BLL.Online.Upload
                                 //保存上传上去的失败结果
                                 fi = fw.failures[0];
                             }
-                            foreach (MShortGuides u in items)
+                            foreach (MShortGuides u in batch)
                             {
                                 dic[u.ID] = u.ID;
                             }
-                            foreach (MShortGuides u in items)
+                            foreach (MShortGuides u in batch)
                             {
                                 AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), fi);
                             }
