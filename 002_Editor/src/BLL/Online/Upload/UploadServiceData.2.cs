@@ -105,9 +105,16 @@ namespace Editor.BLL.Online.Upload
                 if (groupUpdateReqs != null && groupUpdateReqs.Count > 0)
                 {
                     APIResult<groupBatchUpdateRsp> response = Api_Group.batchUpdate(groupUpdateReqs);
-                    // response.body is used without a null check, so a batch call with no body
-                    // throws before any group is recorded.
+                    // A batch call with no body fails every group with no error detail.
                     groupBatchUpdateRsp update_response = response.body;
+                    if (update_response == null)
+                    {
+                        foreach (var item in mGroups)
+                        {
+                            AddFailureResult(ref result, item.UUID, item.Name, null);
+                        }
+                        return result;
+                    }
 
                     // Despite its name, this holds the ids that failed. Any group whose id is not
                     // in it counts as a success.
@@ -129,11 +136,16 @@ namespace Editor.BLL.Online.Upload
                     }
 
 
-                    // Every input group is judged against the failure list, including groups whose
-                    // update request was never built. Those are counted as successes.
+                    // Groups whose update request was never built are failed. The rest are judged
+                    // against the failure list.
+                    HashSet<long> sentIds = new HashSet<long>(groupUpdateReqs.Select(r => (long)r.id));
                     foreach (var item in mGroups)
                     {
-                        if (successlist.ContainsKey(item.ID) == false)
+                        if (sentIds.Contains(item.ID) == false)
+                        {
+                            AddFailureResult(ref result, item.UUID, item.Name, null);
+                        }
+                        else if (successlist.ContainsKey(item.ID) == false)
                         {
                             AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID);
 
@@ -177,25 +189,51 @@ namespace Editor.BLL.Online.Upload
 
 
                 //批量处理
-                List<groupAddReq> groupAddReqs = BuildGroupAddRequests(mGroups);
+                // Each request is kept beside the group it was built from, so response ids can
+                // be paired with the right group.
+                List<groupAddReq> groupAddReqs = new List<groupAddReq>();
+                List<MGroup> sentGroups = new List<MGroup>();
+                List<MGroup> skippedGroups = new List<MGroup>();
+                foreach (var item in mGroups)
+                {
+                    var req = BuildGroupAddRequest(item);
+                    if (req != null)
+                    {
+                        groupAddReqs.Add(req);
+                        sentGroups.Add(item);
+                    }
+                    else if (item != null)
+                    {
+                        skippedGroups.Add(item);
+                    }
+                }
 
                 //接口进行处理，这里检测如果一个合法值都没有，那么就报错
                 if (groupAddReqs != null && groupAddReqs.Count > 0)
                 {
+                    foreach (var item in skippedGroups)
+                    {
+                        AddFailureResult(ref result, item.UUID, item.Name, null);
+                    }
                     APIResult<groupBatchAddRsp> response = Api_Group.batchAdd(groupAddReqs);
-                    // A null body or a null groupIdList throws here and the catch logs it. Groups
-                    // already handled in earlier iterations keep their recorded results.
+                    // A null body or a null groupIdList fails every sent group with no error detail.
                     groupBatchAddRsp add_response = response.body;
+                    if (add_response == null || add_response.groupIdList == null)
+                    {
+                        foreach (var item in sentGroups)
+                        {
+                            AddFailureResult(ref result, item.UUID, item.Name, null);
+                        }
+                        return result;
+                    }
 
                     int j = 0;
-                    // Response ids are matched to mGroups by position, but BuildGroupAddRequests
-                    // drops null requests, so a skipped group shifts every later id onto the wrong
-                    // group. Iterating groupIdList rather than mGroups means an extra entry throws
-                    // out of range, which the catch below swallows.
-                    for (int i = 0; i < add_response.groupIdList.Count; i++)
+                    // Response ids are matched to sentGroups by position. Extra ids are ignored,
+                    // and a group with no id is treated as rejected.
+                    for (int i = 0; i < sentGroups.Count; i++)
                     {
-                        long new_id = add_response.groupIdList[i];
-                        MGroup mGroup = mGroups[i];
+                        long new_id = i < add_response.groupIdList.Count ? add_response.groupIdList[i] : 0;
+                        MGroup mGroup = sentGroups[i];
                         if (new_id == 0)
                         {
                             FailureItem FailureItemError = null;
@@ -339,7 +377,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     var len = BuildGroupAddRequest(item);
                     // Groups that fail to build are left out without notice. This shortens the
-                    // list that AddGroups later pairs with the response by index.
+                    // returned list.
                     if (len != null)
                         OnlineGroup.Add(len);
                 }
