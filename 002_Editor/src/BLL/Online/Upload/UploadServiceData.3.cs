@@ -262,6 +262,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         foreach (MKeyword keyword in keywordList)
                         {
+                            failedIds[keyword.ID] = keyword.ID;
                             AddFailureResult(ref result, keyword.UUID, keyword.Word, null);
                         }
                     }
