@@ -158,10 +158,17 @@ namespace Editor.BLL.Online.Upload
                         }
 
                     }
+                    else
+                    {
+                        foreach (var Idea in listRealUpdate)
+                        {
+                            dictIns[Idea.ID] = Idea.ID;
+                            this.AddFailureResult(ref uploadRst, Idea.UUID, Idea.Title, null);
+                        }
+                    }
                 }
                 // Success is decided by exclusion: any item whose ID was not recorded as failed
-                // counts as updated, including items that were never sent because
-                // BuildIdeaUpdateItems returned null or an empty list.
+                // counts as updated.
                 foreach (var Idea in listIdea)
                 {
                     if (!dictIns.ContainsKey(Idea.ID))
