@@ -11,6 +11,7 @@ using Pro.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Editor.BLL.Online.Upload
 {
@@ -281,11 +282,11 @@ namespace Editor.BLL.Online.Upload
                         upData2.Add(item);
                     }
                 }
-                if (upData2.Count > 0)
+                foreach (var upData3 in upData2.GroupBy(g => g.Pause).Select(g => g.ToList()))
                 {
-                    // The status request carries one status for all IDs, taken from the last item
-                    // in upData2.
-                    fengwuUpdateStatusByIdListReq fw3 = BuildStatusRequest6(upData2);
+                    // The status request carries one status for all IDs, so items are sent in
+                    // groups that share the same pause state.
+                    fengwuUpdateStatusByIdListReq fw3 = BuildStatusRequest6(upData3);
                     APIResult<fengwuUpdateStatusByIdListRsp> result1 = new APIResult<fengwuUpdateStatusByIdListRsp>();
                     if (fw3 != null)
                     {
@@ -299,11 +300,11 @@ namespace Editor.BLL.Online.Upload
                             {
                                 failure = result1.failures[0];
                             }
-                            foreach (var item in upData2)
+                            foreach (var item in upData3)
                             {
                                 uploadedData[item.ID] = item.ID;
                             }
-                            foreach (var item in upData2)
+                            foreach (var item in upData3)
                             {
                                 this.AddFailureResult(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
                             }
