@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Data;
 using Pro.Common;
 using log4net;
@@ -352,7 +353,7 @@ namespace Editor.BLL.Online.Upload
                     // 更新某个字段不一样的数据
                     List<fengwuUpdateItem> tmpLstFengwuUpdateItem = BuildUpdateItems3(tmpLstData);
                     // A null list here means the conversion threw. The links then skip the update
-                    // call and are not marked failed.
+                    // call and are marked failed.
                     if (tmpLstFengwuUpdateItem != null && tmpLstFengwuUpdateItem.Count > 0)
                     {
                         result = fengwuService.update(tmpLstFengwuUpdateItem);
@@ -418,20 +419,28 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
+                    else
+                    {
+                        foreach (var item in tmpLstData)
+                        {
+                            dictionaryIds[item.ID] = item.ID;
+                            this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), null);
+                        }
+                    }
                 }
 
                 // 提交状态有变化的数据
-                List<MLinks> tmpLstDataBStatus = new List<MLinks>();
+                List<MLinks> tmpLstDataBStatusAll = new List<MLinks>();
                 foreach (var item in lst)
                 {
                     // A status call is sent only for links that have not already failed and whose
                     // Pause differs from PauseBak.
                     if (!dictionaryIds.ContainsKey(item.ID) && item.Pause != item.PauseBak)
                     {
-                        tmpLstDataBStatus.Add(item);
+                        tmpLstDataBStatusAll.Add(item);
                     }
                 }
-                if (tmpLstDataBStatus.Count > 0)
+                foreach (List<MLinks> tmpLstDataBStatus in tmpLstDataBStatusAll.GroupBy(x => this.GetPause(x.Pause)).Select(g => g.ToList()))
                 {
                     // BuildStatusRequest4 puts a single status on the request, taken from the last
                     // link in this list.
