@@ -72,10 +72,11 @@ namespace Editor.BLL.Online.Upload
                     // IDs 5, 9 and 12 give groupIDs [5, 9, 12].
                     var groupIDs = uploadSaveItem.Items.Select(c => c.ID).ToList();
 
-                    // All eleven re-link passes run concurrently on the single uploadConn and each
-                    // splits groupIDs into further parallel chunks. Each pass swallows and logs
-                    // its own exception, so one failed table does not stop the others and does not
-                    // change the true returned below.
+                    // All eleven re-link passes run concurrently and each splits groupIDs into
+                    // further parallel chunks; every write locks the single uploadConn, so one
+                    // runs on it at a time. Each pass swallows and logs its own exception, so one
+                    // failed table does not stop the others and does not change the true returned
+                    // below.
 #if UPLOADWORKHELPER_MARKS
                     Parallel.Invoke(
                         () => { DeleteChunksByItem(uploadConn, groupIDs); },
@@ -208,7 +209,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.MarkGroup.ModifyMarkGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.MarkGroup.ModifyMarkGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -236,7 +237,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.Material.ModifyMaterialGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.Material.ModifyMaterialGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -264,7 +265,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                  {
-                     DalFactory.EditorDB.ChangeImage.ModifyChangeImageGroupID(uploadConn, item);
+                     lock (uploadConn) DalFactory.EditorDB.ChangeImage.ModifyChangeImageGroupID(uploadConn, item);
                  });
             }
             catch (Exception ex)
@@ -291,7 +292,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.EmotionCb.ModifyEmotionCbGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.EmotionCb.ModifyEmotionCbGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -319,8 +320,8 @@ namespace Editor.BLL.Online.Upload
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
                         // This call goes through a method named GetModifyAllTemperatureGroupIDCmd,
-                        // and its return value is not used.
-                        DalFactory.EditorDB.VegetationAllTemperature.GetModifyAllTemperatureGroupIDCmd(uploadConn, item);
+                        // and the returned command is executed.
+                        lock (uploadConn) DalFactory.EditorDB.VegetationAllTemperature.GetModifyAllTemperatureGroupIDCmd(uploadConn, item).ExecuteNonQuery();
                     });
             }
             catch (Exception ex)
@@ -348,7 +349,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.VegetationBirdRemark.ModifyBirdRemarkGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.VegetationBirdRemark.ModifyBirdRemarkGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -375,7 +376,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.VegetationDroneType.ModifyDroneTypeGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.VegetationDroneType.ModifyDroneTypeGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -402,7 +403,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.VegetationFaultMark.ModifyFaultMarkGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.VegetationFaultMark.ModifyFaultMarkGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -429,7 +430,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.VegetationRemarkError.ModifyRemarkErrorGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.VegetationRemarkError.ModifyRemarkErrorGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -456,7 +457,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.VegetationPorDesc.ModifyPorDescGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.VegetationPorDesc.ModifyPorDescGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
@@ -483,7 +484,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.VegetationPorDamage.ModifyPorDamageGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.VegetationPorDamage.ModifyPorDamageGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)
