@@ -379,7 +379,7 @@ namespace Editor.BLL.Online.Upload
 
         /// <summary>
         /// Marks each saved list as uploaded by UUID, then refreshes the tree data for those lists
-        /// in parallel batches.
+        /// in batches.
         /// </summary>
         private bool UpdateItems(DbConnection c, UploadSaveItem u)
         {
@@ -424,7 +424,7 @@ namespace Editor.BLL.Online.Upload
 
         /// <summary>
         /// Splits the ids by EditorConfig.TaskCount and runs UpdateTreeBatch for each part on the
-        /// same connection at the same time. An exception from any part is logged here and does not
+        /// same connection, one part at a time. An exception from any part is logged here and does not
         /// reach the caller, so UpdateItems still reports success.
         /// </summary>
         private void RunBatchesInParallel(DbConnection c, List<long> d)
@@ -439,7 +439,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 var splitItems = TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount);
 
-                System.Threading.Tasks.Parallel.ForEach(splitItems, aItems =>
+                System.Threading.Tasks.Parallel.ForEach(splitItems, new ParallelOptions { MaxDegreeOfParallelism = 1 }, aItems =>
                 {
                     UpdateTreeBatch(c, aItems);
                 });
