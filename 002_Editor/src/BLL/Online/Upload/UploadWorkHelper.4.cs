@@ -42,8 +42,8 @@ namespace Editor.BLL.Online.Upload
                     return;
 
                 // The UUIDs are split into groups sized by EditorConfig.TaskCount, and each group
-                // runs as one parallel body on the shared connection c.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), x =>
+                // runs as one body, one at a time, on the shared connection c.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, x =>
                 {
                     // Checked again in each body: cancelling stops batches that have not started,
                     // but a batch already in its loop runs to its end.
@@ -880,9 +880,9 @@ namespace Editor.BLL.Online.Upload
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
 
-                // Same batching as RefreshUpdatedSublinks: one sort delete command per parallel
-                // body on connection c, with cancel checks before and inside each body.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), x =>
+                // Same batching as RefreshUpdatedSublinks: one sort delete command per body, one
+                // at a time, on connection c, with cancel checks before and inside each body.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, x =>
                 {
                     if (taskCommand.IsCancel || taskCommand.IsComplate)
                         return;
