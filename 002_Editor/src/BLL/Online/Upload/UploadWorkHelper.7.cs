@@ -264,6 +264,7 @@ namespace Editor.BLL.Online.Upload
                 // Cancellation is tested before any row is written, so a batch is either not
                 // started or runs to the end of its loop.
                 if (taskCommand.IsCancel || taskCommand.IsComplate) { return false; }
+                if (item.UploadDataType != EUploadDataType.Sublink) { return false; }
                 switch (item.TagType)
                 {
 
