@@ -130,7 +130,7 @@ namespace Editor.BLL.SetTrackURL
                 }
                 var hostUrl = MyTools.GetHostUrl(aTargetURL.ToString());//参数跳转目标URL主域名
                 //验证并添加 www.
-                if (!hostUrl.StartsWith("www."))
+                if (!hostUrl.StartsWith("www.") && withoutProtocol.StartsWith("www."))
                 {
                     hostUrl = "www." + hostUrl;
                 }
