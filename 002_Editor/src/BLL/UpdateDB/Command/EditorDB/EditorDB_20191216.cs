@@ -26,7 +26,7 @@ namespace Editor.BLL.UpdateDB.Command.EditorDB
 "CREATE TABLE \"HotWordCollection\" (\"Id\" integer NOT NULL ,\"Words\" TEXT ,\"IsDeleted\" integer NOT NULL DEFAULT 0, \"CreateTime\" TEXT, PRIMARY KEY (\"Id\") );",
 "DROP  TABLE IF EXISTS \"SellPointCollection\";",
 "CREATE TABLE \"SellPointCollection\" (\"Id\" integer NOT NULL ,\"CarModelId\" integer NOT NULL ,\"InsertContent\" TEXT ,\"Word\" TEXT ,\"Separator\" TEXT ,\"Example\" TEXT ,\"CreateTime\" TEXT, \"Selected\" integer NOT NULL,\"IsDeleted\" integer NOT NULL DEFAULT 0, PRIMARY KEY (\"Id\") );",
-"CREATE INDEX \"index_CarModelId\" ON \"SellPointCollection\" (\"CarModelId\" ASC)",
+"CREATE INDEX \"index_SellPointCollection_CarModelId\" ON \"SellPointCollection\" (\"CarModelId\" ASC)",
                 };
             }
             catch (Exception e)
