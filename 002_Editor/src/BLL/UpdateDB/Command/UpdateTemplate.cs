@@ -67,9 +67,9 @@ namespace Editor.BLL.UpdateDB.Command
 			stringBuilder.AppendLine("\t\t\tif (" + aType.ToString() + "Util.IsMergeCol) tUtil.PasteRangeForBg(tUtil.BgCellUtil, new DataRange(\"" + aPropertyName + "\"));");
 			if (aIsTitleIndex)
 			{
-				// Only when aIsTitleIndex is set does this emit a second declaration of tUtil,
+				// Only when aIsTitleIndex is set does this emit a reassignment of tUtil,
 				// built with the configured title column.
-				stringBuilder.AppendLine("\t\t\tvar tUtil = new " + aType.ToString() + "Util(App.TempDBAPI, (int)PUB.ConfigTemplateInfo.TitleClm, \"" + aPropertyName + "\");");
+				stringBuilder.AppendLine("\t\t\ttUtil = new " + aType.ToString() + "Util(App.TempDBAPI, (int)PUB.ConfigTemplateInfo.TitleClm, \"" + aPropertyName + "\");");
 			}
 			stringBuilder.AppendLine("\t\t\t" + aType.ToString() + "Util.PasteRangeForBg(tUtil.BgCellUtil, \"" + aPropertyName + "\");");
 			return stringBuilder.ToString();
