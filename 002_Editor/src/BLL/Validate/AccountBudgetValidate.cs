@@ -44,7 +44,7 @@ namespace Editor.BLL.Validate
                     // For example, 25 fails the step check first, 20 fails here, and 30 passes.
                     if (aValue < 30 && aValue != 0)
                     {
-                        return ErrorManager.GetValidationResult(ErrorCode.ProgramAccountTargetUrlError);
+                        return ErrorManager.GetValidationResult(ErrorCode.SEMKeyEditBudgetLimitError);
                     }
                     return ErrorManager.GetValidationResult();
                 }
