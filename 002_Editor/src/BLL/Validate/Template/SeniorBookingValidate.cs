@@ -84,7 +84,7 @@ namespace Editor.Bll.Validate.Template
 
 				tmpValue = aData.DescText;
 
-				ValidResult result3 = CommonValidate.TitleWildValid(tmpValue);
+				ValidResult result3 = CommonValidate.DescWildValid(tmpValue);
 				if (result3 != null && result3.IsError) return result3;
 				
 				ValidResult result4 = CommonValidate.RegionWildValid(tmpValue);
@@ -374,8 +374,8 @@ namespace Editor.Bll.Validate.Template
 								return ErrorManager.GetValidationResult(9012012);
 							}
 							
-							// In the per-field path the description uses DescWildValid; in the
-							// full check at the top it goes through TitleWildValid.
+							// The description uses DescWildValid here, as in the full check at
+							// the top.
 							ValidResult result3 = CommonValidate.DescWildValid(tmpValue);
 							if (result3 != null && result3.IsError) return result3;
 				
