@@ -31,7 +31,7 @@ namespace Editor.Bll.Validate.Template
                     return ErrorManager.GetValidationResult(9012011L);
                 }
                 string realValue = aData.Title;
-                ValidResult result1 = CommonValidate.DescWildValid(realValue);
+                ValidResult result1 = CommonValidate.TitleWildValid(realValue);
                 if (result1 != null && result1.IsError)
                 {
                     return result1;
@@ -395,6 +395,7 @@ namespace Editor.Bll.Validate.Template
             {
                 var errorLog = App.Logging.LogContext.GetLogger().Print;
                 errorLog.Error("对象验证未处理的异常:" + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();
@@ -885,6 +886,7 @@ namespace Editor.Bll.Validate.Template
             {
                 var errorLog = App.Logging.LogContext.GetLogger().Print;
                 errorLog.Error("属性验证未处理的异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
