@@ -20,7 +20,7 @@ namespace Editor.BLL.Validate.Template
                     return ErrorManager.GetValidationResult(9012011);
                 string words = aData.Title;
 
-                ValidResult titleResult = CommonValidate.DescWildValid(words);
+                ValidResult titleResult = CommonValidate.TitleWildValid(words);
                 if (titleResult != null && titleResult.IsError)
                     return titleResult;
 
