@@ -41,7 +41,7 @@ namespace Editor.Bll.Validate.Template
                 string str = aData.Title;
 
                 //描述词验证
-                ValidResult result  = CommonValidate.DescWildValid(str);
+                ValidResult result  = CommonValidate.TitleWildValid(str);
                 if (result != null && result.IsError)
                 {
                     return result;
