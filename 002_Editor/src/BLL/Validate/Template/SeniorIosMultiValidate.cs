@@ -32,10 +32,9 @@ namespace Editor.Bll.Validate.Template
                     return ErrorManager.GetValidationResult(9012011L);
                 }
                 var varTitle = aData.Title;
-                // The whole-record path checks the title with DescWildValid, while the
-                // single-field path checks it with TitleWildValid, so the two entry points can
-                // accept or reject the same title differently.
-                var varResult = CommonValidate.DescWildValid(varTitle);
+                // The whole-record path checks the title with TitleWildValid, the same as the
+                // single-field path, so both entry points accept or reject a title alike.
+                var varResult = CommonValidate.TitleWildValid(varTitle);
                 if (varResult != null && varResult.IsError)
                 {
                     return varResult;
