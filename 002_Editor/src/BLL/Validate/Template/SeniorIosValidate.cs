@@ -35,7 +35,7 @@ namespace Editor.Bll.Validate.Template
                 string tempStr = aData.Title;
 
                 //校验标题外接
-                var errDesc = BLL.Validate.CommonValidate.DescWildValid(tempStr);
+                var errDesc = BLL.Validate.CommonValidate.TitleWildValid(tempStr);
                 if (errDesc != null && errDesc.IsError)
                 {
                     return errDesc;
