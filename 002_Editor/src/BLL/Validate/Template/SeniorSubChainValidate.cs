@@ -462,9 +462,11 @@ namespace Editor.BLL.Validate.Template
                         break;
                     #endregion
                     #region target
-                    // These labels are lower case, unlike the Target1..Target3 properties, and the
-                    // switch on strings is case-sensitive, so a field passed as "Target1" matches
-                    // no case and is returned without any check.
+                    // The switch on strings is case-sensitive, so both the Target1..Target3
+                    // property names and the lower-case labels are listed.
+                    case "Target1":
+                    case "Target2":
+                    case "Target3":
                     case "target1":
                     case "target2":
                     case "target3":
