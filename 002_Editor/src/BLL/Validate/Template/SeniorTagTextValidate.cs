@@ -23,8 +23,8 @@ namespace Editor.BLL.Validate.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ValidResult Validate(DBKey aKey, MSeniorTagText aData) 
         {
-            // Any exception raised by a check is logged and swallowed, and control falls through
-            // to the final success result, so a failing check never blocks the save.
+            // Any exception raised by a check is logged and rethrown, so a failing check blocks
+            // the save.
             try
             {
                 // When validation is switched off in configuration, every field is accepted
@@ -293,9 +293,10 @@ namespace Editor.BLL.Validate.Template
             {
                 var log = App.Logging.LogContext.GetLogger().Print;
                 log.Error(msg.msg38158 + e);
+                throw;
             }
 
-            // Success is returned both when every check passes and when an exception was caught.
+            // Success is returned only when every check passes.
             return ErrorManager.GetValidationResult();
         }
 
@@ -305,8 +306,7 @@ namespace Editor.BLL.Validate.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ValidResult Validate(DBKey aKey, object aData, string aField) 
         {
-            // As in the whole-object check, an exception is logged and the field is then reported
-            // as valid.
+            // As in the whole-object check, an exception is logged and then rethrown.
             try
             {
                 if (EditorConfig.IgnoreValidate == 1)
@@ -500,10 +500,10 @@ namespace Editor.BLL.Validate.Template
             {
                 var log = App.Logging.LogContext.GetLogger().Print;
                 log.Error(msg.msg38159 + e);
+                throw;
             }
 
-            // A field that passes, an unknown field name and a caught exception all end here with
-            // a success result.
+            // A field that passes and an unknown field name both end here with a success result.
             return ErrorManager.GetValidationResult();
         }
 
