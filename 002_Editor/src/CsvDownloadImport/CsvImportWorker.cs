@@ -135,8 +135,9 @@ namespace CsvDownloadImport
 					if (queueDone)
 					{
 						this._suceeed = true;
-						// Both follow-up downloads run at the same time on the same connection and
-						// transaction as the row updates. An empty id list counts as success for
+						// The follow-up downloads run one after the other on the same connection
+						// and transaction as the row updates, the picture download only after a
+						// successful quality download. An empty id list counts as success for
 						// that step.
 						Action[] array = new Action[2];
 						array[0] = delegate()
@@ -159,7 +160,11 @@ namespace CsvDownloadImport
 							ImageDownloader pictureDownload = new ImageDownloader(this._command, dbHelper.Conn, this._fatherTask, this._groupIds, (title, count) => this.ReportGroupProgress(title, count, 0));
 							this._suceeed = pictureDownload.DownloadPictures() && pictureDownload.DownloadGroupImages();
 						};
-						Parallel.Invoke(array);
+						array[0]();
+						if (this._suceeed)
+						{
+							array[1]();
+						}
 					}
 					// With an empty CSV the queue holds only the end marker, so both id lists are
 					// empty and the transaction commits with no changes.
@@ -205,6 +210,7 @@ namespace CsvDownloadImport
 				if (this._command.IsCancel)
 				{
 					this.ReportDetail(Strings.dFpVGWpYY4(57176), Strings.dFpVGWpYY4(56782), Strings.dFpVGWpYY4(56790), Brushes.Red);
+					this._readQueue.Add(null);
 					return false;
 				}
 				// If the consumer has already finished, reading is skipped and its earlier result
@@ -214,6 +220,7 @@ namespace CsvDownloadImport
 					if (!string.IsNullOrEmpty(this.ValidateCsvFile(this._filePath)))
 					{
 						this.ReportDetail(Strings.dFpVGWpYY4(57176), Strings.dFpVGWpYY4(56782), Strings.dFpVGWpYY4(58248), Brushes.Red);
+						this._readQueue.Add(null);
 						return false;
 					}
 					this.DetectEncoding();
@@ -245,6 +252,7 @@ namespace CsvDownloadImport
 							if (headerRecord == null || headerRecord.Length == 0)
 							{
 								this.ReportDetail(Strings.dFpVGWpYY4(57176), Strings.dFpVGWpYY4(56782), Strings.dFpVGWpYY4(58278), Brushes.Red);
+								this._readQueue.Add(null);
 								return false;
 							}
 							for (int i = 0; i < headerRecord.Length; i++)
@@ -294,10 +302,11 @@ namespace CsvDownloadImport
 									}
 									// Back-pressure: the reader waits in 1 ms steps while the
 									// queue is above EditorConfig.QueueMaxCount. A cancel ends the
-									// wait and then the read loop.
+									// wait and then the read loop; a finished consumer also ends
+									// the wait.
 									if (this._readQueue.Count > EditorConfig.QueueMaxCount)
 									{
-										while (!this._command.IsCancel && this._readQueue.Count > EditorConfig.QueueMaxCount)
+										while (!this._command.IsCancel && !this._isFinish && this._readQueue.Count > EditorConfig.QueueMaxCount)
 										{
 											Thread.Sleep(1);
 										}
