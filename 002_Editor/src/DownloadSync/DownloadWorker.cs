@@ -181,6 +181,11 @@ namespace DownloadSync
                     {
                         SendMessageInfo(Strings.Get(57176), Strings.Get(56782), Strings.Get(56790), Brushes.Red);
                         runOk = false;
+                        conn.Rollback();
+                        if (ExistDataBase == true && !backupDatabasePath.Equals(string.Empty))
+                        {
+                            RecoverDataBase(backupDatabasePath, conn.Conn);
+                        }
                         return;
                     }
 
@@ -950,13 +955,13 @@ namespace DownloadSync
                                 #region BlockingCollection<ContentBatch> csvC;
                                 // Back-pressure on the producer. When the queue holds more than
                                 // EditorConfig.QueueMaxCount batches, reading pauses until the
-                                // consumer drains it back to that limit. A cancel ends the wait
-                                // early.
+                                // consumer drains it back to that limit. A cancel, or a worker
+                                // that has ended, ends the wait early.
                                 if (csvC.Count > EditorConfig.QueueMaxCount)
                                 {
                                     while (true)
                                     {
-                                        if (taskCommand.IsCancel)
+                                        if (taskCommand.IsCancel || isStart)
                                         {
                                             break;
                                         }
