@@ -161,17 +161,22 @@ namespace KeywordRankQuery
                             // Only the last remaining query task closes parseQueue. Closing it
                             // lets the consumers' GetConsumingEnumerable loops finish once the
                             // queue is drained.
-                            if (queryTasks.Count == 1)
+                            queryTasks.TryRemove(_key, out _task);
+                            if (queryTasks.IsEmpty)
                             {
                                 parseQueue.CompleteAdding();
                             }
-                            queryTasks.TryRemove(_key, out _task);
                             return;
                         }
 
                     }
 
                     Query(_keywordrank);
+                }
+                queryTasks.TryRemove(_key, out _task);
+                if (queryTasks.IsEmpty)
+                {
+                    parseQueue.CompleteAdding();
                 }
             }
             catch (Exception ex)
@@ -191,10 +196,11 @@ namespace KeywordRankQuery
                 {
                     int _key = i;
 
-                    queryTasks[i] = Task.Factory.StartNew(() =>
+                    queryTasks[i] = new Task(() =>
                     {
                         GetKeywordRankTask(_key);
                     });
+                    queryTasks[i].Start();
                 }
             }
             catch (Exception ex)
@@ -240,7 +246,8 @@ namespace KeywordRankQuery
                     {
                         //任务量比较大，且消耗的少，加入任务
                         int _newkey = _taskcont;
-                        queryTasks[_newkey] = Task.Factory.StartNew(() => { GetKeywordRankTask(_newkey); });
+                        queryTasks[_newkey] = new Task(() => { GetKeywordRankTask(_newkey); });
+                        queryTasks[_newkey].Start();
                     }
                     else
                     {
