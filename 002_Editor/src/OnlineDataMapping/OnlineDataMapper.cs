@@ -394,9 +394,10 @@ namespace Editor.OnlineDataMapping
                             }
                             else
                             {
-                                // The split removes every "除其他推广地域" marker, so the pieces are
-                                // plain area names. Each name is resolved on its own, and any name
-                                // the region lookup does not know is dropped without error.
+                                // The split removes every "除其他推广地域" marker, and each piece may
+                                // hold several area names separated by ';'. Each name is resolved on
+                                // its own, and any name the region lookup does not know is dropped
+                                // without error.
                                 string[] valueArray = value.Split(new string[] { "除其他推广地域" }, StringSplitOptions.RemoveEmptyEntries);
                                 if (valueArray != null && valueArray.Length > 0)
                                 {
@@ -422,10 +423,13 @@ namespace Editor.OnlineDataMapping
                                         }
                                         else
                                         {
-                                            RegionItem region = RegionFactory.GetRegionByAreaName(str);
-                                            if (region != null)
+                                            foreach (string name in str.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                                             {
-                                                areaCode.Add(region.areacode);
+                                                RegionItem region = RegionFactory.GetRegionByAreaName(name.Trim());
+                                                if (region != null)
+                                                {
+                                                    areaCode.Add(region.areacode);
+                                                }
                                             }
                                         }
                                     }
