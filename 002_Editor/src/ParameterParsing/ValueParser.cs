@@ -31,11 +31,14 @@ namespace ParameterParsing
         ConcurrentDictionary<string, string> RegionStringDict;
         ConcurrentDictionary<string, string> WeekStringDict;
         /// <summary>
-        /// Keyed only by the raw field text and not by the DBKey passed to
-        /// TryGetNegativeWordIdsJson, so the same text under a different key returns the ids cached
-        /// for the first key.
+        /// Keyed only by the raw field text. TryGetNegativeWordIdsJson caches per DBKey in
+        /// KeywordUUIDStringDictByKey instead.
         /// </summary>
         ConcurrentDictionary<string, string> KeywordUUIDStringDict;
+        /// <summary>
+        /// Negative-word id results cached per DBKey, then per raw field text.
+        /// </summary>
+        ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>> KeywordUUIDStringDictByKey;
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -48,6 +51,7 @@ namespace ParameterParsing
             RegionStringDict = new ConcurrentDictionary<string, string>();
             WeekStringDict = new ConcurrentDictionary<string, string>();
             KeywordUUIDStringDict = new ConcurrentDictionary<string, string>();
+            KeywordUUIDStringDictByKey = new ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>>();
         }
 
         /// <summary>
@@ -326,10 +330,11 @@ namespace ParameterParsing
             res = "";
             try
             {
+                ConcurrentDictionary<string, string> keywordDict = KeywordUUIDStringDictByKey.GetOrAdd(key, k => new ConcurrentDictionary<string, string>());
                 // A null sSqliteData throws in ContainsKey and returns false.
-                if (KeywordUUIDStringDict.ContainsKey(sSqliteData))
+                if (keywordDict.ContainsKey(sSqliteData))
                 {
-                    res = KeywordUUIDStringDict[sSqliteData];
+                    res = keywordDict[sSqliteData];
                 }
                 else
                 {
@@ -368,8 +373,8 @@ namespace ParameterParsing
                         }
                     }
                     // Any text that was parsed, even an empty result, is cached for good, so one
-                    // lookup outcome per text is reused for the life of the parser.
-                    KeywordUUIDStringDict[sSqliteData] = res;
+                    // lookup outcome per text and key is reused for the life of the parser.
+                    keywordDict[sSqliteData] = res;
                 }
                 return true;
             }
