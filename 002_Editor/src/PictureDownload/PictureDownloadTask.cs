@@ -146,6 +146,10 @@ namespace PictureDownload
                         }
                     }
                 }
+                if (!flag)
+                {
+                    return flag;
+                }
                 ReportMessage(MsgTitle, "已获取[所有图片]的总数：");
                 GroupService = new GroupService(header);
                 // 获取图片库的所有图片和分组的对应关系 图片库--图片--分组
@@ -259,8 +263,9 @@ namespace PictureDownload
                     }
                     catch (Exception ex)
                     {
-                        // An exception here is logged but does not set downloadResult, so the
-                        // other batches continue and the run can still return true.
+                        // An exception here is logged and sets downloadResult to false; the
+                        // other batches continue, but the run reports failure.
+                        downloadResult = false;
                         LogContext.GetLogger().Print.Error(ex);
                     }
                 }
