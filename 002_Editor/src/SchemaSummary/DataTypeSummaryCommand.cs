@@ -245,23 +245,23 @@ namespace SchemaSummary
             sb.AppendLine($@"UPDATE DIY_SQLite_MinMax
 SET MinId = B.MinId
 FROM DIY_SQLite_MinMax A, (SELECT (SELECT MaxId FROM DIY_SQLite_MinMax WHERE TableName='All') AS MinId) B
-WHERE A.TableName='{tableName}'");
+WHERE A.TableName='{tableName}';");
             sb.AppendLine($@"UPDATE DIY_SQLite_MinMax
 SET MaxId = B.MaxId
 FROM DIY_SQLite_MinMax A, (SELECT (SELECT MaxId FROM {tableName}) AS MaxId) B
-WHERE A.TableName='{tableName}'");
+WHERE A.TableName='{tableName}';");
             sb.AppendLine($@"UPDATE DIY_SQLite_MinMax
 SET MinId = B.MaxId
 FROM DIY_SQLite_MinMax A, DIY_SQLite_MinMax B
-WHERE A.TableName='All' AND B.TableName='{tableName}'");
+WHERE A.TableName='All' AND B.TableName='{tableName}';");
             sb.AppendLine($@"UPDATE ImportExcelCfg
 SET MinId = B.MinId
 FROM ImportExcelCfg A, DIY_SQLite_MinMax B
-WHERE B.TableName='{tableName}'");
+WHERE B.TableName='{tableName}';");
             sb.AppendLine($@"UPDATE ImportExcelCfg
 SET MaxId = B.MaxId
 FROM ImportExcelCfg A, DIY_SQLite_MinMax B
-WHERE B.TableName='{tableName}'");
+WHERE B.TableName='{tableName}';");
 
             return sb.ToString();
         }
