@@ -26,8 +26,8 @@ namespace SeniorTemplateSync
 				// Defaults are applied before the fields are filled, so any field present in the
 				// record overrides its default. Fields absent from the record keep the default.
 				BSeniorNavigationSupremacy.SetAddDefaultBase(this.command.Key, mseniorNavigationSupremacy);
-				// Fill catches and logs its own errors. A failure partway through leaves the
-				// fields read so far, and saving goes on with that partly filled model.
+				// Fill logs its own errors and passes them on, so a record that fails partway
+				// through is not saved and this method returns false.
 				this.FillSeniorNavigation(mseniorNavigationSupremacy, source);
 				// A record whose plan is not among the loaded plans is skipped but still returns
 				// true. Only an exception makes this method return false, so skipped records do
@@ -173,6 +173,7 @@ namespace SeniorTemplateSync
 			catch (Exception err)
 			{
 				AppLogging.AppLog.GetLogParent().Print.Error(err);
+				throw;
 			}
 		}
 
@@ -306,6 +307,7 @@ namespace SeniorTemplateSync
 			catch (Exception err)
 			{
 				AppLogging.AppLog.GetLogParent().Print.Error(err);
+				throw;
 			}
 		}
 
