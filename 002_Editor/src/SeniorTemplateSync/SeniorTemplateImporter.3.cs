@@ -416,7 +416,7 @@ namespace SeniorTemplateSync
                             // A null value from the template becomes an empty string; the other
                             // template fields are copied as they are, null included.
                             a.PackageNameH1 = temp.package_name_h1 == null ? string.Empty : temp.package_name_h1;
-                            a.PackageNameH1 = temp.package_version_h1 == null ? string.Empty : temp.package_version_h1;
+                            a.PackageVersionH1 = temp.package_version_h1 == null ? string.Empty : temp.package_version_h1;
                             a.PicImg = temp.pic_img;
                             break;
                         case ModelParamName.ImageLibRelations:
