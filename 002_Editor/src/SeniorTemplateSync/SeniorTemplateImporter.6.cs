@@ -30,9 +30,9 @@ namespace SeniorTemplateSync
                 // keeps the default.
                 MSeniorBanner banner = new MSeniorBanner();
                 BSeniorBanner.SetAddDefault(this.command.Key, banner);
-                // This call catches and logs its own errors. A record that throws partway through
-                // is still imported with the fields read up to that point, and an ID left unread
-                // is then checked against the lookups below.
+                // This call logs its own errors and passes them on, so a record that throws partway
+                // through is not imported. An ID absent from the source is then checked against the
+                // lookups below.
                 ReadBannerFields(banner, source);
                 // The plan and group checks run before any UUID lookup, so the indexers on the
                 // following lines cannot throw for a missing key.
@@ -174,9 +174,9 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // Errors are only logged here. The caller cannot tell a partial read from a full
-                // one.
+                // Errors are logged here and passed on to the caller.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
         /// <summary>
@@ -319,9 +319,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // A failure here leaves the booking partly filled, and the import still goes
-                // ahead.
+                // A failure here is logged and passed on, so the partly filled booking is not
+                // imported.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
         /// <summary>
@@ -460,8 +461,9 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // Errors are logged and swallowed, so the caller keeps whatever was read so far.
+                // Errors are logged and passed on, so the caller does not import a partial read.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
     }
