@@ -278,10 +278,12 @@ namespace UrlParameterEditing
                             break;
                     }
                 }
-                // Every item is emitted here, NoParameter included, with "&" between pairs.
+                // Every item except NoParameter is emitted here, with "&" between pairs.
                 int index = 0;
                 foreach (var item in c.Conditionitems)
                 {
+                    if (item.ParameterType.SpellType == ETrackSpellType.NONE) continue;
+
                     if (index != 0)
                     {
                         e.Append("&");
