@@ -301,22 +301,21 @@ namespace ValueConverters
                             {
                                 if (!string.IsNullOrEmpty(time))
                                 {
-                                    // Splitting on '[', '-' and ']' only gives exactly two pieces
-                                    // when the closing bracket is missing, for example "1[08-20"
-                                    // gives "1[08" and "20"; other text is dropped without an
-                                    // error.
-                                    string[] timeInfo = System.Text.RegularExpressions.Regex.Split(time, "[\\[\\-\\]]");
-                                    if (timeInfo.Length == 2)
+                                    // Splitting on '[', '-' and ']' and dropping empty pieces
+                                    // gives the weekday, start hour and end hour, for example
+                                    // "W1[08-20]" gives "W1", "08" and "20"; other text is
+                                    // dropped without an error.
+                                    string[] timeInfo = System.Text.RegularExpressions.Regex.Split(time, "[\\[\\-\\]]").Where(s => s.Length > 0).ToArray();
+                                    if (timeInfo.Length == 3)
                                     {
                                         PlanScheduleModel model = new PlanScheduleModel();
-                                        // The weekday is read from the first character only, so
-                                        // weekday numbers above 9 are not supported.
-                                        model.weekDay = int.Parse(timeInfo[0].First().ToString());
-                                        model.startHour = int.Parse(timeInfo[0].Substring(1, 2));
-                                        // Substring(1, 2) skips the first character of the second
-                                        // piece; a piece shorter than three characters throws and
-                                        // the whole cell returns false.
-                                        model.endHour = int.Parse(timeInfo[1].Substring(1, 2));
+                                        // The weekday is read from the first piece after its
+                                        // leading 'W'.
+                                        model.weekDay = int.Parse(timeInfo[0].TrimStart('W'));
+                                        model.startHour = int.Parse(timeInfo[1]);
+                                        // A piece that is not a number throws and the whole cell
+                                        // returns false.
+                                        model.endHour = int.Parse(timeInfo[2]);
                                         timelist.Add(model);
                                     }
                                 }
