@@ -72,9 +72,9 @@ namespace Editor.DalSQLite.EditorDB
             // All filter values go through lDbP as parameters rather than being placed in the
             // text.
             SqlClauseBuilder.AppendWhere(lText, aWhere, lDbP);
-            SqlClauseBuilder.AppendOrderBy(lText, aSorts);
             SqlClauseBuilder.AppendGroupBy(lText, aGroups);
-            lText.Append(") ");
+            SqlClauseBuilder.AppendOrderBy(lText, aSorts);
+            lText.Append(" ");
             DbCommand lCmd = new SQLiteCommand();
             lCmd.Connection = aConn;
             lCmd.CommandText = lText.ToString();
@@ -204,9 +204,9 @@ namespace Editor.DalSQLite.EditorDB
             lText.Append(" left join (" + lTextTemp.ToString() + ") rpt");
             lText.Append("  on " + JW_Lists.TableName + ".plancode=rpt.PlanCode");
             SqlClauseBuilder.AppendWhere(lText, aWhere, lDbP);
-            SqlClauseBuilder.AppendOrderBy(lText, aSorts);
             SqlClauseBuilder.AppendGroupBy(lText, aGroups);
-            lText.Append(") ");
+            SqlClauseBuilder.AppendOrderBy(lText, aSorts);
+            lText.Append(" ");
             DbCommand lCmd = new SQLiteCommand();
             lCmd.Connection = aConn;
             lCmd.CommandText = lText.ToString();
