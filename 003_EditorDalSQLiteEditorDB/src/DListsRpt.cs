@@ -210,11 +210,10 @@ namespace Editor.DalSQLite.EditorDB
 
             SqlClauseBuilder.AppendWhere(strCom, aWhere, ListParams);
 
-            // ORDER BY is appended before GROUP BY. That is the reverse of the order SQL requires,
-            // so a query that sets both sorts and groups is only valid if the builder handles it.
-            SqlClauseBuilder.AppendOrderBy(strCom, aSorts);
-
+            // GROUP BY is appended before ORDER BY, the order SQL requires.
             SqlClauseBuilder.AppendGroupBy(strCom, aGroups);
+
+            SqlClauseBuilder.AppendOrderBy(strCom, aSorts);
 
             strCom.Append(";");
 
@@ -732,7 +731,6 @@ namespace Editor.DalSQLite.EditorDB
             // Outer filters are appended after the inner filters into the same ListParams. Their
             // parameter names must not clash with the inner date parameters.
             SqlClauseBuilder.AppendWhere(strBulid, aWhere, ListParams);
-            SqlClauseBuilder.AppendOrderBy(strBulid, aSorts);
             List<SqlGroup> sqlGroups2 = new List<SqlGroup>();
             SqlGroup sqlGroup2 = new SqlGroup()
             {
@@ -741,6 +739,7 @@ namespace Editor.DalSQLite.EditorDB
             };
             sqlGroups2.Add(sqlGroup2);
             SqlClauseBuilder.AppendGroupBy(strBulid, sqlGroups2);
+            SqlClauseBuilder.AppendOrderBy(strBulid, aSorts);
             strBulid.Append(";");
 
             // This runs after both WHERE clauses have added their parameters, so ChangedParameter
