@@ -179,9 +179,10 @@ namespace Editor.DalSQLite.EditorDB
                     }
                 }
                 // Drops the trailing comma left by the loop, so two columns "a","b" give "Select
-                // a,b" rather than "Select a,b,". No space is appended before "From", so the
-                // column list runs straight into the next keyword.
+                // a,b" rather than "Select a,b,". A space is then appended so the column list
+                // stays apart from "From".
                 vSb.Remove(vSb.Length - 1, 1);
+                vSb.Append(" ");
             }
             //表
             vSb.Append("From " + JW_LogRpt.TableName + " ");
@@ -190,8 +191,8 @@ namespace Editor.DalSQLite.EditorDB
             // parameters are therefore added to the command only after this step.
             SqlClauseBuilder.AppendWhere(vSb, aWhere, vParams);
 
-            SqlClauseBuilder.AppendOrderBy(vSb, aSorts);
             SqlClauseBuilder.AppendGroupBy(vSb, aGroups);
+            SqlClauseBuilder.AppendOrderBy(vSb, aSorts);
 
             vSb.Append(";");
 
