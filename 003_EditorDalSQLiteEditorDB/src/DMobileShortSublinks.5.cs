@@ -69,7 +69,7 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append($"{CN.CustomBackup4} = 0,");
             sb.Append($"{CN.ReMarks} = '',");
             sb.Append($"{CN.Sort} = 0");
-            sb.Append($" WHERE {CN.Index} IN (@_id)");
+            sb.Append($" WHERE instr(',' || @_id || ',', ',' || {CN.Index} || ',') > 0");
             sb.Append(";");
 
             SQLiteParameter pIndex = new SQLiteParameter { ParameterName = "@_id", Value = string.Join(",", aIndexs) };
