@@ -207,8 +207,8 @@ namespace Editor.DalSQLite.EditorDB
             // the list is copied into the command below. The sort and group helpers take no
             // parameters.
             SqlClauseBuilder.AppendWhere(sql, aWhere, paramSQL);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 
             sql.Append(";");
 
@@ -405,7 +405,7 @@ namespace Editor.DalSQLite.EditorDB
             paramSQL.Add(new SQLiteParameter
             {
                 ParameterName = JW_OnlineTabs.ParaUUID,
-                Value = 0L
+                Value = aUUID
             });
 
             DbCommand dbComm = new SQLiteCommand();
@@ -441,7 +441,7 @@ namespace Editor.DalSQLite.EditorDB
             paramSQL.Add(new SQLiteParameter
             {
                 ParameterName = JW_OnlineTabs.ParaUUID,
-                Value = 0L
+                Value = aUUID
             });
 
             DbCommand dbComm = new SQLiteCommand();
@@ -473,8 +473,8 @@ namespace Editor.DalSQLite.EditorDB
 
             paramSQL.Add(new SQLiteParameter
             {
-                ParameterName = JW_OnlineTabs.ParaUUID,
-                Value = 0L
+                ParameterName = "@ID",
+                Value = aID
             });
 
             paramSQL.Add(new SQLiteParameter
