@@ -60,8 +60,8 @@ namespace Editor.DalSQLite.EditorDB
             // AppendWhere writes the filter and collects its values into m_sqlparam. These values
             // are attached to the command at the end.
             SqlClauseBuilder.AppendWhere(m_sqlStr, aWhere, m_sqlparam);
-            SqlClauseBuilder.AppendOrderBy(m_sqlStr, aSorts);
             SqlClauseBuilder.AppendGroupBy(m_sqlStr, aGroups);
+            SqlClauseBuilder.AppendOrderBy(m_sqlStr, aSorts);
             m_sqlStr.Append(@"; ");
             DbCommand m_cmd = new SQLiteCommand();
             m_cmd.Connection = aConn;
@@ -161,8 +161,8 @@ namespace Editor.DalSQLite.EditorDB
             m_sqlStr.Append(@"ShortLink=@ShortLink,");
             m_sqlStr.Append(@"LongLink=@LongLink,");
             m_sqlStr.Append(@"LongLinkHash=@LongLinkHash,");
-            m_sqlStr.Append(@"From=@From,");
-            m_sqlStr.Append(@"To=@To,");
+            m_sqlStr.Append(@"[From]=@From,");
+            m_sqlStr.Append(@"[To]=@To,");
             m_sqlStr.Append(@"PartedIn=@PartedIn,");
             m_sqlStr.Append(@"IsStop=@IsStop,");
             m_sqlStr.Append(@"LastClient=@LastClient,");
@@ -182,7 +182,7 @@ namespace Editor.DalSQLite.EditorDB
             m_sqlStr.Append(@"; ");
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteFlag", Value = 0 });
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteFrom", Value = 0 });
-            m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteFlag", Value = string.Empty });
+            m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteAt", Value = string.Empty });
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"UpdateAt", Value = MyTools.CurrentDateTime() });
             DbCommand m_cmd = new SQLiteCommand();
             m_cmd.Connection = aConn;
@@ -205,8 +205,8 @@ namespace Editor.DalSQLite.EditorDB
             m_sqlStr.Append(@"ShortLink=@ShortLink,");
             m_sqlStr.Append(@"LongLink=@LongLink,");
             m_sqlStr.Append(@"LongLinkHash=@LongLinkHash,");
-            m_sqlStr.Append(@"From=@From,");
-            m_sqlStr.Append(@"To=@To,");
+            m_sqlStr.Append(@"[From]=@From,");
+            m_sqlStr.Append(@"[To]=@To,");
             m_sqlStr.Append(@"PartedIn=@PartedIn,");
             m_sqlStr.Append(@"IsStop=@IsStop,");
             m_sqlStr.Append(@"LastClient=@LastClient,");
@@ -225,7 +225,7 @@ namespace Editor.DalSQLite.EditorDB
             m_sqlStr.Append(@"; ");
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteFlag", Value = 0 });
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteFrom", Value = 0 });
-            m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteFlag", Value = string.Empty });
+            m_sqlparam.Add(new SQLiteParameter { ParameterName = @"DeleteAt", Value = string.Empty });
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"UpdateAt", Value = MyTools.CurrentDateTime() });
             // Binds the record id used in the WHERE clause.
             m_sqlparam.Add(new SQLiteParameter { ParameterName = @"Uuid", Value = aUuid });
