@@ -193,17 +193,17 @@ namespace Editor.DalSQLite.EditorDB
                         sb.Append(column.TableName + "." + column.ColumnName + ", ");
                     }
                 }
-                // Only the final space is removed, so the column list still ends in a comma before
+                // The final comma and space are removed, so the column list ends cleanly before
                 // " FROM".
-                sb.Remove(sb.Length - 1, 1);
+                sb.Remove(sb.Length - 2, 2);
             }
             
             sb.Append(" FROM " + JW_PCShortSublinksRpt.TableName + " ");
             SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);
-            // ORDER BY is added before GROUP BY. A caller who passes both sorts and groups gets
+            // GROUP BY is added before ORDER BY. A caller who passes both sorts and groups gets
             // the clauses in that order.
-            SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append( ";");
             DbCommand comm = new SQLiteCommand();
             comm.Connection = (SQLiteConnection)aConn;
@@ -230,9 +230,9 @@ namespace Editor.DalSQLite.EditorDB
                 // column names must be called to fill these values.
                 sb.Append(column + " = @" + column + ", ");
             }
-            // As in the select, only the trailing space is dropped and the comma stays before
+            // As in the select, the trailing comma and space are dropped before
             // WHERE.
-            sb.Remove(sb.Length - 1, 1);
+            sb.Remove(sb.Length - 2, 2);
             // The aWhere parameters are attached here, but the SET values are not; they come later
             // from SetParameter(aComm, aModel, columns).
             SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);
@@ -258,8 +258,8 @@ namespace Editor.DalSQLite.EditorDB
             {
                 sb.Append(column + " = @" + column + ", ");
             }
-            // The SET list keeps its trailing comma, and the WHERE clause is added right after it.
-            sb.Remove(sb.Length - 1, 1);
+            // The SET list's trailing comma is dropped, and the WHERE clause is added right after it.
+            sb.Remove(sb.Length - 2, 2);
             sb.Append(" WHERE ID = @ID");
             sb.Append( ";");
             // Parameter names leave out the '@' here, matching the other ID-based commands.
@@ -614,8 +614,7 @@ namespace Editor.DalSQLite.EditorDB
             sb2.Append(StringTable.StringTable.Get(6728) + sb.ToString() + StringTable.StringTable.Get(6766));
             sb2.Append(StringTable.StringTable.Get(6790) + JW_PCShortSublinks.TableName + StringTable.StringTable.Get(23794));
             SqlClauseBuilder.AppendWhere(sb2, aWhere, par);
-            SqlClauseBuilder.AppendOrderBy(sb2, aSorts);
-            // The outer grouping is on the parent table's ID and comes after ORDER BY, which
+            // The outer grouping is on the parent table's ID and comes before ORDER BY, which
             // matches the order used in GetSelectCommand.
             List<SqlGroup> group003 = new List<SqlGroup>();
             SqlGroup group004 = new SqlGroup();
@@ -623,6 +622,7 @@ namespace Editor.DalSQLite.EditorDB
             group004.TableName = JW_PCShortSublinks.TableName;
             group003.Add(group004);
             SqlClauseBuilder.AppendGroupBy(sb2, group003);
+            SqlClauseBuilder.AppendOrderBy(sb2, aSorts);
             sb2.Append( ";");
             // Par is passed to ChangedParameter after all the conditions are appended, and before
             // it is attached to the command.
