@@ -72,7 +72,7 @@ namespace Editor.DalSQLite.EditorDB
                           A.ReserveString3,
                           A.ReserveInt1,
                           A.ReserveInt2,
-                          0 AS OnlineStatus,
+                          @OnlineStatus AS OnlineStatus,
                           A.PlanType,
                           A.SourceType,
                           A.FormStatus,
