@@ -193,8 +193,8 @@ namespace Editor.DalSQLite.EditorDB
             sbExec.Append(" FROM " + JW_PlanRpt.TableName + " ");
             //更多语法
             SqlClauseBuilder.AppendWhere(sbExec, aWhere, lstSQLiteParameter);
-            SqlClauseBuilder.AppendOrderBy(sbExec, aSorts);
             SqlClauseBuilder.AppendGroupBy(sbExec, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbExec, aSorts);
             //语句结束
             sbExec.Append(";");
             DbCommand aComm = new SQLiteCommand();
@@ -298,10 +298,9 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>大于等于0，小于0:出错</returns>
         public long GetMax(DbConnection aConn, string aColumn)
         {
-            // The format string is the method name itself, "GetMax", which has no placeholders, so
-            // aColumn and TableName are not inserted into it. Whatever the result, it is converted
-            // to long by MyConvert.ToLong.
-            var sbSQL = string.Format(nameof(GetMax), aColumn, TableName);
+            // aColumn and TableName are inserted into the MAX query. Whatever the result, it is
+            // converted to long by MyConvert.ToLong.
+            var sbSQL = string.Format("SELECT MAX({0}) FROM {1};", aColumn, TableName);
             return MyConvert.ToLong(ExecuteScalar(aConn, sbSQL));
         }
 
@@ -772,15 +771,15 @@ namespace Editor.DalSQLite.EditorDB
             sbCmdTextPlan.Append(" ON " + JW_Plan.TableName + $".{nameof(JW_Plan.ID)}=RPTDATATABLE.{nameof(JW_PlanRpt.ID)} ");
             //更多语法
             SqlClauseBuilder.AppendWhere(sbCmdTextPlan, aWhere, aSqlSearchParamters);
-            // ORDER BY is appended before GROUP BY here and in GetSelectCommand. The order of the
-            // resulting SQL clauses depends on what these helpers emit.
-            SqlClauseBuilder.AppendOrderBy(sbCmdTextPlan, aSorts);
             var aSqlGroup_Plan = new List<SqlGroup>();
             // The outer query also groups by plan ID. Since the inner query already returns one
             // row per ID, this guards against duplicate joined rows.
             var aSqlGroup_GROUPNAME_Plan = new SqlGroup { ColumnName = "ID", TableName = JW_Plan.TableName };
             aSqlGroup_Plan.Add(aSqlGroup_GROUPNAME_Plan);
             SqlClauseBuilder.AppendGroupBy(sbCmdTextPlan, aSqlGroup_Plan);
+            // ORDER BY is appended after GROUP BY here and in GetSelectCommand. The order of the
+            // resulting SQL clauses depends on what these helpers emit.
+            SqlClauseBuilder.AppendOrderBy(sbCmdTextPlan, aSorts);
             //语句结束
             sbCmdTextPlan.Append(";");
 
