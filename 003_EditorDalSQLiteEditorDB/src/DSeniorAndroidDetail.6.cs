@@ -90,10 +90,10 @@ namespace Editor.DalSQLite.EditorDB
             vStr.Append($" INNER JOIN {JW_Plan.TableName }  ON { JW_SeniorAndroidDetail.TableName }.{ JW_SeniorAndroidDetail.m_CN_ParentUUID }={ JW_Plan.TableName }.[{ JW_Plan.m_CN_FID }] ");
             vStr.Append($" INNER JOIN {JW_Group.TableName }  ON { JW_SeniorAndroidDetail.TableName }.{ JW_SeniorAndroidDetail.m_CN_DTUUID } = { JW_Group.TableName }.[{ JW_Group.m_CN_DTUUID }] ");
             // WHERE parameters are collected into vSQLiteParams and attached to the command below.
-            // The sort and group clauses are appended in this fixed order after the filter.
+            // The group and sort clauses are appended in this fixed order after the filter.
             SqlBuilderHelper.AppendWhere(vStr, aWhere, vSQLiteParams);
-            SqlBuilderHelper.AppendSort(vStr, aSorts);
             SqlBuilderHelper.AppendGroup(vStr, aGroups);
+            SqlBuilderHelper.AppendSort(vStr, aSorts);
             vStr.Append(";");
             #endregion
             // The command is returned unexecuted on the caller's connection, and the caller owns
@@ -120,9 +120,9 @@ namespace Editor.DalSQLite.EditorDB
             vStrSpeeds.Append(Environment.NewLine);
             vStrSpeeds.Append("SELECT ");
             #region 1.Summary列，
-            string vFlyLoop = JW_SeniorAndroidDetailRpt.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_FLYLOOP;
-            string vInspectionLine = JW_SeniorAndroidDetailRpt.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_INSPECTIONLINE;
-            string vRadius = JW_SeniorAndroidDetailRpt.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_RADIUS;
+            string vFlyLoop = "SUM(" + JW_SeniorAndroidDetailRpt.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_FLYLOOP + ")";
+            string vInspectionLine = "SUM(" + JW_SeniorAndroidDetailRpt.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_INSPECTIONLINE + ")";
+            string vRadius = "SUM(" + JW_SeniorAndroidDetailRpt.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_RADIUS + ")";
             // Each summary column is aliased to its bare name so that the outer query can refer to
             // it as SpeedRpt.<column>.
             vStrSpeeds.Append(vFlyLoop + " AS " + JW_SeniorAndroidDetailRpt.m_CN_FLYLOOP);
@@ -245,8 +245,8 @@ namespace Editor.DalSQLite.EditorDB
             vStr.Append(" INNER JOIN ( " + vStrSpeeds.ToString() + ") AS SpeedRpt ");
             vStr.Append(" ON " + JW_SeniorAndroidDetail.TableName + "." + JW_SeniorAndroidDetailRpt.m_CN_SPEED + " = SpeedRpt." + JW_SeniorAndroidDetailRpt.m_CN_SPEED + " ");
             SqlBuilderHelper.AppendWhere(vStr, aWhere, vSQLiteParams);
-            SqlBuilderHelper.AppendSort(vStr, aSorts);
             SqlBuilderHelper.AppendGroup(vStr, aGroups);
+            SqlBuilderHelper.AppendSort(vStr, aSorts);
             vStr.Append(";");
             #endregion
             DbCommand vCommand = new SQLiteCommand();
