@@ -114,7 +114,7 @@ namespace Editor.DalSQLite.EditorDB
             sbFrom.Append(",");
             sbFrom.Append("Rpt_ReportItemOid");
             sbFrom.Append(" ");
-            sbFrom.Append(" FROM (( " + JW_SeniorArticleDetailRpt.TableName + " A ");
+            sbFrom.Append(" FROM " + JW_SeniorArticleDetailRpt.TableName + " ");
             // This instance is used only to build the SqlWhere objects for the date filter.
             ISeniorArticleDetailRpt jW_SeniorArticleDetailRpt = new DSeniorArticleDetailRpt();
             List<SqlWhere> sqlWheres = new List<SqlWhere>();
@@ -194,15 +194,15 @@ namespace Editor.DalSQLite.EditorDB
             // The report columns come after the line column, so the fixed group columns end with a
             // comma here, unlike in the basic query.
             sb.Append(",");
-            sb.Append(" A.Ab_Front_Md_Master_OilDiatance");
+            sb.Append(" Rpt.Ab_Front_Md_Master_OilDiatance");
             sb.Append(",");
-            sb.Append(" A.Ab_Front_Md_Master_OilOpening");
+            sb.Append(" Rpt.Ab_Front_Md_Master_OilOpening");
             sb.Append(",");
-            sb.Append(" A.Ab_Front_Md_Master_OilPreesure");
+            sb.Append(" Rpt.Ab_Front_Md_Master_OilPreesure");
             sb.Append(",");
-            sb.Append(" A.Ab_Front_Md_Master_WorkingTemplate");
+            sb.Append(" Rpt.Ab_Front_Md_Master_WorkingTemplate");
             sb.Append(",");
-            sb.Append(" A.Ab_Front_Md_Master_Zspeed");
+            sb.Append(" Rpt.Ab_Front_Md_Master_Zspeed");
             sb.Append(" ");
             sb.Append(" FROM (( " + JW_SeniorArticleDetail.TableName + " A ");
             sb.Append(" LEFT JOIN " + JW_Plan.TableName + "  ON");
@@ -211,8 +211,8 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(" " + JW_SeniorArticleDetail.TableName + "_GroupOid = " + JW_Group.TableName + "_oid)");
             // The aggregated report query is joined as a derived table, so its columns are null
             // for details that have no report rows.
-            sb.Append("        LEFT JOIN " + sbFrom.ToString() + "ON ");
-            sb.Append(" " + JW_SeniorArticleDetail.TableName + ".rpt_SeniorArticleDetailOid = "
+            sb.Append("        LEFT JOIN (" + sbFrom.ToString() + ") Rpt ON ");
+            sb.Append(" A.rpt_SeniorArticleDetailOid = "
                   + "Rpt.Rpt_ReportItemOid "+"\n");
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramS);
             Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
