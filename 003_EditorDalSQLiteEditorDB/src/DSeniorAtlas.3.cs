@@ -70,6 +70,7 @@ namespace Editor.DalSQLite.EditorDB
             // aUUID is bound to NewSeq, the sequence column, not to fdUUID, despite the argument's
             // name.
             lParams.Add(new SQLiteParameter() { ParameterName = "@NewSeq", Value = aUUID });
+            lParams.Add(new SQLiteParameter() { ParameterName = "@fdSUUID", Value = aSUUID });
             // The reassigned record is always stored as a non-system layer.
             lParams.Add(new SQLiteParameter() { ParameterName = "@fdIsSystemLayer", Value = 0L });
             lParams.Add(new SQLiteParameter() { ParameterName = "@fdPlanUUID", Value = aPlanUUID});
@@ -154,10 +155,10 @@ namespace Editor.DalSQLite.EditorDB
             lSql.Append(@"FROM " + JW_SeniorAtlas.TableName + @" WHERE fdSuuid=" + 0.ToString() + @"");
             lSql.Append(@" AND fdUuid=" + 2.ToString() + @" ");
             lSql.Append(@"AND fdID IN ");
-            lSql.Append(@"(@fdID) ");
+            lSql.Append(@"(" + string.Join(@",", aIndexs.Select((x, i) => "@fdID" + i)) + @") ");
             // Results come back in ascending fdID order, so callers can rely on that order.
             lSql.Append(@"ORDER BY fdID ASC;");
-            lParams.Add(new SQLiteParameter() { ParameterName = "@fdID", Value = string.Join(@" ", aIndexs) });
+            lParams.AddRange(aIndexs.Select((x, i) => new SQLiteParameter() { ParameterName = "@fdID" + i, Value = x }));
 
             // The caller owns the returned command and must run and dispose it.
             DbCommand lCmd = new SQLiteCommand();
