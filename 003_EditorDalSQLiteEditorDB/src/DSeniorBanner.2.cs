@@ -23,12 +23,12 @@ namespace Editor.DalSQLite.EditorDB
             StringBuilder querySql = new StringBuilder();
             var pars = new List<SQLiteParameter>();
             querySql.Append("select ");
-            // With no columns requested, every banner column is selected and followed by a space.
+            // With no columns requested, every banner column is selected and followed by a comma.
             // The fixed plan/group columns below are appended straight after, so each
             // caller-supplied column must end with a comma.
             if (aColumns == null || aColumns.Length == 0)
             {
-                querySql.Append("CHR." + JW_SeniorBanner.TableName + ".*" + " ");
+                querySql.Append("CHR." + JW_SeniorBanner.TableName + ".*" + ",");
             }
             else
             {
@@ -70,10 +70,9 @@ namespace Editor.DalSQLite.EditorDB
             // Parameters are collected into pars while the WHERE text is built, so pars must be
             // attached to the same command as this text.
             Sql.WhereSingle(querySql, aWhere, pars);
-            Sql.Order(querySql, aSorts);
-            // GROUP BY is appended after ORDER BY, so this order only gives valid SQL when one of
-            // the two lists yields no clause.
             Sql.Group(querySql, aGroups);
+            // ORDER BY is appended after GROUP BY, so both lists may yield a clause.
+            Sql.Order(querySql, aSorts);
             querySql.Append(";");
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -167,7 +166,7 @@ namespace Editor.DalSQLite.EditorDB
             innerSql.Append("select ");
             if (aColumns == null || aColumns.Length == 0)
             {
-                innerSql.Append("CHR." + JW_SeniorBanner.TableName + ".*" + " ");
+                innerSql.Append("CHR." + JW_SeniorBanner.TableName + ".*" + ",");
             }
             else
             {
