@@ -101,11 +101,11 @@ namespace Editor.DalSQLite.EditorDB
             //生成查询条件语句
             TransToolsSql.GetWhereSql(zSqlCmd, aWhere, zParas);
 
-            //生成排序语句
-            TransToolsSql.GetSortSql(zSqlCmd, aSorts);
-
             //生成分组条件
             TransToolsSql.GetGroupSql(zSqlCmd, aGroups);
+
+            //生成排序语句
+            TransToolsSql.GetSortSql(zSqlCmd, aSorts);
 
             // The command text ends with a semicolon, so nothing may be appended after this point.
             zSqlCmd.Append(";");
@@ -160,7 +160,7 @@ namespace Editor.DalSQLite.EditorDB
             zSqlSenior.Append(",");
             // GROUPID is needed so the outer query can join the totals back to each card's group.
             zSqlSenior.Append(JW_SeniorCardRpt.COLUMN_GROUPID);
-            zSqlSenior.Append("FROM ");
+            zSqlSenior.Append(" FROM ");
             zSqlSenior.Append("jw_SeniorCard." + JW_SeniorCardRpt.TableName + " ");
 
             ISeniorCardRpt rpt = new DSeniorCardRpt();
@@ -274,11 +274,11 @@ namespace Editor.DalSQLite.EditorDB
             //生成查询条件语句
             TransToolsSql.GetWhereSql(zSqlCmdAll, aWhere, zParas);
 
-            //生成排序语句
-            TransToolsSql.GetSortSql(zSqlCmdAll, aSorts);
-
             //生成分组条件
             TransToolsSql.GetGroupSql(zSqlCmdAll, aGroups);
+
+            //生成排序语句
+            TransToolsSql.GetSortSql(zSqlCmdAll, aSorts);
 
             zSqlCmdAll.Append(";");
 
