@@ -113,15 +113,25 @@ namespace Editor.DalSQLite.EditorDB
 			StringBuilder cSB = new StringBuilder();
 			List<SQLiteParameter> cPS = new List<SQLiteParameter>();
 
+			List<string> cIndexNames = new List<string>();
+			for (int i = 0; i < aIndexs.Count; i++)
+			{
+				cIndexNames.Add(":Index" + i);
+			}
+			string cIndexList = string.Join(",", cIndexNames);
+
 			// The Index subqueries are checked for both UUID and ID, so a row is cleared if either
 			// one of its tag links matches.
-			cSB.Append("update " + JW_SeniorCss.TableName + " set [TagUUID]=0,[TagID]=0 where [PlanUUID]=" + 0 + " and [PlanID]=" + 0 + " and ([TagUUID]IN (SELECT [UUID] FROM " + JW_SeniorCss.TableName + " WHERE [PlanUUID]=" + 2 + " AND [PlanID]=" + 2 + " AND [Index] IN (:Index))" + " OR [TagID]IN (SELECT [ID] FROM " + JW_SeniorCss.TableName + " WHERE [PlanUUID]=" + 2 + " AND [PlanID]=" + 2 + " AND [Index] IN (:Index)))");
+			cSB.Append("update " + JW_SeniorCss.TableName + " set [TagUUID]=0,[TagID]=0 where [PlanUUID]=" + 0 + " and [PlanID]=" + 0 + " and ([TagUUID]IN (SELECT [UUID] FROM " + JW_SeniorCss.TableName + " WHERE [PlanUUID]=" + 2 + " AND [PlanID]=" + 2 + " AND [Index] IN (" + cIndexList + "))" + " OR [TagID]IN (SELECT [ID] FROM " + JW_SeniorCss.TableName + " WHERE [PlanUUID]=" + 2 + " AND [PlanID]=" + 2 + " AND [Index] IN (" + cIndexList + ")))");
 
 			cSB.Append(";");
 
-			// The list is joined into one comma-separated string bound to a single parameter. For
-			// example, [3, 7] becomes "3,7", and an empty list becomes an empty string.
-			cPS.Add(new SQLiteParameter() { ParameterName = "Index", Value = string.Join(",", aIndexs) });
+			// Each index is bound to its own parameter. For example, [3, 7] becomes :Index0 and
+			// :Index1, and an empty list leaves the IN list empty.
+			for (int i = 0; i < aIndexs.Count; i++)
+			{
+				cPS.Add(new SQLiteParameter() { ParameterName = "Index" + i, Value = aIndexs[i] });
+			}
 
 			DbCommand cCmd = new SQLiteCommand();
 			cCmd.Connection = aConn;
