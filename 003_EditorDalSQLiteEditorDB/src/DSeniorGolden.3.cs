@@ -58,8 +58,8 @@ namespace Editor.DalSQLite.EditorDB
       Ss.Append(" and " + JW_SeniorGolden.ProductDept + "=@productdept ");
       Ss.Append(" and " + JW_SeniorGolden.Owner + "=@owner ");
       Ss.Append(" and " + JW_SeniorGolden.ProcessType + "=@processtype ");
-      Ss.Append(" and " + JW_SeniorGolden.IndexID + " in (@uniqueid) ");
-      ParameterList.Add(new SQLiteParameter() { ParameterName = "@uniqueid", Value = string.Join(",", aIndexs) });
+      Ss.Append(" and " + JW_SeniorGolden.IndexID + " in (" + string.Join(",", aIndexs.Select((x, i) => "@uniqueid" + i)) + ") ");
+      ParameterList.AddRange(aIndexs.Select((x, i) => new SQLiteParameter() { ParameterName = "@uniqueid" + i, Value = x }));
       DbCommand comm = new SQLiteCommand();
       comm.Connection = aConn;
       comm.CommandText = Ss.ToString();
@@ -149,15 +149,15 @@ namespace Editor.DalSQLite.EditorDB
       // no matching row changes nothing.
       Ss.Append(" and " + JW_SeniorGolden.Uuid + "=@" + JW_SeniorGolden.Uuid);
 
-      // The record is reset to an unlinked state by zeroing its ID, PlanID and GroupID. The cloud
+      // The record's ID, PlanID and GroupID are set to the given values. The cloud
       // flag and the default flag are cleared as well.
-      ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.ID, Value = 0L });
-      ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.PlanID, Value = 0L });
-      ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.GroupID, Value = 0L });
+      ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.ID, Value = aID });
+      ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.PlanID, Value = aPlanID });
+      ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.GroupID, Value = aGroupID });
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.IndieToCloud, Value = 0 });
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.IsDefault, Value = 0 });
       // CreateTime is restamped with the current time on every call. The stored value shows when
-      // the reset happened, not when the record was first made.
+      // the upload was recorded, not when the record was first made.
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.CreateTime, Value = MyTools.CurrentDateTime() });
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.Uuid, Value = aUuid });
       DbCommand comm = new SQLiteCommand();
@@ -202,7 +202,7 @@ namespace Editor.DalSQLite.EditorDB
       Ss.Append(" where 1");
       Ss.Append(" and " + JW_SeniorGolden.Uuid + "=@" + JW_SeniorGolden.Uuid);
       // This variant binds only the cloud flag, the default flag, CreateTime and Uuid. It leaves
-      // out the ID, PlanID and GroupID values that the add command sets to zero.
+      // out the ID, PlanID and GroupID values that the add command sets.
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.IndieToCloud, Value = 0 });
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.IsDefault, Value = 0 });
       ParameterList.Add(new SQLiteParameter() { ParameterName = JW_SeniorGolden.CreateTime, Value = MyTools.CurrentDateTime() });
