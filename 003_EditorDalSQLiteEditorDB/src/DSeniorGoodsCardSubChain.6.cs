@@ -65,7 +65,7 @@ namespace Editor.DalSQLite.EditorDB
             // columns below are still added.
             if (aColumns == null || aColumns.Length == 0)
             {
-                mBuilder.Append("[" + JW_SeniorGoodsCardSubChain.TableName + "].* ");
+                mBuilder.Append("[" + JW_SeniorGoodsCardSubChain.TableName + "].*, ");
             }
             else
             {
@@ -100,11 +100,11 @@ namespace Editor.DalSQLite.EditorDB
             mBuilder.Append("left join [" + JW_Group.TableName + "]  ");
             mBuilder.Append("on ([" + JW_SeniorGoodsCardSubChain.TableName + "].[GroupID]=[" + JW_Group.TableName + "].[UUID]) ");
 
-            // Filters, then sorts, then groups are appended in this order, and the parameters
+            // Filters, then groups, then sorts are appended in this order, and the parameters
             // collected for the filters are attached to the command below.
             SqlBuilderHelper.AppendWheres(mBuilder, aWhere, mParameters);
-            SqlBuilderHelper.AppendSorts(mBuilder, aSorts);
             SqlBuilderHelper.AppendGroups(mBuilder, aGroups);
+            SqlBuilderHelper.AppendSorts(mBuilder, aSorts);
 
             // The helper's suffix always closes the statement.
             mBuilder.Append(SqlBuilderHelper.CommandSuffix);
@@ -204,7 +204,7 @@ namespace Editor.DalSQLite.EditorDB
             // trpt added after the group columns.
             if (aColumns == null || aColumns.Length == 0)
             {
-                mUnionBuilder.Append("[" + JW_SeniorGoodsCardSubChain.TableName + "].* ");
+                mUnionBuilder.Append("[" + JW_SeniorGoodsCardSubChain.TableName + "].*, ");
             }
             else
             {
@@ -248,8 +248,8 @@ namespace Editor.DalSQLite.EditorDB
             // Caller filters, sorts and groups apply to the outer query only, after the report
             // subquery is fixed.
             SqlBuilderHelper.AppendWheres(mUnionBuilder, aWhere, mParameters);
-            SqlBuilderHelper.AppendSorts(mUnionBuilder, aSorts);
             SqlBuilderHelper.AppendGroups(mUnionBuilder, aGroups);
+            SqlBuilderHelper.AppendSorts(mUnionBuilder, aSorts);
             mUnionBuilder.Append(SqlBuilderHelper.CommandSuffix);
 
             DbCommand mCommand = new SQLiteCommand();
