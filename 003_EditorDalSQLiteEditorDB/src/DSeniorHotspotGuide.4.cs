@@ -101,10 +101,10 @@ namespace Editor.DalSQLite.EditorDB
             //WHERE
             SqlStringTools.FormatSqlWhere(lSqlStringBuilder, aWhere, lSqlParameters);
 
+            SqlStringTools.FormatSqlGroupBy(lSqlStringBuilder, aGroups);
+
             //ORDERBY
             SqlStringTools.FormatSqlOrderBy(lSqlStringBuilder, aSorts);
-
-            SqlStringTools.FormatSqlGroupBy(lSqlStringBuilder, aGroups);
             lSqlStringBuilder.Append(";");
 
             // The command is returned open to the caller, who executes and disposes it. Parameters
@@ -135,11 +135,11 @@ namespace Editor.DalSQLite.EditorDB
             //子查询
             StringBuilder lWhereSqlStringBuilder = new StringBuilder();
             lWhereSqlStringBuilder.Append("select ");
-            // The report columns are qualified here for the arithmetic below and aliased back to
+            // The report columns are qualified and summed over the range here for the arithmetic below and aliased back to
             // their bare names, so the outer query can read them as j.<name>.
-            string lColumnUUID2 = " " + JW_SeniorHotspotGuideRpt.TableName + "." + JW_SeniorHotspotGuideRpt.PID2;
-            string lColumnUUID3 = " " + JW_SeniorHotspotGuideRpt.TableName + "." + JW_SeniorHotspotGuideRpt.PID3;
-            string lColumnUUID4 = " " + JW_SeniorHotspotGuideRpt.TableName + "." + JW_SeniorHotspotGuideRpt.ID;
+            string lColumnUUID2 = " SUM(" + JW_SeniorHotspotGuideRpt.TableName + "." + JW_SeniorHotspotGuideRpt.PID2 + ")";
+            string lColumnUUID3 = " SUM(" + JW_SeniorHotspotGuideRpt.TableName + "." + JW_SeniorHotspotGuideRpt.PID3 + ")";
+            string lColumnUUID4 = " SUM(" + JW_SeniorHotspotGuideRpt.TableName + "." + JW_SeniorHotspotGuideRpt.ID + ")";
             lWhereSqlStringBuilder.Append(lColumnUUID2 + " AS " + JW_SeniorHotspotGuideRpt.PID2);
             lWhereSqlStringBuilder.Append(",");
             lWhereSqlStringBuilder.Append(lColumnUUID3 + " AS " + JW_SeniorHotspotGuideRpt.PID3);
@@ -264,10 +264,10 @@ namespace Editor.DalSQLite.EditorDB
             //WHERE
             SqlStringTools.FormatSqlWhere(lSqlStringBuilder, aWhere, lSqlParameters);
 
+            SqlStringTools.FormatSqlGroupBy(lSqlStringBuilder, aGroups);
+
             //ORDERBY
             SqlStringTools.FormatSqlOrderBy(lSqlStringBuilder, aSorts);
-
-            SqlStringTools.FormatSqlGroupBy(lSqlStringBuilder, aGroups);
             lSqlStringBuilder.Append(";");
             DbCommand lCommandSelect = new SQLiteCommand();
             lCommandSelect.Connection = aConn;
