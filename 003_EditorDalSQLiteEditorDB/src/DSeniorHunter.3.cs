@@ -33,7 +33,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // These parameters feed only the DELETE filters. EditType is fixed at 0, Count and
             // Index at 1, and DateCreated is the current time, so only rows with exactly these
-            // values can match.
+            // values, and created no later than now, can match.
             var lstPram = new List<SQLiteParameter>()
             {
                 new()
@@ -94,9 +94,9 @@ namespace Editor.DalSQLite.EditorDB
             sbSQL.Append("AND " + JW_SeniorHunter.EC.aGroupID + "= @" + JW_SeniorHunter.EC.aGroupID + "\n");
             sbSQL.Append("AND " + JW_SeniorHunter.EC.aCount + "= @" + JW_SeniorHunter.EC.aCount + "\n");
             sbSQL.Append("AND " + JW_SeniorHunter.EC.aIndex + "= @" + JW_SeniorHunter.EC.aIndex + "\n");
-            // DateCreated is compared for equality with the time captured when this command is
+            // DateCreated must not be later than the time captured when this command is
             // built.
-            sbSQL.Append("AND " + JW_SeniorHunter.EC.aDateCreated + "= @" + JW_SeniorHunter.EC.aDateCreated + "\n");
+            sbSQL.Append("AND " + JW_SeniorHunter.EC.aDateCreated + "<= @" + JW_SeniorHunter.EC.aDateCreated + "\n");
             // The subquery reads the same table and keeps only rows whose UUID equals aSUUID, so a
             // row is deleted only when its UUID is aSUUID and every parameter filter above also
             // matches.
@@ -136,6 +136,19 @@ namespace Editor.DalSQLite.EditorDB
             var sbSQL = new StringBuilder();
             var lstPram = new List<SQLiteParameter>();
 
+            // Each list value is bound to its own parameter; an empty list yields an empty IN list.
+            var lstNames = new List<string>();
+            for (var i = 0; i < aIndexs.Count; i++)
+            {
+                var name = "@" + JW_SeniorHunter.EC.aIndex + i;
+                lstNames.Add(name);
+                lstPram.Add(new SQLiteParameter
+                {
+                    ParameterName = name,
+                    Value = aIndexs[i]
+                });
+            }
+
             // Every matching row gets IsSync = 0 and IsUpload = 2. The values are written into the
             // SQL text, so the parameter list carries only the UUID filter.
             sbSQL.Append("Update " + JW_SeniorHunter.TableName + "" +
@@ -145,16 +158,8 @@ namespace Editor.DalSQLite.EditorDB
                          " 1=1" +
 
                          //索引范围
-                         " AND UUID in (@" + JW_SeniorHunter.EC.aIndex + ")"
+                         " AND UUID in (" + string.Join(",", lstNames) + ")"
             );
-
-            // The list is joined into a single text value bound to one parameter; for example, [3,
-            // 7] is bound as "3,7". An empty list binds an empty string.
-            lstPram.Add(new SQLiteParameter
-            {
-                ParameterName = "@" + JW_SeniorHunter.EC.aIndex,
-                Value = string.Join(",", aIndexs)
-            });
 
             var com = new SQLiteCommand();
 
