@@ -33,7 +33,7 @@ namespace Editor.DalSQLite.EditorDB
             // and group columns follow it.
             if ((aColumns == null) || (aColumns.Length == 0))
             {
-                builder.Append("JW_SeniorImgLink" + JW_SeniorImgLink.TableName + ".* ");
+                builder.Append("JW_SeniorImgLink" + JW_SeniorImgLink.TableName + ".*,");
             }
             else
             {
@@ -159,7 +159,7 @@ namespace Editor.DalSQLite.EditorDB
             builder2.Append("SELECT ");
             if ((aColumns == null) || (aColumns.Length == 0))
             {
-                builder2.Append("JW_SeniorImgLink" + JW_SeniorImgLink.TableName + ".* ");
+                builder2.Append("JW_SeniorImgLink" + JW_SeniorImgLink.TableName + ".*,");
             }
             else
             {
@@ -202,7 +202,7 @@ namespace Editor.DalSQLite.EditorDB
             builder2.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".PlanID = " + JW_Plan.TableName + ".ID ");
             builder2.Append("INNER JOIN " + JW_Group.TableName + " ");
             builder2.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".GroupID = " + JW_Group.TableName + ".ID ");
-            builder2.Append("FROM (" + builder.ToString() + ") SrInfoSchedule ");
+            builder2.Append("INNER JOIN (" + builder.ToString() + ") SrInfoSchedule ");
             builder2.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".SrTotalMilePost = SrInfoSchedule.SrTotalMilePost ");
             // The caller's filters are written after the subquery's filters and add their values
             // to the same parameter list.
