@@ -234,11 +234,11 @@ namespace Editor.DalSQLite.EditorDB
             strSQL.Append(@"Param2Value_Default = Param2Value,");
             strSQL.Append(@"Param3Value_Default = Param3Value,");
             strSQL.Append(@"Param4Value_Default = Param4Value");
-            strSQL.Append(@" WHERE InGroupID in(@UUID");
+            strSQL.Append(@" WHERE InGroupID in(" + string.Join(",", aIndexs.Select((x, i) => "@UUID" + i)));
             strSQL.Append(@")");
-            // The ids are joined with commas into one string, and that string is bound to @UUID as
-            // a single value. An empty list gives an empty string.
-            paraSQLs.Add(new SQLiteParameter() { ParameterName = "UUID", Value = string.Join(",", aIndexs) });
+            // Each id is bound to its own placeholder @UUID0, @UUID1 and so on. An empty list
+            // gives an empty IN list.
+            paraSQLs.AddRange(aIndexs.Select((x, i) => new SQLiteParameter() { ParameterName = "UUID" + i, Value = x }));
 
             DbCommand aAddNewCommand = new SQLiteCommand();
             aAddNewCommand.Connection = aConn;
