@@ -6,6 +6,7 @@ namespace Editor.DalSQLite.EditorDB
     using System.Data.Common;
     using System.Data.SQLite;
     using System.Text;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using Pro.Common;
     using Editor.Domain.EditorDB;
@@ -68,9 +69,10 @@ namespace Editor.DalSQLite.EditorDB
                 "Tag<>8194 and tag<>32768 and tag<>2113536 and tag<>49216 and tag<>129024 and tag<>1310720 and tag<>2 and tag<>512 and tag<>16400 and " +
                 "Tag<>264199 and tag<>1052673 and tag<>4112 and tag<>131089 and tag<>8408840 and tag<>2104840 and tag<>8388608 and tag<>524544 and " +
                 "Tag<>1066008 and tag<>256 and tag<>16384 and tag<>1024 and tag<>4096 and tag<>16384 and tag<>256 and tag<>1024 and tag<>4096 and " +
-                "PointIndex in ( @PointIndex )");
-            // The indexes are joined with commas, so an empty list binds an empty string.
-            list.Add(new SQLiteParameter { ParameterName = "@PointIndex", Value = string.Join(",", aIndexs) });
+                "PointIndex in ( " + string.Join(",", aIndexs.Select((v, i) => "@PointIndex" + i)) + " )");
+            // Each index binds its own parameter, so an empty list matches no rows.
+            for (int i = 0; i < aIndexs.Count; i++)
+                list.Add(new SQLiteParameter { ParameterName = "@PointIndex" + i, Value = aIndexs[i] });
 
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
