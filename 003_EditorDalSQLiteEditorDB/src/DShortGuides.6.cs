@@ -41,7 +41,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append("SELECT ");
 			if (aColumns == null || aColumns.Length == 0)
 			{
-				sb.Append("[" + JW_ShortGuides.TableName + "].*");
+				sb.Append("[" + JW_ShortGuides.TableName + "].*,");
 			}
 			else
 			{
@@ -61,7 +61,7 @@ namespace Editor.DalSQLite.EditorDB
 			}
 			// When aColumns is given, each column is written with a trailing comma, so these fixed
 			// plan and team columns always follow. With no columns given, they follow the guide
-			// table's * directly, with no comma in between.
+			// table's * and its trailing comma.
 			sb.Append("[" + JW_Plan.TableName + "].ProjectName ");
 			sb.Append(",");
 			sb.Append("[" + JW_Plan.TableName + "].[OrgDate] ");
@@ -83,8 +83,8 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(" INNER JOIN [" + JW_Group.TableName + "] ");
 			sb.Append(" ON [" + JW_ShortGuides.TableName + "].[TeamUUID]=[" + JW_Group.TableName + "].[GroupUUID] ");
 			SqlClauseBuilder.AppendWhere(sb, aWhere, list);
-			SqlClauseBuilder.AppendOrderBy(sb, aSorts);
 			SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+			SqlClauseBuilder.AppendOrderBy(sb, aSorts);
 			sb.Append(";");
 			DbCommand command = new SQLiteCommand();
 			command.Connection = aConn;
@@ -166,9 +166,9 @@ namespace Editor.DalSQLite.EditorDB
 			stringBuilder2.Append("SELECT ");
 			if (aColumns == null || aColumns.Length == 0)
 			{
-				// This fallback keeps the same missing-comma behaviour as GetSelectUnionCommand
+				// This fallback keeps the same trailing-comma behaviour as GetSelectUnionCommand
 				// when no columns are given.
-				stringBuilder2.Append("[" + JW_ShortGuides.TableName + "].*");
+				stringBuilder2.Append("[" + JW_ShortGuides.TableName + "].*,");
 			}
 			else
 			{
@@ -218,10 +218,9 @@ namespace Editor.DalSQLite.EditorDB
 			// Parameters from the inner query and from aWhere are collected in the same list, so
 			// their names must not clash within one command.
 			SqlClauseBuilder.AppendWhere(stringBuilder2, aWhere, list);
-			// ORDER BY is appended before GROUP BY. SQLite only accepts this order when aGroups
-			// adds no clause.
-			SqlClauseBuilder.AppendOrderBy(stringBuilder2, aSorts);
+			// GROUP BY is appended before ORDER BY, the order SQLite requires.
 			SqlClauseBuilder.AppendGroupBy(stringBuilder2, aGroups);
+			SqlClauseBuilder.AppendOrderBy(stringBuilder2, aSorts);
 			stringBuilder2.Append(";");
 			DbCommand command = new SQLiteCommand();
 			command.Connection = aConn;
