@@ -195,10 +195,10 @@ namespace Editor.DalSQLite.EditorDB
 			comm.Append($@" FROM {JW_SublinkRpt.TableName}");
 
 			SqlClauseBuilder.AppendWhere(comm, aWhere, lstParams);
-			SqlClauseBuilder.AppendOrderBy(comm, aSorts);
-			// GROUP BY is appended after ORDER BY, so passing both sorts and groups produces
+			// GROUP BY is appended before ORDER BY, so passing both sorts and groups produces
 			// clauses in that order.
 			SqlClauseBuilder.AppendGroupBy(comm, aGroups);
+			SqlClauseBuilder.AppendOrderBy(comm, aSorts);
 
 			comm.Append(";");
 
@@ -515,10 +515,10 @@ namespace Editor.DalSQLite.EditorDB
 			subBuilder.Append(",");
 			// Click-through rate is total clicks times MyTools.CtrMultiples divided by total
 			// impressions, computed after summing rather than averaging per-row rates. With 30
-			// clicks, 1200 impressions and a multiple of 100, this gives 30*100/1200 = 2.5. If
-			// both sums are integers, the division is integer division, and zero impressions give
+			// clicks, 1200 impressions and a multiple of 100, this gives 30*100/1200 = 2.5. The
+			// click sum is cast to REAL so the division is not truncated, and zero impressions give
 			// NULL.
-			subBuilder.Append($@"{sSumClick} * {Pro.Common.MyTools.CtrMultiples}/{sSumImpression} as Ctr");
+			subBuilder.Append($@" CAST({sSumClick} AS REAL) * {Pro.Common.MyTools.CtrMultiples}/{sSumImpression} as Ctr");
 			subBuilder.Append(",");
 			// Cost per click is total cost over total clicks, so 45.0 cost over 30 clicks gives
 			// 1.5. A group with zero clicks yields NULL for Cpc rather than failing.
@@ -594,7 +594,6 @@ namespace Editor.DalSQLite.EditorDB
 			// rows. Their parameters share aParameters with the date parameters added by the
 			// subquery.
 			SqlClauseBuilder.AppendWhere(mainBuilder, aWhere, aParameters);
-			SqlClauseBuilder.AppendOrderBy(mainBuilder, aSorts);
 
 			List<SqlGroup> GroupArrayFB = new List<SqlGroup>();
 			SqlGroup OcaSqlGroupFB = new SqlGroup();
@@ -602,8 +601,9 @@ namespace Editor.DalSQLite.EditorDB
 			OcaSqlGroupFB.TableName = JW_Sublink.TableName;
 			GroupArrayFB.Add(OcaSqlGroupFB);
 
-			// GROUP BY is appended after ORDER BY here, the same order used by GetSelectCommand.
+			// GROUP BY is appended before ORDER BY here, the same order used by GetSelectCommand.
 			SqlClauseBuilder.AppendGroupBy(mainBuilder, GroupArrayFB);
+			SqlClauseBuilder.AppendOrderBy(mainBuilder, aSorts);
 
 			mainBuilder.Append(";");
 
