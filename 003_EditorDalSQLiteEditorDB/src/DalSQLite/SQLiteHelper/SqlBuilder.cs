@@ -43,13 +43,19 @@ namespace DalSQLite.SQLiteHelper
         {
             if (sqlWheres == null || sqlWheres.Count == 0)
                 return;
+            bool hasCondition = false;
             for (int i = 0; i < sqlWheres.Count; i++)
             {
-                if (i > 0)
+                StringBuilder part = new StringBuilder();
+                WhereCreate(part, sqlWheres[i], sqLiteParameter, "_" + i);
+                if (part.Length == 0)
+                    continue;
+                if (hasCondition)
                 {
                     dynSql.Append(sqlWheres[i].Connection.ToString() + " ");
                 }
-                WhereCreate(dynSql, sqlWheres[i], sqLiteParameter, "_" + i);
+                dynSql.Append(part);
+                hasCondition = true;
             }
         }
 
@@ -72,6 +78,8 @@ namespace DalSQLite.SQLiteHelper
             if (sqLiteParameter.Find(p => p.ParameterName == sqlWhere.ColumnName) != null)
             {
                 parameterName = sqlWhere.ColumnName + index;
+                while (sqLiteParameter.Find(p => p.ParameterName == parameterName) != null)
+                    parameterName += index;
             }
             else
             {
@@ -191,8 +199,8 @@ namespace DalSQLite.SQLiteHelper
                         }
                         else
                         {
-                            object[] range = (object[])sqlWhere.Value;
-                            if (range == null || range.Length != 2)
+                            System.Collections.IList range = sqlWhere.Value as System.Collections.IList;
+                            if (range == null || range.Count != 2)
                                 return;
                             dynSql.Append(rangeSql);
                             sqLiteParameter.Add(new SQLiteParameter { ParameterName = parameterName + "_0", Value = range[0] });
@@ -214,6 +222,8 @@ namespace DalSQLite.SQLiteHelper
                     case ESqlSearchSign.INNOT:       // NOT IN 列表
                         if (string.IsNullOrEmpty(sqlWhere.Tag))
                         {
+                            if (sqlWhere.Value == null)
+                                return;
                             StringBuilder NOTINSB = GetInString(sqlWhere);
                             dynSql.Append(tableFieldName + fieldName + " NOT IN ( " + NOTINSB.ToString() + " )");
                         }
@@ -223,12 +233,15 @@ namespace DalSQLite.SQLiteHelper
                         }
                         return;
                     case ESqlSearchSign.INSQL:       // IN (SQL语句)
-                        dynSql.Append(" IN (" + sqlWhere.Tag + ") ");
+                        dynSql.Append(tableFieldName + fieldName + " IN (" + sqlWhere.Tag + ") ");
                         return;
                     case ESqlSearchSign.WHERELIST:   // 嵌套条件组
                         if (sqlWhere.Wheres == null || sqlWhere.Wheres.Count == 0) { return; }
+                        StringBuilder nested = new StringBuilder();
+                        WheresCreate(nested, sqlWhere.Wheres, sqLiteParameter);
+                        if (nested.Length == 0) { return; }
                         dynSql.Append(" (");
-                        WheresCreate(dynSql, sqlWhere.Wheres, sqLiteParameter);
+                        dynSql.Append(nested);
                         dynSql.Append(" ) ");
                         return;
                     case ESqlSearchSign.Tag:         // 直接插入原始SQL（自定义标签）
