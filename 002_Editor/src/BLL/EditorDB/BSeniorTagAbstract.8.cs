@@ -604,7 +604,7 @@ namespace Editor.BLL.EditorDB
                 Regex _Regex = null;
 
                 {
-                    String str = aData.FindString;
+                    String str = Regex.Escape(aData.FindString);
 
                     // Ignore-case is the default, so an option not listed in the switch still
                     // matches without regard to case.
@@ -622,8 +622,8 @@ namespace Editor.BLL.EditorDB
                         case EWordReplaceOpt.整词匹配:
                             {
                                 // Whole-word matching wraps the find text in the helper's boundary
-                                // markers; the find text itself is not escaped, so it is used as
-                                // regex syntax.
+                                // markers; the find text itself is escaped above, so it matches
+                                // literally.
                                 str = IgnoreCaseSearchHelper.IgnoreCase_RegularWholeWord + str + IgnoreCaseSearchHelper.IgnoreCase_RegularIgnoreCaseEnd;
                                 break;
                             }
