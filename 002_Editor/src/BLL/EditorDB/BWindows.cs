@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
 		{
 			try
 			{
-				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID });
+				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = "Count(*)" });
 				return MyConvert.ToInt((windowsDal as IBasic).ExecuteScalar(tCmd));
 			}
 			catch (System.Exception wEx)
