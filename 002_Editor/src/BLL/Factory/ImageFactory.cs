@@ -320,8 +320,12 @@ namespace Editor.BLL.Factory
                         return;
                     }
 
-                    // Also skips the wait on the preload flag.
                     Preload(aKey);
+
+                    while (_IsPreload)
+                    {
+                        System.Threading.Thread.Sleep(10);
+                    }
 
                     var sKey = aKey.ToString();
 
