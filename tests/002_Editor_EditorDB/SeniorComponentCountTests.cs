@@ -100,5 +100,31 @@ namespace Tests.EditorDB
             var inGroup = new List<SqlWhere> { DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
             Assert.Equal(2, BPCShortSublinks.GetCount(helper.Conn, inGroup));
         }
+
+        [Fact]
+        public void ShortGuidesAndWindowsGetCountGiveTheNumberOfMatchingRows()
+        {
+            // BShortGuides.GetCount selected the UUID column and BWindows.GetCount the UUID too:
+            // each gave the first row's UUID, not the count
+            var helper = new DBHelper(mKey);
+            foreach (string table in new[] { JW_ShortGuides.TableName, JW_Windows.TableName })
+            {
+                foreach (long group in new long[] { 7, 7, 8 })
+                {
+                    using (var insert = helper.Conn.CreateCommand())
+                    {
+                        insert.CommandText = "INSERT INTO " + table + " (UUID, GroupUUID) VALUES (@UUID, @GroupUUID)";
+                        insert.Parameters.Add(new SQLiteParameter("@UUID", GuidFactory.GetGuid(mKey)));
+                        insert.Parameters.Add(new SQLiteParameter("@GroupUUID", group));
+                        insert.ExecuteNonQuery();
+                    }
+                }
+            }
+
+            Assert.Equal(3, BShortGuides.GetCount(helper.Conn, null));
+            var inGroup = new List<SqlWhere> { DalFactory.EditorDB.ShortGuides.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
+            Assert.Equal(2, BShortGuides.GetCount(helper.Conn, inGroup));
+            Assert.Equal(3, BWindows.GetCount(helper.Conn, null));
+        }
     }
 }
