@@ -12,6 +12,7 @@ using Pro.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.Online.Upload
@@ -297,9 +298,9 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
-                    if (lst_status.Count > 0)
+                    foreach (List<MMobileShortSublinks> pauseGroup in lst_status.GroupBy(x => x.Pause).Select(g => g.ToList()))
                     {
-                        fengwuUpdateStatusByIdListReq req = BuildStatusRequest(lst_status);
+                        fengwuUpdateStatusByIdListReq req = BuildStatusRequest(pauseGroup);
                         APIResult<fengwuUpdateStatusByIdListRsp> aPIResult2 = new APIResult<fengwuUpdateStatusByIdListRsp>();
                         if (req != null)
                         {
@@ -317,12 +318,12 @@ namespace Editor.BLL.Online.Upload
                                     failureItem = aPIResult.failures[0]; //需要和更新同一致，方便处理update服务端引用计数
                                 }
 
-                                foreach (var item2 in lst_status)
+                                foreach (var item2 in pauseGroup)
                                 {
                                     ___isOK_cttr[item2.ID] = item2.ID;
                                 }
 
-                                foreach (var item2 in lst_status)
+                                foreach (var item2 in pauseGroup)
                                 {
                                     AddFailureResult(ref result, item2.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                                 }

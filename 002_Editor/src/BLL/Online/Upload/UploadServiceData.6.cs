@@ -15,6 +15,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.Online.Upload
@@ -363,10 +364,10 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //只修改状态
-                if (readyUpdate2.Count > 0)
+                foreach (List<MWindows> pauseGroup in readyUpdate2.GroupBy(x => x.Pause).Select(g => g.ToList()))
                 {
                     APIResult<fengwuUpdateStatusByIdListRsp> obj2 = new APIResult<fengwuUpdateStatusByIdListRsp>();
-                    fengwuUpdateStatusByIdListReq request = BuildStatusRequest5(readyUpdate2);
+                    fengwuUpdateStatusByIdListReq request = BuildStatusRequest5(pauseGroup);
                     if (request != null)
                     {
                         obj2 = api.updateStatusByIdList(request);
@@ -382,11 +383,11 @@ namespace Editor.BLL.Online.Upload
                                 itemFilter = obj2.failures[0];
                             }
 
-                            foreach (var item in readyUpdate2)
+                            foreach (var item in pauseGroup)
                             {
                                 baobao[item.ID] = item.ID;
                             }
-                            foreach (var item in readyUpdate2)
+                            foreach (var item in pauseGroup)
                             {
                                 AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
                             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
+using System.Linq;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model;
@@ -457,10 +458,10 @@ namespace Editor.BLL.Online.Upload
 
                 }
 
-                if (mUpDataList_PauseChange.Count > 0)
+                foreach (List<MLists> pauseGroup in mUpDataList_PauseChange.GroupBy(x => ((JW_Lists)x).Pause).Select(g => g.ToList()))
                 {
                     fengwuUpdateStatusByIdListReq retListNewStatusObj =
-                                       BuildStatusRequest2(mUpDataList_PauseChange);
+                                       BuildStatusRequest2(pauseGroup);
                     APIResult<fengwuUpdateStatusByIdListRsp> updateObj1 = new APIResult<fengwuUpdateStatusByIdListRsp>();
                     // A null request here means none of these items is sent and none is marked
                     // failed, so all of them reach the success pass.
@@ -479,12 +480,12 @@ namespace Editor.BLL.Online.Upload
                                 mFailureItem = updateObj1.failures[0];
                             }
 
-                            foreach (var item in mUpDataList_PauseChange)
+                            foreach (var item in pauseGroup)
                             {
                                 mUploadCompleteDic[((JW_Lists)item).ID] = ((JW_Lists)item).ID;
                             }
 
-                            foreach (var item in mUpDataList_PauseChange)
+                            foreach (var item in pauseGroup)
                             {
                                 AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                             }
