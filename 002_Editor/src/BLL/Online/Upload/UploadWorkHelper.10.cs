@@ -181,7 +181,7 @@ namespace Editor.BLL.Online.Upload
                 System.Threading.Tasks.Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(groupIDs, EditorConfig.TaskCount), (item) =>
                     {
-                        DalFactory.EditorDB.MarkNew.ModifyMarkNewGroupID(uploadConn, item);
+                        lock (uploadConn) DalFactory.EditorDB.MarkNew.ModifyMarkNewGroupID(uploadConn, item);
                     });
             }
             catch (Exception ex)

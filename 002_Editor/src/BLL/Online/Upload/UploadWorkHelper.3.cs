@@ -247,7 +247,7 @@ namespace Editor.BLL.Online.Upload
 
         /// <summary>
         /// Splits the link ids into batches by EditorConfig.TaskCount and runs SaveSubLinkUpdate on
-        /// each batch in parallel. Every batch shares the same DbConnection.
+        /// each batch, one at a time, because every batch shares the same DbConnection.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessIdsInParallel(DbConnection conn, List<long> values)
@@ -264,7 +264,7 @@ namespace Editor.BLL.Online.Upload
                 // Parallel.ForEach returns only after every batch has finished. An exception from
                 // any batch reaches the catch below as an AggregateException, and there it is only
                 // logged.
-                Parallel.ForEach(tasks, c => SaveSubLinkUpdate(conn, c));
+                Parallel.ForEach(tasks, new ParallelOptions { MaxDegreeOfParallelism = 1 }, c => SaveSubLinkUpdate(conn, c));
             }
             catch (Exception ex)
             {

@@ -312,9 +312,10 @@ namespace Editor.BLL.Online.Upload
                 // The batches run on the caller's connection (the account's one connection; closing
                 // it here would end the save step's writes). The batch size comes from
                 // EditorConfig.TaskCount; for example, 25 UUIDs with a TaskCount of 10 split into
-                // batches of 10, 10 and 5.
+                // batches of 10, 10 and 5, run one at a time on that connection.
                 Parallel.ForEach(
                     TaskSplitHelper<long>.SplitCollectionsByPer(aUuids, EditorConfig.TaskCount),
+                    new ParallelOptions { MaxDegreeOfParallelism = 1 },
                     list =>
                     {
                         // Failures are caught per batch, so one bad batch is logged and the

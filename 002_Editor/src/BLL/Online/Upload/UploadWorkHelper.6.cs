@@ -109,7 +109,7 @@ namespace Editor.BLL.Online.Upload
 
         /// <summary>
         /// The UUID list is split by SplitCollectionsByPer with EditorConfig.TaskCount, and each
-        /// chunk runs in parallel on the shared connection. Any exception from a chunk, including
+        /// chunk runs on the shared connection, one at a time. Any exception from a chunk, including
         /// an AggregateException from Parallel.ForEach, ends up in the log and is not rethrown.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -119,7 +119,7 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), (SubIDs) =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (SubIDs) =>
                {
                    UploadTaskModify(c, SubIDs);
                });
@@ -632,9 +632,9 @@ namespace Editor.BLL.Online.Upload
             {
                 if (taskCommand.IsCancel || taskCommand.IsComplate)
                     return;
-                // Each chunk calls LoadSublinkStatuses on the shared connection. Cancellation is
-                // checked once before the split, not per chunk.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), (SubIDs) =>
+                // Each chunk calls LoadSublinkStatuses on the shared connection, one at a time.
+                // Cancellation is checked once before the split, not per chunk.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (SubIDs) =>
                {
                    new SublinkBatchRunner { aConn = c, Owner = this }.LoadSublinkStatuses(SubIDs);
                });

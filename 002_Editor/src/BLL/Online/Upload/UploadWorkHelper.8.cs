@@ -250,10 +250,10 @@ namespace Editor.BLL.Online.Upload
                 {
                     return;
                 }
-                // The UUIDs are cut into chunks sized by EditorConfig.TaskCount and refreshed in
-                // parallel, all on the same aConn. An exception from any chunk reaches the catch
+                // The UUIDs are cut into chunks sized by EditorConfig.TaskCount and refreshed one
+                // at a time, all on the same aConn. An exception from any chunk reaches the catch
                 // below and is logged, not thrown on.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(upidea, EditorConfig.TaskCount), item =>
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(upidea, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, item =>
                 {
                     new IdeaBatchState { aConn = aConn, Helper = this }.StartIdeaStatusLoad(item);
                 });
