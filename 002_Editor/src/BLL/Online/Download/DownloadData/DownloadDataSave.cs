@@ -47,6 +47,8 @@ namespace Editor.BLL.Online.Download.DownloadData {
         /// 如果写入失败，需要回滚
         /// </summary>
         private bool mSaveResult;
+
+        private volatile bool mReadFailed;
         /// <summary>
         /// 总计条数,用以计算进度
         /// </summary>
@@ -94,6 +96,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                 // rows.
                 if (mCommand.IsCancel) {
                     SendReportDetailItem("保存数据", "失败", "手动取消", Brushes.Red);
+                    mCsvQueue.Add(null);
                     return false;
                 }
 
@@ -108,6 +111,8 @@ namespace Editor.BLL.Online.Download.DownloadData {
                         string message = Check(filePath);
                         if (!string.IsNullOrEmpty(message)) {
                             SendReportDetailItem("保存数据", "失败", "文件格式无法识别或文件损坏", Brushes.Red);
+                            mReadFailed = true;
+                            mCsvQueue.Add(null);
                             return false;
                         }
                     }
@@ -308,7 +313,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                             }
 
                         } else {
-                            mSaveResult = true;
+                            mSaveResult = !mReadFailed && !mCommand.IsCancel;
                             break;//跳出循环
                         }
 
@@ -418,6 +423,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                         string[] headers = cr.HeaderRecord;
                         if (headers == null || headers.Length == 0) {
                             SendReportDetailItem("保存数据", "失败", "头部解析失败", Brushes.Red);
+                            mReadFailed = true;
                             return false;
                         }
                         // Maps each header title to its column index. If a title appears twice,
@@ -461,7 +467,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                                 //阻塞，直到数量减少
                                 if (mCsvQueue.Count > EditorConfig.QueueMaxCount) {
                                     while (true) {//检查取消在检查线程后！
-                                        if (mCommand.IsCancel || mCsvQueue.Count <= EditorConfig.QueueMaxCount) {
+                                        if (mCommand.IsCancel || mSaveComplate || mCsvQueue.Count <= EditorConfig.QueueMaxCount) {
                                             break;
                                         }
                                         Thread.Sleep(1);
@@ -483,6 +489,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
             } catch (System.Exception ex) {
                 MyLog.Log.Print.Error("CsvWork", ex);
+                mReadFailed = true;
                 return false;
             }
         }
