@@ -74,6 +74,67 @@ namespace Tests.Editor
         }
 
         /// <summary>
+        /// Two short guides uploaded together, one newly paused and one newly resumed: each is sent
+        /// with its own status (the status call carries one status for all its ids).
+        /// </summary>
+        [Fact]
+        public void ShortGuidesPausedAndResumedTogether_EachGetsItsOwnStatus()
+        {
+            PutComponents(1, "enable", 2, "pause");
+            var guides = new List<MShortGuides>
+            {
+                new MShortGuides { ID = 1, UUID = 101, Pause = EPause.pause, PauseBak = EPause.enable },
+                new MShortGuides { ID = 2, UUID = 102, Pause = EPause.enable, PauseBak = EPause.pause },
+            };
+
+            UploadDataResult result = Update(s => s.UpdateShortGuides(guides));
+
+            Assert.Empty(result.ErrorItems);
+            Assert.Equal(new[] { "pause", "enable" }, StoredStatuses());
+        }
+
+        /// <summary>
+        /// The same for PC short sublinks: one newly paused, one newly resumed, each keeps its own.
+        /// </summary>
+        [Fact]
+        public void PCShortSublinksPausedAndResumedTogether_EachGetsItsOwnStatus()
+        {
+            PutComponents(1, "enable", 2, "pause");
+            var sublinks = new List<MPCShortSublinks>
+            {
+                new MPCShortSublinks { ID = 1, UUID = 101, Pause = EPause.pause, PauseBak = EPause.enable },
+                new MPCShortSublinks { ID = 2, UUID = 102, Pause = EPause.enable, PauseBak = EPause.pause },
+            };
+
+            UploadDataResult result = Update(s => s.UploadSublinkUpdates(sublinks));
+
+            Assert.Empty(result.ErrorItems);
+            Assert.Equal(new[] { "pause", "enable" }, StoredStatuses());
+        }
+
+        private static void PutComponents(long aId1, string aStatus1, long aId2, string aStatus2)
+        {
+            LocalStore.Put(Account, "fengwu", new List<JsonObject>
+            {
+                new JsonObject { ["id"] = aId1, ["status"] = aStatus1 },
+                new JsonObject { ["id"] = aId2, ["status"] = aStatus2 },
+            });
+        }
+
+        private UploadDataResult Update(Func<UploadServiceData, UploadDataResult> aUpload)
+        {
+            var success = new UploadSuccessToIBoxDBHelper(mKey);
+            UploadDataResult result = aUpload(new UploadServiceData(mKey, success));
+            success.EndAddTask();
+            return result;
+        }
+
+        private static string[] StoredStatuses()
+        {
+            return LocalStore.Get<JsonObject>(Account, "fengwu").OrderBy(r => (long)r["id"]).Select(r => (string)r["status"]).ToArray();
+        }
+
+        /// <summary>
         /// An Android app creative whose app library relations were edited: its update request
         /// (BAndroidAppUpload, as the component's upload builds it) sends the edited relations.
         /// </summary>
