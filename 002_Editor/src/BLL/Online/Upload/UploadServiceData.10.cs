@@ -338,6 +338,14 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
+                    else
+                    {
+                        foreach (var p in needSendDatas)
+                        {
+                            existsIDs[p.ID] = p.ID;
+                            AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), null);
+                        }
+                    }
                 }
                 #endregion
 

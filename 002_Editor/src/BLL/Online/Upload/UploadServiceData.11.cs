@@ -281,6 +281,14 @@ namespace Editor.BLL.Online.Upload
                                 }
                             }
                         }
+                        else
+                        {
+                            foreach (var item in lst_mod)
+                            {
+                                ___isOK_cttr[item.ID] = item.ID;
+                                AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), null);
+                            }
+                        }
                     }
                 }
 

@@ -413,6 +413,14 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
+                    else
+                    {
+                        foreach (MShortGuides u in cc)
+                        {
+                            dic[u.ID] = u.ID;
+                            AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), null);
+                        }
+                    }
                 }
                 //批量更新状态
                 List<MShortGuides> items = new List<MShortGuides>();

@@ -191,10 +191,17 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
+                    else
+                    {
+                        foreach (MSublink sl in successTags)
+                        {
+                            failModels[sl.ID] = sl.ID;
+                            AddFailureResult(ref result, sl.UUID, sl.Desc, null);
+                        }
+                    }
                 }
-                // Success is inferred by absence from failModels. This means an item is also
-                // queued as an edit when no update was sent, for example when the builder returned
-                // null.
+                // Success is inferred by absence from failModels. When the builder returned null
+                // nothing was sent and every item is in failModels.
                 foreach (MSublink sl in uploadModels)
                 {
                     if (!failModels.ContainsKey(sl.ID))
@@ -435,9 +442,16 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
+                    else
+                    {
+                        foreach (MPhone pro in successTags)
+                        {
+                            failModels[pro.ID] = pro.ID;
+                            AddFailureResult(ref result, pro.UUID, pro.Num, null);
+                        }
+                    }
                 }
-                // Every phone not marked failed, including the whole batch when nothing was sent,
-                // is queued as an edit.
+                // Every phone not marked failed is queued as an edit.
                 foreach (MPhone pro in uploadModels)
                 {
                     if (!failModels.ContainsKey(pro.ID))

@@ -343,6 +343,14 @@ namespace Editor.BLL.Online.Upload
                             }
                         }
                     }
+                    else
+                    {
+                        foreach (var item in lsUpdateData)
+                        {
+                            baobao[item.ID] = item.ID;
+                            AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), null);
+                        }
+                    }
                 }
 
                 // Items that failed the content update are left out. A failed item's pause change

@@ -207,7 +207,7 @@ namespace Editor.BLL.Online.Upload
                 if (upData1.Count > 0)
                 {
                     // Null means BuildUpdateItems threw or got an empty list. In that case no
-                    // content call is made and the pause step still runs.
+                    // content call is made and the items are marked failed.
                     List<fengwuUpdateItem> fw3 = BuildUpdateItems(upData1);
                     if (fw3 != null && fw3.Count > 0)
                     {
@@ -268,6 +268,14 @@ namespace Editor.BLL.Online.Upload
                                     this.AddFailureResult(ref data, curGuides.UUID, GetFWType(EUploadDataType.Guides), failureItem);
                                 }
                             }
+                        }
+                    }
+                    else
+                    {
+                        foreach (var item in upData1)
+                        {
+                            uploadedData[item.ID] = item.ID;
+                            this.AddFailureResult(ref data, item.UUID, GetFWType(EUploadDataType.Guides), null);
                         }
                     }
                 }

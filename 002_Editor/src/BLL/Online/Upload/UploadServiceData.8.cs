@@ -375,8 +375,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     List<fengwuUpdateItem> retListStringObj =
               BuildUpdateItems2(mUpDataList);
-                    // A null or empty list means the build failed. Those items are then neither
-                    // sent nor marked failed, so they reach the success pass.
+                    // A null or empty list means the build failed. Those items are then not sent
+                    // and are marked failed.
                     if (retListStringObj != null && retListStringObj.Count > 0)
                     {
                         updateObj = fengwuService.update(retListStringObj);
@@ -427,6 +427,14 @@ namespace Editor.BLL.Online.Upload
                                 AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)mUploadItemInfo).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
                             }
 
+                        }
+                    }
+                    else
+                    {
+                        foreach (var item in mUpDataList)
+                        {
+                            mUploadCompleteDic[((JW_Lists)item).ID] = ((JW_Lists)item).ID;
+                            AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
                         }
                     }
                 }
