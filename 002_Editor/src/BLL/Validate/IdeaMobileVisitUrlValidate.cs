@@ -54,8 +54,8 @@ namespace Editor.BLL.Validate
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
-            return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
     }
 }

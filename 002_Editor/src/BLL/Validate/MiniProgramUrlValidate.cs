@@ -41,8 +41,8 @@ namespace Editor.BLL.Validate
             catch (System.Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
-            // Also reached after a logged exception, which then counts as a pass.
             return ErrorManager.GetValidationResult();
         }
     }

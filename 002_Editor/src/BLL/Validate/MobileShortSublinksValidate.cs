@@ -39,8 +39,8 @@ namespace Editor.BLL.Validate
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
-            return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
          [MethodImpl(MethodImplOptions.NoInlining)]
          public static Editor.Domain.Error.ValidResult Validate(Editor.Domain.Common.DBKey aKey, List<Privonex.qh360api.Model.MFenwuInfo.fengwuSublinksItem> aValues)
@@ -135,8 +135,8 @@ namespace Editor.BLL.Validate
              catch (Exception ex)
              {
                  App.Logging.LogContext.GetLogger().Print.Error(ex);
+                 throw;
              }
-             return Editor.Domain.Error.ErrorManager.GetValidationResult();
          }
     }
 }

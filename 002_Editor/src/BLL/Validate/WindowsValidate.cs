@@ -8,7 +8,7 @@ namespace Editor.BLL.Validate
 {
     /// <summary>
     /// Checks image-link window groups before submission. Every method returns the no-argument
-    /// result when IgnoreValidate is 1, and also when an exception is caught and logged.
+    /// result when IgnoreValidate is 1; an exception is logged and rethrown.
     /// </summary>
     public class WindowsValidate
     {
@@ -39,8 +39,8 @@ namespace Editor.BLL.Validate
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
-            return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
         /// <summary>
         /// Checks items in order and stops at the first item that fails. Later items are not
@@ -159,8 +159,8 @@ namespace Editor.BLL.Validate
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
-            return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
 
     }

@@ -79,6 +79,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -184,6 +185,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }       

@@ -31,6 +31,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -61,6 +62,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

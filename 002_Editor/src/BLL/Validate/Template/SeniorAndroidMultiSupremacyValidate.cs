@@ -197,6 +197,7 @@ namespace Editor.BLL.Validate.Template
 			{
 				var log = App.Logging.LogContext.GetLogger().Print;
 				log.Error("SeniorAndroidMultiSupremacy数据合法性验证失败:" + ex);
+				throw;
 			}
 
             return ErrorManager.GetValidationResult();
@@ -421,6 +422,7 @@ namespace Editor.BLL.Validate.Template
 			{
 				var log = App.Logging.LogContext.GetLogger().Print;
 				log.Error("SeniorAndroidMultiSupremacy数据合法性验证失败:" + ex);
+				throw;
 			}
 
             return ErrorManager.GetValidationResult();

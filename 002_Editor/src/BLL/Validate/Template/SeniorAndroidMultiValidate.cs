@@ -175,6 +175,7 @@ namespace Editor.BLL.Validate.Template
             catch (System.Exception ex)
             {
                 LogContext.GetLogger().Print.Error("Template.MSeniorAndroidMultiValidate.Validate => " + ex);
+                throw;
             }
             return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
@@ -454,6 +455,7 @@ namespace Editor.BLL.Validate.Template
             catch (System.Exception ex)
             {
                 LogContext.GetLogger().Print.Error("Template.MSeniorAndroidMultiValidate.Validate => " + ex);
+                throw;
             }
             return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }

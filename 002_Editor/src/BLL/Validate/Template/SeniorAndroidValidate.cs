@@ -120,6 +120,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("Error: "+ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -271,6 +272,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("Error: "+ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();

@@ -200,6 +200,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("LuaValidate Validate异常" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -427,6 +428,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("LuaValidate Validate异常" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

@@ -28,7 +28,7 @@ namespace Editor.BLL.Validate.Template
                     return ErrorManager.GetValidationResult();
                 }
                 // This cast succeeds only when the runtime object is a JW_SeniorAtlas. Any other
-                // MSeniorAtlas throws here, and the catch below turns that into a passing result.
+                // MSeniorAtlas throws here, and the catch below logs and rethrows it.
                 JW_SeniorAtlas data = (JW_SeniorAtlas)aData;
 
                 string text;
@@ -169,13 +169,13 @@ namespace Editor.BLL.Validate.Template
             }
             catch (System.Exception err)
             {
-                // Any exception, including an InvalidCastException from the cast below, is only
-                // logged. Control then falls through to the empty result, so the ad is reported as
-                // valid rather than rejected.
+                // Any exception, including an InvalidCastException from the cast below, is
+                // logged and rethrown, so the ad is not reported as valid.
                 LogContext.GetLogger().Print.Error("" + err);
+                throw;
             }
-            // An empty result means the ad passed. It is reached when every check passes, when
-            // checks are ignored, and after a caught exception.
+            // An empty result means the ad passed. It is reached when every check passes and when
+            // checks are ignored.
             return ErrorManager.GetValidationResult();
         }
 
@@ -346,9 +346,9 @@ namespace Editor.BLL.Validate.Template
             }
             catch (System.Exception err)
             {
-                // As in the other overload, a failure is only logged and the field is then
-                // reported as valid.
+                // As in the other overload, a failure is logged and rethrown.
                 LogContext.GetLogger().Print.Error("" + err);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

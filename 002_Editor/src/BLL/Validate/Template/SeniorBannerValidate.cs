@@ -185,6 +185,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception e)
             {
                 LogContext.GetLogger().Print.Error("" + e);
+                throw;
             }
 
             // 认为数据验证成功
@@ -343,6 +344,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception e)
             {
                 LogContext.GetLogger().Print.Error("" + e);
+                throw;
             }
 
             // 认为数据验证成功

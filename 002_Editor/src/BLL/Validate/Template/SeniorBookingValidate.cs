@@ -306,13 +306,12 @@ namespace Editor.Bll.Validate.Template
 			}
 			catch (Exception ex)
 			{
-				// Any exception thrown by a helper call is only logged here; the method then falls
-				// through to the default result below.
+				// Any exception thrown by a helper call is logged here and rethrown.
 				LogContext.GetLogger().Print.Error("SeniorBookingValidate.Validate" + ex);
+				throw;
 			}
 
-            // Reached when every check passes, when validation is switched off, and also after an
-            // exception has been logged, because the catch block does not return.
+            // Reached when every check passes and when validation is switched off.
             return ErrorManager.GetValidationResult();
 		}
 		
@@ -613,6 +612,7 @@ namespace Editor.Bll.Validate.Template
 			catch (Exception ex)
 			{
 				LogContext.GetLogger().Print.Error("SeniorBookingValidate.Validate" + ex);
+				throw;
 			}
 
             return ErrorManager.GetValidationResult();

@@ -103,6 +103,7 @@ namespace Editor.Bll.Validate.Template
             catch (System.Exception ex)
             {
                 LogContext.GetLogger().Print.Error("model验证出错:" + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();
@@ -225,6 +226,7 @@ namespace Editor.Bll.Validate.Template
             catch (System.Exception ex)
             {
                 LogContext.GetLogger().Print.Error("model单属性验证出错:" + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();

@@ -269,12 +269,12 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // The exception is written to the platform log and control then falls through to
-                // the final return.
+                // The exception is written to the platform log and rethrown.
                 var iLog = App.Logging.LogContext.GetLogger().Print;
                 iLog.Error("错误:表单验证未知错误,请联系官方客服。" + e);
+                throw;
             }
-            // Reached when every check passes, and also after a logged exception.
+            // Reached when every check passes.
             return ErrorManager.GetValidationResult();
         }
 
@@ -560,10 +560,10 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // As in the whole-card method, the error is logged and execution continues to the
-                // final return.
+                // As in the whole-card method, the error is logged and rethrown.
                 var iLog = App.Logging.LogContext.GetLogger().Print;
                 iLog.Error("错误:表单验证未知错误,请联系官方客服。" + e);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

@@ -150,7 +150,7 @@ namespace Editor.Bll.Validate.Template
           catch (Exception error)
           {
               LogContext.GetLogger().Print.Error("UI自定义通投放位置编辑内容有效性检查错误："+error);
-              return Domain.Error.ErrorManager.GetValidationResult();
+              throw;
           }
           return Domain.Error.ErrorManager.GetValidationResult();
 
@@ -314,6 +314,7 @@ namespace Editor.Bll.Validate.Template
           catch (Exception ex)
           {
               LogContext.GetLogger().Print.Error("UI自定义通投放位置编辑内容有效性检查错误：" + ex);
+              throw;
           }
            return Domain.Error.ErrorManager.GetValidationResult();
       }

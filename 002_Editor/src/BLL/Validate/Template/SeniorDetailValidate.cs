@@ -114,6 +114,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("验证文件出错：" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -254,6 +255,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("字段验证出错：" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

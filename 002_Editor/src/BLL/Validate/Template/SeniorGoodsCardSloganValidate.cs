@@ -139,6 +139,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error(exp);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -390,6 +391,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error(string.Format("SeniorGoodsCardSloganValidate.cs {0}",exp));
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

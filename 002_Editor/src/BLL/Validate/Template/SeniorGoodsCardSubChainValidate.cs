@@ -236,6 +236,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error(exp);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();
@@ -526,6 +527,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error("Exception:" + exp?.ToString());
+                throw;
             }
 
             return ErrorManager.GetValidationResult();

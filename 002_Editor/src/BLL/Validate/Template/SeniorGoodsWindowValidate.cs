@@ -96,8 +96,8 @@ namespace Editor.Bll.Validate.Template
             catch (Exception lxE)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("Validate(DBKey ?,MSeniorGoodsWindow ?)" + lxE);
+                throw;
             }
-            return ErrorManager.GetValidationResult();
         }
         
         /// <summary>
@@ -221,8 +221,8 @@ namespace Editor.Bll.Validate.Template
             catch (Exception lxE)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("Validate(DBKey ?,Object ?,String ?)" + lxE);
+                throw;
             }
-            return ErrorManager.GetValidationResult();
         }
     }
 }

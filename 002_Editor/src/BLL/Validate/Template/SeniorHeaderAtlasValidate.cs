@@ -26,8 +26,8 @@ namespace Editor.BLL.Validate.Template
         /// <param name="aKey">验证所需的Key</param>
         public static ValidResult Validate(DBKey aKey, MSeniorHeaderAtlas aData)
         {
-            // Any exception thrown by a check is logged and swallowed, so control falls through to
-            // the final Err.None and the creative passes as valid.
+            // Any exception thrown by a check is logged and rethrown, so the creative does not
+            // pass as valid.
             try
             {
                 // When IgnoreValidate is 1, every check is skipped and the creative is accepted as
@@ -203,10 +203,10 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error(exp);
+                throw;
             }
 
-            // This result is also reached after a swallowed exception, not only when every check
-            // has passed.
+            // This result is reached only when every check has passed.
             return ErrorManager.GetValidationResult(Err.None);
         }
 
@@ -409,8 +409,9 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 // The field name prefix in this log message identifies the template. The exception
-                // is still swallowed and the field is reported as valid.
+                // is rethrown.
                 LogContext.GetLogger().Print.Error("SeniorHeaderAtlas字段级数据校验异常," + exp);
+                throw;
             }
 
             return ErrorManager.GetValidationResult(Err.None);

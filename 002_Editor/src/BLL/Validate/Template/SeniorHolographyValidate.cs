@@ -83,6 +83,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("网页浮层/全フロレイヤー  基本信息保存验证 ：" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -181,6 +182,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error("网页浮层/全フロレイヤー/上辺フロレイヤー 业务/企业/广告/导航 及 构成项 中 相关信息的验证 ：" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }

@@ -85,6 +85,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -194,6 +195,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生未知异常" + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();

@@ -26,7 +26,7 @@ namespace Editor.BLL.Validate.Template
         /// <param name="aKey">验证所需的Key</param>
         public static ValidResult Validate(DBKey aKey, MSeniorIndustryAdvancedStyle aData)
         {
-            // Any exception here is also only logged, and the creative is then returned as valid.
+            // Any exception here is also logged and rethrown.
             try
             {
                 if (EditorConfig.IgnoreValidate == 1)
@@ -163,6 +163,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error(exp);
+                throw;
             }
 
             return ErrorManager.GetValidationResult(Err.None);
@@ -320,6 +321,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception exp)
             {
                 LogContext.GetLogger().Print.Error("SeniorIndustryAdvancedStyle字段级数据校验异常," + exp);
+                throw;
             }
 
             return ErrorManager.GetValidationResult(Err.None);

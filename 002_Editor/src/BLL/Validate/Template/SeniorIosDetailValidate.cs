@@ -171,6 +171,7 @@ namespace Editor.BLL.Validate.Template
 			{
 				var iLog_ = App.Logging.LogContext.GetLogger().Print;
 				iLog_.Error("SeniorIosDetailValidate驗證出錯 | " + ex);
+				throw;
 			}
 
 			return ErrorManager.GetValidationResult();
@@ -415,6 +416,7 @@ namespace Editor.BLL.Validate.Template
 			{
 				var iLog_ = App.Logging.LogContext.GetLogger().Print;
 				iLog_.Error("SeniorIosDetailValidate驗證出錯 | " + ex);
+				throw;
 			}
 
 			return ErrorManager.GetValidationResult();

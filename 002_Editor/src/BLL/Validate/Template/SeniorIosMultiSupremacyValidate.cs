@@ -200,12 +200,13 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                // An exception here is only logged. Control then reaches the final return, so the
-                // caller gets the same no-error result as a full pass.
+                // An exception here is logged and rethrown, so the caller never gets the no-error
+                // result for it.
                 LogContext.GetLogger().Print.Error("模板验证异常." + ex);
+                throw;
             }
 
-            // This is reached only when every check passed or an exception was logged. Each failed
+            // This is reached only when every check passed. Each failed
             // check returns its own coded result earlier.
             return ErrorManager.GetValidationResult();
         }
@@ -423,9 +424,9 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                // As in the whole-object method, a logged exception is followed by the no-error
-                // result.
+                // As in the whole-object method, a logged exception is rethrown.
                 LogContext.GetLogger().Print.Error("模板属性验证异常." + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();

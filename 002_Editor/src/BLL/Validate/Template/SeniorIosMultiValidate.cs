@@ -19,9 +19,8 @@ namespace Editor.Bll.Validate.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ValidResult Validate(DBKey aKey, MSeniorIosMulti aData)
         {
-            // Any exception thrown while validating is logged and swallowed, and control falls
-            // through to the same no-argument result returned for a passing record, so a crash
-            // inside a helper is reported to the caller as success.
+            // Any exception thrown while validating is logged and rethrown, so a crash inside a
+            // helper is not reported to the caller as success.
             try
             {
                 // 进入忽略验证流程，点击保存时数据库交互次数达到100+次
@@ -193,6 +192,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogManager.GetLogger("ErrorLog").Error("SeniorIosMultiValidate验证出现异常,异常信息:" + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();
@@ -203,9 +203,8 @@ namespace Editor.Bll.Validate.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ValidResult Validate(DBKey aKey, Object aData, string aField)
         {
-            // Same contract as the whole-record overload: exceptions are logged and the method
-            // still returns the no-argument result, and a field name that matches no case also
-            // falls through to that result.
+            // Same contract as the whole-record overload: exceptions are logged and rethrown, and
+            // a field name that matches no case falls through to the no-argument result.
             try
             {
                 // 进入忽略验证流程，点击保存时数据库交互次数达到100+次
@@ -421,6 +420,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogManager.GetLogger("ErrorLog").Error("SeniorIosMultiValidate验证出现异常,异常信息:" + ex);
+                throw;
             }
 
             return ErrorManager.GetValidationResult();

@@ -138,6 +138,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }
@@ -300,6 +301,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("发生异常:" + ex);
+                throw;
             }
             return ErrorManager.GetValidationResult();
         }       

@@ -291,9 +291,9 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("DataValidate.DataExceptionValidate" + ex);
+                throw;
             }
-            // An empty result means the unit passed. This is reached when every check succeeds or
-            // when an exception is caught.
+            // An empty result means the unit passed. This is reached when every check succeeds.
             return Domain.Error.ErrorManager.GetValidationResult();
         }
 
@@ -499,6 +499,7 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error("DataValidate.DataExceptionValidate" + ex);
+                throw;
             }
             return Domain.Error.ErrorManager.GetValidationResult();
         }

@@ -242,9 +242,10 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                // Any exception is only logged. Control then falls through to the same default
-                // result that a passing creative gets.
+                // Any exception is logged and rethrown, so it never gets the default result that
+                // a passing creative gets.
                 App.Logging.LogContext.GetLogger().Print.Error(MethodBase.GetCurrentMethod() + ex.ToString());
+                throw;
             }
 
             return ErrorManager.GetValidationResult();
@@ -443,9 +444,10 @@ namespace Editor.BLL.Validate.Template
             catch (Exception ex)
             {
                 App.Logging.LogContext.GetLogger().Print.Error(MethodBase.GetCurrentMethod() + ex.ToString());
+                throw;
             }
-            // Reached after a passing check, an unlisted field name, or a logged exception. All
-            // three return the same default result.
+            // Reached after a passing check or an unlisted field name. Both return the same
+            // default result.
             return ErrorManager.GetValidationResult();
         }
     }
