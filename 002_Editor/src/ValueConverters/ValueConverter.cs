@@ -17,14 +17,14 @@ namespace ValueConverters
         private ConcurrentDictionary<string, string> regionCache;
         private ConcurrentDictionary<string, string> scheduleCache;
 
-        private ConcurrentDictionary<string, string> negativeWordCache;
+        private ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>> negativeWordCache;
 
         public ValueConverter()
         {
             Separator = ';';
             regionCache = new ConcurrentDictionary<string, string>();
             scheduleCache = new ConcurrentDictionary<string, string>();
-            negativeWordCache = new ConcurrentDictionary<string, string>();
+            negativeWordCache = new ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>>();
         }
 
         //===============数组解析公共方法============================
@@ -379,17 +379,17 @@ namespace ValueConverters
 
         /// <summary>
         /// Looks up or creates a negative keyword id for each ';'-separated word through
-        /// NegativeWordFactory. The cache key is the cell text alone, so ids cached for one dbKey
-        /// are returned for any other dbKey too.
+        /// NegativeWordFactory. Results are cached per dbKey, then per cell text.
         /// </summary>
         internal bool TryConvertNegativeWordIds(DBKey dbKey, string importString, out string exportString)
         {
             exportString = "";
             try
             {
-                if (negativeWordCache.ContainsKey(importString))
+                ConcurrentDictionary<string, string> keyCache = negativeWordCache.GetOrAdd(dbKey, k => new ConcurrentDictionary<string, string>());
+                if (keyCache.ContainsKey(importString))
                 {
-                    exportString = negativeWordCache[importString];
+                    exportString = keyCache[importString];
                 }
                 else
                 {
@@ -426,7 +426,7 @@ namespace ValueConverters
                             }
                         }
                     }
-                    negativeWordCache[importString] = exportString;
+                    keyCache[importString] = exportString;
                 }
         
                 return true;
