@@ -28,7 +28,7 @@ namespace Editor.BLL.Validate.Template
                     return ErrorManager.GetValidationResult(909047L);
                 }
                 lStr = aData.Title;
-                ValidResult lResult = CommonValidate.DescWildValid(lStr);
+                ValidResult lResult = CommonValidate.TitleWildValid(lStr);
                 if (lResult != null && lResult.IsError)
                 {
                     return lResult;

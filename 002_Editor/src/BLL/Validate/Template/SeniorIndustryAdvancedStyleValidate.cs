@@ -40,9 +40,9 @@ namespace Editor.BLL.Validate.Template
                     return ErrorManager.GetValidationResult(Err.C909028);
                 }
                 var titleValue= aData.Title;
-                // Whole-creative validation uses DescWildValid on the title, while the field-level
-                // path uses TitleWildValid, so the two paths can disagree on the same title.
-                var result = CommonValidate.DescWildValid(titleValue);
+                // Whole-creative validation uses TitleWildValid on the title, as the field-level
+                // path does.
+                var result = CommonValidate.TitleWildValid(titleValue);
                 if (result != null && result.IsError)
                 {
                     return result;
@@ -174,8 +174,7 @@ namespace Editor.BLL.Validate.Template
         /// </summary>
         public static ValidResult Validate(DBKey aKey, object aData, string aField)
         {
-            // The field-level check follows the whole-creative rules, except that the title uses
-            // TitleWildValid instead of DescWildValid.
+            // The field-level check follows the whole-creative rules.
             try
             {
                 if (EditorConfig.IgnoreValidate == 1)
@@ -193,8 +192,7 @@ namespace Editor.BLL.Validate.Template
                             return ErrorManager.GetValidationResult(Err.C909028);
                         }
 
-                        // This differs from the whole-creative overload, which calls DescWildValid
-                        // on the title.
+                        // The same check as in the whole-creative overload.
                         ValidResult result = CommonValidate.TitleWildValid(value);
                         if (result != null && result.IsError)
                         {
