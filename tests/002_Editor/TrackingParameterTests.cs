@@ -68,5 +68,22 @@ namespace Tests.Editor
 
             Assert.Equal("http://a.com/p?kw=XHSD&word=xianhuasudi&own=v{双括号}", url.ToString());
         }
+
+        [Fact]
+        public void ConditionTemplateQueryLeavesOutNoneItems()
+        {
+            var template = new MConditionTemplate { IsTransCode = false };
+            template.URLModel.URLOpt = EURLEditOpt.Parameter;
+            template.Conditionitems = new List<MConditionItem>
+            {
+                new MConditionItem { ParameterName = "none", ParameterValue = "old", ParameterType = new MConditionParameter { SpellType = ETrackSpellType.NONE } },
+                new MConditionItem { ParameterName = "kw", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.关键词列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+            };
+            var query = new StringBuilder();
+
+            UrlParameterEditor.ApplyConditionEdit(template, new ParameterValue { Word = "flowers" }, query);
+
+            Assert.Equal("kw=flowers", query.ToString());
+        }
     }
 }

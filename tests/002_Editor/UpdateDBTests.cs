@@ -78,6 +78,20 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void ADatabaseFrom2019GetsTheCollectionIndexesAndTheKeepGroupTable()
+        {
+            // 20200103 alters JW_Lists and 20200704 alters KeepMlData_1001, so both are there.
+            DBKey key = OldDatabase("20191215", "CREATE TABLE JW_Lists (UUID INTEGER);", "CREATE TABLE KeepMlData_1001 (CODE VARCHAR(36));");
+
+            Assert.True(UpdateDBHelper.ToUpdateDB(new List<DBKey> { key }));
+
+            Assert.Contains("CarModelId", Columns(key, "SellPointCollection"));
+            Assert.Contains("TemplateName", Columns(key, "KeepGroupEntity"));
+            Assert.Equal("20201217", Version(key));
+            DalFactory.DBManager.DBConn.CloseConn(key);
+        }
+
+        [Fact]
         public void AFailingStepLeavesTheDatabaseAsItWas()
         {
             // 20200704 alters KeepMlData_1001, which this database does not have.

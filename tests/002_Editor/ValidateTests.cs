@@ -1,5 +1,6 @@
 using Editor.BLL.Validate;
 using Editor.Bll.Validate.Template;
+using Editor.BLL.Validate.Template;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
@@ -17,7 +18,7 @@ namespace Tests.Editor
             // an unclosed {keyword} wildcard in the title
             ValidResult wild = SeniorImgLinkValidate.Validate(key, new MSeniorImgLink { Title = "{鲜花快递" });
             Assert.True(wild.IsError);
-            Assert.Equal(CommonValidate.DescWildError, wild.ErrorCode);
+            Assert.Equal(CommonValidate.TitleWildError, wild.ErrorCode);
             // a region wildcard without its closing ^
             ValidResult region = SeniorImgLinkValidate.Validate(key, new MSeniorImgLink { Title = "^北京鲜花快递同城配送" });
             Assert.Equal(CommonValidate.RegionWildError, region.ErrorCode);
@@ -35,8 +36,15 @@ namespace Tests.Editor
             Assert.False(AccountBudgetValidate.Validate(0).IsError);
             Assert.False(AccountBudgetValidate.Validate(30).IsError);
             Assert.Equal(ErrorCode.SEMKeyEditBudgetTypeError, AccountBudgetValidate.Validate(25).ErrorCode);
-            Assert.Equal(ErrorCode.ProgramAccountTargetUrlError, AccountBudgetValidate.Validate(20).ErrorCode);
+            Assert.Equal(ErrorCode.SEMKeyEditBudgetLimitError, AccountBudgetValidate.Validate(20).ErrorCode);
             Assert.Equal(ErrorCode.SEMKeyEditBudgetLimitError, AccountBudgetValidate.Validate(1000010).ErrorCode);
+        }
+
+        [Fact]
+        public void SubChainTargetIsCheckedByItsPropertyName()
+        {
+            var key = new DBKey { DBType = EDBType.EditorDB, Key = "1001" };
+            Assert.Equal(9011510, SeniorSubChainValidate.Validate(key, "www.a.com/p", "Target1").ErrorCode);
         }
 
         [Fact]
