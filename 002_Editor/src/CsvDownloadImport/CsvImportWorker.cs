@@ -337,6 +337,9 @@ namespace CsvDownloadImport
 			{
 				LogContext.GetLogger().Print.Error(ex);
 				this.ReportDetail(Strings.dFpVGWpYY4(57176), Strings.dFpVGWpYY4(56782), ex.Message, Brushes.Red);
+				// Closing the queue makes the consumer's Take throw once the queued rows are
+				// applied, so it rolls back instead of waiting for an end marker.
+				this._readQueue.CompleteAdding();
 				return false;
 			}
 		}
