@@ -95,11 +95,17 @@ namespace SeniorTemplateSync
                 try
                 {
                     bool saved;
-                    // A cancel seen this early means nothing is cleared or imported.
+                    // A cancel seen this early means nothing is cleared or imported, and a moved
+                    // original is put back.
                     if (this.command.IsCancel)
                     {
                         this.Report(StringTable.StringTable.Get(137686), StringTable.StringTable.Get(137698), StringTable.StringTable.Get(137706), Brushes.Red);
                         this.succeeded = false;
+                        helper.Rollback();
+                        if (replaced && !dbOldPath.Equals(string.Empty))
+                        {
+                            this.RestoreDatabase(dbOldPath, helper.Conn);
+                        }
                     }
                     else
                     {
