@@ -125,7 +125,8 @@ namespace SeniorTemplateSync
                             }
                             // Take blocks until an item arrives. A null item is the end marker
                             // that Execute adds once every producer has returned, so a cancel that
-                            // stops the producers still ends this loop.
+                            // stops the producers still ends this loop. An Execute that returns
+                            // early closes the queue instead, and Take throws into the rollback.
                             RecordSource item = this.queue.Take();
                             if (item != null)
                             {
@@ -350,6 +351,7 @@ namespace SeniorTemplateSync
                 if (this.command.IsCancel)
                 {
                     this.Report(StringTable.StringTable.Get(137686), StringTable.StringTable.Get(137698), StringTable.StringTable.Get(137706), Brushes.Red);
+                    this.queue.CompleteAdding();
                     return false;
                 }
                 // When the worker has already finished, no file is read and the stored outcome is
@@ -361,6 +363,7 @@ namespace SeniorTemplateSync
                         if (!string.IsNullOrEmpty(this.ValidateFile(file)))
                         {
                             this.Report(StringTable.StringTable.Get(137686), StringTable.StringTable.Get(137698), StringTable.StringTable.Get(137768), Brushes.Red);
+                            this.queue.CompleteAdding();
                             return false;
                         }
                     }
@@ -401,6 +404,7 @@ namespace SeniorTemplateSync
             {
                 AppLog.GetLogParent().Print.Error(exception);
                 this.Report(StringTable.StringTable.Get(137686), StringTable.StringTable.Get(137698), exception.Message, Brushes.Red);
+                this.queue.CompleteAdding();
                 return false;
             }
         }
