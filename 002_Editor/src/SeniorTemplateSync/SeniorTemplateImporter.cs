@@ -472,11 +472,12 @@ namespace SeniorTemplateSync
                                         record.SetLevel(csvReader.GetField<int>(fieldPosition[StringTable.StringTable.Get(136970)]));
                                     }
                                     // This is backpressure. The producer waits while the queue is
-                                    // over QueueMaxCount and gives up only on cancel, so memory
-                                    // stays bounded when reading outpaces saving.
+                                    // over QueueMaxCount and gives up on cancel or once the consumer
+                                    // has finished, so memory stays bounded when reading outpaces
+                                    // saving.
                                     if (this.queue.Count > EditorConfig.QueueMaxCount)
                                     {
-                                        while (!this.command.IsCancel && (this.queue.Count > EditorConfig.QueueMaxCount))
+                                        while (!this.command.IsCancel && !this.finished && (this.queue.Count > EditorConfig.QueueMaxCount))
                                         {
                                             Thread.Sleep(1);
                                         }
