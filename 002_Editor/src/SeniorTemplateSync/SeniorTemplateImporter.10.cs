@@ -21,8 +21,8 @@ namespace SeniorTemplateSync
 				// Defaults are applied before the fields are read, so any field absent from the
 				// record keeps its default value rather than being left unset.
 				BSeniorArticleDetail.SetAddDefault(this.command.Key, mSeniorArticleDetail);
-				// Field reading swallows and logs its own errors, so a failure midway leaves a
-				// partly filled detail that still goes on to the plan and group checks below.
+				// Field reading logs its own errors and passes them on, so a detail that fails
+				// midway is not saved and this method returns false.
 				this.ReadSeniorArticleFields(mSeniorArticleDetail, source);
 				// A record whose campaign is not among the loaded plans is skipped but still
 				// reported as success, so a missing parent never stops the import; no row is
@@ -189,6 +189,7 @@ namespace SeniorTemplateSync
 			catch (Exception ex)
 			{
 				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138458), ex);
+				throw;
 			}
 		}
 
@@ -363,6 +364,7 @@ namespace SeniorTemplateSync
 			catch (Exception ex)
 			{
 				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138572), ex);
+				throw;
 			}
 		}
 
@@ -535,6 +537,7 @@ namespace SeniorTemplateSync
 			catch (Exception ex)
 			{
 				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138678), ex);
+				throw;
 			}
 		}
 	}

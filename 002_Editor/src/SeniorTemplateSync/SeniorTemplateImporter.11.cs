@@ -77,8 +77,8 @@ namespace SeniorTemplateSync
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FillSeniorHeaderAtlas(MSeniorHeaderAtlas record, RecordSource source)
         {
-            // An exception here is logged and swallowed, so the record keeps whatever fields were
-            // set before the failure and the save still goes ahead with it.
+            // An exception here is logged and passed on, so a record that fails partway is not
+            // saved.
             try
             {
                 foreach (App.Content.ContentItem item in source.GetFields())
@@ -150,7 +150,7 @@ namespace SeniorTemplateSync
                     }
                 }
             }
-            catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); }
+            catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); throw; }
         }
 
 
@@ -282,7 +282,7 @@ namespace SeniorTemplateSync
                     }
                 }
             }
-            catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); }
+            catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); throw; }
         }
 
 

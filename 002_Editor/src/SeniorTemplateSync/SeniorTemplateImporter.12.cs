@@ -145,9 +145,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // Errors are only logged: the model is left partly filled with whatever fields
-                // were set before the exception, and the caller is not told.
+                // Errors are logged and passed on, so the caller does not save a partly filled
+                // model.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
 
@@ -352,9 +353,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // Errors are only logged, so the caller goes on to check and insert a model that
-                // may be only partly filled.
+                // Errors are logged and passed on, so the caller does not insert a partly filled
+                // model.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
 
@@ -551,9 +553,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // Errors are only logged, so the caller goes on to check and insert a model that
-                // may be only partly filled.
+                // Errors are logged and passed on, so the caller does not insert a partly filled
+                // model.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
     }

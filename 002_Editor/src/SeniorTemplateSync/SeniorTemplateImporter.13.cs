@@ -22,9 +22,8 @@ namespace SeniorTemplateSync
 				// Defaults are applied before the row is read, so any column the row carries
 				// overwrites them, and any column it lacks keeps the default.
 				BSeniorTagAbstract.SetAddDefaultBase(this.command.Key, model);
-				// This never throws: a failure while reading cells is logged inside and leaves the
-				// model partly filled, so the plan and group checks below may see IDs still at
-				// their defaults.
+				// A failure while reading cells is logged inside and passed on, so a partly filled
+				// model is not saved and this method returns false.
 				FillSeniorTag(model, row);
 				// A row whose plan is not among the loaded plans is skipped but still returns
 				// true, so the caller treats it as handled rather than failed; no progress is
@@ -168,6 +167,7 @@ namespace SeniorTemplateSync
 			catch (Exception ex)
 			{
 				AppLog.GetLogParent().Print.Error(ex);
+				throw;
 			}
 		}
 
@@ -181,8 +181,8 @@ namespace SeniorTemplateSync
 			{
 				var model = new MSeniorSubChain();
 				BSeniorSubChain.SetAddDefault(this.command.Key, model);
-				// As with tags, errors while reading cells are swallowed, so the ID checks below
-				// act on whatever was filled in.
+				// As with tags, errors while reading cells are passed on, so a partly filled model
+				// is not saved.
 				FillSeniorSubChain(model, row);
 				if (!this.planCache.ContainsKey(model.PlanID))
 				{
@@ -307,6 +307,7 @@ namespace SeniorTemplateSync
 			catch (Exception ex)
 			{
 				AppLog.GetLogParent().Print.Error(ex);
+				throw;
 			}
 		}
 
@@ -436,6 +437,7 @@ namespace SeniorTemplateSync
 			catch (Exception ex)
 			{
 				AppLog.GetLogParent().Print.Error(ex);
+				throw;
 			}
 		}
 	}

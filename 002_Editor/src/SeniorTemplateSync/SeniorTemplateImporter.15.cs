@@ -17,9 +17,8 @@ namespace SeniorTemplateSync
         ]
         private void ApplyRecords(Editor.Domain.EditorDB.MSeniorIosMultiSupremacy target, RecordSource source)
         {
-            // Any exception ends the whole loop, so fields assigned before the failing record stay
-            // set and later records are never applied; the error is only logged and the caller
-            // gets no signal.
+            // Any exception ends the whole loop; the error is logged and passed on, so the caller
+            // does not save the partly filled model.
             try
             {
                 // Records are applied in the order the source returns them, so a key that appears
@@ -127,6 +126,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLogging.AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 

@@ -75,8 +75,8 @@ namespace SeniorTemplateSync
         /// <param name="r"></param>
         private void ReadPlanFields(MPlan a, RecordSource r)
         {
-            // Any exception while mapping is logged and swallowed, so the caller still inserts a
-            // partly filled plan carrying whatever defaults SetAddDefault set.
+            // Any exception while mapping is logged and passed on, so the caller does not insert
+            // a partly filled plan.
             try
             {
                 foreach (App.Content.ContentItem rs in r.GetFields())
@@ -203,6 +203,7 @@ namespace SeniorTemplateSync
             catch (Exception e)
             {
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
 
@@ -266,8 +267,8 @@ namespace SeniorTemplateSync
         /// <param name="r"></param>
         private void ReadGroupFields(MGroup a, RecordSource r)
         {
-            // As with plans, a mapping exception is logged and the group is still saved with
-            // whatever fields were set.
+            // As with plans, a mapping exception is logged and passed on, so the group is not
+            // saved with only the fields set so far.
             try
             {
                 foreach (App.Content.ContentItem rs in r.GetFields())
@@ -393,6 +394,7 @@ namespace SeniorTemplateSync
             catch (Exception e)
             {
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
 
@@ -551,9 +553,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception e)
             {
-                // The exception is swallowed here too, so SaveKeyword goes on to check parents and
-                // insert with the fields read so far.
+                // The exception is passed on here too, so SaveKeyword does not insert the fields
+                // read so far.
                 AppLog.GetLogParent().Print.Error(e);
+                throw;
             }
         }
 

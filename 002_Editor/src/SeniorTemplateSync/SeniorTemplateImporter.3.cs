@@ -166,8 +166,8 @@ namespace SeniorTemplateSync
                 // record keeps its default value.
                 BIdea.SetAddDefault(this.command.Key, idea);
 
-                // Reading never throws to this method: a bad field is logged inside and the idea
-                // keeps whatever was set up to that point.
+                // A bad field is logged inside and passed on to this method, so a partly read idea
+                // is not saved.
                 ReadIdeaFields(idea, a);
 
                 // An idea whose campaign or ad group was not loaded beforehand cannot be linked,
@@ -302,6 +302,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
@@ -461,6 +462,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
@@ -616,6 +618,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
     }

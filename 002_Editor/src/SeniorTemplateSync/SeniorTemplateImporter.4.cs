@@ -96,9 +96,8 @@ namespace SeniorTemplateSync
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FillPhone(MPhone phone, RecordSource record)
         {
-            // Any exception inside the loop is logged and swallowed. The columns handled before
-            // the failing one keep their values, and SavePhone still goes on to check and insert
-            // the partly filled object.
+            // Any exception inside the loop is logged and passed on, so SavePhone does not
+            // insert the partly filled object.
             try
             {
                 // Column order does not matter. Each recognised name sets one field, and
@@ -174,6 +173,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
         /// <summary>
@@ -245,8 +245,8 @@ namespace SeniorTemplateSync
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FillSublink(MSublink sublink, RecordSource record)
         {
-            // Exceptions are logged and swallowed. The subpath fields assigned before a failure
-            // stay set, and the object is still saved by the caller.
+            // Exceptions are logged and passed on, so the caller does not save a partly filled
+            // object.
             try
             {
                 foreach (var oColumn in record.GetFields())
@@ -324,6 +324,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
         /// <summary>
@@ -393,7 +394,7 @@ namespace SeniorTemplateSync
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FillHighlight(MHighlight highlight, RecordSource record)
         {
-            // Exceptions are logged and swallowed, so a partly filled highlight can still reach
+            // Exceptions are logged and passed on, so a partly filled highlight does not reach
             // the insert in SaveHighlight.
             try
             {
@@ -457,6 +458,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
         /// <summary>

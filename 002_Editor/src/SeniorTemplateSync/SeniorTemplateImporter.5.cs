@@ -21,9 +21,8 @@ namespace SeniorTemplateSync
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FillSeniorCss(MSeniorCss pData, RecordSource pDirData)
         {
-            // A failure on any field is logged and swallowed. The caller then goes on with an
-            // entry that is only partly filled, and fields after the failing one keep their
-            // defaults.
+            // A failure on any field is logged and passed on, so the caller does not go on with
+            // an entry that is only partly filled.
             try
             {
                 // Keys that no case matches are ignored. If a key appears twice, the later value
@@ -86,6 +85,7 @@ namespace SeniorTemplateSync
             catch (Exception x)
             {
                 AppLog.GetLogParent().Print.Error(x);
+                throw;
             }
         }
 
@@ -151,6 +151,7 @@ namespace SeniorTemplateSync
             catch (Exception x)
             {
                 AppLog.GetLogParent().Print.Error(x);
+                throw;
             }
         }
 
@@ -278,6 +279,7 @@ namespace SeniorTemplateSync
             catch (Exception x)
             {
                 AppLog.GetLogParent().Print.Error(x);
+                throw;
             }
         }
 

@@ -78,9 +78,8 @@ namespace SeniorTemplateSync
         /// </summary>
         private void FillSeniorIos(MSeniorIos entity, RecordSource reader)
         {
-            // An exception here is logged and swallowed, so the entity keeps whatever was set
-            // before the failure, and the caller still goes on to the plan and group checks and
-            // the insert.
+            // An exception here is logged and passed on, so the caller does not insert a partly
+            // filled entity.
             try
             {
                 foreach (var data in reader.GetFields())
@@ -151,6 +150,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
         #endregion
@@ -277,6 +277,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
         #endregion
@@ -402,9 +403,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                // The error is logged with this method's name and then swallowed, so a partly
-                // filled entity still goes on to the save.
+                // The error is logged with this method's name and then passed on, so a partly
+                // filled entity does not go on to the save.
                 AppLog.GetLogParent().Print.Error(nameof(FillSeniorHunter), ex);
+                throw;
             }
         }
         #endregion

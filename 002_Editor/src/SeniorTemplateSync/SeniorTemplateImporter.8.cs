@@ -98,8 +98,8 @@ namespace SeniorTemplateSync
         /// </summary>
         private void ApplyIndustryStyleFields(MSeniorIndustryAdvancedStyle model, RecordSource source)
         {
-            // A failure while reading entries is logged and swallowed. The model keeps the fields
-            // set so far, and the caller still goes on to check and insert it.
+            // A failure while reading entries is logged and passed on, so the caller does not
+            // insert a partly filled model.
             try
             {
                 // Entries are read in order and any key may appear more than once; the last value
@@ -195,6 +195,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(142352), ex);
+                throw;
             }
         }
 
@@ -264,8 +265,8 @@ namespace SeniorTemplateSync
         /// </summary>
         private void ApplyGoodsWindowFields(MSeniorGoodsWindow model, RecordSource source)
         {
-            // Errors are logged and swallowed, so a partially filled model can still be inserted
-            // by the caller.
+            // Errors are logged and passed on, so a partially filled model is not inserted by
+            // the caller.
             try
             {
                 foreach (App.Content.ContentItem entry in source.GetFields())
@@ -358,6 +359,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(138348), ex);
+                throw;
             }
         }
 
@@ -426,8 +428,8 @@ namespace SeniorTemplateSync
         /// </summary>
         private void ApplyPanoramaFields(MSeniorPanorama model, RecordSource source)
         {
-            // Errors while filling are logged and swallowed. The fields set before the failure
-            // stay on the model.
+            // Errors while filling are logged and passed on, so the partly filled model is not
+            // saved.
             try
             {
                 foreach (App.Content.ContentItem entry in source.GetFields())
@@ -522,6 +524,7 @@ namespace SeniorTemplateSync
             catch (Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
     }

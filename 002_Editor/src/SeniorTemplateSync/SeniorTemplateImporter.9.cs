@@ -32,9 +32,8 @@ namespace SeniorTemplateSync
                 #region 设置模型属性值
 
                 // The plan and group lookups below depend on PlanID and GroupID, which only the
-                // rows supply, so this call must come first. It catches its own exceptions, so a
-                // failure partway leaves the fields set up to that point, and the checks below
-                // still run on them.
+                // rows supply, so this call must come first. It logs its own exceptions and passes
+                // them on, so a record that fails partway is not saved.
                 this.ApplyHolographyRows(item, a);
 
                 #endregion
@@ -122,7 +121,7 @@ namespace SeniorTemplateSync
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyHolographyRows(MSeniorHolography a, RecordSource c)
         {
-            // Any exception is logged and swallowed. The caller continues with whatever was filled
+            // Any exception is logged and passed on, so the caller does not save what was filled
             // before the exception.
             try
             {
@@ -220,6 +219,7 @@ namespace SeniorTemplateSync
             catch (System.Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
@@ -410,6 +410,7 @@ namespace SeniorTemplateSync
             catch (System.Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
@@ -602,6 +603,7 @@ namespace SeniorTemplateSync
             catch (System.Exception ex)
             {
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
     }

@@ -139,9 +139,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed, so fields applied before the failing entry
-                // remain set and the caller still saves the partly filled model.
+                // Errors are logged and passed on, so the caller does not save the partly filled
+                // model.
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
@@ -334,9 +335,10 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed here too, so a partly filled model continues on
-                // to the save.
+                // Errors are logged and passed on here too, so a partly filled model is not
+                // saved.
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
@@ -509,8 +511,9 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                // A failure part way through leaves the earlier fields applied and is only logged.
+                // A failure part way through is logged and passed on, so the model is not saved.
                 AppLog.GetLogParent().Print.Error(ex);
+                throw;
             }
         }
 
