@@ -186,6 +186,42 @@ namespace Tests.Editor
         }
 
         /// <summary>
+        /// An Android creative row (saved when the download asks for extended creatives) keeps its
+        /// template's package name and package version each in its own column.
+        /// </summary>
+        [Fact]
+        public void AnAndroidCreativeKeepsItsPackageNameAndVersion()
+        {
+            Set("selectInfo", new DownloadSelectInfo { IsDownloadExIdea = 1 });
+            RecordSource android = Row(ConfigKey.Secondary, ModelParamName.PlanID, "11", ModelParamName.GroupID, "21", ModelParamName.ID, "81",
+                ModelParamName.Template_Create, "{\"package_name_h1\":\"com.example.shop\",\"package_version_h1\":\"2.1.0\"}");
+            android.SetLevel((int)EDataType.Android);
+
+            Assert.Equal(new[] { true, true, true }, Save(
+                Row(ConfigKey.Plan, CPlan.ID, "11", CPlan.Name, "Plan"),
+                Row(ConfigKey.Group, CGroup.ID, "21", CGroup.PlanID, "11", CGroup.Name, "Group"),
+                android));
+            Assert.Equal(new[] { "81|com.example.shop|2.1.0" }, Read("SELECT ID, PackageNameH1, PackageVersionH1 FROM JW_Android"));
+        }
+
+        /// <summary>
+        /// A navigation creative whose template text is not JSON fails its save, and no partly
+        /// read row is written.
+        /// </summary>
+        [Fact]
+        public void ANavigationRowWithABrokenTemplateFailsAndIsNotSaved()
+        {
+            RecordSource navigation = Row(ConfigKey.Secondary, "planid", "11", "groupid", "21", "id", "91", "descjson", "{\"title\":");
+            navigation.SetLevel((int)EDataType.SeniorNavigationSupremacy);
+
+            Assert.Equal(new[] { true, true, false }, Save(
+                Row(ConfigKey.Plan, CPlan.ID, "11", CPlan.Name, "Plan"),
+                Row(ConfigKey.Group, CGroup.ID, "21", CGroup.PlanID, "11", CGroup.Name, "Group"),
+                navigation));
+            Assert.Empty(Read("SELECT ID FROM " + global::Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.TableName));
+        }
+
+        /// <summary>
         /// The file check before any row is read: a missing file and an empty one are refused with
         /// a message; a file with a heading line passes.
         /// </summary>
