@@ -199,10 +199,10 @@ else
 
 sql.Append(" from " + Editor.Domain.EditorDB.JW_AccountRpt.TableName + " ");
             SqlClauseBuilder.AppendWhere(sql, aWhere, parameters);
-            // Sort is appended before group, so the text comes out with the order-by part ahead of
-            // the group-by part.
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
+            // Group is appended before sort, so the text comes out with the group-by part ahead of
+            // the order-by part, as SQLite requires.
             SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(";");
 
             DbCommand dbCommand = new SQLiteCommand();

@@ -189,8 +189,8 @@ namespace Editor.DalSQLite.EditorDB
             // The where clause follows the from clause, so it must be appended before sorts and
             // groups; its values are gathered into the parameter list attached below.
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parameters);
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append(";");
             var cmd = new SQLiteCommand();
             cmd.Connection = (SQLiteConnection)aConn;

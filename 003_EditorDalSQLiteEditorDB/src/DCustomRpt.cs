@@ -216,8 +216,8 @@ namespace Editor.DalSQLite.EditorDB
             }
             lSql.Append(" FROM " + JW_CustomRpt.TableName + " ");
             SqlClauseBuilder.AppendWhere(lSql, aWhere, lParams);
-            SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
             SqlClauseBuilder.AppendGroupBy(lSql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
             lSql.Append(";");
 
             var lComm = new SQLiteCommand() as DbCommand;
@@ -680,12 +680,12 @@ namespace Editor.DalSQLite.EditorDB
             lSql.Append(lJoinPrefix + lCustomSql.ToString() + "");
             lSql.Append(lOnPrefix + aTableName + aJoinTail);
             SqlClauseBuilder.AppendWhere(lSql, aWhere, lParams);
-            SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
             var lGroups = new List<SqlGroup>();
             // The outer query is grouped on the entity table, which keeps one result row per
             // entity after both joins.
             lGroups.Add(new SqlGroup() { ColumnName = lIdColumn, TableName = aTableName });
             SqlClauseBuilder.AppendGroupBy(lSql, lGroups);
+            SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
             lSql.Append(";");
 
             // This runs only after every WHERE clause has added its parameters, and before they

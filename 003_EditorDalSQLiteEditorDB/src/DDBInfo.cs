@@ -132,8 +132,8 @@ namespace Editor.DalSQLite.EditorDB
 			// Where-clause values are collected into the list and attached as parameters below, so
 			// the text and the parameters must be built from the same list.
 			SqlClauseBuilder.AppendWhere(stringBuilder, aWhere, list);
-			SqlClauseBuilder.AppendOrderBy(stringBuilder, aSorts);
 			SqlClauseBuilder.AppendGroupBy(stringBuilder, aGroups);
+			SqlClauseBuilder.AppendOrderBy(stringBuilder, aSorts);
 			stringBuilder.Append(";");
 			DbCommand dbCommand = new SQLiteCommand();
 			dbCommand.Connection = aConn;

@@ -239,8 +239,8 @@ namespace Editor.DalSQLite.EditorDB
             #endregion aWhere
 
             #region 排序,分组
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             #endregion 排序
 
             // The statement is returned unexecuted. The caller owns opening the connection and

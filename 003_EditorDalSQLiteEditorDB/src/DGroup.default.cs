@@ -414,11 +414,11 @@ namespace Editor.DalSQLite.EditorDB
             //增加通用查询条件
             SqlClauseBuilder.AppendWhere(lSBSql5, aWhere, lSList);
 
-            //增加排序
-            SqlClauseBuilder.AppendOrderBy(lSBSql5, aSorts);
-            // This is appended after ORDER BY. SQLite needs GROUP BY before ORDER BY, so a
+            // This is appended before ORDER BY. SQLite needs GROUP BY before ORDER BY, so a
             // non-empty aGroups together with aSorts produces clauses in that order.
             SqlClauseBuilder.AppendGroupBy(lSBSql5, aGroups);
+            //增加排序
+            SqlClauseBuilder.AppendOrderBy(lSBSql5, aSorts);
 
             // At most 200 rows are returned whatever the filters. Rows beyond that are not
             // fetched.

@@ -56,10 +56,10 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(StringTable.StringTable.GetString(2462) + JW_Guides.TableName + StringTable.StringTable.GetString(18));
             //增加查询条件部分语句
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, para);
-            // ORDER BY is appended before GROUP BY, so a query given both sorts and groups yields
+            // GROUP BY is appended before ORDER BY, so a query given both sorts and groups yields
             // text with the clauses in that order.
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
 
             // The statement terminator is appended after every optional clause, so it always
             // closes the text.

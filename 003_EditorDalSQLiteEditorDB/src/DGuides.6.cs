@@ -86,11 +86,11 @@ namespace Editor.DalSQLite.EditorDB
             sqlStr.Append($" ON {JW_Guides.TableName}.{JW_Plan.UUIDGroup} = {JW_Group.TableName}.{JW_Group.UUID} ");
 
 
-            // ORDER BY is appended before GROUP BY, so the SQL is only valid when at most one of
-            // aSorts and aGroups is non-empty.
+            // GROUP BY is appended before ORDER BY, the order SQLite requires when both aSorts
+            // and aGroups are non-empty.
             SqlClauseBuilder.AppendWhere(sqlStr, aWhere, listParameters);
-            SqlClauseBuilder.AppendOrderBy(sqlStr, aSorts);
             SqlClauseBuilder.AppendGroupBy(sqlStr, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sqlStr, aSorts);
 
             sqlStr.Append(";");
             DbCommand dbCommand = new SQLiteCommand();
@@ -231,8 +231,8 @@ namespace Editor.DalSQLite.EditorDB
             // Inner and outer filters share one parameter list, so the inner parameters are added
             // before the caller's, in the same order as they appear in the SQL text.
             SqlClauseBuilder.AppendWhere(sqlStr, aWhere, ListParameters);
-            SqlClauseBuilder.AppendOrderBy(sqlStr, aSorts);
             SqlClauseBuilder.AppendGroupBy(sqlStr, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sqlStr, aSorts);
 
             sqlStr.Append(";");
             DbCommand dbCommand = new SQLiteCommand();

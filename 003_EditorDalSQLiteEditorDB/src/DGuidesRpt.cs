@@ -186,11 +186,11 @@ namespace Editor.DalSQLite.EditorDB
             //组合条件
             SqlClauseBuilder.AppendWhere(aSql, aWhere, aParas);
 
-            //组合排序
-            SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
-
             //分组
             SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
+
+            //组合排序
+            SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             aSql.Append(";");
 
             DbCommand aComm = new SQLiteCommand();
@@ -734,15 +734,15 @@ namespace Editor.DalSQLite.EditorDB
             // together.
             SqlClauseBuilder.AppendWhere(aSqlTmp, aWhere, aParasOut);
 
-            SqlClauseBuilder.AppendOrderBy(aSqlTmp, aSorts);
             List<SqlGroup> aGroupS = new List<SqlGroup>();
             SqlGroup aGS = new SqlGroup();
             aGS.ColumnName = "ID";
             aGS.TableName = Editor.Domain.EditorDB.JW_Guides.TableName;
             aGroupS.Add(aGS);
-            // The outer query is grouped by the guide ID after the order-by clause has already
-            // been appended.
+            // The outer query is grouped by the guide ID before the order-by clause is
+            // appended.
             SqlClauseBuilder.AppendGroupBy(aSqlTmp, aGroupS);
+            SqlClauseBuilder.AppendOrderBy(aSqlTmp, aSorts);
 
             aSqlTmp.Append(";");
 

@@ -161,8 +161,8 @@ namespace Editor.DalSQLite.EditorDB
             // Filter values are gathered into the list as parameters, not written into the text.
             // They are attached to the command below.
             SqlClauseBuilder.AppendWhere(tSB, aWhere, tSQLiteParameterList);
-            SqlClauseBuilder.AppendOrderBy(tSB, aSorts);
             SqlClauseBuilder.AppendGroupBy(tSB, aGroups);
+            SqlClauseBuilder.AppendOrderBy(tSB, aSorts);
 
             tSB.Append(";");
             DbCommand tCommand = new SQLiteCommand

@@ -118,8 +118,8 @@ namespace Editor.DalSQLite.EditorDB
                 }
             }
             SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             sbCmd.Append(";");
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;

@@ -374,8 +374,8 @@ namespace Editor.DalSQLite.EditorDB
 			// Condition parameters are gathered into parms here and attached to the command after
 			// the text is complete.
 			Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parms);
-			Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
 			Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
 
 			sb.Append(";");
 

@@ -75,8 +75,8 @@ namespace Editor.DalSQLite.EditorDB
             }
             sbCmd.Append(" FROM " + JW_Keyword.TableName + " ");
             SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             sbCmd.Append(";");
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;
@@ -128,8 +128,8 @@ namespace Editor.DalSQLite.EditorDB
                 }
             }
             SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             sbCmd.Append(";");
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;
@@ -180,8 +180,8 @@ namespace Editor.DalSQLite.EditorDB
                 }
             }
             SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
             sbCmd.Append(";");
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;

@@ -51,8 +51,8 @@ namespace Editor.DalSQLite.EditorDB
             // Filter values go into parms so they are bound as parameters instead of being written
             // into the text.
             SqlClauseBuilder.AppendWhere(strBuilder, aWhere, parms);
-            SqlClauseBuilder.AppendOrderBy(strBuilder, aSorts);
             SqlClauseBuilder.AppendGroupBy(strBuilder, aGroups);
+            SqlClauseBuilder.AppendOrderBy(strBuilder, aSorts);
 
             strBuilder.Append(" ;");
             // The command is tied to the caller's connection, which must be a SQLiteConnection or

@@ -96,8 +96,8 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's where, sort and group clauses are appended after the joins and may
             // refer to any joined table.
             Sql.SqlClauseBuilder.AppendWhere(builder, aWhere, parameters);
-            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(builder, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
             builder.Append(";");
             // The command is returned unopened and unexecuted. The caller owns it and its
             // connection.
@@ -249,8 +249,8 @@ namespace Editor.DalSQLite.EditorDB
             builder.Append(" JOIN (" + builderBase.ToString() + ") mm");
             builder.Append(" ON " + JW_Links.TableName + ".ct=mm.ct");
             Sql.SqlClauseBuilder.AppendWhere(builder, aWhere, parameters);
-            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(builder, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
             builder.Append(";");
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;

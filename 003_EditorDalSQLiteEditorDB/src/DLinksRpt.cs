@@ -244,10 +244,10 @@ namespace Editor.DalSQLite.EditorDB
             sbComm.Append(StringTable.Get(2462) + JW_LinksRpt.TableName + StringTable.Get(18));
             // 添加Where
             SqlClauseBuilder.AppendWhere(sbComm, aWhere, aParas);
-            // 添加排序条件
-            SqlClauseBuilder.AppendOrderBy(sbComm, aSorts);
             // 添加分组条件
             SqlClauseBuilder.AppendGroupBy(sbComm, aGroups);
+            // 添加排序条件
+            SqlClauseBuilder.AppendOrderBy(sbComm, aSorts);
 
             sbComm.Append(StringTable.Get(2182));
 
@@ -761,8 +761,6 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's conditions, sorts and group apply to the outer query over the links
             // table, not to the inner report rows.
             SqlClauseBuilder.AppendWhere(finalCommand, aWhere, aParas);
-            // 添加排序条件
-            SqlClauseBuilder.AppendOrderBy(finalCommand, aSorts);
             // 添加分组条件
             List<SqlGroup> groups2 = new List<SqlGroup>();
             // The outer query is grouped by the links table's ID.
@@ -771,6 +769,8 @@ namespace Editor.DalSQLite.EditorDB
             group2.TableName = JW_Links.TableName;
             groups2.Add(group2);
             SqlClauseBuilder.AppendGroupBy(finalCommand, groups2);
+            // 添加排序条件
+            SqlClauseBuilder.AppendOrderBy(finalCommand, aSorts);
             finalCommand.Append(StringTable.Get(2182));
             // 修改参数
 

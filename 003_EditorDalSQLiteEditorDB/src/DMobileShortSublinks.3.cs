@@ -54,10 +54,10 @@ namespace Editor.DalSQLite.EditorDB
             // AppendWhere both writes the WHERE text and collects its parameters into lstPara,
             // which are attached to the command below.
             SqlClauseBuilder.AppendWhere(sMbSel, aWhere, lstPara);
-            SqlClauseBuilder.AppendOrderBy(sMbSel, aSorts);
-            // ORDER BY is appended before GROUP BY, so a query given both sorts and groups
-            // produces clauses in that order; keep this in mind when passing both lists.
+            // GROUP BY is appended before ORDER BY, so a query given both sorts and groups
+            // produces clauses in the order SQLite requires.
             SqlClauseBuilder.AppendGroupBy(sMbSel, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sMbSel, aSorts);
             sMbSel.Append(";");
 
             // The connection is assigned but not opened here; opening it and disposing the command

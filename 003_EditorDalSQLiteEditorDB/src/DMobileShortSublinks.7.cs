@@ -100,12 +100,12 @@ namespace Editor.DalSQLite.EditorDB
             // to the command at the end.
             SqlClauseBuilder.AppendWhere(pSQL, aWhere, pParams);
 
+            // GROUP BY is appended before ORDER BY here, the order SQLite requires when both
+            // lists are given.
+            SqlClauseBuilder.AppendGroupBy(pSQL, aGroups);
+
             //소트
             SqlClauseBuilder.AppendOrderBy(pSQL, aSorts);
-
-            // GROUP BY is appended after ORDER BY here, so the order in which clauses appear
-            // depends on what SqlClauseBuilder writes for each list.
-            SqlClauseBuilder.AppendGroupBy(pSQL, aGroups);
 
             pSQL.Append(" ;");
 
@@ -302,9 +302,9 @@ namespace Editor.DalSQLite.EditorDB
 
             SqlClauseBuilder.AppendWhere(pSQLUnion, aWhere, pParams);
 
-            SqlClauseBuilder.AppendOrderBy(pSQLUnion, aSorts);
-
             SqlClauseBuilder.AppendGroupBy(pSQLUnion, aGroups);
+
+            SqlClauseBuilder.AppendOrderBy(pSQLUnion, aSorts);
 
             pSQLUnion.Append(" ;");
 

@@ -211,8 +211,8 @@ namespace Editor.DalSQLite.EditorDB
             }
             commSql.Append(" FROM " + JW_MobileShortSublinksRpt.TableName + " ");
             SqlClauseBuilder.AppendWhere(commSql, aWhere, pm);
-            SqlClauseBuilder.AppendOrderBy(commSql, aSorts);
             SqlClauseBuilder.AppendGroupBy(commSql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(commSql, aSorts);
             commSql.Append(";");
             var comm = new SQLiteCommand();
             comm.Connection = (SQLiteConnection)aConn;
@@ -661,7 +661,6 @@ namespace Editor.DalSQLite.EditorDB
             // sublink table's columns are available. They share the parameter list with the inner
             // date conditions, so all parameters end up on the single command.
             SqlClauseBuilder.AppendWhere(tsql, aWhere, pm);
-            SqlClauseBuilder.AppendOrderBy(tsql, aSorts);
             List<SqlGroup> groups1 = new List<SqlGroup>();
             SqlGroup group2 = new SqlGroup()
             {
@@ -670,6 +669,7 @@ namespace Editor.DalSQLite.EditorDB
             };
             groups1.Add(group2);
             SqlClauseBuilder.AppendGroupBy(tsql, groups1);
+            SqlClauseBuilder.AppendOrderBy(tsql, aSorts);
             tsql.Append(";");
             // The combined parameter list is passed through here after both WHERE clauses are
             // built and before the parameters are attached to the command.

@@ -113,10 +113,10 @@ namespace Editor.DalSQLite.EditorDB
 			#region 查询条件、排序、分组
 
 			SqlClauseBuilder.AppendWhere(sc, aWhere, sp);
-			SqlClauseBuilder.AppendOrderBy(sc, aSorts);
-			// The clauses are appended in the order WHERE, ORDER BY, GROUP BY. This order is kept
-			// as is, and callers that pass both sorts and groups must allow for it.
+			// The clauses are appended in the order WHERE, GROUP BY, ORDER BY, the order SQLite
+			// requires when callers pass both sorts and groups.
 			SqlClauseBuilder.AppendGroupBy(sc, aGroups);
+			SqlClauseBuilder.AppendOrderBy(sc, aSorts);
 
 			#endregion
 
@@ -307,8 +307,8 @@ namespace Editor.DalSQLite.EditorDB
 			#region 查询条件、排序、分组
 
 			SqlClauseBuilder.AppendWhere(sc, aWhere, sp);
-			SqlClauseBuilder.AppendOrderBy(sc, aSorts);
 			SqlClauseBuilder.AppendGroupBy(sc, aGroups);
+			SqlClauseBuilder.AppendOrderBy(sc, aSorts);
 
 			#endregion
 

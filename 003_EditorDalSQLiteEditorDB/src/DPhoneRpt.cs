@@ -186,11 +186,11 @@ namespace Editor.DalSQLite.EditorDB
             // 条件语句
             SqlClauseBuilder.AppendWhere(sbSql, aWhere, listParam);
 
-            // 排序语句
-            SqlClauseBuilder.AppendOrderBy(sbSql, aSorts);
-
             // 分组语句
             SqlClauseBuilder.AppendGroupBy(sbSql, aGroups);
+
+            // 排序语句
+            SqlClauseBuilder.AppendOrderBy(sbSql, aSorts);
 
             sbSql.Append(";");
             comm.CommandText = sbSql.ToString();
@@ -582,9 +582,6 @@ namespace Editor.DalSQLite.EditorDB
             // 条件语句
             SqlClauseBuilder.AppendWhere(sbSqlAll, aWhere, listParam);
 
-            // 排序语句
-            SqlClauseBuilder.AppendOrderBy(sbSqlAll, aSorts);
-
             // 分组语句
             List<SqlGroup> lstGroups = new List<SqlGroup>();
             // Grouping the outer result by account ID keeps one row per account.
@@ -593,6 +590,9 @@ namespace Editor.DalSQLite.EditorDB
             mGroup.TableName = JW_Phone.TableName;
             lstGroups.Add(mGroup);
             SqlClauseBuilder.AppendGroupBy(sbSqlAll, lstGroups);
+
+            // 排序语句
+            SqlClauseBuilder.AppendOrderBy(sbSqlAll, aSorts);
 
             sbSqlAll.Append(";");
             // Parameters are passed through DataReaderManager.ChangedParameter once both WHERE

@@ -53,10 +53,10 @@ namespace Editor.DalSQLite.EditorDB
             SQLStr.Append("FROM " + JW_ShortGuides.TableName + " ");
             //Where条件
             SqlClauseBuilder.AppendWhere(SQLStr, aWhere, paramlist);
-            //排序
-            SqlClauseBuilder.AppendOrderBy(SQLStr, aSorts);
             //分组
             SqlClauseBuilder.AppendGroupBy(SQLStr, aGroups);
+            //排序
+            SqlClauseBuilder.AppendOrderBy(SQLStr, aSorts);
             // changes() reports the rows changed by the latest completed INSERT, UPDATE or DELETE
             // on this connection.
             SQLStr.Append(";SELECT changes();");

@@ -223,10 +223,10 @@ namespace Editor.DalSQLite.EditorDB
 
             //设置条件语句
             SqlClauseBuilder.AppendWhere(LSqlStr, aWhere, LParams);
-            //设置排序语句
-            SqlClauseBuilder.AppendOrderBy(LSqlStr, aSorts);
             //设置分组语句
             SqlClauseBuilder.AppendGroupBy(LSqlStr, aGroups);
+            //设置排序语句
+            SqlClauseBuilder.AppendOrderBy(LSqlStr, aSorts);
             LSqlStr.Append(";");
 
             //查询Command对象
@@ -967,8 +967,6 @@ namespace Editor.DalSQLite.EditorDB
 
             //设置条件语句
             SqlClauseBuilder.AppendWhere(LSqlStr, aWhere, LParams);
-            //设置排序语句
-            SqlClauseBuilder.AppendOrderBy(LSqlStr, aSorts);
             //设置分组语句
             List<SqlGroup> LGroups = new List<SqlGroup>();
             // The outer result is grouped by the guide table's ID, giving one row per guide. The
@@ -981,6 +979,8 @@ namespace Editor.DalSQLite.EditorDB
             };
             LGroups.Add(LGroupTemp);
             SqlClauseBuilder.AppendGroupBy(LSqlStr, LGroups);
+            //设置排序语句
+            SqlClauseBuilder.AppendOrderBy(LSqlStr, aSorts);
             LSqlStr.Append(";");
 
             // This runs on the combined list after both WHERE clauses have added their parameters,

@@ -183,8 +183,8 @@ namespace Editor.DalSQLite.EditorDB
 
             stringBuilder.Append(StringTable.StringTable.GetString(2462) + JW_Tag.TableName + StringTable.StringTable.GetString(18));
             Sql.SqlClauseBuilder.AppendWhere(stringBuilder, aWhere, list);
-            Sql.SqlClauseBuilder.AppendOrderBy(stringBuilder, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(stringBuilder, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(stringBuilder, aSorts);
             stringBuilder.Append(StringTable.StringTable.GetString(2182));
             DbCommand dbCommand = new SQLiteCommand();
             dbCommand.Connection = aConn;

@@ -336,8 +336,8 @@ namespace Editor.DalSQLite.EditorDB
             // The where clause is appended first, and its parameters are gathered into the list
             // attached below.
             SqlClauseBuilder.AppendWhere(sql, aWhere, parameters);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(@";");
 
             DbCommand command = new SQLiteCommand();
@@ -1074,7 +1074,6 @@ namespace Editor.DalSQLite.EditorDB
             // Caller filters are applied to the joined outer query, so they can refer to JW_Group
             // columns and to the Rpt and Tracking aliases.
             SqlClauseBuilder.AppendWhere(sql, aWhere, parameters);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 
             var groups = new List<SqlGroup>();
             var group = new SqlGroup();
@@ -1084,6 +1083,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // GROUP BY GroupID - 按组汇总
             SqlClauseBuilder.AppendGroupBy(sql, groups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(@";");
 
             // One parameter list collects, in text order, the parameters of the cost subquery, the
@@ -1239,7 +1239,6 @@ namespace Editor.DalSQLite.EditorDB
             sql.Append(@" On " + JW_Plan.TableName + @".PlanID=Tracking.PlanID ");
 
             SqlClauseBuilder.AppendWhere(sql, aWhere, parameters);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 
             var groups = new List<SqlGroup>();
             var group = new SqlGroup();
@@ -1249,6 +1248,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // GROUP BY PlanID - 按计划汇总
             SqlClauseBuilder.AppendGroupBy(sql, groups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(@";");
 
             DataReaderManager.ChangedParameter(parameters);
@@ -1398,7 +1398,6 @@ namespace Editor.DalSQLite.EditorDB
             sql.Append(@" On " + JW_Keyword.TableName + @".KeywordID=Tracking.KeywordID ");
 
             SqlClauseBuilder.AppendWhere(sql, aWhere, parameters);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 
             var groups = new List<SqlGroup>();
             var group = new SqlGroup();
@@ -1408,6 +1407,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // GROUP BY KeywordID - 按关键词汇总
             SqlClauseBuilder.AppendGroupBy(sql, groups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(@";");
 
             DataReaderManager.ChangedParameter(parameters);
@@ -1556,7 +1556,6 @@ namespace Editor.DalSQLite.EditorDB
             sql.Append(@" On " + JW_Idea.TableName + @".IdeaID=Tracking.IdeaID ");
 
             SqlClauseBuilder.AppendWhere(sql, aWhere, parameters);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 
             var groups = new List<SqlGroup>();
             var group = new SqlGroup();
@@ -1566,6 +1565,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // GROUP BY IdeaID - 按创意汇总
             SqlClauseBuilder.AppendGroupBy(sql, groups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(@";");
 
             DataReaderManager.ChangedParameter(parameters);

@@ -267,8 +267,8 @@ namespace Editor.DalSQLite.EditorDB
 			// attached to the command at the end, so the clause text and parameter list stay in
 			// step.
 			SqlClauseBuilder.AppendWhere(sqlBuilder, aWhere, aParams);
-			SqlClauseBuilder.AppendOrderBy(sqlBuilder, aSorts);
 			SqlClauseBuilder.AppendGroupBy(sqlBuilder, aGroups);
+			SqlClauseBuilder.AppendOrderBy(sqlBuilder, aSorts);
 			sqlBuilder.Append($@";");
 
 			// The command is only built here and never executed. The connection is neither opened

@@ -155,8 +155,8 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's filters, sorts and groups apply to the outer query only, after the
             // joins and the subquery.
             Sql.SqlClauseBuilder.AppendWhere(_sqlbase, aWhere, _params);
-            Sql.SqlClauseBuilder.AppendOrderBy(_sqlbase, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(_sqlbase, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(_sqlbase, aSorts);
             _sqlbase.Append(";");
 
             // The command is bound to the given connection. Opening that connection and disposing
@@ -196,8 +196,8 @@ namespace Editor.DalSQLite.EditorDB
             _sqlbase.Append($"\n\t{JW_Group.TableName}");
             _sqlbase.Append($"\nON \t({JW_Windows.TableName}.IDGroup = {JW_Group.TableName}.IDGroup)");
             Sql.SqlClauseBuilder.AppendWhere(_sqlbase, aWhere, _params);
-            Sql.SqlClauseBuilder.AppendOrderBy(_sqlbase, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(_sqlbase, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(_sqlbase, aSorts);
             _sqlbase.Append(";");
 
             DbCommand _comm = new SQLiteCommand();

@@ -39,8 +39,8 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(names.Count == 0 ? JW_Windows.TableName + ".*" : string.Join(",", names));
             sb.Append(" FROM " + JW_Windows.TableName + " ");
             SqlClauseBuilder.AppendWhere(sb, aWhere, para);
-            SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append(";");
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;

@@ -228,8 +228,8 @@ namespace Editor.DalSQLite.EditorDB
             // Parameters from the conditions go into ParameterList and are attached to the command
             // below.
             SqlClauseBuilder.AppendWhere(sqlStr, aWhere, ParameterList);
-            SqlClauseBuilder.AppendOrderBy(sqlStr, aSorts);
             SqlClauseBuilder.AppendGroupBy(sqlStr, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sqlStr, aSorts);
 
             sqlStr.Append(";");
 
@@ -841,7 +841,6 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's conditions, sort and grouping apply to the outer statement, not to the
             // inner date-filtered one.
             SqlClauseBuilder.AppendWhere(SpotSQL, aWhere, ParameterList);
-            SqlClauseBuilder.AppendOrderBy(SpotSQL, aSorts);
 
             List<SqlGroup> SpotGroupList = new List<SqlGroup>();
             SqlGroup SG1 = new SqlGroup();
@@ -850,6 +849,7 @@ namespace Editor.DalSQLite.EditorDB
             SpotGroupList.Add(SG1);
 
             SqlClauseBuilder.AppendGroupBy(SpotSQL, SpotGroupList);
+            SqlClauseBuilder.AppendOrderBy(SpotSQL, aSorts);
 
             SpotSQL.Append(";");
 

@@ -49,8 +49,8 @@ namespace Editor.DalSQLite.EditorLog
             }
             sql.Append(" From " + JW_OperationLog.TableName + " ");
             SqlClauseBuilder.AppendWhere(sql, aWhere, paramSQL);
-            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(";");
             DbCommand comm = new SQLiteCommand();
             comm.Connection = aConn;

@@ -263,10 +263,10 @@ stringBuilder.Remove(stringBuilder.Length - 1, 1);
 }
 stringBuilder.Append(" from " + JW_AccountDailyRpt.TableName + " ");
 // The filter appends its own parameters to list, which are added to the command below; the clause
-// order here is where, then order, then group.
+// order here is where, then group, then order.
 SqlClauseBuilder.AppendWhere(stringBuilder, aWhere, list);
-SqlClauseBuilder.AppendOrderBy(stringBuilder, aSorts);
 SqlClauseBuilder.AppendGroupBy(stringBuilder, aGroups);
+SqlClauseBuilder.AppendOrderBy(stringBuilder, aSorts);
 stringBuilder.Append(";");
 DbCommand dbCommand = new SQLiteCommand();
 dbCommand.Connection = aConn;

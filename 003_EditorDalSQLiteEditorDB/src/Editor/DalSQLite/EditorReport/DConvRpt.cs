@@ -169,10 +169,10 @@ namespace Editor.DalSQLite.EditorReport
 
             //拼接条件
             SqlClauseBuilder.AppendWhere(sbSql, aWhere, listParams);
-            //拼接排序
-            SqlClauseBuilder.AppendOrderBy(sbSql, aSorts);
             //拼接分组
             SqlClauseBuilder.AppendGroupBy(sbSql, aGroups);
+            //拼接排序
+            SqlClauseBuilder.AppendOrderBy(sbSql, aSorts);
 
             sbSql.Append(StringTable.StringTable.Get(2182));
             DbCommand cmd = new SQLiteCommand();

@@ -115,10 +115,10 @@ namespace Editor.DalSQLite.EditorReport
             // attached only after the command exists, so the placeholders in the text and the
             // parameter list stay in step.
             SqlClauseBuilder.AppendWhere(lComm, aWhere, lParams);
-            SqlClauseBuilder.AppendOrderBy(lComm, aSorts);
             // Sorting and grouping are appended after the WHERE clause, in the order that the
             // builder calls run.
             SqlClauseBuilder.AppendGroupBy(lComm, aGroups);
+            SqlClauseBuilder.AppendOrderBy(lComm, aSorts);
             lComm.Append(";"); //结尾
             DbCommand rRtnComm = new SQLiteCommand() { Connection = aConn as SQLiteConnection, CommandText = lComm.ToString() };
             rRtnComm.Parameters.AddRange(lParams.ToArray());

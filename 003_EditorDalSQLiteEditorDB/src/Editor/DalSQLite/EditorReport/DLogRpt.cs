@@ -182,12 +182,11 @@ namespace Editor.DalSQLite.EditorReport
                 wSql.Remove(wSql.Length - 1, 1);
             }
             wSql.Append(" From " + JW_LogRpt.TableName + " ");
-            // The clauses are appended in the order Where, Order By, Group By. That order reaches
-            // SQLite only if SqlClauseBuilder emits nothing for the sorts when groups are also
-            // given, because SQLite requires Group By to come before Order By.
+            // The clauses are appended in the order Where, Group By, Order By, because SQLite
+            // requires Group By to come before Order By.
             SqlClauseBuilder.AppendWhere(wSql, aWhere, wListSQLiteParameter);
-            SqlClauseBuilder.AppendOrderBy(wSql, aSorts);
             SqlClauseBuilder.AppendGroupBy(wSql, aGroups);
+            SqlClauseBuilder.AppendOrderBy(wSql, aSorts);
             wSql.Append(";");
             DbCommand wCom = new SQLiteCommand();
             wCom.Connection = aConn;

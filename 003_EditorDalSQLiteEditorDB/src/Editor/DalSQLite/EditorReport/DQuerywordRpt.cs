@@ -212,9 +212,9 @@ namespace Editor.DalSQLite.EditorReport
             // command at the end.
             SqlClauseBuilder.AppendWhere(aSql, aWhere, aParas);
 
-            SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
-
             SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
+
+            SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
 
             aSql.Append(";");
 

@@ -253,11 +253,11 @@ namespace Editor.DalSQLite.EditorReport
             }
             xBuilder.Append("from " + JW_RegionRpt.TableName + " ");
 
-            // Where, order and group clauses are appended in this order, and the where parameters
+            // Where, group and order clauses are appended in this order, and the where parameters
             // are collected into xParam for binding below.
             SqlClauseBuilder.AppendWhere(xBuilder, aWhere, xParam);
-            SqlClauseBuilder.AppendOrderBy(xBuilder, aSorts);
             SqlClauseBuilder.AppendGroupBy(xBuilder, aGroups);
+            SqlClauseBuilder.AppendOrderBy(xBuilder, aSorts);
 
             xBuilder.Append(";");
 

@@ -276,11 +276,11 @@ namespace Editor.DalSQLite.EditorReport
       //where條件
       SqlClauseBuilder.AppendWhere(sbSql, aWhere, listParam);
 
-      //sort排序
-      SqlClauseBuilder.AppendOrderBy(sbSql, aSorts);
-
       //group 
       SqlClauseBuilder.AppendGroupBy(sbSql, aGroups);
+
+      //sort排序
+      SqlClauseBuilder.AppendOrderBy(sbSql, aSorts);
 
       sbSql.Append(";");
 

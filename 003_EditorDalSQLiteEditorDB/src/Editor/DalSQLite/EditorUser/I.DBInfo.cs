@@ -190,11 +190,11 @@ namespace Editor.DalSQLite.EditorUser
 
             lCmdText.Append(" FROM " + JW_DBInfo.TableName + " ");
 
-            // The clauses are added in this order: filter, then sort, then group. Only the filter
+            // The clauses are added in this order: filter, then group, then sort. Only the filter
             // adds parameters.
             SqlClauseBuilder.AppendWhere(lCmdText, aWhere, lParaList);
-            SqlClauseBuilder.AppendOrderBy(lCmdText, aSorts);
             SqlClauseBuilder.AppendGroupBy(lCmdText, aGroups);
+            SqlClauseBuilder.AppendOrderBy(lCmdText, aSorts);
             #endregion
 
             lCmdText.Append(";");
