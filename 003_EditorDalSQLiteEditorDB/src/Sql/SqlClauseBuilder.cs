@@ -28,12 +28,21 @@ namespace Sql {
                 return;
             }
 
+            bool hasCondition = false;
             for (int i = 0; i < wheres.Count; i++) {
-                if (i > 0) {
+                // a condition that writes nothing takes no connector, so none dangles or doubles
+                StringBuilder part = new StringBuilder();
+                AppendCondition(part, wheres[i], parameters, "_" + i.ToString());
+                if (part.Length == 0) {
+                    continue;
+                }
+
+                if (hasCondition) {
                     sql.Append(wheres[i].Connection.ToString() + " ");
                 }
 
-                AppendCondition(sql, wheres[i], parameters, "_" + i.ToString());
+                sql.Append(part);
+                hasCondition = true;
             }
         }
 
@@ -270,8 +279,14 @@ namespace Sql {
                                 break;
                             }
 
+                            StringBuilder nested = new StringBuilder();
+                            AppendConditions(nested, condition.Wheres, parameters);
+                            if (nested.Length == 0) {
+                                break;
+                            }
+
                             sql.Append("(");
-                            AppendConditions(sql, condition.Wheres, parameters);
+                            sql.Append(nested);
                             sql.Append(") ");
                             break;
                         }
