@@ -56,6 +56,10 @@ namespace Sql {
             SQLiteParameter existing = parameters.Find(p => p.ParameterName == condition.ColumnName);
             if (existing != null) {
                 parameterName = condition.ColumnName + suffix;
+                // two nested groups number their conditions alike: keep each name once
+                while (parameters.Find(p => p.ParameterName == parameterName) != null) {
+                    parameterName += suffix;
+                }
             } else {
                 parameterName = condition.ColumnName;
             }
