@@ -221,6 +221,79 @@ namespace Tests.EditorDalSQLite
             }
             Assert.Equal(new List<string> { "Plan A:30:400" }, sums);
         }
+
+        [Fact]
+        public void PlanReport_SortedByName_ComesBackInThatOrder()
+        {
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            InsertPlan(2, "Plan B", 200, EPause.enable);
+            IPlanRpt report = new DPlanRpt();
+            var day = new DateTime(2024, 3, 10);
+            foreach (long id in new long[] { 1, 2 })
+            {
+                using (DbCommand comm = mPlan.GetUpdateCommand(mConn, id, "ID"))
+                {
+                    mPlan.SetParameter(comm, new JW_Plan { UUID = id, ID = 100 + id }, "ID");
+                    mPlan.ExecuteNonQuery(comm);
+                }
+                using (DbCommand comm = report.GetInsertCommand(mConn))
+                {
+                    report.SetParameter(comm, new JW_PlanRpt { ID = 100 + id, Click = id, Impression = 10, ReportDate = day });
+                    Assert.Equal(1, report.ExecuteNonQuery(comm));
+                }
+            }
+
+            // the report query groups by plan itself, and a sort goes after that grouping
+            var names = new List<string>();
+            using (DbCommand comm = report.GetSelectFullCommand(mConn, day, day.AddHours(23), null, new List<SqlSort> { mPlan.GetSort("Name", ESqlOrder.Desc) }, null))
+            using (DbDataReader reader = report.ExecuteReader(comm))
+            {
+                while (reader.Read())
+                {
+                    names.Add(Convert.ToString(reader["Name"]));
+                }
+            }
+            Assert.Equal(new List<string> { "Plan B", "Plan A" }, names);
+        }
+
+        [Fact]
+        public void Filters_AConditionThatWritesNothing_LeavesNoConnectorBehind()
+        {
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            InsertPlan(3, "Plan C", 300, EPause.enable);
+
+            // an IN with no list writes nothing, whether it comes first or in the middle
+            var first = new List<SqlWhere>
+            {
+                mPlan.GetWhereIn(ESqlConnectionSign.And, "UUID", null),
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "UUID", 3L),
+            };
+            Assert.Equal(new List<string> { "Plan C" }, SelectPlanNames(first, null));
+            var middle = new List<SqlWhere>
+            {
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "Pause", (int)EPause.enable),
+                mPlan.GetWhereIn(ESqlConnectionSign.And, "UUID", null),
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "UUID", 3L),
+            };
+            Assert.Equal(new List<string> { "Plan C" }, SelectPlanNames(middle, null));
+        }
+
+        [Fact]
+        public void Filters_TwoNestedGroupsOnAnOuterColumn_EachKeepTheirValue()
+        {
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            InsertPlan(2, "Plan B", 200, EPause.enable);
+            InsertPlan(3, "Plan C", 300, EPause.enable);
+
+            // Name = 'Plan B' OR (Name = 'Plan A') OR (Name = 'Plan C')
+            var wheres = new List<SqlWhere>
+            {
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "Name", "Plan B"),
+                new SqlWhere { Connection = ESqlConnectionSign.OR, Search = ESqlSearchSign.None, Wheres = new List<SqlWhere> { mPlan.GetWhereEqual(ESqlConnectionSign.And, "Name", "Plan A") } },
+                new SqlWhere { Connection = ESqlConnectionSign.OR, Search = ESqlSearchSign.None, Wheres = new List<SqlWhere> { mPlan.GetWhereEqual(ESqlConnectionSign.And, "Name", "Plan C") } },
+            };
+            Assert.Equal(new List<string> { "Plan A", "Plan B", "Plan C" }, SelectPlanNames(wheres, new List<SqlSort> { mPlan.GetSort("UUID", ESqlOrder.Asc) }));
+        }
     }
 
     [CollectionDefinition(Name, DisableParallelization = true)]
