@@ -246,10 +246,10 @@ namespace Editor.DalSQLite.EditorReport
                     }
                 }
                 // Removes the comma after the last column. The from clause appended next starts
-                // with "from " and adds no leading space, so the select list ends directly before
-                // it, e.g. "select Click,Costfrom" would not occur only if a separator follows;
-                // the shown code appends none.
+                // with "from " and adds no leading space, so a space is appended here to keep
+                // "select Click,Cost" apart from it.
                 xBuilder.Remove(xBuilder.Length - 1, 1);
+                xBuilder.Append(" ");
             }
             xBuilder.Append("from " + JW_RegionRpt.TableName + " ");
 
