@@ -38,7 +38,7 @@ namespace Editor.DalSQLite.EditorDB
             // each column gets a trailing comma so the fixed plan and group columns can follow.
             if (aColumns == null || aColumns.Length == 0)
             {
-                pSQL.Append(" [" + JW_MobileShortSublinks.TableName + "].*");
+                pSQL.Append(" [" + JW_MobileShortSublinks.TableName + "].*,");
             }
             else
             {
@@ -226,7 +226,7 @@ namespace Editor.DalSQLite.EditorDB
 
             if (aColumns == null || aColumns.Length == 0)
             {
-                pSQLUnion.Append(" [" + JW_MobileShortSublinks.TableName + "].*");
+                pSQLUnion.Append(" [" + JW_MobileShortSublinks.TableName + "].*,");
             }
             else
             {
