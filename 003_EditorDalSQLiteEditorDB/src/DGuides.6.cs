@@ -46,7 +46,7 @@ namespace Editor.DalSQLite.EditorDB
             sqlStr.Append("Select ");
             if(aColumns==null||aColumns.Length==0)
             {
-                sqlStr.Append( $" T_{JW_Guides.TableName}.* ");
+                sqlStr.Append( $" T_{JW_Guides.TableName}.*,");
             }
             else
             {
@@ -64,7 +64,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             // These fixed columns follow straight after the caller's columns, which is why each
             // caller column ends with a comma; with no columns given the table's own columns are
-            // selected instead.
+            // selected instead, and end with a comma too.
             sqlStr.Append($" T_{JW_Plan.TableName}.{JW_Plan.PlanPhase} as {nameof(JW_Guides.Phase)}");
             sqlStr.Append($",");
             sqlStr.Append($" T_{JW_Plan.TableName}.{JW_Plan.Plan} as {nameof(JW_Guides.Plan)}");
@@ -179,7 +179,7 @@ namespace Editor.DalSQLite.EditorDB
             sqlStr.Append("Select ");
             if (aColumns == null || aColumns.Length == 0)
             {
-                sqlStr.Append($" T_{JW_Guides.TableName}.* ");
+                sqlStr.Append($" T_{JW_Guides.TableName}.*,");
             }
             else
             {
