@@ -286,7 +286,7 @@ namespace Editor.DalSQLite.EditorDB
             tSB.Append(JW_Idea.ColumnName.DeleteTime + @" = ?" + JW_Idea.ColumnName.DeleteTime + @", ");
             tSB.Append(JW_Idea.ColumnName.DeleteUserName + @" = ?" + JW_Idea.ColumnName.DeleteUserName + @", ");
             tSB.Append(JW_Idea.ColumnName.RecoverTime + @" = ?" + JW_Idea.ColumnName.RecoverTime + @", ");
-            tSB.Remove(tSB.Length - 1, 1);
+            tSB.Remove(tSB.Length - 2, 1);
 
             SqlClauseBuilder.AppendWhere(tSB, aWhere, tSQLiteParameterList);
 
