@@ -257,6 +257,29 @@ namespace Tests.EditorDalSQLite
         }
 
         [Fact]
+        public void PCShortSublinksReport_IsUpdatedAndReadByItsColumns()
+        {
+            var report = new DPCShortSublinksRpt();
+            using (var insert = new SQLiteCommand("INSERT INTO " + JW_PCShortSublinksRpt.TableName + " (ID, Click, Impression) VALUES (5, 1, 10);", (SQLiteConnection)mConn))
+            {
+                insert.ExecuteNonQuery();
+            }
+
+            // the SET list and the column list each end without a comma before WHERE / FROM
+            using (DbCommand comm = report.GetUpdateCommand(mConn, 5, "CLICK", "IMPRESSION"))
+            {
+                report.SetParameter(comm, new JW_PCShortSublinksRpt { Click = 9, Impression = 30 }, "CLICK", "IMPRESSION");
+                Assert.Equal(1, report.ExecuteNonQuery(comm));
+            }
+            using (DbCommand comm = report.GetSelectCommand(mConn, null, null, null, report.GetColumns("CLICK", "IMPRESSION")))
+            using (DbDataReader reader = report.ExecuteReader(comm))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("9:30", reader["CLICK"] + ":" + reader["IMPRESSION"]);
+            }
+        }
+
+        [Fact]
         public void Filters_AConditionThatWritesNothing_LeavesNoConnectorBehind()
         {
             InsertPlan(1, "Plan A", 100, EPause.enable);
