@@ -68,10 +68,10 @@ namespace Editor.DalSQLite.EditorDB
             strSql.Append("LEFT JOIN " + JW_Group.TableName + " ON A." + JW_SeniorAndroid.TableName + ".JW_GROUP_ID = ");
             strSql.Append(JW_Group.TableName + ".JW_GROUP_ID ");
 
-            // Where, sort and group clauses are appended in this order, after the joins.
+            // Where, group and sort clauses are appended in this order, after the joins.
             Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, lstPars);
-            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             SqlGroupBy(strSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
 
             strSql.Append("WITH UR");
             DbCommand cmd = new SQLiteCommand();
@@ -216,8 +216,8 @@ namespace Editor.DalSQLite.EditorDB
             strReturnSql.Append(" ON A." + JW_SeniorAndroid.TableName + ".JW_SENIORSTUDENT_ID = A1.JW_SENIORSTUDENT_ID ");
 
             Sql.SqlClauseBuilder.AppendWhere(strReturnSql, aWhere, lstPars);
-            Sql.SqlClauseBuilder.AppendOrderBy(strReturnSql, aSorts);
             SqlGroupBy(strReturnSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(strReturnSql, aSorts);
             strReturnSql.Append("WITH UR");
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;

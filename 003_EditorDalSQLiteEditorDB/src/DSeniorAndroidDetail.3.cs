@@ -71,8 +71,8 @@ namespace Editor.DalSQLite.EditorDB
             // call order. Its parameters are collected into lParams so they can be attached to the
             // command afterwards.
             Sql.SqlClauseBuilder.AppendWhere(lSql, aWhere, lParams);
-            Sql.SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(lSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
             // The terminator from DBConfig goes last so it follows every clause added above.
             lSql.Append(DBConfig.SQLite逗号分隔符截取字符);
 

@@ -63,8 +63,8 @@ namespace Editor.DalSQLite.EditorDB
 
 			// Only the filters produce parameters. Sorts and groups go into the text alone.
 			Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paras);
-			Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 			Sql.SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
 
 			sql.Append("  ");
 

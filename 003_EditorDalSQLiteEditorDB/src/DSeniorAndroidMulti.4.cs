@@ -105,8 +105,8 @@ namespace Editor.DalSQLite.EditorDB
             // The where clause must come before the sort and group clauses in the generated text,
             // so the order of these three calls matters.
             SqlCreateFactory.WhereSqlCreate.AppendWhere(sql, aWhere, para);//循环拼接where、参数
-            SqlCreateFactory.SortSqlCreate.AppendSort(sql, aSorts);//循环拼接排序
             SqlCreateFactory.GroupSqlCreate.AppendGroup(sql, aGroups);
+            SqlCreateFactory.SortSqlCreate.AppendSort(sql, aSorts);//循环拼接排序
             sql.Append(";");
 
             // The command is bound to the caller's connection, and the caller owns opening the
@@ -261,8 +261,8 @@ namespace Editor.DalSQLite.EditorDB
             fullSql.Append("T." + JW_SeniorAndroidMulti.TableName + "." + JW_SeniorAndroidMulti.UUID + " = R." + JW_SeniorAndroidMultiRpt.PersonCount);
 
             SqlCreateFactory.WhereSqlCreate.AppendWhere(fullSql, aWhere, para);//循环拼接where、参数
-            SqlCreateFactory.SortSqlCreate.AppendSort(fullSql, aSorts);//循环拼接排序
             SqlCreateFactory.GroupSqlCreate.AppendGroup(fullSql, aGroups);
+            SqlCreateFactory.SortSqlCreate.AppendSort(fullSql, aSorts);//循环拼接排序
             fullSql.Append(";");
 
             DbCommand mCmd = (DbCommand)new SQLiteCommand();

@@ -63,8 +63,8 @@ namespace Editor.DalSQLite.EditorDB
             // Adds the filter clause and collects its values into lParamList, so the filter values
             // are passed as parameters rather than written into the SQL text.
             Sql.SqlClauseBuilder.AppendWhere(lSb, aWhere, lParamList);
-            Sql.SqlClauseBuilder.AppendOrderBy(lSb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(lSb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(lSb, aSorts);
 
             lSb.Append(";");
             DbCommand lCmd = new SQLiteCommand();

@@ -89,8 +89,8 @@ namespace Editor.DalSQLite.EditorDB
             // The WHERE clause must come before ORDER BY and GROUP BY in the text. The order of
             // these calls sets the clause order in the SQL.
             Sql.SqlClauseBuilder.AppendWhere(lsb, aWhere, lparams);
-            Sql.SqlClauseBuilder.AppendOrderBy(lsb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(lsb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(lsb, aSorts);
 
             lsb.Append(";");
 
@@ -227,8 +227,8 @@ namespace Editor.DalSQLite.EditorDB
             lsbFull.Append(" ON " + JW_SeniorAndroidMultiSupremacy.TableName + ".SliceNumber=Rpt.SliceNumber");
 
             Sql.SqlClauseBuilder.AppendWhere(lsbFull, aWhere, lparams);
-            Sql.SqlClauseBuilder.AppendOrderBy(lsbFull, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(lsbFull, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(lsbFull, aSorts);
 
             lsbFull.Append(";");
 

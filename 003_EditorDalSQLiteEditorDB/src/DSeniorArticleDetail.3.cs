@@ -69,8 +69,8 @@ namespace Editor.DalSQLite.EditorDB
 			// The conditions are appended before sorting and grouping, and their parameters are
 			// collected into paramS.
 			Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramS);
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append("\n");
 			// The command is returned open-ended. The caller owns it and the connection it was
 			// given.
@@ -215,8 +215,8 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(" A.rpt_SeniorArticleDetailOid = "
                   + "Rpt.Rpt_ReportItemOid "+"\n");
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramS);
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append("\n");
             DbCommand aDbCommand = new SQLiteCommand();
 			aDbCommand.Connection = aConn;

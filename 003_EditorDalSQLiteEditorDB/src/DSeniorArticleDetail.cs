@@ -159,10 +159,10 @@ namespace Editor.DalSQLite.EditorDB
             // Filter values go into lstParameters rather than the text, and are attached to the
             // command below.
             Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, lstParameters);
-            // Sorting is appended before grouping, so the order of these two calls decides the
+            // Grouping is appended before sorting, so the order of these two calls decides the
             // clause order in the generated text.
-            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             strSql.Append("; ");
             DbCommand c = new SQLiteCommand();
             c.Connection = aConn;

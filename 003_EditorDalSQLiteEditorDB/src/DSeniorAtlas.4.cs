@@ -93,8 +93,8 @@ namespace Editor.DalSQLite.EditorDB {
             // Where parameters are collected in lstPara and bound to the command below, so filter
             // values are passed as parameters instead of being placed in the SQL text.
             Sql.SqlClauseBuilder.AppendWhere(sqlTxt, aWhere, lstPara);
-            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sqlTxt, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
             sqlTxt.Append(";");
 
             // The command is returned unopened, without a transaction. The caller owns the
@@ -233,10 +233,10 @@ namespace Editor.DalSQLite.EditorDB {
             // The outer WHERE, sort and group are appended after the joins and filter the final
             // rows. They are not applied inside the RPT subquery.
             Sql.SqlClauseBuilder.AppendWhere(sqlTxt, aWhere, lstPara);
-            // AppendSort runs before AppendGroup here, and in both other methods. Any GROUP BY in
-            // aGroups is therefore written after ORDER BY.
-            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
+            // AppendGroup runs before AppendSort here, and in both other methods. Any GROUP BY in
+            // aGroups is therefore written before ORDER BY.
             Sql.SqlClauseBuilder.AppendGroupBy(sqlTxt, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
             sqlTxt.Append(";");
 
             var comm = new SQLiteCommand();
@@ -285,8 +285,8 @@ namespace Editor.DalSQLite.EditorDB {
             sqlTxt.Append(" ");
 
             Sql.SqlClauseBuilder.AppendWhere(sqlTxt, aWhere, lstPara);
-            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sqlTxt, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
             sqlTxt.Append(";");
 
             var comm = new SQLiteCommand();

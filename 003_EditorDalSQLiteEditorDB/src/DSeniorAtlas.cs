@@ -130,11 +130,11 @@ namespace Editor.DalSQLite.EditorDB
                 paraSql.Remove(paraSql.Length - 1, 1);
             }
             paraSql.Append(" FROM " + JW_SeniorAtlas.TableName + " ");
-            // The WHERE, sort and group clauses are appended in this fixed order. The WHERE helper
+            // The WHERE, group and sort clauses are appended in this fixed order. The WHERE helper
             // also collects the parameters that are bound below.
             Sql.SqlClauseBuilder.AppendWhere(paraSql, aWhere, paraList);
-            Sql.SqlClauseBuilder.AppendOrderBy(paraSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(paraSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(paraSql, aSorts);
             paraSql.Append(";");
 
             DbCommand cmd = new SQLiteCommand();

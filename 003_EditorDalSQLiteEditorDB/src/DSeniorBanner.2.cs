@@ -213,8 +213,8 @@ namespace Editor.DalSQLite.EditorDB
             innerSql.Append("on CHR." + JW_SeniorBanner.TableName + ".BannerId=tableStat.BannerId ");
 
             Sql.WhereSingle(innerSql, aWhere, pars);
-            Sql.Order(innerSql, aSorts);
             Sql.Group(innerSql, aGroups);
+            Sql.Order(innerSql, aSorts);
             innerSql.Append(";");
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;

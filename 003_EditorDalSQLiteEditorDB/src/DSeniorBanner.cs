@@ -282,10 +282,10 @@ namespace Editor.DalSQLite.EditorDB
             // AppendWhere appends the filter clause and fills aParalist. Its parameter names must match
             // the placeholders it writes into the text.
             Sql.SqlClauseBuilder.AppendWhere(z, aWhere, aParalist);
-            // Sorting is appended before grouping. Standard SQL places GROUP BY before ORDER BY,
-            // so this order gives valid SQL only when aSorts or aGroups is empty.
-            Sql.SqlClauseBuilder.AppendOrderBy(z, aSorts);
+            // Grouping is appended before sorting, as standard SQL places GROUP BY before ORDER BY,
+            // so aSorts and aGroups may both be given.
             Sql.SqlClauseBuilder.AppendGroupBy(z, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(z, aSorts);
             z.Append(";");
 
             DbCommand z1 = new SQLiteCommand();

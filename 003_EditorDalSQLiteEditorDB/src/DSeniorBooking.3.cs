@@ -46,11 +46,11 @@ namespace Editor.DalSQLite.EditorDB
                 sb.Remove(sb.Length - 1, 1);
             }
             sb.Append(" from " + JW_SeniorBooking.TableName + " ");
-            // The where clause is added first, then sort and then group, and each helper appends
+            // The where clause is added first, then group and then sort, and each helper appends
             // in that order. Changing the order changes the clause order in the SQL text.
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             // The statement is terminated so that the whole text can be run as it stands.
             sb.Append(";");
             DbCommand cmd = new SQLiteCommand();

@@ -54,10 +54,10 @@ namespace Editor.DalSQLite.EditorDB {
             // collected into the list attached to the command below.
             DTools.Instance.TakeSqlSection(sql_string, aWhere, list);
 
-            // The sort is appended before the grouping, so the generated clause order follows
+            // The grouping is appended before the sort, so the generated clause order follows
             // these calls.
-            DTools.Instance.GetSortStr(sql_string, aSorts);
             DTools.Instance.GetGroupStr(sql_string, aGroups);
+            DTools.Instance.GetSortStr(sql_string, aSorts);
 
             sql_string.Append(";");
 
@@ -169,8 +169,8 @@ namespace Editor.DalSQLite.EditorDB {
             sql_string2.Append($"    ON {JW_SeniorBooking.TableName}.{JW_SeniorBooking.PlanCode} = {s3}.PlanCode");
 
             DTools.Instance.TakeSqlSection(sql_string2, aWhere, list);
-            DTools.Instance.GetSortStr(sql_string2, aSorts);
             DTools.Instance.GetGroupStr(sql_string2, aGroups);
+            DTools.Instance.GetSortStr(sql_string2, aSorts);
 
             sql_string2.Append(";");
 

@@ -59,11 +59,11 @@ namespace Editor.DalSQLite.EditorDB
         	#endregion
         	#region 条件
 
-        	// The where clause is appended first, followed by the sort and group clauses in that
+        	// The where clause is appended first, followed by the group and sort clauses in that
         	// order. Only the where conversion adds parameters to the list.
         	Sql.SqlClauseBuilder.AppendWhere(_Sql,aWhere,_Param);
-        	Sql.SqlClauseBuilder.AppendOrderBy(_Sql,aSorts);
         	Sql.SqlClauseBuilder.AppendGroupBy(_Sql,aGroups);
+        	Sql.SqlClauseBuilder.AppendOrderBy(_Sql,aSorts);
         	#endregion
         	// The statement is terminated here, after every clause has been appended.
         	_Sql.Append(";");

@@ -70,11 +70,11 @@ namespace Editor.DalSQLite.EditorDB
             // plan and group columns are then NULL.
             xSqlBuilder.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_SeniorBooth.TableName + "." + JW_SeniorBooth.PlanID + " = " + JW_Plan.TableName + "." + JW_Plan.ID + " ");
             xSqlBuilder.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_SeniorBooth.TableName + "." + JW_SeniorBooth.GroupID + " = " + JW_Group.TableName + "." + JW_Group.ID + " ");
-            // Where, sort and group clauses are spliced in this order. Any parameters from aWhere
+            // Where, group and sort clauses are spliced in this order. Any parameters from aWhere
             // end up in xParams for the command.
             MyTools.SplicingSqlWhere(xSqlBuilder, aWhere, xParams);
-            MyTools.SplicingSqlSort(xSqlBuilder, aSorts);
             MyTools.SplicingSqlGroup(xSqlBuilder, aGroups);
+            MyTools.SplicingSqlSort(xSqlBuilder, aSorts);
             xSqlBuilder.Append(Sql.ValueEnd);
             // The command is returned unexecuted with its connection attached. The caller owns
             // both executing it and disposing it.
@@ -225,8 +225,8 @@ namespace Editor.DalSQLite.EditorDB
             // subquery.
             xSqlBuilder.Append(" ON " + JW_SeniorBooth.TableName + "." + JW_SeniorBoothRpt.Name + " = A1." + JW_SeniorBoothRpt.Name + " ");
             MyTools.SplicingSqlWhere(xSqlBuilder, aWhere, xParams);
-            MyTools.SplicingSqlSort(xSqlBuilder, aSorts);
             MyTools.SplicingSqlGroup(xSqlBuilder, aGroups);
+            MyTools.SplicingSqlSort(xSqlBuilder, aSorts);
             xSqlBuilder.Append(Sql.ValueEnd);
             DbCommand xCommand = new SQLiteCommand();
             xCommand.Connection = aConn;

@@ -54,10 +54,10 @@ namespace Editor.DalSQLite.EditorDB
             // The helper appends the WHERE text and adds its parameters to sqlParameters, which
             // are attached to the command below.
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sqlParameters);
-            // Sort is appended before group, so when both are given the text reads ORDER BY before
-            // GROUP BY.
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            // Group is appended before sort, so when both are given the text reads GROUP BY before
+            // ORDER BY.
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
 
             sb.Append(";");
 

@@ -84,10 +84,10 @@ namespace Editor.DalSQLite.EditorDB
             MySqlTools.AppendWhere(tSql, aWhere, tParamList);
             #endregion
             #region Sort排序、Group分组
-            // Sort is appended before Group, so the text holds ORDER BY ahead of GROUP BY when
-            // both lists are given; callers passing both must account for that order.
-            MySqlTools.AppendSort(tSql, aSorts);
+            // Group is appended before Sort, so the text holds GROUP BY ahead of ORDER BY when
+            // both lists are given.
             MySqlTools.AppendGroup(tSql, aGroups);
+            MySqlTools.AppendSort(tSql, aSorts);
             #endregion
             tSql.Append(";");
             #endregion
@@ -241,8 +241,8 @@ namespace Editor.DalSQLite.EditorDB
             MySqlTools.AppendWhere(tSql2, aWhere, tParamList);
             #endregion
             #region Sort排序、Group分组
-            MySqlTools.AppendSort(tSql2, aSorts);
             MySqlTools.AppendGroup(tSql2, aGroups);
+            MySqlTools.AppendSort(tSql2, aSorts);
             #endregion
             tSql2.Append(";");
 
@@ -300,8 +300,8 @@ namespace Editor.DalSQLite.EditorDB
             MySqlTools.AppendWhere(tSql, aWhere, tParamList);
             #endregion
             #region Sort排序、Group分组
-            MySqlTools.AppendSort(tSql, aSorts);
             MySqlTools.AppendGroup(tSql, aGroups);
+            MySqlTools.AppendSort(tSql, aSorts);
             #endregion
             tSql.Append(";");
             #endregion

@@ -247,11 +247,11 @@ namespace Editor.DalSQLite.EditorDB
             }
             textBuilder.Append(StringTable.StringTable.Get(2956) + JW_SeniorCss.TableName + StringTable.StringTable.Get(18));
 
-            // The where clause, sort and grouping are appended in this fixed order. Every filter
+            // The where clause, grouping and sort are appended in this fixed order. Every filter
             // value becomes a parameter in the list instead of literal text.
             Sql.SqlClauseBuilder.AppendWhere(textBuilder, aWhere, parameters);
-            Sql.SqlClauseBuilder.AppendOrderBy(textBuilder, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(textBuilder, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(textBuilder, aSorts);
 
             textBuilder.Append(StringTable.StringTable.Get(2612));
 

@@ -48,8 +48,8 @@ namespace Editor.DalSQLite.EditorDB
             // The helpers append their clauses in this order and add any filter values to pars.
             // Those values are bound to the command below.
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, pars);
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append(" ; "); //加分号可以实现多条件sql语句
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;

@@ -60,11 +60,11 @@ namespace Editor.DalSQLite.EditorDB
             vSQL.Append("INNER JOIN " + JW_Plan.TableName + " ON " + JW_SeniorDetail.TableName + ".STOCK_PLAN_ACT_ID = " + JW_Plan.TableName + ".STOCK_PLAN_ACT_ID\r\n");
             vSQL.Append("INNER JOIN " + JW_Group.TableName + " ON " + JW_SeniorDetail.TableName + ".GROUP_ID = " + JW_Group.TableName + ".GROUP_ID\r\n");
 
-            // The WHERE must come before ORDER BY. The builder appends GROUP BY after the sort, so
-            // supplying both sorts and groups produces clauses in that emitted order.
+            // The WHERE must come before GROUP BY and ORDER BY. The builder appends GROUP BY before
+            // the sort, so both sorts and groups may be supplied.
             SqlClauseBuilder.BuildWhere(vSQL, aWhere, vSQLiteParameter);
-            SqlClauseBuilder.BuildSort(vSQL, aSorts);
             SqlClauseBuilder.BuildGroup(vSQL, aGroups);
+            SqlClauseBuilder.BuildSort(vSQL, aSorts);
             vSQL.Append("\r\n");
 
             DbCommand vCommand = new SQLiteCommand();
@@ -185,8 +185,8 @@ namespace Editor.DalSQLite.EditorDB
             vBuilder.Append(" ON " + JW_SeniorDetail.TableName + "." + EJW_SeniorDetailRpt.PROD_NAME + " = RPT." + EJW_SeniorDetailRpt.PROD_NAME + "\r\n");
 
             SqlClauseBuilder.BuildWhere(vBuilder, aWhere, vSQLiteParameter);
-            SqlClauseBuilder.BuildSort(vBuilder, aSorts);
             SqlClauseBuilder.BuildGroup(vBuilder, aGroups);
+            SqlClauseBuilder.BuildSort(vBuilder, aSorts);
 
             vBuilder.Append("\r\n");
 
@@ -226,8 +226,8 @@ namespace Editor.DalSQLite.EditorDB
             vSQL.Append("\r\nINNER JOIN " + JW_Group.TableName + " ON " + JW_SeniorDetail.TableName + ".GROUP_ID = " + JW_Group.TableName + ".GROUP_ID\r\n");
 
             SqlClauseBuilder.BuildWhere(vSQL, aWhere, vSQLiteParameter);
-            SqlClauseBuilder.BuildSort(vSQL, aSorts);
             SqlClauseBuilder.BuildGroup(vSQL, aGroups);
+            SqlClauseBuilder.BuildSort(vSQL, aSorts);
             vSQL.Append("\r\n");
 
             DbCommand vCommand = new SQLiteCommand();

@@ -115,10 +115,10 @@ namespace Editor.DalSQLite.EditorDB
             selectStr.Append(" on [" + JW_SeniorGolden.TableName + "].[GroupUUID] = [" + JW_Group.TableName + "].[UUID]");
 
             DaoHelper.GetWhereSQL(selectStr, aWhere, listPara);
-            // Sort is appended before group by, so a query using both sort and group gets ORDER BY
-            // ahead of GROUP BY, which SQLite rejects. Pass only one of them.
-            DaoHelper.GetSortSQL(selectStr, aSorts);
+            // Group by is appended before sort, so a query using both sort and group gets GROUP BY
+            // ahead of ORDER BY, as SQLite requires.
             DaoHelper.GetGroupSQL(selectStr, aGroups);
+            DaoHelper.GetSortSQL(selectStr, aSorts);
 
             // 结束SQL
             selectStr.Append(SQLParameter.PARAEND);
@@ -271,8 +271,8 @@ namespace Editor.DalSQLite.EditorDB
 
             // The caller's conditions apply to the outer query only, not to the summary subquery.
             DaoHelper.GetWhereSQL(sbSelectStr, aWhere, listPara);
-            DaoHelper.GetSortSQL(sbSelectStr, aSorts);
             DaoHelper.GetGroupSQL(sbSelectStr, aGroups);
+            DaoHelper.GetSortSQL(sbSelectStr, aSorts);
 
             // 结束SQL
             sbSelectStr.Append(SQLParameter.PARAEND);

@@ -60,11 +60,11 @@ namespace Editor.DalSQLite.EditorDB
             sbSql.Append(" " + JW_SeniorGoodsCardSlogan.TableName + ".PlanId = " + JW_Plan.TableName + "." + JW_Plan.Id);
             sbSql.Append(" LEFT JOIN " + JW_Group.TableName + " ON");
             sbSql.Append(" " + JW_SeniorGoodsCardSlogan.TableName + "." + JW_SeniorGoodsCardSlogan.GroupId + " = " + JW_Group.TableName + "." + JW_Group.Id);
-            // Appends WHERE, ORDER BY and GROUP BY in that order. WHERE parameters are collected
+            // Appends WHERE, GROUP BY and ORDER BY in that order. WHERE parameters are collected
             // into sqlPars.
             WhereBuilder.G_Instance.CreateSqlWhere(sbSql, aWhere, sqlPars);
-            OrderByBuilder.G_Instance.CreateSqlSort(sbSql, aSorts);
             GroupByBuilder.G_Instance.CreateSqlGroup(sbSql, aGroups);
+            OrderByBuilder.G_Instance.CreateSqlSort(sbSql, aSorts);
             sbSql.Append(Constant.S_SqlEnd);
             // The caller owns the returned command and its connection. A data reader opened from
             // it must be closed by the caller.
@@ -197,8 +197,8 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's filters, sorting and grouping apply to the outer query only. The date
             // range applies only inside RptTime.
             WhereBuilder.G_Instance.CreateSqlWhere(partSqlA, aWhere, sqlPars);
-            OrderByBuilder.G_Instance.CreateSqlSort(partSqlA, aSorts);
             GroupByBuilder.G_Instance.CreateSqlGroup(partSqlA, aGroups);
+            OrderByBuilder.G_Instance.CreateSqlSort(partSqlA, aSorts);
             partSqlA.Append(Constant.S_SqlEnd);
             DbCommand rCmd = new SQLiteCommand();
             rCmd.Connection = aConn;

@@ -66,8 +66,8 @@ namespace Editor.DalSQLite.EditorDB
             // Each helper appends its clause text to sB. Only the filter helper adds parameters to
             // pList, which is why sort and group take no list.
             Sql.SqlClauseBuilder.AppendWhere(sB, aWhere, pList);
-            Sql.SqlClauseBuilder.AppendOrderBy(sB, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sB, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sB, aSorts);
             sB.Append(";");
             // The command is only built here, never executed. Any transaction must be set by the
             // caller.

@@ -48,10 +48,10 @@ namespace Editor.DalSQLite.EditorDB
             wSb.Append(" FROM " + JW_SeniorGoodsCardSubChain.TableName + " ");
             //setup the WHERE  
             Sql.SqlClauseBuilder.AppendWhere(wSb, aWhere, wParameters);
-            //setup the ORDER BY  
-            Sql.SqlClauseBuilder.AppendOrderBy(wSb, aSorts);
             //setup the GROUP BY  
             Sql.SqlClauseBuilder.AppendGroupBy(wSb, aGroups);
+            //setup the ORDER BY  
+            Sql.SqlClauseBuilder.AppendOrderBy(wSb, aSorts);
             wSb.Append(";");
 
             DbCommand cmd = new SQLiteCommand();

@@ -60,8 +60,8 @@ namespace Editor.DalSQLite.EditorDB
             // Where values are added to sp as parameters, so filter values are never inlined into
             // the text.
             Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sp);
-            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
             sb.Append(";");
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;

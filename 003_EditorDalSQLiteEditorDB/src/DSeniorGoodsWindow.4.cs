@@ -50,8 +50,8 @@ namespace Editor.DalSQLite.EditorDB
             sbSql.Append($" left join {JW_Group.TableName} on {JW_SeniorGoodsWindow.TableName}.GroupID={JW_Group.TableName}.Id");
 
             GetWhereString(sbSql, aWhere, pars);//------------------------生成添加条件
-            GetSortString(sbSql, aSorts);//-------------生成添加排序
             GetGroupString(sbSql, aGroups);
+            GetSortString(sbSql, aSorts);//-------------生成添加排序
             sbSql.Append(";");
             // The caller owns the command and must dispose it; the connection is only attached,
             // not opened.
@@ -157,8 +157,8 @@ namespace Editor.DalSQLite.EditorDB
             sbSqlTemp.Append($" ON {JW_SeniorGoodsWindow.TableName}.Id = multashTab.{JW_SeniorGoodsWindowRpt.ColumnNameOfSeniorGoodsWindowID}");
 
             GetWhereString(sbSqlTemp, aWhere, pars);//------------------------生成添加条件
-            GetSortString(sbSqlTemp, aSorts);//-------------生成添加排序
             GetGroupString(sbSqlTemp, aGroups);
+            GetSortString(sbSqlTemp, aSorts);//-------------生成添加排序
             sbSqlTemp.Append(";");
             var Cmd = new SQLiteCommand();
             Cmd.Connection = (SQLiteConnection)aConn;

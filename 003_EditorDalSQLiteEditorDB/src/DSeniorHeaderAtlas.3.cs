@@ -91,12 +91,12 @@ namespace Editor.DalSQLite.EditorDB
             Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, ocmdParas);
             #endregion
             
-            #region 拼接查询的排序条件
-            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
-            #endregion
-            
             #region 拼接分组查询
             Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
+            #endregion
+            
+            #region 拼接查询的排序条件
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             #endregion
            
             strSql.Append(";");
@@ -260,12 +260,12 @@ namespace Editor.DalSQLite.EditorDB
             Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, ocmdParas);
             #endregion
 
-            #region 拼接查询的排序条件
-            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
-            #endregion
-
             #region 拼接分组查询
             Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
+            #endregion
+
+            #region 拼接查询的排序条件
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             #endregion
 
             strSql.Append(";");
@@ -325,12 +325,12 @@ namespace Editor.DalSQLite.EditorDB
             Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, ocmdParas);
             #endregion
 
-            #region 拼接查询的排序条件
-            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
-            #endregion
-
             #region 拼接分组查询
             Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
+            #endregion
+
+            #region 拼接查询的排序条件
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             #endregion
 
             strSql.Append(";");

@@ -181,11 +181,10 @@ namespace Editor.DalSQLite.EditorDB
             // before the parameters are added below, or the command would get an empty parameter
             // set.
             Sql.SqlClauseBuilder.AppendWhere(tBuild, aWhere, tParams);
-            // Sorting is appended before grouping, so the text order follows these calls. SQLite
-            // expects GROUP BY before ORDER BY, so passing both sorts and groups depends on how
-            // these helpers write their clauses.
-            Sql.SqlClauseBuilder.AppendOrderBy(tBuild, aSorts);
+            // Grouping is appended before sorting, so the text order follows these calls, as SQLite
+            // expects GROUP BY before ORDER BY.
             Sql.SqlClauseBuilder.AppendGroupBy(tBuild, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(tBuild, aSorts);
             tBuild.Append(";");
             DbCommand tCmd = new SQLiteCommand();
             tCmd.Connection = aConn;

@@ -93,11 +93,11 @@ namespace Editor.DalSQLite.EditorDB
             #endregion
 
             #region 拼接过滤条件及分组排序
-            // Clauses are appended in this order: filter, then sort, then grouping. The filter
+            // Clauses are appended in this order: filter, then grouping, then sort. The filter
             // also adds its parameters to _params.
             SqlClauseBuilder.AppendWhere(_sql, aWhere, _params);
-            SqlClauseBuilder.AppendSort(_sql, aSorts);
             SqlClauseBuilder.AppendGroup(_sql, aGroups);
+            SqlClauseBuilder.AppendSort(_sql, aSorts);
             _sql.Append(";");
             #endregion
 
@@ -292,8 +292,8 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's filter, sort and grouping apply to the outer query, after the report
             // subquery has been joined.
             SqlClauseBuilder.AppendWhere(_wtcisaq, aWhere, _params);
-            SqlClauseBuilder.AppendSort(_wtcisaq, aSorts);
             SqlClauseBuilder.AppendGroup(_wtcisaq, aGroups);
+            SqlClauseBuilder.AppendSort(_wtcisaq, aSorts);
             _wtcisaq.Append(";");
             #endregion
 
@@ -350,10 +350,10 @@ namespace Editor.DalSQLite.EditorDB
 
             _sql.Append(" ON `" + Domain.EditorDB.JW_SeniorHolography.TableName + "`.`GroupId` = `" + Domain.EditorDB.JW_Group.TableName + "`.`Id`");
 
-            // This uses the same clause order as the other builders: filter, sort, then grouping.
+            // This uses the same clause order as the other builders: filter, grouping, then sort.
             SqlClauseBuilder.AppendWhere(_sql, aWhere, _params);
-            SqlClauseBuilder.AppendSort(_sql, aSorts);
             SqlClauseBuilder.AppendGroup(_sql, aGroups);
+            SqlClauseBuilder.AppendSort(_sql, aSorts);
             _sql.Append(";");
 
             DbCommand _comm = new SQLiteCommand();

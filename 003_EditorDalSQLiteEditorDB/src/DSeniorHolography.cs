@@ -216,8 +216,8 @@ HoloWayHangColorB
             // Filter values are collected into oParams here rather than written into the text.
             // They are attached to the command later.
             Sql.SqlClauseBuilder.AppendWhere(sSql, aWhere, oParams);
-            Sql.SqlClauseBuilder.AppendOrderBy(sSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sSql, aSorts);
             sSql.Append(";");
             SQLiteCommand oCmd = new SQLiteCommand()
             {

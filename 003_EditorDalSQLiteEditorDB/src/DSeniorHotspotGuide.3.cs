@@ -61,11 +61,11 @@ namespace Editor.DalSQLite.EditorDB
             }
             // The trailing space separates the table name from any clause the helpers append.
             xSql.Append(" FROM " + JW_SeniorHotspotGuide.TableName + " ");
-            // The helpers append WHERE, then ORDER BY, then GROUP BY text to the same builder, in
+            // The helpers append WHERE, then GROUP BY, then ORDER BY text to the same builder, in
             // that order. The WHERE helper also fills xParamList with the condition values.
             Sql.SqlClauseBuilder.AppendWhere(xSql, aWhere, xParamList);
-            Sql.SqlClauseBuilder.AppendOrderBy(xSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(xSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(xSql, aSorts);
             xSql.Append(";");
             DbCommand xCmd = new SQLiteCommand();
             xCmd.Connection = aConn;

@@ -93,14 +93,13 @@ namespace Editor.DalSQLite.EditorDB
             Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, cmdParams);
             #endregion
 
-            #region 排序方式
-            // Sorting is appended before grouping, so the helpers decide whether the resulting
-            // clause order is valid SQL.
-            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
-            #endregion
-
             #region 分组方式
             Sql.SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
+            #endregion
+
+            #region 排序方式
+            // Sorting is appended after grouping, so ORDER BY follows GROUP BY as SQL requires.
+            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             #endregion
 
             aSql.Append(";");

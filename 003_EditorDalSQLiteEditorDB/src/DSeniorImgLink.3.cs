@@ -70,11 +70,11 @@ namespace Editor.DalSQLite.EditorDB
             builder.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".PlanID = " + JW_Plan.TableName + ".ID ");
             builder.Append("INNER JOIN " + JW_Group.TableName + " ");
             builder.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".GroupID = " + JW_Group.TableName + ".ID ");
-            // The helpers append WHERE, then ORDER BY, then GROUP BY, in that order; the caller's
+            // The helpers append WHERE, then GROUP BY, then ORDER BY, in that order; the caller's
             // sort and group lists pass straight through.
             Sql.SqlClauseBuilder.AppendWhere(builder, aWhere, list);
-            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(builder, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
             builder.Append(";");
             DbCommand command = new SQLiteCommand {
                 Connection = (SQLiteConnection)aConn,
@@ -207,8 +207,8 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's filters are written after the subquery's filters and add their values
             // to the same parameter list.
             Sql.SqlClauseBuilder.AppendWhere(builder2, aWhere, list);
-            Sql.SqlClauseBuilder.AppendOrderBy(builder2, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(builder2, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(builder2, aSorts);
             builder2.Append(";");
             DbCommand command = new SQLiteCommand {
                 Connection = (SQLiteConnection)aConn,

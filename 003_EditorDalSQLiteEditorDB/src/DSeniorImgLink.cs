@@ -173,10 +173,10 @@ namespace Editor.DalSQLite.EditorDB
 
             //条件Where
             Sql.SqlClauseBuilder.AppendWhere(strb, aWhere, _aParameter_);
-            //排序Sorts
-            Sql.SqlClauseBuilder.AppendOrderBy(strb, aSorts);
             //分组Groups
             Sql.SqlClauseBuilder.AppendGroupBy(strb, aGroups);
+            //排序Sorts
+            Sql.SqlClauseBuilder.AppendOrderBy(strb, aSorts);
 
             strb.Append(" --Null : No Columns");
 

@@ -142,10 +142,10 @@ namespace Editor.DalSQLite.EditorDB
             }
             mTxtSql.Append(" From " + JW_SeniorIndustryAdvancedStyle.TableName + " ");
             Sql.SqlClauseBuilder.AppendWhere(mTxtSql, aWhere, mLstParameter);
-            // Sorting is added before grouping, so the text reads ORDER BY ... GROUP BY. Any
+            // Grouping is added before sorting, so the text reads GROUP BY ... ORDER BY. Any
             // change in these helpers must keep the statement valid for SQLite.
-            Sql.SqlClauseBuilder.AppendOrderBy(mTxtSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(mTxtSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(mTxtSql, aSorts);
             mTxtSql.Append(";");
 
             DbCommand mRtnComm = new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = mTxtSql.ToString() };

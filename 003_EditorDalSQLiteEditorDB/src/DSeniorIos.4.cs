@@ -91,11 +91,11 @@ namespace Editor.DalSQLite.EditorDB
             aSql.Append(HString.Jn + JW_Group.TableName + HString.Ex);
             aSql.Append(HString.Du + JW_SeniorIos.TableName + HString.Jt +
                         JW_Group.TableName + HString.Rs);
-            // Where, sort and group clauses are appended in this order by SqlHelper; the
+            // Where, group and sort clauses are appended in this order by SqlHelper; the
             // parameters it creates for the where list are attached to the command.
             Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, aParams);
-            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             aSql.Append(HString.Sm);
 
             var aCmd = new SQLiteCommand();
@@ -274,8 +274,8 @@ namespace Editor.DalSQLite.EditorDB
             // query, so one command carries both sets and the inner ones are bound first; a
             // separate list here would leave the outer placeholders unbound.
             Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, aInnerParams);
-            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             aSql.Append(HString.Sm);
 
             var aCmd = new SQLiteCommand();

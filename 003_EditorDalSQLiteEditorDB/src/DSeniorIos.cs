@@ -109,11 +109,11 @@ namespace Editor.DalSQLite.EditorDB
             }
 
             aSb.Append(" FROM " + JW_SeniorIos.TableName + " ");
-            // Filter, sort and group clauses are appended in this fixed order, so the generated
-            // text places ORDER BY before GROUP BY whenever both lists are given.
+            // Filter, group and sort clauses are appended in this fixed order, so the generated
+            // text places GROUP BY before ORDER BY whenever both lists are given.
             Sql.SqlClauseBuilder.AppendWhere(aSb, aWhere, aParameterList);
-            Sql.SqlClauseBuilder.AppendOrderBy(aSb, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(aSb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSb, aSorts);
             aSb.Append(";");
             var aCmd = new SQLiteCommand()
             {

@@ -65,9 +65,9 @@ namespace Editor.DalSQLite.EditorDB
             // afterwards.
             Sql.SqlClauseBuilder.AppendWhere(vSql, aWhere, vSQLParams);
 
-            Sql.SqlClauseBuilder.AppendOrderBy(vSql, aSorts);
-
             Sql.SqlClauseBuilder.AppendGroupBy(vSql, aGroups);
+
+            Sql.SqlClauseBuilder.AppendOrderBy(vSql, aSorts);
 
             vSql.Append(@";");
 

@@ -97,9 +97,9 @@ namespace Editor.DalSQLite.EditorDB
 
             //声明 条件语句 排序语句;  列变量已经声明过来
             Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, sqlParam);
-            Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             //统计
             Sql.SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(";");
 
             // The command is only built here, never executed. The caller runs it on aConn and
@@ -273,9 +273,9 @@ namespace Editor.DalSQLite.EditorDB
             sql1.Append(" on " + Editor.Domain.EditorDB.JW_SeniorIosDetail.TableName + ".P5 = RJ.GDSERVICECODE ");
             //声明 条件语句 排序语句;  列变量已经声明过来
             Sql.SqlClauseBuilder.AppendWhere(sql1, aWhere, sqlParam);
-            Sql.SqlClauseBuilder.AppendOrderBy(sql1, aSorts);
             //统计
             Sql.SqlClauseBuilder.AppendGroupBy(sql1, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sql1, aSorts);
             sql1.Append(";");
             System.Data.Common.DbCommand result = new System.Data.SQLite.SQLiteCommand();
             result.Connection = aConn;

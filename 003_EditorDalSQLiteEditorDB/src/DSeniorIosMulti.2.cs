@@ -56,10 +56,10 @@ namespace Editor.DalSQLite.EditorDB
             tSelect.Append(" from " + JW_SeniorIosMulti.TableName + " ");
             //增加查询条件
             Sql.SqlClauseBuilder.AppendWhere(tSelect, aWhere, tParams);
-            //增加排序条件
-            Sql.SqlClauseBuilder.AppendOrderBy(tSelect, aSorts);
             //增加分组条件
             Sql.SqlClauseBuilder.AppendGroupBy(tSelect, aGroups);
+            //增加排序条件
+            Sql.SqlClauseBuilder.AppendOrderBy(tSelect, aSorts);
             // The statement is closed here; anything CommandString appends must come before this
             // point.
             tSelect.Append(";");

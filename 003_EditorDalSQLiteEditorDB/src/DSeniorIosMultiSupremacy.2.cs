@@ -61,9 +61,9 @@ namespace Editor.DalSQLite.EditorDB
 			// vParams. Those values are attached to the command below, so this call has to happen
 			// before AddRange.
 			Sql.SqlClauseBuilder.AppendWhere(vSbSql, aWhere, vParams);
-			// The helpers are called in this order: conditions, then sort, then grouping.
-			Sql.SqlClauseBuilder.AppendOrderBy(vSbSql, aSorts);
+			// The helpers are called in this order: conditions, then grouping, then sort.
 			Sql.SqlClauseBuilder.AppendGroupBy(vSbSql, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(vSbSql, aSorts);
 
 			vSbSql.Append(" COLLATE NOCASE");
 

@@ -102,11 +102,11 @@ namespace Editor.DalSQLite.EditorDB
             lStrbSql.Append(" INNER JOIN " + JW_Group.TableName);
             lStrbSql.Append(" ON TT." + JW_SeniorIosMultiSupremacy.TableName + "." + JW_SeniorIosMultiSupremacy.FGroupUID + "=" + Editor.Domain.EditorDB.JW_Group.TableName + "." + Editor.Domain.EditorDB.JW_Group.FUUID);
 
-            // Where, then sorts, then groups is the order the clauses are written into the text.
+            // Where, then groups, then sorts is the order the clauses are written into the text.
             // Where parameters are collected into lParms here and attached to the command below.
             MyTools.CtrDbOper.SelectAppendWhere(lStrbSql, aWhere, lParms);
-            MyTools.CtrDbOper.SelectAppendSorts(lStrbSql, aSorts);
             MyTools.CtrDbOper.SelectAppendGourps(lStrbSql, aGroups);
+            MyTools.CtrDbOper.SelectAppendSorts(lStrbSql, aSorts);
             lStrbSql.Append(")");
 
             // The command is built but not opened or disposed here. The caller owns it.
@@ -258,8 +258,8 @@ namespace Editor.DalSQLite.EditorDB
             // The caller's where, sorts and groups apply to the outer query only. Their parameters
             // are appended after the inner ones already in lParms.
             MyTools.CtrDbOper.SelectAppendWhere(lStrSql, aWhere, lParms);
-            MyTools.CtrDbOper.SelectAppendSorts(lStrSql, aSorts);
             MyTools.CtrDbOper.SelectAppendGourps(lStrSql, aGroups);
+            MyTools.CtrDbOper.SelectAppendSorts(lStrSql, aSorts);
             lStrSql.Append(")");
 
             DbCommand lCmdSelect = new System.Data.SQLite.SQLiteCommand();

@@ -59,11 +59,11 @@ namespace Editor.DalSQLite.EditorDB
             sql.Append(" FROM " + JW_SeniorNavigationSupremacy.TableName + " ");
 
 
-            // Condition values go in as parameters collected in paramsList. Sorting and grouping
+            // Condition values go in as parameters collected in paramsList. Grouping and sorting
             // are appended after the condition in this order.
             Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paramsList);
-            Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(sql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             sql.Append(";");
 
             // The command is only built, never executed. The caller runs and disposes it.

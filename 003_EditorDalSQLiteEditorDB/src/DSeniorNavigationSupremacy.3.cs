@@ -76,11 +76,11 @@ namespace Editor.DalSQLite.EditorDB
             strSQL.Append(" INNER JOIN  " + JW_Group.TableName + "");
             strSQL.Append(" ON " + JW_SeniorNavigationSupremacy.TableName + ".GroupUUID=" + JW_Group.TableName + ".UUID");
 
-            // Where is appended before sort and then group, and this call order decides the clause
+            // Where is appended before group and then sort, and this call order decides the clause
             // order in the finished SQL text.
             Sql.SqlClauseBuilder.AppendWhere(strSQL, aWhere, pars);
-            Sql.SqlClauseBuilder.AppendOrderBy(strSQL, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(strSQL, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSQL, aSorts);
             strSQL.Append(";");
 
             var res = new SQLiteCommand();
@@ -245,8 +245,8 @@ namespace Editor.DalSQLite.EditorDB
             strDailySQL.Append(" ON " + JW_SeniorNavigationSupremacy.TableName + ".Status = 1 ");
 
             Sql.SqlClauseBuilder.AppendWhere(strDailySQL, aWhere, pars);
-            Sql.SqlClauseBuilder.AppendOrderBy(strDailySQL, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(strDailySQL, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(strDailySQL, aSorts);
 
             strDailySQL.Append(";");
 

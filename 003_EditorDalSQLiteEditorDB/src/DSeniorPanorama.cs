@@ -230,10 +230,10 @@ namespace Editor.DalSQLite.EditorDB
             // WhereStr adds the filter text and puts its values into _params, so they go into the
             // command as parameters rather than as literal SQL.
             Sql.SqlClauseBuilder.AppendWhere(_sql, aWhere, _params);
-            Sql.SqlClauseBuilder.AppendOrderBy(_sql, aSorts);
-            // GROUP BY is appended after ORDER BY; when both lists are non-empty the resulting SQL
+            // GROUP BY is appended before ORDER BY; when both lists are non-empty the resulting SQL
             // has the clauses in that order.
             Sql.SqlClauseBuilder.AppendGroupBy(_sql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(_sql, aSorts);
             _sql.Append(";");
 
             DbCommand _command = new SQLiteCommand();

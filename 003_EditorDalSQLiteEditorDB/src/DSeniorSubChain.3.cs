@@ -54,8 +54,8 @@ namespace Editor.DalSQLite.EditorDB
             // AddWhere fills mParams, so it must run before the parameters are copied into the
             // command.
             Sql.SqlClauseBuilder.AppendWhere(mSql, aWhere, mParams);
-            Sql.SqlClauseBuilder.AppendOrderBy(mSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(mSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(mSql, aSorts);
             mSql.Append(";");
             DbCommand mComm = new SQLiteCommand();
             mComm.Connection = aConn;

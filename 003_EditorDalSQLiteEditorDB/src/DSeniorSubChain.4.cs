@@ -100,8 +100,8 @@ namespace Editor.DalSQLite.EditorDB
 
             //拼接其他语句
             this.GetConditionsSQLByWhere(sSql, aWhere, sParameters);
-            this.GetConditionsSQLBySorts(sSql, aSorts);
             this.GetConditionsSQLByGroups(sSql, aGroups);
+            this.GetConditionsSQLBySorts(sSql, aSorts);
 
             sSql.Append(";");
 
@@ -295,8 +295,8 @@ namespace Editor.DalSQLite.EditorDB
             // conditions append to the same list, so one command carries the values for both
             // parts.
             this.GetConditionsSQLByWhere(sSql2, aWhere, sParameters);
-            this.GetConditionsSQLBySorts(sSql2, aSorts);
             this.GetConditionsSQLByGroups(sSql2, aGroups);
+            this.GetConditionsSQLBySorts(sSql2, aSorts);
 
             sSql2.Append(";");
 

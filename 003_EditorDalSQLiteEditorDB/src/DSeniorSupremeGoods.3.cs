@@ -56,10 +56,10 @@ namespace Editor.DalSQLite.EditorDB
 			// Condition values go into params_, which is attached to the command below. The
 			// conditions must therefore be written before the parameters are added.
 			Sql.SqlClauseBuilder.AppendWhere(sqlBuild, aWhere, params_);
-			// Sorting and grouping text is appended in this order after the conditions. Changing
+			// Grouping and sorting text is appended in this order after the conditions. Changing
 			// the call order changes the generated statement.
-			Sql.SqlClauseBuilder.AppendOrderBy(sqlBuild, aSorts);
 			Sql.SqlClauseBuilder.AppendGroupBy(sqlBuild, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(sqlBuild, aSorts);
 			sqlBuild.Append($@";");
 			DbCommand cmd = new SQLiteCommand();
 			cmd.Connection = aConn;

@@ -90,8 +90,8 @@ namespace Editor.DalSQLite.EditorDB
             // The WHERE clause fills lParamList, and those parameters are attached to the command
             // below.
             DalSQLite.Function.FBasic.AppendWhereSQL(lSql, aWhere, lParamList);
-            DalSQLite.Function.FBasic.AppendSortSQL(lSql, aSorts);
             DalSQLite.Function.FBasic.AppendGroupSQL(lSql, aGroups);
+            DalSQLite.Function.FBasic.AppendSortSQL(lSql, aSorts);
             lSql.Append(";");
 
             DbCommand lCmd = new SQLiteCommand();
@@ -238,8 +238,8 @@ namespace Editor.DalSQLite.EditorDB
             lSql1.Append("" + JW_SeniorSupremeGoods.TableName + "." + JW_SeniorSupremeGoods.enumColumns.GrowingPeriod.ToString() + "");
 
             FBasic.AppendWhereSQL(lSql1, aWhere, lParamList);
-            FBasic.AppendSortSQL(lSql1, aSorts);
             FBasic.AppendGroupSQL(lSql1, aGroups);
+            FBasic.AppendSortSQL(lSql1, aSorts);
             lSql1.Append(";");
 
             DbCommand lCmd = new SQLiteCommand();

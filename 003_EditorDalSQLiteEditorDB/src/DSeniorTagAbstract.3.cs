@@ -363,8 +363,8 @@ namespace Editor.DalSQLite.EditorDB
             // CreateWhere writes placeholders into the text and fills tCacheWhere with their
             // values. It must run before the parameters are attached to the command.
             CreateWhere(tBuilder, aWhere, tCacheWhere);
-            CreateSort(tBuilder, aSorts);
             CreateGroup(tBuilder, aGroups);
+            CreateSort(tBuilder, aSorts);
             // The statement ends with its terminator after all clauses have been added.
             tBuilder.Append(SqlGrammar.FenHao);
 

@@ -86,8 +86,8 @@ namespace Editor.DalSQLite.EditorDB
 
       SqlText.Append(" FROM " + JW_SeniorTagAbstract.TableName);
       Sql.SqlClauseBuilder.AppendWhere(SqlText, aWhere, ParamList);
-      Sql.SqlClauseBuilder.AppendOrderBy(SqlText, aSorts);
       Sql.SqlClauseBuilder.AppendGroupBy(SqlText, aGroups);
+      Sql.SqlClauseBuilder.AppendOrderBy(SqlText, aSorts);
       SqlText.Append(@";");
 
       DbCommand Command = new SQLiteCommand();

@@ -59,10 +59,10 @@ namespace Editor.DalSQLite.EditorDB
             // from 表名 where 条件
             stringSql.Append(" FROM " + JW_SeniorTagText.TableName + " ");
             // These helpers write the WHERE clause (when there are filters) and collect the values
-            // for its placeholders into paramList, then sorts, then groups.
+            // for its placeholders into paramList, then groups, then sorts.
             Sql.SqlClauseBuilder.AppendWhere(stringSql, aWhere, paramList);
-            Sql.SqlClauseBuilder.AppendOrderBy(stringSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(stringSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(stringSql, aSorts);
 
             // A single statement, ended with a semicolon.
             stringSql.Append(";");

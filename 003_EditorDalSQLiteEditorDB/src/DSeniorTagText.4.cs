@@ -59,11 +59,11 @@ namespace Editor.DalSQLite.EditorDB
             aSB.Append($" LEFT JOIN {JW_Plan.TableName} ON {JW_SeniorTagText.TableName}.{JW_SeniorTagText.JW_PlanGUID} ={JW_Plan.TableName}.{JW_Plan.Guid}");
             //添加JW_Group表名称
             aSB.Append($" LEFT JOIN {JW_Group.TableName} ON {JW_SeniorTagText.TableName}.{JW_SeniorTagText.JW_GroupGUID} ={JW_Group.TableName}.{JW_Group.Guid}");
-            // The order WHERE, then sort, then GROUP BY is fixed by SqlHandler's call order here.
+            // The order WHERE, then GROUP BY, then sort is fixed by SqlHandler's call order here.
             // Any filtering by the caller sees all joined columns.
             SqlHandler.AddWhere(aSB, aWhere, aParams);
-            SqlHandler.AddSort(aSB, aSorts);
             SqlHandler.AddGroup(aSB, aGroups);
+            SqlHandler.AddSort(aSB, aSorts);
             aSB.Append($";");
 
 
@@ -208,8 +208,8 @@ namespace Editor.DalSQLite.EditorDB
             // statistic columns.
             aReportSB.Append($" LEFT JOIN ( {aSB.ToString()} ) rpt ON {JW_SeniorTagText.TableName}.{JW_SeniorTagText.JW_PlanGUID} =rpt.{JW_SeniorTagTextRpt.JW_PlanGUID}");
             SqlHandler.AddWhere(aReportSB, aWhere, aParams);
-            SqlHandler.AddSort(aReportSB, aSorts);
             SqlHandler.AddGroup(aReportSB, aGroups);
+            SqlHandler.AddSort(aReportSB, aSorts);
             aReportSB.Append($";");
 
             System.Data.Common.DbCommand aCmd = new System.Data.SQLite.SQLiteCommand();
