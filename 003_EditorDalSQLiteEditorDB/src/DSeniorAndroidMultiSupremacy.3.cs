@@ -54,7 +54,7 @@ namespace Editor.DalSQLite.EditorDB
             // and group columns are always appended after it.
             if (aColumns == null || aColumns.Length == 0)
             {
-                lsb.Append(JW_SeniorAndroidMultiSupremacy.TableName + ".* ");
+                lsb.Append(JW_SeniorAndroidMultiSupremacy.TableName + ".*, ");
             }
             else
             {
@@ -185,7 +185,7 @@ namespace Editor.DalSQLite.EditorDB
 
             if (aColumns == null || aColumns.Length == 0)
             {
-                lsbFull.Append(JW_SeniorAndroidMultiSupremacy.TableName + ".* ");
+                lsbFull.Append(JW_SeniorAndroidMultiSupremacy.TableName + ".*, ");
             }
             else
             {

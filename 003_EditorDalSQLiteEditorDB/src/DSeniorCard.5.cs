@@ -42,7 +42,7 @@ namespace Editor.DalSQLite.EditorDB
             // followed by a comma so the plan columns can come next.
             if (aColumns == null || aColumns.Length == 0)
             {
-                zSqlCmd.Append("jw_SeniorCard." + JW_SeniorCard.TableName + ".* ");
+                zSqlCmd.Append("jw_SeniorCard." + JW_SeniorCard.TableName + ".*, ");
             }
             else
             {
@@ -210,7 +210,7 @@ namespace Editor.DalSQLite.EditorDB
 
             if (aColumns == null || aColumns.Length == 0)
             {
-                zSqlCmdAll.Append("jw_SeniorCard." + JW_SeniorCard.TableName + ".* ");
+                zSqlCmdAll.Append("jw_SeniorCard." + JW_SeniorCard.TableName + ".*, ");
             }
             else
             {

@@ -39,7 +39,7 @@ namespace Editor.DalSQLite.EditorDB
             // With no columns given, every column of the atlas table is selected.
             if (aColumns == null || aColumns.Length == 0)
             {
-                strSql.Append(" " + JW_SeniorHeaderAtlas.TableName + ".* ");
+                strSql.Append(" " + JW_SeniorHeaderAtlas.TableName + ".*, ");
             }
             else
             {
@@ -202,7 +202,7 @@ namespace Editor.DalSQLite.EditorDB
             // Same column rules as GetSelectUnionCommand.
             if (aColumns == null || aColumns.Length == 0)
             {
-                strSql.Append(" " + JW_SeniorHeaderAtlas.TableName + ".* ");
+                strSql.Append(" " + JW_SeniorHeaderAtlas.TableName + ".*, ");
             }
             else
             {

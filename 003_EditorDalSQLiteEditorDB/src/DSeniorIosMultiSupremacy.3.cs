@@ -62,7 +62,7 @@ namespace Editor.DalSQLite.EditorDB
             // follow.
             if (aColumns == null || aColumns.Length == 0)
             {
-                lStrbSql.Append("TT." + JW_SeniorIosMultiSupremacy.TableName + ".*");
+                lStrbSql.Append("TT." + JW_SeniorIosMultiSupremacy.TableName + ".*,");
             }
             else
             {
@@ -207,7 +207,7 @@ namespace Editor.DalSQLite.EditorDB
             lStrSql.Append(" SELECT ");
             if (aColumns == null || aColumns.Length == 0)
             {
-                lStrSql.Append("TT." + JW_SeniorIosMultiSupremacy.TableName + ".*");
+                lStrSql.Append("TT." + JW_SeniorIosMultiSupremacy.TableName + ".*,");
             }
             else
             {
