@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Data.SQLite;
 using System.IO;
 using Editor.BLL.EditorDB;
@@ -7,6 +8,8 @@ using Editor.DalSQLite.Manager;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Xunit;
 
 namespace Tests.EditorDB
@@ -74,6 +77,30 @@ namespace Tests.EditorDB
             Assert.Equal(0, BSeniorArticleDetail.Update(helper.Conn, new System.Collections.Generic.List<long>(), "Winter sale", "Title"));
 
             Assert.Equal("Spring sale", BSeniorArticleDetail.GetByIndex(mKey, 4243L).Title);
+        }
+
+        [Fact]
+        public void AListBothGroupedAndSortedGivesOneRowPerGroupInSortOrder()
+        {
+            var helper = new DBHelper(mKey);
+            foreach (var row in new[] { (4251L, 2L), (4252L, 2L), (4253L, 3L) })
+            {
+                using (var insert = new SQLiteCommand("INSERT INTO JW_SeniorArticleDetail(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TargetUrl,Pause,PauseBak,Repeat,RepeatBak,LastUpdateTime)"
+                    + " VALUES (@u,0,1,0,@g,0,0,0,0,'',1,1,'t','',0,0,0,0,@time)", (SQLiteConnection)helper.Conn))
+                {
+                    insert.Parameters.AddWithValue("@u", row.Item1);
+                    insert.Parameters.AddWithValue("@g", row.Item2);
+                    insert.Parameters.AddWithValue("@time", DateTime.Now);
+                    Assert.Equal(1, insert.ExecuteNonQuery());
+                }
+            }
+
+            var read = BSeniorArticleDetail.GetList(helper.Conn, null,
+                new System.Collections.Generic.List<SqlSort> { new SqlSort { ColumnName = "GroupUUID", Order = ESqlOrder.Desc } },
+                new System.Collections.Generic.List<SqlGroup> { new SqlGroup { ColumnName = "GroupUUID" } });
+
+            Assert.NotNull(read);
+            Assert.Equal(new[] { 3L, 2L }, read.Select(r => r.GroupUUID).ToArray());
         }
     }
 }
