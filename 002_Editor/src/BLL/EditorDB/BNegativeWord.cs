@@ -311,9 +311,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // The count is taken from a scalar over the UUID column, and any failure is
+                // The count is taken from a Count(*) scalar, and any failure is
                 // reported as 0, which cannot be told apart from an empty table.
-                DbCommand aComm = aBll.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = nameof(JW_NegativeWord.UUID) });
+                DbCommand aComm = aBll.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "Count(*)" });
                 // A null or non-numeric scalar is passed through the converter rather than cast,
                 // so no cast exception occurs here.
                 return MyConvert.ToInt(aBll.ExecuteScalar(aComm));
