@@ -265,7 +265,10 @@ namespace Editor.BLL.EditorDB
                                     {
                                         return;
                                     }
-                                    _TaskResult = _DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, uuid, false, _UpdateColumns);
+                                    if (!_DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, uuid, false, _UpdateColumns))
+                                    {
+                                        _TaskResult = false;
+                                    }
                                 }
                                 else
                                 {
@@ -393,7 +396,10 @@ namespace Editor.BLL.EditorDB
                                     {
                                         return;
                                     }
-                                    _TaskResult = _DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, uuid, false, _UpdateColumns);
+                                    if (!_DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, uuid, false, _UpdateColumns))
+                                    {
+                                        _TaskResult = false;
+                                    }
                                 }
                                 else
                                 {
@@ -880,7 +886,10 @@ namespace Editor.BLL.EditorDB
                                 {
                                     return;
                                 }
-                                _TaskResult = _DBHelper.AddWithoutTransaction(aComm.Message, item);
+                                if (!_DBHelper.AddWithoutTransaction(aComm.Message, item))
+                                {
+                                    _TaskResult = false;
+                                }
 
                                 // A failed grid placement cancels the whole add, so every parent
                                 // in the batch is rolled back.
@@ -890,7 +899,10 @@ namespace Editor.BLL.EditorDB
                                     return;
                                 }
 
-                                _TaskResult = _DBHelper.ReplaceWithoutTransaction(aComm.Message, parent);
+                                if (!_DBHelper.ReplaceWithoutTransaction(aComm.Message, parent))
+                                {
+                                    _TaskResult = false;
+                                }
                             }
                             {
                                 if (_TaskResult == false)
@@ -909,7 +921,10 @@ namespace Editor.BLL.EditorDB
                                 }
                                 //hold checked by first validate
 
-                                _TaskResult = _TreeStatus.Replace(new MTreeEditStatus { UUID = parent.UUID, NodeType = ENodeType.Group, TreeStatus = hold.Data + 1, TreeEditStatus = ENodeType.SeniorHeaderAtlas });
+                                if (!_TreeStatus.Replace(new MTreeEditStatus { UUID = parent.UUID, NodeType = ENodeType.Group, TreeStatus = hold.Data + 1, TreeEditStatus = ENodeType.SeniorHeaderAtlas }))
+                                {
+                                    _TaskResult = false;
+                                }
                             }
                             {
                                 if (_TaskResult == false)
@@ -920,7 +935,10 @@ namespace Editor.BLL.EditorDB
                                 // when the parent is not the root returned by CheckState.
                                 if (p.UUID != rootUuid)
                                 {
-                                    _TaskResult = _DBHelper.ReplaceWithoutTransaction(aComm.Message, p);
+                                    if (!_DBHelper.ReplaceWithoutTransaction(aComm.Message, p))
+                                    {
+                                        _TaskResult = false;
+                                    }
                                 }
                             }
                             #endregion
@@ -1018,7 +1036,10 @@ namespace Editor.BLL.EditorDB
                                 {
                                     return;
                                 }
-                                _TaskResult = _DBHelper.ReplaceWithoutTransaction(aComm.Message, data);
+                                if (!_DBHelper.ReplaceWithoutTransaction(aComm.Message, data))
+                                {
+                                    _TaskResult = false;
+                                }
 
                                 if (aComm.IsCancel)
                                 {
