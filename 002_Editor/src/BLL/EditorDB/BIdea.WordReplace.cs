@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                 task._UpdateColumns.AddRange(aData.Coloums);
                 task._ParentDic = new ConcurrentDictionary<long, long>();
                 task._PlanTypes = new ConcurrentDictionary<long, EPlanDeviceType>();
-                string pattern = aData.FindString;
+                string pattern = Regex.Escape(aData.FindString);
                 RegexOptions options = RegexOptions.IgnoreCase;
                 switch (aData.ROpt)
                 {

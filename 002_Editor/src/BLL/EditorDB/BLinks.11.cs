@@ -568,9 +568,9 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 Regex _Regex = null;
-                // The find string is used as a regular expression in every mode, so the caller
-                // supplies any escaping.
-                string mFindStr = aData.FindString; ;
+                // The find string is escaped in the Text, Begin and End modes, so it matches
+                // literally. In the Reg mode it is used as a regular expression.
+                string mFindStr = aData.ROpt == EWordReplaceOpt.Reg ? aData.FindString : Regex.Escape(aData.FindString); ;
                 RegexOptions mOption = RegexOptions.IgnoreCase;
                 switch (aData.ROpt)
                 {

@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                     // duplicate recheck once all batches have finished.
                     worker._ParentDic = new ConcurrentDictionary<long, long>();
                     worker._Regex = null;
-                    string text = worker.aData.FindString;
+                    string text = Regex.Escape(worker.aData.FindString);
                     // The default is case-insensitive; only Normal and NVFullWord switch to
                     // case-sensitive matching.
                     RegexOptions regexOptions = RegexOptions.IgnoreCase;
@@ -403,8 +403,7 @@ namespace Editor.BLL.EditorDB
                             regexOptions = RegexOptions.IgnoreCase;
                             break;
                     }
-                    // FindString is used as a regex pattern, not escaped, so regex metacharacters
-                    // in it keep their meaning, and an invalid pattern throws and is caught below.
+                    // FindString is escaped above, so regex metacharacters in it match literally.
                     worker._Regex = new Regex(text, regexOptions);
                     worker._UpdateTime = DateTime.Now;
                     worker._TaskTotalCount = aSelectedUuid.Count;

@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 Regex _Regex = null;
-                string findString = aData.FindString;
+                string findString = aData.ROpt == EWordReplaceOpt.Reg ? aData.FindString : Regex.Escape(aData.FindString);
                 // IgnoreCase is the default, which Canhump and Reg use. Text and CanhumpUp match
                 // case exactly.
                 RegexOptions opts = RegexOptions.IgnoreCase;

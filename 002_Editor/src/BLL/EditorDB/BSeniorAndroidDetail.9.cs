@@ -657,7 +657,7 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 				_UpdateColumns.AddRange(aData.Coloums);
 
 				Regex _Regex = null;
-				string _Find = aData.FindString;
+				string _Find = Regex.Escape(aData.FindString);
 				// IgnoreCase is the default, so any option not listed below matches without regard
 				// to case.
 				RegexOptions _Options = RegexOptions.IgnoreCase;
@@ -668,8 +668,8 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 						break;
 					case EWordReplaceOpt.AllContent:
 						// AllContent anchors the pattern so it must match the whole value; At does
-						// the same with case-sensitive matching. The find string is used as regex
-						// syntax and is not escaped.
+						// the same with case-sensitive matching. The find string is escaped above,
+						// so it matches literally.
 						_Find = @"^" + _Find + "$";
 						break;
 					case EWordReplaceOpt.At:

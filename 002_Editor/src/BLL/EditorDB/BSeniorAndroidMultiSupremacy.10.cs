@@ -476,7 +476,7 @@ namespace Editor.BLL.EditorDB
         };
         _UpdateColumns.AddRange(aData.Coloums);
         Regex _Regex = null;
-        var _patten = aData.FindString;
+        var _patten = aData.ROpt == EWordReplaceOpt.RegularExpressIgnoreCase ? aData.FindString : Regex.Escape(aData.FindString);
         // Case-insensitive is the default. The IgnoreCase option turns this off and matches
         // case-sensitively.
         var _options = RegexOptions.IgnoreCase;
@@ -503,8 +503,8 @@ namespace Editor.BLL.EditorDB
             break;
           }
 
-          // The regex options leave the pattern as entered. Plain find uses it unescaped too, so
-          // regex metacharacters in FindString keep their regex meaning.
+          // The regex option leaves the pattern as entered. The plain modes escape it, so
+          // regex metacharacters in FindString match literally there.
           case EWordReplaceOpt.RegularExpressIgnoreCase:
           {
             _options = RegexOptions.IgnoreCase;

@@ -571,10 +571,9 @@ namespace Editor.BLL.EditorDB
           "LastUpdateTime"
         };
                 _Parameters.AddRange((IEnumerable<string>)aData.Coloums);
-                // FindString is used as a regular expression without escaping, so characters like
-                // "." or "+" keep their regex meaning.
+                // FindString is escaped, so characters like "." or "+" match themselves.
                 Regex _Regex = (Regex)null;
-                string findString = aData.FindString;
+                string findString = Regex.Escape(aData.FindString);
                 // IgnoreCase is the default for any option not listed below.
                 RegexOptions options = RegexOptions.IgnoreCase;
                 switch (aData.ROpt)

@@ -699,10 +699,9 @@ namespace Editor.BLL.EditorDB
 
                 List<string> _UpdateColumns = new List<string>() { nameof(MSeniorCard.UUID), nameof(MSeniorCard.ValidStatus), nameof(MSeniorCard.LocalStatus) };
                 _UpdateColumns.AddRange(aData.Coloums);
-                // FindString is used as a regular expression pattern as given, so characters such
-                // as . or ( keep their regex meaning.
+                // FindString is escaped, so characters such as . or ( match themselves.
                 Regex _Regex = null;
-                string _FindString = aData.FindString;
+                string _FindString = Regex.Escape(aData.FindString);
                 // IgnoreCase is the starting option and stays in effect for WholeWord, OnlyCase
                 // and any value not listed. Only Normal and WholeWordAndCase switch to
                 // case-sensitive matching.

@@ -529,7 +529,7 @@ namespace Editor.BLL.EditorDB
 				var _UpdateColumns=new List<string>{Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,_Basic.ModifyTime,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime};
 				_UpdateColumns.AddRange(aData.Coloums);
 				Regex _Regex=null;
-				var _FindStr=aData.FindString;
+				var _FindStr=Regex.Escape(aData.FindString);
 				// The default is case-insensitive. This holds for any option not listed in the
 				// switch.
 				RegexOptions _Ro=RegexOptions.IgnoreCase; 
@@ -539,7 +539,7 @@ namespace Editor.BLL.EditorDB
 					_Ro=RegexOptions.None;
 					break;
 					case Domain.CommEnum.EWordReplaceOpt.AllMatching:
-					// The find string is used as a regular expression as written. Whole-word modes
+					// The find string is escaped above and matches literally. Whole-word modes
 					// wrap it in \b, so "ab" matches "ab c" but not "abc".
 					_FindStr=@"\b"+ _FindStr + @"\b";
 					break;

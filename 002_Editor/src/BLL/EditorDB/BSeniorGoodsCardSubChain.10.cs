@@ -49,11 +49,8 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.AddRange(aData.Coloums);
                 //正则替换
                 Regex _Regex = null;
-                // FindString is inserted into the pattern without escaping, so regex
-                // metacharacters in it act as regex syntax, and a malformed pattern throws at
-                // construction and is caught by the outer handler, which rolls back and returns
-                // false.
-                string _str = aData.FindString;
+                // FindString is escaped, so regex metacharacters in it match literally.
+                string _str = Regex.Escape(aData.FindString);
                 // Matching is case-insensitive unless a mode below resets it; None and RightEqual
                 // switch it to case-sensitive, and an unlisted mode keeps IgnoreCase with the raw
                 // pattern.

@@ -46,9 +46,8 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.AddRange(aData.Coloums);
                 //查找替换字符串的转换
                 Regex _Regex = null;
-                // FindString is used as a regex pattern as given, so any metacharacters in it take
-                // effect.
-                String find = aData.FindString;
+                // FindString is escaped, so any metacharacters in it match literally.
+                String find = Regex.Escape(aData.FindString);
                 // Matching ignores case unless an option below sets RegexOptions.None.
                 RegexOptions options = RegexOptions.IgnoreCase;
                 switch (aData.ROpt)

@@ -666,8 +666,8 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns = new List<string>() { EnumHelper.GetDescription(EModelOuter.JW_Plan), EnumHelper.GetDescription(EModelOuter.JW_PlanTags), EnumHelper.GetDescription(EModelOuter.JW_PlanLabel) };
                 _UpdateColumns.AddRange(aData.Coloums);
 
-                // The find string is used as a pattern without escaping in every mode. Only the
-                // mode changes the case option and adds word boundaries.
+                // The find string is escaped in the Normal and WordOnly modes, so it matches
+                // literally. In the regular modes it is used as a pattern.
                 _Regex = null;
                 String findstr = aData.FindString;
                 // IgnoreCase is the default, and it stays in effect for any mode not listed below.
@@ -676,12 +676,13 @@ namespace Editor.BLL.EditorDB
                 {
                     case EWordReplaceOpt.Normal:
                         options = RegexOptions.None;
+                        findstr = Regex.Escape(findstr);
                         break;
 
                     case EWordReplaceOpt.WordOnly:
                         // WordOnly matches whole words, ignoring case. For example, "car" becomes
                         // \bcar\b, which matches "Car" but not "cards".
-                        findstr = @"\b" + findstr + @"\b";
+                        findstr = @"\b" + Regex.Escape(findstr) + @"\b";
                         break;
 
                     // WordRegular also wraps the pattern in word boundaries, but matching is

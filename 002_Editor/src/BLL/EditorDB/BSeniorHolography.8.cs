@@ -570,12 +570,13 @@ namespace Editor.BLL.EditorDB
 								{
 								case EWordReplaceOpt.PlainText:
 										_Option = RegexOptions.None;
+										_FindTxt = Regex.Escape(_FindTxt);
 										break;
 								case EWordReplaceOpt.PlainTextNotCaseSensitive:
 										// Inline (?i) ... (?-i) makes the search text itself
-										// case-insensitive; the text is not escaped, so regex
-										// metacharacters in it keep their regex meaning.
-										_FindTxt = "(?i)" + _FindTxt + "(?-i)";
+										// case-insensitive; the text is escaped, so regex
+										// metacharacters in it match literally.
+										_FindTxt = "(?i)" + Regex.Escape(_FindTxt) + "(?-i)";
 										break;
 								// Here the regex is wrapped in inline case-insensitive flags even
 								// though the options are None, so it also matches without regard

@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
 					};
 					_UpdateColumns.AddRange(aData.Coloums);
 					Regex _Regex = null;
-					string pattern = aData.FindString;
+					string pattern = Regex.Escape(aData.FindString);
 					// Matching is case-insensitive by default. CASE_NO_MATCH only turns that off.
 					// WORD_MATCH keeps ignoring case but adds word boundaries, and CASE_MATCH does
 					// both. For example, "cat" under WORD_MATCH becomes \bcat\b.
@@ -306,8 +306,8 @@ namespace Editor.BLL.EditorDB
 						options = RegexOptions.None;
 						break;
 					case EWordReplaceOpt.WORD_MATCH:
-						// FindString is inserted into the pattern without escaping, so regex
-						// metacharacters in it act as pattern syntax.
+						// FindString is escaped above, so regex metacharacters in it match
+						// literally.
 						pattern = "\\b" + pattern + "\\b";
 						break;
 					case EWordReplaceOpt.CASE_MATCH:

@@ -532,9 +532,8 @@ namespace Editor.BLL.EditorDB
 
                 #region 正则
                 Regex _Regex = null;
-                // FindString is used as a regex pattern as it stands, so characters such as "." or
-                // "(" keep their regex meaning.
-                string _RStr = aData.FindString;
+                // FindString is escaped, so characters such as "." or "(" match themselves.
+                string _RStr = Regex.Escape(aData.FindString);
                 RegexOptions _Opt = RegexOptions.IgnoreCase;
                 // FullWord keeps the IgnoreCase default, and NVFullWord switches to
                 // case-sensitive. Both wrap the text in word boundaries.

@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                 _UpdateColumns.AddRange(aData.Coloums);
 
                 Regex _Regex = null;
-                string tValue = aData.FindString;
+                string tValue = Regex.Escape(aData.FindString);
                 RegexOptions tOption = RegexOptions.IgnoreCase;
                 // The match mode decides the pattern and case option. The exact modes anchor the
                 // pattern with ^ and $, so "abc" becomes "^abc$" and only a whole-field match

@@ -979,10 +979,10 @@ namespace Editor.BLL.EditorDB
                 };
                 UpdateColumns.AddRange(aData.Coloums);
                 Regex _Regex = null;
-                var findStr = aData.FindString;
+                var findStr = Regex.Escape(aData.FindString);
                 RegexOptions regexOpt = RegexOptions.IgnoreCase;
-                // The find string is used as a regular expression pattern, not as literal text.
-                // Characters such as "." or "(" in it keep their regex meaning.
+                // The find string is escaped, so it matches as literal text. Characters such as
+                // "." or "(" in it match themselves.
                 switch (aData.ROpt)
                 {
                     case EWordReplaceOpt.OnlyOne:

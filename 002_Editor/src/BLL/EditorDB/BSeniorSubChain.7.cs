@@ -635,7 +635,7 @@ namespace Editor.BLL.EditorDB
                 List<string> _UpdateColumns = new List<string>() { nameof(JW_SeniorSubChain.Tag), JW_SeniorSubChain.FieldMatch1MD5, nameof(JW_SeniorSubChain.LastUpdateTime) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 Regex _Regex = null;
-                string _FindStr = aData.FindString;
+                string _FindStr = Regex.Escape(aData.FindString);
                 var _ROpt = RegexOptions.IgnoreCase;
                 // DaAllOff and DaOn wrap the search text in EditorConfig.StrPrefix and StrEnd.
                 // DaAllOff and DaOff drop IgnoreCase. Any other option keeps the default
@@ -666,9 +666,7 @@ namespace Editor.BLL.EditorDB
                     default:
                         break;
                 }
-                // FindString is used as a regex pattern, so pattern characters in it act as regex
-                // syntax. An invalid pattern throws here and ends in the catch with a rollback,
-                // before any row is touched.
+                // FindString is escaped above, so pattern characters in it match literally.
                 _Regex = new Regex(_FindStr, _ROpt);
 
                 DateTime _UpdateTime = DateTime.Now;

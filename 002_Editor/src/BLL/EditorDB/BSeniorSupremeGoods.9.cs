@@ -681,7 +681,7 @@ namespace Editor.BLL.EditorDB
                 batch._UpdateColumns.AddRange(batch.Context.aData.Coloums);
                 //正则表达式准备
                 batch._Regex = null;
-                string pattern = batch.Context.aData.FindString;
+                string pattern = Regex.Escape(batch.Context.aData.FindString);
                 // Case-insensitive matching is the default for any option value not listed below.
                 RegexOptions options = RegexOptions.IgnoreCase;
                 switch (batch.Context.aData.ROpt)
@@ -692,8 +692,8 @@ namespace Editor.BLL.EditorDB
                     case Domain.CommEnum.EWordReplaceOpt.FullWord:
                         {
                             // Whole-word modes wrap the user text in fixed prefix and suffix
-                            // strings. The find text itself is not escaped, so it takes part in
-                            // the pattern as regex syntax.
+                            // strings. The find text itself is escaped above, so it matches
+                            // literally.
                             pattern = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4778) + pattern + lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4688);
                             break;
                         }

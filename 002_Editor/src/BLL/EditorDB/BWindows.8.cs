@@ -63,10 +63,9 @@ namespace Editor.BLL.EditorDB
                 // loop, its key set drives the duplicate check.
                 _Context._ParentDic = new();
                 _Context._Regex = null;
-                // FindString is used as a regex pattern, not as literal text, so metacharacters in
-                // it act as regex syntax. An invalid pattern makes the Regex constructor throw.
-                // The catch below then rolls back and returns false.
-                string _FindString = _Context.aData.FindString;
+                // FindString is escaped, so metacharacters in it match as literal text in every
+                // mode.
+                string _FindString = Regex.Escape(_Context.aData.FindString);
                 // This default applies to any option the switch does not list.
                 var _roption = RegexOptions.IgnoreCase;
                 switch (_Context.aData.ROpt)
