@@ -169,6 +169,7 @@ namespace CampaignImport
                 if (_taskCommand.IsCancel)
                 {
                     DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, "", Brushes.Red);
+                    _queue.CompleteAdding();
                     return false;
                 }
 
@@ -184,6 +185,7 @@ namespace CampaignImport
                         if (!string.IsNullOrEmpty(CheckCsvFile(value)))
                         {
                             DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, StringResources.y3XMnirJDZ(13928), Brushes.Red);
+                            _queue.CompleteAdding();
                             return false;
                         }
                     }
@@ -258,6 +260,7 @@ namespace CampaignImport
             {
                 LogContext.GetLogger().Print.Error(ex);
                 DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, ex.Message, Brushes.Red);
+                _queue.CompleteAdding();
                 return false;
             }
         }
@@ -341,7 +344,8 @@ namespace CampaignImport
                             // Back-pressure: the reader waits while the queue holds more than
                             // QueueMaxCount rows, so a large file is not buffered whole in memory.
                             // Cancelling breaks the wait, and the check below then drops the row.
-                            while (_queue.Count > EditorConfig.QueueMaxCount)
+                            // A writer that has ended breaks it too, and the next read stops.
+                            while (_queue.Count > EditorConfig.QueueMaxCount && !_isSuccess)
                             {
                                 if (_taskCommand.IsCancel)
                                 {
@@ -403,6 +407,11 @@ namespace CampaignImport
                         {
                             DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, "", Brushes.Red);
                             _isLoadTabsFinish = false;
+                            helper.Rollback();
+                            if (isAppend && !delPath.Equals(string.Empty))
+                            {
+                                DeleteOriginalDB(delPath, helper.Conn);
+                            }
                             return;
                         }
                         #endregion
