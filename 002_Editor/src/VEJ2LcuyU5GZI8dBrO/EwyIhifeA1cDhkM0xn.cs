@@ -61,7 +61,8 @@ namespace VEJ2LcuyU5GZI8dBrO
 
                         // Take blocks until a row or the null sentinel arrives. Cancellation is
                         // only checked between items, so a cancel takes effect after the current
-                        // Take returns.
+                        // Take returns. A reader that returns early closes the queue instead, and
+                        // Take throws into the rollback.
                         SeniorTemplateSync.RecordSource item = _queue.Take();
 
                         // A null item is the end-of-data sentinel added by the producer after the
@@ -209,14 +210,14 @@ namespace VEJ2LcuyU5GZI8dBrO
                         lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137692),
                         lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137700),
                         System.Windows.Media.Brushes.Red);
+                    _queue.CompleteAdding();
                     return false;
                 }
 
                 if (_isFinished == false)
                 {
-                    // All files are checked before any row is queued. A bad file therefore leaves
-                    // the queue empty and the consumer blocked in Take, with _isFinished still
-                    // false on this path.
+                    // All files are checked before any row is queued. A bad file therefore queues
+                    // no row, and closing the queue ends the consumer's Take with a rollback.
                     foreach (string path in _filePaths.Values)
                     {
                         string msg = ABKdWHg3nK(path);
@@ -227,6 +228,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                                 lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137692),
                                 lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137762),
                                 System.Windows.Media.Brushes.Red);
+                            _queue.CompleteAdding();
                             return false;
                         }
                     }
@@ -292,6 +294,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137692),
                     ex.Message, 
                     System.Windows.Media.Brushes.Red);
+                _queue.CompleteAdding();
                 return false;
             }
 
