@@ -143,6 +143,12 @@ namespace Tests.EditorDB
             // case-sensitive: "Tulips" is not found in "Red tulips"
             data = new WordReplaceEditModel { Coloums = new List<string> { "Title" }, FindString = "Tulips", ReplaceString = "x", ROpt = EWordReplaceOpt.Normal };
             Assert.Equal(0, BIdea.WordReplace(new TaskCommand(), mKey, new List<long> { red }, data).SuccessCount);
+
+            // a plain find text with regex characters matches itself: "(Red)" is not the group "Red"
+            long marked = AddIdea(conn, plan.UUID, group, "Roses (Red)", "roses for you");
+            data = new WordReplaceEditModel { Coloums = new List<string> { "Title" }, FindString = "(Red)", ReplaceString = "x", ROpt = EWordReplaceOpt.Normal };
+            Assert.True(BIdea.WordReplace(new TaskCommand(), mKey, new List<long> { marked }, data).Result);
+            Assert.Equal("Roses x", Read(conn, marked).Item1);
         }
     }
 }

@@ -61,6 +61,25 @@ namespace Tests.EditorDB
         }
 
         [Fact]
+        public void NegativeWordGetCountGivesTheNumberOfRows()
+        {
+            // BNegativeWord.GetCount selected the UUID column: it gave the first row's UUID
+            var helper = new DBHelper(mKey);
+            foreach (string word in new[] { "cheap", "free", "used" })
+            {
+                using (var insert = helper.Conn.CreateCommand())
+                {
+                    insert.CommandText = "INSERT INTO " + JW_NegativeWord.TableName + " (UUID, Word) VALUES (@UUID, @Word)";
+                    insert.Parameters.Add(new SQLiteParameter("@UUID", GuidFactory.GetGuid(mKey)));
+                    insert.Parameters.Add(new SQLiteParameter("@Word", word));
+                    insert.ExecuteNonQuery();
+                }
+            }
+
+            Assert.Equal(3, BNegativeWord.GetCount(helper.Conn, null));
+        }
+
+        [Fact]
         public void IosMultiGetCountGivesTheNumberOfMatchingRows()
         {
             var helper = new DBHelper(mKey);
