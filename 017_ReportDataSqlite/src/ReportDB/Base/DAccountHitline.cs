@@ -158,12 +158,12 @@ namespace Report.DataSqlite.ReportDB.Base
                 strCmd.Remove(strCmd.Length - 1, 1);
             }
             
-            // The clauses are appended in the order WHERE, then ORDER BY, then GROUP BY, each by
+            // The clauses are appended in the order WHERE, then GROUP BY, then ORDER BY, each by
             // the builder. Any parameters come only from the WHERE list.
             strCmd.Append(@" FROM " + MAccountHitline.TableName + @" WHERE ");
             SqlClauseBuilder.AppendWhereClause(strCmd, aWhere, cParams);
-            SqlClauseBuilder.AppendOrderByClause(strCmd, aSorts);
             SqlClauseBuilder.AppendGroupByClause(strCmd, aGroups);
+            SqlClauseBuilder.AppendOrderByClause(strCmd, aSorts);
             strCmd.Append(@";");
 
             var command = new SQLiteCommand()

@@ -223,11 +223,11 @@ namespace Report.DataSqlite.ReportDB.Base
             //拼接条件
             SqlClauseBuilder.AppendWhereClause(wSql, aWhere, wListParameters);
 
-            //拼接排序字段
-            SqlClauseBuilder.AppendOrderByClause(wSql, aSorts);
-
             //拼接分组
             SqlClauseBuilder.AppendGroupByClause(wSql, aGroups);
+
+            //拼接排序字段
+            SqlClauseBuilder.AppendOrderByClause(wSql, aSorts);
 
             wSql.Append(";");
 

@@ -240,10 +240,10 @@ namespace Report.DataSqlite.ReportDB.Base {
 
             aSql.Append(" FROM " + MSublinkRpt.TableName + " ");
             SqlClauseBuilder.AppendWhereClause(aSql, aWhere, aParam);
-            // ORDER BY is appended before GROUP BY, so passing both sorts and groups produces SQL
-            // in that order.
-            SqlClauseBuilder.AppendOrderByClause(aSql, aSorts);
+            // GROUP BY is appended before ORDER BY, as SQLite requires when both sorts and groups
+            // are given.
             SqlClauseBuilder.AppendGroupByClause(aSql, aGroups);
+            SqlClauseBuilder.AppendOrderByClause(aSql, aSorts);
 
             aSql.Append(";");
 

@@ -147,10 +147,10 @@ namespace Report.DataSqlite.ReportDB.Common
    cmdText.Append(" From " + MDBVersion.TableName + " ");
    //组装Where条件
    SqlClauseBuilder.AppendWhereClause(cmdText, aWhere, listPmt);
-   //组装Sorts条件
-   SqlClauseBuilder.AppendOrderByClause(cmdText, aSorts);
    //组装Groups条件
    SqlClauseBuilder.AppendGroupByClause(cmdText, aGroups);
+   //组装Sorts条件
+   SqlClauseBuilder.AppendOrderByClause(cmdText, aSorts);
    cmdText.Append("; ");
    DbCommand cmd = new SQLiteCommand();
    cmd.Connection = aConn;

@@ -166,9 +166,9 @@ namespace Report.DataSqlite.ReportDB.Common
 
             SqlClauseBuilder.AppendWhereClause(vSql, aWhere, vParamList);
 
-            SqlClauseBuilder.AppendOrderByClause(vSql, aSorts);
-
             SqlClauseBuilder.AppendGroupByClause(vSql, aGroups);
+
+            SqlClauseBuilder.AppendOrderByClause(vSql, aSorts);
             vSql.Append(";");
 
             DbCommand vComm = new SQLiteCommand();

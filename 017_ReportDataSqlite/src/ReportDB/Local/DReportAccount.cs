@@ -185,10 +185,10 @@ namespace Report.DataSqlite.ReportDB.Local
             // are attached to the command further down. The text and the parameter list must
             // therefore come from the same call.
             SqlClauseBuilder.AppendWhereClause(vSql, aWhere, vParameters);
-            // ORDER BY is appended before GROUP BY, so the text follows that same order whenever
-            // both lists produce a clause.
-            SqlClauseBuilder.AppendOrderByClause(vSql, aSorts);
+            // GROUP BY is appended before ORDER BY, as SQLite requires whenever both lists produce
+            // a clause.
             SqlClauseBuilder.AppendGroupByClause(vSql, aGroups);
+            SqlClauseBuilder.AppendOrderByClause(vSql, aSorts);
 
             vSql.Append(";");
             DbCommand vResult = new SQLiteCommand();
