@@ -260,6 +260,32 @@ namespace Tests.ReportDataSqlite
         }
 
         [Fact]
+        public void SublinkRows_GroupedAndSorted_OneRowPerSublinkInSortOrder()
+        {
+            DbConnection conn = Open(new DBKey { DBType = EDBType.SublinkRpt, Key = "5002" });
+            var dao = new DSublink();
+            DbCommand comm = dao.GetInsertCommand(conn);
+            foreach (var (id, sublink, day) in new[] { (1, 8L, 0), (2, 8L, 1), (3, 9L, 0) })
+            {
+                var m = new MSublinkRpt { ID = id, SublinkID = sublink, Description = "s", PlanID = 1, GroupID = 2, RDate = D1.AddDays(day), RCost = 1.0 + day, RImpression = 100, RClick = 2 };
+                dao.SetParameter(comm, m);
+                dao.SetParameter(comm, m, "ID");
+                Assert.Equal(1, dao.ExecuteNonQuery(comm));
+            }
+
+            var sorts = new List<SqlSort> { dao.GetSort("SublinkID", ESqlOrder.Desc) };
+            var groups = new List<SqlGroup> { dao.GetGroup("SublinkID") };
+            var rows = new List<(long, double)>();
+            using (DbDataReader r = dao.ExecuteReader(dao.GetSelectCommand(conn, null, sorts, groups, new SqlColumn { ColumnName = "SublinkID" }, new SqlColumn { ColumnName = "SUM(RCost) AS RCost" })))
+            {
+                Assert.NotNull(r);
+                while (r.Read())
+                    rows.Add(((long)r["SublinkID"], (double)r["RCost"]));
+            }
+            Assert.Equal(new[] { (9L, 1.0), (8L, 3.0) }, rows);
+        }
+
+        [Fact]
         public void InvalidClickRows_SummedPerGroup_WithTheInvalidShare()
         {
             DbConnection conn = Open(new DBKey { DBType = EDBType.InvalidClickRpt, Key = "6001" });
