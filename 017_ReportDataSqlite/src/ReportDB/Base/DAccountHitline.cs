@@ -29,9 +29,9 @@ namespace Report.DataSqlite.ReportDB.Base
         public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
         {
             StringBuilder strCmd = new StringBuilder();
-            // " WHERE " is always written. The text that follows it and its parameters come from
-            // AppendWhereClause, which fills cParams as it goes.
-            strCmd.Append(@"DELETE FROM " + MAccountHitline.TableName + @" WHERE ");
+            // The WHERE clause and its parameters come from AppendWhereClause, which writes its
+            // own " where " and fills cParams as it goes.
+            strCmd.Append(@"DELETE FROM " + MAccountHitline.TableName + @" ");
             List<SQLiteParameter> cParams = new List<SQLiteParameter>();
             SqlClauseBuilder.AppendWhereClause(strCmd, aWhere, cParams);
             strCmd.Append(@";");
@@ -160,7 +160,7 @@ namespace Report.DataSqlite.ReportDB.Base
             
             // The clauses are appended in the order WHERE, then GROUP BY, then ORDER BY, each by
             // the builder. Any parameters come only from the WHERE list.
-            strCmd.Append(@" FROM " + MAccountHitline.TableName + @" WHERE ");
+            strCmd.Append(@" FROM " + MAccountHitline.TableName + @" ");
             SqlClauseBuilder.AppendWhereClause(strCmd, aWhere, cParams);
             SqlClauseBuilder.AppendGroupByClause(strCmd, aGroups);
             SqlClauseBuilder.AppendOrderByClause(strCmd, aSorts);
@@ -207,7 +207,7 @@ namespace Report.DataSqlite.ReportDB.Base
                 // This drops the trailing comma left by the last assignment.
                 strCmd.Remove(strCmd.Length - 1, 1);
 
-                // No " WHERE " keyword is written before this call, unlike the delete and select
+                // No " WHERE " keyword is written before this call, as in the delete and select
                 // commands. The clause text comes entirely from AppendWhereClause.
                 SqlClauseBuilder.AppendWhereClause(strCmd, aWhere, cParams);
 
