@@ -41,12 +41,11 @@ namespace Editor.DalSQLite.EditorDB
         public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
         {
             var strCom = new StringBuilder();
-            strCom.Append("DELETE FROM " + JW_ListsRpt.TableName + " WHERE ");
+            strCom.Append("DELETE FROM " + JW_ListsRpt.TableName + " ");
 
             List<SQLiteParameter> ListParams = new List<SQLiteParameter>();
-            // The text already ends in " WHERE ", so an empty aWhere leaves whatever AppendWhere
-            // writes for nothing, and the whole table is at stake if that yields an always-true
-            // condition.
+            // AppendWhere writes its own " WHERE ", and nothing for an empty aWhere, so an empty
+            // aWhere leaves the whole table at stake.
             SqlClauseBuilder.AppendWhere(strCom, aWhere, ListParams);
 
             strCom.Append(";");
@@ -206,7 +205,7 @@ namespace Editor.DalSQLite.EditorDB
                 // Drops the trailing comma left by the loop.
                 strCom.Remove(strCom.Length - 1, 1);
             }
-            strCom.Append(" FROM " + JW_ListsRpt.TableName + " WHERE ");
+            strCom.Append(" FROM " + JW_ListsRpt.TableName + " ");
 
             SqlClauseBuilder.AppendWhere(strCom, aWhere, ListParams);
 
@@ -676,7 +675,7 @@ namespace Editor.DalSQLite.EditorDB
             strCom.Append("(" + strCol_Cost + "/" + strCol_Click + ")" + " AS sum_cpc,");
             // uuid is the only plain column next to the aggregates, and it is also the inner GROUP
             // BY column, so each summed row belongs to exactly one uuid.
-            strCom.Append("uuid" + " FROM " + JW_ListsRpt.TableName + " WHERE ");
+            strCom.Append("uuid" + " FROM " + JW_ListsRpt.TableName + " ");
             IListsRpt dal = new DListsRpt();
             List<SqlWhere> sqlWheres = new List<SqlWhere>();
             // Today's rows are stored under the report_date 1900/1/1 instead of the real date. So

@@ -32,9 +32,9 @@ namespace Editor.DalSQLite.EditorReport
             StringBuilder aSql = new();
             aSql.Append("delete from ");
             aSql.Append(JW_QuerywordRpt.TableName);
-            // The where text and its parameters come from aWhere. The parameters are attached only
-            // after the SQL text is complete.
-            aSql.Append(" where ");
+            // The where text (AppendWhere writes its own " WHERE ") and its parameters come from
+            // aWhere. The parameters are attached only after the SQL text is complete.
+            aSql.Append(" ");
 
             List<SQLiteParameter> aParas = new();
             SqlClauseBuilder.AppendWhere(aSql, aWhere, aParas);
@@ -206,7 +206,7 @@ namespace Editor.DalSQLite.EditorReport
                 aSql.Remove(aSql.Length - 1, 1);
             }
 
-            aSql.Append(" from ").Append(JW_QuerywordRpt.TableName).Append(" where ");
+            aSql.Append(" from ").Append(JW_QuerywordRpt.TableName).Append(" ");
 
             // Parameters for the conditions are filled into aParas here and attached to the
             // command at the end.
