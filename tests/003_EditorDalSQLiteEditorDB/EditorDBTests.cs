@@ -280,6 +280,26 @@ namespace Tests.EditorDalSQLite
         }
 
         [Fact]
+        public void ListsReport_IsReadByACondition()
+        {
+            var report = new DListsRpt();
+            using (var insert = new SQLiteCommand("INSERT INTO " + JW_ListsRpt.TableName + " (ID, Click) VALUES (5, 1), (6, 2);", (SQLiteConnection)mConn))
+            {
+                insert.ExecuteNonQuery();
+            }
+
+            // the select writes no WHERE of its own before the builder's
+            var where = new List<SqlWhere> { report.GetWhereEqual(ESqlConnectionSign.And, "ID", 6L) };
+            using (DbCommand comm = report.GetSelectCommand(mConn, where, null, null))
+            using (DbDataReader reader = report.ExecuteReader(comm))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal(2L, reader["Click"]);
+                Assert.False(reader.Read());
+            }
+        }
+
+        [Fact]
         public void Filters_AConditionThatWritesNothing_LeavesNoConnectorBehind()
         {
             InsertPlan(1, "Plan A", 100, EPause.enable);
