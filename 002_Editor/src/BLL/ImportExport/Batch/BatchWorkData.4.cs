@@ -104,7 +104,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -119,7 +119,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -134,7 +134,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -149,7 +149,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -164,7 +164,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -179,7 +179,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -194,7 +194,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -209,7 +209,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -224,7 +224,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -239,7 +239,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -254,7 +254,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -269,7 +269,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -284,7 +284,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -299,7 +299,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -314,7 +314,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -329,7 +329,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -344,7 +344,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -359,7 +359,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -374,7 +374,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -389,7 +389,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -404,7 +404,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -420,7 +420,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -435,7 +435,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -450,7 +450,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -465,7 +465,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -480,7 +480,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -495,7 +495,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -510,7 +510,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -525,7 +525,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -540,7 +540,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -555,7 +555,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -570,7 +570,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -585,7 +585,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -600,7 +600,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -615,7 +615,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -630,7 +630,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -645,7 +645,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -660,7 +660,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -675,7 +675,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -690,7 +690,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -705,7 +705,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -720,7 +720,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -736,7 +736,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -751,7 +751,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -766,7 +766,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -781,7 +781,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -796,7 +796,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -811,7 +811,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -826,7 +826,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -841,7 +841,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -856,7 +856,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -871,7 +871,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -886,7 +886,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -901,7 +901,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -916,7 +916,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -931,7 +931,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -946,7 +946,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -961,7 +961,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -976,7 +976,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -991,7 +991,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -1006,7 +1006,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -1021,7 +1021,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);
@@ -1036,7 +1036,7 @@ public partial class BatchWorkData
 				else
 				{
 					pcId = batchLine[num];
-					if (pcId.IndexOf('"') == 0)
+					if (pcId.Length >= 2 && pcId[0] == '"' && pcId[pcId.Length - 1] == '"')
 					{
 						int length = pcId.Length;
 						pcId = pcId.Substring(1, length - 2);

@@ -94,11 +94,11 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        // A field that starts with a double quote loses its first and last
-                        // characters, so "abc" becomes abc, a five-character field giving a
-                        // three-character value. A single character such as " alone has length 1,
-                        // so Substring(1, -1) throws and the whole batch stops in the catch below.
-                        if (str2.IndexOf('"') == 0)
+                        // A field that starts and ends with a double quote loses its first and
+                        // last characters, so "abc" becomes abc, a five-character field giving a
+                        // three-character value. A single " alone, or "abc without a closing
+                        // quote, is kept as it is.
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num = str2.Length;
                             str2 = str2.Substring(1, num - 2);
@@ -119,7 +119,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num2 = str2.Length;
                             str2 = str2.Substring(1, num2 - 2);
@@ -135,7 +135,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num3 = str2.Length;
                             str2 = str2.Substring(1, num3 - 2);
@@ -151,7 +151,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num4 = str2.Length;
                             str2 = str2.Substring(1, num4 - 2);
@@ -167,7 +167,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num5 = str2.Length;
                             str2 = str2.Substring(1, num5 - 2);
@@ -186,7 +186,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num6 = str2.Length;
                             str2 = str2.Substring(1, num6 - 2);
@@ -203,7 +203,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num7 = str2.Length;
                             str2 = str2.Substring(1, num7 - 2);
@@ -220,7 +220,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num8 = str2.Length;
                             str2 = str2.Substring(1, num8 - 2);
@@ -237,7 +237,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num9 = str2.Length;
                             str2 = str2.Substring(1, num9 - 2);
@@ -253,7 +253,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num10 = str2.Length;
                             str2 = str2.Substring(1, num10 - 2);
@@ -270,7 +270,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num11 = str2.Length;
                             str2 = str2.Substring(1, num11 - 2);
@@ -287,7 +287,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num12 = str2.Length;
                             str2 = str2.Substring(1, num12 - 2);
@@ -304,7 +304,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num13 = str2.Length;
                             str2 = str2.Substring(1, num13 - 2);
@@ -321,7 +321,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num14 = str2.Length;
                             str2 = str2.Substring(1, num14 - 2);
@@ -337,7 +337,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num15 = str2.Length;
                             str2 = str2.Substring(1, num15 - 2);
@@ -354,7 +354,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num16 = str2.Length;
                             str2 = str2.Substring(1, num16 - 2);
@@ -371,7 +371,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num17 = str2.Length;
                             str2 = str2.Substring(1, num17 - 2);
@@ -388,7 +388,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num18 = str2.Length;
                             str2 = str2.Substring(1, num18 - 2);
@@ -405,7 +405,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num19 = str2.Length;
                             str2 = str2.Substring(1, num19 - 2);
@@ -421,7 +421,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num20 = str2.Length;
                             str2 = str2.Substring(1, num20 - 2);
@@ -438,7 +438,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num21 = str2.Length;
                             str2 = str2.Substring(1, num21 - 2);
@@ -455,7 +455,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num22 = str2.Length;
                             str2 = str2.Substring(1, num22 - 2);
@@ -472,7 +472,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num23 = str2.Length;
                             str2 = str2.Substring(1, num23 - 2);
@@ -489,7 +489,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num24 = str2.Length;
                             str2 = str2.Substring(1, num24 - 2);
@@ -505,7 +505,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num25 = str2.Length;
                             str2 = str2.Substring(1, num25 - 2);
@@ -521,7 +521,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num26 = str2.Length;
                             str2 = str2.Substring(1, num26 - 2);
@@ -537,7 +537,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num27 = str2.Length;
                             str2 = str2.Substring(1, num27 - 2);
@@ -554,7 +554,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num28 = str2.Length;
                             str2 = str2.Substring(1, num28 - 2);
@@ -571,7 +571,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num29 = str2.Length;
                             str2 = str2.Substring(1, num29 - 2);
@@ -588,7 +588,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num30 = str2.Length;
                             str2 = str2.Substring(1, num30 - 2);
@@ -605,7 +605,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         str2 = batchLine[g];
-                        if (str2.IndexOf('"') == 0)
+                        if (str2.Length >= 2 && str2[0] == '"' && str2[str2.Length - 1] == '"')
                         {
                             var num31 = str2.Length;
                             str2 = str2.Substring(1, num31 - 2);

@@ -93,10 +93,10 @@ namespace Editor.BLL.ImportExport.Batch
                     if (_DocBLine.Length > _Col)
                     {
                         _Row = _DocBLine[_Col];
-                        // A cell that starts with a quote loses its first and last character, so a
-                        // closing quote is assumed. A cell that is only a single quote makes
-                        // Substring throw, and the catch ends the whole import with false.
-                        if (_Row.IndexOf('"') == 0)
+                        // A cell that starts and ends with a quote loses its first and last
+                        // character. A cell that is only a single quote, or has no closing quote,
+                        // is kept as it is.
+                        if (_Row.Length >= 2 && _Row[0] == '"' && _Row[_Row.Length - 1] == '"')
                         {
                             int _Len = _Row.Length;
                             _Row = _Row.Substring(1, _Len - 2);
@@ -114,7 +114,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (_DocBLine.Length > _Col)
                     {
                         _Row = _DocBLine[_Col];
-                        if (_Row.IndexOf('"') == 0)
+                        if (_Row.Length >= 2 && _Row[0] == '"' && _Row[_Row.Length - 1] == '"')
                         {
                             int _Len = _Row.Length;
                             _Row = _Row.Substring(1, _Len - 2);
@@ -132,7 +132,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (_DocBLine.Length > _Col)
                     {
                         _Row = _DocBLine[_Col];
-                        if (_Row.IndexOf('"') == 0)
+                        if (_Row.Length >= 2 && _Row[0] == '"' && _Row[_Row.Length - 1] == '"')
                         {
                             int _Len = _Row.Length;
                             _Row = _Row.Substring(1, _Len - 2);
