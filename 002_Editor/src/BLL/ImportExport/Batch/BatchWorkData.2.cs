@@ -191,14 +191,15 @@ namespace Editor.BLL.ImportExport.Batch
                         }
                         else
                         {
-                            // Old entries for the name and tag columns are dropped before the new
-                            // results are added, so repeated imports do not pile up duplicates.
-                            // Example: a stored tag error plus one new bid error leaves only the
-                            // bid error.
+                            // Old entries for the changed, name and tag columns are dropped before
+                            // the new results are added, so repeated imports do not pile up
+                            // duplicates. Example: a stored bid error plus one new bid error
+                            // leaves only the new bid error.
                             allLocalStatus.RemoveAll(delegate (LocalStatusModel x)
                             {
                                 return x.ColumnName == CKeyword.LocalStatus
-                                   || x.ColumnName == CKeyword.Tag;
+                                   || x.ColumnName == CKeyword.Tag
+                                   || updateColumns.Contains(x.ColumnName);
                             });
                         }
 
@@ -206,12 +207,13 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     else if (allLocalStatus != null)
                     {
-                        // With no new errors, the old name and tag entries are still cleared. The
-                        // row then loses stale errors for those columns.
+                        // With no new errors, the old changed, name and tag entries are still
+                        // cleared. The row then loses stale errors for those columns.
                         allLocalStatus.RemoveAll(delegate (LocalStatusModel x)
                         {
                             return x.ColumnName == CKeyword.LocalStatus
-                               || x.ColumnName == CKeyword.Tag;
+                               || x.ColumnName == CKeyword.Tag
+                               || updateColumns.Contains(x.ColumnName);
                         });
                     }
 
