@@ -231,7 +231,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (EditorConfig.IgnoreTagCheck == 0)
                     {
                         var tagCmd = DalFactory.EditorDB.ShortGuides.GetDefaultTagCommand(dbHelper.Conn, 0L);
-                        DalFactory.EditorDB.ShortGuides.SetParameter(tagCmd, nameof(JW_ShortGuides.UUID), entity.UUID);
+                        DalFactory.EditorDB.ShortGuides.SetParameter(tagCmd, nameof(JW_ShortGuides.UUID), item.ItemIndex);
                         DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(tagCmd);
                     }
                     // The tree is told about the changed group only when the run is not updating

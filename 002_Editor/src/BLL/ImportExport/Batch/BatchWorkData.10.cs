@@ -761,7 +761,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (EditorConfig.IgnoreTagCheck == 0)
                     {
                         var defaultCmd = DalFactory.EditorDB.PCShortSublinks.GetDefaultTagCommand(dbHelper.Conn, 0);
-                        DalFactory.EditorDB.PCShortSublinks.SetParameter(defaultCmd, nameof(JW_PCShortSublinks.UUID), mdl.UUID);
+                        DalFactory.EditorDB.PCShortSublinks.SetParameter(defaultCmd, nameof(JW_PCShortSublinks.UUID), item.ItemIndex);
                         DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(defaultCmd);
                     }
                     // Tree edit status is updated only when not importing by ID. The grid index is

@@ -819,11 +819,11 @@ namespace Editor.BLL.ImportExport.Batch
                     DalFactory.EditorDB.MobileShortSublinks.ExecuteNonQuery(command);
 
                     // Unless the tag check is turned off, a second command is sent for the row
-                    // after the update, using the model's UUID.
+                    // after the update, using the row's UUID from the check item.
                     if (EditorConfig.IgnoreTagCheck == 0)
                     {
                         var tagCommand = DalFactory.EditorDB.MobileShortSublinks.GetDefaultTagCommand(dbHelper.Conn, 0);
-                        DalFactory.EditorDB.MobileShortSublinks.SetParameter(tagCommand, "UUID", model.UUID);
+                        DalFactory.EditorDB.MobileShortSublinks.SetParameter(tagCommand, "UUID", checkItem.ItemIndex);
                         DalFactory.EditorDB.MobileShortSublinks.ExecuteNonQuery(tagCommand);
                     }
 

@@ -264,7 +264,7 @@ namespace Editor.BLL.ImportExport.Batch
                         // The default-tag pass runs per keyword unless the configuration sets
                         // IgnoreTagCheck to a value other than zero.
                         DbCommand commandTag = DalFactory.EditorDB.Keyword.GetDefaultTagCommand(this.dbHelper.Conn, 0);
-                        DalFactory.EditorDB.Keyword.SetParameter(commandTag, CKeyword.UUID, data.UUID);
+                        DalFactory.EditorDB.Keyword.SetParameter(commandTag, CKeyword.UUID, item.ItemIndex);
                         _ = DalFactory.EditorDB.Keyword.ExecuteNonQuery(commandTag);
                     }
                     // Transfer batches do not mark the tree edit status here. Other modes flag the

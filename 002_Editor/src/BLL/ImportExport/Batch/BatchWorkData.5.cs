@@ -863,7 +863,7 @@ namespace Editor.BLL.ImportExport.Batch
                         // this UUID after the main update. It has to run after the update so it
                         // sees the newly written values.
                         var defaultCommand = DalFactory.EditorDB.Guides.GetDefaultTagCommand(dbHelper.Conn, 0);
-                        DalFactory.EditorDB.Guides.SetParameter(defaultCommand, nameof(JW_Guides.UUID), guides.UUID);
+                        DalFactory.EditorDB.Guides.SetParameter(defaultCommand, nameof(JW_Guides.UUID), itemCheck.ItemIndex);
                         DalFactory.EditorDB.Guides.ExecuteNonQuery(defaultCommand);
                     }
                     // In update mode the edit status of the group is not recorded here. Other

@@ -473,9 +473,9 @@ namespace Editor.BLL.ImportExport.Batch
                         // after the main update, so it sees the row as just saved.
                         if (EditorConfig.IgnoreTagCheck == 0)
                         {
-                            // This command is keyed by linkModel.UUID, not by item.ItemIndex.
+                            // This command is keyed by item.ItemIndex, the same key as the update.
                             DbCommand tagCommand = DalFactory.EditorDB.Links.GetDefaultTagCommand(dbHelper.Conn, 0);
-                            DalFactory.EditorDB.Links.SetParameter(tagCommand, nameof(JW_Links.UUID), linkModel.UUID);
+                            DalFactory.EditorDB.Links.SetParameter(tagCommand, nameof(JW_Links.UUID), item.ItemIndex);
                             //执行
                             DalFactory.EditorDB.Links.ExecuteNonQuery(tagCommand);
                         }

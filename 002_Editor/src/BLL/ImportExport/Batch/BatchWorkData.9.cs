@@ -374,7 +374,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         //update tag
                         var tagCommand = DalFactory.EditorDB.Lists.GetDefaultTagCommand(dbHelper.Conn, 0L);
-                        DalFactory.EditorDB.Lists.SetParameter(tagCommand, nameof(Domain.EditorDB.JW_Lists.UUID), MList.UUID);
+                        DalFactory.EditorDB.Lists.SetParameter(tagCommand, nameof(Domain.EditorDB.JW_Lists.UUID), itemUpdate.ItemIndex);
                         DalFactory.EditorDB.Lists.ExecuteNonQuery(tagCommand);
                     }
 

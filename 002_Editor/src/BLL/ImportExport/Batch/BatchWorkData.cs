@@ -567,7 +567,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         var _CommandDefaultTag = Editor.BLL.Factory.DalFactory.EditorDB.Idea.GetDefaultTagCommand(dbHelper.Conn, 0);
                         Editor.BLL.Factory.DalFactory.EditorDB.Idea.SetParameter(_CommandDefaultTag,
-                       StringTable.StringTable.GetString(0x6B32), _Line.UUID);
+                       StringTable.StringTable.GetString(0x6B32), _Item.ItemIndex);
                         Editor.BLL.Factory.DalFactory.EditorDB.Idea.ExecuteNonQuery(_CommandDefaultTag);
                     }
 
