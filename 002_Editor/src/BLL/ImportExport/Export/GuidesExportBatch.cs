@@ -131,6 +131,9 @@ namespace Editor.BLL.ImportExport.Export
                         SqlWhere WhereUUID = Factory.DalFactory.EditorDB.Guides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", collItem);
                         lstWhere.Add(WhereUUID);
 
+                        // GetDataReader only logs a failing query or row, so a chunk whose reader
+                        // did not run to its end makes the method return false.
+                        bool _ChunkRead = false;
                         EditorDB.BGuides.GetDataReader(
                                Factory.DalFactory.EditorDB.Guides.GetSelectUnionCommand(_Conn
                                    , lstWhere, null, null, _GuidesSelectColumn.ToArray())
@@ -182,8 +185,13 @@ namespace Editor.BLL.ImportExport.Export
                                            Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                            _Command.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                        }
+                                       _ChunkRead = true;
                                    }
                                );
+                        if (!_ChunkRead)
+                        {
+                            return false;
+                        }
 
                         // The builder is shared across all chunks, so after each chunk the output
                         // holds every row written so far.
@@ -194,9 +202,9 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception exInner)
                     {
-                        // A chunk that throws is logged and skipped. The remaining chunks are
-                        // still exported, and the method still returns true.
+                        // A chunk that throws is logged and the method returns false.
                         LogContext.GetLogger().Print.Error(exInner);
+                        return false;
                     }
                 }
 

@@ -107,8 +107,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<List<long>> _SplitTask = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (List<long> _Task in _SplitTask)
                 {
-                    // A failing batch is logged and skipped and the loop moves to the next one;
-                    // rows it already appended stay in the builder.
+                    // A failing batch is logged and the export returns false.
                     try
                     {
                         #region CBLL
@@ -127,6 +126,9 @@ namespace Editor.BLL.ImportExport.Export
                                 _Where, null, null, _SublinkSelectColumn.ToArray());
                         }
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         BGuides.GetDataReader(Command,
                             (_Reader) =>
                             {
@@ -159,7 +161,7 @@ namespace Editor.BLL.ImportExport.Export
                                         {
                                             // A direct unboxing cast, so the reader must return
                                             // this column as a 64-bit integer; any other type
-                                            // throws and the batch is dropped by the catch below.
+                                            // throws and the export returns false.
                                             _M.RImpression = (long)value;
                                         }
                                         value = _Reader["Click"];
@@ -193,8 +195,9 @@ namespace Editor.BLL.ImportExport.Export
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     _Comm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 }
+                                _BatchRead = true;
                             });
-                        if (_Comm.IsCancel)
+                        if (_Comm.IsCancel || !_BatchRead)
                             return false;
                         #endregion
                         #region MyClipboard.SetDataObject
@@ -210,11 +213,11 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception err)
                     {
                         LogContext.GetLogger().Print.Error(err);
+                        return false;
                     }
                 }
 
-                // True is returned once the loop ends, even if some batches failed and were only
-                // logged.
+                // True is returned once every batch was read to its end.
                 return true;
             }
             catch (Exception err)

@@ -107,12 +107,15 @@ namespace Editor.BLL.ImportExport.Export
                         _Wheres.Add(tWhere);
 
                         //多数据库文件 查询
+                        // GetDataReader only logs a failing query or row, so a chunk whose reader
+                        // did not run to its end makes the method return false.
+                        bool _ChunkRead = false;
                         BLinks.GetDataReader(DalFactory.EditorDB.Links.GetSelectUnionCommand(_Conn, _Wheres, null, null, _LinksSelectColumn.ToArray()), (_Reader) =>
                         {
                             while (_Reader.Read())
                             {
-                                // Cancelling mid-chunk stops this chunk only; the outer loop still
-                                // queries the chunks that follow.
+                                // Cancelling mid-chunk leaves the reader before its end, so the
+                                // method returns false.
                                 if (_Comm.IsCancel)
                                     return;
 
@@ -131,7 +134,7 @@ namespace Editor.BLL.ImportExport.Export
                                 #endregion
 
                                 // If the model cannot be turned into text this is null, and
-                                // reading its Count throws, which drops the rest of the chunk.
+                                // reading its Count throws, which makes the method return false.
                                 var _Ary = Links_GetText(_EXE, LinksColumn);
 
                                 for (int j = 0; j < _Ary.Count; j++)
@@ -150,7 +153,10 @@ namespace Editor.BLL.ImportExport.Export
                                 // selected id returns exactly one row.
                                 _Comm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
+                            _ChunkRead = true;
                         });
+                        if (!_ChunkRead)
+                            return false;
                         // The builder is shared by all chunks, so the output holds every row read
                         // so far.
                         oBatchText = _ExportSB.ToString();
@@ -158,6 +164,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
                 return true;

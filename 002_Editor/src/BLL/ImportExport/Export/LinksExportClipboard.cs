@@ -133,7 +133,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
 
                 // Each batch of IDs is a separate query; if a batch throws, it is logged below and
-                // the remaining batches still run.
+                // the export returns false.
                 foreach (List<long> ids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectUuidCollections, EditorConfig.TaskCount))
                 {
                     try
@@ -161,6 +161,9 @@ namespace Editor.BLL.ImportExport.Export
                                                 , null, null, _SublinkSelectColumn.ToArray());
                         }
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         BLinks.GetDataReader(_Command, (_Reader) =>
                         {
                             while (_Reader.Read())
@@ -195,8 +198,8 @@ namespace Editor.BLL.ImportExport.Export
                                     if (_Value != DBNull.Value)
                                     {
                                         // A direct unboxing cast: it succeeds only when the value
-                                        // is boxed as Int64. Any other type throws into the
-                                        // batch's catch.
+                                        // is boxed as Int64. Any other type throws, and the
+                                        // export returns false.
                                         _Model.RImpression = (long)_Value;
                                     }
                                     _Value = _Reader[EditorDB.DReportAlias.RClick];
@@ -233,7 +236,12 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
+                            _BatchRead = true;
                         });
+                        if (!_BatchRead)
+                        {
+                            return false;
+                        }
                         // The clipboard is set on the UI dispatcher after every batch with all
                         // text so far. Later batches overwrite it with a longer copy.
                         InvokeHelper.Invoke(Application.Current, () =>
@@ -244,11 +252,12 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
 
 
-                // True is returned even when batches failed or a cancel stopped reading partway.
+                // True is returned even when a cancel stopped reading partway.
                 return true;
             }
             catch (Exception ex)

@@ -149,6 +149,9 @@ namespace Editor.BLL.ImportExport.Export
                             command = DalFactory.EditorDB.Lists.GetSelectUnionCommand(_Connection, _SqlWhere, null, null, _SublinkSelectColumn.ToArray());
                         }
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         EditorDB.BLists.GetDataReader(command, delegate (DbDataReader _Reader)
                         {
                             while (_Reader.Read())
@@ -183,8 +186,8 @@ namespace Editor.BLL.ImportExport.Export
                                     if (value != DBNull.Value)
                                     {
                                         // A direct cast only works if the provider boxes the value
-                                        // as Int64; a boxed Int32 or decimal would throw and drop
-                                        // the rest of the batch.
+                                        // as Int64; a boxed Int32 or decimal would throw and the
+                                        // export returns false.
                                         _MLists.RImpression = (long)value;
                                     }
 
@@ -224,8 +227,13 @@ namespace Editor.BLL.ImportExport.Export
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
+                            _BatchRead = true;
                         }
                                     );
+                        if (!_BatchRead)
+                        {
+                            return false;
+                        }
 
                         // The clipboard is set on the UI thread after every batch with all the
                         // text built so far, so the last successful batch leaves the complete
@@ -240,8 +248,9 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception exc)
                     {
-                        // A failing batch is logged and skipped, and the later batches still run.
+                        // A failing batch is logged and the export returns false.
                         LogContext.GetLogger().Print.Error(exc);
+                        return false;
                     }
 
                 }

@@ -108,14 +108,16 @@ namespace Editor.BLL.ImportExport.Export
                         _SqlWhereCollections.Add(_AccountWhereJwUuid);
                         // ----------------------------------------------------------------------
                         // 所有数据可以直接导出
+                        // GetDataReader only logs a failing query or row, so a chunk whose reader
+                        // did not run to its end makes the method return false.
+                        bool _ChunkRead = false;
                         BMobileShortSublinks.GetDataReader(DalFactory.EditorDB.MobileShortSublinks.GetSelectUnionCommand(pDbConnection, _SqlWhereCollections, null, null, _MobileShortSublinksSelectColumn.ToArray()),
                             (_Reader) =>
                             {
                                 while (_Reader.Read())
                                 {
-                                    // Returning here ends only this chunk's reader callback; the
-                                    // outer loop goes on to the next chunk, where this check stops
-                                    // each callback again before any row is written.
+                                    // Returning here ends this chunk's reader callback before its
+                                    // end, so the method returns false.
                                     if (this.pTaskCommand.IsCancel) return;
                                     MMobileShortSublinks _Model = new MMobileShortSublinks();
                                     BMobileShortSublinks.ReaderToModel(_Reader, _Model, _MobileShortSublinksSelectColumn.ToArray());
@@ -151,7 +153,9 @@ namespace Editor.BLL.ImportExport.Export
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     this.pTaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);    // 在线动态反馈
                                 }
+                                _ChunkRead = true;
                             });
+                        if (!_ChunkRead) return false;
 
                         // 输出批量内容
                         oBatchText = _ExportSB.ToString();
@@ -160,6 +164,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
                 // ----------------------------------------------------------------------

@@ -48,8 +48,7 @@ namespace Editor.BLL.ImportExport.Export
         private StringReference _referenceString;
 
         /// <summary>
-        /// Returns false when cancelled or when setup throws. Errors
-        /// inside a batch still lead to true.
+        /// Returns false when cancelled, when setup throws or when a batch fails.
         /// </summary>
         public bool ExportToClipboard()
         {
@@ -147,8 +146,7 @@ namespace Editor.BLL.ImportExport.Export
                 var _TaskListID = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var _TaskSplit in _TaskListID)
                 {
-                    // A failing batch is logged and skipped. Rows it already appended stay in the
-                    // text, and later batches still run.
+                    // A failing batch is logged and the export returns false.
                     try
                     {
                         List<SqlWhere> _whereGroup = new List<SqlWhere>();
@@ -168,6 +166,9 @@ namespace Editor.BLL.ImportExport.Export
                             selectCmd = DalFactory.EditorDB.MobileShortSublinks.GetSelectUnionCommand(_Conn,
                              _whereGroup, null, null, _SublinkSelectColumn.ToArray());
                         }
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         BMobileShortSublinks.GetDataReader(selectCmd, _Reader =>
                         {
                             while (_Reader.Read())
@@ -202,7 +203,7 @@ namespace Editor.BLL.ImportExport.Export
                                     {
                                         // This is an unboxing cast, so the reader must return a
                                         // boxed Int64 here. Any other numeric type throws and
-                                        // fails the whole batch.
+                                        // the export returns false.
                                         _SublinkModel.RImpression = (Int64)(_ResultTmp);
                                     }
                                     _ResultTmp = _Reader["Click"];
@@ -237,8 +238,9 @@ namespace Editor.BLL.ImportExport.Export
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 _Command.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
+                            _BatchRead = true;
                         });
-                        if (_Command.IsCancel)
+                        if (_Command.IsCancel || !_BatchRead)
                         {
                             return false;
                         }
@@ -251,6 +253,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
                 return true;

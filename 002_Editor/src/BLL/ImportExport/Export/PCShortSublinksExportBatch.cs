@@ -111,12 +111,15 @@ namespace Editor.BLL.ImportExport.Export
                         _PCShortSublinksSelectWhere.Add(_PCShortSublinksWhereContain);
 
                         var xReader = DalFactory.EditorDB.PCShortSublinks.GetSelectUnionCommand(mConn, _PCShortSublinksSelectWhere, null, null, _PCShortSublinksSelectColumn.ToArray());
+                        // GetDataReader only logs a failing query or row, so a chunk whose reader
+                        // did not run to its end makes the method return false.
+                        bool _ChunkRead = false;
                         BPCShortSublinks.GetDataReader(xReader, _Reader =>
                         {
                             while (_Reader.Read())
                             {
-                                // Returning here only leaves this chunk's read loop. Rows already
-                                // appended stay in the builder.
+                                // Returning here leaves this chunk's read loop before its end, so
+                                // the method returns false.
                                 if (mCancelComm.IsCancel) { return; }
                                 var _aPCShortSublinksModelNew = new MPCShortSublinks();
                                 BPCShortSublinks.ReaderToModel(_Reader, _aPCShortSublinksModelNew, _PCShortSublinksSelectColumn.ToArray());
@@ -148,16 +151,18 @@ namespace Editor.BLL.ImportExport.Export
                                 // reaches the total only if every UUID yields exactly one row.
                                 mCancelComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
+                            _ChunkRead = true;
                         });
+                        if (!_ChunkRead) { return false; }
                         // The output is rewritten after each chunk with everything built so far.
                         // If a later chunk fails, the rows from earlier chunks are still returned.
                         oBatchText = _ExportSB.ToString();
                     }
                     catch (Exception ex)
                     {
-                        // A failing chunk is logged and skipped, and export continues with the
-                        // next chunk.
+                        // A failing chunk is logged and the method returns false.
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
 

@@ -130,8 +130,7 @@ namespace Editor.BLL.ImportExport.Export
                 var _SelectEntity = TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount);
                 foreach (var aItem in _SelectEntity)
                 {
-                    // An exception in one batch is logged and the loop moves on to the next batch,
-                    // so the method can still return true with rows missing.
+                    // An exception in one batch is logged and the method returns false.
                     try
                     {
                         List<SqlWhere> _ListWhere = new List<SqlWhere>();
@@ -159,6 +158,9 @@ namespace Editor.BLL.ImportExport.Export
                                                                     _PhoneSelectColumn.ToArray());
                         }
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the method return false.
+                        bool _BatchRead = false;
                         BPhone.GetDataReader(_Cmd, (_Reader) =>
                         {
                             while (_Reader.Read())
@@ -168,8 +170,8 @@ namespace Editor.BLL.ImportExport.Export
                                 _ExportSB.AppendLine();
                                 if (this._TaskCommand.IsCancel)
                                 {
-                                    // This only leaves the current batch's reader. Later batches
-                                    // still run, and the method still returns true.
+                                    // This leaves the current batch's reader before its end, so
+                                    // the method returns false.
                                     return;
                                 }
                                 MPhone _Model = new MPhone();
@@ -193,8 +195,8 @@ namespace Editor.BLL.ImportExport.Export
                                     if (_Temp != DBNull.Value)
                                     {
                                         // Unboxing with a cast needs the boxed value to be exactly
-                                        // Int64, otherwise it throws and the rest of the batch is
-                                        // dropped.
+                                        // Int64, otherwise it throws and the method returns
+                                        // false.
                                         _Model.RImpression = (long)_Temp;
                                     }
 
@@ -218,7 +220,7 @@ namespace Editor.BLL.ImportExport.Export
                                 }
 
                                 // If GetLineString returns null, reading _Line.Count throws, and
-                                // the per-batch catch logs it.
+                                // GetDataReader logs it.
                                 List<string> _Line = GetLineString(_Model, PhoneColumn, ReportColumn);
                                 for (int i = 0; i < _Line.Count; i++)
                                 {
@@ -234,7 +236,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // five. IDs with no matching row keep the count below the total.
                                 this._TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
+                            _BatchRead = true;
                         });
+                        if (!_BatchRead)
+                        {
+                            return false;
+                        }
                         // The clipboard is written through the application dispatcher after every
                         // batch. Each write replaces it with all the text built so far.
                         InvokeHelper.Invoke(Application.Current, () =>
@@ -246,6 +253,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         var _Log = LogContext.GetLogger().Print;
                         _Log.Error(ex);
+                        return false;
                     }
                 }
 

@@ -152,6 +152,9 @@ namespace Editor.BLL.ImportExport.Export
                             _SelectSQLCommand = DalFactory.EditorDB.ShortGuides.GetSelectUnionCommand(_SQLConn, _SelectWhere, null, null, _SublinkSelectColumn.ToArray());
                         }
 
+                        // GetDataReader only logs a failing query or row, so a batch whose reader
+                        // did not run to its end makes the export return false.
+                        bool _BatchRead = false;
                         BShortGuides.GetDataReader(_SelectSQLCommand, delegate (DbDataReader _Reader)
                         {
                             while (_Reader.Read())
@@ -159,8 +162,8 @@ namespace Editor.BLL.ImportExport.Export
                                 // The header has no trailing line break, so each row starts with
                                 // one. The text never ends with a newline after the last row.
                                 _ExportSB.AppendLine();
-                                // This return ends only the current batch's reader callback. The
-                                // rows gathered so far still reach the clipboard.
+                                // This return ends the current batch's reader callback before its
+                                // end, so the export returns false.
                                 if (_AsyncComm.IsCancel)
                                 {
                                     return;
@@ -217,7 +220,12 @@ namespace Editor.BLL.ImportExport.Export
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 _AsyncComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             }
+                            _BatchRead = true;
                         });
+                        if (!_BatchRead)
+                        {
+                            return false;
+                        }
                         // The clipboard is set after every batch with all the text built so far.
                         // Each batch replaces the previous clipboard content with a longer one, so
                         // only the last write holds every row. It runs through Application.Current
@@ -230,6 +238,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception ex)
                     {
                         LogContext.GetLogger().Print.Error(ex);
+                        return false;
                     }
                 }
                 return true;
