@@ -174,9 +174,9 @@ namespace Editor.BLL.ImportExport.Export
                                 _ExportSB.AppendLine();
                                 if (_TaskCommand.IsCancel)
                                 {
-                                    // This ends only the current batch's read loop. The clipboard
-                                    // below is still set with the rows gathered so far.
-                                    break;
+                                    // This leaves the reader callback before its end, so the
+                                    // export returns false without setting the clipboard.
+                                    return;
                                 }
                                 MLinks _Model = new MLinks();
                                 BLinks.ReaderToModel(_Reader, _Model, _SublinkSelectColumn.ToArray());
@@ -257,7 +257,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
 
 
-                // True is returned even when a cancel stopped reading partway.
+                // True is returned once every batch was read to its end.
                 return true;
             }
             catch (Exception ex)

@@ -162,7 +162,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 if (_TaskCommand.IsCancel)
                                 {
-                                    break;
+                                    return;
                                 }
 
 

@@ -213,10 +213,9 @@ namespace Editor.BLL.ImportExport.Export
                                 _ExportSB.AppendLine();
                                 if (_TaskCommand.IsCancel == true)
                                 {
-                                    // This only leaves the reader loop of the current batch; the
-                                    // outer loop still queries the remaining batches and sets the
-                                    // clipboard after each one.
-                                    break;
+                                    // This leaves the reader callback before its end, so the
+                                    // export returns false without setting the clipboard.
+                                    return;
                                 }
                                 MPCShortSublinks model = new MPCShortSublinks();
                                 BPCShortSublinks.ReaderToModel(_Reader, model, _SublinkSelectColumn.ToArray());
