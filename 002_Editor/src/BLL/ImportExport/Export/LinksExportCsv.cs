@@ -264,6 +264,9 @@ namespace Editor.BLL.ImportExport.Export
                         _Command = DalFactory.EditorDB.Links.GetSelectUnionCommand(_DbConn, _Where, null, null, _SelectColumn.ToArray());
                     }
 
+                    // GetDataReader only logs a failing query or row, so a chunk whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     BLinks.GetDataReader(_Command, (OnData) => 
                     {
                         while (OnData.Read())
@@ -329,7 +332,12 @@ namespace Editor.BLL.ImportExport.Export
                             MyTools.CountIncrement(ref _TaskCurrentCount);
                             _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
+                        _BatchRead = true;
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
                 }
 
                 if (_TaskCommand.IsCancel)
@@ -495,6 +503,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
 
@@ -567,6 +576,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
         #endregion

@@ -247,6 +247,9 @@ namespace Editor.BLL.ImportExport.Export
                     }
 
                     //单个广告组数据组织写入_BlockingCollection中即可,不需要转换
+                    // GetDataReader only logs a failing query or row, so a chunk whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     BLists.GetDataReader(_DbCommand, (_Reader) =>
                     {
                         //当未取消并没有结束连接时,进行循环处理数据
@@ -277,8 +280,8 @@ namespace Editor.BLL.ImportExport.Export
                                 {
                                     // The cast needs the value boxed as a long, which is how
                                     // System.Data.SQLite returns INTEGER columns. Any other type
-                                    // throws InvalidCastException, and the catch below ends the
-                                    // export with false.
+                                    // throws InvalidCastException, and the export then ends with
+                                    // false.
                                     _MLists.RImpression = (long)_ObjectValue;
                                 }
                                 // 2 点击量 Click
@@ -311,7 +314,12 @@ namespace Editor.BLL.ImportExport.Export
                             MyTools.CountIncrement(ref _TaskCurrentCount);
                             _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
+                        _BatchRead = true;
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
                 }
                 if (_TaskCommand.IsCancel) { return false; }
                 return true;
@@ -462,6 +470,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
 
@@ -525,6 +534,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
 

@@ -290,13 +290,15 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         command = DalFactory.EditorDB.MobileShortSublinks.GetSelectUnionCommand(_Conn, wheres, null, null, _SelectColumn.ToArray());
                     }
+                    // GetDataReader only logs a failing query or row, so a chunk whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     EditorDB.BMobileShortSublinks.GetDataReader(command, (_Reader) =>
                     {
                         while (_Reader.Read())
                         {
-                            // Returning only leaves this chunk's callback. Later chunks still run
-                            // their query but stop at their first row, and the check after the
-                            // loop returns false.
+                            // Returning leaves this chunk's callback before its end, so the
+                            // export returns false.
                             if (_Command.IsCancel)
                             {
                                 return;
@@ -319,8 +321,8 @@ namespace Editor.BLL.ImportExport.Export
                                 if (ooo != DBNull.Value)
                                 {
                                     // This cast unboxes, so the reader must return Int64 here. Any
-                                    // other numeric type throws InvalidCastException, which the
-                                    // outer catch turns into false.
+                                    // other numeric type throws InvalidCastException, and the
+                                    // export returns false.
                                     model.RImpression = (long)(ooo);
                                 }
                                 ooo = _Reader["RClick"];
@@ -350,7 +352,12 @@ namespace Editor.BLL.ImportExport.Export
                             // the writer, not rows on disk.
                             _Command.ReportValue(statisticsColumnCurrent, statisticsColumnTotal);
                         }
+                        _BatchRead = true;
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
                 }
                 if (_Command.IsCancel)
                 {
@@ -521,6 +528,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
         #endregion
@@ -587,6 +595,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
         #endregion

@@ -274,12 +274,15 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         _Command = DalFactory.EditorDB.PCShortSublinks.GetSelectUnionCommand(_Conn, _Where, null,null, _SelectColumn.ToArray());
                     }
+                    // GetDataReader only logs a failing query or row, so a chunk whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     BPCShortSublinks.GetDataReader(_Command, delegate (DbDataReader _Reader)
                     {
                         while (_Reader.Read())
                         {
-                            // This returns from the reader callback only. Later batches also stop
-                            // at their first row, and the check after the loop then yields false.
+                            // This returns from the reader callback before its end, so the
+                            // export returns false.
                             if (_Task.IsCancel)
                             {
                                 return;
@@ -308,8 +311,8 @@ namespace Editor.BLL.ImportExport.Export
                                 if (tempValue != DBNull.Value)
                                 {
                                     // The direct cast needs the provider to return Int64, as
-                                    // SQLite integers do. Any other type throws and ends the
-                                    // export through the catch.
+                                    // SQLite integers do. Any other type throws and the export
+                                    // returns false.
                                     _Model.RClick = (long)tempValue;
                                 }
                                 tempValue = _Reader[Editor.BLL.EditorDB.DReportAlias.RImpression];
@@ -329,7 +332,12 @@ namespace Editor.BLL.ImportExport.Export
                             // returned.
                             _Task.ReportValue(TaskCurrentCount, TaskTotalCount);
                         }
+                        _BatchRead = true;
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
 
                 }
                 if (_Task.IsCancel)
@@ -498,9 +506,10 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                // A failure while building one row is logged and that row is dropped. The export
-                // goes on with the rest.
+                // A failure while building one row is logged and rethrown, so the export returns
+                // false.
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
         /// <summary>
@@ -531,9 +540,10 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                // A failure while building one row is logged and that row is dropped. The export
-                // goes on with the rest.
+                // A failure while building one row is logged and rethrown, so the export returns
+                // false.
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
         /// <summary>

@@ -257,15 +257,17 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         _Command = DalFactory.EditorDB.Phone.GetSelectUnionCommand(aDbConnection, _Where, null, null, _SelectColumn.ToArray());
                     }
+                    // GetDataReader only logs a failing query or row, so a chunk whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     BPhone.GetDataReader(_Command, _Reader =>
                     {
                         while (_Reader.Read())
                         {
                             if (aComm.IsCancel)
                             {
-                                // Leaves only this batch's reader. Each later batch also returns
-                                // on its first row, and the check after the loop turns the result
-                                // into false.
+                                // Leaves this batch's reader before its end, so the export
+                                // returns false.
                                 return;
                             }
                             MPhone _Model = new MPhone();
@@ -292,7 +294,12 @@ namespace Editor.BLL.ImportExport.Export
                             // Progress counts written records against the number of selected IDs.
                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                         }
+                        _BatchRead = true;
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
                 }
                 if (aComm.IsCancel)
                 {
@@ -446,9 +453,9 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                // A failing record is logged and skipped, and the export carries on with the next
-                // one.
+                // A failing record is logged and rethrown, so the export returns false.
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
 
@@ -508,9 +515,9 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                // A failing record is logged and skipped, and the export carries on with the next
-                // one.
+                // A failing record is logged and rethrown, so the export returns false.
                 LogContext.GetLogger().Print.Error(ex);
+                throw;
             }
         }
 

@@ -237,6 +237,9 @@ public class ShortGuidesExportCsv
 				{
 					useReaderCommand = DalFactory.EditorDB.ShortGuides.GetSelectUnionCommand(_connection, _SqlWhere, null, null, _SelectColumn.ToArray());
 				}
+				// GetDataReader only logs a failing query or row, so a chunk whose reader
+				// did not run to its end makes the export return false.
+				bool _BatchRead = false;
 				global::Editor.BLL.EditorDB.BShortGuides.GetDataReader(useReaderCommand, delegate(DbDataReader _Reader)
 				{
 					while (_Reader.Read())
@@ -263,7 +266,7 @@ public class ShortGuidesExportCsv
 							if (obj != DBNull.Value)
 							{
 								// This unboxing cast needs an Int64 value. Any other type throws,
-								// and the catch below ends the whole export with false.
+								// and the whole export then ends with false.
 								mShortGuides.RImpression = (long)obj;
 							}
 							obj = _Reader[StringTable.StringTable.GetString(86534)];
@@ -293,7 +296,12 @@ public class ShortGuidesExportCsv
 						// of rows returned.
 						_taskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 					}
+					_BatchRead = true;
 				});
+				if (!_BatchRead)
+				{
+					return false;
+				}
 			}
 			if (_taskCommand.IsCancel)
 			{
@@ -444,6 +452,7 @@ public class ShortGuidesExportCsv
 		catch (Exception value)
 		{
 			LogContext.GetLogger().Print.Error(value);
+			throw;
 		}
 	}
 
@@ -498,6 +507,7 @@ public class ShortGuidesExportCsv
 		catch (Exception value)
 		{
 			LogContext.GetLogger().Print.Error(value);
+			throw;
 		}
 	}
 

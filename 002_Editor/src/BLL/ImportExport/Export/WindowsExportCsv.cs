@@ -313,15 +313,17 @@ namespace Editor.BLL.ImportExport.Export
                     }
 
 
+                    // GetDataReader only logs a failing query or row, so a chunk whose reader
+                    // did not run to its end makes the export return false.
+                    bool _BatchRead = false;
                     BWindows.GetDataReader(_Q, (_Reader) =>
                     {
                         while (_Reader.Read())
                         {
                             if (_TaskCommand.IsCancel)
                             {
-                                // This leaves only the reader callback for the current batch.
-                                // Later batches still run their queries, stop at their first row,
-                                // and the check after the loop returns false.
+                                // This leaves the reader callback for the current batch before
+                                // its end, so the export returns false.
                                 return;
                             }
                             MWindows _R = new MWindows();
@@ -349,8 +351,7 @@ namespace Editor.BLL.ImportExport.Export
                                 if (_BD != DBNull.Value)
                                 {
                                     // A direct cast needs the provider to return Int64. Any other
-                                    // boxed type throws, and the outer catch turns that into a
-                                    // false result.
+                                    // boxed type throws, and the export returns false.
                                     _R.RImpression = (long)_BD;
                                 }
                                 _BD = _Reader[EditorDB.DReportAlias.RClick];
@@ -381,7 +382,12 @@ namespace Editor.BLL.ImportExport.Export
                             MyTools.CountIncrement(ref _TaskCurrentCount);
                             _TaskCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
+                        _BatchRead = true;
                     });
+                    if (!_BatchRead)
+                    {
+                        return false;
+                    }
                 }
      
                 if (_TaskCommand.IsCancel)
@@ -568,8 +574,9 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception er)
             {
-                // A failing row is logged and skipped. The caller still counts it in progress.
+                // A failing row is logged and rethrown, so the export returns false.
                 LogContext.GetLogger().Print.Error(er);
+                throw;
             }
         }
 
@@ -635,6 +642,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception er)
             {
                 LogContext.GetLogger().Print.Error(er);
+                throw;
             }
         }
 
