@@ -93,5 +93,53 @@ namespace Tests.Editor
             // the batch gives the account's writer lock back: a write from another thread is not kept waiting
             Assert.True(Task.Run(() => { var other = new DBHelper(mKey); other.BeginTransaction(); other.Rollback(); other.ReleaseWriter(); }).Wait(10000));
         }
+
+        [Fact]
+        public void WindowEditedBackToItsDownloadedText_ReturnsToTheDefaultTag()
+        {
+            Rows("INSERT INTO JW_Plan (UUID, ID, Name) VALUES (11, 111, '鲜花计划')");
+            Rows("INSERT INTO JW_Group (UUID, ID, PlanUUID, PlanID, Name) VALUES (21, 221, 11, 111, '玫瑰单元')");
+            Rows("INSERT INTO JW_Windows (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, Title1, Title1Bak, Description1, Description1Bak, Tag) "
+                + "VALUES (31, 331, 11, 111, 21, 221, '热卖', '热卖', '改过', '新鲜', 2)");
+
+            var check = new BatchEditCheckResult
+            {
+                SelectInfo = new BatchEditSelectInfo
+                {
+                    DataType = EDataType.Windows,
+                    TypeOfAdd = AddType.AddAndModeify,
+                    BatchType = EBatchEditSelectType.Select,
+                    Document = new List<string> { "331\t热卖\t\t新鲜" },
+                },
+            };
+            check.DicCheckItem[EBatchDataType.WindowsUpdate] = new List<BatchEditCheckItem> { new BatchEditCheckItem { Line = 0, ItemIndex = 31, GroupUuid = 21, PlanUuid = 11 } };
+
+            Assert.True(new BatchWorkData(new TaskCommand { Key = mKey }, check).Execute());
+            Assert.Equal(new[] { "新鲜|0" }, Rows("SELECT Description1, Tag FROM JW_Windows"));
+        }
+
+        [Fact]
+        public void KeywordWhosePriceIsFixed_LosesItsStoredPriceError()
+        {
+            Rows("INSERT INTO JW_Plan (UUID, ID, Name) VALUES (11, 111, '鲜花计划')");
+            Rows("INSERT INTO JW_Group (UUID, ID, PlanUUID, PlanID, Name) VALUES (21, 221, 11, 111, '玫瑰单元')");
+            Rows("INSERT INTO JW_Keyword (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, Word, Price, Tag, LocalStatus) "
+                + "VALUES (41, 441, 11, 111, 21, 221, '红玫瑰', -1, 2, '[{\"ColumnName\":\"Price\",\"ErrorCode\":1}]')");
+
+            var check = new BatchEditCheckResult
+            {
+                SelectInfo = new BatchEditSelectInfo
+                {
+                    DataType = EDataType.Keyword,
+                    TypeOfAdd = AddType.AddAndModeify,
+                    BatchType = EBatchEditSelectType.Select,
+                    Document = new List<string> { "红玫瑰\t\t2" },
+                },
+            };
+            check.DicCheckItem[EBatchDataType.KeywordUpdate] = new List<BatchEditCheckItem> { new BatchEditCheckItem { Line = 0, ItemIndex = 41, GroupUuid = 21, PlanUuid = 11 } };
+
+            Assert.True(new BatchWorkData(new TaskCommand { Key = mKey }, check).Execute());
+            Assert.Equal(new[] { "2|" }, Rows("SELECT Price, LocalStatus FROM JW_Keyword"));
+        }
     }
 }

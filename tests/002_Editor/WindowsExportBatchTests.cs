@@ -8,6 +8,7 @@ using Editor.BLL.ImportExport.Export;
 using Editor.DalSQLite.Manager;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common.Log;
 using Xunit;
@@ -60,6 +61,37 @@ namespace Tests.Editor
             string[] lines = text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Single(lines);
             Assert.StartsWith("鲜花计划\t玫瑰单元\t热卖\t新鲜\thttp://a.example.com\t", lines[0]);
+        }
+
+        [Fact]
+        public void ExportCancelledAfterTheFirstBatch_ReportsNoSuccess()
+        {
+            var plan = new MPlan { Name = "鲜花计划" };
+            BPlan.SetAddDefault(mKey, plan);
+            Assert.Equal(1, BPlan.Insert(new DBHelper(mKey).Conn, new List<MPlan> { plan }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(new DBHelper(mKey).Conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan.UUID, Name = "玫瑰单元" } }));
+            var first = new MWindows { PlanUUID = plan.UUID, GroupUUID = group, Title1 = "热卖" };
+            BWindows.SetAddDefault(mKey, first);
+            var second = new MWindows { PlanUUID = plan.UUID, GroupUUID = group, Title1 = "新品" };
+            BWindows.SetAddDefault(mKey, second);
+            Assert.Equal(2, BWindows.Replace(new DBHelper(mKey).Conn, new List<MWindows> { first, second }));
+
+            int taskCount = EditorConfig.TaskCount;
+            EditorConfig.TaskCount = 1;
+            try
+            {
+                var command = new TaskCommand { Key = mKey };
+                // the user cancels once the first window has been exported
+                command.ReportValueEvent += (c, value, max, data) => c.IsCancel = true;
+                var export = new WindowsExportBatch(command, mKey, new List<long> { first.UUID, second.UUID }, EBatchEditSelectType.Contain);
+
+                Assert.False(export.ExportToBatch(out string text));
+            }
+            finally
+            {
+                EditorConfig.TaskCount = taskCount;
+            }
         }
     }
 }
