@@ -260,6 +260,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
 
                     // An error in one group is logged and the loop continues with the next group.
+                    int _BatchStart = _ExportSB.Length;
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
@@ -318,10 +319,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // fail.
                                 _ExportSB.Append(_MasterSku.Split('-')[1]);
                                 _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]));
-                                _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]));
-                                _ExportSB.Append(",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
                                 #region 写入颜色等信息
 
                                 foreach (string p in ExportColumnConfig.SeniorSupremeGoods_Batch)
@@ -343,6 +346,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception er)
                     {
+                        _ExportSB.Length = _BatchStart;
                         Prilarix.Control.App.Service<Editor.BLL.Common.Service.EditorConfigService>().Print.Error(er);
                     }
                 }
@@ -411,6 +415,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (List<long> _ListIdea in TaskSplitHelper<long>.SplitCollectionsByPer(m_ListIdea, EditorConfig.TaskCount))
                 {
 
+                    int _BatchStart = _ExportSB.Length;
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
@@ -465,10 +470,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // dash; for example, "A-7" gives "7".
                                 _ExportSB.Append(_MasterSku.Split('-')[1]);
                                 _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]));
-                                _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]));
-                                _ExportSB.Append(",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
 
                                 #region 写入颜色等信息
 
@@ -492,6 +499,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception er)
                     {
+                        _ExportSB.Length = _BatchStart;
                         Prilarix.Control.App.Service<Editor.BLL.Common.Service.EditorConfigService>().Print.Error(er);
                     }
                 }
@@ -561,6 +569,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (List<long> _ListIdea in TaskSplitHelper<long>.SplitCollectionsByPer(m_ListIdea, EditorConfig.TaskCount))
                 {
 
+                    int _BatchStart = _ExportSB.Length;
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
@@ -614,10 +623,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // first dash is exported.
                                 _ExportSB.Append(_MasterSku.Split('-')[1]);
                                 _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]));
-                                _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]));
-                                _ExportSB.Append(",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
                                 #region 写入颜色等信息
 
                                 foreach (string p in ExportColumnConfig.SeniorTagAbstract_Batch)
@@ -640,6 +651,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception er)
                     {
+                        _ExportSB.Length = _BatchStart;
                         Prilarix.Control.App.Service<Editor.BLL.Common.Service.EditorConfigService>().Print.Error(er);
                     }
                 }
@@ -707,6 +719,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (List<long> _ListIdea in TaskSplitHelper<long>.SplitCollectionsByPer(m_ListIdea, EditorConfig.TaskCount))
                 {
 
+                    int _BatchStart = _ExportSB.Length;
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
@@ -761,10 +774,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // dash is written as the second field.
                                 _ExportSB.Append(_MasterSku.Split('-')[1]);
                                 _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]));
-                                _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]));
-                                _ExportSB.Append(",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
                                 #region 写入颜色等信息
 
                                 foreach (string p in ExportColumnConfig.SeniorSubChain_Batch)
@@ -787,6 +802,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception er)
                     {
+                        _ExportSB.Length = _BatchStart;
                         Prilarix.Control.App.Service<Editor.BLL.Common.Service.EditorConfigService>().Print.Error(er);
                     }
                 }
@@ -855,6 +871,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (List<long> _ListIdea in TaskSplitHelper<long>.SplitCollectionsByPer(m_ListIdea, EditorConfig.TaskCount))
                 {
 
+                    int _BatchStart = _ExportSB.Length;
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
@@ -908,10 +925,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // second field; a SKU without a dash fails this group.
                                 _ExportSB.Append(_MasterSku.Split('-')[1]);
                                 _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]));
-                                _ExportSB.Append(",");
-                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]));
-                                _ExportSB.Append(",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterKeyword"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
+                                _ExportSB.Append("\"");
+                                _ExportSB.Append(CConvert.ToString(_IdbDataReader["JWXSP_MasterMarkedWords"]).Replace("\"", "\"\""));
+                                _ExportSB.Append("\",");
                                 #region 写入颜色等信息
 
                                 foreach (string p in ExportColumnConfig.SeniorAtlas_Batch)
@@ -934,6 +953,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception er)
                     {
+                        _ExportSB.Length = _BatchStart;
                         Prilarix.Control.App.Service<Editor.BLL.Common.Service.EditorConfigService>().Print.Error(er);
                     }
                 }
