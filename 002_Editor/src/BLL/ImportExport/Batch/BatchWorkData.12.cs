@@ -86,11 +86,11 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        // When a field starts with a quote, the first and last characters are both
-                        // dropped, whatever the last one is. For example, "abc" in quotes becomes
-                        // abc. A field that does not start with a quote is kept as it is,
-                        // including any quotes inside it.
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        // When a field starts and ends with a quote, the first and last characters
+                        // are both dropped. For example, "abc" in quotes becomes abc. A field that
+                        // does not, such as a single " or "abc, is kept as it is, including any
+                        // quotes inside it.
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -105,7 +105,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -120,7 +120,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -137,7 +137,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -152,7 +152,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -167,7 +167,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -182,7 +182,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -197,7 +197,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -212,7 +212,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -227,7 +227,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -242,7 +242,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -257,7 +257,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -272,7 +272,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -287,7 +287,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -302,7 +302,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -317,7 +317,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -332,7 +332,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -347,7 +347,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -362,7 +362,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -377,7 +377,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -392,7 +392,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -407,7 +407,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -422,7 +422,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -437,7 +437,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -452,7 +452,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -467,7 +467,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -482,7 +482,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -497,7 +497,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -512,7 +512,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -527,7 +527,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -542,7 +542,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -557,7 +557,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -572,7 +572,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -587,7 +587,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -602,7 +602,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -617,7 +617,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
@@ -632,7 +632,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (index < arrayTmp.Length)
                     {
                         strTmp = arrayTmp[index];
-                        if (strTmp.IndexOf("\"") == 0)//把外面的引号去掉
+                        if (strTmp.Length >= 2 && strTmp[0] == '"' && strTmp[strTmp.Length - 1] == '"')//把外面的引号去掉
                         {
                             int length = strTmp.Length;
                             strTmp = strTmp.Substring(1, length - 2);
