@@ -123,8 +123,8 @@ namespace Tests.EditorDB
         [Fact]
         public void ShortGuidesAndWindowsGetCountGiveTheNumberOfMatchingRows()
         {
-            // BShortGuides.GetCount selected the UUID column and BWindows.GetCount the UUID too:
-            // each gave the first row's UUID, not the count
+            // BShortGuides.GetCount selected the sort index column and BWindows.GetCount the UUID:
+            // each gave the first row's value, not the count
             var helper = new DBHelper(mKey);
             foreach (string table in new[] { JW_ShortGuides.TableName, JW_Windows.TableName })
             {

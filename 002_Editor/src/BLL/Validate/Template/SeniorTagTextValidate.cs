@@ -23,8 +23,8 @@ namespace Editor.BLL.Validate.Template
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ValidResult Validate(DBKey aKey, MSeniorTagText aData) 
         {
-            // Any exception raised by a check is logged and rethrown, so a failing check blocks
-            // the save.
+            // Any exception raised by a check is logged and rethrown, so a failing check is not
+            // reported as a pass.
             try
             {
                 // When validation is switched off in configuration, every field is accepted
