@@ -744,9 +744,9 @@ namespace Editor.BLL.ImportExport.Batch
                         lstUpdate.Add("LastUpdateTime");
                     }
                     mdl.LastUpdateTime = DateTime.Now;
-                    // UUID is added to the written columns and also used in the WHERE clause. The
-                    // record's own UUID from the item index is bound as its parameter.
-                    lstUpdate.Add(nameof(JW_PCShortSublinks.UUID));
+                    // The row is found by its UUID from the item index. UUID is not among the
+                    // written columns: the model's UUID was never selected (it is 0), and with it
+                    // the update wrote nothing.
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     SqlWhere where = DalFactory.EditorDB.PCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_PCShortSublinks.UUID), item.ItemIndex);
                     wheres.Add(where);
