@@ -119,6 +119,29 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void PCShortSublinkBatchEdit_KeepsTheRowsUUID()
+        {
+            Rows("INSERT INTO JW_Plan (UUID, ID, Name) VALUES (11, 111, '鲜花计划')");
+            Rows("INSERT INTO JW_Group (UUID, ID, PlanUUID, PlanID, Name) VALUES (21, 221, 11, 111, '玫瑰单元')");
+            Rows("INSERT INTO jw_pcshortsublinks (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, Text2, Tag) VALUES (51, 551, 11, 111, 21, 221, '旧', 2)");
+
+            var check = new BatchEditCheckResult
+            {
+                SelectInfo = new BatchEditSelectInfo
+                {
+                    DataType = EDataType.PCShortSublinks,
+                    TypeOfAdd = AddType.AddAndModeify,
+                    BatchType = EBatchEditSelectType.Select,
+                    Document = new List<string> { "551\t\t\t\t新" },
+                },
+            };
+            check.DicCheckItem[EBatchDataType.PCShortSublinksUpdate] = new List<BatchEditCheckItem> { new BatchEditCheckItem { Line = 0, ItemIndex = 51, GroupUuid = 21, PlanUuid = 11 } };
+
+            Assert.True(new BatchWorkData(new TaskCommand { Key = mKey }, check).Execute());
+            Assert.Equal(new[] { "51|新" }, Rows("SELECT UUID, Text2 FROM jw_pcshortsublinks"));
+        }
+
+        [Fact]
         public void KeywordWhosePriceIsFixed_LosesItsStoredPriceError()
         {
             Rows("INSERT INTO JW_Plan (UUID, ID, Name) VALUES (11, 111, '鲜花计划')");
