@@ -109,6 +109,8 @@ namespace CampaignImport
         /// </summary>
         private bool _isSuccess;
 
+        private volatile bool _readFailed;
+
         /// <summary>
         /// 进度
         /// </summary>
@@ -289,6 +291,7 @@ namespace CampaignImport
                     if (rowFields == null || rowFields.Length == 0)
                     {
                         DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, Editor.Domain.Lang.MyLang.ErrorReportDesc00e, Brushes.Red);
+                        _readFailed = true;
                         return false;
                     }
 
@@ -368,6 +371,7 @@ namespace CampaignImport
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(Editor.Domain.Lang.MyLang.ErrorReportTitle00b, ex);
+                _readFailed = true;
                 return false;
             }
         }
@@ -446,13 +450,13 @@ namespace CampaignImport
                             }
                             else
                             {   //文件数据写入完成后，下载其余数据
-                                // Set to true first so that reaching the end marker counts as
-                                // success for the file rows. It is then replaced by the result of
-                                // the remaining account-data download, which runs on the same
-                                // connection inside the same transaction.
-                                _isLoadTabsFinish = true;
+                                // Reaching the end marker counts as success for the file rows only
+                                // when no file failed to read and no cancel came. Only then is it
+                                // replaced by the result of the remaining account-data download,
+                                // which runs on the same connection inside the same transaction.
+                                _isLoadTabsFinish = !_readFailed && !_taskCommand.IsCancel;
                                 DataDownloader downloader = new DataDownloader(_taskCommand, helper.Conn, _downloadType, new Action<int>(Reporting));
-                                _isLoadTabsFinish = downloader.uJcgxFbUwm();
+                                _isLoadTabsFinish = _isLoadTabsFinish && downloader.uJcgxFbUwm();
                                 if (_isLoadTabsFinish)
                                 {
                                     TabsFactory.Load(_taskCommand.Key);

@@ -91,11 +91,12 @@ namespace CsvDownloadImport
 							break;
 						}
 						// Take blocks until the reader adds an item. A null item is the end marker
-						// added after the last CSV row.
+						// added after the last CSV row, or after a cancel stopped the reader; it
+						// completes the queue only when no cancel came.
 						App.Catalog.Catalog2 record = this._readQueue.Take();
 						if (record == null)
 						{
-							queueDone = true;
+							queueDone = !this._command.IsCancel;
 							break;
 						}
 						// The index counts every dequeued record, including kinds that are skipped

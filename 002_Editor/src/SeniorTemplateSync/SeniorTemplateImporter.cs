@@ -41,6 +41,7 @@ namespace SeniorTemplateSync
         private double processedCount;
         private bool finished;
         private bool succeeded;
+        private volatile bool readFailed;
         private double totalCount;
         private Action<double, double, EDataType> progress;
         private BlockingCollection<RecordSource> queue;
@@ -171,10 +172,11 @@ namespace SeniorTemplateSync
                             }
                             else
                             {
-                                // Success is reached only through the null end marker. A failed
-                                // save or a cancel leaves succeeded false and goes to the rollback
-                                // branch.
-                                this.succeeded = true;
+                                // Success is reached only through the null end marker, and only
+                                // when no file failed to read and no cancel came. A failed save, a
+                                // failed read or a cancel leaves succeeded false and goes to the
+                                // rollback branch.
+                                this.succeeded = !this.readFailed && !this.command.IsCancel;
                             }
                             break;
                         }
@@ -493,6 +495,7 @@ namespace SeniorTemplateSync
                         else
                         {
                             this.Report(StringTable.StringTable.Get(137686), StringTable.StringTable.Get(137698), StringTable.StringTable.Get(137798), Brushes.Red);
+                            this.readFailed = true;
                             return false;
                         }
                     }
@@ -502,6 +505,7 @@ namespace SeniorTemplateSync
             catch (Exception exception)
             {
                 AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(137814), exception);
+                this.readFailed = true;
                 return false;
             }
         }

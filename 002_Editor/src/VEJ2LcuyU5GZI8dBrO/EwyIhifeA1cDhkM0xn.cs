@@ -66,10 +66,11 @@ namespace VEJ2LcuyU5GZI8dBrO
                         SeniorTemplateSync.RecordSource item = _queue.Take();
 
                         // A null item is the end-of-data sentinel added by the producer after the
-                        // last file. Only reaching it counts as success.
+                        // last file. Only reaching it counts as success, and only when no file
+                        // failed to read and no cancel came.
                         if (item == null)
                         {
-                            _isSuccess = true;
+                            _isSuccess = !_readFailed && !_taskCommand.IsCancel;
                             break;
                         }
 
@@ -265,7 +266,8 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
 
                     // The sentinel tells the consumer that no more rows follow. It is added even
-                    // if a read stopped early, so the consumer can still finish.
+                    // if a read stopped early, so the consumer can still finish; after a failed
+                    // read or a cancel it then rolls back.
                     _queue.Add(null);
                 }
                 // Polls with DoEvent instead of blocking, so the UI thread stays responsive while
@@ -324,6 +326,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                                 lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137692),
                                 lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137792),
                                 System.Windows.Media.Brushes.Red);
+                            _readFailed = true;
                             return false;
                         }
 
@@ -403,7 +406,8 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                 }
                 // Returns true after cancellation or an early stop as well. The caller's result
-                // comes from _isSuccess, not from this value.
+                // comes from _isSuccess, not from this value; a failed read is passed on through
+                // _readFailed.
                 return true;
             }
             catch (Exception ex)
@@ -411,6 +415,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 LogContext.GetLogger().Print.Error(
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137808)
                     , ex);
+                _readFailed = true;
                 return false;
             }
         }
@@ -690,6 +695,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// 是否通过了
         /// </summary>
         private bool _isSuccess;
+        private volatile bool _readFailed;
         private double _totalCount;
         private System.Action<double, double, EDataType> _progressCallback;
         private BlockingCollection<SeniorTemplateSync.RecordSource> _queue;
