@@ -81,10 +81,10 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        // A value that starts with a double quote loses its first and last
-                        // character, so "abc" in quotes becomes abc. The closing quote is not
-                        // checked.
-                        if (vStrValue.IndexOf('\"') == 0)
+                        // A value that starts and ends with a double quote loses its first and
+                        // last character, so "abc" in quotes becomes abc. A lone quote, or one
+                        // with no closing quote, is kept as it is.
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -101,7 +101,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -120,7 +120,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -137,7 +137,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -154,7 +154,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -171,7 +171,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -188,7 +188,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -205,7 +205,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -222,7 +222,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -239,7 +239,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -256,7 +256,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -273,7 +273,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -290,7 +290,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -307,7 +307,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -324,7 +324,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -341,7 +341,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -358,7 +358,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -375,7 +375,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -392,7 +392,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -409,7 +409,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);
@@ -426,7 +426,7 @@ namespace Editor.BLL.ImportExport.Batch
                     else
                     {
                         vStrValue = lineNewValue[i];
-                        if (vStrValue.IndexOf('\"') == 0)
+                        if (vStrValue.Length >= 2 && vStrValue[0] == '"' && vStrValue[vStrValue.Length - 1] == '"')
                         {
                             int tmpLength = vStrValue.Length;
                             vStrValue = vStrValue.Substring(1, tmpLength - 2);

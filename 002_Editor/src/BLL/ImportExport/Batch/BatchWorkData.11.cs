@@ -99,15 +99,13 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
                             // Strips one leading and one trailing character when the field starts
-                            // with a double quote, so "\"abc\"" becomes "abc". The last character
-                            // is dropped whether or not it is a quote. A field made of a single
-                            // quote character gives length 1 and Substring(1, -1), which throws;
-                            // the outer catch then logs it and the whole batch returns false.
+                            // and ends with a double quote, so "\"abc\"" becomes "abc". A single
+                            // quote character, or a field with no closing quote, is kept as it is.
                             value = value.Substring(1, length - 2);
                         }
                     }
@@ -121,7 +119,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -141,7 +139,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -157,7 +155,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -173,7 +171,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -189,7 +187,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -205,7 +203,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -221,7 +219,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -237,7 +235,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -253,7 +251,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -269,7 +267,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -285,7 +283,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -302,7 +300,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -319,7 +317,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -336,7 +334,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -353,7 +351,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -370,7 +368,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -387,7 +385,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -404,7 +402,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -421,7 +419,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;
@@ -438,7 +436,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (array.Length > i)
                     {
                         value = array[i];
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int length;
                             length = value.Length;

@@ -463,10 +463,9 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        // A value that starts with a double quote has its first and last
-                        // characters removed, on the assumption that it also ends with one.
-                        // Example: "abc" in quotes becomes abc.
-                        if (value.IndexOf('\"') == 0)
+                        // A value that starts and ends with a double quote has its first and
+                        // last characters removed. Example: "abc" in quotes becomes abc.
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -488,7 +487,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -510,7 +509,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -534,7 +533,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -556,7 +555,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -578,7 +577,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -600,7 +599,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -622,7 +621,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -644,7 +643,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -666,7 +665,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -688,7 +687,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -710,7 +709,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);
@@ -732,7 +731,7 @@ namespace Editor.BLL.ImportExport.Batch
                     {
                         value = lineItems[colIndex];
 
-                        if (value.IndexOf('\"') == 0)
+                        if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
                         {
                             int len = value.Length;
                             value = value.Substring(1, len - 2);

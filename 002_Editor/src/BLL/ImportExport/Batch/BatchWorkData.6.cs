@@ -80,14 +80,13 @@ namespace Editor.BLL.ImportExport.Batch
                     }
                     string s;
                     // Each field below follows the same rule: a missing trailing field becomes an
-                    // empty string, and a value starting with a double quote loses its first and
-                    // last character. For example "\"abc\"" becomes "abc". The last character is
-                    // dropped whether or not it is a quote, and a lone quote of length 1 makes
-                    // Substring throw.
+                    // empty string, and a value starting and ending with a double quote loses its
+                    // first and last character. For example "\"abc\"" becomes "abc". A lone
+                    // quote, or a value with no closing quote, is kept as it is.
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -105,7 +104,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -120,7 +119,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -137,7 +136,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -152,7 +151,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -167,7 +166,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -182,7 +181,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -197,7 +196,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -212,7 +211,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -227,7 +226,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -242,7 +241,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -257,7 +256,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -272,7 +271,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -287,7 +286,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -302,7 +301,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -317,7 +316,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -332,7 +331,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -347,7 +346,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -362,7 +361,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -377,7 +376,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -392,7 +391,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -407,7 +406,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -422,7 +421,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -437,7 +436,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -452,7 +451,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -467,7 +466,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -482,7 +481,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -497,7 +496,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -512,7 +511,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -527,7 +526,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
@@ -542,7 +541,7 @@ namespace Editor.BLL.ImportExport.Batch
                     if (arr.Length > index)
                     {
                         s = arr[index];
-                        if (s.IndexOf('\"') == 0)
+                        if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
                         {
                             int len = s.Length;
                             s = s.Substring(1, len - 2);
