@@ -31,14 +31,9 @@ namespace ParameterParsing
         ConcurrentDictionary<string, string> RegionStringDict;
         ConcurrentDictionary<string, string> WeekStringDict;
         /// <summary>
-        /// Keyed only by the raw field text. TryGetNegativeWordIdsJson caches per DBKey in
-        /// KeywordUUIDStringDictByKey instead.
-        /// </summary>
-        ConcurrentDictionary<string, string> KeywordUUIDStringDict;
-        /// <summary>
         /// Negative-word id results cached per DBKey, then per raw field text.
         /// </summary>
-        ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>> KeywordUUIDStringDictByKey;
+        ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>> KeywordUUIDStringDict;
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -50,8 +45,7 @@ namespace ParameterParsing
 
             RegionStringDict = new ConcurrentDictionary<string, string>();
             WeekStringDict = new ConcurrentDictionary<string, string>();
-            KeywordUUIDStringDict = new ConcurrentDictionary<string, string>();
-            KeywordUUIDStringDictByKey = new ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>>();
+            KeywordUUIDStringDict = new ConcurrentDictionary<DBKey, ConcurrentDictionary<string, string>>();
         }
 
         /// <summary>
@@ -330,7 +324,7 @@ namespace ParameterParsing
             res = "";
             try
             {
-                ConcurrentDictionary<string, string> keywordDict = KeywordUUIDStringDictByKey.GetOrAdd(key, k => new ConcurrentDictionary<string, string>());
+                ConcurrentDictionary<string, string> keywordDict = KeywordUUIDStringDict.GetOrAdd(key, k => new ConcurrentDictionary<string, string>());
                 // A null sSqliteData throws in ContainsKey and returns false.
                 if (keywordDict.ContainsKey(sSqliteData))
                 {
