@@ -363,36 +363,6 @@ namespace Editor.BLL.Online.Upload
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<groupAddReq> BuildGroupAddRequests(List<MGroup> Groups)
-        {
-            // Null or empty input returns null, not an empty list. Callers treat both as nothing
-            // to send.
-            if (Groups == null || Groups.Count == 0) return null;
-
-            try
-            {
-                List<groupAddReq> OnlineGroup = new List<groupAddReq>();
-
-                foreach (var item in Groups)
-                {
-                    var len = BuildGroupAddRequest(item);
-                    // Groups that fail to build are left out without notice. This shortens the
-                    // returned list.
-                    if (len != null)
-                        OnlineGroup.Add(len);
-                }
-
-
-                return OnlineGroup;
-            }
-            catch (Exception Ex)
-            {
-                LogContext.GetLogger().Print.Error(Ex);
-                return null;
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private groupUpdateReq BuildGroupUpdateRequest(MGroup Group)
         {
             if (Group == null) return null;
