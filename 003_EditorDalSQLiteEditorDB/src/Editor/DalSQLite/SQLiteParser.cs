@@ -45,17 +45,25 @@ namespace Editor.DalSQLite
                 return;
             }
 
+            bool written = false;
             for (int i = 0; i < where.Count; i++)
             {
-                if (i > 0)
-                {
-                    // The connector of an entry joins it to the entry before it. The first entry's
-                    // connector is never written.
-                    sql.Append(where[i].Connection.ToString() + @" ");
-                }
                 // The tag is the entry's index within its own list. Entries in a nested CUSTOM
                 // list reuse the indexes 0, 1 and so on.
-                getWhere(sql, where[i], parameters, "_" + i.ToString());
+                StringBuilder condition = new StringBuilder();
+                getWhere(condition, where[i], parameters, "_" + i.ToString());
+                if (condition.Length == 0)
+                {
+                    continue;
+                }
+                if (written)
+                {
+                    // The connector of an entry joins it to the entry before it. The first written
+                    // entry's connector is never written.
+                    sql.Append(where[i].Connection.ToString() + @" ");
+                }
+                sql.Append(condition);
+                written = true;
             }
         }
 
@@ -78,12 +86,16 @@ namespace Editor.DalSQLite
             //字段名
             string columnName = AddBrackets(where.ColumnName);
             string colname = @"";
-            // A parameter named after this column already exists from an earlier condition, so the
-            // position tag (e.g. "_2" for the third entry) is appended to keep names distinct. For
-            // example, two conditions on Age become @Age and @Age_2.
-            if (parameters.Find(c => c.ParameterName == where.ColumnName ) != null)
+            // A parameter named after this column, or derived from it, already exists from an
+            // earlier condition, so the position tag (e.g. "_2" for the third entry) is appended to
+            // keep names distinct. For example, two conditions on Age become @Age and @Age_2.
+            if (where.ColumnName != null && parameters.Exists(c => c.ParameterName != null && c.ParameterName.StartsWith(where.ColumnName, StringComparison.Ordinal)))
             {
                 colname = where.ColumnName + tag;
+                while (parameters.Exists(c => c.ParameterName != null && c.ParameterName.StartsWith(colname, StringComparison.Ordinal)))
+                {
+                    colname += "_" + parameters.Count.ToString();
+                }
             }
             else
             {
@@ -105,8 +117,7 @@ namespace Editor.DalSQLite
                     case ESqlSearchSign.BetweenAnd:
                         {
                             // List, pattern and range operators produce nothing in column mode.
-                            // The caller has already written the connector for this entry, so it
-                            // is followed by no condition.
+                            // The caller writes no connector for an entry that produces nothing.
                             return;
                         }
                     case ESqlSearchSign.Equal:
@@ -606,7 +617,7 @@ namespace Editor.DalSQLite
         public static string GetDateTimeEndStr(DateTime aValue)
         {
             // Only the date of aValue is used, and the time part is fixed text.
-            return aValue.ToString("yyyy-MM-dd 59:59:59");
+            return aValue.ToString("yyyy-MM-dd 23:59:59");
         }
         #endregion
     }
