@@ -23,7 +23,7 @@ namespace Editor.Domain.Common.Batch
                 // There is no equality check, so assigning the same value again still notifies
                 // listeners.
                 this._line = value;
-                this.NotifyPropertyChanged("_line");
+                this.NotifyPropertyChanged("Line");
             }
         }
         private string _planName;
@@ -36,7 +36,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._planName = value;
-                this.NotifyPropertyChanged("_planName");
+                this.NotifyPropertyChanged("PlanName");
             }
         }
         private string _groupName;
@@ -49,7 +49,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._groupName = value;
-                this.NotifyPropertyChanged("_groupName");
+                this.NotifyPropertyChanged("GroupName");
             }
         }
         private string _trackTitle;
@@ -62,7 +62,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._trackTitle = value;
-                this.NotifyPropertyChanged("_trackTitle");
+                this.NotifyPropertyChanged("Title");
             }
         }
         private string _trackUrl;
@@ -75,7 +75,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._trackUrl = value;
-                this.NotifyPropertyChanged("_trackUrl");
+                this.NotifyPropertyChanged("TargetUrl");
             }
         }
         private string _showUrl;
@@ -88,7 +88,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._showUrl = value;
-                this.NotifyPropertyChanged("_tsrageW3");
+                this.NotifyPropertyChanged("ShowUrl");
             }
         }
         private string _appCaptionOne;
@@ -105,7 +105,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._appCaptionOne = value;
-                this.NotifyPropertyChanged("_appCaptionOne");
+                this.NotifyPropertyChanged("Appname1H1");
             }
         }
         private string _appCaptionDownloadUrlOne;
@@ -118,7 +118,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._appCaptionDownloadUrlOne = value;
-                this.NotifyPropertyChanged("_appCaptionDownloadUrlOne");
+                this.NotifyPropertyChanged("AndroiddownloadUrl1");
             }
         }
         private string _appCaptionTwo;
@@ -131,7 +131,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._appCaptionTwo = value;
-                this.NotifyPropertyChanged("_appCaptionTwo");
+                this.NotifyPropertyChanged("Appname2H1");
             }
         }
         private string _appCaptionDownloadUrlTwo;
@@ -144,7 +144,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._appCaptionDownloadUrlTwo = value;
-                this.NotifyPropertyChanged("_appCaptionDownloadUrlTwo");
+                this.NotifyPropertyChanged("AndroiddownloadUrl2");
             }
         }
         private string _appCaptionThree;
@@ -157,7 +157,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._appCaptionThree = value;
-                this.NotifyPropertyChanged("_appCaptionThree");
+                this.NotifyPropertyChanged("Appname3H1");
             }
         }
         private string _appCaptionDownloadUrlThree;
@@ -170,7 +170,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._appCaptionDownloadUrlThree = value;
-                this.NotifyPropertyChanged("_appCaptionDownloadUrlThree");
+                this.NotifyPropertyChanged("AndroiddownloadUrl3");
             }
         }
         private string _intervalWithSecond;
@@ -186,7 +186,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._intervalWithSecond = value;
-                this.NotifyPropertyChanged("_intervalWithSecond");
+                this.NotifyPropertyChanged("Pause");
             }
         }
         public event PropertyChangedEventHandler PropertyChanged;
