@@ -23,7 +23,7 @@ namespace Editor.Domain.Common.Batch
                 // As with every setter here, the event fires on each assignment with no comparison
                 // to the old value.
                 this._line = value;
-                this.NotifyPropertyChanged("_line");
+                this.NotifyPropertyChanged("Line");
             }
         }
         private string _planName;
@@ -36,7 +36,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._planName = value;
-                this.NotifyPropertyChanged("_planName");
+                this.NotifyPropertyChanged("PlanName");
             }
         }
 
@@ -50,7 +50,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._groupName = value;
-                this.NotifyPropertyChanged("_groupName");
+                this.NotifyPropertyChanged("GroupName");
             }
         }
 
@@ -64,7 +64,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._boothTitle = value;
-                this.NotifyPropertyChanged("_boothTitle");
+                this.NotifyPropertyChanged("Title");
             }
         }
         private string _boothDetailUrl;
@@ -77,7 +77,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._boothDetailUrl = value;
-                this.NotifyPropertyChanged("_boothDetailUrl");
+                this.NotifyPropertyChanged("VisitUrl");
             }
         }
         private string _showUrl;
@@ -90,7 +90,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._showUrl = value;
-                this.NotifyPropertyChanged("_showUrl");
+                this.NotifyPropertyChanged("ShowUrl");
             }
         }
         private string _subpath;
@@ -108,7 +108,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpath = value;
-                this.NotifyPropertyChanged("_subpath");
+                this.NotifyPropertyChanged("SubpathH11");
             }
         }
         private string _subpathText;
@@ -121,7 +121,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpathText = value;
-                this.NotifyPropertyChanged("_subpathText");
+                this.NotifyPropertyChanged("SubpathText1");
             }
         }
         private string _subpathUrl;
@@ -134,7 +134,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpathUrl = value;
-                this.NotifyPropertyChanged("_subpathUrl");
+                this.NotifyPropertyChanged("SubpathUrl1");
             }
         }
         private string _subpath2;
@@ -234,7 +234,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._intervalWithSecond = value;
-                this.NotifyPropertyChanged("_intervalWithSecond");
+                this.NotifyPropertyChanged("Pause");
             }
         }
         public event PropertyChangedEventHandler PropertyChanged;
