@@ -20,7 +20,7 @@ namespace Editor.Domain.Common.Batch
             {
                 // Setters notify on every assignment, even when the new value equals the old one.
                 this._line = value;
-                this.NotifyPropertyChanged("_line");
+                this.NotifyPropertyChanged("Line");
             }
         }
         private string _planName;
@@ -33,7 +33,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._planName = value;
-                this.NotifyPropertyChanged("_planName");
+                this.NotifyPropertyChanged("PlanName");
             }
         }
         private string _groupName;
@@ -130,7 +130,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._intervalWithSecond = value;
-                this.NotifyPropertyChanged("_intervalWithSecond");
+                this.NotifyPropertyChanged("Pause");
             }
         }
         public event PropertyChangedEventHandler PropertyChanged;
