@@ -57,7 +57,7 @@ namespace Editor.Domain.Common
                 request.Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,image/webp,image/apng,*/*;q=0.8";
 
                 request.Headers.Set(HttpRequestHeader.AcceptEncoding, "zh-CN,en-US;q=0.8");
-                request.Headers.Set(HttpRequestHeader.IfModifiedSince, " Wed, 29 Aug 2018 11:48:22 GMT");
+                request.IfModifiedSince = new DateTime(2018, 8, 29, 11, 48, 22, DateTimeKind.Utc);
                 
 
                 using (var response = (HttpWebResponse)request.GetResponse())
