@@ -145,7 +145,7 @@ namespace Editor.Domain.Common.LookingRank
             }
 
             //当前在右侧，目标在左侧，则详目标坑位较好
-            if (Postion == EPostionType.Left)
+            if (Postion == EPostionType.Left || targetPostion.Postion == EPostionType.None)
                 return 1;
 
             // On different sides Ranking is ignored: Left beats the other side whatever the
