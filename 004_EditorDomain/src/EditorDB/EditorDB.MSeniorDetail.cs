@@ -101,7 +101,7 @@ namespace Editor.Domain.EditorDB
 
                     if (v < 0.01)
                     {
-                        VRCtr = ">0.01";//企业微信-200605 指未达到点击率0.01%
+                        VRCtr = "<0.01";//企业微信-200605 指未达到点击率0.01%
                     }
                     else
                     {
