@@ -180,7 +180,7 @@ namespace Editor.Domain.EditorDB
 
         public void setTagWords(string vtagwords)
         {
-           string[] m = _VTagWords.Split(new char[] { '\t' });
+           string[] m = vtagwords.Split(new char[] { '\t' });
            TagWord= MyJson.SerializeObject(m);
         }
 
@@ -306,7 +306,8 @@ namespace Editor.Domain.EditorDB
                 TagWord = aSource.TagWord;
                 TagWordBak = aSource.TagWordBak;
                 Type = aSource.Type;
-                Source = aSource.Type;
+                Source = aSource.Source;
+                OnlineURL = aSource.OnlineURL;
                 AddTime = aSource.AddTime;
                 UpdateTIme = aSource.UpdateTIme;
 
@@ -316,7 +317,7 @@ namespace Editor.Domain.EditorDB
                 VOnlineStatus = aSource.OnlineStatus.GetAttachBinderData();
                 SetVType(aSource.Type);
                 VTagWords = TagWord;
-                VImage = ConvertToImg(URL);
+                VImage = !string.IsNullOrEmpty(URL) ? GetFileContent(URL) : ConvertToImg(OnlineURL);
             }
         }
 
@@ -405,7 +406,7 @@ namespace Editor.Domain.EditorDB
                 BitmapImage image = null;
                 // FileMode.Open throws if the file is missing. The catch then logs the error and
                 // returns null.
-                var stream = new System.IO.FileStream(aURL, System.IO.FileMode.Open);
+                var stream = new System.IO.FileStream(aURL, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                 byte[] data = new byte[stream.Length];
                 // The whole file is read into memory, so the file handle is released before
                 // decoding.
