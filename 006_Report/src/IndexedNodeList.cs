@@ -21,7 +21,7 @@ internal class IndexedNodeList<T>
     public IndexedNodeList()
     {
         nodeBooster = new ConcurrentDictionary<int, DataGridLinkedNode<T>>();
-        // Add and clear lock on this object, while the snapshot rebuild locks the second one.
+        // Add, clear, remove and the snapshot rebuild lock on this object; the rebuild also locks the second one.
         operationObject = MyTools.NewGuid();
         _boosterObject = MyTools.NewGuid();
         _count = 0;
@@ -31,9 +31,9 @@ internal class IndexedNodeList<T>
     //将一个新数据放在链表头
     public DataGridLinkedNode<T> AddFirst(T newData)
     {
-        _updateNodeBooster = true;
         lock (operationObject)
         {
+            _updateNodeBooster = true;
             DataGridLinkedNode<T> newNode = new DataGridLinkedNode<T>(newData);
             // Either a zero count or a null head is treated as an empty list.
             if (_count == 0 || _head == null)
@@ -56,9 +56,9 @@ internal class IndexedNodeList<T>
     //将一个新数据放在链表尾
     public DataGridLinkedNode<T> AddLast(T newData)
     {
-        _updateNodeBooster = true;
         lock (operationObject)
         {
+            _updateNodeBooster = true;
             DataGridLinkedNode<T> newNode = new DataGridLinkedNode<T>(newData);
             if (_count == 0 || _head == null)
             {
@@ -79,9 +79,9 @@ internal class IndexedNodeList<T>
     //链表的清空
     public void Clear()
     {
-        _updateNodeBooster = true;
         lock (operationObject)
         {
+            _updateNodeBooster = true;
             DataGridLinkedNode<T> dataNode = _head;
             while (dataNode != null)
             {
@@ -141,6 +141,7 @@ internal class IndexedNodeList<T>
         // repeated lookups reuse it. After AddFirst on a 3-node list, the rebuild maps keys 0 to
         // 3, with the new node at 0.
         lock (_boosterObject)
+        lock (operationObject)
         {
             if (_updateNodeBooster)
             {
@@ -167,27 +168,30 @@ internal class IndexedNodeList<T>
     //顺序删除某个节点
     public void Remove(DataGridLinkedNode<T> dataNode)
     {
-        _updateNodeBooster = true;
-        if (dataNode != null)
+        lock (operationObject)
         {
-            // Removing the only node leaves both head and tail null.
-            if (dataNode.Previous == null || dataNode == _head)
+            _updateNodeBooster = true;
+            if (dataNode != null)
             {
-                _head = dataNode.Next;
+                // Removing the only node leaves both head and tail null.
+                if (dataNode.Previous == null || dataNode == _head)
+                {
+                    _head = dataNode.Next;
+                }
+                else
+                {
+                    dataNode.Previous.Next = dataNode.Next;
+                }
+                if (dataNode.Next == null || dataNode == _tail)
+                {
+                    _tail = dataNode.Previous;
+                }
+                else
+                {
+                    dataNode.Next.Previous = dataNode.Previous;
+                }
+                _count = _count - 1;
             }
-            else
-            {
-                dataNode.Previous.Next = dataNode.Next;
-            }
-            if (dataNode.Next == null || dataNode == _tail)
-            {
-                _tail = dataNode.Previous;
-            }
-            else
-            {
-                dataNode.Next.Previous = dataNode.Previous;
-            }
-            _count = _count - 1;
         }
     }
     //删除索引为i的节点
