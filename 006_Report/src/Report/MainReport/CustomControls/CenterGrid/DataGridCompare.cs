@@ -219,12 +219,12 @@ namespace Report.MainReport.CustomControls.CenterGrid
                                     }
                                     else
                                     {
-                                        // The lists are compared through GetString keys rather
-                                        // than element by element. See GetString for which
-                                        // positions take part.
+                                        // The lists are compared through GetString keys and then
+                                        // element by element. See GetString for which
+                                        // positions the key holds.
                                         string xstr = GetString(xlist);
                                         string ystr = GetString(ylist);
-                                        if (xstr != ystr)
+                                        if (xstr != ystr || !xlist.SequenceEqual(ylist))
                                         {
                                             return false;
                                         }
@@ -244,7 +244,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
                                     {
                                         string xstr = GetString(xlist);
                                         string ystr = GetString(ylist);
-                                        if (xstr != ystr)
+                                        if (xstr != ystr || !xlist.SequenceEqual(ylist))
                                         {
                                             return false;
                                         }
@@ -264,7 +264,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
                                     {
                                         string xstr = GetString(xlist);
                                         string ystr = GetString(ylist);
-                                        if (xstr != ystr)
+                                        if (xstr != ystr || !xlist.SequenceEqual(ylist))
                                         {
                                             return false;
                                         }
@@ -284,7 +284,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
                                     {
                                         string xstr = GetString(xlist);
                                         string ystr = GetString(ylist);
-                                        if (xstr != ystr)
+                                        if (xstr != ystr || !xlist.SequenceEqual(ylist))
                                         {
                                             return false;
                                         }
