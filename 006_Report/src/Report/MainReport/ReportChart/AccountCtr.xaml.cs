@@ -117,7 +117,7 @@ namespace Report.MainReport.ReportChart
                 //X轴显示点击时间(默认最近7天数据)
                 axisXTitle.Labels = GetLast7Day();
                 //Y轴格式化(显示Ctr+小数位数)
-                axisYTitle.LabelFormatter = value => value.ToString("###.##%");
+                axisYTitle.LabelFormatter = value => value.ToString("###.##'%'");
                 //默认为空
                 axisXTitle.Title = "";
                 axisYTitle.Title = "";
