@@ -147,7 +147,7 @@ namespace Editor360Report
                     {
                         if ((bool)management["IPEnabled"])
                         {
-                            return management[("DefaultIPGateway")].ToString();
+                            return ((string[])management[("DefaultIPGateway")])[0];
                         }
                     }
                 }
