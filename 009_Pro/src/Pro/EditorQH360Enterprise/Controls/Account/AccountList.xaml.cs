@@ -537,7 +537,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                             {
                                 if (!viewItem.Remark.ToLower().Contains(keyword))
                                 {
-                                    if (!viewItem.AgentName.ToString().Contains(keyword))
+                                    if (!(viewItem.AgentName ?? "").ToLower().Contains(keyword))
                                     {
                                         if (!viewItem.AccountName.ToLower().Contains(keyword))
                                         {
@@ -1454,6 +1454,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 var dateRange = GetReportDateRange(myUserInfos);
                 //获取文件
                 string fileName = "";
+                string exportError = null;
 
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.InitialDirectory = Editor.BLL.Factory.ExportPathHelper.GetExportPath();
@@ -1523,8 +1524,8 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                                         foreach (var item in selectModels)
                                         {
                                             csvHead.WriteField(item.AccountID);
-                                            csvHead.WriteField(item.CompanyName);
                                             csvHead.WriteField(item.AccountName);
+                                            csvHead.WriteField(item.CompanyName);
                                             csvHead.WriteField(item.AgentName);
                                             csvHead.WriteField(item.VStatus);
                                             if (item.Budget != null)
@@ -1571,6 +1572,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     catch (Exception ex)
                     {
                         LogManager.Print.Error(ex);
+                        exportError = ex.Message;
                     }
                     finally
                     {
@@ -1578,7 +1580,11 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                         {
                             this.ButtonBoxExport.IsEnabled = true;
                             this.ButtonBoxExport.Text = "Key_Export";
-                            if (MessageDialog.Show("Key_ExportFinish", "META_INFO", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                            if (exportError != null)
+                            {
+                                MessageDialog.Show(exportError, "META_INFO");
+                            }
+                            else if (MessageDialog.Show("Key_ExportFinish", "META_INFO", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                             {
                                 Process.Start(fileName);
                             }
@@ -1731,8 +1737,8 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                                                     var reportItem = currentData.SelectReport.Find(a => { return a.ReportDate.Date == currentDateTime.Date; });
                                                     //开始写入
                                                     csvHead.WriteField(item.AccountID);
-                                                    csvHead.WriteField(item.CompanyName);
                                                     csvHead.WriteField(item.AccountName);
+                                                    csvHead.WriteField(item.CompanyName);
                                                     csvHead.WriteField(item.AgentName);
                                                     csvHead.WriteField(item.VStatus);
                                                     if (item.Budget != null)
@@ -1867,8 +1873,8 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                                             foreach (var item in selectModels)
                                             {
                                                 csvHead.WriteField(item.AccountID);
-                                                csvHead.WriteField(item.CompanyName);
                                                 csvHead.WriteField(item.AccountName);
+                                                csvHead.WriteField(item.CompanyName);
                                                 csvHead.WriteField(item.AgentName);
                                                 csvHead.WriteField(item.VStatus);
                                                 if (item.Budget != null)
