@@ -259,9 +259,9 @@ namespace Pro.EditorQH360Enterprise
                 Version version = InitializationManager.GetVersion();
                 string main_versionvalue = string.Format("{0}.{1}.{2}", version.Major, version.Minor, version.Build);
                 this.Label_Version.Content = main_versionvalue;
-                // The key checked here is EditType, but the lookup below uses ExecProductType; if
-                // that second key is missing, the indexer throws and the catch only logs it.
-                if (UserManager.CurrrentPermission.ContainsKey(ProductConfig.EditType))
+                // The key checked here is the same ExecProductType key that the lookup below uses,
+                // so a missing key leaves the version name unset.
+                if (UserManager.CurrrentPermission.ContainsKey(ProductConfig.ExecProductType))
                 {
                     this.Label_VersionName.Content = UserManager.CurrrentPermission[ProductConfig.ExecProductType].PerName;
                 }
