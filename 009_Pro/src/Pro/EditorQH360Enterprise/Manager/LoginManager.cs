@@ -1046,6 +1046,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                         if (aLoginData.ChildrenAccounts != null)
                         {
                             aLoginData.UsedChildrenAccounts = new List<ChildrenAccountItem>();
+                            _SelectChildrenList = new List<ChildrenAccountItem>();
                             foreach (ChildrenAccountItem _ent in aLoginData.ChildrenAccounts)
                             {
                                 ResAccList _LoginAcc;
