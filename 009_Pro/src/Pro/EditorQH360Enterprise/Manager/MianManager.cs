@@ -668,8 +668,8 @@ namespace Pro.EditorQH360Enterprise.Manager
                 Boolean isagent = IsAgent();
                 if (AccountModule != null)
                 {
-                    AccountModule.ResetAddCustomerAccountVisibility(addagent);
-                    AccountModule.ResetAddAgentAccountVisibility(addcustomer);
+                    AccountModule.ResetAddCustomerAccountVisibility(addcustomer);
+                    AccountModule.ResetAddAgentAccountVisibility(addagent);
                     AccountModule.ResetAgentVisibility(isagent);
                     AccountModule.RefreshAccountView();
                 }
@@ -820,8 +820,8 @@ namespace Pro.EditorQH360Enterprise.Manager
                 Boolean addcustomer = ShowAddCustomerAccountCheck();
                 if (AccountModule != null)
                 {
-                    AccountModule.ResetAddCustomerAccountVisibility(addagent);
-                    AccountModule.ResetAddAgentAccountVisibility(addcustomer);
+                    AccountModule.ResetAddCustomerAccountVisibility(addcustomer);
+                    AccountModule.ResetAddAgentAccountVisibility(addagent);
                 }
             }
             catch (Exception ex)
