@@ -122,14 +122,15 @@ namespace Pro.EditorQH360Enterprise.Manager
                 {
                     UserManager.UserAccounts = new List<ResAccList>();
                 }
+                UserManager.UserAccounts.Clear();
                 if (result.body != null && result.body.Count > 0)
                 {
                     foreach (ResAccList item in result.body)
                     {
                         _accs[item.Aid] = item;
                     }
-                    // UserAccounts is never cleared here, so calling InitAccounts again appends
-                    // the same accounts a second time.
+                    // UserAccounts is cleared above, so calling InitAccounts again rebuilds
+                    // the list.
                     UserManager.UserAccounts.AddRange(result.body);
                 }
 
