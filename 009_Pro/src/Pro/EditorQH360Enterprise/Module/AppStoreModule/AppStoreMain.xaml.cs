@@ -211,8 +211,8 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
                 {
                     aList.Insert(0, MianManager.MApps.AppDic[10][0]);
                 }
-                // Controls are cached per key, so a reload returns the same instance, which keeps
-                // the items it added before.
+                // Controls are cached per key, so a reload returns the same instance; setting its
+                // ProductList to another list replaces the items it showed before.
                 StorCenterControl aControl = StorCenterControl.GetInstantiation(aPair.Key);
                 aControl.ProductList = aList;
                 Grid aGrid = new Grid();

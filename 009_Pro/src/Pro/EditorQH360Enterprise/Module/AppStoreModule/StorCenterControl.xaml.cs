@@ -63,6 +63,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
                 }
 
 
+                aSender.WarpPanel_Panel.Children.Clear();
                 //循环设置应用商品数据  
                 foreach (MProduct aProduct in aSender.ProductList)
                 {
