@@ -104,6 +104,7 @@ namespace Pro.EditorBaiduEnterprise.Manager
 			catch (Exception ex)
 			{
 				LogProvider.Log.Print.Error(MessageStrings.cMv8S6vS1b(17426), ex);
+				SetManual();
 			}
 		}
 
