@@ -21,7 +21,8 @@ namespace Pro.ReportQH360Client.ProSystem
             // Comparing with == true turns an unset (null) setting into an unchecked box.
             noExit.IsChecked = ProductConfig.AppSetting.MinimizeValue == true;
             Exit.IsChecked = ProductConfig.AppSetting.ExitValue == true;
-            IsTips.IsChecked = ProductConfig.AppSetting.TipsValue == true;
+            // The box asks not to prompt again, so it shows the inverse of the stored value.
+            IsTips.IsChecked = ProductConfig.AppSetting.TipsValue != true;
             this.Sure.Click += Sure_Click;
             this.Cancel.Click += Cancel_Click;
         }
