@@ -260,7 +260,7 @@ namespace Pro.ReportShenmaClient.Common
             // created on demand.
             string vDateFolder = Path.Combine(EditorConfig.DownloadReportPath, DateTime.Now.ToString("yyyyMMdd"));
             // The name is an underscore, the report type, then a timestamp of the current time.
-            string vFileName = "_" + aRequestType.reportType.ToString() + DateTime.Now.ToString("yyyyMMddHHmmssms");
+            string vFileName = "_" + aRequestType.reportType.ToString() + DateTime.Now.ToString("yyyyMMddHHmmssfff");
 
             if (!Directory.Exists(vDateFolder))
             {
