@@ -464,6 +464,7 @@ namespace Pro.ReportShenmaClient.Manager
                 newUser.ShenmaData = new ShenmaAttachData();
                 newUser.ShenmaData.IsCloud = 1;
                 newUser.AppKey = aLoginData.AppKey;
+                res.body = newUser;
 
                 // The user list is reloaded so a newly registered account can be found by AccID
                 // afterwards.
