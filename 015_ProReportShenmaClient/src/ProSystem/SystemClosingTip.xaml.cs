@@ -17,7 +17,7 @@ namespace Pro.ReportShenmaClient.ProSystem
             // Starts from the in-memory settings, but Sure saves onto a freshly loaded copy.
             this.noExit.IsChecked = Config.ProductConfig.AppSetting.MinimizeValue;
             this.Exit.IsChecked = Config.ProductConfig.AppSetting.ExitValue;
-            this.IsTips.IsChecked = Config.ProductConfig.AppSetting.TipsValue;
+            this.IsTips.IsChecked = !Config.ProductConfig.AppSetting.TipsValue;
             this.Sure.Click += Sure_Click;
             this.Cancel.Click += Cancel_Click;
         }
