@@ -201,7 +201,9 @@ namespace Pro.ReportShenmaClient.Update {
                         this.Button_Update.IsEnabled=true;
                         this.Panel_Pecent.Visibility=System.Windows.Visibility.Hidden;
                         this.Panel_Download_OK.Visibility=Visibility.Visible;
-                        this.DialogResult=true;
+                        if(PresentationSource.FromVisual(this)!=null) {
+                            this.DialogResult=true;
+                        }
                     }));
                 } else {
                     this.Dispatcher.Invoke((Action)(() => {
