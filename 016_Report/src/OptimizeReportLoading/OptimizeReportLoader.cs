@@ -207,6 +207,7 @@ namespace OptimizeReportLoading
             catch (Exception e)
             {
                 Log.BllLog.Bll.Print.Error(e);
+                return false;
             }
             return true;
         }
