@@ -238,6 +238,9 @@ namespace Report.Bll.BReportClient
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
+                if (aIndexs == null || aIndexs.Count == 0)
+                    return 0;
+
                 //Where
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
