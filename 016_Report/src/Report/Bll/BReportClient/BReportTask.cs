@@ -321,6 +321,10 @@ namespace Report.Bll.BReportClient
                         wheres.Add(where);
                     }
                 }
+                else
+                {
+                    return 0;
+                }
 
                 // The connection is only fetched after the where list is ready, so a failure while
                 // building conditions never reaches the database step.
