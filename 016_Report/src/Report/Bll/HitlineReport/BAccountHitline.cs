@@ -218,8 +218,11 @@ namespace Report.Bll.HitlineReport
             {
                 // 更新条件
                 List<SqlWhere> _whereList = new List<SqlWhere>();
-                // A null or empty id list adds no condition. The where list is then passed to the
-                // builder empty.
+                // A null or empty id list matches no row, so nothing is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality condition. Two or more ids use a contain
