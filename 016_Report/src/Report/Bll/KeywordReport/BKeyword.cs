@@ -206,9 +206,9 @@ namespace Report.Bll.KeywordReport
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 SqlWhere _Where        = _Model.GetWhereEqual(ESqlConnectionSign.And , "KeywordID" , aKeywordID);
                 _Wheres.Add(_Where);
-                _Model.GetWhereEqual(ESqlConnectionSign.And , "KeywordID" , aKeywordID);
+                _Where = _Model.GetWhereEqual(ESqlConnectionSign.And , "RDate" , aRDate);
                 _Wheres.Add(_Where);
-                _Model.GetWhereEqual(ESqlConnectionSign.And , "KeywordID" , aKeywordID);
+                _Where = _Model.GetWhereEqual(ESqlConnectionSign.And , "RType" , aRType);
                 _Wheres.Add(_Where);
                 List<MKeyword> _Datas = new List<MKeyword>();
                 DbCommand _Comm       = _Model.GetSelectCommand(aConn , _Wheres , null , null , aColumns);
