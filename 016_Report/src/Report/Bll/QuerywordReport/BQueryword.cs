@@ -453,8 +453,7 @@ namespace Report.Bll.QuerywordReport
                 // in that set, and a missing column throws and leaves the model partly filled.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    // ID is read only on this path. The per-column switch has no ID case, so a
-                    // requested ID column is read but not assigned.
+                    // ID is read here and also by the per-column switch when requested.
                     aTargetModel.SetID(aReader[ReportConst.ID]);
                     aTargetModel.SetReportUuid(aReader[ReportConst.ReportUuid]);
                     aTargetModel.SetRStartDate(aReader[ReportConst.RStartDate]);
@@ -486,6 +485,9 @@ namespace Report.Bll.QuerywordReport
                         aValue = aReader[column.ColumnName];
                         switch (column.ColumnName)
                         {
+                            case ReportConst.ID:
+                                aTargetModel.SetID(aValue);
+                                break;
                             case ReportConst.ReportUuid:
                                 aTargetModel.SetReportUuid(aValue);
                                 break;
@@ -911,10 +913,9 @@ namespace Report.Bll.QuerywordReport
                             VQueryword viewModel = new VQueryword();
                             MQueryword model = new MQueryword();
 
-                            // Passing null for the columns makes ReaderToModel read every mapped
-                            // column whatever aColumns asked for. The select must therefore return
-                            // all of those columns, or reading stops at the first missing one.
-                            ReaderToModel(dr, model, null);
+                            // Only the selected columns are read. An empty column list makes
+                            // ReaderToModel read every mapped column.
+                            ReaderToModel(dr, model, aColumns);
                             viewModel.CopyNew(model);
                             // The account name comes from the filter, not from the row.
                             viewModel.VAccountName = fileFilter.AccountName;
