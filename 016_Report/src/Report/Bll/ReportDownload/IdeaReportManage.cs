@@ -88,10 +88,11 @@ namespace Report.Bll.ReportDownload
             // The writer lock is taken before the connection and transaction. The finally block
             // always releases it, even when the commit fails.
             BLLFactory.DBManager.DBLock.AcquireWriter(m_Key);
-            m_Conn = BLLFactory.DBManager.DbCon.GetConn(m_Key);
-            var _Tran = m_Conn.BeginTransaction();
+            DbTransaction _Tran = null;
             try
             {
+                m_Conn = BLLFactory.DBManager.DbCon.GetConn(m_Key);
+                _Tran = m_Conn.BeginTransaction();
                 m_IProgress = 8;
                 m_CurrentVal = 0;
                 foreach (var vDate in aDicDate)
@@ -126,7 +127,10 @@ namespace Report.Bll.ReportDownload
             }
             catch (Exception ex)
             {
-                _Tran.Rollback();
+                if (_Tran != null)
+                {
+                    _Tran.Rollback();
+                }
                 BllLog.Bll.Print.Error(ex);
             }
             finally
