@@ -229,7 +229,7 @@ namespace Report.Bll.ReportDownload
             {
                 // Runs in finally so the progress moves on whether the download succeeded, failed
                 // or returned early.
-                index++;
+                System.Threading.Interlocked.Increment(ref index);
                 task.ReportValue(index, allData, task.Data);
             }
         }
@@ -293,7 +293,7 @@ namespace Report.Bll.ReportDownload
             {
                 // Runs in finally so the progress moves on whether the download succeeded, failed
                 // or returned early.
-                index++;
+                System.Threading.Interlocked.Increment(ref index);
                 task.ReportValue(index, allData, task.Data);
             }
         }
