@@ -51,6 +51,10 @@ namespace Report.Bll.ReportDownload
         /// The user identifier
         /// </summary>
         private string _UserId = "VSystem";
+        /// <summary>
+        /// Set when a page fails to download or save during the current download
+        /// </summary>
+        private volatile bool _SaveFailed;
         #endregion
 
         #region  构造函数
@@ -250,13 +254,15 @@ namespace Report.Bll.ReportDownload
             // failure. Only the acquire is outside the try.
             BLLFactory.DBManager.DBLock.AcquireWriter(_DBKey);
 
-            _Conn = BLLFactory.DBManager.DbCon.GetConn(_DBKey);
-            // Every delete and replace below, including those made from parallel page saves
-            // through _Conn, is part of this transaction. One rollback therefore undoes the whole
-            // run.
-            DbTransaction mTran = _Conn.BeginTransaction();
+            DbTransaction mTran = null;
             try
             {
+                _SaveFailed = false;
+                _Conn = BLLFactory.DBManager.DbCon.GetConn(_DBKey);
+                // Every delete and replace below, including those made from parallel page saves
+                // through _Conn, is part of this transaction. One rollback therefore undoes the whole
+                // run.
+                mTran = _Conn.BeginTransaction();
                 DbCommand mReplaceCmd = BLLFactory.ReportDay.GetReplaceCommand(_Conn);
                 foreach (var mdate in aDicDate)
                 {
@@ -304,9 +310,9 @@ namespace Report.Bll.ReportDownload
                     }
                 }
 
-                // On cancellation everything is rolled back, deletes included, so a partial
-                // download leaves the earlier data in place.
-                if (IsCancel())
+                // On cancellation or a failed page everything is rolled back, deletes
+                // included, so a partial download leaves the earlier data in place.
+                if (IsCancel() || _SaveFailed)
                 {
                     mTran.Rollback();
                 }
@@ -318,7 +324,10 @@ namespace Report.Bll.ReportDownload
             catch (Exception ex)
             {
                 // Any exception also rolls back all deletes and inserts in this run.
-                mTran.Rollback();
+                if (mTran != null)
+                {
+                    mTran.Rollback();
+                }
                 BllLog.Bll.Print.Error(ex);
             }
             finally
@@ -373,7 +382,7 @@ namespace Report.Bll.ReportDownload
                             mListIndex.Add(i);
                         }
                         // Pages run in parallel, and each one saves its own rows. A failing page
-                        // is logged and does not stop the other pages.
+                        // is logged and does not stop the other pages; the run then rolls back.
                         Parallel.ForEach(mListIndex, _page =>
                         {
                             try
@@ -393,10 +402,15 @@ namespace Report.Bll.ReportDownload
                                 {
                                     SaveSublinkData(DeviceType.PC, mdata.sublinkList);
                                 }
+                                else if (_ResultF.status != ResultStatus.success)
+                                {
+                                    _SaveFailed = true;
+                                }
 
                             }
                             catch (Exception ex)
                             {
+                                _SaveFailed = true;
                                 BllLog.Bll.Print.Error(ex);
                             };
                         });
@@ -466,10 +480,15 @@ namespace Report.Bll.ReportDownload
                                 {
                                     SaveSublinkData(DeviceType.Mobile, mdata.sublinkList);
                                 }
+                                else if (_ResultF.status != ResultStatus.success)
+                                {
+                                    _SaveFailed = true;
+                                }
 
                             }
                             catch (Exception ex)
                             {
+                                _SaveFailed = true;
                                 BllLog.Bll.Print.Error(ex);
                             };
                         });
@@ -516,7 +535,7 @@ namespace Report.Bll.ReportDownload
                     {
                         mListIndex.Add(i);
                     }
-                    // Pages run in parallel. A failed page is logged and the other pages carry on.
+                    // Pages run in parallel. A failed page is logged, the other pages carry on and the run rolls back.
                     Parallel.ForEach(mListIndex, _page =>
                     {
                         try
@@ -531,10 +550,15 @@ namespace Report.Bll.ReportDownload
                             {
                                 SaveSublinkData(DeviceType.PC, mdata.sublinkList);
                             }
+                            else if (_ResultF.status != ResultStatus.success)
+                            {
+                                _SaveFailed = true;
+                            }
 
                         }
                         catch (Exception ex)
                         {
+                            _SaveFailed = true;
                             BllLog.Bll.Print.Error(ex);
                         };
                     });
@@ -590,10 +614,15 @@ namespace Report.Bll.ReportDownload
                             {
                                 SaveSublinkData(DeviceType.Mobile, mdata.sublinkList);
                             }
+                            else if (_ResultF.status != ResultStatus.success)
+                            {
+                                _SaveFailed = true;
+                            }
 
                         }
                         catch (Exception ex)
                         {
+                            _SaveFailed = true;
                             BllLog.Bll.Print.Error(ex);
                         };
 
@@ -659,6 +688,7 @@ namespace Report.Bll.ReportDownload
             }
             catch (Exception ex)
             {
+                _SaveFailed = true;
                 BllLog.Bll.Print.Error(ex);
             }
 
