@@ -63,6 +63,8 @@ namespace Report.Bll.ReportDownload
 
         Encoding mCEncoding;
 
+        bool mHasError;
+
         public SumQuerywordReportManage(TaskCommand aComm)
         {
             mSeparator = CSVSeparatorEnum.Tab.EnumFetch("value");
@@ -211,14 +213,14 @@ namespace Report.Bll.ReportDownload
             //获取写锁
             BLLFactory.DBManager.DBLock.AcquireWriter(this.mDBKey);
 
-            //获取连接
-            conn = BLLFactory.DBManager.DbCon.GetConn(this.mDBKey);
-
-            //创建事务
-            DbTransaction lTra = conn.BeginTransaction();
-
+            DbTransaction lTra = null;
             try
             {
+                //获取连接
+                conn = BLLFactory.DBManager.DbCon.GetConn(this.mDBKey);
+
+                //创建事务
+                lTra = conn.BeginTransaction();
 
                 //删表
                 DeleteTable();
@@ -227,6 +229,7 @@ namespace Report.Bll.ReportDownload
                 // does not have to end at exactly 100%.
                 pProTotal = 8;
                 pProCurrent = 0;
+                mHasError = false;
 
 
                 foreach (KeyValuePair<DateTime, DateTime> pair in aDicDate)
@@ -252,7 +255,8 @@ namespace Report.Bll.ReportDownload
                 // A cancel during the download rolls back both the delete and the inserts, which
                 // leaves the earlier table contents in place.
                 if (mTaskWin.IsCancel
-                    || mTaskWin.IsComplate)
+                    || mTaskWin.IsComplate
+                    || mHasError)
                 {//取消/完成
                     lTra.Rollback();
 
@@ -264,7 +268,8 @@ namespace Report.Bll.ReportDownload
             }
             catch (Exception ex)
             {
-                lTra.Rollback();
+                if (lTra != null)
+                    lTra.Rollback();
                 BllLog.Bll.Print.Error(ex);
 
             }
@@ -311,6 +316,7 @@ namespace Report.Bll.ReportDownload
             {
                 if (mAuthHeader == null)
                 {
+                    mHasError = true;
                     return;
                 }
 
@@ -353,12 +359,14 @@ namespace Report.Bll.ReportDownload
                 }
                 else
                 {
+                    mHasError = true;
                     // This assumes a failed result always has at least one failure entry.
                     BllLog.Bll.Print.Error(lOApiResult.header.Failures[0].code.ToString() + "," + lOApiResult.header.Failures[0].message);
                 }
             }
             catch (Exception ex)
             {
+                mHasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
             finally
@@ -410,6 +418,7 @@ namespace Report.Bll.ReportDownload
                             || headerRow.Length == 0)
                         {
                             BllLog.Bll.Print.Error("请求表格中没有返回列名信息");
+                            mHasError = true;
                             return;
                         }
 
@@ -445,6 +454,7 @@ namespace Report.Bll.ReportDownload
             }
             catch (Exception ex)
             {
+                mHasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }
