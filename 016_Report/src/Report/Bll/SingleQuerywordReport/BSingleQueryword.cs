@@ -739,9 +739,9 @@ namespace Report.Bll.SingleQuerywordReport
 			}
 			// The dates are formatted as yyyy-MM-dd text and compared as strings against RDate, so
 			// ordering relies on RDate being stored in that same sortable form. Rows are grouped
-			// per search term with the largest single-day click count, then sorted by date first
-			// and clicks second, and cut to ReportConfig.Report_QuerywordTopNum rows.
-			sql = "select * from (select SQ.Queryword,max(SQ.RClick) as RClick, SQ.RDate AS RDate from SingleQueryword SQ where SQ.RDate>='"+startDate.ToString("yyyy-MM-dd")+"' and SQ.RDate<='"+endDate.ToString("yyyy-MM-dd")+"'" + " group by SQ.Queryword) AA ORDER BY RDate DESC,RClick DESC LIMIT " + ReportConfig.Report_QuerywordTopNum;
+			// per search term with the largest single-day click count, then sorted by clicks,
+			// and cut to ReportConfig.Report_QuerywordTopNum rows.
+			sql = "select * from (select SQ.Queryword,max(SQ.RClick) as RClick, SQ.RDate AS RDate from SingleQueryword SQ where SQ.RDate>='"+startDate.ToString("yyyy-MM-dd")+"' and SQ.RDate<='"+endDate.ToString("yyyy-MM-dd")+"'" + " group by SQ.Queryword) AA ORDER BY RClick DESC LIMIT " + ReportConfig.Report_QuerywordTopNum;
 			// ReSharper disable once TooWideLocalVariableScope
 			List<MQueryword> list = null;
 			try
