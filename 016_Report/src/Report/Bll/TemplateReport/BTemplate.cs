@@ -375,6 +375,7 @@ namespace Report.Bll.TemplateReport
                     // With no column list the full fixed set is read, so the query must return
                     // every one of these columns.
                     aTargetModel.SetID(aReader["IID"]);
+                    aTargetModel.SetTemplateID(aReader["FTemplateID"]);
                     aTargetModel.SetTemIdeaID(aReader["FTemIdeaID"]);
                     aTargetModel.SetTemIdeaDes(aReader["FTemIdeaDes"]);
                     aTargetModel.SetPlanID(aReader["FPlanID"]);
