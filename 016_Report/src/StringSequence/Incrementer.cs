@@ -35,9 +35,9 @@ namespace StringSequence
             // prefix.
             if (last == Strings.Literals.SgNe833LTi(67540))
             {
-                if (first == Strings.Literals.SgNe833LTi(67540))
+                if (trimmed.Replace(Strings.Literals.SgNe833LTi(67540), "").Length == 0)
                 {
-                    // When the first character is also the rollover literal, each occurrence is
+                    // When every character is the rollover literal, each occurrence is
                     // replaced and one more character is appended, so the label grows by one.
                     return trimmed.Replace(Strings.Literals.SgNe833LTi(67540), Strings.Literals.SgNe833LTi(71352)) + Strings.Literals.SgNe833LTi(71352);
                 }
