@@ -166,6 +166,8 @@ namespace Report.DataSqlite.ReportDB.Base
             lSql.Append("REPLACE INTO " + MFengwuRpt.TableName + " (");
             lSql.Append(MFengwuRpt.CLUUid);
             lSql.Append(",");
+            lSql.Append(MFengwuRpt.CLUFengwuId);
+            lSql.Append(",");
             lSql.Append(MFengwuRpt.CLUFengwuType);
             lSql.Append(",");
             lSql.Append(MFengwuRpt.CLUPlanId);
@@ -191,6 +193,8 @@ namespace Report.DataSqlite.ReportDB.Base
             lSql.Append(MFengwuRpt.CLURCtr);
             lSql.Append(") VALUES (");
             lSql.Append("@" + MFengwuRpt.CLUUid);
+            lSql.Append(",");
+            lSql.Append("@" + MFengwuRpt.CLUFengwuId);
             lSql.Append(",");
             lSql.Append("@" + MFengwuRpt.CLUFengwuType);
             lSql.Append(",");
@@ -509,9 +513,10 @@ namespace Report.DataSqlite.ReportDB.Base
        /// </summary>
        [MethodImpl(MethodImplOptions.NoInlining)]
        public void SetParameter(DbCommand aComm, MFengwuRpt aData) {
-             // Binds uuid and every report column except fengwu id, matching the REPLACE column
+             // Binds uuid and every report column, matching the REPLACE column
              // list.
              base.SetParameter(aComm, MFengwuRpt.CLUUid, aData.GetID());
+             base.SetParameter(aComm, MFengwuRpt.CLUFengwuId, aData.GetFengwuId());
              base.SetParameter(aComm, MFengwuRpt.CLUFengwuType, aData.GetFengwuType());
              base.SetParameter(aComm, MFengwuRpt.CLUPlanId, aData.GetPlanID());
              base.SetParameter(aComm, MFengwuRpt.CLUPlanName, aData.GetPlanName());
