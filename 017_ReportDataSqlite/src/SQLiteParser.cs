@@ -29,11 +29,16 @@ namespace Report.DataSqlite
         {
             if (where == null || where.Count == 0)
                 return;
+            int start = sql.Length;
             for (int i = 0; i < where.Count; i++)
             {
-                if (i > 0)
+                StringBuilder part = new StringBuilder();
+                getWhere(part, where[i], parameters, "_" + i.ToString());
+                if (part.Length == 0)
+                    continue;
+                if (sql.Length > start)
                     sql.Append(where[i].Connection.ToString() + " ");
-                getWhere(sql, where[i], parameters, "_" + i.ToString());
+                sql.Append(part);
             }
         }
         private static void getWhere(StringBuilder sql, SqlWhere where, List<SQLiteParameter> parameters, string tag)
@@ -46,7 +51,7 @@ namespace Report.DataSqlite
             string pname = "";
             string baseName = GetParameterBaseName(where.ColumnName);
             //参数化中已经存在相同名称，将后缀加上
-            if (parameters.Find(c => c.ParameterName == baseName) != null)
+            if (parameters.Find(c => c.ParameterName == baseName || c.ParameterName == baseName + "1") != null)
                 pname = baseName + tag;
             else
                 pname = baseName;
