@@ -77,9 +77,9 @@ namespace Editor.Domain.Common
 
         public override bool Equals(object obj)
         {
-            // Equality compares only hash codes, so any object whose hash matches, even of another
-            // type or from a string collision, counts as equal.
-            return obj != null && GetHashCode().Equals(obj.GetHashCode());
+            // Equality compares the key text of two DBKey objects.
+            var other = obj as DBKey;
+            return other != null && string.Equals(ToString(), other.ToString());
         }
     
 
