@@ -124,7 +124,17 @@ namespace Report.Model.Common
             try
             {
                 if (control != null)
-                    control.Dispatcher.BeginInvoke(action);
+                    control.Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            action();
+                        }
+                        catch (Exception ex1)
+                        {
+                            MyLog.Log.Print.Error("InvokeHelper BeginInvoke", ex1);
+                        }
+                    }));
                 else if (Application.Current != null)
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
