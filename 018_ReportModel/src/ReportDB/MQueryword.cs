@@ -58,9 +58,9 @@ namespace Report.Model.ReportDB
 		public virtual DateTime RStartDate
 		{
 			get{ return rStartDate; }
-			// The event is raised with the name "StartDate", not the property name. A binding on
-			// RStartDate is refreshed only if the listener reacts to that name.
-			set{ rStartDate=value;NotifyPropertyChanged("StartDate"); }
+			// The event is raised with the property name "RStartDate". A binding on
+			// RStartDate is refreshed when the value changes.
+			set{ rStartDate=value;NotifyPropertyChanged("RStartDate"); }
 		}
 		/// <summary>
 		/// 报告结束日期
@@ -68,7 +68,7 @@ namespace Report.Model.ReportDB
 		public virtual DateTime REndDate
 		{
 			get{ return rEndDate; }
-			set{ rEndDate=value;NotifyPropertyChanged("EndDate"); }
+			set{ rEndDate=value;NotifyPropertyChanged("REndDate"); }
 		}
 		/// <summary>
 		/// 搜索词
@@ -163,10 +163,10 @@ namespace Report.Model.ReportDB
 		/// </summary>
 		public short RType
 		{
-			// Like the other report figures below, the setter raises its event under the name
-			// without the leading "R", here "Type".
+			// Like the other report figures below, the setter raises its event under the
+			// property name, here "RType".
 			get{ return rType; }
-			set{ rType=value;NotifyPropertyChanged("Type"); }
+			set{ rType=value;NotifyPropertyChanged("RType"); }
 		}
 		/// <summary>
 		/// 花费
@@ -174,7 +174,7 @@ namespace Report.Model.ReportDB
 		public double RCost
 		{
 			get{ return rCost; }
-			set{ rCost=value;NotifyPropertyChanged("Cost"); }
+			set{ rCost=value;NotifyPropertyChanged("RCost"); }
 		}
 		/// <summary>
 		/// 展现量
@@ -182,7 +182,7 @@ namespace Report.Model.ReportDB
 		public long RImpression
 		{
 			get{ return rImpression; }
-			set{ rImpression=value;NotifyPropertyChanged("Impression"); }
+			set{ rImpression=value;NotifyPropertyChanged("RImpression"); }
 		}
 		/// <summary>
 		/// 点击量
@@ -190,7 +190,7 @@ namespace Report.Model.ReportDB
 		public long RClick
 		{
 			get{ return rClick; }
-			set{ rClick=value;NotifyPropertyChanged("Click"); }
+			set{ rClick=value;NotifyPropertyChanged("RClick"); }
 		}
 		/// <summary>
 		/// 点击率
@@ -200,7 +200,7 @@ namespace Report.Model.ReportDB
 			// The click rate is held as a whole number, so any fraction is dropped before it is
 			// stored here.
 			get{ return rCtr; }
-			set{ rCtr=value;NotifyPropertyChanged("Ctr"); }
+			set{ rCtr=value;NotifyPropertyChanged("RCtr"); }
 		}
 		/// <summary>
 		/// 平均点击花费
@@ -208,7 +208,7 @@ namespace Report.Model.ReportDB
 		public double RCpc
 		{
 			get{ return rCpc; }
-			set{ rCpc=value;NotifyPropertyChanged("Cpc"); }
+			set{ rCpc=value;NotifyPropertyChanged("RCpc"); }
 		}
 
 		/// <summary>
