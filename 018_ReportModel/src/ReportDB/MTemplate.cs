@@ -363,6 +363,7 @@ namespace Report.Model.ReportDB
         /// </summary>
         public void Create()
         {
+            _ID = 0;
             _AccountID = 0;
             _AccountName = null;
             _TemplateID = 0;
