@@ -42,7 +42,7 @@ namespace Editor.DalSQLite.EditorReport
             StringBuilder lComm = new StringBuilder();
             lComm.Append("DELETE FROM  " + JW_DBInfo.TableName + " ");
             List<SQLiteParameter> lParams = new List<SQLiteParameter>();
-            lComm.Append("WHERE ");
+            lComm.Append("WHERE Version = @Version ");
             lComm.Append(";"); //削除結果を取得するために末尾に;追加
             lParams.Add(new SQLiteParameter() { ParameterName = "Version", Value = aUuid });
             DbCommand rRtnComm = new SQLiteCommand() { Connection = aConn as SQLiteConnection, CommandText = lComm.ToString() };
@@ -168,7 +168,7 @@ namespace Editor.DalSQLite.EditorReport
                 lComm.Append(lCol + " = " + "@" + lCol + ",");
             }
             lComm.Remove(lComm.Length - 1, 1);
-            lComm.Append("WHERE ");
+            lComm.Append(" WHERE Version = @Version ");
             lComm.Append(";"); //挿入結果を取得するために末尾に;追加
             lParams.Add(new SQLiteParameter() { ParameterName = "Version", Value = aUuid });
             DbCommand rRtnComm = new SQLiteCommand() { Connection = aConn as SQLiteConnection, CommandText = lComm.ToString() };
