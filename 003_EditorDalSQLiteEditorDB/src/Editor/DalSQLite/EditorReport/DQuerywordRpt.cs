@@ -285,7 +285,8 @@ namespace Editor.DalSQLite.EditorReport
 
             aSql.Remove(aSql.Length - 1, 1);
 
-            // The rowid text is appended directly after the last "column = @column" pair.
+            // The rowid condition follows the last "column = @column" pair in a where clause.
+            aSql.Append(" where ");
             aSql.Append("rowid = @rowid");
             aSql.Append(";");
             aParas.Add(new SQLiteParameter { ParameterName = "@rowid", Value = aUuid });
