@@ -53,11 +53,12 @@ namespace Sql {
 
             string tablePrefix = (string.IsNullOrEmpty(condition.TableName) ? (string.Empty) : (QuoteIdentifier(condition.TableName) + ".")), column = QuoteIdentifier(condition.ColumnName);
             string parameterName = string.Empty;
-            SQLiteParameter existing = parameters.Find(p => p.ParameterName == condition.ColumnName);
+            // a BETWEEN takes <name>_0 and <name>_1, so a taken <name>_0 counts as the name taken
+            SQLiteParameter existing = parameters.Find(p => p.ParameterName == condition.ColumnName || p.ParameterName == condition.ColumnName + "_0");
             if (existing != null) {
                 parameterName = condition.ColumnName + suffix;
                 // two nested groups number their conditions alike: keep each name once
-                while (parameters.Find(p => p.ParameterName == parameterName) != null) {
+                while (parameters.Find(p => p.ParameterName == parameterName || p.ParameterName == parameterName + "_0") != null) {
                     parameterName += suffix;
                 }
             } else {
