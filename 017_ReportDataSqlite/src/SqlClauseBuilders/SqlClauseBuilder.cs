@@ -29,14 +29,19 @@ namespace SqlClauseBuilders
         private static void AppendConditions(StringBuilder sql, List<SqlWhere> wheres, List<SQLiteParameter> parameters)
         {
             if (wheres == null || wheres.Count == 0) return;
+            int start = sql.Length;
             for (int i = 0; i < wheres.Count; i++)
             {
-                if (i > 0)
+                // a condition that writes nothing takes no connector, so none dangles or doubles
+                StringBuilder part = new StringBuilder();
+                AppendCondition(part, wheres[i], parameters, "_" + i.ToString());
+                if (part.Length == 0) continue;
+                if (sql.Length > start)
                 {
                     sql.Append(wheres[i].Connection.ToString() + " "); //这里用 or and 分割两个条件
                 }
 
-                AppendCondition(sql, wheres[i], parameters, "_" + i.ToString());
+                sql.Append(part);
             }
         }
         private static void AppendCondition(StringBuilder sql, SqlWhere condition, List<SQLiteParameter> parameters, string suffix)
