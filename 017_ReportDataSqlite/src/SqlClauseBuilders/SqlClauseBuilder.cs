@@ -52,9 +52,14 @@ namespace SqlClauseBuilders
 
             string paramName = "";
             //如果列表中有相同的列名
-            if (parameters.Find(param => param.ParameterName == condition.ColumnName) != null)
+            //介于类型占用 列名_1 与 列名_2，也算同名
+            if (parameters.Find(param => param.ParameterName == condition.ColumnName || param.ParameterName == condition.ColumnName + "_1") != null)
             {
                 paramName = condition.ColumnName + suffix;
+                while (parameters.Find(param => param.ParameterName == paramName || param.ParameterName == paramName + "_1") != null)
+                {
+                    paramName += suffix;
+                }
             }
             else
             {
