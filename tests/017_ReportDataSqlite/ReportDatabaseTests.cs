@@ -11,6 +11,7 @@ using Report.DataSqlite.Manager;
 using Report.DataSqlite.ReportDB.Base;
 using Report.Model;
 using Report.Model.Common;
+using Report.Model.CommonEnum;
 using Report.Model.Config;
 using Report.Model.ReportDB;
 using Xunit;
@@ -207,6 +208,22 @@ namespace Tests.ReportDataSqlite
         }
 
         [Fact]
+        public void PlanRows_TwoDateRangesOnOneColumn_EachKeepsItsOwnDays()
+        {
+            DbConnection conn = Open(new DBKey { DBType = EDBType.PlanRpt, Key = "2005" });
+            StorePlans(conn, Plan(1, "p1", D1, 1.0, 10, 1), Plan(2, "p2", D1.AddDays(3), 2.0, 20, 2), Plan(3, "p3", D1.AddDays(6), 3.0, 30, 3));
+            var dao = new DPlan();
+
+            // the first week's first day or its last day
+            var where = new List<SqlWhere> {
+                dao.GetWhereBetweenAnd(ESqlConnectionSign.And, "RDate", D1, D1),
+                dao.GetWhereBetweenAnd(ESqlConnectionSign.OR, "RDate", D1.AddDays(6), D1.AddDays(6)) };
+            var sorts = new List<SqlSort> { new SqlSort { ColumnName = "PlanID", Order = ESqlOrder.Asc } };
+            List<MPlan> rows = ReadPlans(dao, dao.GetSelectCommand(conn, where, sorts, null));
+            Assert.Equal(new[] { 1L, 3L }, rows.ConvertAll(r => r.PlanID));
+        }
+
+        [Fact]
         public void KeywordRows_FilteredByPlanAndName_SummedAndSortedByCost()
         {
             DbConnection conn = Open(new DBKey { DBType = EDBType.KeywordRpt, Key = "3001" });
@@ -330,6 +347,23 @@ namespace Tests.ReportDataSqlite
             }
             // u2 was downloaded twice: the second copy replaced the first
             Assert.Equal(new[] { ("cheap shoes", 5.5, 2L), ("shoe shop", 4.0, 1L) }, rows);
+        }
+
+        [Fact]
+        public void FengwuRows_StoredThroughReplace_KeepTheirFengwuId()
+        {
+            DbConnection conn = Open(new DBKey { DBType = EDBType.FengwuRpt, Key = "9001" });
+            var dao = new DFengwuRpt();
+            DbCommand replace = dao.GetReplaceCommand(conn);
+            dao.SetParameter(replace, new MFengwuRpt { ID = 1, FengwuId = 77, FengwuType = EFengwuType.Windows, PlanID = 1, GroupID = 2, RDate = D1, RCost = 4.0, RClick = 1, RImpression = 10 });
+            Assert.Equal(1, dao.ExecuteNonQuery(replace));
+
+            using (DbDataReader r = dao.ExecuteReader(dao.GetSelectCommand(conn, null, null, null)))
+            {
+                Assert.True(r.Read());
+                Assert.Equal(77L, r["FengwuId"]);
+                Assert.Equal(4.0, r["RCost"]);
+            }
         }
 
         /// <summary>Each report level's table: a row stored through its class reads back summed.</summary>
