@@ -74,11 +74,11 @@ namespace DalSQLite.SQLiteHelper
             string fieldName = SQLColumn(sqlWhere.ColumnName);
 
             string parameterName = "";
-            // 参数名重复时加序号后缀
-            if (sqLiteParameter.Find(p => p.ParameterName == sqlWhere.ColumnName) != null)
+            // 参数名重复时加序号后缀（介于条件占用 列名_0 与 列名_1，也算重复）
+            if (sqLiteParameter.Find(p => p.ParameterName == sqlWhere.ColumnName || p.ParameterName == sqlWhere.ColumnName + "_0") != null)
             {
                 parameterName = sqlWhere.ColumnName + index;
-                while (sqLiteParameter.Find(p => p.ParameterName == parameterName) != null)
+                while (sqLiteParameter.Find(p => p.ParameterName == parameterName || p.ParameterName == parameterName + "_0") != null)
                     parameterName += index;
             }
             else
