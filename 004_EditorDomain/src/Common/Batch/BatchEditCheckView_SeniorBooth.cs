@@ -150,7 +150,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpath2 = value;
-                this.NotifyPropertyChanged("_subpath2");
+                this.NotifyPropertyChanged("SubpathH12");
             }
         }
         private string _subpathText2;
@@ -163,7 +163,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpathText2 = value;
-                this.NotifyPropertyChanged("_subpathText2");
+                this.NotifyPropertyChanged("SubpathText2");
             }
         }
         private string _subpathUrl2;
@@ -176,7 +176,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpathUrl2 = value;
-                this.NotifyPropertyChanged("_subpathUrl2");
+                this.NotifyPropertyChanged("SubpathUrl2");
             }
         }
         private string _subpath3;
@@ -192,7 +192,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpath3 = value;
-                this.NotifyPropertyChanged("_subpath3");
+                this.NotifyPropertyChanged("SubpathH13");
             }
         }
         private string _subpathText3;
@@ -205,7 +205,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpathText3 = value;
-                this.NotifyPropertyChanged("_subpathText3");
+                this.NotifyPropertyChanged("SubpathText3");
             }
         }
         private string _subpathUrl3;
@@ -218,7 +218,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._subpathUrl3 = value;
-                this.NotifyPropertyChanged("_subpathUrl3");
+                this.NotifyPropertyChanged("SubpathUrl3");
             }
         }
         private string _intervalWithSecond;
