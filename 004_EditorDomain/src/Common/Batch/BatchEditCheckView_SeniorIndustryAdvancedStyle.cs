@@ -46,7 +46,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._groupName = value;
-                this.NotifyPropertyChanged("_sppgreoup");
+                this.NotifyPropertyChanged("GroupName");
             }
         }
         private string _title;
@@ -59,7 +59,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._title = value;
-                this.NotifyPropertyChanged("_RtcdtoHH");
+                this.NotifyPropertyChanged("Title");
             }
         }
         private string _visitUrl;
@@ -72,7 +72,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._visitUrl = value;
-                this.NotifyPropertyChanged("_describegroup");
+                this.NotifyPropertyChanged("VisitUrl");
             }
         }
         private string _showUrl;
@@ -85,7 +85,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._showUrl = value;
-                this.NotifyPropertyChanged("_plemdercar");
+                this.NotifyPropertyChanged("ShowUrl");
             }
         }
         private string _desc;
@@ -98,7 +98,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._desc = value;
-                this.NotifyPropertyChanged("_hsasyzu");
+                this.NotifyPropertyChanged("Desc");
             }
         }
         private string _telPhone;
@@ -114,7 +114,7 @@ namespace Editor.Domain.Common.Batch
             set
             {
                 this._telPhone = value;
-                this.NotifyPropertyChanged("_boaylzu");
+                this.NotifyPropertyChanged("TelPhone");
             }
         }
         private string _intervalWithSecond;
