@@ -423,9 +423,7 @@ namespace Editor.Domain.EditorDB
         public bool ProSelected
         {
             get { return _ProSelected; }
-            // This raises change notice for "ViewProSelected", not for "ProSelected", so bindings
-            // on ProSelected itself are not told when it changes.
-            set { _ProSelected = value; NotifyPropertyChanged("ViewProSelected"); }
+            set { _ProSelected = value; NotifyPropertyChanged("ProSelected"); }
         }
         /// <summary>
         /// 修改字段集合
