@@ -46,7 +46,7 @@ namespace Editor.Domain.SQL.Model
             if (obj == null || typeof(SqlGroup) != obj.GetType())
             { return false; }
 
-            if (this.GetHashCode() == obj.GetHashCode())
+            if (this.ToString() == obj.ToString())
                 return true;
             else
                 return false;

@@ -127,7 +127,7 @@ namespace Editor.Domain.SQL.Model
             if (obj == null || typeof(SqlSort) != obj.GetType())
             { return false; }
 
-            if (this.GetHashCode() == obj.GetHashCode())
+            if (this.ToString() == obj.ToString())
                 return true;
             else
                 return false;
