@@ -1647,6 +1647,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 var dateRange = GetReportDateRange(myUserInfos);
                 //获取文件
                 string fileName = "";
+                string exportError = null;
 
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.InitialDirectory = Editor.BLL.Factory.ExportPathHelper.GetExportPath();
@@ -1906,6 +1907,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     catch (Exception ex)
                     {
                         LogManager.Print.Error(ex);
+                        exportError = ex.Message;
                     }
                     finally
                     {
@@ -1913,7 +1915,11 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                         {
                             this.ButtonBoxExport.IsEnabled = true;
                             this.ButtonBoxExport.Text = "Key_Export";
-                            if (MessageDialog.Show("Key_ExportFinish", "META_INFO", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                            if (exportError != null)
+                            {
+                                MessageDialog.Show(exportError, "META_INFO");
+                            }
+                            else if (MessageDialog.Show("Key_ExportFinish", "META_INFO", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                             {
                                 Process.Start(fileName);
                             }
