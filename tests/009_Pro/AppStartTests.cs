@@ -77,5 +77,20 @@ namespace Tests.QH360Editor
             DalFactory.DBManager.DBConn.CloseConn(key);
             Assert.True(downloaded);
         }
+
+        [Fact]
+        public void ASecondAccountInitialisationListsEachAccountOnce()
+        {
+            DBFileManager.DBFolder = Path.Combine(Path.GetTempPath(), "qh360-start-" + Guid.NewGuid().ToString("N"));
+            ResSessionDescript session = StandInService.SignIn("13900000941");
+            ApiConfigSet.SetSessionId(session.SessionID, session.Accesstoken);
+            AppStart.SetProduct();
+            AccountSyncHelper.AddAccount(new AccAdd { Aid = 90941, AName = "qh-d", Plat = EPlatform.QH360, Proid = EProduct.QH360_ALL });
+
+            Assert.Equal(ResutStatus.Succ, UserManager.InitAccounts().status);
+            Assert.Equal(ResutStatus.Succ, UserManager.InitAccounts().status);
+
+            Assert.Single(UserManager.UserAccounts, a => a.Aid == 90941);
+        }
     }
 }
