@@ -207,8 +207,11 @@ namespace Report.Bll.BReportClient
             try
             {
                 List<SqlWhere> lWheres = new List<SqlWhere>();
-                // With a null or empty index list no condition is added and the update runs with
-                // an empty where list; what that matches depends on the data layer.
+                // A null or empty index list matches no record, so nothing is updated.
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single uuid uses an equality test; two or more use a contains (IN-style)
