@@ -196,6 +196,10 @@ namespace Report.Bll.QuerywordReport
             try
             {
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
+                if (aIndexs == null || aIndexs.Count == 0)
+                {
+                    return 0;
+                }
                 //条件
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
