@@ -182,7 +182,7 @@ namespace Report.Bll.HitlineReport
                 SqlWhere where =_platformHitline.GetWhereEqual(ESqlConnectionSign.And, "平台", aPlatType);
                 wheres.Add(where);
 
-                _platformHitline.GetWhereEqual(ESqlConnectionSign.And, "平台", aPlatType);
+                where = _platformHitline.GetWhereEqual(ESqlConnectionSign.And, "Time", aTime);
                 wheres.Add(where);
 
                 List<MPlatformHitline> models = new  List<MPlatformHitline>();
