@@ -14,6 +14,7 @@ using Pro.Common;
 using Report.Bll.BLLManager;
 using Report.Bll.Export;
 using Report.Bll.PlanReport;
+using Report.Bll.QuerywordReport;
 using Report.Bll.ReportDB;
 using Report.Bll.ReportDownload.Report;
 using Report.MainReport.Model;
@@ -233,6 +234,22 @@ namespace Tests.ReportBll
             // no clicks: the cost per click is 0, not a division by zero
             Assert.Equal((0.0, 0L), (rows[2].Item5, rows[2].Item6));
             Assert.Equal(2L, BLLFactory.ReportDay.ExecuteScalar(conn, "SELECT COUNT(*) FROM [" + MReportDay.TableName + "]"));
+        }
+
+        [Fact]
+        public void QuerywordUpdate_ByAnEmptyIdList_ChangesNoRow()
+        {
+            var key = Key(EDBType.QuerywordRpt, 36005);
+            Assert.Equal(2, BQueryword.Insert(key, new List<MQueryword>
+            {
+                new MQueryword { ReportUuid = "u1", Queryword = "shoes", PlanName = "p1", RStartDate = D1, REndDate = D1 },
+                new MQueryword { ReportUuid = "u2", Queryword = "boots", PlanName = "p1", RStartDate = D1, REndDate = D1 },
+            }));
+
+            Assert.Equal(0, BQueryword.Update(key, new List<string>(), "changed", "PlanName"));
+
+            var conn = BLLFactory.DBManager.DbCon.GetConn(key);
+            Assert.Equal(2L, BLLFactory.ReportDay.ExecuteScalar(conn, "SELECT COUNT(*) FROM [" + MQueryword.TableName + "] WHERE PlanName = 'p1'"));
         }
     }
 
