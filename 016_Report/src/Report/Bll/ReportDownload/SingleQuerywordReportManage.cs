@@ -123,10 +123,11 @@ namespace Report.Bll.ReportDownload
             // The writer lock is held for the whole transaction and released in finally even when
             // the work throws.
             BLLFactory.DBManager.DBLock.AcquireWriter(key);
-            conn = BLLFactory.DBManager.DbCon.GetConn(key);
-            DbTransaction tr = conn.BeginTransaction();
+            DbTransaction tr = null;
             try
             {
+                conn = BLLFactory.DBManager.DbCon.GetConn(key);
+                tr = conn.BeginTransaction();
                 // The progress total is fixed at 8 no matter how many ranges or days are
                 // downloaded.
                 allData = 8;
@@ -160,7 +161,7 @@ namespace Report.Bll.ReportDownload
             }
             catch (Exception ex)
             {
-                tr.Rollback();
+                if (tr != null) tr.Rollback();
                 BllLog.Bll.Print.Error(ex);
             }
             finally

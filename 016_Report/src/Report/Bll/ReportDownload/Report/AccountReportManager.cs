@@ -166,11 +166,12 @@ namespace Report.Bll.ReportDownload.Report
             // block, so that no other writer touches the same tables during the delete, insert and
             // commit. It is released even when the code returns early after a cancel.
             BLLFactory.DBManager.DBLock.AcquireWriter(this.aDbKeyForRpt);
-            this.aDbcon = BLLFactory.DBManager.DbCon.GetConn(this.aDbKeyForRpt);
-            //开启事务
-            DbTransaction transaction = this.aDbcon.BeginTransaction();
+            DbTransaction transaction = null;
             try
             {
+                this.aDbcon = BLLFactory.DBManager.DbCon.GetConn(this.aDbKeyForRpt);
+                //开启事务
+                transaction = this.aDbcon.BeginTransaction();
                 //删除表数据 后面有日期范围下载 采用覆盖
                 DelOldData();
 
@@ -233,7 +234,10 @@ namespace Report.Bll.ReportDownload.Report
             }
             catch (Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                {
+                    transaction.Rollback();
+                }
                 BllLog.Bll.Print.Error(ex);
             }
             finally

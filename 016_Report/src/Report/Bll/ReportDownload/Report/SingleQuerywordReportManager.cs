@@ -121,10 +121,11 @@ namespace Report.Bll.ReportDownload.Report
             if (aDicDate == null || aDicDate.Count == 0) return;
 
             BLLFactory.DBManager.DBLock.AcquireWriter(m_DBKey);
-            m_Conn = BLLFactory.DBManager.DbCon.GetConn(m_DBKey);
-            System.Data.Common.DbTransaction transaction = m_Conn.BeginTransaction();
+            System.Data.Common.DbTransaction transaction = null;
             try
             {
+                m_Conn = BLLFactory.DBManager.DbCon.GetConn(m_DBKey);
+                transaction = m_Conn.BeginTransaction();
                 foreach (var item in aDicDate)//情况漏掉的数据日期集合
                 {
                     DateTime _StartDate = item.Key;
@@ -163,7 +164,8 @@ namespace Report.Bll.ReportDownload.Report
             }
             catch (Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                 BllLog.Bll.Print.Error(ex);
             }
             finally { BLLFactory.DBManager.DBLock.ReleaseWriter(m_DBKey); }
