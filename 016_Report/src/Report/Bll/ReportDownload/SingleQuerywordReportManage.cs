@@ -63,6 +63,10 @@ namespace Report.Bll.ReportDownload
         /// </summary>
         private QueryReportIndex singleQuerywordReport = null;
         /// <summary>
+        /// 本次下载中有请求或入库失败
+        /// </summary>
+        private volatile bool hasError = false;
+        /// <summary>
         /// 构造函数
         /// </summary>
         /// <param name="aComm"></param>
@@ -128,6 +132,7 @@ namespace Report.Bll.ReportDownload
             {
                 conn = BLLFactory.DBManager.DbCon.GetConn(key);
                 tr = conn.BeginTransaction();
+                hasError = false;
                 // The progress total is fixed at 8 no matter how many ranges or days are
                 // downloaded.
                 allData = 8;
@@ -154,9 +159,10 @@ namespace Report.Bll.ReportDownload
                         Report.Bll.ReportDB.BReportDay.Replace(key, new List<MReportDay>() { md });
                     }
                 }
-                // The deletes, inserts and day marks commit together, so a cancel or completion
-                // seen here undoes the whole batch rather than leaving a partly cleared range.
-                if (task.IsCancel || task.IsComplate) tr.Rollback();
+                // The deletes, inserts and day marks commit together, so a cancel, a completion or
+                // a failed fetch or save seen here undoes the whole batch rather than leaving a
+                // partly cleared range.
+                if (task.IsCancel || task.IsComplate || hasError) tr.Rollback();
                 else tr.Commit();
             }
             catch (Exception ex)
@@ -218,12 +224,14 @@ namespace Report.Bll.ReportDownload
                 }
                 else
                 {
+                    hasError = true;
                     // Assumes a failed result always carries at least one failure entry.
                     BllLog.Bll.Print.Error(result.header.failures[0].code.ToString() + "," + result.header.failures[0].message);
                 }
             }
             catch (Exception ex)
             {
+                hasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
             finally
@@ -283,11 +291,13 @@ namespace Report.Bll.ReportDownload
                 }
                 else
                 {
+                    hasError = true;
                     BllLog.Bll.Print.Error(result.header.failures[0].code.ToString() + "," + result.header.failures[0].message);
                 }
             }
             catch (Exception ex)
             {
+                hasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
             finally
@@ -399,6 +409,7 @@ namespace Report.Bll.ReportDownload
             }
             catch (Exception ex)
             {
+                hasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }

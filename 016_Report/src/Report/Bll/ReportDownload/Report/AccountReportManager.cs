@@ -45,6 +45,11 @@ namespace Report.Bll.ReportDownload.Report
         /// 数据库连接
         /// </summary>
         private DbConnection aDbcon = null;
+
+        /// <summary>
+        /// 本次下载中有请求或入库失败
+        /// </summary>
+        private volatile bool aHasError = false;
         #endregion
         #region 事件
 
@@ -172,6 +177,7 @@ namespace Report.Bll.ReportDownload.Report
                 this.aDbcon = BLLFactory.DBManager.DbCon.GetConn(this.aDbKeyForRpt);
                 //开启事务
                 transaction = this.aDbcon.BeginTransaction();
+                aHasError = false;
                 //删除表数据 后面有日期范围下载 采用覆盖
                 DelOldData();
 
@@ -189,8 +195,9 @@ namespace Report.Bll.ReportDownload.Report
 
                 // The three branches share one connection and one open transaction: the day log
                 // writer, the PC download and the mobile download. PC and mobile each build their
-                // own insert command. Any failure inside a branch is logged there rather than
-                // thrown, so the transaction can still commit with only part of the data.
+                // own insert command. Any failure inside a branch is logged there and marks the
+                // run as failed, so the transaction is rolled back rather than committed with only
+                // part of the data.
                 Parallel.Invoke(
                     //整理
                     () =>
@@ -223,9 +230,9 @@ namespace Report.Bll.ReportDownload.Report
                     () => DownloadAccountDaily_Mobile(aDicDate)
                );
 
-                // A cancel during the downloads undoes everything, including the deletes, so the
-                // previously stored figures stay in place.
-                if (IsCancel())
+                // A cancel or a failure during the downloads undoes everything, including the
+                // deletes, so the previously stored figures stay in place.
+                if (IsCancel() || aHasError)
                 {
                     transaction.Rollback();
                     return;//取消
@@ -269,16 +276,21 @@ namespace Report.Bll.ReportDownload.Report
                     paramObj.type = ReportDeviceType.comp.ToString();
                     var requestResult = reportService.accountDaily(paramObj);
                     reportAccountDailyRsp repData = requestResult.body;
-                    // A failed call, an empty body or an empty list writes nothing for that range.
-                    // The rows deleted earlier then stay deleted once the transaction commits.
+                    // An empty body or an empty list writes nothing for that range. A failed call
+                    // marks the run as failed, so Download rolls back the earlier deletes.
                     if (requestResult.status == ResultStatus.success && repData != null && repData.dailyList != null && repData.dailyList.Count > 0)
                     {
                         ProtectedBatch_Insert(DeviceType.computer, repData.dailyList);
+                    }
+                    else if (requestResult.status != ResultStatus.success)
+                    {
+                        aHasError = true;
                     }
                 }
             }
             catch (Exception ex)
             {
+                aHasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }
@@ -309,10 +321,15 @@ namespace Report.Bll.ReportDownload.Report
                     {
                         ProtectedBatch_Insert(DeviceType.mobile, repData.dailyList);
                     }
+                    else if (requestResult.status != ResultStatus.success)
+                    {
+                        aHasError = true;
+                    }
                 }
             }
             catch (Exception ex)
             {
+                aHasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
 
@@ -414,6 +431,7 @@ namespace Report.Bll.ReportDownload.Report
             }
             catch (Exception ex)
             {
+                aHasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }

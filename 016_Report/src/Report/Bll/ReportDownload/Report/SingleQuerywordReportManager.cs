@@ -45,6 +45,10 @@ namespace Report.Bll.ReportDownload.Report
         /// 任务
         /// </summary>
         TaskCommand m_TaskCommand;
+        /// <summary>
+        /// 本次下载中有请求或入库失败
+        /// </summary>
+        volatile bool m_HasError;
         #endregion
         #region 自定义事件
         public event Action<APIResult, DeviceType, ReportOrCount> APIFailureCallBack;
@@ -126,6 +130,7 @@ namespace Report.Bll.ReportDownload.Report
             {
                 m_Conn = BLLFactory.DBManager.DbCon.GetConn(m_DBKey);
                 transaction = m_Conn.BeginTransaction();
+                m_HasError = false;
                 foreach (var item in aDicDate)//情况漏掉的数据日期集合
                 {
                     DateTime _StartDate = item.Key;
@@ -154,7 +159,7 @@ namespace Report.Bll.ReportDownload.Report
                     }
                 }
 
-                if (_IsCanceled())
+                if (_IsCanceled() || m_HasError)
                 {
                     transaction.Rollback();
                     return;
@@ -216,17 +221,27 @@ namespace Report.Bll.ReportDownload.Report
                                     //方便入库
                                     _SaveQuerywordList(DeviceType.computer, _data_result.querywordList, date);
                                 }
+                                else if (_apiResult.status != ResultStatus.success)
+                                {
+                                    m_HasError = true;
+                                }
                             }
                             catch (Exception ex)
                             {
+                                m_HasError = true;
                                 BllLog.Bll.Print.Error(ex);
                             }
                         }
+                    }
+                    else if (apiResult.status != ResultStatus.success)
+                    {
+                        m_HasError = true;
                     }
                 }
             }
             catch (Exception ex)
             {
+                m_HasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }
@@ -276,17 +291,27 @@ namespace Report.Bll.ReportDownload.Report
                                     //方便入库
                                     _SaveQuerywordList(DeviceType.mobile, _data_result.querywordList, date);
                                 }
+                                else if (_apiResult.status != ResultStatus.success)
+                                {
+                                    m_HasError = true;
+                                }
                             }
                             catch (Exception ex)
                             {
+                                m_HasError = true;
                                 BllLog.Bll.Print.Error(ex);
                             }
                         }
+                    }
+                    else if (apiResult.status != ResultStatus.success)
+                    {
+                        m_HasError = true;
                     }
                 }
             }
             catch (Exception ex)
             {
+                m_HasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }
@@ -326,6 +351,7 @@ namespace Report.Bll.ReportDownload.Report
             }
             catch (Exception ex)//出现异常进行记录
             {
+                m_HasError = true;
                 BllLog.Bll.Print.Error(ex);
             }
         }
