@@ -128,7 +128,7 @@ namespace Editor.BLL.ImportExport.Export
                         // number.
                         if (ctr < 0.01)
                         {
-                            res = ">0.01%";
+                            res = "<0.01%";
                             break;
                         }
 
