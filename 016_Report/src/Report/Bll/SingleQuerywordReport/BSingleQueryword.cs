@@ -206,8 +206,12 @@ namespace Report.Bll.SingleQuerywordReport
 			try
 			{
 				List<SqlWhere> wheres = new List<SqlWhere>();
-				// With a null or empty index list no condition is added, so the update runs with
-				// an empty where list.
+				// With a null or empty index list there is no row to update: without a condition
+				// the update would change every row.
+				if (aIndexs == null || aIndexs.Count == 0)
+				{
+					return 0;
+				}
 				if (aIndexs != null && aIndexs.Count > 0)
 				{
 					// One ID uses an equality test and several use a contain test; both match on
