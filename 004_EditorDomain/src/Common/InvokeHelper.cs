@@ -58,7 +58,18 @@ namespace Editor.Domain.Common
             {
                 Dispatcher dispatcher = GetDispatcher(control);
                 if (dispatcher != null)
-                    dispatcher.BeginInvoke(action, aPriority);
+                    dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        // Queued work runs later, outside this try, so it needs its own handler.
+                        try
+                        {
+                            action();
+                        }
+                        catch (Exception ex1)
+                        {
+                            Pro.Custom.Log.MyLog.Log.Print.Error("InvokeHelper BeginInvoke", ex1);
+                        }
+                    }), aPriority);
                 else
                     action();
             }
