@@ -238,9 +238,6 @@ namespace Report.Bll.BReportClient
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                if (aIndexs == null || aIndexs.Count == 0)
-                    return 0;
-
                 //Where
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -256,6 +253,10 @@ namespace Report.Bll.BReportClient
                         SqlWhere where = mDB.GetWhereContain(ESqlConnectionSign.And, ColCrmAdwordsID, aIndexs);
                         wheres.Add(where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 DbConnection conn = CreateConn(aKey);

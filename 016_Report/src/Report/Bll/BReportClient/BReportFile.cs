@@ -208,10 +208,6 @@ namespace Report.Bll.BReportClient
             {
                 List<SqlWhere> lWheres = new List<SqlWhere>();
                 // A null or empty index list matches no record, so nothing is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single uuid uses an equality test; two or more use a contains (IN-style)
@@ -226,6 +222,10 @@ namespace Report.Bll.BReportClient
                         SqlWhere lWhere = mDal.GetWhereContain(ESqlConnectionSign.And, MReportFile.FILEUUID, aIndexs);
                         lWheres.Add(lWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbConnection lConn = GetConn(aKey);
                 DbCommand lComm = mDal.GetUpdateCommand(lConn, lWheres, new string[] { aValueColumn });

@@ -219,10 +219,6 @@ namespace Report.Bll.HitlineReport
                 // 更新条件
                 List<SqlWhere> _whereList = new List<SqlWhere>();
                 // A null or empty id list matches no row, so nothing is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality condition. Two or more ids use a contain
@@ -235,6 +231,10 @@ namespace Report.Bll.HitlineReport
                         SqlWhere _where = s_dal.GetWhereContain(ESqlConnectionSign.And, EAccountHitline.AccountID, aIndexs);
                         _whereList.Add(_where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbConnection _conn = GetConnection(aKey); 
                 DbCommand _comm = s_dal.GetUpdateCommand(_conn, _whereList, new string[] { aValueColumn });

@@ -196,10 +196,6 @@ namespace Report.Bll.QuerywordReport
             try
             {
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 //条件
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -215,6 +211,10 @@ namespace Report.Bll.QuerywordReport
                         SqlWhere sqlWhere2 = IDB.GetWhereContain(ESqlConnectionSign.And, ReportConst.ReportUuid, aIndexs);
                         sqlWheres.Add(sqlWhere2);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbConnection conn = GetConnection(aKey);
                 DbCommand updateComm = IDB.GetUpdateCommand(conn, sqlWheres, new string[] { aValueColumn });

@@ -208,10 +208,6 @@ namespace Report.Bll.SingleQuerywordReport
 				List<SqlWhere> wheres = new List<SqlWhere>();
 				// With a null or empty index list there is no row to update: without a condition
 				// the update would change every row.
-				if (aIndexs == null || aIndexs.Count == 0)
-				{
-					return 0;
-				}
 				if (aIndexs != null && aIndexs.Count > 0)
 				{
 					// One ID uses an equality test and several use a contain test; both match on
@@ -226,6 +222,10 @@ namespace Report.Bll.SingleQuerywordReport
 						SqlWhere where = dal.GetWhereContain(ESqlConnectionSign.And, MSingleQueryword.P_ReportUuid, aIndexs);
 						wheres.Add(where);
 					}
+				}
+				else
+				{
+					return 0;
 				}
 
 				DbConnection conn = getConn(aKey);
