@@ -30,7 +30,6 @@ namespace StringSequence
             string trimmed = "";
             trimmed = value.Trim();
             string last = trimmed.Substring(trimmed.Length - 1, 1);
-            string first = trimmed.Substring(0, 1);
             // A last character equal to this literal is the rollover case and carries into the
             // prefix.
             if (last == Strings.Literals.SgNe833LTi(67540))

@@ -31,10 +31,9 @@ namespace StringSequence
             string trimmed = "";
             trimmed = value.Trim();
             string last = trimmed.Substring(trimmed.Length - 1, 1);
-            string first = trimmed.Substring(0, 1);
             if (last == m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(67576))
             {
-                if (first == m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(67576) && trimmed.Replace(m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(67576), "").Length == 0)
+                if (trimmed.Replace(m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(67576), "").Length == 0)
                 {
                     return trimmed.Replace(m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(67576), m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(71388)) + m2oynPqdAtB6FN7wa0.StringTable.sog680xcFV(71388);
                 }
