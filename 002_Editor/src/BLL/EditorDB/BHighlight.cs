@@ -237,10 +237,6 @@ namespace Editor.BLL.EditorDB
                 //创建条件
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
                 // An empty or null id list matches no rows, so nothing is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality test and two or more use a contain test on the
@@ -255,6 +251,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere nSqlWhere = highlight.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Highlight.UUID), aIndexs);
                         nSqlWheres.Add(nSqlWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 //创建更新命令

@@ -148,10 +148,6 @@ namespace Editor.BLL.EditorDB
             {
                 var mWheres = new List<SqlWhere>();
 
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if (aIndexs.Count == 1)
@@ -164,6 +160,10 @@ namespace Editor.BLL.EditorDB
                         var mWhere = mDalEditorDB.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         mWheres.Add(mWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 var mComm = mDalEditorDB.GetUpdateCommand(aConn, mWheres, aValueColumn);
                 mDalEditorDB.SetParameter(mComm, aValueColumn, aValue);

@@ -124,10 +124,6 @@ public partial class BIos
 		try
 		{
 			// A null or empty aIndexs matches no row, so nothing is updated.
-			if (aIndexs == null || aIndexs.Count == 0)
-			{
-				return 0;
-			}
 			List<SqlWhere> list = new List<SqlWhere>();
 			if (aIndexs != null && aIndexs.Count > 0)
 			{
@@ -143,6 +139,10 @@ public partial class BIos
 					SqlWhere whereContain = _iosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringResource.Get(42344), aIndexs);
 					list.Add(whereContain);
 				}
+			}
+			else
+			{
+				return 0;
 			}
 			DbCommand updateCommand = _iosDal.GetUpdateCommand(aConn, list, aValueColumn);
 			_iosDal.SetParameter(updateCommand, aValueColumn, aValue);

@@ -183,8 +183,6 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> mWheres = new List<SqlWhere>();
                 // A null or empty aIndexs matches no rows, so nothing is updated and 0 is returned.
-                if (aIndexs == null || aIndexs.Count == 0)
-                    return 0;
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id gets an equality condition. Two or more ids share one
@@ -199,6 +197,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere tempWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, UUID_DESC_EDITOR_PROJ, aIndexs);
                         mWheres.Add(tempWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 DbCommand mCommand = keywordDal.GetUpdateCommand(aConn, mWheres, aValueColumn);

@@ -172,10 +172,6 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // A null or empty aIndexs matches no rows, so nothing is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single id uses an equality condition. Several ids use one containment
@@ -190,6 +186,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere where = linkDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_Links.UUID), aIndexs);
                         wheres.Add(where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand _Comm = linkDal.GetUpdateCommand(aConn, wheres, aValueColumn);
                 linkDal.SetParameter(_Comm, aValueColumn, aValue);

@@ -133,10 +133,6 @@ public partial class BLists
         try
         {
             // A null or empty id list updates no rows.
-            if (aIndexs == null || aIndexs.Count == 0)
-            {
-                return 0;
-            }
             List<SqlWhere> vWheres = new();
             if (aIndexs != null && aIndexs.Count > 0)
             {
@@ -153,6 +149,10 @@ public partial class BLists
                     SqlWhere vWhere = listsDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aIndexs);
                     vWheres.Add(vWhere);
                 }
+            }
+            else
+            {
+                return 0;
             }
             DbCommand command = listsDal.GetUpdateCommand(aConn, vWheres, aValueColumn);
             listsDal.SetParameter(command, aValueColumn, aValue);

@@ -138,8 +138,6 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
                 // A null or empty index list matches no row, so nothing is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                    return 0;
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single index uses an equality test; several use a containment test,
@@ -154,6 +152,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere where = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(27442), aIndexs);
                         sqlWheres.Add(where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand idCommand = mobileShortSublinksDal.GetUpdateCommand(aConn, sqlWheres, new string[] { aValueColumn });
                 mobileShortSublinksDal.SetParameter(idCommand, aValueColumn, aValue);

@@ -189,10 +189,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -208,6 +204,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aIndexs);
                         aWheres.Add(aWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand aComm = aBll.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 aBll.SetParameter(aComm, aValueColumn, aValue);

@@ -190,10 +190,6 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // A null or empty index list updates no row. A single index uses an equality
                 // test, and several use a contain test.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if(aIndexs.Count == 1)
@@ -206,6 +202,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere _Where = _Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Colid, aIndexs);
                         _Wheres.Add(_Where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 DbCommand _Comm = _Dal.GetUpdateCommand(aConn, _Wheres, aValueColumn);

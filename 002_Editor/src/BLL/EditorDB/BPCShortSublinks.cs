@@ -125,8 +125,6 @@ namespace Editor.BLL.EditorDB
 			{
 				List<SqlWhere> list = new List<SqlWhere>();
 				// A null or empty list matches no row, so nothing is updated.
-				if (aIndexs == null || aIndexs.Count == 0)
-					return 0;
 				if (aIndexs != null && aIndexs.Count > 0)
 				{
 					if (aIndexs.Count == 1)
@@ -140,6 +138,10 @@ namespace Editor.BLL.EditorDB
 						SqlWhere whereContain = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
 						list.Add(whereContain);
 					}
+				}
+				else
+				{
+					return 0;
 				}
 				DbCommand updateCommand = pcShortSublinksDal.GetUpdateCommand(aConn, list, aValueColumn);
 				pcShortSublinksDal.SetParameter(updateCommand, aValueColumn, aValue);

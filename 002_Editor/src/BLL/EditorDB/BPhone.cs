@@ -144,10 +144,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> lSqlWheres = new List<SqlWhere>();
                 if(aIndexs != null && aIndexs.Count > 0)
                 {
@@ -161,6 +157,10 @@ namespace Editor.BLL.EditorDB
                         var FiledWhere = phoneAccess.GetWhereContain(ESqlConnectionSign.None, MPhone.EqualsField.UUID, aIndexs);
                         lSqlWheres.Add(FiledWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 var UpdateCommand = phoneAccess.GetUpdateCommand(aConn, lSqlWheres, aValueColumn);
                 phoneAccess.SetParameter(UpdateCommand, aValueColumn, aValue);

@@ -163,10 +163,6 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> _wheres = new List<SqlWhere>();
                 // A null or empty index list selects no rows, so nothing is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // A single index uses an equality test and several use a containment test;
@@ -181,6 +177,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere _where = planDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         _wheres.Add(_where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 DbCommand _CompSQL = planDal.GetUpdateCommand(aConn, _wheres, aValueColumn);

@@ -183,10 +183,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // One key is matched by equality and two or more by a single containment
                 // condition.
@@ -202,6 +198,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere lWhere = fDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         aWheres.Add(lWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand lCommand = fDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 fDal.SetParameter(lCommand, aValueColumn, aValue);

@@ -139,10 +139,6 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // A null or empty id list updates no rows and returns 0.
                 // One id uses an equality test; two or more use a contain test.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     if (aIndexs.Count == 1)
@@ -155,6 +151,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere tWhere = mDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         aWheres.Add(tWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand tCommand = mDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 mDal.SetParameter(tCommand, aValueColumn, aValue);

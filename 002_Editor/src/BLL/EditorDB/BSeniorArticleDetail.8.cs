@@ -238,10 +238,6 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // A null or empty index list updates nothing.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality condition, and several use a contains condition.
@@ -257,6 +253,10 @@ namespace Editor.BLL.EditorDB
                             ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), aIndexs);
                         _Wheres.Add(_Where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
                 ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);

@@ -169,10 +169,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 //构造条件
                 if (aIndexs != null && aIndexs.Count > 0)
@@ -189,6 +185,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere aSqlWhere = _Interface.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aIndexs);
                         aWheres.Add(aSqlWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 var _Comm = _Interface.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 _Interface.SetParameter(_Comm, aValueColumn, aValue);

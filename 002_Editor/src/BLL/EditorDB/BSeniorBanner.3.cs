@@ -50,10 +50,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -69,6 +65,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere where = (SqlWhere)ddataaccess.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         wheres.Add((SqlWhere)where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 // The value is bound only after the command exists, under the same column name

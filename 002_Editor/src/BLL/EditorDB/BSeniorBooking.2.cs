@@ -453,10 +453,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -470,6 +466,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere where = dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndexs);
                         wheres.Add(where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, wheres, aValueColumn);

@@ -149,9 +149,6 @@ namespace Editor.BLL.EditorDB {
         public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn) {
             try {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0) {
-                    return 0;
-                }
                 List<SqlWhere> vWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0) {
                     // One id uses an equality condition on UUID; two or more use a contain
@@ -163,6 +160,8 @@ namespace Editor.BLL.EditorDB {
                         SqlWhere vTempWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         vWheres.Add(vTempWhere);
                     }
+                } else {
+                    return 0;
                 }
 
                 DbCommand vComm = _SeniorCard.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });

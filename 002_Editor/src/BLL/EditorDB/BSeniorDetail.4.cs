@@ -22,10 +22,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -41,6 +37,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere aWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.None, "UUID", aIndexs);//加入Where条件
                         aWheres.Add(aWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand aComm = iSeniorDetail.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 // The parameter is set by the same column name given to GetUpdateCommand, so both

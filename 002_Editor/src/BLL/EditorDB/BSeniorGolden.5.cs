@@ -100,10 +100,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 var lWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -119,6 +115,10 @@ namespace Editor.BLL.EditorDB
                         var lWhere = lbBFRUSEAL9.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs);
                         lWheres.Add(lWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 var lCommand = lbBFRUSEAL9.GetUpdateCommand(aConn, lWheres, new string[] { aValueColumn });

@@ -157,9 +157,6 @@ namespace Editor.BLL.EditorDB
 		public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn) {
 			try {
 				// When aIndexs is null or empty, no row is updated.
-				if (aIndexs == null || aIndexs.Count == 0) {
-					return 0;
-				}
 				List<SqlWhere> sWheres = new List<SqlWhere>();
 				if (aIndexs != null && aIndexs.Count > 0) {
 					// One key is matched with equality and several with a containment test, so
@@ -172,6 +169,8 @@ namespace Editor.BLL.EditorDB
 						SqlWhere aWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aIndexs);
 						sWheres.Add(aWhere);
 					}
+				} else {
+					return 0;
 				}
 
 				DbCommand Comm = _Basic.GetUpdateCommand(aConn, sWheres, aValueColumn);

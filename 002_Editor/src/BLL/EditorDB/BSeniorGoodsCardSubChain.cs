@@ -186,10 +186,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> SqlWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -207,6 +203,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere orgid = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aIndexs);
                         SqlWheres.Add(orgid);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 string[] cvs = new string[] { aValueColumn };
                 DbCommand comm = iDal.GetUpdateCommand(aConn, SqlWheres, cvs);

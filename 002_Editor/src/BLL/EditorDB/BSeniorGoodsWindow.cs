@@ -169,10 +169,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<Editor.Domain.SQL.Model.SqlWhere> SelectWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
 
                 #region "索引查询"
@@ -193,6 +189,10 @@ namespace Editor.BLL.EditorDB
 
                         SelectWheres.Add(SelectWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 #endregion
 

@@ -117,10 +117,6 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				// When aIndexs is null or empty, no row is updated.
-				if (aIndexs == null || aIndexs.Count == 0)
-				{
-					return 0;
-				}
 				List<SqlWhere> list = new List<SqlWhere>();
 				if (aIndexs != null && aIndexs.Count() > 0)
 				{
@@ -134,6 +130,10 @@ namespace Editor.BLL.EditorDB
 						SqlWhere item2 = dal.GetWhereContain(ESqlConnectionSign.And, "Index", aIndexs);
 						list.Add(item2);
 					}
+				}
+				else
+				{
+					return 0;
 				}
 				DbCommand updateCommand = dal.GetUpdateCommand(aConn, list, aValueColumn);
 				dal.SetParameter(updateCommand, aValueColumn, aValue);

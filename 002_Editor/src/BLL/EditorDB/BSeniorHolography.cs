@@ -113,9 +113,6 @@ namespace Editor.BLL.EditorDB {
         public static int Update(DbConnection aConn, List<long> aIndexs, object aValue, string aValueColumn) {
             try {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0) {
-                    return 0;
-                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0) {
                     // A single index uses an equality test. Several use a contain test, which
@@ -128,6 +125,8 @@ namespace Editor.BLL.EditorDB {
                         SqlWhere where = dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndexs);
                         wheres.Add(where);
                     }
+                } else {
+                    return 0;
                 }
                 DbCommand aComm = dal.GetUpdateCommand(aConn, wheres, aValueColumn);
                 dal.SetParameter(aComm, aValueColumn, aValue);

@@ -116,10 +116,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -135,6 +131,10 @@ namespace Editor.BLL.EditorDB
                         var contain = IDB.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aIndexs);
                         wheres.Add(contain);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand comm = IDB.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
                 IDB.SetParameter(comm, aValueColumn, aValue);

@@ -181,10 +181,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere> xWheres = new System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere>();
                 if ((aIndexs != null)
                     && (aIndexs.Count > 0))
@@ -201,6 +197,10 @@ namespace Editor.BLL.EditorDB
                         Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndexs);
                         xWheres.Add(xWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 System.Data.Common.DbCommand xCommand = IBJw_SeniorHunter.GetUpdateCommand(aConn, xWheres, aValueColumn);

@@ -165,10 +165,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -184,6 +180,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), aIndexs);
                         wheres.Add(where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand comm = iBaseXDao.GetUpdateCommand(aConn, wheres, aValueColumn);
                 iBaseXDao.SetParameter(comm, aValueColumn, aValue);

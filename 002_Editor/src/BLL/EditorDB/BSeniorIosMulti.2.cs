@@ -348,10 +348,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> sWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -365,6 +361,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere sWhere = _idal.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), aIndexs);
                         sWheres.Add(sWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand sComm = _idal.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn});
                 _idal.SetParameter(sComm, aValueColumn, aValue);

@@ -178,10 +178,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // A null or empty aIndexs updates no rows and returns 0.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -200,6 +196,10 @@ namespace Editor.BLL.EditorDB
 
                     }
 
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand _Comm = _Dal.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 _Dal.SetParameter(_Comm, aValueColumn, aValue);

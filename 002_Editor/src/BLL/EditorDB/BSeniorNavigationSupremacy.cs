@@ -215,10 +215,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> tWheres = new List<SqlWhere>();
 
                 if (aIndexs != null && aIndexs.Count > 0)
@@ -236,6 +232,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aIndexs);
                         tWheres.Add(tWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 DbCommand tComm = SeniorNavigationSupremacy.GetUpdateCommand(aConn, tWheres, aValueColumn);

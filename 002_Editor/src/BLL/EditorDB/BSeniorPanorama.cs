@@ -121,10 +121,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<Domain.SQL.Model.SqlWhere> _Wheres = new List<Domain.SQL.Model.SqlWhere>();
                 if ((aIndexs != null) && (aIndexs.Count > 0))
                 {
@@ -140,6 +136,10 @@ namespace Editor.BLL.EditorDB
                         var _SqlWhere = iDao.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndexs);
 						_Wheres.Add(_SqlWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand _Comm = iDao.GetUpdateCommand(aConn, _Wheres, aValueColumn);
                 iDao.SetParameter(_Comm, aValueColumn, aValue);

@@ -136,10 +136,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 // One ID uses an equality test, and two or more use a single contain test.
                 var __Wheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
@@ -154,6 +150,10 @@ namespace Editor.BLL.EditorDB
                         var aWhere = mData.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         __Wheres.Add(aWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 var __Comm = mData.GetUpdateCommand(aConn, __Wheres, new string[] { aValueColumn });

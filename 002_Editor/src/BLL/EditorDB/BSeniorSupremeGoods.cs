@@ -143,10 +143,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> tWheres = new List<SqlWhere>();
                 if((aIndexs != null) && (aIndexs.Count > 0))
                 {
@@ -162,6 +158,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere tWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), aIndexs);
                         tWheres.Add(tWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
                 ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);

@@ -151,10 +151,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 var WhereList = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -170,6 +166,10 @@ namespace Editor.BLL.EditorDB
                         var where = iDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aIndexs);
                         WhereList.Add(where);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 var cmd = iDal.GetUpdateCommand(aConn, WhereList, aValueColumn);
                 iDal.SetParameter(cmd, aValueColumn, aValue);

@@ -148,10 +148,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -167,6 +163,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere aWhere = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), aIndexs);
                         aWheres.Add(aWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 var aCommand = seniorTagTextDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 seniorTagTextDal.SetParameter(aCommand, aValueColumn, aValue);

@@ -150,10 +150,6 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> vWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -170,6 +166,10 @@ namespace Editor.BLL.EditorDB
                         vWheres.Add(vWhere);
                     }
 
+                }
+                else
+                {
+                    return 0;
                 }
                 DbCommand _Comm = shortGuidesDal.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
                 shortGuidesDal.SetParameter(_Comm, aValueColumn, aValue);

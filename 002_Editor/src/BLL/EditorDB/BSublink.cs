@@ -197,10 +197,6 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 List<SqlWhere> iWheres = new List<SqlWhere>();
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
@@ -220,6 +216,10 @@ namespace Editor.BLL.EditorDB
                             nameof(Editor.Domain.EditorDB.JW_Sublink.UUID), aIndexs);
                         iWheres.Add(iWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
                 //修改数据
                 DbCommand iComm = sublinkDal.GetUpdateCommand(aConn, iWheres, new string[] { aValueColumn });

@@ -133,10 +133,6 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				// When aIndexs is null or empty, no row is updated.
-				if (aIndexs == null || aIndexs.Count == 0)
-				{
-					return 0;
-				}
 				List<SqlWhere> tWheres = new List<SqlWhere>();
 				if (aIndexs != null && aIndexs.Count > 0)
 				{
@@ -152,6 +148,10 @@ namespace Editor.BLL.EditorDB
 						SqlWhere tWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, aIndexs);
 						tWheres.Add(tWhere);
 					}
+				}
+				else
+				{
+					return 0;
 				}
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
 				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);

@@ -170,10 +170,6 @@ namespace Editor.BLL.EditorDB.Base
             try
             {
                 // When aIndexs is null or empty, no row is updated.
-                if (aIndexs == null || aIndexs.Count == 0)
-                {
-                    return 0;
-                }
                 var vWheres = new List<SqlWhere>();
 
                 if (aIndexs != null && aIndexs.Count > 0)
@@ -190,6 +186,10 @@ namespace Editor.BLL.EditorDB.Base
                         var vWhere = mDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aIndexs);
                         vWheres.Add(vWhere);
                     }
+                }
+                else
+                {
+                    return 0;
                 }
 
                 var vComm = mDal.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
