@@ -38,6 +38,13 @@ namespace Editor.BLL.Factory
                 {
                     Load(aKey);
                 }
+
+                // Waits for any load or clear in progress, on any database, before the caller
+                // reads the cache; polls every 10 ms.
+                while (_IsPreload)
+                {
+                    System.Threading.Thread.Sleep(10);
+                }
             }
             catch (Exception ex)
             {
@@ -132,13 +139,6 @@ namespace Editor.BLL.Factory
 
                 Preload(aKey);
 
-                // Waits for any load or clear in progress, on any database, before reading the
-                // cache; polls every 10 ms.
-                while (_IsPreload)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
-
                 var sKey = aKey.ToString();
 
                 // Throws KeyNotFoundException if the load failed or a clear removed the entry
@@ -170,11 +170,6 @@ namespace Editor.BLL.Factory
 
                 Preload(aKey);
 
-                while (_IsPreload)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
-
                 var sKey = aKey.ToString();
                 if (_WORDS[sKey].GetImageState(aUUID, out oWord))
                 {
@@ -205,11 +200,6 @@ namespace Editor.BLL.Factory
 
                 Preload(aKey);
 
-                while (_IsPreload)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
-
                 var sKey = aKey.ToString();
                 results = _WORDS[sKey].GetAllImageIds();
                 
@@ -235,11 +225,6 @@ namespace Editor.BLL.Factory
 
                 Preload(aKey);
 
-                while (_IsPreload)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
-
                 var sKey = aKey.ToString();
 
                 // A failure inside the entry is only logged; the caller cannot tell the images
@@ -264,11 +249,6 @@ namespace Editor.BLL.Factory
 
                 Preload(aKey);
 
-                while (_IsPreload)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
-
                 var sKey = aKey.ToString();
 
                 _WORDS[sKey].RemoveImage(aImageID);
@@ -290,11 +270,6 @@ namespace Editor.BLL.Factory
                 }
 
                 Preload(aKey);
-
-                while (_IsPreload)
-                {
-                    System.Threading.Thread.Sleep(10);
-                }
 
                 var sKey = aKey.ToString();
 
@@ -321,11 +296,6 @@ namespace Editor.BLL.Factory
                     }
 
                     Preload(aKey);
-
-                    while (_IsPreload)
-                    {
-                        System.Threading.Thread.Sleep(10);
-                    }
 
                     var sKey = aKey.ToString();
 
