@@ -252,10 +252,6 @@ namespace App.Download
 
                 _groupService = new GroupService(authHeader);
 
-                // A failed page has returned above, so the return value from here reflects the
-                // group step.
-                downloadResult = true;
-
                 // Group ids are sent in batches of at most 800 per request, and each batch runs in
                 // parallel.
                 List<List<long>> SplitGroupIDsList = TaskSplitHelper<long>.SplitCollectionsByPer(_GroupIDsList, 800);
