@@ -50,20 +50,12 @@ namespace SqlClauseBuilders
             string tablePrefix = string.IsNullOrEmpty(condition.TableName) ? string.Empty : QuoteIdentifier(condition.TableName) + ".";
             string column = QuoteIdentifier(condition.ColumnName);
 
-            string paramName = "";
+            string paramName = condition.ColumnName;
             //如果列表中有相同的列名
             //介于类型占用 列名_1 与 列名_2，也算同名
-            if (parameters.Find(param => param.ParameterName == condition.ColumnName || param.ParameterName == condition.ColumnName + "_1") != null)
+            while (parameters.Find(param => param.ParameterName == paramName || param.ParameterName == paramName + "_1") != null)
             {
-                paramName = condition.ColumnName + suffix;
-                while (parameters.Find(param => param.ParameterName == paramName || param.ParameterName == paramName + "_1") != null)
-                {
-                    paramName += suffix;
-                }
-            }
-            else
-            {
-                paramName = condition.ColumnName;
+                paramName += suffix;
             }
 
             if (condition.ValueIsColumn == true)
