@@ -31,13 +31,6 @@ namespace Editor.DalSQLite.EditorDB
             Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.DelMarker + " = @DelMarker,");
             Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.DelDate + " = @DelDate,");
             Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.LineID + " = @LineID,");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.FK_JR_ProjectForScreenList + " = " + JW_SeniorIndustryAdvancedStyle.EField.FK_JR_ProjectForScreenList + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.ItemMean + " = " + JW_SeniorIndustryAdvancedStyle.EField.ItemMean + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.Description + " = " + JW_SeniorIndustryAdvancedStyle.EField.Description + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.Result + " = " + JW_SeniorIndustryAdvancedStyle.EField.Result + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.ReferenceData + " = " + JW_SeniorIndustryAdvancedStyle.EField.ReferenceData + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.CompareResult + " = " + JW_SeniorIndustryAdvancedStyle.EField.CompareResult + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.Evaluate + " = " + JW_SeniorIndustryAdvancedStyle.EField.Evaluate + ",");
             // Drops the trailing comma left by the last SET item, so the list ends cleanly before
             // the WHERE text is appended.
             Crmd.Remove(Crmd.Length - 1, 1);
@@ -75,13 +68,6 @@ namespace Editor.DalSQLite.EditorDB
             Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.DelMarker + " = @DelMarker,");
             Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.DelDate + " = @DelDate,");
             Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.LineID + " = @LineID,");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.FK_JR_ProjectForScreenList + " = " + JW_SeniorIndustryAdvancedStyle.EField.FK_JR_ProjectForScreenList + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.ItemMean + " = " + JW_SeniorIndustryAdvancedStyle.EField.ItemMean + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.Description + " = " + JW_SeniorIndustryAdvancedStyle.EField.Description + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.Result + " = " + JW_SeniorIndustryAdvancedStyle.EField.Result + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.ReferenceData + " = " + JW_SeniorIndustryAdvancedStyle.EField.ReferenceData + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.CompareResult + " = " + JW_SeniorIndustryAdvancedStyle.EField.CompareResult + ",");
-            Crmd.Append(JW_SeniorIndustryAdvancedStyle.EField.Evaluate + " = " + JW_SeniorIndustryAdvancedStyle.EField.Evaluate + ",");
             // Drops the trailing comma so the fixed WHERE clause follows the last SET item
             // directly.
             Crmd.Remove(Crmd.Length - 1, 1);
