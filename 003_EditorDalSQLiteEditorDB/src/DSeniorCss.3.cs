@@ -113,10 +113,13 @@ namespace Editor.DalSQLite.EditorDB
 			StringBuilder cSB = new StringBuilder();
 			List<SQLiteParameter> cPS = new List<SQLiteParameter>();
 
+			// Each index is bound to its own parameter. For example, [3, 7] becomes :Index0 and
+			// :Index1, and an empty list leaves the IN list empty.
 			List<string> cIndexNames = new List<string>();
 			for (int i = 0; i < aIndexs.Count; i++)
 			{
 				cIndexNames.Add(":Index" + i);
+				cPS.Add(new SQLiteParameter() { ParameterName = "Index" + i, Value = aIndexs[i] });
 			}
 			string cIndexList = string.Join(",", cIndexNames);
 
@@ -125,13 +128,6 @@ namespace Editor.DalSQLite.EditorDB
 			cSB.Append("update " + JW_SeniorCss.TableName + " set [TagUUID]=0,[TagID]=0 where [PlanUUID]=" + 0 + " and [PlanID]=" + 0 + " and ([TagUUID]IN (SELECT [UUID] FROM " + JW_SeniorCss.TableName + " WHERE [PlanUUID]=" + 2 + " AND [PlanID]=" + 2 + " AND [Index] IN (" + cIndexList + "))" + " OR [TagID]IN (SELECT [ID] FROM " + JW_SeniorCss.TableName + " WHERE [PlanUUID]=" + 2 + " AND [PlanID]=" + 2 + " AND [Index] IN (" + cIndexList + ")))");
 
 			cSB.Append(";");
-
-			// Each index is bound to its own parameter. For example, [3, 7] becomes :Index0 and
-			// :Index1, and an empty list leaves the IN list empty.
-			for (int i = 0; i < aIndexs.Count; i++)
-			{
-				cPS.Add(new SQLiteParameter() { ParameterName = "Index" + i, Value = aIndexs[i] });
-			}
 
 			DbCommand cCmd = new SQLiteCommand();
 			cCmd.Connection = aConn;
