@@ -54,8 +54,8 @@ namespace Editor.BLL.EditorDB
                     int _TaskTotalCount = 0;
 
                     // This is a shared failure flag. Any task that throws sets it to false. Every
-                    // other task checks it before its batch and before each record, and the wait
-                    // loop checks it too, so one failure winds the whole run down.
+                    // other task checks it before its batch and before each record, and the commit
+                    // checks it too, so one failure winds the whole run down.
                     bool _TaskResult = true;
                     // This handles one batch of record ids. It reads those rows, applies the swap,
                     // re-validates and writes each changed row, and reports progress per row.
@@ -275,31 +275,6 @@ namespace Editor.BLL.EditorDB
                         ++_TaskIndex;
                     }
 
-                    // This polls every 500 ms. It exits on failure, on cancellation, or once every
-                    // task has completed. Tasks still running at that point are waited for after
-                    // the loop.
-                    while (true)
-                    {
-                        if (!_TaskResult)
-                        {
-                            break;
-                        }
-
-                        if (aComm.IsCancel)
-                        {
-                            break;
-                        }
-
-                        // This is the number of tasks not yet completed. A faulted or cancelled
-                        // task also counts as completed.
-                        int _TaskCount = _TaskEx.Length - _TaskEx.Count(e => e.IsCompleted);
-                        if (_TaskCount == 0)
-                        {
-                            break;
-                        }
-
-                        System.Threading.Thread.Sleep(500);
-                    }
                     #endregion
 
                     #region 收尾处理
@@ -350,8 +325,8 @@ namespace Editor.BLL.EditorDB
                     int _TaskCurrentCount = 0;
                     int _TaskTotalCount = 0;
 
-                    // This is a shared failure flag. Any task that throws clears it, and all tasks
-                    // and the wait loop stop on it.
+                    // This is a shared failure flag. Any task that throws clears it, all tasks stop
+                    // on it, and the commit is skipped.
                     bool _TaskResult = true;
                     Action<List<long>> _StratTask = (delegate (List<long> taskUuid)
                     {
@@ -548,29 +523,6 @@ namespace Editor.BLL.EditorDB
                         ++_TaskIndex;
                     }
 
-                    while (true)
-                    {
-                        // Completion is checked before the failure and cancel flags here. So once
-                        // every task has finished, the loop ends the same way whatever those flags
-                        // hold.
-                        int _TaskCount = _TaskEx.Length - _TaskEx.Count(e => e.IsCompleted);
-                        if (_TaskCount == 0)
-                        {
-                            break;
-                        }
-
-                        if (!_TaskResult)
-                        {
-                            break;
-                        }
-                        
-                        if (aComm.IsCancel)
-                        {
-                            break;
-                        }
-
-                        System.Threading.Thread.Sleep(500);
-                    }
                     #endregion
 
                     #region 收尾处理
@@ -619,8 +571,8 @@ namespace Editor.BLL.EditorDB
                     int _TaskCurrentCount = 0;
                     int _TaskTotalCount = 0;
 
-                    // This is a shared failure flag. Any task that throws clears it, and all tasks
-                    // and the wait loop stop on it.
+                    // This is a shared failure flag. Any task that throws clears it, all tasks stop
+                    // on it, and the commit is skipped.
                     bool _TaskResult = true;
                     Action<List<long>> _StratTask = (delegate (List<long> taskUuid)
                     {
@@ -809,28 +761,6 @@ namespace Editor.BLL.EditorDB
                         ++_TaskIndex;
                     }
 
-                    // This polls every 500 ms. It exits on failure, on cancellation, or once every
-                    // task has completed.
-                    while (true)
-                    {
-                        if (!_TaskResult)
-                        {
-                            break;
-                        }
-
-                        if (aComm.IsCancel)
-                        {
-                            break;
-                        }
-
-                        int _TaskCount = _TaskEx.Length - _TaskEx.Count(e => e.IsCompleted);
-                        if (_TaskCount == 0)
-                        {
-                            break;
-                        }
-
-                        System.Threading.Thread.Sleep(500);
-                    }
                     #endregion
 
                     #region 收尾处理
