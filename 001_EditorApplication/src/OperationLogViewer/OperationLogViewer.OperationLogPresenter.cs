@@ -355,13 +355,14 @@ internal class OperationLogPresenter
                     cachedLogs = Logs;
                     LogsLoaded(Logs);
                     BindLogs(Logs);
-                    LoadingStateChanged(true);
-                    ReloadStateChanged(true);
                 }
                 }
                 catch (Exception ex)
                 {
                     LoggerHost.Log.Print.Error(ex);
+                }
+                finally
+                {
                     LoadingStateChanged(true);
                     ReloadStateChanged(true);
                 }
