@@ -16,8 +16,6 @@ namespace Editor.BLL.ImportExport.Batch
     /// </summary>
     public partial class BatchWorkData
     {
-        // The data types already finished for each id recorded in completedIds.
-        private readonly Dictionary<long, HashSet<EDataType>> completedTypes = new Dictionary<long, HashSet<EDataType>>();
         /// <summary>
         /// 批量检查和更新连线关系，以免出现服务器上使用才会报错
         /// </summary>
@@ -27,8 +25,7 @@ namespace Editor.BLL.ImportExport.Batch
             // Completion is keyed by the pair of data type and id. Once a data type has finished
             // for an id, a later call with that same data type and id returns true at once and
             // runs no SQL.
-            HashSet<EDataType> doneTypes;
-            if (completedIds.ContainsKey(id) && completedTypes.TryGetValue(id, out doneTypes) && doneTypes.Contains(dataType))
+            if (completedIds.Contains((id, dataType)))
             {
                 return true;
             }
@@ -73,8 +70,8 @@ namespace Editor.BLL.ImportExport.Batch
                             // to GetUpdateCommand above.
                             DalFactory.EditorDB.Group.SetParameter(_UpdateCmd, "ClipId", id);
                             // After the delete, 3 is the one status left on this object's rows. A
-                            // later call for the same id changes nothing more, because the id is
-                            // then in completedIds.
+                            // later call for the same id changes nothing more, because the id and
+                            // data type are then in completedIds.
                             DalFactory.EditorDB.Group.SetParameter(_UpdateCmd, "DataStatus", 3);
                             DalFactory.EditorDB.Group.ExecuteNonQuery(_UpdateCmd);
                         }
@@ -295,13 +292,7 @@ namespace Editor.BLL.ImportExport.Batch
                 // This line is reached only after both commands succeed, or when the data type has
                 // no case here. An unhandled data type runs no SQL, yet it still records the id as
                 // completed and returns true.
-                if (!completedIds.ContainsKey(id) || !completedTypes.TryGetValue(id, out doneTypes))
-                {
-                    doneTypes = new HashSet<EDataType>();
-                    completedTypes[id] = doneTypes;
-                }
-                doneTypes.Add(dataType);
-                completedIds[id] = id;
+                completedIds.Add((id, dataType));
                 return true;
             }
             catch (Exception ex)

@@ -20,7 +20,7 @@ namespace Editor.BLL.ImportExport.Batch
         /// <summary>
         /// 已处理过连线关系的ID（ProcessDataType）
         /// </summary>
-        private Dictionary<long, long> completedIds = new Dictionary<long, long>();
+        private HashSet<(long, EDataType)> completedIds = new HashSet<(long, EDataType)>();
 
         private TreeNodeFactory treeNodeFactory;
 
