@@ -158,21 +158,15 @@ namespace KeywordRankQuery
                         }
                         else
                         {
-                            // Only the last remaining query task closes parseQueue. Closing it
-                            // lets the consumers' GetConsumingEnumerable loops finish once the
-                            // queue is drained.
-                            queryTasks.TryRemove(_key, out _task);
-                            if (queryTasks.IsEmpty)
-                            {
-                                parseQueue.CompleteAdding();
-                            }
-                            return;
+                            break;
                         }
 
                     }
 
                     Query(_keywordrank);
                 }
+                // Only the last remaining query task closes parseQueue. Closing it lets the
+                // consumers' GetConsumingEnumerable loops finish once the queue is drained.
                 queryTasks.TryRemove(_key, out _task);
                 if (queryTasks.IsEmpty)
                 {
