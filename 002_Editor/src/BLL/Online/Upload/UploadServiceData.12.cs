@@ -12,6 +12,7 @@ using Privonex.qh360api.Model.MFenwuInfo;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 
 
 namespace Editor.BLL.Online.Upload
@@ -438,12 +439,8 @@ namespace Editor.BLL.Online.Upload
                         items.Add(u);
                     }
                 }
-                List<MShortGuides> pending = items;
-                while (pending.Count > 0)
+                foreach (List<MShortGuides> batch in items.GroupBy(x => x.Pause).Select(g => g.ToList()))
                 {
-                    var pause = pending[0].Pause;
-                    List<MShortGuides> batch = pending.FindAll(x => x.Pause == pause);
-                    pending = pending.FindAll(x => x.Pause != pause);
                     fengwuUpdateStatusByIdListReq req = this.convertToUpdateStatusByIdListReq(batch);
                     APIResult<fengwuUpdateStatusByIdListRsp> fw = new APIResult<fengwuUpdateStatusByIdListRsp>();
                     //更新状态
