@@ -209,7 +209,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //接口进行处理，这里检测如果一个合法值都没有，那么就报错
-                if (groupAddReqs != null && groupAddReqs.Count > 0)
+                if (groupAddReqs.Count > 0)
                 {
                     foreach (var item in skippedGroups)
                     {
