@@ -186,15 +186,15 @@ namespace Editor.Application.CustomControls.CustomDataGrid
                                 xDouble.Sort();
                                 List<double> yDouble = (ySqlWheres[index].Value as double[]).ToList();
                                 yDouble.Sort();
-                                // For arrays of more than two items, only the count and the items
-                                // at four positions are compared, so arrays that differ elsewhere
-                                // can still count as equal.
+                                // For arrays of more than two items, the key holds only the count and
+                                // the items at four positions, so the sorted items are then
+                                // compared one by one.
                                 if (xDouble.Count != yDouble.Count) return false;
                                 else
                                 {
                                     string xChar = GetSortString(xDouble);
                                     string yChar = GetSortString(yDouble);
-                                    if (xChar != yChar) return false;
+                                    if (xChar != yChar || !xDouble.SequenceEqual(yDouble)) return false;
                                 }
                             }
                             else if (xSqlWheres[index].Value.GetType() == typeof(int[]))
@@ -208,7 +208,7 @@ namespace Editor.Application.CustomControls.CustomDataGrid
                                 {
                                     string xChar = GetSortString(xInt);
                                     string yChar = GetSortString(yInt);
-                                    if (xChar != yChar) return false;
+                                    if (xChar != yChar || !xInt.SequenceEqual(yInt)) return false;
                                 }
                             }
                             else if (xSqlWheres[index].Value.GetType() == typeof(long[]))
@@ -222,7 +222,7 @@ namespace Editor.Application.CustomControls.CustomDataGrid
                                 {
                                     string xChar = GetSortString(xLong);
                                     string yChar = GetSortString(yLong);
-                                    if (xChar != yChar) return false;
+                                    if (xChar != yChar || !xLong.SequenceEqual(yLong)) return false;
                                 }
                             }
                             else if (xSqlWheres[index].Value.GetType() == typeof(string[]))
@@ -236,7 +236,7 @@ namespace Editor.Application.CustomControls.CustomDataGrid
                                 {
                                     string xChar = GetSortString(xString);
                                     string yChar = GetSortString(yString);
-                                    if (xChar != yChar) return false;
+                                    if (xChar != yChar || !xString.SequenceEqual(yString)) return false;
                                 }
                             }
                             else
