@@ -1,7 +1,7 @@
 namespace Editor.BLL
 {
     /// <summary>
-    /// 界面处理 (BGuides.18 sends it through TaskCommand.UiSyn): the progress that an edit reports, in
+    /// 界面处理 (BGuides.WordDelete sends it through TaskCommand.UiSyn): the progress that an edit reports, in
     /// tenths of a percent.
     /// </summary>
     public static class DealUI

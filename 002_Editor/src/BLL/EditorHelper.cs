@@ -31,7 +31,7 @@ namespace Editor.BLL
 
         /// <summary>
         /// 追踪参数: the tracking parameter aUid added to the address (UrlParameterEditor.AddUrlParameter), as
-        /// BSeniorGoodsWindow.7's UidUrlEdit calls it
+        /// BSeniorGoodsWindow.TrackAddRestore's UidUrlEdit calls it
         /// </summary>
         public static URLEditResult URLUuidEdit(string aUrl, string aUid)
         {

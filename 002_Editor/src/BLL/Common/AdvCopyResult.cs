@@ -1,7 +1,7 @@
 namespace Editor.BLL.Common
 {
     /// <summary>
-    /// 复制结果 (BSeniorHotspotGuide.17's RunToCopySeniorHotspotGuide): the rows copied (-1 on an error, with
+    /// 复制结果 (BSeniorHotspotGuide.CopyBatchUpdate's RunToCopySeniorHotspotGuide): the rows copied (-1 on an error, with
     /// its message), whether the task was cancelled.
     /// </summary>
     public class AdvCopyResult

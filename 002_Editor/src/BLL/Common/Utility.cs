@@ -7,7 +7,7 @@ using Editor.Domain.Config;
 namespace Editor.BLL.Common
 {
     /// <summary>
-    /// 任务工具 (BSeniorHotspotGuide.17's batch edits)
+    /// 任务工具 (BSeniorHotspotGuide.CopyBatchUpdate's batch edits)
     /// </summary>
     public static class Utility
     {

@@ -8,14 +8,14 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Android: the shared state of BAndroid.6's batch workers (copy, address and picture-path edits), declared once as
-    /// they read it, and the two row edits they call that no piece holds (as BIos.6's, on the Android columns).
+    /// Android: the shared state of BAndroid.BatchWorkers's batch workers (copy, address and picture-path edits), declared once as
+    /// they read it, and the two row edits they call that no piece holds (as BIos.CopyMoveEdit's, on the Android columns).
     /// </summary>
     public partial class BAndroid
     {
         /// <summary>the key column the workers filter and bind on</summary>
         private const string NameKeyUUID = Editor.Domain.EditorDB.TableColumn.CAndroid.UUID;
-        /// <summary>an empty app-library relation (as BIos.6 reads it): such rows are edited</summary>
+        /// <summary>an empty app-library relation (as BIos.CopyMoveEdit reads it): such rows are edited</summary>
         private const string NameValueNo = "[]";
 
         private TaskCommand aComm;

@@ -11,9 +11,9 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Android: the entry BatchTrackPara calls (TrackURL, around BAndroid.8's BatchComplexFun) and the row
-    /// steps BAndroid.8 calls that no piece of this Android table holds: the checks (ValidateItem of
-    /// BAndroid.4, kept to the asked columns), the address edit and the common word edit.
+    /// Android: the entry BatchTrackPara calls (TrackURL, around BAndroid.BatchEdit's BatchComplexFun) and the row
+    /// steps BAndroid.BatchEdit calls that no piece of this Android table holds: the checks (ValidateItem of
+    /// BAndroid.EditAndValidate, kept to the asked columns), the address edit and the common word edit.
     /// </summary>
     public partial class BAndroid
     {
@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 校验: BAndroid.4's checks of the row, those of aColumns kept (all when none given); errors only.
+        /// 校验: BAndroid.EditAndValidate's checks of the row, those of aColumns kept (all when none given); errors only.
         /// </summary>
         public static List<ValidResult> ToValid(DBKey aKey, MAndroid aItem, List<string> aColumns, bool aValidAll)
         {

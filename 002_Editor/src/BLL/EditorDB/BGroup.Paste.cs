@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// The groups that aWheres selects in aSourceKey's database become new groups of aTargetKey's
-        /// account under the new plan; their children follow (BGroup.2's TransResourceNewLogic_ParentIntoPlan).
+        /// account under the new plan; their children follow (BGroup.TransResourceNewLogic_ParentIntoPlan's TransResourceNewLogic_ParentIntoPlan).
         /// </summary>
         private static bool CopyWhereAcrossKeys(TaskCommand aComm, DBKey aTargetKey, DBKey aSourceKey, GridIndexFactory aGridAgent, TreeNodeFactory aTreeAgent, TreeEditStatusFactory aTreeStatus, List<SqlWhere> aWheres, long aNewPlanUUID, long aNewPlanID)
         {

@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// One batch of BGuides.TrackURL: runs the template over the batch's guides through
-        /// ConditionTemplateTaskState (BGuides.28), on the caller's helper, transaction and tree status.
+        /// ConditionTemplateTaskState (BGuides.WordAndTemplateWorkers), on the caller's helper, transaction and tree status.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void TrackTask(TaskCommand aComm, DBHelper aDBHelper, TreeEditStatusFactory aTreeStatus, List<long> aUUIDs, MConditionTemplate aTemplate)
@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The common word edit of one guide (WordCommonState, BGuides.28): each chosen text column
+        /// The common word edit of one guide (WordCommonState, BGuides.WordAndTemplateWorkers): each chosen text column
         /// goes through WordEditHelper.WordEditCommon; true when one of them changed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// The local statuses that a guide edit (BGuides.EditTasks) drops before it files its own
-        /// validation results: those the validation engine filed, as BGuides.28's edits drop them.
+        /// validation results: those the validation engine filed, as BGuides.WordAndTemplateWorkers's edits drop them.
         /// </summary>
         private sealed class ColumnPredicates
         {

@@ -9,9 +9,9 @@ using Editor.Domain.Config;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 批量增加追踪参数 of the guides, which 001's TrackParaTasks calls: the first commit's (.7, under
+    /// 批量增加追踪参数 of the guides, which 001's TrackParaTasks calls: the first commit's (.PauseDefaultTrack, under
     /// #if BGUIDES_TRACKPARA_FIELDS) selects and writes tracking-parameter field columns that no guides table holds;
-    /// the batches are BGuides.26's GuideValidationTask.ProcessGuideBatch, set up with .7's values as BGuides.9 sets up
+    /// the batches are BGuides.TrackAddRestoreWorkers's GuideValidationTask.ProcessGuideBatch, set up with .PauseDefaultTrack's values as BGuides.DelTrackPara sets up
     /// DeleteTrackParaContext.
     /// </summary>
     public partial class BGuides

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     public partial class BGuides
     {
         /// <summary>
-        /// 删除字段的语句 (BGuides.18's WordDelete): empties the selected columns of one guide and stamps its
+        /// 删除字段的语句 (BGuides.WordDelete's WordDelete): empties the selected columns of one guide and stamps its
         /// update time; parameter names take aIndex, counted on, so many statements run as one batch.
         /// </summary>
         private static KeyValuePair<string, DbParameter[]> GetUpdateSql(DateTime aNowTime, string aUuid, ref WordDeleteEditModel aData, ref int aIndex)

@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
     }
 
     /// <summary>
-    /// Highlight: the two selects BHighlight.3's CopyOtherDb calls on its DAL with a database helper (IHighlight, in
+    /// Highlight: the two selects BHighlight.CopyCutReset's CopyOtherDb calls on its DAL with a database helper (IHighlight, in
     /// part 005, cannot name part 002's DBHelper).
     /// </summary>
     internal static class HighlightCopyDal

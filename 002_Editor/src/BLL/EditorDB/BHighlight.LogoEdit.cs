@@ -9,7 +9,7 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Highlight: the state of BHighlight.4's logo-edit batch worker (ccn.UpdateTaskBatch) and the row steps it
+    /// Highlight: the state of BHighlight.BatchUpdateAsyncTaskSlip's logo-edit batch worker (ccn.UpdateTaskBatch) and the row steps it
     /// calls that no piece holds (LogoEditFun, ToValid), as the iOS and Android pieces' image edits.
     /// </summary>
     public partial class BHighlight

@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 创意的新增默认值、备份、重复标识、校验与逐列编辑: the steps the idea pieces' task workers
-    /// (BIdea, .2, .3, .4) run on each row, as BKeyword's. The text columns are Title, Desc1 and
+    /// (BIdea, .WordEditWorkers, .UpdateCopyWorkers, .CopyTemplateWorkers) run on each row, as BKeyword's. The text columns are Title, Desc1 and
     /// Desc2; the address columns VisitUrl, ShowUrl (computer) and MobileVisitUrl, MobileShowUrl.
     /// A plan for mobile only (EPlanDeviceType.Mobile) leaves its ideas' computer addresses alone.
     /// </summary>
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The idea DAL as the task workers of BIdea.4 name it.
+        /// The idea DAL as the task workers of BIdea.CopyTemplateWorkers name it.
         /// </summary>
         private static Editor.DalInterface.EditorDB.IIdea _DBAgent { get { return IdeaDal; } }
 

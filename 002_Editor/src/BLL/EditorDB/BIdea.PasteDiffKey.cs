@@ -14,8 +14,8 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 创意: the copy of a group's Idea rows into another account's group, which BGroup.2 runs for
-    /// each kind: the name BGroup.2 calls, around BIdea.4's IdeaTransferTask (set up as BGuides.12's
+    /// 创意: the copy of a group's Idea rows into another account's group, which BGroup.TransResourceNewLogic_ParentIntoPlan runs for
+    /// each kind: the name BGroup.TransResourceNewLogic_ParentIntoPlan calls, around BIdea.CopyTemplateWorkers's IdeaTransferTask (set up as BGuides.ParentPaste's
     /// ParentPaste_Copy_DiffKey sets up its copy: the target account's tracking parameters).
     /// </summary>
     public partial class BIdea

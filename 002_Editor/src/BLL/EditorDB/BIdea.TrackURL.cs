@@ -12,7 +12,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 创意 设置Url追踪: the entry that BatchTrackPara calls; the rows are edited by BIdea.4's
+    /// 创意 设置Url追踪: the entry that BatchTrackPara calls; the rows are edited by BIdea.CopyTemplateWorkers's
     /// TemplateUpdateTask, in batches of EditorConfig.TaskCount, in one transaction.
     /// </summary>
     public static partial class BIdea

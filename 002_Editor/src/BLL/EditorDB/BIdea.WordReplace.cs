@@ -13,7 +13,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 创意 查找替换: the entry around the first commit's IdeaRepeatContext (BIdea, BIdea.2), as
+    /// 创意 查找替换: the entry around the first commit's IdeaRepeatContext (BIdea, BIdea.WordEditWorkers), as
     /// BPhone.WordReplace: the find text as a pattern with the options of aData.ROpt (as
     /// BSeniorIosDetail's), batches of EditorConfig.TaskCount, one transaction.
     /// </summary>

@@ -6,7 +6,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// iOS: the row edits BIos.6's DataEditURL/DataEditImage call, as the advanced iOS component's
+    /// iOS: the row edits BIos.CopyMoveEdit's DataEditURL/DataEditImage call, as the advanced iOS component's
     /// (BSeniorIosDetail URLEditFun/ImageEditFun) on the iOS table's own columns.
     /// </summary>
     public partial class BIos

@@ -12,8 +12,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// iOS: the entry BatchTrackPara calls (TrackURL, around the tracking worker AdvUpdatePhoneState of
-    /// BIos.cs.1777860178140), the worker's task state, and the row steps it calls that no buildable piece holds
-    /// (the checks and RepeatValid stand in BIos.4/.5).
+    /// BIos.AdvUpdatePhoneState), the worker's task state, and the row steps it calls that no buildable piece holds
+    /// (the checks and RepeatValid stand in BIos.QueriesChecksEdits/.AddRestoreDelete).
     /// </summary>
     public partial class BIos
     {

@@ -7,7 +7,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 关键词批量修改出价: the entry PriceEditCommand calls, around the first commit's PriceEditTask
-    /// (BKeyword.5), which takes the selected keywords as a condition template on their UUIDs.
+    /// (BKeyword.CopyTransferTasks), which takes the selected keywords as a condition template on their UUIDs.
     /// </summary>
     public partial class BKeyword
     {

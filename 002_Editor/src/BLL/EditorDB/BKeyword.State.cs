@@ -7,7 +7,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 关键词: the task state that BKeyword.6's tracking worker (BatchUpdateContext.ProcessKeywordUpdates)
+    /// 关键词: the task state that BKeyword.BatchUpdateContext's tracking worker (BatchUpdateContext.ProcessKeywordUpdates)
     /// reads, shared by every batch of one edit.
     /// </summary>
     public partial class BKeyword

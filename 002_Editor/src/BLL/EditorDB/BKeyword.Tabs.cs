@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Keyword: the tab map step BKeyword.3's SetTabs calls for keywords not yet online (tab -> plan -> keyword UUIDs,
+    /// Keyword: the tab map step BKeyword.BatchSet's SetTabs calls for keywords not yet online (tab -> plan -> keyword UUIDs,
     /// the form TabsFactory.BatchRemoveKeywordUUID/BatchSaveNewKeywordUUID take).
     /// </summary>
     public partial class BKeyword

@@ -18,7 +18,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// 批量任务结果: a batch edit's command, database helper, tree status and progress, shared by the batches that
-        /// Try runs (BKeyword.3's SetTabs, SetPause, ClearValue).
+        /// Try runs (BKeyword.BatchSet's SetTabs, SetPause, ClearValue).
         /// </summary>
         public class TaskResult : TaskState
         {

@@ -13,7 +13,7 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The task workers' shared steps that BKeyword.5's tasks call: the keywords a task runs on, in
+    /// The task workers' shared steps that BKeyword.CopyTransferTasks's tasks call: the keywords a task runs on, in
     /// batches of EditorConfig.TaskCount (GetTaskUuid), their count (Sum), the progress messages
     /// (BuildMsg, BuildMsgNoTotal) and the tracking parameter of a copied keyword (UpdateTrackPara).
     /// </summary>

@@ -18,12 +18,12 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 关键词 设置Url追踪: the entry around BKeyword.6's tracking worker, and the address edit of one keyword.
+    /// 关键词 设置Url追踪: the entry around BKeyword.BatchUpdateContext's tracking worker, and the address edit of one keyword.
     /// </summary>
     public partial class BKeyword
     {
         /// <summary>
-        /// Track编辑操作: the entry the commands call, around BKeyword.6's worker
+        /// Track编辑操作: the entry the commands call, around BKeyword.BatchUpdateContext's worker
         /// (BatchUpdateContext.ProcessKeywordUpdates): batches of EditorConfig.TaskCount in one
         /// transaction, the tree status committed after it; a cancel or a failed batch keeps none.
         /// </summary>

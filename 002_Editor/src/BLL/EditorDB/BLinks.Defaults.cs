@@ -5,18 +5,18 @@ namespace Editor.BLL.EditorDB
     public partial class BLinks
     {
         /// <summary>
-        /// The links' key column, as BLinks.14's workers bind it on their update, default-tag and conflict commands.
+        /// The links' key column, as BLinks.TagPauseWorkers's workers bind it on their update, default-tag and conflict commands.
         /// </summary>
         private const string JW_UUID = nameof(JW_Links.UUID);
 
         private sealed partial class ColumnPredicates
         {
-            /// <summary>The one instance that BLinks.17's and BLinks.Word's workers filter the stored statuses with.</summary>
+            /// <summary>The one instance that BLinks.PasteEditWorkers's and BLinks.Word's workers filter the stored statuses with.</summary>
             internal static readonly ColumnPredicates Instance = new ColumnPredicates();
         }
 
         /// <summary>
-        /// BLinks.16's DelTrackParaScope state (SyncLocalStatus reads it, BLinks.8's DelTrackPara sets it), which no
+        /// BLinks.TrackAddRestoreWorkers's DelTrackParaScope state (SyncLocalStatus reads it, BLinks.TrackParaAdd's DelTrackPara sets it), which no
         /// piece declares: as the other scopes' fields, with the cached status filters it fills on first use.
         /// </summary>
         private sealed partial class DelTrackParaScope

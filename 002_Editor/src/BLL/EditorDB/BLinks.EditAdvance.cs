@@ -10,7 +10,7 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The helpers that BLinks.18's advanced edits (EditAdvanceFixed, EditAdvanceRegular) call, over the links table.
+    /// The helpers that BLinks.AdvanceEdits's advanced edits (EditAdvanceFixed, EditAdvanceRegular) call, over the links table.
     /// </summary>
     public partial class BLinks
     {
@@ -162,7 +162,7 @@ namespace Editor.BLL.EditorDB
     }
 
     /// <summary>
-    /// 列名集合: whether any of the names is in the list (BLinks.18).
+    /// 列名集合: whether any of the names is in the list (BLinks.AdvanceEdits).
     /// </summary>
     internal static class ColumnListExtensions
     {

@@ -20,8 +20,8 @@ namespace Editor.BLL.EditorDB
     public partial class BLinks
     {
         /// <summary>
-        /// BLinks.8's AddTrackParaScope (AddTrackPara sets it and runs ProcessValidLinks on each batch), which no piece
-        /// holds: its fields as DelTrackParaScope's, and its batch step the add-parameter pass of BLinks.15's
+        /// BLinks.TrackParaAdd's AddTrackParaScope (AddTrackPara sets it and runs ProcessValidLinks on each batch), which no piece
+        /// holds: its fields as DelTrackParaScope's, and its batch step the add-parameter pass of BLinks.ColumnTasks's
         /// CheckColumn (out: a task framework no part holds) in DelTrackParaScope.SyncLocalStatus' form.
         /// </summary>
         private sealed class AddTrackParaScope

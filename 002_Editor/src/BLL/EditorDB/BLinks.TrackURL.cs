@@ -18,9 +18,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 设置Url追踪 of the links, which 001's TrackParaTasks calls and no piece holds (BLinks.11's URLEdit is another
+    /// 设置Url追踪 of the links, which 001's TrackParaTasks calls and no piece holds (BLinks.PasteUrlReplace's URLEdit is another
     /// product's, guarded): in the form of BSeniorAndroidMulti.TrackURL, each row through the first commit's URLTrackFun
-    /// (BLinks.13, as BLinks.18 and the other kinds' workers) with the template's address worked out for the row; one
+    /// (BLinks.CheckPara, as BLinks.AdvanceEdits and the other kinds' workers) with the template's address worked out for the row; one
     /// transaction, the tree status committed after it.
     /// </summary>
     public partial class BLinks

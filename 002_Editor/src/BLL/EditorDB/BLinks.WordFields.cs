@@ -7,7 +7,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The row edits that BLinks.Word's insert and delete workers call and no piece holds, written as BLinks.12's
+    /// The row edits that BLinks.Word's insert and delete workers call and no piece holds, written as BLinks.WordReplaceInsert's
     /// ReplaceWordInLinks (the same columns) and the PC sublinks' InsertWordIntoFields / ClearColumnValues.
     /// </summary>
     public partial class BLinks

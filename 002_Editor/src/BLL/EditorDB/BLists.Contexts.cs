@@ -15,8 +15,8 @@ using CLists = Editor.Domain.EditorDB.TableColumn.CLists;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// BLists.6's batch contexts (Restore: RestoreOrDelete; Delete: UpdateOrDelete; DeleteReAdd: ReAddRows), which no
-    /// piece holds: written as the windows' RestoreState, DeleteState and DeleteReAddContext (BWindows.11) do the same
+    /// BLists.DeletePaste's batch contexts (Restore: RestoreOrDelete; Delete: UpdateOrDelete; DeleteReAdd: ReAddRows), which no
+    /// piece holds: written as the windows' RestoreState, DeleteState and DeleteReAddContext (BWindows.AddDeleteStates) do the same
     /// jobs, on the lists' table.
     /// </summary>
     public partial class BLists

@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLists
     {
-        // The plan, group and report columns of the union and full selects, as BLists.4's readers name them
+        // The plan, group and report columns of the union and full selects, as BLists.BackupAndList's readers name them
         // (the aliases the other entities' selects give: PName, PPause, ..., DReportAlias's report figures).
         private const string MListsPNameColumn = "PName";
         private const string MListsPPauseColumn = "PPause";
@@ -26,7 +26,7 @@ namespace Editor.BLL.EditorDB
         private const string MListsRCpcColumn = DReportAlias.RCpc;
         private const string MListsRCostColumn = DReportAlias.RCost;
         /// <summary>
-        /// The local-status predicates the workers' merges name (BLists.17's URL edit: 07 with new errors,
+        /// The local-status predicates the workers' merges name (BLists.PasteEditWorkers's URL edit: 07 with new errors,
         /// 08 without), which no piece holds: an entry of one of the URL columns that URLEditFun edits.
         /// </summary>
         private sealed class PredicateCache
@@ -35,8 +35,8 @@ namespace Editor.BLL.EditorDB
 
             private static readonly string[] UrlColumns = { CLists.Url1, CLists.Url2, CLists.Url3, CLists.Url4, CLists.Url5, CLists.Url6 };
 
-            // BLists.14's column update (01 with new errors, 02 without): an entry of an editable text column;
-            // BLists.15's slot clears: 03/04 the fifth and sixth slots (EditDeleteFullState), 05/06 the sixth
+            // BLists.PauseColumnWorkers's column update (01 with new errors, 02 without): an entry of an editable text column;
+            // BLists.EditDeleteWorkers's slot clears: 03/04 the fifth and sixth slots (EditDeleteFullState), 05/06 the sixth
             // (EditDeletePartialState). VALUE CHOSEN: the columns each pass writes.
             private static readonly string[] Slot56Columns =
             {
@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
 
             internal bool IsLocalColumn08(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
 
-            // BLists.18's word replace (09 with new errors, 10 without), insert (11, 12) and delete (13, 14) merges:
+            // BLists.WordEditWorkers's word replace (09 with new errors, 10 without), insert (11, 12) and delete (13, 14) merges:
             // an entry of one of the text columns those edits change (Title1-6, Description1-6, Text1-6, Url1-6,
             // the columns ReplaceWordsInRecord, InsertWordIntoColumns and ClearListFields handle).
             private static readonly string[] TextColumns =
@@ -90,7 +90,7 @@ namespace Editor.BLL.EditorDB
 
             internal bool IsLocalColumn14(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
 
-            // BLists.19's common edit (15 with new errors, 16 without: the text columns, as 09-14) and template URL
+            // BLists.WordAndTemplateWorkers's common edit (15 with new errors, 16 without: the text columns, as 09-14) and template URL
             // edit (17, 18: the URL columns URLTrackFun rewrites). VALUE CHOSEN.
             internal bool IsLocalColumn15(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
 
@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
     public partial class BLists
     {
         /// <summary>
-        /// BLists.14's pause job state (RunPause reads these), which no piece declares: as its sibling
+        /// BLists.PauseColumnWorkers's pause job state (RunPause reads these), which no piece declares: as its sibling
         /// ColumnUpdateTask's, with the pause value and the columns read.
         /// </summary>
         private sealed partial class CheckParaState
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
     }
 
     /// <summary>
-    /// The log headings BLists.13 prints its errors under (pr.RowNumber, pr.FilterLib), which no part holds:
+    /// The log headings BLists.CheckPara prints its errors under (pr.RowNumber, pr.FilterLib), which no part holds:
     /// the names themselves.
     /// </summary>
     internal static class pr

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// 增加追踪参数 (the call of the batch tracking commands): the entry around the first commit's worker
-        /// AddTrackParaState.UpdateTagsFiltered (.15), in the form of the other kinds' (PC short sublinks' DelTrackPara).
+        /// AddTrackParaState.UpdateTagsFiltered (.EditDeleteWorkers), in the form of the other kinds' (PC short sublinks' DelTrackPara).
         /// </summary>
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
@@ -79,9 +79,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 设置Url追踪 (the call of the batch tracking command): .12's TrackURL is another product's (CID, CCID,
+        /// 设置Url追踪 (the call of the batch tracking command): .CommonEditTrackUrl's TrackURL is another product's (CID, CCID,
         /// IsNew columns) and stays under its #if; this is the entry around the first commit's worker
-        /// TemplateUpdateContext.ApplyTemplateUpdates (.19), in batches of EditorConfig.TaskCount, one transaction.
+        /// TemplateUpdateContext.ApplyTemplateUpdates (.WordAndTemplateWorkers), in batches of EditorConfig.TaskCount, one transaction.
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
         {

@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
     {
         /// <summary>
         /// The local statuses a column edit replaces with its new validation results: those that ToValid
-        /// files (under "PLAN", BMobileShortSublinks.5).
+        /// files (under "PLAN", BMobileShortSublinks.QueriesAndChecks).
         /// </summary>
         private sealed class ColumnPredicateCache
         {
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The key column the pieces filter and bind rows by (BMobileShortSublinks.17).
+        /// The key column the pieces filter and bind rows by (BMobileShortSublinks.DeletePasteWorkers).
         /// </summary>
         private static class ConstSql
         {
@@ -86,9 +86,9 @@ namespace Editor.BLL.EditorDB
         {
             /// <summary>
             /// 任务更新 (AddTrackPara's batch): each row's link columns (_ValidColumns) take the mobile tracking
-            /// parameter through the first commit's row step AddTrackPara (BMobileShortSublinks.7, with the
+            /// parameter through the first commit's row step AddTrackPara (BMobileShortSublinks.TrackParaAddRestore, with the
             /// arguments UpdateTrackPara gives it); a row that changed is validated again and saved, as the other
-            /// batch workers of BMobileShortSublinks.16 do.
+            /// batch workers of BMobileShortSublinks.TagPauseWorkers do.
             /// </summary>
             internal void ProcessSublinkRows(List<long> taskUuid)
             {
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
             }
         }
             /// <summary>
-        /// DelTrackPara's state (BMobileShortSublinks.7) and its batch worker.
+        /// DelTrackPara's state (BMobileShortSublinks.TrackParaAddRestore) and its batch worker.
         /// </summary>
         private sealed class ColumnValidationStatusTask
         {
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Add's state (BMobileShortSublinks.7): the sublink aData is added once under each parent group.
+        /// Add's state (BMobileShortSublinks.TrackParaAddRestore): the sublink aData is added once under each parent group.
         /// </summary>
         private sealed class AddState
         {
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Restore's state (BMobileShortSublinks.7): an added row goes, any other row takes its values back.
+        /// Restore's state (BMobileShortSublinks.TrackParaAddRestore): an added row goes, any other row takes its values back.
         /// </summary>
         private sealed class DeleteRestoreTask
         {
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             public bool _TaskResult;
 
             /// <summary>
-            /// 任务还原, as the guides' restore batch (BGuides.26).
+            /// 任务还原, as the guides' restore batch (BGuides.TrackAddRestoreWorkers).
             /// </summary>
             internal void DeleteOrRestoreRows(List<long> taskUuid)
             {
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// Files a row's validation results in its LocalStatus (replacing those ToValid filed before), tags an
-        /// unchanged row Update and writes the update columns, as the workers of BMobileShortSublinks.16 do.
+        /// unchanged row Update and writes the update columns, as the workers of BMobileShortSublinks.TagPauseWorkers do.
         /// </summary>
         private static void SaveRow(MMobileShortSublinks aRow, List<ValidResult> aResults, DateTime aTime, DbCommand aUpdate, string[] aUpdateColumns, DbCommand aTagCommand)
         {

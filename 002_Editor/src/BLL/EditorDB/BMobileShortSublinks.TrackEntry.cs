@@ -20,9 +20,9 @@ namespace Editor.BLL.EditorDB
     public partial class BMobileShortSublinks
     {
         /// <summary>
-        /// 字段URL编辑 (the call of the batch tracking command): .14's TrackURL is written on another product's
-        /// framework and stays under its #if; this entry runs the first commit's batch worker (.20's
-        /// SublinkTaskState.Run over the state .19 declares) on the selected rows in batches of
+        /// 字段URL编辑 (the call of the batch tracking command): .CommonEditTrackUrl's TrackURL is written on another product's
+        /// framework and stays under its #if; this entry runs the first commit's batch worker (.SublinkTaskState's
+        /// SublinkTaskState.Run over the state .WordEditWorkers declares) on the selected rows in batches of
         /// EditorConfig.TaskCount, in one transaction.
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)

@@ -15,8 +15,8 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The PC short sublinks' task state that BPCShortSublinks.13's TrackURL sets and no piece declares (its batch
-    /// runs on the first commit's TemplateTaskState.ProcessTemplateRows, BPCShortSublinks.19).
+    /// The PC short sublinks' task state that BPCShortSublinks.CommonEditTrackUrl's TrackURL sets and no piece declares (its batch
+    /// runs on the first commit's TemplateTaskState.ProcessTemplateRows, BPCShortSublinks.WordAndTemplateWorkers).
     /// </summary>
     public partial class BPCShortSublinks
     {
@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
         private static bool _TaskResult;
 
         /// <summary>
-        /// BPCShortSublinks.15's DefaultTagWorker: the connection and the rows whose tag goes back to Default.
+        /// BPCShortSublinks.TagPauseWorkers's DefaultTagWorker: the connection and the rows whose tag goes back to Default.
         /// </summary>
         private sealed partial class DefaultTagWorker
         {
@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// The local statuses a column edit replaces with its new validation results: those that ToValid
-        /// files (under Repeat, BPCShortSublinks.4).
+        /// files (under Repeat, BPCShortSublinks.QueriesAndChecks).
         /// </summary>
         private sealed class PredicateCache
         {

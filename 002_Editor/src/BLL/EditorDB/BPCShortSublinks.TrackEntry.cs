@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     {
         /// <summary>
         /// 增加追踪参数 (the call of the batch tracking commands): the entry around the first commit's worker
-        /// AddTrackParaState.ValidateAndUpdate (BPCShortSublinks.15), in the form of DelTrackPara (.6); .5's
+        /// AddTrackParaState.ValidateAndUpdate (BPCShortSublinks.TagPauseWorkers), in the form of DelTrackPara (.TrackParaAddRestore); .ToApiAndEdits's
         /// AddTrackPara is another product's (Status/Modify/UpdateTime columns) and stays under its #if.
         /// </summary>
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)

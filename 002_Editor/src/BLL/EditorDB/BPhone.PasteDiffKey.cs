@@ -15,8 +15,8 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 电话: the copy of a group's Phone rows into another account's group, which BGroup.2 runs for
-    /// each kind and no piece of this class holds; as BGuides.12's ParentPaste_Copy_DiffKey, plainest form.
+    /// 电话: the copy of a group's Phone rows into another account's group, which BGroup.TransResourceNewLogic_ParentIntoPlan runs for
+    /// each kind and no piece of this class holds; as BGuides.ParentPaste's ParentPaste_Copy_DiffKey, plainest form.
     /// </summary>
     public partial class BPhone
     {

@@ -20,8 +20,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The phone pieces' shared task state and steps that no piece declares: the delete, delete-re-add and
-    /// word-replace contexts of BPhone.2 with their batch workers (as BPhone.2's ParentSoftDelete and
-    /// ParentDeleteReAdd do for one group), RegexUpdatePhoneTask's fields (as InsertPhoneTask's in BPhone.3),
+    /// word-replace contexts of BPhone.DeleteAndReplace with their batch workers (as BPhone.DeleteAndReplace's ParentSoftDelete and
+    /// ParentDeleteReAdd do for one group), RegexUpdatePhoneTask's fields (as InsertPhoneTask's in BPhone.WordEditWorkers),
     /// and the row steps (defaults, backup, repeat key, checks, word insert/delete).
     /// </summary>
     public partial class BPhone

@@ -7,7 +7,7 @@ namespace Editor.BLL.EditorDB
     public partial class BPlan
     {
         /// <summary>
-        /// 单剪切: the fields that ProcessCutPlans (BPlan.3.cs) reads, set by the caller before the
+        /// 单剪切: the fields that ProcessCutPlans (BPlan.PasteTasks.cs) reads, set by the caller before the
         /// run as for CopyPasteTask; _UpdateColumns are the columns written when a cut plan is kept
         /// as a Deleted row.
         /// </summary>

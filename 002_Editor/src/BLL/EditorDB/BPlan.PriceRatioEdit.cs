@@ -6,7 +6,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 计划批量修改调价幅度: the name part 001's price-ratio command calls; the edit is SetPriceRatio
-    /// (BPlan.2.cs), which writes the model's one ratio to each selected plan.
+    /// (BPlan.BatchSet.cs), which writes the model's one ratio to each selected plan.
     /// </summary>
     public partial class BPlan
     {

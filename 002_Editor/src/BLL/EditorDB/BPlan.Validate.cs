@@ -11,7 +11,7 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 推广计划的校验与否定词映射: the steps BPlan.3's cross-account paste runs on each plan.
+    /// 推广计划的校验与否定词映射: the steps BPlan.PasteTasks's cross-account paste runs on each plan.
     /// </summary>
     public partial class BPlan
     {

@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroid
     {
         /// <summary>
-        /// DataReader转化实体 (the model's own columns, JW_SeniorAndroid's SqlSetX; BSeniorAndroid.3's ReaderToModel reads another product's columns and stays out)
+        /// DataReader转化实体 (the model's own columns, JW_SeniorAndroid's SqlSetX; BSeniorAndroid.ColumnEdits's ReaderToModel reads another product's columns and stays out)
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ReaderToModel(DbDataReader aReader, MSeniorAndroid aTargetModel, params SqlColumn[] aColumns)

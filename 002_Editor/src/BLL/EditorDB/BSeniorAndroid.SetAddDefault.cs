@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroid
     {
         /// <summary>
-        /// 新增默认值: the first commit's SetAddDefaultBase (BSeniorAndroid.2), under the name the template import calls.
+        /// 新增默认值: the first commit's SetAddDefaultBase (BSeniorAndroid.EditAndBackup), under the name the template import calls.
         /// </summary>
         public static void SetAddDefault(DBKey aKey, MSeniorAndroid aSource)
         {

@@ -11,9 +11,9 @@ using System.Linq;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorAndroidDetail.12, .14 and .15 call (ToValid, IsNeedValid); the first
-    /// commit's four-argument ToValid stands in BSeniorAndroidDetail.6 under #if, written for columns the model
-    /// lacks (its two-argument form is in .6).
+    /// The column checks that BSeniorAndroidDetail.TrackUrlCheckPara, .ValidCopyDeleteWorkers and .MoveCopyImport call (ToValid, IsNeedValid); the first
+    /// commit's four-argument ToValid stands in BSeniorAndroidDetail.QueriesChecksEdits under #if, written for columns the model
+    /// lacks (its two-argument form is in .QueriesChecksEdits).
     /// </summary>
     public partial class BSeniorAndroidDetail
     {

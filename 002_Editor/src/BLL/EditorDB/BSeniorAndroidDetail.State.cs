@@ -8,7 +8,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroidDetail
     {
         /// <summary>
-        /// 批量替换图片的任务状态, which .17's worker (ahu) reads through gnv.
+        /// 批量替换图片的任务状态, which .EditUploadWorkers's worker (ahu) reads through gnv.
         /// </summary>
         private sealed class ImageEditState
         {

@@ -15,13 +15,13 @@ using System.Data.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The batch workers that BSeniorAndroidDetail.8's DeleteReAdd and pastes hand each batch of selected
-    /// UUIDs to and no piece holds, in the form of the row steps of .8's ParentDeleteReAdd and .9's
+    /// The batch workers that BSeniorAndroidDetail.ReAddPaste's DeleteReAdd and pastes hand each batch of selected
+    /// UUIDs to and no piece holds, in the form of the row steps of .ReAddPaste's ParentDeleteReAdd and .PasteUrlReplace's
     /// ParentPaste_* (same connection as the caller's transaction; a row only added locally is removed
     /// outright, any other tagged Delete). The paste workers take no grid or tree agent from their caller,
     /// so each commits its own after its batch. Also the word insert and delete workers (_WordInsert,
-    /// _WordDelete) that .10's WordInsert/WordDelete construct, over the row steps .10's AllColumnValuesInsert and
-    /// .11's EditColumns, in the form of BSeniorAndroidMultiSupremacy.20's ReplaceExec.
+    /// _WordDelete) that .WordReplaceInsert's WordInsert/WordDelete construct, over the row steps .WordReplaceInsert's AllColumnValuesInsert and
+    /// .CommonImageEdit's EditColumns, in the form of BSeniorAndroidMultiSupremacy.CopyEditReplace's ReplaceExec.
     /// </summary>
     public partial class BSeniorAndroidDetail
     {
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Copies rows of another account (aSourceKey) into the group, as .9's ParentPaste_Copy_DiffKey does a
+        /// Copies rows of another account (aSourceKey) into the group, as .PasteUrlReplace's ParentPaste_Copy_DiffKey does a
         /// group's rows: new defaults, the named columns checked into LocalStatus, the account's tracking
         /// parameter added to TargetUrl.
         /// </summary>

@@ -17,11 +17,11 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAndroidDetail.12 calls and no piece holds: the page worker TaskUpdateURLByPage that its
+    /// What BSeniorAndroidDetail.TrackUrlCheckPara calls and no piece holds: the page worker TaskUpdateURLByPage that its
     /// TrackURL hands each batch of UUIDs to, and the two UpdateTrackPara steps (TrackLocalStatus,
     /// ConvTrackPara): the tracking parameter removed from, then (conversion on) the conversion parameter
     /// added to, each named address column, as BSeniorCard.TrackPara. Also 批量增加/删除追踪参数 (AddTrackPara,
-    /// DelTrackPara), which 001's BatchTrackPara calls: the first commit's (.6, .7) are written for another
+    /// DelTrackPara), which 001's BatchTrackPara calls: the first commit's (.AddRestoreDelete, .Paste) are written for another
     /// model's columns (under #if), so they run over TrackParaEdit, as BSeniorBanner.TrackPara.
     /// </summary>
     public partial class BSeniorAndroidDetail
@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// Edits one batch of rows with the template, on the connection whose transaction TrackURL holds:
         /// each row's URL text is built from the template with its plan and group (as
-        /// BSeniorArticleDetail.16), a changed row is checked, tagged and written, its group marked.
+        /// BSeniorArticleDetail.CheckCreateUrlBySenior), a changed row is checked, tagged and written, its group marked.
         /// </summary>
         private static void TaskUpdateURLByPage(TaskCommand aComm, DBKey aKey, List<long> aUuids, MConditionTemplate aTemplate)
         {

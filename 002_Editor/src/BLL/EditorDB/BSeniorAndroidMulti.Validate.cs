@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check (ToValid, four arguments) and the row filter IfNeedValid that BSeniorAndroidMulti.7 calls; the
+    /// The column check (ToValid, four arguments) and the row filter IfNeedValid that BSeniorAndroidMulti.AppLibTasks calls; the
     /// first commit's 4-argument ToValid in BSeniorAndroidMulti.cs is under #if (its check reads columns no table
     /// holds: TagPackageName, Record, JW_* fields); IfNeedValid no piece holds.
     /// </summary>

@@ -12,11 +12,11 @@ using System.Text.RegularExpressions;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The task state that BSeniorAndroidMultiSupremacy.20's batch workers (CopyExec, EditExecSingle,
+    /// The task state that BSeniorAndroidMultiSupremacy.CopyEditReplace's batch workers (CopyExec, EditExecSingle,
     /// ReplaceExec) read through the instance, declared once here as their uses read it, and the word
     /// replace step WordReplaceFun that ReplaceExec calls and no piece holds; the one-row restore, delete and
-    /// delete-and-re-add steps that .8's Restore/Delete/DeleteReAdd run for each selected UUID, and the batch
-    /// copy step that .9's BatchCopy runs, which no piece holds either.
+    /// delete-and-re-add steps that .RestoreDeletePaste's Restore/Delete/DeleteReAdd run for each selected UUID, and the batch
+    /// copy step that .ParentPaste's BatchCopy runs, which no piece holds either.
     /// </summary>
     public partial class BSeniorAndroidMultiSupremacy
     {
@@ -26,7 +26,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// Replaces the matches of aRegex with the replace text in each named column among the
-        /// component's text and address columns (ValidColumns), as BSeniorHotspotGuide.9's
+        /// component's text and address columns (ValidColumns), as BSeniorHotspotGuide.ImageWordReplace's
         /// WordReplaceFun; an address column through the URL-aware replace. True when a column changed.
         /// </summary>
         private static bool WordReplaceFun(MSeniorAndroidMultiSupremacy aSource, Regex aRegex, WordReplaceEditModel aModel)
@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
             new SqlColumn() { ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.Tag), TableName = JW_SeniorAndroidMultiSupremacy.TableName } };
 
         /// <summary>
-        /// Restores one row, as ParentRestore (.8) does each row of a group: a row only added locally is
+        /// Restores one row, as ParentRestore (.RestoreDeletePaste) does each row of a group: a row only added locally is
         /// removed, any other takes its backup values. False on cancel or error.
         /// </summary>
         private static bool TaskRestore(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aUUID)
@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Deletes one row, as ParentDelete (.8) does each row of a group: a row only added locally is
+        /// Deletes one row, as ParentDelete (.RestoreDeletePaste) does each row of a group: a row only added locally is
         /// removed, any other is tagged Delete. False on cancel or error.
         /// </summary>
         private static bool TaskDelete(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aUUID)
@@ -90,7 +90,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Deletes one row and adds it again under a new UUID in the same group, as ParentDeleteReAdd (.8)
+        /// Deletes one row and adds it again under a new UUID in the same group, as ParentDeleteReAdd (.RestoreDeletePaste)
         /// does each row of a group. False on cancel or error.
         /// </summary>
         private static bool TaskDeleteReAdd(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, long aUUID)
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Copies one batch of rows from the source account into the group aGroupUUID, through .20's CopyExec
+        /// Copies one batch of rows from the source account into the group aGroupUUID, through .CopyEditReplace's CopyExec
         /// (new UUIDs, the group's plan, defaults and checks), and marks the group.
         /// </summary>
         private static bool ParentBatchCopy(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, List<long> aUuids, CopyCutPasteType aEditType, long aGroupUUID, long aGroupID, DBKey aSourceKey)
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
             }
         }
         /// <summary>
-        /// The queue .17's RelevanceApp hands its work to (no piece holds it): the UUIDs in batches of
+        /// The queue .RelevanceApp's RelevanceApp hands its work to (no piece holds it): the UUIDs in batches of
         /// EditorConfig.TaskCount, each batch to aWork in turn, until the task is cancelled.
         /// </summary>
         private static void ExecAsyncQueue(List<long> aUUIDs, TaskCommand aComm, Action<List<long>> aWork)

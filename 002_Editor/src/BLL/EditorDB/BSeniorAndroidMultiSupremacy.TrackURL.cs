@@ -16,9 +16,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.14) is written for columns
+    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.CommonAndImageEdit) is written for columns
     /// no table holds (ModifyTime/ModifyValue/ModifyType) through another data layer (DPSeniorAndroidMultiSupremacy)
-    /// and never edits an address, so the entry is written around the row step that stands (.15's URLEditFun), in
+    /// and never edits an address, so the entry is written around the row step that stands (.CheckPara's URLEditFun), in
     /// the form of BSeniorIosMultiSupremacy.TrackURL; the rows are read by the plain select (this kind's union
     /// select names plan/group columns no table holds) and the plan and group names looked up as
     /// BSeniorAndroidMulti.TrackURL does.

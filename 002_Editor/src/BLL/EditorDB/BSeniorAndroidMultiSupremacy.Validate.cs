@@ -10,9 +10,9 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check that BSeniorAndroidMultiSupremacy.10, .15, .18, .20-.23 call (ToValid, four arguments; .6 holds the
+    /// The column check that BSeniorAndroidMultiSupremacy.PasteUrlReplace, .CheckPara, .BatchWorkers, .CopyEditReplace-.Template call (ToValid, four arguments; .QueryValidEdit holds the
     /// two-argument form); the first commit's four-argument ToValid stands in
-    /// BSeniorAndroidMultiSupremacy.6 under #if, written for columns the model lacks.
+    /// BSeniorAndroidMultiSupremacy.QueryValidEdit under #if, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorAndroidMultiSupremacy
     {

@@ -9,12 +9,12 @@ using System.Data.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorArticleDetail.3 calls and no piece holds: DaoBasic.Work, which runs a step on the given
+    /// What BSeniorArticleDetail.RestoreDeletePaste calls and no piece holds: DaoBasic.Work, which runs a step on the given
     /// connection (the caller's, whose transaction it holds) and returns the step's result, and CopyAcross,
     /// the paste of articles copied from another account into each target group (a new row per group, with
-    /// the group's plan and the new-row defaults), in the form of .4's PasteCopy. Also the state of .15's
+    /// the group's plan and the new-row defaults), in the form of .CutCopyPaste's PasteCopy. Also the state of .EditTasks's
     /// CopyOrUpdateTask (its context iir and its counters, declared once here as its Run reads them, in the form
-    /// of .15's ImageEditTask/ImageEditContext); its edit step is .7's CommonFun (WordCommonEditModel).
+    /// of .EditTasks's ImageEditTask/ImageEditContext); its edit step is .ImageAndTrackUrl's CommonFun (WordCommonEditModel).
     /// </summary>
     public partial class BSeniorArticleDetail
     {

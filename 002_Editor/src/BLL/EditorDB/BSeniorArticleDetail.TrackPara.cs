@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorArticleDetail
     {
         /// <summary>
-        /// UpdateTrackPara's first step (piece .8), which no piece holds: removes the tracking
+        /// UpdateTrackPara's first step (piece .DataAccess), which no piece holds: removes the tracking
         /// parameter from each address column named, in the form of BLists.CleanUrlsInColumns; the
         /// second step (ConvCPSAllArtical) then adds the conversion parameter to the same columns.
         /// </summary>
@@ -34,8 +34,8 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
         /// <summary>
-        /// The account tracking check's row step that CheckPara (piece .7) calls: the first commit's
-        /// ConvCPSAllArtical (piece .8) appends the parameter to each named address column; true when one changed.
+        /// The account tracking check's row step that CheckPara (piece .ParentPaste) calls: the first commit's
+        /// ConvCPSAllArtical (piece .PasteUrlReplace) appends the parameter to each named address column; true when one changed.
         /// </summary>
         private static bool CheckPara(MSeniorArticleDetail aModel, string aDefaultXLPara, List<string> aListEditPara)
         {

@@ -18,10 +18,10 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAtlas.5's jobs (EditDefault, AddTrackPara, DelTrackPara, Add, Restore, Delete) hand their
+    /// What BSeniorAtlas.BatchEdits's jobs (EditDefault, AddTrackPara, DelTrackPara, Add, Restore, Delete) hand their
     /// Parallel.ForEach batches and no piece holds: the per-job state those bodies set (declared once, as they
     /// read it; the transaction, grid index and tree status are the bodies' own, set before the batches run), and
-    /// the six batch workers, in the form of .13's batch workers and BSeniorAtlas.5's ParentRestore.
+    /// the six batch workers, in the form of .WordEditWorkers's batch workers and BSeniorAtlas.BatchEdits's ParentRestore.
     /// </summary>
     public partial class BSeniorAtlas
     {
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// One batch's read loop, as .13's workers run it: nothing once the job has failed or is cancelled, each row
+        /// One batch's read loop, as .WordEditWorkers's workers run it: nothing once the job has failed or is cancelled, each row
         /// handed to aRow and counted in the job's progress; an error is logged and fails the job.
         /// </summary>
         private static void EachRow(DbCommand aSelectCommand, Editor.DalInterface.Basic.IBasic aDal, Action<DbDataReader> aRow)

@@ -9,9 +9,9 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The row write of BSeniorAtlas.8's edits (written as `_DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(row,
+    /// The row write of BSeniorAtlas.WordAndImageEdit's edits (written as `_DBHelper.ExecuteBool(SeniorAtlasDB.DoSqlUpdateString(row,
     /// columns, time))`, which no part holds): the edited row stamped with the run's update time, a Default row
-    /// tagged Update, and the named columns written by UUID, as BSeniorAtlas.13's update path.
+    /// tagged Update, and the named columns written by UUID, as BSeniorAtlas.WordEditWorkers's update path.
     /// </summary>
     public partial class BSeniorAtlas
     {

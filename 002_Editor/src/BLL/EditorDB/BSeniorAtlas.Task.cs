@@ -8,9 +8,9 @@ using System.Text.RegularExpressions;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAtlas.13 reads and no piece holds: the replace worker akl's state (its `gxl` inputs and its
-    /// counters, in the form of .13's InsertEditState/InsertEditTask); its row steps' names (CommonEdit, InsertEdit,
-    /// DeleteEdit) call the first commit's row steps, .7's WordReplaceEditFun and .8's WordInsert and WordDelete.
+    /// What BSeniorAtlas.WordEditWorkers reads and no piece holds: the replace worker akl's state (its `gxl` inputs and its
+    /// counters, in the form of .WordEditWorkers's InsertEditState/InsertEditTask); its row steps' names (CommonEdit, InsertEdit,
+    /// DeleteEdit) call the first commit's row steps, .PasteUrlReplace's WordReplaceEditFun and .WordAndImageEdit's WordInsert and WordDelete.
     /// </summary>
     public partial class BSeniorAtlas
     {

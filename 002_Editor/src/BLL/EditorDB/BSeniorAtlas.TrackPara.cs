@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorAtlas.9's UpdateTrackPara (caller's names kept): the tracking parameter removed from,
+    /// The two steps of BSeniorAtlas.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter removed from,
     /// then (with conversion on) the conversion parameter added to, the named address columns; the first commit's
-    /// steps are .5's URLTrackDelete and URLTrackAdd.
+    /// steps are .BatchEdits's URLTrackDelete and URLTrackAdd.
     /// </summary>
     public partial class BSeniorAtlas
     {

@@ -12,7 +12,7 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAtlas.10's ComputeValid calls and no piece holds: the row rule (ValidSelector), the columns a one-column
+    /// What BSeniorAtlas.ReplaceAndValid's ComputeValid calls and no piece holds: the row rule (ValidSelector), the columns a one-column
     /// check reads (SqlColumnFactory.FindColumn) and the batch runner (CustomThread.ThreadResultOfUuid).
     /// </summary>
     public partial class BSeniorAtlas

@@ -10,9 +10,9 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check that BSeniorAtlas.7, .9, .10, .12-.14 and BSeniorAtlas.Edit call (ToValid, four arguments; .4 holds the
+    /// The column check that BSeniorAtlas.PasteUrlReplace, .CheckPara, .ReplaceAndValid, .CopyAndEdit-.Entity and BSeniorAtlas.Edit call (ToValid, four arguments; .QueryAndValid holds the
     /// two-argument form); the first commit's four-argument ToValid stands in
-    /// BSeniorAtlas.4 under #if, written for columns the model lacks.
+    /// BSeniorAtlas.QueryAndValid under #if, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorAtlas
     {

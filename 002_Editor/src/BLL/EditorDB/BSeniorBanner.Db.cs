@@ -8,7 +8,7 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBanner: the table's columns as BSeniorBanner.8's workers name them (BSeniorBanner.Db.X), which no piece
+    /// SeniorBanner: the table's columns as BSeniorBanner.BatchTasks's workers name them (BSeniorBanner.Db.X), which no piece
     /// declares: the key as its name (the where and parameter calls take a name), Tag and LastUpdateTime as columns
     /// (the workers read their ColumnName), and every column of the table (CSeniorBanner's names).
     /// </summary>

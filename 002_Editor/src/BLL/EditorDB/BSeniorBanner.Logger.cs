@@ -1,7 +1,7 @@
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBanner: the logger that .6's RestoreBak and SetDefaultTag write to (Logger.Error), which no piece declares:
+    /// SeniorBanner: the logger that .ValidAndPause's RestoreBak and SetDefaultTag write to (Logger.Error), which no piece declares:
     /// the application's log printer, as the other pieces reach it.
     /// </summary>
     public partial class BSeniorBanner

@@ -13,7 +13,7 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBanner: the entries that create .7's batch workers, which no piece holds (in the form of the other
+    /// SeniorBanner: the entries that create .BatchWorkers's batch workers, which no piece holds (in the form of the other
     /// components' AddTrackPara/DelTrackPara/EditDefault: one transaction, batches of TaskCount on up to 8 threads,
     /// tree status committed after): 批量增加追踪参数 (FillDefaultUrlTask: empty addresses take the account's first
     /// PC domain, then the account's tracking parameter), 批量删除追踪参数 (bnv: the tracking parameter removed),
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// bnt's task state (.7's UpdateTask reads it; no piece declares it), as EditDefault sets it.
+        /// bnt's task state (.BatchWorkers's UpdateTask reads it; no piece declares it), as EditDefault sets it.
         /// </summary>
         private sealed partial class bnt
         {
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
         private sealed partial class bnv
         {
             /// <summary>
-            /// The row's old statuses of the written columns (.7's ValidTask drops them when the row checks clean).
+            /// The row's old statuses of the written columns (.BatchWorkers's ValidTask drops them when the row checks clean).
             /// </summary>
             private bool jrq(LocalStatusModel e)
             {

@@ -7,9 +7,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of UpdateTrackPara (piece .2): _SetTrackColumns removes the tracking parameter from
+    /// The two steps of UpdateTrackPara (piece .TrackUrlAndPara): _SetTrackColumns removes the tracking parameter from
     /// each address column named (no piece holds it; in the form of the tag abstract's, BSeniorTagAbstract.TrackPara),
-    /// _SetConvPara adds the conversion parameter to each through the first commit's row step _FixedPara (.2).
+    /// _SetConvPara adds the conversion parameter to each through the first commit's row step _FixedPara (.Reader).
     /// </summary>
     public partial class BSeniorBanner
     {
@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The row step of .7's bnv.ValidTask (the tracking parameter removed from each named address column; true
+        /// The row step of .BatchWorkers's bnv.ValidTask (the tracking parameter removed from each named address column; true
         /// when one changed), which no piece holds: over SetTrackUrl, as _SetTrackColumns.
         /// </summary>
         private static bool NRrFnK6gIPe(MSeniorBanner aModel, List<string> aColumns)

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check that BSeniorBanner.2, .7, .9, .10 and BSeniorBanner.cs's two-argument form call (ToValid, four
+    /// The column check that BSeniorBanner.TrackUrlAndPara, .BatchWorkers, .WordEditWorkers, .AdvIndicationTaskReplaceUrl and BSeniorBanner.cs's two-argument form call (ToValid, four
     /// arguments); the first commit's stands in BSeniorBanner.cs under #if, written for columns the banner lacks.
     /// </summary>
     public partial class BSeniorBanner

@@ -10,11 +10,11 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBanner: the entries that create .9's batch workers, which no piece holds, in the form of the other
-    /// components' word edits (BSeniorGoodsWindow.12's WordCommon: one transaction, batches of TaskCount, the grid
+    /// SeniorBanner: the entries that create .WordEditWorkers's batch workers, which no piece holds, in the form of the other
+    /// components' word edits (BSeniorGoodsWindow.CommonImageTrack's WordCommon: one transaction, batches of TaskCount, the grid
     /// backups committed when asked, the tree status after): 批量删除 (DeleteEditTask, each listed column emptied)
-    /// and 统一修改 (CommonEditTask, .2's _WordEditFun); boq's state (its jte repeats DeleteEditTask.Run) and the
-    /// row step validDelete, which .9 reads and no piece declares.
+    /// and 统一修改 (CommonEditTask, .Reader's _WordEditFun); boq's state (its jte repeats DeleteEditTask.Run) and the
+    /// row step validDelete, which .PasteUrlEdit reads and no piece declares.
     /// </summary>
     public partial class BSeniorBanner
     {
@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// 批量删除 of one row: each listed text column that holds a value is emptied; false when none changed (as
-        /// BSeniorGolden.2's ClearColumns).
+        /// BSeniorGolden.WordDeleteCommon's ClearColumns).
         /// </summary>
         private static bool validDelete(MSeniorBanner aModel, WordDeleteEditModel aData)
         {
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// boq's task state (.9's jte reads it; no piece declares it), as DeleteEditTask holds it.
+        /// boq's task state (.WordEditWorkers's jte reads it; no piece declares it), as DeleteEditTask holds it.
         /// </summary>
         private sealed partial class boq
         {

@@ -6,11 +6,11 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBooking: what .8's batch delete, restore and set-value read and no piece holds: the data access as they
+    /// SeniorBooking: what .WordBatch's batch delete, restore and set-value read and no piece holds: the data access as they
     /// name it (_DataAccess, the class's one SeniorBooking DAL) and their row steps (IsConditionPass,
     /// IsSetValueConditionPass). A row step edits the chosen columns of one row, by the table's column names, and
-    /// passes the row only when a value changed, as the other kinds' row steps do (BSeniorAtlas.8's WordDelete,
-    /// BSeniorBanner.2's _WordEditFun); the batch then re-validates, tags and writes it.
+    /// passes the row only when a value changed, as the other kinds' row steps do (BSeniorAtlas.WordAndImageEdit's WordDelete,
+    /// BSeniorBanner.TrackUrlAndPara's _WordEditFun); the batch then re-validates, tags and writes it.
     /// </summary>
     public partial class BSeniorBooking
     {

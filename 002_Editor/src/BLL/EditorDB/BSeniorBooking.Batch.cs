@@ -11,8 +11,8 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorBooking
     {
         /// <summary>
-        /// The state that BSeniorBooking.7's ApplyUpdateByUUIDTask reads and no piece declares, declared once as its
-        /// uses read it (the other task classes of .7 declare theirs).
+        /// The state that BSeniorBooking.ByUuidTasks's ApplyUpdateByUUIDTask reads and no piece declares, declared once as its
+        /// uses read it (the other task classes of .ByUuidTasks declare theirs).
         /// </summary>
         private sealed partial class ApplyUpdateByUUIDTask
         {
@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// BaseNeedValid, which .7's update task calls and no piece holds: a row is checked when it is not deleted and
+        /// BaseNeedValid, which .ByUuidTasks's update task calls and no piece holds: a row is checked when it is not deleted and
         /// at least one of the columns named is one that ToValid checks (all, when none are named), as
         /// BSeniorCard.IsInRange.
         /// </summary>

@@ -12,10 +12,10 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The task state that BSeniorBooking.6 and .9 read through the instance (declared once here, as
-    /// their uses read it), the batch worker BatchEdit that .9 hands its per-batch work to, the URL
-    /// edit URLEditFun that .9 calls and the two tracking-parameter steps of .2's UpdateTrackPara
-    /// (caller's names kept); no piece that builds holds them but the second, the wrapper of .2's CheckPara.
+    /// The task state that BSeniorBooking.FieldStatusValid and .StartUrlEdit read through the instance (declared once here, as
+    /// their uses read it), the batch worker BatchEdit that .StartUrlEdit hands its per-batch work to, the URL
+    /// edit URLEditFun that .StartUrlEdit calls and the two tracking-parameter steps of .CheckParaDataAccess's UpdateTrackPara
+    /// (caller's names kept); no piece that builds holds them but the second, the wrapper of .CheckParaDataAccess's CheckPara.
     /// </summary>
     public partial class BSeniorBooking
     {
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// Adds the tracking parameter aPCPara to each address column named: the first commit's row step
-        /// CheckPara (.2, the account check's), whose column names are hidden strings.
+        /// CheckPara (.CheckParaDataAccess, the account check's), whose column names are hidden strings.
         /// </summary>
         private static void mSAFn9XALOq(MSeniorBooking aModel, List<string> aColumns, string aPCPara)
         {

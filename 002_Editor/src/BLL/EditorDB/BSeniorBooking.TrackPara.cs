@@ -8,7 +8,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBooking: the calls of the batch tracking commands: 设置Url追踪 around BSeniorBooking.9's worker;
+    /// SeniorBooking: the calls of the batch tracking commands: 设置Url追踪 around BSeniorBooking.StartUrlEdit's worker;
     /// 批量增加/删除追踪参数 (no piece of this kind holds them) over TrackParaEdit, on the kind's address columns.
     /// </summary>
     public partial class BSeniorBooking
@@ -19,7 +19,7 @@ namespace Editor.BLL.EditorDB
         private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorBooking.TargetUrl), nameof(JW_SeniorBooking.SubpathUrl1), nameof(JW_SeniorBooking.SubpathUrl2), nameof(JW_SeniorBooking.SubpathUrl3) };
 
         /// <summary>
-        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorBooking.9's worker (StartURLEdit): one
+        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorBooking.StartUrlEdit's worker (StartURLEdit): one
         /// transaction, the tree status committed after it; a cancel or a failed batch keeps none.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorBooking.2 and .6-.9 call (ToValid); the first commit's ToValid stands in
+    /// The column checks that BSeniorBooking.CheckParaDataAccess and .FieldStatusValid-.StartUrlEdit call (ToValid); the first commit's ToValid stands in
     /// BSeniorBooking.cs, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorBooking

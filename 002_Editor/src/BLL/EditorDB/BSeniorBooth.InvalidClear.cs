@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorBooth
     {
         /// <summary>
-        /// 任务执行结果 of SeniorBoothInvalidClear (BSeniorBooth.2).
+        /// 任务执行结果 of SeniorBoothInvalidClear (BSeniorBooth.SeniorBoothInvalidClear).
         /// </summary>
         public enum TaskResult
         {
@@ -18,7 +18,7 @@ namespace Editor.BLL.EditorDB
             Error
         }
 
-        /// <summary>The booth's data layer under the name BSeniorBooth.2 reads (Generated's bl).</summary>
+        /// <summary>The booth's data layer under the name BSeniorBooth.SeniorBoothInvalidClear reads (Generated's bl).</summary>
         static ISeniorBooth Dal => bl;
 
         /// <summary>No columns named: the select reads every column and ReaderToModel fills the whole model.</summary>

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The connection-level reads that BSeniorBooth.Generated calls (GetByIndex by key, the
-    /// Get*DataReader readers); no piece holds them. In BSeniorBooking.2's form.
+    /// Get*DataReader readers); no piece holds them. In BSeniorBooking.CheckParaDataAccess's form.
     /// </summary>
     public partial class BSeniorBooth
     {

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorBooth: the members that BSeniorBooth.5's URL worker (AudioModifyURLTask) calls and no piece that builds
+    /// SeniorBooth: the members that BSeniorBooth.AudioModifyUrlTask's URL worker (AudioModifyURLTask) calls and no piece that builds
     /// holds (its data access bl is BSeniorBooth.Generated's): ReaderToModel (the columns of JW_SeniorBooth through
     /// the model's SqlSet methods, in the form of the other components' readers), URLEditFun, and the TrackURL entry
     /// that the batch tracking command calls around the worker.
@@ -22,7 +22,7 @@ namespace Editor.BLL.EditorDB
     {
 
         /// <summary>
-        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorBooth.5's AudioModifyURL: batches of
+        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorBooth.AudioModifyUrlTask's AudioModifyURL: batches of
         /// EditorConfig.TaskCount side by side in one transaction, the tree status committed after it; a cancel or a
         /// failed batch keeps none.
         /// </summary>

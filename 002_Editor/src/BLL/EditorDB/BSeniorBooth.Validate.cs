@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorBooth.5 URL worker calls; the first commit's stands in BSeniorBooth.Generated, written over another product's plan/unit budget columns (rowPBudgetAdjustment, rowGCPCBid, ...), which stays out.
+    /// The column checks (ToValid) that the BSeniorBooth.AudioModifyUrlTask URL worker calls; the first commit's stands in BSeniorBooth.Generated, written over another product's plan/unit budget columns (rowPBudgetAdjustment, rowGCPCBid, ...), which stays out.
     /// </summary>
     public partial class BSeniorBooth
     {

@@ -8,9 +8,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorCard.11's UpdateTrackPara (caller's names kept): the tracking parameter removed
+    /// The two steps of BSeniorCard.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter removed
     /// from, then (with conversion on) the conversion parameter added to, each named address column (TargetUrl,
-    /// ProUrl1, ProUrl2), by the first commit's row steps RepairUrl (.6) and RepDataFormUrl (.11).
+    /// ProUrl1, ProUrl2), by the first commit's row steps RepairUrl (.AddRestoreDelete) and RepDataFormUrl (.CheckPara).
     /// </summary>
     public partial class BSeniorCard
     {

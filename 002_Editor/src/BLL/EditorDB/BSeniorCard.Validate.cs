@@ -11,8 +11,8 @@ using System.Linq;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorCard.8, .11-.16 and the batch pieces call (ToValid, IsInRange); the first commit's 4-argument ToValid
-    /// in BSeniorCard.5 is written for columns the model lacks (guarded there); its ToValid(aKey, aItem) calls this one.
+    /// The column checks that BSeniorCard.UrlAndImageEdit, .CheckPara-.UpdateStatusTask and the batch pieces call (ToValid, IsInRange); the first commit's 4-argument ToValid
+    /// in BSeniorCard.ValidAndBatchEdits is written for columns the model lacks (guarded there); its ToValid(aKey, aItem) calls this one.
     /// </summary>
     public partial class BSeniorCard
     {

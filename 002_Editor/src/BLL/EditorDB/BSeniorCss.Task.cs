@@ -14,7 +14,7 @@ using System.Threading.Tasks;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorCss: the task state that BSeniorCss.4's edit workers (TaskUpdateData, TaskURLData) read through the
+    /// SeniorCss: the task state that BSeniorCss.UpdateAndUrlTasks's edit workers (TaskUpdateData, TaskURLData) read through the
     /// instance, declared once here as their uses read it, the TrackURL entry that the batch tracking command calls
     /// around TaskURLData, and the members those workers call that no piece holds: ReaderToModel (the columns of
     /// JW_SeniorCss through the model's SqlSet methods, in the form of the other components' readers), URLEditFun,
@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
         private int _TaskTotalCount;
 
         /// <summary>
-        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorCss.4's TaskURLData: batches of
+        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorCss.UpdateAndUrlTasks's TaskURLData: batches of
         /// EditorConfig.TaskCount side by side in one transaction, the tree status committed after it; a cancel or a
         /// failed batch keeps none.
         /// </summary>
@@ -267,8 +267,8 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The state that BSeniorCss.3's LocalErrorStatusResetTask reads and no piece declares, declared once as its
-        /// uses read it (the other task classes of .3 declare theirs).
+        /// The state that BSeniorCss.StatusAndRestoreTasks's LocalErrorStatusResetTask reads and no piece declares, declared once as its
+        /// uses read it (the other task classes of .StatusAndRestoreTasks declare theirs).
         /// </summary>
         private sealed partial class LocalErrorStatusResetTask
         {
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// ExistCheck, which .3's check tasks call and no piece holds: a row is in the check's range when it is not
+        /// ExistCheck, which .StatusAndRestoreTasks's check tasks call and no piece holds: a row is in the check's range when it is not
         /// deleted and at least one of the columns named is one that ToValid checks (all, when none are named), as
         /// BSeniorCard.IsInRange. The task parameter narrows nothing here.
         /// </summary>

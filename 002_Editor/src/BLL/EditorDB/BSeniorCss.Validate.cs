@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check (four-argument ToValid) that the BSeniorCss.4 workers call; the first commit's stands in BSeniorCss.cs, written over columns the model lacks (SectionPS/MS/DS/US, Style, PARENT_UUID) and stays out; its two-argument ToValid builds there.
+    /// The column check (four-argument ToValid) that the BSeniorCss.UpdateAndUrlTasks workers call; the first commit's stands in BSeniorCss.cs, written over columns the model lacks (SectionPS/MS/DS/US, Style, PARENT_UUID) and stays out; its two-argument ToValid builds there.
     /// </summary>
     public partial class BSeniorCss
     {

@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorDetail
     {
         /// <summary>
-        /// The per-batch state that BSeniorDetail.10's EditBatch.Run reads and no piece declares, declared once as its
+        /// The per-batch state that BSeniorDetail.EditBatches's EditBatch.Run reads and no piece declares, declared once as its
         /// uses read it (the same fields as the EditKeepStatusBatch beside it, with the shared edit state in Owner).
         /// </summary>
         private sealed partial class EditBatch
@@ -23,8 +23,8 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 统一文字编辑, which both batches of BSeniorDetail.10 call (one under the name MatchCellContent, pointed
-        /// here): the first commit's row step WordEdit (.3).
+        /// 统一文字编辑, which both batches of BSeniorDetail.EditBatches call (one under the name MatchCellContent, pointed
+        /// here): the first commit's row step WordEdit (.TrackUrlAndPara).
         /// </summary>
         private static bool CellContentMatch(MSeniorDetail aModel, WordCommonEditModel aData)
         {

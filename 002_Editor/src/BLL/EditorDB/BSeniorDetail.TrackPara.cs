@@ -28,9 +28,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The two steps of BSeniorDetail.3's UpdateTrackPara (caller's names kept): the tracking parameter removed
+        /// The two steps of BSeniorDetail.TrackUrlAndPara's UpdateTrackPara (caller's names kept): the tracking parameter removed
         /// from each named address column (no piece holds it), then (with conversion on) the conversion parameter
-        /// added to each by the first commit's row step FunCheck (.3, the account check's).
+        /// added to each by the first commit's row step FunCheck (.TrackUrlAndPara, the account check's).
         /// </summary>
         private static void AddTrackPara(MSeniorDetail aModel, List<string> aColumns)
         {

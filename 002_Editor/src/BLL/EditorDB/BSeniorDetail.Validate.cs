@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column check (four-argument ToValid) that the BSeniorDetail pieces (.3, .11) call; the first commit's stands in BSeniorDetail.cs, written over ValidContext/CommConst/FieldRealAttribute, which no part holds (it stays out); its two-argument ToValid builds there.
+    /// The column check (four-argument ToValid) that the BSeniorDetail pieces (.TrackUrlAndPara, .BusUrlEdit) call; the first commit's stands in BSeniorDetail.cs, written over ValidContext/CommConst/FieldRealAttribute, which no part holds (it stays out); its two-argument ToValid builds there.
     /// </summary>
     public partial class BSeniorDetail
     {
@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Whether .8's Update/ValidAll check and write a row (no piece holds it): a row is checked when it is not
+        /// Whether .UpdateAndValid's Update/ValidAll check and write a row (no piece holds it): a row is checked when it is not
         /// deleted and one of the named columns is one ToValid checks, as BSeniorGoodsWindow.IsNeedValid; the task
         /// parameter narrows nothing (no piece says what it holds).
         /// </summary>

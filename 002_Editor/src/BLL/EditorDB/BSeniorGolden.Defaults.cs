@@ -6,7 +6,7 @@ using System.Reflection;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorGolden: SetAddDefault and IsMatch, which BSeniorGolden.10's edit worker calls and no piece holds
+    /// SeniorGolden: SetAddDefault and IsMatch, which BSeniorGolden.EditByCondition's edit worker calls and no piece holds
     /// (the golden's main piece, BSeniorGolden.cs, is written for another golden model and stays out).
     /// </summary>
     public partial class BSeniorGolden

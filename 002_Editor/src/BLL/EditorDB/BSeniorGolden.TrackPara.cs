@@ -29,9 +29,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorGolden.10's worker (EditByCondition_URL_Task),
+        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorGolden.EditByCondition's worker (EditByCondition_URL_Task),
         /// chunks of EditorConfig.TaskCount side by side in one transaction, the tree status committed after it;
-        /// a cancel or a failed chunk keeps none. (BSeniorGolden.3's TrackURL is written over another golden
+        /// a cancel or a failed chunk keeps none. (BSeniorGolden.TrackUrlAndWordEdit's TrackURL is written over another golden
         /// model's columns and data layer and stays out.)
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
@@ -66,9 +66,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The two steps of BSeniorGolden.4's UpdateTrackPara (caller's names kept): the tracking parameter removed
+        /// The two steps of BSeniorGolden.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter removed
         /// from each named address column (no piece holds it), then (with conversion on) the conversion parameter
-        /// added to each by the first commit's row step CheckModel (.4, the account check's).
+        /// added to each by the first commit's row step CheckModel (.CheckPara, the account check's).
         /// </summary>
         private static void UpdateTrackParaToCssFiles(MSeniorGolden aModel, List<string> aColumns)
         {

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorGolden pieces (.4, .9, .10) call; no piece holds them.
+    /// The column checks (ToValid) that the BSeniorGolden pieces (.CheckPara, .BatchJobs, .EditByCondition) call; no piece holds them.
     /// </summary>
     public partial class BSeniorGolden
     {

@@ -14,13 +14,13 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 文案库: the batch steps that BSeniorGoodsCardSlogan.8's DeleteReAdd, CopyCreate, CutMove and
+    /// 文案库: the batch steps that BSeniorGoodsCardSlogan.DeleteReAddPaste's DeleteReAdd, CopyCreate, CutMove and
     /// CutForDifferentDB run on each chunk of selected UUIDs, written from those callers.
     /// </summary>
     public partial class BSeniorGoodsCardSlogan
     {
         /// <summary>
-        /// 任务连接 (.8's per-chunk connection): the database's one shared connection (DBHelper's), handed
+        /// 任务连接 (.DeleteReAddPaste's per-chunk connection): the database's one shared connection (DBHelper's), handed
         /// out so that each chunk's writes fall into the transaction that the caller's DBHelper began;
         /// null when the database file is not there. Leaving its `using` does not close the shared one.
         /// </summary>

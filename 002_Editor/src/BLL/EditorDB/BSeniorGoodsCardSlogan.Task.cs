@@ -11,8 +11,8 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorGoodsCardSlogan
     {
         /// <summary>
-        /// The state that BSeniorGoodsCardSlogan.15's ValidBatchTask reads and no piece declares, declared once as its
-        /// uses read it (the other batch contexts of .15 declare theirs).
+        /// The state that BSeniorGoodsCardSlogan.BatchContexts's ValidBatchTask reads and no piece declares, declared once as its
+        /// uses read it (the other batch contexts of .BatchContexts declare theirs).
         /// </summary>
         private sealed partial class ValidBatchContext
         {
@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// IsNeedValid, which .15's check batch calls and no piece holds: a row is checked when it is not deleted and
+        /// IsNeedValid, which .BatchContexts's check batch calls and no piece holds: a row is checked when it is not deleted and
         /// at least one of the columns named is one that ToValid checks (all, when none are named), as
         /// BSeniorCard.IsInRange.
         /// </summary>

@@ -8,10 +8,10 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsCardSlogan.12's UpdateTrackPara (caller's name kept): the tracking parameter
-    /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece holds (.7's EditDataClick
+    /// The two steps of BSeniorGoodsCardSlogan.ImageAndTrackUrl's UpdateTrackPara (caller's name kept): the tracking parameter
+    /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece holds (.AddRestoreDelete's EditDataClick
     /// runs BURLReplace, which no part holds), then (with conversion on) the conversion parameter added by the first
-    /// commit's ConvertOneUrl (BSeniorGoodsCardSlogan.6).
+    /// commit's ConvertOneUrl (BSeniorGoodsCardSlogan.ValidAndBatchEdits).
     /// </summary>
     public partial class BSeniorGoodsCardSlogan
     {

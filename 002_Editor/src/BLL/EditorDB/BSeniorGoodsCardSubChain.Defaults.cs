@@ -1,7 +1,7 @@
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// BasicMethod.Logger, the log that BSeniorGoodsCardSubChain.6 writes its errors to and no part holds: the
+    /// BasicMethod.Logger, the log that BSeniorGoodsCardSubChain.ValidPauseDefault writes its errors to and no part holds: the
     /// library's logger (LogContext), as the other pieces log.
     /// </summary>
     public partial class BSeniorGoodsCardSubChain

@@ -8,10 +8,10 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsCardSubChain.13's UpdateTrackPara (caller's names kept): the tracking parameter
-    /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece in the build holds (.7's
+    /// The two steps of BSeniorGoodsCardSubChain.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece in the build holds (.TrackAddRestore's
     /// row step runs URLEditor, which no part holds), then (with conversion on) the conversion parameter added by the
-    /// first commit's EditTrackParamstr (BSeniorGoodsCardSubChain.13).
+    /// first commit's EditTrackParamstr (BSeniorGoodsCardSubChain.CheckPara).
     /// </summary>
     public partial class BSeniorGoodsCardSubChain
     {

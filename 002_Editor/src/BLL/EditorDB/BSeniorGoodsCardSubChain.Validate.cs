@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The 4-argument column check (ToValid) that the BSeniorGoodsCardSubChain pieces call; the first commit's, in
-    /// BSeniorGoodsCardSubChain.6, checks a Status column and joined values through a checker framework no part holds (guarded there).
+    /// BSeniorGoodsCardSubChain.ValidPauseDefault, checks a Status column and joined values through a checker framework no part holds (guarded there).
     /// </summary>
     public partial class BSeniorGoodsCardSubChain
     {

@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorGoodsWindow
     {
         /// <summary>
-        /// The task state that ReAddTaskState.ReAdd (piece .17) reads: declared once, as its uses read it
+        /// The task state that ReAddTaskState.ReAdd (piece .MoveCopyImport) reads: declared once, as its uses read it
         /// (the task, the database, the columns it reads and updates, the grid and tree agents, the progress).
         /// </summary>
         private sealed partial class ReAddTaskState
@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The task state that BatModifyColumnState.ModifyBatch (piece .15) reads: the column it writes
+        /// The task state that BatModifyColumnState.ModifyBatch (piece .BatchStates) reads: the column it writes
         /// (aColumn) and its value (aData), the error entry it sets for ValidColumn (_ErrorModel, none to
         /// clear it), the two cached match predicates, and the task, columns, tree agent and progress.
         /// </summary>

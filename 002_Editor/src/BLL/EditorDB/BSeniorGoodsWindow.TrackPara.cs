@@ -8,8 +8,8 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsWindow.13's UpdateTrackPara (caller's names kept): the first commit's
-    /// DelUidUrl (the tracking parameter removed) and UidUrlEdit (the conversion parameter added), BSeniorGoodsWindow.7.
+    /// The two steps of BSeniorGoodsWindow.CheckPara's UpdateTrackPara (caller's names kept): the first commit's
+    /// DelUidUrl (the tracking parameter removed) and UidUrlEdit (the conversion parameter added), BSeniorGoodsWindow.TrackAddRestore.
     /// </summary>
     public partial class BSeniorGoodsWindow
     {

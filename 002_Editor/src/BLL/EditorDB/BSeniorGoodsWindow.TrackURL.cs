@@ -16,9 +16,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.12) is written for columns
+    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.CommonImageTrack) is written for columns
     /// no table holds (UpdateTime, UpdateUser, UploadTime) through an object mapper (DataSet/DataCache), so the
-    /// entry is written around the row step that stands (.13's URLEditFun), in the form of
+    /// entry is written around the row step that stands (.CheckPara's URLEditFun), in the form of
     /// BSeniorIosMultiSupremacy.TrackURL (one transaction, batches of TaskCount; each row's URL text built from
     /// the template with its plan and group, a changed row checked, tagged, written, its group marked).
     /// </summary>

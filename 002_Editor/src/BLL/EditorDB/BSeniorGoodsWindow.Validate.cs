@@ -12,8 +12,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The 4-argument column check (ToValid) that the BSeniorGoodsWindow pieces call; the first commit's, in
-    /// BSeniorGoodsWindow.6, names its columns by hidden-number constants no part holds and checks nothing (guarded there),
-    /// so it hands on to the check that .14's Validate holds.
+    /// BSeniorGoodsWindow.ValidPauseDefault, names its columns by hidden-number constants no part holds and checks nothing (guarded there),
+    /// so it hands on to the check that .ValidateAndFix's Validate holds.
     /// </summary>
     public partial class BSeniorGoodsWindow
     {
@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "Goods1Title", "Goods1Text", "Goods1Url", "Goods1Pic", "Goods2Title", "Goods2Text", "Goods2Url", "Goods2Pic", "Goods3Title", "Goods3Text", "Goods3Url", "Goods3Pic", "Goods4Title", "Goods4Text", "Goods4Url", "Goods4Pic" };
 
         /// <summary>
-        /// The 4-argument ToValid that the pieces call, over the first commit's column check (BSeniorGoodsWindow.14's
+        /// The 4-argument ToValid that the pieces call, over the first commit's column check (BSeniorGoodsWindow.ValidateAndFix's
         /// Validate): every error of the named columns (of all checked columns when none are named); a deleted or
         /// null row is not checked.
         /// </summary>
@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// A row needs the check (BSeniorGoodsWindow.15) when it is not deleted and at least one of the columns
+        /// A row needs the check (BSeniorGoodsWindow.BatchStates) when it is not deleted and at least one of the columns
         /// named is one that ToValid checks (all, when none are named); the task parameter narrows nothing here,
         /// as in BSeniorCard.IsInRange.
         /// </summary>
@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 更新为默认值, one batch of .6's UpdateDefaultTag: the first commit's DealWithConflictUuid (.14) runs the
+        /// 更新为默认值, one batch of .ValidPauseDefault's UpdateDefaultTag: the first commit's DealWithConflictUuid (.ValidateAndFix) runs the
         /// table's default-tag command over the batch.
         /// </summary>
         private static void UpdateDefaultTag_Thread(System.Data.Common.DbConnection aConn, List<long> aIndexs)

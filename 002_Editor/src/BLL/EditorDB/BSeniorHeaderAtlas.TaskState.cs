@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorHeaderAtlas
     {
         /// <summary>
-        /// The task state that anu.UpdateColumnData (piece .11) reads: the column it writes (aColumn) and its
+        /// The task state that anu.UpdateColumnData (piece .ColumnValidTasks) reads: the column it writes (aColumn) and its
         /// value (aData), the error entry it sets for ValidColumn (_ErrorModel, none to clear it), the two cached
         /// match predicates, and the task, columns, tree agent and progress; declared once, as its uses read it.
         /// </summary>
@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// A row needs the check (piece .11) when it is not deleted and at least one of the columns named is
+        /// A row needs the check (piece .ColumnValidTasks) when it is not deleted and at least one of the columns named is
         /// one that ToValid checks (all, when none are named), as BSeniorAndroidDetail.IsNeedValid.
         /// </summary>
         private static bool TKwbSySyNE(MSeniorHeaderAtlas aItem, List<string> aColumns)
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The run state that the instance workers of piece .12 (ExportGroupUUID, DeleteUUID, RestoreUUID,
+        /// The run state that the instance workers of piece .UuidTasks (ExportGroupUUID, DeleteUUID, RestoreUUID,
         /// DeleteReAddUUID) share through the instance: the result flag, the grid and tree agents, the groups
         /// touched and the progress; declared once, as their uses read it.
         /// </summary>

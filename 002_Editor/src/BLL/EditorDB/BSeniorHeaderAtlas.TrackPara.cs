@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorHeaderAtlas.10's UpdateTrackPara (caller's names kept): the tracking parameter
-    /// removed from (.5's ChangeTrackPara), then the conversion parameter added to (.10's FindAndReplace),
+    /// The two steps of BSeniorHeaderAtlas.TrackUrlCheck's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// removed from (.ValidTrackAdd's ChangeTrackPara), then the conversion parameter added to (.TrackUrlCheck's FindAndReplace),
     /// the address column TargetUrl when it is named.
     /// </summary>
     public partial class BSeniorHeaderAtlas

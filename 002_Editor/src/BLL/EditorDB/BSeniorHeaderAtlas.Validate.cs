@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The columns that the written row check of BSeniorHeaderAtlas.TaskState reads; the column check ToValid that the
-    /// pieces call is the first commit's, in BSeniorHeaderAtlas.5.
+    /// pieces call is the first commit's, in BSeniorHeaderAtlas.ValidTrackAdd.
     /// </summary>
     public partial class BSeniorHeaderAtlas
     {

@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorHolography
     {
         /// <summary>
-        /// The state that ValidateColumnState.ValidateColumn (piece .11) reads: the row checked, the results
+        /// The state that ValidateColumnState.ValidateColumn (piece .ValidPauseStates) reads: the row checked, the results
         /// gathered, whether to check every column and the stop flag; declared once, as its uses read it.
         /// </summary>
         private sealed partial class ValidateColumnState
@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// A row needs the check (piece .12's InvalidyzCommandDB) when it is not deleted and at least one of the
+        /// A row needs the check (piece .CommandDB's InvalidyzCommandDB) when it is not deleted and at least one of the
         /// columns named is one that ToValid checks (all, when none are named), as BSeniorAndroidDetail.IsNeedValid.
         /// </summary>
         private static bool VerSeniorHolography(MSeniorHolography aItem, List<string> aColumns)

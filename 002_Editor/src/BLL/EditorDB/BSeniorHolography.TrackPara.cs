@@ -9,10 +9,10 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorHolography.10 calls under other names (caller's names kept): GetListByCondition, the rows
+    /// What BSeniorHolography.WordTrackCheck calls under other names (caller's names kept): GetListByCondition, the rows
     /// TrackURL edits (the given UUIDs' rows through the run's connection and the class's GetList; one page
     /// holds them all), and UpdateTrackPara's two steps over TargetUrl and ProUrl: the tracking parameter
-    /// removed (.5's _RemoveValue), then the conversion parameter added (.10's CheckCPNC).
+    /// removed (.ValidTrackAdd's _RemoveValue), then the conversion parameter added (.WordTrackCheck's CheckCPNC).
     /// </summary>
     public partial class BSeniorHolography
     {

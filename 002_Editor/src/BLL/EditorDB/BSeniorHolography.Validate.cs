@@ -4,7 +4,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The columns SeniorHolographyValidate checks, which TaskState's VerSeniorHolography reads (the column check
-    /// itself is the first commit's ToValid in BSeniorHolography.5).
+    /// itself is the first commit's ToValid in BSeniorHolography.ValidTrackAdd).
     /// </summary>
     public partial class BSeniorHolography
     {

@@ -8,7 +8,7 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of BSeniorHotspotGuide.18's RegexEditTask, which no piece declares (caller's names kept): the
+    /// The state of BSeniorHotspotGuide.WordEditTasks's RegexEditTask, which no piece declares (caller's names kept): the
     /// run's fields, as its WordInsertEditTask/WordDeleteEditTask hold them, and its context `iuc` (as
     /// WordInsertEditContext, over the word-replace settings; ity/itz cache the status predicates iua/iub).
     /// </summary>

@@ -6,7 +6,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorHotspotGuide
     {
-        // The instance state that .17's copy and batch edits read: the account, the tracking parameter and the
+        // The instance state that .CopyBatchUpdate's copy and batch edits read: the account, the tracking parameter and the
         // columns it goes into, the grid index and tree marks of the rows written.
         private DBKey aKey;
         private List<string> _ValidColumns;

@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorHotspotGuide
     {
         /// <summary>
-        /// The task state that ResetColumnValueTask (piece .14) reads: declared once, as its uses
+        /// The task state that ResetColumnValueTask (piece .ColumnValueTasks) reads: declared once, as its uses
         /// read it (the pause value it writes, the columns it reads and updates, the progress).
         /// </summary>
         private sealed partial class ResetColumnValueTask
@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The task state that DefaultUrlUpdateTask.TaskUpdate (piece .15) reads: declared once, as its uses
+        /// The task state that DefaultUrlUpdateTask.TaskUpdate (piece .UpdateInsertDelete) reads: declared once, as its uses
         /// read it (the default address and the account parameter, the columns it reads, rewrites and checks,
         /// the tree agent, the progress).
         /// </summary>
@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// A row needs the check (piece .15) when it is not deleted and at least one of the columns named is
+        /// A row needs the check (piece .UpdateInsertDelete) when it is not deleted and at least one of the columns named is
         /// one that ToValid checks (all, when none are named), as BSeniorAndroidDetail.IsNeedValid.
         /// </summary>
         private static bool IfPara(MSeniorHotspotGuide aItem, List<string> aColumns)
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The task state that UrlEditTask.Run (piece .19) reads: declared once, as its uses read it (the
+        /// The task state that UrlEditTask.Run (piece .UrlEditTask) reads: declared once, as its uses read it (the
         /// task, the database, the URL template, the columns it updates, the tree agent, the result and the
         /// progress).
         /// </summary>

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorHotspotGuide.13's UpdateTrackPara (caller's names kept): the tracking parameter
-    /// removed from (.6's DealSpotTrackLocalUrl), then (with conversion on) the conversion parameter added to
-    /// (.6's DealSpotTrackUrl), each named address column (TargetUrl, TargetUrl1..TargetUrl3).
+    /// The two steps of BSeniorHotspotGuide.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// removed from (.TrackAddRestore's DealSpotTrackLocalUrl), then (with conversion on) the conversion parameter added to
+    /// (.TrackAddRestore's DealSpotTrackUrl), each named address column (TargetUrl, TargetUrl1..TargetUrl3).
     /// </summary>
     public partial class BSeniorHotspotGuide
     {

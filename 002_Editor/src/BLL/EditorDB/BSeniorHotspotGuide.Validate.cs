@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks (ToValid) that the BSeniorHotspotGuide pieces call; the first commit's four-argument ToValid stands
-    /// in BSeniorHotspotGuide.5, written for columns the model lacks; its two-argument form calls this one.
+    /// in BSeniorHotspotGuide.ValidPauseDefault, written for columns the model lacks; its two-argument form calls this one.
     /// </summary>
     public partial class BSeniorHotspotGuide
     {

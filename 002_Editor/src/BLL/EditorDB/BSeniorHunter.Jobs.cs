@@ -12,7 +12,7 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorHunter.4's batch workers (BatchUpdateSynWord_4Task, BatchURLEdit_4Task) read and no piece holds:
+    /// What BSeniorHunter.BatchTasks's batch workers (BatchUpdateSynWord_4Task, BatchURLEdit_4Task) read and no piece holds:
     /// the job's state, held by an instance of the class (one a job), with `_CommonData` the job's input (the batch
     /// word edit or the tracking template); the row step of the word edit; and the column check they call.
     /// </summary>

@@ -19,7 +19,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the job that BatchTrackPara calls for this component, which no piece holds: one transaction over
-    /// the selected rows, each batch run by BSeniorHunter.4's URL edit worker (BatchURLEdit_4Task) on a job instance
+    /// the selected rows, each batch run by BSeniorHunter.BatchTasks's URL edit worker (BatchURLEdit_4Task) on a job instance
     /// that holds its state; the tree status committed after the transaction.
     /// </summary>
     public partial class BSeniorHunter

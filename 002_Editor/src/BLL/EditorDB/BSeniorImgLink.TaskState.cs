@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorImgLink
     {
         /// <summary>
-        /// The task state that UrlValidTask.Valid (piece .3) reads: declared once, as its uses read it (the
+        /// The task state that UrlValidTask.Valid (piece .TaskRuns) reads: declared once, as its uses read it (the
         /// task, the database, the default address and the account parameter, the columns it reads, rewrites
         /// and checks, the tree agent, the progress).
         /// </summary>
@@ -33,7 +33,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// A row needs the check (piece .3) when it is not deleted; ToValid then checks the columns named.
+        /// A row needs the check (piece .TaskRuns) when it is not deleted; ToValid then checks the columns named.
         /// </summary>
         private static bool NeedValid(MSeniorImgLink aItem, List<string> aColumns)
         {

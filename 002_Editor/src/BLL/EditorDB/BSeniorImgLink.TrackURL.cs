@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the entry that BatchTrackPara calls for this component around the first commit's
-    /// worker TaskEditUrlWithLinkItems (BSeniorImgLink.4), and the row steps that .4's workers call and
+    /// worker TaskEditUrlWithLinkItems (BSeniorImgLink.TaskEditItems), and the row steps that .TaskEditItems's workers call and
     /// no piece holds: URLEditFun (as the iOS detail's), DefaultImageEditFun (统一修改 of the image, as
     /// the other components' common edits) and UpdateBak (as BSeniorAndroid's).
     /// </summary>

@@ -13,9 +13,9 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorIndustryAdvancedStyle.4's workers call (ToValid, CheckNeedValid,
+    /// The column checks that BSeniorIndustryAdvancedStyle.Workers's workers call (ToValid, CheckNeedValid,
     /// CheckNeedValidUrl) and the task state of its UpdateColumnWorker, which no piece that builds holds; the
-    /// first commit's ToValid stands in BSeniorIndustryAdvancedStyle.3, written for columns the model lacks
+    /// first commit's ToValid stands in BSeniorIndustryAdvancedStyle.ListAndValid, written for columns the model lacks
     /// (HName, AllColumn).
     /// </summary>
     public partial class BSeniorIndustryAdvancedStyle

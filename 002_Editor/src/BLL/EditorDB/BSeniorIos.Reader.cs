@@ -10,9 +10,9 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The row reading, the callback read, the one-row read and the new-row defaults that BSeniorIos.2 calls
-    /// and no first-commit piece of this kind holds, in the form of the other components' (BSeniorAndroid.2,
-    /// BAndroid.2): over JW_SeniorIos's own columns.
+    /// The row reading, the callback read, the one-row read and the new-row defaults that BSeniorIos.ListAndValid calls
+    /// and no first-commit piece of this kind holds, in the form of the other components' (BSeniorAndroid.EditAndBackup,
+    /// BAndroid.Queries): over JW_SeniorIos's own columns.
     /// </summary>
     public partial class BSeniorIos
     {

@@ -12,9 +12,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara that
-    /// BSeniorIosDetail.12 calls (the first commit's four-argument ToValid stands guarded in
-    /// BSeniorIosDetail.6, written for columns the model lacks; its two-argument form calls this one); the
-    /// removal follows BLists' CleanUrlsInColumns, the addition is .12's CheckURLField.
+    /// BSeniorIosDetail.ImageTrackCheck calls (the first commit's four-argument ToValid stands guarded in
+    /// BSeniorIosDetail.ValidPauseDefault, written for columns the model lacks; its two-argument form calls this one); the
+    /// removal follows BLists' CleanUrlsInColumns, the addition is .CommonEditTrackUrl's CheckURLField.
     /// </summary>
     public partial class BSeniorIosDetail
     {
@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara to the address columns named in aColumns: .12's CheckURLField
+        /// Adds the tracking parameter aPCPara to the address columns named in aColumns: .ImageTrackCheck's CheckURLField
         /// (TargetUrl, the one column UpdateTrackPara's caller names).
         /// </summary>
         private static void UpdatePCPara(MSeniorIosDetail aModel, List<string> aColumns, string aPCPara)

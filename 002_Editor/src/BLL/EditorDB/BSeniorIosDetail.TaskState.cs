@@ -11,11 +11,11 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIosDetail
     {
-        /// <summary>The lock that BSeniorIosDetail.7's restore and delete batches take around their shared progress count.</summary>
+        /// <summary>The lock that BSeniorIosDetail.AddRestoreDelete's restore and delete batches take around their shared progress count.</summary>
         private static readonly object _LockInstance = new object();
 
         /// <summary>
-        /// The task state that UpdateTaskState.Run (piece .15) reads: declared once, as its uses read it
+        /// The task state that UpdateTaskState.Run (piece .TaskRuns) reads: declared once, as its uses read it
         /// (the task, the database, the columns it reads, rewrites and checks, the tree agent, the progress).
         /// </summary>
         private sealed partial class UpdateTaskState
@@ -34,7 +34,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// A row needs the check (piece .15) when it is not deleted and at least one of the columns named is
+        /// A row needs the check (piece .TaskRuns) when it is not deleted and at least one of the columns named is
         /// one that ToValid checks (all, when none are named), as BSeniorAndroidDetail.IsNeedValid.
         /// </summary>
         private static bool IsValid(MSeniorIosDetail aItem, List<string> aColumns)
@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "AppnameH1", "AppdescText", "AppTag1", "AppTag2", "AppLongDescText", "PicImg", "Pic1Img", "Pic2Img", "Pic3Img", "Pic4Img", "Pic5Img", "Pic6Img", "IosdownloadUrl" };
 
         /// <summary>
-        /// The timing that Conflict (piece .13) returns: runs the action and gives the milliseconds it took.
+        /// The timing that Conflict (piece .ValidateAndPause) returns: runs the action and gives the milliseconds it took.
         /// </summary>
         private static class Toll
         {

@@ -5,7 +5,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The edit step of CommonEditTask (BSeniorIosMulti.8), which no piece holds: 统一修改 of each
+    /// The edit step of CommonEditTask (BSeniorIosMulti.EditTasks), which no piece holds: 统一修改 of each
     /// listed column to the model's CommonString, in the form of the other components' common-edit
     /// functions (BSeniorBanner._WordEditFun): the target and download addresses keep their http head, IsSkipNull leaves
     /// empty fields alone; true when a field changed.

@@ -7,7 +7,7 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two tracking-parameter steps of UpdateTrackPara (BSeniorIosMulti.2): the removal, which no piece
+    /// The two tracking-parameter steps of UpdateTrackPara (BSeniorIosMulti.CheckParaAndDal): the removal, which no piece
     /// holds, in the form of BLists' CleanUrlsInColumns; the addition, the first commit's EumpPara.
     /// </summary>
     public partial class BSeniorIosMulti
@@ -24,7 +24,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara: the first commit's add step of this kind, EumpPara (BSeniorIosMulti.2),
+        /// Adds the tracking parameter aPCPara: the first commit's add step of this kind, EumpPara (BSeniorIosMulti.CheckParaAndDal),
         /// which edits TargetUrl, the one address its own pass (CheckPara) adds the parameter to.
         /// </summary>
         private static void ReplaceTrack(MSeniorIosMulti aModel, List<string> aColumns, string aPCPara)

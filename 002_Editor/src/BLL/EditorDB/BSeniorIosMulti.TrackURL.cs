@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the entry that BatchTrackPara calls for this component around the first commit's
-    /// worker byj.kry (BSeniorIosMulti.9), with the task state that kry reads and no piece declares;
+    /// worker byj.kry (BSeniorIosMulti.UrlTemplateTask), with the task state that kry reads and no piece declares;
     /// and URLEditFun, which kry calls and no piece holds (as the iOS detail's).
     /// </summary>
     public partial class BSeniorIosMulti

@@ -10,8 +10,8 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorIosMultiSupremacy.14's CheckPara calls and no piece of this model
-    /// holds (the first commit's stand in BSeniorIosMultiSupremacy.6, written for fields the model lacks),
+    /// The column checks that BSeniorIosMultiSupremacy.CheckPara's CheckPara calls and no piece of this model
+    /// holds (the first commit's stand in BSeniorIosMultiSupremacy.ValidPauseDefault, written for fields the model lacks),
     /// in the form of the tag text's.
     /// </summary>
     public partial class BSeniorIosMultiSupremacy

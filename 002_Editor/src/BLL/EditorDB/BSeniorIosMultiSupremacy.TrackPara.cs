@@ -7,9 +7,9 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorIosMultiSupremacy: 批量增加/删除追踪参数, which 001's BatchTrackPara calls: the first commit's (.7, guarded) are
+    /// SeniorIosMultiSupremacy: 批量增加/删除追踪参数, which 001's BatchTrackPara calls: the first commit's (.TrackAddRestore, guarded) are
     /// written for EditStatus/UpdateUserName/UpdateFieldName columns no table holds and another statement batcher
-    /// (stmt.Advance, DBHelper.BatchExecute), so they run over TrackParaEdit on the address columns .7 edits.
+    /// (stmt.Advance, DBHelper.BatchExecute), so they run over TrackParaEdit on the address columns .TrackAddRestore edits.
     /// </summary>
     public partial class BSeniorIosMultiSupremacy
     {

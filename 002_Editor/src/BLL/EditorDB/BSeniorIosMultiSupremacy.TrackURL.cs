@@ -10,9 +10,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the job that BatchTrackPara calls for this kind. The first commit's row worker
-    /// (BSeniorIosMultiSupremacy.21, EditKeysContext.EditeKeysByThreadAll) does each batch; this entry creates it
+    /// (BSeniorIosMultiSupremacy.EditKeys, EditKeysContext.EditeKeysByThreadAll) does each batch; this entry creates it
     /// with the state it reads, runs it over the UUIDs in batches of EditorConfig.TaskCount in one transaction and
-    /// commits the tree status after it (as BSeniorNavigationSupremacy.TrackURL around its .18).
+    /// commits the tree status after it (as BSeniorNavigationSupremacy.TrackURL around its .ApplyUrlTemplate).
     /// </summary>
     public partial class BSeniorIosMultiSupremacy
     {

@@ -10,8 +10,8 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorNavigationSupremacy.13's CheckPara and .18's tracking worker call and no piece of this model
-    /// holds (the first commit's stands in BSeniorNavigationSupremacy.6, written for fields the model lacks: Direction, CrmGroup, KeywordPrice ...),
+    /// The column checks that BSeniorNavigationSupremacy.CheckPara's CheckPara and .ApplyUrlTemplate's tracking worker call and no piece of this model
+    /// holds (the first commit's stands in BSeniorNavigationSupremacy.QueriesAndValidation, written for fields the model lacks: Direction, CrmGroup, KeywordPrice ...),
     /// in the form of the tag text's.
     /// </summary>
     public partial class BSeniorNavigationSupremacy

@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the job that BatchTrackPara calls for this component. The first commit's row worker
-    /// (BSeniorNavigationSupremacy.18, ata.ApplyUrlTemplate) does each batch; this entry creates it with
+    /// (BSeniorNavigationSupremacy.ApplyUrlTemplate, ata.ApplyUrlTemplate) does each batch; this entry creates it with
     /// the state it reads, runs it over the UUIDs in batches of EditorConfig.TaskCount in one
     /// transaction and commits the tree status after it.
     /// </summary>

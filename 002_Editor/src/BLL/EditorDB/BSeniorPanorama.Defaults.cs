@@ -11,9 +11,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (the first commit's, in .3, are over Name/ReferSource columns the table lacks) and the
-    /// two tracking-parameter steps of UpdateTrackPara that BSeniorPanorama.7 calls: the removal, which no piece holds
-    /// (as BLists' CleanUrlsInColumns), and the addition, the first commit's Replace (.7).
+    /// The column checks (the first commit's, in .QueriesAndValidation, are over Name/ReferSource columns the table lacks) and the
+    /// two tracking-parameter steps of UpdateTrackPara that BSeniorPanorama.CheckPara calls: the removal, which no piece holds
+    /// (as BLists' CleanUrlsInColumns), and the addition, the first commit's Replace (.ParentPaste).
     /// </summary>
     public partial class BSeniorPanorama
     {
@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara: the first commit's Replace (BSeniorPanorama.7, CheckPara's row step).
+        /// Adds the tracking parameter aPCPara: the first commit's Replace (BSeniorPanorama.CheckPara, CheckPara's row step).
         /// </summary>
         private static void TrackPara(MSeniorPanorama aModel, List<string> aColumns, string aPCPara)
         {

@@ -16,11 +16,11 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.6, under #if) is written for
+    /// TrackURL, what 001's BatchTrackPara calls for this kind: the first commit's (.WordEditsTrackUrl, under #if) is written for
     /// columns no table holds (UpdaterName, UpdaterUUID, UpdateTime) through another data layer
     /// (DalSeniorPanorama.GetModelLit/Update, CloneEntity), so it is written here (one transaction, batches of
     /// TaskCount; each row's URL text built from the template with its plan and group, a changed row checked,
-    /// tagged, written, its group marked); each row's edit is .6's URLEditFun.
+    /// tagged, written, its group marked); each row's edit is .WordEditsTrackUrl's URLEditFun.
     /// </summary>
     public partial class BSeniorPanorama
     {

@@ -12,9 +12,9 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara
-    /// that BSeniorSubChain.10 and .13 call; BSeniorSubChain.4 holds SetAddDefault and ToValid(aKey, aItem);
+    /// that BSeniorSubChain.CheckPara and .ReAddAndCopy call; BSeniorSubChain.ValidationAndEdits holds SetAddDefault and ToValid(aKey, aItem);
     /// its 4-argument ToValid, written for columns the model lacks, is guarded there; the removal step follows BLists'
-    /// CleanUrlsInColumns (no piece holds it), the addition is the first commit's ModyfiyUrl (.10).
+    /// CleanUrlsInColumns (no piece holds it), the addition is the first commit's ModyfiyUrl (.WordInsertDelete).
     /// </summary>
     public partial class BSeniorSubChain
     {
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Adds the tracking parameter aPCPara: the first commit's ModyfiyUrl (BSeniorSubChain.10, CheckPara's row step).
+        /// Adds the tracking parameter aPCPara: the first commit's ModyfiyUrl (BSeniorSubChain.CheckPara, CheckPara's row step).
         /// </summary>
         private static void CheckConv(MSeniorSubChain aModel, List<string> aColumns, string aPCPara)
         {

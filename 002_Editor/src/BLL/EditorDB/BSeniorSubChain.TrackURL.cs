@@ -10,8 +10,8 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the entry that BatchTrackPara calls for this component around the first commit's
-    /// worker AsyncSkipCampaign (BSeniorSubChain.16), with the task state that it reads and no piece
-    /// declares (declared once, as it reads it); each row's edit is .9's URLEditFun (.9's own TrackURL,
+    /// worker AsyncSkipCampaign (BSeniorSubChain.AsyncSkipCampaign), with the task state that it reads and no piece
+    /// declares (declared once, as it reads it); each row's edit is .WordCommonTrackUrl's URLEditFun (.WordCommonTrackUrl's own TrackURL,
     /// written for columns and a data access the model lacks: UpdateUser, DaoFactory ..., stays guarded).
     /// </summary>
     public partial class BSeniorSubChain

@@ -13,12 +13,12 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The members that the URL, word and paste pieces (.9, .15) and the check piece (.12) call and no
+    /// The members that the URL, word and paste pieces (.PasteAndEdits, .EditWorkers) and the check piece (.CheckPara) call and no
     /// piece of this model holds: the 4-argument ToValid (the first commit's, in
-    /// BSeniorSupremeGoods.6, is written for columns the model lacks: C_ishide, Recept ... and guarded there;
+    /// BSeniorSupremeGoods.ValidationAndEdits, is written for columns the model lacks: C_ishide, Recept ... and guarded there;
     /// the body is its own but for the column list), UpdateDefaultTag's step UpdateDefaultTagBase, UpdateTrackPara's two steps SetTrackPara / SetConvPara (in the
-    /// form of the tag text's), and the word steps WordReplaceFun / WordInsertFun (.15's names for the first
-    /// commit's WordEditReplaceData / WordEditInsertData, BSeniorSupremeGoods.10).
+    /// form of the tag text's), and the word steps WordReplaceFun / WordInsertFun (.EditWorkers's names for the first
+    /// commit's WordEditReplaceData / WordEditInsertData, BSeniorSupremeGoods.WordEdits).
     /// </summary>
     public partial class BSeniorSupremeGoods
     {
@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
             return aResults;
         }
 
-        /// <summary>恢复默认标记 for one batch (BSeniorSupremeGoods.6's UpdateDefaultTag): over the table's default-tag command.</summary>
+        /// <summary>恢复默认标记 for one batch (BSeniorSupremeGoods.ValidationAndEdits's UpdateDefaultTag): over the table's default-tag command.</summary>
         private static void UpdateDefaultTagBase(DbConnection aConn, List<long> aIndexs)
         {
             using (DbCommand aComm = DAL.GetDefaultTagCommand(aConn, aIndexs))
@@ -103,13 +103,13 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        /// <summary>替换: the first commit's WordEditReplaceData (BSeniorSupremeGoods.10).</summary>
+        /// <summary>替换: the first commit's WordEditReplaceData (BSeniorSupremeGoods.WordEdits).</summary>
         private static bool WordReplaceFun(MSeniorSupremeGoods aModel, Regex aRegex, WordReplaceEditModel aData)
         {
             return WordEditReplaceData(aModel, aRegex, aData);
         }
 
-        /// <summary>插入: the first commit's WordEditInsertData (BSeniorSupremeGoods.10).</summary>
+        /// <summary>插入: the first commit's WordEditInsertData (BSeniorSupremeGoods.WordEdits).</summary>
         private static bool WordInsertFun(MSeniorSupremeGoods aModel, WordInsertEditModel aData)
         {
             return WordEditInsertData(aModel, aData);

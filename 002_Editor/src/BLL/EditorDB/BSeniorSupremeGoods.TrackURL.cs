@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// 设置Url追踪: the job that BatchTrackPara calls for this component and that no piece that builds holds, in the
     /// form of BSeniorAndroidMulti.TrackURL: one transaction, the tree status committed after it; each
-    /// row edited by the first commit's URLEditFun (BSeniorSupremeGoods.9).
+    /// row edited by the first commit's URLEditFun (BSeniorSupremeGoods.PasteAndEdits).
     /// </summary>
     public partial class BSeniorSupremeGoods
     {

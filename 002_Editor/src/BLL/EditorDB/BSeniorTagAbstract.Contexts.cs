@@ -15,9 +15,9 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The task contexts of Add and Restore (BSeniorTagAbstract.6), which no piece declares: the state
+    /// The task contexts of Add and Restore (BSeniorTagAbstract.AddRestoreDelete), which no piece declares: the state
     /// those entries set, as they set it, and the one worker each hands to Parallel.ForEach, in the form
-    /// of the first commit's panorama workers (BSeniorPanorama.9: InsertCopyTask, RestoreTask), with the
+    /// of the first commit's panorama workers (BSeniorPanorama.TaskSteps: InsertCopyTask, RestoreTask), with the
     /// same column names; the state of Delete's worker DeleteTask (.13); and the RepeatValid they call.
     /// </summary>
     public partial class BSeniorTagAbstract
@@ -147,8 +147,8 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 删除: the state of the first commit's delete worker DeleteTask.Execute (BSeniorTagAbstract.13),
-        /// as Delete (.6) sets it; no piece declares it.
+        /// 删除: the state of the first commit's delete worker DeleteTask.Execute (BSeniorTagAbstract.DeletePasteTasks),
+        /// as Delete (.AddRestoreDelete) sets it; no piece declares it.
         /// </summary>
         private sealed partial class DeleteTask
         {

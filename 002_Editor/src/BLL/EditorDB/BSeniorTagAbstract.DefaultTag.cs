@@ -6,8 +6,8 @@ using Editor.DalInterface.Basic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of UpdateDefaultTag (BSeniorTagAbstract.5), whose worker no piece holds: declared as
-    /// .5 sets it; UpdateIndexs resets the change tag of one split of the rows through the data
+    /// The state of UpdateDefaultTag (BSeniorTagAbstract.ValidationAndEdits), whose worker no piece holds: declared as
+    /// .ValidationAndEdits sets it; UpdateIndexs resets the change tag of one split of the rows through the data
     /// layer's default-tag command (as the holography's DefaultTagState).
     /// </summary>
     public partial class BSeniorTagAbstract

@@ -10,8 +10,8 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorTagAbstract.4's ToValid hands on to and no piece of this
-    /// model holds (the first commit's stands in BSeniorTagAbstract.5, written for columns the model
+    /// The column checks that BSeniorTagAbstract.BackupAndList's ToValid hands on to and no piece of this
+    /// model holds (the first commit's stands in BSeniorTagAbstract.ValidationAndEdits, written for columns the model
     /// lacks: name, beizhu, Rate2, TargetType ...), in the form of the tag text's.
     /// </summary>
     public partial class BSeniorTagAbstract

@@ -8,9 +8,9 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of UpdateTrackPara (piece .10) under the names it calls: UpdateStatus, which no piece
+    /// The two steps of UpdateTrackPara (piece .TrackUrlCheckPara) under the names it calls: UpdateStatus, which no piece
     /// holds, removes the tracking parameter from each address column named; ConvertTrackURL adds the
-    /// conversion parameter to each through the first commit's DoCommon (piece .10, CheckPara's step).
+    /// conversion parameter to each through the first commit's DoCommon (piece .TrackUrlCheckPara, CheckPara's step).
     /// </summary>
     public partial class BSeniorTagAbstract
     {

@@ -5,7 +5,7 @@ using Editor.Domain.EditorDB.TableColumn;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Before and Done, which BSeniorTagText.16's batch edits (UpdateMultiByImage, TagAdvUpdateByMulti) call around
+    /// Before and Done, which BSeniorTagText.UpdateByMulti's batch edits (UpdateMultiByImage, TagAdvUpdateByMulti) call around
     /// GetDatasByBatch and no piece holds. Before sets up the run's state: the flag, the columns an in-place update
     /// writes (those the class's edit functions ImageEditFun/WordCommonFun change, and LocalStatus, Tag,
     /// LastUpdateTime, which the callers set), the counters (the total is not known before the batches run) and one

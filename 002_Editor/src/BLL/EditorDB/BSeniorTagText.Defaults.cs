@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara
-    /// that BSeniorTagText.11 and .14 call and no piece holds (BSeniorTagText.5 holds SetAddDefault and
+    /// that BSeniorTagText.CheckPara and .BatchContexts call and no piece holds (BSeniorTagText.ValidationAndEdits holds SetAddDefault and
     /// ToValid(aKey, aItem); its 4-argument ToValid, for columns the model lacks, is guarded there); the two steps follow
     /// BLists' CleanUrlsInColumns and ReplaceUrlsInColumns.
     /// </summary>
@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// Adds the tracking parameter aPCPara to each address column named in aColumns: the first
-        /// commit's URLEditColumns (BSeniorTagText.11).
+        /// commit's URLEditColumns (BSeniorTagText.CheckPara).
         /// </summary>
         private static void UpdateConvTrackPara(MSeniorTagText aModel, List<string> aColumns, string aPCPara)
         {

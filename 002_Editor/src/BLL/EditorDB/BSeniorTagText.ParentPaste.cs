@@ -14,11 +14,11 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The one-group forms of copy and cut that ParentPaste (BSeniorTagText.2.2) calls on the caller's
-    /// connection: the copy is the first commit's ParentPaste_Copy_In (BSeniorTagText.8); the cut, which
-    /// no piece holds (.8's ParentPaste_Copy_Pro re-tags the source rows as new instead), copies every
+    /// The one-group forms of copy and cut that ParentPaste (BSeniorTagText.DeletePaste) calls on the caller's
+    /// connection: the copy is the first commit's ParentPaste_Copy_In (BSeniorTagText.PasteAndEdits); the cut, which
+    /// no piece holds (.PasteAndEdits's ParentPaste_Copy_Pro re-tags the source rows as new instead), copies every
     /// row of the old group under the new group, then the source goes (a new row) or is tagged Delete,
-    /// in the form of the first commit's supreme goods ParentPasteCutCore (BSeniorSupremeGoods.9).
+    /// in the form of the first commit's supreme goods ParentPasteCutCore (BSeniorSupremeGoods.PasteAndEdits).
     /// </summary>
     public partial class BSeniorTagText
     {

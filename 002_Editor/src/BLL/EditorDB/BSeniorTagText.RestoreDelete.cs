@@ -14,9 +14,9 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The shared state and the two batch workers of Restore and Delete (BSeniorTagText.6), which no
-    /// piece holds: declared once as .6 reads them; each worker does for its batch of selected rows
-    /// what .6's ParentRestore / ParentDelete do for the rows of one group.
+    /// The shared state and the two batch workers of Restore and Delete (BSeniorTagText.AddRestoreDelete), which no
+    /// piece holds: declared once as .AddRestoreDelete reads them; each worker does for its batch of selected rows
+    /// what .AddRestoreDelete's ParentRestore / ParentDelete do for the rows of one group.
     /// </summary>
     public partial class BSeniorTagText
     {

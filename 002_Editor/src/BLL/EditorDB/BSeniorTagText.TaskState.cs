@@ -9,9 +9,9 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of BatchDeleteContext, whose worker DeleteBatch (BSeniorTagText.14) reads it and no
+    /// The state of BatchDeleteContext, whose worker DeleteBatch (BSeniorTagText.BatchContexts) reads it and no
     /// piece declares it: declared once, as DeleteBatch reads it (the same set as BatchMoveContext's);
-    /// likewise PauseUpdateWorker's (BSeniorTagText.12), and CheckTargetUrl, the URL step that .12's
+    /// likewise PauseUpdateWorker's (BSeniorTagText.UpdateWorkers), and CheckTargetUrl, the URL step that .UpdateWorkers's
     /// UrlValidateWorker calls under this name (the first commit's URLEditColumns).
     /// </summary>
     public partial class BSeniorTagText
@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The URL step that .12's UrlValidateWorker calls: the first commit's URLEditColumns (BSeniorTagText.11)
+        /// The URL step that .UpdateWorkers's UrlValidateWorker calls: the first commit's URLEditColumns (BSeniorTagText.CheckPara)
         /// adds aPara to each address column named in aColumns, true when one changed.
         /// </summary>
         private static bool CheckTargetUrl(MSeniorTagText aData, List<string> aColumns, string aPara)

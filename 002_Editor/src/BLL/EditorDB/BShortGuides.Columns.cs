@@ -8,7 +8,7 @@ namespace Editor.BLL.EditorDB
         public const string NSortIndex = "UUID";
 
         /// <summary>
-        /// The plan's columns in the union and full selects, as BShortGuides.5's readers name them.
+        /// The plan's columns in the union and full selects, as BShortGuides.QueriesAndValidation's readers name them.
         /// </summary>
         private static class JW_PlanAlias
         {
@@ -18,7 +18,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The group's columns in the union and full selects, as BShortGuides.5's readers name them.
+        /// The group's columns in the union and full selects, as BShortGuides.QueriesAndValidation's readers name them.
         /// </summary>
         private static class JW_GroupProAlias
         {

@@ -18,7 +18,7 @@ namespace Editor.BLL.EditorDB
     public partial class BShortGuides
     {
         /// <summary>
-        /// The shared state of one EditDelete3And4 task (BShortGuides.17's UpdateGuides reads it; no piece declared it).
+        /// The shared state of one EditDelete3And4 task (BShortGuides.QuickEditContexts's UpdateGuides reads it; no piece declared it).
         /// </summary>
         private sealed partial class EditDelete3And4Context
         {

@@ -12,14 +12,14 @@ namespace Editor.BLL.EditorDB
     public partial class BShortGuides
     {
         /// <summary>
-        /// The link columns of the tracking-parameter edits, as BShortGuides.7's AddTrackPara/DelTrackPara list them.
+        /// The link columns of the tracking-parameter edits, as BShortGuides.QuickEdits's AddTrackPara/DelTrackPara list them.
         /// </summary>
         private static readonly List<string> TrackParaColumns = new List<string>() { Name.Url11, Name.Url12, Name.Url13, Name.Url14, Name.Url21, Name.Url22, Name.Url23, Name.Url24, Name.Url31, Name.Url32, Name.Url33, Name.Url34 };
 
         /// <summary>
-        /// 增加追踪参数 (the call of the batch tracking commands): .7's AddTrackPara is written on another product's
+        /// 增加追踪参数 (the call of the batch tracking commands): .QuickEdits's AddTrackPara is written on another product's
         /// data layer and stays under its #if; this is the entry around the first commit's worker
-        /// AddTrackParaContext.UpdateGuides (.17), with this table's bookkeeping columns.
+        /// AddTrackParaContext.UpdateGuides (.QuickEditContexts), with this table's bookkeeping columns.
         /// </summary>
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 删除追踪参数: as AddTrackPara, around DelTrackParaContext.UpdateGuides (.17).
+        /// 删除追踪参数: as AddTrackPara, around DelTrackParaContext.UpdateGuides (.QuickEditContexts).
         /// </summary>
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {

@@ -9,8 +9,8 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The URL edit of one short guide and the column filters of the LocalStatus merges, which BShortGuides.19's
-    /// UrlEditContext and .20's contexts call and no piece holds; as BGuides.13's URLEditFun, over the sixteen link
+    /// The URL edit of one short guide and the column filters of the LocalStatus merges, which BShortGuides.CopyUrlEditContexts's
+    /// UrlEditContext and .WordContexts's contexts call and no piece holds; as BGuides.UrlEdit's URLEditFun, over the sixteen link
     /// addresses (Url11..Url44).
     /// </summary>
     public partial class BShortGuides
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
         {
             public static readonly ColumnFilterCache Instance = new ColumnFilterCache();
 
-            // ToValid (BShortGuides.5) files its result under UUID, so an entry there goes with the edited columns'.
+            // ToValid (BShortGuides.QueriesAndValidation) files its result under UUID, so an entry there goes with the edited columns'.
             private static readonly HashSet<string> UrlColumns = new HashSet<string> { Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url41, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url42, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url43, Editor.Domain.EditorDB.TableColumn.CShortGuides.Url44 };
 
             public bool MatchColumnName5(LocalStatusModel aItem) { return UrlColumns.Contains(aItem.ColumnName); }
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
 
             private static readonly HashSet<string> ContentColumns = new HashSet<string>(UrlColumns) { Editor.Domain.EditorDB.TableColumn.CShortGuides.Title1, Editor.Domain.EditorDB.TableColumn.CShortGuides.Title2, Editor.Domain.EditorDB.TableColumn.CShortGuides.Title3, Editor.Domain.EditorDB.TableColumn.CShortGuides.Title4, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text11, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text12, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text13, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text14, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text21, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text22, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text23, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text24, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text31, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text32, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text33, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text34, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text41, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text42, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text43, Editor.Domain.EditorDB.TableColumn.CShortGuides.Text44 };
 
-            // the word edits (.20) touch titles, texts and link addresses
+            // the word edits (.WordContexts) touch titles, texts and link addresses
             public bool MatchColumnName7(LocalStatusModel aItem) { return ContentColumns.Contains(aItem.ColumnName); }
 
             public bool MatchColumnName8(LocalStatusModel aItem) { return ContentColumns.Contains(aItem.ColumnName); }
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
 
             public bool MatchColumnName12(LocalStatusModel aItem) { return ContentColumns.Contains(aItem.ColumnName); }
 
-            // the tracking-URL edits (.21) touch the link addresses
+            // the tracking-URL edits (.UpdateContexts) touch the link addresses
             public bool MatchColumnName13(LocalStatusModel aItem) { return UrlColumns.Contains(aItem.ColumnName); }
 
             public bool MatchColumnName14(LocalStatusModel aItem) { return UrlColumns.Contains(aItem.ColumnName); }

@@ -15,9 +15,9 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 子链: the copy of a group's Sublink rows into another account's group, which BGroup.2 runs for
+    /// 子链: the copy of a group's Sublink rows into another account's group, which BGroup.TransResourceNewLogic_ParentIntoPlan runs for
     /// each kind: the entry around the first commit's worker ImportSublinksContext.ImportSublinks
-    /// (BSublink.5, which nothing else creates), fed the UUIDs of the old group's rows.
+    /// (BSublink.TaskContexts, which nothing else creates), fed the UUIDs of the old group's rows.
     /// </summary>
     public partial class BSublink
     {

@@ -15,9 +15,9 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 子链: the task state of BSublink.5's copy within one account, the checks and address edit its
+    /// 子链: the task state of BSublink.TaskContexts's copy within one account, the checks and address edit its
     /// workers run on each row, and the tracking entry that BatchTrackPara calls, around
-    /// BSublink.5's UrlTrackUpdateContext (batches of EditorConfig.TaskCount, one transaction).
+    /// BSublink.TaskContexts's UrlTrackUpdateContext (batches of EditorConfig.TaskCount, one transaction).
     /// </summary>
     public partial class BSublink
     {

@@ -7,7 +7,7 @@ using Editor.Domain.CommEnum;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 编辑记录 (BGuides.7): each edit hands in the rows as they were before it; they are kept per
+    /// 编辑记录 (BGuides.PauseDefaultTrack): each edit hands in the rows as they were before it; they are kept per
     /// account database, in the order given.
     /// </summary>
     public static class BUDBSeries

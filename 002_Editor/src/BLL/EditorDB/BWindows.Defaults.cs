@@ -1,7 +1,7 @@
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Names BWindows.5 uses that no file holds: the message its batch failures are logged under, and
+    /// Names BWindows.AddRestoreDelete uses that no file holds: the message its batch failures are logged under, and
     /// the off value of the EditorConfig switches (IgnoreRepeatCheck == 0: the repeat check runs).
     /// </summary>
     internal static class AppCtx
@@ -19,7 +19,7 @@ namespace Editor.BLL.EditorDB
     }
 
     /// <summary>
-    /// The report figures of the full select under the aliases they are read by (BWindows.3): DReportAlias'.
+    /// The report figures of the full select under the aliases they are read by (BWindows.BackupAndList): DReportAlias'.
     /// </summary>
     internal static class MCounter
     {
@@ -39,8 +39,8 @@ namespace Editor.BLL.EditorDB
     using Editor.Domain.EditorDB;
 
     /// <summary>
-    /// The windows' new-row defaults and backup copy, as the other components' (BPCShortSublinks.3,
-    /// BMobileShortSublinks.4) give theirs. BWindows.3 holds SetAddDefault as a call of
+    /// The windows' new-row defaults and backup copy, as the other components' (BPCShortSublinks.AddDefaultsEdit,
+    /// BMobileShortSublinks.BackupAndList) give theirs. BWindows.BackupAndList holds SetAddDefault as a call of
     /// SetAddDefaultBase, which no piece holds.
     /// </summary>
     public partial class BWindows
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The editable fields into their Bak twins: the mirror of BWindows.3's RestoreBak.
+        /// The editable fields into their Bak twins: the mirror of BWindows.BackupAndList's RestoreBak.
         /// </summary>
         public static void UpdateBak(MWindows aSource)
         {
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The cached status filters of BWindows.12's URL edit (UpdateWindowsState): both drop the stored
+        /// The cached status filters of BWindows.CopyImportStates's URL edit (UpdateWindowsState): both drop the stored
         /// entries of the four columns that the same file's cross-database paste filters on (65944, 65956,
         /// 65968, 65980), before the new validation results are added or when there are none.
         /// </summary>
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                 return MatchColumn5(e);
             }
 
-            // BWindows.14's merges (VALUE CHOSEN, the original predicates' bodies are lost): an entry of one of the
+            // BWindows.TaskStates's merges (VALUE CHOSEN, the original predicates' bodies are lost): an entry of one of the
             // columns the pass edits. 13/14 word delete and 15/16 word common: the title, description and URL
             // columns ClearDeletedWordFields and ApplyWordCommonEdits handle; 17/18 URL template: Url1-4 (URLEditFun).
             private static readonly string[] WordColumns =

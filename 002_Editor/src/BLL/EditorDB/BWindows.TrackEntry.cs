@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 增加追踪参数 (the call of the batch tracking commands): the entry around the first commit's worker
         /// BWindows.Other's TaskExecute3 (the empty addresses take the account's first allowed domains, then the
-        /// tracking parameter), with the values .4's AddTrackPara sets up (its own worker, AddTrackPara_, is another
+        /// tracking parameter), with the values .ValidationAndEdits's AddTrackPara sets up (its own worker, AddTrackPara_, is another
         /// product's: SqlMaker, MWindows.C_* columns, and stays under its #if); one transaction. TaskExecute3 keeps
         /// its result to itself, so only a cancel, a missing domain or an error here gives false.
         /// </summary>
@@ -55,9 +55,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 设置Url追踪 (the call of the batch tracking command): .9's TrackURL is another product's (SelectAll,
+        /// 设置Url追踪 (the call of the batch tracking command): .WordCommonTrackUrl's TrackURL is another product's (SelectAll,
         /// Mark/UpdateTime columns) and stays under its #if; this is the entry around the first commit's worker
-        /// TrackUrlContext.RunUrlTemplate (.14), in batches of EditorConfig.TaskCount, one transaction.
+        /// TrackUrlContext.RunUrlTemplate (.TaskStates), in batches of EditorConfig.TaskCount, one transaction.
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
         {

@@ -9,7 +9,7 @@ using Editor.Domain.SQL.Model;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 数据编辑 (BGuides.7): writes values into the columns of the rows that a condition picks, on the
+    /// 数据编辑 (BGuides.PauseDefaultTrack): writes values into the columns of the rows that a condition picks, on the
     /// helper's connection and transaction.
     /// </summary>
     public static class DBEditor

@@ -2,7 +2,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The aliases of the report figures in the grids' full selects (RClick, RImpression, RCost, RCtr, RCpc), as
-    /// BMobileShortSublinks.4 reads them and the data access's GetSelectFullCommand names them.
+    /// BMobileShortSublinks.BackupAndList reads them and the data access's GetSelectFullCommand names them.
     /// </summary>
     public static class DReportAlias
     {

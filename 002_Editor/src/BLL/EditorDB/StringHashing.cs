@@ -1,7 +1,7 @@
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The string hash that a compiled switch over strings routes by (BMobileShortSublinks.10's column
+    /// The string hash that a compiled switch over strings routes by (BMobileShortSublinks.UrlEditReplace's column
     /// switch): 32-bit FNV-1a over the UTF-16 characters, as the C# compiler's ComputeStringHash.
     /// </summary>
     internal static class StringHashing

@@ -256,7 +256,7 @@ namespace Editor.BLL.Factory
         }
 
         /// <summary>
-        /// 按条件读取列值 (BGuides.7): the columns, from the table that they name, of the rows that
+        /// 按条件读取列值 (BGuides.PauseDefaultTrack): the columns, from the table that they name, of the rows that
         /// meet every condition (column = value, as parameters).
         /// </summary>
         public DataTable SelectValueByKeyWhere(Editor.Domain.SQL.Model.SqlColumn[] aColumns, Editor.Domain.SQL.Model.SqlWhere[] aWheres)
@@ -298,7 +298,7 @@ namespace Editor.BLL.Factory
         }
 
         /// <summary>
-        /// 读取数据表 (BGuides.18): runs the select on this database's connection.
+        /// 读取数据表 (BGuides.WordDelete): runs the select on this database's connection.
         /// </summary>
         public DataTable GetDataTable(string aSql)
         {
@@ -312,7 +312,7 @@ namespace Editor.BLL.Factory
         }
 
         /// <summary>
-        /// 合并语句 (BGuides.18): adds one statement (its text ends in ";") and its parameters to the
+        /// 合并语句 (BGuides.WordDelete): adds one statement (its text ends in ";") and its parameters to the
         /// batch; when the batch holds aMaxCount statements it runs at once (aCombinedSql: the text run).
         /// </summary>
         public void AddCombinedSql(System.Text.StringBuilder aSql, ref string aCombinedSql, List<DbParameter> aParams, KeyValuePair<string, DbParameter[]> aStatement, int aMaxCount)
@@ -334,7 +334,7 @@ namespace Editor.BLL.Factory
         }
 
         /// <summary>
-        /// 执行合并语句 (BGuides.18): runs the statements still held in the batch and empties it.
+        /// 执行合并语句 (BGuides.WordDelete): runs the statements still held in the batch and empties it.
         /// </summary>
         public bool CheckCombindSql(System.Text.StringBuilder aSql, ref string aCombinedSql, List<DbParameter> aParams)
         {

@@ -8,7 +8,7 @@ namespace Editor.BLL.Factory
 {
     /// <summary>
     /// 标签(JW_Tabs): the online keyword IDs a tab holds, its KeywordIDs column (comma separated), as the
-    /// KeywordUUIDs batches beside them (BKeyword.3's tab edit of keywords already online).
+    /// KeywordUUIDs batches beside them (BKeyword.BatchSet's tab edit of keywords already online).
     /// </summary>
     public static partial class TabsFactory
     {

@@ -95,7 +95,7 @@ namespace Editor.BLL.Factory
         private readonly ConcurrentDictionary<string, EEditStatus> mPendingRecords = new ConcurrentDictionary<string, EEditStatus>();
 
         /// <summary>
-        /// 记录一条数据的编辑状态 (BGuides.7): kept until Commit, as the parents are.
+        /// 记录一条数据的编辑状态 (BGuides.PauseDefaultTrack): kept until Commit, as the parents are.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool UpdateEditStatus(EEditStatus aStatus, string aTableName, string aUUID, uint aType, DBHelper aHelper)

@@ -58,8 +58,8 @@ namespace Editor.BLL.ImportExport.Export
 
         public static readonly List<string> MobileShortSublinks_Batch = new List<string> { "单元 ID", "链接 ID", "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause" };
 
-        // The lists', links' and windows' exports (by the names their cell texts read: ExportHelper.9 matches the
-        // lists' names by hidden strings; .8 and .6 by these names). Batch: the columns a batch export writes for a
+        // The lists', links' and windows' exports (by the names their cell texts read: ExportHelper.ListsGetText matches the
+        // lists' names by hidden strings; .LinksGetText and .WindowsGetText by these names). Batch: the columns a batch export writes for a
         // batch edit to read back; VALUE CHOSEN: the Basic columns (the code gives no list).
         public static readonly List<string> Lists_Basic = new List<string> { "Title1", "Description1", "Text1", "Url1", "ClickTitle1", "Title2", "Description2", "Text2", "Url2", "ClickTitle2", "Title3", "Description3", "Text3", "Url3", "ClickTitle3", "Title4", "Description4", "Text4", "Url4", "ClickTitle4", "Title5", "Description5", "Text5", "Url5", "ClickTitle5", "Title6", "Description6", "Text6", "Url6", "ClickTitle6", "Pause" };
 

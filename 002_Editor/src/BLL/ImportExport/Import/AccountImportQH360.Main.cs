@@ -65,7 +65,7 @@ namespace Editor.BLL.ImportExport.Import
         }
 
         /// <summary>
-        /// 添加一条短链指南（.5 calls it per row read; no piece holds it: written as SaveLinks of .4）
+        /// 添加一条短链指南（.ImportStates calls it per row read; no piece holds it: written as SaveLinks of .LinksAndShortSublinks）
         /// </summary>
         private ImportReportModel SaveShortGuides(DbCommand aCommand, MGroup aParentModel, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeEditStatus, MShortGuides aModel)
         {

@@ -226,7 +226,7 @@ namespace Editor.BLL.Online.Upload
 
         #endregion
 
-        #region 各种行的读取与检查：the state classes of .5/.6 check the rows (ProcessListRows ...); no piece
+        #region 各种行的读取与检查：the state classes of .ListAndLinkCheckers/.PhoneAndIdeaCheckers check the rows (ProcessListRows ...); no piece
         // started them. The columns are those the row checks read.
 
         private static SqlColumn[] CheckColumns(params string[] aMore)
@@ -272,7 +272,7 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
-        /// 新增行的上层（单元、计划）：the parent collectors of .5/.6 under the names the pieces call
+        /// 新增行的上层（单元、计划）：the parent collectors of .ListAndLinkCheckers/.PhoneAndIdeaCheckers under the names the pieces call
         /// </summary>
         private void LoadShortGuideParents(List<long> aUuids, SqlColumn[] aColumns, ConcurrentDictionary<long, long> aPlans, ConcurrentDictionary<long, long> aGroups)
         {

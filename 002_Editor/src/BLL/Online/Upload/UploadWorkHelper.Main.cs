@@ -20,7 +20,7 @@ using Pro.Common;
 namespace Editor.BLL.Online.Upload
 {
     /// <summary>
-    /// 上传作业：the state its pieces (UploadWorkHelper.cs, .2–.15) share, declared once as they use it,
+    /// 上传作业：the state its pieces (UploadWorkHelper.cs, .ListsAndLinks–.IdeaKeywordWorkers) share, declared once as they use it,
     /// the entry that the upload window calls (Upload), the save step that writes the rows the
     /// platform took back into the account's database, and the members the pieces call that no piece
     /// holds (written from their callers).

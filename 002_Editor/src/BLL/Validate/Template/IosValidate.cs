@@ -5,7 +5,7 @@ using Editor.Domain.Error;
 namespace Editor.Bll.Validate.Template
 {
     /// <summary>
-    /// JW_Ios: the checks of one column (BIos.4's ToValid and single-column edit), given the row or the
+    /// JW_Ios: the checks of one column (BIos.QueriesChecksEdits's ToValid and single-column edit), given the row or the
     /// column's value. The iOS row holds AndroidValidate's app name and picture and a download address,
     /// checked by its rules (IosdownloadUrl as AndroiddownloadUrl).
     /// </summary>

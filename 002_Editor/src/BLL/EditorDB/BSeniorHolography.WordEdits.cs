@@ -374,7 +374,7 @@ namespace Editor.BLL.EditorDB
 #if HOLOGRAPHY_SYS_UPDATE
         // Writes the SYS_UPDATE_USER_/SYS_UPDATE_LICENSE_/SYS_UPDATE_DATETIME_ and IsUse columns through DBHelper.JW_SeniorHolography,
         // JW_SeniorHolography.ConvertTo, ConfigHelper, Kernel, TaskCommand.Status, Editor.BLL.Common.TaskHelper and the edit
-        // models' IsForceEdit (and WordCommonEdit, in no piece; BSeniorHolography.10 holds WordEdit), in no part under any name; nothing calls it.
+        // models' IsForceEdit (and WordCommonEdit, in no piece; BSeniorHolography.WordTrackCheck holds WordEdit), in no part under any name; nothing calls it.
         /// <summary>
         /// 通用编辑
         /// </summary>

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
             _DBHelper.BeginTransaction();
 
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
-            // The batches' shared state is their context's (BGuides.26).
+            // The batches' shared state is their context's (BGuides.TrackAddRestoreWorkers).
             var _Context = new DeleteTrackParaContext { aCommand = aCommand, _DBHelper = _DBHelper, aKey = aKey, _TreeStatus = _TreeStatus };
             try
             {

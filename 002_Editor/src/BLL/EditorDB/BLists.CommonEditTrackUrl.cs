@@ -278,7 +278,7 @@ public partial class BLists
         }
   
 
-#if BLISTS_CCID_TRACK // TrackURL: another product's columns CID, CCID, IsNew (MLists holds none) read through DBHelper.GetItems, MConditionTemplate.QueryDic, MListsConstant.TableName, UpdateFun.DelimiterConcat, which no part holds; 001's TrackURL command reaches BLists.TrackEntry's TrackURL (around the first commit's TemplateUpdateContext.ApplyTemplateUpdates, .19)
+#if BLISTS_CCID_TRACK // TrackURL: another product's columns CID, CCID, IsNew (MLists holds none) read through DBHelper.GetItems, MConditionTemplate.QueryDic, MListsConstant.TableName, UpdateFun.DelimiterConcat, which no part holds; 001's TrackURL command reaches BLists.TrackEntry's TrackURL (around the first commit's TemplateUpdateContext.ApplyTemplateUpdates, .WordAndTemplateWorkers)
     /// <summary>
     /// Adds tracking parameters to the link columns of the given rows. All batches write through
     /// one DBHelper transaction. It is committed only if no batch failed and no cancel was seen,

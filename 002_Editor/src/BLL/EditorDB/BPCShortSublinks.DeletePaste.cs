@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
         // Delete, DeleteReAdd and Paste are written over another product's data layer: a connection per chunk from
         // EditorConfig.DBStringEditor, GetSelectCommand by a UUID list, EDConst, GetTotalProcessShow, GroupParentReAdd,
         // PasteCopyByTest, SubTreeParentSet, GetSelectPasteCommand, DBKey.Project/Section, ETagType.Switch and the
-        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.6/.17 do restore, delete and re-add here).
+        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.TrackParaAddRestore/.ReAddPasteWorkers do restore, delete and re-add here).
 #if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// Deletes the selected records in parallel batches inside one transaction. Records tagged
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
         // Delete, DeleteReAdd and Paste are written over another product's data layer: a connection per chunk from
         // EditorConfig.DBStringEditor, GetSelectCommand by a UUID list, EDConst, GetTotalProcessShow, GroupParentReAdd,
         // PasteCopyByTest, SubTreeParentSet, GetSelectPasteCommand, DBKey.Project/Section, ETagType.Switch and the
-        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.6/.17 do restore, delete and re-add here).
+        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.TrackParaAddRestore/.ReAddPasteWorkers do restore, delete and re-add here).
 #if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// Re-adds the selected records under their groups, using parallel batches inside one
@@ -562,7 +562,7 @@ namespace Editor.BLL.EditorDB
         // Delete, DeleteReAdd and Paste are written over another product's data layer: a connection per chunk from
         // EditorConfig.DBStringEditor, GetSelectCommand by a UUID list, EDConst, GetTotalProcessShow, GroupParentReAdd,
         // PasteCopyByTest, SubTreeParentSet, GetSelectPasteCommand, DBKey.Project/Section, ETagType.Switch and the
-        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.6/.17 do restore, delete and re-add here).
+        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.TrackParaAddRestore/.ReAddPasteWorkers do restore, delete and re-add here).
 #if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// Sends the paste to the handler for its edit type. A copy within the same key, a copy

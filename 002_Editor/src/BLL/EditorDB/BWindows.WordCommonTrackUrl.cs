@@ -17,7 +17,7 @@ namespace Editor.BLL.EditorDB
 
         // WordDelete reads and writes another product's columns (ParentUUID, Subordinate, WebSite, Mark, UpdateTime) through a
         // helper no part holds (DBHelper.SelectAll/Update(model, columns), TaskCommand.Print, TreeEditStatusFactory.UpdateAllParent):
-        // its row helper stays in the build, and BWindows.13/.14's workers do the job on this product's columns.
+        // its row helper stays in the build, and BWindows.EditContexts/.TaskStates's workers do the job on this product's columns.
 #if WINDOWS_SELECTALL_EDITS
         /// <summary>
         /// Clears the chosen title, description and URL columns on every selected record in one
@@ -339,7 +339,7 @@ namespace Editor.BLL.EditorDB
 
         // WordCommon reads and writes another product's columns (ParentUUID, Subordinate, WebSite, Mark, UpdateTime) through a
         // helper no part holds (DBHelper.SelectAll/Update(model, columns), TaskCommand.Print, TreeEditStatusFactory.UpdateAllParent):
-        // its row helper stays in the build, and BWindows.13/.14's workers do the job on this product's columns.
+        // its row helper stays in the build, and BWindows.EditContexts/.TaskStates's workers do the job on this product's columns.
 #if WINDOWS_SELECTALL_EDITS
         /// <summary>
         /// Same flow as WordDelete, but each column is rewritten by WordEditHelper using
@@ -734,7 +734,7 @@ namespace Editor.BLL.EditorDB
 
         // TrackURL reads and writes another product's columns (ParentUUID, Subordinate, WebSite, Mark, UpdateTime) through a
         // helper no part holds (DBHelper.SelectAll/Update(model, columns), TaskCommand.Print, TreeEditStatusFactory.UpdateAllParent):
-        // its row helper stays in the build, and BWindows.13/.14's workers do the job on this product's columns.
+        // its row helper stays in the build, and BWindows.EditContexts/.TaskStates's workers do the job on this product's columns.
 #if WINDOWS_SELECTALL_EDITS
         /// <summary>
         /// Rewrites the chosen URL columns using aTemplate. Unlike the word edits, it keeps no

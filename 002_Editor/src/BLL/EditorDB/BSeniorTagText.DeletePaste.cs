@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return false;
 
                 // The context holds the column lists, counters and result flag. Its DeleteBatch
-                // workers (BSeniorTagText.14) read them, so they are set before Parallel.ForEach starts.
+                // workers (BSeniorTagText.BatchContexts) read them, so they are set before Parallel.ForEach starts.
                 context._SelectColumns = new SqlColumn[]
                 {
                     new SqlColumn{ColumnName = nameof(JW_SeniorTagText.UUID),TableName = JW_SeniorTagText.TableName},

@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
 #if HEADERATLAS_OUTER_COLUMNS
         // ParentPaste_Copy_DiffKey: the column TargetUrlVue (its only tracking and check column), EModelOuter.JW_Group,
         // DBConfig.CheckRepeatErrCode/ReplaceErrCodeHelper.MatchErrCode: in no part under any name; nothing calls it (the
-        // group's diff-key paste, BGroup.2, reaches the keyword, idea, phone, windows, guides, lists, links, sublink and
+        // group's diff-key paste, BGroup.TransResourceNewLogic_ParentIntoPlan, reaches the keyword, idea, phone, windows, guides, lists, links, sublink and
         // short-sublink kinds, no senior kind).
         /// <summary>
         /// 数据粘贴(使用连带修改及连带删除时，用指定外键新数据粘贴)
@@ -849,7 +849,7 @@ namespace Editor.BLL.EditorDB
         // WordInsert: UpdateTime/UpdateUID columns, EModelOuter column descriptions (JW_Plan/JW_PlanGoogle/...),
         // ISeniorHeaderAtlas.GetColumnSelectForDescription, DBConfig.CheckRepeatErrCode/ReplaceErrCodeHelper, DBHelper.CurrTransaction/
         // Release, GridIndexFactory.Edit/TreeEditStatusFactory.Edit: in no part under any name; nothing calls it. (Its
-        // WordInsertEditFun stands: .9's SeniorHeaderAtlasWordInsertFun, same arguments.)
+        // WordInsertEditFun stands: .WordAndImage's SeniorHeaderAtlasWordInsertFun, same arguments.)
         /// <summary>
         /// 单词插入
         /// </summary>

@@ -24,7 +24,7 @@ namespace Editor.BLL.EditorDB
         // EditPause, EditDefault, EditDelete3And4 and AddTrackPara (and DelTrackPara below) are written over another
         // product's data layer and columns: EditorCommFactory.SelectByPageSql, SqlBuilder/EColumn<>/SqlInfo, VariantHelper,
         // MShortGuides(DataRow), SGHelper/EDataHelper, the Mode/Trial/Valud/IsValid/Name1-14/IDCode/T_Uuid columns and
-        // Url51-64/Name61-74; this product runs these jobs through the contexts of BShortGuides.17/.18.
+        // Url51-64/Name61-74; this product runs these jobs through the contexts of BShortGuides.QuickEditContexts/.DeleteCopyContexts.
 #if SHORTGUIDES_COMM_FACTORY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool EditPause(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, EPause aData)

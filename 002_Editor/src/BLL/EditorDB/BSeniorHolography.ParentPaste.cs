@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB {
 #if HOLOGRAPHY_TGTYPE_DAL
     // NoOriginDB2TargetDB, SameDB2TargetDB and OriginDB2TargetDB rest on another data layer: DBKey.Path, DBHelper.DBKey,
     // EDataType.TGType, ISeniorHolography.SetValueByDB and a three-argument GetCopyCommand, in no part under any name;
-    // their only caller, BSeniorHolography.6's Paste, is guarded BSENIORHOLOGRAPHY_PASTE.
+    // their only caller, BSeniorHolography.RestoreDelete's Paste, is guarded BSENIORHOLOGRAPHY_PASTE.
     /// <summary>
     /// 分类粘贴
     /// </summary>

@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
         #region 整块插入
         // Written for another data layer: DBHelper.Writer/MSeniorArticleDetailDal, WhereModel, LockHelper, MNodeConfig,
         // TreeEditStatusFactory.SetStatus, GridIndexFactory.UpBackupData; nothing in the first commit calls it
-        // (.7's CommonFun is its row step).
+        // (.ImageAndTrackUrl's CommonFun is its row step).
 #if BSENIORARTICLEDETAIL_WRITER
         /// <summary>
         /// 文章详情公共方法

@@ -542,7 +542,7 @@ namespace Editor.BLL.EditorDB
 						{
 							// A copy whose source shares this DBKey is pasted within the same
 							// database, a copy from a different key across databases; BatchCopy
-							// (.9) reads from the model's key and writes to this one in both.
+							// (.ParentPaste) reads from the model's key and writes to this one in both.
 							if (aData.Key.Key == aKey.Key)
 								return BatchCopy(aComm, aKey, aNewGroupUUIDList, aData);
 							else
@@ -550,7 +550,7 @@ namespace Editor.BLL.EditorDB
 						}
 					case CopyCutPasteType.Cut:
 						{
-							// Cut goes to ParentBatchPaste (.9) whether or not the source key matches.
+							// Cut goes to ParentBatchPaste (.ParentPaste) whether or not the source key matches.
 							return ParentBatchPaste(aComm, aKey, aNewGroupUUIDList, aData);
 						}
 				}

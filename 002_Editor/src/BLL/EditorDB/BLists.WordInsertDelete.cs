@@ -17,7 +17,7 @@ namespace Editor.BLL.EditorDB
     {
         // WordDelete is written for another product's word store (WholeUUID, ParendUUID, RepeatKey, WordIndex,
         // EditStatus, UpdateTime columns, Reader.scan<JW_Lists>/Writer.Put, MValue, RepeatState): no part holds
-        // these; nothing in the first commit calls BLists.WordDelete (BLists.18's WordDeleteContext does the job).
+        // these; nothing in the first commit calls BLists.WordDelete (BLists.WordEditWorkers's WordDeleteContext does the job).
 #if BLISTS_IBOX_WORDDELETE
         /// <summary>
         /// 词条按词编辑

@@ -602,7 +602,7 @@ namespace Editor.BLL.EditorDB
         #endregion
         #region 复制剪切粘贴
 #if BSENIORHOLOGRAPHY_PASTE
-        // Its workers CopparaPaste/CopyPaste/CutPaste stand in BSeniorHolography.7 as SameDB2TargetDB/
+        // Its workers CopparaPaste/CopyPaste/CutPaste stand in BSeniorHolography.ParentPaste as SameDB2TargetDB/
         // OriginDB2TargetDB/NoOriginDB2TargetDB, which stays out (column names by a hidden index through
         // JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn, another DAL's GetCopyCommand/SetValueByDB over DBKey.Path
         // and EDataType.TGType); nothing in the first commit calls Paste.

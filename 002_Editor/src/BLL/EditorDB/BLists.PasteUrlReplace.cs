@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
             }
         }
         
-#if BLISTS_BASEM_UPDATE // URLEdit: another product's row update (BaseM, DBHelper.BasicUpdateValue, MLists.UpdateTime, ILists.GetByMLists); nothing calls it (UrlEditContext.EditListsByUrl in BLists.17 is the lists' URL edit worker)
+#if BLISTS_BASEM_UPDATE // URLEdit: another product's row update (BaseM, DBHelper.BasicUpdateValue, MLists.UpdateTime, ILists.GetByMLists); nothing calls it (UrlEditContext.EditListsByUrl in BLists.PasteEditWorkers is the lists' URL edit worker)
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AdvEditResult URLEdit(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, URLEditModel aData)
         {

@@ -249,11 +249,11 @@ namespace Editor.BLL.EditorDB
 
 #if BGUIDES_TRACKPARA_FIELDS
 		// Written for another product's layout: the 33 columns it writes are the guides' (the same StringTable names
-		// BGuides.9 and .26's GuideValidationTask write: Url11-Url310 and three more), but it fills them with tracking
+		// BGuides.DelTrackPara and .TrackAddRestoreWorkers's GuideValidationTask write: Url11-Url310 and three more), but it fills them with tracking
 		// parameter fields and domain parts (TrackParaHelper.GetParaField1-5/GetUrlField1-10, DomainHelper), a key and a
 		// uid, read from 19 columns (StringTable 66440-66752) that no other file names and no guides table holds;
 		// DafaultValueConfig.DefaultUrlKey and a 7-argument DBEditor.UpdateTableWhere stand nowhere either.
-		// BGuides.TrackPara's AddTrackPara runs the job through the first commit's GuideValidationTask.ProcessGuideBatch (.26).
+		// BGuides.TrackPara's AddTrackPara runs the job through the first commit's GuideValidationTask.ProcessGuideBatch (.TrackAddRestoreWorkers).
 		/// <summary>
 		/// Fills the PC and mobile tracking parameters and the derived URL and domain parts for
 		/// each record. Stored values are reused where they exist, and the defaults are used

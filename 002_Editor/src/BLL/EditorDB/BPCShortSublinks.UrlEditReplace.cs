@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
     {
 #if PCSHORTSUBLINKS_OTHER_COLUMNS
         // Another product's columns and helpers (JW_PCShortSublinks_.Uuid/Uid/UpdateTime, ParameterHelper, HelpSQLiteDB,
-        // TaskCommand.TaskCounter): the URL edit runs in .18 (RunUrlEdit).
+        // TaskCommand.TaskCounter): the URL edit runs in .UrlWordWorkers (RunUrlEdit).
         /// <summary>
         /// 批量URL替换
         /// </summary>
@@ -239,7 +239,7 @@ namespace Editor.BLL.EditorDB
 
 #if PCSHORTSUBLINKS_OTHER_COLUMNS
         // Another product's columns and helpers (JW_PCShortSublinks_.Uuid/Uid/UpdateTime, WordReplaceEditModel.UUrlCol,
-        // ParameterHelper, HelpSQLiteDB, TaskCommand.TaskCounter): the replace runs in .18 (RunWordReplace).
+        // ParameterHelper, HelpSQLiteDB, TaskCommand.TaskCounter): the replace runs in .UrlWordWorkers (RunWordReplace).
         /// <summary>
         /// 批量关键词替换
         /// </summary>

@@ -127,7 +127,7 @@ namespace Editor.BLL.Online.Upload
                                         {
                                             // For added rows the uuid is remembered together with
                                             // the type label, so that the rows under it are skipped
-                                            // (as the row checks of .5-.7 do). Other tags leave no entry.
+                                            // (as the row checks of .ListAndLinkCheckers-.PlanGroupRunners do). Other tags leave no entry.
                                             tagErrorMessages[model.UUID] = uploadDataType.GetAttachBinderData() + "下的";
                                         }
                                         continue;

@@ -125,7 +125,7 @@ namespace Editor.BLL.EditorDB
 
 #if PCSHORTSUBLINKS_WORDINSERT_COLUMNS
         // Another product's columns (ColumnNames.Uuid/UpdateTime/PColRepeat/PColRefuseRepeat, PCShortSublinksDal,
-        // AuxTreeDal, SameNameHelper, FormualEditNameHelper): no table holds them; the word insert runs in .18 (RunWordInsert).
+        // AuxTreeDal, SameNameHelper, FormualEditNameHelper): no table holds them; the word insert runs in .UrlWordWorkers (RunWordInsert).
         /// <summary>
         /// Replaces text in the selected records inside one transaction. Batches run in parallel,
         /// and the transaction is committed only if nothing was cancelled and no exception escaped;

@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
         // Written for an UpdateUser and an UpdateTime column that the sub-chain table lacks, read and
         // written through a DaoFactory data access (GetExtModel/Update by key), TreeStatus.SeniorSubChain
         // and OperOtherHelper that no part holds; nothing in the first commit calls it under this form
-        // (BatchTrackPara's TrackURL is BSeniorSubChain.TrackURL.cs around .16's worker).
+        // (BatchTrackPara's TrackURL is BSeniorSubChain.TrackURL.cs around .AsyncSkipCampaign's worker).
         /// <summary>
         /// Applies one text edit, aData.CommonString, to the chosen fields of every selected row.
         /// The rows may be backed up first, and all the writes run in one transaction, which is
@@ -457,7 +457,7 @@ namespace Editor.BLL.EditorDB
         // Written for an UpdateUser and an UpdateTime column that the sub-chain table lacks, read and
         // written through a DaoFactory data access (GetExtModel/Update by key), TreeStatus.SeniorSubChain
         // and OperOtherHelper that no part holds; nothing in the first commit calls it under this form
-        // (BatchTrackPara's TrackURL is BSeniorSubChain.TrackURL.cs around .16's worker).
+        // (BatchTrackPara's TrackURL is BSeniorSubChain.TrackURL.cs around .AsyncSkipCampaign's worker).
         /// <summary>
         /// Rewrites the tracking URL fields named in aTemplate.URLModel.Coloums for each selected
         /// row, inside one transaction. Unlike WordCommon, it makes no backup.

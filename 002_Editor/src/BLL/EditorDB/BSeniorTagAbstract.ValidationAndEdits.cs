@@ -25,7 +25,7 @@ namespace Editor.BLL.EditorDB
     {
         #region 错误验证
 
-#if TAGABSTRACT_TB_COLUMNS // ToValid: the default columns name/beizhu/tagAbstractDesc/Rate2/TargetType2/TargetType (TbSeniorTagAbstract) that the tag abstract table lacks (JW_SeniorTagAbstract, CSeniorTagAbstract), ErrCenter, LocalStatusValidate.ValidColumn and ETagType.TAG_ADV, which no part holds; the ToValid that .4/.12 call stands in BSeniorTagAbstract.Defaults.cs
+#if TAGABSTRACT_TB_COLUMNS // ToValid: the default columns name/beizhu/tagAbstractDesc/Rate2/TargetType2/TargetType (TbSeniorTagAbstract) that the tag abstract table lacks (JW_SeniorTagAbstract, CSeniorTagAbstract), ErrCenter, LocalStatusValidate.ValidColumn and ETagType.TAG_ADV, which no part holds; the ToValid that .BackupAndList/.GroupProcess call stands in BSeniorTagAbstract.Defaults.cs
         /// <summary>
         /// 创建错误验证
         /// </summary>

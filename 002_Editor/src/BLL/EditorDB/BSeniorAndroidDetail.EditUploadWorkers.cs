@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
 
         // Written for another product's tables and columns: the one-click URL change reads PlanName/GroupName/URL/
         // PanelMaterialID columns of the detail and the JW_SeniorAndroidPlan/JW_SeniorAndroidGroup tables (TrackURL's
-        // TaskUpdateURLByPage, .12, does this job here); nothing constructs it.
+        // TaskUpdateURLByPage, .TrackUrlCheckPara, does this job here); nothing constructs it.
 #if BSENIORANDROIDDETAIL_PANELMATERIAL_APPUPLOAD
         #region 一键更改URL地址
         private sealed class ChangeURLAddressTask

@@ -362,7 +362,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 #if WINDOWS_EDIT_TRACK
-        // Another product's helpers (IWindows.ToSelectValid/ExecuteEdit, ValidEnum, DataStatus, _IsCommonEditTrackStart, EditBeforeTrack/UpdateAfterTrack/ReplaceAfterTrack): no piece holds them; the edit runs in BWindows.12/.13 (URLEditFun/ImageEditFun kept)
+        // Another product's helpers (IWindows.ToSelectValid/ExecuteEdit, ValidEnum, DataStatus, _IsCommonEditTrackStart, EditBeforeTrack/UpdateAfterTrack/ReplaceAfterTrack): no piece holds them; the edit runs in BWindows.CopyImportStates/.EditContexts (URLEditFun/ImageEditFun kept)
         //✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨
         //方法说明:URL批量编辑
         //方法名称:可以使用 ctrl + c 来复制
@@ -571,7 +571,7 @@ namespace Editor.BLL.EditorDB
             return isEdit;
         }
 #if WINDOWS_EDIT_TRACK
-        // Another product's helpers (IWindows.ToSelectValid/ExecuteEdit, ValidEnum, DataStatus, _IsCommonEditTrackStart, EditBeforeTrack/UpdateAfterTrack/ReplaceAfterTrack): no piece holds them; the edit runs in BWindows.12/.13 (URLEditFun/ImageEditFun kept)
+        // Another product's helpers (IWindows.ToSelectValid/ExecuteEdit, ValidEnum, DataStatus, _IsCommonEditTrackStart, EditBeforeTrack/UpdateAfterTrack/ReplaceAfterTrack): no piece holds them; the edit runs in BWindows.CopyImportStates/.EditContexts (URLEditFun/ImageEditFun kept)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult ImageEdit(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, ImageEditModel aData)
         {

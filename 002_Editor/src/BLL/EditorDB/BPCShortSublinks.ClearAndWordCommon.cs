@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
 
 #if PCSHORTSUBLINKS_WORDCOMMON_COLUMNS
         // Another product's model (MColumnData, node_uuid, __GetValue/__SetValue, BDataBaseLoader, WordCommonEditModel's
-        // Lhs/Rhs/TargetState/TableIndex): no table holds them; the row edit runs in .19 (CommonTaskState).
+        // Lhs/Rhs/TargetState/TableIndex): no table holds them; the row edit runs in .WordAndTemplateWorkers (CommonTaskState).
         /// <summary>
         /// Applies a single edit mode to every selected row, split into batches that run in
         /// parallel on a shared connection. Changes are committed only if the edit was not

@@ -529,7 +529,7 @@ namespace Editor.BLL.EditorDB
 			return _result;
 		}
 
-#if NAVIGATIONSUPREMACY_COEFFICIENT_RULES // TrackURL: over a coefficient-rule engine (TrackingRuleOption, ExcuteCommonParam, TemplateURLCoefficientRuleData, RuleExcuterCommon, DBHelper.SearchConfig, TreeBasic, CFunction, CommonConstant_*, URLEditModel.MainType/SubType/Coefficient, MConditionTemplate.LinkPage/ModelPage) and an active-record model (SelectByUUID, Update), which no part holds; the written TrackURL (BSeniorNavigationSupremacy.TrackURL, around .18's worker) stands in
+#if NAVIGATIONSUPREMACY_COEFFICIENT_RULES // TrackURL: over a coefficient-rule engine (TrackingRuleOption, ExcuteCommonParam, TemplateURLCoefficientRuleData, RuleExcuterCommon, DBHelper.SearchConfig, TreeBasic, CFunction, CommonConstant_*, URLEditModel.MainType/SubType/Coefficient, MConditionTemplate.LinkPage/ModelPage) and an active-record model (SelectByUUID, Update), which no part holds; the written TrackURL (BSeniorNavigationSupremacy.TrackURL, around .ApplyUrlTemplate's worker) stands in
 		/// <summary>
 		/// Builds the tracking URL for each selected record from the template and stores the tree
 		/// entries, all in one transaction that is rolled back on cancel or failure.

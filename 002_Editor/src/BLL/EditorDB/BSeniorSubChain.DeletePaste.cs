@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorSubChain
     {
 
-#if SUBCHAIN_OBFUSCATED_COLUMNS // columns named only by hidden constants (JW_SeniorSubChain.__tt*), SubClassJunctionIndex, JW_Part, an IDalJW_SeniorSubChain data access, BreviaryTableModel: no part holds them; nothing calls these (ParentPaste below stands over .7's workers)
+#if SUBCHAIN_OBFUSCATED_COLUMNS // columns named only by hidden constants (JW_SeniorSubChain.__tt*), SubClassJunctionIndex, JW_Part, an IDalJW_SeniorSubChain data access, BreviaryTableModel: no part holds them; nothing calls these (ParentPaste below stands over .PasteAndEdits's workers)
         #region 删除重录
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
 #endif
 
         #region 粘贴
-#if SUBCHAIN_OBFUSCATED_COLUMNS // columns named only by hidden constants (JW_SeniorSubChain.__tt*), SubClassJunctionIndex, JW_Part, an IDalJW_SeniorSubChain data access, BreviaryTableModel: no part holds them; nothing calls these (ParentPaste below stands over .7's workers)
+#if SUBCHAIN_OBFUSCATED_COLUMNS // columns named only by hidden constants (JW_SeniorSubChain.__tt*), SubClassJunctionIndex, JW_Part, an IDalJW_SeniorSubChain data access, BreviaryTableModel: no part holds them; nothing calls these (ParentPaste below stands over .PasteAndEdits's workers)
 
         /// <summary>
         /// 粘贴

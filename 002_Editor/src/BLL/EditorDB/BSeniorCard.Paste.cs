@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
         }
         #endregion
 
-#if SENIORCARD_BLOCK_LOC // the cut workers read Block/Loc columns the card table lacks, the copy ones CreateTime, ISeniorCard.Error/DbRecord/GetSourceSelectCommand/GetTargetInsertCommand, MCrack/BGEDItem: no part holds them; Paste and ParentPaste dispatch to them (ParentPaste's copy form stands as BSeniorCard.8's SenCard_Copy_SameKey); nothing calls them
+#if SENIORCARD_BLOCK_LOC // the cut workers read Block/Loc columns the card table lacks, the copy ones CreateTime, ISeniorCard.Error/DbRecord/GetSourceSelectCommand/GetTargetInsertCommand, MCrack/BGEDItem: no part holds them; Paste and ParentPaste dispatch to them (ParentPaste's copy form stands as BSeniorCard.UrlAndImageEdit's SenCard_Copy_SameKey); nothing calls them
         #region 粘贴
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace Editor.BLL.EditorDB
         #endregion
 #endif
 
-#if SENIORCARD_BLOCK_LOC // the cut workers read Block/Loc columns the card table lacks, the copy ones CreateTime, ISeniorCard.Error/DbRecord/GetSourceSelectCommand/GetTargetInsertCommand, MCrack/BGEDItem: no part holds them; Paste and ParentPaste dispatch to them (ParentPaste's copy form stands as BSeniorCard.8's SenCard_Copy_SameKey); nothing calls them
+#if SENIORCARD_BLOCK_LOC // the cut workers read Block/Loc columns the card table lacks, the copy ones CreateTime, ISeniorCard.Error/DbRecord/GetSourceSelectCommand/GetTargetInsertCommand, MCrack/BGEDItem: no part holds them; Paste and ParentPaste dispatch to them (ParentPaste's copy form stands as BSeniorCard.UrlAndImageEdit's SenCard_Copy_SameKey); nothing calls them
         #region 粘贴时，已存在的对象，再次插入（都没有三个对象，未测试）
         /// <summary>
         /// 粘贴时，已存在的对象，再次插入

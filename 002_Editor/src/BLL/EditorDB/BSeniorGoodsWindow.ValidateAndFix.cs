@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         /// <param name="aConn"></param>
         /// <param name="ParentUuid"></param>
-#if GOODSWINDOW_CONFLICT_RULE // a conflict-check command over the window's rows: ISeniorGoodsWindow holds none (no part writes a conflict rule for the window; the first commit's ConflictValid in .6 checks nothing) and the window has no ParentUuid column (GroupUUID)
+#if GOODSWINDOW_CONFLICT_RULE // a conflict-check command over the window's rows: ISeniorGoodsWindow holds none (no part writes a conflict rule for the window; the first commit's ConflictValid in .ValidPauseDefault checks nothing) and the window has no ParentUuid column (GroupUUID)
         public static void ReorganizeConflictValid(DbConnection aConn, long ParentUuid)
         {
             // Errors are logged and swallowed, so the caller gets no signal that the conflict

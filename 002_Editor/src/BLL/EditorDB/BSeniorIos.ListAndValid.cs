@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB
 #if BSENIORIOS_CAMPAIGN
         // ToValid checks campaign fields (CampaignUUID, CreativeUUID, App with IBGoodsiOS/BEnv, AdPlatform/EAD_Platform,
         // TargetPlatform/ETargetPlatform, Create/ECreate, ValidResult.PropertyName/ModelList) that JW_SeniorIos and no
-        // other part hold under any name; its callers are BSeniorIos.cs (a repeat of this piece) and BSeniorIos.4/.5 (out of the build).
+        // other part hold under any name; its callers are BSeniorIos.cs (a repeat of this piece) and BSeniorIos.UrlImageReplace/.Preview (out of the build).
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static List<ValidResult> ToValid(DBKey aKey, MSeniorIos aItem)
         {

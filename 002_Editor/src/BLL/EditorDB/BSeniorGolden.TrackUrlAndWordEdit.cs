@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
 #if SENIORGOLDEN_CHANGECOUNTER
 		// TrackURL writes a change counter Szsours and a second update time Updatetime2 (no golden table or model holds
 		// them) and the parent by ParentID, through BDALSeniorGolden.g(), a data layer no part holds. The written TrackURL
-		// (BSeniorGolden.TrackPara.cs, around BSeniorGolden.10's EditByCondition_URL_Task) stays the entry.
+		// (BSeniorGolden.TrackPara.cs, around BSeniorGolden.EditByCondition's EditByCondition_URL_Task) stays the entry.
 		#region 更新
 
 		/// <summary>
