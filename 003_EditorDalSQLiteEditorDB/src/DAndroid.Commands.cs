@@ -12,7 +12,7 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Android数据操作类: the conflict, default-tag, copy and delete-re-add commands that BAndroid.4/.5 run and that no
+    /// Android数据操作类: the conflict, default-tag, copy and delete-re-add commands that BAndroid.EditAndValidate/.DeletePaste run and that no
     /// piece of DAndroid holds.
     /// </summary>
     public partial class DAndroid

@@ -13,7 +13,7 @@ namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
     /// Android数据操作类: the full select that BAndroid's grid and list readers run with the report shown
-    /// (DAndroid.4's is written over another product's machine columns).
+    /// (DAndroid.SelectQueries's is written over another product's machine columns).
     /// </summary>
     public partial class DAndroid
     {

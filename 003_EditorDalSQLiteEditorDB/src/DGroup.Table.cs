@@ -23,7 +23,7 @@ namespace Editor.DalSQLite.EditorDB
     public partial class DGroup : Basic.DBasic, IGroup
     {
         /// <summary>
-        /// 组表名 (set by the constructor in DGroup.2.cs)
+        /// 组表名 (set by the constructor in DGroup.UploadCommands.cs)
         /// </summary>
         private readonly string groupTableName;
 

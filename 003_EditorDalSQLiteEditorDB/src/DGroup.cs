@@ -441,7 +441,7 @@ namespace Editor.DalSQLite.EditorDB
 
         #region GetByDepth
         /// <summary>
-        /// 数据区域的分组 (BSeniorAtlas.11's region jobs): the UUIDs of the group aGroupUuid when one is named and the
+        /// 数据区域的分组 (BSeniorAtlas.BatchTasks's region jobs): the UUIDs of the group aGroupUuid when one is named and the
         /// query is not deep, else of the plan aPlanUuid's groups when a plan is named, else of every group; read on a
         /// connection of its own to the account's database file (none when the file is missing).
         /// </summary>

@@ -14,7 +14,7 @@ namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
     /// Guides数据操作类: the replace, default-tag and list commands that BGuides' pieces run and that
-    /// no piece of DGuides holds (DGuides.6's list commands join another product's columns).
+    /// no piece of DGuides holds (DGuides.ChecksAndQueries's list commands join another product's columns).
     /// </summary>
     public partial class DGuides
     {
@@ -31,7 +31,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 设置参数(全部列): every column that the replace command names, through DGuides.5's SetParameter.
+        /// 设置参数(全部列): every column that the replace command names, through DGuides.SetParameter's SetParameter.
         /// </summary>
         public void SetParameter(DbCommand aComm, JW_Guides aModel)
         {

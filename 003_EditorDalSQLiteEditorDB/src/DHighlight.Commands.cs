@@ -7,7 +7,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Highlight数据操作类: the default-tag command that BHighlight.4's logo edit calls through IHighlight (as DIos.Commands).
+    /// Highlight数据操作类: the default-tag command that BHighlight.BatchUpdateAsyncTaskSlip's logo edit calls through IHighlight (as DIos.Commands).
     /// </summary>
     public partial class DHighlight
     {

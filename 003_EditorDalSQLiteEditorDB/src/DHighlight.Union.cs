@@ -12,7 +12,7 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Highlight数据操作类: the grid's selects that BHighlight.2 runs and that no piece of DHighlight
+    /// Highlight数据操作类: the grid's selects that BHighlight.EditBackupList runs and that no piece of DHighlight
     /// holds: each row with its plan's and group's name, pause and online status (PName, PPause,
     /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus), and with the report figures.
     /// </summary>

@@ -14,7 +14,7 @@ namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
     /// Idea数据操作类: the restore, default-tag and copy commands that BIdea calls through IIdea and
-    /// that no piece of DIdea holds for this table (DIdea.2.cs's restore names the columns of another
+    /// that no piece of DIdea holds for this table (DIdea.ReplaceSelectUpdate.cs's restore names the columns of another
     /// table; its select and updates build). Each only builds a command on the given connection; values travel as
     /// parameters. Columns: those of JW_Idea.
     /// </summary>

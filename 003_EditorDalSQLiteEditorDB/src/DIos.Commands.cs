@@ -12,7 +12,7 @@ namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
     /// Ios数据操作类: the union select and the default-tag command that the iOS tracking worker
-    /// (BIos.cs.1777860178140) calls through IIos (as DAndroid.Commands).
+    /// (BIos.AdvUpdatePhoneState) calls through IIos (as DAndroid.Commands).
     /// </summary>
     public partial class DIos
     {

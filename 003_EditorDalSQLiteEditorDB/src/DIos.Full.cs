@@ -14,7 +14,7 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Ios数据操作类: the union and report selects that BIos.3's grid loads call through IIos (as
+    /// Ios数据操作类: the union and report selects that BIos.EditBackupList's grid loads call through IIos (as
     /// DSublink's): the asked columns with the plan's and group's name, pause and online status
     /// (PName, PPause, PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus), and with the report
     /// totals of JW_IosRpt between two dates (RClick, RCost, RImpression, RCtr, RCpc).

@@ -11,13 +11,13 @@ namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
     /// The links' by-column parameters and default-tag commands, which the BLinks pieces call and no DLinks
-    /// piece holds; in the form of DLists.7 and DGuides.Commands.
+    /// piece holds; in the form of DLists.SetParameter and DGuides.Commands.
     /// </summary>
     public partial class DLinks
     {
         /// <summary>
         /// 设置参数: each named column under its own name (the update commands bind "@" + column), the value
-        /// from the model's SqlGet method of that column; an unknown name is skipped, as DLists.7 does.
+        /// from the model's SqlGet method of that column; an unknown name is skipped, as DLists.SetParameter does.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetParameter(DbCommand aComm, JW_Links aModel, params string[] aColumns)
@@ -33,7 +33,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// The contain condition over a list of numbers (the links' batches by UUID), as DLinks.7's over texts.
+        /// The contain condition over a list of numbers (the links' batches by UUID), as DLinks.QueryParts's over texts.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Editor.Domain.SQL.Model.SqlWhere GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
@@ -79,7 +79,7 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// 获取还原命令: the link's values go back to their downloaded (Bak) values, its local status is
-        /// emptied and its tag is Default (as DWindows' and DMobileShortSublinks'; DLinks.4's names another
+        /// emptied and its tag is Default (as DWindows' and DMobileShortSublinks'; DLinks.SelectUpdateRestore's names another
         /// product's columns). The UUID can be rebound with SetParameter.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace Editor.DalSQLite.EditorDB
     public partial class DLinks : Basic.DBasic, ILinks
     {
         /// <summary>
-        /// 分页读取索引 (BLinks.18's template edit): the links' UUIDs in order, one page of aPageSize after
+        /// 分页读取索引 (BLinks.AdvanceEdits's template edit): the links' UUIDs in order, one page of aPageSize after
         /// another, until aTotalCount rows are read.
         /// </summary>
         public List<List<long>> GetPageUUID(DbConnection aConn, string aModelName, int aTotalCount, int aPageSize)

@@ -10,7 +10,7 @@ namespace Editor.DalSQLite.EditorDB
     public partial class DLists
     {
         /// <summary>
-        /// The contain condition over a list of numbers (BLists.GetList by UUIDs), as DLists.6's over texts.
+        /// The contain condition over a list of numbers (BLists.GetList by UUIDs), as DLists.QueryParts's over texts.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
@@ -40,7 +40,7 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// 获取还原命令: the list's values go back to their downloaded (Bak) values, its local status is emptied and its
-        /// tag is Default (as DWindows'; DLists.3's names other columns). The UUID can be rebound with SetParameter.
+        /// tag is Default (as DWindows'; DLists.SelectUpdateRestore's names other columns). The UUID can be rebound with SetParameter.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Data.Common.DbCommand GetRestoreCommand(System.Data.Common.DbConnection aConn, long aUuid)

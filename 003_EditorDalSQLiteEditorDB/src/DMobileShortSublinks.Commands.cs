@@ -14,7 +14,7 @@ namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
     /// The mobile short sublinks' default-tag, union and full selects. The first commit's pieces that hold
-    /// these (DMobileShortSublinks.5's default tag, .7's union) name another product's columns; these are
+    /// these (DMobileShortSublinks.TagUploadWhere's default tag, .SelectQueries's union) name another product's columns; these are
     /// written for JW_MobileShortSublinks, in the form of DGuides.Commands and DHighlight.Union.
     /// </summary>
     public partial class DMobileShortSublinks
@@ -57,7 +57,7 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// 还原: the row's values back from their *Bak values, LocalStatus emptied, tag Default (as the
-        /// idea's restore; DMobileShortSublinks.3's restore names another product's soft-delete columns).
+        /// idea's restore; DMobileShortSublinks.SelectUpdateRestore's restore names another product's soft-delete columns).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
@@ -106,7 +106,7 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// 剪切粘贴: row aUUID moves under group aGroupUUID (and that group's plan), with the plan and group IDs
-        /// given (BMobileShortSublinks.8's cut paste).
+        /// given (BMobileShortSublinks.DeletePaste's cut paste).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetCutPasteCommand(DbConnection aConn, long aUUID, long aPlanID, long aGroupID, long aGroupUUID)
@@ -124,7 +124,7 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// 联合查询: the rows with their plan's and group's name, pause and online status (PName, PPause,
-        /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus, as BMobileShortSublinks.4 reads them).
+        /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus, as BMobileShortSublinks.BackupAndList reads them).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)

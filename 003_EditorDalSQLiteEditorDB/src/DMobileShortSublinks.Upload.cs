@@ -8,7 +8,7 @@ namespace Editor.DalSQLite.EditorDB
     {
         /// <summary>
         /// 数据上传(新增): the row gets its online ID, its plan's and group's; its online copies take its values; tagged Default.
-        /// (DMobileShortSublinks.5's pair is written for another product's columns and stays under #if.)
+        /// (DMobileShortSublinks.TagUploadWhere's pair is written for another product's columns and stays under #if.)
         /// </summary>
         public DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID, long aGroupID)
         {

@@ -7,7 +7,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Phone数据操作类: the tag, restore and delete-re-add commands that BPhone.2/.3 call through IPhone
+    /// Phone数据操作类: the tag, restore and delete-re-add commands that BPhone.DeleteAndReplace/.WordEditWorkers call through IPhone
     /// (as DAndroid.Commands / DIdea.Commands). Each binds the row's UUID, rebound with SetParameter(aComm, "UUID", uuid).
     /// </summary>
     public partial class DPhone

@@ -16,7 +16,7 @@ namespace Editor.DalSQLite.EditorDB
     /// The list queries that the entity logic's GetListFull/GetDataReader pieces call: the rows
     /// with their plan's and group's name and pause (Union), and also the report sums of the
     /// date range (Full, over JW_SeniorAndroidRpt), as DSeniorCss.Union gives them. The first-commit
-    /// piece that names these commands (DSeniorAndroid.2) joins another product's tables (JW_PLAN_NAME,
+    /// piece that names these commands (DSeniorAndroid.SelectQueries) joins another product's tables (JW_PLAN_NAME,
     /// JW_SENIORSTUDENT_ID, CTR_TXT_READ) and stays out.
     /// </summary>
     public partial class DSeniorAndroid

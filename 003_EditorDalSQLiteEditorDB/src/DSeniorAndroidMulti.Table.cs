@@ -416,7 +416,7 @@ namespace Editor.DalSQLite.EditorDB
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
         // The union and full selects that BSeniorAndroidMulti's grid and list reads call; the first commit's
-        // (DSeniorAndroidMulti.4) join other columns (PlanVoice, GroupNumber, PlayCount ...) and stay under #if.
+        // (DSeniorAndroidMulti.ChecksAndQueries) join other columns (PlanVoice, GroupNumber, PlayCount ...) and stay under #if.
         private static string TableColumnList(SqlColumn[] aColumns)
         {
             if (aColumns == null || aColumns.Length == 0)

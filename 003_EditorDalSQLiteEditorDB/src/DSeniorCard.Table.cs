@@ -119,7 +119,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 恢复默认标记 (what BSeniorCard.5's UpdateDefaultTag calls per batch): the batch's rows tagged Update whose
+        /// 恢复默认标记 (what BSeniorCard.ValidAndBatchEdits's UpdateDefaultTag calls per batch): the batch's rows tagged Update whose
         /// edit columns equal their backups go back to Default; returns the rows changed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

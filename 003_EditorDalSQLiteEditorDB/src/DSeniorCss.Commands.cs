@@ -7,8 +7,8 @@ using Editor.Domain.EditorDB;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// The per-row default tag command that BSeniorCss.4's edit workers call (the UUID bound by the caller); the
-    /// first-commit piece that names a default tag command (DSeniorCss.3) takes a list and writes another table's
+    /// The per-row default tag command that BSeniorCss.UpdateAndUrlTasks's edit workers call (the UUID bound by the caller); the
+    /// first-commit piece that names a default tag command (DSeniorCss.ReAddDefaultTag) takes a list and writes another table's
     /// columns (TagUUID, TagID, Index).
     /// </summary>
     public partial class DSeniorCss
@@ -34,7 +34,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// The same, with the row's UUID bound (BSeniorCss.3's tasks build it once with 0 and re-bind it per row).
+        /// The same, with the row's UUID bound (BSeniorCss.StatusAndRestoreTasks's tasks build it once with 0 and re-bind it per row).
         /// </summary>
         public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
         {
@@ -45,7 +45,7 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// Restores one row from its backup columns (each column takes its Bak value) and tags it Default; the
-        /// first-commit restore command (DSeniorCss.2) writes another table's columns.
+        /// first-commit restore command (DSeniorCss.Restore) writes another table's columns.
         /// </summary>
         public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
         {

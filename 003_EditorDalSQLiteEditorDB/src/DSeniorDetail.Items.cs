@@ -9,7 +9,7 @@ using Editor.Domain.SQL.Model;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// SeniorDetail: ItemsTransaction, which BSeniorDetail.8's Update/ValidAll call and no piece holds: the UUIDs of
+    /// SeniorDetail: ItemsTransaction, which BSeniorDetail.UpdateAndValid's Update/ValidAll call and no piece holds: the UUIDs of
     /// the rows aWhere selects are handed to aAction in batches of EditorConfig.TaskCount, inside one transaction on
     /// aConn (committed when every batch ran, rolled back on an exception).
     /// </summary>

@@ -68,7 +68,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// The default-tag command of GetDefaultTagCommand(aConn, aUuid) over a list of rows (BSeniorGoodsWindow.14's
+        /// The default-tag command of GetDefaultTagCommand(aConn, aUuid) over a list of rows (BSeniorGoodsWindow.ValidateAndFix's
         /// DealWithConflictUuid), each UUID a parameter.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

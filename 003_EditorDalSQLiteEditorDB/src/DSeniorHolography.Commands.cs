@@ -21,7 +21,7 @@ namespace Editor.DalSQLite.EditorDB
         private const string BakPairs = "Title,PicImg,DescText,ShowUrl,TargetUrl,Price,Attribute2,Text2,Attribute3,Text3,ProUrl,Pause,Repeat,PhoneLibRelations,AppLibRelations,ImageLibRelations";
 
         /// <summary>
-        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorHolography.6's
+        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorHolography.RestoreDelete's
         /// restore).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -88,7 +88,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// The same for each row of aIndexs (BSeniorHolography.11's default-tag worker).
+        /// The same for each row of aIndexs (BSeniorHolography.ValidPauseStates's default-tag worker).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)

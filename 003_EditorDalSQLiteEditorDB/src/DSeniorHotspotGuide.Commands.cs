@@ -21,7 +21,7 @@ namespace Editor.DalSQLite.EditorDB
         private const string BakPairs = "Title,PicImg,DescText,ShowUrl,TargetUrl,H11,SubpathText11,SubpathText12,SubpathText13,TargetUrl1,H21,SubpathText21,SubpathText22,SubpathText23,TargetUrl2,H31,SubpathText31,SubpathText32,SubpathText33,TargetUrl3,Pause,Repeat,PhoneLibRelations,AppLibRelations,ImageLibRelations";
 
         /// <summary>
-        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorHotspotGuide.6's
+        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorHotspotGuide.TrackAddRestore's
         /// restore).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

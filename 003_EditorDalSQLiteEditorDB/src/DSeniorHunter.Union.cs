@@ -10,7 +10,7 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// The joined select that BSeniorHunter.4's URL edit worker reads (GetSelectUnionComm), which no piece holds: every
+    /// The joined select that BSeniorHunter.BatchTasks's URL edit worker reads (GetSelectUnionComm), which no piece holds: every
     /// column of the row with its group's name as ParentName and its plan's name as Name (the worker hands them on as
     /// the unit and plan names of the tracking template).
     /// </summary>

@@ -468,7 +468,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorNavigationSupremacy.7's
+        /// 还原: the rows' tag back to Default and each edited column back to its backup (BSeniorNavigationSupremacy.TrackParaAddRestore's
         /// restore).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -503,7 +503,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <summary>
         /// The rows joined with their plan and group (PName … GGroupOnlineStatus) and the report table's sums
         /// over the date range (RClick, RCost, RImpression, RCtr, RCpc), in the form of the tag text's; the first
-        /// commit's, in DSeniorNavigationSupremacy.3, reads another product's report columns.
+        /// commit's, in DSeniorNavigationSupremacy.ChecksAndQueries, reads another product's report columns.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)

@@ -8,7 +8,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// SeniorTagText: GetDatasByBatch, which BSeniorTagText.16's UpdateMultiByImage/TagAdvUpdateByMulti call and no
+    /// SeniorTagText: GetDatasByBatch, which BSeniorTagText.UpdateByMulti's UpdateMultiByImage/TagAdvUpdateByMulti call and no
     /// piece holds: the UUIDs of the table's rows (the call names no filter) are handed to aAction in batches of
     /// EditorConfig.TaskCount on aConn, and returned.
     /// </summary>

@@ -73,7 +73,7 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 设置参数(全部列): every column the insert and replace commands name, through DWindows.3's;
+        /// 设置参数(全部列): every column the insert and replace commands name, through DWindows.ParametersAndUnion's;
         /// that one binds ConflictsStatus under "LazyStatus" and Repeat under "`Repeat`", so these two
         /// are bound here under their column names.
         /// </summary>
@@ -124,8 +124,8 @@ namespace Editor.DalSQLite.EditorDB
         /// <summary>
         /// 完整查询: the windows with their plan's and group's name, pause and online status (PName, PPause,
         /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus) and their report figures from aStartDate to
-        /// aEndDate (of one device type unless All): RClick, RImpression, RCost, RCtr, RCpc, as BWindows.3 reads
-        /// them (the first commit's, DWindows.4, names another product's report columns).
+        /// aEndDate (of one device type unless All): RClick, RImpression, RCost, RCtr, RCpc, as BWindows.BackupAndList reads
+        /// them (the first commit's, DWindows.SelectQueries, names another product's report columns).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetSelectFullCommand(DbConnection aConn, System.DateTime aStartDate, System.DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
