@@ -1,7 +1,7 @@
 namespace Editor.Domain
 {
     /// <summary>
-    /// 公共字段名 (BSeniorHotspotGuide.17): the key and update-time columns that every entity table holds.
+    /// 公共字段名 (BSeniorHotspotGuide.CopyBatchUpdate): the key and update-time columns that every entity table holds.
     /// </summary>
     public static class FieldConst
     {

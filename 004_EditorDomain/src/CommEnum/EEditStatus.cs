@@ -1,7 +1,7 @@
 namespace Editor.Domain.CommEnum
 {
     /// <summary>
-    /// 编辑状态 (the mark TreeEditStatusFactory.UpdateEditStatus records for an edited record; BGuides.7)
+    /// 编辑状态 (the mark TreeEditStatusFactory.UpdateEditStatus records for an edited record; BGuides.PauseDefaultTrack)
     /// </summary>
     public enum EEditStatus
     {

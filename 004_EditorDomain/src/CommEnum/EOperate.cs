@@ -1,7 +1,7 @@
 namespace Editor.Domain.CommEnum
 {
     /// <summary>
-    /// 操作类型 (of an entry that BUDBSeries.UpdateLog records; BGuides.7)
+    /// 操作类型 (of an entry that BUDBSeries.UpdateLog records; BGuides.PauseDefaultTrack)
     /// </summary>
     public enum EOperate
     {

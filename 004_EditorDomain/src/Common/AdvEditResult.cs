@@ -43,7 +43,7 @@ namespace Editor.Domain.Common
         public int FailCount;
 
         /// <summary>
-        /// 是否已取消 (BSeniorHotspotGuide.17's batch edits)
+        /// 是否已取消 (BSeniorHotspotGuide.CopyBatchUpdate's batch edits)
         /// </summary>
         public bool IsCancel { get; set; }
     }

@@ -30,7 +30,7 @@ namespace Editor.Domain.Common
         public List<long> Indexs { get { return this._Indexs; } set { this._Indexs = value; } }
 
         /// <summary>
-        /// The source group and its plan, which BSeniorAndroidMultiSupremacy.9's cut paste hands on as the
+        /// The source group and its plan, which BSeniorAndroidMultiSupremacy.ParentPaste's cut paste hands on as the
         /// rows' old group; nothing sets them yet (0: no source group).
         /// </summary>
         public long GroupUUID { get; set; }

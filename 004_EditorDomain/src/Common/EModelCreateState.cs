@@ -1,7 +1,7 @@
 namespace Editor.Domain.Common
 {
     /// <summary>
-    /// How a grid row's model came to be (BMobileShortSublinks.4's grid sort puts Empty rows last).
+    /// How a grid row's model came to be (BMobileShortSublinks.BackupAndList's grid sort puts Empty rows last).
     /// </summary>
     public enum EModelCreateState
     {

@@ -19,7 +19,7 @@ namespace Editor.Domain.Common
         public bool NeedBackup { get; set; }
 
         /// <summary>
-        /// 所选数据的UUID (BSeniorBooking.8's batch edits read the selection here)
+        /// 所选数据的UUID (BSeniorBooking.WordBatch's batch edits read the selection here)
         /// </summary>
         public List<long> TaskUUID { get; set; }
     }

@@ -8,13 +8,13 @@ namespace Editor.Domain.Config
     public partial class DataGridConfig
     {
         /// <summary>
-        /// 操作日志表格配置 (JW_OperationLog); DataGridConfig.6.cs holds another version of this
+        /// 操作日志表格配置 (JW_OperationLog); DataGridConfig.ShortSublinksAndLists.cs holds another version of this
         /// class over a JW_Operation table that nothing declares, whose columns the log table lacks
         /// </summary>
         public partial class Operation
         {
             /// <summary>
-            /// 默认排序：none, as in DataGridConfig.6.cs
+            /// 默认排序：none, as in DataGridConfig.ShortSublinksAndLists.cs
             /// </summary>
             public static List<SqlSort> DefaultSort = null;
 

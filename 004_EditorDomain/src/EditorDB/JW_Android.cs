@@ -1498,7 +1498,7 @@ namespace Editor.Domain.EditorDB
 
 		/// <summary>
 		/// 列名: the table's column names and the union select's plan and group name columns, as the
-		/// Android pieces name them (BAndroid.8).
+		/// Android pieces name them (BAndroid.BatchEdit).
 		/// </summary>
 		public static class __Cols
 		{

@@ -1,7 +1,7 @@
 namespace Editor.Domain.EditorDB
 {
     /// <summary>
-    /// JW_Guides' column names, as BGuides.3 names them
+    /// JW_Guides' column names, as BGuides.BackupAndList names them
     /// </summary>
     public static class JW_GuidesEN
     {

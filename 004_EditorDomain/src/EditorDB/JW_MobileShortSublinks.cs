@@ -1785,7 +1785,7 @@ namespace Editor.Domain.EditorDB
         public static readonly List<string> Primarykey = new List<string>{"UUID"};
         #endregion
     
-        // Column names as the mobile short sublinks' pieces read them (BMobileShortSublinks.5, ...).
+        // Column names as the mobile short sublinks' pieces read them (BMobileShortSublinks.QueriesAndChecks, ...).
         public const string UUIDName = nameof(UUID);
         public const string RepeatName = nameof(Repeat);
         public const string PlanUUIDName = nameof(PlanUUID);

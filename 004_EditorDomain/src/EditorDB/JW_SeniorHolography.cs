@@ -1694,7 +1694,7 @@ namespace Editor.Domain.EditorDB
         public const string x_box_JHS = "x_box_JHS";
 
         /// <summary>
-        /// Stand-in for the hidden string accessor that BSeniorHolography.7 names its columns by: a placeholder from the
+        /// Stand-in for the hidden string accessor that BSeniorHolography.ParentPaste names its columns by: a placeholder from the
         /// index alone, like those in stubs/HiddenStrings.
         /// </summary>
         public static string jFxhJqpY2xpSpmbjsRhJxvxkn(int index) { return HiddenStrings.SeniorHolographyStrings.jFxhJqpY2xpSpmbjsRhJxvxkn(index); }

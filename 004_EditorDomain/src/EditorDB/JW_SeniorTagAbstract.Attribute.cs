@@ -1,7 +1,7 @@
 namespace Editor.Domain.EditorDB
 {
     /// <summary>
-    /// 高级样式公共列: the column names that every advanced component table shares (ids, local status, update time). DSeniorTagAbstract.3 binds its parameters under these names.
+    /// 高级样式公共列: the column names that every advanced component table shares (ids, local status, update time). DSeniorTagAbstract.ParametersAndUnion binds its parameters under these names.
     /// </summary>
     public static class JW_BaseSeniorAbstract
     {
@@ -19,7 +19,7 @@ namespace Editor.Domain.EditorDB
     }
 
     /// <summary>
-    /// 高级样式状态列: the check columns (conflict, repeat, reason) of the advanced component tables. DSeniorTagAbstract.3 binds its parameters under these names.
+    /// 高级样式状态列: the check columns (conflict, repeat, reason) of the advanced component tables. DSeniorTagAbstract.ParametersAndUnion binds its parameters under these names.
     /// </summary>
     public static class JW_TagSeniorAbstract
     {
@@ -32,7 +32,7 @@ namespace Editor.Domain.EditorDB
     }
 
     /// <summary>
-    /// 标签摘要列: the tag abstract table's own columns. DSeniorTagAbstract.3 binds its parameters under these names.
+    /// 标签摘要列: the tag abstract table's own columns. DSeniorTagAbstract.ParametersAndUnion binds its parameters under these names.
     /// </summary>
     public partial class JW_SeniorTagAbstract
     {

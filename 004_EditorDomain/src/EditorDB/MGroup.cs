@@ -46,11 +46,11 @@ namespace Editor.Domain.EditorDB
             return this.UUID == 0;
         }
 
-        // The group's name in the union and full selects, under the alias it is read by (BWindows.3).
+        // The group's name in the union and full selects, under the alias it is read by (BWindows.BackupAndList).
         public const string CGName = "GName";
 
         /// <summary>
-        /// The group this one was copied from: BGroup.2 copies its children under this group.
+        /// The group this one was copied from: BGroup.TransResourceNewLogic_ParentIntoPlan copies its children under this group.
         /// </summary>
         public long ParentUUID { get; set; }
     }

@@ -195,7 +195,7 @@ namespace Editor.Domain.EditorDB
         }
 
         /// <summary>
-        /// 行锁: the item's own lock, on which BIos.4's parallel checks add their results.
+        /// 行锁: the item's own lock, on which BIos.QueriesChecksEdits's parallel checks add their results.
         /// </summary>
         public readonly object _SetLock = new object();
 

@@ -593,7 +593,7 @@ namespace Editor.Domain.EditorDB
         }
 
         /// <summary>
-        /// A copy of the row (its fields, not the objects they point to); BSeniorGoodsCardSlogan.11 edits the copy.
+        /// A copy of the row (its fields, not the objects they point to); BSeniorGoodsCardSlogan.WordDeleteCommon edits the copy.
         /// </summary>
         public object Clone()
         {

@@ -643,7 +643,7 @@ namespace Editor.Domain.EditorDB
         }
 
         // The plan and group columns of the union and full selects, under the aliases they are read by
-        // (BWindows.3; as the other entities' selects name them).
+        // (BWindows.BackupAndList; as the other entities' selects name them).
         public const string CPName = "PName";
         public const string CPPause = "PPause";
         public const string CGPause = "GPause";

@@ -1,7 +1,7 @@
 namespace Editor.Domain.Error
 {
     /// <summary>
-    /// 文本校验的错误代码：the codes BWindows.13's edit workers strip from a row's stored status before
+    /// 文本校验的错误代码：the codes BWindows.EditContexts's edit workers strip from a row's stored status before
     /// adding the fresh validation results. The first commit holds neither their numbers nor the code that
     /// sets them, so they are numbered here from 9903001, clear of the platform codes and of ErrorCode's.
     /// </summary>

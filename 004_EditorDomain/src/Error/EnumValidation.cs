@@ -2,7 +2,7 @@ namespace Editor.Domain.Error
 {
     /// <summary>
     /// 校验代码: the validation codes that the batch workers read from a row's LocalStatus
-    /// (BMobileShortSublinks.20 drops a row's stale URL-tracking entry by it). The first commit holds
+    /// (BMobileShortSublinks.SublinkTaskState drops a row's stale URL-tracking entry by it). The first commit holds
     /// neither the class nor its numbers; the code is numbered after ErrorCode's (9902001 on).
     /// </summary>
     public sealed class EnumValidation

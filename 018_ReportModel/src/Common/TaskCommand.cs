@@ -293,7 +293,7 @@ namespace Editor.Domain.Common
         }
 
         /// <summary>
-        /// 进度回调: reports the percentage (out of 100), as the iOS pieces (BIOS.5) call it.
+        /// 进度回调: reports the percentage (out of 100), as the iOS pieces (BIos.AddRestoreDelete) call it.
         /// </summary>
         public void CallBack(int aPercent)
         {
@@ -315,7 +315,7 @@ namespace Editor.Domain.Common
         }
 
         /// <summary>
-        /// 界面同步上下文 (BGuides.18 sends its progress through it): the screen sets its own; by
+        /// 界面同步上下文 (BGuides.WordDelete sends its progress through it): the screen sets its own; by
         /// default a call runs on the calling thread.
         /// </summary>
         public SynchronizationContext UiSyn { get; set; } = new SynchronizationContext();

@@ -1,7 +1,7 @@
 namespace Pro.Common
 {
     /// <summary>
-    /// 系统字符串: the fixed strings the Android pieces compare and strip (BAndroid.8).
+    /// 系统字符串: the fixed strings the Android pieces compare and strip (BAndroid.BatchEdit).
     /// </summary>
     public static class SysString
     {

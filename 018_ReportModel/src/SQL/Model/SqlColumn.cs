@@ -42,10 +42,10 @@ namespace Editor.Domain.SQL.Model
         public static SqlColumn LocalStatus { get { return new SqlColumn("LocalStatus"); } }
         public static SqlColumn LastUpdateTime { get { return new SqlColumn("LastUpdateTime"); } }
 
-        // A column named by its name alone (SqlColumn[] lists written as names: BKeyword.5).
+        // A column named by its name alone (SqlColumn[] lists written as names: BKeyword.CopyTransferTasks).
         public static implicit operator SqlColumn(string aColumnName) { return new SqlColumn(aColumnName); }
 
-        // The key column as BSeniorAtlas.11 names it (EEditorDBColumns.ID, with UUID, Tag, ... above).
+        // The key column as BSeniorAtlas.BatchTasks names it (EEditorDBColumns.ID, with UUID, Tag, ... above).
         public static SqlColumn ID { get { return new SqlColumn("ID"); } }
     }
 

@@ -80,7 +80,7 @@ namespace Editor.Domain.SQL.Model
         }
 
         /// <summary>
-        /// 筛选项: a column, its value and the sign (BGuides.7's SqlWhere(column, value, sign)).
+        /// 筛选项: a column, its value and the sign (BGuides.PauseDefaultTrack's SqlWhere(column, value, sign)).
         /// </summary>
         public SqlWhere(string aColumnName, object aValue, SQL.Enum.ESqlSearchSign aSearch)
         {
