@@ -1,4 +1,4 @@
-// Stand-in for the hidden string accessor CS.B("og!...") that BLinks.13 logs through (scrambled literals):
+// Stand-in for the hidden string accessor CS.B("og!...") that BLinks.CheckPara logs through (scrambled literals):
 // a placeholder made from the scrambled text itself; nothing is decoded.
 public static class CS
 {

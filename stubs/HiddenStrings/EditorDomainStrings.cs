@@ -58,7 +58,7 @@ public static class StringDecryptor
 }
 
 // Stand-in for the hidden string accessor JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn (part 004), which
-// BSeniorHolography.7 names its columns by; JW_SeniorHolography's member hands on to it.
+// BSeniorHolography.ParentPaste names its columns by; JW_SeniorHolography's member hands on to it.
 namespace HiddenStrings
 {
     public static class SeniorHolographyStrings

@@ -1,5 +1,5 @@
 // Stand-in for the hidden message resource table that MsgResourceManager.GetMessageInfo(ResourceType, EditorResources)
-// reads (BSeniorHotspotGuide.6's log messages): a placeholder made from the key's index alone; nothing is decoded.
+// reads (BSeniorHotspotGuide.TrackAddRestore's log messages): a placeholder made from the key's index alone; nothing is decoded.
 public enum ResourceType
 {
     Frame

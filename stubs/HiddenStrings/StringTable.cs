@@ -115,7 +115,7 @@ public static class LanguageHelper
     public static string GetChnEngValue(int index) { return HiddenStrings.Placeholder.For(index); }
 }
 
-// Stand-in for the hidden string table that BIos.4 reads as StringTable.ObfuscationString(n) (its
+// Stand-in for the hidden string table that BIos.QueriesChecksEdits reads as StringTable.ObfuscationString(n) (its
 // column names and labels): placeholders from the index alone.
 namespace HiddenStrings
 {

@@ -1,5 +1,5 @@
 // Stand-in for the editor's message tables (GlobalConfig.BuildMsg over the Translation* keys), read
-// by the keyword task pieces (part 002, BKeyword.5): the language table is not in the first commit,
+// by the keyword task pieces (part 002, BKeyword.CopyTransferTasks): the language table is not in the first commit,
 // so each message is a placeholder made from its key and arguments alone; nothing is decoded.
 namespace Editor.Domain.Config
 {

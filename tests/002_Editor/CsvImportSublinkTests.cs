@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.Editor
 {
     /// <summary>
-    /// A 360 CSV file's sublink rows imported through CsvImportQH360 (its piece .4): written under
+    /// A 360 CSV file's sublink rows imported through CsvImportQH360 (its piece .Sublinks): written under
     /// the row's group, and a row imported again updates the stored sublink.
     /// </summary>
     public class CsvImportSublinkTests : IDisposable

@@ -15,7 +15,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The Android tracking edit through BAndroid.TrackURL (BatchTrackPara's call), which runs the first commit's
-    /// BatchComplexFun (BAndroid.8), on a real SQLite file.
+    /// BatchComplexFun (BAndroid.BatchEdit), on a real SQLite file.
     /// </summary>
     public class AndroidTrackUrlTests : IDisposable
     {

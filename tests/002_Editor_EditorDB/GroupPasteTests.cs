@@ -113,7 +113,7 @@ namespace Tests.EditorDB
         public void AGroupCopiedFromAnotherAccount_BringsItsKeywordsAndIdeas_CheckedByTheirValidation()
         {
             // The cross-account group paste (BGroup.ParentPaste_Copy_DiffKey) hands each new group to
-            // BGroup.2's TransResourceNewLogic_ParentIntoPlan, whose guides, lists and links steps select
+            // BGroup.TransResourceNewLogic_ParentIntoPlan's TransResourceNewLogic_ParentIntoPlan, whose guides, lists and links steps select
             // through hidden SQL text; its keyword and idea steps run here as it calls them.
             DBKey other = NewKey("30004");
             try

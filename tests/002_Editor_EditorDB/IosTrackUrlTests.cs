@@ -16,7 +16,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The iOS jobs on a real SQLite file: the tracking edit through BIos.TrackURL (BatchTrackPara's call), which runs
-    /// the first commit's AdvUpdatePhoneState worker (BIos.cs.1777860178140), and BIOS.5's delete.
+    /// the first commit's AdvUpdatePhoneState worker (BIos.AdvUpdatePhoneState), and BIos.AddRestoreDelete's delete.
     /// </summary>
     public class IosTrackUrlTests : IDisposable
     {

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The links' 高级修改（按固定值） (BLinks.18's EditAdvanceFixed) on a real SQLite file: every link takes the fixed
+    /// The links' 高级修改（按固定值） (BLinks.AdvanceEdits's EditAdvanceFixed) on a real SQLite file: every link takes the fixed
     /// text in the chosen column and is tagged edited; a column the links table does not hold stops the edit.
     /// </summary>
     public class LinksEditAdvanceTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The phone pieces (BPhone.2/.3) on a real SQLite file: the word replace and the delete.
+    /// The phone pieces (BPhone.DeleteAndReplace/.WordEditWorkers) on a real SQLite file: the word replace and the delete.
     /// </summary>
     public class PhoneEditTests : IDisposable
     {

@@ -13,7 +13,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The account tracking parameter of the advanced article component (BSeniorArticleDetail.CheckPara,
-    /// whose row step is .8's ConvCPSAllArtical) on a real SQLite file: each address column gets
+    /// whose row step is .DataAccess's ConvCPSAllArtical) on a real SQLite file: each address column gets
     /// "xl=&lt;account&gt;" and the row is marked changed.
     /// </summary>
     public class SeniorArticleDetailCheckParaTests : IDisposable

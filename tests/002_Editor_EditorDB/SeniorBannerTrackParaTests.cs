@@ -13,10 +13,10 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The banner's 批量增加追踪参数 (BSeniorBanner.AddTrackPara, BatchTrackPara's call, over .7's FillDefaultUrlTask)
+    /// The banner's 批量增加追踪参数 (BSeniorBanner.AddTrackPara, BatchTrackPara's call, over .BatchWorkers's FillDefaultUrlTask)
     /// on a real SQLite file: an empty address takes the account's first domain, each address the account's tracking
-    /// parameter, and the row is tagged edited. Its 批量删除 (BSeniorBanner.WordDelete, over .9's DeleteEditTask): the listed
-    /// column is emptied, the others keep their values. Its 批量默认设置 (BSeniorBanner.EditDefault, over .7's bnt): the value
+    /// parameter, and the row is tagged edited. Its 批量删除 (BSeniorBanner.WordDelete, over .WordEditWorkers's DeleteEditTask): the listed
+    /// column is emptied, the others keep their values. Its 批量默认设置 (BSeniorBanner.EditDefault, over .BatchWorkers's bnt): the value
     /// lands on the chosen column only.
     /// </summary>
     public class SeniorBannerTrackParaTests : IDisposable

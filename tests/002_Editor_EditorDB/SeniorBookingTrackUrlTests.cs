@@ -18,7 +18,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The tracking-URL edit of the booking advanced component (BSeniorBooking.TrackURL, which the batch tracking
-    /// command calls, around BSeniorBooking.9's StartURLEdit) on a real SQLite file: the template's parameters,
+    /// command calls, around BSeniorBooking.StartUrlEdit's StartURLEdit) on a real SQLite file: the template's parameters,
     /// built from the plan and unit names, go into the chosen address; the row is marked edited.
     /// </summary>
     public class SeniorBookingTrackUrlTests : IDisposable

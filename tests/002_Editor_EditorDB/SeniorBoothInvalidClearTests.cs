@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// BSeniorBooth.SeniorBoothInvalidClear (BSeniorBooth.2) on a real SQLite file: the chosen rows get the new
+    /// BSeniorBooth.SeniorBoothInvalidClear (BSeniorBooth.SeniorBoothInvalidClear) on a real SQLite file: the chosen rows get the new
     /// value and one error entry for the checked column, the other columns' errors stay, other rows are untouched.
     /// </summary>
     public class SeniorBoothInvalidClearTests : IDisposable

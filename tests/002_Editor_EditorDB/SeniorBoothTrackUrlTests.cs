@@ -18,7 +18,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The tracking-URL edit of the booth advanced component (BSeniorBooth.TrackURL, which the batch tracking
-    /// command calls, around BSeniorBooth.5's URL worker) on a real SQLite file: the template's parameters,
+    /// command calls, around BSeniorBooth.AudioModifyUrlTask's URL worker) on a real SQLite file: the template's parameters,
     /// built from the plan and unit names, go into the chosen address; the row is marked edited.
     /// </summary>
     public class SeniorBoothTrackUrlTests : IDisposable

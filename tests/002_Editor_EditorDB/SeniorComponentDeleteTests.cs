@@ -13,12 +13,12 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.7: a row
+    /// The advanced components' deletes on a real SQLite file: the hotspot guide's (BSeniorHotspotGuide.DeletePaste: a row
     /// still tagged Add goes, any other is tagged Delete, in one transaction on the helper's shared connection, which
     /// its batches disposed; its restore command was another product's and it
-    /// removed the rows tagged Delete instead of those tagged Add) and the holography's (BSeniorHolography.6: its select read no Tag, so a row never
-    /// uploaded was never removed; its restore command was another product's) and the iOS detail's delete and restore (BSeniorIosDetail.7: the restore command was
-    /// another product's recycle-bin SQL), and the navigation supremacy's restore of a deleted row (BSeniorNavigationSupremacy.7: the
+    /// removed the rows tagged Delete instead of those tagged Add) and the holography's (BSeniorHolography.RestoreDelete: its select read no Tag, so a row never
+    /// uploaded was never removed; its restore command was another product's) and the iOS detail's delete and restore (BSeniorIosDetail.AddRestoreDelete: the restore command was
+    /// another product's recycle-bin SQL), and the navigation supremacy's restore of a deleted row (BSeniorNavigationSupremacy.TrackParaAddRestore: the
     /// restore command was another product's, and it removed the rows tagged Delete instead of those tagged Add).
     /// </summary>
     public class SeniorComponentDeleteTests : IDisposable
@@ -73,7 +73,7 @@ namespace Tests.EditorDB
         [Fact]
         public void HotspotGuideCutToAnotherGroup_TagsTheUploadedSourceDelete()
         {
-            // BSeniorHotspotGuide.8's cut: the row is copied under the new group; the source, never tagged Add,
+            // BSeniorHotspotGuide.PasteUrlEdit's cut: the row is copied under the new group; the source, never tagged Add,
             // stays tagged Delete (it was only tagged Update, so the cut left it in its group) and keeps its grid entry.
             Ins(941L, ETagType.Default);
             var grid = new GridIndexFactory(mKey);

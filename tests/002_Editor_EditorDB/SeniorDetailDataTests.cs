@@ -17,7 +17,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// Detail components (JW_SeniorDetail) of an account's EditorDB on a real SQLite file, edited
-    /// and read through BSeniorDetail's column update, count and lookup (piece .4).
+    /// and read through BSeniorDetail's column update, count and lookup (piece .DataAccess).
     /// </summary>
     public class SeniorDetailDataTests : IDisposable
     {

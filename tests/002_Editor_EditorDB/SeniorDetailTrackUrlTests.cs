@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The detail component's TrackURL (BSeniorDetail.3, BatchTrackPara's call) on a real SQLite file: its
+    /// The detail component's TrackURL (BSeniorDetail.TrackUrlAndPara, BatchTrackPara's call) on a real SQLite file: its
     /// batches run in parallel in the run's transaction; a run over several batches ends (rows that are
     /// not there fail it) and leaves the account's writer lock free for a write from another thread.
     /// </summary>

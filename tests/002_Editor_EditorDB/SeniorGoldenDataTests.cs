@@ -16,7 +16,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// Golden components (JW_SeniorGolden) of an account's EditorDB on a real SQLite file, deleted
-    /// and counted through BSeniorGolden's data pieces (piece .5).
+    /// and counted through BSeniorGolden's data pieces (piece .DataAccess).
     /// </summary>
     public class SeniorGoldenDataTests : IDisposable
     {

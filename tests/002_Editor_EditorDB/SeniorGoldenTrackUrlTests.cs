@@ -18,7 +18,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The tracking-URL edit of the golden advanced component (BSeniorGolden.TrackURL, which the batch tracking
-    /// command calls, around BSeniorGolden.10's URL worker) on a real SQLite file: the template's parameters,
+    /// command calls, around BSeniorGolden.EditByCondition's URL worker) on a real SQLite file: the template's parameters,
     /// built from the plan and unit names, go into the chosen address; the row is marked edited.
     /// </summary>
     public class SeniorGoldenTrackUrlTests : IDisposable

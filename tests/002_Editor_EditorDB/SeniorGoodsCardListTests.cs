@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The goods card grid's rows (BSeniorGoodsCardSlogan.GridLoadData, piece .5) on a real
+    /// The goods card grid's rows (BSeniorGoodsCardSlogan.GridLoadData, piece .BackupAndList) on a real
     /// SQLite file: the cards joined with their plan and group, in the order the grid asks.
     /// </summary>
     public class SeniorGoodsCardListTests : IDisposable

@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The goods window's column check (BSeniorGoodsWindow.14's Validate) through ToValid, as the window's paste,
+    /// The goods window's column check (BSeniorGoodsWindow.ValidateAndFix's Validate) through ToValid, as the window's paste,
     /// batch edits and track-URL tasks call it for a row's LocalStatus.
     /// </summary>
     public class SeniorGoodsWindowValidTests : IDisposable

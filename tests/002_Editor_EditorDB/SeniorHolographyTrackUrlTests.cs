@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The holography's TrackURL (BSeniorHolography.10, BatchTrackPara's call) on a real SQLite file: its
+    /// The holography's TrackURL (BSeniorHolography.WordTrackCheck, BatchTrackPara's call) on a real SQLite file: its
     /// batches run in parallel in the run's transaction; a run over several batches ends and leaves the
     /// account's writer lock free for a write from another thread. (The row's write goes through the DAL's
     /// SetParameter, whose column names are hidden strings, so the edit itself is not checked here.)

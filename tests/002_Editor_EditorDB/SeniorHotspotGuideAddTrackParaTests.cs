@@ -14,7 +14,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The hotspot guide's 批量增加追踪参数 (BSeniorHotspotGuide.AddTrackPara, BatchTrackPara's call; the first commit's
-    /// worker in BSeniorHotspotGuide.6) on a real SQLite file: each filled address of a selected row takes the
+    /// worker in BSeniorHotspotGuide.TrackAddRestore) on a real SQLite file: each filled address of a selected row takes the
     /// account's tracking parameter, an empty address and a row without addresses are left alone.
     /// </summary>
     public class SeniorHotspotGuideAddTrackParaTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The sub chain's 删除 (BSeniorSubChain.5) on a real SQLite file: a sub chain added locally goes at once, an
+    /// The sub chain's 删除 (BSeniorSubChain.AddRestoreDelete) on a real SQLite file: a sub chain added locally goes at once, an
     /// uploaded one is only tagged deleted and its group marked edited.
     /// </summary>
     public class SeniorSubChainDeleteTests : IDisposable

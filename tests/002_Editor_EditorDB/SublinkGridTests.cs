@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The sublinks grid (BSublink.3's GridLoadData) on an account database made by DBFileManager:
+    /// The sublinks grid (BSublink.EditBackupList's GridLoadData) on an account database made by DBFileManager:
     /// each row with its plan's and group's names, and in the report view its figures over the
     /// filter's dates.
     /// </summary>

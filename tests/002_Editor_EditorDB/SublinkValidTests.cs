@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The sublink's checks (BSublink.4's ToValid, as the copy and paste workers call it): an empty
+    /// The sublink's checks (BSublink.QueriesAndValidation's ToValid, as the copy and paste workers call it): an empty
     /// description, and a repeat key that another sublink of the same group holds.
     /// </summary>
     public class SublinkValidTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.EditorDalSQLite
 {
     /// <summary>
-    /// The first commit's by-UUID update of an advanced article detail (DSeniorArticleDetail.2's GetUpdateCommand),
+    /// The first commit's by-UUID update of an advanced article detail (DSeniorArticleDetail.UpdateRestore's GetUpdateCommand),
     /// run through BSeniorArticleDetail.SetPause on a real SQLite file: the row of the batch takes the new pause
     /// and the Update tag; the row outside the batch keeps its values.
     /// </summary>

@@ -45,7 +45,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID);
         // 数据上传 (UploadWorkHelper)
         DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
-        // 数据区域的分组 (BSeniorAtlas.11)
+        // 数据区域的分组 (BSeniorAtlas.BatchTasks)
         List<long> GetByDepth(Editor.Domain.Common.DBKey aKey, bool aIsDeepth, long aPlanUuid, long aGroupUuid);
     }
 }

@@ -57,7 +57,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetUploadUpdateCommand(DbConnection aConn, long aUuid);
 
         /// <summary>
-        /// 分页读取索引 (BLinks.18): the UUIDs of every link, in pages of aPageSize (aTotalCount rows in all).
+        /// 分页读取索引 (BLinks.AdvanceEdits): the UUIDs of every link, in pages of aPageSize (aTotalCount rows in all).
         /// </summary>
         List<List<long>> GetPageUUID(DbConnection aConn, string aModelName, int aTotalCount, int aPageSize);
     }

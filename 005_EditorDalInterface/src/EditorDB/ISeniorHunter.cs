@@ -32,7 +32,7 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
-        /// <summary>The rows with their group's name (ParentName) and plan's name (Name): BSeniorHunter.4's URL edit reads them.</summary>
+        /// <summary>The rows with their group's name (ParentName) and plan's name (Name): BSeniorHunter.BatchTasks's URL edit reads them.</summary>
         DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere);
     }
 }
