@@ -34,17 +34,17 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 List<string> items = new List<string>();
                 // The type label is computed only the first time this data type is seen and then
-                // reused from VMnlIYSF1H for every later row of the same type.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanCss))
+                // reused from _AttachBinderData for every later row of the same type.
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanCss))
                 {
-                    VMnlIYSF1H[EDataType.PlanCss] = EDataType.PlanCss.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanCss] = EDataType.PlanCss.GetAttachBinderData();
                 }
                 // The first column is always the type label, so an import of this file can
                 // recognise which kind of style the row belongs to.
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanCss]));
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanCss]));
                 // The ID column appears only when NeedID is set, and it shifts every later column
                 // one place to the right, so the header row must be built with the same setting.
-                if (this.XFalAvmUgT.NeedID)
+                if (this._ExportSelectModel.NeedID)
                 {
                     // This cast throws if the object is an MSeniorCss that is not a JW_SeniorCss.
                     // The catch below then logs it and the row is skipped.
@@ -54,33 +54,33 @@ namespace Editor.BLL.ImportExport.Export
                 // only the label and, optionally, the ID.
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorCss_GetText(this.UGpl69KNdC, css, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorCss_GetText(this._DbKey, css, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Pads with blanks up to aQalpI6miC so the date range always starts in the
-                    // same column for every row type. For example, with aQalpI6miC = 8 and 5 cells
+                    // Pads with blanks up to _ReportColumnCount so the date range always starts in the
+                    // same column for every row type. For example, with _ReportColumnCount = 8 and 5 cells
                     // so far, 3 blanks are added and the date lands at index 8. If the row is
                     // already that wide or wider, nothing is added and the report columns follow
                     // straight after.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     // Report figures come after the date column in the order of reportKeys, so
                     // they line up with the report header built from the same list.
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorCss_GetText(this.UGpl69KNdC, css, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorCss_GetText(this._DbKey, css, reportKey)));
                     }
                 }
                 // The row is added to SJXlvfk4XO only here, at the end, so a failure earlier never
                 // leaves a half-built row in the output.
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -108,12 +108,12 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> items = new List<string>();
                 // The label for PlanAndroid is cached on first use, so later rows of this type
                 // skip GetAttachBinderData.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanAndroid))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanAndroid))
                 {
-                    VMnlIYSF1H[EDataType.PlanAndroid] = EDataType.PlanAndroid.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanAndroid] = EDataType.PlanAndroid.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanAndroid]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanAndroid]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // A non-JW_SeniorAndroid instance makes this cast throw, and the row is then
                     // dropped through the catch.
@@ -121,29 +121,29 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorAndroid_GetText(this.UGpl69KNdC, android, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroid_GetText(this._DbKey, android, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
                     // The blank padding aligns the date column with the other template types. It
-                    // adds nothing when the row already reaches aQalpI6miC cells.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    // adds nothing when the row already reaches _ReportColumnCount cells.
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     // The order of reportKeys decides the order of the report columns.
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorAndroid_GetText(this.UGpl69KNdC, android, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroid_GetText(this._DbKey, android, reportKey)));
                     }
                 }
                 // When a report is shown, reportItems already contains every cell of items, so
                 // only one of the two lists is ever added.
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -168,13 +168,13 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanImgLink))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanImgLink))
                 {
-                    // The cache is filled lazily, once per data type, for the life of VMnlIYSF1H.
-                    VMnlIYSF1H[EDataType.PlanImgLink] = EDataType.PlanImgLink.GetAttachBinderData();
+                    // The cache is filled lazily, once per data type, for the life of _AttachBinderData.
+                    _AttachBinderData[EDataType.PlanImgLink] = EDataType.PlanImgLink.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanImgLink]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanImgLink]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // The cast fails for any MSeniorImgLink that is not a JW_SeniorImgLink. The
                     // exception is logged below and no row is written.
@@ -182,28 +182,28 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorImgLink_GetText(this.UGpl69KNdC, imgLink, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorImgLink_GetText(this._DbKey, imgLink, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Example: with aQalpI6miC = 6 and label, ID and two fields already present,
+                    // Example: with _ReportColumnCount = 6 and label, ID and two fields already present,
                     // two blanks are added before the date range.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorImgLink_GetText(this.UGpl69KNdC, imgLink, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorImgLink_GetText(this._DbKey, imgLink, reportKey)));
                     }
                 }
                 // The row goes out only after every cell has been built, which keeps the output
                 // free of partial rows.
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -228,12 +228,12 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanGolden))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanGolden))
                 {
-                    VMnlIYSF1H[EDataType.PlanGolden] = EDataType.PlanGolden.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanGolden] = EDataType.PlanGolden.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanGolden]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanGolden]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // The ID column exists only when NeedID is set. Header and rows must agree on
                     // it, or every field column is off by one.
@@ -241,27 +241,27 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGolden_GetText(this.UGpl69KNdC, golden, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorGolden_GetText(this._DbKey, golden, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // The padding fills up to aQalpI6miC only and never trims, so a row wider than
+                    // The padding fills up to _ReportColumnCount only and never trims, so a row wider than
                     // that pushes its report columns further right.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     // The report columns come after the date in reportKeys order.
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGolden_GetText(this.UGpl69KNdC, golden, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorGolden_GetText(this._DbKey, golden, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -286,14 +286,14 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanAndroidHtml5))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanAndroidHtml5))
                 {
                     // PlanAndroidHtml5 is the data type used for the multi Android style, so its
                     // label is cached under that key.
-                    VMnlIYSF1H[EDataType.PlanAndroidHtml5] = EDataType.PlanAndroidHtml5.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanAndroidHtml5] = EDataType.PlanAndroidHtml5.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanAndroidHtml5]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanAndroidHtml5]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // This cast must match JW_SeniorAndroidMulti. A mismatch throws and the row is
                     // skipped.
@@ -301,26 +301,26 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorAndroidMulti_GetText(this.UGpl69KNdC, android, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidMulti_GetText(this._DbKey, android, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Pads to the shared width aQalpI6miC so the date column matches rows of every
+                    // Pads to the shared width _ReportColumnCount so the date column matches rows of every
                     // other style type.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorAndroidMulti_GetText(this.UGpl69KNdC, android, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidMulti_GetText(this._DbKey, android, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -345,12 +345,12 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanBooth))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanBooth))
                 {
-                    VMnlIYSF1H[EDataType.PlanBooth] = EDataType.PlanBooth.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanBooth] = EDataType.PlanBooth.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanBooth]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanBooth]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // A failing cast here is caught below, and the booth then has no row in the
                     // export.
@@ -358,26 +358,26 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorBooth_GetText(this.UGpl69KNdC, booth, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorBooth_GetText(this._DbKey, booth, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // With zero keys and no ID, the row holds one cell, so aQalpI6miC - 1 blanks
+                    // With zero keys and no ID, the row holds one cell, so _ReportColumnCount - 1 blanks
                     // are added before the date.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorBooth_GetText(this.UGpl69KNdC, booth, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorBooth_GetText(this._DbKey, booth, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -402,12 +402,12 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanBanner))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanBanner))
                 {
-                    VMnlIYSF1H[EDataType.PlanBanner] = EDataType.PlanBanner.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanBanner] = EDataType.PlanBanner.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanBanner]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanBanner]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // The ID text comes from the JW_SeniorBanner cast. Another subtype throws and
                     // loses the row.
@@ -415,26 +415,26 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorBanner_GetText(this.UGpl69KNdC, banner, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorBanner_GetText(this._DbKey, banner, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // The padding keeps the date range at index aQalpI6miC whenever the row has
+                    // The padding keeps the date range at index _ReportColumnCount whenever the row has
                     // not yet reached that width.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorBanner_GetText(this.UGpl69KNdC, banner, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorBanner_GetText(this._DbKey, banner, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -459,12 +459,12 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanBooking))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanBooking))
                 {
-                    VMnlIYSF1H[EDataType.PlanBooking] = EDataType.PlanBooking.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanBooking] = EDataType.PlanBooking.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanBooking]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanBooking]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // The cast to JW_SeniorBooking is required for the ID. If it fails, the whole
                     // row is dropped.
@@ -472,26 +472,26 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorBooking_GetText(this.UGpl69KNdC, booking, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorBooking_GetText(this._DbKey, booking, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Blank cells pad the row to aQalpI6miC so the report section lines up across
+                    // Blank cells pad the row to _ReportColumnCount so the report section lines up across
                     // types.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorBooking_GetText(this.UGpl69KNdC, booking, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorBooking_GetText(this._DbKey, booking, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -516,12 +516,12 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanDetail))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanDetail))
                 {
-                    VMnlIYSF1H[EDataType.PlanDetail] = EDataType.PlanDetail.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanDetail] = EDataType.PlanDetail.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanDetail]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanDetail]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // This cast throws for a non-JW_SeniorDetail object, and the exception is only
                     // logged.
@@ -529,25 +529,25 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorDetail_GetText(this.UGpl69KNdC, detail, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorDetail_GetText(this._DbKey, detail, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // No blanks are added once the row already has aQalpI6miC cells or more.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    // No blanks are added once the row already has _ReportColumnCount cells or more.
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorDetail_GetText(this.UGpl69KNdC, detail, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorDetail_GetText(this._DbKey, detail, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -572,38 +572,38 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanIOS))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanIOS))
                 {
                     // PlanIOS labels the single iOS style, and its label is cached on first use.
-                    VMnlIYSF1H[EDataType.PlanIOS] = EDataType.PlanIOS.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanIOS] = EDataType.PlanIOS.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanIOS]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanIOS]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // A failed cast to JW_SeniorIos drops the row through the catch.
                     items.Add(((JW_SeniorIos)ios).ID.ToString());
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIos_GetText(this.UGpl69KNdC, ios, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorIos_GetText(this._DbKey, ios, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Padding to aQalpI6miC aligns the date range with the Android and other rows.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    // Padding to _ReportColumnCount aligns the date range with the Android and other rows.
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIos_GetText(this.UGpl69KNdC, ios, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorIos_GetText(this._DbKey, ios, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -628,39 +628,39 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanIOSHtml5))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanIOSHtml5))
                 {
                     // The multi iOS style is labelled with PlanIOSHtml5, cached once.
-                    VMnlIYSF1H[EDataType.PlanIOSHtml5] = EDataType.PlanIOSHtml5.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanIOSHtml5] = EDataType.PlanIOSHtml5.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanIOSHtml5]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanIOSHtml5]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // A non-JW_SeniorIosMulti instance throws here and the row is skipped.
                     items.Add(((JW_SeniorIosMulti)ios).ID.ToString());
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIosMulti_GetText(this.UGpl69KNdC, ios, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorIosMulti_GetText(this._DbKey, ios, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Example: with aQalpI6miC = 10 and 7 cells, 3 blanks are added and the date
+                    // Example: with _ReportColumnCount = 10 and 7 cells, 3 blanks are added and the date
                     // sits in column 10.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIosMulti_GetText(this.UGpl69KNdC, ios, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorIosMulti_GetText(this._DbKey, ios, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -685,12 +685,12 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanHunter))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanHunter))
                 {
-                    VMnlIYSF1H[EDataType.PlanHunter] = EDataType.PlanHunter.GetAttachBinderData();
+                    _AttachBinderData[EDataType.PlanHunter] = EDataType.PlanHunter.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanHunter]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanHunter]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // A failed cast to JW_SeniorHunter means no row for this template, only a log
                     // entry.
@@ -698,26 +698,26 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHunter_GetText(this.UGpl69KNdC, hunter, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorHunter_GetText(this._DbKey, hunter, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Pads with blanks up to aQalpI6miC before the date range. A wider row gets no
+                    // Pads with blanks up to _ReportColumnCount before the date range. A wider row gets no
                     // padding.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHunter_GetText(this.UGpl69KNdC, hunter, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorHunter_GetText(this._DbKey, hunter, reportKey)));
                     }
                 }
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }
@@ -742,39 +742,39 @@ namespace Editor.BLL.ImportExport.Export
                     return;
                 }
                 List<string> items = new List<string>();
-                if (!VMnlIYSF1H.ContainsKey(EDataType.PlanIndustryAdvancedStyle))
+                if (!_AttachBinderData.ContainsKey(EDataType.PlanIndustryAdvancedStyle))
                 {
-                    // The industry style label is computed once and reused from VMnlIYSF1H.
-                    VMnlIYSF1H[EDataType.PlanIndustryAdvancedStyle] = EDataType.PlanIndustryAdvancedStyle.GetAttachBinderData();
+                    // The industry style label is computed once and reused from _AttachBinderData.
+                    _AttachBinderData[EDataType.PlanIndustryAdvancedStyle] = EDataType.PlanIndustryAdvancedStyle.GetAttachBinderData();
                 }
-                items.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.PlanIndustryAdvancedStyle]));
-                if (this.XFalAvmUgT.NeedID)
+                items.Add(_StringReference.GetReference(_AttachBinderData[EDataType.PlanIndustryAdvancedStyle]));
+                if (this._ExportSelectModel.NeedID)
                 {
                     // A failed cast to JW_SeniorIndustryAdvancedStyle drops the row via the catch.
                     items.Add(((JW_SeniorIndustryAdvancedStyle)item).ID.ToString());
                 }
                 foreach (var key in keys)
                 {
-                    items.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIndustryAdvancedStyle_GetText(this.UGpl69KNdC, item, key)));
+                    items.Add(_StringReference.GetReference(_ExportHelper.SeniorIndustryAdvancedStyle_GetText(this._DbKey, item, key)));
                 }
                 List<string> reportItems = new List<string>();
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     reportItems.AddRange(items);
-                    // Padding to aQalpI6miC keeps the date range in the shared report column.
-                    for (int i = reportItems.Count; i < aQalpI6miC; i++)
+                    // Padding to _ReportColumnCount keeps the date range in the shared report column.
+                    for (int i = reportItems.Count; i < _ReportColumnCount; i++)
                     {
                         reportItems.Add("");
                     }
                     //时间流
-                    reportItems.Add(this.XFalAvmUgT.ReportFilter.GetDateRange());
+                    reportItems.Add(this._ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportKey in reportKeys)
                     {
-                        reportItems.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIndustryAdvancedStyle_GetText(this.UGpl69KNdC, item, reportKey)));
+                        reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorIndustryAdvancedStyle_GetText(this._DbKey, item, reportKey)));
                     }
                 }
                 // Only the report row or the plain row is added, never both.
-                if (this.XFalAvmUgT.ReportFilter.IsShowReport)
+                if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(reportItems);
                 }

@@ -36,7 +36,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Checked before any query is built, so a cancelled export does no database work
                 // at all.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -58,12 +58,12 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // An empty or null selection is treated as success with nothing written, not as an
                 // error. The column list above is still built and then unused in this case.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 //需要分组查
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
@@ -71,15 +71,15 @@ namespace Editor.BLL.ImportExport.Export
                     DbCommand _Command = null;
                     // With the report filter on, the full command is limited to the
                     // StartDate..EndDate range. Otherwise the union command is built over
-                    // PmDlVx7xUf with no date limit. Both take the same rowguid filter and column
+                    // _DbConnection with no date limit. Both take the same rowguid filter and column
                     // list.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorHolography.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorHolography.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorHolography.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorHolography.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     // The callback runs once per table the reader yields. Returning false from it
                     // is how a cancel or a failed write reaches the reader.
@@ -87,7 +87,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         // Checked again for each table, so a cancel takes effect between chunks
                         // and not only between batches.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -124,12 +124,12 @@ namespace Editor.BLL.ImportExport.Export
                         // The same total and current task counts are passed for every batch, so
                         // any progress reported from them does not change between batches of this
                         // one type.
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // Rechecked after the loop because a cancel inside a callback only ends that
                 // reader, and the foreach would otherwise report success.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -158,7 +158,7 @@ namespace Editor.BLL.ImportExport.Export
             // table.
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -178,31 +178,31 @@ namespace Editor.BLL.ImportExport.Export
                 }
 
                 // No selected ids means success with nothing written.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount ids, one query per batch.
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorCard.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
                     _SqlWhere.Add(_Where);
                     DbCommand _Command = null;
                     // Only report mode applies the StartDate..EndDate range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorCard.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorCard.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorCard.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorCard.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
 
                     BSeniorCard.GetDataReader(_Command, (table) =>
                     {
                         // Lets a cancel stop the export between data chunks.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -231,12 +231,12 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             rows.Add(exportRows);
                         }
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // A cancel raised inside a batch callback must still make the whole method return
                 // false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -262,7 +262,7 @@ namespace Editor.BLL.ImportExport.Export
             // Same flow as ExportSeniorHolography, run against the high-end hotspot guide table.
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -279,29 +279,29 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorHotspotGuide.TableName });
                 }
                 // No selected ids means success with nothing written.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount ids, one query per batch.
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorHotspotGuide.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
                     _SqlWhere.Add(_Where);
                     DbCommand _Command = null;
                     // Only report mode applies the StartDate..EndDate range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorHotspotGuide.GetDataReader(_Command, (table) =>
                     {
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -330,12 +330,12 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             rows.Add(exportRows);
                         }
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // A cancel raised inside a batch callback must still make the whole method return
                 // false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -361,7 +361,7 @@ namespace Editor.BLL.ImportExport.Export
             // Same flow as ExportSeniorHolography, run against the high-end header atlas table.
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -378,29 +378,29 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorHeaderAtlas.TableName });
                 }
                 // No selected ids means success with nothing written.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount ids, one query per batch.
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorHeaderAtlas.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
                     _SqlWhere.Add(_Where);
                     DbCommand _Command = null;
                     // Only report mode applies the StartDate..EndDate range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorHeaderAtlas.GetDataReader(_Command, (table) =>
                     {
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -427,12 +427,12 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             rows.Add(exportRows);
                         }
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // A cancel raised inside a batch callback must still make the whole method return
                 // false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -459,7 +459,7 @@ namespace Editor.BLL.ImportExport.Export
             // table.
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -476,29 +476,29 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorGoodsCardSubChain.TableName });
                 }
                 // No selected ids means success with nothing written.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount ids, one query per batch.
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
                     _SqlWhere.Add(_Where);
                     DbCommand _Command = null;
                     // Only report mode applies the StartDate..EndDate range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorGoodsCardSubChain.GetDataReader(_Command, (table) =>
                     {
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -525,12 +525,12 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             rows.Add(exportRows);
                         }
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // A cancel raised inside a batch callback must still make the whole method return
                 // false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -556,7 +556,7 @@ namespace Editor.BLL.ImportExport.Export
             // Same flow as ExportSeniorHolography, run against the packaging slogan label table.
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -573,29 +573,29 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorGoodsCardSlogan.TableName });
                 }
                 // No selected ids means success with nothing written.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount ids, one query per batch.
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
                     _SqlWhere.Add(_Where);
                     DbCommand _Command = null;
                     // Only report mode applies the StartDate..EndDate range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorGoodsCardSlogan.GetDataReader(_Command, (table) =>
                     {
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -622,12 +622,12 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             rows.Add(exportRows);
                         }
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // A cancel raised inside a batch callback must still make the whole method return
                 // false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -653,7 +653,7 @@ namespace Editor.BLL.ImportExport.Export
             // Same flow as ExportSeniorHolography, run against the high-end supreme goods table.
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -670,29 +670,29 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorSupremeGoods.TableName });
                 }
                 // No selected ids means success with nothing written.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount ids, one query per batch.
-                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (List<long> sids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     SqlWhere _Where = DalFactory.EditorDB.SeniorSupremeGoods.GetWhereContain(ESqlConnectionSign.And, "rowguid", sids);
                     _SqlWhere.Add(_Where);
                     DbCommand _Command = null;
                     // Only report mode applies the StartDate..EndDate range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        _Command = DalFactory.EditorDB.SeniorSupremeGoods.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorSupremeGoods.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        _Command = DalFactory.EditorDB.SeniorSupremeGoods.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+                        _Command = DalFactory.EditorDB.SeniorSupremeGoods.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorSupremeGoods.GetDataReader(_Command, (table) =>
                     {
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return false;
                         }
@@ -719,12 +719,12 @@ namespace Editor.BLL.ImportExport.Export
                             }
                             rows.Add(exportRows);
                         }
-                        return BWriteCsv.WriteRange(aeFlrjM8UQ, rows, aTaskTotalCount, aTaskCurrentCount);
+                        return BWriteCsv.WriteRange(_TaskCommand, rows, aTaskTotalCount, aTaskCurrentCount);
                     });
                 }
                 // A cancel raised inside a batch callback must still make the whole method return
                 // false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }

@@ -16,13 +16,13 @@ namespace Editor.BLL.ImportExport.Export {
         /// <param name="aExportColumn">导出列</param>
         /// <param name="aReportColumn">关联列</param>
         private bool ExportFromSeniorHunter(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
-            // Exports the chosen columns of every record whose ExecId is in CsWlTjyWP8 to the CSV
+            // Exports the chosen columns of every record whose ExecId is in _SelectedUuid to the CSV
             // writer, batch by batch. It returns true when the export finishes or there is nothing
             // to export. It returns false on cancellation or on any exception.
             try {
                 // Checking for cancellation before any work means a cancelled task builds no query
                 // and writes no rows.
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -47,13 +47,13 @@ namespace Editor.BLL.ImportExport.Export {
                 }
                 // No keys counts as success with nothing written. This check comes after the
                 // column list is built, so the column work is simply discarded in that case.
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
                 // Keys are queried in groups sized by EditorConfig.TaskCount rather than all at
                 // once. This keeps each ExecId IN-list bounded. Rows are appended to the CSV in
                 // batch order, one reader per batch.
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     // Each batch gets a fresh where list, so the condition from the previous
                     // batch's keys is never carried over.
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
@@ -63,11 +63,11 @@ namespace Editor.BLL.ImportExport.Export {
                     DbCommand _DbCommand = null;
                     // With reports shown, the full command also takes the report filter's start
                     // and end dates. Without them, the union command has no date range.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorHunter.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorHunter.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorHunter.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorHunter.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     // The reader is cast to DbDataReader for WriteCsv.WriteData. Whatever
                     // GetDataReader passes must be a DbDataReader, or the cast throws and the
@@ -81,7 +81,7 @@ namespace Editor.BLL.ImportExport.Export {
                 // Cancellation is not checked between batches. A cancel raised mid-export still
                 // lets every remaining batch write its rows, and only then is false returned. Rows
                 // already in the CSV are not removed.
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -102,7 +102,7 @@ namespace Editor.BLL.ImportExport.Export {
         private bool ExportFromSeniorIndustryAdvancedStyle(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
             try {
                 // Cancelled before starting means nothing is written.
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -123,21 +123,21 @@ namespace Editor.BLL.ImportExport.Export {
                     _SelectColumn.Add(new SqlColumn() { ColumnName = _Column, TableName = JW_SeniorIndustryAdvancedStyle.TableName });
                 }
                 // An empty or null key set is success with no rows.
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
                 // Cancellation is only looked at again after all batches finish.
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     var _SqlWhere = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetWhereContain(ESqlConnectionSign.And, "ExecId", keys);
                     _SqlWheres.Add(_SqlWhere);
 
                     DbCommand _DbCommand = null;
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorIndustryAdvancedStyle.GetDataReader(_DbCommand, (dataReader) => {
                         var reader = (DbDataReader)dataReader;
@@ -145,7 +145,7 @@ namespace Editor.BLL.ImportExport.Export {
                     });
                 }
 
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -164,7 +164,7 @@ namespace Editor.BLL.ImportExport.Export {
         /// </summary>
         private bool ExportFromSeniorGoodsWindow(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
             try {
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -183,22 +183,22 @@ namespace Editor.BLL.ImportExport.Export {
                     }
                     _SelectColumn.Add(new SqlColumn() { ColumnName = _Column, TableName = JW_SeniorGoodsWindow.TableName });
                 }
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
                 // Batches are sized by EditorConfig.TaskCount and written in order.
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     var _SqlWhere = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.And, "ExecId", keys);
                     _SqlWheres.Add(_SqlWhere);
 
                     DbCommand _DbCommand = null;
                     // The date range applies only when reports are shown.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorGoodsWindow.GetDataReader(_DbCommand, (dataReader) => {
                         var reader = (DbDataReader)dataReader;
@@ -206,7 +206,7 @@ namespace Editor.BLL.ImportExport.Export {
                     });
                 }
 
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -223,7 +223,7 @@ namespace Editor.BLL.ImportExport.Export {
         /// </summary>
         private bool ExportFromSeniorArticleDetail(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
             try {
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -242,21 +242,21 @@ namespace Editor.BLL.ImportExport.Export {
                     }
                     _SelectColumn.Add(new SqlColumn() { ColumnName = _Column, TableName = JW_SeniorArticleDetail.TableName });
                 }
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
                 // A cancel raised during this loop takes effect only after the last batch.
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     var _SqlWhere = DalFactory.EditorDB.SeniorArticleDetail.GetWhereContain(ESqlConnectionSign.And, "ExecId", keys);
                     _SqlWheres.Add(_SqlWhere);
 
                     DbCommand _DbCommand = null;
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorArticleDetail.GetDataReader(_DbCommand, (dataReader) => {
                         var reader = (DbDataReader)dataReader;
@@ -264,7 +264,7 @@ namespace Editor.BLL.ImportExport.Export {
                     });
                 }
 
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -281,7 +281,7 @@ namespace Editor.BLL.ImportExport.Export {
         /// </summary>
         private bool ExportFromDetailAndroid(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
             try {
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -300,10 +300,10 @@ namespace Editor.BLL.ImportExport.Export {
                     _SelectColumn.Add(new SqlColumn() { ColumnName = _Column, TableName = JW_SeniorAndroidDetail.TableName });
                 }
                 // No keys returns true without querying.
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     var _SqlWhere = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, "ExecId", keys);
                     _SqlWheres.Add(_SqlWhere);
@@ -311,11 +311,11 @@ namespace Editor.BLL.ImportExport.Export {
                     DbCommand _DbCommand = null;
                     // The report branch passes the filter's start and end dates to the full
                     // command.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorAndroidDetail.GetDataReader(_DbCommand, (dataReader) => {
                         var reader = (DbDataReader)dataReader;
@@ -323,7 +323,7 @@ namespace Editor.BLL.ImportExport.Export {
                     });
                 }
 
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -340,7 +340,7 @@ namespace Editor.BLL.ImportExport.Export {
         /// </summary>
         private bool ExportFromSeniorIosDetail(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
             try {
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -359,21 +359,21 @@ namespace Editor.BLL.ImportExport.Export {
                     }
                     _SelectColumn.Add(new SqlColumn() { ColumnName = _Column, TableName = JW_SeniorIosDetail.TableName });
                 }
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
                 // Each key batch is a separate query and reader.
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     var _SqlWhere = DalFactory.EditorDB.SeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, "ExecId", keys);
                     _SqlWheres.Add(_SqlWhere);
 
                     DbCommand _DbCommand = null;
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorIosDetail.GetDataReader(_DbCommand, (dataReader) => {
                         var reader = (DbDataReader)dataReader;
@@ -381,7 +381,7 @@ namespace Editor.BLL.ImportExport.Export {
                     });
                 }
 
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -398,7 +398,7 @@ namespace Editor.BLL.ImportExport.Export {
         /// </summary>
         private bool ExportFromPanoramasDetail(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount) {
             try {
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 
@@ -416,21 +416,21 @@ namespace Editor.BLL.ImportExport.Export {
                     }
                     _SelectColumn.Add(new SqlColumn() { ColumnName = _Column, TableName = JW_SeniorPanorama.TableName });
                 }
-                if (this.CsWlTjyWP8 == null || this.CsWlTjyWP8.Count == 0) {
+                if (this._SelectedUuid == null || this._SelectedUuid.Count == 0) {
                     return true;
                 }
                 // Batches are written in order. Cancellation is only checked after the loop.
-                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this.CsWlTjyWP8, EditorConfig.TaskCount)) {
+                foreach (List<long> keys in TaskSplitHelper<long>.SplitCollectionsByPer(this._SelectedUuid, EditorConfig.TaskCount)) {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     var _SqlWhere = DalFactory.EditorDB.SeniorPanorama.GetWhereContain(ESqlConnectionSign.And, "ExecId", keys);
                     _SqlWheres.Add(_SqlWhere);
 
                     DbCommand _DbCommand = null;
-                    if (XFalAvmUgT.ReportFilter.IsShowReport) {
-                        _DbCommand = DalFactory.EditorDB.SeniorPanorama.GetSelectFullCommand(this.PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
+                    if (_ExportSelectModel.ReportFilter.IsShowReport) {
+                        _DbCommand = DalFactory.EditorDB.SeniorPanorama.GetSelectFullCommand(this._DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     else {
-                        _DbCommand = DalFactory.EditorDB.SeniorPanorama.GetSelectUnionCommand(this.PmDlVx7xUf, _SqlWheres, null, null, _SelectColumn.ToArray());
+                        _DbCommand = DalFactory.EditorDB.SeniorPanorama.GetSelectUnionCommand(this._DbConnection, _SqlWheres, null, null, _SelectColumn.ToArray());
                     }
                     BSeniorPanorama.GetDataReader(_DbCommand, (dataReader) => {
                         var reader = (DbDataReader)dataReader;
@@ -438,7 +438,7 @@ namespace Editor.BLL.ImportExport.Export {
                     });
                 }
 
-                if (aeFlrjM8UQ.IsCancel) {
+                if (_TaskCommand.IsCancel) {
                     return false;
                 }
 

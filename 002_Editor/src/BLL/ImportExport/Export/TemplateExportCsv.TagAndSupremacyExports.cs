@@ -20,7 +20,7 @@ namespace Editor.BLL.ImportExport.Export
     public partial class TemplateExportCsv
     {
         /// <summary>
-        /// Exports the senior tag text rows linked to the tag IDs held in CsWlTjyWP8. The selected
+        /// Exports the senior tag text rows linked to the tag IDs held in _SelectedUuid. The selected
         /// columns are read in batches, and each linked tag text is sorted as phone type or not.
         /// Returns false when the task is cancelled or anything throws, and true otherwise,
         /// including when there are no IDs at all.
@@ -29,7 +29,7 @@ namespace Editor.BLL.ImportExport.Export
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -53,14 +53,14 @@ namespace Editor.BLL.ImportExport.Export
                 // This check comes after the column list is built. A null or empty ID list counts
                 // as success with nothing exported, so a caller cannot tell it apart from a
                 // finished export.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount IDs, which keeps the IN-style
                 // condition bounded. For example, 2500 IDs with a TaskCount of 1000 would give
                 // batches of 1000, 1000 and 500 if the helper splits evenly.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorTagText.GetWhereContain(ESqlConnectionSign.And, JW_SeniorTagText.FIELD_LINKSTORTAGID, items);
@@ -70,13 +70,13 @@ namespace Editor.BLL.ImportExport.Export
                     // When a report is shown, the full command is used with the report's start and
                     // end dates, so only rows in that range come back. Otherwise the union command
                     // is used with no date limit.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorTagText.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorTagText.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorTagText.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorTagText.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
@@ -85,7 +85,7 @@ namespace Editor.BLL.ImportExport.Export
                         // Returning here only ends work for the current row. The reader keeps
                         // calling back for later rows, and the cancel check after the loop is what
                         // turns the result into false.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -129,7 +129,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_TagText.FIELD_ID, TableName = JW_TagText.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_TagText.FIELD_TAGPUBLICID, TableName = JW_TagText.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.TagText.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.TagText.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // This query runs while the outer reader is still open, so the
                                 // connection must allow nested readers.
@@ -164,7 +164,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             // The type lookup runs inside the open _reader1
                                             // callback, so _reader1 still points at the row whose
@@ -200,7 +200,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // A cancel during reading still lets the loops run to the end, and this final
                 // check reports it as failure.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -216,7 +216,7 @@ namespace Editor.BLL.ImportExport.Export
             }
         }
         /// <summary>
-        /// Exports the senior tag abstract rows linked to the tag IDs in CsWlTjyWP8. It follows the
+        /// Exports the senior tag abstract rows linked to the tag IDs in _SelectedUuid. It follows the
         /// same batch, filter and phone-or-other steps as the text export, against the abstract
         /// tables. It returns false on cancel or exception.
         /// </summary>
@@ -224,7 +224,7 @@ namespace Editor.BLL.ImportExport.Export
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -244,12 +244,12 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorTagAbstract.TableName });
                 }
                 // No IDs means nothing to export, and that is reported as success.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Batches are capped at EditorConfig.TaskCount IDs each.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorTagAbstract.GetWhereContain(ESqlConnectionSign.And, JW_SeniorTagAbstract.FIELD_LINKSTORTAGID, items);
@@ -258,13 +258,13 @@ namespace Editor.BLL.ImportExport.Export
                     DbCommand aCommand = null;
                     // A shown report limits rows to the report date range through the full
                     // command. Without it, the union command returns rows of any date.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorTagAbstract.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorTagAbstract.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorTagAbstract.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorTagAbstract.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
@@ -272,7 +272,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         // This only skips the current row. The loop after the reader does the
                         // final cancel check.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -314,7 +314,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_TagAbstract.FIELD_ID, TableName = JW_TagAbstract.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_TagAbstract.FIELD_TAGPUBLICID, TableName = JW_TagAbstract.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.TagAbstract.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.TagAbstract.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // This reader is opened while the senior abstract reader is still
                                 // open.
@@ -348,7 +348,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             // _reader is the abstract reader from the enclosing
                                             // callback, still positioned on the row being
@@ -382,7 +382,7 @@ namespace Editor.BLL.ImportExport.Export
                     });
                 }
                 // Cancellation during the loops only shows up here, as false.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -397,7 +397,7 @@ namespace Editor.BLL.ImportExport.Export
             }
         }
         /// <summary>
-        /// Exports the senior sub-link rows linked to the tag IDs in CsWlTjyWP8. It uses the same
+        /// Exports the senior sub-link rows linked to the tag IDs in _SelectedUuid. It uses the same
         /// batch and type-split steps against the sub chain tables, and returns false on cancel or
         /// exception.
         /// </summary>
@@ -405,7 +405,7 @@ namespace Editor.BLL.ImportExport.Export
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -424,12 +424,12 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorSubChain.TableName });
                 }
                 // A null or empty ID list ends the method with true.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each query covers at most EditorConfig.TaskCount IDs.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorSubChain.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSubChain.FIELD_LINKSTORTAGID, items);
@@ -437,13 +437,13 @@ namespace Editor.BLL.ImportExport.Export
 
                     DbCommand aCommand = null;
                     // The report date range applies only when a report is shown.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorSubChain.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorSubChain.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorSubChain.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorSubChain.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
@@ -451,7 +451,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         // Cancel skips the remaining work for this row but does not stop the
                         // reader.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -492,7 +492,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_SubChain.FIELD_ID, TableName = JW_SubChain.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_SubChain.FIELD_TAGPUBLICID, TableName = JW_SubChain.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.SubChain.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.SubChain.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // This is a nested reader, opened inside the open senior sub chain
                                 // reader.
@@ -526,7 +526,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             BTagPublic.GetDataReader(aCommand2, _reader2 =>
                                             {
@@ -558,7 +558,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // The final cancel check makes a cancelled run return false even after the loops
                 // finish.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -573,7 +573,7 @@ namespace Editor.BLL.ImportExport.Export
             }
         }
         /// <summary>
-        /// Exports the senior image set (atlas) rows linked to the tag IDs in CsWlTjyWP8. It uses
+        /// Exports the senior image set (atlas) rows linked to the tag IDs in _SelectedUuid. It uses
         /// the same steps as the other exports against the atlas tables, and returns false on
         /// cancel or exception.
         /// </summary>
@@ -581,7 +581,7 @@ namespace Editor.BLL.ImportExport.Export
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -600,12 +600,12 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorAtlas.TableName });
                 }
                 // No IDs means nothing to export, which counts as success.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each batch holds at most EditorConfig.TaskCount IDs.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorAtlas.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.FIELD_LINKSTORTAGID, items);
@@ -614,20 +614,20 @@ namespace Editor.BLL.ImportExport.Export
                     DbCommand aCommand = null;
                     // A shown report adds the start and end date limits. Otherwise rows of any
                     // date are read.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorAtlas.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorAtlas.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorAtlas.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorAtlas.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
                     BSeniorAtlas.GetDataReader(aCommand, _reader =>
                     {
                         // Cancel only ends the current row callback.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -668,7 +668,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_Atlas.FIELD_ID, TableName = JW_Atlas.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_Atlas.FIELD_TAGPUBLICID, TableName = JW_Atlas.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.Atlas.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.Atlas.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // A nested reader is opened inside the senior atlas reader.
                                 BAtlas.GetDataReader(aCommand1, _reader1 =>
@@ -701,7 +701,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             BTagPublic.GetDataReader(aCommand2, _reader2 =>
                                             {
@@ -733,7 +733,7 @@ namespace Editor.BLL.ImportExport.Export
                     });
                 }
                 // Cancellation is reported as false only at this point.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -748,7 +748,7 @@ namespace Editor.BLL.ImportExport.Export
             }
         }
         /// <summary>
-        /// Exports the senior navigation extension rows linked to the tag IDs in CsWlTjyWP8. It
+        /// Exports the senior navigation extension rows linked to the tag IDs in _SelectedUuid. It
         /// follows the same steps against the navigation supremacy tables, and returns false on
         /// cancel or exception.
         /// </summary>
@@ -756,7 +756,7 @@ namespace Editor.BLL.ImportExport.Export
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -775,12 +775,12 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorNavigationSupremacy.TableName });
                 }
                 // An empty or null ID list returns true with nothing read.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Batches are capped at EditorConfig.TaskCount IDs.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FIELD_LINKSTORTAGID, items);
@@ -788,20 +788,20 @@ namespace Editor.BLL.ImportExport.Export
 
                     DbCommand aCommand = null;
                     // The date range filter is applied only for a shown report.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
                     BSeniorNavigationSupremacy.GetDataReader(aCommand, _reader =>
                     {
                         // Cancel skips this row, and the reader continues to the next.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -840,7 +840,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_NavigationSupremacy.FIELD_ID, TableName = JW_NavigationSupremacy.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_NavigationSupremacy.FIELD_TAGPUBLICID, TableName = JW_NavigationSupremacy.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.NavigationSupremacy.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.NavigationSupremacy.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // This reader is opened inside the outer one, so both are open at
                                 // the same time.
@@ -874,7 +874,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             BTagPublic.GetDataReader(aCommand2, _reader2 =>
                                             {
@@ -905,7 +905,7 @@ namespace Editor.BLL.ImportExport.Export
                     });
                 }
                 // A cancel seen during reading makes the result false here.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -920,14 +920,14 @@ namespace Editor.BLL.ImportExport.Export
             }
         }
         /// <summary>
-        /// Exports the senior Android app-store extension rows linked to the tag IDs in CsWlTjyWP8.
+        /// Exports the senior Android app-store extension rows linked to the tag IDs in _SelectedUuid.
         /// It uses the same steps as the other exports, and returns false on cancel or exception.
         /// </summary>
         private bool ExportSeniorAndroidMultiSupremacy(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount)
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -946,12 +946,12 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorAndroidMultiSupremacy.TableName });
                 }
                 // No IDs means a successful export with nothing in it.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Each query is limited to EditorConfig.TaskCount IDs.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FIELD_LINKSTORTAGID, items);
@@ -959,20 +959,20 @@ namespace Editor.BLL.ImportExport.Export
 
                     DbCommand aCommand = null;
                     // The report date range applies only when the report is shown.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
                     BSeniorAndroidMultiSupremacy.GetDataReader(aCommand, _reader =>
                     {
                         // Cancel ends only the current row callback.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -1012,7 +1012,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_AndroidMultiSupremacy.FIELD_ID, TableName = JW_AndroidMultiSupremacy.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_AndroidMultiSupremacy.FIELD_TAGPUBLICID, TableName = JW_AndroidMultiSupremacy.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.AndroidMultiSupremacy.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.AndroidMultiSupremacy.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // This is a nested reader inside the open senior Android reader.
                                 BAndroidMultiSupremacy.GetDataReader(aCommand1, _reader1 =>
@@ -1045,7 +1045,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             BTagPublic.GetDataReader(aCommand2, _reader2 =>
                                             {
@@ -1076,7 +1076,7 @@ namespace Editor.BLL.ImportExport.Export
                     });
                 }
                 // Cancellation surfaces as false only here.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -1091,14 +1091,14 @@ namespace Editor.BLL.ImportExport.Export
             }
         }
         /// <summary>
-        /// Exports the senior iOS app-store extension rows linked to the tag IDs in CsWlTjyWP8. It
+        /// Exports the senior iOS app-store extension rows linked to the tag IDs in _SelectedUuid. It
         /// uses the same steps as the other exports, and returns false on cancel or exception.
         /// </summary>
         private bool ExportSeniorIosMultiSupremacy(List<string> aExportColumn, List<string> aReportColumn, int aTaskTotalCount, int aTaskCurrentCount)
         {
             try
             {
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }
@@ -1117,12 +1117,12 @@ namespace Editor.BLL.ImportExport.Export
                     _SelectColumn.Add(new SqlColumn { ColumnName = item, TableName = JW_SeniorIosMultiSupremacy.TableName });
                 }
                 // A null or empty ID list returns true.
-                if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+                if (_SelectedUuid == null || _SelectedUuid.Count == 0)
                 {
                     return true;
                 }
                 // Batches hold at most EditorConfig.TaskCount IDs.
-                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount))
+                foreach (var items in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     var _whTable = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.FIELD_LINKSTORTAGID, items);
@@ -1130,20 +1130,20 @@ namespace Editor.BLL.ImportExport.Export
 
                     DbCommand aCommand = null;
                     // A shown report limits rows to its start and end dates.
-                    if (XFalAvmUgT.ReportFilter.IsShowReport)
+                    if (_ExportSelectModel.ReportFilter.IsShowReport)
                     {
-                        aCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _Wheres, null, null, _SelectColumn.ToArray());
                     }
                     else
                     {
-                        aCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectUnionCommand(PmDlVx7xUf, _Wheres, null, null, _SelectColumn.ToArray());
+                        aCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectUnionCommand(_DbConnection, _Wheres, null, null, _SelectColumn.ToArray());
                     }
 
 
                     BSeniorIosMultiSupremacy.GetDataReader(aCommand, _reader =>
                     {
                         // Cancel skips this row only, and the loop continues.
-                        if (aeFlrjM8UQ.IsCancel)
+                        if (_TaskCommand.IsCancel)
                         {
                             return;
                         }
@@ -1182,7 +1182,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_IosMultiSupremacy.FIELD_ID, TableName = JW_IosMultiSupremacy.TableName });
                                 _SelectColumnBase.Add(new SqlColumn { ColumnName = JW_IosMultiSupremacy.FIELD_TAGPUBLICID, TableName = JW_IosMultiSupremacy.TableName });
-                                DbCommand aCommand1 = DalFactory.EditorDB.IosMultiSupremacy.GetSelectUnionCommand(PmDlVx7xUf, _WheresBase, null, null, _SelectColumnBase.ToArray());
+                                DbCommand aCommand1 = DalFactory.EditorDB.IosMultiSupremacy.GetSelectUnionCommand(_DbConnection, _WheresBase, null, null, _SelectColumnBase.ToArray());
 
                                 // This reader is opened while the senior iOS reader is still open.
                                 BIosMultiSupremacy.GetDataReader(aCommand1, _reader1 =>
@@ -1215,7 +1215,7 @@ namespace Editor.BLL.ImportExport.Export
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_ID, TableName = JW_TagPublic.TableName });
                                             _SelectColumnPublic.Add(new SqlColumn { ColumnName = JW_TagPublic.FIELD_TYPE, TableName = JW_TagPublic.TableName });
 
-                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(PmDlVx7xUf, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
+                                            DbCommand aCommand2 = DalFactory.EditorDB.TagPublic.GetSelectUnionCommand(_DbConnection, _WheresPublic, null, null, _SelectColumnPublic.ToArray());
 
                                             BTagPublic.GetDataReader(aCommand2, _reader2 =>
                                             {
@@ -1246,7 +1246,7 @@ namespace Editor.BLL.ImportExport.Export
                     });
                 }
                 // A cancel during the loops is reported as false here.
-                if (aeFlrjM8UQ.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return false;
                 }

@@ -34,13 +34,13 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> rowList = new List<string>();
                 // The marker text is fetched only for the first row of this data type and reused
                 // for every later row from the cache.
-                if(!VMnlIYSF1H.ContainsKey(EDataType.SeniorGoodsWindow)) VMnlIYSF1H[EDataType.SeniorGoodsWindow] = EDataType.SeniorGoodsWindow.GetAttachBinderData();
+                if(!_AttachBinderData.ContainsKey(EDataType.SeniorGoodsWindow)) _AttachBinderData[EDataType.SeniorGoodsWindow] = EDataType.SeniorGoodsWindow.GetAttachBinderData();
                 // The marker is always the first cell, so a reader can tell the record type before
                 // reading any other column.
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorGoodsWindow]));
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorGoodsWindow]));
                 // With NeedID on, every following column shifts right by one. The header must be
                 // built with the same setting, or values land under the wrong titles.
-                if (XFalAvmUgT.NeedID)
+                if (_ExportSelectModel.NeedID)
                 {
                     // The ID is written raw and does not pass through GetReference, unlike every
                     // other cell in the row.
@@ -50,38 +50,38 @@ namespace Editor.BLL.ImportExport.Export
                 // the marker and maybe the ID.
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGoodsWindow_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsWindow_GetText(_DbKey, modle, title)));
                 }
 
 
                 // This list stays empty and unused when reporting is off.
                 List<string> newrowList = new List<string>();
-                if(XFalAvmUgT.ReportFilter.IsShowReport)
+                if(_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with empty cells so the date range always starts at index aQalpI6miC
+                    // Pads with empty cells so the date range always starts at index _ReportColumnCount
                     // for every record type, whatever its own column count. For example, a row of
-                    // 5 cells with aQalpI6miC at 8 gets 3 blanks, and the date range lands at
+                    // 5 cells with _ReportColumnCount at 8 gets 3 blanks, and the date range lands at
                     // index 8. A row already that long gets no padding, and the date range follows
                     // straight after it.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
                     // The same date range is written on every row of the export, because it comes
                     // from the filter and not from the record.
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     // Report cells follow filterReportTitles order. An empty list leaves the date
                     // range as the last cell.
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGoodsWindow_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsWindow_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only here, after every cell has been built. A failure above
                 // means nothing partial ever reaches SJXlvfk4XO.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -110,39 +110,39 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first row of this type.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorArticleDetail)) VMnlIYSF1H[EDataType.SeniorArticleDetail] = EDataType.SeniorArticleDetail.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorArticleDetail]));
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorArticleDetail)) _AttachBinderData[EDataType.SeniorArticleDetail] = EDataType.SeniorArticleDetail.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorArticleDetail]));
                 // The ID column must match the header built with the same NeedID setting.
-                if (XFalAvmUgT.NeedID)
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorArticleDetail_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorArticleDetail_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads to aQalpI6miC so report columns line up with other record types in the
+                    // Pads to _ReportColumnCount so report columns line up with other record types in the
                     // same file.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorArticleDetail_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorArticleDetail_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is complete. An exception above drops it
                 // entirely.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -169,37 +169,37 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorAndroidDetail)) VMnlIYSF1H[EDataType.SeniorAndroidDetail] = EDataType.SeniorAndroidDetail.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorAndroidDetail]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorAndroidDetail)) _AttachBinderData[EDataType.SeniorAndroidDetail] = EDataType.SeniorAndroidDetail.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorAndroidDetail]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorAndroidDetail_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidDetail_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC. No padding is
+                    // Pads with blanks so the date range starts at index _ReportColumnCount. No padding is
                     // added if the row is already that long.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorAndroidDetail_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidDetail_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -226,36 +226,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorPanorama)) VMnlIYSF1H[EDataType.SeniorPanorama] = EDataType.SeniorPanorama.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorPanorama]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorPanorama)) _AttachBinderData[EDataType.SeniorPanorama] = EDataType.SeniorPanorama.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorPanorama]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorPanorama_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorPanorama_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorPanorama_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorPanorama_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -282,36 +282,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorHolography)) VMnlIYSF1H[EDataType.SeniorHolography] = EDataType.SeniorHolography.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorHolography]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorHolography)) _AttachBinderData[EDataType.SeniorHolography] = EDataType.SeniorHolography.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorHolography]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHolography_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorHolography_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHolography_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorHolography_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -338,36 +338,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorCard)) VMnlIYSF1H[EDataType.SeniorCard] = EDataType.SeniorCard.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorCard]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorCard)) _AttachBinderData[EDataType.SeniorCard] = EDataType.SeniorCard.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorCard]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorCard_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorCard_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorCard_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorCard_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -394,36 +394,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorIosDetail)) VMnlIYSF1H[EDataType.SeniorIosDetail] = EDataType.SeniorIosDetail.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorIosDetail]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorIosDetail)) _AttachBinderData[EDataType.SeniorIosDetail] = EDataType.SeniorIosDetail.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorIosDetail]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIosDetail_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorIosDetail_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorIosDetail_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorIosDetail_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -450,36 +450,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorHotspotGuide)) VMnlIYSF1H[EDataType.SeniorHotspotGuide] = EDataType.SeniorHotspotGuide.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorHotspotGuide]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorHotspotGuide)) _AttachBinderData[EDataType.SeniorHotspotGuide] = EDataType.SeniorHotspotGuide.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorHotspotGuide]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHotspotGuide_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorHotspotGuide_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHotspotGuide_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorHotspotGuide_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -506,36 +506,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorHeaderAtlas)) VMnlIYSF1H[EDataType.SeniorHeaderAtlas] = EDataType.SeniorHeaderAtlas.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorHeaderAtlas]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorHeaderAtlas)) _AttachBinderData[EDataType.SeniorHeaderAtlas] = EDataType.SeniorHeaderAtlas.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorHeaderAtlas]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHeaderAtlas_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorHeaderAtlas_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorHeaderAtlas_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorHeaderAtlas_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -562,36 +562,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorGoodsCardSubChain)) VMnlIYSF1H[EDataType.SeniorGoodsCardSubChain] = EDataType.SeniorGoodsCardSubChain.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorGoodsCardSubChain]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorGoodsCardSubChain)) _AttachBinderData[EDataType.SeniorGoodsCardSubChain] = EDataType.SeniorGoodsCardSubChain.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorGoodsCardSubChain]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGoodsCardSubChain_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsCardSubChain_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGoodsCardSubChain_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsCardSubChain_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -618,36 +618,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorGoodsCardSlogan)) VMnlIYSF1H[EDataType.SeniorGoodsCardSlogan] = EDataType.SeniorGoodsCardSlogan.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorGoodsCardSlogan]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorGoodsCardSlogan)) _AttachBinderData[EDataType.SeniorGoodsCardSlogan] = EDataType.SeniorGoodsCardSlogan.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorGoodsCardSlogan]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGoodsCardSlogan_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsCardSlogan_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorGoodsCardSlogan_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsCardSlogan_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -674,36 +674,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorSupremeGoods)) VMnlIYSF1H[EDataType.SeniorSupremeGoods] = EDataType.SeniorSupremeGoods.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorSupremeGoods]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorSupremeGoods)) _AttachBinderData[EDataType.SeniorSupremeGoods] = EDataType.SeniorSupremeGoods.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorSupremeGoods]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorSupremeGoods_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorSupremeGoods_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorSupremeGoods_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorSupremeGoods_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }
@@ -730,36 +730,36 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> rowList = new List<string>();
                 // The marker is cached per data type on the first use.
-                if (!VMnlIYSF1H.ContainsKey(EDataType.SeniorTagText)) VMnlIYSF1H[EDataType.SeniorTagText] = EDataType.SeniorTagText.GetAttachBinderData();
-                rowList.Add(Wkjl8SM6ch.GetReference(VMnlIYSF1H[EDataType.SeniorTagText]));
-                if (XFalAvmUgT.NeedID)
+                if (!_AttachBinderData.ContainsKey(EDataType.SeniorTagText)) _AttachBinderData[EDataType.SeniorTagText] = EDataType.SeniorTagText.GetAttachBinderData();
+                rowList.Add(_StringReference.GetReference(_AttachBinderData[EDataType.SeniorTagText]));
+                if (_ExportSelectModel.NeedID)
                 {
                     rowList.Add(modle.ID.ToString());
                 }
                 foreach (var title in csvHeader)
                 {
-                    rowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorTagText_GetText(UGpl69KNdC, modle, title)));
+                    rowList.Add(_StringReference.GetReference(_ExportHelper.SeniorTagText_GetText(_DbKey, modle, title)));
                 }
 
 
                 List<string> newrowList = new List<string>();
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     newrowList.AddRange(rowList);
-                    // Pads with blanks so the date range starts at index aQalpI6miC.
-                    for (int i = newrowList.Count; i < aQalpI6miC; i++)
+                    // Pads with blanks so the date range starts at index _ReportColumnCount.
+                    for (int i = newrowList.Count; i < _ReportColumnCount; i++)
                     {
                         newrowList.Add("");
                     }
-                    newrowList.Add(XFalAvmUgT.ReportFilter.GetDateRange());
+                    newrowList.Add(_ExportSelectModel.ReportFilter.GetDateRange());
                     foreach (var reportTitle in filterReportTitles)
                     {
-                        newrowList.Add(Wkjl8SM6ch.GetReference(weHlQxcFsV.SeniorTagText_GetText(UGpl69KNdC, modle, reportTitle)));
+                        newrowList.Add(_StringReference.GetReference(_ExportHelper.SeniorTagText_GetText(_DbKey, modle, reportTitle)));
                     }
 
                 }
                 // The row is added only after it is fully built.
-                if (XFalAvmUgT.ReportFilter.IsShowReport)
+                if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
                     SJXlvfk4XO.Add(newrowList);
                 }

@@ -31,7 +31,7 @@ namespace Editor.BLL.ImportExport.Export
 			{
 				// The cancel flag is checked before any work, so a cancelled task builds no query
 				// and reports false.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -63,14 +63,14 @@ namespace Editor.BLL.ImportExport.Export
 						TableName = JW_SeniorAndroidMulti.TableName,
 					});
 				}
-				// With no ids in CsWlTjyWP8 nothing is queried, and the export counts as a success
+				// With no ids in _SelectedUuid nothing is queried, and the export counts as a success
 				// rather than a failure.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				// Each batch from TaskSplitHelper gets its own where-list and command, so no
 				// filter carries the whole id list.
 				foreach (var _item in _listSql)
@@ -84,13 +84,13 @@ namespace Editor.BLL.ImportExport.Export
 					DbCommand cmd = null;
 					// With reports shown, the full command also takes the filter's start and end
 					// dates. Otherwise the union command is used and no date range applies.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorAndroidMulti.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorAndroidMulti.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorAndroidMulti.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorAndroidMulti.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					// The delegate runs once per row and returns the cells keyed by report column,
 					// in aReportColumn order.
@@ -134,7 +134,7 @@ namespace Editor.BLL.ImportExport.Export
 				}
 				// Cancelling between batches is only seen here. The batches already read are not
 				// undone, but the result is still false.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -159,7 +159,7 @@ namespace Editor.BLL.ImportExport.Export
 			try
 			{
 				// Checked before any work, as in the other table exports.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -190,12 +190,12 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// No ids means success with nothing written.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
@@ -205,13 +205,13 @@ namespace Editor.BLL.ImportExport.Export
 					_SqlWhere.Add(_SqlWhere_cityid);
 					DbCommand cmd = null;
 					// The date range only applies when reports are shown.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorBooth.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorBooth.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorBooth.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorBooth.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					BSeniorBooth.GetDataReader(cmd, delegate (IDataReader iDataReader)
 					{
@@ -242,7 +242,7 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// A cancel during the batches still returns false after they finish.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -265,7 +265,7 @@ namespace Editor.BLL.ImportExport.Export
 			try
 			{
 				// Checked before any work, as in the other table exports.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -294,12 +294,12 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// No ids means success with nothing written.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
@@ -309,13 +309,13 @@ namespace Editor.BLL.ImportExport.Export
 					_SqlWhere.Add(_SqlWhere_cityid);
 					DbCommand cmd = null;
 					// The date range only applies when reports are shown.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorBanner.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorBanner.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorBanner.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorBanner.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					BSeniorBanner.GetDataReader(cmd, delegate (IDataReader iDataReader)
 					{
@@ -347,7 +347,7 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// A cancel during the batches still returns false after they finish.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -370,7 +370,7 @@ namespace Editor.BLL.ImportExport.Export
 			try
 			{
 				// Checked before any work, as in the other table exports.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -399,12 +399,12 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// No ids means success with nothing written.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
@@ -414,13 +414,13 @@ namespace Editor.BLL.ImportExport.Export
 					_SqlWhere.Add(_SqlWhere_cityid);
 					DbCommand cmd = null;
 					// The date range only applies when reports are shown.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorBooking.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorBooking.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorBooking.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorBooking.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					BSeniorBooking.GetDataReader(cmd, delegate (IDataReader iDataReader)
 					{
@@ -452,7 +452,7 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// A cancel during the batches still returns false after they finish.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -475,7 +475,7 @@ namespace Editor.BLL.ImportExport.Export
 			try
 			{
 				// Checked before any work, as in the other table exports.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -504,12 +504,12 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// No ids means success with nothing written.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
@@ -519,13 +519,13 @@ namespace Editor.BLL.ImportExport.Export
 					_SqlWhere.Add(_SqlWhere_cityid);
 					DbCommand cmd = null;
 					// The date range only applies when reports are shown.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorDetail.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorDetail.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorDetail.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorDetail.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					BSeniorDetail.GetDataReader(cmd, delegate (IDataReader iDataReader)
 					{
@@ -557,7 +557,7 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// A cancel during the batches still returns false after they finish.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -580,7 +580,7 @@ namespace Editor.BLL.ImportExport.Export
 			try
 			{
 				// Checked before any work, as in the other table exports.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -609,12 +609,12 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// No ids means success with nothing written.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
@@ -624,13 +624,13 @@ namespace Editor.BLL.ImportExport.Export
 					_SqlWhere.Add(_SqlWhere_cityid);
 					DbCommand cmd = null;
 					// The date range only applies when reports are shown.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorIos.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorIos.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorIos.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorIos.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					BSeniorIos.GetDataReader(cmd, delegate (IDataReader iDataReader)
 					{
@@ -662,7 +662,7 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// A cancel during the batches still returns false after they finish.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -685,7 +685,7 @@ namespace Editor.BLL.ImportExport.Export
 			try
 			{
 				// Checked before any work, as in the other table exports.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
@@ -714,12 +714,12 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// No ids means success with nothing written.
-				if (CsWlTjyWP8 == null || CsWlTjyWP8.Count == 0)
+				if (_SelectedUuid == null || _SelectedUuid.Count == 0)
 				{
 					return true;
 				}
 				// 分批任务
-				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(CsWlTjyWP8, EditorConfig.TaskCount);
+				List<List<long>> _listSql = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
@@ -729,13 +729,13 @@ namespace Editor.BLL.ImportExport.Export
 					_SqlWhere.Add(_SqlWhere_cityid);
 					DbCommand cmd = null;
 					// The date range only applies when reports are shown.
-					if (XFalAvmUgT.ReportFilter.IsShowReport)
+					if (_ExportSelectModel.ReportFilter.IsShowReport)
 					{
-						cmd = DalFactory.EditorDB.SeniorIosMulti.GetSelectFullCommand(PmDlVx7xUf, XFalAvmUgT.ReportFilter.StartDate, XFalAvmUgT.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorIosMulti.GetSelectFullCommand(_DbConnection, _ExportSelectModel.ReportFilter.StartDate, _ExportSelectModel.ReportFilter.EndDate, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					else
 					{
-						cmd = DalFactory.EditorDB.SeniorIosMulti.GetSelectUnionCommand(PmDlVx7xUf, _SqlWhere, null, null, _SelectColumn.ToArray());
+						cmd = DalFactory.EditorDB.SeniorIosMulti.GetSelectUnionCommand(_DbConnection, _SqlWhere, null, null, _SelectColumn.ToArray());
 					}
 					BSeniorIosMulti.GetDataReader(cmd, delegate (IDataReader iDataReader)
 					{
@@ -767,7 +767,7 @@ namespace Editor.BLL.ImportExport.Export
 					});
 				}
 				// A cancel during the batches still returns false after they finish.
-				if (aeFlrjM8UQ.IsCancel)
+				if (_TaskCommand.IsCancel)
 				{
 					return false;
 				}
