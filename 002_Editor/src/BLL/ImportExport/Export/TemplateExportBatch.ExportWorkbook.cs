@@ -44,7 +44,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> IdeaColumn = new List<string>();
                 // In QualifyTransfer mode, the two delete-control cells come first on every line.
                 // All table columns are shifted right by two in that mode.
-                if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                 {
                     IdeaColumn.Add("gdIsAllDeleteRow");//是否全部删除
                     IdeaColumn.Add("gdDeleteRow");//要删除的行号 
@@ -56,7 +56,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region  检测事件
                 // Cancellation is checked once, before any query runs. A cancel raised after this
                 // point does not stop the batch loop below.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -82,7 +82,7 @@ namespace Editor.BLL.ImportExport.Export
                 // own IN-style query. For example, 250 ids with TaskCount 100 would run three
                 // queries. An empty id list produces no query, and the method returns an empty
                 // string.
-                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var idList in qIdList)
                 {
                     // A failing batch is logged and skipped. Later batches still run, so the
@@ -94,7 +94,7 @@ namespace Editor.BLL.ImportExport.Export
                         ConvertSqlWhere.Add(sqlRange);
                         DbCommand TselectCommand = null;
                         //是否可能超过31列 只能采用联合方式
-                        if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                        if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
                             // Per the original comment, the union form is used when the column
                             // count may exceed 31, which can happen once the delete-control
@@ -183,7 +183,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> IdeaColumn = new List<string>();
                 // In QualifyTransfer mode, the delete-control cells are placed ahead of the table
                 // columns on each line.
-                if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                 {
                     IdeaColumn.Add("gdIsAllDeleteRow");//是否全部删除
                     IdeaColumn.Add("gdDeleteRow");//要删除的行号 
@@ -191,7 +191,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorArticleDetail_Batch);
                 #region  检测事件
                 // Cancellation is checked only here, before any query runs.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -213,7 +213,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
                 // Ids are queried in groups of about TaskCount. An empty selection gives an empty
                 // result.
-                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var idList in qIdList)
                 {
                     // A failed batch is logged and skipped, while the lines from other batches are
@@ -225,7 +225,7 @@ namespace Editor.BLL.ImportExport.Export
                         ConvertSqlWhere.Add(sqlRange);
                         DbCommand TselectCommand = null;
                         //是否可能超过31列 只能采用联合方式
-                        if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                        if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
                             TselectCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
@@ -318,7 +318,7 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //除去13#剩余的表头
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                 {
                     IdeaColumn.Add("gdIsAllDeleteRow");//是否全部删除
                     IdeaColumn.Add("gdDeleteRow");//要删除的行号 
@@ -326,7 +326,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorAndroidDetail_Batch);
                 #region  检测事件
                 // Cancellation is checked once, before querying begins.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -346,7 +346,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
                 // Ids are queried in groups of about TaskCount. An empty selection gives an empty
                 // result.
-                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var idList in qIdList)
                 {
                     try
@@ -356,7 +356,7 @@ namespace Editor.BLL.ImportExport.Export
                         ConvertSqlWhere.Add(sqlRange);
                         DbCommand TselectCommand = null;
                         //是否可能超过31列 只能采用联合方式
-                        if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                        if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
                             TselectCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
@@ -424,7 +424,7 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //除去13#剩余的表头
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                 {
                     IdeaColumn.Add("gdIsAllDeleteRow");//是否全部删除
                     IdeaColumn.Add("gdDeleteRow");//要删除的行号 
@@ -432,7 +432,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorIosDetail_Batch);
                 #region  检测事件
                 // Cancellation is checked once, before querying begins.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -452,7 +452,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
                 // Ids are queried in groups of about TaskCount. An empty selection gives an empty
                 // result.
-                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var idList in qIdList)
                 {
                     try
@@ -462,7 +462,7 @@ namespace Editor.BLL.ImportExport.Export
                         ConvertSqlWhere.Add(sqlRange);
                         DbCommand TselectCommand = null;
                         //是否可能超过31列 只能采用联合方式
-                        if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                        if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
                             TselectCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
@@ -528,7 +528,7 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //除去13#剩余的表头
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                 {
                     IdeaColumn.Add("gdIsAllDeleteRow");//是否全部删除
                     IdeaColumn.Add("gdDeleteRow");//要删除的行号 
@@ -536,7 +536,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorHeaderAtlas_Batch);
                 #region  检测事件
                 // Cancellation is checked once, before querying begins.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -558,7 +558,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
                 // Ids are queried in groups of about TaskCount. An empty selection gives an empty
                 // result.
-                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var idList in qIdList)
                 {
                     try
@@ -568,7 +568,7 @@ namespace Editor.BLL.ImportExport.Export
                         ConvertSqlWhere.Add(sqlRange);
                         DbCommand TselectCommand = null;
                         //是否可能超过31列 只能采用联合方式
-                        if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                        if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
                             TselectCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
@@ -691,7 +691,7 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //除去13#剩余的表头
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                 {
                     IdeaColumn.Add("gdIsAllDeleteRow");//是否全部删除
                     IdeaColumn.Add("gdDeleteRow");//要删除的行号 
@@ -699,7 +699,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorGoodsCardSubChain_Batch);
                 #region  检测事件
                 // Cancellation is checked once, before querying begins.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -719,7 +719,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
                 // Ids are queried in groups of about TaskCount. An empty selection gives an empty
                 // result.
-                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                var qIdList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var idList in qIdList)
                 {
                     try
@@ -729,7 +729,7 @@ namespace Editor.BLL.ImportExport.Export
                         ConvertSqlWhere.Add(sqlRange);
                         DbCommand TselectCommand = null;
                         //是否可能超过31列 只能采用联合方式
-                        if (xCbYqPLCxy == EBatchEditSelectType.QualifyTransfer)
+                        if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
                             TselectCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }

@@ -47,7 +47,7 @@ namespace Editor.BLL.ImportExport.Export
                 //因为当查询的时候我们设置了需要查询多语言表 然后需要将所有的语言合并在一起 因此如果查询到其他语言的文本
 
                 //这个时候原文有多个 必须都获取出来 因此才使用group_concat合并两列.
-                if (xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow)
+                if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                 {
                     // The order matters: these two entries come before the configured columns, so
                     // every exported row starts with the original text and then the translation.
@@ -61,7 +61,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 // The cancel check runs once here, before any query. A cancel that comes during
                 // the batch loop does not stop it.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -85,10 +85,10 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 按任务数查询
                 var _TaskCount = EditorConfig.TaskCount;
-                // The picked ids in ydaYMoAYhH are cut into groups by EditorConfig.TaskCount, and
+                // The picked ids in _SelectedUuid are cut into groups by EditorConfig.TaskCount, and
                 // each group becomes its own IN-style query. If there are no picked ids there are
                 // no groups, the loop never runs, and an empty string is returned.
-                var _Splits = TaskSplitHelper<Int64>.SplitCollectionsByPer(ydaYMoAYhH, _TaskCount);
+                var _Splits = TaskSplitHelper<Int64>.SplitCollectionsByPer(_SelectedUuid, _TaskCount);
 
                 foreach (var _split in _Splits)
                 {
@@ -103,7 +103,7 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand _SelectCommand = null;
                         // In the SQLListSelectRow mode a union query gathers the text of every
                         // language. Otherwise a plain select reads only the table's own columns.
-                        if (xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow)
+                        if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                         {
                             //获取将自身语言文本全部INUNION起来的语句
                             _SelectCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectUnionCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
@@ -120,8 +120,8 @@ namespace Editor.BLL.ImportExport.Export
                             //然后直接从数据读取器读取出出来
                             var _EditorTableInfo = new MSeniorNavigationSupremacy();
                             // DBKey is set before any row is read, so every FillData call in this
-                            // reader works with HcUY0p2iuO.
-                            _EditorTableInfo.DBKey = HcUY0p2iuO;
+                            // reader works with _DbKey.
+                            _EditorTableInfo.DBKey = _DbKey;
                             while (_DataReader.Read())
                             {
                                 try
@@ -132,7 +132,7 @@ namespace Editor.BLL.ImportExport.Export
                                     // SQLListSelectRow mode that list starts with RelativeText and
                                     // LanguageText, so the _Complete builder is the one that fills
                                     // those two entries.
-                                    List<String> _FillRow = xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow ? this.SeniorNavigationSupremacy_GetFillRow_Complete(_EditorTableInfo, IdeaColumn) : this.SeniorNavigationSupremacy_GetFillRow(_EditorTableInfo, IdeaColumn);
+                                    List<String> _FillRow = _BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow ? this.SeniorNavigationSupremacy_GetFillRow_Complete(_EditorTableInfo, IdeaColumn) : this.SeniorNavigationSupremacy_GetFillRow(_EditorTableInfo, IdeaColumn);
                                     // A null row means the row builder failed or got no model.
                                     // Such a record adds no line at all rather than an empty one.
                                     if (_FillRow != null)
@@ -197,7 +197,7 @@ namespace Editor.BLL.ImportExport.Export
                 //因为当查询的时候我们设置了需要查询多语言表 然后需要将所有的语言合并在一起 因此如果查询到其他语言的文本
 
                 //这个时候原文有多个 必须都获取出来 因此才使用group_concat合并两列.
-                if (xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow)
+                if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                 {
                     // These go first, so every row starts with the original text and then the
                     // translation.
@@ -208,7 +208,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorAndroidMultiSupremacy_Batch);
 
                 // Cancel is checked only here, before the batch loop starts.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -232,7 +232,7 @@ namespace Editor.BLL.ImportExport.Export
                 var _TaskCount = EditorConfig.TaskCount;
                 // Ids are queried in groups sized by EditorConfig.TaskCount. With no picked ids,
                 // nothing is queried and an empty string is returned.
-                var _Splits = TaskSplitHelper<Int64>.SplitCollectionsByPer(ydaYMoAYhH, _TaskCount);
+                var _Splits = TaskSplitHelper<Int64>.SplitCollectionsByPer(_SelectedUuid, _TaskCount);
 
                 foreach (var _split in _Splits)
                 {
@@ -245,7 +245,7 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand _SelectCommand = null;
                         // The union query merges the text of every language. The plain select
                         // reads only the table's own columns.
-                        if (xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow)
+                        if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                         {
                             //获取将自身语言文本全部INUNION起来的语句
                             _SelectCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectUnionCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
@@ -261,7 +261,7 @@ namespace Editor.BLL.ImportExport.Export
                         {
                             //然后直接从数据读取器读取出出来
                             var _EditorTableInfo = new MSeniorAndroidMultiSupremacy();
-                            _EditorTableInfo.DBKey = HcUY0p2iuO;
+                            _EditorTableInfo.DBKey = _DbKey;
                             while (_DataReader.Read())
                             {
                                 try
@@ -271,7 +271,7 @@ namespace Editor.BLL.ImportExport.Export
                                     // Row values follow IdeaColumn one to one. The _Complete
                                     // builder fills the leading RelativeText and LanguageText
                                     // entries.
-                                    List<String> _FillRow = xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow ? this.SeniorAndroidMultiSupremacy_GetFillRow_Complete(_EditorTableInfo, IdeaColumn) : this.SeniorAndroidMultiSupremacy_GetFillRow(_EditorTableInfo, IdeaColumn);
+                                    List<String> _FillRow = _BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow ? this.SeniorAndroidMultiSupremacy_GetFillRow_Complete(_EditorTableInfo, IdeaColumn) : this.SeniorAndroidMultiSupremacy_GetFillRow(_EditorTableInfo, IdeaColumn);
                                     if (_FillRow != null)
                                     {
                                         // Each row becomes one line of script text, and batches
@@ -329,7 +329,7 @@ namespace Editor.BLL.ImportExport.Export
                 //因为当查询的时候我们设置了需要查询多语言表 然后需要将所有的语言合并在一起 因此如果查询到其他语言的文本
 
                 //这个时候原文有多个 必须都获取出来 因此才使用group_concat合并两列.
-                if (xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow)
+                if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                 {
                     // These lead each row, first the original text and then the translation.
                     IdeaColumn.Add("RelativeText");
@@ -339,7 +339,7 @@ namespace Editor.BLL.ImportExport.Export
                 IdeaColumn.AddRange(ExportColumnConfig.SeniorIosMultiSupremacy_Batch);
 
                 // Cancel is checked only before the batches start.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -363,7 +363,7 @@ namespace Editor.BLL.ImportExport.Export
                 var _TaskCount = EditorConfig.TaskCount;
                 // Ids are split into groups of EditorConfig.TaskCount. An empty selection gives an
                 // empty result.
-                var _Splits = TaskSplitHelper<Int64>.SplitCollectionsByPer(ydaYMoAYhH, _TaskCount);
+                var _Splits = TaskSplitHelper<Int64>.SplitCollectionsByPer(_SelectedUuid, _TaskCount);
 
                 foreach (var _split in _Splits)
                 {
@@ -376,7 +376,7 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand _SelectCommand = null;
                         // The union query gathers every language's text for the RelativeText and
                         // LanguageText entries.
-                        if (xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow)
+                        if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                         {
                             //获取将自身语言文本全部INUNION起来的语句
                             _SelectCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectUnionCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
@@ -392,7 +392,7 @@ namespace Editor.BLL.ImportExport.Export
                         {
                             //然后直接从数据读取器读取出出来
                             var _EditorTableInfo = new MSeniorIosMultiSupremacy();
-                            _EditorTableInfo.DBKey = HcUY0p2iuO;
+                            _EditorTableInfo.DBKey = _DbKey;
                             while (_DataReader.Read())
                             {
                                 try
@@ -401,7 +401,7 @@ namespace Editor.BLL.ImportExport.Export
                                     _EditorTableInfo = _EditorTableInfo.FillData(EModelDataSource.SqliteDataReader, _DataReader); 
                                     // Values follow IdeaColumn order. The _Complete builder fills
                                     // the two leading text entries.
-                                    List<String> _FillRow = xCbYqPLCxy == EBatchEditSelectType.SQLListSelectRow ? this.SeniorIosMultiSupremacy_GetFillRow_Complete(_EditorTableInfo, IdeaColumn) : this.SeniorIosMultiSupremacy_GetFillRow(_EditorTableInfo, IdeaColumn);
+                                    List<String> _FillRow = _BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow ? this.SeniorIosMultiSupremacy_GetFillRow_Complete(_EditorTableInfo, IdeaColumn) : this.SeniorIosMultiSupremacy_GetFillRow(_EditorTableInfo, IdeaColumn);
                                     if (_FillRow != null)
                                     {
                                         // One line of script text is added per row, in reader
@@ -459,9 +459,9 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var _column in IdeaColumn)
                 {
                     // One value is added per column in IdeaColumn order, so the row lines up with
-                    // the column list. Each text is looked up for HcUY0p2iuO and then passed
-                    // through sVXYUFtKBm.GetReference.
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorImgLink_GetText(HcUY0p2iuO, _Model, _column)));
+                    // the column list. Each text is looked up for _DbKey and then passed
+                    // through _StringReference.GetReference.
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorImgLink_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -490,7 +490,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var _column in IdeaColumn)
                 {
                     // Values follow IdeaColumn order, one for each column.
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorBanner_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorBanner_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -518,7 +518,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var _column in IdeaColumn)
                 {
                     // Values follow IdeaColumn order, one for each column.
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorGolden_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorGolden_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -545,7 +545,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorCss_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorCss_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -573,7 +573,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var _column in IdeaColumn)
                 {
                     // Values follow IdeaColumn order, one for each column.
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorAndroid_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroid_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -602,7 +602,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     // Values follow IdeaColumn order. A null result from this method means the
                     // record is skipped.
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorAndroidMulti_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidMulti_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -629,7 +629,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorDetail_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorDetail_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -656,7 +656,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorHunter_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorHunter_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -683,7 +683,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorIndustryAdvancedStyle_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorIndustryAdvancedStyle_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -710,7 +710,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorIos_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorIos_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -739,7 +739,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     // Values follow IdeaColumn order. A null result from this method means the
                     // record is skipped.
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorIosMulti_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorIosMulti_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -766,7 +766,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorBooth_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorBooth_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -793,7 +793,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorBooking_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorBooking_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -820,7 +820,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorGoodsWindow_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsWindow_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -847,7 +847,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorArticleDetail_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorArticleDetail_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -874,7 +874,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorAndroidDetail_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidDetail_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -901,7 +901,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorPanorama_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorPanorama_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -928,7 +928,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorHolography_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorHolography_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }
@@ -955,7 +955,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<String> _Data = new List<string>();
                 foreach (var _column in IdeaColumn)
                 {
-                    _Data.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorCard_GetText(HcUY0p2iuO, _Model, _column)));
+                    _Data.Add(_StringReference.GetReference(_ExportHelper.SeniorCard_GetText(_DbKey, _Model, _column)));
                 }
                 return _Data;
             }

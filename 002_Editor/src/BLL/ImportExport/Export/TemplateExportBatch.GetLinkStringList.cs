@@ -34,7 +34,7 @@ namespace Editor.BLL.ImportExport.Export
                     // Each text is passed through GetReference before it is stored, so the export
                     // holds whatever that call returns for the text, not the raw text from the
                     // model.
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorHotspotGuide_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorHotspotGuide_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -61,7 +61,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorIosDetail_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorIosDetail_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -85,7 +85,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorHeaderAtlas_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorHeaderAtlas_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -108,7 +108,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorGoodsCardSubChain_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsCardSubChain_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -131,7 +131,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorGoodsCardSlogan_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorGoodsCardSlogan_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -154,7 +154,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorSupremeGoods_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorSupremeGoods_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -177,7 +177,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorTagText_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorTagText_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -200,7 +200,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorTagAbstract_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorTagAbstract_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -223,7 +223,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorSubChain_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorSubChain_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -246,7 +246,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorAtlas_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorAtlas_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -269,7 +269,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorNavigationSupremacy_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorNavigationSupremacy_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -292,7 +292,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorAndroidMultiSupremacy_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorAndroidMultiSupremacy_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }
@@ -315,7 +315,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _linkList = new List<string>();
                 foreach (string item in IdeaColumn)
                 {
-                    _linkList.Add(sVXYUFtKBm.GetReference(b5RYJW4ZcU.SeniorIosMultiSupremacy_GetText(HcUY0p2iuO, model, item)));
+                    _linkList.Add(_StringReference.GetReference(_ExportHelper.SeniorIosMultiSupremacy_GetText(_DbKey, model, item)));
                 }
                 return _linkList;
             }

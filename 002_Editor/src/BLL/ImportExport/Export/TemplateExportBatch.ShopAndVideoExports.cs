@@ -40,7 +40,7 @@ namespace Editor.BLL.ImportExport.Export
                 // In UnionWhere mode the view's sid and flag names lead the export column list,
                 // ahead of the configured columns. In the other mode only the configured columns
                 // are listed.
-                if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                 {
                     IdeaColumn.Add($@"{JW_SeniorBooth.SeniorBoothViewSidColumnName}");
                     IdeaColumn.Add($@"{JW_SeniorBooth.SeniorBoothViewFlagColumnName}");
@@ -51,8 +51,8 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
 
                 // Cancellation is checked only once, before any query is built. Once the batch
-                // loop starts, every batch runs even if DqyYYsRt7v is cancelled meanwhile.
-                if (DqyYYsRt7v.IsCancel) return string.Empty;
+                // loop starts, every batch runs even if _TaskCommand is cancelled meanwhile.
+                if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
 
@@ -75,10 +75,10 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 构造查询条件
 
-                // The ids in ydaYMoAYhH are split by EditorConfig.TaskCount, and each resulting
+                // The ids in _SelectedUuid are split by EditorConfig.TaskCount, and each resulting
                 // list becomes one query. This keeps each IN-style condition bounded instead of
                 // sending every id at once.
-                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
                 foreach (List<long> d in DataSplitList)
                 {
@@ -96,7 +96,7 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand Command = null;
                         // Both branches select the same columns. Only UnionWhere switches to the
                         // union command.
-                        if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                        if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
                             Command = DalFactory.EditorDB.SeniorBooth.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
                         }
@@ -150,7 +150,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region 要导出的列
 
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                 {
                     IdeaColumn.Add($@"{JW_SeniorBooking.SeniorBookingViewSidColumnName}");
                     IdeaColumn.Add($@"{JW_SeniorBooking.SeniorBookingViewFlagColumnName}");
@@ -161,7 +161,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
 
                 // Checked once only; batches already started are not interrupted.
-                if (DqyYYsRt7v.IsCancel) return string.Empty;
+                if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
 
@@ -181,7 +181,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 构造查询条件
 
-                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
@@ -193,7 +193,7 @@ namespace Editor.BLL.ImportExport.Export
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
-                        if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                        if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
                             Command = DalFactory.EditorDB.SeniorBooking.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
                         }
@@ -242,7 +242,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region 要导出的列
 
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                 {
                     IdeaColumn.Add($@"{JW_SeniorGoodsWindow.SeniorGoodsWindowViewSidColumnName}");
                     IdeaColumn.Add($@"{JW_SeniorGoodsWindow.SeniorGoodsWindowViewFlagColumnName}");
@@ -253,7 +253,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
 
                 // Checked once only; batches already started are not interrupted.
-                if (DqyYYsRt7v.IsCancel) return string.Empty;
+                if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
 
@@ -273,7 +273,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 构造查询条件
 
-                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
@@ -285,7 +285,7 @@ namespace Editor.BLL.ImportExport.Export
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
-                        if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                        if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
                             Command = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
                         }
@@ -334,7 +334,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region 要导出的列
 
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                 {
                     IdeaColumn.Add($@"{JW_SeniorPanorama.SeniorPanoramaViewSidColumnName}");
                     IdeaColumn.Add($@"{JW_SeniorPanorama.SeniorPanoramaViewFlagColumnName}");
@@ -345,7 +345,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
 
                 // Checked once only; batches already started are not interrupted.
-                if (DqyYYsRt7v.IsCancel) return string.Empty;
+                if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
 
@@ -365,7 +365,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 构造查询条件
 
-                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
@@ -377,7 +377,7 @@ namespace Editor.BLL.ImportExport.Export
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
-                        if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                        if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
                             Command = DalFactory.EditorDB.SeniorPanorama.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
                         }
@@ -426,7 +426,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region 要导出的列
 
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                 {
                     IdeaColumn.Add($@"{JW_SeniorHolography.SeniorHolographyViewSidColumnName}");
                     IdeaColumn.Add($@"{JW_SeniorHolography.SeniorHolographyViewFlagColumnName}");
@@ -437,7 +437,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
 
                 // Checked once only; batches already started are not interrupted.
-                if (DqyYYsRt7v.IsCancel) return string.Empty;
+                if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
 
@@ -457,7 +457,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 构造查询条件
 
-                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
@@ -469,7 +469,7 @@ namespace Editor.BLL.ImportExport.Export
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
-                        if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                        if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
                             Command = DalFactory.EditorDB.SeniorHolography.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
                         }
@@ -518,7 +518,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region 要导出的列
 
                 List<string> IdeaColumn = new List<string>();
-                if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                 {
                     IdeaColumn.Add($@"{JW_SeniorCard.SeniorCardViewSidColumnName}");
                     IdeaColumn.Add($@"{JW_SeniorCard.SeniorCardViewFlagColumnName}");
@@ -529,7 +529,7 @@ namespace Editor.BLL.ImportExport.Export
                 #endregion
 
                 // Checked once only; batches already started are not interrupted.
-                if (DqyYYsRt7v.IsCancel) return string.Empty;
+                if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
 
@@ -549,7 +549,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #region 构造查询条件
 
-                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
@@ -561,7 +561,7 @@ namespace Editor.BLL.ImportExport.Export
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
-                        if (xCbYqPLCxy == EBatchEditSelectType.UnionWhere)
+                        if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
                             Command = DalFactory.EditorDB.SeniorCard.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
                         }

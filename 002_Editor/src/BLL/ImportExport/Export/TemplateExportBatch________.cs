@@ -40,7 +40,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Under 智能选择 the header starts with template id and ad name, followed by the
                 // configured batch columns. In every other mode only the configured columns are
                 // listed.
-                if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                 {
                     ideaColumn.Add("模板id");
                     ideaColumn.Add("广告名称");
@@ -48,7 +48,7 @@ namespace Editor.BLL.ImportExport.Export
                 ideaColumn.AddRange(ExportColumnConfig.SeniorDetail_Batch.ToList());
                 // Cancellation is checked before any command is built, so a batch cancelled while
                 // queued returns an empty string and touches no table.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -72,11 +72,11 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     SelectColumn.Add(new SqlColumn() { ColumnName = item, TableName = Editor.Domain.EditorDB.JW_SeniorDetail.TableName });
                 }
-                // The id set ydaYMoAYhH is cut into chunks of at most EditorConfig.TaskCount ids,
+                // The id set _SelectedUuid is cut into chunks of at most EditorConfig.TaskCount ids,
                 // so each query's contain filter stays bounded. For example, 250 ids with a
                 // TaskCount of 100 give three queries of 100, 100 and 50 ids. If no chunks come
                 // back, the loop never runs and msg stays empty.
-                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var list in splitList)
                 {
                     // Each chunk has its own try, so one failing query is logged and the remaining
@@ -90,7 +90,7 @@ namespace Editor.BLL.ImportExport.Export
                         // The union command is chosen under the same 智能选择 condition that added the
                         // two header names above, so the header list and the query shape always
                         // change together. Keep both conditions in step if either is edited.
-                        if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                        if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
                             dbCommand = Factory.DalFactory.EditorDB.SeniorDetail.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
                         }
@@ -104,7 +104,7 @@ namespace Editor.BLL.ImportExport.Export
                             // cancel raised during a long chunk is seen without waiting for the
                             // next chunk. The reader is disposed and the callback returns as soon
                             // as IsCancel is set.
-                            if (DqyYYsRt7v.IsCancel)
+                            if (_TaskCommand.IsCancel)
                             {
                                 reader.Dispose();
                                 return;
@@ -150,14 +150,14 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //需要导出数据的列（表头显示）
                 List<string> ideaColumn = new List<string>();
-                if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                 {
                     ideaColumn.Add("模板id");
                     ideaColumn.Add("广告名称");
                 }
                 ideaColumn.AddRange(ExportColumnConfig.SeniorHunter_Batch.ToList());
                 // Cancellation is checked before any query, so a cancelled batch returns empty.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -179,7 +179,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // Ids are queried in chunks of at most EditorConfig.TaskCount. For example, 250
                 // ids with 100 per chunk run as 100, 100 and 50.
-                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var list in splitList)
                 {
                     // A failing chunk is logged and skipped, and the remaining chunks still run.
@@ -191,7 +191,7 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand dbCommand = null;
                         // This must follow the same condition that added the header names, so
                         // header and query shape match.
-                        if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                        if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
                             dbCommand = Factory.DalFactory.EditorDB.SeniorHunter.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
                         }
@@ -203,7 +203,7 @@ namespace Editor.BLL.ImportExport.Export
                         {
                             // Cancel is checked per reader callback, so a long chunk can stop
                             // early.
-                            if (DqyYYsRt7v.IsCancel)
+                            if (_TaskCommand.IsCancel)
                             {
                                 reader.Dispose();
                                 return;
@@ -246,14 +246,14 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //需要导出数据的列（表头显示）
                 List<string> ideaColumn = new List<string>();
-                if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                 {
                     ideaColumn.Add("模板id");
                     ideaColumn.Add("广告名称");
                 }
                 ideaColumn.AddRange(ExportColumnConfig.SeniorIndustryAdvancedStyle_Batch.ToList());
                 // Cancellation is checked before any query, so a cancelled batch returns empty.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -274,7 +274,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // Chunks hold at most EditorConfig.TaskCount ids each, and the last chunk holds
                 // the remainder.
-                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var list in splitList)
                 {
                     // A per-chunk try keeps one bad chunk from stopping the rest.
@@ -285,7 +285,7 @@ namespace Editor.BLL.ImportExport.Export
                         whereList.Add(whereBottom);
                         DbCommand dbCommand = null;
                         // This stays tied to the same 智能选择 check that shaped the header list.
-                        if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                        if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
                             dbCommand = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
                         }
@@ -296,7 +296,7 @@ namespace Editor.BLL.ImportExport.Export
                         EditorDB.BSeniorIndustryAdvancedStyle.GetDataReader(dbCommand, (reader) =>
                         {
                             // Cancellation is also honoured while rows of a chunk are being read.
-                            if (DqyYYsRt7v.IsCancel)
+                            if (_TaskCommand.IsCancel)
                             {
                                 reader.Dispose();
                                 return;
@@ -337,14 +337,14 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //需要导出数据的列（表头显示）
                 List<string> ideaColumn = new List<string>();
-                if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                 {
                     ideaColumn.Add("模板id");
                     ideaColumn.Add("广告名称");
                 }
                 ideaColumn.AddRange(ExportColumnConfig.SeniorIos_Batch.ToList());
                 // Cancellation is checked before any query, so a cancelled batch returns empty.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -364,7 +364,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // Ids are split into chunks of at most EditorConfig.TaskCount, for example 250 by
                 // 100 gives 100, 100 and 50.
-                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var list in splitList)
                 {
                     // A failed chunk is logged and the loop moves on to the next one.
@@ -376,7 +376,7 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand dbCommand = null;
                         // This uses the same condition as the header names, so header and query
                         // stay consistent.
-                        if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                        if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
                             dbCommand = Factory.DalFactory.EditorDB.SeniorIos.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
                         }
@@ -388,7 +388,7 @@ namespace Editor.BLL.ImportExport.Export
                         {
                             // Cancel is checked inside the reader callback as well as before the
                             // queries.
-                            if (DqyYYsRt7v.IsCancel)
+                            if (_TaskCommand.IsCancel)
                             {
                                 reader.Dispose();
                                 return;
@@ -429,14 +429,14 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //需要导出数据的列（表头显示）
                 List<string> ideaColumn = new List<string>();
-                if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                 {
                     ideaColumn.Add("模板id");
                     ideaColumn.Add("广告名称");
                 }
                 ideaColumn.AddRange(ExportColumnConfig.SeniorAndroidMulti_Batch.ToList());
                 // Cancellation is checked before any query, so a cancelled batch returns empty.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -456,7 +456,7 @@ namespace Editor.BLL.ImportExport.Export
                     SelectColumn.Add(new SqlColumn() { ColumnName = item, TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMulti.TableName });
                 }
                 // Ids are split into chunks of at most EditorConfig.TaskCount each.
-                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var list in splitList)
                 {
                     // A per-chunk try lets later chunks run after one fails.
@@ -467,7 +467,7 @@ namespace Editor.BLL.ImportExport.Export
                         whereList.Add(whereBottom);
                         DbCommand dbCommand = null;
                         // This must match the 智能选择 branch that built the header.
-                        if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                        if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
                             dbCommand = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
                         }
@@ -478,7 +478,7 @@ namespace Editor.BLL.ImportExport.Export
                         EditorDB.BSeniorAndroidMulti.GetDataReader(dbCommand, (reader) =>
                         {
                             // Cancel is checked while a chunk's rows are being read.
-                            if (DqyYYsRt7v.IsCancel)
+                            if (_TaskCommand.IsCancel)
                             {
                                 reader.Dispose();
                                 return;
@@ -519,14 +519,14 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
                 //需要导出数据的列（表头显示）
                 List<string> ideaColumn = new List<string>();
-                if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                 {
                     ideaColumn.Add("模板id");
                     ideaColumn.Add("广告名称");
                 }
                 ideaColumn.AddRange(ExportColumnConfig.SeniorIosMulti_Batch.ToList());
                 // Cancellation is checked before any query, so a cancelled batch returns empty.
-                if (DqyYYsRt7v.IsCancel)
+                if (_TaskCommand.IsCancel)
                 {
                     return string.Empty;
                 }
@@ -546,7 +546,7 @@ namespace Editor.BLL.ImportExport.Export
                     SelectColumn.Add(new SqlColumn() { ColumnName = item, TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName });
                 }
                 // Ids are split into chunks of at most EditorConfig.TaskCount each.
-                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(ydaYMoAYhH, EditorConfig.TaskCount);
+                List<List<long>> splitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
                 foreach (var list in splitList)
                 {
                     // A failed chunk is logged and the remaining chunks continue.
@@ -557,7 +557,7 @@ namespace Editor.BLL.ImportExport.Export
                         whereList.Add(whereBottom);
                         DbCommand dbCommand = null;
                         // This must match the 智能选择 branch that built the header.
-                        if (this.xCbYqPLCxy == EBatchEditSelectType.智能选择)
+                        if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
                             dbCommand = Factory.DalFactory.EditorDB.SeniorIosMulti.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
                         }
@@ -568,7 +568,7 @@ namespace Editor.BLL.ImportExport.Export
                         EditorDB.BSeniorIosMulti.GetDataReader(dbCommand, (reader) =>
                         {
                             // Cancel is checked while a chunk's rows are being read.
-                            if (DqyYYsRt7v.IsCancel)
+                            if (_TaskCommand.IsCancel)
                             {
                                 reader.Dispose();
                                 return;
