@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     break;
                                                 }
-                                                // A non-blank Error on Fe3FFOs3Swq clears
+                                                // A non-blank Error on _SeniorCard clears
                                                 // _TaskResult. That stops every batch and makes the
                                                 // whole paste roll back below.
                                                 if (!string.IsNullOrWhiteSpace(_SeniorCard.Error))
@@ -418,7 +418,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             break;
                                         }
-                                        // An error on Fe3FFOs3Swq ends the scan and causes a
+                                        // An error on _SeniorCard ends the scan and causes a
                                         // rollback, just as in PasteCut.
                                         if (!string.IsNullOrWhiteSpace(_SeniorCard.Error))
                                         {
