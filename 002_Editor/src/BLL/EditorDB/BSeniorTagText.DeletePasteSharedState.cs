@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand delaComm = seniorTagTextDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader reader = ((Editor.DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteReader(selComm))
+                            using (DbDataReader reader = ((Editor.DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteReader(selComm))
                             {
                                 if (reader != null)
                                 {
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                         // The plan id and group id are passed as 0 here. Only the
                                         // uuids of the new plan and group are set.
                                         DbCommand comm = seniorTagTextDal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, groupUuid);
-                                        ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(comm);
+                                        ((DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteNonQuery(comm);
 
                                         aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, groupUuid);
                                         // A source row tagged Add is removed outright, from both
@@ -164,16 +164,16 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
 
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(delaComm, JW_SeniorTagText.UUID, model.UUID);
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(delaComm);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).SetParameter(delaComm, JW_SeniorTagText.UUID, model.UUID);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteNonQuery(delaComm);
                                         }
                                         else
                                         {
                                             model.Tag = ETagType.Add;
                                             model.LastUpdateTime = DateTime.Now;
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(updateComm, JW_SeniorTagText.UUID, model.UUID);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).SetParameter(updateComm, JW_SeniorTagText.UUID, model.UUID);
                                             seniorTagTextDal.SetParameter(updateComm, model, _UpdateColumns);
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(updateComm);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteNonQuery(updateComm);
                                         }
 
                                         // Groups are collected by key, so a group that appears
