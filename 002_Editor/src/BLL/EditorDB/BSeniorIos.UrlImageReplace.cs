@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskTotalCount = 0;
                 // The count is read as text and parsed as a double, so "12.0" gives 12. A null or
                 // unparseable result gives 0, and the run stops before any row is read.
-                _TaskTotalCount = double.TryParse(gbKFfCAwc6R.GetCountCommand(_DBHelper.Conn).ExecuteScalar2String(), out double _taskTotalCount) ? (int)_taskTotalCount : 0;
+                _TaskTotalCount = double.TryParse(IBLL.GetCountCommand(_DBHelper.Conn).ExecuteScalar2String(), out double _taskTotalCount) ? (int)_taskTotalCount : 0;
                 if (_TaskTotalCount <= 0)
                 {
                     return;
@@ -68,9 +68,9 @@ namespace Editor.BLL.EditorDB
                 // The update column set is built once from the selected columns plus the
                 // update-time column. Both the prepared UPDATE command and its parameter filling
                 // use this same set, so they stay aligned.
-                var _UpdateColumns = gbKFfCAwc6R.SetDataNoStatusNoRev(e =>
+                var _UpdateColumns = IBLL.SetDataNoStatusNoRev(e =>
                 {
-                    return e.Coloums.Concat(new String[] { gbKFfCAwc6R.UpdateTime() });
+                    return e.Coloums.Concat(new String[] { IBLL.UpdateTime() });
                 }, aData);
                 //加载数据块
                 Task _TaskPack(List<Int64> taskUuid) { return null; }
@@ -93,14 +93,14 @@ namespace Editor.BLL.EditorDB
                         var _Sqls = new List<SqlWhere>();
                         // The batch is limited to the UUIDs handed to this call, so each call
                         // reads only its own slice of records.
-                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
+                        var _Sql1 = IBLL.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
                         _Sqls.Add(_Sql1);
 
                         //获取操作对象
-                        using (var _Command1 = gbKFfCAwc6R.GetSelectCommand(_DBHelper.Conn, _Sqls))
-                        using (var _Command2 = gbKFfCAwc6R.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (var _Command3 = gbKFfCAwc6R.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (var _Reader = gbKFfCAwc6R.ExecuteReader(_Command1))
+                        using (var _Command1 = IBLL.GetSelectCommand(_DBHelper.Conn, _Sqls))
+                        using (var _Command2 = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var _Command3 = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var _Reader = IBLL.ExecuteReader(_Command1))
                         {
                             if (_Reader != null)
                             {
@@ -187,14 +187,14 @@ namespace Editor.BLL.EditorDB
                                     //update_time
                                     _Model.LastUpdateTime = _UpdateTime;
                                     //UPDATE
-                                    gbKFfCAwc6R.SetParameter(_Command2, ColN.UUID, _Model.UUID);
-                                    gbKFfCAwc6R.SetParameter(_Command2, _Model, _UpdateColumns.ToArray());
-                                    gbKFfCAwc6R.ExecuteNonQuery(_Command2);
+                                    IBLL.SetParameter(_Command2, ColN.UUID, _Model.UUID);
+                                    IBLL.SetParameter(_Command2, _Model, _UpdateColumns.ToArray());
+                                    IBLL.ExecuteNonQuery(_Command2);
                                     //Tag
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        gbKFfCAwc6R.SetParameter(_Command3, ColN.UUID, _Model.UUID);
-                                        gbKFfCAwc6R.ExecuteNonQuery(_Command3);
+                                        IBLL.SetParameter(_Command3, ColN.UUID, _Model.UUID);
+                                        IBLL.ExecuteNonQuery(_Command3);
                                     }
                                     //处理树状接口
                                     _TreeStatus.Add(EDataType.SeniorIos, _Model.GroupUUID);
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskTotalCount = 0;
                 // The count is parsed the same way as in the URL edit: a non-numeric or empty
                 // result gives 0 and ends the run.
-                _TaskTotalCount = double.TryParse(gbKFfCAwc6R.GetCountCommand(_DBHelper.Conn).ExecuteScalar2String(), out double _taskTotalCount) ? (int)_taskTotalCount : 0;
+                _TaskTotalCount = double.TryParse(IBLL.GetCountCommand(_DBHelper.Conn).ExecuteScalar2String(), out double _taskTotalCount) ? (int)_taskTotalCount : 0;
                 if (_TaskTotalCount <= 0)
                 {
                     return;
@@ -257,9 +257,9 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 // A single update time is shared by every record in this run.
                 var _UpdateTime = DateTime.Now;
-                var _UpdateColumns = gbKFfCAwc6R.SetDataNoStatusNoRev(e =>
+                var _UpdateColumns = IBLL.SetDataNoStatusNoRev(e =>
                 {
-                    return e.Coloums.Concat(new String[] { gbKFfCAwc6R.UpdateTime() });
+                    return e.Coloums.Concat(new String[] { IBLL.UpdateTime() });
                 }, aData);
                 //加载数据块
                 Task _TaskPack(List<Int64> taskUuid) { return null; }
@@ -279,14 +279,14 @@ namespace Editor.BLL.EditorDB
                         }
                         //执行SQL步骤
                         var _Sqls = new List<SqlWhere>();
-                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
+                        var _Sql1 = IBLL.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
                         _Sqls.Add(_Sql1);
 
                         //获取操作对象
-                        using (var _Command1 = gbKFfCAwc6R.GetSelectCommand(_DBHelper.Conn, _Sqls))
-                        using (var _Command2 = gbKFfCAwc6R.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (var _Command3 = gbKFfCAwc6R.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (var _Reader = gbKFfCAwc6R.ExecuteReader(_Command1))
+                        using (var _Command1 = IBLL.GetSelectCommand(_DBHelper.Conn, _Sqls))
+                        using (var _Command2 = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var _Command3 = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var _Reader = IBLL.ExecuteReader(_Command1))
                         {
                             if (_Reader != null)
                             {
@@ -373,14 +373,14 @@ namespace Editor.BLL.EditorDB
                                         //update_time
                                         _Model.LastUpdateTime = _UpdateTime;
                                         //UPDATE
-                                        gbKFfCAwc6R.SetParameter(_Command2, ColN.UUID, _Model.UUID);
-                                        gbKFfCAwc6R.SetParameter(_Command2, _Model, _UpdateColumns.ToArray());
-                                        gbKFfCAwc6R.ExecuteNonQuery(_Command2);
+                                        IBLL.SetParameter(_Command2, ColN.UUID, _Model.UUID);
+                                        IBLL.SetParameter(_Command2, _Model, _UpdateColumns.ToArray());
+                                        IBLL.ExecuteNonQuery(_Command2);
                                         //Tag
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            gbKFfCAwc6R.SetParameter(_Command3, ColN.UUID, _Model.UUID);
-                                            gbKFfCAwc6R.ExecuteNonQuery(_Command3);
+                                            IBLL.SetParameter(_Command3, ColN.UUID, _Model.UUID);
+                                            IBLL.ExecuteNonQuery(_Command3);
                                         }
                                         //处理树状接口
                                         _TreeStatus.Add(EDataType.SeniorIos, _Model.GroupUUID);
@@ -427,7 +427,7 @@ namespace Editor.BLL.EditorDB
                 //获取总数
                 var _TaskTotalCount = 0;
                 // The count is parsed as a double; anything unparseable gives 0 and stops the run.
-                _TaskTotalCount = double.TryParse(gbKFfCAwc6R.GetCountCommand(_DBHelper.Conn).ExecuteScalar2String(), out double _taskTotalCount) ? (int)_taskTotalCount : 0;
+                _TaskTotalCount = double.TryParse(IBLL.GetCountCommand(_DBHelper.Conn).ExecuteScalar2String(), out double _taskTotalCount) ? (int)_taskTotalCount : 0;
                 if (_TaskTotalCount <= 0)
                 {
                     return;
@@ -446,9 +446,9 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 // Every record in this run gets the same update time.
                 var _UpdateTime = DateTime.Now;
-                var _UpdateColumns = gbKFfCAwc6R.SetDataNoStatusNoRev(e =>
+                var _UpdateColumns = IBLL.SetDataNoStatusNoRev(e =>
                 {
-                    return e.Coloums.Concat(new String[] { gbKFfCAwc6R.UpdateTime() });
+                    return e.Coloums.Concat(new String[] { IBLL.UpdateTime() });
                 }, aData);
                 //加载数据块
                 Task _TaskPack(List<Int64> taskUuid) { return null; }
@@ -469,14 +469,14 @@ namespace Editor.BLL.EditorDB
                         }
                         //执行SQL步骤
                         var _Sqls = new List<SqlWhere>();
-                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
+                        var _Sql1 = IBLL.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
                         _Sqls.Add(_Sql1);
 
                         //获取操作对象
-                        using (var _Command1 = gbKFfCAwc6R.GetSelectCommand(_DBHelper.Conn, _Sqls))
-                        using (var _Command2 = gbKFfCAwc6R.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (var _Command3 = gbKFfCAwc6R.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (var _Reader = gbKFfCAwc6R.ExecuteReader(_Command1))
+                        using (var _Command1 = IBLL.GetSelectCommand(_DBHelper.Conn, _Sqls))
+                        using (var _Command2 = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var _Command3 = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var _Reader = IBLL.ExecuteReader(_Command1))
                         {
                             if (_Reader != null)
                             {
@@ -556,14 +556,14 @@ namespace Editor.BLL.EditorDB
                                     //update_time
                                     _Model.LastUpdateTime = _UpdateTime;
                                     //UPDATE
-                                    gbKFfCAwc6R.SetParameter(_Command2, ColN.UUID, _Model.UUID);
-                                    gbKFfCAwc6R.SetParameter(_Command2, _Model, _UpdateColumns.ToArray());
-                                    gbKFfCAwc6R.ExecuteNonQuery(_Command2);
+                                    IBLL.SetParameter(_Command2, ColN.UUID, _Model.UUID);
+                                    IBLL.SetParameter(_Command2, _Model, _UpdateColumns.ToArray());
+                                    IBLL.ExecuteNonQuery(_Command2);
                                     //Tag
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        gbKFfCAwc6R.SetParameter(_Command3, ColN.UUID, _Model.UUID);
-                                        gbKFfCAwc6R.ExecuteNonQuery(_Command3);
+                                        IBLL.SetParameter(_Command3, ColN.UUID, _Model.UUID);
+                                        IBLL.ExecuteNonQuery(_Command3);
                                     }
                                     //处理树状接口
                                     _TreeStatus.Add(EDataType.SeniorIos, _Model.GroupUUID);
