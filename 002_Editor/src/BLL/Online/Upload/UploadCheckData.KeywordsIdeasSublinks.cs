@@ -681,8 +681,8 @@ namespace Editor.BLL.Online.Upload
 
                 // The progress counter is raised once, after filtering, with an atomic increment.
                 // The new value is then reported against totalCount.
-                MyTools.CountIncrement(ref this.wb4RrkypX8);
-                this.taskCommand.ReportValue(this.wb4RrkypX8, this.totalCount, null);
+                MyTools.CountIncrement(ref this.progressCount);
+                this.taskCommand.ReportValue(this.progressCount, this.totalCount, null);
 
                 //开启并行
                 NewParallel.Invoke(

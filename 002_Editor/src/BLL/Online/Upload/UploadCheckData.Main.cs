@@ -51,7 +51,7 @@ namespace Editor.BLL.Online.Upload
         int completedCount;
         int checkedCount;
         int webDataCount;
-        int wb4RrkypX8;
+        int progressCount;
         int totalCount;
 
         public UploadCheckData(TaskCommand aComm, UploadSelectInfo aSelectInfo)

@@ -50,9 +50,9 @@ namespace Editor.BLL.Online.Upload
 
                 // The shared progress counter is bumped atomically by reference, because batches
                 // on other threads advance it too; progress is reported against totalCount.
-                MyTools.CountIncrement(ref wb4RrkypX8);
+                MyTools.CountIncrement(ref progressCount);
 
-                taskCommand.ReportValue(wb4RrkypX8, totalCount, null);
+                taskCommand.ReportValue(progressCount, totalCount, null);
 
                 // A missing account is reported as an error with id "-1" instead of throwing, so
                 // the rest of the check can still run.
@@ -209,8 +209,8 @@ namespace Editor.BLL.Online.Upload
             {
                 // The progress step below counts the group-level pass as one unit of totalCount.
                 ProcessPlanBatchesByType(runner.aPlanUuids, EDataType.Group);
-                MyTools.CountIncrement(ref wb4RrkypX8);
-                taskCommand.ReportValue(wb4RrkypX8, totalCount, null);
+                MyTools.CountIncrement(ref progressCount);
+                taskCommand.ReportValue(progressCount, totalCount, null);
                 // Fans out the per-type checks for the plans' children in parallel; each action
                 // reads the same plan uuid list, so none of them may modify it. Group-level
                 // batches are handled first so their results are in place before these run.

@@ -83,8 +83,8 @@ namespace Editor.BLL.Online.Upload
                                 //重复关键词使用uuid取消循环
                                 if (!dicKeyIndex.ContainsKey(model.UUID) && dataType == EDataType.Keyword)
                                 {
-                                    MyTools.CountIncrement(ref wb4RrkypX8);
-                                    taskCommand.ReportValue(wb4RrkypX8, totalCount);
+                                    MyTools.CountIncrement(ref progressCount);
+                                    taskCommand.ReportValue(progressCount, totalCount);
                                     dicKeyIndex[model.UUID] = model.UUID;
                                 }
 
@@ -184,8 +184,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     for (var i = 0; i <= (tagList.Count - dicKeyIndex.Keys.Count); i++)
                     {
-                        MyTools.CountIncrement(ref wb4RrkypX8);
-                        taskCommand.ReportValue(wb4RrkypX8, totalCount);
+                        MyTools.CountIncrement(ref progressCount);
+                        taskCommand.ReportValue(progressCount, totalCount);
                     }
                 }
             }
@@ -261,8 +261,8 @@ namespace Editor.BLL.Online.Upload
                                 // loop below counts all requested ids instead.
                                 if (!dicKeyIndex.ContainsKey(model.UUID) && dataType == EDataType.Group)
                                 {
-                                    MyTools.CountIncrement(ref wb4RrkypX8);
-                                    taskCommand.ReportValue(wb4RrkypX8, totalCount);
+                                    MyTools.CountIncrement(ref progressCount);
+                                    taskCommand.ReportValue(progressCount, totalCount);
                                     dicKeyIndex[model.UUID] = model.UUID;
                                 }
 
@@ -346,8 +346,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     for (var i = 0; i <= (tagList.Count - dicKeyIndex.Keys.Count); i++)
                     {
-                        MyTools.CountIncrement(ref wb4RrkypX8);
-                        taskCommand.ReportValue(wb4RrkypX8, totalCount);
+                        MyTools.CountIncrement(ref progressCount);
+                        taskCommand.ReportValue(progressCount, totalCount);
                     }
                 }
             }
@@ -413,8 +413,8 @@ namespace Editor.BLL.Online.Upload
 
                                 // Progress moves once per row before any skip or error check, so
                                 // skipped and failing rows advance it too.
-                                MyTools.CountIncrement(ref wb4RrkypX8);
-                                taskCommand.ReportValue(wb4RrkypX8, totalCount);
+                                MyTools.CountIncrement(ref progressCount);
+                                taskCommand.ReportValue(progressCount, totalCount);
                                 MyTools.CountIncrement(ref dicKeyIndex);
 
                                 string StringReferencePath = stringReference.GetReference(GetGroupKeywordPath(model.UUID, dataType));
@@ -494,8 +494,8 @@ namespace Editor.BLL.Online.Upload
                     // 0, which gives one increment.
                     for (var i = 0; i <= (tagList.Count - dicKeyIndex); i++)
                     {
-                        MyTools.CountIncrement(ref wb4RrkypX8);
-                        taskCommand.ReportValue(wb4RrkypX8, totalCount);
+                        MyTools.CountIncrement(ref progressCount);
+                        taskCommand.ReportValue(progressCount, totalCount);
                     }
                 }
             }
@@ -518,7 +518,7 @@ namespace Editor.BLL.Online.Upload
 
                 // The current counter is sent unchanged with the item. Incrementing is left to the
                 // callers.
-                taskCommand.ReportValue(wb4RrkypX8, totalCount, uploadCheckProgressItem);
+                taskCommand.ReportValue(progressCount, totalCount, uploadCheckProgressItem);
 
 
                 // This is called after reporting. If reporting throws, the catch skips it and the
@@ -548,7 +548,7 @@ namespace Editor.BLL.Online.Upload
                 uploadCheckProgressItem.ErrorData.Desc = stringReference.GetReference(desc);
 
 
-                taskCommand.ReportValue(wb4RrkypX8, totalCount, uploadCheckProgressItem);
+                taskCommand.ReportValue(progressCount, totalCount, uploadCheckProgressItem);
             }
             catch (Exception ex)
             {
@@ -566,7 +566,7 @@ namespace Editor.BLL.Online.Upload
 
                 uploadCheckProgressItem.ErrorData = uploadCheckErrorItem;
 
-                taskCommand.ReportValue(wb4RrkypX8, totalCount, uploadCheckProgressItem);
+                taskCommand.ReportValue(progressCount, totalCount, uploadCheckProgressItem);
             }
             catch (Exception ex)
             {
@@ -582,7 +582,7 @@ namespace Editor.BLL.Online.Upload
                 uploadCheckProgressItem.isError = null;
                 uploadCheckProgressItem.DataType = uploadType;
                 uploadCheckProgressItem.ErrorData = null;
-                taskCommand.ReportValue(wb4RrkypX8, totalCount, uploadCheckProgressItem);
+                taskCommand.ReportValue(progressCount, totalCount, uploadCheckProgressItem);
             }
             catch (Exception ex)
             {
