@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorAndroidMultiSupremacy
 	{
-		private sealed partial class aii
+		private sealed partial class AddTrackParaTask
 		{
             /// <summary>
             /// Re-checks one batch of rows selected by UUID and writes the merged validation status
@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
             /// later batches that check it skip their work.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-			internal void gtb(List<long> taskUuid)
+			internal void ProcessBatch(List<long> taskUuid)
 			{
 				try
 				{
@@ -64,19 +64,19 @@ namespace Editor.BLL.EditorDB
 												MSeniorAndroidMultiSupremacy mSeniorAndroidMultiSupremacy = new MSeniorAndroidMultiSupremacy();
 												BSeniorAndroidMultiSupremacy.ReaderToModel(dbDataReader, mSeniorAndroidMultiSupremacy, this._SelectColumn);
 												// The empty TargetUrl is replaced before the
-												// PjjExFJAaO check, so the default value is both
+												// AddTrackParaToColumns check, so the default value is both
 												// tested and written back.
 												bool flag3 = string.IsNullOrEmpty(mSeniorAndroidMultiSupremacy.TargetUrl);
 												if (flag3)
 												{
 													mSeniorAndroidMultiSupremacy.TargetUrl = this._DefaultUrl;
 												}
-												// Rows for which PjjExFJAaO returns false are not
+												// Rows for which AddTrackParaToColumns returns false are not
 												// written, but they are still counted. Progress
 												// therefore reaches the total even when rows are
 												// skipped. For example, a batch of 50 rows with 10
 												// skipped still advances the count by 50.
-												bool flag4 = !BSeniorAndroidMultiSupremacy.PjjExFJAaO(mSeniorAndroidMultiSupremacy, this._ValidColumns, this._Para);
+												bool flag4 = !BSeniorAndroidMultiSupremacy.AddTrackParaToColumns(mSeniorAndroidMultiSupremacy, this._ValidColumns, this._Para);
 												if (flag4)
 												{
 													MyTools.CountIncrement(ref this._TaskCurrentCount);
@@ -117,14 +117,14 @@ namespace Editor.BLL.EditorDB
 															// update columns {A} and new errors [A:e3], the
 															// result is [B:e2, A:e3].
 															List<LocalStatusModel> list5 = list4;
-															bool flag8 = this.gsz == null;
+															bool flag8 = this._UpdateColumnFilter == null;
 															if (flag8)
 															{
 																// The predicate is built once per instance and
 																// reused for every row.
-																this.gsz = new Predicate<LocalStatusModel>(this.IsUpdateColumn);
+																this._UpdateColumnFilter = new Predicate<LocalStatusModel>(this.IsUpdateColumn);
 															}
-															list5.RemoveAll(this.gsz);
+															list5.RemoveAll(this._UpdateColumnFilter);
 														}
 														list4.AddRange(list3);
 													}
@@ -138,12 +138,12 @@ namespace Editor.BLL.EditorDB
 														if (flag9)
 														{
 															List<LocalStatusModel> list6 = list4;
-															bool flag10 = this.gta == null;
+															bool flag10 = this._ClearedColumnFilter == null;
 															if (flag10)
 															{
-																this.gta = new Predicate<LocalStatusModel>(this.IsClearedColumn);
+																this._ClearedColumnFilter = new Predicate<LocalStatusModel>(this.IsClearedColumn);
 															}
-															list6.RemoveAll(this.gta);
+															list6.RemoveAll(this._ClearedColumnFilter);
 														}
 													}
 													// An empty status is stored as an empty string
@@ -214,10 +214,10 @@ namespace Editor.BLL.EditorDB
 			}
 		}
         /// <summary>
-        /// Same batch re-check as gtb, except there is no default URL fill, and the skip test is
-        /// IcDEvHj4pu on the valid columns alone.
+        /// Same batch re-check as ProcessBatch, except there is no default URL fill, and the skip test is
+        /// RemoveTrackParaFromColumns on the valid columns alone.
         /// </summary>
-        private sealed class aij
+        private sealed class DelTrackParaTask
         {
             public TaskCommand aCommand;
 
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
             public Predicate<LocalStatusModel> _ClearedColumnFilter;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public aij()
+            public DelTrackParaTask()
             {
                 NJexmoPeeBQTXfhhygw.TPF3WPP1a9VANXKtexs.iW35GyhzjxjSR();
             }
@@ -256,7 +256,7 @@ namespace Editor.BLL.EditorDB
             /// before the query. An exception logs, clears _TaskResult, and stops the batch.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-			internal void gtg(List<long> taskUuid)
+			internal void ProcessBatch(List<long> taskUuid)
 			{
 				try
 				{
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
 												BSeniorAndroidMultiSupremacy.ReaderToModel(dbDataReader, mSeniorAndroidMultiSupremacy, this._SelectColumn);
 												// A skipped row still advances progress, so the
 												// count reaches _TaskTotalCount.
-												bool flag3 = !BSeniorAndroidMultiSupremacy.IcDEvHj4pu(mSeniorAndroidMultiSupremacy, this._ValidColumns);
+												bool flag3 = !BSeniorAndroidMultiSupremacy.RemoveTrackParaFromColumns(mSeniorAndroidMultiSupremacy, this._ValidColumns);
 												if (flag3)
 												{
 													MyTools.CountIncrement(ref this._TaskCurrentCount);
@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
 															list3.Add(item2);
 														}
 													}
-													// The status merge works as in gtb. Entries for the
+													// The status merge works as in ProcessBatch. Entries for the
 													// update columns are replaced by the new errors, or
 													// removed when there are none, and other columns are
 													// kept.

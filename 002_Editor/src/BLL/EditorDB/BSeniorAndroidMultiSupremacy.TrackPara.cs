@@ -14,14 +14,14 @@ namespace Editor.BLL.EditorDB
     {
         /// <summary>
         /// 批量增加/删除追踪参数 (the calls of the batch tracking commands): the per-batch steps are the first commit's
-        /// (BSeniorAndroidMultiSupremacy.BatchWorkers: aii.gtb adds, aij.gtg removes, each re-checks the edited columns into
-        /// LocalStatus); what no piece holds is written here: the state aii reads, the row steps it and aij call
-        /// (PjjExFJAaO, IcDEvHj4pu; callers' names kept) and the two entries that set the state up and hand each batch
+        /// (BSeniorAndroidMultiSupremacy.18: AddTrackParaTask.ProcessBatch adds, DelTrackParaTask.ProcessBatch removes, each re-checks the edited columns into
+        /// LocalStatus); what no piece holds is written here: the state AddTrackParaTask reads, the row steps it and DelTrackParaTask call
+        /// (AddTrackParaToColumns, RemoveTrackParaFromColumns) and the two entries that set the state up and hand each batch
         /// of EditorConfig.TaskCount rows to it in one transaction. Columns: the kind's address columns.
         /// </summary>
         private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorAndroidMultiSupremacy.TargetUrl), nameof(JW_SeniorAndroidMultiSupremacy.App1DownloadUrl), nameof(JW_SeniorAndroidMultiSupremacy.App2DownloadUrl), nameof(JW_SeniorAndroidMultiSupremacy.App3DownloadUrl) };
 
-        private sealed partial class aii
+        private sealed partial class AddTrackParaTask
         {
             public TaskCommand aCommand;
             public DBHelper _DBHelper;
@@ -36,8 +36,8 @@ namespace Editor.BLL.EditorDB
             public DateTime _UpdateTime;
             public string _DefaultUrl;
             public string _Para;
-            public Predicate<LocalStatusModel> gsz;
-            public Predicate<LocalStatusModel> gta;
+            public Predicate<LocalStatusModel> _UpdateColumnFilter;
+            public Predicate<LocalStatusModel> _ClearedColumnFilter;
         }
 
         private static SqlColumn[] TrackSelectColumns()
@@ -52,13 +52,13 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>Adds the tracking parameter to each named non-empty address column; true when one changed.</summary>
-        private static bool PjjExFJAaO(MSeniorAndroidMultiSupremacy aSource, List<string> aColumns, string aPara)
+        private static bool AddTrackParaToColumns(MSeniorAndroidMultiSupremacy aSource, List<string> aColumns, string aPara)
         {
             return EditTrackColumns(aSource, aColumns, v => UrlParameterEditor.AddUrlParameter(v, aPara));
         }
 
         /// <summary>Removes the tracking parameter from each named non-empty address column; true when one changed.</summary>
-        private static bool IcDEvHj4pu(MSeniorAndroidMultiSupremacy aSource, List<string> aColumns)
+        private static bool RemoveTrackParaFromColumns(MSeniorAndroidMultiSupremacy aSource, List<string> aColumns)
         {
             return EditTrackColumns(aSource, aColumns, v => UrlParameterEditor.RemoveUrlParameter(v));
         }
@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
 
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
-            var _State = new aii { aCommand = aCommand, aKey = aKey, _DBHelper = new DBHelper(aKey), _TreeStatus = new TreeEditStatusFactory(aKey), _TaskResult = true };
+            var _State = new AddTrackParaTask { aCommand = aCommand, aKey = aKey, _DBHelper = new DBHelper(aKey), _TreeStatus = new TreeEditStatusFactory(aKey), _TaskResult = true };
             _State._DBHelper.BeginTransaction();
             try
             {
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                 _State._TaskTotalCount = aUUIDs.Count;
                 foreach (List<long> _Batch in TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount))
                 {
-                    _State.gtb(_Batch);
+                    _State.ProcessBatch(_Batch);
                 }
                 return Finish(aCommand, _State._DBHelper, _State._TreeStatus, _State._TaskResult);
             }
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
 
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
-            var _State = new aij { aCommand = aCommand, aKey = aKey, _DBHelper = new DBHelper(aKey), _TreeStatus = new TreeEditStatusFactory(aKey), _TaskResult = true };
+            var _State = new DelTrackParaTask { aCommand = aCommand, aKey = aKey, _DBHelper = new DBHelper(aKey), _TreeStatus = new TreeEditStatusFactory(aKey), _TaskResult = true };
             _State._DBHelper.BeginTransaction();
             try
             {
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                 _State._TaskTotalCount = aUUIDs.Count;
                 foreach (List<long> _Batch in TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount))
                 {
-                    _State.gtg(_Batch);
+                    _State.ProcessBatch(_Batch);
                 }
                 return Finish(aCommand, _State._DBHelper, _State._TreeStatus, _State._TaskResult);
             }
