@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
                             ReaderToModel(reader, model, null);
                             // A false result means nothing was replaced in this record, and the
                             // record is skipped.
-                            if (!QSZFn3C6JtW(model, _Regex, State.aData))
+                            if (!IsReplaceWordTarget(model, _Regex, State.aData))
                             {
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
