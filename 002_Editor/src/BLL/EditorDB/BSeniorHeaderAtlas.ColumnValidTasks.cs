@@ -274,7 +274,7 @@ namespace Editor.BLL.EditorDB
 											{
 												mSeniorHeaderAtlas.TargetUrl = _DefaultUrl;
 											}
-											if (!BSeniorHeaderAtlas.EUBbIJndEr(mSeniorHeaderAtlas, _ValidColumns, _Para))
+											if (!BSeniorHeaderAtlas.IsNeedTrackParaValid(mSeniorHeaderAtlas, _ValidColumns, _Para))
 											{
 												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aCommand.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
@@ -443,7 +443,7 @@ namespace Editor.BLL.EditorDB
 											// progress but never written, so their LocalStatus,
 											// Tag and LastUpdateTime stay as they were and their
 											// group is not added to the tree status.
-											if (!BSeniorHeaderAtlas.TKwbSySyNE(mSeniorHeaderAtlas, _ValidColumns))
+											if (!BSeniorHeaderAtlas.IsNeedValid(mSeniorHeaderAtlas, _ValidColumns))
 											{
 												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aCommand.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);

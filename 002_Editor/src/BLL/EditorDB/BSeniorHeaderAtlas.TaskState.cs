@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
         /// A row needs the check (piece .ColumnValidTasks) when it is not deleted and at least one of the columns named is
         /// one that ToValid checks (all, when none are named), as BSeniorAndroidDetail.IsNeedValid.
         /// </summary>
-        private static bool TKwbSySyNE(MSeniorHeaderAtlas aItem, List<string> aColumns)
+        private static bool IsNeedValid(MSeniorHeaderAtlas aItem, List<string> aColumns)
         {
             return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Any(ValidColumns.Contains));
         }
@@ -49,9 +49,9 @@ namespace Editor.BLL.EditorDB
         /// The same for the check with the default address; the task parameter narrows nothing here, as in
         /// BSeniorCard.IsInRange.
         /// </summary>
-        private static bool EUBbIJndEr(MSeniorHeaderAtlas aItem, List<string> aColumns, string aPara)
+        private static bool IsNeedTrackParaValid(MSeniorHeaderAtlas aItem, List<string> aColumns, string aPara)
         {
-            return TKwbSySyNE(aItem, aColumns);
+            return IsNeedValid(aItem, aColumns);
         }
 
         /// <summary>
