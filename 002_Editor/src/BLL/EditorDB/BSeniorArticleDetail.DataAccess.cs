@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
 
                 // This step runs whether or not IsConv is set. Only the following step depends on
                 // the config flag.
-                PFMFD9hWS9S(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 if (!EditorConfig.IsConv)
                 {

@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
         /// parameter from each address column named, in the form of BLists.CleanUrlsInColumns; the
         /// second step (ConvCPSAllArtical) then adds the conversion parameter to the same columns.
         /// </summary>
-        private static bool PFMFD9hWS9S(MSeniorArticleDetail aData, List<string> aColumns)
+        private static bool RemoveTrackParaFromColumns(MSeniorArticleDetail aData, List<string> aColumns)
         {
             bool _Result = false;
             foreach (string c in aColumns)
