@@ -418,7 +418,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(dr, MBanner, _SelectColumn);
                                             // Rows rejected by this check are counted but left
                                             // unwritten, keeping progress in step with the total.
-                                            if (!NRrFnK6gIPe(MBanner, _ValidColumns))
+                                            if (!RemoveTrackParaFromColumns(MBanner, _ValidColumns))
                                             {
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
         /// The row step of .BatchWorkers's bnv.ValidTask (the tracking parameter removed from each named address column; true
         /// when one changed), which no piece holds: over SetTrackUrl, as _SetTrackColumns.
         /// </summary>
-        private static bool NRrFnK6gIPe(MSeniorBanner aModel, List<string> aColumns)
+        private static bool RemoveTrackParaFromColumns(MSeniorBanner aModel, List<string> aColumns)
         {
             bool aChanged = false;
             foreach (string aColumn in aColumns)
