@@ -298,11 +298,11 @@ namespace Editor.BLL.EditorDB
                 // A null model is a no-op rather than an error.
                 if (aModel == null) return;
 
-                CPLFn8Kt6Yi(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 if (!EditorConfig.IsConv) return;
 
-                mSAFn9XALOq(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
             }
             catch (Exception ex)
             {

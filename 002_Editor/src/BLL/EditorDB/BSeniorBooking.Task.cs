@@ -94,7 +94,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// Removes the tracking parameter from each address column named (TargetUrl, SubpathUrl1..3).
         /// </summary>
-        private static void CPLFn8Kt6Yi(MSeniorBooking aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorBooking aModel, List<string> aColumns)
         {
             SetUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
         }
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
         /// Adds the tracking parameter aPCPara to each address column named: the first commit's row step
         /// CheckPara (.CheckParaDataAccess, the account check's), whose column names are hidden strings.
         /// </summary>
-        private static void mSAFn9XALOq(MSeniorBooking aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorBooking aModel, List<string> aColumns, string aPCPara)
         {
             CheckPara(aModel, aPCPara, aColumns);
         }
