@@ -230,7 +230,7 @@ namespace Editor.BLL.CheckRank
                     Ranking = 999
                 };
             }
-            url = UrlAdValidation.d0oFCJDHV6c(url);
+            url = UrlAdValidation.NormalizeUrl(url);
             if (resultHtmlBean.TopAds != null)
             {
                 foreach (var item in resultHtmlBean.TopAds)

@@ -15,7 +15,7 @@ namespace Editor.BLL.CheckRank
         /// </summary>
         public static string GetHostUrl(string url, bool isSecondUrl)
         {
-            string host = d0oFCJDHV6c(url);
+            string host = NormalizeUrl(url);
             int end = host.IndexOfAny(new[] { '/', '?', '#', ':' });
             if (end >= 0)
             {
@@ -32,7 +32,7 @@ namespace Editor.BLL.CheckRank
         /// An address in the form the result pages show it: trimmed, lower case, without the
         /// scheme and without a trailing slash.
         /// </summary>
-        public static string d0oFCJDHV6c(string url)
+        public static string NormalizeUrl(string url)
         {
             if (string.IsNullOrEmpty(url))
             {
