@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
     {
         #region WORD 和 自动编辑
 
-        private sealed partial class avf
+        private sealed partial class URLEditBatch
         {
             internal void UrlEditBatch(List<long> taskUuid)
             {
@@ -31,7 +31,7 @@ namespace Editor.BLL.EditorDB
                 {
                     if (!_TaskResult)
                         return;
-                    if (hzc.aComm.IsCancel)
+                    if (Scope.aComm.IsCancel)
                         return;
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
@@ -40,9 +40,9 @@ namespace Editor.BLL.EditorDB
 
                     // The update and tag commands are built once with id 0 and re-parameterized
                     // for each row. Only the columns in _UpdateColumns are written.
-                    using (DbCommand selectCmd = DAL.GetSelectCommand(hzc._DBHelper.Conn, whereList, null, null, null))
-                    using (DbCommand updateCmd = DAL.GetUpdateCommand(hzc._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagCmd = DAL.GetDefaultTagCommand(hzc._DBHelper.Conn, 0L))
+                    using (DbCommand selectCmd = DAL.GetSelectCommand(Scope._DBHelper.Conn, whereList, null, null, null))
+                    using (DbCommand updateCmd = DAL.GetUpdateCommand(Scope._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagCmd = DAL.GetDefaultTagCommand(Scope._DBHelper.Conn, 0L))
                     using (DbDataReader reader = ((IBasic)DAL).ExecuteReader(selectCmd))
                     {
                         // With no reader nothing is read or counted, and _TaskResult stays as it
@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
                             // kept.
                             if (!_TaskResult)
                                 return;
-                            if (hzc.aComm.IsCancel)
+                            if (Scope.aComm.IsCancel)
                                 return;
 
                             MSeniorSupremeGoods model = new MSeniorSupremeGoods();
@@ -66,14 +66,14 @@ namespace Editor.BLL.EditorDB
                             // Records this edit leaves unchanged are not written, but they still
                             // advance the progress count, so the current count can reach the
                             // total. SuccessCount counts only the records actually saved.
-                            if (!URLEditFun(model, hzc.aData))
+                            if (!URLEditFun(model, Scope.aData))
                             {
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
-                                hzc.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                Scope.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 continue;
                             }
 
-                            List<ValidResult> validList = ToValid(hzc.aKey, model, hzc.aData.Coloums, true);
+                            List<ValidResult> validList = ToValid(Scope.aKey, model, Scope.aData.Coloums, true);
                             List<LocalStatusModel> errorList = null;
                             if (validList != null && validList.Count > 0)
                             {
@@ -88,9 +88,9 @@ namespace Editor.BLL.EditorDB
                             }
 
                             // The stored status is merged, not replaced. When the edited columns
-                            // produce errors, old entries matching hzc.hza are dropped and the
+                            // produce errors, old entries matching Scope.IsUpdateColumn are dropped and the
                             // fresh errors appended. When there are no errors, entries matching
-                            // hzc.hzb are dropped. Entries the predicate does not match survive
+                            // Scope.IsClearedColumn are dropped. Entries the predicate does not match survive
                             // either way.
                             List<LocalStatusModel> statusList = JsonHelper.Deserialize<List<LocalStatusModel>>(model.LocalStatus);
                             if (errorList != null && errorList.Count > 0)
@@ -98,12 +98,12 @@ namespace Editor.BLL.EditorDB
                                 if (statusList == null)
                                     statusList = new List<LocalStatusModel>();
                                 else
-                                    statusList.RemoveAll(hzc.hza);
+                                    statusList.RemoveAll(Scope.IsUpdateColumn);
                                 statusList.AddRange(errorList);
                             }
                             else if (statusList != null)
                             {
-                                statusList.RemoveAll(hzc.hzb);
+                                statusList.RemoveAll(Scope.IsClearedColumn);
                             }
 
                             // An empty status list is stored as an empty string rather than as a
@@ -136,10 +136,10 @@ namespace Editor.BLL.EditorDB
 
                             // The group is marked as changed for every saved record, so the tree
                             // reflects the edit.
-                            hzc._TreeStatus.Add(EDataType.SeniorSupremeGoods, model.GroupUUID);
+                            Scope._TreeStatus.Add(EDataType.SeniorSupremeGoods, model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                            hzc.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
-                            MyTools.CountIncrement(ref hzc._EditResult.SuccessCount);
+                            Scope.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                            MyTools.CountIncrement(ref Scope._EditResult.SuccessCount);
                         }
                     }
                 }

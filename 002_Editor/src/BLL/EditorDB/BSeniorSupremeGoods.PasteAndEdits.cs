@@ -467,13 +467,13 @@ namespace Editor.BLL.EditorDB
             scope._EditResult = new Domain.Common.AdvEditResult();
             try
             {
-                avf batch = new avf();
-                batch.hzc = scope;
+                URLEditBatch batch = new URLEditBatch();
+                batch.Scope = scope;
                 //取消判断
-                if (batch.hzc.aComm.IsCancel)
+                if (batch.Scope.aComm.IsCancel)
                 {
-                    batch.hzc._EditResult.Result = false;
-                    return batch.hzc._EditResult;
+                    batch.Scope._EditResult.Result = false;
+                    return batch.Scope._EditResult;
                 }
                 //需要修改的列配置
                 batch._UpdateColumns = new List<string>
@@ -484,7 +484,7 @@ namespace Editor.BLL.EditorDB
                 };
                 // The fixed columns are always written, and the user-chosen URL columns are added
                 // to them, so the update covers exactly what URLEditFun may have changed.
-                batch._UpdateColumns.AddRange(batch.hzc.aData.Coloums);
+                batch._UpdateColumns.AddRange(batch.Scope.aData.Coloums);
                 //统一的更新日期
                 batch._UpdateTime = DateTime.Now;
                 //任务条数
@@ -494,18 +494,18 @@ namespace Editor.BLL.EditorDB
                 //处理业务
                 Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, Domain.Config.EditorConfig.TaskCount), batch.UrlEditBatch);
                 //取消判断
-                if (batch.hzc.aComm.IsCancel || !batch._TaskResult)
+                if (batch.Scope.aComm.IsCancel || !batch._TaskResult)
                 {
-                    batch.hzc._DBHelper.Rollback();
-                    batch.hzc._EditResult.Result = false;
-                    return batch.hzc._EditResult;
+                    batch.Scope._DBHelper.Rollback();
+                    batch.Scope._EditResult.Result = false;
+                    return batch.Scope._EditResult;
                 }
                 //提交事务
-                batch.hzc._DBHelper.Commit();
+                batch.Scope._DBHelper.Commit();
                 //树状通知
-                batch.hzc._TreeStatus.Commit();
-                batch.hzc._EditResult.Result = true;
-                return batch.hzc._EditResult;
+                batch.Scope._TreeStatus.Commit();
+                batch.Scope._EditResult.Result = true;
+                return batch.Scope._EditResult;
             }
             catch (Exception ex)
             {

@@ -6,9 +6,9 @@ using Editor.Domain.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of the URL batch worker avf (BSeniorSupremeGoods.EditWorkers), which URLEdit (.PasteAndEdits) sets and no
-    /// piece declares: declared once, as avf reads it, with its scope URLEditScope (the name .PasteAndEdits gives
-    /// it); the scope's two status filters are those of .EditWorkers's WordReplaceContext.
+    /// The state of the URL batch worker URLEditBatch (BSeniorSupremeGoods.15), which URLEdit (.9) sets and no
+    /// piece declares: declared once, as URLEditBatch reads it, with its scope URLEditScope (the name .9 gives
+    /// it); the scope's two status filters are those of .15's WordReplaceContext.
     /// </summary>
     public partial class BSeniorSupremeGoods
     {
@@ -21,20 +21,20 @@ namespace Editor.BLL.EditorDB
             public TreeEditStatusFactory _TreeStatus;
             public AdvEditResult _EditResult;
 
-            internal bool hza(LocalStatusModel status)
+            internal bool IsUpdateColumn(LocalStatusModel status)
             {
                 return aData.Coloums.Contains(status.ColumnName);
             }
 
-            internal bool hzb(LocalStatusModel status)
+            internal bool IsClearedColumn(LocalStatusModel status)
             {
                 return aData.Coloums.Contains(status.ColumnName);
             }
         }
 
-        private sealed partial class avf
+        private sealed partial class URLEditBatch
         {
-            public URLEditScope hzc;
+            public URLEditScope Scope;
             public bool _TaskResult;
             public List<string> _UpdateColumns;
             public int _TaskCurrentCount;
