@@ -8,9 +8,9 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of BSeniorHotspotGuide.WordEditTasks's RegexEditTask, which no piece declares (caller's names kept): the
-    /// run's fields, as its WordInsertEditTask/WordDeleteEditTask hold them, and its context `iuc` (as
-    /// WordInsertEditContext, over the word-replace settings; ity/itz cache the status predicates iua/iub).
+    /// The state of BSeniorHotspotGuide.18's RegexEditTask, which no piece declares: the
+    /// run's fields, as its WordInsertEditTask/WordDeleteEditTask hold them, and its context `_Context` (as
+    /// WordInsertEditContext, over the word-replace settings; _ReplaceStatusMatch/_ClearStatusMatch cache the status predicates IsReplacedColumn/IsClearedColumn).
     /// </summary>
     public partial class BSeniorHotspotGuide
     {
@@ -22,7 +22,7 @@ namespace Editor.BLL.EditorDB
             public int _TaskTotalCount;
             public DateTime _UpdateTime;
             public Regex _Regex;
-            public RegexEditContext iuc;
+            public RegexEditContext _Context;
         }
 
         private sealed class RegexEditContext
@@ -34,15 +34,15 @@ namespace Editor.BLL.EditorDB
             public GridIndexFactory _GridAgent;
             public TreeEditStatusFactory _TreeStatus;
             public AdvEditResult _EditResult;
-            public Predicate<LocalStatusModel> ity;
-            public Predicate<LocalStatusModel> itz;
+            public Predicate<LocalStatusModel> _ReplaceStatusMatch;
+            public Predicate<LocalStatusModel> _ClearStatusMatch;
 
-            internal bool iua(LocalStatusModel e)
+            internal bool IsReplacedColumn(LocalStatusModel e)
             {
                 return aData.Coloums.Contains(e.ColumnName);
             }
 
-            internal bool iub(LocalStatusModel e)
+            internal bool IsClearedColumn(LocalStatusModel e)
             {
                 return aData.Coloums.Contains(e.ColumnName);
             }

@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
 					{
 						return;
 					}
-					if (iuc.aComm.IsCancel)
+					if (_Context.aComm.IsCancel)
 					{
 						return;
 					}
@@ -37,17 +37,17 @@ namespace Editor.BLL.EditorDB
 					SqlWhere item = IDB.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					list.Add(item);
 					DbCommand updateCommand;
-					if (iuc.aData.NeedBackup)
+					if (_Context.aData.NeedBackup)
 					{
-						updateCommand = IDB.GetInsertCommand(iuc._DBHelper.Conn);
+						updateCommand = IDB.GetInsertCommand(_Context._DBHelper.Conn);
 					}
 					else
 					{
-						updateCommand = IDB.GetUpdateCommand(iuc._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+						updateCommand = IDB.GetUpdateCommand(_Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 					}
-					using (DbCommand selectCommand = IDB.GetSelectCommand(iuc._DBHelper.Conn, list, null, null))
+					using (DbCommand selectCommand = IDB.GetSelectCommand(_Context._DBHelper.Conn, list, null, null))
 					{
-						using (DbCommand tagCommand = IDB.GetDefaultTagCommand(iuc._DBHelper.Conn, 0L))
+						using (DbCommand tagCommand = IDB.GetDefaultTagCommand(_Context._DBHelper.Conn, 0L))
 						{
 							using (DbDataReader dbDataReader = IDB.ExecuteReader(selectCommand))
 							{
@@ -59,29 +59,29 @@ namespace Editor.BLL.EditorDB
 										{
 											return;
 										}
-										if (iuc.aComm.IsCancel)
+										if (_Context.aComm.IsCancel)
 										{
 											return;
 										}
 										MSeniorHotspotGuide mSeniorHotspotGuide = new MSeniorHotspotGuide();
 										ReaderToModel(dbDataReader, mSeniorHotspotGuide, null);
 										// Unmatched rows still advance progress.
-										if (!WordReplaceFun(mSeniorHotspotGuide, _Regex, iuc.aData))
+										if (!WordReplaceFun(mSeniorHotspotGuide, _Regex, _Context.aData))
 										{
 											MyTools.CountIncrement(ref _TaskCurrentCount);
-											iuc.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+											_Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 											continue;
 										}
-										if (iuc.aData.NeedBackup)
+										if (_Context.aData.NeedBackup)
 										{
-											SetAddDefault(iuc.aKey, mSeniorHotspotGuide);
+											SetAddDefault(_Context.aKey, mSeniorHotspotGuide);
 											UpdateBak(mSeniorHotspotGuide);
 										}
 										else
 										{
 											mSeniorHotspotGuide.LastUpdateTime = _UpdateTime;
 										}
-										List<ValidResult> list2 = ToValid(iuc.aKey, mSeniorHotspotGuide, iuc.aData.Coloums, true);
+										List<ValidResult> list2 = ToValid(_Context.aKey, mSeniorHotspotGuide, _Context.aData.Coloums, true);
 										List<LocalStatusModel> list3 = null;
 										if (list2 != null && list2.Count > 0)
 										{
@@ -107,12 +107,12 @@ namespace Editor.BLL.EditorDB
 												// predicate are dropped before the new errors are
 												// appended, so a revalidated column never keeps
 												// stale errors next to fresh ones. The delegate is
-												// created once and stored on iuc for reuse across
+												// created once and stored on _Context for reuse across
 												// rows.
-												Predicate<LocalStatusModel> match = iuc.ity;
+												Predicate<LocalStatusModel> match = _Context._ReplaceStatusMatch;
 												if (match == null)
 												{
-													match = iuc.ity = new Predicate<LocalStatusModel>(iuc.iua);
+													match = _Context._ReplaceStatusMatch = new Predicate<LocalStatusModel>(_Context.IsReplacedColumn);
 												}
 												list4.RemoveAll(match);
 											}
@@ -120,10 +120,10 @@ namespace Editor.BLL.EditorDB
 										}
 										else if (list4 != null)
 										{
-											Predicate<LocalStatusModel> match2 = iuc.itz;
+											Predicate<LocalStatusModel> match2 = _Context._ClearStatusMatch;
 											if (match2 == null)
 											{
-												match2 = iuc.itz = new Predicate<LocalStatusModel>(iuc.iub);
+												match2 = _Context._ClearStatusMatch = new Predicate<LocalStatusModel>(_Context.IsClearedColumn);
 											}
 											list4.RemoveAll(match2);
 										}
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
 										{
 											mSeniorHotspotGuide.Tag = ETagType.Update;
 										}
-										if (iuc.aData.NeedBackup)
+										if (_Context.aData.NeedBackup)
 										{
 											IDB.SetParameter(updateCommand, mSeniorHotspotGuide);
 											IDB.ExecuteNonQuery(updateCommand);
@@ -155,14 +155,14 @@ namespace Editor.BLL.EditorDB
 												IDB.ExecuteNonQuery(tagCommand);
 											}
 										}
-										if (iuc.aData.NeedBackup)
+										if (_Context.aData.NeedBackup)
 										{
-											iuc._GridAgent.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID, mSeniorHotspotGuide.UUID);
+											_Context._GridAgent.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID, mSeniorHotspotGuide.UUID);
 										}
-										iuc._TreeStatus.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID);
+										_Context._TreeStatus.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
-										iuc.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
-										MyTools.CountIncrement(ref iuc._EditResult.SuccessCount);
+										_Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+										MyTools.CountIncrement(ref _Context._EditResult.SuccessCount);
 									}
 								}
 							}
