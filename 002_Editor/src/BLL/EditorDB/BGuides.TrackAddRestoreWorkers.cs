@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                     // The UUID parameter is set again for each row before execution.
                     DbCommand updateComm = guideDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
                     DbCommand tagComm = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-                    using (DbDataReader reader = ((IBasic)guideDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = guideDal.ExecuteReader(selectComm))
                     {
                         if (reader == null)
                         {
@@ -146,16 +146,16 @@ namespace Editor.BLL.EditorDB
                                 model.Tag = ETagType.Update;
                             }
                             model.LastUpdateTime = _UpdateTime;
-                            ((IBasic)guideDal).SetParameter(updateComm, StringTable.StringTable.GetString(27442), model.UUID);
+                            guideDal.SetParameter(updateComm, StringTable.StringTable.GetString(27442), model.UUID);
                             guideDal.SetParameter(updateComm, (JW_Guides)model, _UpdateColumn.ToArray());
-                            ((IBasic)guideDal).ExecuteNonQuery(updateComm);
+                            guideDal.ExecuteNonQuery(updateComm);
                             // The default-tag command runs only when tag checking is enabled. With
                             // IgnoreTagCheck set to any non-zero value, only the row update above
                             // is written.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)guideDal).SetParameter(tagComm, StringTable.StringTable.GetString(27442), model.UUID);
-                                ((IBasic)guideDal).ExecuteNonQuery(tagComm);
+                                guideDal.SetParameter(tagComm, StringTable.StringTable.GetString(27442), model.UUID);
+                                guideDal.ExecuteNonQuery(tagComm);
                             }
                             _TreeStatus.Add(EDataType.Guides, model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                     DbCommand selectComm = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null);
                     DbCommand updateComm = guideDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
                     DbCommand tagComm = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-                    using (DbDataReader reader = ((IBasic)guideDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = guideDal.ExecuteReader(selectComm))
                     {
                         if (reader == null)
                         {
@@ -294,13 +294,13 @@ namespace Editor.BLL.EditorDB
                                 model.Tag = ETagType.Update;
                             }
                             model.LastUpdateTime = _UpdateTime;
-                            ((IBasic)guideDal).SetParameter(updateComm, StringTable.StringTable.GetString(27442), model.UUID);
+                            guideDal.SetParameter(updateComm, StringTable.StringTable.GetString(27442), model.UUID);
                             guideDal.SetParameter(updateComm, (JW_Guides)model, _UpdateColumn.ToArray());
-                            ((IBasic)guideDal).ExecuteNonQuery(updateComm);
+                            guideDal.ExecuteNonQuery(updateComm);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)guideDal).SetParameter(tagComm, StringTable.StringTable.GetString(27442), model.UUID);
-                                ((IBasic)guideDal).ExecuteNonQuery(tagComm);
+                                guideDal.SetParameter(tagComm, StringTable.StringTable.GetString(27442), model.UUID);
+                                guideDal.ExecuteNonQuery(tagComm);
                             }
                             _TreeStatus.Add(EDataType.Guides, model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                     model.ID = 0L;
                     model.UUID = GuidFactory.GetGuid(ParentTask.aKey);
                     guideDal.SetParameter(_InsertComm, (JW_Guides)model);
-                    ((IBasic)guideDal).ExecuteNonQuery(_InsertComm);
+                    guideDal.ExecuteNonQuery(_InsertComm);
                     // The new guide is added to the grid index under its group, so the grid shows
                     // it without a reload.
                     ParentTask._GridAgent.Add(EDataType.Guides, model.GroupUUID, model.UUID);
@@ -464,7 +464,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectComm = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
                     using (DbCommand restoreComm = guideDal.GetRestoreCommand(_DBHelper.Conn, 0L))
                     using (DbCommand deleteComm = guideDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)guideDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = guideDal.ExecuteReader(selectComm))
                     {
                         if (reader == null)
                         {
@@ -490,13 +490,13 @@ namespace Editor.BLL.EditorDB
                             if (model.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.Guides, model.UUID);
-                                ((IBasic)guideDal).SetParameter(deleteComm, StringTable.StringTable.GetString(27442), model.UUID);
-                                ((IBasic)guideDal).ExecuteNonQuery(deleteComm);
+                                guideDal.SetParameter(deleteComm, StringTable.StringTable.GetString(27442), model.UUID);
+                                guideDal.ExecuteNonQuery(deleteComm);
                             }
                             else
                             {
-                                ((IBasic)guideDal).SetParameter(restoreComm, StringTable.StringTable.GetString(27442), model.UUID);
-                                ((IBasic)guideDal).ExecuteNonQuery(restoreComm);
+                                guideDal.SetParameter(restoreComm, StringTable.StringTable.GetString(27442), model.UUID);
+                                guideDal.ExecuteNonQuery(restoreComm);
                             }
                             // The dictionary is used as a set. Repeated groups collapse to one
                             // key, and concurrent batches can write safely.
