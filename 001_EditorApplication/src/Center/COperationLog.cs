@@ -26,7 +26,7 @@ using Editor.Application.Center.Convert;
 using Editor.BLL.EditorLog;
 using static Pro.Custom.Log.MyLog;
 
-namespace dCkW0ZDDAASnTbbFOo
+namespace Editor.Application.Center
 {
     /// <summary>
     ///     日志服务
