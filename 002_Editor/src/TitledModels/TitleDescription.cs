@@ -1,4 +1,4 @@
-namespace rrBv08UhU1T2YAb1hU
+namespace TitledModels
 {
     internal class TitleDescription
     {
