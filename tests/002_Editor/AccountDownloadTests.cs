@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 using Advertising.ModelsExtended;
 using App.Batching;
 using App.Content;
-using Catalog2;
+using DownloadColumnLayouts;
 using DownloadSync;
 using Editor.BLL.Factory;
 using Editor.DalSQLite.Manager;

@@ -29,7 +29,7 @@ using App.Content;
 using App.ImageDownload;
 using App.Logging;
 using Advertising.ModelsExtended;
-using Catalog2;
+using DownloadColumnLayouts;
 using Documents;
 using TagSynchronization;
 namespace DownloadSync

@@ -1,4 +1,4 @@
-namespace Catalog2
+namespace DownloadColumnLayouts
 {
     using System.Collections.Generic;
     using Advertising.ModelsExtended;
