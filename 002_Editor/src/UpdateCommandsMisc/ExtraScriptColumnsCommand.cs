@@ -6,13 +6,13 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 
-namespace BatchOne
+namespace UpdateCommandsMisc
 {
     /// <summary>
     /// Upgrade step that adds three columns to the script table; each new column is NOT NULL with a
     /// default, so existing rows stay valid.
     /// </summary>
-    class BatchOneCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
+    class ExtraScriptColumnsCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
     {
         public List<string> GetCommand(DBKey c)
         {
