@@ -6,13 +6,13 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 
-namespace BatchTwo
+namespace UpdateCommandsMisc
 {
     /// <summary>
     /// Upgrade step that adds the ParentIsExtraScript flag to both short-sublink and short-guide
     /// tables, defaulting existing rows to 0.
     /// </summary>
-    class BatchTwoCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
+    class ParentIsExtraScriptColumnCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
     {
         public List<string> GetCommand(DBKey c)
         {
