@@ -6,13 +6,13 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 
-namespace BatchThree
+namespace UpdateCommandsMisc
 {
     /// <summary>
     /// Upgrade step that widens the import config table with sheet, matching, log and engine
     /// settings.
     /// </summary>
-    class BatchThreeCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
+    class ImportExcelCfgColumnsCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
     {
         public List<string> GetCommand(DBKey c)
         {
