@@ -6,13 +6,13 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Ofly;
 
-namespace BatchFour
+namespace UpdateCommandsMisc
 {
     /// <summary>
     /// Upgrade step adding tree, ordering and path columns to ProjectTable; it names the table
     /// literally rather than through a table class.
     /// </summary>
-    class BatchFourCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
+    class ProjectTableColumnsCommand : Editor.BLL.UpdateDB.Command.IUpdateCommand
     {
         public List<string> GetCommand(DBKey c)
         {
