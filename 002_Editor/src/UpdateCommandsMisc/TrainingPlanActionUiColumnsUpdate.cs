@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Editor.BLL.UpdateDB.Command;
 using Editor.Domain.Common;
 
-namespace jqQcsoqvhrIH9umVAa
+namespace UpdateCommandsMisc
 {
     class TrainingPlanActionUiColumnsUpdate : IUpdateCommand
     {
