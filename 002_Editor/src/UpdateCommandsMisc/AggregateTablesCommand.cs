@@ -5,9 +5,9 @@ using Editor.Domain.Common;
 using Pro.Common;
 using Editor.BLL.UpdateDB.Command;
 
-namespace oHuC9NgjJqmfjiUEBh
+namespace UpdateCommandsMisc
 {
-    class leading : IUpdateCommand
+    class AggregateTablesCommand : IUpdateCommand
     {
         /// <summary>
         /// Returns the statements in list order, negative keyword table first, then the day plan
