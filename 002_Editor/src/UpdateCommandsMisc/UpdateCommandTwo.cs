@@ -6,7 +6,7 @@ using Editor.BLL.UpdateDB.Command;
 using Editor.Domain.Common;
 using System.Runtime.CompilerServices;
 
-namespace UpdateCommandSetTwo
+namespace UpdateCommandsMisc
 {
       class UpdateCommandTwo : IUpdateCommand
       {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.CompilerServices;
 
-namespace UpdateCommandSetOne
+namespace UpdateCommandsMisc
 {
       class UpdateCommandOne : IUpdateCommand
       {
