@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace UpdateScripts.First
+namespace UpdateCommandsMisc
 {
     /// <summary>
     /// Supplies the first step's schema statements, read from the string table by key.

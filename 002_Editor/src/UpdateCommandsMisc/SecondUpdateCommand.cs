@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace UpdateScripts.Second
+namespace UpdateCommandsMisc
 {
     /// <summary>
     /// Second step's statements, built like the first with its own keys.
