@@ -15,7 +15,6 @@ using Editor.Domain.Config;
 using Editor.OnlineDataMapping;
 using Pro.Common.Log;
 using SeniorTemplateSync;
-using VEJ2LcuyU5GZI8dBrO;
 using Xunit;
 using MGroup = global::Editor.Domain.EditorDB.MGroup;
 using MPlan = global::Editor.Domain.EditorDB.MPlan;
@@ -23,7 +22,7 @@ using MPlan = global::Editor.Domain.EditorDB.MPlan;
 namespace Tests.Editor
 {
     /// <summary>
-    /// The status import of the template files (EwyIhifeA1cDhkM0xn): a secondary row's level picks
+    /// The status import of the template files (SeniorTemplateStatusImporter): a secondary row's level picks
     /// the table, and the row's online status is written by ID to the row under a plan and group of
     /// this run. Its constructor starts the saving thread and its messages carry WPF brushes, so
     /// the row goes to the level dispatch that its queue loop calls, on a real SQLite file.
@@ -33,7 +32,7 @@ namespace Tests.Editor
     {
         private readonly string mDir;
         private readonly DBKey mKey;
-        private readonly EwyIhifeA1cDhkM0xn mImporter;
+        private readonly SeniorTemplateStatusImporter mImporter;
 
         public TemplateStatusImportTests()
         {
@@ -44,7 +43,7 @@ namespace Tests.Editor
             mKey = new DBKey { Key = "40005", DBType = EDBType.EditorDB };
             Assert.True(DBFileManager.InitDatabase(mKey, true));
 
-            mImporter = (EwyIhifeA1cDhkM0xn)RuntimeHelpers.GetUninitializedObject(typeof(EwyIhifeA1cDhkM0xn));
+            mImporter = (SeniorTemplateStatusImporter)RuntimeHelpers.GetUninitializedObject(typeof(SeniorTemplateStatusImporter));
             Set("_taskCommand", new TaskCommand { Key = mKey });
             Set("_updateCommands", new ConcurrentDictionary<EDataType, DbCommand>());
             // The plan 11 and group 21 rows came earlier in this run.
@@ -63,7 +62,7 @@ namespace Tests.Editor
 
         private void Set(string aField, object aValue)
         {
-            typeof(EwyIhifeA1cDhkM0xn).GetField(aField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mImporter, aValue);
+            typeof(SeniorTemplateStatusImporter).GetField(aField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mImporter, aValue);
         }
 
         private void AddIdea(long aID, long aGroupID)
@@ -91,7 +90,7 @@ namespace Tests.Editor
                 item.SetContent(cell.Item1);
                 row.GetFields().Add(item);
             }
-            MethodInfo dispatch = typeof(EwyIhifeA1cDhkM0xn).GetMethod("B6dkDAFFpP", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo dispatch = typeof(SeniorTemplateStatusImporter).GetMethod("B6dkDAFFpP", BindingFlags.Instance | BindingFlags.NonPublic);
             return (bool)dispatch.Invoke(mImporter, new object[] { row, new DBHelper(mKey).Conn });
         }
 

@@ -13,9 +13,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// 更新大众号预约在线状态

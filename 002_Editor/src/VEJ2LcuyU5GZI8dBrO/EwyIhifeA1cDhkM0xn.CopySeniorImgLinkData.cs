@@ -4,9 +4,9 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Pro.Common;
 
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// 复制高级图片链接记录里的数据 (as the other components' Copy...Data): the IDs, the online

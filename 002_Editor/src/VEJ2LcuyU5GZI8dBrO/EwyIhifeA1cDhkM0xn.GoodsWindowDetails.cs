@@ -11,9 +11,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    partial class EwyIhifeA1cDhkM0xn
+    partial class SeniorTemplateStatusImporter
     {
         #region 更新数据独有的方法
 

@@ -1,4 +1,4 @@
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
 using App.Logging;
     using Editor.BLL.EditorDB;
@@ -12,7 +12,7 @@ using App.Logging;
     using System.Collections.Generic;
     using System.Data.Common;
 
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         #region ******************** 策略主线 ********************
         //导入因子数据 - 策略主线头图集

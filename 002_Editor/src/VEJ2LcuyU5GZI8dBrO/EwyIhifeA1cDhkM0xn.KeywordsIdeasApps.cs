@@ -10,8 +10,8 @@ using Pro.Common;
 using System.Collections.Concurrent;
 using Factory = Editor.BLL.Factory;
 #pragma warning disable CS0169
-namespace VEJ2LcuyU5GZI8dBrO {
-    internal partial class EwyIhifeA1cDhkM0xn
+namespace SeniorTemplateSync {
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// This parses a keyword's review fields. Unlike the other item types it also reads

@@ -15,9 +15,9 @@ using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// Fills plan, group, ID, online status and reason from one fetched row. Fields absent from

@@ -11,9 +11,9 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// 复制联系手机号记录里的数据

@@ -1,4 +1,4 @@
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
 using App.Logging;
     using Editor.Domain.CommEnum;
@@ -9,7 +9,7 @@ using App.Logging;
     using System.Data.Common;
     using System.Runtime.CompilerServices;
 
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// Applies one imported tag-text row to the local database. Returns true when the row is

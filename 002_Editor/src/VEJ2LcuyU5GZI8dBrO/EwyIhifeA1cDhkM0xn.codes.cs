@@ -5,9 +5,9 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// Copies the downloaded fields into the record by matching each field name to a column

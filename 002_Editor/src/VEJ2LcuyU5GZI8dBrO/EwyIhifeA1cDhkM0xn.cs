@@ -17,9 +17,9 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 
-namespace VEJ2LcuyU5GZI8dBrO
+namespace SeniorTemplateSync
 {
-    internal partial class EwyIhifeA1cDhkM0xn
+    internal partial class SeniorTemplateStatusImporter
     {
         /// <summary>
         /// Consumer side of the queue. Every row is written through one connection inside one
@@ -163,7 +163,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// before any row is queued. The database work therefore runs on this thread, while the
         /// calling thread only reads files and pumps UI events.
         /// </summary>
-        public EwyIhifeA1cDhkM0xn(TaskCommand taskCommand, DownloadSelectInfo selectInfo, Dictionary<SeniorTemplateSync.ConfigKey, string> filePaths, System.Action<double, double, EDataType> progressCallback)
+        public SeniorTemplateStatusImporter(TaskCommand taskCommand, DownloadSelectInfo selectInfo, Dictionary<SeniorTemplateSync.ConfigKey, string> filePaths, System.Action<double, double, EDataType> progressCallback)
         {
             NJexmoPeeBQTXfhhygw.TPF3WPP1a9VANXKtexs.iW35GyhzjxjSR();
             _separator = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4724);
