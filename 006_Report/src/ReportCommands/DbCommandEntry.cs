@@ -7,7 +7,7 @@ using log4net;
 
 using System.Data.Common;
 
-namespace PJXHpm9l4oFndY4L1E
+namespace ReportCommands
 {
     /// <summary>
     /// Pairs a command with a numeric tag and the database key so it can be run later against the
