@@ -40,7 +40,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccAdd:" + Jw.Common.MyJson.SerializeObject(data,""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccAdd:" + Jw.Common.MyJson.SerializeObject(data,""));
                     // A fresh result is returned so the user sees the localized text rather than
                     // the server's raw des. The raw response is kept only in the log line above.
                     return new Privonex.MainSDK.V2.Result
@@ -55,12 +55,12 @@ namespace AccountSync
                 // Any status other than Success or ServerError reaches here. Reading head.des
                 // assumes the service always fills head. A null head throws and is turned into the
                 // NetError result by the catch.
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccAdd" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccAdd" + data.head.des);
                 return data;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccAdd", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccAdd", ex);
                 // The s value 3 marks a client-side failure such as a network error or an
                 // unexpected exception, as distinct from codes sent by the server. Every wrapper
                 // in this class uses the same value.
@@ -92,7 +92,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccAdds:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccAdds:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result<ResAccAdds>
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -102,12 +102,12 @@ namespace AccountSync
                         }
                     };
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccAdds" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccAdds" + data.head.des);
                 return data;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccAdds", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccAdds", ex);
                 return new Privonex.MainSDK.V2.Result<ResAccAdds>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -136,7 +136,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccDelete:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccDelete:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -146,12 +146,12 @@ namespace AccountSync
                         }
                     };
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccDelete" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccDelete" + data.head.des);
                 return data;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccDelete", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccDelete", ex);
                 return new Privonex.MainSDK.V2.Result
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -186,7 +186,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccList:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccList:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result<List<ResAccList>>
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -197,7 +197,7 @@ namespace AccountSync
                     };
 
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccList" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccList" + data.head.des);
                 // The server's head and status are kept but body is forced to null. Partial data
                 // from a failed call can then never reach the caller.
                 return new Privonex.MainSDK.V2.Result<List<ResAccList>>
@@ -209,7 +209,7 @@ namespace AccountSync
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccList", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccList", ex);
                 return new Privonex.MainSDK.V2.Result<List<ResAccList>>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -243,7 +243,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccList:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccList:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result<List<ResAccList>>
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -254,7 +254,7 @@ namespace AccountSync
                     };
 
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccList" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccList" + data.head.des);
                 return new Privonex.MainSDK.V2.Result<List<ResAccList>>
                 {
                     body = null,
@@ -264,7 +264,7 @@ namespace AccountSync
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.AccList", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.AccList", ex);
                 return new Privonex.MainSDK.V2.Result<List<ResAccList>>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -297,7 +297,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result<List<ResPers>>
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -308,7 +308,7 @@ namespace AccountSync
                     };
 
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions" + data.head.des);
                 return new Privonex.MainSDK.V2.Result<List<ResPers>>
                 {
                     body = null,
@@ -318,7 +318,7 @@ namespace AccountSync
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions", ex);
                 return new Privonex.MainSDK.V2.Result<List<ResPers>>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -356,7 +356,7 @@ namespace AccountSync
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetUser", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetUser", ex);
                 return new Privonex.MainSDK.V2.Result<MUserCache>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -386,7 +386,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.Transfer:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.Transfer:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -396,12 +396,12 @@ namespace AccountSync
                         }
                     };
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.Transfer" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.Transfer" + data.head.des);
                 return data;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.Transfer", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.Transfer", ex);
                 return new Privonex.MainSDK.V2.Result
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -439,7 +439,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("CurrentTime 服务器系统错误");
+                    Diagnostics.AppLog.Log.Print.Error("CurrentTime 服务器系统错误");
                     //tip 这里检查不用检查时间，返回当前时间
                 }
                 else
@@ -447,13 +447,13 @@ namespace AccountSync
                     // This assumes head is present on any non-success result. A result without a
                     // head throws here and is then caught, so the method still returns the local
                     // time.
-                    Diagnostics3.AppLog.Log.Print.Error("CurrentTime " + data.head.des);
+                    Diagnostics.AppLog.Log.Print.Error("CurrentTime " + data.head.des);
                 }
                 return DateTime.Now;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("查看 常见问题 2448 当数据无法提交的时候需要确认网络连通性", ex);
+                Diagnostics.AppLog.Log.Print.Error("查看 常见问题 2448 当数据无法提交的时候需要确认网络连通性", ex);
 
                 return DateTime.Now;
             }
@@ -514,13 +514,13 @@ namespace AccountSync
                     // plus the server's head.s code, for example "<text>:12". This lets the user
                     // report the code.
                     aMsg = $"{CommonHelper.GetNowLanguageById(ELanguageKey.OprFailQH360Elect)}:{aRes.head.s}";
-                    Diagnostics3.AppLog.Log.Print.Error("接口调用异常" + aRes.head.des);
+                    Diagnostics.AppLog.Log.Print.Error("接口调用异常" + aRes.head.des);
                 }
                 return false;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(@"vBatManagerDataElect.AccountQueryElectSync", ex);
+                Diagnostics.AppLog.Log.Print.Error(@"vBatManagerDataElect.AccountQueryElectSync", ex);
                 return false;
             }
         }
@@ -578,13 +578,13 @@ namespace AccountSync
                     // For non-ServerError failures, the server's head.s code is appended to the
                     // localized text so the failure can be identified.
                     aMsg = $"{CommonHelper.GetNowLanguageById(ELanguageKey.OprFailQH360Elect)}:{aRes.head.s}";
-                    Diagnostics3.AppLog.Log.Print.Error("接口调用异常" + aRes.head.des);
+                    Diagnostics.AppLog.Log.Print.Error("接口调用异常" + aRes.head.des);
                 }
                 return false;
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(@"vBatManagerDataElect.AccountQueryElectSync", ex);
+                Diagnostics.AppLog.Log.Print.Error(@"vBatManagerDataElect.AccountQueryElectSync", ex);
                 return false;
             }
         }
@@ -637,7 +637,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result<List<ResPers>>
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -648,7 +648,7 @@ namespace AccountSync
                     };
 
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions" + data.head.des);
                 return new Privonex.MainSDK.V2.Result<List<ResPers>>
                 {
                     body = null,
@@ -658,7 +658,7 @@ namespace AccountSync
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.GetPermissions", ex);
                 return new Privonex.MainSDK.V2.Result<List<ResPers>>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,
@@ -693,7 +693,7 @@ namespace AccountSync
                 }
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.PlanPerList:" + Jw.Common.MyJson.SerializeObject(data, ""));
+                    Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.PlanPerList:" + Jw.Common.MyJson.SerializeObject(data, ""));
                     return new Privonex.MainSDK.V2.Result<List<PlanPerItemRsp>>
                     {
                         status = Privonex.MainSDK.V2.MyEnums.ResutStatus.ServerError,
@@ -704,7 +704,7 @@ namespace AccountSync
                     };
 
                 }
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.PlanPerList" + data.head.des);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.PlanPerList" + data.head.des);
                 return new Privonex.MainSDK.V2.Result<List<PlanPerItemRsp>>
                 {
                     body = null,
@@ -714,7 +714,7 @@ namespace AccountSync
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("MBaseSDKApi.PlanPerList", ex);
+                Diagnostics.AppLog.Log.Print.Error("MBaseSDKApi.PlanPerList", ex);
                 return new Privonex.MainSDK.V2.Result<List<PlanPerItemRsp>>
                 {
                     status = Privonex.MainSDK.V2.MyEnums.ResutStatus.NetError,

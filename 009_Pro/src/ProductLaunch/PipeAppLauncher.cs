@@ -1,4 +1,4 @@
-using Diagnostics3;
+using Diagnostics;
 using Resources2;
 using Jw.Common;
 using Prilarix.Control.IPC;

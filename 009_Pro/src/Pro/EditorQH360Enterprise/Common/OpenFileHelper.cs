@@ -65,7 +65,7 @@ namespace Pro.EditorQH360Enterprise.Common
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(18824), ex);
+                Diagnostics.AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(18824), ex);
             }
         }
         /// <summary>
@@ -91,7 +91,7 @@ namespace Pro.EditorQH360Enterprise.Common
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(18854), ex);
+                Diagnostics.AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(18854), ex);
             }
         }
         #endregion
@@ -108,7 +108,7 @@ namespace Pro.EditorQH360Enterprise.Common
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(35028), ex);
+                Diagnostics.AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(35028), ex);
             }
         }
         #endregion

@@ -29,7 +29,7 @@ namespace Pro.EditorQH360Enterprise.Common
                         // Without a caller-supplied name, a fixed log text is used instead.
                         strMethodName = Resources2.StringTable.UEYV8xkk1s(37470);
                     }
-                    Diagnostics3.AppLog.Log.Print.Error(strMethodName, ex);
+                    Diagnostics.AppLog.Log.Print.Error(strMethodName, ex);
                 }
             });
         }
@@ -59,7 +59,7 @@ namespace Pro.EditorQH360Enterprise.Common
                     {
                         strMethodName = Resources2.StringTable.UEYV8xkk1s(37516);
                     }
-                    Diagnostics3.AppLog.Log.Print.Error(strMethodName, ex);
+                    Diagnostics.AppLog.Log.Print.Error(strMethodName, ex);
                 }
             });
 

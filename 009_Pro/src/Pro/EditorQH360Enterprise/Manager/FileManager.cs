@@ -20,7 +20,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             {
                 // Reading this property creates the folder if it is missing, so each read touches
                 // the disk.
-                return FileManager.MkCtry(Path.Combine(FileManager.ProgramPath, Diagnostics3.AppLog.Log.LogPath));
+                return FileManager.MkCtry(Path.Combine(FileManager.ProgramPath, Diagnostics.AppLog.Log.LogPath));
             }
         }
         public static string UserDataTempPath
@@ -54,7 +54,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("OpenOfficerQQ", ex);
+                Diagnostics.AppLog.Log.Print.Error("OpenOfficerQQ", ex);
             }
         }
         public static void OpenFilePath(string strpath)
@@ -73,7 +73,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("OpenFileLog", ex);
+                Diagnostics.AppLog.Log.Print.Error("OpenFileLog", ex);
             }
         }
         public static void OpenAgreement()
@@ -112,7 +112,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
                 // The log tag differs from the method name, so search the log by this text.
-                Diagnostics3.AppLog.Log.Print.Error("OpenOfficerWeb", ex);
+                Diagnostics.AppLog.Log.Print.Error("OpenOfficerWeb", ex);
             }
         }
     }

@@ -57,7 +57,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19300), ex);//登录状态获取异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19300), ex);//登录状态获取异常
                 return false;
             }
         }
@@ -69,7 +69,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19332), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19332), ex);
             }
         }
         /// <summary>
@@ -93,7 +93,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19364), ex);//刷新状态获取异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19364), ex);//刷新状态获取异常
                 return false;
             }
         }
@@ -105,7 +105,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19332), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19332), ex);
             }
         }
         /// <summary>
@@ -130,7 +130,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19412), ex);//刷新状态获取异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19412), ex);//刷新状态获取异常
                 return false;
             }
         }
@@ -142,7 +142,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19332), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19332), ex);
             }
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19462), ex);//获取Lock异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19462), ex);//获取Lock异常
                 // A fresh object returned on failure is unique to this call, so the caller's lock
                 // excludes no one.
                 return MyGuid.NewGuid();
@@ -229,7 +229,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19502), ex);//登录验证异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19502), ex);//登录验证异常
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -361,7 +361,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                             catch (Exception ex)
                             {
                                 _LoginResult = new LoginApiResult<MLoginQH360AccountRsp>() { status = ELoginApiStatus.TokenFail };
-                                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35660), ex);
+                                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35660), ex);
                             }
 
 
@@ -410,7 +410,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19538), ex);//客户刷新异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19538), ex);//客户刷新异常
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -530,7 +530,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                             catch (Exception ex)
                             {
                                 _LoginResult = new LoginApiResult<MLoginQH360AccountRsp>() { status = ELoginApiStatus.TokenFail };
-                                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35722), ex);
+                                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35722), ex);
                             }
 
 
@@ -586,7 +586,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19586), ex);//代理刷新异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19586), ex);//代理刷新异常
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -631,7 +631,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19636), ex);//代理刷新异常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19636), ex);//代理刷新异常
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -665,7 +665,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19678), ex);//客戶刷新異常
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19678), ex);//客戶刷新異常
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -681,7 +681,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                 }
                 catch (Exception ex)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35786), ex);
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35786), ex);
                 }
 
             }));
@@ -708,7 +708,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                 }
                 catch (Exception ex)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35832), ex);
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35832), ex);
                 }
 
             }));
@@ -738,7 +738,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                 }
                 catch (Exception ex)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35832), ex);
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35832), ex);
                 }
 
             }));
@@ -783,7 +783,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                     catch (Exception ex)
                     {
                         _LoginResult = new LoginApiResult<MLoginQH360AccountRsp>() { status = ELoginApiStatus.TokenFail };
-                        Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35872), ex);
+                        Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35872), ex);
                     }
 
 
@@ -809,7 +809,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19816), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19816), ex);
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -846,7 +846,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                     catch (Exception ex)
                     {
                         _LoginResult = new LoginApiResult<MLoginQH360AccountRsp>() { status = ELoginApiStatus.TokenFail };
-                        Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35912), ex);
+                        Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35912), ex);
                     }
 
 
@@ -879,7 +879,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19842), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19842), ex);
                 return ELoginApiStatus.TokenFail;
             }
         }
@@ -895,7 +895,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             {
                 if (aLoginData == null)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19870));//登陆数据异常
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19870));//登陆数据异常
                     return new LoginApiResult() { status = ELoginApiStatus.TokenFail };
                 }
                 _PostTokenClient(aLoginData);
@@ -924,7 +924,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                     Result _logAccResult = AccountSyncHelper.AddAccount(_accq);
                     if (_logAccResult.status != ResutStatus.Ok)
                     {
-                        Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19922) + MyJson.SerializeObject(_logAccResult, ""));//登录账户失败
+                        Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19922) + MyJson.SerializeObject(_logAccResult, ""));//登录账户失败
                         return new LoginApiResult() { status = ELoginApiStatus.LoginFail, des = _logAccResult.GetFirstErroMsg(), code = _logAccResult.head.s };
                     }
 
@@ -960,7 +960,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19998), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19998), ex);
                 return new LoginApiResult() { status = ELoginApiStatus.TokenFail, des = RuleLanguages.GetLanguage(20040) };//失败
             }
         }
@@ -975,7 +975,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             {
                 if (aLoginData == null)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20056));//登陆数据异常
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20056));//登陆数据异常
                     return new LoginApiResult() { status = ELoginApiStatus.TokenFail };
                 }
                 _PostTokenAgent(aLoginData);
@@ -1033,7 +1033,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                         }
                         catch (Exception ex)
                         {
-                            Diagnostics3.AppLog.Log.Print.Error(ex);
+                            Diagnostics.AppLog.Log.Print.Error(ex);
                         }
 
 
@@ -1120,7 +1120,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20110), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20110), ex);
                 return new LoginApiResult() { status = ELoginApiStatus.TokenFail, des = RuleLanguages.GetLanguage(20040) };//失败
             }
         }
@@ -1159,7 +1159,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20160), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20160), ex);
             }
         }
 
@@ -1197,7 +1197,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             catch (Exception ex)
             {
 
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20198), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20198), ex);
             }
         }
 
@@ -1231,7 +1231,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                 }
                 catch (Exception ex)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35954), ex);
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35954), ex);
 
                 }
 
@@ -1252,7 +1252,7 @@ namespace Pro.EditorQH360Enterprise.Manager
                 }
                 catch (Exception ex)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35988), ex);
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(35988), ex);
 
                 }
 
@@ -1282,12 +1282,12 @@ namespace Pro.EditorQH360Enterprise.Manager
                 });
                 if (result.status != ResutStatus.Ok)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19718) + JsonHelper.SerializeObject(result));
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19718) + JsonHelper.SerializeObject(result));
                 }
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19756), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19756), ex);
 
             }
         }
@@ -1317,12 +1317,12 @@ namespace Pro.EditorQH360Enterprise.Manager
                 Result result = AccountSyncHelper.AddAccount(_accq);
                 if (result.status != ResutStatus.Ok)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19780) + JsonHelper.SerializeObject(result));
+                    Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19780) + JsonHelper.SerializeObject(result));
                 }
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19780), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(19780), ex);
 
             }
         }
@@ -1370,7 +1370,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20232), ex);
+                Diagnostics.AppLog.Log.Print.Error(RuleLanguages.GetLanguage(20232), ex);
                 return ELoginApiStatus.TokenFail;
             }
         }

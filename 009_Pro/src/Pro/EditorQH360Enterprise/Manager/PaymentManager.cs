@@ -40,7 +40,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("ShowPaymentWindow", ex);
+                Diagnostics.AppLog.Log.Print.Error("ShowPaymentWindow", ex);
                 return false;
             }
         }

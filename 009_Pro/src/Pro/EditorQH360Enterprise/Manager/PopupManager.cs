@@ -1,5 +1,5 @@
 using Popups;
-using Diagnostics3;
+using Diagnostics;
 using Resources2;
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Imaging;
-using AppLog = Diagnostics3.AppLog;
+using AppLog = Diagnostics.AppLog;
 
 namespace Pro.EditorQH360Enterprise.Manager
 {

@@ -45,7 +45,7 @@ namespace Pro.EditorQH360Enterprise.ProSystem
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("OptionWindow-Sure_Click", ex);
+                Diagnostics.AppLog.Log.Print.Error("OptionWindow-Sure_Click", ex);
             }
         }
     }

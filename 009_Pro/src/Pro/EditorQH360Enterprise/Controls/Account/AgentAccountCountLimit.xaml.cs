@@ -33,7 +33,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error((object)ex);
+                Diagnostics.AppLog.Log.Print.Error((object)ex);
             }
         }
 

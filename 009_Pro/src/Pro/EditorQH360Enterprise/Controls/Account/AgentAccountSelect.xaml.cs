@@ -82,7 +82,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("选取账户窗体加载账户数据", ex);
+                Diagnostics.AppLog.Log.Print.Error("选取账户窗体加载账户数据", ex);
             }
         }
         void InitData()
@@ -126,7 +126,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("初始化数据列表", ex);
+                Diagnostics.AppLog.Log.Print.Error("初始化数据列表", ex);
             }
         }
         private void Button_Cancel_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -192,7 +192,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 }
                 catch (Exception ex)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("添加维护客户线程", ex);
+                    Diagnostics.AppLog.Log.Print.Error("添加维护客户线程", ex);
                 }
                 finally
                 {
@@ -256,7 +256,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("打开【账户选择】窗体更新账户列表信息", ex);
+                Diagnostics.AppLog.Log.Print.Error("打开【账户选择】窗体更新账户列表信息", ex);
             }
         }
         #region 列表显示事件
@@ -271,7 +271,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("清理数据", ex);
+                Diagnostics.AppLog.Log.Print.Error("清理数据", ex);
             }
         }
         private void GridCopyItem(object dis, object sou)
@@ -286,7 +286,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -316,7 +316,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -347,7 +347,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         public void SetRecordCount(int aSelectCount, int aTotalCount)
@@ -364,7 +364,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("修改记录数", ex);
+                Diagnostics.AppLog.Log.Print.Error("修改记录数", ex);
             }
         }
         #endregion
@@ -382,7 +382,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -398,7 +398,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -414,7 +414,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -444,7 +444,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
             finally
             {
@@ -472,7 +472,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("搜索账户", ex);
+                Diagnostics.AppLog.Log.Print.Error("搜索账户", ex);
             }
         }
         /// <summary>
@@ -491,7 +491,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -524,7 +524,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -550,7 +550,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -673,7 +673,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("添加维护客户线程", ex);
+                Diagnostics.AppLog.Log.Print.Error("添加维护客户线程", ex);
                 return false;
             }
         }

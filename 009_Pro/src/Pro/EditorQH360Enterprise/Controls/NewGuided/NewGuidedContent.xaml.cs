@@ -49,7 +49,7 @@ namespace Pro.EditorQH360Enterprise.Controls.NewGuided
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("NewGuidedContent Button_Report_Click 异常：", ex);
+                Diagnostics.AppLog.Log.Print.Error("NewGuidedContent Button_Report_Click 异常：", ex);
             }
             finally
             {
@@ -85,14 +85,14 @@ namespace Pro.EditorQH360Enterprise.Controls.NewGuided
                     }
                     catch (Exception ex)
                     {
-                        Diagnostics3.AppLog.Log.Print.Error("NewGuidedContent Button_Bidding_Click 异常：", ex);
+                        Diagnostics.AppLog.Log.Print.Error("NewGuidedContent Button_Bidding_Click 异常：", ex);
                         Pro.EditorQH360Enterprise.Manager.PopupManager.SetManual();
                     }
                 }, System.Windows.Threading.DispatcherPriority.Normal);
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("NewGuidedContent Button_Bidding_Click 异常：", ex);
+                Diagnostics.AppLog.Log.Print.Error("NewGuidedContent Button_Bidding_Click 异常：", ex);
                 Pro.EditorQH360Enterprise.Manager.PopupManager.SetManual();
             }
         }
@@ -122,14 +122,14 @@ namespace Pro.EditorQH360Enterprise.Controls.NewGuided
                     }
                     catch (Exception ex)
                     {
-                        Diagnostics3.AppLog.Log.Print.Error("NewGuidedContent Button_Editor_Click 异常：", ex);
+                        Diagnostics.AppLog.Log.Print.Error("NewGuidedContent Button_Editor_Click 异常：", ex);
                         Pro.EditorQH360Enterprise.Manager.PopupManager.SetManual();
                     }
                 }, System.Windows.Threading.DispatcherPriority.Normal);
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("NewGuidedContent Button_Editor_Click 异常：", ex);
+                Diagnostics.AppLog.Log.Print.Error("NewGuidedContent Button_Editor_Click 异常：", ex);
                 Pro.EditorQH360Enterprise.Manager.PopupManager.SetManual();
             }
         }

@@ -41,7 +41,7 @@ namespace Pro.EditorQH360Enterprise.Controls.NewGuided
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("NewGuidedContent NewGuidedFirst_Loaded 异常：", ex);
+                Diagnostics.AppLog.Log.Print.Error("NewGuidedContent NewGuidedFirst_Loaded 异常：", ex);
                 Pro.EditorQH360Enterprise.Manager.PopupManager.SetManual();
             }
         }

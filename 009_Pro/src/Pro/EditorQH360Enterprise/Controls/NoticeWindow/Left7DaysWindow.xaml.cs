@@ -7,7 +7,7 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
-using static Diagnostics3.AppLog;
+using static Diagnostics.AppLog;
 
 namespace Pro.EditorQH360Enterprise.Controls.NoticeWindow
 {

@@ -157,7 +157,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error("初始化应用中心异常", aEx);
+                Diagnostics.AppLog.Log.Print.Error("初始化应用中心异常", aEx);
             }
         }
 
@@ -254,7 +254,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
                     }
                     catch (Exception aEx)
                     {                        
-                        Diagnostics3.AppLog.Log.Print.Error("广告背景色设置异常", aEx);
+                        Diagnostics.AppLog.Log.Print.Error("广告背景色设置异常", aEx);
                     }
                 };
                 // These values are sent to the ad control as the requested banner size and slot
@@ -266,7 +266,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error(aEx);
+                Diagnostics.AppLog.Log.Print.Error(aEx);
             }
         }
 
@@ -351,7 +351,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error("应用中心选项卡切换异常", aEx);
+                Diagnostics.AppLog.Log.Print.Error("应用中心选项卡切换异常", aEx);
             }
         }
 
@@ -379,7 +379,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error("广告图片读取异常", aEx);
+                Diagnostics.AppLog.Log.Print.Error("广告图片读取异常", aEx);
                 return null;
             }
         }

@@ -40,7 +40,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error("初始化异常",aEx);
+                Diagnostics.AppLog.Log.Print.Error("初始化异常",aEx);
             }
         }
         #endregion

@@ -84,7 +84,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error("设置应用商品列表异常", aEx);
+                Diagnostics.AppLog.Log.Print.Error("设置应用商品列表异常", aEx);
             }
         }
         #endregion
@@ -124,7 +124,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
             }
             catch (Exception aEx)
             {
-                Diagnostics3.AppLog.Log.Print.Error("获得应用中心控件实例异常", aEx);
+                Diagnostics.AppLog.Log.Print.Error("获得应用中心控件实例异常", aEx);
                 // Callers receive null on failure; LoadStore dereferences the result without
                 // checking.
                 return null;

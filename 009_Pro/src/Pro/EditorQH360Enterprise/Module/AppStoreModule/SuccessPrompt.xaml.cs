@@ -33,7 +33,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
                 }
                 catch (Exception aEx)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("SEM主包升级提示窗口异常", aEx);
+                    Diagnostics.AppLog.Log.Print.Error("SEM主包升级提示窗口异常", aEx);
                     MessageDialog.Show("打开新版本所在文件夹失败，请手动打开", "提示");
                 }
             });
@@ -45,7 +45,7 @@ namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
                 }
                 catch (Exception aEx)
                 {
-                    Diagnostics3.AppLog.Log.Print.Error("关闭SEM主包升级提示窗口异常", aEx);
+                    Diagnostics.AppLog.Log.Print.Error("关闭SEM主包升级提示窗口异常", aEx);
                 }
             });
         }

@@ -111,7 +111,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account.Report
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
 
@@ -172,7 +172,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account.Report
                             }
                             catch (Exception ex)
                             {
-                                Diagnostics3.AppLog.Log.Print.Error("UpdateReportSource" + " has an exception", ex);
+                                Diagnostics.AppLog.Log.Print.Error("UpdateReportSource" + " has an exception", ex);
                             }
                         });
                         return;
@@ -365,14 +365,14 @@ namespace Pro.EditorQH360Enterprise.Controls.Account.Report
                         }
                         catch (Exception ex)
                         {
-                            Diagnostics3.AppLog.Log.Print.Error("UpdateReportSource" + " has an exception", ex);
+                            Diagnostics.AppLog.Log.Print.Error("UpdateReportSource" + " has an exception", ex);
                         }
                     });
                 }
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
 
@@ -405,13 +405,13 @@ namespace Pro.EditorQH360Enterprise.Controls.Account.Report
                     }
                     catch (Exception ex)
                     {
-                        Diagnostics3.AppLog.Log.Print.Error("ClearDataSource" + " has an exception", ex);
+                        Diagnostics.AppLog.Log.Print.Error("ClearDataSource" + " has an exception", ex);
                     }
                 });
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error(ex);
+                Diagnostics.AppLog.Log.Print.Error(ex);
             }
         }
 
@@ -530,7 +530,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account.Report
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("ConvertAccountRptData" + " has an exception", ex);
+                Diagnostics.AppLog.Log.Print.Error("ConvertAccountRptData" + " has an exception", ex);
                 return null;
             }
         }
@@ -613,7 +613,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account.Report
             }
             catch (Exception ex)
             {
-                Diagnostics3.AppLog.Log.Print.Error("ChangerReportShow" + " has an exception", ex);
+                Diagnostics.AppLog.Log.Print.Error("ChangerReportShow" + " has an exception", ex);
             }
         }
 

@@ -1,6 +1,6 @@
 using Pro.Common.Log;
 
-namespace Diagnostics3
+namespace Diagnostics
 {
     /// <summary>
     /// The assembly's log, named after the assembly: AppLog.Log.Print writes to it, under LogPath.
