@@ -26,7 +26,7 @@ namespace Editor.Application.Manager
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             headerSearchItemsPrimary = null;
-            xAuBVcosw1 = null;
+            headerSearchItemsSecondary = null;
             headerSearchItemsTertiary = null;
             ConcurrentDictionary<string, MHeaderSearch> searches;
             if (!MainFilter.HeaderSearch.TryGetValue(type, out searches))

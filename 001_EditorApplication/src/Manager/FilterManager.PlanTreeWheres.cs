@@ -201,17 +201,17 @@ namespace Editor.Application.Manager
         }
 
         /// <summary>
-        /// Same lazy create-and-append rule, applied to xAuBVcosw1.
+        /// Same lazy create-and-append rule, applied to headerSearchItemsSecondary.
         /// </summary>
         private static void AddToSecondaryHeaderItems(MHeaderSearchItem item)
         {
             try
             {
-                if (xAuBVcosw1 == null)
+                if (headerSearchItemsSecondary == null)
                 {
-                    xAuBVcosw1 = new List<MHeaderSearchItem>();
+                    headerSearchItemsSecondary = new List<MHeaderSearchItem>();
                 }
-                xAuBVcosw1.Add(item);
+                headerSearchItemsSecondary.Add(item);
             }
             catch (System.Exception ex)
             {

@@ -18,7 +18,7 @@ namespace Editor.Application.Manager
         /// Header items handed off by BuildSearchWhere instead of becoming conditions.
         /// </summary>
         private static List<MHeaderSearchItem> headerSearchItemsPrimary;
-        private static List<MHeaderSearchItem> xAuBVcosw1;
+        private static List<MHeaderSearchItem> headerSearchItemsSecondary;
         private static List<MHeaderSearchItem> headerSearchItemsTertiary;
 
         /// <summary>
