@@ -24,7 +24,7 @@ namespace Editor.DalSQLite.EditorDB
   public partial class DSeniorGolden : DBasic, ISeniorGolden
   {
     // 表「SeniorGolden」的本表字段: the table's own name, read by GetMax and the where builders below.
-    private static readonly string fEvb7PVGuV = JW_SeniorGolden.TableName;
+    private static readonly string tableName = JW_SeniorGolden.TableName;
 
     // The default-tag and upload commands write another product's columns (IsDefault, ImageType, LightingType, ProductCode,
     // SizeName, Owner, ProcessType, IndexID, Uuid, CreateTime ...) and its EUseAnontherPlan enum, which the golden table and
@@ -228,7 +228,7 @@ namespace Editor.DalSQLite.EditorDB
       // ifnull gives 0 when the table has no rows, because max() of an empty set returns NULL. For
       // example, an empty table yields 0, and rows holding 3 and 7 yield 7. The column name goes
       // straight into the SQL text, so it must be a real column of this table.
-      string sqls = string.Format("select ifnull(max({0}),0) from {1}", aColumn, fEvb7PVGuV);
+      string sqls = string.Format("select ifnull(max({0}),0) from {1}", aColumn, tableName);
       // The scalar is converted to Int64. A column with non-integer content passes through
       // MyConvert.ToLong.
       return MyConvert.ToLong(ExecuteScalar(aConn, sqls, Array.Empty<DbParameter>()));
@@ -246,7 +246,7 @@ namespace Editor.DalSQLite.EditorDB
     {
       // Builds an equality condition against this class's table. aConnectionSign sets how the
       // condition joins the ones before it.
-      return this.GetWhere(fEvb7PVGuV, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
+      return this.GetWhere(tableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
     }
     /// <summary>
     /// 操作 字段：不相等
@@ -260,7 +260,7 @@ namespace Editor.DalSQLite.EditorDB
     {
       // Same as the equality condition, but the result holds rows whose column differs from
       // aValue.
-      return this.GetWhere(fEvb7PVGuV, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
+      return this.GetWhere(tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
     }
     /// <summary>
     /// 操作 字段：两值之间
@@ -278,7 +278,7 @@ namespace Editor.DalSQLite.EditorDB
       var MArray = new Int64[] { aLeft, aRight };
       // The array is passed as a single value. GetWhere reads both bounds from it for the
       // between-and condition.
-      return this.GetWhere(fEvb7PVGuV, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, MArray);
+      return this.GetWhere(tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, MArray);
     }
     #endregion
 
