@@ -324,13 +324,13 @@ namespace Editor.DalSQLite.EditorDB
         /// <summary>
         /// 表名: the advanced-guidance table, set by the constructor.
         /// </summary>
-        private string hiJbmV1Fbd;
+        private string tableName;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DSeniorCss()
         {
             // The table name is stored at construction so members inherited from DBasic act on the
             // advanced-guidance table.
-            hiJbmV1Fbd = JW_SeniorCss.TableName;
+            tableName = JW_SeniorCss.TableName;
         }
         #endregion
     }
