@@ -11,7 +11,7 @@ namespace Editor.DalSQLite.EditorDB
 	public partial class DSeniorDetail : Basic.DBasic, DalInterface.EditorDB.ISeniorDetail
 
 	{
-        private readonly string qZWb5gVboh;
+        private readonly string tableName;
 
       /// <summary>
       /// Binds this data-access object to the detailed advanced records table on creation.
@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
       public DSeniorDetail()  
       {
         // Table name comes from the domain type, keeping both in step.
-        qZWb5gVboh = Domain.EditorDB.JW_SeniorDetail.TableName; 
+        tableName = Domain.EditorDB.JW_SeniorDetail.TableName; 
       }
     }
 }
