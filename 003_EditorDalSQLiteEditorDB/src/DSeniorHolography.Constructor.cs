@@ -9,7 +9,7 @@ namespace Editor.DalSQLite.EditorDB
     /// </summary>
     public partial class DSeniorHolography : Basic.DBasic, ISeniorHolography
     {
-        private readonly string Ovjb8tYNKp;
+        private readonly string tableName;
 
         #region 构造方法
 
@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
         public DSeniorHolography()
         {
             //初始化
-            Ovjb8tYNKp = JW_SeniorHolography.TableName;
+            tableName = JW_SeniorHolography.TableName;
         }
 
         #endregion 构造方法
