@@ -7,7 +7,7 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DSeniorHeaderAtlas: DBasic, ISeniorHeaderAtlas
     {
-        private readonly string BdNbFvJJYC;
+        private readonly string tableName;
 
         #region ==构造
         /// <summary>
@@ -18,7 +18,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Takes the table name from the domain model, so the inherited storage routines read
             // and write this record type's table.
-            BdNbFvJJYC = JW_SeniorHeaderAtlas.TableName;
+            tableName = JW_SeniorHeaderAtlas.TableName;
         }
         #endregion
     }
