@@ -7,12 +7,12 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DAndroid : Basic.DBasic, IAndroid
     {
-        private readonly string jitbKZomjH;
+        private readonly string tableName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DAndroid()
         {
-            jitbKZomjH = JW_Android.TableName;
+            tableName = JW_Android.TableName;
         }
     }
 }
