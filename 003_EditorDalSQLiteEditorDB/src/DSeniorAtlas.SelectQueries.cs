@@ -17,9 +17,9 @@ namespace Editor.DalSQLite.EditorDB {
         /// <summary>
         /// 表名: the atlas table, set by the constructor.
         /// </summary>
-        private string mKVOpSque;
+        private string mTableName;
         public DSeniorAtlas() {
-            mKVOpSque = JW_SeniorAtlas.TableName;
+            mTableName = JW_SeniorAtlas.TableName;
         }
 
         // The union and full selects read another product's columns (OpPointStart, KVOpSque, OpWay, GPS, SYS_RECEPTION, BASIC,
