@@ -48,7 +48,7 @@ namespace Editor.Application.Center
         /// <summary>
         ///     Key
         /// </summary>
-        private DBKey _rebootDBKey;
+        private DBKey _dbKey;
 
         /// <summary>
         /// 后进先出线程
@@ -83,7 +83,7 @@ namespace Editor.Application.Center
             // This field starts out as the shared default list instance. Later code resets it to
             // that same instance when the sort is cleared.
             _SqlSort= DataGridConfig.Operation.DefaultSort;
-            _rebootDBKey = dbKey;
+            _dbKey = dbKey;
             _operationLog = operationLog;
             LoadEvent();
         }
@@ -116,7 +116,7 @@ namespace Editor.Application.Center
             // scrollbar and busy sign to bind to.
             _dataGridHelper.InitControl();
             // The initial load uses the key given to the constructor.
-            LIFOTaskState state = new LIFOTaskState(new object[] { _rebootDBKey });
+            LIFOTaskState state = new LIFOTaskState(new object[] { _dbKey });
             _refreshLIFO.AddTask(state);
 
             _operationLog.Filter_LabelControl.FilterClearEvent += Filter_LabelControl_FilterClearEvent;
@@ -177,7 +177,7 @@ namespace Editor.Application.Center
 
                 // A sort change reloads the data from the database with the new order, instead of
                 // reordering the rows already on screen.
-                RefreshLogData(_rebootDBKey);
+                RefreshLogData(_dbKey);
             }
             catch (Exception exception)
             {
@@ -213,7 +213,7 @@ namespace Editor.Application.Center
             {
                 // The key is stored even when it is null, so later filter and sort refreshes, and
                 // opening a file, use the latest key.
-                _rebootDBKey = dbKey;
+                _dbKey = dbKey;
                 // When there is no view, the key is still recorded but no load is queued.
                 if (_operationLog == null) return;
                 if (dbKey == null)
@@ -339,7 +339,7 @@ namespace Editor.Application.Center
 
                  // This uses the key of the database currently shown, so the file is searched for
                  // under that database's folder.
-                 pathBase = Path.Combine(pathBase, _rebootDBKey.Key);
+                 pathBase = Path.Combine(pathBase, _dbKey.Key);
 
                 //通过记录内部存储的地址查看
                 var path = Path.Combine(pathBase, model.LogFileName + JW_OperationLog.Suffix);
@@ -379,7 +379,7 @@ namespace Editor.Application.Center
             // Every filter for the operation log is closed first, so the refresh queued next reads
             // an empty filter list.
             FilterManager.CloseAll(EDataType.OperationLog);
-            RefreshLogData(_rebootDBKey);
+            RefreshLogData(_dbKey);
             // The header labels are hidden after the refresh is queued. The reload itself runs
             // later on the task queue.
             _operationLog.Filter_LabelControl.FilterHeaderVisibilityAll(Visibility.Collapsed);
@@ -392,7 +392,7 @@ namespace Editor.Application.Center
         private void FilterRemoveHeaderSearch(string headerKey)
         {
             FilterManager.CloseHeaderSearch(EDataType.OperationLog, headerKey);
-            RefreshLogData(_rebootDBKey);
+            RefreshLogData(_dbKey);
         }
 
 
@@ -402,7 +402,7 @@ namespace Editor.Application.Center
         private void FilterClearTextSearch()
         {
             FilterManager.CloseTextSearch(EDataType.OperationLog);
-            RefreshLogData(_rebootDBKey);
+            RefreshLogData(_dbKey);
         }
 
         #endregion
@@ -567,7 +567,7 @@ namespace Editor.Application.Center
             // refresh reads its filters from FilterManager.
             FilterManager.SetHeaderLogSearch(EDataType.OperationLog, header, key, Content);
             //重新刷新
-            RefreshLogData(_rebootDBKey);
+            RefreshLogData(_dbKey);
         }
 
         /// <summary>
