@@ -39,7 +39,7 @@ namespace DownloadColumnLayouts
             // entry.
             ItemsByKey = new Dictionary<AdEntityKindV2, List<DocumentInfo>>
             {
-                { (AdEntityKindV2)0, new List<DocumentInfo>
+                { AdEntityKindV2.Campaign, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(54774), Summary = Text(52966) },
@@ -57,14 +57,14 @@ namespace DownloadColumnLayouts
                         new DocumentInfo { Title = Text(54826), Summary = Text(58834) }
                     }
                 },
-                { (AdEntityKindV2)3, new List<DocumentInfo>
+                { AdEntityKindV2.CampaignNegativeKeyword, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(58852), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(58868), Summary = Text(58886) },
                         new DocumentInfo { Title = Text(58906), Summary = Text(58928) }
                     }
                 },
-                { (AdEntityKindV2)1, new List<DocumentInfo>
+                { AdEntityKindV2.AdGroup, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(54970), Summary = Text(52966) },
@@ -73,14 +73,14 @@ namespace DownloadColumnLayouts
                         new DocumentInfo { Title = Text(57354), Summary = Text(57326) }
                     }
                 },
-                { (AdEntityKindV2)2, new List<DocumentInfo>
+                { AdEntityKindV2.AdGroupNegativeKeyword, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(58986), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(59000), Summary = Text(58886) },
                         new DocumentInfo { Title = Text(59016), Summary = Text(58928) }
                     }
                 },
-                { (AdEntityKindV2)5, new List<DocumentInfo>
+                { AdEntityKindV2.Keyword, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(58446), Summary = Text(50444) },
@@ -97,7 +97,7 @@ namespace DownloadColumnLayouts
                         new DocumentInfo { Title = Text(55080), Summary = Text(59242) }
                     }
                 },
-                { (AdEntityKindV2)4, new List<DocumentInfo>
+                { AdEntityKindV2.Creative, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(55100), Summary = Text(52952) },
@@ -112,7 +112,7 @@ namespace DownloadColumnLayouts
                         new DocumentInfo { Title = Text(57542), Summary = Text(57486) }
                     }
                 },
-                { (AdEntityKindV2)6, new List<DocumentInfo>
+                { AdEntityKindV2.PcSitelink, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(59406), Summary = Text(52916) },
@@ -149,7 +149,7 @@ namespace DownloadColumnLayouts
                         new DocumentInfo { Title = Text(59882), Summary = Text(58544) }
                     }
                 },
-                { (AdEntityKindV2)7, new List<DocumentInfo>
+                { AdEntityKindV2.MobileSitelink, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(59904), Summary = Text(52916) },
@@ -166,50 +166,50 @@ namespace DownloadColumnLayouts
                         new DocumentInfo { Title = Text(60062), Summary = Text(58544) }
                     }
                 },
-                { (AdEntityKindV2)8, new List<DocumentInfo>
+                { AdEntityKindV2.CallExtension, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(58480), Summary = Text(52906) },
                         new DocumentInfo { Title = Text(58468), Summary = Text(52906) }
                     }
                 },
-                { (AdEntityKindV2)9, new List<DocumentInfo>
+                { AdEntityKindV2.Showcase, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
                     }
                 },
-                { (AdEntityKindV2)10, new List<DocumentInfo>
+                { AdEntityKindV2.NavigationMenu, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
                     }
                 },
-                { (AdEntityKindV2)12, new List<DocumentInfo>
+                { AdEntityKindV2.ShowcaseList, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
                     }
                 },
-                { (AdEntityKindV2)11, new List<DocumentInfo>
+                { AdEntityKindV2.ShowcaseLink, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
                     }
                 },
-                { (AdEntityKindV2)13, new List<DocumentInfo>
+                { AdEntityKindV2.ShowcaseSitelink, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
                     }
                 },
-                { (AdEntityKindV2)14, new List<DocumentInfo>
+                { AdEntityKindV2.ShowcaseMobileSitelink, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
                     }
                 },
-                { (AdEntityKindV2)15, new List<DocumentInfo>
+                { AdEntityKindV2.ShortNavigationMenu, new List<DocumentInfo>
                     {
                         new DocumentInfo { Title = Text(51908), Summary = Text(51908) },
                         new DocumentInfo { Title = Text(60084), Summary = Text(60096) }
