@@ -17,13 +17,12 @@ namespace UpdateCommandsMisc
         {
             try
             {
-                List<string> cmdList = new List<string>()
+                return new List<string>()
                 {
                     PlanAggDataHelper.GetNegaKeywordCreateSql(),
                     SummaryOnDayPlanUnitAggHelper.GetDayPlanUnitCreateSql(),
                     SummaryOnDayPlanUnitAggHelper.GetIDXDayPlanUnitUUIDSql()
                 };
-                return cmdList;
             }
             catch (Exception e)
             {

@@ -22,7 +22,7 @@ namespace UpdateCommandsMisc
             try
             {
                 // Keep the entries in order; if any lookup throws, no partial list escapes.
-                List<string> commandList = new List<string>()
+                return new List<string>()
                 {
                 ScriptStringTable.GetString(21546),
                 ScriptStringTable.GetString(21704),
@@ -39,7 +39,6 @@ namespace UpdateCommandsMisc
                 ScriptStringTable.GetString(23050),
                 ScriptStringTable.GetString(23146)
                 };
-                return commandList;
             }
             catch (Exception ex)
             {

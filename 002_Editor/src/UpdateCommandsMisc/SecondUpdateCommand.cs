@@ -22,7 +22,7 @@ namespace UpdateCommandsMisc
             try
             {
                 // Order matters here too; one failing lookup discards the whole list.
-                List<string> commandList = new List<string>()
+                return new List<string>()
                 {
                 ScriptStringTable.GetString(23242),
                 ScriptStringTable.GetString(23400),
@@ -35,7 +35,6 @@ namespace UpdateCommandsMisc
                 ScriptStringTable.GetString(24310),
                 ScriptStringTable.GetString(24444)
                 };
-                return commandList;
             }
             catch (Exception ex)
             {
