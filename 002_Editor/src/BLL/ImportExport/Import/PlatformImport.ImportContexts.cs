@@ -85,7 +85,7 @@ namespace Editor.BLL.ImportExport.Import
                 // The duplicate checks run only after all rows are written, so they see the whole
                 // import in the same transaction. Each one is skipped when its UUID collection is
                 // empty.
-                if (YkKEude8KP.Count > 0)
+                if (uuidsPlanKey.Count > 0)
                 {
                     //更新重复
                     EditorDB.BPlan.RepeatValid(helper.Conn);
@@ -292,13 +292,13 @@ namespace Editor.BLL.ImportExport.Import
                             // Append merges the existing list with the imported one. Each count is
                             // taken from the merged result, not added up from the two inputs.
                             var aSImport = MyJson.Deserialize<List<long>>(_ImportModel.Negative);
-                            var aSResult = ParentImport.helper.kvNdkLxvIG(aSTarget, aSImport);
+                            var aSResult = ParentImport.helper.MergeLists(aSTarget, aSImport);
                             _ImportModel.Negative = MyJson.SerializeObject(aSResult);
                             _ImportModel.NegativeCount = aSResult.Count;
                             //列表
                             aSTarget = MyJson.Deserialize<List<long>>(_TargetModel.ExactNegative);
                             aSImport = MyJson.Deserialize<List<long>>(_ImportModel.ExactNegative);
-                            aSResult = ParentImport.helper.kvNdkLxvIG(aSTarget, aSImport);
+                            aSResult = ParentImport.helper.MergeLists(aSTarget, aSImport);
                             _ImportModel.ExactNegative = MyJson.SerializeObject(aSResult);
                             _ImportModel.ExactNegativeCount = aSResult.Count;
                         }
@@ -396,7 +396,7 @@ namespace Editor.BLL.ImportExport.Import
 
             internal void RunRepeatIndexSync()
             {
-                Context.ParentImport.xMoEPTO3Xo(_SourceUuid, _ImportModel, Context._ImportKey, Context._GridAgent, Context._TreeStatus);
+                Context.ParentImport.ImportListsData(_SourceUuid, _ImportModel, Context._ImportKey, Context._GridAgent, Context._TreeStatus);
             }
 
             internal void RunTagIndexSync()
@@ -477,12 +477,12 @@ namespace Editor.BLL.ImportExport.Import
                         EditorDB.BKeyword.UpdateTrackPara(ParentImport.taskCommand.Key, _ImportModel, ParentImport.planKeyColumns, ParentImport.defaultXlParamOne, ParentImport.defaultXlParamTwo);
                     }
                     //跨平台转换匹配方式
-                    if (ParentImport.IrnEtbIlfy != ParentImport.NEVE6dXZbk)
+                    if (ParentImport.OriginPType != ParentImport.CurrentPType)
                     {
                         object aMatchType = _Reader[StringTable.StringTable.dFpVGWpYY4(59054)];
                         if (aMatchType != DBNull.Value)
                         {
-                            _ImportModel.MatchType = ParentImport.helper.ruWdqEBrZ9(MyConvert.ToInt(aMatchType, 0), ParentImport.IrnEtbIlfy);
+                            _ImportModel.MatchType = ParentImport.helper.ConvertMatchType(MyConvert.ToInt(aMatchType, 0), ParentImport.OriginPType);
                         }
                     }
                     var _TargetModel = default(MKeyword);

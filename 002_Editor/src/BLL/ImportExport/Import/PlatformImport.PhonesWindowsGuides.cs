@@ -286,7 +286,7 @@ public partial class PlatformImport
 			DalFactory.EditorDB.Windows.SetParameter(dbc_Insert, model);
 			DalFactory.EditorDB.Windows.ExecuteNonQuery(dbc_Insert);
 			// Records each parent group once, keyed by its UUID, for the windows rows.
-			idHEjMMTE6[model.GroupUUID] = model.GroupUUID;
+			uuidsWindowsKey[model.GroupUUID] = model.GroupUUID;
 			_GridAgent.Add(EDataType.Windows, aParentModel.UUID, model.UUID);
 			_TreeStatus.Add(EDataType.Windows, aParentModel.UUID);
 			return importReportModel;

@@ -104,7 +104,7 @@ namespace Editor.BLL.ImportExport.Import
 
                         var tFromRegion = model.Regions;
                         // Regions are always converted, whatever the source platform.
-                        model.Regions = this.helper.ConvertRegion(tFromRegion, IrnEtbIlfy, NEVE6dXZbk);
+                        model.Regions = this.helper.ConvertRegion(tFromRegion, OriginPType, CurrentPType);
 
                         #endregion
 
@@ -275,7 +275,7 @@ namespace Editor.BLL.ImportExport.Import
                 DalFactory.EditorDB.Plan.ExecuteNonQuery(pAddCmd);
 
                 //刷新内存
-                this.YkKEude8KP[-1] = -1;
+                this.uuidsPlanKey[-1] = -1;
 
                 // Plans are registered in the grid and the tree with parent -1, which is used here
                 // for top-level nodes.

@@ -586,7 +586,7 @@ namespace Editor.BLL.ImportExport.Import
 
                 // Duplicate checks run after all inserts so they see every imported row in the
                 // same transaction.
-                if (this.YkKEude8KP.Count > 0)
+                if (this.uuidsPlanKey.Count > 0)
                 {
                     BPlan.RepeatValid(conn.Conn);
                 }
@@ -674,7 +674,7 @@ namespace Editor.BLL.ImportExport.Import
                     conn.Rollback();
                     return false;
                 }
-                if (this.YkKEude8KP.Count > 0)
+                if (this.uuidsPlanKey.Count > 0)
                 {
                     BPlan.RepeatValid(conn.Conn);
                 }
