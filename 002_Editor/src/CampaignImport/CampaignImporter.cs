@@ -314,19 +314,19 @@ namespace CampaignImport
                         }
 
                         IImportRow model = new IImportRow();
-                        model.J3kg9PoprZ(csvType);
+                        model.SetKind(csvType);
 
                         #region 添加行
                         //开始读行
                         if (csvType != ImportKind.Other)
                         {
-                            model.T7igi20kde(new List<ImportCell>());
+                            model.SetCells(new List<ImportCell>());
                             List<Record> matchList = new List<Record>();
                             // A kind with no registered mapping produces rows with no cells; they
                             // are still queued and written with defaults.
-                            if (ColumnMappingRegistry.rV9J4BNtHo.ContainsKey(csvType))
+                            if (ColumnMappingRegistry.ColumnsByKind.ContainsKey(csvType))
                             {
-                                matchList = ColumnMappingRegistry.rV9J4BNtHo[csvType];
+                                matchList = ColumnMappingRegistry.ColumnsByKind[csvType];
                             }
                             foreach (Record item in matchList)
                             {
@@ -339,9 +339,9 @@ namespace CampaignImport
 
                                 ImportCell value = new ImportCell();
                                 value.Title = item.Title;
-                                value.QfRgwoPRVB(item.GetNote());
-                                value.VL9gyVanjx(csvReader.GetField<string>(fieldIndex[item.Title]));
-                                model.oVqgvqnw9n().Add(value);
+                                value.SetNote(item.GetNote());
+                                value.SetValue(csvReader.GetField<string>(fieldIndex[item.Title]));
+                                model.GetCells().Add(value);
                             }
 
                             // Back-pressure: the reader waits while the queue holds more than
@@ -456,7 +456,7 @@ namespace CampaignImport
                                 // which runs on the same connection inside the same transaction.
                                 _isLoadTabsFinish = !_readFailed && !_taskCommand.IsCancel;
                                 DataDownloader downloader = new DataDownloader(_taskCommand, helper.Conn, _downloadType, new Action<int>(Reporting));
-                                _isLoadTabsFinish = _isLoadTabsFinish && downloader.uJcgxFbUwm();
+                                _isLoadTabsFinish = _isLoadTabsFinish && downloader.DownloadRemainingData();
                                 if (_isLoadTabsFinish)
                                 {
                                     TabsFactory.Load(_taskCommand.Key);
@@ -466,7 +466,7 @@ namespace CampaignImport
                             #endregion
                             #region//当前行
                             bool b = false;
-                            switch (rowModel.C84gBxMN9R())
+                            switch (rowModel.GetKind())
                             {
                                 case ImportKind.Plan:
                                     b = ReadPlanFromFile(helper.Conn, rowModel);
@@ -816,47 +816,47 @@ namespace CampaignImport
         {
             try
             {
-                foreach (ImportCell item in model.oVqgvqnw9n())
+                foreach (ImportCell item in model.GetCells())
                 {
-                    string key = item.Un3gLTHgu0();
+                    string key = item.GetNote();
                     switch (key)
                     {
                         case "ID":
-                            plan.ID = item.YZYgSujabT().ToLong();
+                            plan.ID = item.GetValue().ToLong();
                             break;
                         case ImportCell.Name:
-                            plan.Name = item.YZYgSujabT();
+                            plan.Name = item.GetValue();
                             plan.PinYin = PinYinConverter.GetFirst(plan.Name);
                             break;
                         case ImportCell.Budget:
                             double budget;
                             // When a value fails to parse, the field keeps the default set by
                             // SetAddDefault. The continue only moves on to the next cell.
-                            if (!_bll.jvSJWZuXau(item.YZYgSujabT(), out budget))
+                            if (!_bll.jvSJWZuXau(item.GetValue(), out budget))
                             { continue; }
                             plan.Budget = budget;
                             break;
                         case ImportCell.RmktPause:
                             ERmktPause pause;
-                            if (!_bll.kUrJmA1158(item.YZYgSujabT(), out pause))
+                            if (!_bll.kUrJmA1158(item.GetValue(), out pause))
                             { continue; }
                             plan.RmktPause = pause;
                             break;
                         case ImportCell.Regions:
                             string regions;
-                            if (!_bll.N84JbySTFp(item.YZYgSujabT(), out regions))
+                            if (!_bll.N84JbySTFp(item.GetValue(), out regions))
                             { continue; }
                             plan.Regions = regions;
                             break;
                         case ImportCell.ExcludeIps:
                             string excludeIps;
-                            if (!_bll.rCaJjwRCtR(item.YZYgSujabT(), out excludeIps))
+                            if (!_bll.rCaJjwRCtR(item.GetValue(), out excludeIps))
                             { continue; }
                             plan.ExcludeIps = excludeIps;
                             break;
                         case ImportCell.Negative:
                             string Negative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.YZYgSujabT(), out Negative))
+                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out Negative))
                             { continue; }
                             plan.Negative = Negative;
                             int negativeCount = 0;
@@ -871,7 +871,7 @@ namespace CampaignImport
                             break;
                         case ImportCell.ExactNegative:
                             string exactNegative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.YZYgSujabT(), out exactNegative))
+                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out exactNegative))
                             { continue; }
                             plan.ExactNegative = exactNegative;
                             int exactNegativeCount = 0;
@@ -884,19 +884,19 @@ namespace CampaignImport
                             break;
                         case ImportCell.Schedule:
                             string schedule;
-                            if (!_bll.oIOJoEA5j5(item.YZYgSujabT(), out schedule))
+                            if (!_bll.oIOJoEA5j5(item.GetValue(), out schedule))
                             { continue; }
                             plan.Schedule = schedule;
                             break;
                         case ImportCell.ShowProb:
                             EShowProb prob;
-                            if (!_bll.Xf5JeAmnE5(item.YZYgSujabT(), out prob))
+                            if (!_bll.Xf5JeAmnE5(item.GetValue(), out prob))
                             { continue; }
                             plan.ShowProb = prob;
                             break;
                         case ImportCell.Device:
                             EDeviceType deviceType;
-                            if (!_bll.EUDJ0UUDO3(item.YZYgSujabT(), out deviceType))
+                            if (!_bll.EUDJ0UUDO3(item.GetValue(), out deviceType))
                             { continue; }
                             plan.Device = deviceType;
                             break;
@@ -905,70 +905,70 @@ namespace CampaignImport
                         // on this same pairing.
                         case ImportCell.PCPriceRatio:
                             double PriceRatio;
-                            if (!_bll.DefJuYF5Wm(item.YZYgSujabT(), out PriceRatio))
+                            if (!_bll.DefJuYF5Wm(item.GetValue(), out PriceRatio))
                             { continue; }
                             plan.PriceRatio = PriceRatio;
                             break;
                         case ImportCell.MobilePriceRatio:
                             double MobilePriceRatio;
-                            if (!_bll.DefJuYF5Wm(item.YZYgSujabT(), out MobilePriceRatio))
+                            if (!_bll.DefJuYF5Wm(item.GetValue(), out MobilePriceRatio))
                             { continue; }
                             plan.PCPriceRatio = MobilePriceRatio;
                             break;
                         case ImportCell.RmktPriceRatio:
                             double rmktPriceRatio;
-                            if (!_bll.DefJuYF5Wm(item.YZYgSujabT(), out rmktPriceRatio))
+                            if (!_bll.DefJuYF5Wm(item.GetValue(), out rmktPriceRatio))
                             { continue; }
                             plan.RmktPriceRatio = rmktPriceRatio;
                             break;
                         case ImportCell.IsDynamicHotRedirect:
                             EDynamicStatus hotRedirect;
-                            if (!_bll.bwQJIKm5vu(item.YZYgSujabT(), out hotRedirect))
+                            if (!_bll.bwQJIKm5vu(item.GetValue(), out hotRedirect))
                             { continue; }
                             plan.IsDynamicHotRedirect = hotRedirect;
                             break;
                         case ImportCell.IsDynamicTagSublink:
                             EDynamicStatus tagSublink;
-                            if (!_bll.bwQJIKm5vu(item.YZYgSujabT(), out tagSublink))
+                            if (!_bll.bwQJIKm5vu(item.GetValue(), out tagSublink))
                             { continue; }
                             plan.IsDynamicTagSublink = tagSublink;
                             break;
                         case ImportCell.IsDynamicCreative:
                             EDynamicStatus creative;
-                            if (!_bll.bwQJIKm5vu(item.YZYgSujabT(), out creative))
+                            if (!_bll.bwQJIKm5vu(item.GetValue(), out creative))
                             { continue; }
                             plan.IsDynamicCreative = creative;
                             break;
                         case ImportCell.IsDynamicTitle:
                             EDynamicStatus title;
-                            if (!_bll.bwQJIKm5vu(item.YZYgSujabT(), out title))
+                            if (!_bll.bwQJIKm5vu(item.GetValue(), out title))
                             { continue; }
                             plan.IsDynamicTitle = title;
                             break;
                         case ImportCell.Pause:
                             EPause pause1;
-                            if (!_bll.NESJ8wLae6(item.YZYgSujabT(), out pause1))
+                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause1))
                             { continue; }
                             plan.Pause = pause1;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Plan, item.YZYgSujabT(), out onlineStatus))
+                            if (!_bll.QTJJtiKIaB(EDataType.Plan, item.GetValue(), out onlineStatus))
                             { continue; }
                             plan.OnlineStatus = onlineStatus;
                             break;
                         case ImportCell.BudgetOfflineTime:
-                            plan.BudgetOfflineTime = item.YZYgSujabT();
+                            plan.BudgetOfflineTime = item.GetValue();
                             break;
                         case ImportCell.CampaignType:
                             ECampaignType campaignType;
-                            if (!_bll.H0HJAZeqm9(item.YZYgSujabT(), out campaignType))
+                            if (!_bll.H0HJAZeqm9(item.GetValue(), out campaignType))
                             { continue; }
                             plan.CampaignType = campaignType;
                             break;
                         case ImportCell.BidPrefer:
                             EBidPrefer bidPrefer;
-                            if (_bll.jqvJQ3xBVe(item.YZYgSujabT(), out bidPrefer))
+                            if (_bll.jqvJQ3xBVe(item.GetValue(), out bidPrefer))
                             {
                                 plan.BidPrefer = bidPrefer;
                             }
@@ -1066,48 +1066,48 @@ namespace CampaignImport
         {
             try
             {
-                foreach (ImportCell item in model.oVqgvqnw9n())
+                foreach (ImportCell item in model.GetCells())
                 {
-                    string key = item.Un3gLTHgu0();
+                    string key = item.GetNote();
                     switch (key)
                     {
                         case "PlanID":
-                            group.PlanID = item.YZYgSujabT().ToLong();
+                            group.PlanID = item.GetValue().ToLong();
                             break;
                         case "ID":
-                            group.ID = item.YZYgSujabT().ToLong();
+                            group.ID = item.GetValue().ToLong();
                             break;
                         case ImportCell.Name:
-                            group.Name = item.YZYgSujabT();
+                            group.Name = item.GetValue();
                             group.PinYin = PinYinConverter.GetFirst(group.Name);
                             break;
                         case ImportCell.Price:
                             double price;
-                            if (!_bll.jQIJEIlVik(item.YZYgSujabT(), out price))
+                            if (!_bll.jQIJEIlVik(item.GetValue(), out price))
                             { continue; }
                             group.Price = price;
                             break;
                         case ImportCell.ExactRatio:
                             double exactRatio;
-                            if (!_bll.MUNJPW4Ewk(item.YZYgSujabT(), out exactRatio))
+                            if (!_bll.MUNJPW4Ewk(item.GetValue(), out exactRatio))
                             { continue; }
                             group.ExactRatio = exactRatio;
                             break;
                         case ImportCell.PhraseRatio:
                             double phraseRatio;
-                            if (!_bll.MUNJPW4Ewk(item.YZYgSujabT(), out phraseRatio))
+                            if (!_bll.MUNJPW4Ewk(item.GetValue(), out phraseRatio))
                             { continue; }
                             group.PhraseRatio = phraseRatio;
                             break;
                         case ImportCell.BroadRatio:
                             double broadRatio;
-                            if (!_bll.MUNJPW4Ewk(item.YZYgSujabT(), out broadRatio))
+                            if (!_bll.MUNJPW4Ewk(item.GetValue(), out broadRatio))
                             { continue; }
                             group.BroadRatio = broadRatio;
                             break;
                         case ImportCell.Negative:
                             string Negative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.YZYgSujabT(), out Negative))
+                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out Negative))
                             { continue; }
                             group.Negative = Negative;
                             int negativeCount = 0;
@@ -1120,7 +1120,7 @@ namespace CampaignImport
                             break;
                         case ImportCell.ExactNegative:
                             string exactNegative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.YZYgSujabT(), out exactNegative))
+                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out exactNegative))
                             { continue; }
                             group.ExactNegative = exactNegative;                           
                             int exactNegativeCount = 0;
@@ -1133,13 +1133,13 @@ namespace CampaignImport
                             break;
                         case ImportCell.Pause:
                             EPause pause;
-                            if (!_bll.NESJ8wLae6(item.YZYgSujabT(), out pause))
+                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause))
                             { continue; }
                             group.Pause = pause;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Group, item.YZYgSujabT(), out onlineStatus))
+                            if (!_bll.QTJJtiKIaB(EDataType.Group, item.GetValue(), out onlineStatus))
                             { continue; }
                             group.OnlineStatus = onlineStatus;
                             break;
@@ -1147,18 +1147,18 @@ namespace CampaignImport
                         // PriceRatio and MobilePriceRatio goes to PCPriceRatio.
                         case ImportCell.PCPriceRatio:
                             double PriceRatio;
-                            if (!_bll.QJiJ72EI70(item.YZYgSujabT(), out PriceRatio))
+                            if (!_bll.QJiJ72EI70(item.GetValue(), out PriceRatio))
                             { continue; }
                             group.PriceRatio = PriceRatio;
                             break;
                         case ImportCell.MobilePriceRatio:
                             double MobilePriceRatio;
-                            if (!_bll.QJiJ72EI70(item.YZYgSujabT(), out MobilePriceRatio))
+                            if (!_bll.QJiJ72EI70(item.GetValue(), out MobilePriceRatio))
                             { continue; }
                             group.PCPriceRatio = MobilePriceRatio;
                             break;
                         case ImportCell.MatchPriceStatus:
-                            group.MatchPriceStatus = item.YZYgSujabT().ToShort();
+                            group.MatchPriceStatus = item.GetValue().ToShort();
                             break;
                         default:
                             break;
@@ -1259,22 +1259,22 @@ namespace CampaignImport
         {
             try
             {
-                foreach (ImportCell item in model.oVqgvqnw9n())
+                foreach (ImportCell item in model.GetCells())
                 {
-                    string key = item.Un3gLTHgu0();
+                    string key = item.GetNote();
                     switch (key)
                     {
                         case "PlanID":
-                            keyword.PlanID = item.YZYgSujabT().ToLong();
+                            keyword.PlanID = item.GetValue().ToLong();
                             break;
                         case ImportCell.GroupID:
-                            keyword.GroupID = item.YZYgSujabT().ToLong();
+                            keyword.GroupID = item.GetValue().ToLong();
                             break;
                         case "ID":
-                            keyword.ID = item.YZYgSujabT().ToLong();
+                            keyword.ID = item.GetValue().ToLong();
                             break;
                         case ImportCell.Word:
-                            keyword.Word = item.YZYgSujabT();
+                            keyword.Word = item.GetValue();
                             // WordLength is the byte count in the system default ANSI code page,
                             // not the character count.
                             keyword.WordLength = Encoding.Default.GetByteCount(keyword.Word);
@@ -1283,113 +1283,113 @@ namespace CampaignImport
                             break;
                         case ImportCell.Price:
                             double price;
-                            if (!_bll.ukTJnnaT55(item.YZYgSujabT(), out price))
+                            if (!_bll.ukTJnnaT55(item.GetValue(), out price))
                             { continue; }
                             keyword.Price = price;
                             break;
                         case ImportCell.PCDestinationUrl:
                             // The localized IsUrlEmpty placeholder text means "no URL" and is
                             // stored as an empty string.
-                            if (item.YZYgSujabT().Equals(Editor.Domain.Lang.MyLang.IsUrlEmpty))
+                            if (item.GetValue().Equals(Editor.Domain.Lang.MyLang.IsUrlEmpty))
                             {
                                 keyword.VisitUrl = string.Empty;
                                 continue;
                             }
-                            keyword.VisitUrl = item.YZYgSujabT();
+                            keyword.VisitUrl = item.GetValue();
                             break;
                         case ImportCell.MobileDestinationUrl:
-                            if (item.YZYgSujabT().Equals(Editor.Domain.Lang.MyLang.IsUrlEmpty))
+                            if (item.GetValue().Equals(Editor.Domain.Lang.MyLang.IsUrlEmpty))
                             {
                                 keyword.MobileVisitUrl = string.Empty;
                                 continue;
                             }
-                            keyword.MobileVisitUrl = item.YZYgSujabT();
+                            keyword.MobileVisitUrl = item.GetValue();
                             break;
                         case ImportCell.MatchType:
                             EMatchType matchType;
-                            if (!_bll.IyfJY2Pfx7(item.YZYgSujabT(), out matchType))
+                            if (!_bll.IyfJY2Pfx7(item.GetValue(), out matchType))
                             { continue; }
                             keyword.MatchType = matchType;
                             break;
                         case ImportCell.Pause:
                             EPause pause;
-                            if (!_bll.NESJ8wLae6(item.YZYgSujabT(), out pause))
+                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause))
                             { continue; }
                             keyword.Pause = pause;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Keyword, item.YZYgSujabT(), out onlineStatus))
+                            if (!_bll.QTJJtiKIaB(EDataType.Keyword, item.GetValue(), out onlineStatus))
                             { continue; }
                             keyword.OnlineStatus = onlineStatus;
                             break;
                         case ImportCell.PCQuality:
-                            keyword.PCQuality = item.YZYgSujabT().ToInt();
+                            keyword.PCQuality = item.GetValue().ToInt();
                             break;
                         case ImportCell.MobileQuality:
-                            keyword.MobileQuality = item.YZYgSujabT().ToInt();
+                            keyword.MobileQuality = item.GetValue().ToInt();
                             break;
                         case ImportCell.PCReason:
-                            keyword.PCReason = item.YZYgSujabT().ToShort();
+                            keyword.PCReason = item.GetValue().ToShort();
                             break;
                         case ImportCell.MobileReason:
-                            keyword.MobileReason = item.YZYgSujabT().ToShort();
+                            keyword.MobileReason = item.GetValue().ToShort();
                             break;
                         case ImportCell.PCReliable:
-                            keyword.PCReliable = item.YZYgSujabT().ToShort();
+                            keyword.PCReliable = item.GetValue().ToShort();
                             break;
                         case ImportCell.MobileReliable:
-                            keyword.MobileReliable = item.YZYgSujabT().ToShort();
+                            keyword.MobileReliable = item.GetValue().ToShort();
                             break;
                         case ImportCell.PCScale:
-                            keyword.PCScale = item.YZYgSujabT();
+                            keyword.PCScale = item.GetValue();
                             break;
                         case ImportCell.MobileScale:
-                            keyword.MobileScale = item.YZYgSujabT();
+                            keyword.MobileScale = item.GetValue();
                             break;
                         case ImportCell.Tabs:
                             string tabs;
-                            if (!_bll.rV8JxmwJUx(item.YZYgSujabT(), out tabs))
+                            if (!_bll.rV8JxmwJUx(item.GetValue(), out tabs))
                             { continue; }
                             keyword.Tabs = tabs;
                             break;
                         case ImportCell.LeftPriceGuide:
-                            keyword.LeftPriceGuide = item.YZYgSujabT().ToDouble();
+                            keyword.LeftPriceGuide = item.GetValue().ToDouble();
                             break;
                         case ImportCell.Left3PriceGuide:
-                            keyword.Left3PriceGuide = item.YZYgSujabT().ToDouble();
+                            keyword.Left3PriceGuide = item.GetValue().ToDouble();
                             break;
                         case ImportCell.MobilePriceGuide:
-                            keyword.MobilePriceGuide = item.YZYgSujabT().ToDouble();
+                            keyword.MobilePriceGuide = item.GetValue().ToDouble();
                             break;
                         case ImportCell.PCEstimatedClickRate:
-                            keyword.PCEstimatedClickRate = item.YZYgSujabT().ToLong();
+                            keyword.PCEstimatedClickRate = item.GetValue().ToLong();
                             break;
                         case ImportCell.PCBusinessRelationship:
-                            keyword.PCBusinessRelationship = item.YZYgSujabT().ToLong();
+                            keyword.PCBusinessRelationship = item.GetValue().ToLong();
                             break;
                         case ImportCell.PCLandPageExperience:
-                            keyword.PCLandPageExperience = item.YZYgSujabT().ToLong();
+                            keyword.PCLandPageExperience = item.GetValue().ToLong();
                             break;
                         case ImportCell.MobileEstimatedClickRate:
-                            keyword.MobileEstimatedClickRate = item.YZYgSujabT().ToLong();
+                            keyword.MobileEstimatedClickRate = item.GetValue().ToLong();
                             break;
                         case ImportCell.MobileBusinessRelationship:
-                            keyword.MobileBusinessRelationship = item.YZYgSujabT().ToLong();
+                            keyword.MobileBusinessRelationship = item.GetValue().ToLong();
                             break;
                         case ImportCell.MobileLandPageExperience:
-                            keyword.MobileLandPageExperience = item.YZYgSujabT().ToLong();
+                            keyword.MobileLandPageExperience = item.GetValue().ToLong();
                             break;
                         case ImportCell.PhraseType:
                             short phraseType;
-                            if (!_bll.ItWJKefHyh(item.YZYgSujabT(), out phraseType))
+                            if (!_bll.ItWJKefHyh(item.GetValue(), out phraseType))
                             { continue; }
                             keyword.PhraseType = phraseType;
                             break;
                         case ImportCell.MatchPrefer:
                             // A MatchPrefer value that fails to parse leaves the default in place.
                             EKeywordMatchPrefer matchPrefer;
-                            if (_bll.JJMJCqSNFV(item.YZYgSujabT(), out matchPrefer))
+                            if (_bll.JJMJCqSNFV(item.GetValue(), out matchPrefer))
                             {
                                 keyword.MatchPrefer = matchPrefer;
                             }
@@ -1475,33 +1475,33 @@ namespace CampaignImport
         {
             try
             {
-                foreach (ImportCell item in model.oVqgvqnw9n())
+                foreach (ImportCell item in model.GetCells())
                 {
-                    string key = item.Un3gLTHgu0();
+                    string key = item.GetNote();
                     switch (key)
                     {
                         case "PlanID":
-                            idea.PlanID = item.YZYgSujabT().ToLong();
+                            idea.PlanID = item.GetValue().ToLong();
                             break;
                         case ImportCell.GroupID:
-                            idea.GroupID = item.YZYgSujabT().ToLong();
+                            idea.GroupID = item.GetValue().ToLong();
                             break;
                         case "ID":
-                            idea.ID = item.YZYgSujabT().ToLong();
+                            idea.ID = item.GetValue().ToLong();
                             break;
                         case ImportCell.Title:
-                            idea.Title = item.YZYgSujabT();
+                            idea.Title = item.GetValue();
                             break;
                         case ImportCell.Desc1:
-                            idea.Desc1 = item.YZYgSujabT();
+                            idea.Desc1 = item.GetValue();
                             break;
                         case ImportCell.Desc2:
-                            idea.Desc2 = item.YZYgSujabT();
+                            idea.Desc2 = item.GetValue();
                             break;
                         // The same placeholder rule applies to the mobile URLs of ideas. The PC
                         // URLs are stored exactly as read.
                         case ImportCell.MobileDestinationUrl:
-                            string mobileVisitUrl = item.YZYgSujabT();
+                            string mobileVisitUrl = item.GetValue();
                             if (mobileVisitUrl.Equals(Editor.Domain.Lang.MyLang.IsUrlEmpty))
                             {
                                 mobileVisitUrl = string.Empty;
@@ -1509,7 +1509,7 @@ namespace CampaignImport
                             idea.MobileVisitUrl = mobileVisitUrl;
                             break;
                         case ImportCell.MobileDisplayUrl:
-                            string mobileShowUrl = item.YZYgSujabT();
+                            string mobileShowUrl = item.GetValue();
                             if (mobileShowUrl.Equals(Editor.Domain.Lang.MyLang.IsUrlEmpty))
                             {
                                 mobileShowUrl = string.Empty;
@@ -1517,32 +1517,32 @@ namespace CampaignImport
                             idea.MobileShowUrl = mobileShowUrl;
                             break;
                         case ImportCell.PCDestinationUrl:
-                            idea.VisitUrl = item.YZYgSujabT();
+                            idea.VisitUrl = item.GetValue();
                             break;
                         case ImportCell.DestinationUrl:
-                            idea.ShowUrl = item.YZYgSujabT();
+                            idea.ShowUrl = item.GetValue();
                             break;
                         case ImportCell.Pause:
                             EPause pause;
-                            if (!_bll.NESJ8wLae6(item.YZYgSujabT(), out pause))
+                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause))
                             { continue; }
                             idea.Pause = pause;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Idea, item.YZYgSujabT(), out onlineStatus))
+                            if (!_bll.QTJJtiKIaB(EDataType.Idea, item.GetValue(), out onlineStatus))
                             { continue; }
                             idea.OnlineStatus = onlineStatus;
                             break;
                         case ImportCell.Device:
                             EDevicePreference device;
-                            if (!_bll.tmdJslWgfO(item.YZYgSujabT(), out device))
+                            if (!_bll.tmdJslWgfO(item.GetValue(), out device))
                             { continue; }
                             idea.Device = device;
                             break;
                         case ImportCell.Tabs:
                             string tabs;
-                            if (_bll.rV8JxmwJUx(item.YZYgSujabT(), out tabs))
+                            if (_bll.rV8JxmwJUx(item.GetValue(), out tabs))
                             {
                                 idea.Tabs = tabs;
                             }
