@@ -832,31 +832,31 @@ namespace CampaignImport
                             double budget;
                             // When a value fails to parse, the field keeps the default set by
                             // SetAddDefault. The continue only moves on to the next cell.
-                            if (!_bll.jvSJWZuXau(item.GetValue(), out budget))
+                            if (!_bll.TryParseBudget(item.GetValue(), out budget))
                             { continue; }
                             plan.Budget = budget;
                             break;
                         case ImportCell.RmktPause:
                             ERmktPause pause;
-                            if (!_bll.kUrJmA1158(item.GetValue(), out pause))
+                            if (!_bll.TryParseRmktPause(item.GetValue(), out pause))
                             { continue; }
                             plan.RmktPause = pause;
                             break;
                         case ImportCell.Regions:
                             string regions;
-                            if (!_bll.N84JbySTFp(item.GetValue(), out regions))
+                            if (!_bll.TryParseRegions(item.GetValue(), out regions))
                             { continue; }
                             plan.Regions = regions;
                             break;
                         case ImportCell.ExcludeIps:
                             string excludeIps;
-                            if (!_bll.rCaJjwRCtR(item.GetValue(), out excludeIps))
+                            if (!_bll.TryParseExcludeIps(item.GetValue(), out excludeIps))
                             { continue; }
                             plan.ExcludeIps = excludeIps;
                             break;
                         case ImportCell.Negative:
                             string Negative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out Negative))
+                            if (!_bll.TryGetNegativeWordIdsJson(_taskCommand.Key, item.GetValue(), out Negative))
                             { continue; }
                             plan.Negative = Negative;
                             int negativeCount = 0;
@@ -871,7 +871,7 @@ namespace CampaignImport
                             break;
                         case ImportCell.ExactNegative:
                             string exactNegative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out exactNegative))
+                            if (!_bll.TryGetNegativeWordIdsJson(_taskCommand.Key, item.GetValue(), out exactNegative))
                             { continue; }
                             plan.ExactNegative = exactNegative;
                             int exactNegativeCount = 0;
@@ -884,19 +884,19 @@ namespace CampaignImport
                             break;
                         case ImportCell.Schedule:
                             string schedule;
-                            if (!_bll.oIOJoEA5j5(item.GetValue(), out schedule))
+                            if (!_bll.TryParseSchedule(item.GetValue(), out schedule))
                             { continue; }
                             plan.Schedule = schedule;
                             break;
                         case ImportCell.ShowProb:
                             EShowProb prob;
-                            if (!_bll.Xf5JeAmnE5(item.GetValue(), out prob))
+                            if (!_bll.TryParseShowProb(item.GetValue(), out prob))
                             { continue; }
                             plan.ShowProb = prob;
                             break;
                         case ImportCell.Device:
                             EDeviceType deviceType;
-                            if (!_bll.EUDJ0UUDO3(item.GetValue(), out deviceType))
+                            if (!_bll.TryParseDeviceType(item.GetValue(), out deviceType))
                             { continue; }
                             plan.Device = deviceType;
                             break;
@@ -905,55 +905,55 @@ namespace CampaignImport
                         // on this same pairing.
                         case ImportCell.PCPriceRatio:
                             double PriceRatio;
-                            if (!_bll.DefJuYF5Wm(item.GetValue(), out PriceRatio))
+                            if (!_bll.TryParsePlanPriceRatio(item.GetValue(), out PriceRatio))
                             { continue; }
                             plan.PriceRatio = PriceRatio;
                             break;
                         case ImportCell.MobilePriceRatio:
                             double MobilePriceRatio;
-                            if (!_bll.DefJuYF5Wm(item.GetValue(), out MobilePriceRatio))
+                            if (!_bll.TryParsePlanPriceRatio(item.GetValue(), out MobilePriceRatio))
                             { continue; }
                             plan.PCPriceRatio = MobilePriceRatio;
                             break;
                         case ImportCell.RmktPriceRatio:
                             double rmktPriceRatio;
-                            if (!_bll.DefJuYF5Wm(item.GetValue(), out rmktPriceRatio))
+                            if (!_bll.TryParsePlanPriceRatio(item.GetValue(), out rmktPriceRatio))
                             { continue; }
                             plan.RmktPriceRatio = rmktPriceRatio;
                             break;
                         case ImportCell.IsDynamicHotRedirect:
                             EDynamicStatus hotRedirect;
-                            if (!_bll.bwQJIKm5vu(item.GetValue(), out hotRedirect))
+                            if (!_bll.TryParseDynamicStatus(item.GetValue(), out hotRedirect))
                             { continue; }
                             plan.IsDynamicHotRedirect = hotRedirect;
                             break;
                         case ImportCell.IsDynamicTagSublink:
                             EDynamicStatus tagSublink;
-                            if (!_bll.bwQJIKm5vu(item.GetValue(), out tagSublink))
+                            if (!_bll.TryParseDynamicStatus(item.GetValue(), out tagSublink))
                             { continue; }
                             plan.IsDynamicTagSublink = tagSublink;
                             break;
                         case ImportCell.IsDynamicCreative:
                             EDynamicStatus creative;
-                            if (!_bll.bwQJIKm5vu(item.GetValue(), out creative))
+                            if (!_bll.TryParseDynamicStatus(item.GetValue(), out creative))
                             { continue; }
                             plan.IsDynamicCreative = creative;
                             break;
                         case ImportCell.IsDynamicTitle:
                             EDynamicStatus title;
-                            if (!_bll.bwQJIKm5vu(item.GetValue(), out title))
+                            if (!_bll.TryParseDynamicStatus(item.GetValue(), out title))
                             { continue; }
                             plan.IsDynamicTitle = title;
                             break;
                         case ImportCell.Pause:
                             EPause pause1;
-                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause1))
+                            if (!_bll.TryParsePause(item.GetValue(), out pause1))
                             { continue; }
                             plan.Pause = pause1;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Plan, item.GetValue(), out onlineStatus))
+                            if (!_bll.TryGetOnlineStatus(EDataType.Plan, item.GetValue(), out onlineStatus))
                             { continue; }
                             plan.OnlineStatus = onlineStatus;
                             break;
@@ -962,13 +962,13 @@ namespace CampaignImport
                             break;
                         case ImportCell.CampaignType:
                             ECampaignType campaignType;
-                            if (!_bll.H0HJAZeqm9(item.GetValue(), out campaignType))
+                            if (!_bll.TryParseCampaignType(item.GetValue(), out campaignType))
                             { continue; }
                             plan.CampaignType = campaignType;
                             break;
                         case ImportCell.BidPrefer:
                             EBidPrefer bidPrefer;
-                            if (_bll.jqvJQ3xBVe(item.GetValue(), out bidPrefer))
+                            if (_bll.TryParseBidPrefer(item.GetValue(), out bidPrefer))
                             {
                                 plan.BidPrefer = bidPrefer;
                             }
@@ -1083,31 +1083,31 @@ namespace CampaignImport
                             break;
                         case ImportCell.Price:
                             double price;
-                            if (!_bll.jQIJEIlVik(item.GetValue(), out price))
+                            if (!_bll.TryParseGroupPrice(item.GetValue(), out price))
                             { continue; }
                             group.Price = price;
                             break;
                         case ImportCell.ExactRatio:
                             double exactRatio;
-                            if (!_bll.MUNJPW4Ewk(item.GetValue(), out exactRatio))
+                            if (!_bll.TryParseMatchRatio(item.GetValue(), out exactRatio))
                             { continue; }
                             group.ExactRatio = exactRatio;
                             break;
                         case ImportCell.PhraseRatio:
                             double phraseRatio;
-                            if (!_bll.MUNJPW4Ewk(item.GetValue(), out phraseRatio))
+                            if (!_bll.TryParseMatchRatio(item.GetValue(), out phraseRatio))
                             { continue; }
                             group.PhraseRatio = phraseRatio;
                             break;
                         case ImportCell.BroadRatio:
                             double broadRatio;
-                            if (!_bll.MUNJPW4Ewk(item.GetValue(), out broadRatio))
+                            if (!_bll.TryParseMatchRatio(item.GetValue(), out broadRatio))
                             { continue; }
                             group.BroadRatio = broadRatio;
                             break;
                         case ImportCell.Negative:
                             string Negative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out Negative))
+                            if (!_bll.TryGetNegativeWordIdsJson(_taskCommand.Key, item.GetValue(), out Negative))
                             { continue; }
                             group.Negative = Negative;
                             int negativeCount = 0;
@@ -1120,7 +1120,7 @@ namespace CampaignImport
                             break;
                         case ImportCell.ExactNegative:
                             string exactNegative;
-                            if (!_bll.P50JHmIFby(_taskCommand.Key, item.GetValue(), out exactNegative))
+                            if (!_bll.TryGetNegativeWordIdsJson(_taskCommand.Key, item.GetValue(), out exactNegative))
                             { continue; }
                             group.ExactNegative = exactNegative;                           
                             int exactNegativeCount = 0;
@@ -1133,13 +1133,13 @@ namespace CampaignImport
                             break;
                         case ImportCell.Pause:
                             EPause pause;
-                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause))
+                            if (!_bll.TryParsePause(item.GetValue(), out pause))
                             { continue; }
                             group.Pause = pause;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Group, item.GetValue(), out onlineStatus))
+                            if (!_bll.TryGetOnlineStatus(EDataType.Group, item.GetValue(), out onlineStatus))
                             { continue; }
                             group.OnlineStatus = onlineStatus;
                             break;
@@ -1147,13 +1147,13 @@ namespace CampaignImport
                         // PriceRatio and MobilePriceRatio goes to PCPriceRatio.
                         case ImportCell.PCPriceRatio:
                             double PriceRatio;
-                            if (!_bll.QJiJ72EI70(item.GetValue(), out PriceRatio))
+                            if (!_bll.TryParseGroupPriceRatio(item.GetValue(), out PriceRatio))
                             { continue; }
                             group.PriceRatio = PriceRatio;
                             break;
                         case ImportCell.MobilePriceRatio:
                             double MobilePriceRatio;
-                            if (!_bll.QJiJ72EI70(item.GetValue(), out MobilePriceRatio))
+                            if (!_bll.TryParseGroupPriceRatio(item.GetValue(), out MobilePriceRatio))
                             { continue; }
                             group.PCPriceRatio = MobilePriceRatio;
                             break;
@@ -1283,7 +1283,7 @@ namespace CampaignImport
                             break;
                         case ImportCell.Price:
                             double price;
-                            if (!_bll.ukTJnnaT55(item.GetValue(), out price))
+                            if (!_bll.TryParseKeywordPrice(item.GetValue(), out price))
                             { continue; }
                             keyword.Price = price;
                             break;
@@ -1307,19 +1307,19 @@ namespace CampaignImport
                             break;
                         case ImportCell.MatchType:
                             EMatchType matchType;
-                            if (!_bll.IyfJY2Pfx7(item.GetValue(), out matchType))
+                            if (!_bll.TryParseMatchType(item.GetValue(), out matchType))
                             { continue; }
                             keyword.MatchType = matchType;
                             break;
                         case ImportCell.Pause:
                             EPause pause;
-                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause))
+                            if (!_bll.TryParsePause(item.GetValue(), out pause))
                             { continue; }
                             keyword.Pause = pause;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Keyword, item.GetValue(), out onlineStatus))
+                            if (!_bll.TryGetOnlineStatus(EDataType.Keyword, item.GetValue(), out onlineStatus))
                             { continue; }
                             keyword.OnlineStatus = onlineStatus;
                             break;
@@ -1349,7 +1349,7 @@ namespace CampaignImport
                             break;
                         case ImportCell.Tabs:
                             string tabs;
-                            if (!_bll.rV8JxmwJUx(item.GetValue(), out tabs))
+                            if (!_bll.TryParseTabs(item.GetValue(), out tabs))
                             { continue; }
                             keyword.Tabs = tabs;
                             break;
@@ -1382,14 +1382,14 @@ namespace CampaignImport
                             break;
                         case ImportCell.PhraseType:
                             short phraseType;
-                            if (!_bll.ItWJKefHyh(item.GetValue(), out phraseType))
+                            if (!_bll.TryParsePhraseType(item.GetValue(), out phraseType))
                             { continue; }
                             keyword.PhraseType = phraseType;
                             break;
                         case ImportCell.MatchPrefer:
                             // A MatchPrefer value that fails to parse leaves the default in place.
                             EKeywordMatchPrefer matchPrefer;
-                            if (_bll.JJMJCqSNFV(item.GetValue(), out matchPrefer))
+                            if (_bll.TryParseKeywordMatchPrefer(item.GetValue(), out matchPrefer))
                             {
                                 keyword.MatchPrefer = matchPrefer;
                             }
@@ -1524,25 +1524,25 @@ namespace CampaignImport
                             break;
                         case ImportCell.Pause:
                             EPause pause;
-                            if (!_bll.NESJ8wLae6(item.GetValue(), out pause))
+                            if (!_bll.TryParsePause(item.GetValue(), out pause))
                             { continue; }
                             idea.Pause = pause;
                             break;
                         case ImportCell.OnlineStatus:
                             EOnlineStatus onlineStatus;
-                            if (!_bll.QTJJtiKIaB(EDataType.Idea, item.GetValue(), out onlineStatus))
+                            if (!_bll.TryGetOnlineStatus(EDataType.Idea, item.GetValue(), out onlineStatus))
                             { continue; }
                             idea.OnlineStatus = onlineStatus;
                             break;
                         case ImportCell.Device:
                             EDevicePreference device;
-                            if (!_bll.tmdJslWgfO(item.GetValue(), out device))
+                            if (!_bll.TryParseDevicePreference(item.GetValue(), out device))
                             { continue; }
                             idea.Device = device;
                             break;
                         case ImportCell.Tabs:
                             string tabs;
-                            if (_bll.rV8JxmwJUx(item.GetValue(), out tabs))
+                            if (_bll.TryParseTabs(item.GetValue(), out tabs))
                             {
                                 idea.Tabs = tabs;
                             }
