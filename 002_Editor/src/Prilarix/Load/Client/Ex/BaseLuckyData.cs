@@ -41,7 +41,7 @@ namespace Prilarix.Load.Client.Ex
                             mItem.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.ConvertType(EDataType.SeniorImgLink, item.Data, out EOnlineStatus mtraOnlineStatus))
+                            if (!_statusParser.ConvertType(EDataType.SeniorImgLink, item.Data, out EOnlineStatus mtraOnlineStatus))
                                 continue;
                             mItem.OnlineStatus = mtraOnlineStatus;
                             break;
@@ -65,18 +65,18 @@ namespace Prilarix.Load.Client.Ex
             {
                 MSeniorGolden mItem = new MSeniorGolden();
                 SetSeniorGolden(mItem, dtoData);
-                if (!av8dZH3xsb.ContainsKey(mItem.PlanID))
+                if (!_plans.ContainsKey(mItem.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(mItem.GroupID))
+                if (!_groups.ContainsKey(mItem.GroupID))
                 {
                     return true;
                 }
                 DbCommand mDbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorGolden))
+                if (_updateCommands.ContainsKey(EDataType.SeniorGolden))
                 {
-                    mDbCommand = HRkdsYdpHJ[EDataType.SeniorGolden];
+                    mDbCommand = _updateCommands[EDataType.SeniorGolden];
                 }
                 else
                 {
@@ -84,13 +84,13 @@ namespace Prilarix.Load.Client.Ex
                     SqlWhere mSqlWhere = DalFactory.EditorDB.SeniorGolden.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     mFilter.Add(mSqlWhere);
                     mDbCommand = DalFactory.EditorDB.SeniorGolden.GetUpdateCommand(dbConn, mFilter, new string[] { "OnlineStatus", "Reason" });
-                    HRkdsYdpHJ[EDataType.SeniorGolden] = mDbCommand;
+                    _updateCommands[EDataType.SeniorGolden] = mDbCommand;
                 }
                 DalFactory.EditorDB.SeniorGolden.SetParameter(mDbCommand, "ID", mItem.ID);
                 DalFactory.EditorDB.SeniorGolden.SetParameter(mDbCommand, "OnlineStatus", (int)mItem.OnlineStatus);
                 DalFactory.EditorDB.SeniorGolden.SetParameter(mDbCommand, "Reason", mItem.Reason);
                 DalFactory.EditorDB.SeniorGolden.ExecuteNonQuery(mDbCommand);
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorGolden);
+                ReportProgress(_processedCount, _totalCount, EDataType.SeniorGolden);
                 return true;
             }
             catch (Exception ex)
@@ -121,7 +121,7 @@ namespace Prilarix.Load.Client.Ex
                             mItem.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.ConvertType(EDataType.SeniorGolden, item.Data, out EOnlineStatus mtraOnlineStatus))
+                            if (!_statusParser.ConvertType(EDataType.SeniorGolden, item.Data, out EOnlineStatus mtraOnlineStatus))
                                 continue;
                             mItem.OnlineStatus = mtraOnlineStatus;
                             break;
@@ -145,18 +145,18 @@ namespace Prilarix.Load.Client.Ex
             {
                 MSeniorAndroidMulti mItem = new MSeniorAndroidMulti();
                 SetSeniorAndroidMulti(mItem, dtoData);
-                if (!av8dZH3xsb.ContainsKey(mItem.PlanID))
+                if (!_plans.ContainsKey(mItem.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(mItem.GroupID))
+                if (!_groups.ContainsKey(mItem.GroupID))
                 {
                     return true;
                 }
                 DbCommand mDbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorAndroidMulti))
+                if (_updateCommands.ContainsKey(EDataType.SeniorAndroidMulti))
                 {
-                    mDbCommand = HRkdsYdpHJ[EDataType.SeniorAndroidMulti];
+                    mDbCommand = _updateCommands[EDataType.SeniorAndroidMulti];
                 }
                 else
                 {
@@ -164,13 +164,13 @@ namespace Prilarix.Load.Client.Ex
                     SqlWhere mSqlWhere = DalFactory.EditorDB.SeniorAndroidMulti.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     mFilter.Add(mSqlWhere);
                     mDbCommand = DalFactory.EditorDB.SeniorAndroidMulti.GetUpdateCommand(dbConn, mFilter, new string[] { "OnlineStatus", "Reason" });
-                    HRkdsYdpHJ[EDataType.SeniorAndroidMulti] = mDbCommand;
+                    _updateCommands[EDataType.SeniorAndroidMulti] = mDbCommand;
                 }
                 DalFactory.EditorDB.SeniorAndroidMulti.SetParameter(mDbCommand, "ID", mItem.ID);
                 DalFactory.EditorDB.SeniorAndroidMulti.SetParameter(mDbCommand, "OnlineStatus", (int)mItem.OnlineStatus);
                 DalFactory.EditorDB.SeniorAndroidMulti.SetParameter(mDbCommand, "Reason", mItem.Reason);
                 DalFactory.EditorDB.SeniorAndroidMulti.ExecuteNonQuery(mDbCommand);
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorAndroidMulti);
+                ReportProgress(_processedCount, _totalCount, EDataType.SeniorAndroidMulti);
                 return true;
             }
             catch (Exception ex)
@@ -201,7 +201,7 @@ namespace Prilarix.Load.Client.Ex
                             mItem.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.ConvertType(EDataType.SeniorAndroidMulti, item.Data, out EOnlineStatus mtraOnlineStatus))
+                            if (!_statusParser.ConvertType(EDataType.SeniorAndroidMulti, item.Data, out EOnlineStatus mtraOnlineStatus))
                                 continue;
                             mItem.OnlineStatus = mtraOnlineStatus;
                             break;
@@ -225,18 +225,18 @@ namespace Prilarix.Load.Client.Ex
             {
                 MSeniorBooth mItem = new MSeniorBooth();
                 SetSeniorBooth(mItem, dtoData);
-                if (!av8dZH3xsb.ContainsKey(mItem.PlanID))
+                if (!_plans.ContainsKey(mItem.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(mItem.GroupID))
+                if (!_groups.ContainsKey(mItem.GroupID))
                 {
                     return true;
                 }
                 DbCommand mDbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorBooth))
+                if (_updateCommands.ContainsKey(EDataType.SeniorBooth))
                 {
-                    mDbCommand = HRkdsYdpHJ[EDataType.SeniorBooth];
+                    mDbCommand = _updateCommands[EDataType.SeniorBooth];
                 }
                 else
                 {
@@ -244,13 +244,13 @@ namespace Prilarix.Load.Client.Ex
                     SqlWhere mSqlWhere = DalFactory.EditorDB.SeniorBooth.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     mFilter.Add(mSqlWhere);
                     mDbCommand = DalFactory.EditorDB.SeniorBooth.GetUpdateCommand(dbConn, mFilter, new string[] { "OnlineStatus", "Reason" });
-                    HRkdsYdpHJ[EDataType.SeniorBooth] = mDbCommand;
+                    _updateCommands[EDataType.SeniorBooth] = mDbCommand;
                 }
                 DalFactory.EditorDB.SeniorBooth.SetParameter(mDbCommand, "ID", mItem.ID);
                 DalFactory.EditorDB.SeniorBooth.SetParameter(mDbCommand, "OnlineStatus", (int)mItem.OnlineStatus);
                 DalFactory.EditorDB.SeniorBooth.SetParameter(mDbCommand, "Reason", mItem.Reason);
                 DalFactory.EditorDB.SeniorBooth.ExecuteNonQuery(mDbCommand);
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorBooth);
+                ReportProgress(_processedCount, _totalCount, EDataType.SeniorBooth);
                 return true;
             }
             catch (Exception ex)
@@ -281,7 +281,7 @@ namespace Prilarix.Load.Client.Ex
                             mItem.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.ConvertType(EDataType.SeniorBooth, item.Data, out EOnlineStatus mtraOnlineStatus))
+                            if (!_statusParser.ConvertType(EDataType.SeniorBooth, item.Data, out EOnlineStatus mtraOnlineStatus))
                                 continue;
                             mItem.OnlineStatus = mtraOnlineStatus;
                             break;
@@ -305,18 +305,18 @@ namespace Prilarix.Load.Client.Ex
             {
                 MSeniorBanner mItem = new MSeniorBanner();
                 SetSeniorBanner(mItem, dtoData);
-                if (!av8dZH3xsb.ContainsKey(mItem.PlanID))
+                if (!_plans.ContainsKey(mItem.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(mItem.GroupID))
+                if (!_groups.ContainsKey(mItem.GroupID))
                 {
                     return true;
                 }
                 DbCommand mDbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorBanner))
+                if (_updateCommands.ContainsKey(EDataType.SeniorBanner))
                 {
-                    mDbCommand = HRkdsYdpHJ[EDataType.SeniorBanner];
+                    mDbCommand = _updateCommands[EDataType.SeniorBanner];
                 }
                 else
                 {
@@ -324,13 +324,13 @@ namespace Prilarix.Load.Client.Ex
                     SqlWhere mSqlWhere = DalFactory.EditorDB.SeniorBanner.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     mFilter.Add(mSqlWhere);
                     mDbCommand = DalFactory.EditorDB.SeniorBanner.GetUpdateCommand(dbConn, mFilter, new string[] { "OnlineStatus", "Reason" });
-                    HRkdsYdpHJ[EDataType.SeniorBanner] = mDbCommand;
+                    _updateCommands[EDataType.SeniorBanner] = mDbCommand;
                 }
                 DalFactory.EditorDB.SeniorBanner.SetParameter(mDbCommand, "ID", mItem.ID);
                 DalFactory.EditorDB.SeniorBanner.SetParameter(mDbCommand, "OnlineStatus", (int)mItem.OnlineStatus);
                 DalFactory.EditorDB.SeniorBanner.SetParameter(mDbCommand, "Reason", mItem.Reason);
                 DalFactory.EditorDB.SeniorBanner.ExecuteNonQuery(mDbCommand);
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorBanner);
+                ReportProgress(_processedCount, _totalCount, EDataType.SeniorBanner);
                 return true;
             }
             catch (Exception ex)
@@ -361,7 +361,7 @@ namespace Prilarix.Load.Client.Ex
                             mItem.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.ConvertType(EDataType.SeniorBanner, item.Data, out EOnlineStatus mtraOnlineStatus))
+                            if (!_statusParser.ConvertType(EDataType.SeniorBanner, item.Data, out EOnlineStatus mtraOnlineStatus))
                                 continue;
                             mItem.OnlineStatus = mtraOnlineStatus;
                             break;
