@@ -686,19 +686,19 @@ namespace Editor.BLL.Online.Upload
 
                 //开启并行
                 NewParallel.Invoke(
-                new System.Action(_Runner.RunPlanStep1),
-                new System.Action(_Runner.RunPlanStep2),
-                new System.Action(_Runner.RunPlanStep3),
-                new System.Action(_Runner.RunPlanStep4),
+                new System.Action(_Runner.CheckPlanKeywords),
+                new System.Action(_Runner.CheckPlanSublinks),
+                new System.Action(_Runner.CheckPlanPhones),
+                new System.Action(_Runner.CheckPlanShortGuides),
 #if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
-                new System.Action(_Runner.RunPlanStep5),
-                new System.Action(_Runner.RunPlanStep6),
-                new System.Action(_Runner.RunPlanStep7),
+                new System.Action(_Runner.CheckPlanRegionAreas),
+                new System.Action(_Runner.CheckPlanRegionNationals),
+                new System.Action(_Runner.CheckPlanRegionInvalids),
 #endif
-                new System.Action(_Runner.RunPlanStep8),
-                new System.Action(_Runner.RunPlanStep9),
-                new System.Action(_Runner.RunPlanStep10),
-                new System.Action(_Runner.RunPlanStep11)
+                new System.Action(_Runner.CheckPlanLists),
+                new System.Action(_Runner.CheckPlanLinks),
+                new System.Action(_Runner.CheckPlanPCShortSublinks),
+                new System.Action(_Runner.CheckPlanMobileShortSublinks)
                 );
             }
             catch (Exception ex)
@@ -722,19 +722,19 @@ namespace Editor.BLL.Online.Upload
             {
                 //开启并行
                 NewParallel.Invoke(
-                new System.Action(_Runner.RunGroupStep1),
-                new System.Action(_Runner.RunGroupStep2),
-                new System.Action(_Runner.RunGroupStep3),
-                new System.Action(_Runner.RunGroupStep4),
+                new System.Action(_Runner.CheckGroupIdeas),
+                new System.Action(_Runner.CheckGroupSublinks),
+                new System.Action(_Runner.CheckGroupPhones),
+                new System.Action(_Runner.CheckGroupShortGuides),
 #if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
-                new System.Action(_Runner.RunGroupStep5),
-                new System.Action(_Runner.RunGroupStep6),
-                new System.Action(_Runner.RunGroupStep7),
+                new System.Action(_Runner.CheckGroupRegionAreas),
+                new System.Action(_Runner.CheckGroupRegionInvalids),
+                new System.Action(_Runner.CheckGroupAudiences),
 #endif
-                new System.Action(_Runner.RunGroupStep8),
-                new System.Action(_Runner.RunGroupStep9),
-                new System.Action(_Runner.RunGroupStep10),
-                new System.Action(_Runner.RunGroupStep11)
+                new System.Action(_Runner.CheckGroupLists),
+                new System.Action(_Runner.CheckGroupLinks),
+                new System.Action(_Runner.CheckGroupPCShortSublinks),
+                new System.Action(_Runner.CheckGroupMobileShortSublinks)
                 );
             }
             catch (Exception ex)

@@ -158,7 +158,7 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
-        /// Each RunPlanStep runs one per-type check over the same plan ids and then adds one
+        /// Each CheckPlan* step runs one per-type check over the same plan ids and then adds one
         /// finished step to the shared counter. With eleven steps, a plan batch adds 11 to
         /// processedCount.
         /// </summary>
@@ -182,7 +182,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.LoadGroupRows(_SqlWheres);
             }
 
-            internal void RunPlanStep1()
+            internal void CheckPlanKeywords()
             {
                 Owner.ProcessKeywordBatches(aPlanUuids);
 
@@ -194,7 +194,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep2()
+            internal void CheckPlanSublinks()
             {
                 Owner.ProcessPlanBatches(aPlanUuids);
 
@@ -202,7 +202,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep3()
+            internal void CheckPlanPhones()
             {
                 Owner.DispatchValueChunks(aPlanUuids);
 
@@ -210,7 +210,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep4()
+            internal void CheckPlanShortGuides()
             {
                 Owner.ProcessIdChunksAsync(aPlanUuids);
 
@@ -219,7 +219,7 @@ namespace Editor.BLL.Online.Upload
             }
 
 #if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
-            internal void RunPlanStep5()
+            internal void CheckPlanRegionAreas()
             {
                 Owner.ProcessRegionAreaBatches(aPlanUuids);
 
@@ -227,7 +227,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep6()
+            internal void CheckPlanRegionNationals()
             {
                 Owner.ProcessRegionNationalBatches(aPlanUuids);
 
@@ -235,7 +235,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep7()
+            internal void CheckPlanRegionInvalids()
             {
                 Owner.ProcessRegionInvalidBatches(aPlanUuids);
 
@@ -244,7 +244,7 @@ namespace Editor.BLL.Online.Upload
             }
 
 #endif
-            internal void RunPlanStep8()
+            internal void CheckPlanLists()
             {
                 Owner.ProcessListChunks(aPlanUuids);
 
@@ -252,7 +252,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep9()
+            internal void CheckPlanLinks()
             {
                 Owner.ProcessLinkChunks(aPlanUuids);
 
@@ -260,7 +260,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep10()
+            internal void CheckPlanPCShortSublinks()
             {
                 Owner.ProcessPCShortSublinkChunks(aPlanUuids);
 
@@ -268,7 +268,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanStep11()
+            internal void CheckPlanMobileShortSublinks()
             {
                 Owner.ProcessChunksInParallel(aPlanUuids);
 
@@ -278,7 +278,7 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
-        /// Each RunGroupStep runs one check over the group ids and adds one finished step to the
+        /// Each CheckGroup* step runs one check over the group ids and adds one finished step to the
         /// shared counter. All eleven steps give 11 per group batch.
         /// </summary>
         private sealed class GroupTaskRunner
@@ -286,7 +286,7 @@ namespace Editor.BLL.Online.Upload
             public UploadCheckData Owner;
             public List<long> aGroupUuids;
 
-            internal void RunGroupStep1()
+            internal void CheckGroupIdeas()
             {
                 Owner.ProcessIdeaBatches(aGroupUuids);
 
@@ -296,7 +296,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep2()
+            internal void CheckGroupSublinks()
             {
                 Owner.ProcessGroupUuids(aGroupUuids);
 
@@ -304,7 +304,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep3()
+            internal void CheckGroupPhones()
             {
                 Owner.ProcessCheckChunks(aGroupUuids);
 
@@ -312,7 +312,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep4()
+            internal void CheckGroupShortGuides()
             {
                 Owner.ProcessIdChunks(aGroupUuids);
 
@@ -321,7 +321,7 @@ namespace Editor.BLL.Online.Upload
             }
 
 #if UPLOADCHECKDATA_REGION // region (area, national, invalid) and audience rows: no part holds such tables (the plan's regions are a column of JW_Plan)
-            internal void RunGroupStep5()
+            internal void CheckGroupRegionAreas()
             {
                 Owner.ProcessGroupRegionAreaBatches(aGroupUuids);
 
@@ -329,7 +329,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep6()
+            internal void CheckGroupRegionInvalids()
             {
                 Owner.ProcessGroupRegionInvalidBatches(aGroupUuids);
 
@@ -337,7 +337,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep7()
+            internal void CheckGroupAudiences()
             {
                 Owner.ProcessAudienceBatches(aGroupUuids);
 
@@ -346,7 +346,7 @@ namespace Editor.BLL.Online.Upload
             }
 
 #endif
-            internal void RunGroupStep8()
+            internal void CheckGroupLists()
             {
                 Owner.ProcessListBatches(aGroupUuids);
 
@@ -354,7 +354,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep9()
+            internal void CheckGroupLinks()
             {
                 Owner.ProcessLinkBatches(aGroupUuids);
 
@@ -362,7 +362,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep10()
+            internal void CheckGroupPCShortSublinks()
             {
                 Owner.ProcessPCShortSublinkBatches(aGroupUuids);
 
@@ -370,7 +370,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupStep11()
+            internal void CheckGroupMobileShortSublinks()
             {
                 Owner.ProcessBatchesInParallel(aGroupUuids);
 
