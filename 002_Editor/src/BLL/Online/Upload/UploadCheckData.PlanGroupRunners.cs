@@ -530,15 +530,14 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
-        /// Each method checks one child data type over the plan ids and adds one finished step. The
-        /// number in a method name is not the order in which these methods appear.
+        /// Each method checks one child data type over the plan ids and adds one finished step.
         /// </summary>
         private sealed class PlanDataTypeRunner
         {
             public UploadCheckData Owner;
             public List<long> aPlanUuids;
 
-            internal void RunPlanDataType5()
+            internal void RunPlanKeywords()
             {
                 // The data type passed here selects the child rows that ProcessPlanBatchesByType
                 // reads under these plans.
@@ -548,7 +547,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType4()
+            internal void RunPlanIdeas()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Idea);
 
@@ -556,7 +555,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType6()
+            internal void RunPlanSublinks()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Sublink);
 
@@ -564,7 +563,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType7()
+            internal void RunPlanPhones()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Phone);
 
@@ -572,7 +571,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType10()
+            internal void RunPlanShortGuides()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.ShortGuides);
 
@@ -580,7 +579,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType12()
+            internal void RunPlanMobileShortSublinks()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.MobileShortSublinks);
 
@@ -588,7 +587,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType13()
+            internal void RunPlanNegativeWords()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.NegativeWord);
 
@@ -596,7 +595,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType15()
+            internal void RunPlanAdviceNoWords()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.AdviceNoWord);
 
@@ -604,7 +603,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType14()
+            internal void RunPlanNegativeIdeas()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.NegativeIdea);
 
@@ -612,7 +611,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType16()
+            internal void RunPlanRegions()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.Region);
 
@@ -620,7 +619,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunPlanDataType11()
+            internal void RunPlanPCShortSublinks()
             {
                 Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.PCShortSublinks);
 
@@ -634,7 +633,7 @@ namespace Editor.BLL.Online.Upload
             public UploadCheckData Owner;
             public List<long> aGroupUuid;
 
-            internal void RunGroupDataType5()
+            internal void RunGroupKeywords()
             {
                 // The data type passed here selects the child rows that ProcessGroupBatchesByType
                 // reads under these groups.
@@ -644,7 +643,7 @@ namespace Editor.BLL.Online.Upload
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
             }
 
-            internal void RunGroupDataType4()
+            internal void RunGroupIdeas()
             {
                 Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.Idea);
 

@@ -216,17 +216,17 @@ namespace Editor.BLL.Online.Upload
                 // batches are handled first so their results are in place before these run.
                 Pro.Common.Helper.NewParallel.Invoke(new Action[]
                 {
-                    runner.RunPlanDataType5,
-                    runner.RunPlanDataType4,
-                    runner.RunPlanDataType6,
-                    runner.RunPlanDataType7,
-                    runner.RunPlanDataType10,
-                    runner.RunPlanDataType12,
-                    runner.RunPlanDataType13,
-                    runner.RunPlanDataType15,
-                    runner.RunPlanDataType14,
-                    runner.RunPlanDataType16,
-                    runner.RunPlanDataType11
+                    runner.RunPlanKeywords,
+                    runner.RunPlanIdeas,
+                    runner.RunPlanSublinks,
+                    runner.RunPlanPhones,
+                    runner.RunPlanShortGuides,
+                    runner.RunPlanMobileShortSublinks,
+                    runner.RunPlanNegativeWords,
+                    runner.RunPlanAdviceNoWords,
+                    runner.RunPlanNegativeIdeas,
+                    runner.RunPlanRegions,
+                    runner.RunPlanPCShortSublinks
                 });
             }
             catch (Exception ex)
@@ -422,8 +422,8 @@ namespace Editor.BLL.Online.Upload
                 // once every action has finished.
                 Pro.Common.Helper.NewParallel.Invoke(new Action[]
                 {
-                    runner.RunGroupDataType5,
-                    runner.RunGroupDataType4,
+                    runner.RunGroupKeywords,
+                    runner.RunGroupIdeas,
                     runner.RunType6,
                     runner.RunType7,
                     runner.RunType10,
