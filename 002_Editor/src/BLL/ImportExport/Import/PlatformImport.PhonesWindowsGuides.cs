@@ -103,7 +103,7 @@ public partial class PlatformImport
 	private bool LoadPhones(long aPlanID, MGroup aParentModel, DBKey aKey, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus)
 	{
 		PhoneImportContext context = new PhoneImportContext();
-		context.bdt = this;
+		context.ParentImport = this;
 		context.aParentModel = aParentModel;
 		context._GridAgent = _GridAgent;
 		context._TreeStatus = _TreeStatus;
@@ -126,7 +126,7 @@ public partial class PlatformImport
 			// rows with PlanID = 5.
 			SqlWhere item = DalFactory.EditorDB.Phone.GetWhereEqual(ESqlConnectionSign.Empty, "PlanID", aPlanID);
 			list2.Add(item);
-			BPhone.GetDataReader(connection, list2, null, null, context.bdu);
+			BPhone.GetDataReader(connection, list2, null, null, context.ImportPhoneRows);
 			return true;
 		}
 		catch (Exception ex)
@@ -200,7 +200,7 @@ public partial class PlatformImport
 	private bool LoadWindows(long aPlanID, MGroup aParentModel, DBKey aKey, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus)
 	{
 		WindowsImportContext context = new WindowsImportContext();
-		context.bdv = this;
+		context.ParentImport = this;
 		context.aParentModel = aParentModel;
 		context._GridAgent = _GridAgent;
 		context._TreeStatus = _TreeStatus;
@@ -231,7 +231,7 @@ public partial class PlatformImport
 			List<SqlWhere> list2 = new List<SqlWhere>();
 			SqlWhere item = DalFactory.EditorDB.Windows.GetWhereEqual(ESqlConnectionSign.Empty, "PlanID", aPlanID);
 			list2.Add(item);
-			BWindows.GetDataReader(connection, list2, null, null, context.bdw);
+			BWindows.GetDataReader(connection, list2, null, null, context.ImportWindowsRows);
 			return true;
 		}
 		catch (Exception ex)
@@ -308,7 +308,7 @@ public partial class PlatformImport
 	private bool LoadGuides(long aPlanID, MGroup aParentModel, DBKey aKey, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus)
 	{
 		GuidesImportContext context = new GuidesImportContext();
-		context.bdx = this;
+		context.ParentImport = this;
 		context.aParentModel = aParentModel;
 		context._GridAgent = _GridAgent;
 		context._TreeStatus = _TreeStatus;
@@ -333,7 +333,7 @@ public partial class PlatformImport
 			List<SqlWhere> list2 = new List<SqlWhere>();
 			SqlWhere item = DalFactory.EditorDB.Guides.GetWhereEqual(ESqlConnectionSign.Empty, "PlanID", aPlanID);
 			list2.Add(item);
-			BGuides.GetDataReader(connection, list2, null, null, context.bdy);
+			BGuides.GetDataReader(connection, list2, null, null, context.ImportGuidesRows);
 			return true;
 		}
 		catch (Exception ex)
