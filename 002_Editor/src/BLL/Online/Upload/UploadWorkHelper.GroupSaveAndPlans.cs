@@ -654,7 +654,7 @@ namespace Editor.BLL.Online.Upload
                         // shared counter atomically through CountIncrement, since these handlers
                         // can run on several threads at once.
                         excludedUuids[error.Uuid] = error.Uuid;
-                        Pro.Common.MyTools.CountIncrement(ref nicke1RNSH);
+                        Pro.Common.MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, error);
                     }
                 }
@@ -769,7 +769,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         else
                         {
-                            Pro.Common.MyTools.CountIncrement(ref nicke1RNSH);
+                            Pro.Common.MyTools.CountIncrement(ref processedCount);
                             ReportErrorProgress(uploadDataType, error);
                         }
                     }
@@ -863,7 +863,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             blockedUuids[error.Uuid] = error.Uuid;
                         }
-                        Pro.Common.MyTools.CountIncrement(ref nicke1RNSH);
+                        Pro.Common.MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, error);
                     }
                 }

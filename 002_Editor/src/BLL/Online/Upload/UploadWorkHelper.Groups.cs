@@ -130,21 +130,21 @@ namespace Editor.BLL.Online.Upload
                     {
                         // Skipped items are counted as processed, not failed. Without this the
                         // progress total would never be reached.
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(task._UploadDataType);
                     }
                     else if (this.blockedUuids.ContainsKey(item.PlanUuid) ||
                              this.blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(task._UploadDataType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid) ||
                              this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportSuccessProgress(task._UploadDataType);
                     }
@@ -223,7 +223,7 @@ namespace Editor.BLL.Online.Upload
                         // skips items whose PlanUuid or GroupUuid matches it, rather than sending
                         // children of a group the server never created.
                         this.excludedUuids[item.Uuid] = item.Uuid;
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportErrorProgress(uploadDataType, item);
                     }
@@ -269,21 +269,21 @@ namespace Editor.BLL.Online.Upload
                     if (this.excludedUuids.ContainsKey(item.PlanUuid) ||
                         this.excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(context._UploadDataType);
                     }
                     else if (this.blockedUuids.ContainsKey(item.PlanUuid) ||
                              this.blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(context._UploadDataType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid) ||
                              this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportSuccessProgress(context._UploadDataType);
                     }
@@ -300,7 +300,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //任务完成后（每个线程都完成了），首先是执行完成标识，继而任务的状态
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => context.aua(batch));
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => context.QueueGroupAddBatch(batch));
             }
             catch (Exception ex)
             {
@@ -355,7 +355,7 @@ namespace Editor.BLL.Online.Upload
                         // UUID, so its children are skipped instead of uploaded against a missing
                         // parent.
                         this.excludedUuids[errItem.Uuid] = errItem.Uuid;
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportErrorProgress(uploadDataType, errItem);
                     }
@@ -398,21 +398,21 @@ namespace Editor.BLL.Online.Upload
                     if (this.excludedUuids.ContainsKey(item.PlanUuid) ||
                         this.excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(_UploadDataType);
                     }
                     else if (this.blockedUuids.ContainsKey(item.PlanUuid) ||
                              this.blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(_UploadDataType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid) ||
                              this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportSuccessProgress(_UploadDataType);
                     }
@@ -429,7 +429,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //任务完成后（每个线程都完成了），首先是执行完成标识，继而任务的状态
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => KbHqUEdjLH(batch));
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => QueueGroupUpdateBatch(batch));
             }
             catch (Exception ex)
             {
@@ -484,7 +484,7 @@ namespace Editor.BLL.Online.Upload
                             this.blockedUuids[item.Uuid] = item.Uuid;
                         }
 
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportErrorProgress(uploadDataType, item);
                     }
@@ -530,14 +530,14 @@ namespace Editor.BLL.Online.Upload
                     if (this.excludedUuids.ContainsKey(item.PlanUuid) ||
                         this.excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(mUploadDataType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid) ||
                              this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportSuccessProgress(mUploadDataType);
                     }
@@ -569,7 +569,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //任务完成后（每个线程都完成了），首先是执行完成标识，继而任务的状态
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => bajquKgChj(batch));
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => UploadDeletedGroups(batch));
             }
             catch (Exception ex)
             {
@@ -641,7 +641,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             // Only errors other than 40101 count as failures and advance the
                             // progress counter here.
-                            MyTools.CountIncrement(ref this.nicke1RNSH);
+                            MyTools.CountIncrement(ref this.processedCount);
 
                             ReportErrorProgress(mUploadDataType, item);
                         }
@@ -693,21 +693,21 @@ namespace Editor.BLL.Online.Upload
                     if (this.excludedUuids.ContainsKey(item.PlanUuid) ||
                         this.excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(_UploadDataType);
                     }
                     else if (this.blockedUuids.ContainsKey(item.PlanUuid) ||
                              this.blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportProgress(_UploadDataType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid) ||
                              this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportSuccessProgress(_UploadDataType);
                     }
@@ -724,7 +724,7 @@ namespace Editor.BLL.Online.Upload
                 }
 
                 //任务完成后（每个线程都完成了），首先是执行完成标识，继而任务的状态
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => MMkqzfNCpC(batch));
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(items, EditorConfig.TaskCount), batch => QueueSingleGroupUpdates(batch));
             }
             catch (Exception ex)
             {
@@ -776,7 +776,7 @@ namespace Editor.BLL.Online.Upload
                             this.blockedUuids[item.Uuid] = item.Uuid;
                         }
 
-                        MyTools.CountIncrement(ref this.nicke1RNSH);
+                        MyTools.CountIncrement(ref this.processedCount);
 
                         ReportErrorProgress(uploadDataType, item);
                     }

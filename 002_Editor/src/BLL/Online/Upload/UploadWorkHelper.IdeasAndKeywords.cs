@@ -60,7 +60,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in rlt.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(tType, item);
                     }
                 }
@@ -322,7 +322,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in rlt.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(tType, item);
                     }
                 }
@@ -365,14 +365,14 @@ namespace Editor.BLL.Online.Upload
                     if (this.excludedUuids.ContainsKey(item.PlanUuid)
                         || this.excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(tType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid)
                         || this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
                         //方案已经删除，不需要继续处理
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(tType);
                     }
                     else
@@ -428,7 +428,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in rlt.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(tType, item);
                     }
                 }
@@ -467,20 +467,20 @@ namespace Editor.BLL.Online.Upload
                     if (this.excludedUuids.ContainsKey(item.PlanUuid)
                         || this.excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(tType);
                     }
                     else if (this.blockedUuids.ContainsKey(item.PlanUuid)
                         || this.blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(tType);
                     }
                     else if (this.deletedUuids.ContainsKey(item.PlanUuid)
                         || this.deletedUuids.ContainsKey(item.GroupUuid))
                     {
                         //方案已经删除，不需要继续处理
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(tType);
                     }
                     else
@@ -530,7 +530,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in rlt.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(tType, item);
                     }
                 }

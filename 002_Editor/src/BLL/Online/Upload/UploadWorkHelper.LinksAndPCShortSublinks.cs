@@ -21,7 +21,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// Runs on a worker for one batch of links. The batch arrives as object, so a list of any
         /// other type reaches the service as null. Any exception is logged and swallowed, so a
-        /// failed batch adds nothing to nicke1RNSH and reports no progress.
+        /// failed batch adds nothing to processedCount and reports no progress.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessLinksUpload(object c)
@@ -52,13 +52,13 @@ namespace Editor.BLL.Online.Upload
                     EnqueueSaveItem(save_item);
                 }
 
-                // Each rejected item counts once toward nicke1RNSH and reports its own error, so
+                // Each rejected item counts once toward processedCount and reports its own error, so
                 // progress still moves forward for failures.
                 if (result.ErrorItems != null && result.ErrorItems.Count > 0)
                 {
                     foreach (UploadWorkErrorItem error_item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         //更新上传错误情况
                         ReportErrorProgress(upload_datatype, error_item);
                     }
@@ -331,13 +331,13 @@ namespace Editor.BLL.Online.Upload
                     // plain progress, not as a success.
                     if (excludedUuids.ContainsKey( uci.PlanUuid) || excludedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
                     if (blockedUuids.ContainsKey( uci.PlanUuid) || blockedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
@@ -345,7 +345,7 @@ namespace Editor.BLL.Online.Upload
                     // success and nothing is uploaded.
                     if (deletedUuids.ContainsKey( uci.PlanUuid) || deletedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadDataType);
                         continue;
                     }
@@ -398,7 +398,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem error_item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upload_datatype, error_item);
                     }
                 }
@@ -433,7 +433,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey( uci.PlanUuid) || excludedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upload_datatype);
                         continue;
                     }
@@ -441,7 +441,7 @@ namespace Editor.BLL.Online.Upload
                     // path.
                     if (deletedUuids.ContainsKey( uci.PlanUuid) || deletedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(upload_datatype);
                         continue;
                     }
@@ -492,7 +492,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem error_item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upload_datatype, error_item);
                     }
                 }
@@ -527,19 +527,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey( uci.PlanUuid) || excludedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upload_datatype);
                         continue;
                     }
                     if (blockedUuids.ContainsKey( uci.PlanUuid) || blockedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upload_datatype);
                         continue;
                     }
                     if (deletedUuids.ContainsKey( uci.PlanUuid) || deletedUuids.ContainsKey( uci.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(upload_datatype);
                         continue;
                     }
@@ -590,7 +590,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem error_item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upload_datatype, error_item);
                     }
                 }

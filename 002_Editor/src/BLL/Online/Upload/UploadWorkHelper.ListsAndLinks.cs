@@ -57,7 +57,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         // The counter is passed by reference to a shared helper, because batches
                         // on several threads update it at the same time.
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(_UploadDataType, item);
                     }
                 }
@@ -101,19 +101,19 @@ namespace Editor.BLL.Online.Upload
                     // Skipped items are never uploaded and never mark the tree as modified.
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(_UploadDataType);
                         continue;
                     }
@@ -164,7 +164,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in _uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(_UploadDataType, item);
                     }
                 }
@@ -201,13 +201,13 @@ namespace Editor.BLL.Online.Upload
                     // and edit passes skip it.
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(_UploadDataType);
                         continue;
                     }
@@ -254,7 +254,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in _uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(_UploadDataType, item);
                     }
                 }
@@ -505,19 +505,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(_UploadDataType);
                         continue;
                     }
@@ -568,7 +568,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in _uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(_UploadDataType, item);
                     }
                 }
@@ -602,19 +602,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(_UploadDataType);
                         continue;
                     }
@@ -662,13 +662,13 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportProgress(_UploadDataType);
                         continue;
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportSuccessProgress(_UploadDataType);
                         continue;
                     }
@@ -715,7 +715,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in _uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         this.ReportErrorProgress(_UploadDataType, item);
                     }
                 }

@@ -59,7 +59,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 已处理的条数、已完成的批数、入队的保存项数
         /// </summary>
-        int nicke1RNSH;
+        int processedCount;
         int completedCount;
         int mSaveWorkedCount;
 
@@ -154,7 +154,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         foreach (UploadWorkSuccessItem success in item.Items)
                         {
-                            MyTools.CountIncrement(ref nicke1RNSH);
+                            MyTools.CountIncrement(ref processedCount);
                             ReportSuccessProgress(item.UploadDataType);
                         }
                     }
@@ -215,12 +215,12 @@ namespace Editor.BLL.Online.Upload
                 if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid)
                     || blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                 {
-                    MyTools.CountIncrement(ref nicke1RNSH);
+                    MyTools.CountIncrement(ref processedCount);
                     ReportProgress(aDataType);
                 }
                 else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                 {
-                    MyTools.CountIncrement(ref nicke1RNSH);
+                    MyTools.CountIncrement(ref processedCount);
                     ReportSuccessProgress(aDataType);
                 }
                 else
@@ -301,7 +301,7 @@ namespace Editor.BLL.Online.Upload
         /// 批量修改单元的一批
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void KbHqUEdjLH(List<long> aUuids)
+        private void QueueGroupUpdateBatch(List<long> aUuids)
         {
             List<MGroup> groups = LoadGroups(aUuids);
             if (groups.Count > 0)
@@ -314,7 +314,7 @@ namespace Editor.BLL.Online.Upload
         /// 逐个修改单元的一批
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void MMkqzfNCpC(List<long> aUuids)
+        private void QueueSingleGroupUpdates(List<long> aUuids)
         {
             foreach (MGroup group in LoadGroups(aUuids))
             {
@@ -326,7 +326,7 @@ namespace Editor.BLL.Online.Upload
         /// 删除单元的一批（删除先于其他上传，逐个同步发送）
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void bajquKgChj(List<long> aUuids)
+        private void UploadDeletedGroups(List<long> aUuids)
         {
             foreach (MGroup group in LoadGroups(aUuids))
             {
@@ -339,7 +339,7 @@ namespace Editor.BLL.Online.Upload
             /// <summary>
             /// 批量新增单元的一批
             /// </summary>
-            internal void aua(List<long> aUuids)
+            internal void QueueGroupAddBatch(List<long> aUuids)
             {
                 List<MGroup> groups = Helper.LoadGroups(aUuids);
                 if (groups.Count > 0)
@@ -370,7 +370,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 短引导修改后：上线状态随暂停
         /// </summary>
-        private void HdTZIUttvQClrkG1Um(DbConnection aConn, List<long> aUuids)
+        private void RefreshShortGuideOnlineStatus(DbConnection aConn, List<long> aUuids)
         {
             RefreshOnlineStatus(aConn, aUuids, JW_ShortGuides.TableName, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause, DalFactory.EditorDB.ShortGuides.ExecuteNonQuery);
         }
@@ -600,7 +600,7 @@ namespace Editor.BLL.Online.Upload
             {
                 foreach (UploadWorkErrorItem item in aResult.ErrorItems)
                 {
-                    MyTools.CountIncrement(ref nicke1RNSH);
+                    MyTools.CountIncrement(ref processedCount);
                     ReportErrorProgress(aDataType, item);
                 }
             }

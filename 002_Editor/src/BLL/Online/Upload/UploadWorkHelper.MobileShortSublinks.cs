@@ -108,10 +108,10 @@ namespace Editor.BLL.Online.Upload
                     // success.
                     if (excludedUuids.ContainsKey(enty.PlanUuid) || excludedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        // nicke1RNSH is raised once for every item that leaves the pipeline before
+                        // processedCount is raised once for every item that leaves the pipeline before
                         // upload, whether it is skipped, counted as done or failed. It is passed
                         // by ref so parallel callers share it.
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
@@ -120,7 +120,7 @@ namespace Editor.BLL.Online.Upload
                     // does not stop its sublinks from being deleted.
                     if (deletedUuids.ContainsKey(enty.PlanUuid) || deletedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         // The plan or group is already deleted, so the child delete counts as
                         // successful without being sent.
                         ReportSuccessProgress(uploadType);
@@ -186,7 +186,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorResultItem in successResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errorResultItem);
                     }
                 }
@@ -232,7 +232,7 @@ namespace Editor.BLL.Online.Upload
                     // gets plain progress and not success.
                     if (excludedUuids.ContainsKey(enty.PlanUuid) || excludedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
@@ -241,7 +241,7 @@ namespace Editor.BLL.Online.Upload
                     // excluded one.
                     if (blockedUuids.ContainsKey(enty.PlanUuid) || blockedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
@@ -250,7 +250,7 @@ namespace Editor.BLL.Online.Upload
                     // counts as done without being sent.
                     if (deletedUuids.ContainsKey(enty.PlanUuid) || deletedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }
@@ -306,7 +306,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorResultItem in successResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errorResultItem);
                     }
                 }
@@ -346,21 +346,21 @@ namespace Editor.BLL.Online.Upload
                     // The same three filters as for updates apply to new items, in the same order.
                     if (excludedUuids.ContainsKey(enty.PlanUuid) || excludedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (blockedUuids.ContainsKey(enty.PlanUuid) || blockedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (deletedUuids.ContainsKey(enty.PlanUuid) || deletedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }
@@ -429,7 +429,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorResultItem in successResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errorResultItem);
                     }
                 }
@@ -506,21 +506,21 @@ namespace Editor.BLL.Online.Upload
                     // deleted. Only items that pass all three mark their group as changed.
                     if (excludedUuids.ContainsKey(enty.PlanUuid) || excludedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (blockedUuids.ContainsKey(enty.PlanUuid) || blockedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (deletedUuids.ContainsKey(enty.PlanUuid) || deletedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }
@@ -589,7 +589,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorResultItem in successResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errorResultItem);
                     }
                 }
@@ -630,14 +630,14 @@ namespace Editor.BLL.Online.Upload
                     // Like the sublink delete path, guide deletes have no blocked check.
                     if (excludedUuids.ContainsKey(enty.PlanUuid) || excludedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (deletedUuids.ContainsKey(enty.PlanUuid) || deletedUuids.ContainsKey(enty.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }

@@ -190,13 +190,13 @@ namespace Editor.BLL.Online.Upload
                     // excluded item under a deleted group counts as plain progress, not success.
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
                     if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
@@ -205,7 +205,7 @@ namespace Editor.BLL.Online.Upload
                     // successful.
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }
@@ -264,7 +264,7 @@ namespace Editor.BLL.Online.Upload
                     // failures keep the progress total in step.
                     foreach (var errItem in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errItem);
                     }
                 }
@@ -299,7 +299,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
@@ -308,7 +308,7 @@ namespace Editor.BLL.Online.Upload
                     // success without a separate call.
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }
@@ -361,7 +361,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errItem in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errItem);
                     }
                 }
@@ -396,20 +396,20 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
                     if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }
@@ -464,7 +464,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errItem in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadType, errItem);
                     }
                 }
@@ -696,20 +696,20 @@ namespace Editor.BLL.Online.Upload
                     // as success.
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
                     if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadType);
                         continue;
                     }
 
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadType);
                         continue;
                     }

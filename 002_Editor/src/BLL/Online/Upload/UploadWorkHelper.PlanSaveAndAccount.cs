@@ -845,7 +845,7 @@ namespace Editor.BLL.Online.Upload
                     // reported on its own, so the failure count matches the number of error items.
                     foreach (var item in aResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(aEnumUploadDataType, item);
                     }
                 }

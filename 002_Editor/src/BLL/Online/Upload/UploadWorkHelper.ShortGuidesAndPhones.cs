@@ -63,7 +63,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         // The counter is shared across the parallel workers, which is why it is
                         // updated through the helper by reference.
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, errorItem);
                     }
                 }
@@ -108,7 +108,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorItem in uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, errorItem);
                     }
                 }
@@ -322,7 +322,7 @@ namespace Editor.BLL.Online.Upload
                         // remaining batches still run.
                         try
                         {
-                            HdTZIUttvQClrkG1Um(aConn, list);
+                            RefreshShortGuideOnlineStatus(aConn, list);
                         }
                         catch (Exception e)
                         {
@@ -374,7 +374,7 @@ namespace Editor.BLL.Online.Upload
                     if (excludedUuids.ContainsKey(item.PlanUuid)
                         || excludedUuids.ContainsKey(item.GroupUuid))//该线路或 组还没有上传
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
@@ -383,7 +383,7 @@ namespace Editor.BLL.Online.Upload
                     if (blockedUuids.ContainsKey(item.PlanUuid)
                         || blockedUuids.ContainsKey(item.GroupUuid))//添加了，在最前面检测是否是新增的
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
@@ -392,7 +392,7 @@ namespace Editor.BLL.Online.Upload
                     if (deletedUuids.ContainsKey(item.PlanUuid)
                         || deletedUuids.ContainsKey(item.GroupUuid))//线路或组删除了
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadDataType);
                         continue;
                     }
@@ -457,7 +457,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorItem in uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, errorItem);
                     }
                 }
@@ -496,21 +496,21 @@ namespace Editor.BLL.Online.Upload
                     if (excludedUuids.ContainsKey(item.PlanUuid)
                         || excludedUuids.ContainsKey(item.GroupUuid))//该线路或组还没有上传
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
                     if (blockedUuids.ContainsKey(item.PlanUuid)
                         || blockedUuids.ContainsKey(item.GroupUuid))//添加了，在最前面检测是否是新增的
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
                     if (deletedUuids.ContainsKey(item.PlanUuid)
                         || deletedUuids.ContainsKey(item.GroupUuid))//线路或组删除了
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadDataType);
                         continue;
                     }
@@ -600,7 +600,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorItem in uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, errorItem);
                     }
                 }
@@ -639,7 +639,7 @@ namespace Editor.BLL.Online.Upload
                     if (excludedUuids.ContainsKey(item.PlanUuid)
                         || excludedUuids.ContainsKey(item.GroupUuid))//该线路或组还没有上传
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
@@ -648,7 +648,7 @@ namespace Editor.BLL.Online.Upload
                     if (deletedUuids.ContainsKey(item.PlanUuid)
                         || deletedUuids.ContainsKey(item.GroupUuid))//线路或组删除了
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadDataType);
                         continue;
                     }
@@ -708,7 +708,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var errorItem in uploadResult.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(uploadDataType, errorItem);
                     }
                 }
@@ -747,21 +747,21 @@ namespace Editor.BLL.Online.Upload
                     if (excludedUuids.ContainsKey(item.PlanUuid)
                         || excludedUuids.ContainsKey(item.GroupUuid))//该线路或组还没有上传
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
                     if (blockedUuids.ContainsKey(item.PlanUuid)
                         || blockedUuids.ContainsKey(item.GroupUuid))//添加了，在最前面检测是否是新增的
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(uploadDataType);
                         continue;
                     }
                     if (deletedUuids.ContainsKey(item.PlanUuid)
                         || deletedUuids.ContainsKey(item.GroupUuid))//线路或组删除了
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(uploadDataType);
                         continue;
                     }

@@ -56,7 +56,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in Result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upDataType, item);
                     }
                 }
@@ -98,7 +98,7 @@ namespace Editor.BLL.Online.Upload
                     // counts as skipped.
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upDataType);
                         continue;
                     }
@@ -107,7 +107,7 @@ namespace Editor.BLL.Online.Upload
                     // blockedUuids, so a blocked parent does not hold back a delete.
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(upDataType);
                         continue;
                     }
@@ -152,7 +152,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in Result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upDataType, item);
                     }
                 }
@@ -185,7 +185,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upDataType);
                         continue;
                     }
@@ -193,13 +193,13 @@ namespace Editor.BLL.Online.Upload
                     // both blocked and deleted is reported as skipped, not as success.
                     if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upDataType);
                         continue;
                     }
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(upDataType);
                         continue;
                     }
@@ -242,7 +242,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in Result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upDataType, item);
                     }
                 }
@@ -489,7 +489,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(loader._UploadDataType);
                         continue;
                     }
@@ -497,7 +497,7 @@ namespace Editor.BLL.Online.Upload
                     // as idea updates.
                     if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(loader._UploadDataType);
                         continue;
                     }
@@ -505,7 +505,7 @@ namespace Editor.BLL.Online.Upload
                     // counted as a success because there is nothing online to add it to.
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(loader._UploadDataType);
                         continue;
                     }
@@ -551,7 +551,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in Result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upDataType, item);
                     }
                 }
@@ -586,13 +586,13 @@ namespace Editor.BLL.Online.Upload
 
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upDataType);
                         continue;
                     }
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(upDataType);
                         continue;
                     }
@@ -640,7 +640,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in Result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportErrorProgress(upDataType, item);
                     }
                 }
@@ -670,7 +670,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upDataType);
                         continue;
                     }
@@ -678,13 +678,13 @@ namespace Editor.BLL.Online.Upload
                     // not as success.
                     if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportProgress(upDataType);
                         continue;
                     }
                     if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
                         ReportSuccessProgress(upDataType);
                         continue;
                     }

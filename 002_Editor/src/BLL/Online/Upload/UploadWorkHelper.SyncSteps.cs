@@ -102,7 +102,7 @@ public partial class UploadWorkHelper
 		{
 			// Reading the field once keeps the reported value and the stored lastReportedValue the
 			// same even if the field changes meanwhile.
-			int num = nicke1RNSH;
+			int num = processedCount;
 			UploadWorkProgressItem userState = new UploadWorkProgressItem
 			{
 				DataType = dataType,
@@ -129,7 +129,7 @@ public partial class UploadWorkHelper
 	{
 		try
 		{
-			int num = nicke1RNSH;
+			int num = processedCount;
 			UploadWorkProgressItem userState = new UploadWorkProgressItem
 			{
 				DataType = dataType,
@@ -149,7 +149,7 @@ public partial class UploadWorkHelper
 	{
 		try
 		{
-			int num = nicke1RNSH;
+			int num = processedCount;
 			UploadWorkProgressItem userState = new UploadWorkProgressItem
 			{
 				DataType = dataType,

@@ -248,19 +248,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportSuccessProgress(uploadDataType);
                     }
@@ -341,7 +341,7 @@ namespace Editor.BLL.Online.Upload
                     // Each failed item advances the shared counter once and reports its own error.
                     foreach (UploadWorkErrorItem item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportErrorProgress(uploadDataType, item);
                     }
@@ -382,13 +382,13 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportSuccessProgress(uploadDataType);
                     }
@@ -446,7 +446,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportErrorProgress(uploadDataType, item);
                     }
@@ -487,19 +487,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportSuccessProgress(uploadDataType);
                     }
@@ -558,7 +558,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (UploadWorkErrorItem item in result.ErrorItems)
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportErrorProgress(uploadDataType, item);
                     }
@@ -858,19 +858,19 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (excludedUuids.ContainsKey(item.PlanUuid) || excludedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (blockedUuids.ContainsKey(item.PlanUuid) || blockedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportProgress(uploadDataType);
                     }
                     else if (deletedUuids.ContainsKey(item.PlanUuid) || deletedUuids.ContainsKey(item.GroupUuid))
                     {
-                        MyTools.CountIncrement(ref nicke1RNSH);
+                        MyTools.CountIncrement(ref processedCount);
 
                         ReportSuccessProgress(uploadDataType);
                     }
@@ -914,7 +914,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         foreach (UploadWorkErrorItem item in result.ErrorItems)
                         {
-                            MyTools.CountIncrement(ref nicke1RNSH);
+                            MyTools.CountIncrement(ref processedCount);
 
                             ReportErrorProgress(uploadDataType, item);
                         }
