@@ -78,15 +78,15 @@ namespace Editor.BLL.ImportExport.Export
                         reportItems.Add(_StringReference.GetReference(_ExportHelper.SeniorCss_GetText(this._DbKey, css, reportKey)));
                     }
                 }
-                // The row is added to SJXlvfk4XO only here, at the end, so a failure earlier never
+                // The row is added to _CsvRows only here, at the end, so a failure earlier never
                 // leaves a half-built row in the output.
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -145,11 +145,11 @@ namespace Editor.BLL.ImportExport.Export
                 // only one of the two lists is ever added.
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -205,11 +205,11 @@ namespace Editor.BLL.ImportExport.Export
                 // free of partial rows.
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -263,11 +263,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -322,11 +322,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -379,11 +379,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -436,11 +436,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -493,11 +493,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -549,11 +549,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -605,11 +605,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -662,11 +662,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -719,11 +719,11 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)
@@ -776,11 +776,11 @@ namespace Editor.BLL.ImportExport.Export
                 // Only the report row or the plain row is added, never both.
                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(reportItems);
+                    _CsvRows.Add(reportItems);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(items);
+                    _CsvRows.Add(items);
                 }
             }
             catch (Exception exc)

@@ -18,7 +18,7 @@ namespace Editor.BLL.ImportExport.Export
     public partial class TemplateExportCsv
     {
         /// <summary>
-        /// Builds one CSV row for a goods-window record and appends it to SJXlvfk4XO. The row holds
+        /// Builds one CSV row for a goods-window record and appends it to _CsvRows. The row holds
         /// the type marker, an optional ID, one cell per csvHeader title, and, only when reporting
         /// is on, padding, a date range and one cell per report title. Any exception is logged and
         /// the row is dropped, so one bad record never stops the rest of the export.
@@ -80,14 +80,14 @@ namespace Editor.BLL.ImportExport.Export
 
                 }
                 // The row is added only here, after every cell has been built. A failure above
-                // means nothing partial ever reaches SJXlvfk4XO.
+                // means nothing partial ever reaches _CsvRows.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
                 
             }
@@ -144,11 +144,11 @@ namespace Editor.BLL.ImportExport.Export
                 // entirely.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -201,11 +201,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -257,11 +257,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -313,11 +313,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -369,11 +369,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -425,11 +425,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -481,11 +481,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -537,11 +537,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -593,11 +593,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -649,11 +649,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -705,11 +705,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
@@ -761,11 +761,11 @@ namespace Editor.BLL.ImportExport.Export
                 // The row is added only after it is fully built.
                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                 {
-                    SJXlvfk4XO.Add(newrowList);
+                    _CsvRows.Add(newrowList);
                 }
                 else
                 {
-                    SJXlvfk4XO.Add(rowList);
+                    _CsvRows.Add(rowList);
                 }
 
             }
