@@ -92,11 +92,11 @@ namespace Editor.BLL.ImportExport.Export
                         // change together. Keep both conditions in step if either is edited.
                         if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorDetail.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorDetail.GetSelectUnionCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorDetail.GetSelectCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorDetail.GetSelectCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         EditorDB.BSeniorDetail.GetDataReader(dbCommand, (reader) =>
                         {
@@ -193,11 +193,11 @@ namespace Editor.BLL.ImportExport.Export
                         // header and query shape match.
                         if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorHunter.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorHunter.GetSelectUnionCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorHunter.GetSelectCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorHunter.GetSelectCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         EditorDB.BSeniorHunter.GetDataReader(dbCommand, (reader) =>
                         {
@@ -287,11 +287,11 @@ namespace Editor.BLL.ImportExport.Export
                         // This stays tied to the same 智能选择 check that shaped the header list.
                         if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectUnionCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetSelectCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         EditorDB.BSeniorIndustryAdvancedStyle.GetDataReader(dbCommand, (reader) =>
                         {
@@ -378,11 +378,11 @@ namespace Editor.BLL.ImportExport.Export
                         // stay consistent.
                         if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorIos.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorIos.GetSelectUnionCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorIos.GetSelectCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorIos.GetSelectCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         EditorDB.BSeniorIos.GetDataReader(dbCommand, (reader) =>
                         {
@@ -469,11 +469,11 @@ namespace Editor.BLL.ImportExport.Export
                         // This must match the 智能选择 branch that built the header.
                         if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetSelectUnionCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetSelectCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetSelectCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         EditorDB.BSeniorAndroidMulti.GetDataReader(dbCommand, (reader) =>
                         {
@@ -559,11 +559,11 @@ namespace Editor.BLL.ImportExport.Export
                         // This must match the 智能选择 branch that built the header.
                         if (this._BatchEditSelectType == EBatchEditSelectType.智能选择)
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorIosMulti.GetSelectUnionCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorIosMulti.GetSelectUnionCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            dbCommand = Factory.DalFactory.EditorDB.SeniorIosMulti.GetSelectCommand(VEPYNvjucB, whereList, null, null, SelectColumn.ToArray());
+                            dbCommand = Factory.DalFactory.EditorDB.SeniorIosMulti.GetSelectCommand(_DbConnection, whereList, null, null, SelectColumn.ToArray());
                         }
                         EditorDB.BSeniorIosMulti.GetDataReader(dbCommand, (reader) =>
                         {

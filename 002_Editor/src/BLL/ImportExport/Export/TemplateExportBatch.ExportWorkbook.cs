@@ -99,11 +99,11 @@ namespace Editor.BLL.ImportExport.Export
                             // Per the original comment, the union form is used when the column
                             // count may exceed 31, which can happen once the delete-control
                             // columns are added.
-                            TselectCommand = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectUnionCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorHotspotGuide.GetSelectCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         // The callback runs once per row, and each row becomes exactly one output
                         // line.
@@ -227,11 +227,11 @@ namespace Editor.BLL.ImportExport.Export
                         //是否可能超过31列 只能采用联合方式
                         if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectUnionCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorArticleDetail.GetSelectCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         BSeniorArticleDetail.GetDataReader(TselectCommand, (reader) =>
                         {
@@ -358,11 +358,11 @@ namespace Editor.BLL.ImportExport.Export
                         //是否可能超过31列 只能采用联合方式
                         if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectUnionCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         BSeniorAndroidDetail.GetDataReader(TselectCommand, (reader) =>
                         {
@@ -464,11 +464,11 @@ namespace Editor.BLL.ImportExport.Export
                         //是否可能超过31列 只能采用联合方式
                         if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectUnionCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorIosDetail.GetSelectCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         BSeniorIosDetail.GetDataReader(TselectCommand, (reader) =>
                         {
@@ -570,11 +570,11 @@ namespace Editor.BLL.ImportExport.Export
                         //是否可能超过31列 只能采用联合方式
                         if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectUnionCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetSelectCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         BSeniorHeaderAtlas.GetDataReader(TselectCommand, (reader) =>
                         {
@@ -731,11 +731,11 @@ namespace Editor.BLL.ImportExport.Export
                         //是否可能超过31列 只能采用联合方式
                         if (_BatchEditSelectType == EBatchEditSelectType.QualifyTransfer)
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectUnionCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectUnionCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            TselectCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectCommand(VEPYNvjucB, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
+                            TselectCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetSelectCommand(_DbConnection, ConvertSqlWhere, null, null, _SelectColumn.ToArray());
                         }
                         BSeniorGoodsCardSubChain.GetDataReader(TselectCommand, (reader) =>
                         {

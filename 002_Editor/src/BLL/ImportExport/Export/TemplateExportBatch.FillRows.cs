@@ -106,11 +106,11 @@ namespace Editor.BLL.ImportExport.Export
                         if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                         {
                             //获取将自身语言文本全部INUNION起来的语句
-                            _SelectCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectUnionCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
+                            _SelectCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectUnionCommand(_DbConnection, _wheres, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            _SelectCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
+                            _SelectCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetSelectCommand(_DbConnection, _wheres, null, null, _SelectColumn.ToArray());
                         }
 
                         //获取到数据库连接
@@ -248,11 +248,11 @@ namespace Editor.BLL.ImportExport.Export
                         if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                         {
                             //获取将自身语言文本全部INUNION起来的语句
-                            _SelectCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectUnionCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
+                            _SelectCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectUnionCommand(_DbConnection, _wheres, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            _SelectCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
+                            _SelectCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetSelectCommand(_DbConnection, _wheres, null, null, _SelectColumn.ToArray());
                         }
 
                         //获取到数据库连接
@@ -379,11 +379,11 @@ namespace Editor.BLL.ImportExport.Export
                         if (_BatchEditSelectType == EBatchEditSelectType.SQLListSelectRow)
                         {
                             //获取将自身语言文本全部INUNION起来的语句
-                            _SelectCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectUnionCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
+                            _SelectCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectUnionCommand(_DbConnection, _wheres, null, null, _SelectColumn.ToArray());
                         }
                         else
                         {
-                            _SelectCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectCommand(VEPYNvjucB, _wheres, null, null, _SelectColumn.ToArray());
+                            _SelectCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetSelectCommand(_DbConnection, _wheres, null, null, _SelectColumn.ToArray());
                         }
 
                         //获取到数据库连接

@@ -98,11 +98,11 @@ namespace Editor.BLL.ImportExport.Export
                         // union command.
                         if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
-                            Command = DalFactory.EditorDB.SeniorBooth.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorBooth.GetSelectUnionCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            Command = DalFactory.EditorDB.SeniorBooth.GetSelectCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorBooth.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
                         // Rows are consumed inside AnalysisIDataReader while the reader is open.
@@ -195,11 +195,11 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand Command = null;
                         if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
-                            Command = DalFactory.EditorDB.SeniorBooking.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorBooking.GetSelectUnionCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            Command = DalFactory.EditorDB.SeniorBooking.GetSelectCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorBooking.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
                         BSeniorBooking.GetDataReader(Command, AnalysisIDataReader);
@@ -287,11 +287,11 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand Command = null;
                         if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
-                            Command = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectUnionCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            Command = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
                         BSeniorGoodsWindow.GetDataReader(Command, AnalysisIDataReader);
@@ -379,11 +379,11 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand Command = null;
                         if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
-                            Command = DalFactory.EditorDB.SeniorPanorama.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorPanorama.GetSelectUnionCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            Command = DalFactory.EditorDB.SeniorPanorama.GetSelectCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorPanorama.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
                         BSeniorPanorama.GetDataReader(Command, AnalysisIDataReader);
@@ -471,11 +471,11 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand Command = null;
                         if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
-                            Command = DalFactory.EditorDB.SeniorHolography.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorHolography.GetSelectUnionCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            Command = DalFactory.EditorDB.SeniorHolography.GetSelectCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorHolography.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
                         BSeniorHolography.GetDataReader(Command, AnalysisIDataReader);
@@ -563,11 +563,11 @@ namespace Editor.BLL.ImportExport.Export
                         DbCommand Command = null;
                         if (_BatchEditSelectType == EBatchEditSelectType.UnionWhere)
                         {
-                            Command = DalFactory.EditorDB.SeniorCard.GetSelectUnionCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorCard.GetSelectUnionCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
                         else
                         {
-                            Command = DalFactory.EditorDB.SeniorCard.GetSelectCommand(VEPYNvjucB, Wheres, null, null, SelectColumn.ToArray());
+                            Command = DalFactory.EditorDB.SeniorCard.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
                         BSeniorCard.GetDataReader(Command, AnalysisIDataReader);
