@@ -210,7 +210,7 @@ namespace Editor.BLL.ImportExport.Import
                     newModel.Tag = ETagType.Update;
                 }
                 // Collects the UUID of every updated sitelink in this import.
-                tr1tJKTP6G.Add(newModel.UUID);
+                updatedLinkUuids.Add(newModel.UUID);
                 DalFactory.EditorDB.Links.SetParameter(dbCommand, CLinks.ID, newModel.UUID);
                 DalFactory.EditorDB.Links.SetParameter(dbCommand, newModel, UpdateColumns.ToArray());
                 DalFactory.EditorDB.Links.ExecuteNonQuery(dbCommand);

@@ -201,7 +201,7 @@ namespace Editor.BLL.ImportExport.Import
                 // Imported content changes the row, so a row marked checked goes back to
                 // unchecked. Other tag values are left as they are.
                 if (mainModel.Tag == ETagType.Default) mainModel.Tag = ETagType.Update;
-                this.qKUtradvia.Add(mainModel.UUID);
+                this.updatedListUuids.Add(mainModel.UUID);
                 DalFactory.EditorDB.Lists.SetParameter(update_Command, ListsColumn.UUID, mainModel.UUID);
                 DalFactory.EditorDB.Lists.SetParameter(update_Command, mainModel, update_Columns.ToArray());
                 DalFactory.EditorDB.Lists.ExecuteNonQuery(update_Command);

@@ -59,8 +59,8 @@ namespace Editor.BLL.ImportExport.Import
         /// </summary>
         List<long> updatedSublinkUuids = new List<long>();
         List<long> updatedUuids2 = new List<long>();
-        List<long> tr1tJKTP6G = new List<long>();
-        List<long> qKUtradvia = new List<long>();
+        List<long> updatedLinkUuids = new List<long>();
+        List<long> updatedListUuids = new List<long>();
         List<long> affectedUuids = new List<long>();
         List<long> updatedUuids = new List<long>();
 
