@@ -58,11 +58,11 @@ namespace Editor.BLL.ImportExport.Import
         /// 本次导入覆盖的组件UUID（附加链接、卡片、列表、双链、移动短链）
         /// </summary>
         List<long> updatedSublinkUuids = new List<long>();
-        List<long> updatedUuids2 = new List<long>();
+        List<long> updatedWindowUuids = new List<long>();
         List<long> updatedLinkUuids = new List<long>();
         List<long> updatedListUuids = new List<long>();
-        List<long> affectedUuids = new List<long>();
-        List<long> updatedUuids = new List<long>();
+        List<long> updatedPCShortSublinkUuids = new List<long>();
+        List<long> updatedMobileShortSublinkUuids = new List<long>();
 
         List<MTabs> existingTabs;
 

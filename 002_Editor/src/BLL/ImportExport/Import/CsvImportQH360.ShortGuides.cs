@@ -139,7 +139,7 @@ namespace Editor.BLL.ImportExport.Import
 
                 // The UUID is recorded before the write, so it is listed as updated even if the
                 // statement then throws.
-                updatedUuids.Add(pMMobileShortSublinks.UUID);
+                updatedMobileShortSublinkUuids.Add(pMMobileShortSublinks.UUID);
                 DalFactory.EditorDB.MobileShortSublinks.SetParameter(vCmd, EditorTableColumn.UUID, pMMobileShortSublinks.UUID);
                 DalFactory.EditorDB.MobileShortSublinks.SetParameter(vCmd, pMMobileShortSublinks, vUpdateColumns.ToArray());
                 DalFactory.EditorDB.MobileShortSublinks.ExecuteNonQuery(vCmd);

@@ -137,7 +137,7 @@ namespace Editor.BLL.ImportExport.Import
                 }
 
                 // Record the key so later steps know this record changed in this import.
-                affectedUuids.Add(newModel.UUID);
+                updatedPCShortSublinkUuids.Add(newModel.UUID);
                 DalFactory.EditorDB.PCShortSublinks.SetParameter(dataCommand, EditorDBColumn.UUID, newModel.UUID);
                 DalFactory.EditorDB.PCShortSublinks.SetParameter(dataCommand, newModel, _UpdateColumns.ToArray());
                 DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(dataCommand);             

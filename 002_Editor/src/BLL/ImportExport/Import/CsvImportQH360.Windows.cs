@@ -312,7 +312,7 @@ namespace Editor.BLL.ImportExport.Import
 				}
 				// The UUID is recorded before the write, so it stays in the set even if the write
 				// throws.
-				updatedUuids2.Add(window.UUID);
+				updatedWindowUuids.Add(window.UUID);
 				((IBasic)DalFactory.EditorDB.Windows).SetParameter(dbCommand, StringTable.StringTable.Get(27442), window.UUID);
 				DalFactory.EditorDB.Windows.SetParameter(dbCommand, window, updatePredicate._UpdateColumns.ToArray());
 				((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(dbCommand);
