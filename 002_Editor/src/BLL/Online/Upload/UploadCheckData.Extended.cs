@@ -159,7 +159,7 @@ namespace Editor.BLL.Online.Upload
                 // Parallel.ForEach wraps worker exceptions in an AggregateException. The catch
                 // logs it and stops, so chunks that were not processed are dropped without any
                 // error being raised.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount), ShortSublinkCheckParallel);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount), CheckMobileShortSublinksByUuid);
             }
             catch (Exception ex)
             {
@@ -201,8 +201,8 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 // The ids are split by EditorConfig.TaskCount, and each chunk goes to
-                // LopparParallel on the thread pool.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), LopparParallel);
+                // CheckMobileShortSublinksByGroup on the thread pool.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckMobileShortSublinksByGroup);
             }
             catch (Exception ex)
             {
@@ -214,8 +214,8 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 // The ids are split by EditorConfig.TaskCount, and each chunk goes to
-                // UnitsParallel.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), UnitsParallel);
+                // CheckMobileShortSublinksByPlan.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckMobileShortSublinksByPlan);
             }
             catch (Exception ex)
             {
@@ -333,7 +333,7 @@ namespace Editor.BLL.Online.Upload
                 // Parents are collected first, and then the short guide check runs per account
                 // chunk.
                 CollectShortGuideParents(lstAccountId);
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount), ShortGuideCheckParallel);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount), CheckShortGuidesByUuid);
             }
             catch (Exception ex)
             {
@@ -370,8 +370,8 @@ namespace Editor.BLL.Online.Upload
             try
             {
                 // The ids are split by EditorConfig.TaskCount, and each chunk goes to
-                // SpecialParallel.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), SpecialParallel);
+                // CheckShortGuidesByGroup.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckShortGuidesByGroup);
             }
             catch (Exception ex)
             {
@@ -382,9 +382,9 @@ namespace Editor.BLL.Online.Upload
         {
             try
             {
-                // Each chunk goes to UpdateCreative. Despite the method name, this call blocks
+                // Each chunk goes to CheckShortGuidesByPlan. Despite the method name, this call blocks
                 // until every chunk is done.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), UpdateCreative);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckShortGuidesByPlan);
             }
             catch (Exception ex)
             {
@@ -496,7 +496,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // Parents are collected first, and then the phone check runs per account chunk.
                 CollectPhoneParents(lstAccountId);
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount), PhoneCheckParallel);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstAccountId, EditorConfig.TaskCount), CheckPhonesByUuid);
             }
             catch (Exception ex)
             {
@@ -532,8 +532,8 @@ namespace Editor.BLL.Online.Upload
         {
             try
             {
-                // Each chunk goes to UpdateGroup. Any failure is logged and not rethrown.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), UpdateGroup);
+                // Each chunk goes to CheckPhonesByGroup. Any failure is logged and not rethrown.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckPhonesByGroup);
             }
             catch (Exception ex)
             {
@@ -544,8 +544,8 @@ namespace Editor.BLL.Online.Upload
         {
             try
             {
-                // Each chunk goes to UpdatePlan. Any failure is logged and not rethrown.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), UpdatePlan);
+                // Each chunk goes to CheckPhonesByPlan. Any failure is logged and not rethrown.
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckPhonesByPlan);
             }
             catch (Exception ex)
             {

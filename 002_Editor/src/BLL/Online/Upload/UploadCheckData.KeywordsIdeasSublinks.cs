@@ -168,7 +168,7 @@ namespace Editor.BLL.Online.Upload
 
                 //数据分割
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
-                Parallel.ForEach(_PlanUuidsSplit, this.ProcessSublinkPlanBatch);
+                Parallel.ForEach(_PlanUuidsSplit, this.CheckSublinksByUuid);
             }
             catch (Exception ex)
             {
@@ -235,9 +235,9 @@ namespace Editor.BLL.Online.Upload
             {
                 //数据分割
                 var _GroupUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aGroupUuids, EditorConfig.TaskCount);
-                // Each group chunk is handled by ProcessGroupBatch on its own thread. The order
+                // Each group chunk is handled by CheckSublinksByGroup on its own thread. The order
                 // between chunks is not fixed.
-                Parallel.ForEach(_GroupUuidsSplit, this.ProcessGroupBatch);
+                Parallel.ForEach(_GroupUuidsSplit, this.CheckSublinksByGroup);
             }
             catch (Exception ex)
             {
@@ -257,7 +257,7 @@ namespace Editor.BLL.Online.Upload
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
                 // Same chunking as the other batch methods. Chunk size comes from
                 // EditorConfig.TaskCount, so changing it changes both chunk size and parallelism.
-                Parallel.ForEach(_PlanUuidsSplit, this.ProcessPlanBatch);
+                Parallel.ForEach(_PlanUuidsSplit, this.CheckSublinksByPlan);
             }
             catch (Exception ex)
             {
@@ -389,7 +389,7 @@ namespace Editor.BLL.Online.Upload
 
                 //数据分割
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
-                Parallel.ForEach(_PlanUuidsSplit, this.ProcessIdeaPlanBatch);
+                Parallel.ForEach(_PlanUuidsSplit, this.CheckIdeasByUuid);
             }
             catch (Exception ex)
             {
@@ -451,8 +451,8 @@ namespace Editor.BLL.Online.Upload
                 //数据分割
                 var _UuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aUuids, EditorConfig.TaskCount);
                 // Idea ids are split into chunks and each chunk is processed in parallel by
-                // ProcessIdeaBatch.
-                Parallel.ForEach(_UuidsSplit, this.ProcessIdeaBatch);
+                // CheckIdeasByGroup.
+                Parallel.ForEach(_UuidsSplit, this.CheckIdeasByGroup);
             }
             catch (Exception ex)
             {
@@ -471,8 +471,8 @@ namespace Editor.BLL.Online.Upload
                 //数据分割
                 var _UuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aUuids, EditorConfig.TaskCount);
                 // Keyword ids are split into chunks and each chunk is processed in parallel by
-                // ProcessKeywordBatch.
-                Parallel.ForEach(_UuidsSplit, this.ProcessKeywordBatch);
+                // CheckKeywordsByPlan.
+                Parallel.ForEach(_UuidsSplit, this.CheckKeywordsByPlan);
             }
             catch (Exception ex)
             {
@@ -611,7 +611,7 @@ namespace Editor.BLL.Online.Upload
                 var _PlanUuidsSplit = TaskSplitHelper<Int64>.SplitCollectionsByPer(aPlanUuids, EditorConfig.TaskCount);
                 // All chunks finish before the optional group step runs, because ForEach blocks
                 // until every chunk is done.
-                Parallel.ForEach(_PlanUuidsSplit, this.ProcessPlanGroupBatch);
+                Parallel.ForEach(_PlanUuidsSplit, this.CheckGroupsByPlan);
 
                 //判断是否需要获取组数据
                 if (isGetDataPlan)

@@ -178,51 +178,51 @@ namespace Editor.BLL.Online.Upload
         #region 各批（TaskSplitHelper 切分的一批UUID）的检查：no piece held them; each reads its rows by the batch's UUIDs
 
         // 计划、单元
-        private void CheckBatch(List<long> aPlanUuids) => LoadPlanRows(UuidWhere(nameof(JW_Plan.UUID), aPlanUuids));
-        private void CheckGroupBatch(List<long> aGroupUuids) => LoadGroupRows(UuidWhere(nameof(JW_Group.UUID), aGroupUuids));
-        private void ProcessPlanGroupBatch(List<long> aPlanUuids) => LoadGroupRows(UuidWhere(nameof(JW_Group.PlanUUID), aPlanUuids));
+        private void CheckPlansByUuid(List<long> aPlanUuids) => LoadPlanRows(UuidWhere(nameof(JW_Plan.UUID), aPlanUuids));
+        private void CheckGroupsByUuid(List<long> aGroupUuids) => LoadGroupRows(UuidWhere(nameof(JW_Group.UUID), aGroupUuids));
+        private void CheckGroupsByPlan(List<long> aPlanUuids) => LoadGroupRows(UuidWhere(nameof(JW_Group.PlanUUID), aPlanUuids));
 
         // 关键词（计划下）
-        private void ProcessKeywordBatch(List<long> aPlanUuids) => LoadKeywordData(UuidWhere(nameof(JW_Keyword.PlanUUID), aPlanUuids));
+        private void CheckKeywordsByPlan(List<long> aPlanUuids) => LoadKeywordData(UuidWhere(nameof(JW_Keyword.PlanUUID), aPlanUuids));
 
         // 创意：所选的、单元下的
-        private void ProcessIdeaPlanBatch(List<long> aUuids) => LoadIdeaData(UuidWhere(nameof(JW_Idea.UUID), aUuids));
-        private void ProcessIdeaBatch(List<long> aGroupUuids) => LoadIdeaData(UuidWhere(nameof(JW_Idea.GroupUUID), aGroupUuids));
+        private void CheckIdeasByUuid(List<long> aUuids) => LoadIdeaData(UuidWhere(nameof(JW_Idea.UUID), aUuids));
+        private void CheckIdeasByGroup(List<long> aGroupUuids) => LoadIdeaData(UuidWhere(nameof(JW_Idea.GroupUUID), aGroupUuids));
 
         // 子链：所选的、单元下的、计划下的
-        private void ProcessSublinkPlanBatch(List<long> aUuids) => LoadSublinkData(UuidWhere(nameof(JW_Sublink.UUID), aUuids));
-        private void ProcessGroupBatch(List<long> aGroupUuids) => LoadSublinkData(UuidWhere(nameof(JW_Sublink.GroupUUID), aGroupUuids));
-        private void ProcessPlanBatch(List<long> aPlanUuids) => LoadSublinkData(UuidWhere(nameof(JW_Sublink.PlanUUID), aPlanUuids));
+        private void CheckSublinksByUuid(List<long> aUuids) => LoadSublinkData(UuidWhere(nameof(JW_Sublink.UUID), aUuids));
+        private void CheckSublinksByGroup(List<long> aGroupUuids) => LoadSublinkData(UuidWhere(nameof(JW_Sublink.GroupUUID), aGroupUuids));
+        private void CheckSublinksByPlan(List<long> aPlanUuids) => LoadSublinkData(UuidWhere(nameof(JW_Sublink.PlanUUID), aPlanUuids));
 
         // 列表：所选的、单元下的、计划下的
-        private void _RepairPlanParent(List<long> aUuids) => LoadListRows(UuidWhere(nameof(JW_Lists.UUID), aUuids));
-        private void _RepairGroupParent(List<long> aGroupUuids) => LoadListRows(UuidWhere(nameof(JW_Lists.GroupUUID), aGroupUuids));
-        private void _RepairCreativeParent(List<long> aPlanUuids) => LoadListRows(UuidWhere(nameof(JW_Lists.PlanUUID), aPlanUuids));
+        private void CheckListsByUuid(List<long> aUuids) => LoadListRows(UuidWhere(nameof(JW_Lists.UUID), aUuids));
+        private void CheckListsByGroup(List<long> aGroupUuids) => LoadListRows(UuidWhere(nameof(JW_Lists.GroupUUID), aGroupUuids));
+        private void CheckListsByPlan(List<long> aPlanUuids) => LoadListRows(UuidWhere(nameof(JW_Lists.PlanUUID), aPlanUuids));
 
         // 链接：所选的、单元下的、计划下的
-        private void _RepairCreativePlanParent(List<long> aUuids) => LoadLinkRows(UuidWhere(nameof(JW_Links.UUID), aUuids));
-        private void _RepairCreativeGroupParent(List<long> aGroupUuids) => LoadLinkRows(UuidWhere(nameof(JW_Links.GroupUUID), aGroupUuids));
-        private void _RepairCreativeLinkParent(List<long> aPlanUuids) => LoadLinkRows(UuidWhere(nameof(JW_Links.PlanUUID), aPlanUuids));
+        private void CheckLinksByUuid(List<long> aUuids) => LoadLinkRows(UuidWhere(nameof(JW_Links.UUID), aUuids));
+        private void CheckLinksByGroup(List<long> aGroupUuids) => LoadLinkRows(UuidWhere(nameof(JW_Links.GroupUUID), aGroupUuids));
+        private void CheckLinksByPlan(List<long> aPlanUuids) => LoadLinkRows(UuidWhere(nameof(JW_Links.PlanUUID), aPlanUuids));
 
         // PC短链：所选的、单元下的、计划下的
-        private void _RepairShortPlan(List<long> aUuids) => LoadPCShortSublinkRows(UuidWhere(nameof(JW_PCShortSublinks.UUID), aUuids));
-        private void _RepairShortGroup(List<long> aGroupUuids) => LoadPCShortSublinkRows(UuidWhere(nameof(JW_PCShortSublinks.GroupUUID), aGroupUuids));
-        private void _RepairShortCreative(List<long> aPlanUuids) => LoadPCShortSublinkRows(UuidWhere(nameof(JW_PCShortSublinks.PlanUUID), aPlanUuids));
+        private void CheckPCShortSublinksByUuid(List<long> aUuids) => LoadPCShortSublinkRows(UuidWhere(nameof(JW_PCShortSublinks.UUID), aUuids));
+        private void CheckPCShortSublinksByGroup(List<long> aGroupUuids) => LoadPCShortSublinkRows(UuidWhere(nameof(JW_PCShortSublinks.GroupUUID), aGroupUuids));
+        private void CheckPCShortSublinksByPlan(List<long> aPlanUuids) => LoadPCShortSublinkRows(UuidWhere(nameof(JW_PCShortSublinks.PlanUUID), aPlanUuids));
 
         // 移动短链：所选的、单元下的、计划下的
-        private void ShortSublinkCheckParallel(List<long> aUuids) => LoadMobileShortSublinkStates(UuidWhere(nameof(JW_MobileShortSublinks.UUID), aUuids));
-        private void LopparParallel(List<long> aGroupUuids) => LoadMobileShortSublinkStates(UuidWhere(nameof(JW_MobileShortSublinks.GroupUUID), aGroupUuids));
-        private void UnitsParallel(List<long> aPlanUuids) => LoadMobileShortSublinkStates(UuidWhere(nameof(JW_MobileShortSublinks.PlanUUID), aPlanUuids));
+        private void CheckMobileShortSublinksByUuid(List<long> aUuids) => LoadMobileShortSublinkStates(UuidWhere(nameof(JW_MobileShortSublinks.UUID), aUuids));
+        private void CheckMobileShortSublinksByGroup(List<long> aGroupUuids) => LoadMobileShortSublinkStates(UuidWhere(nameof(JW_MobileShortSublinks.GroupUUID), aGroupUuids));
+        private void CheckMobileShortSublinksByPlan(List<long> aPlanUuids) => LoadMobileShortSublinkStates(UuidWhere(nameof(JW_MobileShortSublinks.PlanUUID), aPlanUuids));
 
         // 短引导：所选的、单元下的、计划下的
-        private void ShortGuideCheckParallel(List<long> aUuids) => LoadShortGuideStates(UuidWhere(nameof(JW_ShortGuides.UUID), aUuids));
-        private void SpecialParallel(List<long> aGroupUuids) => LoadShortGuideStates(UuidWhere(nameof(JW_ShortGuides.GroupUUID), aGroupUuids));
-        private void UpdateCreative(List<long> aPlanUuids) => LoadShortGuideStates(UuidWhere(nameof(JW_ShortGuides.PlanUUID), aPlanUuids));
+        private void CheckShortGuidesByUuid(List<long> aUuids) => LoadShortGuideStates(UuidWhere(nameof(JW_ShortGuides.UUID), aUuids));
+        private void CheckShortGuidesByGroup(List<long> aGroupUuids) => LoadShortGuideStates(UuidWhere(nameof(JW_ShortGuides.GroupUUID), aGroupUuids));
+        private void CheckShortGuidesByPlan(List<long> aPlanUuids) => LoadShortGuideStates(UuidWhere(nameof(JW_ShortGuides.PlanUUID), aPlanUuids));
 
         // 电话：所选的、单元下的、计划下的
-        private void PhoneCheckParallel(List<long> aUuids) => LoadPhoneStates(UuidWhere(nameof(JW_Phone.UUID), aUuids));
-        private void UpdateGroup(List<long> aGroupUuids) => LoadPhoneStates(UuidWhere(nameof(JW_Phone.GroupUUID), aGroupUuids));
-        private void UpdatePlan(List<long> aPlanUuids) => LoadPhoneStates(UuidWhere(nameof(JW_Phone.PlanUUID), aPlanUuids));
+        private void CheckPhonesByUuid(List<long> aUuids) => LoadPhoneStates(UuidWhere(nameof(JW_Phone.UUID), aUuids));
+        private void CheckPhonesByGroup(List<long> aGroupUuids) => LoadPhoneStates(UuidWhere(nameof(JW_Phone.GroupUUID), aGroupUuids));
+        private void CheckPhonesByPlan(List<long> aPlanUuids) => LoadPhoneStates(UuidWhere(nameof(JW_Phone.PlanUUID), aPlanUuids));
 
         #endregion
 

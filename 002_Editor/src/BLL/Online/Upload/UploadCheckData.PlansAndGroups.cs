@@ -264,9 +264,9 @@ namespace Editor.BLL.Online.Upload
         {
             try
             {
-                // Same chunking by EditorConfig.TaskCount; CheckGroupBatch runs concurrently on
+                // Same chunking by EditorConfig.TaskCount; CheckGroupsByUuid runs concurrently on
                 // separate chunks.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), CheckGroupBatch);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), CheckGroupsByUuid);
             }
             catch (Exception ex)
             {
@@ -365,7 +365,7 @@ namespace Editor.BLL.Online.Upload
             {
                 // Every chunk must finish before the optional reload pass, because
                 // Parallel.ForEach blocks until all chunks are done.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), CheckGroupBatch);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(groupUuids, EditorConfig.TaskCount), CheckGroupsByUuid);
                 if (reload)
                 {
                     RunGroupBatch(groupUuids);
@@ -465,7 +465,7 @@ namespace Editor.BLL.Online.Upload
         {
             try
             {
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(uuids, EditorConfig.TaskCount), CheckBatch);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(uuids, EditorConfig.TaskCount), CheckPlansByUuid);
             }
             catch (Exception ex)
             {

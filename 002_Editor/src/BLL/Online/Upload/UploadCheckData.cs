@@ -161,7 +161,7 @@ namespace Editor.BLL.Online.Upload
                 // so later steps still run.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                   {
-                      this._RepairPlanParent(_IdList);
+                      this.CheckListsByUuid(_IdList);
                   });
             }
             catch (Exception ex)
@@ -281,7 +281,7 @@ namespace Editor.BLL.Online.Upload
                 // EditorConfig.TaskCount.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairGroupParent(_IdList);
+                    this.CheckListsByGroup(_IdList);
                 });
             }
             catch (Exception ex)
@@ -300,7 +300,7 @@ namespace Editor.BLL.Online.Upload
                 // Same batching as above, for the creative-parent repair.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairCreativeParent(_IdList);
+                    this.CheckListsByPlan(_IdList);
                 });
             }
             catch (Exception ex)
@@ -429,7 +429,7 @@ namespace Editor.BLL.Online.Upload
                 this.ResolveLinkParents(listsItemIds);
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                   {
-                      this._RepairCreativePlanParent(_IdList);
+                      this.CheckLinksByUuid(_IdList);
                   });
             }
             catch (Exception ex)
@@ -511,7 +511,7 @@ namespace Editor.BLL.Online.Upload
                 // logged once for the whole run.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairCreativeGroupParent(_IdList);
+                    this.CheckLinksByGroup(_IdList);
                 });
             }
             catch (Exception ex)
@@ -530,7 +530,7 @@ namespace Editor.BLL.Online.Upload
                 // Same batching, for the link-parent repair.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairCreativeLinkParent(_IdList);
+                    this.CheckLinksByPlan(_IdList);
                 });
             }
             catch (Exception ex)
@@ -662,7 +662,7 @@ namespace Editor.BLL.Online.Upload
 
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairShortPlan(_IdList);
+                    this.CheckPCShortSublinksByUuid(_IdList);
                 });
             }
             catch (Exception ex)
@@ -743,7 +743,7 @@ namespace Editor.BLL.Online.Upload
                 // EditorConfig.TaskCount.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairShortGroup(_IdList);
+                    this.CheckPCShortSublinksByGroup(_IdList);
                 });
             }
             catch (Exception ex)
@@ -762,7 +762,7 @@ namespace Editor.BLL.Online.Upload
                 // Same batching, for the short-link creative repair.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(listsItemIds, EditorConfig.TaskCount), (_IdList) =>
                 {
-                    this._RepairShortCreative(_IdList);
+                    this.CheckPCShortSublinksByPlan(_IdList);
                 });
             }
             catch (Exception ex)
