@@ -196,7 +196,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private void ProcessBatchesInParallel(List<long> lstCheckData)
+        private void CheckMobileShortSublinksByGroupInParallel(List<long> lstCheckData)
         {
             try
             {
@@ -209,7 +209,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private void ProcessChunksInParallel(List<long> lstCheckData)
+        private void CheckMobileShortSublinksByPlanInParallel(List<long> lstCheckData)
         {
             try
             {
@@ -365,7 +365,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private void ProcessIdChunks(List<long> lstCheckData)
+        private void CheckShortGuidesByGroupInParallel(List<long> lstCheckData)
         {
             try
             {
@@ -378,12 +378,12 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private void ProcessIdChunksAsync(List<long> lstCheckData)
+        private void CheckShortGuidesByPlanInParallel(List<long> lstCheckData)
         {
             try
             {
-                // Each chunk goes to CheckShortGuidesByPlan. Despite the method name, this call blocks
-                // until every chunk is done.
+                // Each chunk goes to CheckShortGuidesByPlan. This call blocks until every chunk is
+                // done.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(lstCheckData, EditorConfig.TaskCount), CheckShortGuidesByPlan);
             }
             catch (Exception ex)
@@ -528,7 +528,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private void ProcessCheckChunks(List<long> lstCheckData)
+        private void CheckPhonesByGroupInParallel(List<long> lstCheckData)
         {
             try
             {
@@ -540,7 +540,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private void DispatchValueChunks(List<long> lstCheckData)
+        private void CheckPhonesByPlanInParallel(List<long> lstCheckData)
         {
             try
             {

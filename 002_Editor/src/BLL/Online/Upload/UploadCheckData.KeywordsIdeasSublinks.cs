@@ -229,7 +229,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="aGroupUuids"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ProcessGroupUuids(List<Int64> aGroupUuids)
+        private void CheckSublinksByGroupInParallel(List<Int64> aGroupUuids)
         {
             try
             {
@@ -249,7 +249,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="aPlanUuids"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ProcessPlanBatches(List<Int64> aPlanUuids)
+        private void CheckSublinksByPlanInParallel(List<Int64> aPlanUuids)
         {
             try
             {
@@ -444,7 +444,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="aUuids"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ProcessIdeaBatches(List<Int64> aUuids)
+        private void CheckIdeasByGroupInParallel(List<Int64> aUuids)
         {
             try
             {
@@ -464,7 +464,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         /// <param name="aUuids"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ProcessKeywordBatches(List<Int64> aUuids)
+        private void CheckKeywordsByPlanInParallel(List<Int64> aUuids)
         {
             try
             {

@@ -148,7 +148,7 @@ namespace Editor.BLL.Online.Upload
 
         /// <summary>
         /// 计划、其下的单元及各种行：计划行（RunBatchesParallel），其单元与按计划检查的行（ProcessPlanDetails），
-        /// 按单元检查的创意（ProcessIdeaBatches）
+        /// 按单元检查的创意（CheckIdeasByGroupInParallel）
         /// </summary>
         private void CheckPlansAndChildren(List<long> planUuids)
         {
@@ -159,7 +159,7 @@ namespace Editor.BLL.Online.Upload
             List<SqlWhere> wheres = new List<SqlWhere> { DalFactory.EditorDB.Group.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_Group.PlanUUID), planUuids) };
             List<long> groupUuids = GetUuids(BGroup.GetList(new DBHelper(taskCommand.Key).Conn, wheres, null, null), g => g.UUID);
             if (groupUuids.Count > 0)
-                ProcessIdeaBatches(groupUuids);
+                CheckIdeasByGroupInParallel(groupUuids);
         }
 
         private static List<long> GetUuids<T>(IEnumerable<T> aList, Func<T, long> aUuid)

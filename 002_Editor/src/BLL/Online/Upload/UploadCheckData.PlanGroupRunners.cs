@@ -184,7 +184,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanKeywords()
             {
-                Owner.ProcessKeywordBatches(aPlanUuids);
+                Owner.CheckKeywordsByPlanInParallel(aPlanUuids);
 
                 // processedCount is passed by ref, so the step count goes into the owner's shared
                 // field, not into a copy.
@@ -196,7 +196,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanSublinks()
             {
-                Owner.ProcessPlanBatches(aPlanUuids);
+                Owner.CheckSublinksByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -204,7 +204,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanPhones()
             {
-                Owner.DispatchValueChunks(aPlanUuids);
+                Owner.CheckPhonesByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -212,7 +212,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanShortGuides()
             {
-                Owner.ProcessIdChunksAsync(aPlanUuids);
+                Owner.CheckShortGuidesByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -246,7 +246,7 @@ namespace Editor.BLL.Online.Upload
 #endif
             internal void CheckPlanLists()
             {
-                Owner.ProcessListChunks(aPlanUuids);
+                Owner.CheckListsByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -254,7 +254,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanLinks()
             {
-                Owner.ProcessLinkChunks(aPlanUuids);
+                Owner.CheckLinksByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -262,7 +262,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanPCShortSublinks()
             {
-                Owner.ProcessPCShortSublinkChunks(aPlanUuids);
+                Owner.CheckPCShortSublinksByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -270,7 +270,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckPlanMobileShortSublinks()
             {
-                Owner.ProcessChunksInParallel(aPlanUuids);
+                Owner.CheckMobileShortSublinksByPlanInParallel(aPlanUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -288,7 +288,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupIdeas()
             {
-                Owner.ProcessIdeaBatches(aGroupUuids);
+                Owner.CheckIdeasByGroupInParallel(aGroupUuids);
 
                 // The step is counted only after the check returns. A step that throws leaves
                 // processedCount short by one.
@@ -298,7 +298,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupSublinks()
             {
-                Owner.ProcessGroupUuids(aGroupUuids);
+                Owner.CheckSublinksByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -306,7 +306,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupPhones()
             {
-                Owner.ProcessCheckChunks(aGroupUuids);
+                Owner.CheckPhonesByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -314,7 +314,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupShortGuides()
             {
-                Owner.ProcessIdChunks(aGroupUuids);
+                Owner.CheckShortGuidesByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -348,7 +348,7 @@ namespace Editor.BLL.Online.Upload
 #endif
             internal void CheckGroupLists()
             {
-                Owner.ProcessListBatches(aGroupUuids);
+                Owner.CheckListsByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -356,7 +356,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupLinks()
             {
-                Owner.ProcessLinkBatches(aGroupUuids);
+                Owner.CheckLinksByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -364,7 +364,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupPCShortSublinks()
             {
-                Owner.ProcessPCShortSublinkBatches(aGroupUuids);
+                Owner.CheckPCShortSublinksByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
@@ -372,7 +372,7 @@ namespace Editor.BLL.Online.Upload
 
             internal void CheckGroupMobileShortSublinks()
             {
-                Owner.ProcessBatchesInParallel(aGroupUuids);
+                Owner.CheckMobileShortSublinksByGroupInParallel(aGroupUuids);
 
                 Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
                 Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);

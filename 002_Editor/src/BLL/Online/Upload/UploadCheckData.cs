@@ -273,7 +273,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 分批处理计划
         /// </summary>
-        private void ProcessListBatches(List<long> listsItemIds)
+        private void CheckListsByGroupInParallel(List<long> listsItemIds)
         {
             try
             {
@@ -293,7 +293,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 分批处理计划
         /// </summary>
-        private void ProcessListChunks(List<long> listsItemIds)
+        private void CheckListsByPlanInParallel(List<long> listsItemIds)
         {
             try
             {
@@ -503,7 +503,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 分批处理创意
         /// </summary>
-        private void ProcessLinkBatches(List<long> listsItemIds)
+        private void CheckLinksByGroupInParallel(List<long> listsItemIds)
         {
             try
             {
@@ -523,7 +523,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 分批处理创意
         /// </summary>
-        private void ProcessLinkChunks(List<long> listsItemIds)
+        private void CheckLinksByPlanInParallel(List<long> listsItemIds)
         {
             try
             {
@@ -735,7 +735,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 分批处理短链
         /// </summary>
-        private void ProcessPCShortSublinkBatches(List<long> listsItemIds)
+        private void CheckPCShortSublinksByGroupInParallel(List<long> listsItemIds)
         {
             try
             {
@@ -755,7 +755,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 分批处理短链
         /// </summary>
-        private void ProcessPCShortSublinkChunks(List<long> listsItemIds)
+        private void CheckPCShortSublinksByPlanInParallel(List<long> listsItemIds)
         {
             try
             {
