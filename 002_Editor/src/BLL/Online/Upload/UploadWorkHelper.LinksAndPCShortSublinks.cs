@@ -246,7 +246,7 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
-        /// Splits the link ids into batches by EditorConfig.TaskCount and runs SaveSubLinkUpdate on
+        /// Splits the link ids into batches by EditorConfig.TaskCount and runs RefreshLinkOnlineStatus on
         /// each batch, one at a time, because every batch shares the same DbConnection.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -264,7 +264,7 @@ namespace Editor.BLL.Online.Upload
                 // Parallel.ForEach returns only after every batch has finished. An exception from
                 // any batch reaches the catch below as an AggregateException, and there it is only
                 // logged.
-                Parallel.ForEach(tasks, new ParallelOptions { MaxDegreeOfParallelism = 1 }, c => SaveSubLinkUpdate(conn, c));
+                Parallel.ForEach(tasks, new ParallelOptions { MaxDegreeOfParallelism = 1 }, c => RefreshLinkOnlineStatus(conn, c));
             }
             catch (Exception ex)
             {

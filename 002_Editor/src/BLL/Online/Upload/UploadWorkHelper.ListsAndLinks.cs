@@ -423,7 +423,7 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
-        /// Splits the ids by EditorConfig.TaskCount and runs UpdateTreeBatch for each part on the
+        /// Splits the ids by EditorConfig.TaskCount and runs RefreshListOnlineStatus for each part on the
         /// same connection, one part at a time. An exception from any part is logged here and does not
         /// reach the caller, so UpdateItems still reports success.
         /// </summary>
@@ -441,7 +441,7 @@ namespace Editor.BLL.Online.Upload
 
                 System.Threading.Tasks.Parallel.ForEach(splitItems, new ParallelOptions { MaxDegreeOfParallelism = 1 }, aItems =>
                 {
-                    UpdateTreeBatch(c, aItems);
+                    RefreshListOnlineStatus(c, aItems);
                 });
             }
             catch (Exception ex)

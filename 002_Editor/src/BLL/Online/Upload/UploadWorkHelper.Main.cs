@@ -362,7 +362,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 电话修改后：上线状态随暂停
         /// </summary>
-        private void UploadTaskModify(DbConnection aConn, List<long> aUuids)
+        private void RefreshPhoneOnlineStatus(DbConnection aConn, List<long> aUuids)
         {
             RefreshOnlineStatus(aConn, aUuids, JW_Phone.TableName, EOnlineStatus.Phone_Passed, EOnlineStatus.Phone_Pause, DalFactory.EditorDB.Phone.ExecuteNonQuery);
         }
@@ -378,7 +378,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 列表修改后：上线状态随暂停
         /// </summary>
-        private void UpdateTreeBatch(DbConnection aConn, List<long> aUuids)
+        private void RefreshListOnlineStatus(DbConnection aConn, List<long> aUuids)
         {
             RefreshOnlineStatus(aConn, aUuids, JW_Lists.TableName, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause, DalFactory.EditorDB.Lists.ExecuteNonQuery);
         }
@@ -386,7 +386,7 @@ namespace Editor.BLL.Online.Upload
         /// <summary>
         /// 链接修改后：上线状态随暂停
         /// </summary>
-        private void SaveSubLinkUpdate(DbConnection aConn, List<long> aUuids)
+        private void RefreshLinkOnlineStatus(DbConnection aConn, List<long> aUuids)
         {
             RefreshOnlineStatus(aConn, aUuids, JW_Links.TableName, EOnlineStatus.FengWu_Passed, EOnlineStatus.FengWu_Pause, DalFactory.EditorDB.Links.ExecuteNonQuery);
         }

@@ -121,7 +121,7 @@ namespace Editor.BLL.Online.Upload
                     return;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(d, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (SubIDs) =>
                {
-                   UploadTaskModify(c, SubIDs);
+                   RefreshPhoneOnlineStatus(c, SubIDs);
                });
             }
             catch (Exception ex)
