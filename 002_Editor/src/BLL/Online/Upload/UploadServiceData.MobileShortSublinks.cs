@@ -106,7 +106,7 @@ namespace Editor.BLL.Online.Upload
                 List<MMobileShortSublinks> list = datas;
                 // This map holds the ids that failed. Any item whose ID is not in it is counted as
                 // a success after the request.
-                ConcurrentDictionary<long, long> cttr_result = new ConcurrentDictionary<long, long>();
+                ConcurrentDictionary<long, long> failedIds = new ConcurrentDictionary<long, long>();
                 fengwuUpdateStatusByIdListReq req = BuildStatusRequest(list);
                 if (req != null)
                 {
@@ -127,7 +127,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (var item in list)
                         {
-                            cttr_result[item.ID] = item.ID;
+                            failedIds[item.ID] = item.ID;
                         }
                         foreach (var item in list)
                         {
@@ -141,7 +141,7 @@ namespace Editor.BLL.Online.Upload
                     // none of them reach the success pass.
                     foreach (var item in datas)
                     {
-                        cttr_result[item.ID] = item.ID;
+                        failedIds[item.ID] = item.ID;
 
                         AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), null);//数据格式不对
                     }
@@ -150,7 +150,7 @@ namespace Editor.BLL.Online.Upload
                 //除了请求状态异常，那么这里记统一记录成功
                 foreach (var item in datas)
                 {
-                    if (!cttr_result.ContainsKey(item.ID))
+                    if (!failedIds.ContainsKey(item.ID))
                     {
                         AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, 
                             item.PlanID, item.GroupUUID, item.GroupID);
@@ -183,7 +183,7 @@ namespace Editor.BLL.Online.Upload
 
                 // This map holds the IDs that failed in either step. The edit step fills it first,
                 // so an item that failed to edit is never sent for a status change.
-                ConcurrentDictionary<long, long> ___isOK_cttr = new ConcurrentDictionary<long, long>();
+                ConcurrentDictionary<long, long> failedIds = new ConcurrentDictionary<long, long>();
 
                 List<MMobileShortSublinks> lst_mod = new List<MMobileShortSublinks>(); //需要修改的数据
 
@@ -192,7 +192,7 @@ namespace Editor.BLL.Online.Upload
                 // its Bak copy.
                 foreach (var item in datas)
                 {
-                    if (!___isOK_cttr.ContainsKey(item.ID))
+                    if (!failedIds.ContainsKey(item.ID))
                     {
                         if (item.Text1 != item.Text1Bak) lst_mod.Add(item);
                         else if (item.Text2 != item.Text2Bak) lst_mod.Add(item);
@@ -239,7 +239,7 @@ namespace Editor.BLL.Online.Upload
                                 // each ID into them, so the keys match item.ID.
                                 foreach (var item in req)
                                 {
-                                    ___isOK_cttr[item.id] = item.id;
+                                    failedIds[item.id] = item.id;
                                 }
                                 foreach (var item in lst_mod)
                                 {
@@ -275,7 +275,7 @@ namespace Editor.BLL.Online.Upload
                                         failureItem.desc = atmp.desc;
                                         failureItem.message = atmp.message;
 
-                                        ___isOK_cttr[tmp.ID] = tmp.ID;
+                                        failedIds[tmp.ID] = tmp.ID;
                                         AddFailureResult(ref result, tmp.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                                     }
                                 }
@@ -285,7 +285,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             foreach (var item in lst_mod)
                             {
-                                ___isOK_cttr[item.ID] = item.ID;
+                                failedIds[item.ID] = item.ID;
                                 AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), null);
                             }
                         }
@@ -298,7 +298,7 @@ namespace Editor.BLL.Online.Upload
                     // have not already failed are checked, by comparing Pause with PauseBak.
                     foreach (var item in datas)
                     {
-                        if (!___isOK_cttr.ContainsKey(item.ID))
+                        if (!failedIds.ContainsKey(item.ID))
                         {
                             if (item.Pause != item.PauseBak)
                             {
@@ -328,7 +328,7 @@ namespace Editor.BLL.Online.Upload
 
                                 foreach (var item2 in pauseGroup)
                                 {
-                                    ___isOK_cttr[item2.ID] = item2.ID;
+                                    failedIds[item2.ID] = item2.ID;
                                 }
 
                                 foreach (var item2 in pauseGroup)
@@ -343,7 +343,7 @@ namespace Editor.BLL.Online.Upload
                 //除了请求状态异常，那么这里记统一记录成功
                 foreach (var item in datas)
                 {
-                    if (!___isOK_cttr.ContainsKey(item.ID))
+                    if (!failedIds.ContainsKey(item.ID))
                     {
                         AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, 
                             item.PlanID, item.GroupUUID, item.GroupID);
