@@ -28,7 +28,7 @@ namespace Editor.Bll.Validate.Template
               JW_SeniorCss seniorcss = (JW_SeniorCss)aData;
 
               if (CommonValidate.IsNullOrEmpty(seniorcss.Title))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TITLE_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TITLE_NOTEMPTY);
               tStr = seniorcss.Title;
 
               ValidResult vr = CommonValidate.TitleWildValid(tStr);
@@ -47,14 +47,14 @@ namespace Editor.Bll.Validate.Template
               tStr = MyTools.GetPunctuationString(tStr);
               tLength = CommonValidate.GetLength(tStr);
               if (tLength>32||tLength<16)
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TITLE_LENGTH2);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TITLE_LENGTH2);
                
               //图片;
               if (CommonValidate.IsNullOrEmpty(seniorcss.PicImg))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_PICIMG_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_PICIMG_NOTEMPTY);
                            
               if (CommonValidate.IsNullOrEmpty(seniorcss.Desc1Text))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
               //描述
               tStr = seniorcss.Desc1Text;
               vr=CommonValidate.DescWildValid(tStr);
@@ -75,9 +75,9 @@ namespace Editor.Bll.Validate.Template
               //描述1
               tLength = CommonValidate.GetLength(tStr);
               if (tLength > 36 || tLength < 16)
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
               if (CommonValidate.IsNullOrEmpty(seniorcss.Desc2Text))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
               tStr = seniorcss.Desc2Text;
               vr=CommonValidate.DescWildValid(tStr);
               if (vr != null && vr.IsError)
@@ -95,11 +95,11 @@ namespace Editor.Bll.Validate.Template
               //描述2
               tLength = CommonValidate.GetLength(tStr);
               if (tLength > 36 || tLength < 16)
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
 
 
               if (CommonValidate.IsNullOrEmpty(seniorcss.Desc3Text))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
               tStr = seniorcss.Desc3Text;
               vr=CommonValidate.DescWildValid(tStr);
               if (vr != null && vr.IsError)
@@ -117,12 +117,12 @@ namespace Editor.Bll.Validate.Template
               //描述3
               tLength = CommonValidate.GetLength(tStr);
               if (tLength > 36 || tLength < 16)
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
               //显示URL
               if (CommonValidate.IsNullOrEmpty(seniorcss.ShowUrl))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_SHOWURL_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_SHOWURL_NOTEMPTY);
               if (CommonValidate.GetLength(seniorcss.ShowUrl)>36)
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_SHOWURL_LENGTH);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_SHOWURL_LENGTH);
               if ((seniorcss.ShowUrl.ToLower().StartsWith("os.cn")) || (seniorcss.ShowUrl.ToLower().StartsWith("os.c")))
               {
                   return ErrorManager.GetValidationResult(Domain.Error.ShowMessage.REC_UNSUPPORT_OSCN_DEMAIN_FOR_DATA);
@@ -131,20 +131,20 @@ namespace Editor.Bll.Validate.Template
           
 
               if (!CommonValidate.DomainValid(aKey, seniorcss.ShowUrl,true))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_SHOWURL_DOMAIN);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_SHOWURL_DOMAIN);
               //落地页URL
               if (CommonValidate.IsNullOrEmpty(seniorcss.TargetUrl))
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TARGETURL_NOTEMPTY);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TARGETURL_NOTEMPTY);
               //1024 byte
               if (CommonValidate.GetLength(seniorcss.TargetUrl) > 1024)
-                  return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TARGETURL_LENGTH);
+                  return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TARGETURL_LENGTH);
 
               if (!CommonValidate.CheckURLHttpHeader(seniorcss.TargetUrl))
               {
                   return ErrorManager.GetValidationResult(Domain.Error.ShowMessage.SENIORCSS_UI_TARGETURL);
               }
               if (!CommonValidate.DomainValid(aKey, seniorcss.TargetUrl,false))
-                      return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TARGETURL_DOMAIN);
+                      return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TARGETURL_DOMAIN);
               
           }
           catch (Exception error)
@@ -176,7 +176,7 @@ namespace Editor.Bll.Validate.Template
                   case DataForSeniorCss.DB_F_TITLE:
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TITLE_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TITLE_NOTEMPTY);
                       ValidResult vr = CommonValidate.TitleWildValid(tStr);
                       if (vr != null && vr.IsError)
                       {
@@ -193,7 +193,7 @@ namespace Editor.Bll.Validate.Template
                       tStr = MyTools.GetPunctuationString(tStr);
                       tLength = CommonValidate.GetLength(tStr);
                       if (tLength>32||tLength<16)
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TITLE_LENGTH2);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TITLE_LENGTH2);
 
                       break;
 
@@ -201,13 +201,13 @@ namespace Editor.Bll.Validate.Template
                       //图片;
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_PICIMG_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_PICIMG_NOTEMPTY);
 
                       break;
                   case DataForSeniorCss.DB_F_DESC_1TXT:
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
                       vr = CommonValidate.DescWildValid(tStr);
                       if (vr != null && vr.IsError)
                       {
@@ -226,13 +226,13 @@ namespace Editor.Bll.Validate.Template
                       //描述1
                       tLength = CommonValidate.GetLength(tStr);
                       if (tLength > 36 || tLength < 16)
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
 
                       break;
                   case DataForSeniorCss.DB_F_DESC_2TXT:
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
                       tStr = MyConvert.ToString(aData);
                       vr = CommonValidate.DescWildValid(tStr);
                       if (vr != null && vr.IsError)
@@ -250,12 +250,12 @@ namespace Editor.Bll.Validate.Template
                       //描述2
                       tLength = CommonValidate.GetLength(tStr);
                       if (tLength > 36 || tLength < 16)
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
                       break;
                   case DataForSeniorCss.DB_F_DESC_3TXT:
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC1TEXT_NOTEMPTY);
                       tStr = MyConvert.ToString(aData);
                       vr = CommonValidate.DescWildValid(tStr);
                       if (vr != null && vr.IsError)
@@ -273,15 +273,15 @@ namespace Editor.Bll.Validate.Template
                       //描述3
                       tLength = CommonValidate.GetLength(tStr);
                       if (tLength > 36 || tLength < 16)
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_DESC_LENGTH2);
                       break;
                   case DataForSeniorCss.DB_F_SHOW_URL:
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_SHOWURL_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_SHOWURL_NOTEMPTY);
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.GetLength(tStr)>36)
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_SHOWURL_LENGTH);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_SHOWURL_LENGTH);
 
                       if ((tStr.ToLower().StartsWith("os.cn")) || (tStr.ToLower().StartsWith("os.c")))
                       {
@@ -291,22 +291,22 @@ namespace Editor.Bll.Validate.Template
 
                       //这里专门检查域名
                       if (!CommonValidate.DomainValid(aKey, tStr, true))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_SHOWURL_DOMAIN);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_SHOWURL_DOMAIN);
                       break;
                   case DataForSeniorCss.DB_F_TARGET_URL:
                       tStr = MyConvert.ToString(aData);
                       if (CommonValidate.IsNullOrEmpty(tStr))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TARGETURL_NOTEMPTY);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TARGETURL_NOTEMPTY);
                       //1024 byte
                       if (CommonValidate.GetLength(tStr) > 1024)
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TARGETURL_LENGTH);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TARGETURL_LENGTH);
 
                       if (!CommonValidate.CheckURLHttpHeader(tStr))
                       {
                           return ErrorManager.GetValidationResult(Domain.Error.ShowMessage.SENIORCSS_UI_TARGETURL);
                       }
                       if (!CommonValidate.DomainValid(aKey, tStr, false))
-                          return ErrorManager.GetValidationResult((long)ErrorCode.VALID_SENIORCSS_TARGETURL_DOMAIN);
+                          return ErrorManager.GetValidationResult(ErrorCode.VALID_SENIORCSS_TARGETURL_DOMAIN);
                       break;
 
               }
