@@ -106,14 +106,14 @@ namespace Editor.BLL.Online.Upload
                 if (flag == false && mLists.ConflictsStatus != 0)
                 {
                     item.Code = (long)mLists.ConflictsStatus;
-                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult((long)mLists.ConflictsStatus).Message);
+                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult(mLists.ConflictsStatus).Message);
                     flag = true;
                 }
                 //重复数据
                 if (flag == false && mLists.RepeatStatus != 0)
                 {
                     item.Code = (long)mLists.RepeatStatus;
-                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult((long)mLists.RepeatStatus).Message);
+                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult(mLists.RepeatStatus).Message);
                     flag = true;
                 }
                 //本地检测有报错
@@ -381,14 +381,14 @@ namespace Editor.BLL.Online.Upload
                 if (flag == false && mLinks.ConflictsStatus != 0)
                 {
                     item.Code = (long)mLinks.ConflictsStatus;
-                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult((long)mLinks.ConflictsStatus).Message);
+                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult(mLinks.ConflictsStatus).Message);
                     flag = true;
                 }
                 //重复数据
                 if (flag == false && mLinks.RepeatStatus != 0)
                 {
                     item.Code = (long)mLinks.RepeatStatus;
-                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult((long)mLinks.RepeatStatus).Message);
+                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult(mLinks.RepeatStatus).Message);
                     flag = true;
                 }
                 //本地检测有报错
@@ -615,14 +615,14 @@ namespace Editor.BLL.Online.Upload
                 if (flag == false && mLists.ConflictsStatus != 0)
                 {
                     item.Code = (long)mLists.ConflictsStatus;
-                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult((long)mLists.ConflictsStatus).Message);
+                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult(mLists.ConflictsStatus).Message);
                     flag = true;
                 }
                 //重复数据
                 if (flag == false && mLists.RepeatStatus != 0)
                 {
                     item.Code = (long)mLists.RepeatStatus;
-                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult((long)mLists.RepeatStatus).Message);
+                    item.Desc = stringReference.GetReference(ErrorManager.GetValidationResult(mLists.RepeatStatus).Message);
                     flag = true;
                 }
                 //本地检测有报错
