@@ -407,9 +407,9 @@ namespace Editor.BLL.EditorDB
 		}
         /// <summary>
         /// Copies aData into every group whose UUID is in the batch. It holds the counters and
-        /// flags shared with the ail reader callback.
+        /// flags shared with the CopyReaderContext reader callback.
         /// </summary>
-        private sealed class aik
+        private sealed class CopyTaskContext
         {
             public TaskCommand aComm;
 
@@ -432,7 +432,7 @@ namespace Editor.BLL.EditorDB
             public SqlColumn[] _ParentSelectColumns;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public aik()
+            public CopyTaskContext()
             {
                 NJexmoPeeBQTXfhhygw.TPF3WPP1a9VANXKtexs.iW35GyhzjxjSR();
             }
@@ -442,7 +442,7 @@ namespace Editor.BLL.EditorDB
             /// finally. ReadGroups is only a callback and cannot know when the reader is done.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-			internal void gtj(List<long> taskUuid)
+			internal void CopyBatch(List<long> taskUuid)
 			{
 				try
 				{
@@ -459,7 +459,7 @@ namespace Editor.BLL.EditorDB
 							// produces one inserted copy.
 							SqlWhere item = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 							list.Add(item);
-							ail groupReader = new ail();
+							CopyReaderContext groupReader = new CopyReaderContext();
 							groupReader.Owner = this;
 							groupReader._InsertComm = BSeniorAndroidMultiSupremacy.mDal.GetInsertCommand(this._DBHelper.Conn);
 							try
@@ -487,17 +487,17 @@ namespace Editor.BLL.EditorDB
 			}
 		}
         /// <summary>
-        /// Reader callback for aik. It inserts one copy of Owner.aData for each group row, reusing
+        /// Reader callback for CopyTaskContext. It inserts one copy of Owner.aData for each group row, reusing
         /// one insert command.
         /// </summary>
-        private sealed class ail
+        private sealed class CopyReaderContext
         {
             public DbCommand _InsertComm;
 
-            public aik Owner;
+            public CopyTaskContext Owner;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public ail()
+            public CopyReaderContext()
             {
                 NJexmoPeeBQTXfhhygw.TPF3WPP1a9VANXKtexs.iW35GyhzjxjSR();
             }
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
         /// Undoes deletions for one batch. Rows tagged Add are removed outright, and all others are
         /// restored.
         /// </summary>
-        private sealed class aim
+        private sealed class RestoreTaskContext
         {
             public TaskCommand aComm;
 
@@ -575,13 +575,13 @@ namespace Editor.BLL.EditorDB
             public int _TaskTotalCount;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public aim()
+            public RestoreTaskContext()
             {
                 NJexmoPeeBQTXfhhygw.TPF3WPP1a9VANXKtexs.iW35GyhzjxjSR();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-			internal void gtm(List<long> taskUuid)
+			internal void RestoreBatch(List<long> taskUuid)
 			{
 				try
 				{
