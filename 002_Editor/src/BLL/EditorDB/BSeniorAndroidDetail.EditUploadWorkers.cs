@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
     {
         #region 批量修改
 
-        private sealed partial class ahu
+        private sealed partial class ImageEditWorker
         {
             /// <summary>
             /// Applies the bulk replacement to the given UUIDs. Each row is written with refreshed
@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    if (gnv.aComm.IsCancel)
+                    if (State.aComm.IsCancel)
                     {
                         return;
                     }
@@ -45,14 +45,14 @@ namespace Editor.BLL.EditorDB
                     var sqlWhere = new List<SqlWhere>();
                     var whereUUID = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), taskUuid);
                     sqlWhere.Add(whereUUID);
-                    using (var _SelectComm = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectCommand(gnv._DBHelper.Conn, sqlWhere, null, null))
+                    using (var _SelectComm = DalFactory.EditorDB.SeniorAndroidDetail.GetSelectCommand(State._DBHelper.Conn, sqlWhere, null, null))
                     {
                         #region UPDATE
                         // The update and tag commands are built once for all rows. Only the UUID
                         // and column parameters are rebound for each row inside the loop.
-                        using (var _UpdateComm = DalFactory.EditorDB.SeniorAndroidDetail.GetUpdateCommand(gnv._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var _UpdateComm = DalFactory.EditorDB.SeniorAndroidDetail.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (var _TagCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetDefaultTagCommand(gnv._DBHelper.Conn, 0))
+                            using (var _TagCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetDefaultTagCommand(State._DBHelper.Conn, 0))
                             {
                                 using (var _Reader = DalFactory.EditorDB.SeniorAndroidDetail.ExecuteReader(_SelectComm))
                                 {
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                                                 return;
                                             }
 
-                                            if (gnv.aComm.IsCancel)
+                                            if (State.aComm.IsCancel)
                                             {
                                                 return;
                                             }
@@ -84,10 +84,10 @@ namespace Editor.BLL.EditorDB
                                             // Rows where the replacement changes nothing are not
                                             // written. They still advance the progress count, so
                                             // progress still reaches the total.
-                                            if (!ImageEditFun(_Model, gnv.aData))
+                                            if (!ImageEditFun(_Model, State.aData))
                                             {
                                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
-                                                gnv.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                                State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                                 continue;
                                             }
                                             #endregion
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
                                             #region 验证
                                             // Only the columns in the edit data are validated, and
                                             // the results feed the row's LocalStatus error list.
-                                            var vr_list = ToValid(gnv.aKey, _Model, gnv.aData.Coloums, true);
+                                            var vr_list = ToValid(State.aKey, _Model, State.aData.Coloums, true);
                                             List<LocalStatusModel> error_list = null;
                                             if (vr_list != null && vr_list.Count > 0)
                                             {
@@ -177,15 +177,15 @@ namespace Editor.BLL.EditorDB
                                             #region 更新内存状态树
                                             // The group of each changed row is recorded so its
                                             // node in the tree can show as edited.
-                                            gnv._TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
+                                            State._TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
                                             #endregion
 
                                             Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
-                                            gnv.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                            State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 
                                             // Only rows actually written count as successes.
                                             // Skipped rows add to progress only.
-                                            Pro.Common.MyTools.CountIncrement(ref gnv._EditResult.SuccessCount);
+                                            Pro.Common.MyTools.CountIncrement(ref State._EditResult.SuccessCount);
                                         }
                                     }
                                 }

@@ -8,7 +8,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroidDetail
     {
         /// <summary>
-        /// 批量替换图片的任务状态, which .EditUploadWorkers's worker (ahu) reads through gnv.
+        /// 批量替换图片的任务状态, which .EditUploadWorkers's worker (ImageEditWorker) reads through State.
         /// </summary>
         private sealed class ImageEditState
         {
@@ -20,9 +20,9 @@ namespace Editor.BLL.EditorDB
             public AdvEditResult _EditResult;
         }
 
-        private sealed partial class ahu
+        private sealed partial class ImageEditWorker
         {
-            public ImageEditState gnv;
+            public ImageEditState State;
             public bool _TaskResult;
             public List<string> _UpdateColumns;
             public int _TaskCurrentCount;
