@@ -25,7 +25,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorAndroidMulti
     {
 
-        private sealed partial class bmz
+        private sealed partial class UrlEditWorker
         {
             /// <summary>
             /// Processes one chunk of record IDs for a URL edit. Once _TaskResult is false, this
@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
                     {
                         return;
                     }
-                    if (jpj.aComm.IsCancel)
+                    if (State.aComm.IsCancel)
                     {
                         return;
                     }
@@ -49,9 +49,9 @@ namespace Editor.BLL.EditorDB
                     whereList.Add(uuidWhere);
                     // The update and tag commands are built once per chunk and rebound for each
                     // row. Every row must set all of their parameters again before executing.
-                    using (DbCommand selectCommand = _dal.GetSelectCommand(jpj._DBHelper.Conn, whereList, null, null, null))
-                    using (DbCommand updateCommand = _dal.GetUpdateCommand(jpj._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(jpj._DBHelper.Conn, 0L))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(State._DBHelper.Conn, whereList, null, null, null))
+                    using (DbCommand updateCommand = _dal.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
                     using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 return;
                             }
-                            if (jpj.aComm.IsCancel)
+                            if (State.aComm.IsCancel)
                             {
                                 return;
                             }
@@ -75,15 +75,15 @@ namespace Editor.BLL.EditorDB
                             // A record the edit leaves unchanged still advances progress, so the
                             // count can reach the total. It is neither saved nor counted as a
                             // success.
-                            if (!URLEditFun(model, jpj.aData))
+                            if (!URLEditFun(model, State.aData))
                             {
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
-                                jpj.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 continue;
                             }
                             // Only the edited columns are re-validated. Errors stored for other
                             // columns are carried over from LocalStatus untouched.
-                            List<ValidResult> validResults = ToValid(jpj.aKey, model, jpj.aData.Coloums, true);
+                            List<ValidResult> validResults = ToValid(State.aKey, model, State.aData.Coloums, true);
                             List<LocalStatusModel> newStatus = null;
                             if (validResults != null && validResults.Count > 0)
                             {
@@ -107,13 +107,13 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    oldStatus.RemoveAll(jpj.jph);
+                                    oldStatus.RemoveAll(State.MatchesEditedColumn);
                                 }
                                 oldStatus.AddRange(newStatus);
                             }
                             else if (oldStatus != null)
                             {
-                                oldStatus.RemoveAll(jpj.jpi);
+                                oldStatus.RemoveAll(State.MatchesClearedColumn);
                             }
                             // An empty list is stored as an empty string, not as an empty JSON
                             // array.
@@ -145,10 +145,10 @@ namespace Editor.BLL.EditorDB
                                 _dal.ExecuteNonQuery(tagCommand);
                             }
                             // Records the group of the edited record for the tree status.
-                            jpj._TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
+                            State._TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                            jpj.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
-                            MyTools.CountIncrement(ref jpj._EditResult.SuccessCount);
+                            State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                            MyTools.CountIncrement(ref State._EditResult.SuccessCount);
                         }
                     }
                 }
@@ -532,7 +532,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        private sealed partial class bnf
+        private sealed partial class WordInsertWorker
         {
             /// <summary>
             /// Per-task flag, columns, counters and timestamp for a word insert. Shared data sits

@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// What BSeniorAndroidMulti.7 reads and no piece that builds declares: the sort of app-library links by slot
-    /// (IndexFilters.Instance.CompareIndex), declared once here; the URL-edit worker bmz's state (.8 declares those
+    /// (IndexFilters.Instance.CompareIndex), declared once here; the URL-edit worker UrlEditWorker's state (.8 declares those
     /// of the other workers), and the row steps .8 and .9 call and no piece holds: URLEditFun (URLEditModel),
     /// ImageEditFun, the word replace (IsReplaceWordTarget), insert (IsEditTarget) and delete
     /// (IsDeleteWordTarget), each on the named text or address columns, an address through the URL-aware edit.
@@ -28,14 +28,14 @@ namespace Editor.BLL.EditorDB
                 return a.index.CompareTo(b.index);
             }
         }
-        private sealed partial class bmz
+        private sealed partial class UrlEditWorker
         {
             public bool _TaskResult;
             public List<string> _UpdateColumns;
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
             public DateTime _UpdateTime;
-            public UrlEditState jpj;
+            public UrlEditState State;
         }
 
         private sealed class UrlEditState
@@ -47,12 +47,12 @@ namespace Editor.BLL.EditorDB
             public TreeEditStatusFactory _TreeStatus;
             public AdvEditResult _EditResult;
 
-            internal bool jph(LocalStatusModel status)
+            internal bool MatchesEditedColumn(LocalStatusModel status)
             {
                 return aData.Coloums.Contains(status.ColumnName);
             }
 
-            internal bool jpi(LocalStatusModel status)
+            internal bool MatchesClearedColumn(LocalStatusModel status)
             {
                 return aData.Coloums.Contains(status.ColumnName);
             }

@@ -19,7 +19,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAndroidMulti
     {
-        private sealed partial class bnf
+        private sealed partial class WordInsertWorker
         {
             /// <summary>
             /// Processes one batch of edited rows by UUID. Any failure clears _TaskResult, so later
