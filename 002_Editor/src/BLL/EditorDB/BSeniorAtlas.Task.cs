@@ -8,13 +8,13 @@ using System.Text.RegularExpressions;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAtlas.WordEditWorkers reads and no piece holds: the replace worker akl's state (its `gxl` inputs and its
+    /// What BSeniorAtlas.WordEditWorkers reads and no piece holds: the replace worker ReplaceEditTask's state (its `State` inputs and its
     /// counters, in the form of .WordEditWorkers's InsertEditState/InsertEditTask); its row steps' names (CommonEdit, InsertEdit,
     /// DeleteEdit) call the first commit's row steps, .PasteUrlReplace's WordReplaceEditFun and .WordAndImageEdit's WordInsert and WordDelete.
     /// </summary>
     public partial class BSeniorAtlas
     {
-        private sealed partial class akl
+        private sealed partial class ReplaceEditTask
         {
             public bool _TaskResult;
             public List<string> _UpdateColumns;
@@ -22,7 +22,7 @@ namespace Editor.BLL.EditorDB
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
             public DateTime _UpdateTime;
-            public ReplaceEditState gxl;
+            public ReplaceEditState State;
         }
 
         private sealed class ReplaceEditState

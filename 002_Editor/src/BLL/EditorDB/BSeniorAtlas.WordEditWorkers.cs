@@ -22,12 +22,12 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 普通替换的批处理
         /// </summary>
-        private sealed partial class akl
+        private sealed partial class ReplaceEditTask
         {
             /// <summary>
             /// Runs one batch of UUIDs as a replace edit and writes back every row the edit
             /// changes. Progress, success count, grid index and tree status are shared across
-            /// batches through gxl.
+            /// batches through State.
             /// </summary>
             internal void ProcessBatch(List<long> taskUuid)
             {
@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
                     // _TaskResult is cleared when any batch throws, so every later batch returns
                     // at once. A cancel request likewise skips the whole batch.
                     if (!_TaskResult) { return; }
-                    if (gxl.aComm.IsCancel) { return; }
+                    if (State.aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are selected, so each batch reads and
@@ -48,11 +48,11 @@ namespace Editor.BLL.EditorDB
                     // With backup on, the edited row is written through an insert command bound
                     // from the whole model. Without backup, an update command writes only the
                     // columns in _UpdateColumns.
-                    if (gxl.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(gxl._DBHelper.Conn); }
-                    else { _UpdateCommand = dal.GetUpdateCommand(gxl._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = dal.GetSelectCommand(gxl._DBHelper.Conn, _Where, null, null))
+                    if (State.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(State._DBHelper.Conn); }
+                    else { _UpdateCommand = dal.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where, null, null))
                     {
-                        using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(gxl._DBHelper.Conn, 0))
+                        using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(State._DBHelper.Conn, 0))
                         {
                             // The result may be null, which is checked below; a null result ends
                             // the batch with no rows counted.
@@ -66,26 +66,26 @@ namespace Editor.BLL.EditorDB
                                         // row, so a stop takes effect mid-batch. Rows already
                                         // written stay written.
                                         if (!_TaskResult) { return; }
-                                        if (gxl.aComm.IsCancel) { return; }
+                                        if (State.aComm.IsCancel) { return; }
 
                                         MSeniorAtlas item = new MSeniorAtlas();
                                         ReaderToModel(_DataReader, item, null);
                                         // A row the edit reports as false is not written and not
                                         // counted as a success. It still advances progress, so the
                                         // current count can reach the total.
-                                        if (CommonEdit(item, _Regex, gxl.aData) == false)
+                                        if (CommonEdit(item, _Regex, State.aData) == false)
                                         {
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                                            gxl.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                            State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                             continue;
                                         }
                                         // In backup mode the row gets add-time defaults and the
                                         // backup step before validation. Otherwise only
                                         // LastUpdateTime is stamped, with the one _UpdateTime
                                         // shared by every row of the run.
-                                        if (gxl.aData.NeedBackup)
+                                        if (State.aData.NeedBackup)
                                         {
-                                            SetAddDefault(gxl.aKey, item);
+                                            SetAddDefault(State.aKey, item);
                                             UpdateBak(item);
                                         }
                                         else
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
                                         // Only the edited columns in aData.Coloums are validated,
                                         // so the status merge below may replace entries for those
                                         // columns only.
-                                        List<ValidResult> vCommon = ToValid(gxl.aKey, item, gxl.aData.Coloums, true);
+                                        List<ValidResult> vCommon = ToValid(State.aKey, item, State.aData.Coloums, true);
                                         List<Editor.Domain.Common.LocalStatusModel> localTemp = null;
                                         if (vCommon != null && vCommon.Count > 0)
                                         {
@@ -120,13 +120,13 @@ namespace Editor.BLL.EditorDB
                                             if (_TmLocalMo == null)
                                                 _TmLocalMo = new List<Editor.Domain.Common.LocalStatusModel>();
                                             else
-                                                _TmLocalMo.RemoveAll(e => gxl.aData.Coloums.Contains(e.ColumnName));
+                                                _TmLocalMo.RemoveAll(e => State.aData.Coloums.Contains(e.ColumnName));
                                             _TmLocalMo.AddRange(localTemp);
                                         }
                                         else
                                         {
                                             if (_TmLocalMo != null)
-                                                _TmLocalMo.RemoveAll(e => gxl.aData.Coloums.Contains(e.ColumnName));
+                                                _TmLocalMo.RemoveAll(e => State.aData.Coloums.Contains(e.ColumnName));
                                         }
                                         // An empty status list is stored as an empty string, not
                                         // as an empty JSON array.
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                                         // other tag is left as it is.
                                         if (item.Tag == ETagType.Default) item.Tag = ETagType.Update;
 
-                                        if (gxl.aData.NeedBackup)
+                                        if (State.aData.NeedBackup)
                                         {
                                             // The insert binds every field of the model, including
                                             // the values set by SetAddDefault and UpdateBak.
@@ -166,14 +166,14 @@ namespace Editor.BLL.EditorDB
                                         // The grid index is told about a row only when a row was
                                         // inserted. The group's tree status is marked for every
                                         // written row.
-                                        if (gxl.aData.NeedBackup)
-                                            gxl._GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
-                                        gxl._TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
+                                        if (State.aData.NeedBackup)
+                                            State._GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
+                                        State._TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
-                                        gxl.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                        State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         // SuccessCount counts written rows only; rows skipped by
                                         // the edit add to progress but not to this.
-                                        MyTools.CountIncrement(ref gxl._EditResult.SuccessCount);
+                                        MyTools.CountIncrement(ref State._EditResult.SuccessCount);
                                     }
                                 }
                             }
@@ -552,10 +552,10 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 普通替换的任务参数
         /// </summary>
-        private sealed partial class akq
+        private sealed partial class CommonEditState
         {
             /// <summary>
-            /// Inputs for the replace run read by akl through gxl. aData here is a
+            /// Inputs for the replace run read by ReplaceEditTask through State. aData here is a
             /// WordCommonEditModel, unlike the insert and delete states.
             /// </summary>
             public Editor.Domain.Common.TaskCommand aComm;
