@@ -28,7 +28,7 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorBanner
     {
         #region 修改.
-        private sealed partial class bnt
+        private sealed partial class ColumnUpdateWorker
         {
             /// <summary>
             /// Applies one value to the field named by aColumn on every banner whose UUID is in
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        private sealed partial class bnv
+        private sealed partial class DelTrackParaTask
         {
             public TaskCommand aCommand;
             public DBHelper _DBHelper;
@@ -459,7 +459,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             else if (LocalStatus != null)
                                             {
-                                                LocalStatus.RemoveAll(jrq);
+                                                LocalStatus.RemoveAll(IsClearedColumn);
                                             }
                                             if (LocalStatus == null || LocalStatus.Count == 0)
                                             {

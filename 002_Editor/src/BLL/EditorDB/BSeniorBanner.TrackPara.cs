@@ -16,8 +16,8 @@ namespace Editor.BLL.EditorDB
     /// SeniorBanner: the entries that create .BatchWorkers's batch workers, which no piece holds (in the form of the other
     /// components' AddTrackPara/DelTrackPara/EditDefault: one transaction, batches of TaskCount on up to 8 threads,
     /// tree status committed after): 批量增加追踪参数 (FillDefaultUrlTask: empty addresses take the account's first
-    /// PC domain, then the account's tracking parameter), 批量删除追踪参数 (bnv: the tracking parameter removed),
-    /// 批量默认设置 (bnt: one value on one column, checked once).
+    /// PC domain, then the account's tracking parameter), 批量删除追踪参数 (DelTrackParaTask: the tracking parameter removed),
+    /// 批量默认设置 (ColumnUpdateWorker: one value on one column, checked once).
     /// </summary>
     public partial class BSeniorBanner
     {
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 if (aCommand.IsCancel) { return false; }
-                bnv _Task = new bnv()
+                DelTrackParaTask _Task = new DelTrackParaTask()
                 {
                     aCommand = aCommand, _DBHelper = _DBHelper, aKey = aKey, _TreeStatus = _TreeStatus, _TaskResult = true,
                     _SelectColumn = TrackSelectColumns(), _UpdateColumn = TrackUpdateColumns(), _ValidColumns = TrackUrlColumns.ToList(),
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 批量默认设置: aData on the column aColumn of each row (bnt), the value checked once (SeniorBannerValidate).
+        /// 批量默认设置: aData on the column aColumn of each row (ColumnUpdateWorker), the value checked once (SeniorBannerValidate).
         /// </summary>
         public static bool EditDefault(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, string aData, string aColumn)
         {
@@ -119,7 +119,7 @@ namespace Editor.BLL.EditorDB
                 {
                     _ErrorModel = new LocalStatusModel() { ColumnName = aColumn, ErrorCode = _Valid.ErrorCode };
                 }
-                bnt _Task = new bnt()
+                ColumnUpdateWorker _Task = new ColumnUpdateWorker()
                 {
                     aComm = aComm, _DBHelper = _DBHelper, _TreeStatus = _TreeStatus, _TaskResult = true, aColumn = aColumn, aData = aData,
                     ValidColumn = aColumn, _ErrorModel = _ErrorModel,
@@ -147,9 +147,9 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// bnt's task state (.BatchWorkers's UpdateTask reads it; no piece declares it), as EditDefault sets it.
+        /// ColumnUpdateWorker's task state (.BatchWorkers's UpdateTask reads it; no piece declares it), as EditDefault sets it.
         /// </summary>
-        private sealed partial class bnt
+        private sealed partial class ColumnUpdateWorker
         {
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -166,12 +166,12 @@ namespace Editor.BLL.EditorDB
             public DateTime _UpdateTime;
         }
 
-        private sealed partial class bnv
+        private sealed partial class DelTrackParaTask
         {
             /// <summary>
             /// The row's old statuses of the written columns (.BatchWorkers's ValidTask drops them when the row checks clean).
             /// </summary>
-            private bool jrq(LocalStatusModel e)
+            private bool IsClearedColumn(LocalStatusModel e)
             {
                 return _UpdateColumn.Contains(e.ColumnName);
             }

@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The row step of .BatchWorkers's bnv.ValidTask (the tracking parameter removed from each named address column; true
+        /// The row step of .BatchWorkers's DelTrackParaTask.ValidTask (the tracking parameter removed from each named address column; true
         /// when one changed), which no piece holds: over SetTrackUrl, as _SetTrackColumns.
         /// </summary>
         private static bool RemoveTrackParaFromColumns(MSeniorBanner aModel, List<string> aColumns)
