@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// SeniorBanner: the entries that create .WordEditWorkers's batch workers, which no piece holds, in the form of the other
     /// components' word edits (BSeniorGoodsWindow.CommonImageTrack's WordCommon: one transaction, batches of TaskCount, the grid
     /// backups committed when asked, the tree status after): 批量删除 (DeleteEditTask, each listed column emptied)
-    /// and 统一修改 (CommonEditTask, .Reader's _WordEditFun); boq's state (its jte repeats DeleteEditTask.Run) and the
+    /// and 统一修改 (CommonEditTask, .Reader's _WordEditFun); DeleteEditWorker's state (its Run repeats DeleteEditTask.Run) and the
     /// row step validDelete, which .PasteUrlEdit reads and no piece declares.
     /// </summary>
     public partial class BSeniorBanner
@@ -107,11 +107,11 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// boq's task state (.WordEditWorkers's jte reads it; no piece declares it), as DeleteEditTask holds it.
+        /// DeleteEditWorker's task state (.WordEditWorkers's Run reads it; no piece declares it), as DeleteEditTask holds it.
         /// </summary>
-        private sealed partial class boq
+        private sealed partial class DeleteEditWorker
         {
-            public DeleteEditContext jtd;
+            public DeleteEditContext Context;
             public bool _TaskResult;
             public List<string> _UpdateColumns;
             public int _TaskCurrentCount;

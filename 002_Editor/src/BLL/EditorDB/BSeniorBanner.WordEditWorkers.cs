@@ -17,13 +17,13 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorBanner
     {
-        private sealed partial class boq
+        private sealed partial class DeleteEditWorker
         {
             /// <summary>
             /// Processes one batch of rows selected by UUID. Each row is checked with validDelete,
             /// re-validated, tagged, and written back.
             /// </summary>
-            internal void jte(List<long> taskUuid)
+            internal void Run(List<long> taskUuid)
             {
                 try
                 {
@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    if (jtd.aComm.IsCancel)
+                    if (Context.aComm.IsCancel)
                     {
                         return;
                     }
@@ -46,18 +46,18 @@ namespace Editor.BLL.EditorDB
                     DbCommand dbInsert;
                     // In backup mode the whole edited row is inserted as a new record. Otherwise
                     // only _UpdateColumns are written back to the existing row, matched by UUID.
-                    if (jtd.aData.NeedBackup)
+                    if (Context.aData.NeedBackup)
                     {
-                        dbInsert = ddataaccess.GetInsertCommand(jtd._DBHelper.Conn);
+                        dbInsert = ddataaccess.GetInsertCommand(Context._DBHelper.Conn);
                     }
                     else
                     {
-                        dbInsert = ddataaccess.GetUpdateCommand(jtd._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        dbInsert = ddataaccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(jtd._DBHelper.Conn, vWhereList, null, null))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList, null, null))
                     {
-                        using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(jtd._DBHelper.Conn, 0))
+                        using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
                             using (DbDataReader reader = ddataaccess.ExecuteReader(dbSelect))
                             {
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                                             return;
                                         }
 
-                                        if (jtd.aComm.IsCancel)
+                                        if (Context.aComm.IsCancel)
                                         {
                                             return;
                                         }
@@ -81,17 +81,17 @@ namespace Editor.BLL.EditorDB
 
                                         // Rows that fail this check are skipped but still counted,
                                         // so progress still reaches the total.
-                                        if (validDelete(oldSeniorBanner, jtd.aData) == false)
+                                        if (validDelete(oldSeniorBanner, Context.aData) == false)
                                         {
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                                            jtd.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                            Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                             continue;
                                         }
 
-                                        if (jtd.aData.NeedBackup)
+                                        if (Context.aData.NeedBackup)
                                         {
                                             // 设置新的默认值
-                                            SetAddDefault(jtd.aKey, oldSeniorBanner);
+                                            SetAddDefault(Context.aKey, oldSeniorBanner);
                                             BSeniorBanner.UpdateBak(oldSeniorBanner);
                                         }
                                         else
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                         // 更新值
-                                        List<ValidResult> vValid = ToValid(jtd.aKey, oldSeniorBanner, jtd.aData.Coloums, true);
+                                        List<ValidResult> vValid = ToValid(Context.aKey, oldSeniorBanner, Context.aData.Coloums, true);
                                         List<LocalStatusModel> v_new_localstatus = null;
 
                                         if (vValid != null && vValid.Count > 0)
@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 v_old_localstatus.RemoveAll(e =>
-                                                    jtd.aData.Coloums.Contains(e.ColumnName));
+                                                    Context.aData.Coloums.Contains(e.ColumnName));
                                             }
 
                                             v_old_localstatus.AddRange(v_new_localstatus);
@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
                                             if (v_old_localstatus != null)
                                             {
                                                 v_old_localstatus.RemoveAll(e =>
-                                                    jtd.aData.Coloums.Contains(e.ColumnName));
+                                                    Context.aData.Coloums.Contains(e.ColumnName));
                                             }
                                         }
 
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
                                             oldSeniorBanner.Tag = ETagType.Update;
                                         }
 
-                                        if (jtd.aData.NeedBackup)
+                                        if (Context.aData.NeedBackup)
                                         {
                                             ddataaccess.SetParameter(dbInsert, oldSeniorBanner);
                                             ddataaccess.ExecuteNonQuery(dbInsert);
@@ -185,18 +185,18 @@ namespace Editor.BLL.EditorDB
                                             }
                                         }
 
-                                        if (jtd.aData.NeedBackup)
+                                        if (Context.aData.NeedBackup)
                                         {
-                                            jtd._GridAgent.Add(EDataType.SeniorBanner, oldSeniorBanner.GroupUUID,
+                                            Context._GridAgent.Add(EDataType.SeniorBanner, oldSeniorBanner.GroupUUID,
                                                 oldSeniorBanner.UUID);
                                         }
 
-                                        jtd._TreeStatus.Add(EDataType.SeniorBanner, oldSeniorBanner.GroupUUID);
+                                        Context._TreeStatus.Add(EDataType.SeniorBanner, oldSeniorBanner.GroupUUID);
 
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
-                                        jtd.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                        Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 
-                                        MyTools.CountIncrement(ref jtd._EditResult.SuccessCount);
+                                        MyTools.CountIncrement(ref Context._EditResult.SuccessCount);
                                     }
                                 }
                             }
