@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorHeaderAtlas
 	{
-		private sealed partial class anu
+		private sealed partial class ColumnUpdateWorker
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void UpdateColumnData(List<long> taskUuid)
@@ -86,9 +86,9 @@ namespace Editor.BLL.EditorDB
 													Predicate<LocalStatusModel> match;
 													// The delegate is created on first use and cached in
 													// the field for later rows.
-													if ((match = het) == null)
+													if ((match = _ValidColumnFilter) == null)
 													{
-														het = (match = MatchValidColumn);
+														_ValidColumnFilter = (match = MatchValidColumn);
 													}
 													list3.RemoveAll(match);
 												}
@@ -98,9 +98,9 @@ namespace Editor.BLL.EditorDB
 											{
 												List<LocalStatusModel> list4 = list2;
 												Predicate<LocalStatusModel> match;
-												if ((match = heu) == null)
+												if ((match = _ClearColumnFilter) == null)
 												{
-													heu = (match = MatchClearColumn);
+													_ClearColumnFilter = (match = MatchClearColumn);
 												}
 												list4.RemoveAll(match);
 											}
@@ -551,7 +551,7 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
-		private sealed partial class anx
+		private sealed partial class CopyTaskContext
 		{
 			public TaskCommand aComm;
 			public DBHelper _DBHelper;

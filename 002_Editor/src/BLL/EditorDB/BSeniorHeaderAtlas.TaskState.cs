@@ -13,11 +13,11 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorHeaderAtlas
     {
         /// <summary>
-        /// The task state that anu.UpdateColumnData (piece .ColumnValidTasks) reads: the column it writes (aColumn) and its
+        /// The task state that ColumnUpdateWorker.UpdateColumnData (piece .ColumnValidTasks) reads: the column it writes (aColumn) and its
         /// value (aData), the error entry it sets for ValidColumn (_ErrorModel, none to clear it), the two cached
         /// match predicates, and the task, columns, tree agent and progress; declared once, as its uses read it.
         /// </summary>
-        private sealed partial class anu
+        private sealed partial class ColumnUpdateWorker
         {
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -28,8 +28,8 @@ namespace Editor.BLL.EditorDB
             public string aData;
             public string ValidColumn;
             public LocalStatusModel _ErrorModel;
-            public Predicate<LocalStatusModel> het;
-            public Predicate<LocalStatusModel> heu;
+            public Predicate<LocalStatusModel> _ValidColumnFilter;
+            public Predicate<LocalStatusModel> _ClearColumnFilter;
             public DateTime _UpdateTime;
             public bool _TaskResult;
             public int _TaskCurrentCount;
