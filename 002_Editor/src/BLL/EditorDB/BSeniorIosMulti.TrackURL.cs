@@ -11,12 +11,12 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the entry that BatchTrackPara calls for this component around the first commit's
-    /// worker byj.kry (BSeniorIosMulti.UrlTemplateTask), with the task state that kry reads and no piece declares;
-    /// and URLEditFun, which kry calls and no piece holds (as the iOS detail's).
+    /// worker TemplateUpdateTask.ApplyUrlTemplate (BSeniorIosMulti.UrlTemplateTask), with the task state that ApplyUrlTemplate reads and no piece declares;
+    /// and URLEditFun, which ApplyUrlTemplate calls and no piece holds (as the iOS detail's).
     /// </summary>
     public partial class BSeniorIosMulti
     {
-        private sealed partial class byj
+        private sealed partial class TemplateUpdateTask
         {
             public TaskCommand aComm;
             public DBKey aKey;
@@ -32,11 +32,11 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Track编辑操作: kry over the UUIDs in batches of EditorConfig.TaskCount, in one transaction.
+        /// Track编辑操作: ApplyUrlTemplate over the UUIDs in batches of EditorConfig.TaskCount, in one transaction.
         /// </summary>
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
         {
-            byj _Task = new byj
+            TemplateUpdateTask _Task = new TemplateUpdateTask
             {
                 aComm = aComm,
                 aKey = aKey,
@@ -58,7 +58,7 @@ namespace Editor.BLL.EditorDB
             {
                 foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount))
                 {
-                    _Task.kry(_Part);
+                    _Task.ApplyUrlTemplate(_Part);
                 }
                 if (aComm.IsCancel || !_Task._TaskResult)
                 {

@@ -8,7 +8,7 @@ namespace Editor.BLL.EditorDB
 
     public partial class BSeniorIosMulti
     {
-        private sealed partial class byj
+        private sealed partial class TemplateUpdateTask
         {
             /// <summary>
             /// Processes the entries whose UUIDs are in taskUuid: builds each entry's URL from the
@@ -17,7 +17,7 @@ namespace Editor.BLL.EditorDB
             /// cancelled.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal void kry(System.Collections.Generic.List<long> taskUuid)
+            internal void ApplyUrlTemplate(System.Collections.Generic.List<long> taskUuid)
             {
                 try
                 {
@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Holds the working copy of the template for one call of kry, along with column filters
+        /// Holds the working copy of the template for one call of ApplyUrlTemplate, along with column filters
         /// over its URL columns.
         /// </summary>
         private sealed class UrlTemplateState
