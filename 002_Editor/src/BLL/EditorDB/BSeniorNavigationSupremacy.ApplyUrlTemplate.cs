@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorNavigationSupremacy
     {
-        private sealed partial class ata
+        private sealed partial class TemplateUpdateTask
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void ApplyUrlTemplate(List<long> taskUuid)

@@ -10,13 +10,13 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 设置Url追踪: the job that BatchTrackPara calls for this component. The first commit's row worker
-    /// (BSeniorNavigationSupremacy.ApplyUrlTemplate, ata.ApplyUrlTemplate) does each batch; this entry creates it with
+    /// (BSeniorNavigationSupremacy.ApplyUrlTemplate, TemplateUpdateTask.ApplyUrlTemplate) does each batch; this entry creates it with
     /// the state it reads, runs it over the UUIDs in batches of EditorConfig.TaskCount in one
     /// transaction and commits the tree status after it.
     /// </summary>
     public partial class BSeniorNavigationSupremacy
     {
-        private sealed partial class ata
+        private sealed partial class TemplateUpdateTask
         {
             internal TaskCommand aComm;
             internal DBKey aKey;
@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
         {
-            ata _Task = new ata
+            TemplateUpdateTask _Task = new TemplateUpdateTask
             {
                 aComm = aComm,
                 aKey = aKey,
