@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        private sealed partial class avk
+        private sealed partial class WordDeleteContext
         {
             public TaskCommand aComm;
             public WordDeleteEditModel aData;
@@ -521,8 +521,8 @@ namespace Editor.BLL.EditorDB
             public GridIndexFactory _GridAgent;
             public TreeEditStatusFactory _TreeStatus;
             public AdvEditResult _EditResult;
-            public Predicate<LocalStatusModel> hzq;
-            public Predicate<LocalStatusModel> hzr;
+            public Predicate<LocalStatusModel> _ErrorColumnFilter;
+            public Predicate<LocalStatusModel> _ClearColumnFilter;
         }
 
         #endregion
