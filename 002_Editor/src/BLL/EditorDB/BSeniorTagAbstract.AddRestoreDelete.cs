@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool Add(TaskCommand aComm, DBKey aKey, List<long> aParents, MSeniorTagAbstract aData)
 		{
-			BSeniorTagAbstract.awa context = new BSeniorTagAbstract.awa();
+			BSeniorTagAbstract.CopyTaskContext context = new BSeniorTagAbstract.CopyTaskContext();
 			context.aComm = aComm;
 			context.aData = aData;
 			context.aKey = aKey;
@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
 					context._TaskResult = true;
 					// Every chunk runs against the same context object, so all of its fields must
 					// be set before this call starts.
-					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount), new Action<List<long>>(context.ibh));
+					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount), new Action<List<long>>(context.CopyBatch));
 					// Commit only if the run was not cancelled during the parallel work and
 					// _TaskResult is still true once every chunk has finished.
 					if (context.aComm.IsCancel || !context._TaskResult)
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool Restore(TaskCommand aComm, DBKey aKey, List<long> aSelectUuids)
 		{
-			BSeniorTagAbstract.awc context = new BSeniorTagAbstract.awc();
+			BSeniorTagAbstract.RestoreTaskContext context = new BSeniorTagAbstract.RestoreTaskContext();
 			context.aComm = aComm;
 			context._DBHelper = new DBHelper(aKey);
 			context._DBHelper.BeginTransaction();
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
 					context._TaskTotalCount = aSelectUuids.Count;
 					context._TaskCurrentCount = 0;
 					context._TaskResult = true;
-					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new Action<List<long>>(context.ibk));
+					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new Action<List<long>>(context.RestoreBatch));
 					// The duplicate check runs inside the open transaction, before the cancel and
 					// result test. Any changes it makes are rolled back together with the restore
 					// when the batch fails.

@@ -25,7 +25,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 新增: a copy of aData under each parent group of the chunk.
         /// </summary>
-        private sealed class awa
+        private sealed class CopyTaskContext
         {
             public TaskCommand aComm;
             public MSeniorTagAbstract aData;
@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
 
-            internal void ibh(List<long> taskUuid)
+            internal void CopyBatch(List<long> taskUuid)
             {
                 try
                 {
@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 还原: a new row goes; any other gets its downloaded values back.
         /// </summary>
-        private sealed class awc
+        private sealed class RestoreTaskContext
         {
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
 
-            internal void ibk(List<long> taskUuid)
+            internal void RestoreBatch(List<long> taskUuid)
             {
                 try
                 {
