@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
         }
 #endif
 
-        private sealed partial class ccn
+        private sealed partial class LogoEditWorker
         {
             internal void UpdateTaskBatch(List<long> taskUuid)
             {
@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
                     {
                         return;
                     }
-                    if (lbo.aComm.IsCancel)
+                    if (State.aComm.IsCancel)
                     {
                         return;
                     }
@@ -60,9 +60,9 @@ namespace Editor.BLL.EditorDB
                     wheres.Add(where);
                     // The commands are built once per batch and reused for every row. Only the
                     // UUID and column parameters change between executions.
-                    using (DbCommand selectCommand = highlight.GetSelectCommand(lbo._DBHelper.Conn, wheres, null, null, null))
-                    using (DbCommand updateCommand = highlight.GetUpdateCommand(lbo._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagCommand = highlight.GetDefaultTagCommand(lbo._DBHelper.Conn, 0L))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(State._DBHelper.Conn, wheres, null, null, null))
+                    using (DbCommand updateCommand = highlight.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagCommand = highlight.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
                     using (DbDataReader reader = ((IBasic)highlight).ExecuteReader(selectCommand))
                     {
                         // A null reader ends the batch without advancing the progress count.
@@ -78,23 +78,23 @@ namespace Editor.BLL.EditorDB
                             {
                                 return;
                             }
-                            if (lbo.aComm.IsCancel)
+                            if (State.aComm.IsCancel)
                             {
                                 return;
                             }
                             MHighlight model = new MHighlight();
                             ReaderToModel(reader, model, null);
-                            if (!LogoEditFun(model, lbo.aData))
+                            if (!LogoEditFun(model, State.aData))
                             {
                                 // Rows that LogoEditFun rejects still advance progress, so the
                                 // current count can reach the total. They are not counted as
                                 // successes.
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
-                                lbo.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                                State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 continue;
                             }
 
-                            List<ValidResult> validResults = ToValid(lbo.aKey, model, lbo.aData.Coloums, true);
+                            List<ValidResult> validResults = ToValid(State.aKey, model, State.aData.Coloums, true);
                             List<LocalStatusModel> newStatus = null;
                             if (validResults != null && validResults.Count > 0)
                             {
@@ -107,9 +107,9 @@ namespace Editor.BLL.EditorDB
                                     newStatus.Add(status);
                                 }
                             }
-                            // Merge rule: new errors replace the entries matched by lbo.lbm and
+                            // Merge rule: new errors replace the entries matched by State.MatchesEditedColumn and
                             // are appended. With no new errors, only the entries matched by
-                            // lbo.lbn are dropped and the rest stay.
+                            // State.MatchesClearedColumn are dropped and the rest stay.
                             List<LocalStatusModel> localStatus = JsonHelper.Deserialize<List<LocalStatusModel>>(model.LocalStatus);
                             if (newStatus != null && newStatus.Count > 0)
                             {
@@ -119,13 +119,13 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    localStatus.RemoveAll(lbo.lbm);
+                                    localStatus.RemoveAll(State.MatchesEditedColumn);
                                 }
                                 localStatus.AddRange(newStatus);
                             }
                             else if (localStatus != null)
                             {
-                                localStatus.RemoveAll(lbo.lbn);
+                                localStatus.RemoveAll(State.MatchesClearedColumn);
                             }
                             // An empty or missing list is stored as an empty string, not as an
                             // empty JSON array.
@@ -155,11 +155,11 @@ namespace Editor.BLL.EditorDB
                             }
                             // Records the row's group so its status can be refreshed after the
                             // run.
-                            lbo._TreeStatus.Add(EDataType.Highlight, model.GroupUUID);
+                            State._TreeStatus.Add(EDataType.Highlight, model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
-                            lbo.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
+                            State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             // SuccessCount counts only rows that were actually written.
-                            MyTools.CountIncrement(ref lbo._EditResult.SuccessCount);
+                            MyTools.CountIncrement(ref State._EditResult.SuccessCount);
                         }
                     }
                 }

@@ -9,13 +9,13 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Highlight: the state of BHighlight.BatchUpdateAsyncTaskSlip's logo-edit batch worker (ccn.UpdateTaskBatch) and the row steps it
+    /// Highlight: the state of BHighlight.BatchUpdateAsyncTaskSlip's logo-edit batch worker (LogoEditWorker.UpdateTaskBatch) and the row steps it
     /// calls that no piece holds (LogoEditFun, ToValid), as the iOS and Android pieces' image edits.
     /// </summary>
     public partial class BHighlight
     {
         /// <summary>
-        /// The edit's shared state (read by the worker as lbo).
+        /// The edit's shared state (read by the worker as State).
         /// </summary>
         private sealed class LogoEditState
         {
@@ -26,14 +26,14 @@ namespace Editor.BLL.EditorDB
             public TreeEditStatusFactory _TreeStatus;
             public AdvEditResult _EditResult;
             /// <summary>the stored errors of the edited columns (dropped before the new ones are added)</summary>
-            public Predicate<LocalStatusModel> lbm;
+            public Predicate<LocalStatusModel> MatchesEditedColumn;
             /// <summary>the stored errors of the edited columns (dropped when the row has none now)</summary>
-            public Predicate<LocalStatusModel> lbn;
+            public Predicate<LocalStatusModel> MatchesClearedColumn;
         }
 
-        private sealed partial class ccn
+        private sealed partial class LogoEditWorker
         {
-            public LogoEditState lbo;
+            public LogoEditState State;
             public bool _TaskResult;
             public List<string> _UpdateColumns;
             public DateTime _UpdateTime;
