@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
                     {
                         return;
                     }
-                    if (iir.aComm.IsCancel == true)
+                    if (Context.aComm.IsCancel == true)
                     {
                         return;
                     }
@@ -46,19 +46,19 @@ namespace Editor.BLL.EditorDB
                     // With NeedBackup, the edited row is saved as a new copy through an insert.
                     // Otherwise only _UpdateColumns are written back to the row with the same
                     // UUID.
-                    if (iir.aData.NeedBackup == true)
+                    if (Context.aData.NeedBackup == true)
                     {
-                        saveCommand = iObject.GetInsertCommand(iir._DBHelper.Conn);
+                        saveCommand = iObject.GetInsertCommand(Context._DBHelper.Conn);
                     }
                     else
                     {
-                        saveCommand = iObject.GetUpdateCommand(iir._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        saveCommand = iObject.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
                     // The select, tag and reader commands are disposed by using blocks. The save
                     // command is not, whichever branch created it.
-                    using (DbCommand selectCommand = iObject.GetSelectCommand(iir._DBHelper.Conn, wheres, null, null, null))
+                    using (DbCommand selectCommand = iObject.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, null))
                     {
-                        using (DbCommand updateTagCommand = iObject.GetDefaultTagCommand(iir._DBHelper.Conn, 0))
+                        using (DbCommand updateTagCommand = iObject.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
                             using (DbDataReader reader = ((IBasic)iObject).ExecuteReader(selectCommand))
                             {
@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             return;
                                         }
-                                        if (iir.aComm.IsCancel == true)
+                                        if (Context.aComm.IsCancel == true)
                                         {
                                             return;
                                         }
@@ -82,19 +82,19 @@ namespace Editor.BLL.EditorDB
                                         // A row the edit leaves unchanged still counts toward
                                         // progress, so the progress value reaches _TaskTotalCount.
                                         // It does not count as a success.
-                                        if (CommonFun(model, iir.aData) == false)
+                                        if (CommonFun(model, Context.aData) == false)
                                         {
                                             Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
-                                            iir.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                            Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                             continue;
                                         }
-                                        if (iir.aData.NeedBackup == true)
+                                        if (Context.aData.NeedBackup == true)
                                         {
                                             // SetAddDefault and UpdateBak may overwrite
                                             // LocalStatus. The old value is put back so the error
                                             // merge below starts from the source row's errors.
                                             string _Local_Status = model.LocalStatus;
-                                            SetAddDefault(iir.aKey, model);
+                                            SetAddDefault(Context.aKey, model);
                                             UpdateBak(model);
                                             model.LocalStatus = _Local_Status;
                                         }
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                         // Only the edited columns are re-checked. The merge below
                                         // replaces errors for those columns and leaves errors on
                                         // other columns alone.
-                                        List<ValidResult> _ValidResult = ToValid(iir.aKey, model, iir.aData.Coloums, true);
+                                        List<ValidResult> _ValidResult = ToValid(Context.aKey, model, Context.aData.Coloums, true);
                                         List<LocalStatusModel> _LocalStatusModels = null;
                                         if (_ValidResult != null && _ValidResult.Count > 0)
                                         {
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             else
                                             {
-                                                _LocalStatusModels_Old.RemoveAll(e => iir.aData.Coloums.Contains(e.ColumnName));
+                                                _LocalStatusModels_Old.RemoveAll(e => Context.aData.Coloums.Contains(e.ColumnName));
                                             }
                                             _LocalStatusModels_Old.AddRange(_LocalStatusModels);
                                         }
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // No new errors, so old errors on the edited columns
                                             // are cleared, because those columns passed this time.
-                                            _LocalStatusModels_Old.RemoveAll(e => iir.aData.Coloums.Contains(e.ColumnName));
+                                            _LocalStatusModels_Old.RemoveAll(e => Context.aData.Coloums.Contains(e.ColumnName));
                                         }
                                         //
                                         if (_LocalStatusModels_Old == null || _LocalStatusModels_Old.Count == 0)
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             model.Tag = ETagType.Update;
                                         }
-                                        if (iir.aData.NeedBackup == true)
+                                        if (Context.aData.NeedBackup == true)
                                         {
                                             //执行添加
                                             iObject.SetParameter(saveCommand, model);
@@ -189,18 +189,18 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // Only copies are new rows, so only they are added to the
                                         // grid. In-place edits just change rows already shown.
-                                        if (iir.aData.NeedBackup == true)
+                                        if (Context.aData.NeedBackup == true)
                                         {
-                                            iir._GridAgent.Add(EDataType.SeniorArticleDetail, model.GroupUUID, model.UUID);
+                                            Context._GridAgent.Add(EDataType.SeniorArticleDetail, model.GroupUUID, model.UUID);
                                         }
                                         //制作Treeview感叹号
-                                        iir._TreeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);
+                                        Context._TreeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);
                                         // The progress count and the success count are both raised
                                         // through CountIncrement by reference. This lets batches
                                         // running together share the counters.
                                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
-                                        iir.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
-                                        Pro.Common.MyTools.CountIncrement(ref iir._EditResult.SuccessCount);
+                                        Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                        Pro.Common.MyTools.CountIncrement(ref Context._EditResult.SuccessCount);
                                     }
                                 }
                             }

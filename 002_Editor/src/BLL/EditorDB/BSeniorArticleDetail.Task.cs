@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// connection (the caller's, whose transaction it holds) and returns the step's result, and CopyAcross,
     /// the paste of articles copied from another account into each target group (a new row per group, with
     /// the group's plan and the new-row defaults), in the form of .CutCopyPaste's PasteCopy. Also the state of .EditTasks's
-    /// CopyOrUpdateTask (its context iir and its counters, declared once here as its Run reads them, in the form
+    /// CopyOrUpdateTask (its context Context and its counters, declared once here as its Run reads them, in the form
     /// of .EditTasks's ImageEditTask/ImageEditContext); its edit step is .ImageAndTrackUrl's CommonFun (WordCommonEditModel).
     /// </summary>
     public partial class BSeniorArticleDetail
@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
             public DateTime _UpdateTime;
-            public CopyOrUpdateContext iir;
+            public CopyOrUpdateContext Context;
         }
 
         private sealed class CopyOrUpdateContext
