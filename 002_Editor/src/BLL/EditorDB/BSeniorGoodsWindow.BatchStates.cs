@@ -80,10 +80,10 @@ public partial class BSeniorGoodsWindow
 						else
 						{
 							List<LocalStatusModel> list3 = list2;
-							Predicate<LocalStatusModel> match = imi;
+							Predicate<LocalStatusModel> match = _ValidColumnFilter;
 							if (match == null)
 							{
-								match = (imi = (LocalStatusModel e) => e.ColumnName == ValidColumn);
+								match = (_ValidColumnFilter = (LocalStatusModel e) => e.ColumnName == ValidColumn);
 							}
 							list3.RemoveAll(match);
 						}
@@ -92,10 +92,10 @@ public partial class BSeniorGoodsWindow
 					else if (list2 != null)
 					{
 						List<LocalStatusModel> list4 = list2;
-						Predicate<LocalStatusModel> match = imj;
+						Predicate<LocalStatusModel> match = _ClearColumnFilter;
 						if (match == null)
 						{
-							match = (imj = (LocalStatusModel e) => e.ColumnName == ValidColumn);
+							match = (_ClearColumnFilter = (LocalStatusModel e) => e.ColumnName == ValidColumn);
 						}
 						list4.RemoveAll(match);
 					}

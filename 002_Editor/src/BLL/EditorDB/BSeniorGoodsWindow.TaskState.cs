@@ -42,8 +42,8 @@ namespace Editor.BLL.EditorDB
             public string aData;
             public string ValidColumn;
             public LocalStatusModel _ErrorModel;
-            public Predicate<LocalStatusModel> imi;
-            public Predicate<LocalStatusModel> imj;
+            public Predicate<LocalStatusModel> _ValidColumnFilter;
+            public Predicate<LocalStatusModel> _ClearColumnFilter;
             public DateTime _UpdateTime;
             public bool _TaskResult;
             public int _TaskCurrentCount;
