@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
                 // Any failure during reading or saving rolls back every row written so far in this
                 // run, so the table is never left half updated.
                 _DBHelper.Rollback();
-                LogContext.GetLogger().Print.Error(pr.RowNumber, e);
+                LogContext.GetLogger().Print.Error(CheckParaLogHeadings.RowNumber, e);
                 return;
             }
             finally
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogContext.GetLogger().Print.Error(pr.FilterLib, e);
+                LogContext.GetLogger().Print.Error(CheckParaLogHeadings.FilterLib, e);
                 return false;
             }
         }
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogContext.GetLogger().Print.Error(pr.FilterLib, e);
+                LogContext.GetLogger().Print.Error(CheckParaLogHeadings.FilterLib, e);
             }
         }
         #endregion

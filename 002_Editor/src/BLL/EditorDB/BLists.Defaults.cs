@@ -124,10 +124,10 @@ namespace Editor.BLL.EditorDB
     }
 
     /// <summary>
-    /// The log headings BLists.CheckPara prints its errors under (pr.RowNumber, pr.FilterLib), which no part holds:
+    /// The log headings BLists.CheckPara prints its errors under (CheckParaLogHeadings.RowNumber, CheckParaLogHeadings.FilterLib), which no part holds:
     /// the names themselves.
     /// </summary>
-    internal static class pr
+    internal static class CheckParaLogHeadings
     {
         internal const string RowNumber = nameof(RowNumber);
         internal const string FilterLib = nameof(FilterLib);
