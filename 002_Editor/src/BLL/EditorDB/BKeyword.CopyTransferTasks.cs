@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
                 // Processes one batch of UUIDs with its own select, update and tag commands. An
                 // exception is logged and turns _TaskResult false, so the loop then skips every
                 // later batch instead of stopping the run with an exception.
-                void cop(List<long> taskUuid)
+                void ProcessBatch(List<long> taskUuid)
                 {
                     try
                     {
@@ -397,11 +397,11 @@ namespace Editor.BLL.EditorDB
                         _TaskResult = false;
                     }
                 }
-                // Batches run one after another on this thread. cop captures the counters, so they
+                // Batches run one after another on this thread. ProcessBatch captures the counters, so they
                 // are not shared with other calls.
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
@@ -461,7 +461,7 @@ namespace Editor.BLL.EditorDB
                     aComm.ReportValue(0, (double)taskTotalCount, BuildMsgNoTotal(taskTotalCount, null, nameof(TranslationDB.Copy_NoDataNeedChange)));
                 }
                 int _TaskCurrentCount = 0;
-                void cop(List<long> taskUuid)
+                void ProcessBatch(List<long> taskUuid)
                 {
                     try
                     {
@@ -556,7 +556,7 @@ namespace Editor.BLL.EditorDB
                 }
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
@@ -613,7 +613,7 @@ namespace Editor.BLL.EditorDB
                     aComm.ReportValue(0, (double)taskTotalCount, BuildMsgNoTotal(taskTotalCount, null, nameof(TranslationDB.Copy_NoDataNeedChange)));
                 }
                 int _TaskCurrentCount = 0;
-                void cop(List<long> taskUuid)
+                void ProcessBatch(List<long> taskUuid)
                 {
                     try
                     {
@@ -666,7 +666,7 @@ namespace Editor.BLL.EditorDB
                 }
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
@@ -718,7 +718,7 @@ namespace Editor.BLL.EditorDB
                     TaskGuid.ReportValue(0, (double)taskTotalCount, BuildMsgNoTotal(taskTotalCount, null, nameof(TranslationDB.Copy_NoDataNeedChange)));
                 }
                 int _TaskCurrentCount = 0;
-                void cop(List<long> taskUuid)
+                void ProcessBatch(List<long> taskUuid)
                 {
                     try
                     {
@@ -780,7 +780,7 @@ namespace Editor.BLL.EditorDB
                 }
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
@@ -833,7 +833,7 @@ namespace Editor.BLL.EditorDB
                 int _TaskCurrentCount = 0;
                 // The parameter shadows the outer taskUuids, so inside this function the name
                 // means the current batch only.
-                void cop(List<long> taskUuids)
+                void ProcessBatch(List<long> taskUuids)
                 {
                     try
                     {
@@ -890,7 +890,7 @@ namespace Editor.BLL.EditorDB
                 }
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
@@ -953,7 +953,7 @@ namespace Editor.BLL.EditorDB
                 string _PCPara =GlobalConfig.BuildMsg(nameof(TranslationPara.MKeywordGroupUUID), nameof(TranslationPara.MKeywordGroupID));
                 string _MPara =GlobalConfig.BuildMsg(nameof(TranslationPara.MKeywordGroupUUID), nameof(TranslationPara.MKeywordGroupID));
                 int _TaskCurrentCount = 0;
-                void cop(List<long> taskUuid)
+                void ProcessBatch(List<long> taskUuid)
                 {
 
                     try
@@ -1048,7 +1048,7 @@ namespace Editor.BLL.EditorDB
                 }
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
@@ -1109,7 +1109,7 @@ namespace Editor.BLL.EditorDB
                     taskGuid.ReportValue(0, (double)taskTotalCount, BuildMsgNoTotal(taskTotalCount, null, nameof(TranslationDB.Copy_NoDataNeedChange)));
                 }
                 int _TaskCurrentCount = 0;
-                void cop(List<long> taskUuid)
+                void ProcessBatch(List<long> taskUuid)
                 {
 
                     try
@@ -1169,7 +1169,7 @@ namespace Editor.BLL.EditorDB
                 }
                 foreach (var taskUuid in taskUuids)
                 {
-                    cop(taskUuid);
+                    ProcessBatch(taskUuid);
                 }
                 if (_TaskResult)
                 {
