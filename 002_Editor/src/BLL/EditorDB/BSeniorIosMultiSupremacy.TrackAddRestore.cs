@@ -580,7 +580,7 @@ namespace Editor.BLL.EditorDB
                             var data = stmt.DalResult as MSeniorIosMultiSupremacy;
                             // The order index is computed for each inserted creative, placing it
                             // after the existing siblings.
-                            data.OrderID = ModelOrderIDHelper<MSeniorIosMultiSupremacy>.GetNewOrderIndex(IVlzdeC2Ht, aKey, data);
+                            data.OrderID = ModelOrderIDHelper<MSeniorIosMultiSupremacy>.GetNewOrderIndex(TableHandle, aKey, data);
 
                             var groupModels = aKey.GetModels<MGroup>(_ParentSelectColumns, new List<SqlWhere>() { new SqlWhere(ESqlConnectionSign.And, null, JW_Group.TableColumn.UUID, longs.ToArray()) });
                             // No matching group means the target node is gone. The shared flag is

@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                     int taskCurrentCount = 0;
                     // Counted before any row is read, so it only serves as the progress total.
                     // With zero rows ReportValue is never called.
-                    var taskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
+                    var taskTotalCount = this.DbHelper.GetRowCount(TableHandle, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     TreeEditStatusFactory treeStatus = new TreeEditStatusFactory(this.DbHelper);
                     // The update and delete statements are built once here and reused for every
                     // row. Only their parameters change per row.
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> parentDic = new ConcurrentDictionary<long, long>();
                     int taskCurrentCount = 0;
                     // One IN count covers the whole list, while the reads below go piece by piece.
-                    int taskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
+                    int taskTotalCount = this.DbHelper.GetRowCount(TableHandle, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory treeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] selectColumns =
                     {
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                     var _GridAgent = new GridIndexFactory(null);
                     int _TaskCurrentCount = 0;
                     // One IN count covers the whole list, while the reads below go piece by piece.
-                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
+                    int _TaskTotalCount = this.DbHelper.GetRowCount(TableHandle, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
                     // One IN count covers the whole list, while the reads below go piece by piece.
-                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
+                    int _TaskTotalCount = this.DbHelper.GetRowCount(TableHandle, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -487,7 +487,7 @@ namespace Editor.BLL.EditorDB
                     var _GridAgent = new GridIndexFactory(null);
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
-                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
+                    int _TaskTotalCount = this.DbHelper.GetRowCount(TableHandle, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
                     // Counted in the source database, because that is where the rows are read.
-                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
+                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(TableHandle, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -663,7 +663,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
                     // Counted in the source database with one IN over the whole list.
-                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
+                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(TableHandle, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
