@@ -455,7 +455,7 @@ namespace Editor.BLL.EditorDB
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
         { }
 
-#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // ValidFactory.GetParentConflict over a table handle eH2b9rMljx, which no part holds; nothing calls it
+#if GOODSCARDSUBCHAIN_STATUS_CHECKERS // ValidFactory.GetParentConflict over a table handle TableHandle, which no part holds; nothing calls it
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ConflictValid(DbConnection aConn, List<long> aParentUuids)
         {
@@ -477,7 +477,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(aParentUuids, _ParentUuid =>
                 {
                     //父记录验证
-                    ValidFactory.GetParentConflict(aConn, BSeniorGoodsCardSubChain.eH2b9rMljx.TableName, _ParentUuid);
+                    ValidFactory.GetParentConflict(aConn, BSeniorGoodsCardSubChain.TableHandle.TableName, _ParentUuid);
                 });
 
             }
@@ -515,7 +515,7 @@ namespace Editor.BLL.EditorDB
                     // This builds the same text for every batch. The default tag value goes
                     // through GetSqlValue as a double, so its rendering follows that helper's
                     // formatting of numbers.
-                    StringBuilder _ModifiedTags = new StringBuilder("ModifiedTags = " + BSeniorGoodsCardSubChain.eH2b9rMljx.DbHelper.GetSqlValue((double)(long)ETagType.Default) + "");
+                    StringBuilder _ModifiedTags = new StringBuilder("ModifiedTags = " + BSeniorGoodsCardSubChain.TableHandle.DbHelper.GetSqlValue((double)(long)ETagType.Default) + "");
                     using (IDataReader _Reader = BSeniorGoodsCardSubChain.iDal.GetDataReader(aConn, aPatchIndexs))
                     {
                         while (_Reader.Read())
@@ -542,7 +542,7 @@ namespace Editor.BLL.EditorDB
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType.Default);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagExt, null);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagLev, (long)ETagLevType._Normal);
-                                    BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(aConn, _UUID, _Values);
+                                    BSeniorGoodsCardSubChain.TableHandle.SetEdit(aConn, _UUID, _Values);
                                     continue;
                                 }
                                 // A _FullEmpty action keeps the row locked at the action's MinLev.
@@ -555,7 +555,7 @@ namespace Editor.BLL.EditorDB
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagExt, null);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagLev, (long)_FirstAction.MinLev);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_ColumnStatus, _ModifiedTags.ToString());
-                                    BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(aConn, _UUID, _Values);
+                                    BSeniorGoodsCardSubChain.TableHandle.SetEdit(aConn, _UUID, _Values);
                                 }
                             }
                             else
@@ -567,7 +567,7 @@ namespace Editor.BLL.EditorDB
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType.Default);
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagExt, null);
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagLev, (long)ETagLevType._Normal);
-                                BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(aConn, _UUID, _Values);
+                                BSeniorGoodsCardSubChain.TableHandle.SetEdit(aConn, _UUID, _Values);
                             }
                         }
                     }
@@ -705,7 +705,7 @@ namespace Editor.BLL.EditorDB
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_ModifiedStatus, (long)_ModifiedStatus2);
 
                                 #endregion
-                                BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(_DBHelper.Conn, _UUID, _Values);
+                                BSeniorGoodsCardSubChain.TableHandle.SetEdit(_DBHelper.Conn, _UUID, _Values);
 
                                 _TaskCurrentCount++;
                                 // Progress is reported against the number of selected UUIDs,
@@ -878,7 +878,7 @@ namespace Editor.BLL.EditorDB
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_ModifiedStatus, (long)_ModifiedStatus2);
 
                                 #endregion
-                                BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(_DBHelper.Conn, _UUID, _Values);
+                                BSeniorGoodsCardSubChain.TableHandle.SetEdit(_DBHelper.Conn, _UUID, _Values);
 
                                 _TaskCurrentCount++;
                                 aComm.DoProcess(_TaskTotalCount, _TaskCurrentCount);
