@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         static BSeniorCss()
         {
-            IBZFHGV1PSD = DalFactory.EditorDB.SeniorCss;
+            _SeniorCss = DalFactory.EditorDB.SeniorCss;
         }
     }
 }

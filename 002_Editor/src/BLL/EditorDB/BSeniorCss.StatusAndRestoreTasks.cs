@@ -46,16 +46,16 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
                     // The batch is selected by UUID membership in taskUuid.
-                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss._SeniorCss.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The three commands are built once per batch and reused for every row. Only
                     // the UUID parameter and the model values change between executes.
-                    using (DbCommand _SelectComm = BSeniorCss.IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
-                    using (DbCommand _UpdateComm = BSeniorCss.IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
-                    using (DbCommand _UpdateTagComm = BSeniorCss.IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectComm = BSeniorCss._SeniorCss.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
+                    using (DbCommand _UpdateComm = BSeniorCss._SeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                    using (DbCommand _UpdateTagComm = BSeniorCss._SeniorCss.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = ((IBasic)BSeniorCss._SeniorCss).ExecuteReader(_SelectComm))
                         {
                             // With a null reader the batch writes nothing and counts nothing.
                             if (_Reader != null)
@@ -143,16 +143,16 @@ namespace Editor.BLL.EditorDB
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                    BSeniorCss.IBZFHGV1PSD.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
-                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateComm);
+                                    ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                    BSeniorCss._SeniorCss.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
+                                    ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command runs after the field update, and only when
                                     // EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateTagComm);
+                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by the row's GroupUUID, not by the
                                     // row itself.
@@ -253,16 +253,16 @@ namespace Editor.BLL.EditorDB
 
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
-                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss._SeniorCss.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The commands are built once per batch and reused; per-row values are set
                     // just before each execute.
-                    using (DbCommand _SelectComm = BSeniorCss.IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
-                    using (DbCommand _UpdateComm = BSeniorCss.IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
-                    using (DbCommand _UpdateTagComm = BSeniorCss.IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectComm = BSeniorCss._SeniorCss.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
+                    using (DbCommand _UpdateComm = BSeniorCss._SeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                    using (DbCommand _UpdateTagComm = BSeniorCss._SeniorCss.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = ((IBasic)BSeniorCss._SeniorCss).ExecuteReader(_SelectComm))
                         {
                             // With a null reader nothing is updated or counted.
                             if (_Reader != null)
@@ -342,16 +342,16 @@ namespace Editor.BLL.EditorDB
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                    BSeniorCss.IBZFHGV1PSD.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
-                                    ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateComm);
+                                    ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                    BSeniorCss._SeniorCss.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
+                                    ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command follows the field update and is skipped
                                     // unless EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_UpdateTagComm);
+                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by GroupUUID, so the parent group's
                                     // node is flagged.
@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
 
                     // One insert command serves every group in the batch; its parameters are reset
                     // from each new model.
-                    using (DbCommand _InsertComm = BSeniorCss.IBZFHGV1PSD.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand _InsertComm = BSeniorCss._SeniorCss.GetInsertCommand(_DBHelper.Conn))
                     {
                         //为组插入水泡
                         BGroup.GetDataReader(
@@ -499,8 +499,8 @@ namespace Editor.BLL.EditorDB
                                         // no two inserted rows share the template's ID or UUID.
                                         _Model.ID = 0;
                                         _Model.UUID = GuidFactory.GetGuid(aKey);
-                                        BSeniorCss.IBZFHGV1PSD.SetParameter(_InsertComm, _Model);
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_InsertComm);
+                                        BSeniorCss._SeniorCss.SetParameter(_InsertComm, _Model);
+                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_InsertComm);
                                         // The new row is registered in the grid index under its
                                         // group, and the group's tree node is marked.
                                         _GridAgent.Add(EDataType.SeniorCss, _Model.GroupUUID, _Model.UUID);
@@ -594,16 +594,16 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
-                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss._SeniorCss.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorCss.UUID), taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The select, restore and delete commands are built once and reused for every
                     // row of the batch.
-                    using (DbCommand _SelectComm = BSeniorCss.IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumns))
-                    using (DbCommand _RestoreComm = BSeniorCss.IBZFHGV1PSD.GetRestoreCommand(_DBHelper.Conn, 0))
-                    using (DbCommand _DelComm = BSeniorCss.IBZFHGV1PSD.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectComm = BSeniorCss._SeniorCss.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumns))
+                    using (DbCommand _RestoreComm = BSeniorCss._SeniorCss.GetRestoreCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _DelComm = BSeniorCss._SeniorCss.GetDeleteCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = ((IBasic)BSeniorCss._SeniorCss).ExecuteReader(_SelectComm))
                         {
                             // With a null reader nothing is deleted, restored or counted.
                             if (_Reader != null)
@@ -630,13 +630,13 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.SeniorCss, _Model.UUID);
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_DelComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_DelComm);
+                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_DelComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_DelComm);
                                     }
                                     else
                                     {
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).SetParameter(_RestoreComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss.IBZFHGV1PSD).ExecuteNonQuery(_RestoreComm);
+                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_RestoreComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_RestoreComm);
                                     }
 
                                     // Key and value are both the GroupUUID, so the dictionary

@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (DbDataReader vReader = IBZFHGV1PSD.ExecuteReader(_Comm))
+                using (DbDataReader vReader = _SeniorCss.ExecuteReader(_Comm))
                 {
                     if (vReader != null)
                     {
@@ -246,9 +246,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                List<SqlWhere> vWheres = new List<SqlWhere>() { IBZFHGV1PSD.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUID) };
-                using (DbCommand vComm = IBZFHGV1PSD.GetSelectCommand(aConn, vWheres, null, null, aColumns))
-                using (DbDataReader vReader = IBZFHGV1PSD.ExecuteReader(vComm))
+                List<SqlWhere> vWheres = new List<SqlWhere>() { _SeniorCss.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUID) };
+                using (DbCommand vComm = _SeniorCss.GetSelectCommand(aConn, vWheres, null, null, aColumns))
+                using (DbDataReader vReader = _SeniorCss.ExecuteReader(vComm))
                 {
                     if (vReader != null && vReader.Read())
                     {

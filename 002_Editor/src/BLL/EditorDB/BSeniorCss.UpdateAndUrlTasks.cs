@@ -38,28 +38,28 @@ namespace Editor.BLL.EditorDB
 
                 // Only rows whose UUID is in this batch are read; each batch runs this method
                 // once, so progress and cancel checks apply per row within the batch.
-                SqlWhere whereContain = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, taskUuid);
+                SqlWhere whereContain = _SeniorCss.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, taskUuid);
                 whereList.Add(whereContain);
-                DbCommand cmdselect = IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null);
+                DbCommand cmdselect = _SeniorCss.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null);
                 //Bak, 需插入新的数据
                 DbCommand cmdInsert = null;
                 // With backup on, each edited row is written as a new record through an insert;
                 // without it, the same row is updated in place, limited to _UpdateColumns.
                 if (aData.NeedBackup)
                 {
-                    cmdInsert = IBZFHGV1PSD.GetInsertCommand(_DBHelper.Conn);
+                    cmdInsert = _SeniorCss.GetInsertCommand(_DBHelper.Conn);
                 }
                 //非Bak，需更新回原表
                 else
                 {
-                    cmdInsert = IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    cmdInsert = _SeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-                DbCommand cmdTag = IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn);
+                DbCommand cmdTag = _SeniorCss.GetDefaultTagCommand(_DBHelper.Conn);
                 using (cmdselect)
                 {
                     using (cmdTag)
                     {
-                        using (DbDataReader dr = IBZFHGV1PSD.ExecuteReader(cmdselect))
+                        using (DbDataReader dr = _SeniorCss.ExecuteReader(cmdselect))
                         {
                             if (dr != null)
                             {
@@ -155,22 +155,22 @@ namespace Editor.BLL.EditorDB
                                     }
                                     if (aData.NeedBackup)
                                     {
-                                        IBZFHGV1PSD.SetParameter(cmdInsert, entity);
-                                        IBZFHGV1PSD.ExecuteNonQuery(cmdInsert);
+                                        _SeniorCss.SetParameter(cmdInsert, entity);
+                                        _SeniorCss.ExecuteNonQuery(cmdInsert);
                                     }
                                     else
                                     {
                                         // The UUID parameter selects the row to update; it must be
                                         // set on every row because the command object is reused
                                         // across the loop.
-                                        IBZFHGV1PSD.SetParameter(cmdInsert, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
-                                        IBZFHGV1PSD.SetParameter(cmdInsert, entity, _UpdateColumns.ToArray());
-                                        IBZFHGV1PSD.ExecuteNonQuery(cmdInsert);
+                                        _SeniorCss.SetParameter(cmdInsert, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
+                                        _SeniorCss.SetParameter(cmdInsert, entity, _UpdateColumns.ToArray());
+                                        _SeniorCss.ExecuteNonQuery(cmdInsert);
                                         //仅当开关关闭时，执行Tag更新
                                         if (ConfigData.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            IBZFHGV1PSD.SetParameter(cmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
-                                            IBZFHGV1PSD.ExecuteNonQuery(cmdTag);
+                                            _SeniorCss.SetParameter(cmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
+                                            _SeniorCss.ExecuteNonQuery(cmdTag);
                                         }
                                     }
                                     // Only new backup rows are added to the grid agent, since
@@ -224,21 +224,21 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
 
                 List<SqlWhere> whereList = new List<SqlWhere>();
-                SqlWhere whereUUID = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, taskUuid);
+                SqlWhere whereUUID = _SeniorCss.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, taskUuid);
                 whereList.Add(whereUUID);
 
                 // The union select also returns PName and GName from the joined table; these are
                 // needed for the URL parameters and are left unset when the column is NULL.
-                DbCommand cmdSelect = IBZFHGV1PSD.GetSelectUnionCommand(_DBHelper.Conn, whereList, null, null);
-                DbCommand cmdUpdate = IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
-                DbCommand cmdTag = IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn);
+                DbCommand cmdSelect = _SeniorCss.GetSelectUnionCommand(_DBHelper.Conn, whereList, null, null);
+                DbCommand cmdUpdate = _SeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
+                DbCommand cmdTag = _SeniorCss.GetDefaultTagCommand(_DBHelper.Conn);
                 using (cmdSelect)
                 {
                     using (cmdUpdate)
                     {
                         using (cmdTag)
                         {
-                            using (DbDataReader dr = IBZFHGV1PSD.ExecuteReader(cmdSelect))
+                            using (DbDataReader dr = _SeniorCss.ExecuteReader(cmdSelect))
                             {
                                 if (dr != null)
                                 {
@@ -341,14 +341,14 @@ namespace Editor.BLL.EditorDB
                                         // set here and the row is always updated in place.
                                         entity.LastUpdateTime = _UpdateTime;
             
-                                        IBZFHGV1PSD.SetParameter(cmdUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
-                                        IBZFHGV1PSD.SetParameter(cmdUpdate, entity, _UpdateColumns.ToArray());
-                                        IBZFHGV1PSD.ExecuteNonQuery(cmdUpdate);
+                                        _SeniorCss.SetParameter(cmdUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
+                                        _SeniorCss.SetParameter(cmdUpdate, entity, _UpdateColumns.ToArray());
+                                        _SeniorCss.ExecuteNonQuery(cmdUpdate);
                                         //仅当开关关闭时，执行Tag更新
                                         if (ConfigData.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            IBZFHGV1PSD.SetParameter(cmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
-                                            IBZFHGV1PSD.ExecuteNonQuery(cmdTag);
+                                            _SeniorCss.SetParameter(cmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
+                                            _SeniorCss.ExecuteNonQuery(cmdTag);
                                         }
  
                                         _TreeStatus.Add(EDataType.SeniorCss, entity.GroupUUID);

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
 	public partial class BSeniorCss
 	{
 
-        private static ISeniorCss IBZFHGV1PSD = Editor.BLL.Factory.DalFactory.EditorDB.SeniorCss;
+        private static ISeniorCss _SeniorCss = Editor.BLL.Factory.DalFactory.EditorDB.SeniorCss;
 
         /// <summary>
         /// 获取List
@@ -111,13 +111,13 @@ namespace Editor.BLL.EditorDB
                     // Builds the same union query as GetListUnion. The null argument means no
                     // grouping, and aIndexColumn marks where the index starts. The command is
                     // returned undisposed, so the caller owns it.
-                    command = IBZFHGV1PSD.GetSelectUnionCommand(asqlhelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    command = _SeniorCss.GetSelectUnionCommand(asqlhelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
                     // Builds the report variant for the filter's date range. The same ownership
                     // rule applies to the returned command.
-                    command = IBZFHGV1PSD.GetSelectFullCommand(asqlhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    command = _SeniorCss.GetSelectFullCommand(asqlhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
                 return command;
             }
@@ -145,10 +145,10 @@ namespace Editor.BLL.EditorDB
 				List<MSeniorCss> ListModel = new List<MSeniorCss>();
 
 				Factory.DBHelper asqlhelper = new Factory.DBHelper(aKey);
-				using (DbCommand cmd = IBZFHGV1PSD.GetSelectCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+				using (DbCommand cmd = _SeniorCss.GetSelectCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns))
 				{
 
-					using (DbDataReader reader = IBZFHGV1PSD.ExecuteReader(cmd))
+					using (DbDataReader reader = _SeniorCss.ExecuteReader(cmd))
 					{
 						// A null reader is treated as no rows, and an empty list is returned.
 						if (reader != null)
@@ -199,13 +199,13 @@ namespace Editor.BLL.EditorDB
                 // The list is known to be non-empty at this point.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     awheres.Add(wheretmp);
                 }
                 else
                 {
 
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     awheres.Add(wheretmp);
 
 
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                 }
 
 				List<SqlWhere> awheres = new List<SqlWhere>();
-				SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual( ESqlConnectionSign.And, "ID", aID);
+				SqlWhere wheretmp = _SeniorCss.GetWhereEqual( ESqlConnectionSign.And, "ID", aID);
 				awheres.Add(wheretmp);
 				List<MSeniorCss> ListModel = GetList(aKey, awheres, null, null, aColumns);
 				if (ListModel != null && ListModel.Count > 0)
@@ -276,10 +276,10 @@ namespace Editor.BLL.EditorDB
 				List<MSeniorCss> ListModel = new List<MSeniorCss>();
 
 				Factory.DBHelper asqlhelper = new Factory.DBHelper(aKey);
-				using (DbCommand cmd = IBZFHGV1PSD.GetSelectUnionCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+				using (DbCommand cmd = _SeniorCss.GetSelectUnionCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns))
 				{
 
-					using (DbDataReader reader = IBZFHGV1PSD.ExecuteReader(cmd))
+					using (DbDataReader reader = _SeniorCss.ExecuteReader(cmd))
 					{
 						if (reader != null)
 						{
@@ -346,13 +346,13 @@ namespace Editor.BLL.EditorDB
                 // Same filter choice as in GetList: equality for one UUID, contain for several.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     awheres.Add(wheretmp);
                 }
                 else
                 {
 
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     awheres.Add(wheretmp);
 
 
@@ -384,10 +384,10 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorCss> ListModel = new List<MSeniorCss>();
 
                 Factory.DBHelper asqlhelper = new Factory.DBHelper(aKey);
-                using (DbCommand cmd = IBZFHGV1PSD.GetSelectFullCommand(asqlhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = _SeniorCss.GetSelectFullCommand(asqlhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
 
-                    using (DbDataReader reader = IBZFHGV1PSD.ExecuteReader(cmd))
+                    using (DbDataReader reader = _SeniorCss.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -470,13 +470,13 @@ namespace Editor.BLL.EditorDB
                 // Same filter choice as in GetList: equality for one UUID, contain for several.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     awheres.Add(wheretmp);
                 }
                 else
                 {
 
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     awheres.Add(wheretmp);
 
 
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
 				Factory.DBHelper asqlhelper = new Factory.DBHelper(aKey);
 				// The command here is not wrapped in a using block, unlike the Union and Full
 				// variants. Disposal depends on the GetDataReader overload.
-				GetDataReader(IBZFHGV1PSD.GetSelectCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns), aCallback);
+				GetDataReader(_SeniorCss.GetSelectCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns), aCallback);
 			}
 			catch (Exception ex)
 			{
@@ -535,7 +535,7 @@ namespace Editor.BLL.EditorDB
 			{
 				Factory.DBHelper asqlhelper = new Factory.DBHelper(aKey);
 				// The command is disposed after the callback has consumed the reader.
-				using (DbCommand command = IBZFHGV1PSD.GetSelectUnionCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+				using (DbCommand command = _SeniorCss.GetSelectUnionCommand(asqlhelper.Conn, aWheres, aSorts, aGroups, aColumns))
 				{
 					GetDataReader(command, aCallback);
 				}
@@ -561,7 +561,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 Factory.DBHelper asqlhelper = new Factory.DBHelper(aKey);
-                using (DbCommand command = IBZFHGV1PSD.GetSelectFullCommand(asqlhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = _SeniorCss.GetSelectFullCommand(asqlhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(command, aCallback);
                 }
@@ -788,7 +788,7 @@ namespace Editor.BLL.EditorDB
                     Factory.DBHelper asqlhelper = new Factory.DBHelper(aConn);
 
                     List<SqlWhere> awheres = new List<SqlWhere>();
-                    SqlWhere wheretmp = IBZFHGV1PSD.GetWhereEqual(ESqlConnectionSign.And, MSeniorCss.JN_PARENT_UUID, aParentUuid);
+                    SqlWhere wheretmp = _SeniorCss.GetWhereEqual(ESqlConnectionSign.And, MSeniorCss.JN_PARENT_UUID, aParentUuid);
                     awheres.Add(wheretmp);
                    
                     List<MSeniorCss> ListModel = BSeniorCss.GetList(asqlhelper.Conn, awheres);
