@@ -191,16 +191,16 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
                 // to the URL validator for every column.
                 string tmp = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                 if (aComm.IsCancel) return;
-                using (var selCmd = lbBFRUSEAL9.GetSelectCommand(
+                using (var selCmd = _SeniorGolden.GetSelectCommand(
                     db.Conn, null, null, null, columns))
                 {
-                    using (var upCmd = lbBFRUSEAL9.GetUpdateCommand(
+                    using (var upCmd = _SeniorGolden.GetUpdateCommand(
                         db.Conn, 0, updateSQL))
                     {
-                        using (var updateTagCmd = lbBFRUSEAL9.GetDefaultTagCommand(
+                        using (var updateTagCmd = _SeniorGolden.GetDefaultTagCommand(
                             db.Conn, 0))
                         {
-                            using (var reader = lbBFRUSEAL9.ExecuteReader(selCmd))
+                            using (var reader = _SeniorGolden.ExecuteReader(selCmd))
                             {
                                 if (reader != null)
                                 {
@@ -253,15 +253,15 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
                                             // The UUID is bound separately from the column values
                                             // because updateSQL does not include UUID. The update
                                             // command keys on this parameter.
-                                            lbBFRUSEAL9.SetParameter(upCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, model.UUID);
-                                            lbBFRUSEAL9.SetParameter(upCmd, model, updateSQL);
-                                            lbBFRUSEAL9.ExecuteNonQuery(upCmd);
+                                            _SeniorGolden.SetParameter(upCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, model.UUID);
+                                            _SeniorGolden.SetParameter(upCmd, model, updateSQL);
+                                            _SeniorGolden.ExecuteNonQuery(upCmd);
 
                                             //following is tag calc
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                lbBFRUSEAL9.SetParameter(updateTagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, model.UUID);
-                                                lbBFRUSEAL9.ExecuteNonQuery(updateTagCmd);
+                                                _SeniorGolden.SetParameter(updateTagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, model.UUID);
+                                                _SeniorGolden.ExecuteNonQuery(updateTagCmd);
                                             }
 
                                             //更新校验树
@@ -476,12 +476,12 @@ case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
 
                 // A single insert command is reused for every item, with its parameters rebound
                 // each time. The returned count is the sum of affected rows.
-                var cmd = lbBFRUSEAL9.GetInsertCommand(aConn);
+                var cmd = _SeniorGolden.GetInsertCommand(aConn);
                 // An empty list returns 0. A null list throws, which is caught and reported as -1.
                 foreach (var item in aList)
                 {
-                    lbBFRUSEAL9.SetParameter(cmd, item);
-                    int tempCount = lbBFRUSEAL9.ExecuteNonQuery(cmd);
+                    _SeniorGolden.SetParameter(cmd, item);
+                    int tempCount = _SeniorGolden.ExecuteNonQuery(cmd);
                     count += tempCount;
                 }
                 return count;
@@ -507,11 +507,11 @@ case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
 
                 // A single replace command is reused for every item. The count is the sum of rows
                 // reported by each execution.
-                var cmd = lbBFRUSEAL9.GetReplaceCommand(aConn);
+                var cmd = _SeniorGolden.GetReplaceCommand(aConn);
                 foreach (var item in aList)
                 {
-                    lbBFRUSEAL9.SetParameter(cmd, item);
-                    int tempCount = lbBFRUSEAL9.ExecuteNonQuery(cmd);
+                    _SeniorGolden.SetParameter(cmd, item);
+                    int tempCount = _SeniorGolden.ExecuteNonQuery(cmd);
                     count += tempCount;
                 }
                 return count;

@@ -27,8 +27,8 @@ namespace Editor.BLL.EditorDB
             // instead of catching.
             try
             {
-                var lCommand = lbBFRUSEAL9.GetDeleteCommand(aConn, aWheres);
-                return lbBFRUSEAL9.ExecuteNonQuery(lCommand);
+                var lCommand = _SeniorGolden.GetDeleteCommand(aConn, aWheres);
+                return _SeniorGolden.ExecuteNonQuery(lCommand);
             }
             catch (Exception ex)
             {
@@ -53,13 +53,13 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var result = 0;
-                var command = lbBFRUSEAL9.GetUpdateCommand(aConn, aWheres, aValueColumns);
+                var command = _SeniorGolden.GetUpdateCommand(aConn, aWheres, aValueColumns);
                 // The same command is reused for every model, and only its parameters are reset
                 // before each execution.
                 foreach (var value in aValueList)
                 {
-                    lbBFRUSEAL9.SetParameter(command, value, aValueColumns);
-                    var rlt = lbBFRUSEAL9.ExecuteNonQuery(command);
+                    _SeniorGolden.SetParameter(command, value, aValueColumns);
+                    var rlt = _SeniorGolden.ExecuteNonQuery(command);
                     result += rlt;
                 }
 
@@ -80,9 +80,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                var lCommand = lbBFRUSEAL9.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
-                lbBFRUSEAL9.SetParameter(lCommand, aValueColumn, aValue);
-                var rResult = lbBFRUSEAL9.ExecuteNonQuery(lCommand);
+                var lCommand = _SeniorGolden.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
+                _SeniorGolden.SetParameter(lCommand, aValueColumn, aValue);
+                var rResult = _SeniorGolden.ExecuteNonQuery(lCommand);
 
                 return rResult;
             }
@@ -107,12 +107,12 @@ namespace Editor.BLL.EditorDB
                     // condition over the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs[0]);
+                        var lWhere = _SeniorGolden.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs[0]);
                         lWheres.Add(lWhere);
                     }
                     else
                     {
-                        var lWhere = lbBFRUSEAL9.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs);
+                        var lWhere = _SeniorGolden.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs);
                         lWheres.Add(lWhere);
                     }
                 }
@@ -121,9 +121,9 @@ namespace Editor.BLL.EditorDB
                     return 0;
                 }
 
-                var lCommand = lbBFRUSEAL9.GetUpdateCommand(aConn, lWheres, new string[] { aValueColumn });
-                lbBFRUSEAL9.SetParameter(lCommand, aValueColumn, aValue);
-                var rResult = lbBFRUSEAL9.ExecuteNonQuery(lCommand);
+                var lCommand = _SeniorGolden.GetUpdateCommand(aConn, lWheres, new string[] { aValueColumn });
+                _SeniorGolden.SetParameter(lCommand, aValueColumn, aValue);
+                var rResult = _SeniorGolden.ExecuteNonQuery(lCommand);
 
                 return rResult;
             }
@@ -141,12 +141,12 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var lWheres = new List<SqlWhere>();
-                var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndex);
+                var lWhere = _SeniorGolden.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndex);
                 lWheres.Add(lWhere);
 
-                var lCommand = lbBFRUSEAL9.GetUpdateCommand(aConn, lWheres, new string[] { aValueColumn });
-                lbBFRUSEAL9.SetParameter(lCommand, aValueColumn, aValue);
-                var rResult = lbBFRUSEAL9.ExecuteNonQuery(lCommand);
+                var lCommand = _SeniorGolden.GetUpdateCommand(aConn, lWheres, new string[] { aValueColumn });
+                _SeniorGolden.SetParameter(lCommand, aValueColumn, aValue);
+                var rResult = _SeniorGolden.ExecuteNonQuery(lCommand);
 
                 return rResult;
             }
@@ -169,14 +169,14 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var lWheres = new List<SqlWhere>();
-                var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aUUID);
+                var lWhere = _SeniorGolden.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aUUID);
                 lWheres.Add(lWhere);
 
                 var rlist = new List<MSeniorGolden>();
                 // The same aColumns are passed to the select and to ReaderToModel, so the model is
                 // filled only from the selected columns.
-                var lCommand = lbBFRUSEAL9.GetSelectCommand(aConn, lWheres, null, null, aColumns);
-                using (var sr = lbBFRUSEAL9.ExecuteReader(lCommand))
+                var lCommand = _SeniorGolden.GetSelectCommand(aConn, lWheres, null, null, aColumns);
+                using (var sr = _SeniorGolden.ExecuteReader(lCommand))
                 {
                     if (sr != null)
                         while (sr.Read())
@@ -213,8 +213,8 @@ namespace Editor.BLL.EditorDB
                 // takes the first column of the first row.
                 var lColumns = new SqlColumn[] { new SqlColumn { ColumnName = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(188402) } };
 
-                var lCommand = lbBFRUSEAL9.GetSelectCommand(aConn, aWheres, null, null, lColumns);
-                var rResult = MyConvert.ToInt(lbBFRUSEAL9.ExecuteScalar(lCommand));
+                var lCommand = _SeniorGolden.GetSelectCommand(aConn, aWheres, null, null, lColumns);
+                var rResult = MyConvert.ToInt(_SeniorGolden.ExecuteScalar(lCommand));
 
                 return rResult;
             }
@@ -234,8 +234,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var rlist = new List<MSeniorGolden>();
-                var lCommand = lbBFRUSEAL9.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (var sr = lbBFRUSEAL9.ExecuteReader(lCommand))
+                var lCommand = _SeniorGolden.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (var sr = _SeniorGolden.ExecuteReader(lCommand))
                 {
                     // A null reader yields an empty list, while an exception yields null.
                     if (sr != null)
@@ -264,8 +264,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                var lCommand = lbBFRUSEAL9.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                return lbBFRUSEAL9.ExecuteScalar(lCommand);
+                var lCommand = _SeniorGolden.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                return _SeniorGolden.ExecuteScalar(lCommand);
             }
             catch (Exception ex)
             {
@@ -286,8 +286,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                var lCommand = lbBFRUSEAL9.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (var sr = lbBFRUSEAL9.ExecuteReader(lCommand))
+                var lCommand = _SeniorGolden.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (var sr = _SeniorGolden.ExecuteReader(lCommand))
                 {
                     // When the reader is null, the callback is never invoked, and the caller gets
                     // no signal of this.
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (var sr = lbBFRUSEAL9.ExecuteReader(_Comm))
+                using (var sr = _SeniorGolden.ExecuteReader(_Comm))
                 {
                     if (sr != null)
                         aCallback(sr);

@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB {
                 }
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                var _TaskUuidWhere = lbBFRUSEAL9.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                var _TaskUuidWhere = _SeniorGolden.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                 _Wheres.Add(_TaskUuidWhere);
 
                 DbCommand _EditCommand;
@@ -47,14 +47,14 @@ namespace Editor.BLL.EditorDB {
                 // left alone. Without one, the source row is updated in place, and only in the
                 // columns listed in _UpdateColumns.
                 if (aData.NeedBackup) {
-                    _EditCommand = lbBFRUSEAL9.GetInsertCommand(_DBHelper.Conn);
+                    _EditCommand = _SeniorGolden.GetInsertCommand(_DBHelper.Conn);
                 } else {
-                    _EditCommand = lbBFRUSEAL9.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    _EditCommand = _SeniorGolden.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
 
-                using (DbCommand _SelectCommand = lbBFRUSEAL9.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null)) {
-                    using (DbCommand _DefaultTagCommand = lbBFRUSEAL9.GetDefaultTagCommand(_DBHelper.Conn, 0)) {
-                        using (DbDataReader _Reader = lbBFRUSEAL9.ExecuteReader(_SelectCommand)) {
+                using (DbCommand _SelectCommand = _SeniorGolden.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null)) {
+                    using (DbCommand _DefaultTagCommand = _SeniorGolden.GetDefaultTagCommand(_DBHelper.Conn, 0)) {
+                        using (DbDataReader _Reader = _SeniorGolden.ExecuteReader(_SelectCommand)) {
                             if (_Reader != null) {
                                 while (_Reader.Read()) {
                                     // The failure and cancel checks run again for each row, so a
@@ -131,21 +131,21 @@ namespace Editor.BLL.EditorDB {
                                     _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Update : _Model.Tag;
 
                                     if (aData.NeedBackup) {
-                                        lbBFRUSEAL9.SetParameter(_EditCommand, _Model);
-                                        lbBFRUSEAL9.ExecuteNonQuery(_EditCommand);
+                                        _SeniorGolden.SetParameter(_EditCommand, _Model);
+                                        _SeniorGolden.ExecuteNonQuery(_EditCommand);
                                     } else {
-                                        lbBFRUSEAL9.SetParameter(_EditCommand, "UUID", _Model.UUID);
+                                        _SeniorGolden.SetParameter(_EditCommand, "UUID", _Model.UUID);
                                         // The UUID parameter is bound before the columns are
                                         // copied, because the same update command is reused for
                                         // every row in the loop.
-                                        lbBFRUSEAL9.SetParameter(_EditCommand, _Model, _UpdateColumns.ToArray());
-                                        lbBFRUSEAL9.ExecuteNonQuery(_EditCommand);
+                                        _SeniorGolden.SetParameter(_EditCommand, _Model, _UpdateColumns.ToArray());
+                                        _SeniorGolden.ExecuteNonQuery(_EditCommand);
 
                                         // The default-tag command runs only when tag checking is
                                         // on. It runs only on the in-place path.
                                         if (EditorConfig.IgnoreTagCheck == 0) {
-                                            lbBFRUSEAL9.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
-                                            lbBFRUSEAL9.ExecuteNonQuery(_DefaultTagCommand);
+                                            _SeniorGolden.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
+                                            _SeniorGolden.ExecuteNonQuery(_DefaultTagCommand);
                                         }
                                     }
 
@@ -200,15 +200,15 @@ namespace Editor.BLL.EditorDB {
                 _NewTemplate.Copy(aTemplate);
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                var _TaskUuidWhere = lbBFRUSEAL9.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                var _TaskUuidWhere = _SeniorGolden.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                 _Wheres.Add(_TaskUuidWhere);
 
                 // The union select also returns PName and GName, which the record model reader
                 // does not fill. They are read by hand below.
-                using (DbCommand _SelectCommand = lbBFRUSEAL9.GetSelectUnionCommand(_DBHelper.Conn, _Wheres, null, null)) {
-                    using (DbCommand _UpdateCommand = lbBFRUSEAL9.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray())) {
-                        using (DbCommand _DefaultTagCommand = lbBFRUSEAL9.GetDefaultTagCommand(_DBHelper.Conn, 0)) {
-                            using (DbDataReader _Reader = lbBFRUSEAL9.ExecuteReader(_SelectCommand)) {
+                using (DbCommand _SelectCommand = _SeniorGolden.GetSelectUnionCommand(_DBHelper.Conn, _Wheres, null, null)) {
+                    using (DbCommand _UpdateCommand = _SeniorGolden.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray())) {
+                        using (DbCommand _DefaultTagCommand = _SeniorGolden.GetDefaultTagCommand(_DBHelper.Conn, 0)) {
+                            using (DbDataReader _Reader = _SeniorGolden.ExecuteReader(_SelectCommand)) {
                                 if (_Reader != null) {
                                     while (_Reader.Read()) {
                                         if (!_TaskResult) {
@@ -290,13 +290,13 @@ namespace Editor.BLL.EditorDB {
                                         // branch, so the timestamp is always set.
                                         _Model.LastUpdateTime = _UpdateTime;
 
-                                        lbBFRUSEAL9.SetParameter(_UpdateCommand, "UUID", _Model.UUID);
-                                        lbBFRUSEAL9.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
-                                        lbBFRUSEAL9.ExecuteNonQuery(_UpdateCommand);
+                                        _SeniorGolden.SetParameter(_UpdateCommand, "UUID", _Model.UUID);
+                                        _SeniorGolden.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
+                                        _SeniorGolden.ExecuteNonQuery(_UpdateCommand);
 
                                         if (EditorConfig.IgnoreTagCheck == 0) {
-                                            lbBFRUSEAL9.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
-                                            lbBFRUSEAL9.ExecuteNonQuery(_DefaultTagCommand);
+                                            _SeniorGolden.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
+                                            _SeniorGolden.ExecuteNonQuery(_DefaultTagCommand);
                                         }
 
                                         _TreeStatus.Add(EDataType.SeniorGolden, _Model.GroupUUID);

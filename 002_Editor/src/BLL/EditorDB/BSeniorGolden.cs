@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGolden
     {
-        private static Editor.DalInterface.EditorDB.ISeniorGolden lbBFRUSEAL9 = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGolden;
+        private static Editor.DalInterface.EditorDB.ISeniorGolden _SeniorGolden = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGolden;
         #region 插入
 
 #if BSENIORGOLDEN_WORD_INSERT_EDITOR
