@@ -725,7 +725,7 @@ namespace Editor.BLL.EditorDB
 
                                 #region 更新
 
-                                // Unlike URLEdit, the update here is built through C3WFDGtCe7Y,
+                                // Unlike URLEdit, the update here is built through TableHandle,
                                 // with the same column list.
                                 DbCommand cmdUpdate = _access.GetPartUpdateCommand(_TaskDBHelper.Conn, _UpdateColumns);
 

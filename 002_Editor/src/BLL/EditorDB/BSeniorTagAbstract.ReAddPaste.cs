@@ -473,7 +473,7 @@ namespace Editor.BLL.EditorDB
 									IEnumerable<List<MSeniorTagAbstract>> enumerable2 = TaskSplitHelper<MSeniorTagAbstract>.SplitCollectionsByPer(list3, EditorConfig.PreviewCommitCount);
 									foreach (List<MSeniorTagAbstract> current4 in enumerable2)
 									{
-										BSeniorTagAbstract.C3WFDGtCe7Y.InsertBeans(dbhelper.Conn, dbhelper.Trans, current4);
+										BSeniorTagAbstract.TableHandle.InsertBeans(dbhelper.Conn, dbhelper.Trans, current4);
 										// Every row in a batch has GroupUUID set to
 										// parentGroup.UUID, so the last row's group applies to the
 										// whole batch.
@@ -617,7 +617,7 @@ namespace Editor.BLL.EditorDB
 									IEnumerable<List<MSeniorTagAbstract>> enumerable2 = TaskSplitHelper<MSeniorTagAbstract>.SplitCollectionsByPer(list3, EditorConfig.PreviewCommitCount);
 									foreach (List<MSeniorTagAbstract> current4 in enumerable2)
 									{
-										BSeniorTagAbstract.C3WFDGtCe7Y.InsertBeans(dbhelper2.Conn, dbhelper2.Trans, current4);
+										BSeniorTagAbstract.TableHandle.InsertBeans(dbhelper2.Conn, dbhelper2.Trans, current4);
 										// A new command is built for each batch and attached to
 										// the target transaction. Only StartPoint, EndPoint and
 										// Json are written through it.
