@@ -218,10 +218,10 @@ namespace Editor.BLL.EditorDB
 
                 // Conflict checks always run. Conversion tracking is queued only when IsConv is
                 // enabled.
-                UpdateConflictValid(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 if (!EditorConfig.IsConv) { return; }
-                TrackQueueSeniorAtlas(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
             }
             catch (Exception aE)
             {

@@ -4,18 +4,18 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorAtlas.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter removed from,
+    /// The two steps of BSeniorAtlas.CheckPara's UpdateTrackPara: the tracking parameter removed from,
     /// then (with conversion on) the conversion parameter added to, the named address columns; the first commit's
     /// steps are .BatchEdits's URLTrackDelete and URLTrackAdd.
     /// </summary>
     public partial class BSeniorAtlas
     {
-        private static void UpdateConflictValid(MSeniorAtlas aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorAtlas aModel, List<string> aColumns)
         {
             URLTrackDelete(aModel, aColumns);
         }
 
-        private static void TrackQueueSeniorAtlas(MSeniorAtlas aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorAtlas aModel, List<string> aColumns, string aPCPara)
         {
             URLTrackAdd(aModel, aColumns, aPCPara);
         }
