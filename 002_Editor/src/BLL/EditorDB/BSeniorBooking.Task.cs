@@ -14,8 +14,8 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// The task state that BSeniorBooking.FieldStatusValid and .StartUrlEdit read through the instance (declared once here, as
     /// their uses read it), the batch worker BatchEdit that .StartUrlEdit hands its per-batch work to, the URL
-    /// edit URLEditFun that .StartUrlEdit calls and the two tracking-parameter steps of .CheckParaDataAccess's UpdateTrackPara
-    /// (caller's names kept); no piece that builds holds them but the second, the wrapper of .CheckParaDataAccess's CheckPara.
+    /// edit URLEditFun that .StartUrlEdit calls and the two tracking-parameter steps of .CheckParaDataAccess's UpdateTrackPara;
+    /// no piece that builds holds them but the second, the wrapper of .CheckParaDataAccess's CheckPara.
     /// </summary>
     public partial class BSeniorBooking
     {
