@@ -279,18 +279,18 @@ namespace Editor.BLL.EditorDB
                 // A null model is a no-op, not an error.
                 if (aModel == null) { return; }
                 //更新值，包含白名单网站处理
-                SetTrackPara(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 //系统参数是否转换
                 if (!EditorConfig.IsConv) { return; }
 
                 //转换文件值，存储模板变量
-                ConvTrackPara(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
             }
             catch (Exception ex)
             {
                 // Exceptions are logged and swallowed, so aModel may be left with only
-                // SetTrackPara applied if ConvTrackPara fails.
+                // RemoveTrackParaFromColumns applied if AddTrackParaToColumns fails.
                 App.Logging.LogContext.GetLogger().Print.Error("轨迹参数处理，类名：BSeniorCard，方法名 UpdateTrackPara", ex);
             }
         }

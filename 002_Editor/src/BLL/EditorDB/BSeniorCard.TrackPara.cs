@@ -8,18 +8,18 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorCard.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter removed
+    /// The two steps of BSeniorCard.CheckPara's UpdateTrackPara: the tracking parameter removed
     /// from, then (with conversion on) the conversion parameter added to, each named address column (TargetUrl,
     /// ProUrl1, ProUrl2), by the first commit's row steps RepairUrl (.AddRestoreDelete) and RepDataFormUrl (.CheckPara).
     /// </summary>
     public partial class BSeniorCard
     {
-        private static void SetTrackPara(MSeniorCard aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorCard aModel, List<string> aColumns)
         {
             RepairUrl(aModel, aColumns);
         }
 
-        private static void ConvTrackPara(MSeniorCard aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorCard aModel, List<string> aColumns, string aPCPara)
         {
             RepDataFormUrl(aModel, aPCPara, aColumns);
         }
