@@ -28,16 +28,16 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The two steps of BSeniorDetail.TrackUrlAndPara's UpdateTrackPara (caller's names kept): the tracking parameter removed
+        /// The two steps of BSeniorDetail.TrackUrlAndPara's UpdateTrackPara: the tracking parameter removed
         /// from each named address column (no piece holds it), then (with conversion on) the conversion parameter
         /// added to each by the first commit's row step FunCheck (.TrackUrlAndPara, the account check's).
         /// </summary>
-        private static void AddTrackPara(MSeniorDetail aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorDetail aModel, List<string> aColumns)
         {
             EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aUrl));
         }
 
-        private static void DoConv(MSeniorDetail aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorDetail aModel, List<string> aColumns, string aPCPara)
         {
             FunCheck(aModel, aPCPara, aColumns);
         }

@@ -601,13 +601,13 @@ namespace Editor.BLL.EditorDB
                 #region 填充新参数
                 // New tracking parameters are always added first. Link conversion runs after that,
                 // on the updated URLs, and only when EditorConfig.IsConv is set.
-                AddTrackPara(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
                 #endregion
 
                 #region 转链
                 if (!EditorConfig.IsConv)
                     return;
-                DoConv(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
                 #endregion
             }
             catch (Exception ex)
