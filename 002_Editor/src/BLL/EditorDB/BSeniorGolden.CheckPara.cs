@@ -449,11 +449,11 @@ case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
                 // A null model is ignored. Otherwise the tracking parameters in the CSS files are
                 // always updated first.
                 if (aModel == null) return;
-                UpdateTrackParaToCssFiles(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
                 // The second tracking update runs only when IsConv is set.
                 if (!EditorConfig.IsConv) return;
 
-                UpdateTrackParBaiduEye(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
 
             }
             catch (Exception e)

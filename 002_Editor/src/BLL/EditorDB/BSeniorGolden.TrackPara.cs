@@ -66,16 +66,16 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The two steps of BSeniorGolden.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter removed
+        /// The two steps of BSeniorGolden.CheckPara's UpdateTrackPara: the tracking parameter removed
         /// from each named address column (no piece holds it), then (with conversion on) the conversion parameter
         /// added to each by the first commit's row step CheckModel (.CheckPara, the account check's).
         /// </summary>
-        private static void UpdateTrackParaToCssFiles(MSeniorGolden aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorGolden aModel, List<string> aColumns)
         {
             EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aUrl));
         }
 
-        private static void UpdateTrackParBaiduEye(MSeniorGolden aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorGolden aModel, List<string> aColumns, string aPCPara)
         {
             CheckModel(aModel, aPCPara, aColumns);
         }
