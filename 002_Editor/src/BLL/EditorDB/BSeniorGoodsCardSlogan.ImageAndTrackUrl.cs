@@ -679,13 +679,13 @@ namespace Editor.BLL.EditorDB
                 }
                 // The column-based tracking feature is always applied. The version that uses the
                 // PC parameter is applied only when EditorConfig.IsConv is on.
-                SetTrackFeature(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
                 if (EditorConfig.IsConv == false)
                 {
                     return;
                 }
                 //更新跟踪方法
-                SetTrackFeature(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
                 return;
             }
             catch (System.Exception ex)

@@ -8,19 +8,19 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsCardSlogan.ImageAndTrackUrl's UpdateTrackPara (caller's name kept): the tracking parameter
+    /// The two steps of BSeniorGoodsCardSlogan.ImageAndTrackUrl's UpdateTrackPara: the tracking parameter
     /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece holds (.AddRestoreDelete's EditDataClick
     /// runs BURLReplace, which no part holds), then (with conversion on) the conversion parameter added by the first
     /// commit's ConvertOneUrl (BSeniorGoodsCardSlogan.ValidAndBatchEdits).
     /// </summary>
     public partial class BSeniorGoodsCardSlogan
     {
-        private static void SetTrackFeature(MSeniorGoodsCardSlogan aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorGoodsCardSlogan aModel, List<string> aColumns)
         {
             EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
         }
 
-        private static void SetTrackFeature(MSeniorGoodsCardSlogan aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorGoodsCardSlogan aModel, List<string> aColumns, string aPCPara)
         {
             ConvertOneUrl(aModel, aColumns, aPCPara);
         }
