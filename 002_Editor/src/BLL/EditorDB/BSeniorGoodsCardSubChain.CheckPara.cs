@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //1.先是去P(统一处理)
-                UpdateBSeniorGoodsCardSubChain(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 //是否转换地址(如果是投放模式,不处理)
                 if (EditorConfig.IsConv == false)
@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //2.选择更改的列
-                UpdateEditBSeniorGoodsCardSubChain(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
 
 
 

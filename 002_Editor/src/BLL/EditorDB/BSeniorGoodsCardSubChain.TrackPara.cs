@@ -8,19 +8,19 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsCardSubChain.CheckPara's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// The two steps of BSeniorGoodsCardSubChain.CheckPara's UpdateTrackPara: the tracking parameter
     /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece in the build holds (.TrackAddRestore's
     /// row step runs URLEditor, which no part holds), then (with conversion on) the conversion parameter added by the
     /// first commit's EditTrackParamstr (BSeniorGoodsCardSubChain.CheckPara).
     /// </summary>
     public partial class BSeniorGoodsCardSubChain
     {
-        private static void UpdateBSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorGoodsCardSubChain aModel, List<string> aColumns)
         {
             EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
         }
 
-        private static void UpdateEditBSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorGoodsCardSubChain aModel, List<string> aColumns, string aPCPara)
         {
             EditTrackParamstr(aModel, aPCPara, aColumns);
         }
