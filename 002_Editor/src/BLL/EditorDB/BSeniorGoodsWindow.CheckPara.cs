@@ -392,7 +392,7 @@ namespace Editor.BLL.EditorDB
 
 				// The queue update always runs before the conversion check, so disabling
 				// conversion tracking never suppresses the ordinary tracking update.
-				UpdateTrackQueue(aModel,aColumns);
+				RemoveTrackParaFromColumns(aModel,aColumns);
 
 				#endregion
 
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
 					return;
                 }
 
-				UpdateTrackConv(aModel,aColumns,aPCPara);
+				AddTrackParaToColumns(aModel,aColumns,aPCPara);
 
                 #endregion
             }

@@ -8,17 +8,17 @@ using UrlParameterEditing;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorGoodsWindow.CheckPara's UpdateTrackPara (caller's names kept): the first commit's
+    /// The two steps of BSeniorGoodsWindow.CheckPara's UpdateTrackPara: the first commit's
     /// DelUidUrl (the tracking parameter removed) and UidUrlEdit (the conversion parameter added), BSeniorGoodsWindow.TrackAddRestore.
     /// </summary>
     public partial class BSeniorGoodsWindow
     {
-        private static void UpdateTrackQueue(MSeniorGoodsWindow aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorGoodsWindow aModel, List<string> aColumns)
         {
             DelUidUrl(aModel, aColumns);
         }
 
-        private static void UpdateTrackConv(MSeniorGoodsWindow aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorGoodsWindow aModel, List<string> aColumns, string aPCPara)
         {
             UidUrlEdit(aModel, aColumns, aPCPara);
         }
