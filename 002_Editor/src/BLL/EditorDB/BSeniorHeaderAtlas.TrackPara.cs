@@ -6,18 +6,18 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The two steps of BSeniorHeaderAtlas.TrackUrlCheck's UpdateTrackPara (caller's names kept): the tracking parameter
+    /// The two steps of BSeniorHeaderAtlas.TrackUrlCheck's UpdateTrackPara: the tracking parameter
     /// removed from (.ValidTrackAdd's ChangeTrackPara), then the conversion parameter added to (.TrackUrlCheck's FindAndReplace),
     /// the address column TargetUrl when it is named.
     /// </summary>
     public partial class BSeniorHeaderAtlas
     {
-        private static void PControl(MSeniorHeaderAtlas aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorHeaderAtlas aModel, List<string> aColumns)
         {
             ChangeTrackPara(aModel, aColumns);
         }
 
-        private static void PMove(MSeniorHeaderAtlas aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorHeaderAtlas aModel, List<string> aColumns, string aPCPara)
         {
             FindAndReplace(aModel, aPCPara, aColumns);
         }

@@ -520,7 +520,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //通用参数
-                PControl(aModel,aColumns);
+                RemoveTrackParaFromColumns(aModel,aColumns);
 
                 //转移参数
                 if (!EditorConfig.IsConv)
@@ -528,7 +528,7 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
 
-                PMove(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
             }
             catch(Exception ex)
             {
