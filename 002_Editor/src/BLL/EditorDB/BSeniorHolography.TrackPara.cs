@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorHolography.WordTrackCheck calls under other names (caller's names kept): GetListByCondition, the rows
+    /// What BSeniorHolography.WordTrackCheck calls: GetListByCondition, the rows
     /// TrackURL edits (the given UUIDs' rows through the run's connection and the class's GetList; one page
     /// holds them all), and UpdateTrackPara's two steps over TargetUrl and ProUrl: the tracking parameter
     /// removed (.ValidTrackAdd's _RemoveValue), then the conversion parameter added (.WordTrackCheck's CheckCPNC).
@@ -26,12 +26,12 @@ namespace Editor.BLL.EditorDB
             return GetList(aHelper.Conn, _Wheres, null, null);
         }
 
-        private static void PC4Change(MSeniorHolography aModel, List<string> aColumns)
+        private static void RemoveTrackParaFromColumns(MSeniorHolography aModel, List<string> aColumns)
         {
             _RemoveValue(aModel, aColumns);
         }
 
-        private static void TrackChange(MSeniorHolography aModel, List<string> aColumns, string aPCPara)
+        private static void AddTrackParaToColumns(MSeniorHolography aModel, List<string> aColumns, string aPCPara)
         {
             CheckCPNC(aModel, aPCPara, aColumns);
         }

@@ -822,7 +822,7 @@ namespace Editor.BLL.EditorDB
 
 #endif
 		// _RemoveValue is in the build: its columns stand as CSeniorHolography.TargetUrl/ProUrl, its removal as
-		// UrlParameterEditor.RemoveUrlParameter; UpdateTrackPara (.WordTrackCheck) reaches it through PC4Change.
+		// UrlParameterEditor.RemoveUrlParameter; UpdateTrackPara (.WordTrackCheck) reaches it through RemoveTrackParaFromColumns.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static bool _RemoveValue(MSeniorHolography aRow, List<string> aColumns)
 		{

@@ -622,7 +622,7 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 //PC4地址
-                PC4Change(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 if (!EditorConfig.IsConv)
                 {
@@ -630,7 +630,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //内网与外网地址加后缀(参数变更串+公网转内网方法类型+内网地址ID)
-                TrackChange(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
             }
             catch (Exception ex)
             {
