@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
 
                 // Display links are sent before the tracking switch is read, so they go out even
                 // when tracking is turned off. Only the tracking parameter step depends on IsConv.
-                SendData(aModel, aColumns);
+                RemoveTrackParaFromColumns(aModel, aColumns);
 
                 //跟踪接口开关
                 if (!Editor.Domain.Config.EditorConfig.IsConv)
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
 
-                HandleTrackPara(aModel, aColumns, aPCPara);
+                AddTrackParaToColumns(aModel, aColumns, aPCPara);
             }
             catch (Exception exp)
             {
