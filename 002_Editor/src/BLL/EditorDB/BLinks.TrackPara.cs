@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                     var updatecomm = linkDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn);
                     var setagcomm = linkDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
 
-                    using (var reader = ((IBasic)linkDal).ExecuteReader(comm))
+                    using (var reader = linkDal.ExecuteReader(comm))
                     {
                         if (reader != null)
                         {
@@ -105,14 +105,14 @@ namespace Editor.BLL.EditorDB
                                     model.Tag = ETagType.Update;
 
                                 model.LastUpdateTime = _UpdateTime;
-                                ((IBasic)linkDal).SetParameter(updatecomm, CLinks.UUID, model.UUID);
+                                linkDal.SetParameter(updatecomm, CLinks.UUID, model.UUID);
                                 linkDal.SetParameter(updatecomm, model, _UpdateColumn.ToArray());
-                                ((IBasic)linkDal).ExecuteNonQuery(updatecomm);
+                                linkDal.ExecuteNonQuery(updatecomm);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)linkDal).SetParameter(setagcomm, CLinks.UUID, model.UUID);
-                                    ((IBasic)linkDal).ExecuteNonQuery(setagcomm);
+                                    linkDal.SetParameter(setagcomm, CLinks.UUID, model.UUID);
+                                    linkDal.ExecuteNonQuery(setagcomm);
                                 }
 
                                 _TreeStatus.Add(EDataType.Links, model.GroupUUID);
