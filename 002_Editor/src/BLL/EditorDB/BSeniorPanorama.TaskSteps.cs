@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
 					// The same insert command is reused for every row, with its parameters
 					// overwritten from the current copy.
 					BSeniorPanorama.iDao.SetParameter(_InsertComm, (JW_SeniorPanorama)mSeniorPanorama);
-					((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(_InsertComm);
+					BSeniorPanorama.iDao.ExecuteNonQuery(_InsertComm);
 					// The grid index entry is added under the target group with the new UUID,
 					// matching the row just inserted.
 					aGridAgent.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
 					{
 						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
-							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.iDao).ExecuteReader(selectCommand))
+							using (DbDataReader aRd = BSeniorPanorama.iDao.ExecuteReader(selectCommand))
 							{
 								if (aRd != null)
 								{
@@ -115,13 +115,13 @@ namespace Editor.BLL.EditorDB
 										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
 											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(deleteCommand);
+											BSeniorPanorama.iDao.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.ExecuteNonQuery(deleteCommand);
 										}
 										else
 										{
-											((IBasic)BSeniorPanorama.iDao).SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(restoreCommand);
+											BSeniorPanorama.iDao.SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.ExecuteNonQuery(restoreCommand);
 										}
 										// Keyed and valued by the group UUID, so each touched
 										// group appears once however many of its items are
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
 					{
 						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
-							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.iDao).ExecuteReader(selectCommand))
+							using (DbDataReader aRd = BSeniorPanorama.iDao.ExecuteReader(selectCommand))
 							{
 								if (aRd != null)
 								{
@@ -191,19 +191,19 @@ namespace Editor.BLL.EditorDB
 										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
 											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(deleteCommand);
+											BSeniorPanorama.iDao.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.ExecuteNonQuery(deleteCommand);
 										}
 										else
 										{
 											((JW_SeniorPanorama)mSeniorPanorama).Tag = ETagType.Delete;
 											((JW_SeniorPanorama)mSeniorPanorama).LastUpdateTime = DateTime.Now;
-											((IBasic)BSeniorPanorama.iDao).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											// Only the columns named in Updates are taken from the
 											// model. The UUID parameter set just above selects the
 											// row.
 											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(updateCommand);
+											BSeniorPanorama.iDao.ExecuteNonQuery(updateCommand);
 										}
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID;
 										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
 					{
 						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
-							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.iDao).ExecuteReader(selectCommand))
+							using (DbDataReader aRd = BSeniorPanorama.iDao.ExecuteReader(selectCommand))
 							{
 								if (aRd != null)
 								{
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
 										// The command is given the source UUID, so it runs before
 										// the source row is deleted or updated below.
 										DbCommand addDeleteCommand = BSeniorPanorama.iDao.GetDeleteReAddCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_SeniorPanorama)mSeniorPanorama).PlanUUID, ((JW_SeniorPanorama)mSeniorPanorama).PlanID, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, ((JW_SeniorPanorama)mSeniorPanorama).GroupID, guid);
-										((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(addDeleteCommand);
+										BSeniorPanorama.iDao.ExecuteNonQuery(addDeleteCommand);
 										// The grid index gets the new copy under the unchanged
 										// group. The original's entry is removed only when that
 										// row is deleted.
@@ -279,16 +279,16 @@ namespace Editor.BLL.EditorDB
 										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
 											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(deleteCommand);
+											BSeniorPanorama.iDao.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.ExecuteNonQuery(deleteCommand);
 										}
 										else
 										{
 											((JW_SeniorPanorama)mSeniorPanorama).Tag = ETagType.Delete;
 											((JW_SeniorPanorama)mSeniorPanorama).LastUpdateTime = DateTime.Now;
-											((IBasic)BSeniorPanorama.iDao).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(updateCommand);
+											BSeniorPanorama.iDao.ExecuteNonQuery(updateCommand);
 										}
 										// Only the item's own group is marked, because the copy
 										// stays in that group.
@@ -335,7 +335,7 @@ namespace Editor.BLL.EditorDB
 					{
 						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
-							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.iDao).ExecuteReader(selectCommand))
+							using (DbDataReader aRd = BSeniorPanorama.iDao.ExecuteReader(selectCommand))
 							{
 								if (aRd != null)
 								{
@@ -355,7 +355,7 @@ namespace Editor.BLL.EditorDB
 										// Plan and group come from aParentGroup, not from the
 										// source row, which places the copy in the target group.
 										DbCommand copyCommand = BSeniorPanorama.iDao.GetCopyCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_Group)aParentGroup).PlanUUID, ((JW_Group)aParentGroup).PlanID, ((JW_Group)aParentGroup).UUID, ((JW_Group)aParentGroup).ID, guid);
-										((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(copyCommand);
+										BSeniorPanorama.iDao.ExecuteNonQuery(copyCommand);
 										aGridAgent.Add(EDataType.SeniorPanorama, ((JW_Group)aParentGroup).UUID, guid);
 										// The target group is marked here, and the source group is
 										// marked after the original is handled.
@@ -364,16 +364,16 @@ namespace Editor.BLL.EditorDB
 										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
 											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(deleteCommand);
+											BSeniorPanorama.iDao.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.ExecuteNonQuery(deleteCommand);
 										}
 										else
 										{
 											((JW_SeniorPanorama)mSeniorPanorama).Tag = ETagType.Delete;
 											((JW_SeniorPanorama)mSeniorPanorama).LastUpdateTime = DateTime.Now;
-											((IBasic)BSeniorPanorama.iDao).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											BSeniorPanorama.iDao.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
-											((IBasic)BSeniorPanorama.iDao).ExecuteNonQuery(updateCommand);
+											BSeniorPanorama.iDao.ExecuteNonQuery(updateCommand);
 										}
 										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID;
