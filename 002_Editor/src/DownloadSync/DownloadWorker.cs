@@ -470,21 +470,21 @@ namespace DownloadSync
                         // steps.
                         Pro.Common.Helper.NewParallel.SerialInvoke(new Action[]
                         {
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Group).ExecuteNonQuery(DalFactory.EditorDB.Group.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Idea).ExecuteNonQuery(DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Keyword).ExecuteNonQuery(DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Sublink).ExecuteNonQuery(DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Phone).ExecuteNonQuery(DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(DalFactory.EditorDB.Windows.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Guides).ExecuteNonQuery(DalFactory.EditorDB.Guides.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Lists).ExecuteNonQuery(DalFactory.EditorDB.Lists.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Links).ExecuteNonQuery(DalFactory.EditorDB.Links.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.PCShortSublinks).ExecuteNonQuery(DalFactory.EditorDB.PCShortSublinks.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.MobileShortSublinks).ExecuteNonQuery(DalFactory.EditorDB.MobileShortSublinks.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(DalFactory.EditorDB.ShortGuides.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Plan).ExecuteNonQuery(DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.NegativeWord).ExecuteNonQuery(DalFactory.EditorDB.NegativeWord.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
-                            () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Image).ExecuteNonQuery(DalFactory.EditorDB.Image.GetDeleteCommand(aConn, (List<SqlWhere>)null)); }
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Group.ExecuteNonQuery(DalFactory.EditorDB.Group.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Idea.ExecuteNonQuery(DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Keyword.ExecuteNonQuery(DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Sublink.ExecuteNonQuery(DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Phone.ExecuteNonQuery(DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Windows.ExecuteNonQuery(DalFactory.EditorDB.Windows.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Guides.ExecuteNonQuery(DalFactory.EditorDB.Guides.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Lists.ExecuteNonQuery(DalFactory.EditorDB.Lists.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Links.ExecuteNonQuery(DalFactory.EditorDB.Links.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(DalFactory.EditorDB.PCShortSublinks.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.MobileShortSublinks.ExecuteNonQuery(DalFactory.EditorDB.MobileShortSublinks.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(DalFactory.EditorDB.ShortGuides.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Plan.ExecuteNonQuery(DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.NegativeWord.ExecuteNonQuery(DalFactory.EditorDB.NegativeWord.GetDeleteCommand(aConn, (List<SqlWhere>)null)); },
+                            () => { if (taskCommand.IsCancel) return; DalFactory.EditorDB.Image.ExecuteNonQuery(DalFactory.EditorDB.Image.GetDeleteCommand(aConn, (List<SqlWhere>)null)); }
                         });
                     }
                     ImageFactory.Clear(taskCommand.Key);
@@ -540,19 +540,19 @@ namespace DownloadSync
                 // remaining deletes.
                 Pro.Common.Helper.NewParallel.SerialInvoke(new Action[]
                 {
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Group).ExecuteNonQuery(DalFactory.EditorDB.Group.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Idea.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Idea).ExecuteNonQuery(DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Keyword.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Keyword).ExecuteNonQuery(DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Phone).ExecuteNonQuery(DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Sublink).ExecuteNonQuery(DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(DalFactory.EditorDB.Windows.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Guides).ExecuteNonQuery(DalFactory.EditorDB.Guides.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Lists).ExecuteNonQuery(DalFactory.EditorDB.Lists.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Links).ExecuteNonQuery(DalFactory.EditorDB.Links.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.PCShortSublinks).ExecuteNonQuery(DalFactory.EditorDB.PCShortSublinks.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.MobileShortSublinks).ExecuteNonQuery(DalFactory.EditorDB.MobileShortSublinks.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(DalFactory.EditorDB.ShortGuides.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Plan.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51908), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Plan).ExecuteNonQuery(DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, wheres)); }
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Group.ExecuteNonQuery(DalFactory.EditorDB.Group.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Idea.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Idea.ExecuteNonQuery(DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Keyword.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Keyword.ExecuteNonQuery(DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Phone.ExecuteNonQuery(DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Sublink.ExecuteNonQuery(DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Windows.ExecuteNonQuery(DalFactory.EditorDB.Windows.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Guides.ExecuteNonQuery(DalFactory.EditorDB.Guides.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Lists.ExecuteNonQuery(DalFactory.EditorDB.Lists.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Links.ExecuteNonQuery(DalFactory.EditorDB.Links.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(DalFactory.EditorDB.PCShortSublinks.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.MobileShortSublinks.ExecuteNonQuery(DalFactory.EditorDB.MobileShortSublinks.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(DalFactory.EditorDB.ShortGuides.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Plan.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51908), downloadSelectInfo.PlanIDs)); DalFactory.EditorDB.Plan.ExecuteNonQuery(DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, wheres)); }
                 });
                 return true;
             }
@@ -1119,7 +1119,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.Campaign] = findCommand;
                 }
                 DalFactory.EditorDB.Plan.SetParameter(findCommand, plan);
-                ((IBasic)DalFactory.EditorDB.Plan).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Plan.ExecuteNonQuery(findCommand);
                 oldPlanInfo = plan;
                 doWorkAction(mailAddCount, proMax, EDataType.Plan);
                 return true;
@@ -1274,7 +1274,7 @@ namespace DownloadSync
                 }
                 ((IBasic)DalFactory.EditorDB.Plan).SetParameter(findCommand, Strings.Get(27442), plan.UUID);
                 DalFactory.EditorDB.Plan.SetParameter(findCommand, plan, columns.ToArray());
-                ((IBasic)DalFactory.EditorDB.Plan).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Plan.ExecuteNonQuery(findCommand);
                 return true;
             }
             catch (Exception ex)
@@ -1378,7 +1378,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.AdGroup] = findCommand;
                 }
                 DalFactory.EditorDB.Group.SetParameter(findCommand, group);
-                ((IBasic)DalFactory.EditorDB.Group).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Group.ExecuteNonQuery(findCommand);
 
 
                 groupInfo = group;
@@ -1476,7 +1476,7 @@ namespace DownloadSync
                 }
                 ((IBasic)DalFactory.EditorDB.Group).SetParameter(findCommand, Strings.Get(27442), group.UUID);
                 DalFactory.EditorDB.Group.SetParameter(findCommand, group, columns.ToArray());
-                ((IBasic)DalFactory.EditorDB.Group).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Group.ExecuteNonQuery(findCommand);
                 return true;
             }
             catch (Exception ex)
@@ -1578,7 +1578,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.Creative] = findCommand;
                 }
                 DalFactory.EditorDB.Idea.SetParameter(findCommand, idea);
-                ((IBasic)DalFactory.EditorDB.Idea).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Idea.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Idea);
                 return true;
@@ -1711,7 +1711,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.Keyword] = findCommand;
                 }
                 DalFactory.EditorDB.Keyword.SetParameter(findCommand, keyword);
-                ((IBasic)DalFactory.EditorDB.Keyword).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Keyword.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Keyword);
                 return true;
@@ -1875,7 +1875,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.CallExtension] = findCommand;
                 }
                 DalFactory.EditorDB.Phone.SetParameter(findCommand, phone);
-                ((IBasic)DalFactory.EditorDB.Phone).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Phone.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Phone);
 
@@ -1977,7 +1977,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.Showcase] = findCommand;
                 }
                 DalFactory.EditorDB.Windows.SetParameter(findCommand, windows);
-                ((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Windows.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Windows);
                 return true;
@@ -2082,7 +2082,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.NavigationMenu] = findCommand;
                 }
                 DalFactory.EditorDB.Guides.SetParameter(findCommand, guides);
-                ((IBasic)DalFactory.EditorDB.Guides).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Guides.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Guides);
                 return true;
@@ -2179,7 +2179,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.ShowcaseList] = findCommand;
                 }
                 DalFactory.EditorDB.Lists.SetParameter(findCommand, lists);
-                ((IBasic)DalFactory.EditorDB.Lists).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Lists.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Lists);
                 return true;
@@ -2276,7 +2276,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.ShowcaseLink] = findCommand;
                 }
                 DalFactory.EditorDB.Links.SetParameter(findCommand, links);
-                ((IBasic)DalFactory.EditorDB.Links).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.Links.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.Links);
                 return true;
@@ -2373,7 +2373,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.ShowcaseSitelink] = findCommand;
                 }
                 DalFactory.EditorDB.PCShortSublinks.SetParameter(findCommand, sublinks);
-                ((IBasic)DalFactory.EditorDB.PCShortSublinks).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.PCShortSublinks);
                 return true;
@@ -2469,7 +2469,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.ShowcaseMobileSitelink] = findCommand;
                 }
                 DalFactory.EditorDB.MobileShortSublinks.SetParameter(findCommand, sublinks);
-                ((IBasic)DalFactory.EditorDB.MobileShortSublinks).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.MobileShortSublinks.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.MobileShortSublinks);
                 return true;
@@ -2565,7 +2565,7 @@ namespace DownloadSync
                     insertCommandCache[AdEntityKindV2.ShortNavigationMenu] = findCommand;
                 }
                 DalFactory.EditorDB.ShortGuides.SetParameter(findCommand, sublinks);
-                ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(findCommand);
+                DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(findCommand);
 
                 doWorkAction(mailAddCount, proMax, EDataType.ShortGuides);
                 return true;

@@ -63,7 +63,7 @@ namespace SeniorTemplateSync
                 // Parameters are rebound on the shared command for each record, so no values carry
                 // over from the previous row.
                 DalFactory.EditorDB.SeniorBanner.SetParameter(command, banner);
-                ((IBasic)DalFactory.EditorDB.SeniorBanner).ExecuteNonQuery(command);
+                DalFactory.EditorDB.SeniorBanner.ExecuteNonQuery(command);
                 // The counters are passed through unchanged; this method never advances them.
                 this.progress(this.processedCount, this.totalCount, EDataType.SeniorBanner);
                 return true;
@@ -213,7 +213,7 @@ namespace SeniorTemplateSync
                     this.insertCommands[EDataType.SeniorBooking] = command;
                 }
                 DalFactory.EditorDB.SeniorBooking.SetParameter(command, booking);
-                ((IBasic)DalFactory.EditorDB.SeniorBooking).ExecuteNonQuery(command);
+                DalFactory.EditorDB.SeniorBooking.ExecuteNonQuery(command);
                 this.progress(this.processedCount, this.totalCount, EDataType.SeniorBooking);
                 return true;
             }
@@ -357,7 +357,7 @@ namespace SeniorTemplateSync
                     this.insertCommands[EDataType.SeniorDetail] = command;
                 }
                 DalFactory.EditorDB.SeniorDetail.SetParameter(command, detail);
-                ((IBasic)DalFactory.EditorDB.SeniorDetail).ExecuteNonQuery(command);
+                DalFactory.EditorDB.SeniorDetail.ExecuteNonQuery(command);
                 this.progress(this.processedCount, this.totalCount, EDataType.SeniorDetail);
                 return true;
             }

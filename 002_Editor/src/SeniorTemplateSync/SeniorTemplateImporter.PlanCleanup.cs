@@ -26,7 +26,7 @@ namespace SeniorTemplateSync
                 // runs before the command is built, so once issued the delete finishes even if
                 // cancel is requested meanwhile.
                 DbCommand cmd = DalFactory.EditorDB.SeniorSupremeGoods.GetDeleteCommand(aConn, null);
-                ((IBasic)DalFactory.EditorDB.SeniorSupremeGoods).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorSupremeGoods.ExecuteNonQuery(cmd);
             }
 
             //否定词设置
@@ -38,7 +38,7 @@ namespace SeniorTemplateSync
                 // Also passes null as the condition list, so negative-word settings are not tied
                 // to selectInfo.PlanIDs the way the plan, group and material tables are.
                 DbCommand cmd = DalFactory.EditorDB.NegativeWord.GetDeleteCommand(aConn, null);
-                ((IBasic)DalFactory.EditorDB.NegativeWord).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.NegativeWord.ExecuteNonQuery(cmd);
             }
 
             //计划
@@ -54,7 +54,7 @@ namespace SeniorTemplateSync
                 // would leave child rows out of step with their plans.
                 DbCommand cmd = DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Plan.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "Id", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Plan).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Plan.ExecuteNonQuery(cmd);
             }
 
             //分组
@@ -69,7 +69,7 @@ namespace SeniorTemplateSync
                 // caller decides the order and whether they share one transaction.
                 DbCommand cmd = DalFactory.EditorDB.Group.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Group.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Group).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Group.ExecuteNonQuery(cmd);
             }
 
             //关键词
@@ -83,7 +83,7 @@ namespace SeniorTemplateSync
                 // condition.
                 DbCommand cmd = DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Keyword.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Keyword).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Keyword.ExecuteNonQuery(cmd);
             }
 
             //创意
@@ -96,7 +96,7 @@ namespace SeniorTemplateSync
                 // whether DeleteGroups ran before or after.
                 DbCommand cmd = DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Idea.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Idea).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
             }
             #endregion
 
@@ -113,7 +113,7 @@ namespace SeniorTemplateSync
                 // matching method here, or its old rows stay behind when fresh data is written.
                 DbCommand cmd = DalFactory.EditorDB.Android.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Android.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Android).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Android.ExecuteNonQuery(cmd);
             }
 
             //物料 移动设备创意
@@ -126,7 +126,7 @@ namespace SeniorTemplateSync
                 // separately.
                 DbCommand cmd = DalFactory.EditorDB.Ios.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Ios).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Ios.ExecuteNonQuery(cmd);
             }
 
             //物料 电话
@@ -139,7 +139,7 @@ namespace SeniorTemplateSync
                 // leaves later tables untouched.
                 DbCommand cmd = DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Phone.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Phone).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Phone.ExecuteNonQuery(cmd);
             }
 
             //物料 附加链接
@@ -151,7 +151,7 @@ namespace SeniorTemplateSync
                 // Same "PlanID" condition and list as the other material deletes.
                 DbCommand cmd = DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Sublink.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Sublink).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Sublink.ExecuteNonQuery(cmd);
             }
 
             //物料 高亮字 
@@ -162,7 +162,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.Highlight.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.Highlight.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.Highlight).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.Highlight.ExecuteNonQuery(cmd);
             }
 
             //物料 高级配图 
@@ -173,7 +173,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorCss.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorCss.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorCss).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorCss.ExecuteNonQuery(cmd);
             }
 
             //物料 高级配图--移动版--通用型配图
@@ -184,7 +184,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorAndroid.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorAndroid).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorAndroid.ExecuteNonQuery(cmd);
             }
 
             //物料 高级配图-点击跳转图片链接地址
@@ -195,7 +195,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorImgLink.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorImgLink.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorImgLink).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorImgLink.ExecuteNonQuery(cmd);
             }
 
             //物料 高级配图-收藏夹推广-图文创意样式图
@@ -206,7 +206,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorGolden.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorGolden.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorGolden).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorGolden.ExecuteNonQuery(cmd);
             }
 
             //物料 高级配图-移动版-通用型配图上层图片
@@ -217,7 +217,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorAndroidMulti.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorAndroidMulti.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorAndroidMulti).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorAndroidMulti.ExecuteNonQuery(cmd);
             }
 
             // 高级版位
@@ -228,7 +228,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorBooth.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorBooth.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorBooth).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorBooth.ExecuteNonQuery(cmd);
             }
 
             // 高级页头
@@ -239,7 +239,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorBanner.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorBanner.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorBanner).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorBanner.ExecuteNonQuery(cmd);
             }
 
             // 高级预约表单
@@ -250,7 +250,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorBooking.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorBooking.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorBooking).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorBooking.ExecuteNonQuery(cmd);
             }
 
             // 高级产品详情
@@ -261,7 +261,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorDetail.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorDetail.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorDetail).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorDetail.ExecuteNonQuery(cmd);
             }
 
             // 高级组件创意-程序化-iOS系统创意
@@ -272,7 +272,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorIos.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorIos.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorIos).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorIos.ExecuteNonQuery(cmd);
             }
 
             /// <summary>
@@ -288,7 +288,7 @@ namespace SeniorTemplateSync
                 // component creatives of the selected plans.
                 DbCommand cmd = DalFactory.EditorDB.SeniorIosMulti.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorIosMulti.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorIosMulti).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorIosMulti.ExecuteNonQuery(cmd);
             }
 
             // 高级来访猎手
@@ -299,7 +299,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorHunter.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorHunter.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorHunter).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorHunter.ExecuteNonQuery(cmd);
             }
 
             // 高级行业化高级样式
@@ -310,7 +310,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorIndustryAdvancedStyle).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorIndustryAdvancedStyle.ExecuteNonQuery(cmd);
             }
 
             // 高级口碑无界画-口碑无界画_全景无界画样式
@@ -321,7 +321,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorPanorama.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorPanorama.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorPanorama).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorPanorama.ExecuteNonQuery(cmd);
             }
 
             // 高级口碑无界画-全息海报样式
@@ -332,7 +332,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorHolography.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorHolography.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorHolography).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(cmd);
             }
 
             // 高级口碑无界画-首焦流媒体卡样式
@@ -343,7 +343,7 @@ namespace SeniorTemplateSync
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorCard.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorCard.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorCard).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorCard.ExecuteNonQuery(cmd);
             }
 
             // 高级口碑无界画-首焦热点引导样式
@@ -357,7 +357,7 @@ namespace SeniorTemplateSync
                 // before it already cleared.
                 DbCommand cmd = DalFactory.EditorDB.SeniorHotspotGuide.GetDeleteCommand(aConn, new List<SqlWhere> { 
                 DalFactory.EditorDB.SeniorHotspotGuide.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
-                ((IBasic)DalFactory.EditorDB.SeniorHotspotGuide).ExecuteNonQuery(cmd);
+                DalFactory.EditorDB.SeniorHotspotGuide.ExecuteNonQuery(cmd);
             }
             #endregion
         }

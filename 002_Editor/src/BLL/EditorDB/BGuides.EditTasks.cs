@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectCommand = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand updateCommand = guideDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand tagCommand = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)guideDal).ExecuteReader(selectCommand))
+                    using (DbDataReader reader = guideDal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -138,14 +138,14 @@ namespace Editor.BLL.EditorDB
                             // The id parameter is set before the column values, and both are set
                             // on the same reused command before it runs.
                             guideDal.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                            ((IBasic)guideDal).ExecuteNonQuery(updateCommand);
+                            guideDal.ExecuteNonQuery(updateCommand);
                             // When tag checking is switched on, the tag command runs after the
                             // update for the same id; setting IgnoreTagCheck to any value other
                             // than 0 skips it.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)guideDal).SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
-                                ((IBasic)guideDal).ExecuteNonQuery(tagCommand);
+                                guideDal.ExecuteNonQuery(tagCommand);
                             }
                             // The group is recorded so the tree can show it as edited; nothing
                             // else about the record is tracked here.
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
                         : guideDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     using (DbCommand selectCommand = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand tagCommand = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)guideDal).ExecuteReader(selectCommand))
+                    using (DbDataReader reader = guideDal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -319,19 +319,19 @@ namespace Editor.BLL.EditorDB
                                 // The insert takes every field of the model, so no id parameter is
                                 // set separately here.
                                 guideDal.SetParameter(saveCommand, model);
-                                ((IBasic)guideDal).ExecuteNonQuery(saveCommand);
+                                guideDal.ExecuteNonQuery(saveCommand);
                             }
                             else
                             {
                                 ((IBasic)guideDal).SetParameter(saveCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                 guideDal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                ((IBasic)guideDal).ExecuteNonQuery(saveCommand);
+                                guideDal.ExecuteNonQuery(saveCommand);
                                 // The tag command runs only for in-place updates; a backup insert
                                 // never runs it.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)guideDal).SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
-                                    ((IBasic)guideDal).ExecuteNonQuery(tagCommand);
+                                    guideDal.ExecuteNonQuery(tagCommand);
                                 }
                             }
 
@@ -402,7 +402,7 @@ namespace Editor.BLL.EditorDB
                         : guideDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     using (DbCommand selectCommand = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand tagCommand = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)guideDal).ExecuteReader(selectCommand))
+                    using (DbDataReader reader = guideDal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -496,17 +496,17 @@ namespace Editor.BLL.EditorDB
                             if (aData.NeedBackup)
                             {
                                 guideDal.SetParameter(saveCommand, model);
-                                ((IBasic)guideDal).ExecuteNonQuery(saveCommand);
+                                guideDal.ExecuteNonQuery(saveCommand);
                             }
                             else
                             {
                                 ((IBasic)guideDal).SetParameter(saveCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                 guideDal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                ((IBasic)guideDal).ExecuteNonQuery(saveCommand);
+                                guideDal.ExecuteNonQuery(saveCommand);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)guideDal).SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
-                                    ((IBasic)guideDal).ExecuteNonQuery(tagCommand);
+                                    guideDal.ExecuteNonQuery(tagCommand);
                                 }
                             }
 

@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
                     // parameters rebound, instead of preparing a statement per row.
                     using (DbCommand aSelectCommand = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand aDefaultCommand = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader aReader = ((IBasic)guideDal).ExecuteReader(aSelectCommand))
+                    using (DbDataReader aReader = guideDal.ExecuteReader(aSelectCommand))
                     {
                         if (aReader != null)
                         {
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
                                     // binds the UUID key and then only _UpdateColumns.
                                     guideDal.SetParameter(aEditCommand, aModel);
 
-                                    ((IBasic)guideDal).ExecuteNonQuery(aEditCommand);
+                                    guideDal.ExecuteNonQuery(aEditCommand);
                                 }
                                 else
                                 {
@@ -236,14 +236,14 @@ namespace Editor.BLL.EditorDB
                                     //重设参数
                                     guideDal.SetParameter(aEditCommand, aModel, _UpdateColumns.ToArray());
 
-                                    ((IBasic)guideDal).ExecuteNonQuery(aEditCommand);
+                                    guideDal.ExecuteNonQuery(aEditCommand);
 
                                     //如果开启验收系统，则额外更改验收状态
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)guideDal).SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
-                                        ((IBasic)guideDal).ExecuteNonQuery(aDefaultCommand);
+                                        guideDal.ExecuteNonQuery(aDefaultCommand);
                                     }
                                 }
 
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand aSelectCommand = guideDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand aDefaultCommand = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader aReader = ((IBasic)guideDal).ExecuteReader(aSelectCommand))
+                    using (DbDataReader aReader = guideDal.ExecuteReader(aSelectCommand))
                     {
                         if (aReader != null)
                         {
@@ -476,7 +476,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     guideDal.SetParameter(aEditCommand, aModel);
 
-                                    ((IBasic)guideDal).ExecuteNonQuery(aEditCommand);
+                                    guideDal.ExecuteNonQuery(aEditCommand);
                                 }
                                 else
                                 {
@@ -486,14 +486,14 @@ namespace Editor.BLL.EditorDB
                                     //重设参数
                                     guideDal.SetParameter(aEditCommand, aModel, _UpdateColumns.ToArray());
 
-                                    ((IBasic)guideDal).ExecuteNonQuery(aEditCommand);
+                                    guideDal.ExecuteNonQuery(aEditCommand);
 
                                     //如果开启验收系统，则额外更改验收状态
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)guideDal).SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
-                                        ((IBasic)guideDal).ExecuteNonQuery(aDefaultCommand);
+                                        guideDal.ExecuteNonQuery(aDefaultCommand);
                                     }
                                 }
 
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand aSelectCommand = guideDal.GetSelectUnionCommand(_DBHelper.Conn, whereList, null, null))
                     using (DbCommand aUpdateCommand = guideDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand aDefaultCommand = guideDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader aReader = ((IBasic)guideDal).ExecuteReader(aSelectCommand))
+                    using (DbDataReader aReader = guideDal.ExecuteReader(aSelectCommand))
                     {
                         if (aReader != null)
                         {
@@ -717,14 +717,14 @@ namespace Editor.BLL.EditorDB
                                 //重设参数
                                 guideDal.SetParameter(aUpdateCommand, aModel, _UpdateColumns.ToArray());
 
-                                ((IBasic)guideDal).ExecuteNonQuery(aUpdateCommand);
+                                guideDal.ExecuteNonQuery(aUpdateCommand);
 
                                 //如果开启验收系统，则额外更改验收状态
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)guideDal).SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
-                                    ((IBasic)guideDal).ExecuteNonQuery(aDefaultCommand);
+                                    guideDal.ExecuteNonQuery(aDefaultCommand);
                                 }
 
                                 //设置本地化专用父级

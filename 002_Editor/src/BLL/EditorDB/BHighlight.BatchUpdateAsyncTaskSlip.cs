@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectCommand = highlight.GetSelectCommand(State._DBHelper.Conn, wheres, null, null, null))
                     using (DbCommand updateCommand = highlight.GetUpdateCommand(State._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand tagCommand = highlight.GetDefaultTagCommand(State._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)highlight).ExecuteReader(selectCommand))
+                    using (DbDataReader reader = highlight.ExecuteReader(selectCommand))
                     {
                         // A null reader ends the batch without advancing the progress count.
                         if (reader == null)
@@ -146,12 +146,12 @@ namespace Editor.BLL.EditorDB
                             model.LastUpdateTime = _UpdateTime;
                             ((IBasic)highlight).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                             highlight.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                            ((IBasic)highlight).ExecuteNonQuery(updateCommand);
+                            highlight.ExecuteNonQuery(updateCommand);
                             // The default tag command runs only when IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)highlight).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                ((IBasic)highlight).ExecuteNonQuery(tagCommand);
+                                highlight.ExecuteNonQuery(tagCommand);
                             }
                             // Records the row's group so its status can be refreshed after the
                             // run.

@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                 DateTime now = DateTime.Now;
                 using (DbCommand selectCmd = IdeaDal.GetSelectCommand(helper.Conn, null, null, null, cols))
                 using (DbCommand updateCmd = IdeaDal.GetUpdateCommand(helper.Conn, 0, updateCols))
-                using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectCmd))
+                using (DbDataReader reader = IdeaDal.ExecuteReader(selectCmd))
                 {
                     while (reader != null && reader.Read() && !aComm.IsCancel)
                     {
@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
                         model.LastUpdateTime = now;
                         ((IBasic)IdeaDal).SetParameter(updateCmd, CIdea.UUID, model.UUID);
                         IdeaDal.SetParameter(updateCmd, model, updateCols);
-                        ((IBasic)IdeaDal).ExecuteNonQuery(updateCmd);
+                        IdeaDal.ExecuteNonQuery(updateCmd);
                     }
                 }
                 if (aComm.IsCancel)

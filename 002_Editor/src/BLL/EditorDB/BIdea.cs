@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectComm = IdeaDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                     using (DbCommand restoreComm = IdeaDal.GetRestoreCommand(_DBHelper.Conn, 0L))
                     using (DbCommand deleteComm = IdeaDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = IdeaDal.ExecuteReader(selectComm))
                     {
                         // A null reader is treated as an empty result: the batch ends quietly,
                         // without changing the counter or reporting progress.
@@ -89,12 +89,12 @@ namespace Editor.BLL.EditorDB
                                     // entry pointing at a missing row.
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
                                     ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(deleteComm);
+                                    IdeaDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
                                     ((IBasic)IdeaDal).SetParameter(restoreComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(restoreComm);
+                                    IdeaDal.ExecuteNonQuery(restoreComm);
                                 }
 
                                 // The dictionary is used as a set of distinct parent group ids.
@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectComm = IdeaDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                     using (DbCommand updateComm = IdeaDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                     using (DbCommand deleteComm = IdeaDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = IdeaDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
                                     ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(deleteComm);
+                                    IdeaDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                                     // update command targets the row by id and writes only
                                     // _UpdateColumns.
                                     IdeaDal.SetParameter(updateComm, idea, _UpdateColumns);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(updateComm);
+                                    IdeaDal.ExecuteNonQuery(updateComm);
                                 }
 
                                 _ParentDic[idea.GroupUUID] = idea.GroupUUID;
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectComm = IdeaDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                     using (DbCommand updateComm = IdeaDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                     using (DbCommand deleteComm = IdeaDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = IdeaDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                                 // group values differ each time. It is not wrapped in a using
                                 // block, unlike the shared commands.
                                 DbCommand reAddComm = IdeaDal.GetDeleteReAddCommand(_DBHelper.Conn, idea.UUID, idea.PlanUUID, idea.PlanID, idea.GroupUUID, idea.GroupID, newUuid);
-                                ((IBasic)IdeaDal).ExecuteNonQuery(reAddComm);
+                                IdeaDal.ExecuteNonQuery(reAddComm);
                                 // The copy is entered in the grid index under the same group
                                 // before the original is handled, so the group does not show a gap
                                 // while the original is removed.
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
                                     ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(deleteComm);
+                                    IdeaDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
@@ -300,7 +300,7 @@ namespace Editor.BLL.EditorDB
                                     idea.LastUpdateTime = DateTime.Now;
                                     ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.SetParameter(updateComm, idea, _UpdateColumns);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(updateComm);
+                                    IdeaDal.ExecuteNonQuery(updateComm);
                                 }
 
                                 _TreeStatus.Add(EDataType.Idea, idea.GroupUUID);
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectComm = IdeaDal.GetSelectCommand(FilterContext._DBHelper.Conn, wheres, null, null, _SelectColumns))
                     using (DbCommand updateComm = IdeaDal.GetUpdateCommand(FilterContext._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand tagComm = IdeaDal.GetDefaultTagCommand(FilterContext._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
+                    using (DbDataReader reader = IdeaDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -477,14 +477,14 @@ namespace Editor.BLL.EditorDB
 
                                 ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                 IdeaDal.SetParameter(updateComm, idea, _UpdateColumns.ToArray());
-                                ((IBasic)IdeaDal).ExecuteNonQuery(updateComm);
+                                IdeaDal.ExecuteNonQuery(updateComm);
 
                                 // The default-tag command runs only when tag checking is enabled,
                                 // that is, when the setting is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)IdeaDal).SetParameter(tagComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)IdeaDal).ExecuteNonQuery(tagComm);
+                                    IdeaDal.ExecuteNonQuery(tagComm);
                                 }
 
                                 FilterContext._TreeStatus.Add(EDataType.Idea, idea.GroupUUID);

@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                 DateTime now = DateTime.Now;
                 using (DbCommand selectCmd = keywordDal.GetSelectCommand(helper.Conn, null, null, null, cols))
                 using (DbCommand updateCmd = keywordDal.GetUpdateCommand(helper.Conn, 0, updateCols))
-                using (DbDataReader reader = ((IBasic)keywordDal).ExecuteReader(selectCmd))
+                using (DbDataReader reader = keywordDal.ExecuteReader(selectCmd))
                 {
                     while (reader != null && reader.Read() && !aComm.IsCancel)
                     {
@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
                         model.LastUpdateTime = now;
                         ((IBasic)keywordDal).SetParameter(updateCmd, CKeyword.UUID, model.UUID);
                         keywordDal.SetParameter(updateCmd, model, updateCols);
-                        ((IBasic)keywordDal).ExecuteNonQuery(updateCmd);
+                        keywordDal.ExecuteNonQuery(updateCmd);
                     }
                 }
                 if (aComm.IsCancel)

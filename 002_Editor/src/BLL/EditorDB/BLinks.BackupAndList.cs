@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB {
                 using (selectCommand) {
                     // The reader may be null, and that is checked inside the using block. A using
                     // over a null reference is legal and disposes nothing.
-                    var dataReader = ((IBasic)linkDal).ExecuteReader(selectCommand);
+                    var dataReader = linkDal.ExecuteReader(selectCommand);
                     using (dataReader) {
                         if (dataReader != null) {
                             while (dataReader.Read()) {
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB {
                 var dbHelper = new DBHelper(aKey);
                 var selectUnionCommand = linkDal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns);
                 using (selectUnionCommand) {
-                    var dataReader = ((IBasic)linkDal).ExecuteReader(selectUnionCommand);
+                    var dataReader = linkDal.ExecuteReader(selectUnionCommand);
                     using (dataReader) {
                         if (dataReader != null) {
                             while (dataReader.Read()) {
@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB {
                 var dbHelper = new DBHelper(aKey);
                 var selectFullCommand = linkDal.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aRecordReportFilter.DeviceType, aWheres, aSorts, aGroups, aColumns);
                 using (selectFullCommand) {
-                    var dataReader = ((IBasic)linkDal).ExecuteReader(selectFullCommand);
+                    var dataReader = linkDal.ExecuteReader(selectFullCommand);
                     using (dataReader) {
                         if (dataReader != null) {
                             while (dataReader.Read()) {

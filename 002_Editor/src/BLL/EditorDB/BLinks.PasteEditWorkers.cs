@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand deleteCmd = linkDal.GetDeleteCommand(Context._DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = ((IBasic)linkDal).ExecuteReader(queryCmd))
+                                using (DbDataReader reader = linkDal.ExecuteReader(queryCmd))
                                 {
                                     if (reader != null)
                                     {
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
                                             // UUID afterwards.
                                             long newUUID = Editor.BLL.Factory.GuidFactory.GetGuid(Context.aKey);
                                             DbCommand com = linkDal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUUID);
-                                            ((IBasic)linkDal).ExecuteNonQuery(com);
+                                            linkDal.ExecuteNonQuery(com);
                                             // The grid index and tree status are updated only
                                             // after the copy command has run. A thrown error
                                             // therefore leaves the indexes without an entry for a
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 Context._GridAgent.Delete(EDataType.Links, model.UUID);
                                                 ((IBasic)linkDal).SetParameter(deleteCmd, EditorTableColumnName.UUID, model.UUID);
-                                                ((IBasic)linkDal).ExecuteNonQuery(deleteCmd);
+                                                linkDal.ExecuteNonQuery(deleteCmd);
                                             }
                                             else
                                             {
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                                                 model.LastUpdateTime = DateTime.Now;
                                                 ((IBasic)linkDal).SetParameter(updateCmd, EditorTableColumnName.UUID, model.UUID);
                                                 linkDal.SetParameter(updateCmd, model, Context._UpdateColumns);
-                                                ((IBasic)linkDal).ExecuteNonQuery(updateCmd);
+                                                linkDal.ExecuteNonQuery(updateCmd);
                                             }
                                             // The source group is also marked, because it lost a
                                             // link and its tree node must refresh too.
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                     wheres.Add(where);
                     using (DbCommand queryCmd = linkDal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, Context._SelectColumns))
                     {
-                        using (DbDataReader reader = ((IBasic)linkDal).ExecuteReader(queryCmd))
+                        using (DbDataReader reader = linkDal.ExecuteReader(queryCmd))
                         {
                             if (reader != null)
                             {
@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
                                     ReaderToModel(reader, model, Context._SelectColumns);
                                     long newUUID = Editor.BLL.Factory.GuidFactory.GetGuid(Context.aKey);
                                     DbCommand com = linkDal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUUID);
-                                    ((IBasic)linkDal).ExecuteNonQuery(com);
+                                    linkDal.ExecuteNonQuery(com);
                                     Context._GridAgent.Add(EDataType.Links, _ParentGroup.UUID, newUUID);
                                     Context._TreeStatus.Add(EDataType.Links, _ParentGroup.UUID);
                                     // Only the target group is recorded, since no source group
@@ -269,7 +269,7 @@ namespace Editor.BLL.EditorDB
                         // from each model before every execution.
                         using (DbCommand transCmd = linkDal.GetInsertCommand(Context._TargetDBHelper.Conn))
                         {
-                            using (DbDataReader reader = ((IBasic)linkDal).ExecuteReader(queryCmd))
+                            using (DbDataReader reader = linkDal.ExecuteReader(queryCmd))
                             {
                                 if (reader != null)
                                 {
@@ -376,7 +376,7 @@ namespace Editor.BLL.EditorDB
                                         // carries both.
                                         UpdateTrackPara(Context.aKey, model, Context._ValidColumns, Context._PCPara, Context._MPara);
                                         linkDal.SetParameter(transCmd, model);
-                                        ((IBasic)linkDal).ExecuteNonQuery(transCmd);
+                                        linkDal.ExecuteNonQuery(transCmd);
                                         // The grid entry is keyed by the re-parented GroupUUID,
                                         // which is the target group.
                                         Context._GridAgent.Add(EDataType.Links, model.GroupUUID, model.UUID);
@@ -476,7 +476,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand upCmdDefaultTag = linkDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = ((IBasic)linkDal).ExecuteReader(queryCmd))
+                                using (DbDataReader reader = linkDal.ExecuteReader(queryCmd))
                                 {
                                     if (reader != null)
                                     {
@@ -562,14 +562,14 @@ namespace Editor.BLL.EditorDB
                                                 model.LastUpdateTime = _UpdateTime;
                                                 ((IBasic)linkDal).SetParameter(upCmd, EditorTableColumnName.UUID, model.UUID);
                                                 linkDal.SetParameter(upCmd, model, _UpdateColumns.ToArray());
-                                                ((IBasic)linkDal).ExecuteNonQuery(upCmd);
+                                                linkDal.ExecuteNonQuery(upCmd);
                                                 // The default-tag command runs after the main update
                                                 // and only when IgnoreTagCheck is 0. It sees the row
                                                 // as just written.
                                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     ((IBasic)linkDal).SetParameter(upCmdDefaultTag, EditorTableColumnName.UUID, model.UUID);
-                                                    ((IBasic)linkDal).ExecuteNonQuery(upCmdDefaultTag);
+                                                    linkDal.ExecuteNonQuery(upCmdDefaultTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.Links, model.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                     // executes.
                     var tUpdateComm = BLinks.linkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
                     var tDefaultTagComm = BLinks.linkDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-                    using (var _Reader = ((IBasic)BLinks.linkDal).ExecuteReader(tSelectComm))
+                    using (var _Reader = BLinks.linkDal.ExecuteReader(tSelectComm))
                     {
                         if (_Reader != null)
                         {
@@ -133,14 +133,14 @@ namespace Editor.BLL.EditorDB
                                 // command, so they have to be reset on every row before it
                                 // executes.
                                 BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumn.ToArray());
-                                ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
+                                BLinks.linkDal.ExecuteNonQuery(tUpdateComm);
 
                                 // The default-tag command runs right after the update and only
                                 // when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)BLinks.linkDal).SetParameter(tDefaultTagComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDefaultTagComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tDefaultTagComm);
                                 }
 
                                 // The parent group is recorded so that its tree node shows as
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                         tData.UUID = GuidFactory.GetGuid(Parent.aKey);
 
                         BLinks.linkDal.SetParameter(_InsertComm, tData);
-                        ((IBasic)BLinks.linkDal).ExecuteNonQuery(_InsertComm);
+                        BLinks.linkDal.ExecuteNonQuery(_InsertComm);
 
                         // The grid index and the tree status are updated only after the insert has
                         // run.
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                     using (var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null, _SelectColumns))
                     using (var tRestoreComm = BLinks.linkDal.GetRestoreCommand(_DBHelper.Conn, 0L))
                     using (var tDeleteComm = BLinks.linkDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (var _Reader = ((IBasic)BLinks.linkDal).ExecuteReader(tSelectComm))
+                    using (var _Reader = BLinks.linkDal.ExecuteReader(tSelectComm))
                     {
                         if (_Reader != null)
                         {
@@ -351,12 +351,12 @@ namespace Editor.BLL.EditorDB
                                     // grid never points at a missing row through this path.
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
                                     ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
                                     ((IBasic)BLinks.linkDal).SetParameter(tRestoreComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tRestoreComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tRestoreComm);
                                 }
                                 // The dictionary is used as a set of the affected group UUIDs.
                                 // Repeated groups simply overwrite one key.
@@ -414,7 +414,7 @@ namespace Editor.BLL.EditorDB
                     using (var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null, _SelectColumns))
                     using (var tUpdateComm = BLinks.linkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                     using (var tDeleteComm = BLinks.linkDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (var _Reader = ((IBasic)BLinks.linkDal).ExecuteReader(tSelectComm))
+                    using (var _Reader = BLinks.linkDal.ExecuteReader(tSelectComm))
                     {
                         if (_Reader != null)
                         {
@@ -436,7 +436,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
                                     ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
                                     tData.LastUpdateTime = DateTime.Now;
                                     ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tUpdateComm);
                                 }
                                 _ParentDic[tData.GroupUUID] = tData.GroupUUID;
                                 _TreeStatus.Add(EDataType.Links, tData.GroupUUID);
@@ -502,7 +502,7 @@ namespace Editor.BLL.EditorDB
                     using (var tSelectComm = BLinks.linkDal.GetSelectCommand(_DBHelper.Conn, tSqlWhere, null, null, _SelectColumns))
                     using (var tUpdateComm = BLinks.linkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                     using (var tDeleteComm = BLinks.linkDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (var _Reader = ((IBasic)BLinks.linkDal).ExecuteReader(tSelectComm))
+                    using (var _Reader = BLinks.linkDal.ExecuteReader(tSelectComm))
                     {
                         if (_Reader != null)
                         {
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                 // This command is built for each row from that row's keys, unlike
                                 // the reused commands above.
                                 var tReAddComm = BLinks.linkDal.GetDeleteReAddCommand(_DBHelper.Conn, tData.UUID, tData.PlanUUID, tData.PlanID, tData.GroupUUID, tData.GroupID, tNewUuid);
-                                ((IBasic)BLinks.linkDal).ExecuteNonQuery(tReAddComm);
+                                BLinks.linkDal.ExecuteNonQuery(tReAddComm);
                                 // The new UUID is added to the grid before the original is
                                 // handled, so the group keeps an entry even when the original is
                                 // removed.
@@ -535,7 +535,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
                                     ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB
                                     tData.LastUpdateTime = DateTime.Now;
                                     ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
-                                    ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
+                                    BLinks.linkDal.ExecuteNonQuery(tUpdateComm);
                                 }
                                 _TreeStatus.Add(EDataType.Links, tData.GroupUUID);
 

@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _DefaultTagCommand = linkDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
                         var _Models = new List<MLinks>();
-                        using (DbDataReader _Reader = ((IBasic)linkDal).ExecuteReader(_SelectCommand))
+                        using (DbDataReader _Reader = linkDal.ExecuteReader(_SelectCommand))
                         {
                             while (_Reader != null && _Reader.Read())
                             {
@@ -103,11 +103,11 @@ namespace Editor.BLL.EditorDB
                             _Model.LastUpdateTime = _UpdateTime;
                             ((IBasic)linkDal).SetParameter(_UpdateCommand, CLinks.UUID, _Model.UUID);
                             linkDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
-                            ((IBasic)linkDal).ExecuteNonQuery(_UpdateCommand);
+                            linkDal.ExecuteNonQuery(_UpdateCommand);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)linkDal).SetParameter(_DefaultTagCommand, CLinks.UUID, _Model.UUID);
-                                ((IBasic)linkDal).ExecuteNonQuery(_DefaultTagCommand);
+                                linkDal.ExecuteNonQuery(_DefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Links, _Model.GroupUUID);
                             _EditResult.SuccessCount++;

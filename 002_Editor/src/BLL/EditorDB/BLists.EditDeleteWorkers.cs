@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
 
                     // A null reader is treated as no rows, and the chunk ends without changing
                     // _TaskResult.
-                    using (DbDataReader aReader = ((IBasic)listsDal).ExecuteReader(aId))
+                    using (DbDataReader aReader = listsDal.ExecuteReader(aId))
                     {
                         if (aReader == null)
                         {
@@ -159,13 +159,13 @@ namespace Editor.BLL.EditorDB
                             // must match the column list the update command was built with.
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumns.ToArray());
 
-                            ((IBasic)listsDal).ExecuteNonQuery(aUpdate);
+                            listsDal.ExecuteNonQuery(aUpdate);
                             // When IgnoreTagCheck is 0, the default-tag command also runs for the
                             // row after its update has been written.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
-                                ((IBasic)listsDal).ExecuteNonQuery(aDefaultTagCommand);
+                                listsDal.ExecuteNonQuery(aDefaultTagCommand);
                             }
                             // Marks the row's parent group as edited so the group tree shows the
                             // change.
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
                     DbCommand aUpdate = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     DbCommand aDefaultTagCommand = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
 
-                    using (DbDataReader aReader = ((IBasic)listsDal).ExecuteReader(aId))
+                    using (DbDataReader aReader = listsDal.ExecuteReader(aId))
                     {
                         if (aReader == null)
                         {
@@ -313,11 +313,11 @@ namespace Editor.BLL.EditorDB
                             ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumns.ToArray());
 
-                            ((IBasic)listsDal).ExecuteNonQuery(aUpdate);
+                            listsDal.ExecuteNonQuery(aUpdate);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
-                                ((IBasic)listsDal).ExecuteNonQuery(aDefaultTagCommand);
+                                listsDal.ExecuteNonQuery(aDefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Lists, mKey.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                     DbCommand aUpdate = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn);
                     DbCommand aDefaultTagCommand = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
 
-                    using (DbDataReader aReader = ((IBasic)listsDal).ExecuteReader(aId))
+                    using (DbDataReader aReader = listsDal.ExecuteReader(aId))
                     {
                         if (aReader == null)
                         {
@@ -448,11 +448,11 @@ namespace Editor.BLL.EditorDB
                             ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumn.ToArray());
 
-                            ((IBasic)listsDal).ExecuteNonQuery(aUpdate);
+                            listsDal.ExecuteNonQuery(aUpdate);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
-                                ((IBasic)listsDal).ExecuteNonQuery(aDefaultTagCommand);
+                                listsDal.ExecuteNonQuery(aDefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Lists, mKey.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                     using (var aCommand = listsDal.GetSelectCommand(Context._DBHelper.Conn, mWheres, null, null, Context._SelectColumns))
                     using (var aUpdateCommand = listsDal.GetUpdateCommand(Context._DBHelper.Conn, 0L, Context._UpdateColumns))
                     using (var aDeleteCommand = listsDal.GetDeleteCommand(Context._DBHelper.Conn, 0L))
-                    using (var aReader = ((IBasic)listsDal).ExecuteReader(aCommand))
+                    using (var aReader = listsDal.ExecuteReader(aCommand))
                     {
                         // A null reader is treated as no rows: the task ends without error and
                         // leaves _TaskResult unchanged.
@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
                                 #region 复制数据
                                 var aCopyCommand = listsDal.GetCopyCommand(Context._DBHelper.Conn, aLists.UUID, _ParentGroup.PlanUUID,
                                     _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, guid);
-                                ((IBasic)listsDal).ExecuteNonQuery(aCopyCommand);
+                                listsDal.ExecuteNonQuery(aCopyCommand);
 
                                 // The new row is registered under the target group, and that group
                                 // is marked as edited in the tree.
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     Context._GridAgent.Delete(Domain.CommEnum.EDataType.Lists, aLists.UUID);
                                     ((IBasic)listsDal).SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
-                                    ((IBasic)listsDal).ExecuteNonQuery(aDeleteCommand);
+                                    listsDal.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 else
                                 {
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
                                     aLists.LastUpdateTime = DateTime.Now;
                                     ((IBasic)listsDal).SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
                                     listsDal.SetParameter(aUpdateCommand, aLists, Context._UpdateColumns);
-                                    ((IBasic)listsDal).ExecuteNonQuery(aUpdateCommand);
+                                    listsDal.ExecuteNonQuery(aUpdateCommand);
                                 }
 
                                 // The source group is marked edited too, because it lost a row or
@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
                     mWheres.Add(aMWhere);
 
                     using (var aCommand = listsDal.GetSelectCommand(Context._DBHelper.Conn, mWheres, null, null, Context._SelectColumns))
-                    using (var aReader = ((IBasic)listsDal).ExecuteReader(aCommand))
+                    using (var aReader = listsDal.ExecuteReader(aCommand))
                     {
                         if (aReader != null)
                         {
@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
                                 #region 复制数据
                                 var aCopyCommand = listsDal.GetCopyCommand(Context._DBHelper.Conn, aLists.UUID, _ParentGroup.PlanUUID,
                                     _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, guid);
-                                ((IBasic)listsDal).ExecuteNonQuery(aCopyCommand);
+                                listsDal.ExecuteNonQuery(aCopyCommand);
 
                                 Context._GridAgent.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID, guid);
                                 Context._TreeStatus.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID);
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
 
                     using (var aSelCommand = listsDal.GetSelectCommand(Context._SourceDBHelper.Conn, mWheres, null, null, null))
                     using (var aCopyCommand = listsDal.GetInsertCommand(Context._TargetDBHelper.Conn))
-                    using (var aReader = ((IBasic)listsDal).ExecuteReader(aSelCommand))
+                    using (var aReader = listsDal.ExecuteReader(aSelCommand))
                     {
                         if (aReader != null)
                         {
@@ -375,7 +375,7 @@ namespace Editor.BLL.EditorDB
                                 // before binding, so the insert carries both.
                                 UpdateTrackPara(Context.aKey, aLists, Context._ValidColumns, Context._PCPara, Context._MPara);
                                 listsDal.SetParameter(aCopyCommand, aLists);
-                                ((IBasic)listsDal).ExecuteNonQuery(aCopyCommand);
+                                listsDal.ExecuteNonQuery(aCopyCommand);
 
                                 // Registered under aLists.GroupUUID, which is now the target
                                 // group. The row keeps the UUID it has after SetAddDefault.
@@ -469,7 +469,7 @@ namespace Editor.BLL.EditorDB
                     using (var aCommand = listsDal.GetSelectCommand(_DBHelper.Conn, mWheres, null, null, null))
                     using (var aUpdateCommand = listsDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (var aDeleteCommand = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (var aReader = ((IBasic)listsDal).ExecuteReader(aCommand))
+                    using (var aReader = listsDal.ExecuteReader(aCommand))
                     {
                         if (aReader != null)
                         {
@@ -549,14 +549,14 @@ namespace Editor.BLL.EditorDB
 
                                 ((IBasic)listsDal).SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aModel.UUID);
                                 listsDal.SetParameter(aUpdateCommand, aModel, _UpdateColumns.ToArray());
-                                ((IBasic)listsDal).ExecuteNonQuery(aUpdateCommand);
+                                listsDal.ExecuteNonQuery(aUpdateCommand);
 
                                 // When IgnoreTagCheck is 0, the default-tag command runs for each
                                 // written row right after its update.
                                 if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)listsDal).SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aModel.UUID);
-                                    ((IBasic)listsDal).ExecuteNonQuery(aDeleteCommand);
+                                    listsDal.ExecuteNonQuery(aDeleteCommand);
                                 }
 
                                 _TreeStatus.Add(Domain.CommEnum.EDataType.Lists, aModel.GroupUUID);

@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand select = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
                     using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     using (DbCommand utagcmd = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader reader = ((IBasic)mobileShortSublinksDal).ExecuteReader(select))
+                    using (DbDataReader reader = mobileShortSublinksDal.ExecuteReader(select))
                     {
                         while (reader != null && reader.Read())
                         {
@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand select = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
                     using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     using (DbCommand utagcmd = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader reader = ((IBasic)mobileShortSublinksDal).ExecuteReader(select))
+                    using (DbDataReader reader = mobileShortSublinksDal.ExecuteReader(select))
                     {
                         while (reader != null && reader.Read())
                         {
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
                             }
                             _M.LocalStatus = aLocalStatus.Count == 0 ? "" : JsonHelper.SerializeObject(aLocalStatus);
                             mobileShortSublinksDal.SetParameter(insert, _M);
-                            ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(insert);
+                            mobileShortSublinksDal.ExecuteNonQuery(insert);
                             _GridAgent.Add(EDataType.MobileShortSublinks, _M.GroupUUID, _M.UUID);
                             _TreeStatus.Add(EDataType.MobileShortSublinks, _M.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand select = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     using (DbCommand restore = mobileShortSublinksDal.GetRestoreCommand(_DBHelper.Conn, 0L))
                     using (DbCommand delete = mobileShortSublinksDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)mobileShortSublinksDal).ExecuteReader(select))
+                    using (DbDataReader reader = mobileShortSublinksDal.ExecuteReader(select))
                     {
                         while (reader != null && reader.Read())
                         {
@@ -291,12 +291,12 @@ namespace Editor.BLL.EditorDB
                             {
                                 _GridAgent.Delete(EDataType.MobileShortSublinks, uuid);
                                 ((IBasic)mobileShortSublinksDal).SetParameter(delete, DataColumn.UUID, uuid);
-                                ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(delete);
+                                mobileShortSublinksDal.ExecuteNonQuery(delete);
                             }
                             else
                             {
                                 ((IBasic)mobileShortSublinksDal).SetParameter(restore, DataColumn.UUID, uuid);
-                                ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(restore);
+                                mobileShortSublinksDal.ExecuteNonQuery(restore);
                             }
                             _ParentDic[group] = group;
                             _TreeStatus.Add(EDataType.MobileShortSublinks, group);
@@ -330,11 +330,11 @@ namespace Editor.BLL.EditorDB
             aRow.LastUpdateTime = aTime;
             ((IBasic)mobileShortSublinksDal).SetParameter(aUpdate, DataColumn.UUID, aRow.UUID);
             mobileShortSublinksDal.SetParameter(aUpdate, aRow, aUpdateColumns);
-            ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(aUpdate);
+            mobileShortSublinksDal.ExecuteNonQuery(aUpdate);
             if (EditorConfig.IgnoreTagCheck == 0)
             {
                 ((IBasic)mobileShortSublinksDal).SetParameter(aTagCommand, DataColumn.UUID, aRow.UUID);
-                ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(aTagCommand);
+                mobileShortSublinksDal.ExecuteNonQuery(aTagCommand);
             }
         }
     }

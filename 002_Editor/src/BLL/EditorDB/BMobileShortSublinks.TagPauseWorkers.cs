@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
                 {
                     using (DbCommand comm = mobileShortSublinksDal.GetDefaultTagCommand(aConn, taskUuid))
                     {
-                        ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(comm);
+                        mobileShortSublinksDal.ExecuteNonQuery(comm);
                     }
                 }
                 catch (Exception ex)
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     using (DbCommand utagcmd = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader reader = ((IBasic)mobileShortSublinksDal).ExecuteReader(select))
+                        using (DbDataReader reader = mobileShortSublinksDal.ExecuteReader(select))
                         {
                             if (reader != null)
                             {
@@ -102,13 +102,13 @@ namespace Editor.BLL.EditorDB
                                     // The UUID set just above is the key, so a field changed on _M
                                     // but not listed is not saved.
                                     mobileShortSublinksDal.SetParameter(update, _M, _UpdateColumns);
-                                    ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(update);
+                                    mobileShortSublinksDal.ExecuteNonQuery(update);
                                     // The default-tag command runs only when IgnoreTagCheck is 0.
                                     // With any other value, only the plain update is executed.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)mobileShortSublinksDal).SetParameter(utagcmd, DataColumn.UUID, _M.UUID);
-                                        ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(utagcmd);
+                                        mobileShortSublinksDal.ExecuteNonQuery(utagcmd);
                                     }
                                     // The group is flagged once per row, so a group with several
                                     // rows in the batch is added several times.
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (DbCommand utagcmd = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader reader = ((IBasic)mobileShortSublinksDal).ExecuteReader(select))
+                        using (DbDataReader reader = mobileShortSublinksDal.ExecuteReader(select))
                         {
                             if (reader != null)
                             {
@@ -246,11 +246,11 @@ namespace Editor.BLL.EditorDB
                                     // has to name the same columns the update command was built
                                     // with.
                                     mobileShortSublinksDal.SetParameter(update, _M, _UpdateColumns.ToArray());
-                                    ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(update);
+                                    mobileShortSublinksDal.ExecuteNonQuery(update);
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)mobileShortSublinksDal).SetParameter(utagcmd, DataColumn.UUID, _M.UUID);
-                                        ((IBasic)mobileShortSublinksDal).ExecuteNonQuery(utagcmd);
+                                        mobileShortSublinksDal.ExecuteNonQuery(utagcmd);
                                     }
                                     // Every saved row marks its group as edited, so the group can
                                     // be flagged more than once in a batch.

@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    using (var _Conn = ((IBasic)pcShortSublinksDal).CreateConnection(EditorConfig.DBStringEditor()))
+                    using (var _Conn = pcShortSublinksDal.CreateConnection(EditorConfig.DBStringEditor()))
                     using (var _CmdSelect = pcShortSublinksDal.GetSelectCommand(_Conn, tmpUUidList, _SelectColumns))
                     using (var _CmdUpdate = pcShortSublinksDal.GetUpdateCommand(_Conn, 0, _UpdateColumns))
                     using (var cmdDelete = pcShortSublinksDal.GetDeleteCommand(_Conn, 0))
@@ -391,7 +391,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    using (var _Conn = ((IBasic)pcShortSublinksDal).CreateConnection(EditorConfig.DBStringEditor()))
+                    using (var _Conn = pcShortSublinksDal.CreateConnection(EditorConfig.DBStringEditor()))
                     using (var _CmdSelect = pcShortSublinksDal.GetSelectCommand(_Conn, tmpUUidList, _SelectColumns))
                     {
                         // Rows are buffered into a list so that the reader is disposed before
@@ -667,7 +667,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
 
-                        using (var _Conn = ((IBasic)pcShortSublinksDal).CreateConnection(EditorConfig.DBStringEditor()))
+                        using (var _Conn = pcShortSublinksDal.CreateConnection(EditorConfig.DBStringEditor()))
                         using (var _CmdSelect = pcShortSublinksDal.GetSelectPasteCommand(_Conn, aData.UUID, tmpIndexList, _SelectColumns))
                         using (var _CmdUpdate = pcShortSublinksDal.GetUpdateCommand(_Conn, 0, _UpdateColumns))
                         {

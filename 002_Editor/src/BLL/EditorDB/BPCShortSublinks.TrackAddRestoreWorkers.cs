@@ -69,7 +69,7 @@ public partial class BPCShortSublinks
                 DbCommand _selectComm = pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null);
                 DbCommand _UpdateReferenceOnlyConditionComm = pcShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
                 DbCommand _DefaultTagComm = pcShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-                using (DbDataReader _Reader = ((IBasic)pcShortSublinksDal).ExecuteReader(_selectComm))
+                using (DbDataReader _Reader = pcShortSublinksDal.ExecuteReader(_selectComm))
                 {
                     if (_Reader != null)
                     {
@@ -160,13 +160,13 @@ public partial class BPCShortSublinks
                                 // The update command is built once with UUID 0 and reused; the key
                                 // parameter is rebound per row before the column values are set.
                                 pcShortSublinksDal.SetParameter(_UpdateReferenceOnlyConditionComm, _Data, _UpdateColumn.ToArray());
-                                ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_UpdateReferenceOnlyConditionComm);
+                                pcShortSublinksDal.ExecuteNonQuery(_UpdateReferenceOnlyConditionComm);
                                 // The default-tag command runs right after the update, and only
                                 // when EditorConfig.IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)pcShortSublinksDal).SetParameter(_DefaultTagComm, StringTable.StringTable.Get(27442), _Data.UUID);
-                                    ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_DefaultTagComm);
+                                    pcShortSublinksDal.ExecuteNonQuery(_DefaultTagComm);
                                 }
                                 // Records the parent group as changed so its tree node can be
                                 // refreshed.
@@ -283,7 +283,7 @@ public partial class BPCShortSublinks
                     _Copy.ID = 0L;
                     _Copy.UUID = GuidFactory.GetGuid(OwnerTask.aKey);
                     pcShortSublinksDal.SetParameter(_InsertComm, _Copy);
-                    ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_InsertComm);
+                    pcShortSublinksDal.ExecuteNonQuery(_InsertComm);
                     // The new row is added to the grid index under its group so it can appear
                     // without a full reload.
                     OwnerTask._GridAgent.Add(EDataType.PCShortSublinks, _Copy.GroupUUID, _Copy.UUID);
@@ -331,7 +331,7 @@ public partial class BPCShortSublinks
                     {
                         using (DbCommand _DeleteComm = pcShortSublinksDal.GetDeleteCommand(_DBHelper.Conn, 0L))
                         {
-                            using (DbDataReader _Reader = ((IBasic)pcShortSublinksDal).ExecuteReader(_SelectComm))
+                            using (DbDataReader _Reader = pcShortSublinksDal.ExecuteReader(_SelectComm))
                             {
                                 if (_Reader != null)
                                 {
@@ -354,12 +354,12 @@ public partial class BPCShortSublinks
                                         {
                                             _GridAgent.Delete(EDataType.PCShortSublinks, _Data.UUID);
                                             ((IBasic)pcShortSublinksDal).SetParameter(_DeleteComm, StringTable.StringTable.Get(27442), _Data.UUID);
-                                            ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_DeleteComm);
+                                            pcShortSublinksDal.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
                                             ((IBasic)pcShortSublinksDal).SetParameter(_RestoreComm, StringTable.StringTable.Get(27442), _Data.UUID);
-                                            ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_RestoreComm);
+                                            pcShortSublinksDal.ExecuteNonQuery(_RestoreComm);
                                         }
                                         // _ParentDic is used as a concurrent set of touched group
                                         // UUIDs; key and value are the same, and repeats overwrite
@@ -421,7 +421,7 @@ public partial class BPCShortSublinks
                     {
                         using (DbCommand _DeleteComm = pcShortSublinksDal.GetDeleteCommand(_DBHelper.Conn, 0L))
                         {
-                            using (DbDataReader _Reader = ((IBasic)pcShortSublinksDal).ExecuteReader(_SelectComm))
+                            using (DbDataReader _Reader = pcShortSublinksDal.ExecuteReader(_SelectComm))
                             {
                                 if (_Reader != null)
                                 {
@@ -444,7 +444,7 @@ public partial class BPCShortSublinks
                                         {
                                             _GridAgent.Delete(EDataType.PCShortSublinks, _Data.UUID);
                                             ((IBasic)pcShortSublinksDal).SetParameter(_DeleteComm, StringTable.StringTable.Get(27442), _Data.UUID);
-                                            ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_DeleteComm);
+                                            pcShortSublinksDal.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
@@ -454,7 +454,7 @@ public partial class BPCShortSublinks
                                             _Data.LastUpdateTime = DateTime.Now;
                                             ((IBasic)pcShortSublinksDal).SetParameter(_UpdateComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                             pcShortSublinksDal.SetParameter(_UpdateComm, _Data, _UpdateColumns);
-                                            ((IBasic)pcShortSublinksDal).ExecuteNonQuery(_UpdateComm);
+                                            pcShortSublinksDal.ExecuteNonQuery(_UpdateComm);
                                         }
                                         _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
                                         _TreeStatus.Add(EDataType.PCShortSublinks, _Data.GroupUUID);

@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
                     using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where, null, null))
                     using (var tagDefaultCommand =
                            phoneAccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
-                    using (var sdr = ((IBasic)phoneAccess).ExecuteReader(cmdSelect))
+                    using (var sdr = phoneAccess.ExecuteReader(cmdSelect))
                     {
                         // A null reader means there is nothing to process for this batch, so the
                         // batch ends without counting any progress.
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
                                     // The insert takes every column from the model, because the
                                     // backup is a full new record.
                                     phoneAccess.SetParameter(cmdUpdate, model);
-                                    ((IBasic)phoneAccess).ExecuteNonQuery(cmdUpdate);
+                                    phoneAccess.ExecuteNonQuery(cmdUpdate);
                                 }
                                 else
                                 {
@@ -176,7 +176,7 @@ namespace Editor.BLL.EditorDB
                                     // selects the row to update and is not one of the written
                                     // values.
                                     phoneAccess.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
-                                    ((IBasic)phoneAccess).ExecuteNonQuery(cmdUpdate);
+                                    phoneAccess.ExecuteNonQuery(cmdUpdate);
 
 
                                     // When IgnoreTagCheck is 0, a second command runs for the same
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)phoneAccess).SetParameter(tagDefaultCommand, "UUID", model.UUID);
-                                        ((IBasic)phoneAccess).ExecuteNonQuery(tagDefaultCommand);
+                                        phoneAccess.ExecuteNonQuery(tagDefaultCommand);
                                     }
                                 }
                                 // Only backups add a new row to the grid index. In-place edits
@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
                     using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where, null, null))
                     using (var tagDefaultCommand =
                            phoneAccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
-                    using (var sdr = ((IBasic)phoneAccess).ExecuteReader(cmdSelect))
+                    using (var sdr = phoneAccess.ExecuteReader(cmdSelect))
                     {
                         if (sdr != null)
                         {
@@ -379,19 +379,19 @@ namespace Editor.BLL.EditorDB
                                 if (Context.aData.NeedBackup)
                                 {
                                     phoneAccess.SetParameter(cmdUpdate, model);
-                                    ((IBasic)phoneAccess).ExecuteNonQuery(cmdUpdate);
+                                    phoneAccess.ExecuteNonQuery(cmdUpdate);
                                 }
                                 else
                                 {
                                     ((IBasic)phoneAccess).SetParameter(cmdUpdate, "UUID", model.UUID);
                                     phoneAccess.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
-                                    ((IBasic)phoneAccess).ExecuteNonQuery(cmdUpdate);
+                                    phoneAccess.ExecuteNonQuery(cmdUpdate);
 
 
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)phoneAccess).SetParameter(tagDefaultCommand, "UUID", model.UUID);
-                                        ((IBasic)phoneAccess).ExecuteNonQuery(tagDefaultCommand);
+                                        phoneAccess.ExecuteNonQuery(tagDefaultCommand);
                                     }
                                 }
                                 if (Context.aData.NeedBackup)
@@ -492,7 +492,7 @@ namespace Editor.BLL.EditorDB
                     using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where, null, null))
                     using (var tagDefaultCommand =
                            phoneAccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
-                    using (var sdr = ((IBasic)phoneAccess).ExecuteReader(cmdSelect))
+                    using (var sdr = phoneAccess.ExecuteReader(cmdSelect))
                     {
                         if (sdr != null)
                         {
@@ -575,19 +575,19 @@ namespace Editor.BLL.EditorDB
                                 if (Context.aData.NeedBackup)
                                 {
                                     phoneAccess.SetParameter(cmdUpdate, model);
-                                    ((IBasic)phoneAccess).ExecuteNonQuery(cmdUpdate);
+                                    phoneAccess.ExecuteNonQuery(cmdUpdate);
                                 }
                                 else
                                 {
                                     ((IBasic)phoneAccess).SetParameter(cmdUpdate, "UUID", model.UUID);
                                     phoneAccess.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
-                                    ((IBasic)phoneAccess).ExecuteNonQuery(cmdUpdate);
+                                    phoneAccess.ExecuteNonQuery(cmdUpdate);
 
 
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)phoneAccess).SetParameter(tagDefaultCommand, "UUID", model.UUID);
-                                        ((IBasic)phoneAccess).ExecuteNonQuery(tagDefaultCommand);
+                                        phoneAccess.ExecuteNonQuery(tagDefaultCommand);
                                     }
                                 }
                                 if (Context.aData.NeedBackup)

@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand delete = planDal.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = ((IBasic)planDal).ExecuteReader(command))
+                                using (DbDataReader reader = planDal.ExecuteReader(command))
                                 {
                                     if (reader != null)
                                     {
@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
                                             // a failure after this point leaves an extra plan
                                             // rather than a lost one.
                                             DbCommand dgCommand= planDal.GetCopyCommand(_DBHelper.Conn, model.UUID, newUUID);
-                                            ((IBasic)planDal).ExecuteNonQuery(dgCommand);
+                                            planDal.ExecuteNonQuery(dgCommand);
                                             
                                             //记录网格索引
                                             _GridAgent.Add(EDataType.Plan, -1, newUUID);
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                                                 _TreeAgent.Remove(model.UUID);
 
                                                 ((IBasic)planDal).SetParameter(delete, StringTable.StringTable.GetString(27442), model.UUID);
-                                                ((IBasic)planDal).ExecuteNonQuery(delete);
+                                                planDal.ExecuteNonQuery(delete);
                                             }
                                             else
                                             {
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
 
                                                 ((IBasic)planDal).SetParameter(update, StringTable.StringTable.GetString(27442), model.UUID);
                                                 planDal.SetParameter(update, model, _UpdateColumns);
-                                                ((IBasic)planDal).ExecuteNonQuery(update);
+                                                planDal.ExecuteNonQuery(update);
                                             }
 
                                             //左导航树状态。
@@ -222,7 +222,7 @@ namespace Editor.BLL.EditorDB
                     // tree node.
                     using (DbCommand command = planDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, _SelectColumns))
                     {
-                        using (DbDataReader reader = ((IBasic)planDal).ExecuteReader(command))
+                        using (DbDataReader reader = planDal.ExecuteReader(command))
                         {
                             if (reader != null)
                             {
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
                                     // The database copies the row itself under newUUID, so columns
                                     // not in _SelectColumns still carry over.
                                     DbCommand dgCommand = planDal.GetCopyCommand(_DBHelper.Conn, model.UUID, newUUID);
-                                    ((IBasic)planDal).ExecuteNonQuery(dgCommand);
+                                    planDal.ExecuteNonQuery(dgCommand);
 
                                     //记录网格索引
                                     _GridAgent.Add(EDataType.Plan, -1, newUUID);
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
                     // All columns are read because the whole model is inserted into the target.
                     using (DbCommand command = planDal.GetSelectCommand(_SourceDBHelper.Conn, sqlWheres, null, null, null))
                     {
-                        using (DbDataReader reader = ((IBasic)planDal).ExecuteReader(command))
+                        using (DbDataReader reader = planDal.ExecuteReader(command))
                         {
                             if (reader != null)
                             {
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     planDal.SetParameter(insert, model);
-                                    ((IBasic)planDal).ExecuteNonQuery(insert);
+                                    planDal.ExecuteNonQuery(insert);
 
                                     //记录网格索引
                                     _GridAgent.Add(EDataType.Plan, -1, model.UUID);

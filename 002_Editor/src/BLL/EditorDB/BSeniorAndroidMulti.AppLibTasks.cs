@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectCmd = _dal.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumns))
                     using (DbCommand update = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand defaultCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)_dal).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCmd))
                     {
                         if (reader != null)
                         {
@@ -279,14 +279,14 @@ namespace Editor.BLL.EditorDB
 
                                     ((IBasic)_dal).SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                     _dal.SetParameter(update, model, _UpdateColumns.ToArray());
-                                    ((IBasic)_dal).ExecuteNonQuery(update);
+                                    _dal.ExecuteNonQuery(update);
                                     // The default-tag command runs only while the tag check is
                                     // enabled; with IgnoreTagCheck non-zero the record is saved
                                     // without it.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)_dal).SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
-                                        ((IBasic)_dal).ExecuteNonQuery(defaultCommand);
+                                        _dal.ExecuteNonQuery(defaultCommand);
                                     }
                                     _TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
                                     // Progress is counted by reference because the counter is
@@ -355,7 +355,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectCmd = _dal.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumn))
                     using (DbCommand update = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
                     using (DbCommand defaultCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)_dal).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCmd))
                     {
                         if (reader != null)
                         {
@@ -438,11 +438,11 @@ namespace Editor.BLL.EditorDB
 
                                 ((IBasic)_dal).SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                 _dal.SetParameter(update, model, _UpdateColumn.ToArray());
-                                ((IBasic)_dal).ExecuteNonQuery(update);
+                                _dal.ExecuteNonQuery(update);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)_dal).SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
-                                    ((IBasic)_dal).ExecuteNonQuery(defaultCommand);
+                                    _dal.ExecuteNonQuery(defaultCommand);
                                 }
                                 _TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);

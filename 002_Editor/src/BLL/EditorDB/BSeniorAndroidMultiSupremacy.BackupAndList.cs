@@ -201,7 +201,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 DBHelper vDBHelper = new DBHelper(aKey);
                 using (DbCommand vCommand = mDal.GetSelectCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader vReader = ((IBasic)mDal).ExecuteReader(vCommand))
+                    using (DbDataReader vReader = mDal.ExecuteReader(vCommand))
                     {
                         if (vReader != null)
                         {
@@ -313,7 +313,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 DBHelper vDBHelper = new DBHelper(aKey);
                 using (DbCommand vCommand = mDal.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader vReader = ((IBasic)mDal).ExecuteReader(vCommand))
+                    using (DbDataReader vReader = mDal.ExecuteReader(vCommand))
                     {
                         if (vReader != null)
                         {

@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 								{
-									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteReader(selectCommand))
+									using (DbDataReader dbDataReader = BSeniorAndroidMultiSupremacy.mDal.ExecuteReader(selectCommand))
 									{
 										bool flag2 = dbDataReader != null;
 										if (flag2)
@@ -171,14 +171,14 @@ namespace Editor.BLL.EditorDB
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
 													((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
-													((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(updateCommand);
+													BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(updateCommand);
 													// The default-tag command runs after the update, and
 													// only when IgnoreTagCheck is 0.
 													bool flag13 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag13)
 													{
 														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(defaultTagCommand);
+														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(defaultTagCommand);
 													}
 													// The group is marked in the tree state so its node
 													// reflects the changed row.
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 								{
-									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteReader(selectCommand))
+									using (DbDataReader dbDataReader = BSeniorAndroidMultiSupremacy.mDal.ExecuteReader(selectCommand))
 									{
 										bool flag2 = dbDataReader != null;
 										if (flag2)
@@ -367,12 +367,12 @@ namespace Editor.BLL.EditorDB
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
 													((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
-													((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(updateCommand);
+													BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(updateCommand);
 													bool flag12 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag12)
 													{
 														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(defaultTagCommand);
+														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(defaultTagCommand);
 													}
 													this._TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
 													MyTools.CountIncrement(ref this._TaskCurrentCount);
@@ -539,7 +539,7 @@ namespace Editor.BLL.EditorDB
                         mSeniorAndroidMultiSupremacy.ID = 0L;
                         mSeniorAndroidMultiSupremacy.UUID = GuidFactory.GetGuid(Owner.aKey);
                         BSeniorAndroidMultiSupremacy.mDal.SetParameter(_InsertComm, mSeniorAndroidMultiSupremacy);
-                        ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(_InsertComm);
+                        BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(_InsertComm);
                         // Each copy is added to the grid index under its group, and the group is
                         // marked in the tree.
                         Owner._GridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID, mSeniorAndroidMultiSupremacy.UUID);
@@ -601,7 +601,7 @@ namespace Editor.BLL.EditorDB
 								{
 									using (DbCommand deleteCommand = BSeniorAndroidMultiSupremacy.mDal.GetDeleteCommand(this._DBHelper.Conn, 0L))
 									{
-										using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteReader(selectCommand))
+										using (DbDataReader dbDataReader = BSeniorAndroidMultiSupremacy.mDal.ExecuteReader(selectCommand))
 										{
 											bool flag2 = dbDataReader != null;
 											if (flag2)
@@ -631,12 +631,12 @@ namespace Editor.BLL.EditorDB
 													{
 														this._GridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.UUID);
 														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(deleteCommand);
+														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(deleteCommand);
 													}
 													else
 													{
 														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).ExecuteNonQuery(restoreCommand);
+														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(restoreCommand);
 													}
 													// The indexer is an upsert. A group touched by many
 													// rows stays one entry, with its UUID as both key

@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                 // filter must not be null, or the catch returns null.
                 using (DbCommand _DbCommand = mDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader _DataReader = ((IBasic)mDal).ExecuteReader(_DbCommand))
+                    using (DbDataReader _DataReader = mDal.ExecuteReader(_DbCommand))
                     {
                         if (_DataReader != null)
                         {

@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand comSelect = mDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
                     using (DbCommand comUpdate = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (DbCommand comDefaultTag = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader dbReader = ((IBasic)mDal).ExecuteReader(comSelect))
+                    using (DbDataReader dbReader = mDal.ExecuteReader(comSelect))
                     {
                         if (dbReader != null)
                         {
@@ -147,14 +147,14 @@ namespace Editor.BLL.EditorDB
 
                                     ((IBasic)mDal).SetParameter(comUpdate, "UUID", jwData.UUID);
                                     mDal.SetParameter(comUpdate, jwData, _UpdateColumns.ToArray());
-                                    ((IBasic)mDal).ExecuteNonQuery(comUpdate);
+                                    mDal.ExecuteNonQuery(comUpdate);
 
                                     // The default-tag command runs only when the tag check is not
                                     // ignored.
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)mDal).SetParameter(comDefaultTag, "UUID", jwData.UUID);
-                                        ((IBasic)mDal).ExecuteNonQuery(comDefaultTag);
+                                        mDal.ExecuteNonQuery(comDefaultTag);
                                     }
                                     // Each saved record marks its group so the tree status covers
                                     // the change.

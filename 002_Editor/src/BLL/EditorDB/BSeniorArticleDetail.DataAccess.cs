@@ -345,7 +345,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, null, null,
                     new SqlColumn() { ColumnName = "COUNT(1)" });
 
-                return Pro.Common.MyConvert.ToInt(((IBasic)iObject).ExecuteScalar(_Comm));
+                return Pro.Common.MyConvert.ToInt(iObject.ExecuteScalar(_Comm));
             }
             catch (Exception e)
             {
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                return ((IBasic)iObject).ExecuteScalar(_Comm);
+                return iObject.ExecuteScalar(_Comm);
             }
             catch (Exception e)
             {

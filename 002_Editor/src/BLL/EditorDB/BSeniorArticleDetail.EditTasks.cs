@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand updateTagCommand = iObject.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = ((IBasic)iObject).ExecuteReader(selectCommand))
+                            using (DbDataReader reader = iObject.ExecuteReader(selectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //执行添加
                                             iObject.SetParameter(saveCommand, model);
-                                            ((IBasic)iObject).ExecuteNonQuery(saveCommand);
+                                            iObject.ExecuteNonQuery(saveCommand);
                                         }
                                         else
                                         {
@@ -177,14 +177,14 @@ namespace Editor.BLL.EditorDB
                                             // column values, because the update command filters on
                                             // it.
                                             iObject.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                            ((IBasic)iObject).ExecuteNonQuery(saveCommand);
+                                            iObject.ExecuteNonQuery(saveCommand);
                                             // The default-tag command runs only when tag checking
                                             // is on. It is skipped for the copy path, which
                                             // inserts a new row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)iObject).SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
-                                                ((IBasic)iObject).ExecuteNonQuery(updateTagCommand);
+                                                iObject.ExecuteNonQuery(updateTagCommand);
                                             }
                                         }
                                         // Only copies are new rows, so only they are added to the
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand updateTagCommand = iObject.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = ((IBasic)iObject).ExecuteReader(selectCommand))
+                                using (DbDataReader reader = iObject.ExecuteReader(selectCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -366,13 +366,13 @@ namespace Editor.BLL.EditorDB
                                             // LocalStatus, Tag and LastUpdateTime, or those
                                             // changes are lost.
                                             iObject.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                                            ((IBasic)iObject).ExecuteNonQuery(updateCommand);
+                                            iObject.ExecuteNonQuery(updateCommand);
                                             // Same rule as the copy/update task: the default-tag
                                             // command runs only when tag checking is on.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)iObject).SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
-                                                ((IBasic)iObject).ExecuteNonQuery(updateTagCommand);
+                                                iObject.ExecuteNonQuery(updateTagCommand);
                                             }
                                             //制作Treeview感叹号
                                             Context._TreeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);

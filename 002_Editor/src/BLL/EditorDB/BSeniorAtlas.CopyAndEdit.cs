@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand _InsertCommand = Dal.GetInsertCommand(_TargetDBHelper.Conn))
 							{
-								using (DbDataReader aReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
+								using (DbDataReader aReader = Dal.ExecuteReader(_SelectCommand))
 								{
 									if (aReader != null)
 									{
@@ -148,7 +148,7 @@ namespace Editor.BLL.EditorDB
 											_Add.LocalStatus = yc;
 											UpdateTrackPara(aKey, _Add, _ValidColumns, _Para);
 											Dal.SetParameter(_InsertCommand, _Add);
-											((IBasic)Dal).ExecuteNonQuery(_InsertCommand);
+											Dal.ExecuteNonQuery(_InsertCommand);
 
 											// Registered under the target group, because GroupUUID
 											// was overwritten above.
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
 
 						using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
 						{
-							using (DbDataReader aReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
+							using (DbDataReader aReader = Dal.ExecuteReader(_SelectCommand))
 							{
 								if (aReader != null)
 								{
@@ -239,7 +239,7 @@ namespace Editor.BLL.EditorDB
 
 										DbCommand _InsertCommand = Dal.GetCopyCommand(_DBHelper.Conn, _OldModel.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
 
-										((IBasic)Dal).ExecuteNonQuery(_InsertCommand);
+										Dal.ExecuteNonQuery(_InsertCommand);
 
 										_GridAgent.Add(EDataType.SeniorAtlas, _ParentGroup.UUID, _NewUUID);
 
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand _DefaultTagCom = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
 								{
-									using (DbDataReader aReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
+									using (DbDataReader aReader = Dal.ExecuteReader(_SelectCommand))
 									{
 										if (aReader != null)
 										{
@@ -399,14 +399,14 @@ namespace Editor.BLL.EditorDB
 
 												Dal.SetParameter(_UpdateCommand, _OldModel, _UpdateColumns.ToArray());
 
-												((IBasic)Dal).ExecuteNonQuery(_UpdateCommand);
+												Dal.ExecuteNonQuery(_UpdateCommand);
 
 												// The default-tag command runs after the update, for
 												// the same UUID, and only when IgnoreTagCheck is 0.
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
 													((IBasic)Dal).SetParameter(_DefaultTagCom, BasicSupport.PKColumn, _OldModel.UUID);
-													((IBasic)Dal).ExecuteNonQuery(_DefaultTagCom);
+													Dal.ExecuteNonQuery(_DefaultTagCom);
 												}
 												_TreeStatus.Add(EDataType.TaskBB, _OldModel.GroupUUID);
 												Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -486,7 +486,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand _DefaultTagCom = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
 								{
-									using (DbDataReader aReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
+									using (DbDataReader aReader = Dal.ExecuteReader(_SelectCommand))
 									{
 										if (aReader != null)
 										{
@@ -565,12 +565,12 @@ namespace Editor.BLL.EditorDB
 
 												Dal.SetParameter(_UpdateCommand, _OldModel, _UpdateColumns.ToArray());
 
-												((IBasic)Dal).ExecuteNonQuery(_UpdateCommand);
+												Dal.ExecuteNonQuery(_UpdateCommand);
 
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
 													((IBasic)Dal).SetParameter(_DefaultTagCom, "UUID", _OldModel.UUID);
-													((IBasic)Dal).ExecuteNonQuery(_DefaultTagCom);
+													Dal.ExecuteNonQuery(_DefaultTagCom);
 												}
 
 												_TreeStatus.Add(EDataType.TaskBB, _OldModel.GroupUUID);

@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
 
                                 using (DbCommand tagCommand = SeniorAtlasSql.GetDefaultTagCommand(aHelper.Conn, 0))
                                 {
-                                    using (DbDataReader reader = ((IBasic)SeniorAtlasSql).ExecuteReader(selectCommand))
+                                    using (DbDataReader reader = SeniorAtlasSql.ExecuteReader(selectCommand))
                                     {
 
                                         if (reader != null)
@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
 
                                                 ((IBasic)SeniorAtlasSql).SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
                                                 SeniorAtlasSql.SetParameter(updateCommand, model, updateColumns.ToArray());
-                                                ((IBasic)SeniorAtlasSql).ExecuteNonQuery(updateCommand);
+                                                SeniorAtlasSql.ExecuteNonQuery(updateCommand);
 
                                                 // The default-tag update runs only when the tag
                                                 // check is configured as Normal. It runs after the
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
                                                 if (EditorConfig.IgnoreTagCheck == (int)EIgnoreTag.Normal)
                                                 {
                                                     ((IBasic)SeniorAtlasSql).SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
-                                                    ((IBasic)SeniorAtlasSql).ExecuteNonQuery(tagCommand);
+                                                    SeniorAtlasSql.ExecuteNonQuery(tagCommand);
                                                 }
 
                                                 // The record's group is added to aTreeStatus so the
@@ -336,7 +336,7 @@ namespace Editor.BLL.EditorDB
 
                                     using (DbCommand tagCommand = SeniorAtlasSql.GetDefaultTagCommand(aHelper.Conn, 0))
                                     {
-                                        using (DbDataReader reader = ((IBasic)SeniorAtlasSql).ExecuteReader(selectCommand))
+                                        using (DbDataReader reader = SeniorAtlasSql.ExecuteReader(selectCommand))
                                         {
 
                                             if (reader != null)
@@ -431,11 +431,11 @@ namespace Editor.BLL.EditorDB
 
                                                     ((IBasic)SeniorAtlasSql).SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
                                                     SeniorAtlasSql.SetParameter(updateCommand, model, updateColumns.ToArray());
-                                                    ((IBasic)SeniorAtlasSql).ExecuteNonQuery(updateCommand);
+                                                    SeniorAtlasSql.ExecuteNonQuery(updateCommand);
                                                     if (EditorConfig.IgnoreTagCheck == (int)EIgnoreTag.Normal)
                                                     {
                                                         ((IBasic)SeniorAtlasSql).SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
-                                                        ((IBasic)SeniorAtlasSql).ExecuteNonQuery(tagCommand);
+                                                        SeniorAtlasSql.ExecuteNonQuery(tagCommand);
                                                     }
                                                     aTreeStatus.Add(EDataType.Atlas, model.GroupUUID);
 
@@ -528,7 +528,7 @@ namespace Editor.BLL.EditorDB
 
                                     using (DbCommand tagCommand = Dal.GetDefaultTagCommand(aHelper.Conn, 0))
                                     {
-                                        using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCommand))
+                                        using (DbDataReader reader = Dal.ExecuteReader(selectCommand))
                                         {
 
                                             if (reader != null)
@@ -610,11 +610,11 @@ namespace Editor.BLL.EditorDB
 
                                                     ((IBasic)Dal).SetParameter(updateCommand, CSeniorAtlas.UUID, model.UUID);
                                                     Dal.SetParameter(updateCommand, model, updateColumn.ToArray());
-                                                    ((IBasic)Dal).ExecuteNonQuery(updateCommand);
+                                                    Dal.ExecuteNonQuery(updateCommand);
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         ((IBasic)Dal).SetParameter(tagCommand, CSeniorAtlas.UUID, model.UUID);
-                                                        ((IBasic)Dal).ExecuteNonQuery(tagCommand);
+                                                        Dal.ExecuteNonQuery(tagCommand);
                                                     }
                                                     aTreeStatus.Add(EDataType.SeniorAtlas, model.GroupUUID);
 

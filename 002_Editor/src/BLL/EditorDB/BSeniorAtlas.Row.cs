@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
             {
                 ((IBasic)_Interface).SetParameter(_UpdateCommand, "UUID", aRow.UUID);
                 _Interface.SetParameter(_UpdateCommand, aRow, aColumns.ToArray());
-                return ((IBasic)_Interface).ExecuteNonQuery(_UpdateCommand) > 0;
+                return _Interface.ExecuteNonQuery(_UpdateCommand) > 0;
             }
         }
     }

@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand comResetTag = dalSeniorBooking.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)dalSeniorBooking).ExecuteReader(comSelect))
+                                using (DbDataReader reader = dalSeniorBooking.ExecuteReader(comSelect))
                                 {
                                     if (reader != null)
                                     {
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
                                                 aModel.LastUpdateTime = _UpdateTime;
                                                 ((IBasic)dalSeniorBooking).SetParameter(comUpdate, "uuid", aModel.UUID);
                                                 dalSeniorBooking.SetParameter(comUpdate, aModel, _UpdateColumns.ToArray());
-                                                ((IBasic)dalSeniorBooking).ExecuteNonQuery(comUpdate);
+                                                dalSeniorBooking.ExecuteNonQuery(comUpdate);
 
                                                 // Unless tag checking is switched off in config, the
                                                 // reset command runs after the update, so its tag
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     ((IBasic)dalSeniorBooking).SetParameter(comResetTag, nameof(JW_SeniorBooking.UUID), aModel.UUID);
-                                                    ((IBasic)dalSeniorBooking).ExecuteNonQuery(comResetTag);
+                                                    dalSeniorBooking.ExecuteNonQuery(comResetTag);
                                                 }
                                                 #endregion
                                                 // The group's node is recorded so the tree can

@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand aCurrentCommand = bl.GetSelectUnionCommand(_DBHelper.Conn, _SqlWhere, null, null, Array.Empty<SqlColumn>()))
                     using (DbCommand aUpdateCommand = bl.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (DbCommand aDefaultTagCommand = bl.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader reader = ((IBasic)bl).ExecuteReader(aCurrentCommand))
+                    using (DbDataReader reader = bl.ExecuteReader(aCurrentCommand))
                     {
                         // A null reader is treated as no rows, so nothing is changed and no
                         // progress is reported.
@@ -215,14 +215,14 @@ namespace Editor.BLL.EditorDB
                                 // and the same command is reused for every row, so each row must
                                 // overwrite all of its parameters.
                                 bl.SetParameter(aUpdateCommand, (JW_SeniorBooth)_Model, _UpdateColumns.ToArray());
-                                ((IBasic)bl).ExecuteNonQuery(aUpdateCommand);
+                                bl.ExecuteNonQuery(aUpdateCommand);
 
                                 // The default-tag command runs only when the tag check is not
                                 // turned off in the configuration.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)bl).SetParameter(aDefaultTagCommand, nameof(JW_SeniorBooth.UUID), ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
-                                    ((IBasic)bl).ExecuteNonQuery(aDefaultTagCommand);
+                                    bl.ExecuteNonQuery(aDefaultTagCommand);
                                 }
 
                                 //记录状态

@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                     using (var selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (var updateCommand = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (var tagCommand = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (var reader = ((IBasic)_SeniorCard).ExecuteReader(selectCommand))
+                    using (var reader = _SeniorCard.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {
@@ -163,13 +163,13 @@ namespace Editor.BLL.EditorDB
                                 // Only _UpdateColumns are written; the key parameter set above
                                 // chooses the row.
                                 _SeniorCard.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                                ((IBasic)_SeniorCard).ExecuteNonQuery(updateCommand);
+                                _SeniorCard.ExecuteNonQuery(updateCommand);
 
                                 // The default tag command runs only when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)_SeniorCard).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                    ((IBasic)_SeniorCard).ExecuteNonQuery(tagCommand);
+                                    _SeniorCard.ExecuteNonQuery(tagCommand);
                                 }
 
                                 _TreeStatus.Add(EDataType.Card, model.GroupUUID);
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
 
                     using (var selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (var tagCommand = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (var reader = ((IBasic)_SeniorCard).ExecuteReader(selectCommand))
+                    using (var reader = _SeniorCard.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {
@@ -342,19 +342,19 @@ namespace Editor.BLL.EditorDB
                                 if (aData.NeedBackup)
                                 {
                                     _SeniorCard.SetParameter(saveCommand, model);
-                                    ((IBasic)_SeniorCard).ExecuteNonQuery(saveCommand);
+                                    _SeniorCard.ExecuteNonQuery(saveCommand);
                                 }
                                 else
                                 {
                                     ((IBasic)_SeniorCard).SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     _SeniorCard.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                    ((IBasic)_SeniorCard).ExecuteNonQuery(saveCommand);
+                                    _SeniorCard.ExecuteNonQuery(saveCommand);
                                     // The tag command runs only on the update path, and there only
                                     // when IgnoreTagCheck is 0; inserted records never reach it.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)_SeniorCard).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                        ((IBasic)_SeniorCard).ExecuteNonQuery(tagCommand);
+                                        _SeniorCard.ExecuteNonQuery(tagCommand);
                                     }
                                 }
 
@@ -452,7 +452,7 @@ namespace Editor.BLL.EditorDB
 
                     using (var selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
                     using (var tagCommand = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (var reader = ((IBasic)_SeniorCard).ExecuteReader(selectCommand))
+                    using (var reader = _SeniorCard.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {
@@ -536,17 +536,17 @@ namespace Editor.BLL.EditorDB
                                 if (aData.NeedBackup)
                                 {
                                     _SeniorCard.SetParameter(saveCommand, model);
-                                    ((IBasic)_SeniorCard).ExecuteNonQuery(saveCommand);
+                                    _SeniorCard.ExecuteNonQuery(saveCommand);
                                 }
                                 else
                                 {
                                     ((IBasic)_SeniorCard).SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     _SeniorCard.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                    ((IBasic)_SeniorCard).ExecuteNonQuery(saveCommand);
+                                    _SeniorCard.ExecuteNonQuery(saveCommand);
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)_SeniorCard).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                        ((IBasic)_SeniorCard).ExecuteNonQuery(tagCommand);
+                                        _SeniorCard.ExecuteNonQuery(tagCommand);
                                     }
                                 }
 

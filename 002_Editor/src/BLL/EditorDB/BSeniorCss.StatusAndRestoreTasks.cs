@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _UpdateComm = BSeniorCss._SeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     using (DbCommand _UpdateTagComm = BSeniorCss._SeniorCss.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss._SeniorCss).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = BSeniorCss._SeniorCss.ExecuteReader(_SelectComm))
                         {
                             // With a null reader the batch writes nothing and counts nothing.
                             if (_Reader != null)
@@ -145,14 +145,14 @@ namespace Editor.BLL.EditorDB
 
                                     ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                     BSeniorCss._SeniorCss.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
-                                    ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateComm);
+                                    BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command runs after the field update, and only when
                                     // EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateTagComm);
+                                        BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by the row's GroupUUID, not by the
                                     // row itself.
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _UpdateComm = BSeniorCss._SeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     using (DbCommand _UpdateTagComm = BSeniorCss._SeniorCss.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss._SeniorCss).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = BSeniorCss._SeniorCss.ExecuteReader(_SelectComm))
                         {
                             // With a null reader nothing is updated or counted.
                             if (_Reader != null)
@@ -344,14 +344,14 @@ namespace Editor.BLL.EditorDB
 
                                     ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                     BSeniorCss._SeniorCss.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
-                                    ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateComm);
+                                    BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command follows the field update and is skipped
                                     // unless EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
                                         ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_UpdateTagComm);
+                                        BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by GroupUUID, so the parent group's
                                     // node is flagged.
@@ -500,7 +500,7 @@ namespace Editor.BLL.EditorDB
                                         _Model.ID = 0;
                                         _Model.UUID = GuidFactory.GetGuid(aKey);
                                         BSeniorCss._SeniorCss.SetParameter(_InsertComm, _Model);
-                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_InsertComm);
+                                        BSeniorCss._SeniorCss.ExecuteNonQuery(_InsertComm);
                                         // The new row is registered in the grid index under its
                                         // group, and the group's tree node is marked.
                                         _GridAgent.Add(EDataType.SeniorCss, _Model.GroupUUID, _Model.UUID);
@@ -603,7 +603,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand _RestoreComm = BSeniorCss._SeniorCss.GetRestoreCommand(_DBHelper.Conn, 0))
                     using (DbCommand _DelComm = BSeniorCss._SeniorCss.GetDeleteCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader _Reader = ((IBasic)BSeniorCss._SeniorCss).ExecuteReader(_SelectComm))
+                        using (DbDataReader _Reader = BSeniorCss._SeniorCss.ExecuteReader(_SelectComm))
                         {
                             // With a null reader nothing is deleted, restored or counted.
                             if (_Reader != null)
@@ -631,12 +631,12 @@ namespace Editor.BLL.EditorDB
                                     {
                                         _GridAgent.Delete(EDataType.SeniorCss, _Model.UUID);
                                         ((IBasic)BSeniorCss._SeniorCss).SetParameter(_DelComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_DelComm);
+                                        BSeniorCss._SeniorCss.ExecuteNonQuery(_DelComm);
                                     }
                                     else
                                     {
                                         ((IBasic)BSeniorCss._SeniorCss).SetParameter(_RestoreComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
-                                        ((IBasic)BSeniorCss._SeniorCss).ExecuteNonQuery(_RestoreComm);
+                                        BSeniorCss._SeniorCss.ExecuteNonQuery(_RestoreComm);
                                     }
 
                                     // Key and value are both the GroupUUID, so the dictionary

@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
 
                         #region Add DB
 
-                        var __InsertAffectCount = ((IBasic)iDal).ExecuteNonQuery(_TargetDBHelper.Conn, NewSQL);
+                        var __InsertAffectCount = iDal.ExecuteNonQuery(_TargetDBHelper.Conn, NewSQL);
 
                         // The affected-row count is summed atomically because workers run
                         // concurrently.
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
 
                 // If the reader is null, no rows are copied and the method still returns true.
                 using (DbCommand __Sel = iDal.GetSelectCommand(aConn, _Where, null, null, __SelectColumn))
-                using (DbDataReader __Reader = ((IBasic)iDal).ExecuteReader(__Sel))
+                using (DbDataReader __Reader = iDal.ExecuteReader(__Sel))
                 {
                     if (__Reader != null)
                     {
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
                             long __NewUUID = GuidFactory.GetGuid(aKey);
                             DbCommand __Add = iDal.GetCopyCommand(aConn, __Model.UUID, aNewPlanUUID,
                                 aNewPlanID, aNewGroupUUID, aNewGroupID, __NewUUID);
-                            ((IBasic)iDal).ExecuteNonQuery(__Add);
+                            iDal.ExecuteNonQuery(__Add);
 
                             aGridAgent.Add(EDataType.SeniorGoodsCardSubChain, aNewGroupUUID, __NewUUID);
                             // Adding the same group again on every row is harmless, because the
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
                 using (DbCommand __Sel = iDal.GetSelectCommand(aConn, _Where, null, null, __SelectColumn))
                 using (DbCommand __Modify = iDal.GetUpdateCommand(aConn, 0, __ModColumns))
                 using (DbCommand __Delete = iDal.GetDeleteCommand(aConn, 0))
-                using (DbDataReader __Reader = ((IBasic)iDal).ExecuteReader(__Sel))
+                using (DbDataReader __Reader = iDal.ExecuteReader(__Sel))
                 {
                     if (__Reader != null)
                     {
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
                             // the copy command reads from the source UUID.
                             DbCommand __Add = iDal.GetCopyCommand(aConn, __Model.UUID, aNewPlanUUID,
                                 aNewPlanID, aNewGroupUUID, aNewGroupID, __NewUUID);
-                            ((IBasic)iDal).ExecuteNonQuery(__Add);
+                            iDal.ExecuteNonQuery(__Add);
 
                             aGridAgent.Add(EDataType.SeniorGoodsCardSubChain, aNewGroupUUID, __NewUUID);
                             aTreeStatus.Add(EDataType.SeniorGoodsCardSubChain, aNewGroupUUID);
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, __Model.UUID);
                                 ((IBasic)iDal).SetParameter(__Delete, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
-                                ((IBasic)iDal).ExecuteNonQuery(__Delete);
+                                iDal.ExecuteNonQuery(__Delete);
                             }
                             else
                             {
@@ -389,7 +389,7 @@ namespace Editor.BLL.EditorDB
                                 __Model.LastUpdateTime = DateTime.Now;
                                 ((IBasic)iDal).SetParameter(__Modify, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
                                 iDal.SetParameter(__Modify, __Model, __ModColumns);
-                                ((IBasic)iDal).ExecuteNonQuery(__Modify);
+                                iDal.ExecuteNonQuery(__Modify);
                             }
 
                             // The source group also changes, so it is added to both the tree
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
                 // No column list is given, so full rows are read. Every field has to be carried
                 // across, since the target holds no source row to copy from.
                 using (DbCommand __Sel = iDal.GetSelectCommand(_SourceDBHelper.Conn, _Where, null, null))
-                using (DbDataReader __Reader = ((IBasic)iDal).ExecuteReader(__Sel))
+                using (DbDataReader __Reader = iDal.ExecuteReader(__Sel))
                 {
                     if (__Reader != null)
                     {
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
                             UpdateTrackPara(aTargetKey, __Model, __ValidColumns, __Para);
 
                             iDal.SetParameter(__Add, __Model);
-                            ((IBasic)iDal).ExecuteNonQuery(__Add);
+                            iDal.ExecuteNonQuery(__Add);
 
                             // The row's UUID comes from the model after SetAddDefault, so the grid
                             // index records the UUID actually inserted.

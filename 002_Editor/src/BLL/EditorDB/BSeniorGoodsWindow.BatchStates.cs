@@ -50,7 +50,7 @@ public partial class BSeniorGoodsWindow
 				using DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns);
 				using DbCommand cmd2 = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 				using DbCommand cmd3 = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-				using DbDataReader dbDataReader = ((IBasic)iDal).ExecuteReader(cmd);
+				using DbDataReader dbDataReader = iDal.ExecuteReader(cmd);
 				if (dbDataReader == null)
 				{
 					return;
@@ -181,11 +181,11 @@ public partial class BSeniorGoodsWindow
 					// Only the columns in _UpdateColumns are bound, so fields set on the model
 					// outside that list are not saved.
 					iDal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumns.ToArray());
-					((IBasic)iDal).ExecuteNonQuery(cmd2);
+					iDal.ExecuteNonQuery(cmd2);
 					if (EditorConfig.IgnoreTagCheck == 0)
 					{
 						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
-						((IBasic)iDal).ExecuteNonQuery(cmd3);
+						iDal.ExecuteNonQuery(cmd3);
 					}
 					_TreeStatus.Add(EDataType.SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
 					// The counter is raised through ref, and the progress report uses the running
@@ -258,7 +258,7 @@ public partial class BSeniorGoodsWindow
 				using DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn);
 				using DbCommand cmd2 = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
 				using DbCommand cmd3 = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-				using DbDataReader dbDataReader = ((IBasic)iDal).ExecuteReader(cmd);
+				using DbDataReader dbDataReader = iDal.ExecuteReader(cmd);
 				if (dbDataReader == null)
 				{
 					return;
@@ -364,13 +364,13 @@ public partial class BSeniorGoodsWindow
 					((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LastUpdateTime = _UpdateTime;
 					((IBasic)iDal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 					iDal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumn.ToArray());
-					((IBasic)iDal).ExecuteNonQuery(cmd2);
+					iDal.ExecuteNonQuery(cmd2);
 					// When IgnoreTagCheck is 0, the default-tag command runs after the update for
 					// the same UUID, so it sees the newly written row.
 					if (EditorConfig.IgnoreTagCheck == 0)
 					{
 						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
-						((IBasic)iDal).ExecuteNonQuery(cmd3);
+						iDal.ExecuteNonQuery(cmd3);
 					}
 					// The group is marked as edited for the tree view; how repeated group ids are
 					// handled is up to TreeEditStatusFactory.

@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)dal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = dal.ExecuteReader(selectCommand))
 								{
 									// ExecuteReader may return null, and then the batch does
 									// nothing and still counts as a success.
@@ -171,14 +171,14 @@ namespace Editor.BLL.EditorDB
 											mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
 											((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 											BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumns.ToArray());
-											((IBasic)dal).ExecuteNonQuery(updateCommand);
+											dal.ExecuteNonQuery(updateCommand);
 											// The default-tag command runs once per written row
 											// and only when IgnoreTagCheck is 0. Any other value
 											// skips it.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
 												((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-												((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
+												dal.ExecuteNonQuery(defaultTagCommand);
 											}
 											// Records the row's group so its edit status can be
 											// refreshed after the batch.
@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)dal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = dal.ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -350,11 +350,11 @@ namespace Editor.BLL.EditorDB
 												// _UpdateColumn already holds the column list, and
 												// ToArray passes a copy of it to SetParameter.
 												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
-												((IBasic)dal).ExecuteNonQuery(updateCommand);
+												dal.ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
 													((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-													((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
+													dal.ExecuteNonQuery(defaultTagCommand);
 												}
 												_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);
 												MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)dal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = dal.ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -512,11 +512,11 @@ namespace Editor.BLL.EditorDB
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
 												((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
-												((IBasic)dal).ExecuteNonQuery(updateCommand);
+												dal.ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
 													((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-													((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
+													dal.ExecuteNonQuery(defaultTagCommand);
 												}
 												_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);
 												MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand conflictValidCommand = dal.GetConflictValidCommand(this.aConn, 0L))
                     {
                         ((IBasic)dal).SetParameter(conflictValidCommand, nameof(JW_SeniorHolography.GroupUUID), (object)ParentUuid);
-                        ((IBasic)dal).ExecuteNonQuery(conflictValidCommand);
+                        dal.ExecuteNonQuery(conflictValidCommand);
                     }
                 }
                 catch (Exception ex)
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this.aConn, this.aIndexs))
-                        ((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
+                        dal.ExecuteNonQuery(defaultTagCommand);
                 }
                 catch (Exception ex)
                 {
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader dataReader = ((IBasic)dal).ExecuteReader(selectCommand))
+                                using (DbDataReader dataReader = dal.ExecuteReader(selectCommand))
                                 {
                                     if (dataReader != null)
                                     {
@@ -204,13 +204,13 @@ namespace Editor.BLL.EditorDB
                                             // This must run after Tag, Pause and LastUpdateTime
                                             // are set, so that the update writes the new values.
                                             dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns);
-                                            ((IBasic)dal).ExecuteNonQuery(updateCommand);
+                                            dal.ExecuteNonQuery(updateCommand);
                                             // The default tag reset runs only when IgnoreTagCheck
                                             // is 0. Any other value skips it for every row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)dal).SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
-                                                ((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
+                                                dal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // Records the parent group, so the tree can show that
                                             // group as edited.
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader dataReader = ((IBasic)dal).ExecuteReader(selectCommand))
+                                using (DbDataReader dataReader = dal.ExecuteReader(selectCommand))
                                 {
                                     if (dataReader != null)
                                     {
@@ -356,13 +356,13 @@ namespace Editor.BLL.EditorDB
                                             // and LastUpdateTime are set, so the update writes all
                                             // of them.
                                             dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns.ToArray());
-                                            ((IBasic)dal).ExecuteNonQuery(updateCommand);
+                                            dal.ExecuteNonQuery(updateCommand);
                                             // The default tag reset runs only when IgnoreTagCheck
                                             // is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)dal).SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
-                                                ((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
+                                                dal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             this._TreeStatus.Add(EDataType.SeniorHolography, ((JW_SeniorHolography)seniorHolography).GroupUUID);
                                             // This is a shared progress counter, incremented by

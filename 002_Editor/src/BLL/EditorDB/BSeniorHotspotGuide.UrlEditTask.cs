@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = BSeniorHotspotGuide.IDB.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)BSeniorHotspotGuide.IDB).ExecuteReader(selectUnionComm))
+								using (DbDataReader dbDataReader = BSeniorHotspotGuide.IDB.ExecuteReader(selectUnionComm))
 								{
 									if (dbDataReader != null)
 									{
@@ -222,13 +222,13 @@ namespace Editor.BLL.EditorDB
 												mseniorHotspotGuide.LastUpdateTime = this._UpdateTime;
 												((IBasic)BSeniorHotspotGuide.IDB).SetParameter(updateCommand, "UUID", mseniorHotspotGuide.UUID);
 												BSeniorHotspotGuide.IDB.SetParameter(updateCommand, mseniorHotspotGuide, this._UpdateColumns.ToArray());
-												((IBasic)BSeniorHotspotGuide.IDB).ExecuteNonQuery(updateCommand);
+												BSeniorHotspotGuide.IDB.ExecuteNonQuery(updateCommand);
 												// The default-tag command runs per saved record
 												// unless IgnoreTagCheck is non-zero.
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
 													((IBasic)BSeniorHotspotGuide.IDB).SetParameter(defaultTagCommand, "UUID", mseniorHotspotGuide.UUID);
-													((IBasic)BSeniorHotspotGuide.IDB).ExecuteNonQuery(defaultTagCommand);
+													BSeniorHotspotGuide.IDB.ExecuteNonQuery(defaultTagCommand);
 												}
 												// The group is recorded so the tree view can refresh
 												// its status for this data type.

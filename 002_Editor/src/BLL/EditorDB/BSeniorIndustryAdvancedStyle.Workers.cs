@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand tagCmd = iBaseXDao.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)iBaseXDao).ExecuteReader(selectCmd))
+                                using (DbDataReader reader = iBaseXDao.ExecuteReader(selectCmd))
                                 {
                                     // A null reader ends the batch quietly and leaves _TaskResult
                                     // unchanged, so the run is not reported as failed.
@@ -146,13 +146,13 @@ namespace Editor.BLL.EditorDB
                                         row.LastUpdateTime = _UpdateTime;
                                         ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                         iBaseXDao.SetParameter(updateCmd, row, _UpdateColumns.ToArray());
-                                        ((IBasic)iBaseXDao).ExecuteNonQuery(updateCmd);
+                                        iBaseXDao.ExecuteNonQuery(updateCmd);
                                         // The extra tag command runs only when IgnoreTagCheck is
                                         // 0. Any other value leaves it to the update alone.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
                                             ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                            ((IBasic)iBaseXDao).ExecuteNonQuery(tagCmd);
+                                            iBaseXDao.ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the row's group as edited so the group tree can
                                         // refresh that branch.
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand tagCmd = iBaseXDao.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)iBaseXDao).ExecuteReader(selectCmd))
+                                using (DbDataReader reader = iBaseXDao.ExecuteReader(selectCmd))
                                 {
                                     if (reader == null)
                                     {
@@ -323,11 +323,11 @@ namespace Editor.BLL.EditorDB
                                         row.LastUpdateTime = _UpdateTime;
                                         ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                         iBaseXDao.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
-                                        ((IBasic)iBaseXDao).ExecuteNonQuery(updateCmd);
+                                        iBaseXDao.ExecuteNonQuery(updateCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
                                             ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                            ((IBasic)iBaseXDao).ExecuteNonQuery(tagCmd);
+                                            iBaseXDao.ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the row's group as edited so the group tree shows
                                         // the change.
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand tagCmd = iBaseXDao.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)iBaseXDao).ExecuteReader(selectCmd))
+                                using (DbDataReader reader = iBaseXDao.ExecuteReader(selectCmd))
                                 {
                                     if (reader == null)
                                     {
@@ -480,11 +480,11 @@ namespace Editor.BLL.EditorDB
                                         row.LastUpdateTime = _UpdateTime;
                                         ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                         iBaseXDao.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
-                                        ((IBasic)iBaseXDao).ExecuteNonQuery(updateCmd);
+                                        iBaseXDao.ExecuteNonQuery(updateCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
                                             ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                            ((IBasic)iBaseXDao).ExecuteNonQuery(tagCmd);
+                                            iBaseXDao.ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the group as edited so the tree can refresh it.
                                         _TreeStatus.Add(EDataType.SeniorIndustryAdvancedStyle, row.GroupUUID);

@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
                 using (DbCommand cmd = IBLL.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // A null reader gives an empty list.
-                    using (DbDataReader reader = ((IBasic)IBLL).ExecuteReader(cmd))
+                    using (DbDataReader reader = IBLL.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
                 var dbHelper = new DBHelper(aKey);
                 using (DbCommand cmd = IBLL.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = ((IBasic)IBLL).ExecuteReader(cmd))
+                    using (DbDataReader reader = IBLL.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -327,7 +327,7 @@ namespace Editor.BLL.EditorDB
                 var dbHelper = new DBHelper(aKey);
                 using (DbCommand cmd = IBLL.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = ((IBasic)IBLL).ExecuteReader(cmd))
+                    using (DbDataReader reader = IBLL.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {

@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                 using (DbCommand aSourceDBSelect = mData.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
                 using (DbCommand aSourceUpdate = mData.GetUpdateCommand(aConn, 0, _UpdateColumns))
                 using (DbCommand aSourceDelete = mData.GetDeleteCommand(aConn, 0))
-                using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
+                using (DbDataReader aSourceDBReader = mData.ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
                     {
@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
                                 aNewGroupID,
                                 _NewUUID
                             );
-                            ((IBasic)mData).ExecuteNonQuery(aCopyCommand);
+                            mData.ExecuteNonQuery(aCopyCommand);
                             aGridAgent.Add(EDataType.SeniorSubChain, aNewGroupUUID, _NewUUID);
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID);
                             // The dictionary acts as a set of group ids; repeated assignments keep
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                                 //网格的手动操作数据优先级最高 需要要清掉网格操作
                                 aGridAgent.Delete(EDataType.SeniorSubChain, aSource.UUID);
                                 ((IBasic)mData).SetParameter(aSourceDelete, nameof(JW_SeniorSubChain.UUID), (aSource.UUID));
-                                ((IBasic)mData).ExecuteNonQuery(aSourceDelete);
+                                mData.ExecuteNonQuery(aSourceDelete);
                             }
                             else
                             {
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
 
                                 ((IBasic)mData).SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                 mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
-                                ((IBasic)mData).ExecuteNonQuery(aSourceUpdate);
+                                mData.ExecuteNonQuery(aSourceUpdate);
                             }
                             //状态更新 需要条件 根节点
                             aTreeStatus.Add(EDataType.SeniorSubChain, aSource.GroupUUID);
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
                 SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aOldGroupUUID);
                 aWheres.Add(aWhere);
                 using (DbCommand aSourceDBSelect = mData.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
-                using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
+                using (DbDataReader aSourceDBReader = mData.ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
                     {
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                 aNewGroupID,
                                 _NewUUID
                             );
-                            ((IBasic)mData).ExecuteNonQuery(aCopyCommand);
+                            mData.ExecuteNonQuery(aCopyCommand);
                             aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID, _NewUUID);
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID);
                             aGroupUUIDS[aNewGroupUUID] = aNewGroupUUID;
@@ -264,7 +264,7 @@ namespace Editor.BLL.EditorDB
                 SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.GroupUUID), aOldGroupUUID);
                 aWheres.Add(aWhere);
                 using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_SouceDBHelper.Conn, aWheres, null, null))
-                using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
+                using (DbDataReader aSourceDBReader = mData.ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
                     {
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
                             mData.SetParameter(aTargetDBInsert, aSource);
 
                             //写入
-                            ((IBasic)mData).ExecuteNonQuery(aTargetDBInsert);
+                            mData.ExecuteNonQuery(aTargetDBInsert);
                             aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID, aSource.UUID);
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSubChain, aNewGroupUUID);
                             aGroupUUIDS[aNewGroupUUID] = aNewGroupUUID;
@@ -434,7 +434,7 @@ namespace Editor.BLL.EditorDB
                         #region 事务读取
                         using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
                         using (DbCommand aSourceUpdate = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                        using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
+                        using (DbDataReader aSourceDBReader = mData.ExecuteReader(aSourceDBSelect))
                         {
                             if (aSourceDBReader != null)
                             {
@@ -455,7 +455,7 @@ namespace Editor.BLL.EditorDB
                                             aSource.LastUpdateTime = _UpdateTime;
                                             mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
-                                            ((IBasic)mData).ExecuteNonQuery(aSourceUpdate);
+                                            mData.ExecuteNonQuery(aSourceUpdate);
                                         }
                                         //更新进度条
                                         Interlocked.Increment(ref _TaskCurrentCount);
@@ -688,7 +688,7 @@ namespace Editor.BLL.EditorDB
                         #region 事务读取
                         using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
                         using (DbCommand aSourceUpdate = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                        using (DbDataReader aSourceDBReader = ((IBasic)mData).ExecuteReader(aSourceDBSelect))
+                        using (DbDataReader aSourceDBReader = mData.ExecuteReader(aSourceDBSelect))
                         {
                             if (aSourceDBReader != null)
                             {
@@ -736,7 +736,7 @@ namespace Editor.BLL.EditorDB
                                             aSource.LastUpdateTime = _UpdateTime;
                                             mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
-                                            ((IBasic)mData).ExecuteNonQuery(aSourceUpdate);
+                                            mData.ExecuteNonQuery(aSourceUpdate);
                                         }
                                         //更新进度条
                                         Interlocked.Increment(ref _TaskCurrentCount);

@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand selectCmd = DAL.GetSelectCommand(Scope._DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand updateCmd = DAL.GetUpdateCommand(Scope._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand tagCmd = DAL.GetDefaultTagCommand(Scope._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)DAL).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = DAL.ExecuteReader(selectCmd))
                     {
                         // With no reader nothing is read or counted, and _TaskResult stays as it
                         // was.
@@ -125,13 +125,13 @@ namespace Editor.BLL.EditorDB
                             // The key parameter is set first, then the edited columns, on the same
                             // reused command.
                             DAL.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
-                            ((IBasic)DAL).ExecuteNonQuery(updateCmd);
+                            DAL.ExecuteNonQuery(updateCmd);
 
                             // The tag command runs only when IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
                                 ((IBasic)DAL).SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                ((IBasic)DAL).ExecuteNonQuery(tagCmd);
+                                DAL.ExecuteNonQuery(tagCmd);
                             }
 
                             // The group is marked as changed for every saved record, so the tree
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand selectCmd = DAL.GetSelectCommand(Context._DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand tagCmd = DAL.GetDefaultTagCommand(Context._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)DAL).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = DAL.ExecuteReader(selectCmd))
                     {
                         if (reader == null)
                             return;
@@ -304,19 +304,19 @@ namespace Editor.BLL.EditorDB
                                 // An insert binds every field of the model, not just the edited
                                 // columns. No tag command runs for a backup copy.
                                 DAL.SetParameter(saveCmd, model);
-                                ((IBasic)DAL).ExecuteNonQuery(saveCmd);
+                                DAL.ExecuteNonQuery(saveCmd);
                             }
                             else
                             {
                                 ((IBasic)DAL).SetParameter(saveCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 DAL.SetParameter(saveCmd, model, _UpdateColumns.ToArray());
-                                ((IBasic)DAL).ExecuteNonQuery(saveCmd);
+                                DAL.ExecuteNonQuery(saveCmd);
                                 // The tag command is reached only in update mode, and only when
                                 // IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)DAL).SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                    ((IBasic)DAL).ExecuteNonQuery(tagCmd);
+                                    DAL.ExecuteNonQuery(tagCmd);
                                 }
                             }
 
@@ -399,7 +399,7 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand selectCmd = DAL.GetSelectCommand(Context._DBHelper.Conn, whereList, null, null, null))
                     using (DbCommand tagCmd = DAL.GetDefaultTagCommand(Context._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)DAL).ExecuteReader(selectCmd))
+                    using (DbDataReader reader = DAL.ExecuteReader(selectCmd))
                     {
                         if (reader == null)
                             return;
@@ -477,17 +477,17 @@ namespace Editor.BLL.EditorDB
                             if (Context.aData.NeedBackup)
                             {
                                 DAL.SetParameter(saveCmd, model);
-                                ((IBasic)DAL).ExecuteNonQuery(saveCmd);
+                                DAL.ExecuteNonQuery(saveCmd);
                             }
                             else
                             {
                                 ((IBasic)DAL).SetParameter(saveCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 DAL.SetParameter(saveCmd, model, _UpdateColumns.ToArray());
-                                ((IBasic)DAL).ExecuteNonQuery(saveCmd);
+                                DAL.ExecuteNonQuery(saveCmd);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)DAL).SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                    ((IBasic)DAL).ExecuteNonQuery(tagCmd);
+                                    DAL.ExecuteNonQuery(tagCmd);
                                 }
                             }
 

@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                 foreach(MSeniorSupremeGoods tModel in aList)
                 {
                     DAL.SetParameter(tComm, tModel);
-                    System.Int32 tResult2 = ((IBasic)DAL).ExecuteNonQuery(tComm);
+                    System.Int32 tResult2 = DAL.ExecuteNonQuery(tComm);
                     // The result is the total of affected rows across all models, e.g. three
                     // single-row inserts return 3.
                     tResult += tResult2;
@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                 foreach(MSeniorSupremeGoods tModel in aList)
                 {
                     DAL.SetParameter(tComm, tModel);
-                    System.Int32 tResult2 = ((IBasic)DAL).ExecuteNonQuery(tComm);
+                    System.Int32 tResult2 = DAL.ExecuteNonQuery(tComm);
                     tResult += tResult2;
                 }
                 return tResult;
@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand tComm = DAL.GetDeleteCommand(aConn, aWheres);
-                return ((IBasic)DAL).ExecuteNonQuery(tComm);
+                return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)
             {
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                 foreach(MSeniorSupremeGoods tModel in aValueList)
                 {
                     DAL.SetParameter(tComm, tModel, aValueColumns);
-                    System.Int32 tResult2 = ((IBasic)DAL).ExecuteNonQuery(tComm);
+                    System.Int32 tResult2 = DAL.ExecuteNonQuery(tComm);
                     tResult += tResult2;
                 }
                 return tResult;
@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
             {
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);
-                return ((IBasic)DAL).ExecuteNonQuery(tComm);
+                return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)
             {
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
                 ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);
-                return ((IBasic)DAL).ExecuteNonQuery(tComm);
+                return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)
             {
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
                 ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);
-                return ((IBasic)DAL).ExecuteNonQuery(tComm);
+                return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)
             {
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
 
                 List<MSeniorSupremeGoods> tList = new List<MSeniorSupremeGoods>();
                 DbCommand tComm = DAL.GetSelectCommand(aConn, tWheres, null, null, aColumns);
-                using(DbDataReader tReader = ((IBasic)DAL).ExecuteReader(tComm))
+                using(DbDataReader tReader = DAL.ExecuteReader(tComm))
                 {
                     if(tReader != null)
                     {
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
                 // The only selected column is the model's count attribute, so the scalar result is
                 // the row count for the filter.
                 DbCommand tComm = DAL.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn{ ColumnName = "COUNT(*)" });
-                return MyConvert.ToInt(((IBasic)DAL).ExecuteScalar(tComm));
+                return MyConvert.ToInt(DAL.ExecuteScalar(tComm));
             }
             catch(System.Exception ex)
             {
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB
                 // occurred.
                 List<MSeniorSupremeGoods> tList = new List<MSeniorSupremeGoods>();
                 DbCommand tComm = DAL.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using(DbDataReader tReader = ((IBasic)DAL).ExecuteReader(tComm))
+                using(DbDataReader tReader = DAL.ExecuteReader(tComm))
                 {
                     if(tReader != null)
                     {
@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand tComm = DAL.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                return ((IBasic)DAL).ExecuteScalar(tComm);
+                return DAL.ExecuteScalar(tComm);
             }
             catch(System.Exception ex)
             {
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand tComm = DAL.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using(System.Data.Common.DbDataReader tReader = ((IBasic)DAL).ExecuteReader(tComm))
+                using(System.Data.Common.DbDataReader tReader = DAL.ExecuteReader(tComm))
                 {
                     if(tReader != null)
                     {
@@ -335,7 +335,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // The command comes from the caller and is not disposed here; only the reader is.
-                using(System.Data.Common.DbDataReader tReader = ((IBasic)DAL).ExecuteReader(_Comm))
+                using(System.Data.Common.DbDataReader tReader = DAL.ExecuteReader(_Comm))
                 {
                     if(tReader != null)
                     {

@@ -22,7 +22,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     using (DbCommand defaultTagCommand = iDal.GetDefaultTagCommand(this.aConn, aSplit))
-                        ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
+                        iDal.ExecuteNonQuery(defaultTagCommand);
                 }
                 catch (Exception ex)
                 {

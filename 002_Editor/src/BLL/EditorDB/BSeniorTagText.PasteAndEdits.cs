@@ -90,7 +90,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand DBCmdDelete = seniorTagTextDal.GetDeleteCommand(aTargetConn, 0))
                         {
-                            using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdSource))
+                            using (DbDataReader vReader = seniorTagTextDal.ExecuteReader(DBCmdSource))
                             {
                                 if (vReader != null)
                                 {
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                                         // The new row takes a GUID drawn from the target key. That
                                         // same GUID is what goes into the grid index below.
                                         DbCommand DBCmdCopy = seniorTagTextDal.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
-                                        ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdCopy);
+                                        seniorTagTextDal.ExecuteNonQuery(DBCmdCopy);
 
                                         //网格索引
                                         aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, GUID);
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                                             aGridAgent.Delete(EDataType.SeniorTagText, RowData.UUID);
 
                                             ((IBasic)seniorTagTextDal).SetParameter(DBCmdDelete, nameof(JW_SeniorTagText.UUID), RowData.UUID);
-                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdDelete);
+                                            seniorTagTextDal.ExecuteNonQuery(DBCmdDelete);
                                         }
                                         else //其他的标记为复制
                                         {
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
 
                                             ((IBasic)seniorTagTextDal).SetParameter(DBCmdUpdate, nameof(JW_SeniorTagText.UUID), RowData.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUpdate, RowData, UpdateColumns);
-                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdUpdate);
+                                            seniorTagTextDal.ExecuteNonQuery(DBCmdUpdate);
                                         }
 
                                         //树状态
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
                 //OLD
                 using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(aTargetConn, NoAliasWhere, null, null, DBCol))
                 {
-                    using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdSource))
+                    using (DbDataReader vReader = seniorTagTextDal.ExecuteReader(DBCmdSource))
                     {
                         if (vReader != null)
                         {
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                                 //复制当前行数据
                                 long GUID = GuidFactory.GetGuid(aTargetKey);
                                 DbCommand DBCmdCopy = seniorTagTextDal.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
-                                ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdCopy);
+                                seniorTagTextDal.ExecuteNonQuery(DBCmdCopy);
 
                                 //网格索引
                                 aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, GUID);
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
                 //OLD
                 using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(vSourceDB.Conn, NoAliasWhere, null, null))
                 {
-                    using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdSource))
+                    using (DbDataReader vReader = seniorTagTextDal.ExecuteReader(DBCmdSource))
                     {
                         if (vReader != null)
                         {
@@ -451,7 +451,7 @@ namespace Editor.BLL.EditorDB
                                 UpdateTrackPara(aTargetKey, RowData, Columns, TrackPara);
 
                                 seniorTagTextDal.SetParameter(DBCmdITarget, RowData);
-                                ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdITarget);
+                                seniorTagTextDal.ExecuteNonQuery(DBCmdITarget);
 
                                 //网格索引
                                 aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, RowData.UUID);
@@ -565,7 +565,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand DBCmdUp = seniorTagTextDal.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
                         {
-                            using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdCx))
+                            using (DbDataReader vReader = seniorTagTextDal.ExecuteReader(DBCmdCx))
                             {
                                 if (vReader != null)
                                 {
@@ -610,7 +610,7 @@ namespace Editor.BLL.EditorDB
                                             //修改按钮
                                             ((IBasic)seniorTagTextDal).SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
-                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdUp);
+                                            seniorTagTextDal.ExecuteNonQuery(DBCmdUp);
                                         }
                                     }
                                 }
@@ -891,7 +891,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand DBCmdUp = seniorTagTextDal.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
                         {
-                            using (DbDataReader vReader = ((IBasic)seniorTagTextDal).ExecuteReader(DBCmdCx))
+                            using (DbDataReader vReader = seniorTagTextDal.ExecuteReader(DBCmdCx))
                             {
                                 if (vReader != null)
                                 {
@@ -938,7 +938,7 @@ namespace Editor.BLL.EditorDB
                                             //修改按钮
                                             ((IBasic)seniorTagTextDal).SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
-                                            ((IBasic)seniorTagTextDal).ExecuteNonQuery(DBCmdUp);
+                                            seniorTagTextDal.ExecuteNonQuery(DBCmdUp);
                                         }
                                     }
                                 }

@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
 							{
 								using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 								{
-									using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteReader(selectCommand))
+									using (DbDataReader dbDataReader = BSeniorTagText.seniorTagTextDal.ExecuteReader(selectCommand))
 									{
 										if (dbDataReader != null)
 										{
@@ -156,14 +156,14 @@ namespace Editor.BLL.EditorDB
 													mSeniorTagText.LastUpdateTime = _UpdateTime;
 													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
-													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
+													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 													// The default-tag command runs only when
 													// IgnoreTagCheck is 0. It runs after the row update
 													// so that it sees the new values.
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
 														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
-														((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(defaultTagCommand);
+														BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(defaultTagCommand);
 													}
 													// Marks the row's group in the tree as edited.
 													_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = BSeniorTagText.seniorTagTextDal.ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -343,17 +343,17 @@ namespace Editor.BLL.EditorDB
 													// The insert binds every column of the model, not
 													// only _UpdateColumns, since it creates a whole row.
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText);
-													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
+													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 												}
 												else
 												{
 													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
-													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
+													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
 														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
-														((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(defaultTagCommand);
+														BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(defaultTagCommand);
 													}
 												}
 												// Only an inserted backup row is a new record, so
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = BSeniorTagText.seniorTagTextDal.ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -520,17 +520,17 @@ namespace Editor.BLL.EditorDB
 												if (aData.NeedBackup)
 												{
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText);
-													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
+													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 												}
 												else
 												{
 													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
-													((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(aUpdateCommand);
+													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
 														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
-														((IBasic)BSeniorTagText.seniorTagTextDal).ExecuteNonQuery(defaultTagCommand);
+														BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(defaultTagCommand);
 													}
 												}
 												if (aData.NeedBackup)

@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand aSelectComm = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, null))
                     using (DbCommand aUpdateComm = shortGuidesDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (DbCommand aTagComm = shortGuidesDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader aReader = ((IBasic)shortGuidesDal).ExecuteReader(aSelectComm))
+                    using (DbDataReader aReader = shortGuidesDal.ExecuteReader(aSelectComm))
                     {
                         if (aReader != null)
                         {
@@ -160,14 +160,14 @@ namespace Editor.BLL.EditorDB
                                 // The UUID parameter is set separately from the column values
                                 // because the update is keyed on UUID.
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumns.ToArray());
-                                ((IBasic)shortGuidesDal).ExecuteNonQuery(aUpdateComm);
+                                shortGuidesDal.ExecuteNonQuery(aUpdateComm);
 
                                 // The extra tag command runs only while the tag check is enabled,
                                 // that is, when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
-                                    ((IBasic)shortGuidesDal).ExecuteNonQuery(aTagComm);
+                                    shortGuidesDal.ExecuteNonQuery(aTagComm);
                                 }
                                 _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
                                 // The counter is incremented through a ref call because batches
@@ -233,7 +233,7 @@ namespace Editor.BLL.EditorDB
 
                     DbCommand aTagComm = shortGuidesDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
 
-                    using (DbDataReader aReader = ((IBasic)shortGuidesDal).ExecuteReader(aMyComm))
+                    using (DbDataReader aReader = shortGuidesDal.ExecuteReader(aMyComm))
                     {
                         if (aReader != null)
                         {
@@ -316,12 +316,12 @@ namespace Editor.BLL.EditorDB
                                 // _UpdateColumn decides which columns the update writes; it must
                                 // match the columns the command was built with on the line above.
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumn.ToArray());
-                                ((IBasic)shortGuidesDal).ExecuteNonQuery(aUpdateComm);
+                                shortGuidesDal.ExecuteNonQuery(aUpdateComm);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
-                                    ((IBasic)shortGuidesDal).ExecuteNonQuery(aTagComm);
+                                    shortGuidesDal.ExecuteNonQuery(aTagComm);
                                 }
                                 _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
 
                     DbCommand aTagComm = shortGuidesDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
 
-                    using (DbDataReader aReader = ((IBasic)shortGuidesDal).ExecuteReader(aMyComm))
+                    using (DbDataReader aReader = shortGuidesDal.ExecuteReader(aMyComm))
                     {
                         if (aReader != null)
                         {
@@ -461,12 +461,12 @@ namespace Editor.BLL.EditorDB
 
                                 ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumn.ToArray());
-                                ((IBasic)shortGuidesDal).ExecuteNonQuery(aUpdateComm);
+                                shortGuidesDal.ExecuteNonQuery(aUpdateComm);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
                                     ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
-                                    ((IBasic)shortGuidesDal).ExecuteNonQuery(aTagComm);
+                                    shortGuidesDal.ExecuteNonQuery(aTagComm);
                                 }
                                 _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand _DBDefaultTagCommand = windowsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
-                            using (DbDataReader _dataReader = ((IBasic)windowsDal).ExecuteReader(_DBSelectCommand))
+                            using (DbDataReader _dataReader = windowsDal.ExecuteReader(_DBSelectCommand))
                             {
                                 if (_dataReader != null)
                                 {
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                                         if (aData.NeedBackup)
                                         {
                                             windowsDal.SetParameter(_DBWriteCommand, _Row);
-                                            ((IBasic)windowsDal).ExecuteNonQuery(_DBWriteCommand);
+                                            windowsDal.ExecuteNonQuery(_DBWriteCommand);
                                         }
                                         else
                                         {
@@ -176,14 +176,14 @@ namespace Editor.BLL.EditorDB
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBWriteCommand, _Row, _UpdateColumns.ToArray());
-                                            ((IBasic)windowsDal).ExecuteNonQuery(_DBWriteCommand);
+                                            windowsDal.ExecuteNonQuery(_DBWriteCommand);
                                             // The default-tag command runs only when tag checking
                                             // is on (IgnoreTagCheck is 0), and only after the
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
-                                                ((IBasic)windowsDal).ExecuteNonQuery(_DBDefaultTagCommand);
+                                                windowsDal.ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
                                         }
 
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand _DBDefaultTagCommand = windowsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
-                            using (DbDataReader _dataReader = ((IBasic)windowsDal).ExecuteReader(_DBSelectCommand))
+                            using (DbDataReader _dataReader = windowsDal.ExecuteReader(_DBSelectCommand))
                             {
                                 if (_dataReader != null)
                                 {
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                                         if (aData.NeedBackup)
                                         {
                                             windowsDal.SetParameter(_DBWriteCommand, _Row);
-                                            ((IBasic)windowsDal).ExecuteNonQuery(_DBWriteCommand);
+                                            windowsDal.ExecuteNonQuery(_DBWriteCommand);
                                         }
                                         else
                                         {
@@ -389,14 +389,14 @@ namespace Editor.BLL.EditorDB
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBWriteCommand, _Row, _UpdateColumns.ToArray());
-                                            ((IBasic)windowsDal).ExecuteNonQuery(_DBWriteCommand);
+                                            windowsDal.ExecuteNonQuery(_DBWriteCommand);
                                             // The default-tag command runs only when tag checking
                                             // is on (IgnoreTagCheck is 0), and only after the
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
-                                                ((IBasic)windowsDal).ExecuteNonQuery(_DBDefaultTagCommand);
+                                                windowsDal.ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
                                         }
 
@@ -480,7 +480,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand _DBDefaultTagCommand = windowsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader _dataReader = ((IBasic)windowsDal).ExecuteReader(_DBSelectCommand))
+                                using (DbDataReader _dataReader = windowsDal.ExecuteReader(_DBSelectCommand))
                                 {
                                     if (_dataReader != null)
                                     {
@@ -604,14 +604,14 @@ namespace Editor.BLL.EditorDB
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBUpdateCommand, _Row, _UpdateColumns.ToArray());
-                                            ((IBasic)windowsDal).ExecuteNonQuery(_DBUpdateCommand);
+                                            windowsDal.ExecuteNonQuery(_DBUpdateCommand);
                                             // The default-tag command runs only when tag checking
                                             // is on (IgnoreTagCheck is 0), and only after the
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
-                                                ((IBasic)windowsDal).ExecuteNonQuery(_DBDefaultTagCommand);
+                                                windowsDal.ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
 
                                             _TreeStatus.Add(EDataType.Windows, _Row.GroupUUID);

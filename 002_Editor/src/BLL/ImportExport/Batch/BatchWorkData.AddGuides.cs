@@ -1079,7 +1079,7 @@ public partial class BatchWorkData
 				// by dbHelper.
 				DbCommand insertCommand = DalFactory.EditorDB.Guides.GetInsertCommand(dbHelper.Conn);
 				DalFactory.EditorDB.Guides.SetParameter(insertCommand, jW_Guides);
-				((IBasic)DalFactory.EditorDB.Guides).ExecuteNonQuery(insertCommand);
+				DalFactory.EditorDB.Guides.ExecuteNonQuery(insertCommand);
 				// With InSelect the records are not registered in the grid or tree indexes here;
 				// only the other add types register them.
 				if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)

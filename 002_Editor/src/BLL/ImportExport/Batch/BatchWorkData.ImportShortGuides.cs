@@ -684,7 +684,7 @@ namespace Editor.BLL.ImportExport.Batch
                     // The parameters are bound after LocalStatus is set, so the stored row carries
                     // its validation status.
                     DalFactory.EditorDB.ShortGuides.SetParameter(cmdAdd, model);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(cmdAdd);
+                    DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmdAdd);
                     // Grid and tree status entries are added only when the add type is not CREATE.
                     // For CREATE the inserted row is not registered in either place here.
                     if (this.checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)

@@ -587,7 +587,7 @@ namespace Editor.BLL.ImportExport.Batch
                     //插入新数据
                     var dbCommand = Editor.BLL.Factory.DalFactory.EditorDB.Links.GetInsertCommand(this.dbHelper.Conn);
                     Editor.BLL.Factory.DalFactory.EditorDB.Links.SetParameter(dbCommand, newModel);
-                    ((IBasic)Editor.BLL.Factory.DalFactory.EditorDB.Links).ExecuteNonQuery(dbCommand);
+                    Editor.BLL.Factory.DalFactory.EditorDB.Links.ExecuteNonQuery(dbCommand);
                     // Grid index and tree edit status are only updated when the add type is not
                     // Link; in the link-add path these index updates are not made here.
                     if (checkResult.SelectInfo.TypeOfAdd != AddType.NewAdd)

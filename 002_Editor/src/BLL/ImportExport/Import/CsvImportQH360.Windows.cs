@@ -182,7 +182,7 @@ namespace Editor.BLL.ImportExport.Import
 					insertCommands[EDataType.Windows] = dbCommand;
 				}
 				DalFactory.EditorDB.Windows.SetParameter(dbCommand, window);
-				((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(dbCommand);
+				DalFactory.EditorDB.Windows.ExecuteNonQuery(dbCommand);
 				// This records that the group received a new window.
 				groupUuidMap[window.GroupUUID] = window.GroupUUID;
 				gridIndexFactory.Add(EDataType.Windows, group.UUID, window.UUID);
@@ -315,13 +315,13 @@ namespace Editor.BLL.ImportExport.Import
 				updatedWindowUuids.Add(window.UUID);
 				((IBasic)DalFactory.EditorDB.Windows).SetParameter(dbCommand, StringTable.StringTable.Get(27442), window.UUID);
 				DalFactory.EditorDB.Windows.SetParameter(dbCommand, window, updatePredicate._UpdateColumns.ToArray());
-				((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(dbCommand);
+				DalFactory.EditorDB.Windows.ExecuteNonQuery(dbCommand);
 				// The tag statement runs only when tag checking is not disabled, and always after
 				// the row update, so it sees the values just written.
 				if (EditorConfig.IgnoreTagCheck == 0)
 				{
 					((IBasic)DalFactory.EditorDB.Windows).SetParameter(tagCommand, StringTable.StringTable.Get(27442), window.UUID);
-					((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(tagCommand);
+					DalFactory.EditorDB.Windows.ExecuteNonQuery(tagCommand);
 				}
 				treeEditStatusFactory.Add(EDataType.Windows, group.UUID);
 				return importReportModel;

@@ -180,7 +180,7 @@ namespace Editor.BLL.Online.Upload
                     // One prepared command is reused for all rows. The UUID key and the status
                     // column are set again on each row before it runs.
                     DalFactory.EditorDB.Idea.SetParameter(Commm, model, _UpdateColumns);
-                    ((IBasic)DalFactory.EditorDB.Idea).ExecuteNonQuery(Commm);
+                    DalFactory.EditorDB.Idea.ExecuteNonQuery(Commm);
                 }
             }
         }
@@ -416,7 +416,7 @@ namespace Editor.BLL.Online.Upload
 
                         ((IBasic)DalFactory.EditorDB.Keyword).SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
                         DalFactory.EditorDB.Keyword.SetParameter(Commm, model, _UpdateColumns);
-                        ((IBasic)DalFactory.EditorDB.Keyword).ExecuteNonQuery(Commm);
+                        DalFactory.EditorDB.Keyword.ExecuteNonQuery(Commm);
                     }
                 }
             }

@@ -190,7 +190,7 @@ namespace Editor.BLL.Online.Upload
                     ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51934), item.PlanID);
                     ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51916), item.GroupID);
                     ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51908), item.ID);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(cmd);
+                    DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
                 }
                 // The method returns true only after every row has been written. An exception
                 // partway through leaves the earlier rows written and returns false.
@@ -237,7 +237,7 @@ namespace Editor.BLL.Online.Upload
                 foreach (UploadWorkSuccessItem item in d.Items)
                 {
                     ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(cmd);
+                    DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
                 }
 
                 return true;
@@ -278,7 +278,7 @@ namespace Editor.BLL.Online.Upload
                 foreach (UploadWorkSuccessItem item in d.Items)
                 {
                     ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(cmd);
+                    DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
                 }
 
                 // After the local rows are updated, their UUIDs are passed on for batched
@@ -853,7 +853,7 @@ namespace Editor.BLL.Online.Upload
                     ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51934), item.PlanID);
                     ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51916), item.GroupID);
                     ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51908), item.ID);
-                    ((IBasic)DalFactory.EditorDB.Phone).ExecuteNonQuery(cmd);
+                    DalFactory.EditorDB.Phone.ExecuteNonQuery(cmd);
                 }
                 return true;
             }
