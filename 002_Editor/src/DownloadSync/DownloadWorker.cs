@@ -1272,7 +1272,7 @@ namespace DownloadSync
                     findCommand = DalFactory.EditorDB.Plan.GetUpdateCommand(conn, 0L, columns.ToArray());
                     updateCommandCache[AdEntityKindV2.CampaignNegativeKeyword] = findCommand;
                 }
-                ((IBasic)DalFactory.EditorDB.Plan).SetParameter(findCommand, Strings.Get(27442), plan.UUID);
+                DalFactory.EditorDB.Plan.SetParameter(findCommand, Strings.Get(27442), plan.UUID);
                 DalFactory.EditorDB.Plan.SetParameter(findCommand, plan, columns.ToArray());
                 DalFactory.EditorDB.Plan.ExecuteNonQuery(findCommand);
                 return true;
@@ -1474,7 +1474,7 @@ namespace DownloadSync
                     findCommand = DalFactory.EditorDB.Group.GetUpdateCommand(conn, 0L, columns.ToArray());
                     updateCommandCache[AdEntityKindV2.AdGroupNegativeKeyword] = findCommand;
                 }
-                ((IBasic)DalFactory.EditorDB.Group).SetParameter(findCommand, Strings.Get(27442), group.UUID);
+                DalFactory.EditorDB.Group.SetParameter(findCommand, Strings.Get(27442), group.UUID);
                 DalFactory.EditorDB.Group.SetParameter(findCommand, group, columns.ToArray());
                 DalFactory.EditorDB.Group.ExecuteNonQuery(findCommand);
                 return true;

@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                             }
                             model.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)guideDal).SetParameter(updateCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
+                            guideDal.SetParameter(updateCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                             // The id parameter is set before the column values, and both are set
                             // on the same reused command before it runs.
                             guideDal.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
                             // than 0 skips it.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)guideDal).SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
+                                guideDal.SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                 guideDal.ExecuteNonQuery(tagCommand);
                             }
                             // The group is recorded so the tree can show it as edited; nothing
@@ -323,14 +323,14 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                ((IBasic)guideDal).SetParameter(saveCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
+                                guideDal.SetParameter(saveCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                 guideDal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                                 guideDal.ExecuteNonQuery(saveCommand);
                                 // The tag command runs only for in-place updates; a backup insert
                                 // never runs it.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)guideDal).SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
+                                    guideDal.SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                     guideDal.ExecuteNonQuery(tagCommand);
                                 }
                             }
@@ -500,12 +500,12 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                ((IBasic)guideDal).SetParameter(saveCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
+                                guideDal.SetParameter(saveCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                 guideDal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                                 guideDal.ExecuteNonQuery(saveCommand);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)guideDal).SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
+                                    guideDal.SetParameter(tagCommand, StringTable.StringTable.dFpVGWpYY4(27442), model.UUID);
                                     guideDal.ExecuteNonQuery(tagCommand);
                                 }
                             }

@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     //update时更新条件里uuid的参数
-                                    ((IBasic)guideDal).SetParameter(aEditCommand, nameof(JW_Guides.UUID), aModel.UUID);
+                                    guideDal.SetParameter(aEditCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
                                     //重设参数
                                     guideDal.SetParameter(aEditCommand, aModel, _UpdateColumns.ToArray());
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                     //如果开启验收系统，则额外更改验收状态
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)guideDal).SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
+                                        guideDal.SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
                                         guideDal.ExecuteNonQuery(aDefaultCommand);
                                     }
@@ -481,7 +481,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     //update时更新条件里uuid的参数
-                                    ((IBasic)guideDal).SetParameter(aEditCommand, nameof(JW_Guides.UUID), aModel.UUID);
+                                    guideDal.SetParameter(aEditCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
                                     //重设参数
                                     guideDal.SetParameter(aEditCommand, aModel, _UpdateColumns.ToArray());
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB
                                     //如果开启验收系统，则额外更改验收状态
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)guideDal).SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
+                                        guideDal.SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
                                         guideDal.ExecuteNonQuery(aDefaultCommand);
                                     }
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
                                 aModel.LastUpdateTime = _UpdateTime;
 
                                 //update时更新条件里uuid的参数
-                                ((IBasic)guideDal).SetParameter(aUpdateCommand, nameof(JW_Guides.UUID), aModel.UUID);
+                                guideDal.SetParameter(aUpdateCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
                                 //重设参数
                                 guideDal.SetParameter(aUpdateCommand, aModel, _UpdateColumns.ToArray());
@@ -722,7 +722,7 @@ namespace Editor.BLL.EditorDB
                                 //如果开启验收系统，则额外更改验收状态
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)guideDal).SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
+                                    guideDal.SetParameter(aDefaultCommand, nameof(JW_Guides.UUID), aModel.UUID);
 
                                     guideDal.ExecuteNonQuery(aDefaultCommand);
                                 }

@@ -144,13 +144,13 @@ namespace Editor.BLL.EditorDB
                             }
                             // Every row in the run gets the same update time.
                             model.LastUpdateTime = _UpdateTime;
-                            ((IBasic)highlight).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                            highlight.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                             highlight.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
                             highlight.ExecuteNonQuery(updateCommand);
                             // The default tag command runs only when IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)highlight).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                highlight.SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 highlight.ExecuteNonQuery(tagCommand);
                             }
                             // Records the row's group so its status can be refreshed after the

@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                         if (mobileUrl.Result) model.MobileVisitUrl = mobileUrl.NewValue;
                         if (model.Tag == ETagType.Default) model.Tag = ETagType.Update;
                         model.LastUpdateTime = now;
-                        ((IBasic)IdeaDal).SetParameter(updateCmd, CIdea.UUID, model.UUID);
+                        IdeaDal.SetParameter(updateCmd, CIdea.UUID, model.UUID);
                         IdeaDal.SetParameter(updateCmd, model, updateCols);
                         IdeaDal.ExecuteNonQuery(updateCmd);
                     }

@@ -88,12 +88,12 @@ namespace Editor.BLL.EditorDB
                                     // delete leaves a row with no grid entry rather than a grid
                                     // entry pointing at a missing row.
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
-                                    ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
-                                    ((IBasic)IdeaDal).SetParameter(restoreComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(restoreComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.ExecuteNonQuery(restoreComm);
                                 }
 
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                                 if (idea.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
-                                    ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
                                     // for _UpdateColumns.
                                     idea.Tag = ETagType.Delete;
                                     idea.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     // The id is bound separately from the column values; the
                                     // update command targets the row by id and writes only
                                     // _UpdateColumns.
@@ -291,14 +291,14 @@ namespace Editor.BLL.EditorDB
                                 if (idea.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
-                                    ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
                                     idea.Tag = ETagType.Delete;
                                     idea.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.SetParameter(updateComm, idea, _UpdateColumns);
                                     IdeaDal.ExecuteNonQuery(updateComm);
                                 }
@@ -475,7 +475,7 @@ namespace Editor.BLL.EditorDB
                                 // shares a single update time.
                                 idea.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                IdeaDal.SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                 IdeaDal.SetParameter(updateComm, idea, _UpdateColumns.ToArray());
                                 IdeaDal.ExecuteNonQuery(updateComm);
 
@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
                                 // that is, when the setting is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)IdeaDal).SetParameter(tagComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(tagComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     IdeaDal.ExecuteNonQuery(tagComm);
                                 }
 

@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                         if (mobileUrl.Result) model.MobileVisitUrl = mobileUrl.NewValue;
                         if (model.Tag == ETagType.Default) model.Tag = ETagType.Update;
                         model.LastUpdateTime = now;
-                        ((IBasic)keywordDal).SetParameter(updateCmd, CKeyword.UUID, model.UUID);
+                        keywordDal.SetParameter(updateCmd, CKeyword.UUID, model.UUID);
                         keywordDal.SetParameter(updateCmd, model, updateCols);
                         keywordDal.ExecuteNonQuery(updateCmd);
                     }

@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
                                             if (model.Tag == ETagType.Add)
                                             {
                                                 Context._GridAgent.Delete(EDataType.Links, model.UUID);
-                                                ((IBasic)linkDal).SetParameter(deleteCmd, EditorTableColumnName.UUID, model.UUID);
+                                                linkDal.SetParameter(deleteCmd, EditorTableColumnName.UUID, model.UUID);
                                                 linkDal.ExecuteNonQuery(deleteCmd);
                                             }
                                             else
@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
                                                 // unlike the shared _UpdateTime used by
                                                 // LinkUpdateWorker.
                                                 model.LastUpdateTime = DateTime.Now;
-                                                ((IBasic)linkDal).SetParameter(updateCmd, EditorTableColumnName.UUID, model.UUID);
+                                                linkDal.SetParameter(updateCmd, EditorTableColumnName.UUID, model.UUID);
                                                 linkDal.SetParameter(updateCmd, model, Context._UpdateColumns);
                                                 linkDal.ExecuteNonQuery(updateCmd);
                                             }
@@ -560,7 +560,7 @@ namespace Editor.BLL.EditorDB
                                                 // every row edited in one run gets the same
                                                 // timestamp.
                                                 model.LastUpdateTime = _UpdateTime;
-                                                ((IBasic)linkDal).SetParameter(upCmd, EditorTableColumnName.UUID, model.UUID);
+                                                linkDal.SetParameter(upCmd, EditorTableColumnName.UUID, model.UUID);
                                                 linkDal.SetParameter(upCmd, model, _UpdateColumns.ToArray());
                                                 linkDal.ExecuteNonQuery(upCmd);
                                                 // The default-tag command runs after the main update
@@ -568,7 +568,7 @@ namespace Editor.BLL.EditorDB
                                                 // as just written.
                                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    ((IBasic)linkDal).SetParameter(upCmdDefaultTag, EditorTableColumnName.UUID, model.UUID);
+                                                    linkDal.SetParameter(upCmdDefaultTag, EditorTableColumnName.UUID, model.UUID);
                                                     linkDal.ExecuteNonQuery(upCmdDefaultTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.Links, model.GroupUUID);

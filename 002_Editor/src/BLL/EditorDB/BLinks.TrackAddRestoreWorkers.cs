@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
 
                                 tData.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                BLinks.linkDal.SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                 // The UUID and the _UpdateColumn values are set on the same reused
                                 // command, so they have to be reset on every row before it
                                 // executes.
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
                                 // when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDefaultTagComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tDefaultTagComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.ExecuteNonQuery(tDefaultTagComm);
                                 }
 
@@ -350,12 +350,12 @@ namespace Editor.BLL.EditorDB
                                     // The grid entry is removed before the row is deleted, so the
                                     // grid never points at a missing row through this path.
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
-                                    ((IBasic)BLinks.linkDal).SetParameter(tRestoreComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tRestoreComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.ExecuteNonQuery(tRestoreComm);
                                 }
                                 // The dictionary is used as a set of the affected group UUIDs.
@@ -435,7 +435,7 @@ namespace Editor.BLL.EditorDB
                                 if (tData.Tag == ETagType.Delete)
                                 {
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                     // Local time is used here, unlike the shared _UpdateTime in
                                     // SyncLocalStatus.
                                     tData.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
                                     BLinks.linkDal.ExecuteNonQuery(tUpdateComm);
                                 }
@@ -534,14 +534,14 @@ namespace Editor.BLL.EditorDB
                                 if (tData.Tag == ETagType.Delete)
                                 {
                                     _GridAgent.Delete(EDataType.Links, tData.UUID);
-                                    ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tDeleteComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.ExecuteNonQuery(tDeleteComm);
                                 }
                                 else
                                 {
                                     tData.Tag = ETagType.Add;
                                     tData.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)BLinks.linkDal).SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
+                                    BLinks.linkDal.SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CLinks.UUID, tData.UUID);
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
                                     BLinks.linkDal.ExecuteNonQuery(tUpdateComm);
                                 }

@@ -101,12 +101,12 @@ namespace Editor.BLL.EditorDB
                                 _Model.Tag = ETagType.Update;
                             }
                             _Model.LastUpdateTime = _UpdateTime;
-                            ((IBasic)linkDal).SetParameter(_UpdateCommand, CLinks.UUID, _Model.UUID);
+                            linkDal.SetParameter(_UpdateCommand, CLinks.UUID, _Model.UUID);
                             linkDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
                             linkDal.ExecuteNonQuery(_UpdateCommand);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)linkDal).SetParameter(_DefaultTagCommand, CLinks.UUID, _Model.UUID);
+                                linkDal.SetParameter(_DefaultTagCommand, CLinks.UUID, _Model.UUID);
                                 linkDal.ExecuteNonQuery(_DefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Links, _Model.GroupUUID);

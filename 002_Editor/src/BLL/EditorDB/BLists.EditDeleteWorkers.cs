@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
+                            listsDal.SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             // The row's fields are bound in the order of _UpdateColumns, which
                             // must match the column list the update command was built with.
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumns.ToArray());
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                             // row after its update has been written.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
+                                listsDal.SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
                                 listsDal.ExecuteNonQuery(aDefaultTagCommand);
                             }
                             // Marks the row's parent group as edited so the group tree shows the
@@ -310,13 +310,13 @@ namespace Editor.BLL.EditorDB
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
+                            listsDal.SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumns.ToArray());
 
                             listsDal.ExecuteNonQuery(aUpdate);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
+                                listsDal.SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
                                 listsDal.ExecuteNonQuery(aDefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Lists, mKey.GroupUUID);
@@ -445,13 +445,13 @@ namespace Editor.BLL.EditorDB
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)listsDal).SetParameter(aUpdate, CLists.UUID, mKey.UUID);
+                            listsDal.SetParameter(aUpdate, CLists.UUID, mKey.UUID);
                             listsDal.SetParameter(aUpdate, mKey, _UpdateColumn.ToArray());
 
                             listsDal.ExecuteNonQuery(aUpdate);
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)listsDal).SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
+                                listsDal.SetParameter(aDefaultTagCommand, CLists.UUID, mKey.UUID);
                                 listsDal.ExecuteNonQuery(aDefaultTagCommand);
                             }
                             _TreeStatus.Add(EDataType.Lists, mKey.GroupUUID);

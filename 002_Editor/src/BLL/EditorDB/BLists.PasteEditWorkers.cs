@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                                 if (aLists.Tag == Domain.CommEnum.ETagType.Add)
                                 {
                                     Context._GridAgent.Delete(Domain.CommEnum.EDataType.Lists, aLists.UUID);
-                                    ((IBasic)listsDal).SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
+                                    listsDal.SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
                                     listsDal.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 else
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                     // slightly different update times.
                                     aLists.Tag = Domain.CommEnum.ETagType.Add;
                                     aLists.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)listsDal).SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
+                                    listsDal.SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
                                     listsDal.SetParameter(aUpdateCommand, aLists, Context._UpdateColumns);
                                     listsDal.ExecuteNonQuery(aUpdateCommand);
                                 }
@@ -547,7 +547,7 @@ namespace Editor.BLL.EditorDB
                                 // unlike the per-row times in the copy path.
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)listsDal).SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aModel.UUID);
+                                listsDal.SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aModel.UUID);
                                 listsDal.SetParameter(aUpdateCommand, aModel, _UpdateColumns.ToArray());
                                 listsDal.ExecuteNonQuery(aUpdateCommand);
 
@@ -555,7 +555,7 @@ namespace Editor.BLL.EditorDB
                                 // written row right after its update.
                                 if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)listsDal).SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aModel.UUID);
+                                    listsDal.SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aModel.UUID);
                                     listsDal.ExecuteNonQuery(aDeleteCommand);
                                 }
 

@@ -290,12 +290,12 @@ namespace Editor.BLL.EditorDB
                             if ((ETagType)MyConvert.ToShort(reader[DataColumn.Tag]) == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.MobileShortSublinks, uuid);
-                                ((IBasic)mobileShortSublinksDal).SetParameter(delete, DataColumn.UUID, uuid);
+                                mobileShortSublinksDal.SetParameter(delete, DataColumn.UUID, uuid);
                                 mobileShortSublinksDal.ExecuteNonQuery(delete);
                             }
                             else
                             {
-                                ((IBasic)mobileShortSublinksDal).SetParameter(restore, DataColumn.UUID, uuid);
+                                mobileShortSublinksDal.SetParameter(restore, DataColumn.UUID, uuid);
                                 mobileShortSublinksDal.ExecuteNonQuery(restore);
                             }
                             _ParentDic[group] = group;
@@ -328,12 +328,12 @@ namespace Editor.BLL.EditorDB
             aRow.LocalStatus = aLocalStatus.Count == 0 ? "" : JsonHelper.SerializeObject(aLocalStatus);
             if (aRow.Tag == ETagType.Default) { aRow.Tag = ETagType.Update; }
             aRow.LastUpdateTime = aTime;
-            ((IBasic)mobileShortSublinksDal).SetParameter(aUpdate, DataColumn.UUID, aRow.UUID);
+            mobileShortSublinksDal.SetParameter(aUpdate, DataColumn.UUID, aRow.UUID);
             mobileShortSublinksDal.SetParameter(aUpdate, aRow, aUpdateColumns);
             mobileShortSublinksDal.ExecuteNonQuery(aUpdate);
             if (EditorConfig.IgnoreTagCheck == 0)
             {
-                ((IBasic)mobileShortSublinksDal).SetParameter(aTagCommand, DataColumn.UUID, aRow.UUID);
+                mobileShortSublinksDal.SetParameter(aTagCommand, DataColumn.UUID, aRow.UUID);
                 mobileShortSublinksDal.ExecuteNonQuery(aTagCommand);
             }
         }

@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                     _M.Pause = aData;
                                     //更新时间
                                     _M.LastUpdateTime = _UpdateTime;
-                                    ((IBasic)mobileShortSublinksDal).SetParameter(update, DataColumn.UUID, _M.UUID);
+                                    mobileShortSublinksDal.SetParameter(update, DataColumn.UUID, _M.UUID);
                                     // Only the fields named in _UpdateColumns are written back.
                                     // The UUID set just above is the key, so a field changed on _M
                                     // but not listed is not saved.
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                     // With any other value, only the plain update is executed.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)mobileShortSublinksDal).SetParameter(utagcmd, DataColumn.UUID, _M.UUID);
+                                        mobileShortSublinksDal.SetParameter(utagcmd, DataColumn.UUID, _M.UUID);
                                         mobileShortSublinksDal.ExecuteNonQuery(utagcmd);
                                     }
                                     // The group is flagged once per row, so a group with several
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                     // carrying another tag keep it.
                                     if (_M.Tag == ETagType.Default) { _M.Tag = ETagType.Update; }
                                     _M.LastUpdateTime = _UpdateTime;
-                                    ((IBasic)mobileShortSublinksDal).SetParameter(update, DataColumn.UUID, _M.UUID);
+                                    mobileShortSublinksDal.SetParameter(update, DataColumn.UUID, _M.UUID);
                                     // The column list is copied to an array again for each row. It
                                     // has to name the same columns the update command was built
                                     // with.
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
                                     mobileShortSublinksDal.ExecuteNonQuery(update);
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)mobileShortSublinksDal).SetParameter(utagcmd, DataColumn.UUID, _M.UUID);
+                                        mobileShortSublinksDal.SetParameter(utagcmd, DataColumn.UUID, _M.UUID);
                                         mobileShortSublinksDal.ExecuteNonQuery(utagcmd);
                                     }
                                     // Every saved row marks its group as edited, so the group can

@@ -156,7 +156,7 @@ public partial class BPCShortSublinks
                                 // All rows of the task get the same _UpdateTime, fixed once when
                                 // the task starts, not the time each row is written.
                                 _Data.LastUpdateTime = _UpdateTime;
-                                ((IBasic)pcShortSublinksDal).SetParameter(_UpdateReferenceOnlyConditionComm, StringTable.StringTable.Get(27442), _Data.UUID);
+                                pcShortSublinksDal.SetParameter(_UpdateReferenceOnlyConditionComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                 // The update command is built once with UUID 0 and reused; the key
                                 // parameter is rebound per row before the column values are set.
                                 pcShortSublinksDal.SetParameter(_UpdateReferenceOnlyConditionComm, _Data, _UpdateColumn.ToArray());
@@ -165,7 +165,7 @@ public partial class BPCShortSublinks
                                 // when EditorConfig.IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)pcShortSublinksDal).SetParameter(_DefaultTagComm, StringTable.StringTable.Get(27442), _Data.UUID);
+                                    pcShortSublinksDal.SetParameter(_DefaultTagComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                     pcShortSublinksDal.ExecuteNonQuery(_DefaultTagComm);
                                 }
                                 // Records the parent group as changed so its tree node can be
@@ -353,12 +353,12 @@ public partial class BPCShortSublinks
                                         if (_Data.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.PCShortSublinks, _Data.UUID);
-                                            ((IBasic)pcShortSublinksDal).SetParameter(_DeleteComm, StringTable.StringTable.Get(27442), _Data.UUID);
+                                            pcShortSublinksDal.SetParameter(_DeleteComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                             pcShortSublinksDal.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
-                                            ((IBasic)pcShortSublinksDal).SetParameter(_RestoreComm, StringTable.StringTable.Get(27442), _Data.UUID);
+                                            pcShortSublinksDal.SetParameter(_RestoreComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                             pcShortSublinksDal.ExecuteNonQuery(_RestoreComm);
                                         }
                                         // _ParentDic is used as a concurrent set of touched group
@@ -443,7 +443,7 @@ public partial class BPCShortSublinks
                                         if (_Data.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.PCShortSublinks, _Data.UUID);
-                                            ((IBasic)pcShortSublinksDal).SetParameter(_DeleteComm, StringTable.StringTable.Get(27442), _Data.UUID);
+                                            pcShortSublinksDal.SetParameter(_DeleteComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                             pcShortSublinksDal.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
@@ -452,7 +452,7 @@ public partial class BPCShortSublinks
                                             // The soft-delete time is taken per row, unlike the
                                             // validation task's single _UpdateTime.
                                             _Data.LastUpdateTime = DateTime.Now;
-                                            ((IBasic)pcShortSublinksDal).SetParameter(_UpdateComm, StringTable.StringTable.Get(27442), _Data.UUID);
+                                            pcShortSublinksDal.SetParameter(_UpdateComm, StringTable.StringTable.Get(27442), _Data.UUID);
                                             pcShortSublinksDal.SetParameter(_UpdateComm, _Data, _UpdateColumns);
                                             pcShortSublinksDal.ExecuteNonQuery(_UpdateComm);
                                         }

@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    ((IBasic)phoneAccess).SetParameter(cmdUpdate, "UUID", model.UUID);
+                                    phoneAccess.SetParameter(cmdUpdate, "UUID", model.UUID);
                                     // The UUID is bound separately from the changed columns. It
                                     // selects the row to update and is not one of the written
                                     // values.
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
                                     // the update command.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)phoneAccess).SetParameter(tagDefaultCommand, "UUID", model.UUID);
+                                        phoneAccess.SetParameter(tagDefaultCommand, "UUID", model.UUID);
                                         phoneAccess.ExecuteNonQuery(tagDefaultCommand);
                                     }
                                 }
@@ -383,14 +383,14 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    ((IBasic)phoneAccess).SetParameter(cmdUpdate, "UUID", model.UUID);
+                                    phoneAccess.SetParameter(cmdUpdate, "UUID", model.UUID);
                                     phoneAccess.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
                                     phoneAccess.ExecuteNonQuery(cmdUpdate);
 
 
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)phoneAccess).SetParameter(tagDefaultCommand, "UUID", model.UUID);
+                                        phoneAccess.SetParameter(tagDefaultCommand, "UUID", model.UUID);
                                         phoneAccess.ExecuteNonQuery(tagDefaultCommand);
                                     }
                                 }
@@ -579,14 +579,14 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    ((IBasic)phoneAccess).SetParameter(cmdUpdate, "UUID", model.UUID);
+                                    phoneAccess.SetParameter(cmdUpdate, "UUID", model.UUID);
                                     phoneAccess.SetParameter(cmdUpdate, model, _UpdateColumns.ToArray());
                                     phoneAccess.ExecuteNonQuery(cmdUpdate);
 
 
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)phoneAccess).SetParameter(tagDefaultCommand, "UUID", model.UUID);
+                                        phoneAccess.SetParameter(tagDefaultCommand, "UUID", model.UUID);
                                         phoneAccess.ExecuteNonQuery(tagDefaultCommand);
                                     }
                                 }

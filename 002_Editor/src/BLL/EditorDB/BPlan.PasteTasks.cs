@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                                                 _GridAgent.Delete(EDataType.Plan, model.UUID);
                                                 _TreeAgent.Remove(model.UUID);
 
-                                                ((IBasic)planDal).SetParameter(delete, StringTable.StringTable.GetString(27442), model.UUID);
+                                                planDal.SetParameter(delete, StringTable.StringTable.GetString(27442), model.UUID);
                                                 planDal.ExecuteNonQuery(delete);
                                             }
                                             else
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
                                                 model.Tag = ETagType.Delete;
                                                 model.LastUpdateTime = DateTime.Now;
 
-                                                ((IBasic)planDal).SetParameter(update, StringTable.StringTable.GetString(27442), model.UUID);
+                                                planDal.SetParameter(update, StringTable.StringTable.GetString(27442), model.UUID);
                                                 planDal.SetParameter(update, model, _UpdateColumns);
                                                 planDal.ExecuteNonQuery(update);
                                             }

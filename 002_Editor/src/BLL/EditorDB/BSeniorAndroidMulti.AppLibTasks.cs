@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
 
                                     model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)_dal).SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                    _dal.SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                     _dal.SetParameter(update, model, _UpdateColumns.ToArray());
                                     _dal.ExecuteNonQuery(update);
                                     // The default-tag command runs only while the tag check is
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
                                     // without it.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)_dal).SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                        _dal.SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                         _dal.ExecuteNonQuery(defaultCommand);
                                     }
                                     _TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);
@@ -436,12 +436,12 @@ namespace Editor.BLL.EditorDB
 
                                 model.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)_dal).SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                _dal.SetParameter(update, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                 _dal.SetParameter(update, model, _UpdateColumn.ToArray());
                                 _dal.ExecuteNonQuery(update);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)_dal).SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                    _dal.SetParameter(defaultCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
                                     _dal.ExecuteNonQuery(defaultCommand);
                                 }
                                 _TreeStatus.Add(EDataType.SeniorAndroidMulti, model.GroupUUID);

@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
 													// key parameter is set again on each row before the
 													// column values.
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
-													((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
 													BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(updateCommand);
 													// The default-tag command runs after the update, and
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
 													bool flag13 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag13)
 													{
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														BSeniorAndroidMultiSupremacy.mDal.SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(defaultTagCommand);
 													}
 													// The group is marked in the tree state so its node
@@ -365,13 +365,13 @@ namespace Editor.BLL.EditorDB
 														mSeniorAndroidMultiSupremacy.Tag = ETagType.Update;
 													}
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
-													((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
 													BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(updateCommand);
 													bool flag12 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag12)
 													{
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														BSeniorAndroidMultiSupremacy.mDal.SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(defaultTagCommand);
 													}
 													this._TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.GroupUUID);
@@ -630,12 +630,12 @@ namespace Editor.BLL.EditorDB
 													if (flag4)
 													{
 														this._GridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, mSeniorAndroidMultiSupremacy.UUID);
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														BSeniorAndroidMultiSupremacy.mDal.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(deleteCommand);
 													}
 													else
 													{
-														((IBasic)BSeniorAndroidMultiSupremacy.mDal).SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
+														BSeniorAndroidMultiSupremacy.mDal.SetParameter(restoreCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
 														BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(restoreCommand);
 													}
 													// The indexer is an upsert. A group touched by many

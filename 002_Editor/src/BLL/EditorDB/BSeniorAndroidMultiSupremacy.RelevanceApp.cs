@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
 
                                     jwData.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)mDal).SetParameter(comUpdate, "UUID", jwData.UUID);
+                                    mDal.SetParameter(comUpdate, "UUID", jwData.UUID);
                                     mDal.SetParameter(comUpdate, jwData, _UpdateColumns.ToArray());
                                     mDal.ExecuteNonQuery(comUpdate);
 
@@ -153,7 +153,7 @@ namespace Editor.BLL.EditorDB
                                     // ignored.
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)mDal).SetParameter(comDefaultTag, "UUID", jwData.UUID);
+                                        mDal.SetParameter(comDefaultTag, "UUID", jwData.UUID);
                                         mDal.ExecuteNonQuery(comDefaultTag);
                                     }
                                     // Each saved record marks its group so the tree status covers

@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, aWheres, new[] { aValueColumn });
-                ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);
+                iObject.SetParameter(_Comm, aValueColumn, aValue);
 
                 return iObject.ExecuteNonQuery(_Comm);
             }
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
                     return 0;
                 }
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
-                ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);
+                iObject.SetParameter(_Comm, aValueColumn, aValue);
 
                 return iObject.ExecuteNonQuery(_Comm);
             }
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
                     ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), aIndex);
                 _Wheres.Add(_Where);
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
-                ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);
+                iObject.SetParameter(_Comm, aValueColumn, aValue);
 
                 // Sum of affected rows, or -1 on error.
                 return iObject.ExecuteNonQuery(_Comm);

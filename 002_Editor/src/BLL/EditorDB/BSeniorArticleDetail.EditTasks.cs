@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             //执行修改
-                                            ((IBasic)iObject).SetParameter(saveCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
+                                            iObject.SetParameter(saveCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                             // The UUID is set as its own parameter before the
                                             // column values, because the update command filters on
                                             // it.
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                                             // inserts a new row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iObject).SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
+                                                iObject.SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                                 iObject.ExecuteNonQuery(updateTagCommand);
                                             }
                                         }
@@ -360,7 +360,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             //执行修改
                                             model.LastUpdateTime = _UpdateTime;
-                                            ((IBasic)iObject).SetParameter(updateCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
+                                            iObject.SetParameter(updateCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                             // Only _UpdateColumns are written, so the columns
                                             // named there must include those ImageEditFun changes,
                                             // LocalStatus, Tag and LastUpdateTime, or those
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
                                             // command runs only when tag checking is on.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iObject).SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
+                                                iObject.SetParameter(updateTagCommand, nameof(JW_SeniorArticleDetail.UUID), model.UUID);
                                                 iObject.ExecuteNonQuery(updateTagCommand);
                                             }
                                             //制作Treeview感叹号

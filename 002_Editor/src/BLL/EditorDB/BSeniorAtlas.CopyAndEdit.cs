@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
 												}
 
 												_OldModel.LastUpdateTime = _UpdateTime;
-												((IBasic)Dal).SetParameter(_UpdateCommand, BasicSupport.PKColumn, _OldModel.UUID);
+												Dal.SetParameter(_UpdateCommand, BasicSupport.PKColumn, _OldModel.UUID);
 
 												Dal.SetParameter(_UpdateCommand, _OldModel, _UpdateColumns.ToArray());
 
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
 												// the same UUID, and only when IgnoreTagCheck is 0.
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)Dal).SetParameter(_DefaultTagCom, BasicSupport.PKColumn, _OldModel.UUID);
+													Dal.SetParameter(_DefaultTagCom, BasicSupport.PKColumn, _OldModel.UUID);
 													Dal.ExecuteNonQuery(_DefaultTagCom);
 												}
 												_TreeStatus.Add(EDataType.TaskBB, _OldModel.GroupUUID);
@@ -561,7 +561,7 @@ namespace Editor.BLL.EditorDB
 													_OldModel.Tag = ETagType.批处理被修改过;
 												}
 												_OldModel.LastUpdateTime = _UpdateTime;
-												((IBasic)Dal).SetParameter(_UpdateCommand, "UUID", _OldModel.UUID);
+												Dal.SetParameter(_UpdateCommand, "UUID", _OldModel.UUID);
 
 												Dal.SetParameter(_UpdateCommand, _OldModel, _UpdateColumns.ToArray());
 
@@ -569,7 +569,7 @@ namespace Editor.BLL.EditorDB
 
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)Dal).SetParameter(_DefaultTagCom, "UUID", _OldModel.UUID);
+													Dal.SetParameter(_DefaultTagCom, "UUID", _OldModel.UUID);
 													Dal.ExecuteNonQuery(_DefaultTagCom);
 												}
 

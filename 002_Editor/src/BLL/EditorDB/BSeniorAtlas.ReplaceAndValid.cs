@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
 
                                                 model.LastUpdateTime = updateTime;
 
-                                                ((IBasic)SeniorAtlasSql).SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
+                                                SeniorAtlasSql.SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
                                                 SeniorAtlasSql.SetParameter(updateCommand, model, updateColumns.ToArray());
                                                 SeniorAtlasSql.ExecuteNonQuery(updateCommand);
 
@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
                                                 // main update so it acts on the row already written.
                                                 if (EditorConfig.IgnoreTagCheck == (int)EIgnoreTag.Normal)
                                                 {
-                                                    ((IBasic)SeniorAtlasSql).SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
+                                                    SeniorAtlasSql.SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
                                                     SeniorAtlasSql.ExecuteNonQuery(tagCommand);
                                                 }
 
@@ -429,12 +429,12 @@ namespace Editor.BLL.EditorDB
 
                                                     model.LastUpdateTime = updateTime;
 
-                                                    ((IBasic)SeniorAtlasSql).SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
+                                                    SeniorAtlasSql.SetParameter(updateCommand, SeniorAtlasUUIdStr, model.UUID);
                                                     SeniorAtlasSql.SetParameter(updateCommand, model, updateColumns.ToArray());
                                                     SeniorAtlasSql.ExecuteNonQuery(updateCommand);
                                                     if (EditorConfig.IgnoreTagCheck == (int)EIgnoreTag.Normal)
                                                     {
-                                                        ((IBasic)SeniorAtlasSql).SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
+                                                        SeniorAtlasSql.SetParameter(tagCommand, SeniorAtlasUUIdStr, model.UUID);
                                                         SeniorAtlasSql.ExecuteNonQuery(tagCommand);
                                                     }
                                                     aTreeStatus.Add(EDataType.Atlas, model.GroupUUID);
@@ -608,12 +608,12 @@ namespace Editor.BLL.EditorDB
 
                                                     model.LastUpdateTime = updateTime;
 
-                                                    ((IBasic)Dal).SetParameter(updateCommand, CSeniorAtlas.UUID, model.UUID);
+                                                    Dal.SetParameter(updateCommand, CSeniorAtlas.UUID, model.UUID);
                                                     Dal.SetParameter(updateCommand, model, updateColumn.ToArray());
                                                     Dal.ExecuteNonQuery(updateCommand);
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        ((IBasic)Dal).SetParameter(tagCommand, CSeniorAtlas.UUID, model.UUID);
+                                                        Dal.SetParameter(tagCommand, CSeniorAtlas.UUID, model.UUID);
                                                         Dal.ExecuteNonQuery(tagCommand);
                                                     }
                                                     aTreeStatus.Add(EDataType.SeniorAtlas, model.GroupUUID);

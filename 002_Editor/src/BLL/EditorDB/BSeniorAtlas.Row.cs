@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
             if (aRow.Tag == ETagType.Default) aRow.Tag = ETagType.Update;
             using (DbCommand _UpdateCommand = _Interface.GetUpdateCommand(aHelper.Conn, aRow.UUID, aColumns.ToArray()))
             {
-                ((IBasic)_Interface).SetParameter(_UpdateCommand, "UUID", aRow.UUID);
+                _Interface.SetParameter(_UpdateCommand, "UUID", aRow.UUID);
                 _Interface.SetParameter(_UpdateCommand, aRow, aColumns.ToArray());
                 return _Interface.ExecuteNonQuery(_UpdateCommand) > 0;
             }

@@ -219,7 +219,7 @@ namespace Editor.BLL.EditorDB
                                                     aModel.Tag = ETagType.Update;
                                                 }
                                                 aModel.LastUpdateTime = _UpdateTime;
-                                                ((IBasic)dalSeniorBooking).SetParameter(comUpdate, "uuid", aModel.UUID);
+                                                dalSeniorBooking.SetParameter(comUpdate, "uuid", aModel.UUID);
                                                 dalSeniorBooking.SetParameter(comUpdate, aModel, _UpdateColumns.ToArray());
                                                 dalSeniorBooking.ExecuteNonQuery(comUpdate);
 
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
                                                 // rule has the last word on the stored tag.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    ((IBasic)dalSeniorBooking).SetParameter(comResetTag, nameof(JW_SeniorBooking.UUID), aModel.UUID);
+                                                    dalSeniorBooking.SetParameter(comResetTag, nameof(JW_SeniorBooking.UUID), aModel.UUID);
                                                     dalSeniorBooking.ExecuteNonQuery(comResetTag);
                                                 }
                                                 #endregion

@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                                     ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag = ETagType.Update;
                                 }
                                 ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).LastUpdateTime = _UpdateTime;
-                                ((IBasic)bl).SetParameter(aUpdateCommand, "@Uuid", ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
+                                bl.SetParameter(aUpdateCommand, "@Uuid", ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
                                 // The UUID parameter is set first and the listed columns after it,
                                 // and the same command is reused for every row, so each row must
                                 // overwrite all of its parameters.
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
                                 // turned off in the configuration.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)bl).SetParameter(aDefaultTagCommand, nameof(JW_SeniorBooth.UUID), ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
+                                    bl.SetParameter(aDefaultTagCommand, nameof(JW_SeniorBooth.UUID), ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
                                     bl.ExecuteNonQuery(aDefaultTagCommand);
                                 }
 

@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 model.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)_SeniorCard).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                _SeniorCard.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 // Only _UpdateColumns are written; the key parameter set above
                                 // chooses the row.
                                 _SeniorCard.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                                 // The default tag command runs only when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)_SeniorCard).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                    _SeniorCard.SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     _SeniorCard.ExecuteNonQuery(tagCommand);
                                 }
 
@@ -346,14 +346,14 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    ((IBasic)_SeniorCard).SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                    _SeniorCard.SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     _SeniorCard.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                                     _SeniorCard.ExecuteNonQuery(saveCommand);
                                     // The tag command runs only on the update path, and there only
                                     // when IgnoreTagCheck is 0; inserted records never reach it.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)_SeniorCard).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                        _SeniorCard.SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                         _SeniorCard.ExecuteNonQuery(tagCommand);
                                     }
                                 }
@@ -540,12 +540,12 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    ((IBasic)_SeniorCard).SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                    _SeniorCard.SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     _SeniorCard.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                                     _SeniorCard.ExecuteNonQuery(saveCommand);
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)_SeniorCard).SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                        _SeniorCard.SetParameter(tagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                         _SeniorCard.ExecuteNonQuery(tagCommand);
                                     }
                                 }

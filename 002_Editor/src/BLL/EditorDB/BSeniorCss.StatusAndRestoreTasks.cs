@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                    BSeniorCss._SeniorCss.SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                     BSeniorCss._SeniorCss.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
                                     BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateComm);
 
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
                                     // EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        BSeniorCss._SeniorCss.SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                         BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by the row's GroupUUID, not by the
@@ -342,7 +342,7 @@ namespace Editor.BLL.EditorDB
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
 
-                                    ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                    BSeniorCss._SeniorCss.SetParameter(_UpdateComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                     BSeniorCss._SeniorCss.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
                                     BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateComm);
 
@@ -350,7 +350,7 @@ namespace Editor.BLL.EditorDB
                                     // unless EditorConfig.IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        BSeniorCss._SeniorCss.SetParameter(_UpdateTagComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                         BSeniorCss._SeniorCss.ExecuteNonQuery(_UpdateTagComm);
                                     }
                                     // The tree mark is keyed by GroupUUID, so the parent group's
@@ -630,12 +630,12 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.SeniorCss, _Model.UUID);
-                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_DelComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        BSeniorCss._SeniorCss.SetParameter(_DelComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                         BSeniorCss._SeniorCss.ExecuteNonQuery(_DelComm);
                                     }
                                     else
                                     {
-                                        ((IBasic)BSeniorCss._SeniorCss).SetParameter(_RestoreComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
+                                        BSeniorCss._SeniorCss.SetParameter(_RestoreComm, nameof(JW_SeniorCss.UUID), _Model.UUID);
                                         BSeniorCss._SeniorCss.ExecuteNonQuery(_RestoreComm);
                                     }
 

@@ -380,14 +380,14 @@ namespace Editor.BLL.EditorDB
                             if (__Model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, __Model.UUID);
-                                ((IBasic)iDal).SetParameter(__Delete, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
+                                iDal.SetParameter(__Delete, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
                                 iDal.ExecuteNonQuery(__Delete);
                             }
                             else
                             {
                                 __Model.Tag = ETagType.Delete;
                                 __Model.LastUpdateTime = DateTime.Now;
-                                ((IBasic)iDal).SetParameter(__Modify, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
+                                iDal.SetParameter(__Modify, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
                                 iDal.SetParameter(__Modify, __Model, __ModColumns);
                                 iDal.ExecuteNonQuery(__Modify);
                             }

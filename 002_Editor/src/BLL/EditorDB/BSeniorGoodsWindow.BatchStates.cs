@@ -177,14 +177,14 @@ public partial class BSeniorGoodsWindow
 						}
 					}
 					((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LastUpdateTime = _UpdateTime;
-					((IBasic)iDal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+					iDal.SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 					// Only the columns in _UpdateColumns are bound, so fields set on the model
 					// outside that list are not saved.
 					iDal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumns.ToArray());
 					iDal.ExecuteNonQuery(cmd2);
 					if (EditorConfig.IgnoreTagCheck == 0)
 					{
-						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+						iDal.SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 						iDal.ExecuteNonQuery(cmd3);
 					}
 					_TreeStatus.Add(EDataType.SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
@@ -362,14 +362,14 @@ public partial class BSeniorGoodsWindow
 						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag = ETagType.Update;
 					}
 					((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LastUpdateTime = _UpdateTime;
-					((IBasic)iDal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+					iDal.SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 					iDal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumn.ToArray());
 					iDal.ExecuteNonQuery(cmd2);
 					// When IgnoreTagCheck is 0, the default-tag command runs after the update for
 					// the same UUID, so it sees the newly written row.
 					if (EditorConfig.IgnoreTagCheck == 0)
 					{
-						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+						iDal.SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 						iDal.ExecuteNonQuery(cmd3);
 					}
 					// The group is marked as edited for the tree view; how repeated group ids are

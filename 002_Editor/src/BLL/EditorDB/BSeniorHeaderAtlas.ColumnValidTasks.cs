@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
 												}
 											}
 											mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
-											((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+											dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 											BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumns.ToArray());
 											dal.ExecuteNonQuery(updateCommand);
 											// The default-tag command runs once per written row
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
 											// skips it.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
-												((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+												dal.SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												dal.ExecuteNonQuery(defaultTagCommand);
 											}
 											// Records the row's group so its edit status can be
@@ -346,14 +346,14 @@ namespace Editor.BLL.EditorDB
 													mSeniorHeaderAtlas.Tag = ETagType.Update;
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
-												((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+												dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												// _UpdateColumn already holds the column list, and
 												// ToArray passes a copy of it to SetParameter.
 												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
 												dal.ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+													dal.SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 													dal.ExecuteNonQuery(defaultTagCommand);
 												}
 												_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);
@@ -510,12 +510,12 @@ namespace Editor.BLL.EditorDB
 													mSeniorHeaderAtlas.Tag = ETagType.Update;
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
-												((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+												dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
 												dal.ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+													dal.SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 													dal.ExecuteNonQuery(defaultTagCommand);
 												}
 												_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);

@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                     // bound through the GroupUUID parameter before it runs.
                     using (DbCommand conflictValidCommand = dal.GetConflictValidCommand(this.aConn, 0L))
                     {
-                        ((IBasic)dal).SetParameter(conflictValidCommand, nameof(JW_SeniorHolography.GroupUUID), (object)ParentUuid);
+                        dal.SetParameter(conflictValidCommand, nameof(JW_SeniorHolography.GroupUUID), (object)ParentUuid);
                         dal.ExecuteNonQuery(conflictValidCommand);
                     }
                 }
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                                 ((JW_SeniorHolography)seniorHolography).Tag = ETagType.Update;
                                             ((JW_SeniorHolography)seniorHolography).Pause = this.aData;
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
-                                            ((IBasic)dal).SetParameter(updateCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                            dal.SetParameter(updateCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
                                             // This must run after Tag, Pause and LastUpdateTime
                                             // are set, so that the update writes the new values.
                                             dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns);
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
                                             // is 0. Any other value skips it for every row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)dal).SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                                dal.SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
                                                 dal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // Records the parent group, so the tree can show that
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
-                                            ((IBasic)dal).SetParameter(updateCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                            dal.SetParameter(updateCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
                                             // Must come after LocalStatus, Tag, the column value
                                             // and LastUpdateTime are set, so the update writes all
                                             // of them.
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                                             // is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)dal).SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                                dal.SetParameter(defaultTagCommand, nameof(JW_SeniorHolography.UUID), (object)((JW_SeniorHolography)seniorHolography).UUID);
                                                 dal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             this._TreeStatus.Add(EDataType.SeniorHolography, ((JW_SeniorHolography)seniorHolography).GroupUUID);

@@ -220,14 +220,14 @@ namespace Editor.BLL.EditorDB
 													mseniorHotspotGuide.Tag = ETagType.Update;
 												}
 												mseniorHotspotGuide.LastUpdateTime = this._UpdateTime;
-												((IBasic)BSeniorHotspotGuide.IDB).SetParameter(updateCommand, "UUID", mseniorHotspotGuide.UUID);
+												BSeniorHotspotGuide.IDB.SetParameter(updateCommand, "UUID", mseniorHotspotGuide.UUID);
 												BSeniorHotspotGuide.IDB.SetParameter(updateCommand, mseniorHotspotGuide, this._UpdateColumns.ToArray());
 												BSeniorHotspotGuide.IDB.ExecuteNonQuery(updateCommand);
 												// The default-tag command runs per saved record
 												// unless IgnoreTagCheck is non-zero.
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)BSeniorHotspotGuide.IDB).SetParameter(defaultTagCommand, "UUID", mseniorHotspotGuide.UUID);
+													BSeniorHotspotGuide.IDB.SetParameter(defaultTagCommand, "UUID", mseniorHotspotGuide.UUID);
 													BSeniorHotspotGuide.IDB.ExecuteNonQuery(defaultTagCommand);
 												}
 												// The group is recorded so the tree view can refresh

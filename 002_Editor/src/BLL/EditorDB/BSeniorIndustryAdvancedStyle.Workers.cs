@@ -144,14 +144,14 @@ namespace Editor.BLL.EditorDB
                                         // Every row written by this worker gets the same
                                         // _UpdateTime, not the moment each row is saved.
                                         row.LastUpdateTime = _UpdateTime;
-                                        ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                        iBaseXDao.SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                         iBaseXDao.SetParameter(updateCmd, row, _UpdateColumns.ToArray());
                                         iBaseXDao.ExecuteNonQuery(updateCmd);
                                         // The extra tag command runs only when IgnoreTagCheck is
                                         // 0. Any other value leaves it to the update alone.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                            iBaseXDao.SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                             iBaseXDao.ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the row's group as edited so the group tree can
@@ -321,12 +321,12 @@ namespace Editor.BLL.EditorDB
                                         // so the tag and update time are always refreshed for
                                         // validated rows.
                                         row.LastUpdateTime = _UpdateTime;
-                                        ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                        iBaseXDao.SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                         iBaseXDao.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
                                         iBaseXDao.ExecuteNonQuery(updateCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                            iBaseXDao.SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                             iBaseXDao.ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the row's group as edited so the group tree shows
@@ -478,12 +478,12 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // All rows in the task share one timestamp.
                                         row.LastUpdateTime = _UpdateTime;
-                                        ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                        iBaseXDao.SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                         iBaseXDao.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
                                         iBaseXDao.ExecuteNonQuery(updateCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                            iBaseXDao.SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
                                             iBaseXDao.ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the group as edited so the tree can refresh it.

@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
                                 //新增的原数据 直接删除
                                 //网格的手动操作数据优先级最高 需要要清掉网格操作
                                 aGridAgent.Delete(EDataType.SeniorSubChain, aSource.UUID);
-                                ((IBasic)mData).SetParameter(aSourceDelete, nameof(JW_SeniorSubChain.UUID), (aSource.UUID));
+                                mData.SetParameter(aSourceDelete, nameof(JW_SeniorSubChain.UUID), (aSource.UUID));
                                 mData.ExecuteNonQuery(aSourceDelete);
                             }
                             else
@@ -115,7 +115,7 @@ namespace Editor.BLL.EditorDB
                                 aSource.Tag = ETagType.Delete;
                                 aSource.LastUpdateTime = DateTime.Now;
 
-                                ((IBasic)mData).SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
+                                mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                 mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
                                 mData.ExecuteNonQuery(aSourceUpdate);
                             }

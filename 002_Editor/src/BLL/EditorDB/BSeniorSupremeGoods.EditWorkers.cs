@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                             // its own write.
                             model.LastUpdateTime = _UpdateTime;
 
-                            ((IBasic)DAL).SetParameter(updateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                            DAL.SetParameter(updateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                             // The key parameter is set first, then the edited columns, on the same
                             // reused command.
                             DAL.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
                             // The tag command runs only when IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                ((IBasic)DAL).SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                DAL.SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 DAL.ExecuteNonQuery(tagCmd);
                             }
 
@@ -308,14 +308,14 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                ((IBasic)DAL).SetParameter(saveCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                DAL.SetParameter(saveCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 DAL.SetParameter(saveCmd, model, _UpdateColumns.ToArray());
                                 DAL.ExecuteNonQuery(saveCmd);
                                 // The tag command is reached only in update mode, and only when
                                 // IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)DAL).SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                    DAL.SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     DAL.ExecuteNonQuery(tagCmd);
                                 }
                             }
@@ -481,12 +481,12 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                ((IBasic)DAL).SetParameter(saveCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                DAL.SetParameter(saveCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 DAL.SetParameter(saveCmd, model, _UpdateColumns.ToArray());
                                 DAL.ExecuteNonQuery(saveCmd);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)DAL).SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                    DAL.SetParameter(tagCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                     DAL.ExecuteNonQuery(tagCmd);
                                 }
                             }

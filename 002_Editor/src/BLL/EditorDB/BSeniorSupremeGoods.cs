@@ -125,7 +125,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, aWheres, aValueColumn);
-                ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);
+                DAL.SetParameter(tComm, aValueColumn, aValue);
                 return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                     return 0;
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
-                ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);
+                DAL.SetParameter(tComm, aValueColumn, aValue);
                 return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
                     tWheres.Add(tWhere);
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
-                ((IBasic)DAL).SetParameter(tComm, aValueColumn, aValue);
+                DAL.SetParameter(tComm, aValueColumn, aValue);
                 return DAL.ExecuteNonQuery(tComm);
             }
             catch(System.Exception ex)

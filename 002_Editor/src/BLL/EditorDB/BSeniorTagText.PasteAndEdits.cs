@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                                             //网格索引
                                             aGridAgent.Delete(EDataType.SeniorTagText, RowData.UUID);
 
-                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdDelete, nameof(JW_SeniorTagText.UUID), RowData.UUID);
+                                            seniorTagTextDal.SetParameter(DBCmdDelete, nameof(JW_SeniorTagText.UUID), RowData.UUID);
                                             seniorTagTextDal.ExecuteNonQuery(DBCmdDelete);
                                         }
                                         else //其他的标记为复制
@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
                                             RowData.Tag = ETagType.Add;
                                             RowData.LastUpdateTime = DateTime.Now;
 
-                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdUpdate, nameof(JW_SeniorTagText.UUID), RowData.UUID);
+                                            seniorTagTextDal.SetParameter(DBCmdUpdate, nameof(JW_SeniorTagText.UUID), RowData.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUpdate, RowData, UpdateColumns);
                                             seniorTagTextDal.ExecuteNonQuery(DBCmdUpdate);
                                         }
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
                                             }
 
                                             //修改按钮
-                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
+                                            seniorTagTextDal.SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
                                             seniorTagTextDal.ExecuteNonQuery(DBCmdUp);
                                         }
@@ -936,7 +936,7 @@ namespace Editor.BLL.EditorDB
                                             }
 
                                             //修改按钮
-                                            ((IBasic)seniorTagTextDal).SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
+                                            seniorTagTextDal.SetParameter(DBCmdUp, nameof(JW_SeniorTagText.UUID), SeniorTagText.UUID);
                                             seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
                                             seniorTagTextDal.ExecuteNonQuery(DBCmdUp);
                                         }

@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
 														mSeniorTagText.Tag = ETagType.Update;
 													}
 													mSeniorTagText.LastUpdateTime = _UpdateTime;
-													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
 													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 													// The default-tag command runs only when
@@ -162,7 +162,7 @@ namespace Editor.BLL.EditorDB
 													// so that it sees the new values.
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
+														BSeniorTagText.seniorTagTextDal.SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
 														BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(defaultTagCommand);
 													}
 													// Marks the row's group in the tree as edited.
@@ -347,12 +347,12 @@ namespace Editor.BLL.EditorDB
 												}
 												else
 												{
-													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
 													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
+														BSeniorTagText.seniorTagTextDal.SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
 														BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(defaultTagCommand);
 													}
 												}
@@ -524,12 +524,12 @@ namespace Editor.BLL.EditorDB
 												}
 												else
 												{
-													((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
 													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
 													BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														((IBasic)BSeniorTagText.seniorTagTextDal).SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
+														BSeniorTagText.seniorTagTextDal.SetParameter(defaultTagCommand, "UUID", mSeniorTagText.UUID);
 														BSeniorTagText.seniorTagTextDal.ExecuteNonQuery(defaultTagCommand);
 													}
 												}

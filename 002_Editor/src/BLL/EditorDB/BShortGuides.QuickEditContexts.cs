@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
                                 // the whole task.
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
+                                shortGuidesDal.SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 // The UUID parameter is set separately from the column values
                                 // because the update is keyed on UUID.
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumns.ToArray());
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                                 // that is, when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
+                                    shortGuidesDal.SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                     shortGuidesDal.ExecuteNonQuery(aTagComm);
                                 }
                                 _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
+                                shortGuidesDal.SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 // _UpdateColumn decides which columns the update writes; it must
                                 // match the columns the command was built with on the line above.
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumn.ToArray());
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
+                                    shortGuidesDal.SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                     shortGuidesDal.ExecuteNonQuery(aTagComm);
                                 }
                                 _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
@@ -459,13 +459,13 @@ namespace Editor.BLL.EditorDB
                                 }
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
+                                shortGuidesDal.SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumn.ToArray());
                                 shortGuidesDal.ExecuteNonQuery(aUpdateComm);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
+                                    shortGuidesDal.SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                     shortGuidesDal.ExecuteNonQuery(aTagComm);
                                 }
                                 _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);

@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            ((IBasic)windowsDal).SetParameter(_DBWriteCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
+                                            windowsDal.SetParameter(_DBWriteCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBWriteCommand, _Row, _UpdateColumns.ToArray());
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
+                                                windowsDal.SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                                 windowsDal.ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
                                         }
@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            ((IBasic)windowsDal).SetParameter(_DBWriteCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
+                                            windowsDal.SetParameter(_DBWriteCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBWriteCommand, _Row, _UpdateColumns.ToArray());
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
+                                                windowsDal.SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                                 windowsDal.ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
                                         }
@@ -600,7 +600,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             _Row.LastUpdateTime = _UpdateTime;
 
-                                            ((IBasic)windowsDal).SetParameter(_DBUpdateCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
+                                            windowsDal.SetParameter(_DBUpdateCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBUpdateCommand, _Row, _UpdateColumns.ToArray());
@@ -610,7 +610,7 @@ namespace Editor.BLL.EditorDB
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
+                                                windowsDal.SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                                 windowsDal.ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
 

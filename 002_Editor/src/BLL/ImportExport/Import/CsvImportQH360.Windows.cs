@@ -313,14 +313,14 @@ namespace Editor.BLL.ImportExport.Import
 				// The UUID is recorded before the write, so it stays in the set even if the write
 				// throws.
 				updatedWindowUuids.Add(window.UUID);
-				((IBasic)DalFactory.EditorDB.Windows).SetParameter(dbCommand, StringTable.StringTable.Get(27442), window.UUID);
+				DalFactory.EditorDB.Windows.SetParameter(dbCommand, StringTable.StringTable.Get(27442), window.UUID);
 				DalFactory.EditorDB.Windows.SetParameter(dbCommand, window, updatePredicate._UpdateColumns.ToArray());
 				DalFactory.EditorDB.Windows.ExecuteNonQuery(dbCommand);
 				// The tag statement runs only when tag checking is not disabled, and always after
 				// the row update, so it sees the values just written.
 				if (EditorConfig.IgnoreTagCheck == 0)
 				{
-					((IBasic)DalFactory.EditorDB.Windows).SetParameter(tagCommand, StringTable.StringTable.Get(27442), window.UUID);
+					DalFactory.EditorDB.Windows.SetParameter(tagCommand, StringTable.StringTable.Get(27442), window.UUID);
 					DalFactory.EditorDB.Windows.ExecuteNonQuery(tagCommand);
 				}
 				treeEditStatusFactory.Add(EDataType.Windows, group.UUID);

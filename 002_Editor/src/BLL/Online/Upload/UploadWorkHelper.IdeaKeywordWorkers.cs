@@ -176,7 +176,7 @@ namespace Editor.BLL.Online.Upload
                         model.OnlineStatus = model.Pause == EPause.enable ? EOnlineStatus.Idea_Effective : EOnlineStatus.Idea_Pause;
                     }
 
-                    ((IBasic)DalFactory.EditorDB.Idea).SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
+                    DalFactory.EditorDB.Idea.SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
                     // One prepared command is reused for all rows. The UUID key and the status
                     // column are set again on each row before it runs.
                     DalFactory.EditorDB.Idea.SetParameter(Commm, model, _UpdateColumns);
@@ -414,7 +414,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         model.OnlineStatus = model.Pause == EPause.enable ? EOnlineStatus.Keyword_Effective : EOnlineStatus.Keyword_Pause;
 
-                        ((IBasic)DalFactory.EditorDB.Keyword).SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
+                        DalFactory.EditorDB.Keyword.SetParameter(Commm, StringTable.StringTable.GetString(27442), model.UUID);
                         DalFactory.EditorDB.Keyword.SetParameter(Commm, model, _UpdateColumns);
                         DalFactory.EditorDB.Keyword.ExecuteNonQuery(Commm);
                     }

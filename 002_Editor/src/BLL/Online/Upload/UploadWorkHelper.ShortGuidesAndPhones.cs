@@ -186,10 +186,10 @@ namespace Editor.BLL.Online.Upload
                 // and own IDs. Later uploads can then refer to this entry by its server IDs.
                 foreach (UploadWorkSuccessItem item in d.Items)
                 {
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51934), item.PlanID);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51916), item.GroupID);
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51908), item.ID);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51934), item.PlanID);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51916), item.GroupID);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51908), item.ID);
                     DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
                 }
                 // The method returns true only after every row has been written. An exception
@@ -236,7 +236,7 @@ namespace Editor.BLL.Online.Upload
 
                 foreach (UploadWorkSuccessItem item in d.Items)
                 {
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
                     DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
                 }
 
@@ -277,7 +277,7 @@ namespace Editor.BLL.Online.Upload
                 }
                 foreach (UploadWorkSuccessItem item in d.Items)
                 {
-                    ((IBasic)DalFactory.EditorDB.ShortGuides).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
+                    DalFactory.EditorDB.ShortGuides.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
                     DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(cmd);
                 }
 
@@ -849,10 +849,10 @@ namespace Editor.BLL.Online.Upload
                 // UUID with the server plan, group and item IDs.
                 foreach (UploadWorkSuccessItem item in d.Items)
                 {
-                    ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
-                    ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51934), item.PlanID);
-                    ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51916), item.GroupID);
-                    ((IBasic)DalFactory.EditorDB.Phone).SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51908), item.ID);
+                    DalFactory.EditorDB.Phone.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(27442), item.UUID);
+                    DalFactory.EditorDB.Phone.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51934), item.PlanID);
+                    DalFactory.EditorDB.Phone.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51916), item.GroupID);
+                    DalFactory.EditorDB.Phone.SetParameter(cmd, StringTable.StringTable.dFpVGWpYY4(51908), item.ID);
                     DalFactory.EditorDB.Phone.ExecuteNonQuery(cmd);
                 }
                 return true;
