@@ -11,9 +11,9 @@ using System.Text.RegularExpressions;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// What BSeniorAndroidMulti.7 reads and no piece that builds declares: the sort of app-library links by slot
-    /// (IndexFilters.Instance.CompareIndex), declared once here; the URL-edit worker UrlEditWorker's state (.8 declares those
-    /// of the other workers), and the row steps .8 and .9 call and no piece holds: URLEditFun (URLEditModel),
+    /// What BSeniorAndroidMulti.AppLibTasks reads and no piece that builds declares: the sort of app-library links by slot
+    /// (IndexFilters.Instance.CompareIndex), declared once here; the URL-edit worker UrlEditWorker's state (.EditWorkers declares those
+    /// of the other workers), and the row steps .EditWorkers and .WordEditWorkers call and no piece holds: URLEditFun (URLEditModel),
     /// ImageEditFun, the word replace (IsReplaceWordTarget), insert (IsEditTarget) and delete
     /// (IsDeleteWordTarget), each on the named text or address columns, an address through the URL-aware edit.
     /// </summary>
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
             });
         }
 
-        /// <summary>Clears the named columns (a word delete empties the column, as BSeniorArticleDetail.6's).</summary>
+        /// <summary>Clears the named columns (a word delete empties the column, as BSeniorArticleDetail.WordInsertDelete's).</summary>
         private static bool IsDeleteWordTarget(MSeniorAndroidMulti aSource, WordDeleteEditModel aModel)
         {
             return EditColumns(aSource, aModel.Coloums, EditTextColumns, false, (c, v) => string.Empty);

@@ -14,7 +14,7 @@ namespace Editor.BLL.EditorDB
     {
         /// <summary>
         /// 批量增加/删除追踪参数 (the calls of the batch tracking commands): the per-batch steps are the first commit's
-        /// (BSeniorAndroidMultiSupremacy.18: AddTrackParaTask.ProcessBatch adds, DelTrackParaTask.ProcessBatch removes, each re-checks the edited columns into
+        /// (BSeniorAndroidMultiSupremacy.BatchWorkers: AddTrackParaTask.ProcessBatch adds, DelTrackParaTask.ProcessBatch removes, each re-checks the edited columns into
         /// LocalStatus); what no piece holds is written here: the state AddTrackParaTask reads, the row steps it and DelTrackParaTask call
         /// (AddTrackParaToColumns, RemoveTrackParaFromColumns) and the two entries that set the state up and hand each batch
         /// of EditorConfig.TaskCount rows to it in one transaction. Columns: the kind's address columns.

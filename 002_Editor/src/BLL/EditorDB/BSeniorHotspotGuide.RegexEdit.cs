@@ -8,7 +8,7 @@ using Editor.Domain.Error;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of BSeniorHotspotGuide.18's RegexEditTask, which no piece declares: the
+    /// The state of BSeniorHotspotGuide.WordEditTasks's RegexEditTask, which no piece declares: the
     /// run's fields, as its WordInsertEditTask/WordDeleteEditTask hold them, and its context `_Context` (as
     /// WordInsertEditContext, over the word-replace settings; _ReplaceStatusMatch/_ClearStatusMatch cache the status predicates IsReplacedColumn/IsClearedColumn).
     /// </summary>

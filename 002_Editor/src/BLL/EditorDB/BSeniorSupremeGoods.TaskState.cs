@@ -6,9 +6,9 @@ using Editor.Domain.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The state of the URL batch worker URLEditBatch (BSeniorSupremeGoods.15), which URLEdit (.9) sets and no
-    /// piece declares: declared once, as URLEditBatch reads it, with its scope URLEditScope (the name .9 gives
-    /// it); the scope's two status filters are those of .15's WordReplaceContext.
+    /// The state of the URL batch worker URLEditBatch (BSeniorSupremeGoods.EditWorkers), which URLEdit (.PasteAndEdits) sets and no
+    /// piece declares: declared once, as URLEditBatch reads it, with its scope URLEditScope (the name .PasteAndEdits gives
+    /// it); the scope's two status filters are those of .EditWorkers's WordReplaceContext.
     /// </summary>
     public partial class BSeniorSupremeGoods
     {
