@@ -409,7 +409,7 @@ namespace Editor.DalSQLite.EditorDB
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
         // The union and full selects that BSeniorAndroidMultiSupremacy's grid and list reads call (PName, PPause,
-        // PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus and the R* sums); .AddDefaults's join other columns and stay under #if.
+        // PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus and the R* sums); DSeniorAndroidMultiSupremacy.ChecksAndQueries's join other columns and stay under #if.
         private static string TableColumnList(SqlColumn[] aColumns)
         {
             if (aColumns == null || aColumns.Length == 0)

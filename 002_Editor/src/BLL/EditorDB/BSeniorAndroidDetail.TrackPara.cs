@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
     /// TrackURL hands each batch of UUIDs to, and the two UpdateTrackPara steps (TrackLocalStatus,
     /// ConvTrackPara): the tracking parameter removed from, then (conversion on) the conversion parameter
     /// added to, each named address column, as BSeniorCard.TrackPara. Also 批量增加/删除追踪参数 (AddTrackPara,
-    /// DelTrackPara), which 001's BatchTrackPara calls: the first commit's (.AddRestoreDelete, .Paste) are written for another
+    /// DelTrackPara), which 001's BatchTrackPara calls: the first commit's (BSeniorAndroidDetail.QueriesChecksEdits, BSeniorAndroidDetail.TrackParaAddDelete) are written for another
     /// model's columns (under #if), so they run over TrackParaEdit, as BSeniorBanner.TrackPara.
     /// </summary>
     public partial class BSeniorAndroidDetail

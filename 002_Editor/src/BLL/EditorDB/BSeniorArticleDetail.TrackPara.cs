@@ -34,8 +34,8 @@ namespace Editor.BLL.EditorDB
             return _Result;
         }
         /// <summary>
-        /// The account tracking check's row step that CheckPara (piece .ParentPaste) calls: the first commit's
-        /// ConvCPSAllArtical (piece .PasteUrlReplace) appends the parameter to each named address column; true when one changed.
+        /// The account tracking check's row step that CheckPara (piece BSeniorArticleDetail.ImageAndTrackUrl) calls: the first commit's
+        /// ConvCPSAllArtical (piece BSeniorArticleDetail.DataAccess) appends the parameter to each named address column; true when one changed.
         /// </summary>
         private static bool CheckPara(MSeniorArticleDetail aModel, string aDefaultXLPara, List<string> aListEditPara)
         {

@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// The two steps of UpdateTrackPara (piece .TrackUrlAndPara): _SetTrackColumns removes the tracking parameter from
     /// each address column named (no piece holds it; in the form of the tag abstract's, BSeniorTagAbstract.TrackPara),
-    /// _SetConvPara adds the conversion parameter to each through the first commit's row step _FixedPara (.Reader).
+    /// _SetConvPara adds the conversion parameter to each through the first commit's row step _FixedPara (BSeniorBanner.TrackUrlAndPara).
     /// </summary>
     public partial class BSeniorBanner
     {

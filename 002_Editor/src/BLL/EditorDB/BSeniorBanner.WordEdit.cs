@@ -13,8 +13,8 @@ namespace Editor.BLL.EditorDB
     /// SeniorBanner: the entries that create .WordEditWorkers's batch workers, which no piece holds, in the form of the other
     /// components' word edits (BSeniorGoodsWindow.CommonImageTrack's WordCommon: one transaction, batches of TaskCount, the grid
     /// backups committed when asked, the tree status after): 批量删除 (DeleteEditTask, each listed column emptied)
-    /// and 统一修改 (CommonEditTask, .Reader's _WordEditFun); DeleteEditWorker's state (its Run repeats DeleteEditTask.Run) and the
-    /// row step validDelete, which .PasteUrlEdit reads and no piece declares.
+    /// and 统一修改 (CommonEditTask, BSeniorBanner.TrackUrlAndPara's _WordEditFun); DeleteEditWorker's state (its Run repeats DeleteEditTask.Run) and the
+    /// row step validDelete, which BSeniorBanner.WordEditWorkers reads and no piece declares.
     /// </summary>
     public partial class BSeniorBanner
     {

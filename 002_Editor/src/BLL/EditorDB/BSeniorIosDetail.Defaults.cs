@@ -14,7 +14,7 @@ namespace Editor.BLL.EditorDB
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara that
     /// BSeniorIosDetail.ImageTrackCheck calls (the first commit's four-argument ToValid stands guarded in
     /// BSeniorIosDetail.ValidPauseDefault, written for columns the model lacks; its two-argument form calls this one); the
-    /// removal follows BLists' CleanUrlsInColumns, the addition is .CommonEditTrackUrl's CheckURLField.
+    /// removal follows BLists' CleanUrlsInColumns, the addition is BSeniorIosDetail.ImageTrackCheck's CheckURLField.
     /// </summary>
     public partial class BSeniorIosDetail
     {

@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// The column checks (the first commit's, in .QueriesAndValidation, are over Name/ReferSource columns the table lacks) and the
     /// two tracking-parameter steps of UpdateTrackPara that BSeniorPanorama.CheckPara calls: the removal, which no piece holds
-    /// (as BLists' CleanUrlsInColumns), and the addition, the first commit's Replace (.ParentPaste).
+    /// (as BLists' CleanUrlsInColumns), and the addition, the first commit's Replace (BSeniorPanorama.CheckPara).
     /// </summary>
     public partial class BSeniorPanorama
     {

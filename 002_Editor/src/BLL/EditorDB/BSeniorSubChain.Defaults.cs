@@ -14,7 +14,7 @@ namespace Editor.BLL.EditorDB
     /// The column checks and the two tracking-parameter steps of UpdateTrackPara
     /// that BSeniorSubChain.CheckPara and .ReAddAndCopy call; BSeniorSubChain.ValidationAndEdits holds SetAddDefault and ToValid(aKey, aItem);
     /// its 4-argument ToValid, written for columns the model lacks, is guarded there; the removal step follows BLists'
-    /// CleanUrlsInColumns (no piece holds it), the addition is the first commit's ModyfiyUrl (.WordInsertDelete).
+    /// CleanUrlsInColumns (no piece holds it), the addition is the first commit's ModyfiyUrl (BSeniorSubChain.CheckPara).
     /// </summary>
     public partial class BSeniorSubChain
     {

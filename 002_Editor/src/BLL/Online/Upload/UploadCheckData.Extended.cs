@@ -222,7 +222,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of .QueriesAndChecks/.ToApiAndEdits (UploadCheckData.Main.cs)
+#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of UploadCheckData.ListAndLinkCheckers/UploadCheckData.PhoneAndIdeaCheckers (UploadCheckData.Main.cs)
         private void LoadShortGuideRows(List<SqlWhere> lstWhere)
         {
             try
@@ -391,7 +391,7 @@ namespace Editor.BLL.Online.Upload
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of .QueriesAndValidation/.ToApi (UploadCheckData.Main.cs)
+#if UPLOADCHECKDATA_ACCOUNTID // written for the AccountId/CreativeId columns and the account, plan and group id lists (UploadCheckDataPlanGroupAccount) that no part holds; the rows are checked by the state classes of UploadCheckData.ListAndLinkCheckers/UploadCheckData.PhoneAndIdeaCheckers (UploadCheckData.Main.cs)
         private void LoadPhoneRows(List<SqlWhere> lstWhere)
         {
             try
