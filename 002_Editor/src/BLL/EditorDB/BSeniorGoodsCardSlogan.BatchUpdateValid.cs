@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
                         // The select is limited to the UUIDs in this batch, so each record is
                         // visited by exactly one batch.
-                        SqlWhere _Where6 = EditorFactory.JW_SeniorGoodsCardSlogan.GetWhereContain((ESqlConnectionSign)1, ((BusinessDbContext)DBContext.Instance.BusinessContext).JW_SeniorGoodsCardSlogan.UUID, taskUuid);
+                        SqlWhere _Where6 = EditorFactory.JW_SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.And, ((BusinessDbContext)DBContext.Instance.BusinessContext).JW_SeniorGoodsCardSlogan.UUID, taskUuid);
                         _Wheres.Add(_Where6);
                         using (DbCommand select = EditorFactory.JW_SeniorGoodsCardSlogan.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                         {
@@ -446,7 +446,7 @@ namespace Editor.BLL.EditorDB
                         if (aCommand.IsCancel || _TaskResult == false) { return; }
 
                         var _Wheres = new List<SqlWhere>();
-                        var _Where2 = EditorFactory.JW_SeniorGoodsCardSlogan.GetWhereContain((ESqlConnectionSign)1,
+                        var _Where2 = EditorFactory.JW_SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.And,
                             ((BusinessDbContext)DBContext.Instance.BusinessContext).JW_SeniorGoodsCardSlogan.UUID, taskUuid);
                         _Wheres.Add(_Where2);
                         using (var select = EditorFactory.JW_SeniorGoodsCardSlogan.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null,
