@@ -204,8 +204,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(")");
 			sb.Append(";");
 
-		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
-		    return comm;
+		    return new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
         }
 
 
@@ -335,8 +334,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(")");
 			sb.Append(";");
 
-		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
-		    return comm;
+		    return new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

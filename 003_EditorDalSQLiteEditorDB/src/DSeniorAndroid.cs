@@ -22,8 +22,7 @@ namespace Editor.DalSQLite.EditorDB {
             // Null or empty column lists still return a command with no parameters rather than
             // null, so callers can dispose it the same way in both cases.
             if (aColumns == null || aColumns.Length == 0) {
-                var lCmd = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = $@"{null}"};
-                return lCmd;
+                return new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = $@"{null}"};
             }
 
             var lSql = new StringBuilder();

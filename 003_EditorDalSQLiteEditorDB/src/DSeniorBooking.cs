@@ -133,8 +133,7 @@ namespace Editor.DalSQLite.EditorDB
             // The cast requires the connection to be a SQLiteConnection; any other DbConnection
             // throws InvalidCastException here, before any SQL runs. A null connection passes the
             // cast and is left unset on the command.
-            var lvCmd = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = lvSqlStr.ToString()};
-            return lvCmd;
+            return new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = lvSqlStr.ToString()};
         }
         #endregion
 

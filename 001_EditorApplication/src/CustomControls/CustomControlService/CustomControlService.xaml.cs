@@ -107,8 +107,7 @@ namespace Editor.Application.CustomControls.CustomControlService
             try
             {
                 // Only absolute addresses are accepted; anything else is logged and returns null.
-                BitmapImage bmpSource = new BitmapImage(new Uri(aURL, System.UriKind.Absolute));
-                return bmpSource;
+                return new BitmapImage(new Uri(aURL, System.UriKind.Absolute));
             }
             catch (Exception ex)
             {

@@ -72,8 +72,7 @@ namespace Editor.Application.CustomControls.CustomControlStyle
             {
                 // Only absolute addresses are accepted; a relative or malformed one throws, is
                 // logged, and yields null.
-                BitmapImage bmpSource = new BitmapImage(new Uri(aURL, System.UriKind.Absolute));
-                return bmpSource;
+                return new BitmapImage(new Uri(aURL, System.UriKind.Absolute));
             }
             catch (Exception ex)
             {

@@ -95,8 +95,7 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSubChain
         {
             try
             {
-                BitmapImage image = new BitmapImage(new Uri(aURL, UriKind.Absolute));
-                return image;
+                return new BitmapImage(new Uri(aURL, UriKind.Absolute));
             }
             catch (Exception ex)
             {

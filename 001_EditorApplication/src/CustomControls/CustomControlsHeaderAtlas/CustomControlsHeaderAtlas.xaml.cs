@@ -81,8 +81,7 @@ namespace Editor.Application.CustomControls.CustomControlsHeaderAtlas
         {
             try
             {
-                BitmapImage image = new BitmapImage(new Uri(aURL, UriKind.Absolute));
-                return image;
+                return new BitmapImage(new Uri(aURL, UriKind.Absolute));
             }
             catch (Exception ex)
             {

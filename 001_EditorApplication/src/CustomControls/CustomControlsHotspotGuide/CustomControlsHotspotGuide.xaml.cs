@@ -91,8 +91,7 @@ namespace Editor.Application.CustomControls.CustomControlsHotspotGuide
         {
             try
             {
-                BitmapImage image = new BitmapImage(new Uri(aURL, UriKind.Absolute));
-                return image;
+                return new BitmapImage(new Uri(aURL, UriKind.Absolute));
             }
             catch (Exception ex)
             {

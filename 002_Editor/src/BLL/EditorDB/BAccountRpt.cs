@@ -111,8 +111,7 @@ try
 {
 var _Comm = Dal.GetDeleteCommand(aConn, aWheres);
 // Returns the affected-row count, or -1 on failure, so 0 means nothing matched.
-int _Val = Dal.ExecuteNonQuery(_Comm);
-return _Val;
+return Dal.ExecuteNonQuery(_Comm);
 }
 catch (Exception e)
 {
@@ -175,8 +174,7 @@ try
 // Single-column form: one value is bound once, and the count of affected rows is returned.
 var _Comm = Dal.GetUpdateCommand(aConn, aWheres, aValueColumn);
 Dal.SetParameter(_Comm, aValueColumn, aValue);
-int _Val = Dal.ExecuteNonQuery(_Comm);
-return _Val;
+return Dal.ExecuteNonQuery(_Comm);
 }
 catch (Exception e)
 {

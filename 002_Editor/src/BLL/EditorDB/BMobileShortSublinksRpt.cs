@@ -125,8 +125,7 @@ namespace Editor.BLL.EditorDB
                 // The whole delete is one statement built from the Where list, and the result is
                 // the number of rows it removed.
                 DbCommand comm = IDal.GetDeleteCommand(aConn, aWheres);
-                int result = IDal.ExecuteNonQuery(comm);
-                return result;
+                return IDal.ExecuteNonQuery(comm);
             }
             catch (Exception E)
             {

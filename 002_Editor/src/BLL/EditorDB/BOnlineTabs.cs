@@ -101,8 +101,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = _Dal.GetDeleteCommand(aConn, aWheres);
-                int _Result = _Dal.ExecuteNonQuery(_Comm);
-                return _Result;
+                return _Dal.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -318,8 +317,7 @@ namespace Editor.BLL.EditorDB
                     ColumnName = Editor.Domain.GlobalTag.Count
                 }); ;
                 // An exception also gives 0, so a failed count looks the same as an empty table.
-                int _Result = MyConvert.ToInt(_Dal.ExecuteScalar(_Comm));
-                return _Result;
+                return MyConvert.ToInt(_Dal.ExecuteScalar(_Comm));
             }
             catch (Exception ex)
             {
@@ -379,8 +377,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = _Dal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                object _Obj = _Dal.ExecuteScalar(_Comm);
-                return _Obj;
+                return _Dal.ExecuteScalar(_Comm);
             }
             catch (Exception ex)
             {

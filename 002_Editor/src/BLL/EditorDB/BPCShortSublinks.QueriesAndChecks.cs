@@ -222,8 +222,7 @@ namespace Editor.BLL.EditorDB
         public static bool NeedRepeat(List<string> aColumns)
         {
             // This always returns false, whatever columns are passed.
-            bool returnValue = false;
-            return returnValue;
+            return false;
         }
 
         /// <summary>

@@ -81,8 +81,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var DeleteCommand = phoneAccess.GetDeleteCommand(aConn, aWheres);
-                var lResult = phoneAccess.ExecuteNonQuery(DeleteCommand);
-                return lResult;
+                return phoneAccess.ExecuteNonQuery(DeleteCommand);
             }
             catch (Exception e)
             {
@@ -124,8 +123,7 @@ namespace Editor.BLL.EditorDB
             {
                 var UpdateCommand = phoneAccess.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 phoneAccess.SetParameter(UpdateCommand, aValueColumn, aValue);
-                var lResult = phoneAccess.ExecuteNonQuery(UpdateCommand);
-                return lResult;
+                return phoneAccess.ExecuteNonQuery(UpdateCommand);
             }
             catch (Exception e)
             {
@@ -164,8 +162,7 @@ namespace Editor.BLL.EditorDB
                 }
                 var UpdateCommand = phoneAccess.GetUpdateCommand(aConn, lSqlWheres, aValueColumn);
                 phoneAccess.SetParameter(UpdateCommand, aValueColumn, aValue);
-                var lResult = phoneAccess.ExecuteNonQuery(UpdateCommand);
-                return lResult;
+                return phoneAccess.ExecuteNonQuery(UpdateCommand);
             }
             catch (Exception e)
             {
@@ -187,8 +184,7 @@ namespace Editor.BLL.EditorDB
                 lSqlWheres.Add(FiledWhere);
                 var UpdateCommand = phoneAccess.GetUpdateCommand(aConn, lSqlWheres, aValueColumn);
                 phoneAccess.SetParameter(UpdateCommand, aValueColumn, aValue);
-                var lResult = phoneAccess.ExecuteNonQuery(UpdateCommand);
-                return lResult;
+                return phoneAccess.ExecuteNonQuery(UpdateCommand);
             }
             catch (Exception e)
             {
@@ -250,8 +246,7 @@ namespace Editor.BLL.EditorDB
                 };
                 var SelectCommand = phoneAccess.GetSelectCommand(aConn, aWheres, null, null, lColumns);
                 // The scalar result of Count(*) is converted to int.
-                var row = Pro.Common.MyConvert.ToInt(phoneAccess.ExecuteScalar(SelectCommand));
-                return row;
+                return Pro.Common.MyConvert.ToInt(phoneAccess.ExecuteScalar(SelectCommand));
             }
             catch (Exception e)
             {

@@ -756,8 +756,7 @@ namespace Editor.BLL.EditorDB
         public static bool NeedRepeat(List<string> aColumns)
         {
             // This always returns false, so duplicate checking never runs for this table.
-            bool rNeed = false;
-            return rNeed;
+            return false;
         }
         /// <summary>
         /// 重复部分的默认值处理

@@ -98,8 +98,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand lCommand = fDal.GetDeleteCommand(aConn, aWheres);
                 // The affected-row count is returned directly. On failure the result is -1, so 0
                 // still means nothing matched.
-                int RetCode = fDal.ExecuteNonQuery(lCommand);
-                return RetCode;
+                return fDal.ExecuteNonQuery(lCommand);
             }
             catch (Exception lEx)
             {
@@ -159,8 +158,7 @@ namespace Editor.BLL.EditorDB
                 // This avoids mapping a whole entity.
                 DbCommand lCommand = fDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 fDal.SetParameter(lCommand, aValueColumn, aValue);
-                int lAffected = fDal.ExecuteNonQuery(lCommand);
-                return lAffected;
+                return fDal.ExecuteNonQuery(lCommand);
             }
             catch (Exception lEx)
             {
@@ -205,8 +203,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand lCommand = fDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 fDal.SetParameter(lCommand, aValueColumn, aValue);
-                int lAffected = fDal.ExecuteNonQuery(lCommand);
-                return lAffected;
+                return fDal.ExecuteNonQuery(lCommand);
             }
             catch (Exception lEx)
             {
@@ -236,8 +233,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand lCommand = fDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 fDal.SetParameter(lCommand, aValueColumn, aValue);
-                int lAffected = fDal.ExecuteNonQuery(lCommand);
-                return lAffected;
+                return fDal.ExecuteNonQuery(lCommand);
             }
             catch (Exception lEx)
             {

@@ -558,8 +558,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper dbHelper = new DBHelper(aKey);
-                MSeniorAndroidMulti model = GetByIndex(dbHelper.Conn, aUUID, aColumns);
-                return model;
+                return GetByIndex(dbHelper.Conn, aUUID, aColumns);
             }
             catch (Exception ex)
             {

@@ -29,8 +29,7 @@ namespace Editor.BLL.EditorDB
       {
         if (aComm.IsCancel)
         {
-          var _key = false;
-          return _key;
+          return false;
         }
         var _Sdbhelper = new DBHelper(aSourceKey);
         var _Tdbhelper = new DBHelper(aTargetKey);
@@ -51,8 +50,7 @@ namespace Editor.BLL.EditorDB
               {
                 if (aComm.IsCancel)
                 {
-                  var _key = false;
-                  return _key;
+                  return false;
                 }
                 var _M = new MSeniorAndroidMultiSupremacy();
                 ReaderToModel(_reader, _M, null);
@@ -134,8 +132,7 @@ namespace Editor.BLL.EditorDB
 
         if (aComm.IsCancel)
         {
-          var _key = false;
-          return _key;
+          return false;
         }
 
         // The duplicate check is skipped when IgnoreRepeatCheck is non-zero or when the source
@@ -146,15 +143,13 @@ namespace Editor.BLL.EditorDB
         }
 
         {
-          var _key = true;
-          return _key;
+          return true;
         }
       }
       catch (Exception e)
       {
         LogContext.GetLogger().Print.Error(e);
-        var _key = false;
-        return _key;
+        return false;
       }
     }
 

@@ -764,8 +764,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _DelCommand = ddataaccess.GetDeleteCommand(aConn, aWheres);
-                int _Result = ddataaccess.ExecuteNonQuery(_DelCommand);
-                return _Result;
+                return ddataaccess.ExecuteNonQuery(_DelCommand);
             }
             catch (Exception _Error)
             {

@@ -431,8 +431,7 @@ namespace Editor.BLL.EditorDB
             {
                 DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 dalSeniorBooking.SetParameter(comm, aValueColumn, aValue);
-                int result = dalSeniorBooking.ExecuteNonQuery(comm);
-                return result;
+                return dalSeniorBooking.ExecuteNonQuery(comm);
             }
             catch (Exception ex)
             {
@@ -474,8 +473,7 @@ namespace Editor.BLL.EditorDB
 
                 DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, wheres, aValueColumn);
                 dalSeniorBooking.SetParameter(comm, aValueColumn, aValue);
-                int result = dalSeniorBooking.ExecuteNonQuery(comm);
-                return result;
+                return dalSeniorBooking.ExecuteNonQuery(comm);
             }
             catch (Exception ex)
             {
@@ -502,8 +500,7 @@ namespace Editor.BLL.EditorDB
 
                 DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, wheres, aValueColumn);
                 dalSeniorBooking.SetParameter(comm, aValueColumn, aValue);
-                int result = dalSeniorBooking.ExecuteNonQuery(comm);
-                return result;
+                return dalSeniorBooking.ExecuteNonQuery(comm);
             }
             catch (Exception ex)
             {
@@ -642,8 +639,7 @@ namespace Editor.BLL.EditorDB
                                     (
                                         aConn, aWheres, aSorts, aGroups, aColumns
                                     );
-                object result = dalSeniorBooking.ExecuteScalar(comm);
-                return result;
+                return dalSeniorBooking.ExecuteScalar(comm);
             }
             catch (Exception ex)
             {

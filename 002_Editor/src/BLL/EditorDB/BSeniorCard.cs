@@ -134,8 +134,7 @@ namespace Editor.BLL.EditorDB {
                 // aWheres.
                 DbCommand vComm = _SeniorCard.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 _SeniorCard.SetParameter(vComm, aValueColumn, aValue);
-                int vRes = _SeniorCard.ExecuteNonQuery(vComm);
-                return vRes;
+                return _SeniorCard.ExecuteNonQuery(vComm);
             } catch (Exception vE) {
                 LogContext.GetLogger().Print.Error(vE);
                 return -1;
@@ -166,8 +165,7 @@ namespace Editor.BLL.EditorDB {
 
                 DbCommand vComm = _SeniorCard.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
                 _SeniorCard.SetParameter(vComm, aValueColumn, aValue);
-                int vRes = _SeniorCard.ExecuteNonQuery(vComm);
-                return vRes;
+                return _SeniorCard.ExecuteNonQuery(vComm);
             } catch (Exception vE) {
                 LogContext.GetLogger().Print.Error(vE);
                 return -1;
@@ -188,8 +186,7 @@ namespace Editor.BLL.EditorDB {
 
                 DbCommand vComm = _SeniorCard.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
                 _SeniorCard.SetParameter(vComm, aValueColumn, aValue);
-                int vRes = _SeniorCard.ExecuteNonQuery(vComm);
-                return vRes;
+                return _SeniorCard.ExecuteNonQuery(vComm);
             } catch (Exception vE) {
                 LogContext.GetLogger().Print.Error(vE);
                 return -1;

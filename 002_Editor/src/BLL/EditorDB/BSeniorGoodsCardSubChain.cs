@@ -99,8 +99,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand comm = iDal.GetDeleteCommand(aConn, aWheres);
-                int rut = iDal.ExecuteNonQuery(comm);
-                return rut;
+                return iDal.ExecuteNonQuery(comm);
             }
             catch (Exception exp)
             {
@@ -162,8 +161,7 @@ namespace Editor.BLL.EditorDB
                 string[] cvs = new string[] { aValueColumn };
                 DbCommand comm = iDal.GetUpdateCommand(aConn, aWheres, cvs);
                 iDal.SetParameter(comm, aValueColumn, aValue);
-                int rut = iDal.ExecuteNonQuery(comm);
-                return rut;
+                return iDal.ExecuteNonQuery(comm);
             }
             catch (Exception exp)
             {
@@ -211,8 +209,7 @@ namespace Editor.BLL.EditorDB
                 string[] cvs = new string[] { aValueColumn };
                 DbCommand comm = iDal.GetUpdateCommand(aConn, SqlWheres, cvs);
                 iDal.SetParameter(comm, aValueColumn, aValue);
-                int rut = iDal.ExecuteNonQuery(comm);
-                return rut;
+                return iDal.ExecuteNonQuery(comm);
             }
             catch (Exception exp)
             {
@@ -239,8 +236,7 @@ namespace Editor.BLL.EditorDB
                 string[] cvs = new string[] { aValueColumn };
                 DbCommand comm = iDal.GetUpdateCommand(aConn, SqlWheres, cvs);
                 iDal.SetParameter(comm, aValueColumn, aValue);
-                int rut = iDal.ExecuteNonQuery(comm);
-                return rut;
+                return iDal.ExecuteNonQuery(comm);
             }
             catch (Exception exp)
             {

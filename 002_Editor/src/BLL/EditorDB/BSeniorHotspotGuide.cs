@@ -104,8 +104,7 @@ namespace Editor.BLL.EditorDB
             {
                 DbCommand comm = IDB.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 IDB.SetParameter(comm, aValueColumn, aValue);
-                var rev = IDB.ExecuteNonQuery(comm);
-                return rev;
+                return IDB.ExecuteNonQuery(comm);
             }
             catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
@@ -138,8 +137,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand comm = IDB.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
                 IDB.SetParameter(comm, aValueColumn, aValue);
-                var rev = IDB.ExecuteNonQuery(comm);
-                return rev;
+                return IDB.ExecuteNonQuery(comm);
             }
             catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
@@ -154,8 +152,7 @@ namespace Editor.BLL.EditorDB
                 wheres.Add(equal);
                 DbCommand comm = IDB.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
                 IDB.SetParameter(comm, aValueColumn, aValue);
-                var rev = IDB.ExecuteNonQuery(comm);
-                return rev;
+                return IDB.ExecuteNonQuery(comm);
             }
             catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }

@@ -294,8 +294,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand lComm = s_ISeniorIosDetail.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                object lResult = s_ISeniorIosDetail.ExecuteScalar(lComm);
-                return lResult;
+                return s_ISeniorIosDetail.ExecuteScalar(lComm);
             }
             catch (System.Exception ex)
             {

@@ -64,8 +64,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = iDao.GetDeleteCommand(aConn, aWheres);
-                int _Result = iDao.ExecuteNonQuery(_Comm);
-                return _Result;
+                return iDao.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -106,8 +105,7 @@ namespace Editor.BLL.EditorDB
             {
                 DbCommand _Comm = iDao.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 iDao.SetParameter(_Comm, aValueColumn, aValue);
-                int _Result = iDao.ExecuteNonQuery(_Comm);
-                return _Result;
+                return iDao.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -143,8 +141,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand _Comm = iDao.GetUpdateCommand(aConn, _Wheres, aValueColumn);
                 iDao.SetParameter(_Comm, aValueColumn, aValue);
-                int _Result = iDao.ExecuteNonQuery(_Comm);
-                return _Result;
+                return iDao.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -164,8 +161,7 @@ namespace Editor.BLL.EditorDB
 
                 DbCommand _Comm = iDao.GetUpdateCommand(aConn, _Wheres, aValueColumn);
                 iDao.SetParameter(_Comm, aValueColumn, aValue);
-                int _Result = iDao.ExecuteNonQuery(_Comm);
-                return _Result;
+                return iDao.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {

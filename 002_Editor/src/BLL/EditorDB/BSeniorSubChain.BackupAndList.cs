@@ -287,8 +287,7 @@ namespace Editor.BLL.EditorDB
                     wheres.Add(there2);
                 }
 
-                var list = GetList(aKey, wheres, null, null, aColumns);
-                return list;
+                return GetList(aKey, wheres, null, null, aColumns);
             }
             catch (Exception ex)
             {
@@ -429,8 +428,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 // No sort is passed, so the row order is whatever the query yields.
-                var list = GetListUnion(aKey, wheres, null, null, aColumns);
-                return list;
+                return GetListUnion(aKey, wheres, null, null, aColumns);
             }
             catch (Exception ex)
             {
@@ -565,8 +563,7 @@ namespace Editor.BLL.EditorDB
 
                 // The where list replaces filters, sorts and groups, so rows come back in database
                 // order.
-                var list = GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
-                return list;
+                return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
             }
             catch (Exception ex)
             {

@@ -972,8 +972,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
             // The remaining entries are joined with "." into a single string.
-            string _SYSTEMTYPES = string.Join(".", _SYSTEMTYPE_Aggregate);
-            return _SYSTEMTYPES;
+            return string.Join(".", _SYSTEMTYPE_Aggregate);
         }
         /// <summary>
         ///  获取关联链路DESINATION_SYSTEMTYPE_E
@@ -1139,8 +1138,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
             // The remaining entries are joined with "." into a single string.
-            string _SYSTEMTYPES = string.Join(".", _SYSTEMTYPE_Aggregate);
-            return _SYSTEMTYPES;
+            return string.Join(".", _SYSTEMTYPE_Aggregate);
         }
         /// <summary>
         ///  获取关联链路DESINATION_SYSTEMTYPE_W
@@ -1308,8 +1306,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
             // The remaining entries are joined with "." into a single string.
-            string _SYSTEMTYPES = string.Join(".", _SYSTEMTYPE_Aggregate);
-            return _SYSTEMTYPES;
+            return string.Join(".", _SYSTEMTYPE_Aggregate);
         }
         #endregion
     }

@@ -88,8 +88,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = shortGuidesDal.GetDeleteCommand(aConn, aWheres);
-                int Result = shortGuidesDal.ExecuteNonQuery(_Comm);
-                return Result;
+                return shortGuidesDal.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -133,8 +132,7 @@ namespace Editor.BLL.EditorDB
             {
                 DbCommand _Comm = shortGuidesDal.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 shortGuidesDal.SetParameter(_Comm, aValueColumn, aValue);
-                int Result = shortGuidesDal.ExecuteNonQuery(_Comm);
-                return Result;
+                return shortGuidesDal.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -173,8 +171,7 @@ namespace Editor.BLL.EditorDB
                 }
                 DbCommand _Comm = shortGuidesDal.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
                 shortGuidesDal.SetParameter(_Comm, aValueColumn, aValue);
-                int Result = shortGuidesDal.ExecuteNonQuery(_Comm);
-                return Result;
+                return shortGuidesDal.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -198,8 +195,7 @@ namespace Editor.BLL.EditorDB
 
                 DbCommand _Comm = shortGuidesDal.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
                 shortGuidesDal.SetParameter(_Comm, aValueColumn, aValue);
-                int Result = shortGuidesDal.ExecuteNonQuery(_Comm);
-                return Result;
+                return shortGuidesDal.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -314,8 +310,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = shortGuidesDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                object vRsts = shortGuidesDal.ExecuteScalar(_Comm);
-                return vRsts;
+                return shortGuidesDal.ExecuteScalar(_Comm);
             }
             catch (Exception ex)
             {

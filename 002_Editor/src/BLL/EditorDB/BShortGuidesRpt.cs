@@ -113,8 +113,7 @@ namespace Editor.BLL.EditorDB
                 // The DAL builds the filter from aWheres. How an empty or null list is treated
                 // depends on GetDeleteCommand, so pass explicit conditions.
                 DbCommand _Comm = dal.GetDeleteCommand(aConn, aWheres);
-                int lRes = dal.ExecuteNonQuery(_Comm);
-                return lRes;
+                return dal.ExecuteNonQuery(_Comm);
             }
             catch (Exception e)
             {
@@ -184,8 +183,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = dal.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 // aValue may be null on purpose, so that a null can be stored in the column.
                 dal.SetParameter(_Comm, aValueColumn, aValue);
-                int lRes = dal.ExecuteNonQuery(_Comm);
-                return lRes;
+                return dal.ExecuteNonQuery(_Comm);
             }
             catch (Exception e)
             {
@@ -269,8 +267,7 @@ namespace Editor.BLL.EditorDB
                 // the filter.
                 DbCommand _Comm = dal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
                 // MyConvert.ToInt turns the scalar result into an int.
-                int lResult = Pro.Common.MyConvert.ToInt(dal.ExecuteScalar(_Comm));
-                return lResult;
+                return Pro.Common.MyConvert.ToInt(dal.ExecuteScalar(_Comm));
             }
             catch (Exception e)
             {

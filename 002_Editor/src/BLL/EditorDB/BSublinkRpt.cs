@@ -97,8 +97,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = S.GetDeleteCommand(aConn, aWheres);
                 // Returns the number of rows deleted. 0 means nothing matched, and -1 means the
                 // command threw.
-                int r = (S as IBasic).ExecuteNonQuery(_Comm);
-                return r;
+                return (S as IBasic).ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -149,8 +148,7 @@ namespace Editor.BLL.EditorDB
                 // next step.
                 DbCommand _Comm = S.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 (S as IBasic).SetParameter(_Comm, aValueColumn, aValue);
-                int r = (S as IBasic).ExecuteNonQuery(_Comm);
-                return r;
+                return (S as IBasic).ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {

@@ -73,8 +73,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				DbCommand tCmd = windowsDal.GetDeleteCommand(aConn, aWheres);
-				int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
-				return tValue;
+				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -117,8 +116,7 @@ namespace Editor.BLL.EditorDB
 				// match the column placed in the update command.
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
 				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
-				int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
-				return tValue;
+				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -155,8 +153,7 @@ namespace Editor.BLL.EditorDB
 				}
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
 				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
-				int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
-				return tValue;
+				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -175,8 +172,7 @@ namespace Editor.BLL.EditorDB
 				tWheres.Add(tWhere);
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
 				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
-				int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
-				return tValue;
+				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{

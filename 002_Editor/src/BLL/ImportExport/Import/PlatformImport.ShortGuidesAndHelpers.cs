@@ -352,8 +352,7 @@ namespace Editor.BLL.ImportExport.Import
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ImportErrorModel CreateErrorModel(string mesage)
         {
-            ImportErrorModel desc = new ImportErrorModel { Desc = stringReference.GetReference(mesage) };
-            return desc;
+            return new ImportErrorModel { Desc = stringReference.GetReference(mesage) };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

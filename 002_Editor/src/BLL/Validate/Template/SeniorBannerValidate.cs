@@ -27,8 +27,7 @@ namespace Editor.Bll.Validate.Template
                 if (EditorConfig.IgnoreValidate == 1)
                 {
                     // 认为数据验证成功
-                    ValidResult vr0 = ErrorManager.GetValidationResult();
-                    return vr0;
+                    return ErrorManager.GetValidationResult();
                 }
 
                 // 验证 标题
@@ -204,8 +203,7 @@ namespace Editor.Bll.Validate.Template
                 if (EditorConfig.IgnoreValidate == 1)
                 {
                     // 认为数据验证成功
-                    ValidResult vr0 = ErrorManager.GetValidationResult();
-                    return vr0;
+                    return ErrorManager.GetValidationResult();
                 }
 
                 // 验证

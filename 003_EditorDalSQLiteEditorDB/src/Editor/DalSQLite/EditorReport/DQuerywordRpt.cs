@@ -304,8 +304,7 @@ namespace Editor.DalSQLite.EditorReport
             // The column name is placed straight into the SQL text; only the table name comes from
             // this class.
             string aSql = string.Format("select max({0}) from {1} ;", aColumn, TheTable);
-            long aResult = MyConvert.ToLong(ExecuteScalar(aConn, aSql));
-            return aResult;
+            return MyConvert.ToLong(ExecuteScalar(aConn, aSql));
         }
 
         #endregion

@@ -1415,8 +1415,7 @@ namespace Pro.EditorQH360Enterprise.Manager
 
                 // Failures return null. Callers check both null and status before reading the
                 // body.
-                APIResult<accountGetInfoRsp> result = accountService.getInfo(false, true);
-                return result;
+                return accountService.getInfo(false, true);
 
             }
             catch (Exception ex)

@@ -34,22 +34,19 @@ namespace Report.Bll.BLLManager
         {
             // Adding, bulk adding and deleting accounts always report Err without calling the
             // platform.
-            var rs = new Result() { status = MyEnums.ResutStatus.Err };
-            return rs;
+            return new Result() { status = MyEnums.ResutStatus.Err };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result<ResAccAdds> AccAdds(AccAdds aAccount)
         {
-            var rs = new Result<ResAccAdds>() { status = MyEnums.ResutStatus.Err };
-            return rs;
+            return new Result<ResAccAdds>() { status = MyEnums.ResutStatus.Err };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result AccDelete(AccDelete aAccount)
         {
-            var rs = new Result() { status = MyEnums.ResutStatus.Err };
-            return rs;
+            return new Result() { status = MyEnums.ResutStatus.Err };
         }
         /// <summary>
         /// 获取账户列表
@@ -284,8 +281,7 @@ namespace Report.Bll.BLLManager
         internal Result TransferAccount(Transfer a)
         {
             // Transfer always reports Err without calling the platform.
-            var rs = new Result() { status = MyEnums.ResutStatus.Err };
-            return rs;
+            return new Result() { status = MyEnums.ResutStatus.Err };
         }
         #endregion
 

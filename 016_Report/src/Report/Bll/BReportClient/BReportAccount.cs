@@ -143,8 +143,7 @@ namespace Report.Bll.BReportClient
                 // list removes depends on how the command is built.
                 DbCommand comm = mDB.GetDeleteCommand(conn, aWheres);
 
-                int result = mDB.ExecuteNonQuery(comm);
-                return result;
+                return mDB.ExecuteNonQuery(comm);
             }
             catch (Exception e)
             {
@@ -214,8 +213,7 @@ namespace Report.Bll.BReportClient
                 DbCommand comm = mDB.GetUpdateCommand(conn, aWheres, aValueColumn);
                 mDB.SetParameter(comm, aValueColumn, aValue);
 
-                int result = mDB.ExecuteNonQuery(comm);
-                return result;
+                return mDB.ExecuteNonQuery(comm);
             }
             catch (Exception e)
             {
@@ -263,8 +261,7 @@ namespace Report.Bll.BReportClient
                 DbCommand comm = mDB.GetUpdateCommand(conn, wheres, aValueColumn);
                 mDB.SetParameter(comm, aValueColumn, aValue);
 
-                int result = mDB.ExecuteNonQuery(comm);
-                return result;
+                return mDB.ExecuteNonQuery(comm);
             }
             catch (Exception e)
             {
@@ -294,8 +291,7 @@ namespace Report.Bll.BReportClient
                 DbCommand comm = mDB.GetUpdateCommand(conn, wheres, aValueColumn);
                 mDB.SetParameter(comm, aValueColumn, aValue);
 
-                int result = mDB.ExecuteNonQuery(comm);
-                return result;
+                return mDB.ExecuteNonQuery(comm);
             }
             catch (Exception e)
             {
@@ -433,8 +429,7 @@ namespace Report.Bll.BReportClient
 
                 // The value comes from the first column of the first row of the select; what comes
                 // back for an empty result depends on the data layer.
-                object result = mDB.ExecuteScalar(comm);
-                return result;
+                return mDB.ExecuteScalar(comm);
             }
             catch (Exception e)
             {

@@ -599,8 +599,7 @@ namespace Report.Bll.InvalidClickReport
                 // The command is returned without being executed, with null ID and group lists.
                 // The caller runs it and is responsible for disposing it. On error this returns
                 // null.
-                var comm = M_D_API.GetSelectSingleCommand(c, fileFilter, null, aWheres, aSorts, null, aIndexColumn);
-                return comm;
+                return M_D_API.GetSelectSingleCommand(c, fileFilter, null, aWheres, aSorts, null, aIndexColumn);
 
             }
             catch (Exception ex)

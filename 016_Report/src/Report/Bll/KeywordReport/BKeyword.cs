@@ -841,8 +841,7 @@ namespace Report.Bll.KeywordReport
             {
                 DbConnection _Conn = g_GetConn(aKey);
 
-                DbCommand _Comm = _Model.GetSelectSingleCommand(_Conn , fileFilter , null , aWheres , aSorts , null , aIndexColumn);
-                return _Comm;
+                return _Model.GetSelectSingleCommand(_Conn , fileFilter , null , aWheres , aSorts , null , aIndexColumn);
             }
             catch (Exception e)
             {

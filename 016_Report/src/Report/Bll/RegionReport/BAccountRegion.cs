@@ -133,8 +133,7 @@ namespace Report.Bll.RegionReport
                 // The conditions in aWheres decide which rows are removed. They are passed through
                 // unchanged to the delete command builder.
                 DbCommand _Comm = _Data.GetDeleteCommand(_Conn, aWheres);
-                int _Result = _Data.ExecuteNonQuery(_Comm);
-                return _Result;
+                return _Data.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -199,8 +198,7 @@ namespace Report.Bll.RegionReport
                 // Single-column update: one value is written to every row matching aWheres.
                 DbCommand _Comm = _Data.GetUpdateCommand(_Conn, aWheres,aValueColumn);
                 _Data.SetParameter(_Comm, aValueColumn, aValue);
-                int _Result = _Data.ExecuteNonQuery(_Comm);
-                return _Result;
+                return _Data.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -295,8 +293,7 @@ namespace Report.Bll.RegionReport
                 DbCommand _Comm = _Data.GetSelectCommand(_Conn, aWheres, aSorts, aGroups, aColumns);
                 // ExecuteScalar returns only the first column of the first row; any other rows and
                 // columns are ignored. A null return also stands for a failed query.
-                object _Result = _Data.ExecuteScalar(_Comm);
-                return _Result;
+                return _Data.ExecuteScalar(_Comm);
             }
             catch (Exception ex)
             {
@@ -688,8 +685,7 @@ namespace Report.Bll.RegionReport
                 DbConnection _Conn = GetConn(aKey);
                 // The IDs argument is null here, so the command is not limited to specific IDs. It
                 // selects only the index column, ready for the callback overload of GetDataReader.
-                DbCommand _Comm = _Data.GetSelectSingleCommand(_Conn, fileFilter, null, aWheres, aSorts, null, aIndexColumn);
-                return _Comm;
+                return _Data.GetSelectSingleCommand(_Conn, fileFilter, null, aWheres, aSorts, null, aIndexColumn);
             }
             catch (Exception ex)
             {

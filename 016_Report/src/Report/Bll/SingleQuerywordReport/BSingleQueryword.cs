@@ -123,8 +123,7 @@ namespace Report.Bll.SingleQuerywordReport
 				DbConnection conn = getConn(aKey);
 				DbCommand aComm = dal.GetDeleteCommand(conn, aWheres);
 
-				int rows = dal.ExecuteNonQuery(aComm);
-				return rows;
+				return dal.ExecuteNonQuery(aComm);
 			}
 			catch (Exception ex)
 			{
@@ -183,8 +182,7 @@ namespace Report.Bll.SingleQuerywordReport
 				DbConnection conn = getConn(aKey);
 				DbCommand aComm = dal.GetUpdateCommand(conn, aWheres, new[] { aValueColumn });
 				dal.SetParameter(aComm, aValueColumn, aValue);
-				int rows = dal.ExecuteNonQuery(aComm);
-				return rows;
+				return dal.ExecuteNonQuery(aComm);
 			}
 			catch (Exception ex)
 			{
@@ -231,8 +229,7 @@ namespace Report.Bll.SingleQuerywordReport
 				DbConnection conn = getConn(aKey);
 				DbCommand aComm = dal.GetUpdateCommand(conn, wheres, new[] { aValueColumn });
 				dal.SetParameter(aComm, aValueColumn, aValue);
-				int rows = dal.ExecuteNonQuery(aComm);
-				return rows;
+				return dal.ExecuteNonQuery(aComm);
 			}
 			catch (Exception ex)
 			{
@@ -261,8 +258,7 @@ namespace Report.Bll.SingleQuerywordReport
 				DbConnection conn = getConn(aKey);
 				DbCommand aComm = dal.GetUpdateCommand(conn, wheres, new[] { aValueColumn });
 				dal.SetParameter(aComm, aValueColumn, aValue);
-				int rows = dal.ExecuteNonQuery(aComm);
-				return rows;
+				return dal.ExecuteNonQuery(aComm);
 			}
 			catch (Exception ex)
 			{
@@ -869,8 +865,7 @@ namespace Report.Bll.SingleQuerywordReport
 				DbConnection conn = getConn(aKey);
 				// Builds the command only; the caller runs it and disposes it. Null is returned
 				// when building fails.
-				DbCommand aComm = dal.GetSelectSingleCommand(conn, fileFilter, null, aWheres, aSorts, null, aIndexColumn);
-				return aComm;
+				return dal.GetSelectSingleCommand(conn, fileFilter, null, aWheres, aSorts, null, aIndexColumn);
 			}
 			catch (Exception ex)
 			{
