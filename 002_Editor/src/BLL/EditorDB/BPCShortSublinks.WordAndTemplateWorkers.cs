@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
                     }
                     using (var cmd = pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, mWheres, null, null, null))
                     using (var cmd3 = pcShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (var reader = (pcShortSublinksDal as IBasic).ExecuteReader(cmd))
+                    using (var reader = pcShortSublinksDal.ExecuteReader(cmd))
                     {
                         // A null reader is treated as no rows, and the batch ends without touching
                         // any count.
@@ -183,21 +183,21 @@ namespace Editor.BLL.EditorDB
                                     // The insert binds the whole model, unlike the update, which
                                     // binds only the listed columns.
                                     pcShortSublinksDal.SetParameter(cmd2, Temp);
-                                    (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd2);
+                                    pcShortSublinksDal.ExecuteNonQuery(cmd2);
                                 }
                                 else
                                 {
-                                    (pcShortSublinksDal as IBasic).SetParameter(cmd2, StringTable.StringTable.GetString(27442), Temp.UUID);
+                                    pcShortSublinksDal.SetParameter(cmd2, StringTable.StringTable.GetString(27442), Temp.UUID);
                                     // The key parameter is bound first and then the listed
                                     // columns, on the same reused command.
                                     pcShortSublinksDal.SetParameter(cmd2, Temp, _UpdateColumns.ToArray());
-                                    (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd2);
+                                    pcShortSublinksDal.ExecuteNonQuery(cmd2);
                                     // The default-tag command runs only when IgnoreTagCheck is 0,
                                     // and always after the row update.
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        (pcShortSublinksDal as IBasic).SetParameter(cmd3, StringTable.StringTable.GetString(27442), Temp.UUID);
-                                        (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd3);
+                                        pcShortSublinksDal.SetParameter(cmd3, StringTable.StringTable.GetString(27442), Temp.UUID);
+                                        pcShortSublinksDal.ExecuteNonQuery(cmd3);
                                     }
                                 }
                                 if (aData.NeedBackup)
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
                     }
                     using (var cmd = pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, mWheres, null, null, null))
                     using (var cmd3 = pcShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (var reader = (pcShortSublinksDal as IBasic).ExecuteReader(cmd))
+                    using (var reader = pcShortSublinksDal.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -383,17 +383,17 @@ namespace Editor.BLL.EditorDB
                                 if (aData.NeedBackup)
                                 {
                                     pcShortSublinksDal.SetParameter(cmd2, Temp);
-                                    (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd2);
+                                    pcShortSublinksDal.ExecuteNonQuery(cmd2);
                                 }
                                 else
                                 {
-                                    (pcShortSublinksDal as IBasic).SetParameter(cmd2, StringTable.StringTable.GetString(27442), Temp.UUID);
+                                    pcShortSublinksDal.SetParameter(cmd2, StringTable.StringTable.GetString(27442), Temp.UUID);
                                     pcShortSublinksDal.SetParameter(cmd2, Temp, _UpdateColumns.ToArray());
-                                    (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd2);
+                                    pcShortSublinksDal.ExecuteNonQuery(cmd2);
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        (pcShortSublinksDal as IBasic).SetParameter(cmd3, StringTable.StringTable.GetString(27442), Temp.UUID);
-                                        (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd3);
+                                        pcShortSublinksDal.SetParameter(cmd3, StringTable.StringTable.GetString(27442), Temp.UUID);
+                                        pcShortSublinksDal.ExecuteNonQuery(cmd3);
                                     }
                                 }
                                 if (aData.NeedBackup)
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
                     using (var cmd = pcShortSublinksDal.GetSelectUnionCommand(_DBHelper.Conn, mWheres, null, null, Array.Empty<SqlColumn>()))
                     using (var cmd2 = pcShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (var cmd3 = pcShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (var reader = (pcShortSublinksDal as IBasic).ExecuteReader(cmd))
+                    using (var reader = pcShortSublinksDal.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -560,17 +560,17 @@ namespace Editor.BLL.EditorDB
                                 //
                                 Temp.LastUpdateTime = _UpdateTime;
                                 //
-                                (pcShortSublinksDal as IBasic).SetParameter(cmd2, StringTable.StringTable.GetString(27442), Temp.UUID);
+                                pcShortSublinksDal.SetParameter(cmd2, StringTable.StringTable.GetString(27442), Temp.UUID);
                                 // Binds the key and then only the listed columns. LastUpdateTime,
                                 // set just above, is saved only if it is in _UpdateColumns.
                                 pcShortSublinksDal.SetParameter(cmd2, Temp, _UpdateColumns.ToArray());
-                                (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd2);
+                                pcShortSublinksDal.ExecuteNonQuery(cmd2);
                                 // The default-tag command follows the update only when
                                 // IgnoreTagCheck is 0.
                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    (pcShortSublinksDal as IBasic).SetParameter(cmd3, StringTable.StringTable.GetString(27442), Temp.UUID);
-                                    (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd3);
+                                    pcShortSublinksDal.SetParameter(cmd3, StringTable.StringTable.GetString(27442), Temp.UUID);
+                                    pcShortSublinksDal.ExecuteNonQuery(cmd3);
                                 }
                                 // The group is recorded only for rows that were written.
                                 _TreeStatus.Add(EDataType.PCShortSublinks, Temp.GroupUUID);

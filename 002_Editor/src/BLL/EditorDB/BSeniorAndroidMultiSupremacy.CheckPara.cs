@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (var ccommand = mDal.GetDefaultTagCommand(prdhelper.Conn, 0))
                         {
-                            using (DbDataReader aReader = (mDal as IBasic).ExecuteReader(aCommand))
+                            using (DbDataReader aReader = mDal.ExecuteReader(aCommand))
                             {
                                 if (aReader != null)
                                 {

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
             	    S.SetParameter(_Comm, item);
             	    // The results are added up as affected-row counts. For example, three items
             	    // that each write one row give 3. An empty list returns 0 without executing.
-            	    int _r = (S as IBasic).ExecuteNonQuery(_Comm);
+            	    int _r = S.ExecuteNonQuery(_Comm);
             	    r += _r;
             	}
             	return r;
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
             	foreach (MSublinkRpt item in aList)
             	{
             	    S.SetParameter(_Comm, item);
-            	    int _r = (S as IBasic).ExecuteNonQuery(_Comm);
+            	    int _r = S.ExecuteNonQuery(_Comm);
             	    r += _r;
             	}
             	return r;
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = S.GetDeleteCommand(aConn, aWheres);
                 // Returns the number of rows deleted. 0 means nothing matched, and -1 means the
                 // command threw.
-                return (S as IBasic).ExecuteNonQuery(_Comm);
+                return S.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
             	foreach (MSublinkRpt item in aValueList)
             	{
             	    S.SetParameter(_Comm, item, aValueColumns);
-            	    int _r = (S as IBasic).ExecuteNonQuery(_Comm);
+            	    int _r = S.ExecuteNonQuery(_Comm);
             	    r += _r;
             	}
             	// This is the sum of affected rows over all items. If two items hit the same two
@@ -147,8 +147,8 @@ namespace Editor.BLL.EditorDB
                 // The command sets a single column, and its value is bound by column name in the
                 // next step.
                 DbCommand _Comm = S.GetUpdateCommand(aConn, aWheres, aValueColumn);
-                (S as IBasic).SetParameter(_Comm, aValueColumn, aValue);
-                return (S as IBasic).ExecuteNonQuery(_Comm);
+                S.SetParameter(_Comm, aValueColumn, aValue);
+                return S.ExecuteNonQuery(_Comm);
             }
             catch (Exception ex)
             {
@@ -176,7 +176,7 @@ namespace Editor.BLL.EditorDB
                 // reader block.
                 List<MSublinkRpt> _List = new List<MSublinkRpt>();
                 DbCommand _Comm = S.GetSelectCommand(aConn, _Wheres, null, null, aColumns);
-                using (DbDataReader _Reader = (S as IBasic).ExecuteReader(_Comm))
+                using (DbDataReader _Reader = S.ExecuteReader(_Comm))
                 {
                     if (_Reader != null)
                     {
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = S.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = JW_SublinkRpt.COUNT_ALL });
                 // MyConvert turns the scalar into an int. The catch below also returns 0, so a
                 // failed count reads the same as an empty result.
-                return MyConvert.ToInt((S as IBasic).ExecuteScalar(_Comm));
+                return MyConvert.ToInt(S.ExecuteScalar(_Comm));
             }
             catch (Exception ex)
             {
@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSublinkRpt> _List = new List<MSublinkRpt>();
                 DbCommand _Comm = S.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader _Reader = (S as IBasic).ExecuteReader(_Comm))
+                using (DbDataReader _Reader = S.ExecuteReader(_Comm))
                 {
                     if (_Reader != null)
                     {
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = S.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 // Returns whatever the first column of the first row is. The catch below also
                 // returns null, so a failure looks like an absent value.
-                return (S as IBasic).ExecuteScalar(_Comm);
+                return S.ExecuteScalar(_Comm);
             }
             catch (Exception ex)
             {
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = S.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 // The reader is disposed as soon as the callback returns, so the callback must
                 // finish all reading inside the call and must not keep the reader.
-                using (DbDataReader _Reader = (S as IBasic).ExecuteReader(_Comm))
+                using (DbDataReader _Reader = S.ExecuteReader(_Comm))
                 {
                     if (_Reader != null)
                     {
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The caller's command is executed as given. This class adds no filter or columns
                 // to it.
-                using (DbDataReader _Reader = (S as IBasic).ExecuteReader(_Comm))
+                using (DbDataReader _Reader = S.ExecuteReader(_Comm))
                 {
                     if (_Reader != null)
                     {
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB
                 // The date range is handed to the full select command together with the caller's
                 // filters, sorts and groups.
                 DbCommand _Comm = S.GetSelectFullCommand(_DB.Conn, aStartData, aEndDate, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader _Reader = (S as IBasic).ExecuteReader(_Comm))
+                using (DbDataReader _Reader = S.ExecuteReader(_Comm))
                 {
                     if (_Reader != null)
                     {

@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
 				foreach (MWindows tModel in aList)
 				{
 					(windowsDal as IWindows).SetParameter(tCmd, (JW_Windows)tModel);
-					int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+					int tValue = windowsDal.ExecuteNonQuery(tCmd);
 					tRowCount += tValue;
 				}
 
@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
 				foreach (MWindows tModel in aList)
 				{
 					(windowsDal as IWindows).SetParameter(tCmd, (JW_Windows)tModel);
-					int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+					int tValue = windowsDal.ExecuteNonQuery(tCmd);
 					tRowCount += tValue;
 				}
 
@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				DbCommand tCmd = windowsDal.GetDeleteCommand(aConn, aWheres);
-				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+				return windowsDal.ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -94,7 +94,7 @@ namespace Editor.BLL.EditorDB
 				foreach (MWindows tModel in aValueList)
 				{
 					(windowsDal as IWindows).SetParameter(tCmd, (JW_Windows)tModel, aValueColumns);
-					int tValue = (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+					int tValue = windowsDal.ExecuteNonQuery(tCmd);
 					tRowCount += tValue;
 				}
 
@@ -115,8 +115,8 @@ namespace Editor.BLL.EditorDB
 				// The single value is bound to the parameter named after aValueColumn, which must
 				// match the column placed in the update command.
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
-				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
-				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+				windowsDal.SetParameter(tCmd, aValueColumn, aValue);
+				return windowsDal.ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -152,8 +152,8 @@ namespace Editor.BLL.EditorDB
 					return 0;
 				}
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
-				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
-				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+				windowsDal.SetParameter(tCmd, aValueColumn, aValue);
+				return windowsDal.ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -171,8 +171,8 @@ namespace Editor.BLL.EditorDB
 				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, aIndex);
 				tWheres.Add(tWhere);
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
-				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
-				return (windowsDal as IBasic).ExecuteNonQuery(tCmd);
+				windowsDal.SetParameter(tCmd, aValueColumn, aValue);
+				return windowsDal.ExecuteNonQuery(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -191,7 +191,7 @@ namespace Editor.BLL.EditorDB
 				tWheres.Add(tWhere);
 				List<MWindows> tList = new List<MWindows>();
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, tWheres, null, null, aColumns);
-				using (DbDataReader tReader = (windowsDal as IBasic).ExecuteReader(tCmd))
+				using (DbDataReader tReader = windowsDal.ExecuteReader(tCmd))
 				{
 					if (tReader != null)
 					{
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = "Count(*)" });
-				return MyConvert.ToInt((windowsDal as IBasic).ExecuteScalar(tCmd));
+				return MyConvert.ToInt(windowsDal.ExecuteScalar(tCmd));
 			}
 			catch (System.Exception wEx)
 			{
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
 			{
 				List<MWindows> tList = new List<MWindows>();
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-				using (DbDataReader tReader = (windowsDal as IBasic).ExecuteReader(tCmd))
+				using (DbDataReader tReader = windowsDal.ExecuteReader(tCmd))
 				{
 					if (tReader != null)
 					{
@@ -274,7 +274,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-				return (windowsDal as IBasic).ExecuteScalar(tCmd);
+				return windowsDal.ExecuteScalar(tCmd);
 			}
 			catch (System.Exception wEx)
 			{
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
 				// The reader is disposed as soon as the callback returns, so the callback must
 				// finish all reading before it returns and must not keep the reader.
-				using (DbDataReader tReader = (windowsDal as IBasic).ExecuteReader(tCmd))
+				using (DbDataReader tReader = windowsDal.ExecuteReader(tCmd))
 				{
 					if (tReader != null)
 					{
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The caller's command runs exactly as given. Nothing is logged or called back
 				// when ExecuteReader returns null.
-				using (DbDataReader tReader = (windowsDal as IBasic).ExecuteReader(_Comm))
+				using (DbDataReader tReader = windowsDal.ExecuteReader(_Comm))
 				{
 					if (tReader != null)
 					{
