@@ -16,7 +16,7 @@ namespace Tests.EditorDB
     /// The banner's 批量增加追踪参数 (BSeniorBanner.AddTrackPara, BatchTrackPara's call, over .BatchWorkers's FillDefaultUrlTask)
     /// on a real SQLite file: an empty address takes the account's first domain, each address the account's tracking
     /// parameter, and the row is tagged edited. Its 批量删除 (BSeniorBanner.WordDelete, over .WordEditWorkers's DeleteEditTask): the listed
-    /// column is emptied, the others keep their values. Its 批量默认设置 (BSeniorBanner.EditDefault, over .BatchWorkers's bnt): the value
+    /// column is emptied, the others keep their values. Its 批量默认设置 (BSeniorBanner.EditDefault, over .BatchWorkers's ColumnUpdateWorker): the value
     /// lands on the chosen column only.
     /// </summary>
     public class SeniorBannerTrackParaTests : IDisposable

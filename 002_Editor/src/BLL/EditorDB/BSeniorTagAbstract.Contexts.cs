@@ -18,7 +18,7 @@ namespace Editor.BLL.EditorDB
     /// The task contexts of Add and Restore (BSeniorTagAbstract.AddRestoreDelete), which no piece declares: the state
     /// those entries set, as they set it, and the one worker each hands to Parallel.ForEach, in the form
     /// of the first commit's panorama workers (BSeniorPanorama.TaskSteps: InsertCopyTask, RestoreTask), with the
-    /// same column names; the state of Delete's worker DeleteTask (.13); and the RepeatValid they call.
+    /// same column names; the state of Delete's worker DeleteTask (BSeniorTagAbstract.DeletePasteTasks); and the RepeatValid they call.
     /// </summary>
     public partial class BSeniorTagAbstract
     {
