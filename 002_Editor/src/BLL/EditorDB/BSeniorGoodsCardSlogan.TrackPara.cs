@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// The two steps of BSeniorGoodsCardSlogan.ImageAndTrackUrl's UpdateTrackPara: the tracking parameter
     /// removed from each named address column (TargetUrl, ProUrl1, ProUrl2), which no piece holds (.AddRestoreDelete's EditDataClick
     /// runs BURLReplace, which no part holds), then (with conversion on) the conversion parameter added by the first
-    /// commit's ConvertOneUrl (BSeniorGoodsCardSlogan.ValidAndBatchEdits).
+    /// commit's ConvertOneUrl (BSeniorGoodsCardSlogan.BatchEditsAndValid).
     /// </summary>
     public partial class BSeniorGoodsCardSlogan
     {

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks (ToValid) that the BSeniorGoodsCardSlogan pieces call; the first commit's ToValid stands in
-    /// BSeniorGoodsCardSlogan.ValidAndBatchEdits, written for columns the model lacks.
+    /// BSeniorGoodsCardSlogan.BatchEditsAndValid, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorGoodsCardSlogan
     {
