@@ -55,8 +55,9 @@ namespace Editor.Application.Manager
             // takes effect the next time filters are built.
             DelRepeatKeywordSetting reKeywordSetting = EditorSettingManager.LoadDelRepeatKeywordSetting();
 
-            // These fragments supply the WHEN arm of a CASE on IsDeleted. A row with IsDeleted=0
-            // maps to a non-empty label, and the ELSE arm supplies the other label.
+            // These fragments supply the WHEN arm of a CASE on IsDeleted (sWhen) or on Pause
+            // (tWhen). A row with 0 there maps to a non-empty label, and the ELSE arm supplies the
+            // other label.
             string sWhen = " when 0 then '未删除' ";
             string tWhen = " when 0 then '未暂停' ";
 
@@ -98,7 +99,7 @@ namespace Editor.Application.Manager
                                     sql = @" KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  " + tWhen + " END>0 ) ";
+                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                     // "Count(*)>1 AND SUM(IsDeleted)<Count(*)" keeps a repeated
                                     // word only if at least one copy is undeleted. With 3 copies
@@ -108,7 +109,7 @@ namespace Editor.Application.Manager
                                     sql += @" OR KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND " + tWhen + " END>0 ) ";
+                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                 }
                                 else
@@ -150,12 +151,12 @@ namespace Editor.Application.Manager
                                     sql = @" KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                     sql += @" OR KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                 }
                                 else
@@ -193,12 +194,12 @@ namespace Editor.Application.Manager
                                     sql = @" KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                     sql += @" OR KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                 }
                                 else
@@ -286,12 +287,12 @@ namespace Editor.Application.Manager
                                     sql = @" KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  " + tWhen + " END>0 ) ";
+                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                     sql += @" OR KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND " + tWhen + " END>0 ) ";
+                                    "] GROUP BY Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
                                 }
                                 else
                                 {
@@ -330,12 +331,12 @@ namespace Editor.Application.Manager
                                     sql = @" KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                     sql += @" OR KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Word,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
                                 }
                                 else
                                 {
@@ -371,12 +372,12 @@ namespace Editor.Application.Manager
                                     sql = @" KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].GroupId HAVING Count(*)=1 AND  (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
 
                                     sql += @" OR KeywordId in
                                 ( 
                                 SELECT [" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].KeywordId FROM [" + JW_Keyword.TableName +
-                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND " + tWhen + " END>0 ) ";
+                                    "] GROUP BY [" + Editor.Domain.EditorDB.JW_Keyword.TableName + "].Title,[" + Editor.Domain.EditorDB.JW_Keyword.TableName + @"].GroupID HAVING Count(*)>1 AND SUM(IsDeleted)<Count(*) AND (case Pause" + tWhen + "ELSE '已暂停' END)>0 ) ";
                                 }
                                 else
                                 {
