@@ -35,15 +35,15 @@ namespace Editor.Application.Operate.TemplateControls
             this.mOwner = aOwner;
 
             // The delegates read mKey and mOwner each time they are called, so later changes to
-            // the fields reach this text box.
+            // the fields reach these text boxes.
             this.TextBox_Title.GetDBKey = new Func<DBKey>(() => { return mKey; });
             this.TextBox_Title.GetOwner = new Func<Window>(() => { return mOwner; });
-            this.TextBox_Title.GetDBKey = new Func<DBKey>(() => { return mKey; });
-            this.TextBox_Title.GetOwner = new Func<Window>(() => { return mOwner; });
-            this.TextBox_Title.GetDBKey = new Func<DBKey>(() => { return mKey; });
-            this.TextBox_Title.GetOwner = new Func<Window>(() => { return mOwner; });
-            this.TextBox_Title.GetDBKey = new Func<DBKey>(() => { return mKey; });
-            this.TextBox_Title.GetOwner = new Func<Window>(() => { return mOwner; });
+            this.TextBox_DescText.GetDBKey = new Func<DBKey>(() => { return mKey; });
+            this.TextBox_DescText.GetOwner = new Func<Window>(() => { return mOwner; });
+            this.TextBox_SubpathText1.GetDBKey = new Func<DBKey>(() => { return mKey; });
+            this.TextBox_SubpathText1.GetOwner = new Func<Window>(() => { return mOwner; });
+            this.TextBox_SubpathText2.GetDBKey = new Func<DBKey>(() => { return mKey; });
+            this.TextBox_SubpathText2.GetOwner = new Func<Window>(() => { return mOwner; });
 
             // The image item gets only the key delegate, not the owner.
             this.ImageItem_PicImg.GetDBKey = new Func<DBKey>(() => { return mKey; });
