@@ -88,6 +88,7 @@ namespace Editor.Application.Operate.TemplateControls
                         // Records the chosen app as a one-element list with index 1. Null
                         // properties are left out of the JSON.
                         var r = new Privonex.shenmaapi.Model.AppLibRelation();
+                        r.appId = Auto.App.appId;
                         r.iosSourceId = Auto.AppSourceID;
                         r.index = 1;
                         m.AppLibRelations = MyJson.SerializeObjectIgnoreNull(new System.Collections.Generic.List<Privonex.shenmaapi.Model.AppLibRelation>() { r });
