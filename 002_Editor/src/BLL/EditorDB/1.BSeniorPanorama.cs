@@ -781,7 +781,7 @@ namespace Editor.BLL.EditorDB
         /// <returns></returns>
         public static bool ParentRestore(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, Factory.TreeEditStatusFactory aTreeStatus, long aUUID)
         {
-            // Within group aUUID, records tagged Deleted are removed for good, both from the grid
+            // Within group aUUID, records tagged Add are removed for good, both from the grid
             // index and from the table. All other records are restored. A false return on cancel
             // or on an exception makes the caller fail the run and roll back.
             try
@@ -817,8 +817,8 @@ namespace Editor.BLL.EditorDB
                             }
                             MSeniorPanorama _Data = new MSeniorPanorama();
                             ReaderToModel(_Read, _Data, _SelectColumns);
-                            // A record that is already Deleted is purged instead of restored.
-                            if (_Data.Tag == ETagType.Delete)
+                            // A record only added locally has nothing to go back to, so it is purged instead of restored.
+                            if (_Data.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorPanorama, _Data.UUID);
                                 _SeniorPanoramaAgent.SetParameter(_DeleteCommand, JW_SeniorPanorama.ColumnUUID, _Data.UUID);
