@@ -654,15 +654,16 @@ namespace Editor.BLL.EditorDB
 
                                     long gnewuuid = GuidFactory.GetGuid(aKey);
                                     guideDal.SetParameter(rsdc, "UUID", model.UUID);
-                                    // The target id from the outer loop is bound as PlanUUID,
-                                    // while GroupUUID keeps the value read from the row.
-                                    guideDal.SetParameter(rsdc, "PlanUUID", parUUID);
-                                    guideDal.SetParameter(rsdc, "GroupUUID", model.GroupUUID);
+                                    // The copy goes under the target group and that group's plan.
+                                    guideDal.SetParameter(rsdc, "PlanUUID", _ParentGroup.PlanUUID);
+                                    guideDal.SetParameter(rsdc, "GroupUUID", _ParentGroup.UUID);
                                     guideDal.ExecuteNonQuery(rsdc);
 
 
                                     //插入，但是要处理索引
-                                    _GridAgent.Add(EDataType.Guides, model.GroupUUID, gnewuuid);
+                                    _GridAgent.Add(EDataType.Guides, _ParentGroup.UUID, gnewuuid);
+                                    _TreeStatus.Add(EDataType.Guides, _ParentGroup.UUID);
+                                    _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                     //删除
                                     if (model.Tag == ETagType.Delete)
                                     {
