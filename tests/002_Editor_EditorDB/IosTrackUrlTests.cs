@@ -106,5 +106,25 @@ namespace Tests.EditorDB
             Assert.Equal(uploaded, left[0].UUID);
             Assert.Equal(ETagType.Delete, left[0].Tag);
         }
+
+        [Fact]
+        public void AddPutsTheAppUnderEachParentGroup_TaggedAdd()
+        {
+            var conn = new DBHelper(mKey).Conn;
+            var plan = new MPlan { Name = "Spring" };
+            BPlan.SetAddDefault(mKey, plan);
+            Assert.Equal(1, BPlan.Insert(conn, new List<MPlan> { plan }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan.UUID, Name = "Roses", Price = 1 } }));
+
+            Assert.True(BIos.Add(new TaskCommand(), mKey, new List<long> { group }, new MIos { AppnameH1 = "Roses app", IosdownloadUrl = "http://a.com/d" }));
+
+            var where = new List<SqlWhere> { DalFactory.EditorDB.Ios.GetWhereEqual(ESqlConnectionSign.And, nameof(MIos.GroupUUID), group) };
+            List<MIos> added = BIos.GetList(conn, where, null, null, new SqlColumn(nameof(MIos.PlanUUID)), new SqlColumn(nameof(MIos.AppnameH1)), new SqlColumn(nameof(MIos.Tag)));
+            Assert.Single(added);
+            Assert.Equal(plan.UUID, added[0].PlanUUID);
+            Assert.Equal("Roses app", added[0].AppnameH1);
+            Assert.Equal(ETagType.Add, added[0].Tag);
+        }
     }
 }

@@ -4,6 +4,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
+using Pro.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -35,12 +36,15 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                // Columns come from the group table, because this step checks the parents rather
-                // than the items.
+                // Columns come from the group table, because this step checks the parents and
+                // places each copy of aData under its group and plan.
                 SqlColumn[] _ParentSelectColumns = new SqlColumn[]
                 {
                     new SqlColumn() { ColumnName = "UUID",                 TableName = JW_Group.TableName},
                     new SqlColumn() { ColumnName = "Tag",                  TableName = JW_Group.TableName},
+                    new SqlColumn() { ColumnName = "ID",                   TableName = JW_Group.TableName},
+                    new SqlColumn() { ColumnName = "PlanUUID",             TableName = JW_Group.TableName},
+                    new SqlColumn() { ColumnName = "PlanID",               TableName = JW_Group.TableName},
                 };
 
                 #region 分组检查
@@ -60,6 +64,7 @@ namespace Editor.BLL.EditorDB
                     // Prepared once per chunk on the transaction's connection, then re-bound for
                     // each UUID.
                     DbCommand _ParentSelectCommand = Editor.BLL.Factory.DalFactory.EditorDB.Group.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { Editor.BLL.Factory.DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, "UUID", 0L) }, null, null, _ParentSelectColumns);
+                    DbCommand _InsertCommand = _iosDal.GetInsertCommand(_DBHelper.Conn);
                     #endregion
 
                     foreach (var item in parent)
@@ -80,16 +85,29 @@ namespace Editor.BLL.EditorDB
                                 {
                                     if (reader.Read())
                                     {
-                                        // Tag is stored as an integer and cast to ETagType.
-                                        ETagType aTag = (ETagType)(int)reader["Tag"];
+                                        // Tag is stored as a small integer and converted to ETagType.
+                                        ETagType aTag = (ETagType)MyConvert.ToShort(reader["Tag"]);
                                         if (aTag == ETagType.Delete)
                                         {
                                             // A parent group already tagged Delete fails the whole
-                                            // add. A UUID with no group row passes, because only a
-                                            // row that was read is checked.
+                                            // add. A UUID with no group row passes, adding nothing,
+                                            // because only a row that was read is checked.
                                             _TaskResult = false;
                                             return;
                                         }
+                                        // A copy of aData with a new UUID, tagged Add, under this
+                                        // group and its plan.
+                                        MIos _New = new MIos();
+                                        _New.Copy(aData);
+                                        SetAddDefault(aKey, _New);
+                                        _New.GroupUUID = item;
+                                        _New.GroupID = MyConvert.ToLong(reader["ID"]);
+                                        _New.PlanUUID = MyConvert.ToLong(reader["PlanUUID"]);
+                                        _New.PlanID = MyConvert.ToLong(reader["PlanID"]);
+                                        _iosDal.SetParameter(_InsertCommand, _New);
+                                        _iosDal.ExecuteNonQuery(_InsertCommand);
+                                        _GridAgent.Add(EDataType.Ios, item, _New.UUID);
+                                        _TreeStatus.Add(EDataType.Ios, item);
                                     }
                                 }
                             }
