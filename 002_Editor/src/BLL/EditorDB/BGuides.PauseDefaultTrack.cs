@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
 							}
 						}, new SqlWhere[1]
 						{
-							new SqlWhere(StringTable.StringTable.Get(52744), selectedUuid, EWhereOperate.Equal)
+							new SqlWhere(StringTable.StringTable.Get(27442), selectedUuid, EWhereOperate.Equal)
 						});
 						// The values line up by position with _UpdateColumns: aData first, then
 						// the same timestamp for all three time columns.
