@@ -96,6 +96,7 @@ namespace Editor.BLL.EditorDB
                                     break;
                             }
                         });
+                        _DBHelper.JWLists.Update(model);
                     }
                 });
 
@@ -235,6 +236,7 @@ namespace Editor.BLL.EditorDB
                                     break;
                             }
                         });
+                        _DBHelper.JWLists.Update(model);
                     }
                 });
 
@@ -343,6 +345,7 @@ namespace Editor.BLL.EditorDB
                                     break;
                             }
                         });
+                        _DBHelper.JWLists.Update(model);
                     }
                 });
 
@@ -583,6 +586,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             );
+                            _DBHelper.JWLists.Update(model);
                         }
 
                     });
@@ -813,6 +817,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                         );
+                        _DBHelper.JWLists.Update(model);
                     }
                 });
 
