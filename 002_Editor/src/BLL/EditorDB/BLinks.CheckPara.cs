@@ -155,6 +155,7 @@ namespace Editor.BLL.EditorDB
                 var cols = new SqlColumn[] {                    
                     new SqlColumn(){ColumnName=CLinks.UUID,TableName=MLinks.TableName},
                     new SqlColumn(){ColumnName=CLinks.Tag,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.GroupUUID,TableName=MLinks.TableName},
                     new SqlColumn(){ColumnName=CLinks.Url1,TableName=MLinks.TableName},
                     new SqlColumn(){ColumnName=CLinks.Url2,TableName=MLinks.TableName},
                     new SqlColumn(){ColumnName=CLinks.Url3,TableName=MLinks.TableName},
