@@ -137,8 +137,9 @@ namespace Editor.BLL.EditorDB
 
                                 // Writes go through the child writer, which is released in
                                 // finally, and commit or roll back with the outer transaction
-                                // opened on _DBHelper.
-                                _ChildDBHelper.Writer.Put("JW_Lists", c);
+                                // opened on _DBHelper. Only the columns in _UpdateColumns are
+                                // written.
+                                _ChildDBHelper.Writer.Put("JW_Lists", c, _UpdateColumns);
 
                                 // Rows collected here are re-checked for duplicates after all
                                 // batches end. With backup on, every row is collected. With a
