@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
         public static AdvEditResult WordInsert(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordInsertEditModel aData)
         {
             // This outer transaction is committed or rolled back only after all batches finish.
-            // Each batch below commits through its own DBHelper first.
+            // Each batch below writes through its own DBHelper inside it.
             DBHelper _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
             GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
@@ -348,13 +348,13 @@ namespace Editor.BLL.EditorDB
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
                 // Selected ids are split into batches by SplitCollectionsByPer using
-                // EditorConfig.TaskCount. Each batch runs on its own connection and transaction.
+                // EditorConfig.TaskCount. Each batch runs on its own DBHelper, in the outer
+                // transaction.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), cur =>
                 {
                     var _DB = new DBHelper(aKey);
                     try
                     {
-                        _DB.BeginTransaction();
                         // oh reads from the table named by aKey.EditorVID, while op writes to the
                         // LISTS table. Both are limited to _UpdateColumns.
                         var oh = _DB.GetHandler(aKey.EditorVID.ID, _UpdateColumns);
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
                         foreach (var pr in prs)
                         {
                             // Once any batch fails, the others stop at their next record. Records
-                            // already written in the current batch still reach its commit.
+                            // already written wait for the outer commit or rollback.
                             if (_TaskResult == false)
                                 break;
                             var p = MLists.ParseValue(pr);
@@ -415,15 +415,11 @@ namespace Editor.BLL.EditorDB
                             }
                             _TaskCurrentCount++;
                         }
-                        // The batch commit happens here, independent of the outer transaction's
-                        // later commit or rollback.
-                        _DB.Commit();
                     }
                     catch (Exception e)
                     {
-                        // A batch exception rolls back only this batch's transaction and fails the
-                        // whole task.
-                        _DB.Rollback();
+                        // A batch exception fails the whole task, so the outer transaction rolls
+                        // back every batch's writes.
                         LogContext.GetLogger().Print.Error(e);
                         _TaskResult = false;
                     }
