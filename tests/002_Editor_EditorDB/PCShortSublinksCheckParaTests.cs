@@ -63,5 +63,21 @@ namespace Tests.EditorDB
                 }
             }
         }
+
+        [Fact]
+        public void CheckParaMarksTheRewrittenRowsGroupAsEdited()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_PCShortSublinks.TableName + " (UUID, GroupUUID, Tag, Text1, Url1, LocalStatus, LastUpdateTime) VALUES (@u, 9105, " + (short)ETagType.Default + ", 't1', 'http://a.com/p?k=1&{#xl=999', '', '2026-01-01 00:00:00')";
+                comm.Parameters.Add(new SQLiteParameter("@u", 703L));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+
+            BPCShortSublinks.CheckPara(mKey, new TaskCommand(), 1);
+
+            Assert.Contains(9105L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.PCShortSublinks));
+        }
     }
 }

@@ -49,6 +49,7 @@ namespace Editor.BLL.EditorDB
 				SqlColumn[] sAlias = new SqlColumn[]
 				{
 						new SqlColumn(){ColumnName=JW_PCShortSublinks.UUID,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.GroupUUID,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
 						new SqlColumn(){ColumnName=JW_PCShortSublinks.Tag,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
 						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url1,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
 						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url2,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
