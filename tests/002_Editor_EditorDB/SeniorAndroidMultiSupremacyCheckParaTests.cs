@@ -72,5 +72,21 @@ namespace Tests.EditorDB
             var read = BSeniorAndroidMultiSupremacy.GetByIndex(new DBHelper(mKey).Conn, 702L, new SqlColumn { TableName = JW_SeniorAndroidMultiSupremacy.TableName, ColumnName = nameof(MSeniorAndroidMultiSupremacy.Title) });
             Assert.Equal("t", read.Title);
         }
+
+        [Fact]
+        public void CheckParaMarksTheRewrittenRowsGroupAsEdited()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_SeniorAndroidMultiSupremacy.TableName + " (UUID, GroupUUID, Tag, TargetUrl, Title, LocalStatus) VALUES (@u, 9106, " + (short)ETagType.Default + ", 'a.com/p', 't', '')";
+                comm.Parameters.Add(new SQLiteParameter("@u", 703L));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+
+            BSeniorAndroidMultiSupremacy.CheckPara(mKey, new TaskCommand(), 1);
+
+            Assert.Contains(9106L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorAndroidMultiSupremacy));
+        }
     }
 }

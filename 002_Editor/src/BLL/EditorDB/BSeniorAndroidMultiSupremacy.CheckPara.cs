@@ -137,7 +137,8 @@ namespace Editor.BLL.EditorDB
                 }
                 var ColsForGetModelExt = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.UUID), TableName = MSeniorAndroidMultiSupremacy.TableName },
                                                            new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.TargetUrl), TableName = MSeniorAndroidMultiSupremacy.TableName },
-                                                           new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.Tag), TableName = MSeniorAndroidMultiSupremacy.TableName }};
+                                                           new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.Tag), TableName = MSeniorAndroidMultiSupremacy.TableName },
+                                                           new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.GroupUUID), TableName = MSeniorAndroidMultiSupremacy.TableName }};
                 var ColsForUpdate = new string[] { nameof(MSeniorAndroidMultiSupremacy.TargetUrl), nameof(MSeniorAndroidMultiSupremacy.Tag), nameof(MSeniorAndroidMultiSupremacy.LastUpdateTime) };
                 var ColsForValid = new List<string> { nameof(MSeniorAndroidMultiSupremacy.TargetUrl) };
                 System.DateTime aLastUpdateTime = System.DateTime.Now;
