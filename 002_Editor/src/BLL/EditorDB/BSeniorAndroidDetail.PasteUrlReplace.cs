@@ -100,9 +100,8 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 										if (Model.Tag == ETagType.Add)
 										{
 											// Only rows still tagged Add are removed from the
-											// source group; every other row is kept and re-tagged
-											// Update, so a cut still leaves a pending change on
-											// the old group's rows.
+											// source group; every other row is kept and tagged
+											// Delete, so the cut removes it from the old group.
 											aGridAgent.Delete(EDataType.SeniorAndroidDetail,Model.UUID);
 
 											fDal.SetParameter(_DeleteCommand,"UUID",Model.UUID);
@@ -110,10 +109,10 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 										}
 										else
 										{
-											// Setting the tag to Update marks the source row as
-											// changed locally; together with LastUpdateTime these
+											// Setting the tag to Delete marks the source row as
+											// deleted locally; together with LastUpdateTime these
 											// are the only columns the update command writes.
-											Model.Tag = ETagType.Update;
+											Model.Tag = ETagType.Delete;
 
 											Model.LastUpdateTime = DateTime.Now;
 
