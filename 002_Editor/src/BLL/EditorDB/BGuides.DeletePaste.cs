@@ -36,7 +36,8 @@ namespace Editor.BLL.EditorDB
             {
                   new SqlColumn { ColumnName = "UUID", TableName= JW_Guides.TableName },
                   new SqlColumn { ColumnName = "GroupUUID", TableName= JW_Guides.TableName },
-                  new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName }
+                  new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName },
+                  new SqlColumn { ColumnName = "Tag", TableName= JW_Guides.TableName }
             };
             ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
             try
@@ -60,10 +61,10 @@ namespace Editor.BLL.EditorDB
                             MGuides model = new MGuides();
                             ReaderToModel(reader, model, _SelectColumns);
 
-                            // Rows tagged Delete are removed outright and their grid index entry
+                            // Rows tagged Add are removed outright and their grid index entry
                             // is dropped. All other rows go through the restore command by UUID
                             // instead.
-                            if (model.Tag == ETagType.Delete)
+                            if (model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Guides, model.UUID);
                                 guideDal.SetParameter(dc, "UUID", model.UUID);
@@ -105,8 +106,8 @@ namespace Editor.BLL.EditorDB
 
 
         /// <summary>
-        /// Marks the guides whose PlanUUID is in the selection as deleted, or removes them if they
-        /// are already tagged Delete. This happens in one transaction over parallel batches, and
+        /// Marks the guides whose UUID is in the selection as deleted, or removes them if they
+        /// are tagged Add. This happens in one transaction over parallel batches, and
         /// the transaction is committed only if every batch succeeded and the command was not
         /// cancelled.
         /// </summary>
@@ -128,7 +129,8 @@ namespace Editor.BLL.EditorDB
                 {
                   new SqlColumn { ColumnName = "UUID", TableName= JW_Guides.TableName },
                   new SqlColumn { ColumnName = "GroupUUID", TableName= JW_Guides.TableName },
-                  new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName }
+                  new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName },
+                  new SqlColumn { ColumnName = "Tag", TableName= JW_Guides.TableName }
                 };
                 string[] _UpdateColumns = new string[]
                 {
@@ -152,7 +154,7 @@ namespace Editor.BLL.EditorDB
                     try
                     {
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                        SqlWhere w1 = guideDal.GetWhereEqual(ESqlConnectionSign.And, "PlanUUID", aList);
+                        SqlWhere w1 = guideDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aList);
                         _SqlWhere.Add(w1);
 
                         // Each batch reads and writes on the helper's connection, inside its transaction.
@@ -168,7 +170,7 @@ namespace Editor.BLL.EditorDB
                                 MGuides model = new MGuides();
                                 ReaderToModel(reader, model, _SelectColumns);
 
-                                if (model.Tag == ETagType.Delete)
+                                if (model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.Guides, model.UUID);
                                     guideDal.SetParameter(dc, "UUID", model.UUID);
@@ -176,7 +178,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    // Rows not yet tagged Delete are only marked Del with a fresh
+                                    // Rows not tagged Add are only marked Del with a fresh
                                     // timestamp, and only PlanUUID and Tag are written back.
                                     model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now; 
@@ -247,8 +249,8 @@ namespace Editor.BLL.EditorDB
         }
 
          /// <summary>
-         /// Deletes the guides of one parent group on the caller's connection. Rows already tagged
-         /// Delete are removed, and the others are marked Del. The caller owns the transaction, the
+         /// Deletes the guides of one parent group on the caller's connection. Rows tagged Add
+         /// are removed, and the others are marked Del. The caller owns the transaction, the
          /// grid agent and the tree status.
          /// </summary>
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -259,7 +261,8 @@ namespace Editor.BLL.EditorDB
             {
                   new SqlColumn { ColumnName = "UUID", TableName= JW_Guides.TableName },
                   new SqlColumn { ColumnName = "GroupUUID", TableName= JW_Guides.TableName },
-                  new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName }
+                  new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName },
+                  new SqlColumn { ColumnName = "Tag", TableName= JW_Guides.TableName }
             };
 
             string[] _UpdateColumns = new string[]
@@ -291,7 +294,7 @@ namespace Editor.BLL.EditorDB
                             // This uses the same delete-or-mark rule as Delete, so guides removed
                             // through their parent end in the same state as guides removed
                             // directly.
-                            if (model.Tag == ETagType.Delete)
+                            if (model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Guides, model.UUID);
                                 guideDal.SetParameter(dc, "UUID", model.UUID);
@@ -333,7 +336,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// Re-adds each selected guide with a new UUID under its current plan and group, and
-        /// removes rows that are already tagged Delete. All of this happens in one transaction over
+        /// removes rows that are tagged Add. All of this happens in one transaction over
         /// parallel batches.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -352,10 +355,10 @@ namespace Editor.BLL.EditorDB
                 {
                       new SqlColumn { ColumnName = "UUID", TableName = JW_Guides.TableName },
                       new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName },
-                      new SqlColumn { ColumnName = "BeginCalcID", TableName = JW_Guides.TableName },
+                      new SqlColumn { ColumnName = "Tag", TableName = JW_Guides.TableName },
                       new SqlColumn { ColumnName = "GroupUUID", TableName= JW_Guides.TableName },
-                      new SqlColumn { ColumnName = "LabelID", TableName = JW_Guides.TableName },
-                      new SqlColumn { ColumnName = "PlanUUID", TableName = JW_Guides.TableName },
+                      new SqlColumn { ColumnName = "GroupID", TableName = JW_Guides.TableName },
+                      new SqlColumn { ColumnName = "PlanID", TableName = JW_Guides.TableName },
                 };
                 string[] _UpdateColumns = new string[]
                 {
@@ -372,13 +375,12 @@ namespace Editor.BLL.EditorDB
                     try
                     {
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                        SqlWhere w1 = guideDal.GetWhereEqual(ESqlConnectionSign.And, "PlanUUID", aList);
+                        SqlWhere w1 = guideDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aList);
                         _SqlWhere.Add(w1);
 
                         DbConnection conn = _DBHelper.Conn;
                         using (DbCommand sc = guideDal.GetSelectCommand(conn, _SqlWhere, null,null, _SelectColumns))
                         using (DbCommand dc = guideDal.GetDeleteCommand(conn, 0))
-                        using (DbCommand rsd = guideDal.GetDeleteReAddCommand(conn, 0,0,0,0,0,0))
                         using (DbDataReader reader = guideDal.ExecuteReader(sc))
                         {
                             while (reader.Read())
@@ -391,15 +393,13 @@ namespace Editor.BLL.EditorDB
                                 // The new id is taken per row before the re-add, so the grid index
                                 // entry below refers to the id created for this row.
                                 long gnewuuid = GuidFactory.GetGuid(aKey);
-                                guideDal.SetParameter(rsd, "UUID", model.UUID);
-                                guideDal.SetParameter(rsd, "PlanUUID", model.PlanUUID);
-                                guideDal.SetParameter(rsd, "GroupUUID", model.GroupUUID);
+                                DbCommand rsd = guideDal.GetDeleteReAddCommand(conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, gnewuuid);
                                 guideDal.ExecuteNonQuery(rsd);
 
                                 // The new id is added to the grid index of the guide's own group
                                 // before the old row's entry is dropped.
                                 _GridAgent.Add(EDataType.Guides, model.GroupUUID, gnewuuid);
-                                if (model.Tag == ETagType.Delete)
+                                if (model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.Guides, model.UUID);
                                     guideDal.SetParameter(dc, "UUID", model.UUID);
@@ -468,6 +468,7 @@ namespace Editor.BLL.EditorDB
                   new SqlColumn { ColumnName = "UUID", TableName = JW_Guides.TableName },
                   new SqlColumn { ColumnName = "GroupUUID", TableName= JW_Guides.TableName },
                   new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName },
+                  new SqlColumn { ColumnName = "Tag", TableName= JW_Guides.TableName },
                            };
             string[] _UpdateColumns = new string[]
             {
@@ -501,7 +502,7 @@ namespace Editor.BLL.EditorDB
                             // The index entry goes under the new group, while the duplicate check
                             // and tree status below use the old group read from the row.
                             aGridAgent.Add(EDataType.Guides, aNewGroupUUID, newUuid);
-                            if (model.Tag == ETagType.Delete)
+                            if (model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Guides, model.UUID);
                                 guideDal.SetParameter(dc, "UUID", model.UUID);
@@ -581,7 +582,7 @@ namespace Editor.BLL.EditorDB
 
 
         /// <summary>
-        /// Moves the cut guides, selected by the group indexes in aData.Indexs, under each target
+        /// Moves the cut guides, selected by their UUIDs in aData.Indexs, under each target
         /// in aNewGroupUUIDList. Each guide is re-added with a new UUID, and the original is then
         /// removed or marked Del. Everything runs in one transaction.
         /// </summary>
@@ -601,9 +602,8 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn { ColumnName = "UUID", TableName = JW_Guides.TableName },
                     new SqlColumn { ColumnName = "PlanUUID", TableName= JW_Guides.TableName },
-                    new SqlColumn { ColumnName = "BeginCalcID", TableName = JW_Guides.TableName },
+                    new SqlColumn { ColumnName = "Tag", TableName = JW_Guides.TableName },
                     new SqlColumn { ColumnName = "GroupUUID", TableName= JW_Guides.TableName },
-                    new SqlColumn { ColumnName = "LabelID", TableName = JW_Guides.TableName },
                     new SqlColumn { ColumnName = "PlanUUID", TableName = JW_Guides.TableName },
                 };
                 string[] _UpdateColumns = new string[]
@@ -636,14 +636,13 @@ namespace Editor.BLL.EditorDB
                         try
                         {
                             List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                            SqlWhere w1 = guideDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aList);
+                            SqlWhere w1 = guideDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aList);
                             _SqlWhere.Add(w1);
 
                             DbConnection _Conn = _DBHelper.Conn;
                             using (DbCommand sc = guideDal.GetSelectCommand(_Conn, _SqlWhere, null,null,_SelectColumns))
                             using (DbCommand uc = guideDal.GetUpdateCommand(_Conn, 0,_UpdateColumns))
                             using (DbCommand dc = guideDal.GetDeleteCommand(_Conn, 0))
-                            using (DbCommand rsdc = guideDal.GetDeleteReAddCommand(_Conn, 0,0,0,0,0,0))
                             using (DbDataReader reader = guideDal.ExecuteReader(sc))
                             {
                                 while (reader.Read())
@@ -653,10 +652,8 @@ namespace Editor.BLL.EditorDB
                                     ReaderToModel(reader, model, _SelectColumns);
 
                                     long gnewuuid = GuidFactory.GetGuid(aKey);
-                                    guideDal.SetParameter(rsdc, "UUID", model.UUID);
                                     // The copy goes under the target group and that group's plan.
-                                    guideDal.SetParameter(rsdc, "PlanUUID", _ParentGroup.PlanUUID);
-                                    guideDal.SetParameter(rsdc, "GroupUUID", _ParentGroup.UUID);
+                                    DbCommand rsdc = guideDal.GetDeleteReAddCommand(_Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, gnewuuid);
                                     guideDal.ExecuteNonQuery(rsdc);
 
 
@@ -665,7 +662,7 @@ namespace Editor.BLL.EditorDB
                                     _TreeStatus.Add(EDataType.Guides, _ParentGroup.UUID);
                                     _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                     //删除
-                                    if (model.Tag == ETagType.Delete)
+                                    if (model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.Guides, model.UUID);
                                         guideDal.SetParameter(dc, "UUID", model.UUID);
