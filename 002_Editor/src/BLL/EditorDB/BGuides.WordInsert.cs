@@ -93,16 +93,11 @@ namespace Editor.BLL.EditorDB
                                             // With backup the copy's PARENT holds its own UUID,
                                             // which serves as the backup link.
                                             _New.PARENT = _New.UUID;
-                                            _ParentDic[_New.UUID] = 1;
                                         }
-                                        else
-                                        {
-                                            // The UUID is recorded with and without backup, so the
-                                            // duplicate check covers these points; the
-                                            // dictionary serves as a thread-safe set and its
-                                            // values are ignored.
-                                            _ParentDic[_New.UUID] = 1;
-                                        }
+                                        // The UUID is recorded with and without backup, so the
+                                        // duplicate check covers these points; the dictionary
+                                        // serves as a thread-safe set and its values are ignored.
+                                        _ParentDic[_New.UUID] = 1;
                                     }
 
                                     if (aData.Coloums.Any(o => o.Equals("COLLECTTIME")))
