@@ -18,6 +18,8 @@ namespace Tests.EditorDB
     /// The links' 批量增加追踪参数 (BLinks.AddTrackPara, TrackParaTasks' call) on a real SQLite file: the selected
     /// link's address takes the account's tracking parameter and is tagged edited; the other link stays as it was.
     /// Its 设置Url追踪 (BLinks.TrackURL): the chosen address takes the template's parameter with the link's own group name.
+    /// Its pre-upload check (BLinks.CheckPara, which 001's UploadCommand runs): a link whose address marker is replaced
+    /// marks its own group as edited in the tree.
     /// </summary>
     public class LinksTrackParaTests : IDisposable
     {
@@ -102,6 +104,28 @@ namespace Tests.EditorDB
                 Assert.Equal("http://a.com/?unit=g1", reader[0]);
                 Assert.Equal((long)ETagType.Update, Convert.ToInt64(reader[1]));
             }
+        }
+
+        [Fact]
+        public void CheckParaMarksTheEditedLinksOwnGroup()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_Links.TableName + " (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, ConflictsStatus, RepeatStatus, OnlineStatus, Tag, TagBak, Pause, PauseBak, Repeat, RepeatBak, Url1, LocalStatus, LastUpdateTime) VALUES (@u, @u, 3, 3, 7, 7, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'http://a.com/p?k=1&{#xl=999', '', '2026-01-01 00:00:00')";
+                comm.Parameters.Add(new SQLiteParameter("@u", 921L));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+
+            BLinks.CheckPara(mKey, new TaskCommand(), 1);
+
+            using (var comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = "SELECT Url1 FROM " + JW_Links.TableName + " WHERE UUID = @u";
+                comm.Parameters.Add(new SQLiteParameter("@u", 921L));
+                Assert.Equal("http://a.com/p?k=1&xl=30081", comm.ExecuteScalar());
+            }
+            Assert.Contains(7L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Links));
         }
     }
 }
