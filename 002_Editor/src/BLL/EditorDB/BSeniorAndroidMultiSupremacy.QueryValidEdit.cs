@@ -765,8 +765,10 @@ namespace Editor.BLL.EditorDB
                                 // The dictionary is built from the error model, so the stored
                                 // SysStatus and error details come from the validation result and
                                 // not from the edited value. Sync is set to Local so the row is
-                                // kept as a local edit carrying an error mark.
+                                // kept as a local edit carrying an error mark. The edited
+                                // column still carries the new value.
                                 Dictionary<String, Object> dddd = _AfterModel.ToDBDictionary<LocalStatusModel>(_ErrorModel, _UpdateColumns);
+                                dddd[aColumn] = aData;
                                 SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.nameof(JW_SeniorAndroidMultiSupremacy.UUID), _UUID);
                                 Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, dddd, null, _Where);
                                 if (_UpdateRec > 0)
@@ -780,6 +782,7 @@ namespace Editor.BLL.EditorDB
                                 // queues the change for the tree status.
                                 _AfterModel.Sync = Editor.Domain.CommEnum.ESync.Update;
                                 Dictionary<String, Object> Values = _AfterModel.ToDBDictionary<MSeniorAndroidMultiSupremacy>(_UpdateColumns);
+                                Values[aColumn] = aData;
                                 // When the parent UUID equals -130, SysStatus is built from the
                                 // plan's online status and pause; otherwise it comes from the
                                 // group's. The combined value overwrites whatever SysStatus the
