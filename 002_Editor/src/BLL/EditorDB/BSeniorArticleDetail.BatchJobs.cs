@@ -338,44 +338,45 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         aData.LocalStatus = JsonHelper.SerializeObject(_FiledList);
                                                     }
-
-                                                    // Only an untouched record becomes Edit. An Add
-                                                    // record keeps Add, which BatchDelete relies on to
-                                                    // delete it outright instead of restoring it.
-                                                    if (aData.Tag == ETagType.Default)
-                                                    {
-                                                        aData.Tag = ETagType.Update;
-                                                    }
-
-                                                    aData.LastUpdateTime = _UpdateTime;
-
-                                                    aData.UpdateUser = aCommand.LoginUser;
-
-                                                    aData.UpdateWorkgroups = aCommand.Workgroups;
-
-                                                    ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).SetParameter(_UpdateComm, nameof(JW_SeniorArticleDetail.UUID), aData.UUID);
-
-                                                    // The UUID is bound as the row key. Then only the
-                                                    // update columns are bound from the model, so other
-                                                    // fields in aData are not written.
-                                                    Factory.DalFactory.EditorDB.SeniorArticleDetail.SetParameter(_UpdateComm, aData, _UpdateColumn.ToArray());
-
-                                                    ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_UpdateComm);
-                                                    // The tag command runs unless the tag check is
-                                                    // switched off in the config.
-                                                    if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
-                                                    {
-                                                        ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).SetParameter(_TagComm, nameof(JW_SeniorArticleDetail.UUID), aData.UUID);
-
-                                                        ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_TagComm);
-                                                    }
-
-                                                    // The parent group is flagged so the tree view can
-                                                    // refresh that node.
-                                                    _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
                                                     break;
                                             }
                                         }
+
+                                        // Only an untouched record becomes Edit. An Add
+                                        // record keeps Add, which BatchDelete relies on to
+                                        // delete it outright instead of restoring it.
+                                        if (aData.Tag == ETagType.Default)
+                                        {
+                                            aData.Tag = ETagType.Update;
+                                        }
+
+                                        aData.LastUpdateTime = _UpdateTime;
+
+                                        aData.UpdateUser = aCommand.LoginUser;
+
+                                        aData.UpdateWorkgroups = aCommand.Workgroups;
+
+                                        ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).SetParameter(_UpdateComm, nameof(JW_SeniorArticleDetail.UUID), aData.UUID);
+
+                                        // The UUID is bound as the row key. Then only the
+                                        // update columns are bound from the model, so other
+                                        // fields in aData are not written.
+                                        Factory.DalFactory.EditorDB.SeniorArticleDetail.SetParameter(_UpdateComm, aData, _UpdateColumn.ToArray());
+
+                                        ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_UpdateComm);
+                                        // The tag command runs unless the tag check is
+                                        // switched off in the config.
+                                        if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
+                                        {
+                                            ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).SetParameter(_TagComm, nameof(JW_SeniorArticleDetail.UUID), aData.UUID);
+
+                                            ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_TagComm);
+                                        }
+
+                                        // The parent group is flagged so the tree view can
+                                        // refresh that node.
+                                        _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
+
                                         // Validation runs after the row is written. A failure is
                                         // reported under the record's UUID, but the write is not
                                         // undone.
