@@ -888,7 +888,10 @@ namespace Editor.BLL.EditorDB
                     foreach (var aIndex in pieceIndexs)
                     {
                         //第一步：修改传入的数据
-                        Editor.Domain.EditorDB.MSeniorArticleDetail _ValidInfo =aData;
+                        // Each parent gets its own copy of aData, so its links take only its own
+                        // parameter and its Uuid is its own, whichever piece runs alongside.
+                        Editor.Domain.EditorDB.MSeniorArticleDetail _ValidInfo = new Editor.Domain.EditorDB.MSeniorArticleDetail();
+                        _ValidInfo.Copy(aData);
                         string _NewPara = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                         // Stays null if a parent id was not returned by the query. ValidateByPro
                         // receives that null.
