@@ -16,7 +16,8 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The atlas grid's page load (BSeniorAtlas.GridLoadData, the grid's GridLoadData entry) on a
-    /// real SQLite file: rows in the order the grid asks, with their plan and unit names.
+    /// real SQLite file: rows in the order the grid asks, with their plan and unit names; and a region move
+    /// (BSeniorAtlas.TaskMove) on the same fixture.
     /// </summary>
     public class SeniorAtlasGridTests : IDisposable
     {
@@ -80,6 +81,19 @@ namespace Tests.EditorDB
             Assert.Equal("Spring", row.PName);
             Assert.Equal(0, row.RClick);
             Assert.Empty(BSeniorAtlas.GridLoadData(mKey, new List<long>(), filter, null));
+        }
+
+        [Fact]
+        public void MovingARegion_KeepsAPublishedSourceRowsPlanAndGroupKeys()
+        {
+            var source = new MSeniorAtlas { Title = "Published", PlanUUID = mPlan, PlanID = 11, GroupUUID = mGroup, GroupID = 22, UUID = GuidFactory.GetGuid(mKey), Tag = ETagType.Default };
+            Assert.Equal(1, BSeniorAtlas.Insert(new DBHelper(mKey).Conn, new List<MSeniorAtlas> { source }));
+            var target = new MGroup { UUID = GuidFactory.GetGuid(mKey), ID = 33, PlanUUID = mPlan, PlanID = 11, Name = "Tulips" };
+
+            Assert.True(BSeniorAtlas.TaskMove(new TaskCommand(), mKey, false, mPlan, mGroup, target));
+
+            MSeniorAtlas left = BSeniorAtlas.GetByIndex(new DBHelper(mKey).Conn, source.UUID);
+            Assert.Equal(new[] { mPlan, 11L, mGroup, 22L }, new[] { left.PlanUUID, left.PlanID, left.GroupUUID, left.GroupID });
         }
     }
 }

@@ -610,11 +610,16 @@ namespace Editor.BLL.EditorDB
 
             var _DBHelper = new DBHelper(aKey);
             //columns
+            // The row's plan and group keys are read as well, since the update below writes them
+            // back to the source row.
             var _SelectColumns = new[]
             {
                 SqlColumn.UUID,
                 SqlColumn.Tag,
                 SqlColumn.GroupUUID,
+                SqlColumn.GroupID,
+                SqlColumn.PlanUUID,
+                SqlColumn.PlanID,
             };
 
             var _UpdateColumns = new[]
