@@ -510,7 +510,6 @@ namespace Editor.BLL.EditorDB
                         {
                             using (MySeniorAtlasCalculate calculate = new MySeniorAtlasCalculate(aComm, aKey, aData.Key, _DBHelper, aKey, _ParentGroup, _SelectColumns, _UpdateColumns))
                             {
-                                calculate.Dispose();
                                 calculate.DoWork();
 
                                 // Parent groups are collected only when the duplicate check is
@@ -666,7 +665,6 @@ namespace Editor.BLL.EditorDB
                             // is written below through the target transaction.
                             using (MySeniorAtlasCalculate calculate = new MySeniorAtlasCalculate(aComm, aKey, aData.Key, new DBHelper(aData.Key, (DbConnection)null), aKey, _ParentGroup, _SelectColumns))
                             {
-                                calculate.Dispose();
                                 calculate.DoWork();
                                 if (EditorConfig.IgnoreRepeatCheck == 0 && calculate.ParentDic.Count > 0)
                                 {
@@ -800,7 +798,6 @@ namespace Editor.BLL.EditorDB
                         }
                         using (MySeniorAtlasCalculate calculate = new MySeniorAtlasCalculate(aComm, _Para, aData.Key, _SourceDBHelper, aKey, _ParentGroup))
                         {
-                            calculate.Dispose();
                             calculate.DoWork();
                             _TaskResult = calculate.TaskResult;
                             _TaskCurrentCount = calculate.TaskCurrentCount;
