@@ -75,5 +75,28 @@ namespace Tests.EditorDB
             Assert.Equal("http://a.com/p", read.TargetUrl);
             Assert.Equal(otherError, read.LocalStatus);
         }
+
+        [Fact]
+        public void ABusinessUrlEditLeavesARowAddedHereTaggedAdd()
+        {
+            var helper = new DBHelper(mKey);
+            using (var insert = helper.Conn.CreateCommand())
+            {
+                insert.CommandText = "INSERT INTO JW_SeniorDetail (UUID, PlanUUID, PlanID, GroupUUID, GroupID, Title, Tag) VALUES (@UUID, 4, 4, 5, 5, 't', @Tag)";
+                insert.Parameters.Add(new SQLiteParameter("@UUID", 7002L));
+                insert.Parameters.Add(new SQLiteParameter("@Tag", (int)ETagType.Add));
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+            var template = new MConditionTemplate { TargetURL = "http://a.com/p", URLModel = new URLEditModel { Coloums = new List<string> { "TargetUrl" } } };
+            bool result = true;
+            int current = 0;
+
+            new BSeniorDetail().BusURLEdit(new TaskCommand(), new List<long> { 7002L }, template, mKey, helper, new TreeEditStatusFactory(mKey), new AdvEditResult(),
+                ref result, new List<string> { "TargetUrl", "LocalStatus", "Tag", "LastUpdateTime" }, DateTime.Now, ref current, 1);
+
+            MSeniorDetail read = BSeniorDetail.GetByIndex(helper.Conn, 7002L, new SqlColumn("UUID"), new SqlColumn("TargetUrl"), new SqlColumn("Tag"));
+            Assert.Equal("http://a.com/p", read.TargetUrl);
+            Assert.Equal(ETagType.Add, read.Tag);
+        }
     }
 }

@@ -65,6 +65,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="PlanUUID" },
                     new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="GName" },
                     new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="LocalStatus" },
+                    new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="Tag" },
 
                 };
                 // The select, update and tag commands are created once and reused for every row,
