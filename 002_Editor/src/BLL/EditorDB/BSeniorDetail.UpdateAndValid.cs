@@ -471,16 +471,16 @@ namespace Editor.BLL.EditorDB
                                                 else
                                                 {
                                                     //错误信息中移除已存在的错误状态
-                                                    _ErrorCodes.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                    _ErrorCodes.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                                 }
                                                 //添加错误信息
                                                 _ErrorCodes.AddRange(NeedAddErrorCodes);
                                             }
                                             else
                                             {
-                                                // With no new errors, entries for the updated
+                                                // With no new errors, entries for the checked
                                                 // columns are cleared and the rest are kept.
-                                                _ErrorCodes?.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                _ErrorCodes?.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                             }
 
                                             if (_ErrorCodes == null || _ErrorCodes.Count == 0)
@@ -689,14 +689,14 @@ namespace Editor.BLL.EditorDB
                                                 else
                                                 {
                                                     //错误信息中移除已存在的错误状态
-                                                    _ErrorCodes.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                    _ErrorCodes.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                                 }
                                                 //添加错误信息
                                                 _ErrorCodes.AddRange(NeedAddErrorCodes);
                                             }
                                             else
                                             {
-                                                _ErrorCodes?.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+                                                _ErrorCodes?.RemoveAll(e => _ValidColumns.Contains(e.ColumnName));
                                             }
 
                                             if (_ErrorCodes == null || _ErrorCodes.Count == 0)
