@@ -557,6 +557,15 @@ namespace Editor.BLL.EditorDB
                                                 #region 获取默认值
                                                 MCrack _DefaulICrack = BGEDItem.GetDefaultAndSetSnapShot(_Model) as MCrack;
                                                 #endregion
+                                                // The copy goes under the target group and its plan
+                                                // and is written through the target's insert, with
+                                                // the columns that were read.
+                                                _Model.PlanUUID = _ParentGroup.PlanUUID;
+                                                _Model.PlanID = _ParentGroup.PlanID;
+                                                _Model.GroupUUID = _ParentGroup.UUID;
+                                                _Model.GroupID = _ParentGroup.ID;
+                                                _SeniorCard.SetParameter(_Add, _Model, _SelectColumns.Select(c => c.ColumnName).ToArray());
+                                                _SeniorCard.ExecuteNonQuery(_Add);
                                                 #region 网格索引
                                                 //判断网格索引 直接覆盖 原有的了
                                                 _GridAgent.Add(EDataType.SeniorCard, _Model.GroupUUID, _Model.UUID);
