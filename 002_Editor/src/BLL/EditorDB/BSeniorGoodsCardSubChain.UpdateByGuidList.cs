@@ -135,13 +135,9 @@ namespace Editor.BLL.EditorDB
             // Validation runs once for the value and column, not per row, because every row
             // receives the same aData. A non-null result is the error entry to store.
             LocalStatusModel _ErrorModel = (_LocalStatusModel?.Invoke(aColumn)).Verify(aData);
-            if (_ErrorModel != null)
-            {
-                // aColumn joins the written columns only when Verify returns a model. Otherwise,
-                // only LocalStatus, LastUpdateTime and Tag are written, whatever the branch
-                // further down assigns.
-                _UpdateColumns.Add(aColumn);
-            }
+            // aColumn joins the written columns whether or not Verify returns a model: the
+            // value is saved either way, and the result only decides the LocalStatus entry.
+            _UpdateColumns.Add(aColumn);
             // Status entries are matched on the name this delegate returns for aColumn, which may
             // differ from aColumn itself.
             string ValidColumn = _ValidColumn?.Invoke(aColumn);
