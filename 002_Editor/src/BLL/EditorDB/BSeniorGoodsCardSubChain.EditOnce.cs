@@ -394,6 +394,9 @@ namespace Editor.BLL.EditorDB
 
                     _Where.Add(_SelectWhere);
 
+                    // Only the batch rows that match aData.Where, which the total counts, are read.
+                    _Where.Add(aData.Where);
+
                     //需要备份则增加备份行
                     DbCommand _Target;
 
@@ -726,6 +729,9 @@ namespace Editor.BLL.EditorDB
 
                     _Where.Add(_SelectWhere);
 
+                    // Only the batch rows that match aData.Where, which the total counts, are read.
+                    _Where.Add(aData.Where);
+
                     // The select, update and default tag commands are built once per batch and
                     // reused for each row.
                     using (DbCommand _Source = iDal.GetSelectCommand(_DBHelper.Conn, _Where))
@@ -1004,6 +1010,9 @@ namespace Editor.BLL.EditorDB
                         );
 
                     _Where.Add(_SelectWhere);
+
+                    // Only the batch rows that match aData.Where, which the total counts, are read.
+                    _Where.Add(aData.Where);
 
                     using (DbCommand _Source = iDal.GetSelectCommand(_DBHelper.Conn, _Where))
                     {
