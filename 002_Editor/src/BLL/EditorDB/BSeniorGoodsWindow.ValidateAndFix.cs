@@ -748,12 +748,13 @@ namespace Editor.BLL.EditorDB
                         }
                     }
                     // A record that fails validation is never written. It is kept in
-                    // _LocalStatusModels instead.
+                    // _LocalStatusModels instead, once: an entry already there is not added again.
                     if (_ErrorModel.IsError)
                     {
                         lock (_LocalStatusModels)
                         {
-                            _LocalStatusModels.Add(_ErrorModel);
+                            if (!_LocalStatusModels.Contains(_ErrorModel))
+                                _LocalStatusModels.Add(_ErrorModel);
                         }
                     }
                     else
@@ -806,8 +807,9 @@ namespace Editor.BLL.EditorDB
                 }
                 return false;
             };
-            // Entries are processed one after another on the calling thread, unlike CProgram_Fix.
-            foreach (var item in _LocalStatusModels)
+            // Entries are processed one after another on the calling thread, unlike CProgram_Fix,
+            // over a copy of the list, as a failing entry may be added to it.
+            foreach (var item in _LocalStatusModels.ToList())
             {
                 // When the Tag column is edited, every entry is processed, and _ErrorModel is not
                 // pointed at the entry.
