@@ -308,12 +308,12 @@ namespace Editor.BLL.EditorDB
                                                 o = _Reader[DataNameConst.FAGName];
                                                 if (o != DBNull.Value)
                                                 {
-                                                    Model.PName = o.ToString();
+                                                    Model.GName = o.ToString();
                                                 }
                                                 o = _Reader[DataNameConst.FAPName];
                                                 if (o != DBNull.Value)
                                                 {
-                                                    Model.GName = o.ToString();
+                                                    Model.PName = o.ToString();
                                                 }
                                                 // Rebuilt from TargetURL for every row, so
                                                 // placeholders replaced for one row never carry into
