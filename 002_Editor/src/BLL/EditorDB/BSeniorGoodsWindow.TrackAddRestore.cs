@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), positional SetParameter, DBKey.Uid; a window column Opt that no table holds; BatchTrackPara's DelTrackPara is BSeniorGoodsWindow.TrackPara.cs
+#if BSENIORGOODSWINDOW_POSTGRESQL // over another data layer: Factory.DataBaseType.POSTGRESQL, iDal.GetElement, Tuple-returning GetSelectCommand/GetUpdateCommand(conn, columns), positional SetParameter; a window column Opt that no table holds; BatchTrackPara's DelTrackPara is BSeniorGoodsWindow.TrackPara.cs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (_Model != null)
                                 {
-                                    bool Valid = UidUrlEdit(_Model, _ValidColumns, aKey.Uid);
+                                    bool Valid = DelUidUrl(_Model, _ValidColumns);
                                     // A window with no link changed still counts toward progress.
                                     // It gets no UPDATE and no tree status entry.
                                     if (Valid == false) { Interlocked.Increment(ref _TaskCurrentCount); continue; }
