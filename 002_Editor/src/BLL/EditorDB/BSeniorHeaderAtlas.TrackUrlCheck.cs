@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
 
                     
                                      }
-                                    // The counter is shared across parallel batches, so it goes
+                                    // The counter is shared across the batches, so it goes
                                     // through CountIncrement by reference; it counts every row
                                     // read, changed or not, so progress reaches the UUID count
                                     // even when nothing is converted.
@@ -215,10 +215,10 @@ namespace Editor.BLL.EditorDB
 
                  };
 
-                // UUIDs are split into batches of EditorConfig.TaskCount and the batches run in
-                // parallel, all on the one connection and transaction opened above, so every write
+                // UUIDs are split into batches of EditorConfig.TaskCount and the batches run one
+                // at a time, all on the one connection and transaction opened above, so every write
                 // lands in a single commit or rollback.
-                System.Threading.Tasks.Parallel.ForEach(Editor.Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, Editor.Domain.Config.EditorConfig.TaskCount), _Action_Excute);
+                System.Threading.Tasks.Parallel.ForEach(Editor.Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, Editor.Domain.Config.EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, _Action_Excute);
 
                 // Cancellation is checked again after all batches finish, because a batch that
                 // sees IsCancel only returns early and reports nothing; without this check a
