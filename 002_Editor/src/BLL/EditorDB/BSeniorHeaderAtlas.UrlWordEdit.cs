@@ -207,8 +207,8 @@ namespace Editor.BLL.EditorDB
         /// <returns>返回编辑结果，包括是否成功，具体错误信息等；返回编辑结果，包括是否成功，具体错误信息等</returns>
         public static AdvEditResult URLEdit(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, URLEditModel aData)
         {
-            // All updates from every parallel batch go through this single writer transaction, so
-            // the edit is committed or rolled back as a whole.
+            // All updates from every batch go through this single writer transaction, so the edit
+            // is committed or rolled back as a whole.
             DBHelper _DBHelper = new DBHelper(aKey);
             _DBHelper.BeginTransaction();
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
@@ -395,8 +395,9 @@ namespace Editor.BLL.EditorDB
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
 
-                //使用并行计算来分批处理工作
-                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), ThreadURLEdit);
+                // The batches run one at a time, as they all write through the one shared
+                // connection and transaction.
+                Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, ThreadURLEdit);
 
                 // Any failed batch or a cancel discards all batches' updates. Commit happens only
                 // when every batch succeeded.
