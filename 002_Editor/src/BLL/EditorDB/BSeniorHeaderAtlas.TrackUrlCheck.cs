@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
                         _Wheres.Add(_Where0);
 
                         //查询字段
-                        var _SelectColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID }
+                        var _SelectColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID }
                             .Concat(_UpdateColumns)
                             .Select(_Column => new SqlColumn()
                             {
@@ -326,6 +326,16 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn()
                     {
                         ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
+                        TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
+                     },
+                    new SqlColumn()
+                    {
+                        ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
+                        TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
+                     },
+                    new SqlColumn()
+                    {
+                        ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,
                         TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
                      },
                   
