@@ -275,9 +275,9 @@ namespace Editor.BLL.EditorDB
                             int _TaskJCurrentCount = 0;
                             do
                             {
-                                // Rows are read through the outer _DBHelper with the full UUIDs
-                                // list and template index 0, not through aList or j.
-                                List<MSeniorHolography> _ModelList = GetListByCondition(_DBHelper, UUIDs, _ConditionTemplateList[0], 1);
+                                // Rows are read through the outer _DBHelper with this batch's
+                                // UUIDs (aList) and template index 0, not through j.
+                                List<MSeniorHolography> _ModelList = GetListByCondition(_DBHelper, aList, _ConditionTemplateList[0], 1);
 
                                 // An empty or null page ends the paging loop for this template at
                                 // once.
