@@ -211,10 +211,10 @@ namespace Editor.BLL.EditorDB
 								int _TaskTotalCount = aSelectedUuid.Count;
 								int _TaskCurrentCount = 0;
 								bool _TaskResult = true;
-								// The selection is split into per-task lists that run in parallel,
-								// and each list is split again by the ETS size so each SELECT has
-								// a bounded IN list.
-								Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), delegate(List<long> taskItems)
+								// The selection is split into per-task lists that run one at a time
+								// on the shared connection, and each list is split again by the ETS
+								// size so each SELECT has a bounded IN list.
+								Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, delegate(List<long> taskItems)
 								{
 										// _TaskResult is shared by all workers; once any one sees
 										// a cancel it becomes false and the others stop at their
@@ -262,8 +262,8 @@ namespace Editor.BLL.EditorDB
 																						_Record.LastUpdateTime = _UpdateTime;
 																						_Record.LastUpdateVersion = SystemHelper.GetClientNO();
 																						// All workers share the helper's single update
-																						// command, so parameter setting and execution rely
-																						// on the helper's own handling of concurrent access.
+																						// command; they run one at a time, so each row's
+																						// parameters are set and run before the next row's.
 																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
 																						((Editor.DalInterface.Basic.IBasic)dal).ExecuteNonQuery(_DBHelper.CmdUpdate);
 																						_TreeStatus.Add(EDataType.SeniorHolography, _Record.GroupUUID);
@@ -279,8 +279,8 @@ namespace Editor.BLL.EditorDB
 														{
 																break;
 														}
-														// Progress is counted per sub-batch with Interlocked
-														// because several workers add to it at once.
+														// Progress is counted per sub-batch with Interlocked,
+														// as the workers run on pool threads.
 														Interlocked.Add(ref _TaskCurrentCount, subItem.Count);
 												}
 										}
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
 								int _TaskTotalCount = aSelectedUuid.Count;
 								int _TaskCurrentCount = 0;
 								bool _TaskResult = true;
-								Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), delegate(List<long> taskItems)
+								Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, delegate(List<long> taskItems)
 								{
 										if (taskItems != null && taskItems.Count != 0 && _TaskResult)
 										{
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
 								int _TaskTotalCount = aSelectedUuid.Count;
 								int _TaskCurrentCount = 0;
 								bool _TaskResult = true;
-								Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), delegate(List<long> taskItems)
+								Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, delegate(List<long> taskItems)
 								{
 										if (taskItems != null && taskItems.Count != 0 && _TaskResult)
 										{
