@@ -99,9 +99,10 @@ namespace Editor.BLL.EditorDB
 				}
 				// The row count is cut into about ten ranges. For 123 rows the remainder is 3 and
 				// the range size is 12, so the partitioner yields 0–12, 12–24 … 108–120 and a last
-				// range 120–123 that holds only the 3 leftover rows.
+				// range 120–123 that holds only the 3 leftover rows. Fewer than ten rows make one
+				// range that holds them all.
 				taskRemainder = taskTotalCount % 10;
-				taskDiv = (taskTotalCount - taskRemainder) / 10;
+				taskDiv = taskTotalCount < 10 ? taskTotalCount : (taskTotalCount - taskRemainder) / 10;
 				// copyTask reads sourceDBHelper when it runs, not when it is built, so it must
 				// only run after the loop below has set that field. Each row gets a fresh UUID
 				// from GuidFactory and is copied under parentGroup. The grid index and the tree
@@ -768,7 +769,7 @@ namespace Editor.BLL.EditorDB
 				CancellationTokenSource cancelToken = new CancellationTokenSource();
 				pOption.CancellationToken = cancelToken.Token;
 				taskRemainder = taskTotalCount % 10;
-				taskDiv = (taskTotalCount - taskRemainder) / 10;
+				taskDiv = taskTotalCount < 10 ? taskTotalCount : (taskTotalCount - taskRemainder) / 10;
 				OrderablePartitioner<Tuple<Int64, Int64>> items = Partitioner.Create(0L, taskTotalCount, taskDiv);
 				Parallel.ForEach(items, pOption, (range) =>
 				{
