@@ -26,7 +26,7 @@ namespace Editor.BLL.EditorDB
             // The first exception clears this flag. Every later batch and row then returns at
             // once, so one failure stops the rest of the task.
             var _TaskResult = true;
-            var _UpdateColumns = new List<string>(aData.Coloums);
+            var _UpdateColumns = new List<string>(aData.Coloums) { "LocalStatus", "Tag", "LastUpdateTime" };
 
             // Taken once so that every row edited by this task gets the same LastUpdateTime.
             var _UpdateTime = DateTime.Now;
