@@ -801,6 +801,8 @@ namespace Editor.BLL.EditorDB
 						insertTask(taskUuid);
 						taskUuid.Clear();
 					}
+					// The range's last group, of fewer than 50 rows, goes out when the range ends.
+					if (taskUuid.Count > 0) insertTask(taskUuid);
 				});
 				if (result == false) return false;
 				if (comm != null && comm.IsCancel) return false;
