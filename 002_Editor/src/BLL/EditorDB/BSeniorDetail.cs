@@ -34,7 +34,7 @@ namespace Editor.BLL.EditorDB
             System.Collections.Generic.List<object> list = new System.Collections.Generic.List<object>();
             try
             {
-                // With no parent IDs there is nothing to match or order by, so the query is
+                // With no IDs there is nothing to match or order by, so the query is
                 // skipped entirely.
                 if (aUUIDs == null || aUUIDs.Count == 0)
                 {
@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                 // This maps each requested ID to its position in aUUIDs, and the sort below uses
                 // that position. For example, [30, 10, 20] gives {30:0, 10:1, 20:2}. If an ID
                 // appears twice, the later index overwrites the earlier one, so [10, 20, 10]
-                // places plan 10 after plan 20.
+                // places row 10 after row 20.
                 System.Collections.Concurrent.ConcurrentDictionary<long, int> dicpost = new System.Collections.Concurrent.ConcurrentDictionary<long, int>();
                 for (int j = 0; j < aUUIDs.Count; j++)
                 {
@@ -67,10 +67,9 @@ namespace Editor.BLL.EditorDB
 
                 if (dataInfoList != null && dataInfoList.Count > 0)
                 {
-                    // Rows are ordered by where their PMediaPlanUuid sits in aUUIDs, not by the
-                    // database order, so the grid follows the caller's ordering. For example, with
-                    // [30, 10, 20], rows of plan 30 come first. List.Sort is not stable, so rows
-                    // that share a plan may not keep the order the reader returned them in.
+                    // Rows are ordered by where their UUID sits in aUUIDs, not by the database
+                    // order, so the grid follows the caller's ordering. For example, with
+                    // [30, 10, 20], row 30 comes first.
                     dataInfoList.Sort((first, second) =>
                     {
                         // Subtracting two positions cannot overflow, because both are indexes into
