@@ -304,9 +304,9 @@ namespace Editor.BLL.EditorDB
 
                 //验证
                 bool needBreak = false;
-                // Columns are validated in parallel, and every failing column adds one result to
-                // the shared list.
-                Parallel.ForEach(aColumns, (aColumn) =>
+                // Columns are validated one at a time, as every failing column adds one result to
+                // the shared list, which HasError reads.
+                Parallel.ForEach(aColumns, new ParallelOptions { MaxDegreeOfParallelism = 1 }, (aColumn) =>
                 {
                     if (!needBreak)
                     {
