@@ -601,16 +601,13 @@ namespace Editor.BLL.EditorDB
                             // already Added.
                             if ((EEditStatus)group.EditStatus != EEditStatus.Added) stmt.Advance.AddUpdate(JW_Group.TableColumn.EditStatus, longs.ToArray());
 
-                            // Flushes once the pending where items go past DBCommitCount, which
-                            // keeps each batch bounded.
-                            if (data.Advance.WhereItems.Count > EditorConfig.DBCommitCount)
+                            // Each parent's statement is its own, so its insert and group marks are
+                            // written here, before its result is registered.
+                            _TaskResult = _TaskResult & _DBHelper.BatchExecute(stmt.Advance);
+                            if (aComm.IsCancel || !_TaskResult)
                             {
-                                _TaskResult = _TaskResult & _DBHelper.BatchExecute(stmt.Advance);
-                                if (aComm.IsCancel || !_TaskResult)
-                                {
-                                    _DBHelper.Rollback();
-                                    return;
-                                }
+                                _DBHelper.Rollback();
+                                return;
                             }
 
                             // Grid and tree registrations are only staged here. They take effect
