@@ -276,7 +276,9 @@ namespace Editor.BLL.EditorDB
 		{
 			bool _TaskResult = true;
 			SqlColumn[] _ParentSelectColumns = new SqlColumn[] { _Dal.GetColumn(EEnumDataType.Group, 0, true),
-							_Dal.GetColumn(EEnumDataType.Group, 1, true)};
+							_Dal.GetColumn(EEnumDataType.Group, 1, true),
+							new SqlColumn { TableName = JW_Group.TableName, ColumnName = PropertyRegion._Group.PlanID.Name },
+							new SqlColumn { TableName = JW_Group.TableName, ColumnName = PropertyRegion._Group.PlanUUID.Name } };
 			int _TaskCurrentCount = 0;
 			// With no group UUIDs the total is 0, nothing is inserted and the method returns true.
 			int _TaskTotalCount = (_GroupFilter._TaskUuid != null && _GroupFilter._TaskUuid.Count != 0) ? _GroupFilter._TaskUuid.Count : 0;
