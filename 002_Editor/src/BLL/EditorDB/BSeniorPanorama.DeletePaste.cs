@@ -909,10 +909,10 @@ namespace Editor.BLL.EditorDB
                 switch (aEditType)
                 {
                     case CopyCutPasteType.Copy:
-                        return ParentCutTargetIsSame(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID
+                        return ParentCopySourceTargetIsSame(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID
                             , aNewPlanID, aNewGroupUUID, aNewGroupID);
                     case CopyCutPasteType.Cut:
-                        return ParentCopySourceTargetIsSame(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID
+                        return ParentCutTargetIsSame(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID
                             , aNewPlanID, aNewGroupUUID, aNewGroupID);
                     default:
                         // Any other edit type does nothing and reports success.
