@@ -997,7 +997,7 @@ namespace Editor.BLL.EditorDB
                         break;
                     case EWordReplaceOpt.OnlyEnd:
                         regexOpt = RegexOptions.None;
-                        findStr = "(?i)^\\s*" + findStr + "\\s*";
+                        findStr = "(?i)\\s*" + findStr + "\\s*$";
                         break;
                     case EWordReplaceOpt.Forever:
                         // Forever matches anywhere, ignoring case. Any value not listed here also
