@@ -535,9 +535,9 @@ namespace Editor.BLL.EditorDB
         public static void BatchDelete(Domain.Common.TaskCommand aComm, Domain.Common.DBKey aKey, Domain.Common.WordDeleteEditModel aData)
         {
             // For each row, runs the after-string step and then the before-string step, each
-            // preceded by its backup call. It then re-validates the row and sets LocalStatus and
-            // Tag on the model. Unlike the other two methods, it has no catch inside the chunk
-            // callback and no _TaskResult flag.
+            // preceded by its backup call. It then re-validates the row, sets LocalStatus and Tag
+            // on the model, and inserts or updates it as the other two methods do. Unlike them,
+            // it has no catch inside the chunk callback and no _TaskResult flag.
             AdvEditResult _EditResult = new AdvEditResult();
             //
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
@@ -546,6 +546,18 @@ namespace Editor.BLL.EditorDB
             try
             {
                 aComm.ReportText(null, new int[] { 1 }, new string[] { "正在编辑网站情报的通知数据" });
+                //
+                List<string> _UpdateColumns = new List<string>();
+                // Same SET-list rule as BatchReplace: query-only columns and UUID are skipped, and
+                // LastUpdateTime is always last.
+                foreach (string column in aData.Coloums)
+                {
+                    if (m_QueryColumns.Contains(column) || column.Equals("UUID") || column.Equals("LastUpdateTime"))
+                        continue;
+                    _UpdateColumns.Add(column);
+                }
+                _UpdateColumns.Add("LastUpdateTime");
+                DateTime _UpdateTime = DateTime.Now;
                 //
                 using (DBHelper _DBHelper = new DBHelper(aKey))
                 {
@@ -562,8 +574,12 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                         SqlWhere _SqlWhere = m_Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                         _SqlWhereList.Add(_SqlWhere);
+                        // 备份:添加, 否则:更新
+                        DbCommand _EditCommand = aData.NeedBackup ? m_Dal.GetInsertCommand(_DBHelper.Conn)
+                            : m_Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         // Column为空:选择所有的列
                         using (DbCommand _SelectCommand = m_Dal.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, null))
+                        using (DbCommand _SetTagCommand = m_Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
                             using (DbDataReader _TreeReader = m_Dal.ExecuteReader(_SelectCommand))
                             {
@@ -592,6 +608,14 @@ namespace Editor.BLL.EditorDB
                                             continue;
                                         if (!BeforeStrEditFun(_UpdateModel, aData))
                                             continue;
+                                        // Backup
+                                        if (aData.NeedBackup)
+                                        {
+                                            SetAddDefault(aKey, _UpdateModel);
+                                            UpdateBak(_UpdateModel);
+                                        }
+                                        else
+                                            _UpdateModel.LastUpdateTime = _UpdateTime;
 
                                         // Thesaurus和速查数据                           
                                         List<ValidResult> _Valid = ToValid(aKey, _UpdateModel, aData.Coloums, true);
@@ -638,7 +662,26 @@ namespace Editor.BLL.EditorDB
                                             // Only Default becomes Edit; other tags are kept.
                                             _UpdateModel.Tag = ETagType.Update;
                                         }
-
+                                        if (aData.NeedBackup)
+                                        {
+                                            // 添加
+                                            m_Dal.SetParameter(_EditCommand, _UpdateModel);
+                                            m_Dal.ExecuteNonQuery(_EditCommand);
+                                            _GridAgent.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID, _UpdateModel.UUID);
+                                        }
+                                        else
+                                        {
+                                            // 更新
+                                            m_Dal.SetParameter(_EditCommand, "UUID", _UpdateModel.UUID);
+                                            m_Dal.SetParameter(_EditCommand, _UpdateModel, _UpdateColumns.ToArray());
+                                            m_Dal.ExecuteNonQuery(_EditCommand);
+                                            // 重复回退标识符
+                                            if (EditorConfig.IgnoreTagCheck == 0)
+                                            {
+                                                m_Dal.SetParameter(_SetTagCommand, "UUID", _UpdateModel.UUID);
+                                                m_Dal.ExecuteNonQuery(_SetTagCommand);
+                                            }
+                                        }
 
                                         // 树状数据变化(按TreeTag&EditStatus)
                                         _TreeStatus.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID);
