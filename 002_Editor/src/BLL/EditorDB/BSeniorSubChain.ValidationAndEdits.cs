@@ -1019,12 +1019,15 @@ namespace Editor.BLL.EditorDB
                         TableName = JW_SeniorSubChain.TableName
                     }
                 };
-                string[] UpdateColumn = new string[7]
+                string[] UpdateColumn = new string[10]
                 {
                     MSeniorSubChain.ColumnNames.TargetUrl,
                     MSeniorSubChain.ColumnNames.Target1,
                     MSeniorSubChain.ColumnNames.Target2,
                     MSeniorSubChain.ColumnNames.Target3,
+                    MSeniorSubChain.ColumnNames.TargetDomainName1,
+                    MSeniorSubChain.ColumnNames.TargetDomainName2,
+                    MSeniorSubChain.ColumnNames.TargetDomainName3,
                     MSeniorSubChain.ColumnNames.Tag,
                     MSeniorSubChain.ColumnNames.AuditStatusInfo,
                     MSeniorSubChain.ColumnNames.UpdateTime
