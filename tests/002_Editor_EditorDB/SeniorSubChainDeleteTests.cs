@@ -14,7 +14,7 @@ namespace Tests.EditorDB
 {
     /// <summary>
     /// The sub chain's 删除 (BSeniorSubChain.AddRestoreDelete) on a real SQLite file: a sub chain added locally goes at once, an
-    /// uploaded one is only tagged deleted and its group marked edited.
+    /// uploaded one is only tagged deleted and its group marked edited; its 还原 takes the selected records, and drops one added locally.
     /// </summary>
     public class SeniorSubChainDeleteTests : IDisposable
     {
@@ -56,6 +56,17 @@ namespace Tests.EditorDB
             var conn = new DBHelper(mKey).Conn;
             Assert.Null(BSeniorSubChain.GetByIndex(conn, local.UUID));
             Assert.Equal(ETagType.Delete, BSeniorSubChain.GetByIndex(conn, uploaded.UUID).Tag);
+            Assert.Contains(7L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorSubChain));
+        }
+
+        [Fact]
+        public void Restore_TakesTheSelectedRecords_NotGroups()
+        {
+            MSeniorSubChain local = Chain(ETagType.Add);
+
+            Assert.True(BSeniorSubChain.Restore(new TaskCommand { Key = mKey }, mKey, new List<long> { local.UUID }));
+
+            Assert.Null(BSeniorSubChain.GetByIndex(new DBHelper(mKey).Conn, local.UUID));
             Assert.Contains(7L, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorSubChain));
         }
     }

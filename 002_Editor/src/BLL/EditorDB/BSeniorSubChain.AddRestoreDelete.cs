@@ -361,17 +361,36 @@ namespace Editor.BLL.EditorDB
 					try
 					{
 						_Conn = _DBHelper.Conn;
-						// Each selected UUID is treated as a group UUID, and the records under it
-						// are restored one group at a time on the shared connection.
-						foreach (var _UUID in subtask)
+						// Each selected UUID is a record's own UUID, as in Delete: a record still
+						// tagged Add is removed, any other is restored, and its group is recorded.
+						var _SelectWheres = new List<SqlWhere>() { mData.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.UUID), subtask) };
+						_SelectCommand = mData.GetSelectCommand(_Conn, _SelectWheres, null, null, _SelectColumns);
+						_RestoreCommand = mData.GetRestoreCommand(_Conn, 0L);
+						_DelCommand = mData.GetDeleteCommand(_Conn, 0L);
+						using (var _Reader = mData.ExecuteReader(_SelectCommand))
 						{
-							var _RestoreResult = ParentRestore(aComm, _Conn, aKey, _GridAgent, _TreeStatus, _UUID);
-							// The first group that fails to restore ends this batch and marks the
-							// whole run as failed.
-							if (!_RestoreResult)
+							while (_Reader != null && _Reader.Read())
 							{
-								_TaskResult = false;
-								return;
+								if (aComm.IsCancel)
+								{
+									_TaskResult = false;
+									return;
+								}
+								var _DataModel = new MSeniorSubChain();
+								ReaderToModel(_Reader, _DataModel, _SelectColumns);
+								if (_DataModel.Tag == ETagType.Add)
+								{
+									_GridAgent.Delete(EDataType.SeniorSubChain, _DataModel.UUID);
+									mData.SetParameter(_DelCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
+									mData.ExecuteNonQuery(_DelCommand);
+								}
+								else
+								{
+									mData.SetParameter(_RestoreCommand, nameof(JW_SeniorSubChain.UUID), _DataModel.UUID);
+									mData.ExecuteNonQuery(_RestoreCommand);
+								}
+								_ParentDic[_DataModel.GroupUUID] = _DataModel.GroupUUID;
+								_TreeStatus.Add(EDataType.SeniorSubChain, _DataModel.GroupUUID);
 							}
 						}
 					}
