@@ -844,7 +844,7 @@ namespace Editor.BLL.EditorDB
 
                     MGroup _ParentGroup = BGroup.GetByIndex(_TargetDBHelper.Conn, item);
 
-                    Parallel.ForEach(Common.TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, Editor.Domain.Config.EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, delegate (List<long> items)
+                    Parallel.ForEach(Common.TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, Editor.Domain.Config.EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 1 }, delegate (List<long> items)
                     {
                         //多任务检测
                         if (!_TaskResult || aComm.IsCancel)
@@ -862,9 +862,9 @@ namespace Editor.BLL.EditorDB
                                 return;
                             }
 
-                            // All batches read through the one source connection, while each
-                            // writes through its own helper on aKey. With aColumns null, every
-                            // column is selected and mapped.
+                            // All batches read through the one source connection, so they run one
+                            // at a time, while each writes through its own helper on aKey. With
+                            // aColumns null, every column is selected and mapped.
                             IDalJW_SeniorSubChain _SourceDal = Editor.DalFactory.DalFactory.Instance.GetJW_SeniorSubChain(aData.Key.Key);
                             //生成SQL语句
                             DbCommand _SelectCommand = _SourceDal.GetSelectCommand(_SourceDBHelper.Conn, UUID: items, aColumns: null);
