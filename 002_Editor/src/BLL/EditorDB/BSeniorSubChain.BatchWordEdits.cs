@@ -42,8 +42,9 @@ namespace Editor.BLL.EditorDB
                 //_UpdateColumns
                 List<string> _UpdateColumns = new List<string>();
                 // Builds the SET list from the chosen columns. Query-only columns and UUID are
-                // never written, and LastUpdateTime is always appended once at the end, even when
-                // it was not chosen. Example: chosen [X, UUID, LastUpdateTime] gives [X,
+                // never written, LocalStatus and Tag, which the edit sets, follow the chosen ones,
+                // and LastUpdateTime is always appended once at the end, even when it was not
+                // chosen. Example: chosen [X, UUID, LastUpdateTime] gives [X, LocalStatus, Tag,
                 // LastUpdateTime].
                 foreach (string column in aData.Coloums)
                 {
@@ -59,6 +60,7 @@ namespace Editor.BLL.EditorDB
                     //
                     _UpdateColumns.Add(column);
                 }
+                _UpdateColumns.AddRange(new string[] { "LocalStatus", "Tag" });
                 // LastUpdateTime 最后设置
                 _UpdateColumns.Add("LastUpdateTime");
                 //
@@ -327,6 +329,7 @@ namespace Editor.BLL.EditorDB
                     //
                     _UpdateColumns.Add(column);
                 }
+                _UpdateColumns.AddRange(new string[] { "LocalStatus", "Tag" });
                 // LastUpdateTime 最后设置
                 _UpdateColumns.Add("LastUpdateTime");
                 //
@@ -556,6 +559,7 @@ namespace Editor.BLL.EditorDB
                         continue;
                     _UpdateColumns.Add(column);
                 }
+                _UpdateColumns.AddRange(new string[] { "LocalStatus", "Tag" });
                 _UpdateColumns.Add("LastUpdateTime");
                 DateTime _UpdateTime = DateTime.Now;
                 //
