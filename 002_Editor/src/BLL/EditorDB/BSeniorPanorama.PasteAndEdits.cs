@@ -356,11 +356,12 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.GroupUUID, TableName = JW_SeniorPanorama.TableName},
                     new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.GroupID, TableName = JW_SeniorPanorama.TableName},
                     new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime, TableName = JW_SeniorPanorama.TableName},
+                    new SqlColumn{ ColumnName = Domain.EditorDB.TableColumn.CSeniorPanorama.Tag, TableName = JW_SeniorPanorama.TableName},
                 };
                 string[] _ParaColumns = new string[]
                 {
                     Domain.EditorDB.TableColumn.CSeniorPanorama.LastUpdateTime,
-                    Domain.EditorDB.TableColumn.CSeniorPanorama.LocalStatus,
+                    Domain.EditorDB.TableColumn.CSeniorPanorama.Tag,
                 };
                 ConcurrentDictionary<long, long> DicGroupUUIDs = new ConcurrentDictionary<long, long>();
 
@@ -427,7 +428,7 @@ namespace Editor.BLL.EditorDB
                                             // the parameters are bound, because the update writes
                                             // only the columns in _ParaColumns taken from this
                                             // model.
-                                            _EditRow.Tag = ETagType.Update;
+                                            _EditRow.Tag = ETagType.Delete;
                                             _EditRow.LastUpdateTime = DateTime.Now;
                                             //更新命令参数
                                             iDao.SetParameter(_UpdateCommand, Domain.EditorDB.TableColumn.CSeniorPanorama.UUID, _EditRow.UUID);
