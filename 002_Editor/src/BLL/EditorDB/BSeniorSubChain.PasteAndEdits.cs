@@ -429,6 +429,13 @@ namespace Editor.BLL.EditorDB
                         {
                         //基础字段
 					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldMatch1MD5, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.ShowUrl), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.TargetUrl), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.Target1), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.Target2), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.Target3), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                         };
 
                         #region 事务读取
@@ -449,9 +456,10 @@ namespace Editor.BLL.EditorDB
                                         bool _IsUpdate = URLEditFun(aSource, aData);
                                         if (_IsUpdate)
                                         {
-                                            // Modify marks the row as changed for sending, and all
-                                            // rows in one run share the same timestamp.
-                                            aSource.Tag = ETagType.Update;
+                                            // Only an untagged row becomes Modify, so a row added
+                                            // or deleted here keeps its tag; all rows in one run
+                                            // share the same timestamp.
+                                            if (aSource.Tag == ETagType.Default) { aSource.Tag = ETagType.Update; }
                                             aSource.LastUpdateTime = _UpdateTime;
                                             mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
@@ -683,6 +691,9 @@ namespace Editor.BLL.EditorDB
                         {
                         //基础字段
 					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = JW_SeniorSubChain.FieldMatch1MD5, TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
+					new SqlColumn{ ColumnName = nameof(JW_SeniorSubChain.SubChain), TableName = Editor.Domain.EditorDB.JW_SeniorSubChain.TableName },
                         };
 
                         #region 事务读取
@@ -730,9 +741,10 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (_IsUpdate)
                                         {
-                                            // Changed rows are tagged Modify with the run's shared
-                                            // timestamp; unchanged rows are not written.
-                                            aSource.Tag = ETagType.Update;
+                                            // Changed untagged rows are tagged Modify (a row added
+                                            // or deleted here keeps its tag), all with the run's
+                                            // shared timestamp; unchanged rows are not written.
+                                            if (aSource.Tag == ETagType.Default) { aSource.Tag = ETagType.Update; }
                                             aSource.LastUpdateTime = _UpdateTime;
                                             mData.SetParameter(aSourceUpdate, nameof(JW_SeniorSubChain.UUID), aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
