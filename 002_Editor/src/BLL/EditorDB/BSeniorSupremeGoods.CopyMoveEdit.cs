@@ -782,7 +782,9 @@ namespace Editor.BLL.EditorDB
                     using (DbCommand aDBCommand = DAL.GetUpdateCommand(_DBHelper.Conn, taskUuid[0], _UpdateColumns))
                     {
                         aModel = new MSeniorSupremeGoods();
-                        aModel = _DBHelper.GetModel<MSeniorSupremeGoods>(DAL, taskUuid[0]);
+                        // The item loaded above is bound, with the Qualification, BelongNum and
+                        // TrackQualification recomputed on it, not a fresh copy from the database.
+                        aModel = oldModel;
                         // An item tagged AddDel is left unchanged, and no progress is reported for
                         // it.
                         if (aModel.Tag == ETagType.AddDel)
