@@ -383,10 +383,10 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else if (oldStatus != null)//没有错误的情况
                                 {
-                                    // When this row has no new errors, the old records are trimmed
-                                    // by the columns checked here, so the stored status depends
-                                    // only on this filter and the fresh check above.
-                                    oldStatus.RemoveAll(m => !validColumns.Contains(m.ColumnName));
+                                    // When this row has no new errors, the old records of the
+                                    // columns checked here are dropped, as they now validate
+                                    // cleanly; records of other columns stay.
+                                    oldStatus.RemoveAll(m => validColumns.Contains(m.ColumnName));
                                 }
                                 //临时写法，防止空记录的时候写入成null字符串
                                 if (oldStatus == null || oldStatus.Count == 0)
