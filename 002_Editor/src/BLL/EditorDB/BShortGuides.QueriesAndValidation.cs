@@ -492,18 +492,17 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                // The ids are split into chunks of EditorConfig.TaskCount so the chunks can run in
-                // parallel.
+                // The ids are split into chunks of EditorConfig.TaskCount, which run one at a time
+                // on the shared connection.
 #if SHORTGUIDES_CONFLICT_INDEX
-                // Reads every row through another product's full select and ConflictDataIndex managers: out of the build.
+                // Reads the given rows through another product's full select and ConflictDataIndex managers: out of the build.
                 var tasklist = TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount);
-                // Each chunk opens its own helper on the shared connection. The select passes no
-                // conditions, so each chunk reads the whole table and not only the ids in its
-                // values. With three chunks, every row is therefore processed three times.
-                Parallel.ForEach(tasklist, values =>
+                // Each chunk opens its own helper on the shared connection and reads only the rows
+                // whose UUID is in its values.
+                Parallel.ForEach(tasklist, new ParallelOptions { MaxDegreeOfParallelism = 1 }, values =>
                 {
                     DBHelper helper = new DBHelper(aConn);
-                    using (var readerCmd = shortGuidesDal.GetSelectFullCommand(helper.Conn, null, null, null, null))
+                    using (var readerCmd = shortGuidesDal.GetSelectFullCommand(helper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, nameof(JW_ShortGuides.UUID), values) }, null, null, null))
                     using (DbDataReader rd = shortGuidesDal.ExecuteReader(readerCmd))
                     {
                         if (rd != null)
@@ -513,8 +512,7 @@ namespace Editor.BLL.EditorDB
                                 MShortGuides entry = new MShortGuides();
                                 ReaderToModel(rd, entry);
                                 // Bool values are refreshed from the row before its three conflict
-                                // change types are marked. This runs concurrently across chunks,
-                                // so the managers must allow that.
+                                // change types are marked.
                                 ConflictDataIndex.MShortGuidesBoolManager.SetValueByParentIndex(entry);
 
                                 ConflictDataIndex.MShortGuidesConflictBoolManager.SetChangeTypeByParentIndex(entry.UUID);
