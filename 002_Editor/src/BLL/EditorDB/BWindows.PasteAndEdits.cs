@@ -56,6 +56,7 @@ namespace Editor.BLL.EditorDB
                                            ,new SqlColumn(){ ColumnName = CWindows.PlanUUID ,TableName = JW_Windows.TableName}
                                            ,new SqlColumn(){ ColumnName = CWindows.PlanID ,TableName = JW_Windows.TableName}
                                            ,new SqlColumn(){ ColumnName = CWindows.LastUpdateTime ,TableName = JW_Windows.TableName}
+                                           ,new SqlColumn(){ ColumnName = CWindows.Tag ,TableName = JW_Windows.TableName}
                         };
                 string[] isUpdateList1 = { CWindows.LastUpdateTime, CWindows.Tag };
                 ConcurrentDictionary<long, long> dicKeyUUID = new ConcurrentDictionary<long, long>();
