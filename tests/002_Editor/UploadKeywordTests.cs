@@ -168,5 +168,19 @@ namespace Tests.Editor
             Assert.Empty(deleted.SuccessItems);
             Assert.Equal(5, Assert.Single(deleted.ErrorItems).Uuid);
         }
+
+        [Fact]
+        public void ASuccessRecord_IsFoundReplacedAndDeletedByItsIndex()
+        {
+            var store = new global::Editor.BLL.IBoxDB.IBoxDBHelper(Account);
+            Assert.True(store.ReplaceData(new UploadSaveIBoxDBItem { DbIndex = 42, UploadDataType = (int)EUploadDataType.Keyword, TagType = (int)ETagType.Add, ID = 1 }));
+            Assert.True(store.ReplaceData(new UploadSaveIBoxDBItem { DbIndex = 42, UploadDataType = (int)EUploadDataType.Keyword, TagType = (int)ETagType.Update, ID = 2 }));
+
+            Assert.Equal(1, store.GetCount());
+            Assert.Equal(2, store.GetData<UploadSaveIBoxDBItem>(42).ID);
+            Assert.True(store.DeleteData(42));
+            Assert.Null(store.GetData<UploadSaveIBoxDBItem>(42));
+            store.CloseDB();
+        }
     }
 }

@@ -210,9 +210,9 @@ namespace Editor.BLL.IBoxDB
                 // The database is keyed by mDBID inside the shared upload folder, so each id maps
                 // to its own database.
                 mDB = new global::iBoxDB.LocalServer.DB(mDBID, dbPath);
-                // The table must be declared before Open; "upload_id" and "info_id" form its key,
-                // which Get and Delete address through a single long value.
-                mDB.GetConfig().EnsureTable<UploadSaveIBoxDBItem>(mTable, new string[] { "upload_id", "info_id" });
+                // The table must be declared before Open; the item's DbIndex is its key, the
+                // single long value that Get, Delete and Replace address a record by.
+                mDB.GetConfig().EnsureTable<UploadSaveIBoxDBItem>(mTable, new string[] { "DbIndex" });
                 mBox = mDB.Open();
                 return true;
             }
