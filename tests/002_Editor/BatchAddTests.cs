@@ -38,12 +38,16 @@ namespace Tests.Editor
             try { Directory.Delete(mDir, true); } catch (IOException) { }
         }
 
-        private List<string> Rows(string aSql)
+        private List<string> Rows(string aSql, params object[] aValues)
         {
             var rows = new List<string>();
             using (DbCommand comm = new DBHelper(mKey).Conn.CreateCommand())
             {
                 comm.CommandText = aSql;
+                for (int i = 0; i < aValues.Length; i++)
+                {
+                    comm.Parameters.Add(new SQLiteParameter("p" + i, aValues[i]));
+                }
                 using (DbDataReader reader = comm.ExecuteReader())
                 {
                     while (reader.Read())
@@ -139,6 +143,29 @@ namespace Tests.Editor
 
             Assert.True(new BatchWorkData(new TaskCommand { Key = mKey }, check).Execute());
             Assert.Equal(new[] { "51|新" }, Rows("SELECT UUID, Text2 FROM jw_pcshortsublinks"));
+        }
+
+        [Fact]
+        public void PCShortSublinkBatchEdit_UnquotesQuotedCells_AsTheAddDoes()
+        {
+            Rows("INSERT INTO JW_Plan (UUID, ID, Name) VALUES (@p0, @p1, @p2)", 11, 111, "鲜花计划");
+            Rows("INSERT INTO JW_Group (UUID, ID, PlanUUID, PlanID, Name) VALUES (@p0, @p1, @p2, @p3, @p4)", 21, 221, 11, 111, "玫瑰单元");
+            Rows("INSERT INTO jw_pcshortsublinks (UUID, ID, PlanUUID, PlanID, GroupUUID, GroupID, Text2, Tag) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)", 51, 551, 11, 111, 21, 221, "旧", 2);
+
+            var check = new BatchEditCheckResult
+            {
+                SelectInfo = new BatchEditSelectInfo
+                {
+                    DataType = EDataType.PCShortSublinks,
+                    TypeOfAdd = AddType.AddAndModeify,
+                    BatchType = EBatchEditSelectType.Select,
+                    Document = new List<string> { "551\t\t\t\"www.a.com\"\t\"新\"" },
+                },
+            };
+            check.DicCheckItem[EBatchDataType.PCShortSublinksUpdate] = new List<BatchEditCheckItem> { new BatchEditCheckItem { Line = 0, ItemIndex = 51, GroupUuid = 21, PlanUuid = 11 } };
+
+            Assert.True(new BatchWorkData(new TaskCommand { Key = mKey }, check).Execute());
+            Assert.Equal(new[] { "http://www.a.com|新" }, Rows("SELECT Url1, Text2 FROM jw_pcshortsublinks"));
         }
 
         [Fact]

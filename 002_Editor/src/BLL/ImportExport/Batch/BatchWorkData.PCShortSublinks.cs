@@ -528,6 +528,14 @@ namespace Editor.BLL.ImportExport.Batch
                     List<string> lstUpdate = new List<string>();
                     string line = checkResult.SelectInfo.Document[item.Line];
                     string[] lineNewValue = batchWorkHelper.GetBatchLine(line);
+                    // A quoted cell loses its outer quotes, as on import.
+                    for (int c = 0; c < lineNewValue.Length; c++)
+                    {
+                        if (lineNewValue[c].Length >= 2 && lineNewValue[c][0] == '"' && lineNewValue[c][lineNewValue[c].Length - 1] == '"')
+                        {
+                            lineNewValue[c] = lineNewValue[c].Substring(1, lineNewValue[c].Length - 2);
+                        }
+                    }
                     // Editable cells start at Url1, because Text1 is never changed here. A New
                     // batch starts at cell 3 and ends with Pause at cell 22; any other batch
                     // starts at cell 5 and ends at cell 24.
