@@ -499,12 +499,12 @@ namespace Editor.BLL.EditorDB
                 switch (aEditType)
                 {
                     case CopyCutPasteType.Cut:
-                        // A cut onto a parent group appends the records, while a copy goes through
-                        // the same-key path; both receive the new plan and group by UUID and by
-                        // ID.
-                        return ParentPaste_Copy_Append(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
-                    case CopyCutPasteType.Copy:
+                        // A cut goes through the same-key path, which retires the source records,
+                        // while a copy only appends the records; both receive the new plan and
+                        // group by UUID and by ID.
                         return ParentPaste_Copy_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                    case CopyCutPasteType.Copy:
+                        return ParentPaste_Copy_Append(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     // Unknown edit types do nothing and report success.
                     default: return true;
                 }
