@@ -78,5 +78,16 @@ namespace Tests.Editor
             Assert.Equal("", helper.PCShortSublinks_GetText(key, null, nameof(row.Text1)));
             Assert.Equal("", helper.PCShortSublinks_GetText(key, row, "NoSuchColumn"));
         }
+
+        [Fact]
+        public void KeywordPlanAndGroupNameCellsExportTheirOwnNames()
+        {
+            var key = new DBKey { DBType = EDBType.EditorDB, Key = "1001" };
+            var row = new MKeyword { PName = "鲜花计划", GName = "玫瑰单元" };
+            var helper = new ExportHelper();
+
+            Assert.Equal("鲜花计划", helper.Keyword_GetText(key, row, "计划名称"));
+            Assert.Equal("玫瑰单元", helper.Keyword_GetText(key, row, "推广组名称"));
+        }
     }
 }

@@ -27,11 +27,11 @@ namespace Editor.BLL.ImportExport.Export
                         {
                             //计划名称
                             case "计划名称":
-                                aValue = aData.GName;
+                                aValue = aData.PName;
                                 break;
                             //推广组名称
                             case "推广组名称":
-                                aValue = aData.PName;
+                                aValue = aData.GName;
                                 break;
                             //计划开启状态
                             case "计划开启状态":
