@@ -142,5 +142,16 @@ namespace Tests.EditorApplication
             Assert.Empty(TagNamesOf(bare.UUID));
             Assert.Empty(BTabs.GetList(new DBHelper(mKey).Conn, null));
         }
+
+        [Fact]
+        public void ReadingABackUpThatUnpacks_ReportsSuccess()
+        {
+            MKeyword flowers = AddKeyword("flowers", 701);
+            BackUp("readable", (flowers, new[] { new TabNameAndTagColor { TabName = "red", TabColor = "#ff0000" } }));
+            Assert.True(TagExport.GetBackUpInfo(mKey, EProduct.Editor_Baidu, EPlatform.QH360, EFileYunType.TagsBackup, out List<FileSoftData_ItemRsp> items));
+
+            Assert.True(TagExport.DecompressionFile(mKey, items.Find(i => i.dc == "readable"), out List<MTabReductionGrid> rows));
+            Assert.Equal(new[] { "flowers" }, rows.ConvertAll(r => r.KeywordName));
+        }
     }
 }

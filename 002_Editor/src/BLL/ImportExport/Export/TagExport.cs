@@ -537,6 +537,7 @@ namespace Editor.BLL.ImportExport.Export
                         qitem.UUID = item.UUID.ToString();
                     }
                 }
+                return true;
             }
             catch (Exception ee)
             {
