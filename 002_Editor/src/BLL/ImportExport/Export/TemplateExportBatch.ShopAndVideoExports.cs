@@ -50,8 +50,8 @@ namespace Editor.BLL.ImportExport.Export
 
                 #endregion
 
-                // Cancellation is checked only once, before any query is built. Once the batch
-                // loop starts, every batch runs even if _TaskCommand is cancelled meanwhile.
+                // Cancellation is checked here once, before any query is built. Once the batch
+                // loop starts, every batch still queries; a cancel only stops the context's row reading.
                 if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
@@ -80,6 +80,10 @@ namespace Editor.BLL.ImportExport.Export
                 // sending every id at once.
                 List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
+                // One context reads the rows of every batch into ExportSB, so the progress count
+                // runs on from batch to batch.
+                BoothExportContext Context = new BoothExportContext { Owner = this, _TaskTotalCount = TaskTotalCount, _TaskCurrentCount = TaskCurrentCount, _SelectColumn = SelectColumn, IdeaColumn = IdeaColumn, _ExportSB = ExportSB };
+
                 foreach (List<long> d in DataSplitList)
                 {
                     // Each batch has its own try, so a failing batch is logged and the remaining
@@ -105,9 +109,9 @@ namespace Editor.BLL.ImportExport.Export
                             Command = DalFactory.EditorDB.SeniorBooth.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
-                        // Rows are consumed inside AnalysisIDataReader while the reader is open.
+                        // Rows are consumed inside Context.ReadRows while the reader is open.
                         // This method never touches the reader itself.
-                        BSeniorBooth.GetDataReader(Command, AnalysisIDataReader);
+                        BSeniorBooth.GetDataReader(Command, Context.ReadRows);
 
                         // Overwritten after every batch that completes. If a later batch throws,
                         // the value kept from the last successful batch is what gets returned.
