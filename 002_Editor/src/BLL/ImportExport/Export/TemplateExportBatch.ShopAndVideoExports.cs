@@ -164,7 +164,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #endregion
 
-                // Checked once only; batches already started are not interrupted.
+                // Checked once only; batches still query, and a cancel only stops their row reading.
                 if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
@@ -187,6 +187,9 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
+                // One context reads every batch's rows into ExportSB, as in ExportSeniorBoothBatch.
+                BookingExportContext Context = new BookingExportContext { Owner = this, _TaskTotalCount = TaskTotalCount, _TaskCurrentCount = TaskCurrentCount, _SelectColumn = SelectColumn, IdeaColumn = IdeaColumn, _ExportSB = ExportSB };
+
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
                 {
@@ -206,7 +209,7 @@ namespace Editor.BLL.ImportExport.Export
                             Command = DalFactory.EditorDB.SeniorBooking.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
-                        BSeniorBooking.GetDataReader(Command, AnalysisIDataReader);
+                        BSeniorBooking.GetDataReader(Command, Context.ReadRows);
 
                         // Holds the value as of the last batch that completed.
                         ExportPath = ExportSB.ToString();
@@ -256,7 +259,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #endregion
 
-                // Checked once only; batches already started are not interrupted.
+                // Checked once only; batches still query, and a cancel only stops their row reading.
                 if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
@@ -279,6 +282,9 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
+                // One context reads every batch's rows into ExportSB, as in ExportSeniorBoothBatch.
+                GoodsWindowExportContext Context = new GoodsWindowExportContext { Owner = this, _TaskTotalCount = TaskTotalCount, _TaskCurrentCount = TaskCurrentCount, _SelectColumn = SelectColumn, IdeaColumn = IdeaColumn, _ExportSB = ExportSB };
+
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
                 {
@@ -298,7 +304,7 @@ namespace Editor.BLL.ImportExport.Export
                             Command = DalFactory.EditorDB.SeniorGoodsWindow.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
-                        BSeniorGoodsWindow.GetDataReader(Command, AnalysisIDataReader);
+                        BSeniorGoodsWindow.GetDataReader(Command, Context.ReadRows);
 
                         // Holds the value as of the last batch that completed.
                         ExportPath = ExportSB.ToString();
@@ -348,7 +354,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #endregion
 
-                // Checked once only; batches already started are not interrupted.
+                // Checked once only; batches still query, and a cancel only stops their row reading.
                 if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
@@ -371,6 +377,9 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
+                // One context reads every batch's rows into ExportSB, as in ExportSeniorBoothBatch.
+                PanoramaExportContext Context = new PanoramaExportContext { Owner = this, _TaskTotalCount = TaskTotalCount, _TaskCurrentCount = TaskCurrentCount, _SelectColumn = SelectColumn, IdeaColumn = IdeaColumn, _ExportSB = ExportSB };
+
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
                 {
@@ -390,7 +399,7 @@ namespace Editor.BLL.ImportExport.Export
                             Command = DalFactory.EditorDB.SeniorPanorama.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
-                        BSeniorPanorama.GetDataReader(Command, AnalysisIDataReader);
+                        BSeniorPanorama.GetDataReader(Command, Context.ReadRows);
 
                         // Holds the value as of the last batch that completed.
                         ExportPath = ExportSB.ToString();
@@ -440,7 +449,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #endregion
 
-                // Checked once only; batches already started are not interrupted.
+                // Checked once only; batches still query, and a cancel only stops their row reading.
                 if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
@@ -463,6 +472,9 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
+                // One context reads every batch's rows into ExportSB, as in ExportSeniorBoothBatch.
+                HolographyExportContext Context = new HolographyExportContext { Owner = this, _TaskTotalCount = TaskTotalCount, _TaskCurrentCount = TaskCurrentCount, _SelectColumn = SelectColumn, IdeaColumn = IdeaColumn, _ExportSB = ExportSB };
+
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
                 {
@@ -482,7 +494,7 @@ namespace Editor.BLL.ImportExport.Export
                             Command = DalFactory.EditorDB.SeniorHolography.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
-                        BSeniorHolography.GetDataReader(Command, AnalysisIDataReader);
+                        BSeniorHolography.GetDataReader(Command, Context.ReadRows);
 
                         // Holds the value as of the last batch that completed.
                         ExportPath = ExportSB.ToString();
@@ -532,7 +544,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 #endregion
 
-                // Checked once only; batches already started are not interrupted.
+                // Checked once only; batches still query, and a cancel only stops their row reading.
                 if (_TaskCommand.IsCancel) return string.Empty;
 
                 #region 构造要查询的列
@@ -555,6 +567,9 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<long>[] DataSplitList = TaskSplitHelper<long>.SplitCollectionsByPer(_SelectedUuid, EditorConfig.TaskCount);
 
+                // One context reads every batch's rows into ExportSB, as in ExportSeniorBoothBatch.
+                CardExportContext Context = new CardExportContext { Owner = this, _TaskTotalCount = TaskTotalCount, _TaskCurrentCount = TaskCurrentCount, _SelectColumn = SelectColumn, IdeaColumn = IdeaColumn, _ExportSB = ExportSB };
+
                 // A failing batch is logged and skipped; the other batches still run.
                 foreach (List<long> d in DataSplitList)
                 {
@@ -574,7 +589,7 @@ namespace Editor.BLL.ImportExport.Export
                             Command = DalFactory.EditorDB.SeniorCard.GetSelectCommand(_DbConnection, Wheres, null, null, SelectColumn.ToArray());
                         }
 
-                        BSeniorCard.GetDataReader(Command, AnalysisIDataReader);
+                        BSeniorCard.GetDataReader(Command, Context.ReadRows);
 
                         // Holds the value as of the last batch that completed.
                         ExportPath = ExportSB.ToString();
