@@ -119,17 +119,13 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand updateCommand = null;
                 if (this.updateCommands.ContainsKey(EDataType.Guides))
                 {
-                    updateCommand = this.updateCommands[EDataType.Guides];
+                    // The command kept from an earlier guide holds that guide's columns and
+                    // values, so it is released and the command is built from this package's
+                    // columns; the one kept last is disposed when the import ends.
+                    this.updateCommands[EDataType.Guides].Dispose();
                 }
-                else
-                {
-                    // The update command is built once from the column list of the first guide
-                    // that reaches this method and is then reused for the rest of the import.
-                    // Later packages with a different set of columns still run with the first
-                    // column set, so a cached command and a per-call column list can disagree.
-                    updateCommand = DalFactory.EditorDB.Guides.GetUpdateCommand(conn, 0, updateColumns.ToArray());
-                    this.updateCommands[EDataType.Guides] = updateCommand;
-                }
+                updateCommand = DalFactory.EditorDB.Guides.GetUpdateCommand(conn, 0, updateColumns.ToArray());
+                this.updateCommands[EDataType.Guides] = updateCommand;
                 DbCommand checkCommand = null;
                 if (this.defaultTagCommands.ContainsKey(EDataType.Guides))
                 {
