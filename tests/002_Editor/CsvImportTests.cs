@@ -126,6 +126,17 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void TwoKeywordsUpdatedWithDifferentCells_EachGetsItsOwnCells()
+        {
+            Import(Heading, "鞋类,,,,,,,,", "鞋类,跑鞋,,,,,,,", "鞋类,跑鞋,,跑鞋 男,2.5,精确,,,", "鞋类,跑鞋,,跑鞋 女,3,短语,,,");
+
+            ImportResult result = Import(Heading, "鞋类,跑鞋,,跑鞋 男,4,,,,", "鞋类,跑鞋,,跑鞋 女,,,www.example.com/w,,");
+
+            Assert.True(result.Result, result.Message);
+            Assert.Equal(new[] { "跑鞋 女|3|http://www.example.com/w", "跑鞋 男|4|" }, Rows("SELECT Word, Price, VisitUrl FROM JW_Keyword ORDER BY Word"));
+        }
+
+        [Fact]
         public void OnlyAdd_LeavesAStoredKeyword_OnlyUpdate_AddsNone()
         {
             Import(Heading, "鞋类,,,,,,,,", "鞋类,跑鞋,,,,,,,", "鞋类,跑鞋,,跑鞋 男,2.5,精确,,,");

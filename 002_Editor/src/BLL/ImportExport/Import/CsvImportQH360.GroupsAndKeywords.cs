@@ -320,15 +320,13 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand command = null;
                 if (updateCommands.ContainsKey(EDataType.Keyword))
                 {
-                    command = updateCommands[EDataType.Keyword];
+                    // The command kept from an earlier keyword holds that keyword's columns and
+                    // values, so it is released and the command is built from this row's columns;
+                    // the one kept last is disposed when the import ends.
+                    updateCommands[EDataType.Keyword].Dispose();
                 }
-                else
-                {
-                    // The cached update command is built from the column list of the first keyword
-                    // update that creates it.
-                    command = DalFactory.EditorDB.Keyword.GetUpdateCommand(cnn, 0, ls_columns.ToArray());
-                    updateCommands[EDataType.Keyword] = command;
-                }
+                command = DalFactory.EditorDB.Keyword.GetUpdateCommand(cnn, 0, ls_columns.ToArray());
+                updateCommands[EDataType.Keyword] = command;
 
                 DbCommand command_DefaultTag = null;
                 if (defaultTagCommands.ContainsKey(EDataType.Keyword))

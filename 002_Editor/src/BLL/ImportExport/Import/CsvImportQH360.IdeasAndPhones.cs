@@ -374,16 +374,14 @@ namespace Editor.BLL.ImportExport.Import
 
                 if (updateCommands.ContainsKey(EDataType.Idea))
                 {
-                    updateCommand = updateCommands[EDataType.Idea];
+                    // The command kept from an earlier idea holds that idea's columns and values,
+                    // so it is released and the command is built from this row's column list;
+                    // the one kept last is disposed when the import ends.
+                    updateCommands[EDataType.Idea].Dispose();
                 }
-                else
-                {
-                    // The update command is built once per data type from this row's column list.
-                    // It is cached, and every later idea row reuses it.
-                    updateCommand = DalFactory.EditorDB.Idea.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
+                updateCommand = DalFactory.EditorDB.Idea.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
 
-                    updateCommands[EDataType.Idea] = updateCommand;
-                }
+                updateCommands[EDataType.Idea] = updateCommand;
                 if (defaultTagCommands.ContainsKey(EDataType.Idea))
                 {
                     updateTagCommand = defaultTagCommands[EDataType.Idea];
@@ -517,16 +515,14 @@ namespace Editor.BLL.ImportExport.Import
 
                 if (updateCommands.ContainsKey(EDataType.Phone))
                 {
-                    updateCommand = updateCommands[EDataType.Phone];
+                    // The command kept from an earlier phone holds that phone's columns and
+                    // values, so it is released and the command is built from this row's column
+                    // list; the one kept last is disposed when the import ends.
+                    updateCommands[EDataType.Phone].Dispose();
                 }
-                else
-                {
-                    // The update command is built once from this row's column list. It is cached,
-                    // and every later phone row reuses it.
-                    updateCommand = DalFactory.EditorDB.Phone.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
+                updateCommand = DalFactory.EditorDB.Phone.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
 
-                    updateCommands[EDataType.Phone] = updateCommand;
-                }
+                updateCommands[EDataType.Phone] = updateCommand;
                 if (defaultTagCommands.ContainsKey(EDataType.Phone))
                 {
                     updateTagCommand = defaultTagCommands[EDataType.Phone];

@@ -133,17 +133,15 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 DbCommand dbCommandResetTag = null;
                 DbCommand dbCommand = null;
-                // The update command is cached from the first updated row, so its column list
-                // comes from that row. Later rows reuse it with their own values.
+                // The command kept from an earlier row holds that row's columns and values, so it
+                // is released and the command is built from this row's columns; the one kept last
+                // is disposed when the import ends.
                 if (updateCommands.ContainsKey(EDataType.Links))
                 {
-                    dbCommand = updateCommands[EDataType.Links];
+                    updateCommands[EDataType.Links].Dispose();
                 }
-                else
-                {
-                    dbCommand = DalFactory.EditorDB.Links.GetUpdateCommand(con, 0, UpdateColumns.ToArray());
-                    updateCommands[EDataType.Links] = dbCommand;
-                }
+                dbCommand = DalFactory.EditorDB.Links.GetUpdateCommand(con, 0, UpdateColumns.ToArray());
+                updateCommands[EDataType.Links] = dbCommand;
                 if (defaultTagCommands.ContainsKey(EDataType.Links))
                 {
                     dbCommandResetTag = defaultTagCommands[EDataType.Links];

@@ -122,16 +122,13 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand update_Command;
                 if (this.updateCommands.ContainsKey(EDataType.Lists))
                 {
-                    update_Command = this.updateCommands[EDataType.Lists];
+                    // The command kept from an earlier row holds that row's columns and values, so
+                    // it is released and the command is built from this package's columns; the
+                    // one kept last is disposed when the import ends.
+                    this.updateCommands[EDataType.Lists].Dispose();
                 }
-                else
-                {
-                    // The update command is built once per data type and cached, so its column set
-                    // comes from the first row that reaches here. Later rows reuse those columns
-                    // whatever their own package holds.
-                    update_Command = DalFactory.EditorDB.Lists.GetUpdateCommand(conn, 0, update_Columns.ToArray());
-                    this.updateCommands[EDataType.Lists] = update_Command;
-                }
+                update_Command = DalFactory.EditorDB.Lists.GetUpdateCommand(conn, 0, update_Columns.ToArray());
+                this.updateCommands[EDataType.Lists] = update_Command;
                 DbCommand tag_Command;
                 if (this.defaultTagCommands.ContainsKey(EDataType.Lists))
                 {

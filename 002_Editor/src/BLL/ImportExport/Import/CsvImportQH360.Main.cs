@@ -468,11 +468,14 @@ namespace Editor.BLL.ImportExport.Import
                     }
                 }
                 DbCommand command;
-                if (!updateCommands.TryGetValue(EDataType.ShortGuides, out command))
+                if (updateCommands.TryGetValue(EDataType.ShortGuides, out command))
                 {
-                    command = DalFactory.EditorDB.ShortGuides.GetUpdateCommand(aConn, 0, columns.ToArray());
-                    updateCommands[EDataType.ShortGuides] = command;
+                    // The command kept from an earlier row holds that row's columns and values,
+                    // so it is released; the one kept last is disposed when the import ends.
+                    command.Dispose();
                 }
+                command = DalFactory.EditorDB.ShortGuides.GetUpdateCommand(aConn, 0, columns.ToArray());
+                updateCommands[EDataType.ShortGuides] = command;
                 DbCommand tagCommand;
                 if (!defaultTagCommands.TryGetValue(EDataType.ShortGuides, out tagCommand))
                 {

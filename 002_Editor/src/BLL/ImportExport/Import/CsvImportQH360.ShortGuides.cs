@@ -52,17 +52,15 @@ namespace Editor.BLL.ImportExport.Import
                 }
 
                 DbCommand vCmd = null;
-                // Commands are cached per data type for the whole import, so each statement is
-                // prepared once on this connection and reused for later packages.
+                // The update command is built from this package's columns; the one kept from an
+                // earlier package holds that package's columns and values, so it is released, and
+                // the one kept last is disposed when the import ends.
                 if (updateCommands.ContainsKey(EDataType.MobileShortSublinks))
                 {
-                    vCmd = updateCommands[EDataType.MobileShortSublinks];
+                    updateCommands[EDataType.MobileShortSublinks].Dispose();
                 }
-                else
-                {
-                    vCmd = DalFactory.EditorDB.MobileShortSublinks.GetUpdateCommand(conn, 0, vUpdateColumns.ToArray());
-                    updateCommands[EDataType.MobileShortSublinks] = vCmd;
-                }
+                vCmd = DalFactory.EditorDB.MobileShortSublinks.GetUpdateCommand(conn, 0, vUpdateColumns.ToArray());
+                updateCommands[EDataType.MobileShortSublinks] = vCmd;
 
                 DbCommand vTagCmd = null;
                 if (defaultTagCommands.ContainsKey(EDataType.MobileShortSublinks))

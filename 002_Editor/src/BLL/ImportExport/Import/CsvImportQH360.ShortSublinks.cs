@@ -62,16 +62,13 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand dataCommand = null;
                 if (updateCommands.ContainsKey(EDataType.PCShortSublinks))
                 {
-                    dataCommand = updateCommands[EDataType.PCShortSublinks];
+                    // The command kept from an earlier row holds that row's columns and values, so
+                    // it is released and the command is built from this package's columns; the
+                    // one kept last is disposed when the import ends.
+                    updateCommands[EDataType.PCShortSublinks].Dispose();
                 }
-                else
-                {
-                    // The update command is cached per data type, so its column list is fixed by
-                    // the first row that builds it. Later rows reuse that command even when their
-                    // package carries a different set of columns.
-                    dataCommand = DalFactory.EditorDB.PCShortSublinks.GetUpdateCommand(cn, 0, _UpdateColumns.ToArray());
-                    updateCommands[EDataType.PCShortSublinks] = dataCommand;
-                }
+                dataCommand = DalFactory.EditorDB.PCShortSublinks.GetUpdateCommand(cn, 0, _UpdateColumns.ToArray());
+                updateCommands[EDataType.PCShortSublinks] = dataCommand;
 
                 DbCommand dataDefaultTagCommand = null;
                 if (defaultTagCommands.ContainsKey(EDataType.PCShortSublinks))

@@ -229,16 +229,13 @@ namespace Editor.BLL.ImportExport.Import
 				DbCommand dbCommand;
 				if (updateCommands.ContainsKey(EDataType.Windows))
 				{
-					dbCommand = updateCommands[EDataType.Windows];
+					// The command kept from an earlier row holds that row's columns and values, so
+					// it is released and the command is built from this row's columns; the one kept
+					// last is disposed when the import ends.
+					updateCommands[EDataType.Windows].Dispose();
 				}
-				else
-				{
-					// The update command is built once with the column list of the first updated
-					// row and then reused for every later row. A later row with a different set of
-					// mapped columns is still written with the first row's columns.
-					dbCommand = DalFactory.EditorDB.Windows.GetUpdateCommand(conn, 0L, updatePredicate._UpdateColumns.ToArray());
-					updateCommands[EDataType.Windows] = dbCommand;
-				}
+				dbCommand = DalFactory.EditorDB.Windows.GetUpdateCommand(conn, 0L, updatePredicate._UpdateColumns.ToArray());
+				updateCommands[EDataType.Windows] = dbCommand;
 				DbCommand tagCommand;
 				if (defaultTagCommands.ContainsKey(EDataType.Windows))
 				{
