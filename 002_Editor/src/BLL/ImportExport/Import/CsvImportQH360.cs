@@ -69,16 +69,13 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand updateCommand = null;
                 if (updateCommands.ContainsKey(EDataType.Plan))
                 {
-                    updateCommand = updateCommands[EDataType.Plan];
+                    // The command kept from an earlier plan holds that plan's columns and values,
+                    // so it is released and the command is built from this row's columns; the
+                    // one kept last is disposed when the import ends.
+                    updateCommands[EDataType.Plan].Dispose();
                 }
-                else
-                {
-                    // The command is cached per data type in updateCommands and reused by every
-                    // later plan row in this import. Its column list is fixed by whichever row
-                    // first reaches this point.
-                    updateCommand = DalFactory.EditorDB.Plan.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
-                    updateCommands[EDataType.Plan] = updateCommand;
-                }
+                updateCommand = DalFactory.EditorDB.Plan.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
+                updateCommands[EDataType.Plan] = updateCommand;
 
                 DbCommand updateTagCommand = null;
                 if (defaultTagCommands.ContainsKey(EDataType.Plan))
@@ -87,8 +84,8 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 else
                 {
-                    // The default-tag command is cached and reused the same way as the update
-                    // command above.
+                    // The default-tag command is cached per data type and reused for later plan
+                    // rows.
                     updateTagCommand = DalFactory.EditorDB.Plan.GetDefaultTagCommand(conn, 0);
                     defaultTagCommands[EDataType.Plan] = updateTagCommand;
                 }
@@ -510,20 +507,17 @@ namespace Editor.BLL.ImportExport.Import
                 //去重
                 _UpdateColumns = _UpdateColumns.Distinct().ToList();
 
-                //从字典中获取或创建一个更新数据的SQL
+                //创建一个更新数据的SQL
 
                 DbCommand updateCommand = null;
                 if (updateCommands.ContainsKey(EDataType.Group))
                 {
-                    updateCommand = updateCommands[EDataType.Group];
+                    // As with plans, the command kept from an earlier group is released and the
+                    // command is built from this row's columns.
+                    updateCommands[EDataType.Group].Dispose();
                 }
-                else
-                {
-                    // As with plans, the group update command is cached per data type and reused
-                    // for later group rows in this import.
-                    updateCommand = DalFactory.EditorDB.Group.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
-                    updateCommands[EDataType.Group] = updateCommand;
-                }
+                updateCommand = DalFactory.EditorDB.Group.GetUpdateCommand(conn, 0, _UpdateColumns.ToArray());
+                updateCommands[EDataType.Group] = updateCommand;
 
                 DbCommand updateTagCommand = null;
                 if (defaultTagCommands.ContainsKey(EDataType.Group))
